@@ -1,0 +1,1196 @@
+#pragma warning disable 1591
+
+namespace Resources {
+    
+    
+    public partial class resource_en {
+        
+        public static string Alert_TerminalDataTyperestoredsuccessfully {
+            get {
+                return ResourceManager.GetString("Alert_TerminalDataTyperestoredsuccessfully", resourceCulture);
+            }
+        }
+        
+        public static string Alert_TerminalDataTypesavedsuccessfully {
+            get {
+                return ResourceManager.GetString("Alert_TerminalDataTypesavedsuccessfully", resourceCulture);
+            }
+        }
+        
+        public static string Alert_Terminaldeletedsuccessfully {
+            get {
+                return ResourceManager.GetString("Alert_Terminaldeletedsuccessfully", resourceCulture);
+            }
+        }
+        
+        public static string Alert_TerminalIDAlreadyExists {
+            get {
+                return ResourceManager.GetString("Alert_TerminalIDAlreadyExists", resourceCulture);
+            }
+        }
+        
+        public static string Alert_TerminalIDNameAlreadyExists {
+            get {
+                return ResourceManager.GetString("Alert_TerminalIDNameAlreadyExists", resourceCulture);
+            }
+        }
+        
+        public static string Alert_Terminalmodifiedsuccessfully {
+            get {
+                return ResourceManager.GetString("Alert_Terminalmodifiedsuccessfully", resourceCulture);
+            }
+        }
+        
+        public static string Alert_Terminalrestoredsuccessfully {
+            get {
+                return ResourceManager.GetString("Alert_Terminalrestoredsuccessfully", resourceCulture);
+            }
+        }
+        
+        public static string Alert_Terminalsavedsuccessfully {
+            get {
+                return ResourceManager.GetString("Alert_Terminalsavedsuccessfully", resourceCulture);
+            }
+        }
+        
+        public static string Alert_Theleavedurationcrossestheleavepolicy {
+            get {
+                return ResourceManager.GetString("Alert_Theleavedurationcrossestheleavepolicy", resourceCulture);
+            }
+        }
+        
+        public static string Alert_Thereisnorecord {
+            get {
+                return ResourceManager.GetString("Alert_Thereisnorecord", resourceCulture);
+            }
+        }
+        
+        public static string Alert_Thereisnorecordinthefile {
+            get {
+                return ResourceManager.GetString("Alert_Thereisnorecordinthefile", resourceCulture);
+            }
+        }
+        
+        public static string Alert_ThereisnorecordintheImportfile {
+            get {
+                return ResourceManager.GetString("Alert_ThereisnorecordintheImportfile", resourceCulture);
+            }
+        }
+        
+        public static string Alert_ThereIsNoRecordInThisCategory {
+            get {
+                return ResourceManager.GetString("Alert_ThereIsNoRecordInThisCategory", resourceCulture);
+            }
+        }
+        
+        public static string Alert_Theselectedfileisnotlicensefile {
+            get {
+                return ResourceManager.GetString("Alert_Theselectedfileisnotlicensefile", resourceCulture);
+            }
+        }
+        
+        public static string Alert_Theselectedleveldoesnothaveemployeedetails {
+            get {
+                return ResourceManager.GetString("Alert_Theselectedleveldoesnothaveemployeedetails", resourceCulture);
+            }
+        }
+        
+        public static string Alert_Theselectedleveldoesnothaveleavedetails {
+            get {
+                return ResourceManager.GetString("Alert_Theselectedleveldoesnothaveleavedetails", resourceCulture);
+            }
+        }
+        
+        public static string Alert_TheUploadedfileisnotCsvfile {
+            get {
+                return ResourceManager.GetString("Alert_TheUploadedfileisnotCsvfile", resourceCulture);
+            }
+        }
+        
+        public static string Alert_TheUploadedfileisnotExcelfile {
+            get {
+                return ResourceManager.GetString("Alert_TheUploadedfileisnotExcelfile", resourceCulture);
+            }
+        }
+        
+        public static string Alert_Theyearcreationexceedsthelimitof12months {
+            get {
+                return ResourceManager.GetString("Alert_Theyearcreationexceedsthelimitof12months", resourceCulture);
+            }
+        }
+        
+        public static string Alert_ThisisDemoVersionCannotcreateshiftallocationforthoseperiods {
+            get {
+                return ResourceManager.GetString("Alert_ThisisDemoVersionCannotcreateshiftallocationforthoseperiods", resourceCulture);
+            }
+        }
+        
+        public static string Alert_ThisisDemoVersionCannotImportmoreemployees {
+            get {
+                return ResourceManager.GetString("Alert_ThisisDemoVersionCannotImportmoreemployees", resourceCulture);
+            }
+        }
+        
+        public static string Alert_Thisuseraccounthasbeenlocked {
+            get {
+                return ResourceManager.GetString("Alert_Thisuseraccounthasbeenlocked", resourceCulture);
+            }
+        }
+        
+        public static string Alert_TitleNameAlreadyExits {
+            get {
+                return ResourceManager.GetString("Alert_TitleNameAlreadyExits", resourceCulture);
+            }
+        }
+        
+        public static string Alert_To_Date_Should_not_be_lesser_than_current_date {
+            get {
+                return ResourceManager.GetString("Alert_To_Date_Should_not_be_lesser_than_current_date", resourceCulture);
+            }
+        }
+        
+        public static string Alert_ToDate {
+            get {
+                return ResourceManager.GetString("Alert_ToDate", resourceCulture);
+            }
+        }
+        
+        public static string Alert_ToSession {
+            get {
+                return ResourceManager.GetString("Alert_ToSession", resourceCulture);
+            }
+        }
+        
+        public static string Alert_Totaldays {
+            get {
+                return ResourceManager.GetString("Alert_Totaldays", resourceCulture);
+            }
+        }
+        
+        public static string Alert_Totalhoursshouldnotbeinnegative {
+            get {
+                return ResourceManager.GetString("Alert_Totalhoursshouldnotbeinnegative", resourceCulture);
+            }
+        }
+        
+        public static string Alert_Totalleavedaysshouldnotbegreaterthan365 {
+            get {
+                return ResourceManager.GetString("Alert_Totalleavedaysshouldnotbegreaterthan365", resourceCulture);
+            }
+        }
+        
+        public static string Alert_Totalworkhoursshouldlessthan23Hrs {
+            get {
+                return ResourceManager.GetString("Alert_Totalworkhoursshouldlessthan23Hrs", resourceCulture);
+            }
+        }
+        
+        public static string Alert_UnableToReadFile {
+            get {
+                return ResourceManager.GetString("Alert_UnableToReadFile", resourceCulture);
+            }
+        }
+        
+        public static string Alert_Unabletosendlicenserequest {
+            get {
+                return ResourceManager.GetString("Alert_Unabletosendlicenserequest", resourceCulture);
+            }
+        }
+        
+        public static string Alert_UpdateAttendance {
+            get {
+                return ResourceManager.GetString("Alert_UpdateAttendance", resourceCulture);
+            }
+        }
+        
+        public static string Alert_UpdatetheOThoursandthenproceedwithapprovals {
+            get {
+                return ResourceManager.GetString("Alert_UpdatetheOThoursandthenproceedwithapprovals", resourceCulture);
+            }
+        }
+        
+        public static string Alert_Useriscurrentlyloggedinananothersession {
+            get {
+                return ResourceManager.GetString("Alert_Useriscurrentlyloggedinananothersession", resourceCulture);
+            }
+        }
+        
+        public static string Alert_UTCTimeValidation {
+            get {
+                return ResourceManager.GetString("Alert_UTCTimeValidation", resourceCulture);
+            }
+        }
+        
+        public static string Alert_Vaild_HalfDayComoff {
+            get {
+                return ResourceManager.GetString("Alert_Vaild_HalfDayComoff", resourceCulture);
+            }
+        }
+        
+        public static string Alert_ValiddateDateDDMMYYHHMM {
+            get {
+                return ResourceManager.GetString("Alert_ValiddateDateDDMMYYHHMM", resourceCulture);
+            }
+        }
+        
+        public static string Alert_ValiddateDateDDMMYYHHMMTT {
+            get {
+                return ResourceManager.GetString("Alert_ValiddateDateDDMMYYHHMMTT", resourceCulture);
+            }
+        }
+        
+        public static string Alert_Validdatemonthfourdigit {
+            get {
+                return ResourceManager.GetString("Alert_Validdatemonthfourdigit", resourceCulture);
+            }
+        }
+        
+        public static string Alert_ValiddatemonthMMDDYYHHM {
+            get {
+                return ResourceManager.GetString("Alert_ValiddatemonthMMDDYYHHM", resourceCulture);
+            }
+        }
+        
+        public static string Alert_ValiddatemonthMMDDYYHHMM {
+            get {
+                return ResourceManager.GetString("Alert_ValiddatemonthMMDDYYHHMM", resourceCulture);
+            }
+        }
+        
+        public static string Alert_ValiddatemonthMMDDYYHHMMTT {
+            get {
+                return ResourceManager.GetString("Alert_ValiddatemonthMMDDYYHHMMTT", resourceCulture);
+            }
+        }
+        
+        public static string Alert_ValiddatemonthMMDDYYHHMMTTT {
+            get {
+                return ResourceManager.GetString("Alert_ValiddatemonthMMDDYYHHMMTTT", resourceCulture);
+            }
+        }
+        
+        public static string Alert_Validmonthdatefourdigit {
+            get {
+                return ResourceManager.GetString("Alert_Validmonthdatefourdigit", resourceCulture);
+            }
+        }
+        
+        public static string Alert_Vehicledeletedsuccessfully {
+            get {
+                return ResourceManager.GetString("Alert_Vehicledeletedsuccessfully", resourceCulture);
+            }
+        }
+        
+        public static string Alert_Vehiclemodifiedsuccessfully {
+            get {
+                return ResourceManager.GetString("Alert_Vehiclemodifiedsuccessfully", resourceCulture);
+            }
+        }
+        
+        public static string Alert_Vehiclerestoredsuccessfully {
+            get {
+                return ResourceManager.GetString("Alert_Vehiclerestoredsuccessfully", resourceCulture);
+            }
+        }
+        
+        public static string Alert_VisaExpiryDategreaterthanDOB {
+            get {
+                return ResourceManager.GetString("Alert_VisaExpiryDategreaterthanDOB", resourceCulture);
+            }
+        }
+        
+        public static string Alert_WeekOffOTHours {
+            get {
+                return ResourceManager.GetString("Alert_WeekOffOTHours", resourceCulture);
+            }
+        }
+        
+        public static string Alert_WhatsApp_saved_successfully {
+            get {
+                return ResourceManager.GetString("Alert_WhatsApp_saved_successfully", resourceCulture);
+            }
+        }
+        
+        public static string Alert_WhatsAppscheduledeletedsuccessfully {
+            get {
+                return ResourceManager.GetString("Alert_WhatsAppscheduledeletedsuccessfully", resourceCulture);
+            }
+        }
+        
+        public static string Alert_WhatsAppscheduledisabledsuccessfully {
+            get {
+                return ResourceManager.GetString("Alert_WhatsAppscheduledisabledsuccessfully", resourceCulture);
+            }
+        }
+        
+        public static string Alert_WhatsAppscheduleenabledsuccessfully {
+            get {
+                return ResourceManager.GetString("Alert_WhatsAppscheduleenabledsuccessfully", resourceCulture);
+            }
+        }
+        
+        public static string Alert_WhatsAppSchedulerSavedSuccessfully {
+            get {
+                return ResourceManager.GetString("Alert_WhatsAppSchedulerSavedSuccessfully", resourceCulture);
+            }
+        }
+        
+        public static string Alert_WhatsAppSchedulerUpdatedSuccessfully {
+            get {
+                return ResourceManager.GetString("Alert_WhatsAppSchedulerUpdatedSuccessfully", resourceCulture);
+            }
+        }
+        
+        public static string Alert_WOOTHoursIncorrect {
+            get {
+                return ResourceManager.GetString("Alert_WOOTHoursIncorrect", resourceCulture);
+            }
+        }
+        
+        public static string Alert_WOOTHoursMissed {
+            get {
+                return ResourceManager.GetString("Alert_WOOTHoursMissed", resourceCulture);
+            }
+        }
+        
+        public static string Alert_WorkedHoursShouldnotbe0hrs {
+            get {
+                return ResourceManager.GetString("Alert_WorkedHoursShouldnotbe0hrs", resourceCulture);
+            }
+        }
+        
+        public static string Alert_WorkedHoursShouldnotbeempty {
+            get {
+                return ResourceManager.GetString("Alert_WorkedHoursShouldnotbeempty", resourceCulture);
+            }
+        }
+        
+        public static string Alert_Year_Already_Exists {
+            get {
+                return ResourceManager.GetString("Alert_Year_Already_Exists", resourceCulture);
+            }
+        }
+        
+        public static string Alert_Year_Setting_cannot_be_deleted {
+            get {
+                return ResourceManager.GetString("Alert_Year_Setting_cannot_be_deleted", resourceCulture);
+            }
+        }
+        
+        public static string Alert_Year_Setting_Deleted_Successfully {
+            get {
+                return ResourceManager.GetString("Alert_Year_Setting_Deleted_Successfully", resourceCulture);
+            }
+        }
+        
+        public static string Alert_Year_setting_has_been_changed {
+            get {
+                return ResourceManager.GetString("Alert_Year_setting_has_been_changed", resourceCulture);
+            }
+        }
+        
+        public static string Alert_Year_Setting_Saved_Successfully {
+            get {
+                return ResourceManager.GetString("Alert_Year_Setting_Saved_Successfully", resourceCulture);
+            }
+        }
+        
+        public static string Alert_YearclosedSuccessfully {
+            get {
+                return ResourceManager.GetString("Alert_YearclosedSuccessfully", resourceCulture);
+            }
+        }
+        
+        public static string Alert_YouareselectingHoliday {
+            get {
+                return ResourceManager.GetString("Alert_YouareselectingHoliday", resourceCulture);
+            }
+        }
+        
+        public static string Alert_YouareselectingWeeklyOff {
+            get {
+                return ResourceManager.GetString("Alert_YouareselectingWeeklyOff", resourceCulture);
+            }
+        }
+        
+        public static string Alert_YouareselectingWeeklyOffinFromdate {
+            get {
+                return ResourceManager.GetString("Alert_YouareselectingWeeklyOffinFromdate", resourceCulture);
+            }
+        }
+        
+        public static string Alert_YouareselectingWeeklyOffinTodate {
+            get {
+                return ResourceManager.GetString("Alert_YouareselectingWeeklyOffinTodate", resourceCulture);
+            }
+        }
+        
+        public static string Alert_YoudonothavesufficientrightsContactAdministrator {
+            get {
+                return ResourceManager.GetString("Alert_YoudonothavesufficientrightsContactAdministrator", resourceCulture);
+            }
+        }
+        
+        public static string Alert_YouhavechoosedafterweeklyOffOneDayAdded {
+            get {
+                return ResourceManager.GetString("Alert_YouhavechoosedafterweeklyOffOneDayAdded", resourceCulture);
+            }
+        }
+        
+        public static string ALert_YouhavechoosedBeforeweeklyOffOneDayAdded {
+            get {
+                return ResourceManager.GetString("ALert_YouhavechoosedBeforeweeklyOffOneDayAdded", resourceCulture);
+            }
+        }
+        
+        public static string Alert_Youhavenotspecifiedafile {
+            get {
+                return ResourceManager.GetString("Alert_Youhavenotspecifiedafile", resourceCulture);
+            }
+        }
+        
+        public static string Alert_YouhaveselectedInterveningweeklyOffGlobalHoliday {
+            get {
+                return ResourceManager.GetString("Alert_YouhaveselectedInterveningweeklyOffGlobalHoliday", resourceCulture);
+            }
+        }
+        
+        public static string Alert_YourSoftwareLicenseisexpired {
+            get {
+                return ResourceManager.GetString("Alert_YourSoftwareLicenseisexpired", resourceCulture);
+            }
+        }
+        
+        public static string AlertCheckalltheEmployeeswithinshifttiming {
+            get {
+                return ResourceManager.GetString("AlertCheckalltheEmployeeswithinshifttiming", resourceCulture);
+            }
+        }
+        
+        public static string AlertCompOffDayWise {
+            get {
+                return ResourceManager.GetString("AlertCompOffDayWise", resourceCulture);
+            }
+        }
+        
+        public static string AlertSelectedintimeandouttime {
+            get {
+                return ResourceManager.GetString("AlertSelectedintimeandouttime", resourceCulture);
+            }
+        }
+        
+        public static string AlertShiftnotallocated {
+            get {
+                return ResourceManager.GetString("AlertShiftnotallocated", resourceCulture);
+            }
+        }
+        
+        public static string Alery_PermissionDay {
+            get {
+                return ResourceManager.GetString("Alery_PermissionDay", resourceCulture);
+            }
+        }
+        
+        public static string AllocateShift_Dashboard {
+            get {
+                return ResourceManager.GetString("AllocateShift_Dashboard", resourceCulture);
+            }
+        }
+        
+        public static string AllPunches {
+            get {
+                return ResourceManager.GetString("AllPunches", resourceCulture);
+            }
+        }
+        
+        public static string AllSwipes_FromTime {
+            get {
+                return ResourceManager.GetString("AllSwipes_FromTime", resourceCulture);
+            }
+        }
+        
+        public static string AllSwipes_MatchedPunches {
+            get {
+                return ResourceManager.GetString("AllSwipes_MatchedPunches", resourceCulture);
+            }
+        }
+        
+        public static string AllSwipes_ToTime {
+            get {
+                return ResourceManager.GetString("AllSwipes_ToTime", resourceCulture);
+            }
+        }
+        
+        public static string APIMaster {
+            get {
+                return ResourceManager.GetString("APIMaster", resourceCulture);
+            }
+        }
+        
+        public static string APIMaster_Title {
+            get {
+                return ResourceManager.GetString("APIMaster_Title", resourceCulture);
+            }
+        }
+        
+        public static string ApplicationVersionName {
+            get {
+                return ResourceManager.GetString("ApplicationVersionName", resourceCulture);
+            }
+        }
+        
+        public static string Approved_HolidayOT {
+            get {
+                return ResourceManager.GetString("Approved_HolidayOT", resourceCulture);
+            }
+        }
+        
+        public static string Approved_OTSanction {
+            get {
+                return ResourceManager.GetString("Approved_OTSanction", resourceCulture);
+            }
+        }
+        
+        public static string Approved_WeeklyOffOT {
+            get {
+                return ResourceManager.GetString("Approved_WeeklyOffOT", resourceCulture);
+            }
+        }
+        
+        public static string April {
+            get {
+                return ResourceManager.GetString("April", resourceCulture);
+            }
+        }
+        
+        public static string Attandance {
+            get {
+                return ResourceManager.GetString("Attandance", resourceCulture);
+            }
+        }
+        
+        public static string AttandanceCode {
+            get {
+                return ResourceManager.GetString("AttandanceCode", resourceCulture);
+            }
+        }
+        
+        public static string AttendanceCode_Present {
+            get {
+                return ResourceManager.GetString("AttendanceCode_Present", resourceCulture);
+            }
+        }
+        
+        public static string AttendanceData_Dashboard {
+            get {
+                return ResourceManager.GetString("AttendanceData_Dashboard", resourceCulture);
+            }
+        }
+        
+        public static string August {
+            get {
+                return ResourceManager.GetString("August", resourceCulture);
+            }
+        }
+        
+        public static string Authentication {
+            get {
+                return ResourceManager.GetString("Authentication", resourceCulture);
+            }
+        }
+        
+        public static string AutoShift_Configuration_SavedSuccessfully {
+            get {
+                return ResourceManager.GetString("AutoShift_Configuration_SavedSuccessfully", resourceCulture);
+            }
+        }
+        
+        public static string AutoShiftAllocation_FistShiftMandatory {
+            get {
+                return ResourceManager.GetString("AutoShiftAllocation_FistShiftMandatory", resourceCulture);
+            }
+        }
+        
+        public static string AutoShiftAllocation_FourthShiftMandatory {
+            get {
+                return ResourceManager.GetString("AutoShiftAllocation_FourthShiftMandatory", resourceCulture);
+            }
+        }
+        
+        public static string AutoShiftAllocation_SameShiftinMultipleddl {
+            get {
+                return ResourceManager.GetString("AutoShiftAllocation_SameShiftinMultipleddl", resourceCulture);
+            }
+        }
+        
+        public static string AutoShiftAllocation_SecondShiftMandatory {
+            get {
+                return ResourceManager.GetString("AutoShiftAllocation_SecondShiftMandatory", resourceCulture);
+            }
+        }
+        
+        public static string AutoShiftAllocation_SelectItem {
+            get {
+                return ResourceManager.GetString("AutoShiftAllocation_SelectItem", resourceCulture);
+            }
+        }
+        
+        public static string AutoShiftAllocation_ThirdShiftMandatory {
+            get {
+                return ResourceManager.GetString("AutoShiftAllocation_ThirdShiftMandatory", resourceCulture);
+            }
+        }
+        
+        public static string AutoShiftConfigddl1 {
+            get {
+                return ResourceManager.GetString("AutoShiftConfigddl1", resourceCulture);
+            }
+        }
+        
+        public static string AutoShiftConfigddl2 {
+            get {
+                return ResourceManager.GetString("AutoShiftConfigddl2", resourceCulture);
+            }
+        }
+        
+        public static string AutoShiftConfigddl3 {
+            get {
+                return ResourceManager.GetString("AutoShiftConfigddl3", resourceCulture);
+            }
+        }
+        
+        public static string AutoShiftConfigddl4 {
+            get {
+                return ResourceManager.GetString("AutoShiftConfigddl4", resourceCulture);
+            }
+        }
+        
+        public static string AutoShiftConfigddl5 {
+            get {
+                return ResourceManager.GetString("AutoShiftConfigddl5", resourceCulture);
+            }
+        }
+        
+        public static string AutoShiftConfiguration {
+            get {
+                return ResourceManager.GetString("AutoShiftConfiguration", resourceCulture);
+            }
+        }
+        
+        public static string AutoShiftConfiguration_Title {
+            get {
+                return ResourceManager.GetString("AutoShiftConfiguration_Title", resourceCulture);
+            }
+        }
+        
+        public static string AutoShiftConfigurationHeader {
+            get {
+                return ResourceManager.GetString("AutoShiftConfigurationHeader", resourceCulture);
+            }
+        }
+        
+        public static string AutoShiftConfigurationImport {
+            get {
+                return ResourceManager.GetString("AutoShiftConfigurationImport", resourceCulture);
+            }
+        }
+        
+        public static string AutoShiftConfigurationImport_Title {
+            get {
+                return ResourceManager.GetString("AutoShiftConfigurationImport_Title", resourceCulture);
+            }
+        }
+        
+        public static string Backup_MaxLimit {
+            get {
+                return ResourceManager.GetString("Backup_MaxLimit", resourceCulture);
+            }
+        }
+        
+        public static string BeforeNo {
+            get {
+                return ResourceManager.GetString("BeforeNo", resourceCulture);
+            }
+        }
+        
+        public static string BeforeShiftTime {
+            get {
+                return ResourceManager.GetString("BeforeShiftTime", resourceCulture);
+            }
+        }
+        
+        public static string BeforeYes {
+            get {
+                return ResourceManager.GetString("BeforeYes", resourceCulture);
+            }
+        }
+        
+        public static string BonusLeaveAllocation_BonusLeavequota {
+            get {
+                return ResourceManager.GetString("BonusLeaveAllocation_BonusLeavequota", resourceCulture);
+            }
+        }
+        
+        public static string BonusLeaveAllocation_LeaveAvailable {
+            get {
+                return ResourceManager.GetString("BonusLeaveAllocation_LeaveAvailable", resourceCulture);
+            }
+        }
+        
+        public static string BonusLeaveAllocation_LeaveTaken {
+            get {
+                return ResourceManager.GetString("BonusLeaveAllocation_LeaveTaken", resourceCulture);
+            }
+        }
+        
+        public static string Branding_BodyBgColor {
+            get {
+                return ResourceManager.GetString("Branding_BodyBgColor", resourceCulture);
+            }
+        }
+        
+        public static string Branding_BodyFullBgColor {
+            get {
+                return ResourceManager.GetString("Branding_BodyFullBgColor", resourceCulture);
+            }
+        }
+        
+        public static string Branding_BtnEndColor {
+            get {
+                return ResourceManager.GetString("Branding_BtnEndColor", resourceCulture);
+            }
+        }
+        
+        public static string Branding_BtnFont {
+            get {
+                return ResourceManager.GetString("Branding_BtnFont", resourceCulture);
+            }
+        }
+        
+        public static string Branding_BtnFontColor {
+            get {
+                return ResourceManager.GetString("Branding_BtnFontColor", resourceCulture);
+            }
+        }
+        
+        public static string Branding_BtnStartColor {
+            get {
+                return ResourceManager.GetString("Branding_BtnStartColor", resourceCulture);
+            }
+        }
+        
+        public static string Branding_FooterBgColor {
+            get {
+                return ResourceManager.GetString("Branding_FooterBgColor", resourceCulture);
+            }
+        }
+        
+        public static string Branding_FooterFont {
+            get {
+                return ResourceManager.GetString("Branding_FooterFont", resourceCulture);
+            }
+        }
+        
+        public static string Branding_FooterFontColor {
+            get {
+                return ResourceManager.GetString("Branding_FooterFontColor", resourceCulture);
+            }
+        }
+        
+        public static string Branding_HeaderBgColor {
+            get {
+                return ResourceManager.GetString("Branding_HeaderBgColor", resourceCulture);
+            }
+        }
+        
+        public static string Branding_LeftMenuBgColor {
+            get {
+                return ResourceManager.GetString("Branding_LeftMenuBgColor", resourceCulture);
+            }
+        }
+        
+        public static string Branding_LeftMenuHeaderFont {
+            get {
+                return ResourceManager.GetString("Branding_LeftMenuHeaderFont", resourceCulture);
+            }
+        }
+        
+        public static string Branding_LeftMenuHeaderFontColor {
+            get {
+                return ResourceManager.GetString("Branding_LeftMenuHeaderFontColor", resourceCulture);
+            }
+        }
+        
+        public static string Branding_LeftMenuLinkColor {
+            get {
+                return ResourceManager.GetString("Branding_LeftMenuLinkColor", resourceCulture);
+            }
+        }
+        
+        public static string Branding_LeftMenuLinkFont {
+            get {
+                return ResourceManager.GetString("Branding_LeftMenuLinkFont", resourceCulture);
+            }
+        }
+        
+        public static string Branding_LeftMenuLinkMouseOverColor {
+            get {
+                return ResourceManager.GetString("Branding_LeftMenuLinkMouseOverColor", resourceCulture);
+            }
+        }
+        
+        public static string Branding_MainMenuBgColor {
+            get {
+                return ResourceManager.GetString("Branding_MainMenuBgColor", resourceCulture);
+            }
+        }
+        
+        public static string Branding_MainMenuFont {
+            get {
+                return ResourceManager.GetString("Branding_MainMenuFont", resourceCulture);
+            }
+        }
+        
+        public static string Branding_MainMenuLinkColor {
+            get {
+                return ResourceManager.GetString("Branding_MainMenuLinkColor", resourceCulture);
+            }
+        }
+        
+        public static string Branding_MainMenuLinkMouseOverColor {
+            get {
+                return ResourceManager.GetString("Branding_MainMenuLinkMouseOverColor", resourceCulture);
+            }
+        }
+        
+        public static string Branding_ModuleBgColor {
+            get {
+                return ResourceManager.GetString("Branding_ModuleBgColor", resourceCulture);
+            }
+        }
+        
+        public static string Branding_ModuleFont {
+            get {
+                return ResourceManager.GetString("Branding_ModuleFont", resourceCulture);
+            }
+        }
+        
+        public static string Branding_ModuleFontColor {
+            get {
+                return ResourceManager.GetString("Branding_ModuleFontColor", resourceCulture);
+            }
+        }
+        
+        public static string Branding_ModuleTitleBgColor {
+            get {
+                return ResourceManager.GetString("Branding_ModuleTitleBgColor", resourceCulture);
+            }
+        }
+        
+        public static string Branding_ModuleTitleFont {
+            get {
+                return ResourceManager.GetString("Branding_ModuleTitleFont", resourceCulture);
+            }
+        }
+        
+        public static string Branding_ModuleTitleFontColor {
+            get {
+                return ResourceManager.GetString("Branding_ModuleTitleFontColor", resourceCulture);
+            }
+        }
+        
+        public static string Branding_Validate {
+            get {
+                return ResourceManager.GetString("Branding_Validate", resourceCulture);
+            }
+        }
+        
+        public static string BrandingandPersonalization_CustomerLogo {
+            get {
+                return ResourceManager.GetString("BrandingandPersonalization_CustomerLogo", resourceCulture);
+            }
+        }
+        
+        public static string BrandType {
+            get {
+                return ResourceManager.GetString("BrandType", resourceCulture);
+            }
+        }
+        
+        public static string btn_Add {
+            get {
+                return ResourceManager.GetString("btn_Add", resourceCulture);
+            }
+        }
+        
+        public static string btn_Add_Child_Level {
+            get {
+                return ResourceManager.GetString("btn_Add_Child_Level", resourceCulture);
+            }
+        }
+        
+        public static string btn_AddNewLevel {
+            get {
+                return ResourceManager.GetString("btn_AddNewLevel", resourceCulture);
+            }
+        }
+        
+        public static string btn_AddReceivers {
+            get {
+                return ResourceManager.GetString("btn_AddReceivers", resourceCulture);
+            }
+        }
+        
+        public static string btn_Approved {
+            get {
+                return ResourceManager.GetString("btn_Approved", resourceCulture);
+            }
+        }
+        
+        public static string btn_Archive {
+            get {
+                return ResourceManager.GetString("btn_Archive", resourceCulture);
+            }
+        }
+        
+        public static string btn_Back {
+            get {
+                return ResourceManager.GetString("btn_Back", resourceCulture);
+            }
+        }
+        
+        public static string btn_Browse {
+            get {
+                return ResourceManager.GetString("btn_Browse", resourceCulture);
+            }
+        }
+        
+        public static string btn_BulkConfiguration {
+            get {
+                return ResourceManager.GetString("btn_BulkConfiguration", resourceCulture);
+            }
+        }
+        
+        public static string btn_Calculate {
+            get {
+                return ResourceManager.GetString("btn_Calculate", resourceCulture);
+            }
+        }
+        
+        public static string btn_Cancel {
+            get {
+                return ResourceManager.GetString("btn_Cancel", resourceCulture);
+            }
+        }
+        
+        public static string btn_CarryForwardOrYearClosure {
+            get {
+                return ResourceManager.GetString("btn_CarryForwardOrYearClosure", resourceCulture);
+            }
+        }
+        
+        public static string btn_Clear {
+            get {
+                return ResourceManager.GetString("btn_Clear", resourceCulture);
+            }
+        }
+        
+        public static string btn_Collect {
+            get {
+                return ResourceManager.GetString("btn_Collect", resourceCulture);
+            }
+        }
+        
+        public static string btn_CreateYear {
+            get {
+                return ResourceManager.GetString("btn_CreateYear", resourceCulture);
+            }
+        }
+        
+        public static string btn_Delete {
+            get {
+                return ResourceManager.GetString("btn_Delete", resourceCulture);
+            }
+        }
+        
+        public static string btn_DeleteYearSettingYear {
+            get {
+                return ResourceManager.GetString("btn_DeleteYearSettingYear", resourceCulture);
+            }
+        }
+        
+        public static string btn_Enter {
+            get {
+                return ResourceManager.GetString("btn_Enter", resourceCulture);
+            }
+        }
+        
+        public static string btn_Export {
+            get {
+                return ResourceManager.GetString("btn_Export", resourceCulture);
+            }
+        }
+        
+        public static string btn_ExporttoExcel {
+            get {
+                return ResourceManager.GetString("btn_ExporttoExcel", resourceCulture);
+            }
+        }
+        
+        public static string btn_Forwarded {
+            get {
+                return ResourceManager.GetString("btn_Forwarded", resourceCulture);
+            }
+        }
+        
+        public static string btn_Go {
+            get {
+                return ResourceManager.GetString("btn_Go", resourceCulture);
+            }
+        }
+        
+        public static string btn_Import {
+            get {
+                return ResourceManager.GetString("btn_Import", resourceCulture);
+            }
+        }
+        
+        public static string btn_IndividualReprocess {
+            get {
+                return ResourceManager.GetString("btn_IndividualReprocess", resourceCulture);
+            }
+        }
+        
+        public static string btn_Leave_CalcualteDays {
+            get {
+                return ResourceManager.GetString("btn_Leave_CalcualteDays", resourceCulture);
+            }
+        }
+        
+        public static string btn_Leave_Quota {
+            get {
+                return ResourceManager.GetString("btn_Leave_Quota", resourceCulture);
+            }
+        }
+        
+        public static string btn_LevelwiseReprocess {
+            get {
+                return ResourceManager.GetString("btn_LevelwiseReprocess", resourceCulture);
+            }
+        }
+        
+        public static string btn_lnkTestEmail {
+            get {
+                return ResourceManager.GetString("btn_lnkTestEmail", resourceCulture);
+            }
+        }
+        
+        public static string btn_Logout {
+            get {
+                return ResourceManager.GetString("btn_Logout", resourceCulture);
+            }
+        }
+        
+        public static string btn_Modify {
+            get {
+                return ResourceManager.GetString("btn_Modify", resourceCulture);
+            }
+        }
+        
+        public static string btn_Moreplus {
+            get {
+                return ResourceManager.GetString("btn_Moreplus", resourceCulture);
+            }
+        }
+        
+        public static string btn_Next {
+            get {
+                return ResourceManager.GetString("btn_Next", resourceCulture);
+            }
+        }
+        
+        public static string btn_Ok {
+            get {
+                return ResourceManager.GetString("btn_Ok", resourceCulture);
+            }
+        }
+        
+        public static string btn_Pending {
+            get {
+                return ResourceManager.GetString("btn_Pending", resourceCulture);
+            }
+        }
+        
+        public static string btn_PermanentDelete {
+            get {
+                return ResourceManager.GetString("btn_PermanentDelete", resourceCulture);
+            }
+        }
+        
+        public static string btn_Preview {
+            get {
+                return ResourceManager.GetString("btn_Preview", resourceCulture);
+            }
+        }
+        
+        public static string btn_Process {
+            get {
+                return ResourceManager.GetString("btn_Process", resourceCulture);
+            }
+        }
+        
+        public static string btn_Reject {
+            get {
+                return ResourceManager.GetString("btn_Reject", resourceCulture);
+            }
+        }
+        
+        public static string btn_Reprocess {
+            get {
+                return ResourceManager.GetString("btn_Reprocess", resourceCulture);
+            }
+        }
+        
+        public static string btn_Reset {
+            get {
+                return ResourceManager.GetString("btn_Reset", resourceCulture);
+            }
+        }
+        
+        public static string btn_Restore {
+            get {
+                return ResourceManager.GetString("btn_Restore", resourceCulture);
+            }
+        }
+        
+        public static string btn_Save {
+            get {
+                return ResourceManager.GetString("btn_Save", resourceCulture);
+            }
+        }
+        
+        public static string btn_Search {
+            get {
+                return ResourceManager.GetString("btn_Search", resourceCulture);
+            }
+        }
+        
+        public static string btn_SetasCurrentYear {
+            get {
+                return ResourceManager.GetString("btn_SetasCurrentYear", resourceCulture);
+            }
+        }
+        
+        public static string btn_ShiftAllocationView {
+            get {
+                return ResourceManager.GetString("btn_ShiftAllocationView", resourceCulture);
+            }
+        }
+        
+        public static string btn_Upload {
+            get {
+                return ResourceManager.GetString("btn_Upload", resourceCulture);
+            }
+        }
+    }
+}

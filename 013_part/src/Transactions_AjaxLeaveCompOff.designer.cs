@@ -1,0 +1,4 @@
+public partial class Transactions_AjaxLeaveCompOff
+{
+    protected global::System.Web.UI.HtmlControls.HtmlForm form1;
+}

@@ -1,0 +1,22 @@
+using System;
+using System.Web;
+using System.Web.Security;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using System.Web.UI.WebControls.WebParts;
+using System.Web.UI.HtmlControls;
+
+public partial class Transactions_Print : System.Web.UI.Page
+{
+    protected void Page_Load(object sender, EventArgs e)
+    {
+        //--Print the web Control.
+        if (Session["ctrl"] != null)
+        {
+            System.Web.UI.Control ctrlPrint = (Control)Session["ctrl"];
+            PrintHelper.PrintWebControl(ctrlPrint);
+        }
+
+    }
+
+}

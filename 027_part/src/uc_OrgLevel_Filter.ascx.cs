@@ -1,0 +1,89 @@
+using System;
+using System.Data;
+using System.Web;
+using System.Web.Security;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using System.Web.UI.WebControls.WebParts;
+using System.Web.UI.HtmlControls;
+using System.Resources;
+using System.Threading;
+using System.Globalization;
+using System.Reflection;
+
+public partial class UserControls_TA_uc_OrgLevel_Filter : System.Web.UI.UserControl
+{
+    private cls_Common objCommon = new cls_Common();
+    ResourceManager rm;
+    CultureInfo ci;
+
+
+    /// <summary>
+    /// A first load clears Session["parentLevelId"] so no earlier selection carries into this
+    /// filter.
+    /// </summary>
+    protected void Page_Load(object sender, EventArgs e)
+    {
+        string language = Convert.ToString(Session["Session_ActiveLanguage"]);
+        rm = new ResourceManager(language, Assembly.Load("App_GlobalResources"));
+        ci = Thread.CurrentThread.CurrentCulture;
+
+        if (!IsPostBack)
+        {
+            Session["parentLevelId"] = null;
+        }
+
+        getLev();
+    }
+
+    /// <summary>
+    /// Registers only the level count and chckLevel1(0,0). Page_Load does not call it.
+    /// </summary>
+    protected void getTotLevel()
+    {
+        cls_master_levels class1 = new cls_master_levels();
+
+        int noLevels = class1.getNoLevel();
+
+        this.Page.RegisterStartupScript("AjaxCalllMethod123", "<script>var totLevels =" + noLevels + ";chckLevel1(0,0); </script>");
+    }
+
+    private void getLev()
+    {
+        cls_master_levels class1 = new cls_master_levels();
+
+        int noLevels = class1.getNoLevel();
+        int maxLevel = class1.getMaxLevel();
+
+        string arrLevel = "";
+        string arrLevelName = "";
+
+        DataSet rst = new DataSet();
+        DataSet orgRst = new DataSet();
+        int levelid = Convert.ToInt16(Session["orgLevelid"]);
+
+        objCommon.GetParentLevels_FromLevelID(maxLevel);
+        rst = objCommon.GetParentLevels();
+
+        foreach (DataRow t in rst.Tables[0].Rows)
+        {
+            if (arrLevel == "")
+            {
+                arrLevel = t[0].ToString();
+                arrLevelName = "'" + t[1].ToString().Replace("'", "\\'") + "'";
+                string s = t[1].ToString() + "'";
+                int k = Convert.ToInt16(arrLevel);
+            }
+            else
+            {
+                arrLevel = arrLevel + "," + t[0].ToString();
+                arrLevelName = arrLevelName + ",'" + t[1].ToString().Replace("'","\\'") + "'";
+            }
+        }
+
+        // The script key "AjaxCalllMethod" is shared with uc_Levels. Registering a key that
+        // already exists is ignored, so the two controls on one page would emit only one script.
+        this.Page.RegisterStartupScript("AjaxCalllMethod", "<script>var totLevels =" + Convert.ToInt16(noLevels) + ";var levelArray=new Array(" + arrLevel + "); var levelNameArray = new Array(" + arrLevelName + "); chckLevel1_getOrg(0,0,'" + rm.GetString("Select", ci) + "');</script>");
+
+    }
+}
