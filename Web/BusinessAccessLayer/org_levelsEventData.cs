@@ -1,0 +1,27 @@
+using System;
+using System.Collections;
+using System.Data;
+using DataAccessLayer;
+
+/// <summary>
+/// Organisation levels. GetOrgParentLevels_FromID keeps the level id in the instance and
+/// GetOrgParentLevels reads the parent chain for it, so their order matters.
+/// </summary>
+public class org_levelsEventData
+{
+    DataAccess objDataAccess = new DataAccess();
+    int levelId;
+
+    public void GetOrgParentLevels_FromID(int levelId)
+    {
+        this.levelId = levelId;
+    }
+
+    /// <summary>The parent chain of the kept level, top level first: LevelID, LevelName.</summary>
+    public DataSet GetOrgParentLevels()
+    {
+        Hashtable param = new Hashtable();
+        param.Add("@LevelId", levelId);
+        return objDataAccess.GetStoredProcCommand("TA_SP_GetOrgParentLevels", param);
+    }
+}
