@@ -6,7 +6,7 @@ using DataAccessLayer;
 /// <summary>
 /// The user-group rights of a page, and whether a group is one of individual (self-service) users.
 /// </summary>
-public class Cls_CheckUser
+public partial class Cls_CheckUser
 {
     DataAccess objDataAccess = new DataAccess();
 }

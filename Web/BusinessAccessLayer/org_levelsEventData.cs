@@ -7,7 +7,7 @@ using DataAccessLayer;
 /// Organisation levels. GetOrgParentLevels_FromID keeps the level id in the instance and
 /// GetOrgParentLevels reads the parent chain for it, so their order matters.
 /// </summary>
-public class org_levelsEventData
+public partial class org_levelsEventData
 {
     DataAccess objDataAccess = new DataAccess();
     int levelId;
@@ -23,5 +23,19 @@ public class org_levelsEventData
         Hashtable param = new Hashtable();
         param.Add("@LevelId", levelId);
         return objDataAccess.GetStoredProcCommand("TA_SP_GetOrgParentLevels", param);
+    }
+
+    /// <summary>
+    /// The organisation entry a level filter starts from (column MaxLevel): the chosen
+    /// parentLevelId when the group sees it, else the deepest entry its level rights leave no
+    /// choice about; NULL when none.
+    /// </summary>
+    public DataSet SelectMaxUserLevel(string levelRights, string userGroupName, int parentLevelId)
+    {
+        Hashtable param = new Hashtable();
+        param.Add("@LevelRights", levelRights);
+        param.Add("@UserGroupName", userGroupName);
+        param.Add("@ParentLevelId", parentLevelId);
+        return objDataAccess.GetStoredProcCommand("TA_SP_SelectMaxUserLevel", param);
     }
 }
