@@ -1,0 +1,80 @@
+using System.Net;
+using System.Text.RegularExpressions;
+
+namespace Web.Tests;
+
+/// <summary>
+/// Drives the running site as a browser would: keeps cookies (the session), follows redirects,
+/// and posts a page's form back with the fields the last page rendered.
+/// </summary>
+public sealed class SiteClient : IDisposable
+{
+    readonly HttpClient http = new(new HttpClientHandler { CookieContainer = new CookieContainer() })
+    {
+        BaseAddress = new Uri("http://127.0.0.1:8080/"),
+        Timeout = TimeSpan.FromMinutes(5),
+    };
+
+    /// <summary>The last response, its status and the address it came from after redirects.</summary>
+    public HttpResponseMessage Response { get; private set; }
+    public HttpStatusCode Status => Response.StatusCode;
+    public string Url => Response.RequestMessage.RequestUri.AbsolutePath;
+
+    /// <summary>The text of the last page.</summary>
+    public string Text { get; private set; } = "";
+
+    public string Get(string path) => Send(new HttpRequestMessage(HttpMethod.Get, path));
+
+    /// <summary>
+    /// Posts the form of the last page to <paramref name="page"/>: its hidden fields (__VIEWSTATE,
+    /// __VIEWSTATEGENERATOR, __EVENTVALIDATION, ...), its filled text boxes and ticked boxes, the
+    /// button pressed (its name, or null for a __doPostBack given in the fields) and the fields given.
+    /// </summary>
+    public string PostBack(string page, string buttonName, IDictionary<string, string> fields = null)
+    {
+        var form = FormFields(Text);
+        if (buttonName != null)
+            form[buttonName] = InputValue(Text, buttonName) ?? buttonName;
+        foreach (var f in fields ?? new Dictionary<string, string>())
+            form[f.Key] = f.Value;
+        return Send(new HttpRequestMessage(HttpMethod.Post, page) { Content = new FormUrlEncodedContent(form) });
+    }
+
+    /// <summary>The value the last page gave the named input, or null.</summary>
+    public string Value(string name) => InputValue(Text, name);
+
+    string Send(HttpRequestMessage request)
+    {
+        Response = http.Send(request);
+        Text = Response.Content.ReadAsStringAsync().Result;
+        return Text;
+    }
+
+    static readonly Regex Input = new(@"<input\b[^>]*>", RegexOptions.IgnoreCase);
+
+    static string Attr(string tag, string name)
+    {
+        var m = Regex.Match(tag, @"\b" + name + @"\s*=\s*(""([^""]*)""|'([^']*)')", RegexOptions.IgnoreCase);
+        return m.Success ? WebUtility.HtmlDecode(m.Groups[2].Success ? m.Groups[2].Value : m.Groups[3].Value) : null;
+    }
+
+    static Dictionary<string, string> FormFields(string html)
+    {
+        var form = new Dictionary<string, string>();
+        foreach (Match m in Input.Matches(html))
+        {
+            string type = (Attr(m.Value, "type") ?? "text").ToLowerInvariant(), name = Attr(m.Value, "name");
+            if (name == null) continue;
+            if (type is "hidden" or "text" or "password" or "email" or "number")
+                form[name] = Attr(m.Value, "value") ?? "";
+            else if (type is "checkbox" or "radio" && Regex.IsMatch(m.Value, @"\bchecked\b", RegexOptions.IgnoreCase))
+                form[name] = Attr(m.Value, "value") ?? "on";
+        }
+        return form;
+    }
+
+    static string InputValue(string html, string name) =>
+        Input.Matches(html).Select(m => m.Value).Where(t => Attr(t, "name") == name).Select(t => Attr(t, "value")).FirstOrDefault();
+
+    public void Dispose() => http.Dispose();
+}
