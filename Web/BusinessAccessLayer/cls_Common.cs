@@ -6,7 +6,7 @@ using DataAccessLayer;
 /// <summary>
 /// Shared business functions of the pages: sign-in, menus, licensed pages, dates, mail.
 /// </summary>
-public class cls_Common
+public partial class cls_Common
 {
     DataAccess objDataAccess = new DataAccess();
 }

@@ -7,7 +7,7 @@ using DataAccessLayer;
 /// Organisation levels. GetOrgParentLevels_FromID keeps the level id in the instance and
 /// GetOrgParentLevels reads the parent chain for it, so their order matters.
 /// </summary>
-public class org_levelsEventData
+public partial class org_levelsEventData
 {
     DataAccess objDataAccess = new DataAccess();
     int levelId;

@@ -107,4 +107,14 @@ public partial class Masters_TA_Page_Template {
     /// To modify move field declaration from designer file to code-behind file.
     /// </remarks>
     protected global::System.Web.UI.HtmlControls.HtmlForm form1;
+    
+    /// <summary>
+    /// TA_uc_Left1 control.
+    /// </summary>
+    protected global::UserControls_TA_uc_Left TA_uc_Left1;
+    
+    /// <summary>
+    /// TA_uc_Footer1 control.
+    /// </summary>
+    protected global::UserControls_TA_uc_Footer TA_uc_Footer1;
 }

@@ -126,7 +126,10 @@ public partial class TimeCheck : System.Web.UI.MasterPage {
 
     protected global::System.Web.UI.WebControls.Label Label1;
 
-    protected global::System.Web.UI.HtmlControls.HtmlIframe ifrmepassportvisa;
+    /// <summary>
+    /// Mono's System.Web has no HtmlIframe, and its parser makes an HtmlGenericControl of the tag.
+    /// </summary>
+    protected global::System.Web.UI.HtmlControls.HtmlGenericControl ifrmepassportvisa;
 
     protected global::System.Web.UI.ScriptManager scMaster;
 
@@ -140,9 +143,12 @@ public partial class TimeCheck : System.Web.UI.MasterPage {
 
     /// <summary>
     /// The root html element. Its dir attribute is set on every request from the "Direction"
-    /// resource, so the whole page renders left-to-right or right-to-left.
+    /// resource, so the whole page renders left-to-right or right-to-left. Mono's System.Web has no
+    /// HtmlElement, and its parser makes an HtmlGenericControl of the tag.
     /// </summary>
-    protected global::System.Web.UI.HtmlControls.HtmlElement MasHtml;
+    protected global::System.Web.UI.HtmlControls.HtmlGenericControl MasHtml;
+
+    protected global::TA_uc_FooterMain TA_uc_FooterMain1;
 
     /// <summary>
     /// Typed view of the request's profile. It casts Context.Profile to DefaultProfile, so it
