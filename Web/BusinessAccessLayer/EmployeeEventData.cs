@@ -17,4 +17,53 @@ public class EmployeeEventData
         param.Add("@EmployeeId", employeeId);
         objDataAccess.GetStoredProcCommand(param, "TA_SP_InsertUpdateLastLogout");
     }
+
+    /// <summary>The lock state of a login: IsActive (false while locked) and LockedTime; no row when never locked.</summary>
+    public DataSet GetLockLogin(string employeeId)
+    {
+        Hashtable param = new Hashtable();
+        param.Add("@EmployeeId", employeeId);
+        return objDataAccess.GetStoredProcCommand("TA_SP_GetLockLogin", param);
+    }
+
+    /// <summary>Sets the lock state of a login: 1 unlocks it, 0 locks it from now.</summary>
+    public void InsertUpdateLockLogin(string employeeId, int isActive)
+    {
+        Hashtable param = new Hashtable();
+        param.Add("@EmployeeId", employeeId);
+        param.Add("@IsActive", isActive);
+        objDataAccess.GetStoredProcCommand(param, "TA_SP_InsertUpdateLockLogin");
+    }
+
+    /// <summary>The grade level of an employee (by Employee_Id); 0 when the employee has no grade.</summary>
+    public string SelectGradeLevel(string employeeAutoId)
+    {
+        Hashtable param = new Hashtable();
+        param.Add("@EmployeeAutoId", employeeAutoId);
+        return Convert.ToString(objDataAccess.ExecuteScaler("TA_SP_SelectGradeLevel", param));
+    }
+
+    /// <summary>The previous login and logout of a login name: LastLoginTime, LastLogoutTime.</summary>
+    public DataSet GetLastLoginTime(string employeeId)
+    {
+        Hashtable param = new Hashtable();
+        param.Add("@EmployeeId", employeeId);
+        return objDataAccess.GetStoredProcCommand("TA_SP_GetLastLoginTime", param);
+    }
+
+    /// <summary>Records now as the last login of a login name.</summary>
+    public void InsertUpdateLastLogin(string employeeId)
+    {
+        Hashtable param = new Hashtable();
+        param.Add("@EmployeeId", employeeId);
+        objDataAccess.GetStoredProcCommand(param, "TA_SP_InsertUpdateLastLogin");
+    }
+
+    /// <summary>The mail address of an employee by employee code: EmailId, Employee_FirstName, Employee_code_ID.</summary>
+    public DataSet SelectSelectEmailByEmpId(string employeeCodeId)
+    {
+        Hashtable param = new Hashtable();
+        param.Add("@EmployeeCodeId", employeeCodeId);
+        return objDataAccess.GetStoredProcCommand("TA_SP_SelectEmailByEmpId", param);
+    }
 }

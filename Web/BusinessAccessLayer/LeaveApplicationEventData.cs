@@ -17,4 +17,12 @@ public class LeaveApplicationEventData
         param.Add("@EmployeeId", employeeAutoId);
         return objDataAccess.GetStoredProcCommand("TA_SP_GetEmployeeLevel", param);
     }
+
+    /// <summary>The user group of an employee: GroupName, hasSpecialRights, ReportsBasedOn, IndividualUsers.</summary>
+    public DataSet GetEmployeeGroupName(int employeeAutoId)
+    {
+        Hashtable param = new Hashtable();
+        param.Add("@EmployeeId", employeeAutoId);
+        return objDataAccess.GetStoredProcCommand("TA_SP_GetEmployeeGroupName", param);
+    }
 }

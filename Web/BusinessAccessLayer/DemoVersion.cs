@@ -1,0 +1,29 @@
+using System;
+using System.Collections;
+using System.Data;
+using DataAccessLayer;
+
+/// <summary>
+/// The licence limits checked inside the application: licensed modules and employees.
+/// </summary>
+public class DemoVersion
+{
+    DataAccess objDataAccess = new DataAccess();
+
+    /// <summary>The number of licensed pages (modules) the database holds.</summary>
+    public int LicenseModuleCheck()
+    {
+        return objDataAccess.ExecuteScaler("TA_SP_LicenseModuleCheck");
+    }
+
+    /// <summary>
+    /// True while the active employees are no more than the licence allows. Every caller checks
+    /// against the licence ("License"), so the check type only names the check.
+    /// </summary>
+    public bool LoginCheckEmployeeCreation(string checkType, int allowedEmployees)
+    {
+        Hashtable param = new Hashtable();
+        param.Add("@AllowedEmployees", allowedEmployees);
+        return objDataAccess.ExecuteScaler("TA_SP_LoginCheckEmployeeCreation", param) == 1;
+    }
+}

@@ -1,0 +1,23 @@
+using System;
+using System.Collections;
+using System.Data;
+using DataAccessLayer;
+
+/// <summary>
+/// Report helpers: the organisation nodes a report covers.
+/// </summary>
+public partial class Rpt_Common
+{
+    /// <summary>
+    /// The ids, comma-separated, of a level and every level below it, kept to the comma-separated
+    /// level ids given (all when that is empty).
+    /// </summary>
+    public string getNodes(int parentLevelId, string levelIds)
+    {
+        Hashtable param = new Hashtable();
+        param.Add("@ParentLevelId", parentLevelId);
+        param.Add("@LevelIds", levelIds);
+        DataSet ds = new DataAccess().GetStoredProcCommand("TA_SP_GetNodes", param);
+        return Convert.ToString(ds.Tables[0].Rows[0]["Nodes"]);
+    }
+}

@@ -1,0 +1,32 @@
+using System;
+using System.Configuration;
+using System.Data;
+using System.Web.Services;
+using System.Web.Services.Protocols;
+
+namespace OLServices
+{
+    /// <summary>
+    /// Client of the online licensing web service (SOAP). Its address is the appSettings key
+    /// "OLServices.OL_Services", as a web reference with a dynamic URL reads it.
+    /// </summary>
+    [WebServiceBinding(Name = "OL_ServicesSoap", Namespace = "http://tempuri.org/")]
+    public class OL_Services : SoapHttpClientProtocol
+    {
+        public OL_Services()
+        {
+            Url = ConfigurationManager.AppSettings["OLServices.OL_Services"];
+        }
+
+        /// <summary>
+        /// The licence issued for a request: EncryptData, ToMailID, CCMailID, CustName, VersionType,
+        /// FileNames, EmployeeEmail.
+        /// </summary>
+        [SoapDocumentMethod("http://tempuri.org/LicenseActivate", RequestNamespace = "http://tempuri.org/", ResponseNamespace = "http://tempuri.org/", Use = System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle = SoapParameterStyle.Wrapped)]
+        public DataSet LicenseActivate(int RequestID, bool Status)
+        {
+            object[] results = Invoke("LicenseActivate", new object[] { RequestID, Status });
+            return (DataSet)results[0];
+        }
+    }
+}
