@@ -69,8 +69,8 @@ public partial class cls_Common
 
     /// <summary>
     /// Sends a mail through the configured SMTP server (SMTPClientHost, SMTPPort, SSLEnable and,
-    /// with MailAuthentication "1", MailAuthenticateUser/MailAuthenticatePassword). Returns
-    /// "Success"; a failure throws.
+    /// with MailAuthentication "1", MailAuthenticateUser/MailAuthenticatePassword). The callers
+    /// write their bodies in HTML. Returns "Success"; a failure throws.
     /// </summary>
     public string SendMail(MailMessage message)
     {
@@ -80,6 +80,7 @@ public partial class cls_Common
         {
             client.Credentials = new NetworkCredential(ConfigurationManager.AppSettings["MailAuthenticateUser"], ConfigurationManager.AppSettings["MailAuthenticatePassword"]);
         }
+        message.IsBodyHtml = true;
         client.Send(message);
         return "Success";
     }

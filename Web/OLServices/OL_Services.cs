@@ -15,7 +15,11 @@ namespace OLServices
     {
         public OL_Services()
         {
-            Url = ConfigurationManager.AppSettings["OLServices.OL_Services"];
+            string urlSetting = ConfigurationManager.AppSettings["OLServices.OL_Services"];
+            if (urlSetting != null)
+            {
+                Url = urlSetting;
+            }
         }
 
         /// <summary>

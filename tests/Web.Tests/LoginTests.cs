@@ -1,0 +1,89 @@
+using System.Text.RegularExpressions;
+using Xunit;
+
+namespace Web.Tests;
+
+/// <summary>
+/// L01, sign-in through Index.aspx. No licence file exists, so a good sign-in fills the session and
+/// the licence gate then shows the sign-in page again without a word; the tests go on from there.
+/// </summary>
+public class LoginTests
+{
+    const string InvalidUser = "alert('Invalid username or password');";
+
+    static SiteClient SignIn(string user, string password)
+    {
+        var site = new SiteClient();
+        site.Get("Index.aspx");
+        site.PostBack("Index.aspx", "btn_Enter", new Dictionary<string, string> { ["txt_UserName"] = user, ["txt_Password"] = password });
+        return site;
+    }
+
+    static string Alerts(string html) => string.Join(" ", Regex.Matches(html, @"alert\('[^']*'\)").Select(m => m.Value));
+
+    [PageFact("Landing.aspx")]
+    public void L01_sign_in_fills_the_session_behind_the_licence_gate()
+    {
+        foreach (var (user, password) in new[] { ("admin", "admin@123"), ("E1001", "emp@1001") })
+        {
+            using var site = SignIn(user, password);
+            Assert.Equal("/Index.aspx", site.Url);
+            Assert.Equal("", Alerts(site.Text));
+            site.Get("Landing.aspx");
+            Assert.NotEqual("/Index.aspx", site.Url);
+        }
+    }
+
+    [Theory]
+    [InlineData("E1001", "wrong")]
+    [InlineData("nobody", "emp@1001")]
+    [InlineData("", "")]
+    public void A_wrong_or_empty_sign_in_is_refused(string user, string password)
+    {
+        using var site = SignIn(user, password);
+        Assert.Contains(InvalidUser, site.Text);
+    }
+
+    [Fact]
+    public void A_recently_locked_account_is_refused_and_an_old_lock_is_lifted()
+    {
+        Db.Execute("DELETE FROM TA_Tbl_LoginLock WHERE EmployeeId = 'E1002'");
+        Db.Execute("INSERT INTO TA_Tbl_LoginLock (EmployeeId, IsActive, LockedTime) VALUES ('E1002', false, now() - interval '5 minutes')");
+        using (var site = SignIn("E1002", "emp@1002"))
+        {
+            Assert.Contains("alert(", site.Text);
+            Assert.DoesNotContain(InvalidUser, site.Text);
+            Assert.Equal(false, Db.Scalar("SELECT IsActive FROM TA_Tbl_LoginLock WHERE EmployeeId = 'E1002'"));
+        }
+
+        Db.Execute("UPDATE TA_Tbl_LoginLock SET LockedTime = now() - interval '31 minutes' WHERE EmployeeId = 'E1002'");
+        using (var site = SignIn("E1002", "emp@1002"))
+        {
+            Assert.Equal("", Alerts(site.Text));
+            Assert.Equal(true, Db.Scalar("SELECT IsActive FROM TA_Tbl_LoginLock WHERE EmployeeId = 'E1002'"));
+        }
+    }
+
+    [Fact]
+    public void Forgot_password_sets_and_mails_a_new_password()
+    {
+        var before = Db.Scalar("SELECT Password FROM TA_Tbl_Employee WHERE Employee_Code_Id = 'E1003'");
+        using var site = new SiteClient();
+        site.Get("Index.aspx");
+        site.PostBack("Index.aspx", "btn_GetPwd", new Dictionary<string, string> { ["txt_EmployeeId"] = "E1003" });
+        Assert.Contains("New password for Timecheck has been sent to your email address", site.Text);
+        Assert.NotEqual(before, Db.Scalar("SELECT Password FROM TA_Tbl_Employee WHERE Employee_Code_Id = 'E1003'"));
+
+        site.Get("Index.aspx");
+        site.PostBack("Index.aspx", "btn_GetPwd", new Dictionary<string, string> { ["txt_EmployeeId"] = "nobody" });
+        Assert.Contains("Employee ID not found", site.Text);
+    }
+
+    [PageFact("GetWindows_Login.aspx")]
+    public void Domain_sign_in_without_domain_settings_goes_to_the_sign_in_page()
+    {
+        using var site = new SiteClient();
+        site.Get("GetWindows_Login.aspx");
+        Assert.Equal("/Index.aspx", site.Url);
+    }
+}
