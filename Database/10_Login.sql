@@ -405,3 +405,18 @@ BEGIN
     END IF;
     UPDATE TA_Tbl_Employee SET GradeId = gid WHERE Employee_Id = TA_SP_UpdateDefaultGradeForSE.EmployeeAutoId;
 END $$;
+
+-- The employee's user group gets full rights on the pages and parent pages listed
+-- (comma-separated). TA_Tbl_UserRights belongs to the menu module.
+CREATE FUNCTION TA_SP_UpdateDefaultRights(PageIds text, ParentIds text, EmployeeAutoId int)
+RETURNS void LANGUAGE plpgsql AS $$
+#variable_conflict use_column
+BEGIN
+    INSERT INTO TA_Tbl_UserRights (groupId, PageId, viewPrv, addPrv, modifyPrv, deletePrv)
+    SELECT DISTINCT e.UserGroup_Id, ids.id::int, 1, 1, 1, 1
+    FROM TA_Tbl_Employee e,
+         unnest(string_to_array(replace(COALESCE(TA_SP_UpdateDefaultRights.PageIds, '') || ',' ||
+                                        COALESCE(TA_SP_UpdateDefaultRights.ParentIds, ''), ' ', ''), ',')) AS ids(id)
+    WHERE e.Employee_Id = TA_SP_UpdateDefaultRights.EmployeeAutoId AND e.UserGroup_Id IS NOT NULL AND ids.id <> ''
+    ON CONFLICT (groupId, PageId) DO UPDATE SET viewPrv = 1, addPrv = 1, modifyPrv = 1, deletePrv = 1;
+END $$;

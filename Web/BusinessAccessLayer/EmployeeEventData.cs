@@ -7,7 +7,7 @@ using DataAccessLayer;
 /// Employee data: the login bookkeeping (last login and logout, account lock) and the employee
 /// look-ups the pages call.
 /// </summary>
-public class EmployeeEventData
+public partial class EmployeeEventData
 {
     DataAccess objDataAccess = new DataAccess();
 

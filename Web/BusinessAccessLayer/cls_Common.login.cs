@@ -9,14 +9,14 @@ using DataAccessLayer;
 /// </summary>
 public partial class cls_Common
 {
-    /// <summary>The licensed menu pages under a parent page (0 = top level): PageID, displayName, path.</summary>
+    /// <summary>The menu pages under a parent page (0 = top level) the group may view: pageid, displayName, path, Css.</summary>
     public DataSet getUserMenu(int parentPageId, int userGroupId, string edition)
     {
         Hashtable param = new Hashtable();
         param.Add("@ParentPageId", parentPageId);
         param.Add("@UserGroupId", userGroupId);
         param.Add("@Edition", edition);
-        return objDataAccess.GetStoredProcCommand("TA_SP_getUserMenu", param);
+        return objDataAccess.GetStoredProcCommand("TA_SP_GetUserMenu", param);
     }
 
     /// <summary>1 when the page is among the licensed pages, else 0.</summary>
