@@ -1,0 +1,8 @@
+// Namespaces that the user-group pages import with "using" though no type of theirs is used;
+// declared here so those using lines resolve.
+namespace Componend { }
+namespace Microsoft.Practices.EnterpriseLibrary.Common.Configuration { }
+namespace BusinessAccessLayer.Masters { }
+namespace BusinessAccessLayer.General { }
+namespace Utility { }
+namespace DataAccessLayer.General { }
