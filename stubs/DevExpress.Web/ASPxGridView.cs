@@ -202,6 +202,7 @@ namespace DevExpress.Web
 
         static DataTable ToTable(IEnumerable data)
         {
+            if (data is DataView view) return view.ToTable();   // DataSet, DataTable and DataView sources, schema kept
             var t = new DataTable();
             if (data == null) return t;
             PropertyDescriptorCollection props = null;
