@@ -146,7 +146,7 @@ BEGIN
     SELECT g.groupId INTO v_group FROM TA_Tbl_Usergroup g WHERE g.groupName = GroupName AND g.IsDeleted = 0;
     INSERT INTO TA_Tbl_DashboardRights AS r (GroupId, DataId, ViewPrev, Dashboard, Grid, Chart, AddedBy)
     VALUES (v_group, DataId, ViewPrev, Dashboard, Grid, Chart, AddedBy)
-    ON CONFLICT (GroupId, DataId) DO UPDATE
+    ON CONFLICT ON CONSTRAINT ta_tbl_dashboardrights_groupid_dataid_key DO UPDATE
     SET ViewPrev = EXCLUDED.ViewPrev, Dashboard = EXCLUDED.Dashboard, Grid = EXCLUDED.Grid,
         Chart = EXCLUDED.Chart, AddedBy = EXCLUDED.AddedBy, AddedDate = now();
 END $$;
