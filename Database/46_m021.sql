@@ -162,3 +162,119 @@ CREATE FUNCTION TA_SP_InsertLevelRights(GroupId int, LevelId int, EmpId text)
 RETURNS void LANGUAGE sql AS $$
     INSERT INTO TA_Tbl_LevelRights (GroupId, LevelId, emp_id) VALUES (GroupId, LevelId, EmpId);
 $$;
+
+-- ---------------------------------------------------------------------------------------------
+-- Projects and tasks (M24)
+-- ---------------------------------------------------------------------------------------------
+
+CREATE TABLE TA_Tbl_Project (
+    Project_Id          serial PRIMARY KEY,
+    Project_Code        varchar(50),
+    Project_Name        varchar(200) NOT NULL,
+    Client_Name         varchar(200),
+    Project_Description varchar(1000),
+    Project_Status      varchar(50) NOT NULL DEFAULT 'In Progress',
+    Project_StartTime   date,
+    Project_EndTime     date,
+    LevelID             int NOT NULL DEFAULT 0,
+    Mandays             varchar(20),
+    ManHours            varchar(20),
+    IsDeleted           int NOT NULL DEFAULT 0,
+    AddedBy             int,
+    AddedDate           timestamp NOT NULL DEFAULT now(),
+    ModifiedBy          int,
+    ModifiedDate        timestamp
+);
+
+CREATE TABLE TA_Tbl_ProjectTask (
+    ProjectTaskId serial PRIMARY KEY,
+    Project_Id    int NOT NULL REFERENCES TA_Tbl_Project (Project_Id) ON DELETE CASCADE,
+    TaskID        int NOT NULL,
+    TaskName      varchar(200),
+    Hours         varchar(20)
+);
+
+CREATE FUNCTION TA_SP_CheckDuplicateProject(Project_Name text)
+RETURNS int LANGUAGE sql AS $$
+    SELECT count(*)::int FROM TA_Tbl_Project p
+    WHERE p.IsDeleted = 0 AND lower(p.Project_Name) = lower(trim(TA_SP_CheckDuplicateProject.Project_Name));
+$$;
+
+-- Project id 0 adds a project; another id changes it. The tasks of the XML (a DataSet with
+-- TaskDetails rows of TaskID, TaskName, Hours) replace the project's tasks. Dates are MM/dd/yyyy.
+CREATE FUNCTION TA_SP_InsertUpdateProjectDetails(Project_Id text, Project_Name text, Project_Code text, Client_Name text,
+    Project_Description text, Project_Status text, Project_StartTime text, Project_EndTime text, AddedBy int,
+    LevelID text, Mandays text, ManHours text, Task_XML text)
+RETURNS void LANGUAGE plpgsql AS $$
+#variable_conflict use_variable
+DECLARE
+    v_id int := coalesce(nullif(Project_Id, ''), '0')::int;
+BEGIN
+    IF v_id = 0 THEN
+        INSERT INTO TA_Tbl_Project (Project_Code, Project_Name, Client_Name, Project_Description, Project_Status,
+                                    Project_StartTime, Project_EndTime, LevelID, Mandays, ManHours, AddedBy)
+        VALUES (Project_Code, Project_Name, Client_Name, Project_Description, Project_Status,
+                to_date(nullif(Project_StartTime, ''), 'MM/DD/YYYY'), to_date(nullif(Project_EndTime, ''), 'MM/DD/YYYY'),
+                coalesce(nullif(LevelID, ''), '0')::int, Mandays, ManHours, AddedBy)
+        RETURNING TA_Tbl_Project.Project_Id INTO v_id;
+    ELSE
+        UPDATE TA_Tbl_Project p
+        SET Project_Code = TA_SP_InsertUpdateProjectDetails.Project_Code, Project_Name = TA_SP_InsertUpdateProjectDetails.Project_Name,
+            Client_Name = TA_SP_InsertUpdateProjectDetails.Client_Name,
+            Project_Description = TA_SP_InsertUpdateProjectDetails.Project_Description,
+            Project_Status = TA_SP_InsertUpdateProjectDetails.Project_Status,
+            Project_StartTime = to_date(nullif(TA_SP_InsertUpdateProjectDetails.Project_StartTime, ''), 'MM/DD/YYYY'),
+            Project_EndTime = to_date(nullif(TA_SP_InsertUpdateProjectDetails.Project_EndTime, ''), 'MM/DD/YYYY'),
+            LevelID = coalesce(nullif(TA_SP_InsertUpdateProjectDetails.LevelID, ''), '0')::int,
+            Mandays = TA_SP_InsertUpdateProjectDetails.Mandays, ManHours = TA_SP_InsertUpdateProjectDetails.ManHours,
+            ModifiedBy = AddedBy, ModifiedDate = now()
+        WHERE p.Project_Id = v_id;
+        DELETE FROM TA_Tbl_ProjectTask t WHERE t.Project_Id = v_id;
+    END IF;
+    INSERT INTO TA_Tbl_ProjectTask (Project_Id, TaskID, TaskName, Hours)
+    SELECT v_id, (xpath('/TaskDetails/TaskID/text()', x))[1]::text::int, (xpath('/TaskDetails/TaskName/text()', x))[1]::text,
+           (xpath('/TaskDetails/Hours/text()', x))[1]::text
+    FROM unnest(xpath('//TaskDetails', Task_XML::xml)) AS x
+    WHERE (xpath('/TaskDetails/TaskID/text()', x))[1] IS NOT NULL;
+END $$;
+
+-- Two result sets: the project with its level name, and its tasks.
+CREATE FUNCTION TA_SP_ViewProjectByProjectId(Project_Id int, EmployeeId int)
+RETURNS SETOF refcursor LANGUAGE plpgsql AS $$
+#variable_conflict use_variable
+DECLARE
+    c1 refcursor; c2 refcursor;
+BEGIN
+    OPEN c1 FOR SELECT p.Project_Id AS "Project_Id", p.Project_Code AS "Project_Code", p.Project_Name AS "Project_Name",
+            p.Client_Name AS "Client_Name", p.Project_Description AS "Project_Description", p.Project_Status AS "Project_Status",
+            coalesce(to_char(p.Project_StartTime, 'MM/DD/YYYY'), '') AS "Project_StartTime",
+            coalesce(to_char(p.Project_EndTime, 'MM/DD/YYYY'), '') AS "Project_EndTime",
+            p.Mandays AS "Mandays", p.ManHours AS "ManHours", p.LevelID AS "LevelID", coalesce(o.LevelName, '') AS "LevelName"
+        FROM TA_Tbl_Project p LEFT JOIN TA_Tbl_Org_Levels o ON o.LevelId = p.LevelID
+        WHERE p.Project_Id = Project_Id;
+    RETURN NEXT c1;
+    OPEN c2 FOR SELECT t.TaskID::text AS "TaskID", t.TaskName AS "TaskName", t.Hours AS "Hours"
+        FROM TA_Tbl_ProjectTask t WHERE t.Project_Id = Project_Id ORDER BY t.TaskID;
+    RETURN NEXT c2;
+END $$;
+
+CREATE FUNCTION TA_SP_SelectProjectDetails(EmployeeId int)
+RETURNS TABLE("Project_Id" int, "Project_Code" text, "Project_Name" text, "Project_StartTime" text, "Project_EndTime" text,
+              "Project_Status" text, "IsDeleted" text)
+LANGUAGE sql AS $$
+    SELECT p.Project_Id, p.Project_Code::text, p.Project_Name::text, coalesce(to_char(p.Project_StartTime, 'MM/DD/YYYY'), ''),
+           coalesce(to_char(p.Project_EndTime, 'MM/DD/YYYY'), ''), p.Project_Status::text,
+           CASE WHEN p.IsDeleted = 1 THEN 'True' ELSE 'False' END
+    FROM TA_Tbl_Project p ORDER BY p.IsDeleted, p.Project_Name;
+$$;
+
+CREATE FUNCTION TA_SP_DeleteProject(Project_Id int, EmployeeId int)
+RETURNS void LANGUAGE sql AS $$
+    UPDATE TA_Tbl_Project p SET IsDeleted = 1, ModifiedBy = EmployeeId, ModifiedDate = now()
+    WHERE p.Project_Id = TA_SP_DeleteProject.Project_Id;
+$$;
+
+CREATE FUNCTION TA_SP_CountProject(Project_Id int, UserGroupName text)
+RETURNS int LANGUAGE sql AS $$
+    SELECT count(*)::int FROM TA_Tbl_Project p WHERE p.Project_Id = TA_SP_CountProject.Project_Id AND p.IsDeleted = 0;
+$$;

@@ -29,6 +29,19 @@ public class M021Tests
         return site.PostBack(page, null, fields.ToDictionary(f => f.Key.StartsWith("__") ? f.Key : Body + f.Key, f => f.Value));
     }
 
+    /// <summary>The full name of the control whose name (or __doPostBack target) ends with the id given.</summary>
+    static string Name(string html, string idEnd) =>
+        Regex.Match(html, @"(?:name=""|__doPostBack\(&#39;|__doPostBack\(')([^""&']*" + Regex.Escape(idEnd) + ")[\"&']").Groups[1].Value;
+
+    /// <summary>Posts the page back with the event target and fields given by full name.</summary>
+    static string Post(SiteClient site, string page, string target, Dictionary<string, string> fields = null)
+    {
+        fields ??= new();
+        fields["__EVENTTARGET"] = target;
+        fields["__EVENTARGUMENT"] = "";
+        return site.PostBack(page, null, fields);
+    }
+
     static string Alerts(string html) => string.Join(" ", Regex.Matches(html, @"alert\('[^']*'\)").Select(m => m.Value));
 
     static int GroupId(string name) => Convert.ToInt32(Db.Scalar("SELECT groupId FROM TA_Tbl_Usergroup WHERE groupName = $1 AND IsDeleted = 0", name));
@@ -94,5 +107,56 @@ public class M021Tests
         site.Get("Masters/TA_UI_Master_usergroups_del.aspx?gid=3");
         Assert.Contains("Cannot Delete this Record, It is Already mapped with Employee", site.Text);
         Assert.Equal(0, Db.Scalar("SELECT IsDeleted FROM TA_Tbl_Usergroup WHERE groupId = 3"));
+    }
+
+    [PageFact("Masters/TA_UI_Master_ProjectList.aspx")]
+    public void M24_Projects_with_tasks_are_added_listed_viewed_modified_and_deleted()
+    {
+        using var site = SignIn();
+        const string list = "Masters/TA_UI_Master_ProjectList.aspx", add = "Masters/TA_UI_Master_ProjectAdd.aspx";
+        site.Get(list);
+        Click(site, list, "btn_add");
+        Assert.EndsWith("/Masters/TA_UI_Master_ProjectAdd.aspx", site.Url);
+        Click(site, add, "btn_save", new() { ["txtProjectName"] = "Audit" });
+        Assert.Contains("alert('Select the Task Details')", Alerts(site.Text));
+
+        foreach (var (name, code) in new[] { ("M24 Payroll Audit", "PA1"), ("M24 Roll-out", "RO1") })
+        {
+            site.Get(add);
+            foreach (var task in new[] { "Plan", "Review" })
+                Post(site, add, Name(site.Text, "lnkAdd"), new() { [Name(site.Text, "txtAdd_TaskName")] = task, [Name(site.Text, "txtAdd_Hours")] = "8" });
+            Assert.Contains("Review", site.Text);
+            Click(site, add, "btn_save", new() { ["txtProjectName"] = name, ["txtProjectId"] = code, ["txtClientName"] = "Acme",
+                ["ddlProjectStatus"] = "In Progress", ["txtProjectStartDate"] = "01/05/2026", ["txtProjectEndDate"] = "03/31/2026" });
+            Assert.Contains("TA_UI_Master_ProjectList.aspx", site.Text);
+        }
+        int id = Convert.ToInt32(Db.Scalar("SELECT Project_Id FROM TA_Tbl_Project WHERE Project_Name = 'M24 Payroll Audit'"));
+        Assert.Equal(2L, Db.Scalar("SELECT count(*) FROM TA_Tbl_ProjectTask WHERE Project_Id = $1", id));
+        site.Get(add);
+        Click(site, add, "btn_save", new() { ["txtProjectName"] = "m24 payroll audit" });
+        Assert.Equal(1L, Db.Scalar("SELECT count(*) FROM TA_Tbl_Project WHERE lower(Project_Name) = 'm24 payroll audit'"));
+
+        site.Get(list);
+        Assert.Contains("M24 Payroll Audit", site.Text);
+        Assert.Contains("M24 Roll-out", site.Text);
+        site.Get($"Masters/TA_UI_Master_ProjectView.aspx?Project_Id={id}");
+        Assert.Contains("PA1", site.Text);
+        Assert.Contains("Plan", site.Text);
+
+        var edit = $"Masters/TA_UI_Master_ProjectAdd.aspx?Project_Id={id}";
+        site.Get(edit);
+        Assert.Equal("M24 Payroll Audit", site.Value(Body + "txtProjectName"));
+        Assert.Equal("01/05/2026", site.Value(Body + "txtProjectStartDate"));
+        Post(site, edit, Name(site.Text, "lnkDelete"));
+        Click(site, edit, "btn_save", new() { ["txtProjectName"] = "M24 Payroll Audit", ["ddlProjectStatus"] = "Completed" });
+        Assert.Equal("Completed", Db.Scalar("SELECT Project_Status FROM TA_Tbl_Project WHERE Project_Id = $1", id));
+        Assert.Equal(1L, Db.Scalar("SELECT count(*) FROM TA_Tbl_ProjectTask WHERE Project_Id = $1", id));
+
+        site.Get(list);
+        Post(site, list, Name(site.Text, "btn_PermanentDelete"));
+        Assert.Contains("alert(", site.Text);
+        site.Get(list);
+        Post(site, list, Name(site.Text, "btn_PermanentDelete"), new() { [Body + "hdnSelectRow"] = id.ToString() });
+        Assert.Equal(1, Db.Scalar("SELECT IsDeleted FROM TA_Tbl_Project WHERE Project_Id = $1", id));
     }
 }

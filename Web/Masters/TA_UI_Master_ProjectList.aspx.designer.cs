@@ -3,7 +3,7 @@ public partial class Masters_TA_UI_Master_ProjectList
     protected global::System.Web.UI.WebControls.Label lbl_ProjectMaster;
     protected global::System.Web.UI.WebControls.SiteMapPath site;
     protected global::System.Web.UI.WebControls.Label lblDataView;
-    protected global::System.Web.UI.HtmlControls.HtmlIframe iframePopup;
+    protected global::System.Web.UI.HtmlControls.HtmlGenericControl iframePopup;
     protected global::System.Web.UI.WebControls.Label lblProjectList;
     protected global::System.Web.UI.WebControls.GridView gvProjectList;
     protected global::System.Web.UI.WebControls.HiddenField hdnSelectRow;
