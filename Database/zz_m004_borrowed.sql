@@ -1,0 +1,57 @@
+-- BORROWED (helper m004, shifts and holidays): the least of other jobs' tables that the holiday
+-- pages read, until their owners' module files define them; the lead reconciles and drops this
+-- file at merge. Each is created only when no module file has made it.
+
+-- Holiday settings (O02): the holiday limits of a year setting.
+CREATE TABLE IF NOT EXISTS TA_Tbl_HolidaySettings (
+    HolidaySettings_Id serial PRIMARY KEY,
+    Global_Maxdays     int NOT NULL,
+    Yearly_Maxdays     int NOT NULL,
+    YearSettings_Id    int NOT NULL
+);
+
+-- Temporary working weekdays (O05).
+CREATE TABLE IF NOT EXISTS TA_Tbl_TemporaryWeekday (
+    TempWeekday_Id serial PRIMARY KEY,
+    TempWeekDate   date NOT NULL,
+    IsDeleted      int NOT NULL DEFAULT 0
+);
+
+-- The organisation entries of an additional weekly off (O-settings).
+CREATE TABLE IF NOT EXISTS TA_Tbl_AddlWeekOff_Levels (
+    Addl_WeekOff_Id int NOT NULL,
+    LevelId         int NOT NULL
+);
+
+-- Leave applications (T01): the restricted holiday an application takes.
+CREATE TABLE IF NOT EXISTS TA_Tbl_LeaveApplication (
+    LeaveApplication_Id                    serial PRIMARY KEY,
+    LeaveApplication_LeaveRestrictedHoliday int,
+    IsDeleted                              int NOT NULL DEFAULT 0
+);
+
+-- Processed attendance (data processing): a day to process again has IsProcessed 0.
+CREATE TABLE IF NOT EXISTS TA_Tbl_ProcessedData (
+    Employee_Code_Id varchar(50),
+    Date             timestamp,
+    Shift_Id         int,
+    IsProcessed      int NOT NULL DEFAULT 1
+);
+
+-- The year setting (O01, frame's TA_SP_GetYearsetting) with the YearSetting text the holiday
+-- pages show ("January 2026 - December 2026"); the lead folds the column into 20_Menu.sql.
+DROP FUNCTION IF EXISTS TA_SP_GetYearsetting();
+CREATE FUNCTION TA_SP_GetYearsetting()
+RETURNS TABLE("YearSettings_Id" int, "FromDate" timestamp, "ToDate" timestamp,
+              "YearSettingFromDate" text, "YearSettingToDate" text,
+              "StartMonth" text, "StartYear" int, "EndMonth" text, "EndYear" int, "YearSetting" text)
+LANGUAGE sql AS $$
+    SELECT y.YearSettings_Id, y.FromDate::timestamp, y.ToDate::timestamp,
+           to_char(y.FromDate, 'MM/DD/YYYY'), to_char(y.ToDate, 'MM/DD/YYYY'),
+           y.StartMonth::text, y.StartYear, y.EndMonth::text, y.EndYear,
+           y.StartMonth || ' ' || y.StartYear || ' - ' || y.EndMonth || ' ' || y.EndYear
+    FROM TA_Tbl_YearSettings y
+    WHERE y.IsActive = 1 AND y.IsDeleted = 0
+    ORDER BY y.YearSettings_Id DESC
+    LIMIT 1;
+$$;
