@@ -6,6 +6,6 @@ using DataAccessLayer;
 /// <summary>
 /// Report data. Landing.aspx creates it; none of its members is called yet.
 /// </summary>
-public class GetReports
+public partial class GetReports
 {
 }

@@ -6,7 +6,7 @@ using DataAccessLayer;
 /// <summary>
 /// User-group rights: the organisation level a group is limited to.
 /// </summary>
-public class userRightsEventData
+public partial class userRightsEventData
 {
     DataAccess objDataAccess = new DataAccess();
 
