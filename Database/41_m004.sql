@@ -274,11 +274,17 @@ LANGUAGE sql AS $$
     ORDER BY s.Shift_Id;
 $$;
 
+-- The list of one shift or all (ShiftId 0) of one company or all (CompId 0); a CompId of no
+-- company (the list page's -1 before one is chosen) gives no rows.
 CREATE FUNCTION TA_SP_SearchShift(ShiftId int, CompId int)
 RETURNS SETOF TA_Typ_ShiftList LANGUAGE sql AS $$ SELECT * FROM TA_Fn_ShiftList(ShiftId, CompId, ''); $$;
 
-CREATE FUNCTION TA_SP_SearchShiftByShortName(ShiftShortname text, CompId int)
-RETURNS SETOF TA_Typ_ShiftList LANGUAGE sql AS $$ SELECT * FROM TA_Fn_ShiftList(0, CompId, ShiftShortname); $$;
+-- The list rows whose short name holds the text ('' = all), of one company or all (CompId 0 or
+-- less); no rows when no text is given at all (the search grid before a search).
+CREATE FUNCTION TA_SP_SearchShiftByShortName(ShiftShortname text DEFAULT NULL, CompId int DEFAULT 0)
+RETURNS SETOF TA_Typ_ShiftList LANGUAGE sql AS $$
+    SELECT * FROM TA_Fn_ShiftList(0, greatest(CompId, 0), ShiftShortname) WHERE ShiftShortname IS NOT NULL;
+$$;
 
 -- The live shifts of a company for a drop-down: Shift_Id, Shift_Name, Shift_ShortName.
 CREATE FUNCTION TA_SP_SelectShiftByCompany(CompanyId int)

@@ -1,5 +1,4 @@
 <%@ Page Language="C#" AutoEventWireup="true" CodeBehind="TA_UI_Master_Holiday.aspx.cs" Inherits="Masters_TA_UI_Master_Holiday" MasterPageFile="~/App_Master/TimeCheck.master" %>
-<%@ Register Assembly="DevExpress.Web" Namespace="DevExpress.Web" TagPrefix="dx" %>
 <asp:Content ID="Content1" ContentPlaceHolderID="BodyContentPH" runat="server">
     <script type="text/javascript">
         // Texts of the restore and delete alerts, set by the page on first load.

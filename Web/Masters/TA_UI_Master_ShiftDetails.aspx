@@ -1,5 +1,4 @@
 <%@ Page Language="C#" AutoEventWireup="true" CodeBehind="TA_UI_Master_ShiftDetails.aspx.cs" Inherits="Masters_TA_UI_MasterShiftDetails" MasterPageFile="~/App_Master/TimeCheck.master" %>
-<%@ Register Assembly="DevExpress.Web" Namespace="DevExpress.Web" TagPrefix="dx" %>
 <asp:Content ID="Content1" ContentPlaceHolderID="BodyContentPH" runat="server">
     <script type="text/javascript">
         // Texts of the restore and delete alerts, set by the page on first load.
@@ -27,7 +26,7 @@
     </asp:ObjectDataSource>
     <div>
         <asp:DropDownList ID="ddlCompany" runat="server" AutoPostBack="true" DataSourceID="odsCompany" DataTextField="CompanyName" DataValueField="CompanyId" AppendDataBoundItems="true" OnSelectedIndexChanged="ddlCompany_SelectedIndexChanged">
-            <asp:ListItem Text="-Select-" Value="" />
+            <asp:ListItem Text="-Select-" Value="-1" />
         </asp:DropDownList>
         <asp:DropDownList ID="ddlShift" runat="server" AutoPostBack="true" OnSelectedIndexChanged="ddlShift_SelectedIndexChanged">
             <asp:ListItem Text="-Select-" Value="0" />
@@ -106,7 +105,7 @@
     <asp:ObjectDataSource ID="ObjectDataSource2" runat="server" TypeName="ShiftEvenData" SelectMethod="SearchShift">
         <SelectParameters>
             <asp:ControlParameter Name="ShiftId" ControlID="ddlShift" PropertyName="SelectedValue" DefaultValue="0" Type="Int32" />
-            <asp:ControlParameter Name="CompId" ControlID="ddlCompany" PropertyName="SelectedValue" Type="Int32" />
+            <asp:ControlParameter Name="CompId" ControlID="ddlCompany" PropertyName="SelectedValue" DefaultValue="-1" Type="Int32" />
         </SelectParameters>
     </asp:ObjectDataSource>
         <dx:ASPxGridView ID="GridView2" runat="server" DataSourceID="ObjectDataSource2" KeyFieldName="Shift_Id">
