@@ -49,7 +49,7 @@
     <fieldset>
         <legend><asp:Label ID="lbl_General" runat="server" /></legend>
         <div><asp:Label ID="lblCompany" runat="server" />
-            <asp:DropDownList ID="ddlCompany" runat="server"><asp:ListItem Text="-Select-" Value="0" /></asp:DropDownList></div>
+            <asp:DropDownList ID="ddlCompany" runat="server" AppendDataBoundItems="true"><asp:ListItem Text="-Select-" Value="0" /></asp:DropDownList></div>
         <div><asp:Label ID="lblDefaultShift" runat="server" />
             <asp:RadioButton ID="rbtnYes" runat="server" GroupName="DefaultShift" />
             <asp:RadioButton ID="rbtnNo" runat="server" GroupName="DefaultShift" Checked="true" /></div>
@@ -69,7 +69,7 @@
             <div><asp:Label ID="lblBreakHours" runat="server" /> <asp:TextBox ID="txtboxBreak" runat="server" /></div>
         </div>
         <div id="divNordanixShifts" runat="server"><asp:Label ID="lblEmpCategory" runat="server" />
-            <asp:DropDownList ID="ddlEmpCatagory" runat="server"><asp:ListItem Text="-Select-" Value="0" /></asp:DropDownList></div>
+            <asp:DropDownList ID="ddlEmpCatagory" runat="server" AppendDataBoundItems="true"><asp:ListItem Text="-Select-" Value="0" /></asp:DropDownList></div>
     </fieldset>
     <fieldset>
         <legend><asp:Label ID="lbl_ShiftTimings" runat="server" /></legend>
