@@ -1,0 +1,207 @@
+using System.Text.RegularExpressions;
+using Xunit;
+
+namespace Web.Tests;
+
+/// <summary>
+/// M09 shifts and M12 holidays, driven through their pages as the administrator (SuperAdmin).
+/// Each test works on names of its own, so the tests do not depend on each other's rows.
+/// </summary>
+public class M004Tests
+{
+    const string P = "ctl00$BodyContentPH$";
+    const string ShiftList = "Masters/TA_UI_Master_ShiftDetails.aspx", ShiftAdd = "Masters/TA_UI_Master_ShiftAdd.aspx";
+    const string HolidayList = "Masters/TA_UI_Master_Holiday.aspx", HolidayAdd = "Masters/TA_UI_Master_HolidayAdd.aspx";
+    static readonly int Year = DateTime.Today.Year;
+
+    static SiteClient Admin()
+    {
+        var site = new SiteClient();
+        site.Get("Index.aspx");
+        site.PostBack("Index.aspx", "btn_Enter", new Dictionary<string, string> { ["txt_UserName"] = "admin", ["txt_Password"] = "admin@123" });
+        site.Get("Landing.aspx");
+        return site;
+    }
+
+    static string Alerts(string html) => string.Join(" ", Regex.Matches(html, @"alert\('([^']*)'\)").Select(m => m.Groups[1].Value));
+
+    /// <summary>Posts a link button (__doPostBack) of the last page with the fields given.</summary>
+    static string Click(SiteClient site, string page, string target, Dictionary<string, string> fields = null)
+    {
+        fields ??= new Dictionary<string, string>();
+        fields["__EVENTTARGET"] = target;
+        fields["__EVENTARGUMENT"] = "";
+        return site.PostBack(page, null, fields);
+    }
+
+    /// <summary>The __doPostBack target of the grid link (Edit or Delete) in the row showing the text.</summary>
+    static string RowLink(string html, string rowText, string link)
+    {
+        var row = Regex.Matches(html, @"<tr id=""[^""]*DXDataRow\d+"">.*?</tr>", RegexOptions.Singleline).Select(m => m.Value).First(r => r.Contains(rowText));
+        return Regex.Match(row, @"__doPostBack\(&#39;([^&]*\$" + link + ")&#39;").Groups[1].Value;
+    }
+
+    static object ShiftValue(string column, string name) => Db.Scalar($"SELECT {column} FROM TA_Tbl_Shift WHERE Shift_Name = $1", name);
+
+    static Dictionary<string, string> Shift(string name, string shortName, string company, string inTime, string fhEnd, string shStart, string outTime, string total) => new()
+    {
+        [P + "ddlCompany"] = company, [P + "txt_ShiftName"] = name, [P + "txtShiftShortName"] = shortName,
+        [P + "txt_ShiftInTime"] = inTime, [P + "txt_ShiftOuttime"] = outTime,
+        [P + "txt_FirstHalfStartTime"] = inTime, [P + "txt_FirstHalfEndTime"] = fhEnd,
+        [P + "txt_SecondHalfStartTime"] = shStart, [P + "txt_SecondHalfEndTime"] = outTime,
+        [P + "txt_BreakStratTime1"] = fhEnd, [P + "txt_BreakEndTime1"] = shStart,
+        [P + "txt_GraceShiftIn"] = "00:10", [P + "txt_GraceShiftOut"] = "00:05", [P + "txt_TotalWorkingHourrs"] = total,
+        [P + "txt_MinOTtmie"] = "00:30", [P + "txt_MaxOTtime"] = "04:00", [P + "txt_OverTimeWorkingDays"] = "1.5",
+    };
+
+    static string AddShift(SiteClient site, Dictionary<string, string> fields)
+    {
+        site.Get(ShiftAdd);
+        return Alerts(Click(site, ShiftAdd, P + "btn_Add", fields));
+    }
+
+    [PageFact("Masters/TA_UI_Master_ShiftDetails.aspx")]
+    public void M09_shifts_are_added_listed_viewed_modified_deleted_and_restored()
+    {
+        using var site = Admin();
+        Assert.Equal("Shift saved successfully", AddShift(site, Shift("Day Nine", "D9", "101", "09:00 AM", "01:00 PM", "02:00 PM", "06:00 PM", "08:00")));
+        Assert.Equal("Shift saved successfully", AddShift(site, Shift("Early Six", "E6", "104", "06:00 AM", "10:00 AM", "10:30 AM", "02:00 PM", "07:30")));
+        Assert.Equal("00:10", ShiftValue("Shift_GraceInTime", "Day Nine"));
+        Assert.Equal("01:00 PM", ShiftValue("Shift_BreakStartTime1", "Day Nine"));
+
+        var list = site.Get(ShiftList);
+        Assert.Contains(">D9<", list);
+        Assert.Contains(">E6<", list);
+        Assert.Contains("09:00:00 AM TO 06:00:00 PM", list);
+
+        int id = (int)ShiftValue("Shift_Id", "Day Nine");
+        var view = site.Get("Masters/TA_UI_Master_ShiftView.aspx?ShiftId=" + id);
+        Assert.Contains(">Acme Industries<", view);
+        Assert.Contains(">09:00:00 AM TO 01:00:00 PM<", view);
+
+        site.Get(ShiftList);
+        Click(site, ShiftList, RowLink(site.Text, ">D9<", "btnEdit"));
+        Assert.EndsWith("TA_UI_Master_ShiftModify.aspx", site.Url);
+        Assert.Equal("Day Nine", site.Value(P + "txt_ShiftName"));
+        Assert.Equal("Shift saved successfully", Alerts(Click(site, "Masters/TA_UI_Master_ShiftModify.aspx?SID=" + id, P + "btn_Save",
+            new() { [P + "ddlCompany"] = "101", [P + "ddlEmpCatagory"] = "0", [P + "txt_ShiftName"] = "Day Nine Long", [P + "txt_GraceShiftIn"] = "00:15" })));
+        Assert.Equal("00:15", ShiftValue("Shift_GraceInTime", "Day Nine Long"));
+
+        site.Get("Masters/TA_UI_Master_ShiftView.aspx?ShiftId=" + id);
+        Assert.Contains("Shift deleted successfully", Alerts(site.PostBack("Masters/TA_UI_Master_ShiftView.aspx?ShiftId=" + id, "btn_Delete")));
+        Assert.Equal(1, ShiftValue("Isdeleted", "Day Nine Long"));
+        site.Get("Masters/TA_UI_Master_ShiftView.aspx?ShiftId=" + id);
+        Assert.Contains("Shift restored successfully", Alerts(site.PostBack("Masters/TA_UI_Master_ShiftView.aspx?ShiftId=" + id, "btn_Restore")));
+        Assert.Equal(0, ShiftValue("Isdeleted", "Day Nine Long"));
+
+        site.Get(ShiftList);
+        Assert.Contains("Shift deleted successfully", Alerts(Click(site, ShiftList, RowLink(site.Text, ">E6<", "btnDelete"))));
+        Assert.Null(ShiftValue("Shift_Id", "Early Six"));
+        site.Get(ShiftList);
+        Assert.Contains("Shift deleted successfully", Alerts(Click(site, ShiftList, P + "btn_PermanentDelete", new() { [P + "hdnSelectRow"] = id.ToString() })));
+        Assert.Null(ShiftValue("Shift_Id", "Day Nine Long"));
+    }
+
+    [PageFact("Masters/ShiftRemote.aspx")]
+    public void M09_calculate_hours_answers_the_half_and_total_hours()
+    {
+        using var site = Admin();
+        const string q = "Masters/ShiftRemote.aspx?Shiftin=09:00 AM&Shiftout=06:00 PM&FHStart=09:00 AM&FHEnd=01:00 PM&SHStart=02:00 PM&SHEnd=06:00 PM&BStartTime2=&BEndTime2=&BStartTime3=&BEndTime3=";
+        Assert.Equal("04:00*04:00*08:00", site.Get(q + "&ckbStaightShift=false&BreakHrs=&BStartTime1=01:00 PM&BEndTime1=02:00 PM"));
+        Assert.Equal("08:00**08:00", site.Get(q + "&ckbStaightShift=true&BreakHrs=01:00&BStartTime1=&BEndTime1="));
+    }
+
+    [PageFact("Masters/TA_UI_Master_ShiftAdd.aspx")]
+    public void A_shift_needs_a_company_a_free_short_name_and_no_allocation_to_be_deleted()
+    {
+        using var site = Admin();
+        Assert.Equal("Select Company", AddShift(site, Shift("No Company", "NC", "0", "09:00 AM", "01:00 PM", "02:00 PM", "06:00 PM", "08:00")));
+        Assert.Equal("Shift saved successfully", AddShift(site, Shift("Late Two", "L2", "101", "02:00 PM", "06:00 PM", "06:30 PM", "10:00 PM", "07:30")));
+        Assert.Equal("Shift Short Name already exists", AddShift(site, Shift("Late Other", "L2", "101", "02:00 PM", "06:00 PM", "06:30 PM", "10:00 PM", "07:30")));
+        Assert.Equal("Shift saved successfully", AddShift(site, Shift("Late Other", "L2", "104", "02:00 PM", "06:00 PM", "06:30 PM", "10:00 PM", "07:30")));
+
+        int id = (int)ShiftValue("Shift_Id", "Late Two");
+        Db.Execute("INSERT INTO TA_Tbl_ShiftRoster (Employee_Code_Id, RosterDate, ShiftId) VALUES ('M004', DATE '2000-01-03', $1)", id);
+        site.Get("Masters/TA_UI_Master_ShiftView.aspx?ShiftId=" + id);
+        Assert.Contains("disabled", Regex.Match(site.Text, @"<input[^>]*name=""btn_Delete""[^>]*>").Value);
+        site.Get(ShiftList);
+        Assert.StartsWith("Shift cannot be deleted", Alerts(Click(site, ShiftList, P + "btn_PermanentDelete", new() { [P + "hdnSelectRow"] = id.ToString() })));
+        Assert.Equal(0, ShiftValue("Isdeleted", "Late Two"));
+    }
+
+    static Dictionary<string, string> Holiday(string type, string from, string to, string description, string levelBox = null)
+    {
+        var f = new Dictionary<string, string>
+        {
+            [P + "ddl_Holidaytype"] = type, [P + "txt_HFromDate"] = from, [P + "txt_HToDate"] = to,
+            [P + "txt_HDescription"] = description, [P + "rbReportType"] = levelBox == null ? "1" : "0",
+        };
+        if (levelBox != null) f[levelBox] = "on";
+        return f;
+    }
+
+    static string AddHoliday(SiteClient site, Dictionary<string, string> fields)
+    {
+        site.Get(HolidayAdd);
+        return Alerts(site.PostBack(HolidayAdd, P + "btn_save", fields));
+    }
+
+    /// <summary>The name of the level tree's check box of an organisation entry (Finance is the first child of Acme).</summary>
+    const string FinanceBox = "ctl00_BodyContentPH_tvLevel_cs_0_0", ProductionBox = "ctl00_BodyContentPH_tvLevel_cs_0_1";
+
+    static object HolidayValue(string column, string description) => Db.Scalar($"SELECT {column} FROM TA_Tbl_Holiday WHERE Holiday_Description = $1", description);
+
+    [PageFact("Masters/TA_UI_Master_Holiday.aspx")]
+    public void M12_holidays_are_added_listed_modified_and_deleted()
+    {
+        using var site = Admin();
+        site.Get(HolidayList);
+        Assert.Equal("Holiday saved successfully", AddHoliday(site, Holiday("Global Holiday", $"02/16/{Year}", $"02/17/{Year}", "Carnival", FinanceBox)));
+        Assert.Equal("Holiday saved successfully", AddHoliday(site, Holiday("Restricted Holiday", $"08/15/{Year}", $"08/15/{Year}", "Assumption")));
+        int id = (int)HolidayValue("Holiday_Id", "Carnival");
+        Assert.Equal(102, Db.Scalar("SELECT LevelId FROM TA_Tbl_Holiday_Levels WHERE Holiday_Id = $1", id));
+
+        var list = site.Get(HolidayList);
+        Assert.Contains($">02/16/{Year} - 02/17/{Year}<", list);
+        Assert.Contains(">Finance<", list);
+        Assert.Contains(">Assumption<", list);
+
+        Click(site, HolidayList, RowLink(list, ">Carnival<", "btnEdit"));
+        Assert.EndsWith("TA_UI_Master_HolidayModify.aspx", site.Url);
+        Assert.Equal($"02/16/{Year}", site.Value(P + "txt_HFromDate"));
+        Assert.Contains("checked", Regex.Match(site.Text, @"<input[^>]*" + FinanceBox + @"""[^>]*>").Value);
+        Assert.Equal("Holiday modified successfully", Alerts(site.PostBack("Masters/TA_UI_Master_HolidayModify.aspx?Holiday_Id=" + id, P + "btn_modify", new Dictionary<string, string>
+        {
+            [P + "ddl_Holidaytype"] = "Global Holiday", [P + "txt_HToDate"] = $"02/18/{Year}", [P + "txt_HDescription"] = "Carnival days",
+            [FinanceBox] = "on", [ProductionBox] = "on",
+        })));
+        Assert.Equal($"02/18/{Year}", HolidayValue("to_char(Holiday_ToDate, 'MM/DD/YYYY')", "Carnival days"));
+        Assert.Equal(2L, Db.Scalar("SELECT count(*) FROM TA_Tbl_Holiday_Levels WHERE Holiday_Id = $1", id));
+
+        site.Get(HolidayList);
+        Assert.Equal("Holiday deleted successfully", Alerts(Click(site, HolidayList, RowLink(site.Text, ">Assumption<", "btnDelete"))));
+        Assert.Null(HolidayValue("Holiday_Id", "Assumption"));
+        site.Get(HolidayList);
+        Assert.Equal("Holiday deleted successfully", Alerts(Click(site, HolidayList, P + "btn_PermanentDelete", new() { [P + "hdnSelectRow"] = id.ToString() })));
+        Assert.Null(HolidayValue("Holiday_Id", "Carnival days"));
+        Assert.Equal(0L, Db.Scalar("SELECT count(*) FROM TA_Tbl_Holiday_Levels WHERE Holiday_Id = $1", id));
+    }
+
+    [PageFact("Masters/TA_UI_Master_HolidayAdd.aspx")]
+    public void A_holiday_needs_a_type_a_date_in_the_year_free_days_and_room_under_the_global_limit()
+    {
+        using var site = Admin();
+        site.Get(HolidayList);
+        Assert.StartsWith("Select Holiday Type", AddHoliday(site, Holiday("-Select-", $"09/01/{Year}", $"09/01/{Year}", "No type")));
+        Assert.Equal("Please Select Valid Year", AddHoliday(site, Holiday("Global Holiday", $"01/01/{Year + 1}", $"01/01/{Year + 1}", "Next year")));
+        Assert.Equal("Organization details cannot be empty", AddHoliday(site, new() { [P + "ddl_Holidaytype"] = "Global Holiday",
+            [P + "txt_HFromDate"] = $"09/02/{Year}", [P + "txt_HToDate"] = $"09/02/{Year}", [P + "txt_HDescription"] = "No level", [P + "rbReportType"] = "0" }));
+        Assert.Equal("Holiday saved successfully", AddHoliday(site, Holiday("Global Holiday", $"10/05/{Year}", $"10/06/{Year}", "Harvest")));
+        Assert.Equal("Holiday has been declared already", AddHoliday(site, Holiday("Global Holiday", $"10/06/{Year}", $"10/06/{Year}", "Harvest again", ProductionBox)));
+        Assert.Equal("Selected Holiday Already Declared ..!!", AddHoliday(site, Holiday("Global Holiday", $"10/04/{Year}", $"10/05/{Year}", "Harvest eve")));
+        // The limit of the test data is 10 global days a year.
+        Assert.StartsWith("Selected Global Holiday Reaches Max Nos", AddHoliday(site, Holiday("Global Holiday", $"11/01/{Year}", $"11/12/{Year}", "Long break")));
+        Assert.Null(HolidayValue("Holiday_Id", "Long break"));
+        Assert.Null(HolidayValue("Holiday_Id", "No type"));
+    }
+}
