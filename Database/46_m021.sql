@@ -278,3 +278,100 @@ CREATE FUNCTION TA_SP_CountProject(Project_Id int, UserGroupName text)
 RETURNS int LANGUAGE sql AS $$
     SELECT count(*)::int FROM TA_Tbl_Project p WHERE p.Project_Id = TA_SP_CountProject.Project_Id AND p.IsDeleted = 0;
 $$;
+
+-- ---------------------------------------------------------------------------------------------
+-- PF/ESI policies (M26)
+-- ---------------------------------------------------------------------------------------------
+
+-- EmployeeCategory, EmployeeType 0 = all; Gender '0' both, '1' male, '2' female. The shares are
+-- percentages.
+CREATE TABLE TA_Tbl_PFESIPolicy (
+    PFESI_Id         serial PRIMARY KEY,
+    PFESI_PolicyName varchar(200) NOT NULL,
+    companyID        int NOT NULL DEFAULT 0,
+    EmployeeCategory int NOT NULL DEFAULT 0,
+    EmployeeType     int NOT NULL DEFAULT 0,
+    Gender           varchar(10) NOT NULL DEFAULT '0',
+    PF_Employer      numeric(9, 2) NOT NULL DEFAULT 0,
+    PF_Employee      numeric(9, 2) NOT NULL DEFAULT 0,
+    ESI_Employer     numeric(9, 2) NOT NULL DEFAULT 0,
+    ESI_Employee     numeric(9, 2) NOT NULL DEFAULT 0,
+    IsDeleted        int NOT NULL DEFAULT 0,
+    AddedDate        timestamp NOT NULL DEFAULT now(),
+    ModifiedDate     timestamp
+);
+
+-- By tag: policyName (the live policy of that name), S (the list), I (add), U (modify),
+-- D (delete: D_count rows deleted). One result set each.
+CREATE FUNCTION TA_SP_InsertPFESIPolicyDetails(tag text, PFESIPolicyName text DEFAULT NULL, PFPolicyid int DEFAULT 0,
+    companyID int DEFAULT 0, EmployeeCategory int DEFAULT 0, EmployeeType int DEFAULT 0, Gender text DEFAULT '0',
+    PFEmployer numeric DEFAULT 0, PFEmployee numeric DEFAULT 0, ESIEmployer numeric DEFAULT 0, ESIEmployee numeric DEFAULT 0)
+RETURNS SETOF refcursor LANGUAGE plpgsql AS $$
+#variable_conflict use_variable
+DECLARE
+    c refcursor;
+    n int;
+BEGIN
+    IF tag = 'policyName' THEN
+        OPEN c FOR SELECT p.PFESI_Id AS "PFESI_Id" FROM TA_Tbl_PFESIPolicy p
+            WHERE p.IsDeleted = 0 AND lower(p.PFESI_PolicyName) = lower(trim(PFESIPolicyName));
+    ELSIF tag = 'S' THEN
+        OPEN c FOR SELECT p.PFESI_Id AS "PFESI_Id", p.PFESI_PolicyName AS "PFESI_PolicyName",
+                coalesce(o.LevelName, '') AS "CompanyName",
+                CASE WHEN p.IsDeleted = 1 THEN 'True' ELSE 'False' END AS "IsDeleted"
+            FROM TA_Tbl_PFESIPolicy p LEFT JOIN TA_Tbl_Org_Levels o ON o.LevelId = p.companyID
+            ORDER BY p.IsDeleted, p.PFESI_PolicyName;
+    ELSIF tag = 'I' THEN
+        INSERT INTO TA_Tbl_PFESIPolicy (PFESI_PolicyName, companyID, EmployeeCategory, EmployeeType, Gender,
+                                        PF_Employer, PF_Employee, ESI_Employer, ESI_Employee)
+        VALUES (trim(PFESIPolicyName), companyID, EmployeeCategory, EmployeeType, Gender,
+                PFEmployer, PFEmployee, ESIEmployer, ESIEmployee);
+        OPEN c FOR SELECT 1 AS "Result";
+    ELSIF tag = 'U' THEN
+        UPDATE TA_Tbl_PFESIPolicy p
+        SET PFESI_PolicyName = trim(PFESIPolicyName), companyID = TA_SP_InsertPFESIPolicyDetails.companyID,
+            EmployeeCategory = TA_SP_InsertPFESIPolicyDetails.EmployeeCategory,
+            EmployeeType = TA_SP_InsertPFESIPolicyDetails.EmployeeType, Gender = TA_SP_InsertPFESIPolicyDetails.Gender,
+            PF_Employer = PFEmployer, PF_Employee = PFEmployee, ESI_Employer = ESIEmployer, ESI_Employee = ESIEmployee,
+            ModifiedDate = now()
+        WHERE p.PFESI_Id = PFPolicyid;
+        OPEN c FOR SELECT 1 AS "Result";
+    ELSIF tag = 'D' THEN
+        UPDATE TA_Tbl_PFESIPolicy p SET IsDeleted = 1, ModifiedDate = now() WHERE p.PFESI_Id = PFPolicyid AND p.IsDeleted = 0;
+        GET DIAGNOSTICS n = ROW_COUNT;
+        OPEN c FOR SELECT n AS "D_count";
+    ELSE
+        RAISE EXCEPTION 'Unknown tag %', tag;
+    END IF;
+    RETURN NEXT c;
+END $$;
+
+-- Type P: one policy with the names of its company, category and type (empty = all).
+CREATE FUNCTION TA_SP_SelectPFESIPolicyDetails(type text, Policy_Id bigint, UserGroupName text DEFAULT NULL)
+RETURNS TABLE("PFESI_Id" int, "companyID" int, "CompanyName" text, "PFESI_PolicyName" text, "EmployeeCategory" int,
+              "EmployeeCategorys" text, "EmployeeType" int, "EmployeeTypes" text, "Gender" text,
+              "PF_Employer" numeric, "PF_Employee" numeric, "ESI_Employer" numeric, "ESI_Employee" numeric, "IsDeleted" int)
+LANGUAGE sql AS $$
+    SELECT p.PFESI_Id, p.companyID, coalesce(o.LevelName, '')::text, p.PFESI_PolicyName::text, p.EmployeeCategory,
+           coalesce(c.CategoryName, '')::text, p.EmployeeType, coalesce(t.TypeName, '')::text, p.Gender::text,
+           p.PF_Employer, p.PF_Employee, p.ESI_Employer, p.ESI_Employee, p.IsDeleted
+    FROM TA_Tbl_PFESIPolicy p
+    LEFT JOIN TA_Tbl_Org_Levels o ON o.LevelId = p.companyID
+    LEFT JOIN TA_Tbl_EmployeeCategory c ON c.CategoryId = p.EmployeeCategory
+    LEFT JOIN TA_Tbl_EmployeeType t ON t.TypeId = p.EmployeeType
+    WHERE p.PFESI_Id = TA_SP_SelectPFESIPolicyDetails.Policy_Id;
+$$;
+
+-- Removes the policies of the comma-separated ids for good; PermanentDeletePFPolicy works on the
+-- deleted PF/ESI policies.
+CREATE FUNCTION TA_SP_PermanentDeletePolicy(Type text, PolicyId text)
+RETURNS void LANGUAGE plpgsql AS $$
+#variable_conflict use_variable
+BEGIN
+    IF Type = 'PermanentDeletePFPolicy' THEN
+        DELETE FROM TA_Tbl_PFESIPolicy p
+        WHERE p.IsDeleted = 1 AND p.PFESI_Id::text = ANY (string_to_array(replace(PolicyId, ' ', ''), ','));
+    ELSE
+        RAISE EXCEPTION 'Unknown type %', Type;
+    END IF;
+END $$;

@@ -5,18 +5,18 @@ using Xunit;
 namespace Web.Tests;
 
 /// <summary>
-/// Masters of m021: user groups and their rights (M23). E1002 (Admin) of Data/10_Login.sql works
-/// the pages; Data/46_m021.sql licenses the pages and grants the rights.
+/// Masters of m021: user groups and their rights (M23). E1002 (Admin) and admin (SuperAdmin) of
+/// Data/10_Login.sql work the pages; Data/46_m021.sql licenses the pages and grants the rights.
 /// </summary>
 public class M021Tests
 {
     const string Body = "ctl00$BodyContentPH$";
 
-    static SiteClient SignIn()
+    static SiteClient SignIn(string user = "E1002", string password = "emp@1002")
     {
         var site = new SiteClient();
         site.Get("Index.aspx");
-        site.PostBack("Index.aspx", "btn_Enter", new Dictionary<string, string> { ["txt_UserName"] = "E1002", ["txt_Password"] = "emp@1002" });
+        site.PostBack("Index.aspx", "btn_Enter", new Dictionary<string, string> { ["txt_UserName"] = user, ["txt_Password"] = password });
         return site;
     }
 
@@ -158,5 +158,52 @@ public class M021Tests
         site.Get(list);
         Post(site, list, Name(site.Text, "btn_PermanentDelete"), new() { [Body + "hdnSelectRow"] = id.ToString() });
         Assert.Equal(1, Db.Scalar("SELECT IsDeleted FROM TA_Tbl_Project WHERE Project_Id = $1", id));
+    }
+
+    [PageFact("Masters/TA_UI_Master_PF_ESIEntryList.aspx")]
+    public void M26_PF_ESI_policies_are_added_listed_viewed_modified_deleted_and_purged()
+    {
+        using var site = SignIn("admin", "admin@123");
+        const string list = "Masters/TA_UI_Master_PF_ESIEntryList.aspx", add = "Masters/TA_UI_Master_PF_ESIEntryAdd.aspx";
+        site.Get(list);
+        Click(site, list, "btn_Add");
+        Assert.EndsWith("/" + add, site.Url);
+        Click(site, add, "btn_save", new() { ["txt_PolicyName"] = "M26 Staff", ["txt_PFEmployee"] = "" });
+        Assert.Contains("alert('Policy Cannot Added ')", site.Text);
+        foreach (var (name, gender) in new[] { ("M26 Staff", "1"), ("M26 Workers", "2") })
+        {
+            site.Get(add);
+            Click(site, add, "btn_save", new() { ["txt_PolicyName"] = name, ["ddlCompany"] = "101", ["ddlGender"] = gender,
+                ["txt_PFEmployee"] = "12", ["txt_PFEmployer"] = "13", ["txt_ESIEmployee"] = "0.75", ["txt_ESIEmployer"] = "3.25" });
+            Assert.Contains("alert('PF/ESI Policy saved successfully')", site.Text);
+        }
+        site.Get(add);
+        Click(site, add, "btn_save", new() { ["txt_PolicyName"] = "m26 staff", ["txt_PFEmployee"] = "1", ["txt_ESIEmployee"] = "1" });
+        Assert.Contains("alert('Policy name already exists')", site.Text);
+
+        site.Get(list);
+        Assert.Contains("M26 Staff", site.Text);
+        Assert.Contains("M26 Workers", site.Text);
+        int id = Convert.ToInt32(Db.Scalar("SELECT PFESI_Id FROM TA_Tbl_PFESIPolicy WHERE PFESI_PolicyName = 'M26 Staff'"));
+        site.Get($"Masters/TA_UI_MasterPFESIPolicyView.aspx?PFESI_Id={id}");
+        Assert.Contains("Acme Industries", site.Text);
+        Assert.Contains("3.25", site.Text);
+
+        var edit = $"Masters/TA_UI_Master_PF_ESIEntryEdit.aspx?Policy_Id={id}";
+        site.Get(edit);
+        Assert.Equal("M26 Staff", site.Value(Body + "txt_PolicyName"));
+        Click(site, edit, "btn_save", new() { ["txt_PFEmployee"] = "10" });
+        Assert.Contains("alert('PF/ESI Policy modified successfully')", site.Text);
+        Assert.Equal(10m, Db.Scalar("SELECT PF_Employee FROM TA_Tbl_PFESIPolicy WHERE PFESI_Id = $1", id));
+
+        site.Get(list);
+        var delete = Name(site.Text, "btnDelete");
+        Post(site, list, delete);
+        Assert.Contains("PF & ESI Deleted successfully", site.Text);
+        Assert.Equal(1, Db.Scalar("SELECT IsDeleted FROM TA_Tbl_PFESIPolicy WHERE PFESI_Id = $1", id));
+        site.Get(list);
+        Post(site, list, Name(site.Text, "btn_PermanentDelete"), new() { [Body + "hdnSelectRow"] = id.ToString() });
+        Assert.Contains("Record Sucessfully Deleted", site.Text);
+        Assert.Null(Db.Scalar("SELECT PFESI_Id FROM TA_Tbl_PFESIPolicy WHERE PFESI_Id = $1", id));
     }
 }

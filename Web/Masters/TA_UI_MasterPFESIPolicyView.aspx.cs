@@ -44,7 +44,7 @@ public partial class Masters_TA_UI_MasterPFESIPolicyView : Base.BasePage
     protected Label lbl_DeleteStatus;
     protected Label lbl_HeaderLeavePolicy;
     protected HtmlForm form1;
-    protected HtmlElement htmlLeavePolicy;
+    protected HtmlGenericControl htmlLeavePolicy;
 
     ResourceManager rm;
     CultureInfo ci;

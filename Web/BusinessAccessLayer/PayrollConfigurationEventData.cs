@@ -1,0 +1,34 @@
+using System;
+using System.Collections;
+using System.Data;
+using DataAccessLayer;
+
+/// <summary>
+/// Payroll masters: PF/ESI policies (M26), employee loans (M25) and tax policies (M27). The pages
+/// pass their parameters as a Hashtable of "@Param" to value, with a tag that picks the action.
+/// </summary>
+public partial class PayrollConfigurationEventData
+{
+    DataAccess objDataAccess = new DataAccess();
+
+    /// <summary>
+    /// PF/ESI policies by tag: "policyName" the policy of that name, "S" the list, "I" adds,
+    /// "U" modifies, "D" deletes (D_count 0 when nothing was deleted).
+    /// </summary>
+    public DataSet InsertPFESIPolicyDetails(Hashtable param)
+    {
+        return objDataAccess.GetStoredProcCommand("TA_SP_InsertPFESIPolicyDetails", param);
+    }
+
+    /// <summary>One PF/ESI policy (type "P") with its company, category and type names.</summary>
+    public DataSet SelectPFESIPolicyDetails(Hashtable param)
+    {
+        return objDataAccess.GetStoredProcCommand("TA_SP_SelectPFESIPolicyDetails", param);
+    }
+
+    /// <summary>Removes the policies of the comma-separated ids for good (type "PermanentDeletePFPolicy").</summary>
+    public void PermanentDeletePolicy(Hashtable param)
+    {
+        objDataAccess.GetStoredProcCommand(param, "TA_SP_PermanentDeletePolicy");
+    }
+}
