@@ -362,8 +362,8 @@ LANGUAGE sql AS $$
     WHERE p.PFESI_Id = TA_SP_SelectPFESIPolicyDetails.Policy_Id;
 $$;
 
--- Removes the policies of the comma-separated ids for good; PermanentDeletePFPolicy works on the
--- deleted PF/ESI policies.
+-- Removes the policies of the comma-separated ids for good: PermanentDeletePFPolicy the deleted
+-- PF/ESI policies, PermanentDeleteLoan the deleted loans (created before the loan table, hence plpgsql).
 CREATE FUNCTION TA_SP_PermanentDeletePolicy(Type text, PolicyId text)
 RETURNS void LANGUAGE plpgsql AS $$
 #variable_conflict use_variable
@@ -371,7 +371,78 @@ BEGIN
     IF Type = 'PermanentDeletePFPolicy' THEN
         DELETE FROM TA_Tbl_PFESIPolicy p
         WHERE p.IsDeleted = 1 AND p.PFESI_Id::text = ANY (string_to_array(replace(PolicyId, ' ', ''), ','));
+    ELSIF Type = 'PermanentDeleteLoan' THEN
+        DELETE FROM TA_Tbl_LoanDetails l
+        WHERE l.IsDeleted = 1 AND l.Loan_ID::text = ANY (string_to_array(replace(PolicyId, ' ', ''), ','));
     ELSE
         RAISE EXCEPTION 'Unknown type %', Type;
     END IF;
+END $$;
+
+-- ---------------------------------------------------------------------------------------------
+-- Employee loans (M25)
+-- ---------------------------------------------------------------------------------------------
+
+ALTER TABLE TA_Tbl_Employee ADD COLUMN IF NOT EXISTS DateOfJoining date;
+
+-- A loan paid back in Total_DeductionMonth monthly deductions from Deduction_StartMonth on.
+CREATE TABLE TA_Tbl_LoanDetails (
+    Loan_ID              serial PRIMARY KEY,
+    Employee_Id          int NOT NULL,
+    Loan_Amount          bigint NOT NULL,
+    Total_DeductionMonth int NOT NULL,
+    Deduction_StartMonth date NOT NULL,
+    Monthly_DeductAmount numeric(12, 2),
+    Loan_Description     varchar(500),
+    Loan_BalanceAmount   numeric(12, 2) NOT NULL,
+    IsDeleted            int NOT NULL DEFAULT 0,
+    AddedDate            timestamp NOT NULL DEFAULT now(),
+    ModifiedDate         timestamp
+);
+
+-- By tag: DOJ (the employee's code and date of joining, MM/dd/yyyy), I (add), U (modify the
+-- loan), S (one loan with loanId, else the list), D (delete). Deduction months come as MMM/yyyy.
+CREATE FUNCTION TA_SP_InsertLoanDetails(tag text, employeeID text DEFAULT NULL, loanId int DEFAULT 0, loanAmount bigint DEFAULT 0,
+    totalDeductionMonth int DEFAULT 0, deductionStartMonth text DEFAULT NULL, monthlyDedcutAmount text DEFAULT NULL,
+    loandescription text DEFAULT NULL)
+RETURNS SETOF refcursor LANGUAGE plpgsql AS $$
+#variable_conflict use_variable
+DECLARE
+    c refcursor;
+    v_emp int;
+    v_pay numeric := coalesce(nullif(trim(monthlyDedcutAmount), ''),
+                              round(loanAmount::numeric / nullif(totalDeductionMonth, 0), 2)::text)::numeric;
+BEGIN
+    SELECT e.Employee_Id INTO v_emp FROM TA_Tbl_Employee e WHERE e.Employee_Code_Id = trim(employeeID) AND e.IsDeleted = 0;
+    IF tag = 'DOJ' THEN
+        OPEN c FOR SELECT e.Employee_Code_Id AS "Employee_Code_Id", coalesce(to_char(e.DateOfJoining, 'MM/DD/YYYY'), '') AS "DateOfJoining"
+            FROM TA_Tbl_Employee e WHERE e.Employee_Id = v_emp;
+    ELSIF tag = 'I' THEN
+        INSERT INTO TA_Tbl_LoanDetails (Employee_Id, Loan_Amount, Total_DeductionMonth, Deduction_StartMonth,
+                                        Monthly_DeductAmount, Loan_Description, Loan_BalanceAmount)
+        VALUES (v_emp, loanAmount, totalDeductionMonth, to_date(deductionStartMonth, 'Mon/YYYY'), v_pay, loandescription, loanAmount);
+        OPEN c FOR SELECT 1 AS "Result";
+    ELSIF tag = 'U' THEN
+        UPDATE TA_Tbl_LoanDetails l
+        SET Employee_Id = v_emp, Loan_Amount = loanAmount, Total_DeductionMonth = totalDeductionMonth,
+            Deduction_StartMonth = to_date(deductionStartMonth, 'Mon/YYYY'), Monthly_DeductAmount = v_pay,
+            Loan_Description = loandescription, Loan_BalanceAmount = loanAmount, ModifiedDate = now()
+        WHERE l.Loan_ID = loanId;
+        OPEN c FOR SELECT 1 AS "Result";
+    ELSIF tag = 'S' THEN
+        OPEN c FOR SELECT l.Loan_ID AS "Loan_ID", e.Employee_Code_Id AS "Employee_Code_Id",
+                e.Employee_FirstName AS "Employee_FirstName", l.Loan_Amount AS "Loan_Amount",
+                l.Total_DeductionMonth AS "Total_DeductionMonth", to_char(l.Deduction_StartMonth, 'Mon/YYYY') AS "Deduction_StartMonth",
+                l.Monthly_DeductAmount AS "Monthly_DeductAmount", l.Loan_Description AS "Loan_Description",
+                l.Loan_BalanceAmount AS "Loan_BalanceAmount", CASE WHEN l.IsDeleted = 1 THEN 'True' ELSE 'False' END AS "IsDeleted"
+            FROM TA_Tbl_LoanDetails l JOIN TA_Tbl_Employee e ON e.Employee_Id = l.Employee_Id
+            WHERE loanId = 0 OR l.Loan_ID = loanId
+            ORDER BY l.IsDeleted, l.Loan_ID;
+    ELSIF tag = 'D' THEN
+        UPDATE TA_Tbl_LoanDetails l SET IsDeleted = 1, ModifiedDate = now() WHERE l.Loan_ID = loanId;
+        OPEN c FOR SELECT 1 AS "Result";
+    ELSE
+        RAISE EXCEPTION 'Unknown tag %', tag;
+    END IF;
+    RETURN NEXT c;
 END $$;

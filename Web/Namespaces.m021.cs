@@ -6,3 +6,5 @@ namespace BusinessAccessLayer.Masters { }
 namespace BusinessAccessLayer.General { }
 namespace Utility { }
 namespace DataAccessLayer.General { }
+namespace TA.Generic_EventArgs { }
+namespace TA.Generic_Data_Access_Layer { }

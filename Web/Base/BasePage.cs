@@ -53,7 +53,7 @@ namespace Base
 
         private static string Clean(string message)
         {
-            return Convert.ToString(message).Replace("'", " ").Replace("\n", "").Replace("\r", "");
+            return Convert.ToString((object)message).Replace("'", " ").Replace("\n", "").Replace("\r", "");
         }
 
         private void RegisterScript(string script)

@@ -31,4 +31,13 @@ public partial class PayrollConfigurationEventData
     {
         objDataAccess.GetStoredProcCommand(param, "TA_SP_PermanentDeletePolicy");
     }
+
+    /// <summary>
+    /// Employee loans by tag: "DOJ" the employee's Employee_Code_Id and DateOfJoining, "I" adds,
+    /// "U" modifies, "S" one loan (loanId) or the list, "D" deletes.
+    /// </summary>
+    public DataSet InsertLoanDetails(Hashtable param)
+    {
+        return objDataAccess.GetStoredProcCommand("TA_SP_InsertLoanDetails", param);
+    }
 }

@@ -206,4 +206,53 @@ public class M021Tests
         Assert.Contains("Record Sucessfully Deleted", site.Text);
         Assert.Null(Db.Scalar("SELECT PFESI_Id FROM TA_Tbl_PFESIPolicy WHERE PFESI_Id = $1", id));
     }
+
+    [PageFact("Masters/TA_UI_Master_LoanEntryList.aspx")]
+    public void M25_Loans_are_applied_listed_viewed_modified_deleted_and_purged()
+    {
+        using var site = SignIn("admin", "admin@123");
+        const string list = "Masters/TA_UI_Master_LoanEntryList.aspx", add = "Masters/TA_UI_Master_LoanApplicationAdd.aspx";
+        site.Get(list);
+        Click(site, list, "btn_Add");
+        Assert.EndsWith("/" + add, site.Url);
+        Click(site, add, "btn_Add", new() { ["txt_EmployeeId"] = "", ["txt_LoanAmount"] = "1000", ["txt_LoanDurationMonth"] = "2" });
+        Assert.Contains("<script>Validation()</script>", site.Text);
+        Assert.Equal(0L, Db.Scalar("SELECT count(*) FROM TA_Tbl_LoanDetails"));
+        foreach (var amount in new[] { "12000", "3000" })
+        {
+            site.Get(add);
+            Click(site, add, "btn_Add", new() { ["txt_EmployeeId"] = "2001", ["txt_LoanAmount"] = amount, ["txt_LoanDurationMonth"] = "12",
+                ["txt_DeductionstartMonth"] = "02/01/2026", ["hdnMonthPayoff"] = (int.Parse(amount) / 12).ToString(), ["txt_loanDescription"] = "Advance" });
+            Assert.Contains("location.href='TA_UI_Master_LoanEntryList.aspx'", site.Text);
+        }
+        site.Get(add);
+        Click(site, add, "btn_Add", new() { ["txt_EmployeeId"] = "2001", ["txt_LoanAmount"] = "500", ["txt_LoanDurationMonth"] = "1",
+            ["txt_DeductionstartMonth"] = "12/01/2019" });
+        Assert.Contains("Please check Deduction Starting Month", site.Text);
+
+        site.Get(list);
+        Assert.Contains("12000", site.Text);
+        Assert.Contains("3000", site.Text);
+        int id = Convert.ToInt32(Db.Scalar("SELECT Loan_ID FROM TA_Tbl_LoanDetails WHERE Loan_Amount = 12000"));
+        site.Get($"Masters/TA_UI_Master_LoanEntryView.aspx?Loan_ID={id}");
+        Assert.Contains("Ravi", site.Text);
+        Assert.Contains("Feb/2026", site.Text);
+
+        var edit = $"Masters/TA_UI_Master_LoanEntryModify.aspx?LoanId={id}";
+        site.Get(edit);
+        Assert.Equal("12000", site.Value(Body + "txt_LoanAmount"));
+        Click(site, edit, "btn_Add", new() { ["txt_LoanAmount"] = "6000", ["txt_LoanDurationMonth"] = "6", ["hdnMonthPayoff"] = "1000",
+            ["txt_DeductionstartMonth"] = "03/01/2026" });
+        Assert.Contains("location.href='TA_UI_Master_LoanEntryList.aspx'", site.Text);
+        Assert.Equal(6000L, Db.Scalar("SELECT Loan_Amount FROM TA_Tbl_LoanDetails WHERE Loan_ID = $1", id));
+
+        site.Get(list);
+        Post(site, list, Name(site.Text, "btnDelete"));
+        Assert.Contains("alert('Loan Detail deleted successfully')", site.Text);
+        Assert.Equal(1, Db.Scalar("SELECT IsDeleted FROM TA_Tbl_LoanDetails WHERE Loan_ID = $1", id));
+        site.Get(list);
+        Post(site, list, Name(site.Text, "btn_PermanentDelete"), new() { [Body + "hdnSelectRow"] = id.ToString() });
+        Assert.Null(Db.Scalar("SELECT Loan_ID FROM TA_Tbl_LoanDetails WHERE Loan_ID = $1", id));
+        Assert.Equal(1L, Db.Scalar("SELECT count(*) FROM TA_Tbl_LoanDetails"));
+    }
 }

@@ -5,9 +5,15 @@ INSERT INTO TA_Tbl_Page (PageId, displayName, path, ParentId, OrderBy) VALUES
     (283, 'ProjectMaster', '../Masters/TA_UI_Master_ProjectList.aspx', 5, 1),
     (273, 'Project_Delete', '', -1, 0),
     (318, 'HeaderPF_ESIPolicy', '../Masters/TA_UI_Master_PF_ESIEntryList.aspx', 5, 2),
-    (26, 'PFESI_View', '', -1, 0);
+    (26, 'PFESI_View', '', -1, 0),
+    (316, 'Master_LoanEntry', '../Masters/TA_UI_Master_LoanEntryList.aspx', 5, 3),
+    (317, 'Loan_Modify', '', -1, 0);
 
 INSERT INTO TA_Tbl_UserRights (groupId, PageId, viewPrv, addPrv, modifyPrv, deletePrv)
     SELECT g.groupId, p.PageId, 1, 1, 1, 1 FROM TA_Tbl_Usergroup g CROSS JOIN TA_Tbl_Page p
-    WHERE g.groupName IN ('SuperAdmin', 'Admin') AND p.PageId IN (228, 283, 273, 318, 26)
+    WHERE g.groupName IN ('SuperAdmin', 'Admin') AND p.PageId IN (228, 283, 273, 318, 26, 316, 317)
     ON CONFLICT DO NOTHING;
+
+-- An employee with a numeric code (the loan pages read the code as a number) and a joining date.
+INSERT INTO TA_Tbl_Employee (Employee_Code_Id, Employee_FirstName, Employee_LastName, UserGroup_Id, DateOfJoining)
+    VALUES ('2001', 'Ravi', 'Kumar', 3, '2020-01-15');

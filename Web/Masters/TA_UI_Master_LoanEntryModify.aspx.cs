@@ -39,10 +39,10 @@ public partial class Masters_TA_UI_Master_LoanEntryModify : Base.BasePage
         gintUserId = int.Parse(Convert.ToString(Session["EmpAutoID"]));
         gstrUserGroupName = Convert.ToString(Session["UserGroupName"]);
         gLoanEntryId = Convert.ToInt32(Request.QueryString["LoanId"]);
-        GetManualEntryDetails();
 
         if (!Page.IsPostBack)
         {
+            GetManualEntryDetails();
             UserRights();
             LoadStrings(ci);
 
@@ -164,6 +164,7 @@ public partial class Masters_TA_UI_Master_LoanEntryModify : Base.BasePage
             htloan.Add("@deductionStartMonth", strDeductionStartMonth);
             htloan.Add("@monthlyDedcutAmount", strMonthPayoff);
             htloan.Add("@loandescription", strLoanDescription);
+            htloan.Add("@loanId", gLoanEntryId);
             htloan.Add("@tag", "U");
             objPayroll.InsertLoanDetails(htloan);
 

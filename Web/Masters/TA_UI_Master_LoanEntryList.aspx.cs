@@ -28,7 +28,7 @@ public partial class Masters_TA_UI_Master_LoanEntryList : BasePage
     protected Label lblDataView;
     ResourceManager rm;
     System.Globalization.CultureInfo ci;
-    protected HtmlIframe iframePopup;
+    protected HtmlGenericControl iframePopup;
     protected new System.Web.Profile.DefaultProfile Profile
     {
         get { return ((System.Web.Profile.DefaultProfile)HttpContext.Current.Profile); }
