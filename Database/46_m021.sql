@@ -446,3 +446,214 @@ BEGIN
     END IF;
     RETURN NEXT c;
 END $$;
+
+-- ---------------------------------------------------------------------------------------------
+-- Shift patterns (M10) and shift rosters (M11)
+-- ---------------------------------------------------------------------------------------------
+
+-- A cycle of Shift_days days for a company (Level_Id): the shift of each day (TA_Tbl_Shift of
+-- the shift master), -1 for a day off, 0 for a day beyond the cycle.
+CREATE TABLE TA_Tbl_ShiftPattern (
+    ShiftPattern_Id serial PRIMARY KEY,
+    Pattern_Name    varchar(100) NOT NULL,
+    Shift_days      int NOT NULL,
+    Day1_Shift int NOT NULL DEFAULT 0,
+    Day2_Shift int NOT NULL DEFAULT 0,
+    Day3_Shift int NOT NULL DEFAULT 0,
+    Day4_Shift int NOT NULL DEFAULT 0,
+    Day5_Shift int NOT NULL DEFAULT 0,
+    Day6_Shift int NOT NULL DEFAULT 0,
+    Day7_Shift int NOT NULL DEFAULT 0,
+    Day8_Shift int NOT NULL DEFAULT 0,
+    Day9_Shift int NOT NULL DEFAULT 0,
+    Day10_Shift int NOT NULL DEFAULT 0,
+    Day11_Shift int NOT NULL DEFAULT 0,
+    Day12_Shift int NOT NULL DEFAULT 0,
+    Day13_Shift int NOT NULL DEFAULT 0,
+    Day14_Shift int NOT NULL DEFAULT 0,
+    Day15_Shift int NOT NULL DEFAULT 0,
+    Day16_Shift int NOT NULL DEFAULT 0,
+    Day17_Shift int NOT NULL DEFAULT 0,
+    Day18_Shift int NOT NULL DEFAULT 0,
+    Day19_Shift int NOT NULL DEFAULT 0,
+    Day20_Shift int NOT NULL DEFAULT 0,
+    Day21_Shift int NOT NULL DEFAULT 0,
+    Day22_Shift int NOT NULL DEFAULT 0,
+    Day23_Shift int NOT NULL DEFAULT 0,
+    Day24_Shift int NOT NULL DEFAULT 0,
+    Day25_Shift int NOT NULL DEFAULT 0,
+    Day26_Shift int NOT NULL DEFAULT 0,
+    Day27_Shift int NOT NULL DEFAULT 0,
+    Day28_Shift int NOT NULL DEFAULT 0,
+    Day29_Shift int NOT NULL DEFAULT 0,
+    Day30_Shift int NOT NULL DEFAULT 0,
+    Day31_Shift int NOT NULL DEFAULT 0,
+    Level_Id        int NOT NULL DEFAULT 0,
+    IsDeleted       int NOT NULL DEFAULT 0,
+    AddedBy         int,
+    AddedDate       timestamp NOT NULL DEFAULT now()
+);
+
+-- A roster: up to ten shift patterns run one after the other.
+CREATE TABLE TA_Tbl_ShiftRoaster (
+    ShiftRoaster_Id serial PRIMARY KEY,
+    Roaster_Name    varchar(100) NOT NULL,
+    Level_Id        int NOT NULL DEFAULT 0,
+    Pattern1 int,
+    Pattern2 int,
+    Pattern3 int,
+    Pattern4 int,
+    Pattern5 int,
+    Pattern6 int,
+    Pattern7 int,
+    Pattern8 int,
+    Pattern9 int,
+    Pattern10 int,
+    IsDeleted       int NOT NULL DEFAULT 0,
+    AddedDate       timestamp NOT NULL DEFAULT now()
+);
+
+-- Pattern id 0 gives every pattern. Columns 3 to 33 are the days, as the pages read them.
+CREATE FUNCTION TA_SP_SelectPatternDetails(PatternId int)
+RETURNS TABLE("ShiftPattern_Id" int, "Pattern_Name" text, "Shift_days" int, "Day1_Shift" int, "Day2_Shift" int, "Day3_Shift" int, "Day4_Shift" int, "Day5_Shift" int, "Day6_Shift" int, "Day7_Shift" int, "Day8_Shift" int, "Day9_Shift" int, "Day10_Shift" int, "Day11_Shift" int, "Day12_Shift" int, "Day13_Shift" int, "Day14_Shift" int, "Day15_Shift" int, "Day16_Shift" int, "Day17_Shift" int, "Day18_Shift" int, "Day19_Shift" int, "Day20_Shift" int, "Day21_Shift" int, "Day22_Shift" int, "Day23_Shift" int, "Day24_Shift" int, "Day25_Shift" int, "Day26_Shift" int, "Day27_Shift" int, "Day28_Shift" int, "Day29_Shift" int, "Day30_Shift" int, "Day31_Shift" int,
+              "Level_Id" int, "Name" text, "IsDeleted" text)
+LANGUAGE sql AS $$
+    SELECT p.ShiftPattern_Id, p.Pattern_Name::text, p.Shift_days, p.Day1_Shift, p.Day2_Shift, p.Day3_Shift, p.Day4_Shift, p.Day5_Shift, p.Day6_Shift, p.Day7_Shift, p.Day8_Shift, p.Day9_Shift, p.Day10_Shift, p.Day11_Shift, p.Day12_Shift, p.Day13_Shift, p.Day14_Shift, p.Day15_Shift, p.Day16_Shift, p.Day17_Shift, p.Day18_Shift, p.Day19_Shift, p.Day20_Shift, p.Day21_Shift, p.Day22_Shift, p.Day23_Shift, p.Day24_Shift, p.Day25_Shift, p.Day26_Shift, p.Day27_Shift, p.Day28_Shift, p.Day29_Shift, p.Day30_Shift, p.Day31_Shift,
+           p.Level_Id, coalesce(o.LevelName, '')::text, CASE WHEN p.IsDeleted = 1 THEN 'True' ELSE 'False' END
+    FROM TA_Tbl_ShiftPattern p LEFT JOIN TA_Tbl_Org_Levels o ON o.LevelId = p.Level_Id
+    WHERE TA_SP_SelectPatternDetails.PatternId = 0 OR p.ShiftPattern_Id = TA_SP_SelectPatternDetails.PatternId
+    ORDER BY p.IsDeleted, p.Pattern_Name;
+$$;
+
+CREATE FUNCTION TA_SP_SelectRosterPatterns()
+RETURNS TABLE("Pattern1" int, "Pattern2" int, "Pattern3" int, "Pattern4" int, "Pattern5" int, "Pattern6" int, "Pattern7" int, "Pattern8" int, "Pattern9" int, "Pattern10" int) LANGUAGE sql AS $$
+    SELECT r.Pattern1, r.Pattern2, r.Pattern3, r.Pattern4, r.Pattern5, r.Pattern6, r.Pattern7, r.Pattern8, r.Pattern9, r.Pattern10 FROM TA_Tbl_ShiftRoaster r WHERE r.IsDeleted = 0;
+$$;
+
+-- The live rosters the group sees (by its level rights when it has any), with their patterns.
+CREATE FUNCTION TA_SP_SelectShiftRoaster(UserGroupName text, LevelRights text, ParentLevelId int)
+RETURNS TABLE("ShiftRoaster_Id" int, "Roaster_Name" text, "Level_Id" int, "Pattern1" int, "Pattern2" int, "Pattern3" int, "Pattern4" int, "Pattern5" int, "Pattern6" int, "Pattern7" int, "Pattern8" int, "Pattern9" int, "Pattern10" int)
+LANGUAGE sql AS $$
+    SELECT r.ShiftRoaster_Id, r.Roaster_Name::text, r.Level_Id, r.Pattern1, r.Pattern2, r.Pattern3, r.Pattern4, r.Pattern5, r.Pattern6, r.Pattern7, r.Pattern8, r.Pattern9, r.Pattern10
+    FROM TA_Tbl_ShiftRoaster r
+    WHERE r.IsDeleted = 0 AND (coalesce(TA_SP_SelectShiftRoaster.ParentLevelId, 0) = 0 OR r.Level_Id = TA_SP_SelectShiftRoaster.ParentLevelId)
+    ORDER BY r.Roaster_Name;
+$$;
+
+CREATE FUNCTION TA_SP_SelectShiftForShiftPattern(CompanyId int)
+RETURNS TABLE("Shift_Id" int, "Shift_ShortName" text) LANGUAGE plpgsql AS $$
+BEGIN
+    RETURN QUERY SELECT s.Shift_Id, s.Shift_ShortName::text FROM TA_Tbl_Shift s
+    WHERE s.IsDeleted = 0 AND (TA_SP_SelectShiftForShiftPattern.CompanyId = 0 OR s.Level_Id = TA_SP_SelectShiftForShiftPattern.CompanyId)
+    ORDER BY s.Shift_ShortName;
+END $$;
+
+CREATE FUNCTION TA_SP_SelectShiftName(ShiftId int)
+RETURNS TABLE("Shift_Id" int, "Shift_Name" text, "Shift_ShortName" text) LANGUAGE plpgsql AS $$
+BEGIN
+    RETURN QUERY SELECT s.Shift_Id, s.Shift_Name::text, s.Shift_ShortName::text FROM TA_Tbl_Shift s
+    WHERE TA_SP_SelectShiftName.ShiftId = 0 OR s.Shift_Id = TA_SP_SelectShiftName.ShiftId
+    ORDER BY s.Shift_Id;
+END $$;
+
+-- Adds a pattern unless the company has a live one of that name; returns that count. DayShifts
+-- holds the shift of each day in order, comma-separated.
+CREATE FUNCTION TA_SP_InsertShiftPattern(CompanyId int, PatternName text, ShiftDays int, DayShifts text, AddedBy int)
+RETURNS int LANGUAGE plpgsql AS $$
+#variable_conflict use_variable
+DECLARE
+    v_count int;
+    v_days text[] := string_to_array(DayShifts, ',');
+BEGIN
+    SELECT count(*) INTO v_count FROM TA_Tbl_ShiftPattern p
+    WHERE p.IsDeleted = 0 AND p.Level_Id = CompanyId AND lower(p.Pattern_Name) = lower(trim(PatternName));
+    IF v_count = 0 THEN
+        INSERT INTO TA_Tbl_ShiftPattern (Pattern_Name, Shift_days, Level_Id, AddedBy) VALUES (trim(PatternName), ShiftDays, CompanyId, AddedBy)
+        RETURNING ShiftPattern_Id INTO v_count;
+        UPDATE TA_Tbl_ShiftPattern SET
+        Day1_Shift = coalesce(v_days[1], '0')::int,
+        Day2_Shift = coalesce(v_days[2], '0')::int,
+        Day3_Shift = coalesce(v_days[3], '0')::int,
+        Day4_Shift = coalesce(v_days[4], '0')::int,
+        Day5_Shift = coalesce(v_days[5], '0')::int,
+        Day6_Shift = coalesce(v_days[6], '0')::int,
+        Day7_Shift = coalesce(v_days[7], '0')::int,
+        Day8_Shift = coalesce(v_days[8], '0')::int,
+        Day9_Shift = coalesce(v_days[9], '0')::int,
+        Day10_Shift = coalesce(v_days[10], '0')::int,
+        Day11_Shift = coalesce(v_days[11], '0')::int,
+        Day12_Shift = coalesce(v_days[12], '0')::int,
+        Day13_Shift = coalesce(v_days[13], '0')::int,
+        Day14_Shift = coalesce(v_days[14], '0')::int,
+        Day15_Shift = coalesce(v_days[15], '0')::int,
+        Day16_Shift = coalesce(v_days[16], '0')::int,
+        Day17_Shift = coalesce(v_days[17], '0')::int,
+        Day18_Shift = coalesce(v_days[18], '0')::int,
+        Day19_Shift = coalesce(v_days[19], '0')::int,
+        Day20_Shift = coalesce(v_days[20], '0')::int,
+        Day21_Shift = coalesce(v_days[21], '0')::int,
+        Day22_Shift = coalesce(v_days[22], '0')::int,
+        Day23_Shift = coalesce(v_days[23], '0')::int,
+        Day24_Shift = coalesce(v_days[24], '0')::int,
+        Day25_Shift = coalesce(v_days[25], '0')::int,
+        Day26_Shift = coalesce(v_days[26], '0')::int,
+        Day27_Shift = coalesce(v_days[27], '0')::int,
+        Day28_Shift = coalesce(v_days[28], '0')::int,
+        Day29_Shift = coalesce(v_days[29], '0')::int,
+        Day30_Shift = coalesce(v_days[30], '0')::int,
+        Day31_Shift = coalesce(v_days[31], '0')::int,
+        Shift_days = ShiftDays
+        WHERE ShiftPattern_Id = v_count;
+        v_count := 0;
+    END IF;
+    RETURN v_count;
+END $$;
+
+CREATE FUNCTION TA_SP_DeleteShiftPattern(PatternId int)
+RETURNS void LANGUAGE sql AS $$
+    UPDATE TA_Tbl_ShiftPattern p SET IsDeleted = 1 WHERE p.ShiftPattern_Id = TA_SP_DeleteShiftPattern.PatternId;
+$$;
+
+CREATE FUNCTION TA_SP_PermanentDeleteShiftPattern(PatternId int)
+RETURNS void LANGUAGE sql AS $$
+    DELETE FROM TA_Tbl_ShiftPattern p WHERE p.ShiftPattern_Id = TA_SP_PermanentDeleteShiftPattern.PatternId;
+$$;
+
+CREATE FUNCTION TA_SP_CheckShiftPattern_Restore(PatternId int)
+RETURNS int LANGUAGE sql AS $$
+    SELECT count(*)::int FROM TA_Tbl_ShiftPattern d JOIN TA_Tbl_ShiftPattern p
+        ON p.IsDeleted = 0 AND p.Level_Id = d.Level_Id AND lower(p.Pattern_Name) = lower(d.Pattern_Name) AND p.ShiftPattern_Id <> d.ShiftPattern_Id
+    WHERE d.ShiftPattern_Id = TA_SP_CheckShiftPattern_Restore.PatternId;
+$$;
+
+CREATE FUNCTION TA_SP_CheckShiftPattern_Delete(ShiftId int)
+RETURNS int LANGUAGE plpgsql AS $$
+BEGIN
+    RETURN (SELECT count(*)::int FROM TA_Tbl_Shift s WHERE s.Shift_Id = TA_SP_CheckShiftPattern_Delete.ShiftId AND s.IsDeleted = 1);
+END $$;
+
+CREATE FUNCTION TA_SP_RestoreShiftPattern(PatternIds text)
+RETURNS void LANGUAGE sql AS $$
+    UPDATE TA_Tbl_ShiftPattern p SET IsDeleted = 0
+    WHERE p.ShiftPattern_Id::text = ANY (string_to_array(replace(TA_SP_RestoreShiftPattern.PatternIds, ' ', ''), ','));
+$$;
+
+-- Two shifts overlap when the second starts before the first ends (the first ending past
+-- midnight counts on the next day).
+CREATE FUNCTION TA_SP_CheckShiftOverLapping(ShiftId1 int, ShiftId2 int)
+RETURNS TABLE("ShiftOverLapping" int, "Shift1" text, "Shift2" text) LANGUAGE plpgsql AS $$
+BEGIN
+    RETURN QUERY
+    SELECT CASE WHEN s1.Shift_EndTime::time < s1.Shift_StartTime::time
+                 AND s2.Shift_StartTime::time < s1.Shift_EndTime::time THEN 1 ELSE 0 END,
+           s1.Shift_ShortName::text, s2.Shift_ShortName::text
+    FROM TA_Tbl_Shift s1, TA_Tbl_Shift s2
+    WHERE s1.Shift_Id = TA_SP_CheckShiftOverLapping.ShiftId1 AND s2.Shift_Id = TA_SP_CheckShiftOverLapping.ShiftId2;
+END $$;
+
+-- The companies of TA_SP_SelectCompany (shift master); the screen type selects nothing further.
+CREATE FUNCTION TA_SP_SelectCompanyWithApprovalSettings(UserGroupName text, LevelRights text, CompanyId int, Type text)
+RETURNS TABLE("CompanyId" int, "CompanyName" text) LANGUAGE plpgsql AS $$
+BEGIN
+    RETURN QUERY SELECT * FROM TA_SP_SelectCompany(UserGroupName, LevelRights, CompanyId);
+END $$;

@@ -8,3 +8,4 @@ namespace Utility { }
 namespace DataAccessLayer.General { }
 namespace TA.Generic_EventArgs { }
 namespace TA.Generic_Data_Access_Layer { }
+namespace CDL { }

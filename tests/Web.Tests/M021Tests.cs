@@ -255,4 +255,45 @@ public class M021Tests
         Assert.Null(Db.Scalar("SELECT Loan_ID FROM TA_Tbl_LoanDetails WHERE Loan_ID = $1", id));
         Assert.Equal(1L, Db.Scalar("SELECT count(*) FROM TA_Tbl_LoanDetails"));
     }
+
+    [PageFact("Masters/TA_UI_Master_ShiftPattern.aspx")]
+    public void M10_Shift_patterns_are_added_listed_viewed_and_deleted()
+    {
+        using var site = SignIn("admin", "admin@123");
+        const string list = "Masters/TA_UI_Master_ShiftPattern.aspx", add = "Masters/TA_UI_Master_ShiftPatternAdd.aspx";
+        var morning = Db.Scalar("SELECT Shift_Id FROM TA_Tbl_Shift WHERE Shift_ShortName = 'M21M'").ToString();
+        var night = Db.Scalar("SELECT Shift_Id FROM TA_Tbl_Shift WHERE Shift_ShortName = 'M21N'").ToString();
+        site.Get(list);
+        Click(site, list, "btn_Add");
+        Assert.EndsWith("/" + add, site.Url);
+        Click(site, add, "btn_Add", new() { ["txt_PatternName"] = "M10 Two" });
+        Assert.Contains("alert('Select Company')", site.Text);
+        foreach (var (name, shifts) in new[] { ("M10 Two", new[] { morning, "-1" }), ("M10 Three", new[] { morning, night, "-1" }) })
+        {
+            site.Get(add);
+            Post(site, add, Body + "ddlCompany", new() { [Body + "ddlCompany"] = "101" });
+            Post(site, add, Body + "ddl_NoDays", new() { [Body + "ddlCompany"] = "101", [Body + "ddl_NoDays"] = shifts.Length.ToString() });
+            Assert.Contains("M21N", site.Text);
+            var fields = new Dictionary<string, string> { ["txt_PatternName"] = name, ["ddlCompany"] = "101", ["ddl_NoDays"] = shifts.Length.ToString() };
+            for (int day = 1; day <= shifts.Length; day++)
+                fields["ddl_Pattern" + day] = shifts[day - 1];
+            Click(site, add, "btn_Add", fields);
+            Assert.Contains("alert('Shift Pattern saved successfully')", site.Text);
+        }
+        Assert.Equal(Convert.ToInt32(night), Db.Scalar("SELECT Day2_Shift FROM TA_Tbl_ShiftPattern WHERE Pattern_Name = 'M10 Three'"));
+        Assert.Equal(-1, Db.Scalar("SELECT Day3_Shift FROM TA_Tbl_ShiftPattern WHERE Pattern_Name = 'M10 Three'"));
+
+        site.Get(list);
+        Assert.Contains("M10 Two", site.Text);
+        Assert.Contains("M10 Three", site.Text);
+        int id = Convert.ToInt32(Db.Scalar("SELECT ShiftPattern_Id FROM TA_Tbl_ShiftPattern WHERE Pattern_Name = 'M10 Three'"));
+        site.Get($"Masters/TA_UI_Master_ShiftPatternView.aspx?PatternId={id}");
+        Assert.Contains("Acme Industries", site.Text);
+        Assert.Contains("M21N", site.Text);
+
+        site.Get(list);
+        Post(site, list, Name(site.Text, "btnDelete"));
+        Assert.Contains("alert('Shift Pattern deleted successfully')", site.Text);
+        Assert.Equal(1L, Db.Scalar("SELECT count(*) FROM TA_Tbl_ShiftPattern"));
+    }
 }

@@ -7,13 +7,19 @@ INSERT INTO TA_Tbl_Page (PageId, displayName, path, ParentId, OrderBy) VALUES
     (318, 'HeaderPF_ESIPolicy', '../Masters/TA_UI_Master_PF_ESIEntryList.aspx', 5, 2),
     (26, 'PFESI_View', '', -1, 0),
     (316, 'Master_LoanEntry', '../Masters/TA_UI_Master_LoanEntryList.aspx', 5, 3),
-    (317, 'Loan_Modify', '', -1, 0);
+    (317, 'Loan_Modify', '', -1, 0),
+    (20, 'Masters_ShiftPattern', '../Masters/TA_UI_Master_ShiftPattern.aspx', 1, 5);
 
 INSERT INTO TA_Tbl_UserRights (groupId, PageId, viewPrv, addPrv, modifyPrv, deletePrv)
     SELECT g.groupId, p.PageId, 1, 1, 1, 1 FROM TA_Tbl_Usergroup g CROSS JOIN TA_Tbl_Page p
-    WHERE g.groupName IN ('SuperAdmin', 'Admin') AND p.PageId IN (228, 283, 273, 318, 26, 316, 317)
+    WHERE g.groupName IN ('SuperAdmin', 'Admin') AND p.PageId IN (228, 283, 273, 318, 26, 316, 317, 20)
     ON CONFLICT DO NOTHING;
 
 -- An employee with a numeric code (the loan pages read the code as a number) and a joining date.
 INSERT INTO TA_Tbl_Employee (Employee_Code_Id, Employee_FirstName, Employee_LastName, UserGroup_Id, DateOfJoining)
     VALUES ('2001', 'Ravi', 'Kumar', 3, '2020-01-15');
+
+-- Two shifts of company 101 (Acme Industries of Data/30_OrgLevels.sql) for the shift patterns.
+INSERT INTO TA_Tbl_Shift (Level_Id, Shift_Name, Shift_ShortName, Shift_StartTime, Shift_EndTime) VALUES
+    (101, 'Morning', 'M21M', '06:00 AM', '02:00 PM'),
+    (101, 'Night', 'M21N', '10:00 PM', '06:00 AM');

@@ -22,5 +22,5 @@ public partial class Masters_TA_UI_Master_ShiftPatternView
     protected global::System.Web.UI.WebControls.Button btn_Cancel;
     protected global::System.Web.UI.WebControls.Label lbl_HeaderShiftPattern;
     protected global::System.Web.UI.HtmlControls.HtmlForm form1;
-    protected global::System.Web.UI.HtmlControls.HtmlElement htmlShiftPattern;
+    protected global::System.Web.UI.HtmlControls.HtmlGenericControl htmlShiftPattern;
 }

@@ -1,0 +1,1 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="ShiftPatternServer.aspx.cs" Inherits="Masters_ShiftPatternServer" %>
