@@ -657,3 +657,79 @@ RETURNS TABLE("CompanyId" int, "CompanyName" text) LANGUAGE plpgsql AS $$
 BEGIN
     RETURN QUERY SELECT * FROM TA_SP_SelectCompany(UserGroupName, LevelRights, CompanyId);
 END $$;
+
+-- ---------------------------------------------------------------------------------------------
+-- Level rights (M23): the organisation tree
+-- ---------------------------------------------------------------------------------------------
+
+CREATE FUNCTION TA_SP_SelectLevelDetails()
+RETURNS TABLE("id" int, "Name" text, "parentid" int) LANGUAGE sql AS $$
+    SELECT o.LevelId, o.LevelName::text, coalesce(o.ParentLevelId, 0)
+    FROM TA_Tbl_Org_Levels o WHERE o.IsDeleted = 0 ORDER BY o.LevelId;
+$$;
+
+-- ---------------------------------------------------------------------------------------------
+-- Tax policies (M27): a policy per company (category, type, gender: 0 = all) with its TDS and
+-- professional-tax slabs
+-- ---------------------------------------------------------------------------------------------
+
+CREATE TABLE TA_Tbl_TaxPolicy (
+    TaxPolicy_Id     serial PRIMARY KEY,
+    TaxPolicyName    varchar(200) NOT NULL,
+    companyID        int NOT NULL DEFAULT 0,
+    EmployeeCategory int NOT NULL DEFAULT 0,
+    EmployeeType     int NOT NULL DEFAULT 0,
+    Gender           varchar(10) NOT NULL DEFAULT '0',
+    IsDeleted        int NOT NULL DEFAULT 0,
+    AddedBy          int,
+    AddedDate        timestamp NOT NULL DEFAULT now()
+);
+
+CREATE TABLE TA_Tbl_TaxPolicy_TDS (
+    TdsSlabId          serial PRIMARY KEY,
+    TaxPolicy_Id       int NOT NULL REFERENCES TA_Tbl_TaxPolicy (TaxPolicy_Id) ON DELETE CASCADE,
+    Tds_SlabNo         varchar(50),
+    Tds_RangeFrom      numeric(14, 2),
+    Tds_RangeTo        numeric(14, 2),
+    Tds_Percentage     numeric(6, 2),
+    Tds_CessPercentage numeric(6, 2)
+);
+
+CREATE TABLE TA_Tbl_TaxPolicy_Prof (
+    ProfSlabId     serial PRIMARY KEY,
+    TaxPolicy_Id   int NOT NULL REFERENCES TA_Tbl_TaxPolicy (TaxPolicy_Id) ON DELETE CASCADE,
+    Prof_SlabName  varchar(50),
+    Prof_RangeFrom numeric(14, 2),
+    Prof_RangeTO   numeric(14, 2),
+    Prof_Amount    numeric(14, 2)
+);
+
+-- Tag P: three result sets, the policy with the names of its company, category, type and
+-- gender (empty = all), its TDS slabs and its professional-tax slabs.
+CREATE FUNCTION TA_SP_InsertTaxPolicy(tag text, TaxPolicyID int DEFAULT 0)
+RETURNS SETOF refcursor LANGUAGE plpgsql AS $$
+#variable_conflict use_variable
+DECLARE
+    c1 refcursor; c2 refcursor; c3 refcursor;
+BEGIN
+    IF tag <> 'P' THEN
+        RAISE EXCEPTION 'Unknown tag %', tag;
+    END IF;
+    OPEN c1 FOR SELECT coalesce(o.LevelName, '') AS "CompanyName", t.TaxPolicyName AS "TaxPolicyName",
+            coalesce(c.CategoryName, '') AS "EmployeeCategorys", coalesce(ty.TypeName, '') AS "EmployeeTypes",
+            CASE t.Gender WHEN '1' THEN 'Male' WHEN '2' THEN 'Female' ELSE '' END AS "Gender"
+        FROM TA_Tbl_TaxPolicy t
+        LEFT JOIN TA_Tbl_Org_Levels o ON o.LevelId = t.companyID
+        LEFT JOIN TA_Tbl_EmployeeCategory c ON c.CategoryId = t.EmployeeCategory
+        LEFT JOIN TA_Tbl_EmployeeType ty ON ty.TypeId = t.EmployeeType
+        WHERE t.TaxPolicy_Id = TaxPolicyID;
+    RETURN NEXT c1;
+    OPEN c2 FOR SELECT s.Tds_SlabNo AS "Tds_SlabNo", s.Tds_RangeFrom AS "Tds_RangeFrom", s.Tds_RangeTo AS "Tds_RangeTo",
+            s.Tds_Percentage AS "Tds_Percentage", s.Tds_CessPercentage AS "Tds_CessPercentage"
+        FROM TA_Tbl_TaxPolicy_TDS s WHERE s.TaxPolicy_Id = TaxPolicyID ORDER BY s.TdsSlabId;
+    RETURN NEXT c2;
+    OPEN c3 FOR SELECT s.Prof_SlabName AS "Prof_SlabName", s.Prof_RangeFrom AS "Prof_RangeFrom", s.Prof_RangeTO AS "Prof_RangeTO",
+            s.Prof_Amount AS "Prof_Amount"
+        FROM TA_Tbl_TaxPolicy_Prof s WHERE s.TaxPolicy_Id = TaxPolicyID ORDER BY s.ProfSlabId;
+    RETURN NEXT c3;
+END $$;

@@ -40,4 +40,13 @@ public partial class PayrollConfigurationEventData
     {
         return objDataAccess.GetStoredProcCommand("TA_SP_InsertLoanDetails", param);
     }
+
+    /// <summary>
+    /// Tax policies by tag: "P" one policy (CompanyName, TaxPolicyName, EmployeeCategorys,
+    /// EmployeeTypes, Gender), its TDS slabs and its professional-tax slabs.
+    /// </summary>
+    public DataSet InsertTaxPolicy(Hashtable param)
+    {
+        return objDataAccess.GetStoredProcCommand("TA_SP_InsertTaxPolicy", param);
+    }
 }

@@ -26,7 +26,7 @@ public class M021Tests
         fields ??= new();
         fields["__EVENTTARGET"] = Body + button;
         fields["__EVENTARGUMENT"] = "";
-        return site.PostBack(page, null, fields.ToDictionary(f => f.Key.StartsWith("__") ? f.Key : Body + f.Key, f => f.Value));
+        return site.PostBack(page, null, fields.ToDictionary(f => f.Key.StartsWith("__ctl") ? f.Key[2..] : f.Key.StartsWith("__") ? f.Key : Body + f.Key, f => f.Value));
     }
 
     /// <summary>The full name of the control whose name (or __doPostBack target) ends with the id given.</summary>
@@ -98,6 +98,23 @@ public class M021Tests
         Assert.Equal(1, Db.Scalar("SELECT IsDeleted FROM TA_Tbl_Usergroup WHERE groupId = $1", id));
         site.Get(view);
         Assert.DoesNotContain("M23 Night", site.Text);
+    }
+
+    [PageFact("Masters/TA_UI_Master_LevelRights.aspx")]
+    public void Level_rights_keep_the_ticked_organisation_entries_with_their_parents()
+    {
+        using var site = SignIn();
+        Db.Execute("INSERT INTO TA_Tbl_Usergroup (groupName) VALUES ('M23 Levels')");
+        int group = GroupId("M23 Levels");
+        var page = $"Masters/TA_UI_Master_LevelRights.aspx?gid={group}";
+        site.Get(page);
+        Assert.Contains("Acme Industries", site.Text);
+        Assert.Contains("M23 Levels", site.Text);
+        var production = Regex.Match(site.Text, @"name=""([^""]*tvLevel_cs_0_1)""").Groups[1].Value;
+        Click(site, page, "btn_save", new() { ["__" + production] = "on" });
+        Assert.Contains("Level wise rights saved successfully", site.Text);
+        var levels = Db.Scalar("SELECT string_agg(LevelId::text, ',' ORDER BY LevelId) FROM TA_Tbl_LevelRights WHERE GroupId = $1", group);
+        Assert.Equal("101,103", levels);
     }
 
     [PageFact("Masters/TA_UI_Master_usergroups_del.aspx")]
