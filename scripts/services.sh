@@ -105,7 +105,7 @@ start_all() {
     start_bg nginx 8080 nginx -p "$ROOT/" -c host/nginx.conf -e .run/nginx-error.log
     # Mono compiles the markup on the first request, which takes a while.
     echo "Warming up the site..."
-    curl -s -o /dev/null -m 600 http://127.0.0.1:8080/Index.aspx || die "the site does not answer"
+    curl -s -o "$RUN/warmup.html" -m 600 http://127.0.0.1:8080/Index.aspx || die "the site does not answer"
 }
 
 # Stops what start_all started, last first, each by its pid.
