@@ -53,18 +53,16 @@ public partial class cls_Common
 
     /// <summary>
     /// A date written in the user's date format, rewritten as MM/dd/yyyy for Convert.ToDateTime
-    /// and SQL. An empty date stays empty.
+    /// and SQL. Text that is not a date in that format comes back as it is.
     /// </summary>
     public string DateConvertion(string dateFormat, string date)
     {
-        if (string.IsNullOrEmpty(date))
+        DateTime value;
+        if (DateTime.TryParseExact(Convert.ToString(date).Trim(), Convert.ToString(dateFormat), CultureInfo.InvariantCulture, DateTimeStyles.None, out value))
         {
-            return date;
+            return value.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture);
         }
-        DateTime value = string.IsNullOrEmpty(dateFormat)
-            ? DateTime.Parse(date, CultureInfo.InvariantCulture)
-            : DateTime.ParseExact(date.Trim(), dateFormat, CultureInfo.InvariantCulture);
-        return value.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture);
+        return date;
     }
 
     /// <summary>
