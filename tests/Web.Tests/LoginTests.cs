@@ -47,20 +47,20 @@ public class LoginTests
     [Fact]
     public void A_recently_locked_account_is_refused_and_an_old_lock_is_lifted()
     {
-        Db.Execute("DELETE FROM TA_Tbl_LoginLock WHERE EmployeeId = 'E1002'");
-        Db.Execute("INSERT INTO TA_Tbl_LoginLock (EmployeeId, IsActive, LockedTime) VALUES ('E1002', false, now() - interval '5 minutes')");
-        using (var site = SignIn("E1002", "emp@1002"))
+        Db.Execute("DELETE FROM TA_Tbl_LoginLock WHERE EmployeeId = 'E1004'");
+        Db.Execute("INSERT INTO TA_Tbl_LoginLock (EmployeeId, IsActive, LockedTime) VALUES ('E1004', false, now() - interval '5 minutes')");
+        using (var site = SignIn("E1004", "emp@1004"))
         {
             Assert.Contains("alert(", site.Text);
             Assert.DoesNotContain(InvalidUser, site.Text);
-            Assert.Equal(false, Db.Scalar("SELECT IsActive FROM TA_Tbl_LoginLock WHERE EmployeeId = 'E1002'"));
+            Assert.Equal(false, Db.Scalar("SELECT IsActive FROM TA_Tbl_LoginLock WHERE EmployeeId = 'E1004'"));
         }
 
-        Db.Execute("UPDATE TA_Tbl_LoginLock SET LockedTime = now() - interval '31 minutes' WHERE EmployeeId = 'E1002'");
-        using (var site = SignIn("E1002", "emp@1002"))
+        Db.Execute("UPDATE TA_Tbl_LoginLock SET LockedTime = now() - interval '31 minutes' WHERE EmployeeId = 'E1004'");
+        using (var site = SignIn("E1004", "emp@1004"))
         {
             Assert.Equal("", Alerts(site.Text));
-            Assert.Equal(true, Db.Scalar("SELECT IsActive FROM TA_Tbl_LoginLock WHERE EmployeeId = 'E1002'"));
+            Assert.Equal(true, Db.Scalar("SELECT IsActive FROM TA_Tbl_LoginLock WHERE EmployeeId = 'E1004'"));
         }
     }
 

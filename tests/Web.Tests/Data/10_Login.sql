@@ -1,6 +1,6 @@
--- Sign-in test data: three user groups and four users (passwords are Base64 of MD5, as Index
+-- Sign-in test data: three user groups and five users (passwords are Base64 of MD5, as Index
 -- hashes them): admin / admin@123, E1001 / emp@1001 (English chosen), E1002 / emp@1002,
--- E1003 / emp@1003.
+-- E1003 / emp@1003 (forgot-password test), E1004 / emp@1004 (account-lock test).
 INSERT INTO TA_Tbl_Usergroup (groupId, groupName, hasSpecialRights, ReportsBasedOn, IndividualUsers) VALUES
     (1, 'SuperAdmin', 1, 'All', 0),
     (2, 'Admin', 1, 'All', 0),
@@ -11,8 +11,9 @@ INSERT INTO TA_Tbl_Employee (Employee_Id, Employee_Code_Id, Employee_FirstName, 
     (1, 'admin', 'System', 'Administrator', 'admin@localhost', 1, '5uBhg4hWv0fh3nMHGfsmCQ=='),
     (2, 'E1001', 'Asha', 'Rao', 'e1001@localhost', 3, 'UKnXW1ei6YA/mjpGDUEmkg=='),
     (3, 'E1002', 'Omar', 'Haddad', 'e1002@localhost', 2, 'WLU5ykLgtN7TTEvgX42jww=='),
-    (4, 'E1003', 'Lena', 'Berg', 'e1003@localhost', 3, 'cGGgrdFfDuOtjLpVghWtNQ==');
-SELECT setval(pg_get_serial_sequence('ta_tbl_employee', 'employee_id'), 4);
+    (4, 'E1003', 'Lena', 'Berg', 'e1003@localhost', 3, 'cGGgrdFfDuOtjLpVghWtNQ=='),
+    (5, 'E1004', 'Ravi', 'Nair', 'e1004@localhost', 3, 'Bvy2pjCM/QW2J3/r/oedvw==');
+SELECT setval(pg_get_serial_sequence('ta_tbl_employee', 'employee_id'), 5);
 
 INSERT INTO TA_Tbl_EmployeeLingual (Employee_Id, Language_Id)
     SELECT 2, Language_Id FROM TA_Tbl_Language WHERE Resource_File_Name = 'resource_en';
