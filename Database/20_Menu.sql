@@ -384,6 +384,15 @@ BEGIN
     RETURN QUERY SELECT coalesce(v_in, 'NO'), coalesce(v_out, 'NO'), coalesce(v_in, 'NO'), coalesce(v_out, 'NO');
 END $$;
 
+-- The organisation level of an employee (auto id), the latest placement: levelID. The master's web
+-- punch (and BasePage.GetCompanyId) takes the company from it.
+CREATE FUNCTION TA_SP_GetEmployeeLevel(EmployeeId int)
+RETURNS TABLE("levelID" int)
+LANGUAGE sql AS $$
+    SELECT el.LevelId FROM TA_Tbl_EmployeeLevel el WHERE el.EmployeeId = TA_SP_GetEmployeeLevel.EmployeeId
+    ORDER BY el.EffectiveDate DESC NULLS LAST, el.EmployeeLevelId DESC LIMIT 1;
+$$;
+
 -- The server's own time zone (the database server's), for the administrator.
 CREATE FUNCTION TA_SP_GetUTCTimeZoneServerUTC(EmployeeId text)
 RETURNS TABLE("TimezoneId" int, "TimeZoneName" text, "TimeZoneValue" text, "HoursToBeAdded" int, "MinToBeAdded" int)

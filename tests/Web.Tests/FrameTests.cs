@@ -74,6 +74,19 @@ public class FrameTests
         Assert.Matches("id=\"[^\"]*TA_uc_Footer1_Label1\"[^>]*>[^<]+<", site.Text);
     }
 
+    [PageFact("Error Page/ErrorPage.aspx")]
+    public void H02_Unhandled_error_in_a_page_ends_on_the_error_page()
+    {
+        using var site = SignIn("E1002", "emp@1002");
+        site.Get("Landing.aspx");
+        // A form whose view state was tampered with makes the page throw while it loads.
+        site.PostBack("Landing.aspx", null, new Dictionary<string, string> { ["__VIEWSTATE"] = "tampered" });
+        Assert.Equal("/Error%20Page/ErrorPage.aspx", site.Url);
+        Assert.Matches("id=\"[^\"]*lblPageNameText\">Landing.aspx<", site.Text);
+        Assert.Matches("id=\"[^\"]*lnkBugHistoryText\"[^>]*>Bug No: \\d{4}<", site.Text);
+        Assert.Equal(1L, Db.Scalar("SELECT count(*) FROM TA_Tbl_ErrorLog WHERE PageName = 'Landing.aspx' AND ErrorMsg LIKE '%Base-64%'"));
+    }
+
     [PageFact("Landing.aspx")]
     public void S03_Module_landing_pages_show_their_left_navigation()
     {
