@@ -80,11 +80,13 @@ public class FrameTests
         using var site = SignIn("E1002", "emp@1002");
         site.Get("Landing.aspx");
         // A form whose view state was tampered with makes the page throw while it loads.
-        site.PostBack("Landing.aspx", null, new Dictionary<string, string> { ["__VIEWSTATE"] = "tampered" });
+        site.PostBack("Landing.aspx", null, new Dictionary<string, string> { ["__VIEWSTATE"] = "tampered!" });
         Assert.Equal("/Error%20Page/ErrorPage.aspx", site.Url);
         Assert.Matches("id=\"[^\"]*lblPageNameText\">Landing.aspx<", site.Text);
         Assert.Matches("id=\"[^\"]*lnkBugHistoryText\"[^>]*>Bug No: \\d{4}<", site.Text);
-        Assert.Equal(1L, Db.Scalar("SELECT count(*) FROM TA_Tbl_ErrorLog WHERE PageName = 'Landing.aspx' AND ErrorMsg LIKE '%Base-64%'"));
+        var logged = (string)Db.Scalar("SELECT ErrorMsg FROM TA_Tbl_ErrorLog WHERE PageName = 'Landing.aspx' ORDER BY ErrorLogId DESC LIMIT 1");
+        Assert.Contains("Base-64", logged);
+        Assert.Contains(">" + WebUtility.HtmlEncode(logged) + "<", site.Text);
     }
 
     [PageFact("Landing.aspx")]

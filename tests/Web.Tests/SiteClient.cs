@@ -15,6 +15,9 @@ public sealed class SiteClient : IDisposable
         Timeout = TimeSpan.FromMinutes(5),
     };
 
+    /// <summary>Browsers send a User-Agent; the error page reads it.</summary>
+    public SiteClient() => http.DefaultRequestHeaders.UserAgent.ParseAdd("Mozilla/5.0 (X11; Linux x86_64; rv:128.0) Gecko/20100101 Firefox/128.0");
+
     /// <summary>The last response, its status and the address it came from after redirects.</summary>
     public HttpResponseMessage Response { get; private set; }
     public HttpStatusCode Status => Response.StatusCode;
