@@ -66,4 +66,43 @@ public partial class EmployeeEventData
         param.Add("@EmployeeCodeId", employeeCodeId);
         return objDataAccess.GetStoredProcCommand("TA_SP_SelectEmailByEmpId", param);
     }
+
+    /// <summary>The reporting manager and leave sanction authority of an employee (code): Reporting_To, Leave_Sanc_Authority.</summary>
+    public DataSet GetReportingToSanctionAuthorityByCodeID(string employeeCodeId)
+    {
+        Hashtable param = new Hashtable();
+        param.Add("@EmployeeCodeId", employeeCodeId);
+        return objDataAccess.GetStoredProcCommand("TA_SP_GetReportingToSanctionAuthorityByCodeID", param);
+    }
+
+    /// <summary>The signed-in employee (login code): Employee_Id first, Employee_Code_Id.</summary>
+    public DataSet GetMyProfileDetails(string employeeId)
+    {
+        Hashtable param = new Hashtable();
+        param.Add("@EmployeeId", employeeId);
+        return objDataAccess.GetStoredProcCommand("TA_SP_GetMyProfileDetails", param);
+    }
+
+    /// <summary>All designations: TitleId, TitleName.</summary>
+    public DataSet select_CommonDesignation()
+    {
+        Hashtable param = new Hashtable();
+        return objDataAccess.GetStoredProcCommand("TA_SP_SelectCommonDesignation", param);
+    }
+
+    /// <summary>Employee types whose name contains typeName (all for ""): TypeId, TypeName.</summary>
+    public DataSet SelectTypeDetailsEmployee(string typeName)
+    {
+        Hashtable param = new Hashtable();
+        param.Add("@TypeName", typeName);
+        return objDataAccess.GetStoredProcCommand("TA_SP_SelectTypeDetailsEmployee", param);
+    }
+
+    /// <summary>Employee categories whose name contains categoryName (all for ""): CategoryId, CategoryName.</summary>
+    public DataSet SelectCategoryDetailsEmployee(string categoryName)
+    {
+        Hashtable param = new Hashtable();
+        param.Add("@CategoryName", categoryName);
+        return objDataAccess.GetStoredProcCommand("TA_SP_SelectCategoryDetailsEmployee", param);
+    }
 }

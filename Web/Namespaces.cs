@@ -2,3 +2,4 @@
 // An empty declaration makes them exist, so those files compile.
 namespace BusinessAccessLayer { }
 namespace Attendance { }
+namespace TimeWatchBusinessLayer { }
