@@ -129,6 +129,46 @@ public class M004Tests
         Assert.Equal(0, ShiftValue("Isdeleted", "Late Two"));
     }
 
+    [PageFact("Masters/TA_UI_Master_ShiftDetails.aspx")]
+    public void A_new_default_shift_replaces_the_old_one_once_confirmed_and_the_list_finds_shifts_by_short_name()
+    {
+        using var site = Admin();
+        var first = Shift("Default Old", "DFO", "104", "08:00 AM", "12:00 PM", "01:00 PM", "05:00 PM", "08:00");
+        first[P + "DefaultShift"] = "rbtnYes";
+        Assert.Equal("Shift saved successfully", AddShift(site, first));
+        var second = Shift("Default New", "DFN", "104", "08:00 AM", "12:00 PM", "01:00 PM", "05:00 PM", "08:00");
+        second[P + "DefaultShift"] = "rbtnYes";
+        Assert.Equal("", AddShift(site, second));
+        Assert.Contains("Default Shift Already Defined For This Company", site.Text);
+        second[P + "DefaultShiftCount"] = "true";
+        Assert.Equal("Shift saved successfully", Alerts(Click(site, ShiftAdd, P + "btn_Add", second)));
+        Assert.Equal(0, ShiftValue("DefaultShift", "Default Old"));
+        Assert.Equal(1, ShiftValue("DefaultShift", "Default New"));
+
+        site.Get(ShiftList);
+        var found = site.PostBack(ShiftList, P + "btnSearch", new Dictionary<string, string> { [P + "txtSearchShort"] = "DFN" });
+        Assert.DoesNotContain("GridView1_DXMainTable", found);
+        Assert.Single(Regex.Matches(found, "GridView3_DXDataRow"));
+        Assert.Contains(">DFN<", found);
+    }
+
+    [PageFact("Masters/TA_UI_Master_ShiftDetails.aspx")]
+    public void A_group_with_view_rights_only_sees_the_lists_without_add_and_is_sent_away_from_the_add_pages()
+    {
+        using var site = new SiteClient();
+        site.Get("Index.aspx");
+        site.PostBack("Index.aspx", "btn_Enter", new Dictionary<string, string> { ["txt_UserName"] = "E1001", ["txt_Password"] = "emp@1001" });
+        site.Get("Landing.aspx");
+        Assert.Contains("GridView1_DXMainTable", site.Get(ShiftList));
+        Assert.DoesNotContain("btn_Add", site.Text);
+        Assert.Contains("grv_Holiday_DXMainTable", site.Get(HolidayList));
+        Assert.DoesNotContain("btn_Add", site.Text);
+        site.Get(ShiftAdd);
+        Assert.EndsWith("/Masters/MasterLandingPage.aspx", site.Url);
+        site.Get(HolidayAdd);
+        Assert.EndsWith("/Masters/MasterLandingPage.aspx", site.Url);
+    }
+
     static Dictionary<string, string> Holiday(string type, string from, string to, string description, string levelBox = null)
     {
         var f = new Dictionary<string, string>
