@@ -169,25 +169,23 @@ public class M004Tests
         Assert.EndsWith("/Masters/MasterLandingPage.aspx", site.Url);
     }
 
-    static Dictionary<string, string> Holiday(string type, string from, string to, string description, string levelBox = null)
+    static Dictionary<string, string> Holiday(string type, string from, string to, string description, bool byLevel = false) => new()
     {
-        var f = new Dictionary<string, string>
-        {
-            [P + "ddl_Holidaytype"] = type, [P + "txt_HFromDate"] = from, [P + "txt_HToDate"] = to,
-            [P + "txt_HDescription"] = description, [P + "rbReportType"] = levelBox == null ? "1" : "0",
-        };
-        if (levelBox != null) f[levelBox] = "on";
-        return f;
-    }
+        [P + "ddl_Holidaytype"] = type, [P + "txt_HFromDate"] = from, [P + "txt_HToDate"] = to,
+        [P + "txt_HDescription"] = description, [P + "rbReportType"] = byLevel ? "0" : "1",
+    };
 
-    static string AddHoliday(SiteClient site, Dictionary<string, string> fields)
+    /// <summary>The name of the level tree's check box of an organisation entry, on the last page.</summary>
+    static string LevelBox(string html, string level) =>
+        Regex.Match(html, @"name=""([^""]*tvLevel_cs_[0-9_]+)"" type=""checkbox""[^>]*/><a[^>]*>" + level + "<").Groups[1].Value;
+
+    /// <summary>Adds a holiday, ticking the organisation entries given in the level tree.</summary>
+    static string AddHoliday(SiteClient site, Dictionary<string, string> fields, params string[] levels)
     {
         site.Get(HolidayAdd);
+        foreach (var level in levels) fields[LevelBox(site.Text, level)] = "on";
         return Alerts(site.PostBack(HolidayAdd, P + "btn_save", fields));
     }
-
-    /// <summary>The name of the level tree's check box of an organisation entry (Finance is the first child of Acme).</summary>
-    const string FinanceBox = "ctl00_BodyContentPH_tvLevel_cs_0_0", ProductionBox = "ctl00_BodyContentPH_tvLevel_cs_0_1";
 
     static object HolidayValue(string column, string description) => Db.Scalar($"SELECT {column} FROM TA_Tbl_Holiday WHERE Holiday_Description = $1", description);
 
@@ -196,7 +194,7 @@ public class M004Tests
     {
         using var site = Admin();
         site.Get(HolidayList);
-        Assert.Equal("Holiday saved successfully", AddHoliday(site, Holiday("Global Holiday", $"02/16/{Year}", $"02/17/{Year}", "Carnival", FinanceBox)));
+        Assert.Equal("Holiday saved successfully", AddHoliday(site, Holiday("Global Holiday", $"02/16/{Year}", $"02/17/{Year}", "Carnival", true), "Finance"));
         Assert.Equal("Holiday saved successfully", AddHoliday(site, Holiday("Restricted Holiday", $"08/15/{Year}", $"08/15/{Year}", "Assumption")));
         int id = (int)HolidayValue("Holiday_Id", "Carnival");
         Assert.Equal(102, Db.Scalar("SELECT LevelId FROM TA_Tbl_Holiday_Levels WHERE Holiday_Id = $1", id));
@@ -209,11 +207,11 @@ public class M004Tests
         Click(site, HolidayList, RowLink(list, ">Carnival<", "btnEdit"));
         Assert.EndsWith("TA_UI_Master_HolidayModify.aspx", site.Url);
         Assert.Equal($"02/16/{Year}", site.Value(P + "txt_HFromDate"));
-        Assert.Contains("checked", Regex.Match(site.Text, @"<input[^>]*" + FinanceBox + @"""[^>]*>").Value);
+        Assert.Contains("checked", Regex.Match(site.Text, @"<input[^>]*" + LevelBox(site.Text, "Finance") + @"""[^>]*>").Value);
         Assert.Equal("Holiday modified successfully", Alerts(site.PostBack("Masters/TA_UI_Master_HolidayModify.aspx?Holiday_Id=" + id, P + "btn_modify", new Dictionary<string, string>
         {
             [P + "ddl_Holidaytype"] = "Global Holiday", [P + "txt_HToDate"] = $"02/18/{Year}", [P + "txt_HDescription"] = "Carnival days",
-            [FinanceBox] = "on", [ProductionBox] = "on",
+            [LevelBox(site.Text, "Finance")] = "on", [LevelBox(site.Text, "Production")] = "on",
         })));
         Assert.Equal($"02/18/{Year}", HolidayValue("to_char(Holiday_ToDate, 'MM/DD/YYYY')", "Carnival days"));
         Assert.Equal(2L, Db.Scalar("SELECT count(*) FROM TA_Tbl_Holiday_Levels WHERE Holiday_Id = $1", id));
@@ -234,10 +232,9 @@ public class M004Tests
         site.Get(HolidayList);
         Assert.StartsWith("Select Holiday Type", AddHoliday(site, Holiday("-Select-", $"09/01/{Year}", $"09/01/{Year}", "No type")));
         Assert.Equal("Please Select Valid Year", AddHoliday(site, Holiday("Global Holiday", $"01/01/{Year + 1}", $"01/01/{Year + 1}", "Next year")));
-        Assert.Equal("Organization details cannot be empty", AddHoliday(site, new() { [P + "ddl_Holidaytype"] = "Global Holiday",
-            [P + "txt_HFromDate"] = $"09/02/{Year}", [P + "txt_HToDate"] = $"09/02/{Year}", [P + "txt_HDescription"] = "No level", [P + "rbReportType"] = "0" }));
+        Assert.Equal("Organization details cannot be empty", AddHoliday(site, Holiday("Global Holiday", $"09/02/{Year}", $"09/02/{Year}", "No level", true)));
         Assert.Equal("Holiday saved successfully", AddHoliday(site, Holiday("Global Holiday", $"10/05/{Year}", $"10/06/{Year}", "Harvest")));
-        Assert.Equal("Holiday has been declared already", AddHoliday(site, Holiday("Global Holiday", $"10/06/{Year}", $"10/06/{Year}", "Harvest again", ProductionBox)));
+        Assert.Equal("Holiday has been declared already", AddHoliday(site, Holiday("Global Holiday", $"10/06/{Year}", $"10/06/{Year}", "Harvest again", true), "Production"));
         Assert.Equal("Selected Holiday Already Declared ..!!", AddHoliday(site, Holiday("Global Holiday", $"10/04/{Year}", $"10/05/{Year}", "Harvest eve")));
         // The limit of the test data is 10 global days a year.
         Assert.StartsWith("Selected Global Holiday Reaches Max Nos", AddHoliday(site, Holiday("Global Holiday", $"11/01/{Year}", $"11/12/{Year}", "Long break")));
