@@ -217,6 +217,10 @@ public class M004Tests
         Assert.Equal(2L, Db.Scalar("SELECT count(*) FROM TA_Tbl_Holiday_Levels WHERE Holiday_Id = $1", id));
 
         site.Get(HolidayList);
+        Click(site, HolidayList, P + "btnExcel");
+        Assert.Equal("List of Holidays.xlsx", site.Response.Content.Headers.ContentDisposition.FileName.Trim('"'));
+
+        site.Get(HolidayList);
         Assert.Equal("Holiday deleted successfully", Alerts(Click(site, HolidayList, RowLink(site.Text, ">Assumption<", "btnDelete"))));
         Assert.Null(HolidayValue("Holiday_Id", "Assumption"));
         site.Get(HolidayList);
