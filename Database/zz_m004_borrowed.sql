@@ -23,12 +23,14 @@ CREATE TABLE IF NOT EXISTS TA_Tbl_AddlWeekOff_Levels (
     LevelId         int NOT NULL
 );
 
--- Leave applications (T01): the restricted holiday an application takes.
-CREATE TABLE IF NOT EXISTS TA_Tbl_LeaveApplication (
-    LeaveApplication_Id                    serial PRIMARY KEY,
-    LeaveApplication_LeaveRestrictedHoliday int,
-    IsDeleted                              int NOT NULL DEFAULT 0
-);
+-- Leave applications (T01): the restricted holiday an application takes. Columns are added one by
+-- one, so that another borrower's copy of the table (m006 reads LeaveType_Id) and this one agree
+-- whichever is loaded first.
+CREATE TABLE IF NOT EXISTS TA_Tbl_LeaveApplication (LeaveApplication_Id serial PRIMARY KEY);
+ALTER TABLE TA_Tbl_LeaveApplication ADD COLUMN IF NOT EXISTS Employee_Id int;
+ALTER TABLE TA_Tbl_LeaveApplication ADD COLUMN IF NOT EXISTS LeaveType_Id int;
+ALTER TABLE TA_Tbl_LeaveApplication ADD COLUMN IF NOT EXISTS LeaveApplication_LeaveRestrictedHoliday int;
+ALTER TABLE TA_Tbl_LeaveApplication ADD COLUMN IF NOT EXISTS IsDeleted int NOT NULL DEFAULT 0;
 
 -- Processed attendance (data processing): a day to process again has IsProcessed 0.
 CREATE TABLE IF NOT EXISTS TA_Tbl_ProcessedData (
