@@ -129,25 +129,63 @@ public class M004Tests
         Assert.Equal(0, ShiftValue("Isdeleted", "Late Two"));
     }
 
-    static Dictionary<string, string> Holiday(string type, string from, string to, string description, string levelBox = null)
+    [PageFact("Masters/TA_UI_Master_ShiftDetails.aspx")]
+    public void A_new_default_shift_replaces_the_old_one_once_confirmed_and_the_list_finds_shifts_by_short_name()
     {
-        var f = new Dictionary<string, string>
-        {
-            [P + "ddl_Holidaytype"] = type, [P + "txt_HFromDate"] = from, [P + "txt_HToDate"] = to,
-            [P + "txt_HDescription"] = description, [P + "rbReportType"] = levelBox == null ? "1" : "0",
-        };
-        if (levelBox != null) f[levelBox] = "on";
-        return f;
+        using var site = Admin();
+        var first = Shift("Default Old", "DFO", "104", "08:00 AM", "12:00 PM", "01:00 PM", "05:00 PM", "08:00");
+        first[P + "DefaultShift"] = "rbtnYes";
+        Assert.Equal("Shift saved successfully", AddShift(site, first));
+        var second = Shift("Default New", "DFN", "104", "08:00 AM", "12:00 PM", "01:00 PM", "05:00 PM", "08:00");
+        second[P + "DefaultShift"] = "rbtnYes";
+        Assert.Equal("", AddShift(site, second));
+        Assert.Contains("Default Shift Already Defined For This Company", site.Text);
+        second[P + "DefaultShiftCount"] = "true";
+        Assert.Equal("Shift saved successfully", Alerts(Click(site, ShiftAdd, P + "btn_Add", second)));
+        Assert.Equal(0, ShiftValue("DefaultShift", "Default Old"));
+        Assert.Equal(1, ShiftValue("DefaultShift", "Default New"));
+
+        site.Get(ShiftList);
+        var found = site.PostBack(ShiftList, P + "btnSearch", new Dictionary<string, string> { [P + "txtSearchShort"] = "DFN" });
+        Assert.DoesNotContain("GridView1_DXMainTable", found);
+        Assert.Single(Regex.Matches(found, "GridView3_DXDataRow"));
+        Assert.Contains(">DFN<", found);
     }
 
-    static string AddHoliday(SiteClient site, Dictionary<string, string> fields)
+    [PageFact("Masters/TA_UI_Master_ShiftDetails.aspx")]
+    public void A_group_with_view_rights_only_sees_the_lists_without_add_and_is_sent_away_from_the_add_pages()
+    {
+        using var site = new SiteClient();
+        site.Get("Index.aspx");
+        site.PostBack("Index.aspx", "btn_Enter", new Dictionary<string, string> { ["txt_UserName"] = "E1001", ["txt_Password"] = "emp@1001" });
+        site.Get("Landing.aspx");
+        Assert.Contains("GridView1_DXMainTable", site.Get(ShiftList));
+        Assert.DoesNotContain("btn_Add", site.Text);
+        Assert.Contains("grv_Holiday_DXMainTable", site.Get(HolidayList));
+        Assert.DoesNotContain("btn_Add", site.Text);
+        site.Get(ShiftAdd);
+        Assert.EndsWith("/Masters/MasterLandingPage.aspx", site.Url);
+        site.Get(HolidayAdd);
+        Assert.EndsWith("/Masters/MasterLandingPage.aspx", site.Url);
+    }
+
+    static Dictionary<string, string> Holiday(string type, string from, string to, string description, bool byLevel = false) => new()
+    {
+        [P + "ddl_Holidaytype"] = type, [P + "txt_HFromDate"] = from, [P + "txt_HToDate"] = to,
+        [P + "txt_HDescription"] = description, [P + "rbReportType"] = byLevel ? "0" : "1",
+    };
+
+    /// <summary>The name of the level tree's check box of an organisation entry, on the last page.</summary>
+    static string LevelBox(string html, string level) =>
+        Regex.Match(html, @"name=""([^""]*tvLevel_cs_[0-9_]+)"" type=""checkbox""[^>]*/><a[^>]*>" + level + "<").Groups[1].Value;
+
+    /// <summary>Adds a holiday, ticking the organisation entries given in the level tree.</summary>
+    static string AddHoliday(SiteClient site, Dictionary<string, string> fields, params string[] levels)
     {
         site.Get(HolidayAdd);
+        foreach (var level in levels) fields[LevelBox(site.Text, level)] = "on";
         return Alerts(site.PostBack(HolidayAdd, P + "btn_save", fields));
     }
-
-    /// <summary>The name of the level tree's check box of an organisation entry (Finance is the first child of Acme).</summary>
-    const string FinanceBox = "ctl00_BodyContentPH_tvLevel_cs_0_0", ProductionBox = "ctl00_BodyContentPH_tvLevel_cs_0_1";
 
     static object HolidayValue(string column, string description) => Db.Scalar($"SELECT {column} FROM TA_Tbl_Holiday WHERE Holiday_Description = $1", description);
 
@@ -156,7 +194,7 @@ public class M004Tests
     {
         using var site = Admin();
         site.Get(HolidayList);
-        Assert.Equal("Holiday saved successfully", AddHoliday(site, Holiday("Global Holiday", $"02/16/{Year}", $"02/17/{Year}", "Carnival", FinanceBox)));
+        Assert.Equal("Holiday saved successfully", AddHoliday(site, Holiday("Global Holiday", $"02/16/{Year}", $"02/17/{Year}", "Carnival", true), "Finance"));
         Assert.Equal("Holiday saved successfully", AddHoliday(site, Holiday("Restricted Holiday", $"08/15/{Year}", $"08/15/{Year}", "Assumption")));
         int id = (int)HolidayValue("Holiday_Id", "Carnival");
         Assert.Equal(102, Db.Scalar("SELECT LevelId FROM TA_Tbl_Holiday_Levels WHERE Holiday_Id = $1", id));
@@ -169,14 +207,18 @@ public class M004Tests
         Click(site, HolidayList, RowLink(list, ">Carnival<", "btnEdit"));
         Assert.EndsWith("TA_UI_Master_HolidayModify.aspx", site.Url);
         Assert.Equal($"02/16/{Year}", site.Value(P + "txt_HFromDate"));
-        Assert.Contains("checked", Regex.Match(site.Text, @"<input[^>]*" + FinanceBox + @"""[^>]*>").Value);
+        Assert.Contains("checked", Regex.Match(site.Text, @"<input[^>]*" + LevelBox(site.Text, "Finance") + @"""[^>]*>").Value);
         Assert.Equal("Holiday modified successfully", Alerts(site.PostBack("Masters/TA_UI_Master_HolidayModify.aspx?Holiday_Id=" + id, P + "btn_modify", new Dictionary<string, string>
         {
             [P + "ddl_Holidaytype"] = "Global Holiday", [P + "txt_HToDate"] = $"02/18/{Year}", [P + "txt_HDescription"] = "Carnival days",
-            [FinanceBox] = "on", [ProductionBox] = "on",
+            [LevelBox(site.Text, "Finance")] = "on", [LevelBox(site.Text, "Production")] = "on",
         })));
         Assert.Equal($"02/18/{Year}", HolidayValue("to_char(Holiday_ToDate, 'MM/DD/YYYY')", "Carnival days"));
         Assert.Equal(2L, Db.Scalar("SELECT count(*) FROM TA_Tbl_Holiday_Levels WHERE Holiday_Id = $1", id));
+
+        site.Get(HolidayList);
+        Click(site, HolidayList, P + "btnExcel");
+        Assert.Equal("List of Holidays.xlsx", site.Response.Content.Headers.ContentDisposition.FileName.Trim('"'));
 
         site.Get(HolidayList);
         Assert.Equal("Holiday deleted successfully", Alerts(Click(site, HolidayList, RowLink(site.Text, ">Assumption<", "btnDelete"))));
@@ -194,10 +236,9 @@ public class M004Tests
         site.Get(HolidayList);
         Assert.StartsWith("Select Holiday Type", AddHoliday(site, Holiday("-Select-", $"09/01/{Year}", $"09/01/{Year}", "No type")));
         Assert.Equal("Please Select Valid Year", AddHoliday(site, Holiday("Global Holiday", $"01/01/{Year + 1}", $"01/01/{Year + 1}", "Next year")));
-        Assert.Equal("Organization details cannot be empty", AddHoliday(site, new() { [P + "ddl_Holidaytype"] = "Global Holiday",
-            [P + "txt_HFromDate"] = $"09/02/{Year}", [P + "txt_HToDate"] = $"09/02/{Year}", [P + "txt_HDescription"] = "No level", [P + "rbReportType"] = "0" }));
+        Assert.Equal("Organization details cannot be empty", AddHoliday(site, Holiday("Global Holiday", $"09/02/{Year}", $"09/02/{Year}", "No level", true)));
         Assert.Equal("Holiday saved successfully", AddHoliday(site, Holiday("Global Holiday", $"10/05/{Year}", $"10/06/{Year}", "Harvest")));
-        Assert.Equal("Holiday has been declared already", AddHoliday(site, Holiday("Global Holiday", $"10/06/{Year}", $"10/06/{Year}", "Harvest again", ProductionBox)));
+        Assert.Equal("Holiday has been declared already", AddHoliday(site, Holiday("Global Holiday", $"10/06/{Year}", $"10/06/{Year}", "Harvest again", true), "Production"));
         Assert.Equal("Selected Holiday Already Declared ..!!", AddHoliday(site, Holiday("Global Holiday", $"10/04/{Year}", $"10/05/{Year}", "Harvest eve")));
         // The limit of the test data is 10 global days a year.
         Assert.StartsWith("Selected Global Holiday Reaches Max Nos", AddHoliday(site, Holiday("Global Holiday", $"11/01/{Year}", $"11/12/{Year}", "Long break")));
