@@ -363,7 +363,8 @@ LANGUAGE sql AS $$
 $$;
 
 -- Removes the policies of the comma-separated ids for good: PermanentDeletePFPolicy the deleted
--- PF/ESI policies, PermanentDeleteLoan the deleted loans (created before the loan table, hence plpgsql).
+-- PF/ESI policies, PermanentDeleteLoan the deleted loans, PermanentDeleteTaxPolicy the deleted tax
+-- policies (created before those tables, hence plpgsql).
 CREATE FUNCTION TA_SP_PermanentDeletePolicy(Type text, PolicyId text)
 RETURNS void LANGUAGE plpgsql AS $$
 #variable_conflict use_variable
@@ -374,6 +375,9 @@ BEGIN
     ELSIF Type = 'PermanentDeleteLoan' THEN
         DELETE FROM TA_Tbl_LoanDetails l
         WHERE l.IsDeleted = 1 AND l.Loan_ID::text = ANY (string_to_array(replace(PolicyId, ' ', ''), ','));
+    ELSIF Type = 'PermanentDeleteTaxPolicy' THEN
+        DELETE FROM TA_Tbl_TaxPolicy t
+        WHERE t.IsDeleted = 1 AND t.TaxPolicy_Id::text = ANY (string_to_array(replace(PolicyId, ' ', ''), ','));
     ELSE
         RAISE EXCEPTION 'Unknown type %', Type;
     END IF;
@@ -704,15 +708,30 @@ CREATE TABLE TA_Tbl_TaxPolicy_Prof (
     Prof_Amount    numeric(14, 2)
 );
 
--- Tag P: three result sets, the policy with the names of its company, category, type and
--- gender (empty = all), its TDS slabs and its professional-tax slabs.
+-- By tag: P (three result sets: the policy with the names of its company, category, type and
+-- gender (empty = all), its TDS slabs, its professional-tax slabs), SL (the list), D (delete:
+-- D_count rows deleted).
 CREATE FUNCTION TA_SP_InsertTaxPolicy(tag text, TaxPolicyID int DEFAULT 0)
 RETURNS SETOF refcursor LANGUAGE plpgsql AS $$
 #variable_conflict use_variable
 DECLARE
     c1 refcursor; c2 refcursor; c3 refcursor;
+    n int;
 BEGIN
-    IF tag <> 'P' THEN
+    IF tag = 'SL' THEN
+        OPEN c1 FOR SELECT t.TaxPolicy_Id AS "TaxPolicy_Id", t.TaxPolicyName AS "TaxPolicyName",
+                coalesce(o.LevelName, '') AS "CompanyName", CASE WHEN t.IsDeleted = 1 THEN 'True' ELSE 'False' END AS "IsDeleted"
+            FROM TA_Tbl_TaxPolicy t LEFT JOIN TA_Tbl_Org_Levels o ON o.LevelId = t.companyID
+            ORDER BY t.IsDeleted, t.TaxPolicyName;
+        RETURN NEXT c1;
+        RETURN;
+    ELSIF tag = 'D' THEN
+        UPDATE TA_Tbl_TaxPolicy t SET IsDeleted = 1 WHERE t.TaxPolicy_Id = TaxPolicyID AND t.IsDeleted = 0;
+        GET DIAGNOSTICS n = ROW_COUNT;
+        OPEN c1 FOR SELECT n AS "D_count";
+        RETURN NEXT c1;
+        RETURN;
+    ELSIF tag <> 'P' THEN
         RAISE EXCEPTION 'Unknown tag %', tag;
     END IF;
     OPEN c1 FOR SELECT coalesce(o.LevelName, '') AS "CompanyName", t.TaxPolicyName AS "TaxPolicyName",

@@ -9,3 +9,4 @@ namespace DataAccessLayer.General { }
 namespace TA.Generic_EventArgs { }
 namespace TA.Generic_Data_Access_Layer { }
 namespace CDL { }
+namespace DesignUtility { }

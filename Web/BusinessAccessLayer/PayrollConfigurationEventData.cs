@@ -43,7 +43,8 @@ public partial class PayrollConfigurationEventData
 
     /// <summary>
     /// Tax policies by tag: "P" one policy (CompanyName, TaxPolicyName, EmployeeCategorys,
-    /// EmployeeTypes, Gender), its TDS slabs and its professional-tax slabs.
+    /// EmployeeTypes, Gender), its TDS slabs and its professional-tax slabs; "SL" the list;
+    /// "D" deletes (D_count 0 when nothing was deleted).
     /// </summary>
     public DataSet InsertTaxPolicy(Hashtable param)
     {

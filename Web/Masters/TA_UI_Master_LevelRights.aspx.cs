@@ -77,7 +77,7 @@ namespace ASP {
         
         protected global::System.Web.UI.HtmlControls.HtmlForm form1;
         
-        protected global::System.Web.UI.HtmlControls.HtmlElement htmlTaxPolicy;
+        protected global::System.Web.UI.HtmlControls.HtmlGenericControl htmlTaxPolicy;
         
         private global::System.Resources.ResourceManager rm;
         

@@ -313,4 +313,34 @@ public class M021Tests
         Assert.Contains("alert('Shift Pattern deleted successfully')", site.Text);
         Assert.Equal(1L, Db.Scalar("SELECT count(*) FROM TA_Tbl_ShiftPattern"));
     }
+
+    [PageFact("Masters/TA_UI_Master_TaxPolicy.aspx")]
+    public void M27_Tax_policies_are_listed_viewed_with_their_slabs_deleted_and_purged()
+    {
+        foreach (var name in new[] { "M27 Staff TDS", "M27 Workers TDS" })
+            Db.Execute("INSERT INTO TA_Tbl_TaxPolicy (TaxPolicyName, companyID, Gender) VALUES ($1, 101, '1')", name);
+        int id = Convert.ToInt32(Db.Scalar("SELECT TaxPolicy_Id FROM TA_Tbl_TaxPolicy WHERE TaxPolicyName = 'M27 Staff TDS'"));
+        Db.Execute("INSERT INTO TA_Tbl_TaxPolicy_TDS (TaxPolicy_Id, Tds_SlabNo, Tds_RangeFrom, Tds_RangeTo, Tds_Percentage, Tds_CessPercentage) VALUES ($1, 'Slab 1', 250000, 500000, 5, 4)", id);
+        Db.Execute("INSERT INTO TA_Tbl_TaxPolicy_Prof (TaxPolicy_Id, Prof_SlabName, Prof_RangeFrom, Prof_RangeTO, Prof_Amount) VALUES ($1, 'PT 1', 10000, 15000, 150)", id);
+
+        using var site = SignIn("admin", "admin@123");
+        const string list = "Masters/TA_UI_Master_TaxPolicy.aspx";
+        site.Get(list);
+        Assert.Contains("M27 Staff TDS", site.Text);
+        Assert.Contains("M27 Workers TDS", site.Text);
+        site.Get($"Masters/TA_UI_Master_TaxPolicyView.aspx?TaxPolicy_Id={id}");
+        Assert.Contains("Acme Industries", site.Text);
+        Assert.Contains("Male", site.Text);
+        Assert.Contains("500000", site.Text);
+        Assert.Contains("PT 1", site.Text);
+
+        site.Get(list);
+        Post(site, list, Name(site.Text, "btnDelete"));
+        Assert.Contains("Tax Policy deleted successfully", site.Text);
+        Assert.Equal(1, Db.Scalar("SELECT IsDeleted FROM TA_Tbl_TaxPolicy WHERE TaxPolicy_Id = $1", id));
+        site.Get(list);
+        Post(site, list, Name(site.Text, "btn_PermanentDelete"), new() { [Body + "hdnSelectRow"] = id.ToString() });
+        Assert.Contains("Record Sucessfully Deleted", site.Text);
+        Assert.Equal(0L, Db.Scalar("SELECT count(*) FROM TA_Tbl_TaxPolicy_TDS"));
+    }
 }
