@@ -498,22 +498,24 @@ CREATE TABLE TA_Tbl_ShiftPattern (
     AddedDate       timestamp NOT NULL DEFAULT now()
 );
 
--- A roster: up to ten shift patterns run one after the other.
+-- A roster: up to ten shift patterns run one after the other (0 = no pattern).
 CREATE TABLE TA_Tbl_ShiftRoaster (
-    ShiftRoaster_Id serial PRIMARY KEY,
-    Roaster_Name    varchar(100) NOT NULL,
-    Level_Id        int NOT NULL DEFAULT 0,
-    Pattern1 int,
-    Pattern2 int,
-    Pattern3 int,
-    Pattern4 int,
-    Pattern5 int,
-    Pattern6 int,
-    Pattern7 int,
-    Pattern8 int,
-    Pattern9 int,
-    Pattern10 int,
+    ShiftRoaster_Id   serial PRIMARY KEY,
+    ShiftRoaster_Name varchar(100) NOT NULL,
+    NumberOfPatterns  int NOT NULL DEFAULT 1,
+    Level_Id          int NOT NULL DEFAULT 0,
+    Pattern1 int NOT NULL DEFAULT 0,
+    Pattern2 int NOT NULL DEFAULT 0,
+    Pattern3 int NOT NULL DEFAULT 0,
+    Pattern4 int NOT NULL DEFAULT 0,
+    Pattern5 int NOT NULL DEFAULT 0,
+    Pattern6 int NOT NULL DEFAULT 0,
+    Pattern7 int NOT NULL DEFAULT 0,
+    Pattern8 int NOT NULL DEFAULT 0,
+    Pattern9 int NOT NULL DEFAULT 0,
+    Pattern10 int NOT NULL DEFAULT 0,
     IsDeleted       int NOT NULL DEFAULT 0,
+    AddedBy         varchar(50),
     AddedDate       timestamp NOT NULL DEFAULT now()
 );
 
@@ -536,12 +538,12 @@ $$;
 
 -- The live rosters the group sees (by its level rights when it has any), with their patterns.
 CREATE FUNCTION TA_SP_SelectShiftRoaster(UserGroupName text, LevelRights text, ParentLevelId int)
-RETURNS TABLE("ShiftRoaster_Id" int, "Roaster_Name" text, "Level_Id" int, "Pattern1" int, "Pattern2" int, "Pattern3" int, "Pattern4" int, "Pattern5" int, "Pattern6" int, "Pattern7" int, "Pattern8" int, "Pattern9" int, "Pattern10" int)
+RETURNS TABLE("ShiftRoaster_Id" int, "ShiftRoaster_Name" text, "Level_Id" int, "Pattern1" int, "Pattern2" int, "Pattern3" int, "Pattern4" int, "Pattern5" int, "Pattern6" int, "Pattern7" int, "Pattern8" int, "Pattern9" int, "Pattern10" int)
 LANGUAGE sql AS $$
-    SELECT r.ShiftRoaster_Id, r.Roaster_Name::text, r.Level_Id, r.Pattern1, r.Pattern2, r.Pattern3, r.Pattern4, r.Pattern5, r.Pattern6, r.Pattern7, r.Pattern8, r.Pattern9, r.Pattern10
+    SELECT r.ShiftRoaster_Id, r.ShiftRoaster_Name::text, r.Level_Id, r.Pattern1, r.Pattern2, r.Pattern3, r.Pattern4, r.Pattern5, r.Pattern6, r.Pattern7, r.Pattern8, r.Pattern9, r.Pattern10
     FROM TA_Tbl_ShiftRoaster r
     WHERE r.IsDeleted = 0 AND (coalesce(TA_SP_SelectShiftRoaster.ParentLevelId, 0) = 0 OR r.Level_Id = TA_SP_SelectShiftRoaster.ParentLevelId)
-    ORDER BY r.Roaster_Name;
+    ORDER BY r.ShiftRoaster_Name;
 $$;
 
 CREATE FUNCTION TA_SP_SelectShiftForShiftPattern(CompanyId int)
@@ -751,4 +753,88 @@ BEGIN
             s.Prof_Amount AS "Prof_Amount"
         FROM TA_Tbl_TaxPolicy_Prof s WHERE s.TaxPolicy_Id = TaxPolicyID ORDER BY s.ProfSlabId;
     RETURN NEXT c3;
+END $$;
+
+-- ---------------------------------------------------------------------------------------------
+-- Shift rosters (M11)
+-- ---------------------------------------------------------------------------------------------
+
+-- Roster id 0 gives every roster, deleted ones included.
+CREATE FUNCTION TA_SP_GetShiftRoasterDetailsById(ShiftRoasterId int)
+RETURNS TABLE("ShiftRoaster_Id" int, "ShiftRoaster_Name" text, "NumberOfPatterns" int, "Pattern1" int, "Pattern2" int, "Pattern3" int, "Pattern4" int, "Pattern5" int, "Pattern6" int, "Pattern7" int, "Pattern8" int, "Pattern9" int, "Pattern10" int,
+              "Level_Id" int, "Name" text, "IsDeleted" text)
+LANGUAGE sql AS $$
+    SELECT r.ShiftRoaster_Id, r.ShiftRoaster_Name::text, r.NumberOfPatterns, r.Pattern1, r.Pattern2, r.Pattern3, r.Pattern4, r.Pattern5, r.Pattern6, r.Pattern7, r.Pattern8, r.Pattern9, r.Pattern10,
+           r.Level_Id, coalesce(o.LevelName, '')::text, CASE WHEN r.IsDeleted = 1 THEN 'True' ELSE 'False' END
+    FROM TA_Tbl_ShiftRoaster r LEFT JOIN TA_Tbl_Org_Levels o ON o.LevelId = r.Level_Id
+    WHERE TA_SP_GetShiftRoasterDetailsById.ShiftRoasterId = 0 OR r.ShiftRoaster_Id = TA_SP_GetShiftRoasterDetailsById.ShiftRoasterId
+    ORDER BY r.IsDeleted, r.ShiftRoaster_Name;
+$$;
+
+-- The live patterns of a company for the roster pickers: ShiftPattern_Id, Pattern_Name.
+CREATE FUNCTION TA_SP_SelectShiftPatternForShiftRoster(CompanyId int)
+RETURNS TABLE("ShiftPattern_Id" int, "Pattern_Name" text) LANGUAGE sql AS $$
+    SELECT p.ShiftPattern_Id, p.Pattern_Name::text FROM TA_Tbl_ShiftPattern p
+    WHERE p.IsDeleted = 0 AND p.Level_Id = TA_SP_SelectShiftPatternForShiftRoster.CompanyId ORDER BY p.Pattern_Name;
+$$;
+
+-- Every live pattern the group sees (of the level given, 0 = all): ShiftPattern_Id, Pattern_Name.
+CREATE FUNCTION TA_SP_SelectShiftPattern(UserGroupName text, LevelRights text, ParentLevelId int)
+RETURNS TABLE("ShiftPattern_Id" int, "Pattern_Name" text) LANGUAGE sql AS $$
+    SELECT p.ShiftPattern_Id, p.Pattern_Name::text FROM TA_Tbl_ShiftPattern p
+    WHERE p.IsDeleted = 0 AND (coalesce(TA_SP_SelectShiftPattern.ParentLevelId, 0) = 0 OR p.Level_Id = TA_SP_SelectShiftPattern.ParentLevelId)
+    ORDER BY p.ShiftPattern_Id;
+$$;
+
+-- Live rosters of the company with that name other than the roster given.
+CREATE FUNCTION TA_SP_CheckShiftRoasterNameUpdate(CompanyId int, ShiftRoasterName text, ShiftRoasterId int)
+RETURNS int LANGUAGE sql AS $$
+    SELECT count(*)::int FROM TA_Tbl_ShiftRoaster r
+    WHERE r.IsDeleted = 0 AND r.Level_Id = TA_SP_CheckShiftRoasterNameUpdate.CompanyId
+      AND lower(r.ShiftRoaster_Name) = lower(trim(TA_SP_CheckShiftRoasterNameUpdate.ShiftRoasterName))
+      AND r.ShiftRoaster_Id <> TA_SP_CheckShiftRoasterNameUpdate.ShiftRoasterId;
+$$;
+
+-- Roster id 0 adds a roster, another id changes it.
+CREATE FUNCTION TA_SP_UpdateShiftRoaster(CompanyId int, ShiftRoasterId int, ShiftRoasterName text, NumberOfPatterns int,
+    Pattern1 int, Pattern2 int, Pattern3 int, Pattern4 int, Pattern5 int, Pattern6 int, Pattern7 int, Pattern8 int, Pattern9 int, Pattern10 int, AddedBy text)
+RETURNS void LANGUAGE plpgsql AS $$
+BEGIN
+    IF ShiftRoasterId = 0 THEN
+        INSERT INTO TA_Tbl_ShiftRoaster (Level_Id, ShiftRoaster_Name, NumberOfPatterns, Pattern1, Pattern2, Pattern3, Pattern4, Pattern5, Pattern6, Pattern7, Pattern8, Pattern9, Pattern10, AddedBy)
+        VALUES (CompanyId, trim(ShiftRoasterName), NumberOfPatterns, TA_SP_UpdateShiftRoaster.Pattern1, TA_SP_UpdateShiftRoaster.Pattern2, TA_SP_UpdateShiftRoaster.Pattern3, TA_SP_UpdateShiftRoaster.Pattern4, TA_SP_UpdateShiftRoaster.Pattern5, TA_SP_UpdateShiftRoaster.Pattern6, TA_SP_UpdateShiftRoaster.Pattern7, TA_SP_UpdateShiftRoaster.Pattern8, TA_SP_UpdateShiftRoaster.Pattern9, TA_SP_UpdateShiftRoaster.Pattern10, AddedBy);
+    ELSE
+        UPDATE TA_Tbl_ShiftRoaster SET Level_Id = TA_SP_UpdateShiftRoaster.CompanyId,
+            ShiftRoaster_Name = trim(TA_SP_UpdateShiftRoaster.ShiftRoasterName),
+            NumberOfPatterns = TA_SP_UpdateShiftRoaster.NumberOfPatterns, Pattern1 = TA_SP_UpdateShiftRoaster.Pattern1, Pattern2 = TA_SP_UpdateShiftRoaster.Pattern2, Pattern3 = TA_SP_UpdateShiftRoaster.Pattern3, Pattern4 = TA_SP_UpdateShiftRoaster.Pattern4, Pattern5 = TA_SP_UpdateShiftRoaster.Pattern5, Pattern6 = TA_SP_UpdateShiftRoaster.Pattern6, Pattern7 = TA_SP_UpdateShiftRoaster.Pattern7, Pattern8 = TA_SP_UpdateShiftRoaster.Pattern8, Pattern9 = TA_SP_UpdateShiftRoaster.Pattern9, Pattern10 = TA_SP_UpdateShiftRoaster.Pattern10
+        WHERE TA_Tbl_ShiftRoaster.ShiftRoaster_Id = TA_SP_UpdateShiftRoaster.ShiftRoasterId;
+    END IF;
+END $$;
+
+-- Deletes the rosters of the comma-separated ids: marked deleted, or for good when Permanent.
+CREATE FUNCTION TA_SP_DeleteShiftRoaster(ShiftRoasterIds text, Permanent boolean)
+RETURNS void LANGUAGE plpgsql AS $$
+BEGIN
+    IF Permanent THEN
+        DELETE FROM TA_Tbl_ShiftRoaster r WHERE r.ShiftRoaster_Id::text = ANY (string_to_array(replace(ShiftRoasterIds, ' ', ''), ','));
+    ELSE
+        UPDATE TA_Tbl_ShiftRoaster r SET IsDeleted = 1 WHERE r.ShiftRoaster_Id::text = ANY (string_to_array(replace(ShiftRoasterIds, ' ', ''), ','));
+    END IF;
+END $$;
+
+-- Restores the deleted rosters of the ids unless a live roster of the company has the name:
+-- one row, "Exists" or "Restored".
+CREATE FUNCTION TA_SP_RestoreShiftRoaster(ShiftRoasterIds text)
+RETURNS TABLE("Status" text) LANGUAGE plpgsql AS $$
+DECLARE
+    v_ids text[] := string_to_array(replace(ShiftRoasterIds, ' ', ''), ',');
+BEGIN
+    IF EXISTS (SELECT 1 FROM TA_Tbl_ShiftRoaster d JOIN TA_Tbl_ShiftRoaster r
+               ON r.IsDeleted = 0 AND r.Level_Id = d.Level_Id AND lower(r.ShiftRoaster_Name) = lower(d.ShiftRoaster_Name)
+               WHERE d.ShiftRoaster_Id::text = ANY (v_ids)) THEN
+        RETURN QUERY SELECT 'Exists'::text;
+        RETURN;
+    END IF;
+    UPDATE TA_Tbl_ShiftRoaster r SET IsDeleted = 0 WHERE r.ShiftRoaster_Id::text = ANY (v_ids);
+    RETURN QUERY SELECT 'Restored'::text;
 END $$;

@@ -10,3 +10,6 @@ namespace TA.Generic_EventArgs { }
 namespace TA.Generic_Data_Access_Layer { }
 namespace CDL { }
 namespace DesignUtility { }
+namespace System.Web.UI.DataVisualization.Charting { }
+namespace com.ServiceObjects { }
+namespace WebChart { }

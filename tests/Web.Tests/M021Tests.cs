@@ -311,7 +311,7 @@ public class M021Tests
         site.Get(list);
         Post(site, list, Name(site.Text, "btnDelete"));
         Assert.Contains("alert('Shift Pattern deleted successfully')", site.Text);
-        Assert.Equal(1L, Db.Scalar("SELECT count(*) FROM TA_Tbl_ShiftPattern"));
+        Assert.Equal(1L, Db.Scalar("SELECT count(*) FROM TA_Tbl_ShiftPattern WHERE Pattern_Name LIKE 'M10%'"));
     }
 
     [PageFact("Masters/TA_UI_Master_TaxPolicy.aspx")]
@@ -342,5 +342,57 @@ public class M021Tests
         Post(site, list, Name(site.Text, "btn_PermanentDelete"), new() { [Body + "hdnSelectRow"] = id.ToString() });
         Assert.Contains("Record Sucessfully Deleted", site.Text);
         Assert.Equal(0L, Db.Scalar("SELECT count(*) FROM TA_Tbl_TaxPolicy_TDS"));
+    }
+
+    [PageFact("Masters/TA_UI_Master_ShiftRoaster.aspx")]
+    public void M11_Shift_rosters_are_added_listed_viewed_modified_and_deleted_and_hold_their_patterns()
+    {
+        foreach (var name in new[] { "M11 Early", "M11 Late" })
+            Db.Execute("INSERT INTO TA_Tbl_ShiftPattern (Pattern_Name, Shift_days, Day1_Shift, Level_Id) VALUES ($1, 1, -1, 101)", name);
+        var early = Db.Scalar("SELECT ShiftPattern_Id FROM TA_Tbl_ShiftPattern WHERE Pattern_Name = 'M11 Early'").ToString();
+        var late = Db.Scalar("SELECT ShiftPattern_Id FROM TA_Tbl_ShiftPattern WHERE Pattern_Name = 'M11 Late'").ToString();
+        using var site = SignIn("admin", "admin@123");
+        const string list = "Masters/TA_UI_Master_ShiftRoaster.aspx", add = "Masters/TA_UI_Master_ShiftRoasterAdd.aspx";
+        site.Get(list);
+        Click(site, list, "btn_Add");
+        Assert.EndsWith("/" + add, site.Url);
+        foreach (var (name, patterns) in new[] { ("M11 Rotation", new[] { early, late }), ("M11 Fixed", new[] { early }) })
+        {
+            site.Get(add);
+            Post(site, add, Body + "ddlCompany", new() { [Body + "ddlCompany"] = "101" });
+            var fields = new Dictionary<string, string> { ["ddlCompany"] = "101", ["txt_RoasterName"] = name, ["ddl_Nopatterns"] = patterns.Length.ToString() };
+            Click(site, add, "btn_Save", new(fields));
+            Assert.Contains("alert('Select the company, the roster name and a pattern for each place.')", site.Text);
+            for (int i = 0; i < patterns.Length; i++)
+                fields[Name(site.Text, $"rptPatterns$ctl0{i}$ddl_Pattern")[(Body.Length)..]] = patterns[i];
+            Click(site, add, "btn_Save", fields);
+            Assert.Contains("Shift roster saved successfully", site.Text);
+        }
+        Assert.Equal(Convert.ToInt32(late), Db.Scalar("SELECT Pattern2 FROM TA_Tbl_ShiftRoaster WHERE ShiftRoaster_Name = 'M11 Rotation'"));
+
+        site.Get(list);
+        Assert.Contains("M11 Rotation", site.Text);
+        Assert.Contains("M11 Fixed", site.Text);
+        int id = Convert.ToInt32(Db.Scalar("SELECT ShiftRoaster_Id FROM TA_Tbl_ShiftRoaster WHERE ShiftRoaster_Name = 'M11 Rotation'"));
+        site.Get($"Masters/TA_UI_Master_ShiftRoasterView.aspx?RoasterId={id}&Nodays=2");
+        Assert.Contains("M11 Late", site.Text);
+
+        var modify = $"Masters/TA_UI_Master_ShiftRoasterModify.aspx?Id={id}&Nodays=2&companyId=101";
+        site.Get(modify);
+        Assert.Equal("M11 Rotation", site.Value(Body + "txt_RoasterName"));
+        site.Get($"Masters/ShiftRoasterServer.aspx?ddlno=2&newvalue={early}");
+        site.Get(modify);
+        Click(site, modify, "btn_Save", new() { ["txt_RoasterName"] = "M11 Rotation B", ["ddl_Nopatterns"] = "2" });
+        Assert.Contains("location.replace('TA_UI_Master_ShiftRoaster.aspx')", site.Text);
+        Assert.Equal("M11 Rotation B", Db.Scalar("SELECT ShiftRoaster_Name FROM TA_Tbl_ShiftRoaster WHERE ShiftRoaster_Id = $1", id));
+
+        // Patterns that rosters use offer no delete.
+        site.Get("Masters/TA_UI_Master_ShiftPattern.aspx");
+        Assert.Contains("M11 Early", site.Text);
+        Assert.Equal("", Name(site.Text, "btnDelete"));
+
+        site.Get(list);
+        Post(site, list, Name(site.Text, "btnDelete"));
+        Assert.Equal(1L, Db.Scalar("SELECT count(*) FROM TA_Tbl_ShiftRoaster"));
     }
 }

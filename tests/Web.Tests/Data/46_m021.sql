@@ -9,11 +9,12 @@ INSERT INTO TA_Tbl_Page (PageId, displayName, path, ParentId, OrderBy) VALUES
     (316, 'Master_LoanEntry', '../Masters/TA_UI_Master_LoanEntryList.aspx', 5, 3),
     (317, 'Loan_Modify', '', -1, 0),
     (20, 'Masters_ShiftPattern', '../Masters/TA_UI_Master_ShiftPattern.aspx', 1, 5),
-    (315, 'Tax_Policy', '../Masters/TA_UI_Master_TaxPolicy.aspx', 5, 4);
+    (315, 'Tax_Policy', '../Masters/TA_UI_Master_TaxPolicy.aspx', 5, 4),
+    (69, 'Masters_ShiftRoster', '../Masters/TA_UI_Master_ShiftRoaster.aspx', 1, 6);
 
 INSERT INTO TA_Tbl_UserRights (groupId, PageId, viewPrv, addPrv, modifyPrv, deletePrv)
     SELECT g.groupId, p.PageId, 1, 1, 1, 1 FROM TA_Tbl_Usergroup g CROSS JOIN TA_Tbl_Page p
-    WHERE g.groupName IN ('SuperAdmin', 'Admin') AND p.PageId IN (228, 283, 273, 318, 26, 316, 317, 20, 315)
+    WHERE g.groupName IN ('SuperAdmin', 'Admin') AND p.PageId IN (228, 283, 273, 318, 26, 316, 317, 20, 315, 69)
     ON CONFLICT DO NOTHING;
 
 -- An employee with a numeric code (the loan pages read the code as a number) and a joining date.

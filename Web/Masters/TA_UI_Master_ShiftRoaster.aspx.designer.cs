@@ -1,0 +1,13 @@
+public partial class Masters_TA_UI_Master_ShiftRoaster {
+    protected global::System.Web.UI.WebControls.SiteMapPath site;
+    protected global::System.Web.UI.WebControls.Label lblHeader_ShiftRoster;
+    protected global::System.Web.UI.WebControls.HiddenField hdnSelectRow;
+    protected global::System.Web.UI.WebControls.HiddenField hdnDeletedData;
+    protected global::System.Web.UI.WebControls.Label lblDataView;
+    protected global::System.Web.UI.WebControls.ObjectDataSource ObjectDataSource1;
+    protected global::DevExpress.Web.ASPxGridView grv_ShiftRoaster;
+    protected global::System.Web.UI.WebControls.LinkButton btn_Add;
+    protected global::System.Web.UI.WebControls.LinkButton btn_Delete;
+    protected global::System.Web.UI.WebControls.LinkButton btn_Restore;
+    protected global::System.Web.UI.WebControls.LinkButton btn_PermanentDelete;
+}
