@@ -685,7 +685,7 @@ CREATE TABLE TA_Tbl_TaxPolicy (
     companyID        int NOT NULL DEFAULT 0,
     EmployeeCategory int NOT NULL DEFAULT 0,
     EmployeeType     int NOT NULL DEFAULT 0,
-    Gender           varchar(10) NOT NULL DEFAULT '0',
+    Gender           varchar(10) NOT NULL DEFAULT '',
     IsDeleted        int NOT NULL DEFAULT 0,
     AddedBy          int,
     AddedDate        timestamp NOT NULL DEFAULT now()
@@ -707,20 +707,36 @@ CREATE TABLE TA_Tbl_TaxPolicy_Prof (
     Prof_SlabName  varchar(50),
     Prof_RangeFrom numeric(14, 2),
     Prof_RangeTO   numeric(14, 2),
-    Prof_Amount    numeric(14, 2)
+    Prof_Amount    numeric(14, 2),
+    Prof_IsPercentage int NOT NULL DEFAULT 0
 );
 
 -- By tag: P (three result sets: the policy with the names of its company, category, type and
 -- gender (empty = all), its TDS slabs, its professional-tax slabs), SL (the list), D (delete:
--- D_count rows deleted).
-CREATE FUNCTION TA_SP_InsertTaxPolicy(tag text, TaxPolicyID int DEFAULT 0)
+-- D_count rows deleted), CP (the live policy of that name), I (add: PolicyID). Gender is the
+-- text of the page's choice (Both, Male, Female).
+CREATE FUNCTION TA_SP_InsertTaxPolicy(tag text, TaxPolicyID int DEFAULT 0, TaxPolicyName text DEFAULT NULL, companyID int DEFAULT 0,
+    EmployeeCategory int DEFAULT 0, EmployeeType int DEFAULT 0, Gender text DEFAULT NULL, Employee_Id int DEFAULT NULL,
+    TdsSlabCount int DEFAULT 0)
 RETURNS SETOF refcursor LANGUAGE plpgsql AS $$
 #variable_conflict use_variable
 DECLARE
     c1 refcursor; c2 refcursor; c3 refcursor;
     n int;
 BEGIN
-    IF tag = 'SL' THEN
+    IF tag = 'CP' THEN
+        OPEN c1 FOR SELECT t.TaxPolicy_Id AS "TaxPolicy_Id" FROM TA_Tbl_TaxPolicy t
+            WHERE t.IsDeleted = 0 AND lower(t.TaxPolicyName) = lower(trim(TaxPolicyName));
+        RETURN NEXT c1;
+        RETURN;
+    ELSIF tag = 'I' THEN
+        INSERT INTO TA_Tbl_TaxPolicy (TaxPolicyName, companyID, EmployeeCategory, EmployeeType, Gender, AddedBy)
+        VALUES (trim(TaxPolicyName), companyID, EmployeeCategory, EmployeeType, coalesce(Gender, ''), Employee_Id)
+        RETURNING TA_Tbl_TaxPolicy.TaxPolicy_Id INTO n;
+        OPEN c1 FOR SELECT n AS "PolicyID";
+        RETURN NEXT c1;
+        RETURN;
+    ELSIF tag = 'SL' THEN
         OPEN c1 FOR SELECT t.TaxPolicy_Id AS "TaxPolicy_Id", t.TaxPolicyName AS "TaxPolicyName",
                 coalesce(o.LevelName, '') AS "CompanyName", CASE WHEN t.IsDeleted = 1 THEN 'True' ELSE 'False' END AS "IsDeleted"
             FROM TA_Tbl_TaxPolicy t LEFT JOIN TA_Tbl_Org_Levels o ON o.LevelId = t.companyID
@@ -738,7 +754,7 @@ BEGIN
     END IF;
     OPEN c1 FOR SELECT coalesce(o.LevelName, '') AS "CompanyName", t.TaxPolicyName AS "TaxPolicyName",
             coalesce(c.CategoryName, '') AS "EmployeeCategorys", coalesce(ty.TypeName, '') AS "EmployeeTypes",
-            CASE t.Gender WHEN '1' THEN 'Male' WHEN '2' THEN 'Female' ELSE '' END AS "Gender"
+            CASE WHEN t.Gender IN ('Male', 'Female') THEN t.Gender::text ELSE '' END AS "Gender"
         FROM TA_Tbl_TaxPolicy t
         LEFT JOIN TA_Tbl_Org_Levels o ON o.LevelId = t.companyID
         LEFT JOIN TA_Tbl_EmployeeCategory c ON c.CategoryId = t.EmployeeCategory
@@ -837,4 +853,23 @@ BEGIN
     END IF;
     UPDATE TA_Tbl_ShiftRoaster r SET IsDeleted = 0 WHERE r.ShiftRoaster_Id::text = ANY (v_ids);
     RETURN QUERY SELECT 'Restored'::text;
+END $$;
+
+-- A slab of a tax policy: tag TDS (salary range, TDS and cess percentages) or PROF (salary range
+-- and the tax, an amount or with ProfISFlag 1 a percentage, given as text; empty = 0).
+CREATE FUNCTION TA_SP_InsertTaxSlabValues(tag text, TaxPolicyId int, TDSSlabName text DEFAULT NULL, TDSSalaryFrom bigint DEFAULT NULL,
+    TDSSalaryTO bigint DEFAULT NULL, TDSPercentage numeric DEFAULT NULL, TDSCessPercentage numeric DEFAULT NULL,
+    ProfSlabName text DEFAULT NULL, ProfSalaryFrom bigint DEFAULT NULL, ProfSalaryTo bigint DEFAULT NULL,
+    ProfTaxAmount text DEFAULT NULL, ProfISFlag int DEFAULT 0)
+RETURNS void LANGUAGE plpgsql AS $$
+BEGIN
+    IF tag = 'TDS' THEN
+        INSERT INTO TA_Tbl_TaxPolicy_TDS (TaxPolicy_Id, Tds_SlabNo, Tds_RangeFrom, Tds_RangeTo, Tds_Percentage, Tds_CessPercentage)
+        VALUES (TaxPolicyId, TDSSlabName, TDSSalaryFrom, TDSSalaryTO, TDSPercentage, TDSCessPercentage);
+    ELSIF tag = 'PROF' THEN
+        INSERT INTO TA_Tbl_TaxPolicy_Prof (TaxPolicy_Id, Prof_SlabName, Prof_RangeFrom, Prof_RangeTO, Prof_Amount, Prof_IsPercentage)
+        VALUES (TaxPolicyId, ProfSlabName, ProfSalaryFrom, ProfSalaryTo, coalesce(nullif(trim(ProfTaxAmount), ''), '0')::numeric, ProfISFlag);
+    ELSE
+        RAISE EXCEPTION 'Unknown tag %', tag;
+    END IF;
 END $$;

@@ -13,3 +13,4 @@ namespace DesignUtility { }
 namespace System.Web.UI.DataVisualization.Charting { }
 namespace com.ServiceObjects { }
 namespace WebChart { }
+namespace Base.Master { }

@@ -44,10 +44,17 @@ public partial class PayrollConfigurationEventData
     /// <summary>
     /// Tax policies by tag: "P" one policy (CompanyName, TaxPolicyName, EmployeeCategorys,
     /// EmployeeTypes, Gender), its TDS slabs and its professional-tax slabs; "SL" the list;
-    /// "D" deletes (D_count 0 when nothing was deleted).
+    /// "D" deletes (D_count 0 when nothing was deleted); "CP" the live policy of that name;
+    /// "I" adds a policy and returns its PolicyID.
     /// </summary>
     public DataSet InsertTaxPolicy(Hashtable param)
     {
         return objDataAccess.GetStoredProcCommand("TA_SP_InsertTaxPolicy", param);
+    }
+
+    /// <summary>Adds a slab to a tax policy: tag "TDS" a TDS slab, "PROF" a professional-tax slab.</summary>
+    public void InsertTaxSlabValues(Hashtable param)
+    {
+        objDataAccess.GetStoredProcCommand(param, "TA_SP_InsertTaxSlabValues");
     }
 }

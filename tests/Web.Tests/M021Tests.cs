@@ -315,24 +315,40 @@ public class M021Tests
     }
 
     [PageFact("Masters/TA_UI_Master_TaxPolicy.aspx")]
-    public void M27_Tax_policies_are_listed_viewed_with_their_slabs_deleted_and_purged()
+    public void M27_Tax_policies_with_their_slabs_are_added_listed_viewed_deleted_and_purged()
     {
-        foreach (var name in new[] { "M27 Staff TDS", "M27 Workers TDS" })
-            Db.Execute("INSERT INTO TA_Tbl_TaxPolicy (TaxPolicyName, companyID, Gender) VALUES ($1, 101, '1')", name);
-        int id = Convert.ToInt32(Db.Scalar("SELECT TaxPolicy_Id FROM TA_Tbl_TaxPolicy WHERE TaxPolicyName = 'M27 Staff TDS'"));
-        Db.Execute("INSERT INTO TA_Tbl_TaxPolicy_TDS (TaxPolicy_Id, Tds_SlabNo, Tds_RangeFrom, Tds_RangeTo, Tds_Percentage, Tds_CessPercentage) VALUES ($1, 'Slab 1', 250000, 500000, 5, 4)", id);
-        Db.Execute("INSERT INTO TA_Tbl_TaxPolicy_Prof (TaxPolicy_Id, Prof_SlabName, Prof_RangeFrom, Prof_RangeTO, Prof_Amount) VALUES ($1, 'PT 1', 10000, 15000, 150)", id);
-
         using var site = SignIn("admin", "admin@123");
-        const string list = "Masters/TA_UI_Master_TaxPolicy.aspx";
+        const string list = "Masters/TA_UI_Master_TaxPolicy.aspx", add = "Masters/TA_UI_Master_TaxPolicyAdd.aspx";
+        site.Get(list);
+        Click(site, list, "btn_Add");
+        Assert.EndsWith("/" + add, site.Url);
+        foreach (var name in new[] { "M27 Staff TDS", "M27 Workers TDS", "m27 staff tds" })
+        {
+            site.Get(add);
+            var fields = new Dictionary<string, string> { ["txt_PolicyName"] = name, ["ddlCompany"] = "101", ["ddlGender"] = "1" };
+            for (int slab = 1; slab <= 3; slab++)
+            {
+                fields["txt_TdsRangeFrom_" + slab] = (slab * 250000).ToString();
+                fields["txt_TdsRangeTo_" + slab] = (slab * 250000 + 249999).ToString();
+                fields["txt_TdsRangePercent_" + slab] = (slab * 5).ToString();
+                fields["txt_ProfRangeFrom_" + slab] = (slab * 5000).ToString();
+                fields["txt_ProfRangeTo_" + slab] = (slab * 5000 + 4999).ToString();
+                fields["txt_ProfTaxAmount_" + slab] = (slab * 50).ToString();
+            }
+            Click(site, add, "btn_save", fields);
+            Assert.Contains(name.StartsWith("m27") ? "alert('Policy name already exist')" : "location.href='TA_UI_Master_TaxPolicy.aspx'", site.Text);
+        }
+        int id = Convert.ToInt32(Db.Scalar("SELECT TaxPolicy_Id FROM TA_Tbl_TaxPolicy WHERE TaxPolicyName = 'M27 Staff TDS'"));
+        Assert.Equal(3L, Db.Scalar("SELECT count(*) FROM TA_Tbl_TaxPolicy_TDS WHERE TaxPolicy_Id = $1", id));
+
         site.Get(list);
         Assert.Contains("M27 Staff TDS", site.Text);
         Assert.Contains("M27 Workers TDS", site.Text);
         site.Get($"Masters/TA_UI_Master_TaxPolicyView.aspx?TaxPolicy_Id={id}");
         Assert.Contains("Acme Industries", site.Text);
         Assert.Contains("Male", site.Text);
-        Assert.Contains("500000", site.Text);
-        Assert.Contains("PT 1", site.Text);
+        Assert.Contains("749999", site.Text);
+        Assert.Contains("150", site.Text);
 
         site.Get(list);
         Post(site, list, Name(site.Text, "btnDelete"));
@@ -341,7 +357,7 @@ public class M021Tests
         site.Get(list);
         Post(site, list, Name(site.Text, "btn_PermanentDelete"), new() { [Body + "hdnSelectRow"] = id.ToString() });
         Assert.Contains("Record Sucessfully Deleted", site.Text);
-        Assert.Equal(0L, Db.Scalar("SELECT count(*) FROM TA_Tbl_TaxPolicy_TDS"));
+        Assert.Equal(0L, Db.Scalar("SELECT count(*) FROM TA_Tbl_TaxPolicy_TDS WHERE TaxPolicy_Id = $1", id));
     }
 
     [PageFact("Masters/TA_UI_Master_ShiftRoaster.aspx")]
