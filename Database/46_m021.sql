@@ -695,8 +695,8 @@ CREATE TABLE TA_Tbl_TaxPolicy_TDS (
     TdsSlabId          serial PRIMARY KEY,
     TaxPolicy_Id       int NOT NULL REFERENCES TA_Tbl_TaxPolicy (TaxPolicy_Id) ON DELETE CASCADE,
     Tds_SlabNo         varchar(50),
-    Tds_RangeFrom      numeric(14, 2),
-    Tds_RangeTo        numeric(14, 2),
+    Tds_RangeFrom      bigint,
+    Tds_RangeTo        bigint,
     Tds_Percentage     numeric(6, 2),
     Tds_CessPercentage numeric(6, 2)
 );
@@ -705,15 +705,16 @@ CREATE TABLE TA_Tbl_TaxPolicy_Prof (
     ProfSlabId     serial PRIMARY KEY,
     TaxPolicy_Id   int NOT NULL REFERENCES TA_Tbl_TaxPolicy (TaxPolicy_Id) ON DELETE CASCADE,
     Prof_SlabName  varchar(50),
-    Prof_RangeFrom numeric(14, 2),
-    Prof_RangeTO   numeric(14, 2),
+    Prof_RangeFrom bigint,
+    Prof_RangeTO   bigint,
     Prof_Amount    numeric(14, 2),
     Prof_IsPercentage int NOT NULL DEFAULT 0
 );
 
 -- By tag: P (three result sets: the policy with the names of its company, category, type and
 -- gender (empty = all), its TDS slabs, its professional-tax slabs), SL (the list), D (delete:
--- D_count rows deleted), CP (the live policy of that name), I (add: PolicyID). Gender is the
+-- D_count rows deleted), CP (the live policy of that name), I (add: PolicyID), U (modify:
+-- PolicyID). Gender is the
 -- text of the page's choice (Both, Male, Female).
 CREATE FUNCTION TA_SP_InsertTaxPolicy(tag text, TaxPolicyID int DEFAULT 0, TaxPolicyName text DEFAULT NULL, companyID int DEFAULT 0,
     EmployeeCategory int DEFAULT 0, EmployeeType int DEFAULT 0, Gender text DEFAULT NULL, Employee_Id int DEFAULT NULL,
@@ -736,6 +737,14 @@ BEGIN
         OPEN c1 FOR SELECT n AS "PolicyID";
         RETURN NEXT c1;
         RETURN;
+    ELSIF tag = 'U' THEN
+        UPDATE TA_Tbl_TaxPolicy t SET TaxPolicyName = trim(TA_SP_InsertTaxPolicy.TaxPolicyName), companyID = TA_SP_InsertTaxPolicy.companyID,
+            EmployeeCategory = TA_SP_InsertTaxPolicy.EmployeeCategory, EmployeeType = TA_SP_InsertTaxPolicy.EmployeeType,
+            Gender = coalesce(TA_SP_InsertTaxPolicy.Gender, '')
+        WHERE t.TaxPolicy_Id = TaxPolicyID;
+        OPEN c1 FOR SELECT TaxPolicyID AS "PolicyID";
+        RETURN NEXT c1;
+        RETURN;
     ELSIF tag = 'SL' THEN
         OPEN c1 FOR SELECT t.TaxPolicy_Id AS "TaxPolicy_Id", t.TaxPolicyName AS "TaxPolicyName",
                 coalesce(o.LevelName, '') AS "CompanyName", CASE WHEN t.IsDeleted = 1 THEN 'True' ELSE 'False' END AS "IsDeleted"
@@ -754,7 +763,8 @@ BEGIN
     END IF;
     OPEN c1 FOR SELECT coalesce(o.LevelName, '') AS "CompanyName", t.TaxPolicyName AS "TaxPolicyName",
             coalesce(c.CategoryName, '') AS "EmployeeCategorys", coalesce(ty.TypeName, '') AS "EmployeeTypes",
-            CASE WHEN t.Gender IN ('Male', 'Female') THEN t.Gender::text ELSE '' END AS "Gender"
+            CASE WHEN t.Gender IN ('Male', 'Female') THEN t.Gender::text ELSE '' END AS "Gender",
+            t.companyID AS "companyid", t.EmployeeCategory AS "EmployeeCategory", t.EmployeeType AS "EmployeeType"
         FROM TA_Tbl_TaxPolicy t
         LEFT JOIN TA_Tbl_Org_Levels o ON o.LevelId = t.companyID
         LEFT JOIN TA_Tbl_EmployeeCategory c ON c.CategoryId = t.EmployeeCategory
@@ -766,7 +776,7 @@ BEGIN
         FROM TA_Tbl_TaxPolicy_TDS s WHERE s.TaxPolicy_Id = TaxPolicyID ORDER BY s.TdsSlabId;
     RETURN NEXT c2;
     OPEN c3 FOR SELECT s.Prof_SlabName AS "Prof_SlabName", s.Prof_RangeFrom AS "Prof_RangeFrom", s.Prof_RangeTO AS "Prof_RangeTO",
-            s.Prof_Amount AS "Prof_Amount"
+            s.Prof_Amount AS "Prof_Amount", s.Prof_IsPercentage AS "IsPercentage"
         FROM TA_Tbl_TaxPolicy_Prof s WHERE s.TaxPolicy_Id = TaxPolicyID ORDER BY s.ProfSlabId;
     RETURN NEXT c3;
 END $$;
@@ -855,21 +865,31 @@ BEGIN
     RETURN QUERY SELECT 'Restored'::text;
 END $$;
 
--- A slab of a tax policy: tag TDS (salary range, TDS and cess percentages) or PROF (salary range
--- and the tax, an amount or with ProfISFlag 1 a percentage, given as text; empty = 0).
+-- A slab of a tax policy by tag: TDS adds a TDS slab (salary range, TDS and cess percentages),
+-- PROF a professional-tax slab (salary range and the tax, an amount or with ProfISFlag 1 a
+-- percentage, given as text; empty = 0); UTS and UPS save the slab of that name (added when the
+-- policy has none), TDD and PSD delete it.
 CREATE FUNCTION TA_SP_InsertTaxSlabValues(tag text, TaxPolicyId int, TDSSlabName text DEFAULT NULL, TDSSalaryFrom bigint DEFAULT NULL,
     TDSSalaryTO bigint DEFAULT NULL, TDSPercentage numeric DEFAULT NULL, TDSCessPercentage numeric DEFAULT NULL,
     ProfSlabName text DEFAULT NULL, ProfSalaryFrom bigint DEFAULT NULL, ProfSalaryTo bigint DEFAULT NULL,
-    ProfTaxAmount text DEFAULT NULL, ProfISFlag int DEFAULT 0)
+    ProfTaxAmount text DEFAULT NULL, ProfTaxPercentage text DEFAULT NULL, ProfISFlag int DEFAULT 0)
 RETURNS void LANGUAGE plpgsql AS $$
+#variable_conflict use_variable
+DECLARE
+    v_tax numeric := coalesce(nullif(trim(coalesce(ProfTaxAmount, ProfTaxPercentage)), ''), '0')::numeric;
 BEGIN
-    IF tag = 'TDS' THEN
+    IF tag IN ('UTS', 'TDD') THEN
+        DELETE FROM TA_Tbl_TaxPolicy_TDS s WHERE s.TaxPolicy_Id = TaxPolicyId AND s.Tds_SlabNo = TDSSlabName;
+    ELSIF tag IN ('UPS', 'PSD') THEN
+        DELETE FROM TA_Tbl_TaxPolicy_Prof s WHERE s.TaxPolicy_Id = TaxPolicyId AND s.Prof_SlabName = ProfSlabName;
+    ELSIF tag NOT IN ('TDS', 'PROF') THEN
+        RAISE EXCEPTION 'Unknown tag %', tag;
+    END IF;
+    IF tag IN ('TDS', 'UTS') THEN
         INSERT INTO TA_Tbl_TaxPolicy_TDS (TaxPolicy_Id, Tds_SlabNo, Tds_RangeFrom, Tds_RangeTo, Tds_Percentage, Tds_CessPercentage)
         VALUES (TaxPolicyId, TDSSlabName, TDSSalaryFrom, TDSSalaryTO, TDSPercentage, TDSCessPercentage);
-    ELSIF tag = 'PROF' THEN
+    ELSIF tag IN ('PROF', 'UPS') THEN
         INSERT INTO TA_Tbl_TaxPolicy_Prof (TaxPolicy_Id, Prof_SlabName, Prof_RangeFrom, Prof_RangeTO, Prof_Amount, Prof_IsPercentage)
-        VALUES (TaxPolicyId, ProfSlabName, ProfSalaryFrom, ProfSalaryTo, coalesce(nullif(trim(ProfTaxAmount), ''), '0')::numeric, ProfISFlag);
-    ELSE
-        RAISE EXCEPTION 'Unknown tag %', tag;
+        VALUES (TaxPolicyId, ProfSlabName, ProfSalaryFrom, ProfSalaryTo, v_tax, ProfISFlag);
     END IF;
 END $$;

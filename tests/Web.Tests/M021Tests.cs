@@ -350,6 +350,14 @@ public class M021Tests
         Assert.Contains("749999", site.Text);
         Assert.Contains("150", site.Text);
 
+        var modify = $"Masters/TA_UI_Master_TaxPolicyModify.aspx?Policy_Id={id}";
+        site.Get(modify);
+        Assert.Equal("M27 Staff TDS", site.Value(Body + "txt_PolicyName"));
+        Assert.Equal("250000", site.Value(Body + "txt_TdsRangeFrom_1"));
+        Click(site, modify, "btn_save", new() { ["txt_TdsRangePercent_1"] = "7" });
+        Assert.Equal(7m, Db.Scalar("SELECT Tds_Percentage FROM TA_Tbl_TaxPolicy_TDS WHERE TaxPolicy_Id = $1 AND Tds_RangeFrom = 250000", id));
+        Assert.Equal(3L, Db.Scalar("SELECT count(*) FROM TA_Tbl_TaxPolicy_TDS WHERE TaxPolicy_Id = $1", id));
+
         site.Get(list);
         Post(site, list, Name(site.Text, "btnDelete"));
         Assert.Contains("Tax Policy deleted successfully", site.Text);
