@@ -38,6 +38,16 @@ public partial class ShiftPatternEventData
         return objDataAccess.GetStoredProcCommand("TA_SP_SelectShiftForShiftPattern", param);
     }
 
+    /// <summary>The live shifts the group sees (companyId 0 = of every company): Shift_Id, Shift_Name, Shift_ShortName.</summary>
+    public DataSet SelectShift(string userGroupName, string levelRights, int companyId)
+    {
+        Hashtable param = new Hashtable();
+        param.Add("@UserGroupName", userGroupName);
+        param.Add("@LevelRights", levelRights);
+        param.Add("@CompanyId", companyId);
+        return objDataAccess.GetStoredProcCommand("TA_SP_SelectShiftForPatterns", param);
+    }
+
     /// <summary>A shift (shiftId 0: every shift): Shift_Id, Shift_Name, Shift_ShortName.</summary>
     public DataSet ShiftName(int shiftId)
     {

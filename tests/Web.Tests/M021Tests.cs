@@ -412,11 +412,34 @@ public class M021Tests
 
         // Patterns that rosters use offer no delete.
         site.Get("Masters/TA_UI_Master_ShiftPattern.aspx");
-        Assert.Contains("M11 Early", site.Text);
-        Assert.Equal("", Name(site.Text, "btnDelete"));
+        var row = Regex.Match(site.Text, "M11 Early.*?</tr>", RegexOptions.Singleline).Value;
+        Assert.Contains("btnEdit", row);
+        Assert.Equal("", Name(row, "btnDelete"));
 
         site.Get(list);
         Post(site, list, Name(site.Text, "btnDelete"));
         Assert.Equal(1L, Db.Scalar("SELECT count(*) FROM TA_Tbl_ShiftRoaster"));
+    }
+
+    [PageFact("Masters/ShiftPatternRemote.aspx")]
+    public void Shift_pattern_and_roster_endpoints_build_day_pickers_and_report_overlapping_shifts()
+    {
+        Db.Execute("INSERT INTO TA_Tbl_Shift (Level_Id, Shift_Name, Shift_ShortName, Shift_StartTime, Shift_EndTime) VALUES (101, 'Dawn', 'M21D', '05:00 AM', '01:00 PM')");
+        string Shift(string code) => Db.Scalar("SELECT Shift_Id FROM TA_Tbl_Shift WHERE Shift_ShortName = $1", code).ToString();
+        using var site = SignIn("admin", "admin@123");
+        site.Get("Masters/RemoteDaily.aspx?Daily=2");
+        Assert.Contains("ddl_DPattern2", site.Text);
+        Assert.Contains(">Dawn<", site.Text);
+        Assert.Contains("ddl_WeeklyPattern7", site.Get("Masters/TA_UI_Master_ShiftRemote.aspx?Pattern=Weekly"));
+        Assert.Equal("Shift Overlapping for M21N And M21D", site.Get($"Masters/ShiftPatternRemote.aspx?shiftValue={Shift("M21N")}*{Shift("M21D")}").Trim());
+        Assert.DoesNotContain("Overlapping", site.Get($"Masters/ShiftPatternRemote.aspx?shiftValue={Shift("M21M")}*{Shift("M21N")}"));
+
+        foreach (var (name, shift) in new[] { ("M11 Nights", Shift("M21N")), ("M11 Dawns", Shift("M21D")) })
+            Db.Execute("INSERT INTO TA_Tbl_ShiftPattern (Pattern_Name, Shift_days, Day1_Shift, Day2_Shift, Level_Id) VALUES ($1, 2, $2::int, -1, 101)", name, shift);
+        string Pattern(string name) => Db.Scalar("SELECT ShiftPattern_Id FROM TA_Tbl_ShiftPattern WHERE Pattern_Name = $1", name).ToString();
+        site.Get($"Masters/ShiftRosterRemote.aspx?shiftPatternValue={Pattern("M11 Nights")}*{Pattern("M11 Dawns")}&rost=Nights*Dawns");
+        Assert.Equal("Shift Overlapping for Nights And Dawns", site.Text.Trim());
+        site.Get($"Masters/ShiftRosterRemote.aspx?shiftPatternValue={Pattern("M11 Dawns")}*{Pattern("M11 Dawns")}&rost=Dawns*Dawns");
+        Assert.Equal("Success", site.Text.Trim());
     }
 }
