@@ -1,0 +1,563 @@
+-- Masters of leave types (M13), attendance codes (M15), overtime types (M16), entrances (M20)
+-- and punch types (M21): their tables and the functions their business classes call.
+-- Lists of ids come from the pages as comma-separated text ("3,7,9").
+
+CREATE OR REPLACE FUNCTION TA_Fn_IdList(Ids text)
+RETURNS SETOF int LANGUAGE sql IMMUTABLE AS $$
+    SELECT trim(s)::int FROM unnest(string_to_array(COALESCE(Ids, ''), ',')) s WHERE trim(s) ~ '^[0-9]+$';
+$$;
+
+-- The companies (top-level organisation entries) a user group sees, for the company lists.
+CREATE OR REPLACE FUNCTION TA_SP_SelectCompany(UserGroupName text, LevelRights text, CompanyId int)
+RETURNS TABLE("CompanyId" int, "CompanyName" varchar) LANGUAGE plpgsql AS $$
+BEGIN
+    RETURN QUERY
+    SELECT v.LevelId, v.LevelName FROM TA_Fn_VisibleOrgLevels(LevelRights, UserGroupName) v
+    WHERE v.ParentLevelId = 0 AND (CompanyId = 0 OR v.LevelId = CompanyId)
+    ORDER BY v.LevelName;
+END $$;
+
+------------------------------------------------------------------------------------------------
+-- M13 Leave types. Category, type and religion 0 and gender "All" mean the type is for everyone.
+------------------------------------------------------------------------------------------------
+CREATE TABLE TA_Tbl_LeaveType (
+    LeaveType_Id       serial PRIMARY KEY,
+    LeaveType          varchar(100) NOT NULL,
+    LeaveDescription   varchar(500),
+    EmployeeCategorys  int NOT NULL DEFAULT 0,
+    EmployeeTypes      int NOT NULL DEFAULT 0,
+    Gender             varchar(20) NOT NULL DEFAULT 'All',
+    Religions          int NOT NULL DEFAULT 0,
+    CountFactor        boolean NOT NULL DEFAULT false,
+    IsProrataRequired  boolean NOT NULL DEFAULT false,
+    IsDocProofRequired boolean NOT NULL DEFAULT false,
+    IsDeleted          boolean NOT NULL DEFAULT false,
+    CreatedBy          int,
+    CreatedDate        timestamp DEFAULT now(),
+    ModifiedBy         int,
+    ModifiedDate       timestamp
+);
+
+-- Leave types with the names of their category, type and religion. LeaveTypeId 0 gives all of
+-- them; deleted ones only to SuperAdmin.
+CREATE OR REPLACE FUNCTION TA_SP_SelectLeaveTypeDetailsById(LeaveTypeId int, UserGroupName text)
+RETURNS TABLE("LeaveType_Id" int, "LeaveType" varchar, "LeaveDescription" varchar,
+              "EmployeeCategorys" int, "EmployeeTypes" int, "Gender" varchar, "Religions" int,
+              "EmployeeCategory" varchar, "EmployeeType" varchar, "Religion" varchar,
+              "CountFactor" boolean, "IsProrataRequired" boolean, "IsDocProofRequired" boolean,
+              "IsDeleted" boolean)
+LANGUAGE plpgsql AS $$
+BEGIN
+    RETURN QUERY
+    SELECT l.LeaveType_Id, l.LeaveType, l.LeaveDescription, l.EmployeeCategorys, l.EmployeeTypes,
+           l.Gender, l.Religions, c.CategoryName, t.TypeName, r.Name,
+           l.CountFactor, l.IsProrataRequired, l.IsDocProofRequired, l.IsDeleted
+    FROM TA_Tbl_LeaveType l
+    LEFT JOIN TA_Tbl_EmployeeCategory c ON c.CategoryId = l.EmployeeCategorys
+    LEFT JOIN TA_Tbl_EmployeeType t ON t.TypeId = l.EmployeeTypes
+    LEFT JOIN TA_Tbl_Religion r ON r.Id = l.Religions
+    WHERE (LeaveTypeId = 0 OR l.LeaveType_Id = LeaveTypeId)
+      AND (l.IsDeleted = false OR UserGroupName = 'SuperAdmin')
+    ORDER BY l.LeaveType;
+END $$;
+
+-- Number of leave types with this name.
+CREATE OR REPLACE FUNCTION TA_SP_CheckLeaveType_Insert(LeaveType text)
+RETURNS int LANGUAGE sql AS $$
+    SELECT count(*)::int FROM TA_Tbl_LeaveType l WHERE lower(l.LeaveType) = lower(trim($1));
+$$;
+
+-- Number of other leave types with this name.
+CREATE OR REPLACE FUNCTION TA_SP_CheckLeaveType_Update(LeaveType text, LeaveTypeId int)
+RETURNS int LANGUAGE sql AS $$
+    SELECT count(*)::int FROM TA_Tbl_LeaveType l
+    WHERE lower(l.LeaveType) = lower(trim($1)) AND l.LeaveType_Id <> $2;
+$$;
+
+-- "count,name" of the active count-factor leave types other than LeaveTypeId (only one may be).
+CREATE OR REPLACE FUNCTION TA_SP_CheckCountFacorLeaveTypes(LeaveTypeId int)
+RETURNS TABLE("Result" text) LANGUAGE sql AS $$
+    SELECT count(*)::text || ',' || COALESCE(string_agg(l.LeaveType, ' '), '')
+    FROM TA_Tbl_LeaveType l
+    WHERE l.CountFactor AND l.IsDeleted = false AND l.LeaveType_Id <> $1;
+$$;
+
+-- Adds a leave type (LeaveTypeId 0) or changes one.
+CREATE OR REPLACE FUNCTION TA_SP_InsertLeaveTypeDetails(LeaveType text, LeaveDescription text, EmployeeId int,
+    EmployeeCategory int, EmployeeType int, Gender text, Religion int, CountFactor int,
+    IsProrataRequired int, IsDocProofRequired int, LeaveTypeId int)
+RETURNS void LANGUAGE plpgsql AS $$
+BEGIN
+    IF LeaveTypeId = 0 THEN
+        INSERT INTO TA_Tbl_LeaveType (LeaveType, LeaveDescription, EmployeeCategorys, EmployeeTypes, Gender,
+            Religions, CountFactor, IsProrataRequired, IsDocProofRequired, CreatedBy)
+        VALUES (trim(LeaveType), LeaveDescription, EmployeeCategory, EmployeeType, Gender, Religion,
+            CountFactor = 1, IsProrataRequired = 1, IsDocProofRequired = 1, EmployeeId);
+    ELSE
+        UPDATE TA_Tbl_LeaveType l SET LeaveType = trim(TA_SP_InsertLeaveTypeDetails.LeaveType),
+            LeaveDescription = TA_SP_InsertLeaveTypeDetails.LeaveDescription,
+            EmployeeCategorys = EmployeeCategory, EmployeeTypes = EmployeeType,
+            Gender = TA_SP_InsertLeaveTypeDetails.Gender, Religions = Religion,
+            CountFactor = TA_SP_InsertLeaveTypeDetails.CountFactor = 1,
+            IsProrataRequired = TA_SP_InsertLeaveTypeDetails.IsProrataRequired = 1,
+            IsDocProofRequired = TA_SP_InsertLeaveTypeDetails.IsDocProofRequired = 1,
+            ModifiedBy = EmployeeId, ModifiedDate = now()
+        WHERE l.LeaveType_Id = LeaveTypeId;
+    END IF;
+END $$;
+
+-- Marks leave types deleted (Mode 'Delete'), active again ('Restore') or removes them ('PermanentDelete').
+CREATE OR REPLACE FUNCTION TA_SP_DeleteLeaveTypes(Mode text, LeaveTypeIds text, EmployeeId int)
+RETURNS void LANGUAGE plpgsql AS $$
+BEGIN
+    IF Mode = 'PermanentDelete' THEN
+        DELETE FROM TA_Tbl_LeaveType WHERE LeaveType_Id IN (SELECT TA_Fn_IdList(LeaveTypeIds));
+    ELSE
+        UPDATE TA_Tbl_LeaveType SET IsDeleted = (Mode = 'Delete'), ModifiedBy = EmployeeId, ModifiedDate = now()
+        WHERE LeaveType_Id IN (SELECT TA_Fn_IdList(LeaveTypeIds));
+    END IF;
+END $$;
+
+-- Number of active leave types with the name of this deleted one (restoring it would repeat it).
+CREATE OR REPLACE FUNCTION TA_SP_CheckRestoreLeaveType(LeaveTypeId int)
+RETURNS int LANGUAGE sql AS $$
+    SELECT count(*)::int FROM TA_Tbl_LeaveType l JOIN TA_Tbl_LeaveType d ON lower(d.LeaveType) = lower(l.LeaveType)
+    WHERE d.LeaveType_Id = $1 AND l.LeaveType_Id <> $1 AND l.IsDeleted = false;
+$$;
+
+------------------------------------------------------------------------------------------------
+-- M15 Attendance codes: a code that stands for Absent, Present or Leave, per company (0 = all).
+------------------------------------------------------------------------------------------------
+CREATE TABLE TA_Tbl_AttandanceCode (
+    AttandanceID    serial PRIMARY KEY,
+    AttandanceCode  varchar(50) NOT NULL,
+    AttandanceValue varchar(20) NOT NULL,
+    CompanyID       int NOT NULL DEFAULT 0,
+    IsDeleted       boolean NOT NULL DEFAULT false,
+    CreatedBy       int,
+    CreatedDate     timestamp DEFAULT now(),
+    ModifiedBy      int,
+    ModifiedDate    timestamp
+);
+
+-- Attendance codes: one (AttandanceID) or all (0); IsDeleted 'No' leaves deleted ones out.
+-- Code and value filter by part of the text, CompanyId (0 = any) by company.
+CREATE OR REPLACE FUNCTION TA_SP_SelectAttandanceByID(AttandanceID int, IsDeleted text, AttandanceCode text,
+    Attandance text, CompanyId int)
+RETURNS TABLE("AttandanceID" int, "AttandanceCode" varchar, "AttandanceValue" varchar, "CompanyID" int,
+              "CompanyName" varchar, "IsDeleted" boolean)
+LANGUAGE plpgsql AS $$
+BEGIN
+    RETURN QUERY
+    SELECT a.AttandanceID, a.AttandanceCode, a.AttandanceValue, a.CompanyID, o.LevelName, a.IsDeleted
+    FROM TA_Tbl_AttandanceCode a LEFT JOIN TA_Tbl_Org_Levels o ON o.LevelId = a.CompanyID
+    WHERE (TA_SP_SelectAttandanceByID.AttandanceID = 0 OR a.AttandanceID = TA_SP_SelectAttandanceByID.AttandanceID)
+      AND (TA_SP_SelectAttandanceByID.IsDeleted <> 'No' OR a.IsDeleted = false)
+      AND a.AttandanceCode ILIKE '%' || COALESCE(TA_SP_SelectAttandanceByID.AttandanceCode, '') || '%'
+      AND a.AttandanceValue ILIKE '%' || COALESCE(Attandance, '') || '%'
+      AND (TA_SP_SelectAttandanceByID.CompanyId = 0 OR a.CompanyID = TA_SP_SelectAttandanceByID.CompanyId)
+    ORDER BY a.AttandanceCode;
+END $$;
+
+-- RecCount: active codes other than AttandanceID with the same code in the same company. An empty
+-- code (a restore) checks the stored code of AttandanceID.
+CREATE OR REPLACE FUNCTION TA_SP_CheckAttandance(AttandanceID int, AttandanceCode text, Attandance text,
+    CompanyId int, Mode text)
+RETURNS TABLE("RecCount" int) LANGUAGE plpgsql AS $$
+DECLARE
+    v_code text := trim(COALESCE(AttandanceCode, ''));
+    v_company int := CompanyId;
+BEGIN
+    IF v_code = '' THEN
+        SELECT a.AttandanceCode, a.CompanyID INTO v_code, v_company FROM TA_Tbl_AttandanceCode a
+        WHERE a.AttandanceID = TA_SP_CheckAttandance.AttandanceID;
+    END IF;
+    RETURN QUERY
+    SELECT count(*)::int FROM TA_Tbl_AttandanceCode a
+    WHERE lower(a.AttandanceCode) = lower(v_code) AND a.CompanyID = v_company AND a.IsDeleted = false
+      AND (Mode = 'I' OR a.AttandanceID <> TA_SP_CheckAttandance.AttandanceID);
+END $$;
+
+CREATE OR REPLACE FUNCTION TA_SP_InsertAttandance(AttandanceCode text, Attandance text, CompanyId int, EmployeeId int)
+RETURNS void LANGUAGE sql AS $$
+    INSERT INTO TA_Tbl_AttandanceCode (AttandanceCode, AttandanceValue, CompanyID, CreatedBy)
+    VALUES (trim($1), $2, $3, $4);
+$$;
+
+CREATE OR REPLACE FUNCTION TA_SP_UpdateAttandance(AttandanceID int, AttandanceCode text, Attandance text,
+    CompanyId int, EmployeeId int)
+RETURNS void LANGUAGE sql AS $$
+    UPDATE TA_Tbl_AttandanceCode SET AttandanceCode = trim($2), AttandanceValue = $3, CompanyID = $4,
+        ModifiedBy = $5, ModifiedDate = now()
+    WHERE AttandanceID = $1;
+$$;
+
+-- Marks codes deleted ('Delete'), active again ('Restore') or removes them ('PermanentDelete').
+CREATE OR REPLACE FUNCTION TA_SP_DeleteAttandance(Mode text, AttandanceIds text, EmployeeId int)
+RETURNS void LANGUAGE plpgsql AS $$
+BEGIN
+    IF Mode = 'PermanentDelete' THEN
+        DELETE FROM TA_Tbl_AttandanceCode WHERE AttandanceID IN (SELECT TA_Fn_IdList(AttandanceIds));
+    ELSE
+        UPDATE TA_Tbl_AttandanceCode SET IsDeleted = (Mode = 'Delete'), ModifiedBy = EmployeeId, ModifiedDate = now()
+        WHERE AttandanceID IN (SELECT TA_Fn_IdList(AttandanceIds));
+    END IF;
+END $$;
+
+------------------------------------------------------------------------------------------------
+-- M16 Overtime types: a name for overtime on a WorkingDay, WeeklyOff or Holiday, per company.
+------------------------------------------------------------------------------------------------
+CREATE TABLE TA_Tbl_OtType (
+    OtTypeID     serial PRIMARY KEY,
+    OtType       varchar(100) NOT NULL,
+    OtValue      varchar(20) NOT NULL,
+    CompanyID    int NOT NULL DEFAULT 0,
+    IsDeleted    boolean NOT NULL DEFAULT false,
+    CreatedBy    int,
+    CreatedDate  timestamp DEFAULT now(),
+    ModifiedBy   int,
+    ModifiedDate timestamp
+);
+
+-- Overtime types: one (OtTypeID) or all (0); IsDeleted 'No' leaves deleted ones out.
+CREATE OR REPLACE FUNCTION TA_SP_SelectOtTypeByID(OtTypeID int, IsDeleted text, OtType text, OtValue text, CompanyId int)
+RETURNS TABLE("OtTypeID" int, "OtType" varchar, "OtValue" varchar, "CompanyID" int, "CompanyName" varchar,
+              "IsDeleted" boolean)
+LANGUAGE plpgsql AS $$
+BEGIN
+    RETURN QUERY
+    SELECT t.OtTypeID, t.OtType, t.OtValue, t.CompanyID, o.LevelName, t.IsDeleted
+    FROM TA_Tbl_OtType t LEFT JOIN TA_Tbl_Org_Levels o ON o.LevelId = t.CompanyID
+    WHERE (TA_SP_SelectOtTypeByID.OtTypeID = 0 OR t.OtTypeID = TA_SP_SelectOtTypeByID.OtTypeID)
+      AND (TA_SP_SelectOtTypeByID.IsDeleted <> 'No' OR t.IsDeleted = false)
+      AND t.OtType ILIKE '%' || COALESCE(TA_SP_SelectOtTypeByID.OtType, '') || '%'
+      AND t.OtValue ILIKE '%' || COALESCE(TA_SP_SelectOtTypeByID.OtValue, '') || '%'
+      AND (TA_SP_SelectOtTypeByID.CompanyId = 0 OR t.CompanyID = TA_SP_SelectOtTypeByID.CompanyId)
+    ORDER BY t.OtType;
+END $$;
+
+-- RecCount: active overtime types other than OtTypeID with the same name in the same company.
+CREATE OR REPLACE FUNCTION TA_SP_CheckOtType(OtType text, OtValue text, CompanyId int, OtTypeID int, Mode text)
+RETURNS TABLE("RecCount" int) LANGUAGE sql AS $$
+    SELECT count(*)::int FROM TA_Tbl_OtType t
+    WHERE lower(t.OtType) = lower(trim($1)) AND t.CompanyID = $3 AND t.IsDeleted = false
+      AND ($5 = 'I' OR t.OtTypeID <> $4);
+$$;
+
+CREATE OR REPLACE FUNCTION TA_SP_InsertOtType(OtType text, OtValue text, CompanyId int, EmployeeId int)
+RETURNS void LANGUAGE sql AS $$
+    INSERT INTO TA_Tbl_OtType (OtType, OtValue, CompanyID, CreatedBy) VALUES (trim($1), $2, $3, $4);
+$$;
+
+CREATE OR REPLACE FUNCTION TA_SP_UpdateOtType(OtTypeID int, OtType text, OtValue text, CompanyId int, EmployeeId int)
+RETURNS void LANGUAGE sql AS $$
+    UPDATE TA_Tbl_OtType SET OtType = trim($2), OtValue = $3, CompanyID = $4, ModifiedBy = $5, ModifiedDate = now()
+    WHERE OtTypeID = $1;
+$$;
+
+-- Marks an overtime type deleted ('Delete'), active again ('Restore') or removes it
+-- ('PermanentDelete'); returns the rows changed.
+CREATE OR REPLACE FUNCTION TA_SP_DeleteOtType(Mode text, OtTypeID int, EmployeeId int)
+RETURNS int LANGUAGE plpgsql AS $$
+DECLARE
+    n int;
+BEGIN
+    IF Mode = 'PermanentDelete' THEN
+        DELETE FROM TA_Tbl_OtType t WHERE t.OtTypeID = TA_SP_DeleteOtType.OtTypeID;
+    ELSE
+        UPDATE TA_Tbl_OtType t SET IsDeleted = (Mode = 'Delete'), ModifiedBy = EmployeeId, ModifiedDate = now()
+        WHERE t.OtTypeID = TA_SP_DeleteOtType.OtTypeID;
+    END IF;
+    GET DIAGNOSTICS n = ROW_COUNT;
+    RETURN n;
+END $$;
+
+------------------------------------------------------------------------------------------------
+-- M20 Entrances: a named door of an organisation entry with its in and out terminals.
+------------------------------------------------------------------------------------------------
+CREATE TABLE TA_Tbl_Entrance (
+    Entrance_Id          serial PRIMARY KEY,
+    Entrance_Name        varchar(100) NOT NULL,
+    Entrance_Description varchar(500),
+    LevelId              int NOT NULL DEFAULT 0,
+    NoOfInTerminals      int NOT NULL DEFAULT 0,
+    NoOfOutTerminals     int NOT NULL DEFAULT 0,
+    IsDeleted            boolean NOT NULL DEFAULT false,
+    CreatedBy            int,
+    CreatedDate          timestamp DEFAULT now(),
+    ModifiedBy           int,
+    ModifiedDate         timestamp
+);
+
+-- The terminals of an entrance, In or Out, in the order they were picked.
+CREATE TABLE TA_Tbl_EntranceTerminal (
+    EntranceTerminal_Id serial PRIMARY KEY,
+    Entrance_Id         int NOT NULL REFERENCES TA_Tbl_Entrance (Entrance_Id) ON DELETE CASCADE,
+    Terminal_Id         int NOT NULL,
+    InOut               varchar(3) NOT NULL
+);
+
+-- Entrances with their organisation entry (ID, Name): one or all (EntranceId 0); deleted ones
+-- only to SuperAdmin.
+CREATE OR REPLACE FUNCTION TA_SP_SelectEntranceDetailsByID(EntranceId int, UserGroupName text)
+RETURNS TABLE("Entrance_Id" int, "Entrance_Name" varchar, "Entrance_Description" varchar, "ID" int,
+              "Name" varchar, "NoOfInTerminals" int, "NoOfOutTerminals" int, "IsDeleted" boolean)
+LANGUAGE plpgsql AS $$
+BEGIN
+    RETURN QUERY
+    SELECT e.Entrance_Id, e.Entrance_Name, e.Entrance_Description, e.LevelId, o.LevelName,
+           e.NoOfInTerminals, e.NoOfOutTerminals, e.IsDeleted
+    FROM TA_Tbl_Entrance e LEFT JOIN TA_Tbl_Org_Levels o ON o.LevelId = e.LevelId
+    WHERE (EntranceId = 0 OR e.Entrance_Id = EntranceId)
+      AND (e.IsDeleted = false OR UserGroupName = 'SuperAdmin')
+    ORDER BY e.Entrance_Name;
+END $$;
+
+-- The In or Out terminals of an entrance: Reader_Id is the terminal id, Terminal_ReaderID its name.
+CREATE OR REPLACE FUNCTION TA_SP_SelectEntranceINOUTDetailsByIDview(EntranceId int, InOutType text)
+RETURNS TABLE("Reader_Id" int, "Terminal_ReaderID" varchar) LANGUAGE plpgsql AS $$
+BEGIN
+    RETURN QUERY
+    SELECT t.Terminal_Id, t.Terminal_ReaderID
+    FROM TA_Tbl_EntranceTerminal et JOIN TA_Tbl_Terminal t ON t.Terminal_Id = et.Terminal_Id
+    WHERE et.Entrance_Id = EntranceId AND et.InOut = InOutType
+    ORDER BY et.EntranceTerminal_Id;
+END $$;
+
+-- Number of active entrances of the organisation entry with this name.
+CREATE OR REPLACE FUNCTION TA_SP_CheckEntrance_Insert(EntranceName text, LevelId int)
+RETURNS int LANGUAGE sql AS $$
+    SELECT count(*)::int FROM TA_Tbl_Entrance e
+    WHERE lower(e.Entrance_Name) = lower(trim($1)) AND e.LevelId = $2 AND e.IsDeleted = false;
+$$;
+
+CREATE OR REPLACE FUNCTION TA_SP_CheckEntrance_Update(EntranceId int, EntranceName text, LevelId int)
+RETURNS int LANGUAGE sql AS $$
+    SELECT count(*)::int FROM TA_Tbl_Entrance e
+    WHERE lower(e.Entrance_Name) = lower(trim($2)) AND e.LevelId = $3 AND e.IsDeleted = false
+      AND e.Entrance_Id <> $1;
+$$;
+
+-- Number of manual punches made on the entrance's terminals (an entrance in use is kept).
+CREATE OR REPLACE FUNCTION TA_SP_CheckEntrance_Delete(EntranceId int)
+RETURNS int LANGUAGE sql AS $$
+    SELECT count(*)::int FROM TA_Tbl_ManualEntry m
+    WHERE m.InTerminal IN (SELECT et.Terminal_Id FROM TA_Tbl_EntranceTerminal et WHERE et.Entrance_Id = $1 AND et.InOut = 'In')
+       OR m.OutTerminal IN (SELECT et.Terminal_Id FROM TA_Tbl_EntranceTerminal et WHERE et.Entrance_Id = $1 AND et.InOut = 'Out');
+$$;
+
+-- Number of active entrances with the name and organisation entry of this deleted one.
+CREATE OR REPLACE FUNCTION TA_SP_CheckRestoreEntrance(EntranceId int)
+RETURNS int LANGUAGE sql AS $$
+    SELECT count(*)::int FROM TA_Tbl_Entrance e JOIN TA_Tbl_Entrance d
+        ON lower(d.Entrance_Name) = lower(e.Entrance_Name) AND d.LevelId = e.LevelId
+    WHERE d.Entrance_Id = $1 AND e.Entrance_Id <> $1 AND e.IsDeleted = false;
+$$;
+
+-- Adds (Mode 'I') or changes ('U') an entrance; its terminals are the comma-separated ids.
+CREATE OR REPLACE FUNCTION TA_SP_InsertEntranceDetails(Mode text, EntranceId int, EntranceName text,
+    EntranceDescription text, LevelId int, NoOfInTerminals int, NoOfOutTerminals int,
+    InTerminalIds text, OutTerminalIds text, EmployeeId int)
+RETURNS void LANGUAGE plpgsql AS $$
+DECLARE
+    v_id int := EntranceId;
+BEGIN
+    IF Mode = 'I' THEN
+        INSERT INTO TA_Tbl_Entrance (Entrance_Name, Entrance_Description, LevelId, NoOfInTerminals, NoOfOutTerminals, CreatedBy)
+        VALUES (trim(EntranceName), EntranceDescription, TA_SP_InsertEntranceDetails.LevelId,
+                TA_SP_InsertEntranceDetails.NoOfInTerminals, TA_SP_InsertEntranceDetails.NoOfOutTerminals, EmployeeId)
+        RETURNING Entrance_Id INTO v_id;
+    ELSE
+        UPDATE TA_Tbl_Entrance e SET Entrance_Name = trim(EntranceName), Entrance_Description = EntranceDescription,
+            LevelId = TA_SP_InsertEntranceDetails.LevelId, NoOfInTerminals = TA_SP_InsertEntranceDetails.NoOfInTerminals,
+            NoOfOutTerminals = TA_SP_InsertEntranceDetails.NoOfOutTerminals, ModifiedBy = EmployeeId, ModifiedDate = now()
+        WHERE e.Entrance_Id = v_id;
+        DELETE FROM TA_Tbl_EntranceTerminal et WHERE et.Entrance_Id = v_id;
+    END IF;
+    INSERT INTO TA_Tbl_EntranceTerminal (Entrance_Id, Terminal_Id, InOut)
+    SELECT v_id, i, 'In' FROM TA_Fn_IdList(InTerminalIds) i;
+    INSERT INTO TA_Tbl_EntranceTerminal (Entrance_Id, Terminal_Id, InOut)
+    SELECT v_id, i, 'Out' FROM TA_Fn_IdList(OutTerminalIds) i;
+END $$;
+
+-- Marks entrances deleted ('TemporaryDelete'), active again ('Restore') or removes them ('PermanentDelete').
+CREATE OR REPLACE FUNCTION TA_SP_DeleteEntrances(Mode text, EntranceIds text, EmployeeId int)
+RETURNS void LANGUAGE plpgsql AS $$
+BEGIN
+    IF Mode = 'PermanentDelete' THEN
+        DELETE FROM TA_Tbl_Entrance WHERE Entrance_Id IN (SELECT TA_Fn_IdList(EntranceIds));
+    ELSE
+        UPDATE TA_Tbl_Entrance SET IsDeleted = (Mode = 'TemporaryDelete'), ModifiedBy = EmployeeId, ModifiedDate = now()
+        WHERE Entrance_Id IN (SELECT TA_Fn_IdList(EntranceIds));
+    END IF;
+END $$;
+
+-- The active terminals an entrance may take: those of no active entrance ('I'), or of none but
+-- this one ('U').
+CREATE OR REPLACE FUNCTION TA_SP_SelectTerminalDetailsForEntrance(Mode text, EntranceId int)
+RETURNS TABLE("Terminal_Id" int, "Terminal_ReaderID" varchar) LANGUAGE plpgsql AS $$
+BEGIN
+    RETURN QUERY
+    SELECT t.Terminal_Id, t.Terminal_ReaderID FROM TA_Tbl_Terminal t
+    WHERE t.IsDeleted = false
+      AND NOT EXISTS (SELECT 1 FROM TA_Tbl_EntranceTerminal et JOIN TA_Tbl_Entrance e ON e.Entrance_Id = et.Entrance_Id
+                      WHERE et.Terminal_Id = t.Terminal_Id AND e.IsDeleted = false
+                        AND (Mode = 'I' OR e.Entrance_Id <> EntranceId))
+    ORDER BY t.Terminal_ReaderID;
+END $$;
+
+-- Active terminals whose reader id contains the text (all for an empty text).
+CREATE OR REPLACE FUNCTION TA_SP_SelectTerminalDetails(TerminalReaderId text)
+RETURNS TABLE("Terminal_Id" int, "Terminal_ReaderID" varchar) LANGUAGE plpgsql AS $$
+BEGIN
+    RETURN QUERY
+    SELECT t.Terminal_Id, t.Terminal_ReaderID FROM TA_Tbl_Terminal t
+    WHERE t.IsDeleted = false AND t.Terminal_ReaderID ILIKE '%' || COALESCE(TerminalReaderId, '') || '%'
+    ORDER BY t.Terminal_ReaderID;
+END $$;
+
+-- The terminal data sources (raw-data types); deleted ones only to SuperAdmin.
+CREATE OR REPLACE FUNCTION TA_SP_Select_TerminalDatatype(UserGroupName text)
+RETURNS TABLE("TerminalDatatype_Id" int, "FileType" varchar, "BrandId" int, "ConnectionString" varchar,
+              "IsDeleted" boolean) LANGUAGE plpgsql AS $$
+BEGIN
+    RETURN QUERY
+    SELECT d.TerminalDatatype_Id, d.FileType, d.BrandId, d.ConnectionString, d.IsDeleted
+    FROM TA_Tbl_TerminalDatatype d
+    WHERE d.IsDeleted = false OR UserGroupName = 'SuperAdmin'
+    ORDER BY d.TerminalDatatype_Id;
+END $$;
+
+------------------------------------------------------------------------------------------------
+-- M21 Punch types: the code (Value) a terminal sends for a punch type (In, Out, ShiftIn, ...).
+------------------------------------------------------------------------------------------------
+CREATE TABLE TA_Tbl_PunchType (
+    PunchType_Id serial PRIMARY KEY,
+    Terminal_Id  int NOT NULL,
+    PunchType    varchar(20) NOT NULL,
+    Value        varchar(50) NOT NULL,
+    IsDeleted    boolean NOT NULL DEFAULT false,
+    CreatedBy    int,
+    CreatedDate  timestamp DEFAULT now(),
+    ModifiedBy   int,
+    ModifiedDate timestamp
+);
+
+-- Punch types with their terminal: one or all (PunchTypeId 0); deleted ones only to SuperAdmin.
+CREATE OR REPLACE FUNCTION TA_SP_Select_PunchTypeDetailsById(PunchTypeId int, UserGroupName text)
+RETURNS TABLE("PunchType_Id" int, "Terminal_Id" int, "Terminal_ReaderID" varchar, "PunchType" varchar,
+              "Value" varchar, "IsDeleted" boolean) LANGUAGE plpgsql AS $$
+BEGIN
+    RETURN QUERY
+    SELECT p.PunchType_Id, p.Terminal_Id, t.Terminal_ReaderID, p.PunchType, p.Value, p.IsDeleted
+    FROM TA_Tbl_PunchType p LEFT JOIN TA_Tbl_Terminal t ON t.Terminal_Id = p.Terminal_Id
+    WHERE (PunchTypeId = 0 OR p.PunchType_Id = PunchTypeId)
+      AND (p.IsDeleted = false OR UserGroupName = 'SuperAdmin')
+    ORDER BY t.Terminal_ReaderID, p.PunchType;
+END $$;
+
+-- Adds (Mode 'I') or changes ('U') a punch type. Returns 1 without saving when another active
+-- punch type of the terminal has the same punch type or the same value, else 0.
+CREATE OR REPLACE FUNCTION TA_SP_Update_PunchTypeDetails(Mode text, PunchTypeId int, TerminalId int,
+    PunchType text, Value text, EmployeeId int)
+RETURNS int LANGUAGE plpgsql AS $$
+BEGIN
+    IF EXISTS (SELECT 1 FROM TA_Tbl_PunchType p
+               WHERE p.Terminal_Id = TerminalId AND p.IsDeleted = false AND p.PunchType_Id <> PunchTypeId
+                 AND (p.PunchType = TA_SP_Update_PunchTypeDetails.PunchType
+                      OR lower(p.Value) = lower(trim(TA_SP_Update_PunchTypeDetails.Value)))) THEN
+        RETURN 1;
+    END IF;
+    IF Mode = 'I' THEN
+        INSERT INTO TA_Tbl_PunchType (Terminal_Id, PunchType, Value, CreatedBy)
+        VALUES (TerminalId, TA_SP_Update_PunchTypeDetails.PunchType, trim(TA_SP_Update_PunchTypeDetails.Value), EmployeeId);
+    ELSE
+        UPDATE TA_Tbl_PunchType p SET Terminal_Id = TerminalId, PunchType = TA_SP_Update_PunchTypeDetails.PunchType,
+            Value = trim(TA_SP_Update_PunchTypeDetails.Value), ModifiedBy = EmployeeId, ModifiedDate = now()
+        WHERE p.PunchType_Id = PunchTypeId;
+    END IF;
+    RETURN 0;
+END $$;
+
+-- Number of manual punches made with this punch type on its terminal (a punch type in use is kept).
+CREATE OR REPLACE FUNCTION TA_SP_CheckPunchTypes_Delete(PunchTypeId int)
+RETURNS int LANGUAGE sql AS $$
+    SELECT count(*)::int FROM TA_Tbl_ManualEntry m JOIN TA_Tbl_PunchType p ON p.PunchType_Id = $1
+    WHERE (m.InTerminal = p.Terminal_Id AND m.InPunchType = p.PunchType)
+       OR (m.OutTerminal = p.Terminal_Id AND m.OutPunchType = p.PunchType);
+$$;
+
+-- Number of active punch types of the terminal that the deleted one would repeat.
+CREATE OR REPLACE FUNCTION TA_SP_CheckRestorePunchTypes(PunchTypeId int)
+RETURNS int LANGUAGE sql AS $$
+    SELECT count(*)::int FROM TA_Tbl_PunchType p JOIN TA_Tbl_PunchType d ON d.Terminal_Id = p.Terminal_Id
+        AND (d.PunchType = p.PunchType OR lower(d.Value) = lower(p.Value))
+    WHERE d.PunchType_Id = $1 AND p.PunchType_Id <> $1 AND p.IsDeleted = false;
+$$;
+
+-- Marks punch types deleted ('TemporaryDelete'), active again ('Restore') or removes them ('PermanentDelete').
+CREATE OR REPLACE FUNCTION TA_SP_DeletePunchTypes(Mode text, PunchTypeIds text, EmployeeId int)
+RETURNS void LANGUAGE plpgsql AS $$
+BEGIN
+    IF Mode = 'PermanentDelete' THEN
+        DELETE FROM TA_Tbl_PunchType WHERE PunchType_Id IN (SELECT TA_Fn_IdList(PunchTypeIds));
+    ELSE
+        UPDATE TA_Tbl_PunchType SET IsDeleted = (Mode = 'TemporaryDelete'), ModifiedBy = EmployeeId, ModifiedDate = now()
+        WHERE PunchType_Id IN (SELECT TA_Fn_IdList(PunchTypeIds));
+    END IF;
+END $$;
+
+------------------------------------------------------------------------------------------------
+-- Look-ups and in-use checks of the leave types.
+------------------------------------------------------------------------------------------------
+-- Active religions (Id, Name).
+CREATE OR REPLACE FUNCTION TA_SP_SelectReligion()
+RETURNS TABLE("Id" int, "Name" varchar) LANGUAGE plpgsql AS $$
+BEGIN
+    RETURN QUERY SELECT r.Id, r.Name FROM TA_Tbl_Religion r WHERE r.IsDeleted = 0 ORDER BY r.Name;
+END $$;
+
+-- Number of leave policies that give this leave type.
+CREATE OR REPLACE FUNCTION TA_SP_CheckLeaveType(LeaveTypeId int)
+RETURNS int LANGUAGE plpgsql AS $$
+BEGIN
+    RETURN (SELECT count(*) FROM TA_Tbl_LeavePolicyDetails d WHERE d.LeaveType_Id = LeaveTypeId)::int;
+END $$;
+
+-- Number of leave applications of this leave type.
+CREATE OR REPLACE FUNCTION TA_SP_CheckLeaveType_LeaveApp(LeaveTypeId int)
+RETURNS int LANGUAGE plpgsql AS $$
+BEGIN
+    RETURN (SELECT count(*) FROM TA_Tbl_LeaveApplication a WHERE a.LeaveType_Id = LeaveTypeId)::int;
+END $$;
+
+-- Number of leave policies and leave applications that use any of these leave types.
+CREATE OR REPLACE FUNCTION TA_SP_CheckPermanentDeleteLeaveTypes(LeaveTypeIds text)
+RETURNS int LANGUAGE plpgsql AS $$
+BEGIN
+    RETURN ((SELECT count(*) FROM TA_Tbl_LeavePolicyDetails d WHERE d.LeaveType_Id IN (SELECT TA_Fn_IdList(LeaveTypeIds)))
+          + (SELECT count(*) FROM TA_Tbl_LeaveApplication a WHERE a.LeaveType_Id IN (SELECT TA_Fn_IdList(LeaveTypeIds))))::int;
+END $$;
+
+------------------------------------------------------------------------------------------------
+-- M14 Leave policies: a policy and its rules per leave type.
+------------------------------------------------------------------------------------------------
+CREATE TABLE TA_Tbl_LeavePolicy (
+    LeavePolicy_Id serial PRIMARY KEY,
+    PolicyName     varchar(100) NOT NULL,
+    IsDeleted      boolean NOT NULL DEFAULT false
+);
+
+CREATE TABLE TA_Tbl_LeavePolicyDetails (
+    LeavePolicyDetails_Id serial PRIMARY KEY,
+    LeavePolicy_Id        int NOT NULL REFERENCES TA_Tbl_LeavePolicy (LeavePolicy_Id) ON DELETE CASCADE,
+    LeaveType_Id          int NOT NULL
+);
+
+-- Taking punch types over from a device database needs a link to that database, which the
+-- database server here does not have; the page gets the reason as its error.
+CREATE OR REPLACE FUNCTION TA_SP_PunchTypeSync(ConnectionString text)
+RETURNS void LANGUAGE plpgsql AS $$
+BEGIN
+    RAISE EXCEPTION 'No link to the device database is configured';
+END $$;

@@ -1,0 +1,28 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="TA_UI_MasterLeaveTypeAdd.aspx.cs" Inherits="Master_TA_UI_MasterLeaveTypeAdd" MasterPageFile="~/App_Master/TimeCheck.master" %>
+<%@ Register Assembly="DevExpress.Web" Namespace="DevExpress.Web" TagPrefix="dx" %>
+<%@ Register Assembly="AjaxControlToolkit" Namespace="AjaxControlToolkit" TagPrefix="ajax" %>
+<asp:Content ID="Content1" ContentPlaceHolderID="BodyContentPH" runat="server">
+    <asp:SiteMapPath ID="site" runat="server" />
+    <asp:TextBox ID="txt_LeaveType" runat="server" />
+    <asp:Button ID="btn_save" runat="server" OnClick="btn_save_Click" />
+    <asp:RadioButtonList ID="rbtnCountFactor" runat="server"></asp:RadioButtonList>
+    <asp:TextBox ID="txt_LeaveDesc" runat="server" />
+    <asp:DropDownList ID="ddlEmpCatagory" runat="server" OnDataBound="ddlEmpCatagory_DataBound"></asp:DropDownList>
+    <asp:DropDownList ID="ddlEmpType" runat="server" OnDataBound="ddlEmpType_DataBound"></asp:DropDownList>
+    <asp:DropDownList ID="ddlGender" runat="server"></asp:DropDownList>
+    <asp:DropDownList ID="ddlReligion" runat="server" OnDataBound="ddlReligion_DataBound"></asp:DropDownList>
+    <asp:CheckBox ID="chkboxProrating" runat="server" />
+    <asp:CheckBox ID="chkboxDocProof" runat="server" />
+    <asp:Label ID="lbl_Header" runat="server" />
+    <asp:Label ID="lbl_LeaveType" runat="server" />
+    <asp:Label ID="lbl_Des" runat="server" />
+    <asp:Label ID="lbl_Man" runat="server" />
+    <asp:RequiredFieldValidator ID="Req_LeaveType" runat="server" ControlToValidate="txt_LeaveType" Display="None" />
+    <asp:RequiredFieldValidator ID="RequiredFieldValidator1" runat="server" ControlToValidate="TODO" Display="None" />
+    <asp:Button ID="btn_cancel" runat="server" OnClick="btn_cancel_Click" />
+    <asp:Label ID="lblCountFactor" runat="server" />
+    <asp:Label ID="lblGender" runat="server" />
+    <asp:Label ID="lblReligion" runat="server" />
+    <asp:Label ID="lblEmpCategory" runat="server" />
+    <asp:Label ID="lblEmpType" runat="server" />
+</asp:Content>

@@ -1,0 +1,22 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="TA_UI_MasterLeaveTypeList.aspx.cs" Inherits="Master_TA_UI_MasterLeaveTypeList" MasterPageFile="~/App_Master/TimeCheck.master" %>
+<%@ Register Assembly="DevExpress.Web" Namespace="DevExpress.Web" TagPrefix="dx" %>
+<%@ Register Assembly="AjaxControlToolkit" Namespace="AjaxControlToolkit" TagPrefix="ajax" %>
+<asp:Content ID="Content1" ContentPlaceHolderID="BodyContentPH" runat="server">
+    <asp:Label ID="lbl_LeaveType" runat="server" />
+    <asp:SiteMapPath ID="site" runat="server" />
+    <asp:Label ID="lblDataView" runat="server" />
+    <iframe id="iframePopup" runat="server"></iframe>
+    <asp:HiddenField ID="hdnSelectRow" runat="server" />
+    <asp:HiddenField ID="hdnGetAllid" runat="server" />
+    <dx:ASPxGridView ID="GridView1" runat="server" DataSourceID="ObjectDataSource1" KeyFieldName="TODO" OnHtmlRowCreated="GridView1_HtmlRowCreated">
+        <Columns>
+        </Columns>
+    </dx:ASPxGridView>
+    <asp:LinkButton ID="btn_add" runat="server" OnClick="btn_add_Click" />
+    <asp:Button ID="btn_Delete" runat="server" OnClick="btn_Delete_Click" />
+    <asp:LinkButton ID="btn_Restore" runat="server" OnClick="btn_Restore_Click" />
+    <asp:HiddenField ID="hdnDeletedData" runat="server" />
+    <asp:LinkButton ID="btn_PermanentDelete" runat="server" OnClick="btn_PermanentDelete_Click" />
+    <asp:LinkButton ID="btn_Cancel" runat="server" OnClick="btn_Cancel_Click" />
+    <asp:ObjectDataSource ID="ObjectDataSource1" runat="server" TypeName="TODO" SelectMethod="TODO" />
+</asp:Content>

@@ -1,0 +1,19 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="TA_UI_Master_AttandanceCodeAdd.aspx.cs" Inherits="Masters_TA_UI_Master_AttandanceCodeAdd" MasterPageFile="~/App_Master/TimeCheck.master" %>
+<%@ Register Assembly="DevExpress.Web" Namespace="DevExpress.Web" TagPrefix="dx" %>
+<%@ Register Assembly="AjaxControlToolkit" Namespace="AjaxControlToolkit" TagPrefix="ajax" %>
+<asp:Content ID="Content1" ContentPlaceHolderID="BodyContentPH" runat="server">
+    <asp:SiteMapPath ID="site" runat="server" />
+    <asp:DropDownList ID="ddlCompany" runat="server"></asp:DropDownList>
+    <asp:Button ID="btn_add" runat="server" OnClick="btn_add_Click" />
+    <asp:TextBox ID="txt_AttandanceCode" runat="server" />
+    <asp:DropDownList ID="ddlAttandance" runat="server"></asp:DropDownList>
+    <asp:Label ID="lbl_Attandance" runat="server" />
+    <asp:Label ID="lbl_AttandanceCode" runat="server" />
+    <asp:Label ID="lbl_IndicatesMandatoryFields" runat="server" />
+    <asp:Label ID="lbl_Header" runat="server" />
+    <asp:Button ID="btn_Cancel" runat="server" OnClick="btn_Cancel_Click" />
+    <asp:Label ID="lblCompany" runat="server" />
+    <asp:RequiredFieldValidator ID="RequiredFieldValidator2" runat="server" ControlToValidate="TODO" Display="None" />
+    <asp:RequiredFieldValidator ID="RequiredFieldValidator1" runat="server" ControlToValidate="TODO" Display="None" />
+    <asp:RequiredFieldValidator ID="RequiredFieldValidator3" runat="server" ControlToValidate="TODO" Display="None" />
+</asp:Content>

@@ -1,0 +1,24 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="TA_UI_Master_EntranceModify.aspx.cs" Inherits="Masters_TA_UI_Master_EntranceModify" MasterPageFile="~/App_Master/TimeCheck.master" %>
+<%@ Register Assembly="DevExpress.Web" Namespace="DevExpress.Web" TagPrefix="dx" %>
+<%@ Register Assembly="AjaxControlToolkit" Namespace="AjaxControlToolkit" TagPrefix="ajax" %>
+<asp:Content ID="Content1" ContentPlaceHolderID="BodyContentPH" runat="server">
+    <asp:SiteMapPath ID="site" runat="server" />
+    <asp:DropDownList ID="ddl_NoOfINTerminals" runat="server"></asp:DropDownList>
+    <asp:DropDownList ID="ddl_NoOfOUTTerminals" runat="server"></asp:DropDownList>
+    <asp:TextBox ID="txt_EntranceName" runat="server" />
+    <asp:TextBox ID="txt_EntranceDescription" runat="server" />
+    <asp:Table ID="Table1" runat="server" />
+    <asp:Table ID="Table2" runat="server" />
+    <asp:Label ID="lbl_EntranceName" runat="server" />
+    <asp:Label ID="lbl_EntranceDescription" runat="server" />
+    <asp:Label ID="lbl_NoOfINTerminals" runat="server" />
+    <asp:Label ID="lbl_NoOfOUTTerminals" runat="server" />
+    <asp:Label ID="lbl_IndicatesMandatoryFields" runat="server" />
+    <asp:RequiredFieldValidator ID="RequiredFieldValidator1" runat="server" ControlToValidate="TODO" Display="None" />
+    <asp:RequiredFieldValidator ID="rfvNoOfINTerminals" runat="server" ControlToValidate="ddl_NoOfINTerminals" Display="None" InitialValue="0" />
+    <asp:RequiredFieldValidator ID="rfvNoOfOUTTerminals" runat="server" ControlToValidate="ddl_NoOfOUTTerminals" Display="None" InitialValue="0" />
+    <asp:Label ID="lbl_EntranceMaster" runat="server" />
+    <asp:Button ID="btn_save" runat="server" OnClick="btn_save_Click" />
+    <asp:Button ID="btn_cancel" runat="server" OnClick="btn_cancel_Click" />
+    <asp:Label ID="lblImportNote" runat="server" />
+</asp:Content>

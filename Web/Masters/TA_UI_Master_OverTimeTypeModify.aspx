@@ -1,0 +1,20 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="TA_UI_Master_OverTimeTypeModify.aspx.cs" Inherits="Masters_TA_UI_Master_OverTimeTypeModify" MasterPageFile="~/App_Master/TimeCheck.master" %>
+<%@ Register Assembly="DevExpress.Web" Namespace="DevExpress.Web" TagPrefix="dx" %>
+<%@ Register Assembly="AjaxControlToolkit" Namespace="AjaxControlToolkit" TagPrefix="ajax" %>
+<asp:Content ID="Content1" ContentPlaceHolderID="BodyContentPH" runat="server">
+    <asp:Label ID="lbl_Header" runat="server" />
+    <asp:SiteMapPath ID="site" runat="server" />
+    <asp:Label ID="lbl_IndicatesMandatoryFields" runat="server" />
+    <asp:Label ID="lblCompany" runat="server" />
+    <asp:DropDownList ID="ddlCompany" runat="server"></asp:DropDownList>
+    <asp:RequiredFieldValidator ID="RequiredFieldValidator2" runat="server" ControlToValidate="TODO" Display="None" />
+    <asp:Label ID="lbl_OtCat" runat="server" />
+    <asp:DropDownList ID="ddlOt" runat="server"></asp:DropDownList>
+    <asp:RequiredFieldValidator ID="RequiredFieldValidator1" runat="server" ControlToValidate="TODO" Display="None" />
+    <asp:Label ID="lbl_OverTimeType" runat="server" />
+    <asp:TextBox ID="txt_OverTimeType" runat="server" />
+    <asp:RequiredFieldValidator ID="RequiredFieldValidator3" runat="server" ControlToValidate="TODO" Display="None" />
+    <asp:LinkButton ID="btn_add" runat="server" OnClick="btn_add_Click" />
+    <asp:LinkButton ID="btn_Cancel" runat="server" OnClick="btn_Cancel_Click" />
+    <asp:ValidationSummary ID="ValidationSummary1" runat="server" ShowMessageBox="true" ShowSummary="false" />
+</asp:Content>

@@ -1,0 +1,25 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="TA_UI_Master_PunchTypes_List.aspx.cs" Inherits="Master_TA_UI_Master_PunchTypes_List" MasterPageFile="~/App_Master/TimeCheck.master" %>
+<%@ Register Assembly="DevExpress.Web" Namespace="DevExpress.Web" TagPrefix="dx" %>
+<%@ Register Assembly="AjaxControlToolkit" Namespace="AjaxControlToolkit" TagPrefix="ajax" %>
+<asp:Content ID="Content1" ContentPlaceHolderID="BodyContentPH" runat="server">
+    <asp:Label ID="lbl_Header" runat="server" />
+    <asp:SiteMapPath ID="site" runat="server" />
+    <asp:HiddenField ID="hdnSelectRow" runat="server" />
+    <asp:HiddenField ID="hdnGetAllid" runat="server" />
+    <dx:ASPxGridView ID="grv_InOut" runat="server" DataSourceID="ObjectDataSource1" KeyFieldName="TODO" OnHtmlRowCreated="grv_InOut_HtmlRowCreated">
+        <Columns>
+        </Columns>
+    </dx:ASPxGridView>
+    <dx:ASPxGridViewExporter ID="ASPxGridViewExporter1" runat="server" GridViewID="TODO" />
+    <asp:Label ID="lblDataView" runat="server" />
+    <iframe id="iframePopup" runat="server"></iframe>
+    <asp:LinkButton ID="btn_add" runat="server" OnClick="btn_add_Click" />
+    <asp:LinkButton ID="btnsync" runat="server" OnClick="btnsync_Click" />
+    <asp:LinkButton ID="btn_Delete" runat="server" OnClick="btn_Delete_Click" />
+    <asp:LinkButton ID="btn_Restore" runat="server" OnClick="btn_Restore_Click" />
+    <asp:HiddenField ID="hdnDeletedData" runat="server" />
+    <asp:LinkButton ID="btn_PermanentDelete" runat="server" OnClick="btn_PermanentDelete_Click" />
+    <asp:LinkButton ID="lnktbnexcel" runat="server" OnClick="lnktbnexcel_Click" />
+    <asp:LinkButton ID="lnkbtnpdf" runat="server" />
+    <asp:ObjectDataSource ID="ObjectDataSource1" runat="server" TypeName="TODO" SelectMethod="TODO" />
+</asp:Content>
