@@ -5,12 +5,12 @@
     <asp:SiteMapPath ID="site" runat="server" />
     <asp:TextBox ID="txt_LeaveType" runat="server" />
     <asp:Button ID="btn_save" runat="server" OnClick="btn_save_Click" />
-    <asp:RadioButtonList ID="rbtnCountFactor" runat="server"></asp:RadioButtonList>
+    <asp:RadioButtonList ID="rbtnCountFactor" runat="server" RepeatDirection="Horizontal"><asp:ListItem Value="1">Yes</asp:ListItem><asp:ListItem Value="0" Selected="True">No</asp:ListItem></asp:RadioButtonList>
     <asp:TextBox ID="txt_LeaveDesc" runat="server" />
-    <asp:DropDownList ID="ddlEmpCatagory" runat="server" OnDataBound="ddlEmpCatagory_DataBound"></asp:DropDownList>
-    <asp:DropDownList ID="ddlEmpType" runat="server" OnDataBound="ddlEmpType_DataBound"></asp:DropDownList>
-    <asp:DropDownList ID="ddlGender" runat="server"></asp:DropDownList>
-    <asp:DropDownList ID="ddlReligion" runat="server" OnDataBound="ddlReligion_DataBound"></asp:DropDownList>
+    <asp:DropDownList ID="ddlEmpCatagory" runat="server" AppendDataBoundItems="true" OnDataBound="ddlEmpCatagory_DataBound"><asp:ListItem Value="0">All</asp:ListItem></asp:DropDownList>
+    <asp:DropDownList ID="ddlEmpType" runat="server" AppendDataBoundItems="true" OnDataBound="ddlEmpType_DataBound"><asp:ListItem Value="0">All</asp:ListItem></asp:DropDownList>
+    <asp:DropDownList ID="ddlGender" runat="server"><asp:ListItem Value="All">All</asp:ListItem><asp:ListItem Value="Male">Male</asp:ListItem><asp:ListItem Value="Female">Female</asp:ListItem></asp:DropDownList>
+    <asp:DropDownList ID="ddlReligion" runat="server" AppendDataBoundItems="true" OnDataBound="ddlReligion_DataBound"><asp:ListItem Value="0">All</asp:ListItem></asp:DropDownList>
     <asp:CheckBox ID="chkboxProrating" runat="server" />
     <asp:CheckBox ID="chkboxDocProof" runat="server" />
     <asp:Label ID="lbl_Header" runat="server" />
@@ -18,7 +18,7 @@
     <asp:Label ID="lbl_Des" runat="server" />
     <asp:Label ID="lbl_Man" runat="server" />
     <asp:RequiredFieldValidator ID="Req_LeaveType" runat="server" ControlToValidate="txt_LeaveType" Display="None" />
-    <asp:RequiredFieldValidator ID="RequiredFieldValidator1" runat="server" ControlToValidate="TODO" Display="None" />
+    <asp:RequiredFieldValidator ID="RequiredFieldValidator1" runat="server" ControlToValidate="txt_LeaveDesc" Display="None" />
     <asp:Button ID="btn_cancel" runat="server" OnClick="btn_cancel_Click" />
     <asp:Label ID="lblCountFactor" runat="server" />
     <asp:Label ID="lblGender" runat="server" />

@@ -15,18 +15,18 @@
     <asp:RequiredFieldValidator ID="Req_LeaveType" runat="server" ControlToValidate="txt_LeaveType" Display="None" />
     <asp:Label ID="lbl_Des" runat="server" />
     <asp:TextBox ID="txt_LeaveDesc" runat="server" />
-    <asp:RequiredFieldValidator ID="RequiredFieldValidator1" runat="server" ControlToValidate="TODO" Display="None" />
+    <asp:RequiredFieldValidator ID="RequiredFieldValidator1" runat="server" ControlToValidate="txt_LeaveDesc" Display="None" />
     <asp:Label ID="lblCountFactor" runat="server" />
-    <asp:RadioButtonList ID="rbtnCountFactor" runat="server"></asp:RadioButtonList>
+    <asp:RadioButtonList ID="rbtnCountFactor" runat="server" RepeatDirection="Horizontal"><asp:ListItem Value="1">Yes</asp:ListItem><asp:ListItem Value="0" Selected="True">No</asp:ListItem></asp:RadioButtonList>
     <div id="trCountFactor" runat="server"></div>
     <asp:Label ID="lblEmpCategory" runat="server" />
-    <asp:DropDownList ID="ddlEmpCatagory" runat="server" OnDataBound="ddlEmpCatagory_DataBound"></asp:DropDownList>
+    <asp:DropDownList ID="ddlEmpCatagory" runat="server" AppendDataBoundItems="true" OnDataBound="ddlEmpCatagory_DataBound"><asp:ListItem Value="0">All</asp:ListItem></asp:DropDownList>
     <asp:Label ID="lblEmpType" runat="server" />
-    <asp:DropDownList ID="ddlEmpType" runat="server" OnDataBound="ddlEmpType_DataBound"></asp:DropDownList>
+    <asp:DropDownList ID="ddlEmpType" runat="server" AppendDataBoundItems="true" OnDataBound="ddlEmpType_DataBound"><asp:ListItem Value="0">All</asp:ListItem></asp:DropDownList>
     <asp:Label ID="lblGender" runat="server" />
-    <asp:DropDownList ID="ddlGender" runat="server"></asp:DropDownList>
+    <asp:DropDownList ID="ddlGender" runat="server"><asp:ListItem Value="All">All</asp:ListItem><asp:ListItem Value="Male">Male</asp:ListItem><asp:ListItem Value="Female">Female</asp:ListItem></asp:DropDownList>
     <asp:Label ID="lblReligion" runat="server" />
-    <asp:DropDownList ID="ddlReligion" runat="server" OnDataBound="ddlReligion_DataBound"></asp:DropDownList>
+    <asp:DropDownList ID="ddlReligion" runat="server" AppendDataBoundItems="true" OnDataBound="ddlReligion_DataBound"><asp:ListItem Value="0">All</asp:ListItem></asp:DropDownList>
     <asp:CheckBox ID="chkboxProrating" runat="server" />
     <asp:CheckBox ID="chkboxDocProof" runat="server" />
     <asp:ValidationSummary ID="ValidationSummary1" runat="server" ShowMessageBox="true" ShowSummary="false" />

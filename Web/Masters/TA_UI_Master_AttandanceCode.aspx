@@ -2,8 +2,26 @@
 <%@ Register Assembly="DevExpress.Web" Namespace="DevExpress.Web" TagPrefix="dx" %>
 <%@ Register Assembly="AjaxControlToolkit" Namespace="AjaxControlToolkit" TagPrefix="ajax" %>
 <asp:Content ID="Content1" ContentPlaceHolderID="BodyContentPH" runat="server">
-    <dx:ASPxGridView ID="gv" runat="server" DataSourceID="ObjectDataSource1" KeyFieldName="TODO" OnHtmlRowCreated="gv_HtmlRowCreated">
+    <dx:ASPxGridView ID="gv" runat="server" DataSourceID="ObjectDataSource1" KeyFieldName="AttandanceID" OnHtmlRowCreated="gv_HtmlRowCreated">
         <Columns>
+            <dx:GridViewDataTextColumn Caption="">
+                <DataItemTemplate><input type="checkbox" id="chkSelect" runat="server" value='<%# Eval("AttandanceID") %>' /></DataItemTemplate>
+            </dx:GridViewDataTextColumn>
+            <dx:GridViewDataTextColumn Caption="#" FieldName="AttandanceID" />
+            <dx:GridViewDataTextColumn Caption="" FieldName="AttandanceCode" />
+            <dx:GridViewDataTextColumn Caption="">
+                <DataItemTemplate><asp:Label ID="lblAttandanceValue" runat="server" Text='<%# Eval("AttandanceValue") %>' /></DataItemTemplate>
+            </dx:GridViewDataTextColumn>
+            <dx:GridViewDataTextColumn Caption="" FieldName="CompanyName" />
+            <dx:GridViewDataTextColumn Caption="">
+                <DataItemTemplate><asp:LinkButton ID="EditLinkButton" runat="server" CommandName='<%# Eval("AttandanceID") %>' OnClick="EditLinkButton_Click">Modify</asp:LinkButton></DataItemTemplate>
+            </dx:GridViewDataTextColumn>
+            <dx:GridViewDataTextColumn Caption="">
+                <DataItemTemplate><asp:LinkButton ID="btnDelete" runat="server" CommandName='<%# Eval("AttandanceID") %>' OnClick="btn_delete_Click_1">Delete</asp:LinkButton></DataItemTemplate>
+            </dx:GridViewDataTextColumn>
+            <dx:GridViewDataTextColumn Caption="">
+                <DataItemTemplate><asp:Label ID="lblIsDeleted" runat="server" Text='<%# Eval("IsDeleted") %>' /></DataItemTemplate>
+            </dx:GridViewDataTextColumn>
         </Columns>
     </dx:ASPxGridView>
     <asp:SiteMapPath ID="site" runat="server" />
@@ -15,5 +33,13 @@
     <asp:Button ID="btn_Delete" runat="server" OnClick="btn_Delete_Click" />
     <asp:Button ID="btn_Cancel" runat="server" OnClick="btn_Cancel_Click" />
     <asp:HiddenField ID="hdnDeletedData" runat="server" />
-    <asp:ObjectDataSource ID="ObjectDataSource1" runat="server" TypeName="TODO" SelectMethod="TODO" />
+    <asp:ObjectDataSource ID="ObjectDataSource1" runat="server" TypeName="AttandanceCodeEventData" SelectMethod="SelectAttandanceByID">
+        <SelectParameters>
+            <asp:Parameter Name="attandanceId" Type="Int32" DefaultValue="0" />
+            <asp:Parameter Name="isDeleted" Type="String" DefaultValue="No" />
+            <asp:Parameter Name="attandanceCode" Type="String" DefaultValue="" />
+            <asp:Parameter Name="attandance" Type="String" DefaultValue="" />
+            <asp:Parameter Name="companyId" Type="Int32" DefaultValue="0" />
+        </SelectParameters>
+    </asp:ObjectDataSource>
 </asp:Content>

@@ -2,8 +2,26 @@
 <%@ Register Assembly="DevExpress.Web" Namespace="DevExpress.Web" TagPrefix="dx" %>
 <%@ Register Assembly="AjaxControlToolkit" Namespace="AjaxControlToolkit" TagPrefix="ajax" %>
 <asp:Content ID="Content1" ContentPlaceHolderID="BodyContentPH" runat="server">
-    <dx:ASPxGridView ID="grv_Entrance" runat="server" DataSourceID="ObjectDataSource1" KeyFieldName="TODO" OnHtmlRowCreated="grv_Entrance_HtmlRowCreated">
+    <dx:ASPxGridView ID="grv_Entrance" runat="server" DataSourceID="ObjectDataSource1" KeyFieldName="Entrance_Id" OnHtmlRowCreated="grv_Entrance_HtmlRowCreated">
         <Columns>
+            <dx:GridViewDataTextColumn Caption="">
+                <DataItemTemplate><input type="checkbox" id="chkSelect" runat="server" value='<%# Eval("Entrance_Id") %>' /></DataItemTemplate>
+            </dx:GridViewDataTextColumn>
+            <dx:GridViewDataTextColumn Caption="#" FieldName="Entrance_Id" />
+            <dx:GridViewDataTextColumn Caption="" FieldName="Entrance_Name" />
+            <dx:GridViewDataTextColumn Caption="" FieldName="Name" />
+            <dx:GridViewDataTextColumn Caption="">
+                <DataItemTemplate><a href='TA_UI_Master_EntranceView.aspx?Entrance_Id=<%# Eval("Entrance_Id") %>'>View</a></DataItemTemplate>
+            </dx:GridViewDataTextColumn>
+            <dx:GridViewDataTextColumn Caption="">
+                <DataItemTemplate><asp:LinkButton ID="EditLinkButton" runat="server" CommandName='<%# Eval("Entrance_Id") %>' OnClick="EditLinkButton_Click">Modify</asp:LinkButton></DataItemTemplate>
+            </dx:GridViewDataTextColumn>
+            <dx:GridViewDataTextColumn Caption="">
+                <DataItemTemplate><asp:LinkButton ID="btnDelete" runat="server" CommandName='<%# Eval("Entrance_Id") %>' OnClick="btn_delete_Click_1">Delete</asp:LinkButton></DataItemTemplate>
+            </dx:GridViewDataTextColumn>
+            <dx:GridViewDataTextColumn Caption="">
+                <DataItemTemplate><asp:Label ID="lblIsDeleted" runat="server" Text='<%# Eval("IsDeleted") %>' /></DataItemTemplate>
+            </dx:GridViewDataTextColumn>
         </Columns>
     </dx:ASPxGridView>
     <asp:SiteMapPath ID="site" runat="server" />
@@ -15,5 +33,10 @@
     <asp:Button ID="btn_Delete" runat="server" OnClick="btn_Delete_Click" />
     <asp:Label ID="lblDataview" runat="server" />
     <asp:HiddenField ID="hdnDeletedData" runat="server" />
-    <asp:ObjectDataSource ID="ObjectDataSource1" runat="server" TypeName="TODO" SelectMethod="TODO" />
+    <asp:ObjectDataSource ID="ObjectDataSource1" runat="server" TypeName="EntranceEventData" SelectMethod="SelectEntranceDetailsByID">
+        <SelectParameters>
+            <asp:Parameter Name="entranceId" Type="Int32" DefaultValue="0" />
+            <asp:SessionParameter Name="userGroupName" SessionField="UserGroupName" Type="String" />
+        </SelectParameters>
+    </asp:ObjectDataSource>
 </asp:Content>

@@ -6,11 +6,32 @@
     <asp:SiteMapPath ID="site" runat="server" />
     <asp:HiddenField ID="hdnSelectRow" runat="server" />
     <asp:HiddenField ID="hdnGetAllid" runat="server" />
-    <dx:ASPxGridView ID="grv_InOut" runat="server" DataSourceID="ObjectDataSource1" KeyFieldName="TODO" OnHtmlRowCreated="grv_InOut_HtmlRowCreated">
+    <dx:ASPxGridView ID="grv_InOut" runat="server" DataSourceID="ObjectDataSource1" KeyFieldName="PunchType_Id" OnHtmlRowCreated="grv_InOut_HtmlRowCreated">
         <Columns>
+            <dx:GridViewDataTextColumn Caption="#" FieldName="PunchType_Id" />
+            <dx:GridViewDataTextColumn Caption="">
+                <DataItemTemplate><input type="checkbox" id="chkSelect" runat="server" value='<%# Eval("PunchType_Id") %>' /></DataItemTemplate>
+            </dx:GridViewDataTextColumn>
+            <dx:GridViewDataTextColumn Caption="" FieldName="Terminal_ReaderID" />
+            <dx:GridViewDataTextColumn Caption="">
+                <DataItemTemplate><asp:Label ID="lblPunchType" runat="server" Text='<%# Eval("PunchType") %>' /></DataItemTemplate>
+            </dx:GridViewDataTextColumn>
+            <dx:GridViewDataTextColumn Caption="" FieldName="Value" />
+            <dx:GridViewDataTextColumn Caption="">
+                <DataItemTemplate><a href='TA_UI_Master_PunchTypes_View.aspx?PunchType_Id=<%# Eval("PunchType_Id") %>'>View</a></DataItemTemplate>
+            </dx:GridViewDataTextColumn>
+            <dx:GridViewDataTextColumn Caption="">
+                <DataItemTemplate><asp:LinkButton ID="EditLinkButton" runat="server" CommandName='<%# Eval("PunchType_Id") %>' OnClick="EditLinkButton_Click">Modify</asp:LinkButton></DataItemTemplate>
+            </dx:GridViewDataTextColumn>
+            <dx:GridViewDataTextColumn Caption="">
+                <DataItemTemplate><asp:LinkButton ID="btnDelete" runat="server" CommandName='<%# Eval("PunchType_Id") %>' OnClick="btn_delete_Click">Delete</asp:LinkButton></DataItemTemplate>
+            </dx:GridViewDataTextColumn>
+            <dx:GridViewDataTextColumn Caption="">
+                <DataItemTemplate><asp:Label ID="lblIsDeleted" runat="server" Text='<%# Eval("IsDeleted") %>' /></DataItemTemplate>
+            </dx:GridViewDataTextColumn>
         </Columns>
     </dx:ASPxGridView>
-    <dx:ASPxGridViewExporter ID="ASPxGridViewExporter1" runat="server" GridViewID="TODO" />
+    <dx:ASPxGridViewExporter ID="ASPxGridViewExporter1" runat="server" GridViewID="grv_InOut" />
     <asp:Label ID="lblDataView" runat="server" />
     <iframe id="iframePopup" runat="server"></iframe>
     <asp:LinkButton ID="btn_add" runat="server" OnClick="btn_add_Click" />
@@ -19,7 +40,12 @@
     <asp:LinkButton ID="btn_Restore" runat="server" OnClick="btn_Restore_Click" />
     <asp:HiddenField ID="hdnDeletedData" runat="server" />
     <asp:LinkButton ID="btn_PermanentDelete" runat="server" OnClick="btn_PermanentDelete_Click" />
-    <asp:LinkButton ID="lnktbnexcel" runat="server" OnClick="lnktbnexcel_Click" />
-    <asp:LinkButton ID="lnkbtnpdf" runat="server" />
-    <asp:ObjectDataSource ID="ObjectDataSource1" runat="server" TypeName="TODO" SelectMethod="TODO" />
+    <asp:LinkButton ID="lnktbnexcel" runat="server" CommandName="excel" OnClick="lnktbnexcel_Click" />
+    <asp:LinkButton ID="lnkbtnpdf" runat="server" CommandName="pdf" OnClick="lnktbnexcel_Click" />
+    <asp:ObjectDataSource ID="ObjectDataSource1" runat="server" TypeName="PunchTypesEventdata" SelectMethod="Select_PunchTypeDetailsById">
+        <SelectParameters>
+            <asp:Parameter Name="punchTypeId" Type="Int32" DefaultValue="0" />
+            <asp:SessionParameter Name="userGroupName" SessionField="UserGroupName" Type="String" />
+        </SelectParameters>
+    </asp:ObjectDataSource>
 </asp:Content>

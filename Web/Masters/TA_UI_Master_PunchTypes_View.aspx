@@ -28,7 +28,7 @@
     <asp:LinkButton ID="btn_PermanentDelete" runat="server" OnClick="btn_PermanentDelete_Click" />
     <asp:LinkButton ID="btn_cancel" runat="server" OnClick="btn_cancel_Click" />
     <asp:Label ID="lbl_Header" runat="server" />
-    <asp:ObjectDataSource ID="ObjectDataSource1" runat="server" TypeName="TODO" SelectMethod="TODO" />
+    <asp:ObjectDataSource ID="ObjectDataSource1" runat="server" />
 </form>
 </body>
 </html>
