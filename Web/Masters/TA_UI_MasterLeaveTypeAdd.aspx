@@ -1,6 +1,4 @@
 <%@ Page Language="C#" AutoEventWireup="true" CodeBehind="TA_UI_MasterLeaveTypeAdd.aspx.cs" Inherits="Master_TA_UI_MasterLeaveTypeAdd" MasterPageFile="~/App_Master/TimeCheck.master" %>
-<%@ Register Assembly="DevExpress.Web" Namespace="DevExpress.Web" TagPrefix="dx" %>
-<%@ Register Assembly="AjaxControlToolkit" Namespace="AjaxControlToolkit" TagPrefix="ajax" %>
 <asp:Content ID="Content1" ContentPlaceHolderID="BodyContentPH" runat="server">
     <asp:SiteMapPath ID="site" runat="server" />
     <asp:TextBox ID="txt_LeaveType" runat="server" />

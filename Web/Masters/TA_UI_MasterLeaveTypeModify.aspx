@@ -1,6 +1,4 @@
 <%@ Page Language="C#" AutoEventWireup="true" CodeBehind="TA_UI_MasterLeaveTypeModify.aspx.cs" Inherits="Master_TA_UI_MasterLeaveTypeModify" MasterPageFile="~/App_Master/TimeCheck.master" %>
-<%@ Register Assembly="DevExpress.Web" Namespace="DevExpress.Web" TagPrefix="dx" %>
-<%@ Register Assembly="AjaxControlToolkit" Namespace="AjaxControlToolkit" TagPrefix="ajax" %>
 <asp:Content ID="Content1" ContentPlaceHolderID="BodyContentPH" runat="server">
     <asp:Label ID="lbl_HeaderLeaveType" runat="server" />
     <asp:SiteMapPath ID="site" runat="server" />
@@ -8,7 +6,7 @@
     <asp:Panel ID="pnlLoading" runat="server" />
     <asp:Panel ID="pnlProgress" runat="server" />
     <asp:HiddenField ID="hdnProgress" runat="server" />
-    <ajax:ModalPopupExtender ID="popupProgress" runat="server" TargetControlID="hdnProgress" PopupControlID="pnlProgress" />
+    <ajaxToolkit:ModalPopupExtender ID="popupProgress" runat="server" TargetControlID="hdnProgress" PopupControlID="pnlProgress" />
     <asp:Label ID="lbl_Man" runat="server" />
     <asp:Label ID="lbl_LeaveType" runat="server" />
     <asp:TextBox ID="txt_LeaveType" runat="server" />

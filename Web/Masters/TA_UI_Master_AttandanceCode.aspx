@@ -1,6 +1,4 @@
 <%@ Page Language="C#" AutoEventWireup="true" CodeBehind="TA_UI_Master_AttandanceCode.aspx.cs" Inherits="Masters_TA_UI_Master_AttandanceCode" MasterPageFile="~/App_Master/TimeCheck.master" %>
-<%@ Register Assembly="DevExpress.Web" Namespace="DevExpress.Web" TagPrefix="dx" %>
-<%@ Register Assembly="AjaxControlToolkit" Namespace="AjaxControlToolkit" TagPrefix="ajax" %>
 <asp:Content ID="Content1" ContentPlaceHolderID="BodyContentPH" runat="server">
     <dx:ASPxGridView ID="gv" runat="server" DataSourceID="ObjectDataSource1" KeyFieldName="AttandanceID" OnHtmlRowCreated="gv_HtmlRowCreated">
         <Columns>

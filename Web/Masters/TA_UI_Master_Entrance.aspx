@@ -1,6 +1,4 @@
 <%@ Page Language="C#" AutoEventWireup="true" CodeBehind="TA_UI_Master_Entrance.aspx.cs" Inherits="Masters_TA_UI_Master_Entrance" MasterPageFile="~/App_Master/TimeCheck.master" %>
-<%@ Register Assembly="DevExpress.Web" Namespace="DevExpress.Web" TagPrefix="dx" %>
-<%@ Register Assembly="AjaxControlToolkit" Namespace="AjaxControlToolkit" TagPrefix="ajax" %>
 <asp:Content ID="Content1" ContentPlaceHolderID="BodyContentPH" runat="server">
     <dx:ASPxGridView ID="grv_Entrance" runat="server" DataSourceID="ObjectDataSource1" KeyFieldName="Entrance_Id" OnHtmlRowCreated="grv_Entrance_HtmlRowCreated">
         <Columns>

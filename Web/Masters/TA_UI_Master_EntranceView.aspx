@@ -1,6 +1,4 @@
 <%@ Page Language="C#" AutoEventWireup="true" CodeBehind="TA_UI_Master_EntranceView.aspx.cs" Inherits="Masters_TA_UI_Master_EntranceView" %>
-<%@ Register Assembly="DevExpress.Web" Namespace="DevExpress.Web" TagPrefix="dx" %>
-<%@ Register Assembly="AjaxControlToolkit" Namespace="AjaxControlToolkit" TagPrefix="ajax" %>
 <!DOCTYPE html>
 <html id="htmlEntrance" runat="server">
 <head id="Head1" runat="server">

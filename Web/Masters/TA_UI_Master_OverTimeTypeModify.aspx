@@ -1,6 +1,4 @@
 <%@ Page Language="C#" AutoEventWireup="true" CodeBehind="TA_UI_Master_OverTimeTypeModify.aspx.cs" Inherits="Masters_TA_UI_Master_OverTimeTypeModify" MasterPageFile="~/App_Master/TimeCheck.master" %>
-<%@ Register Assembly="DevExpress.Web" Namespace="DevExpress.Web" TagPrefix="dx" %>
-<%@ Register Assembly="AjaxControlToolkit" Namespace="AjaxControlToolkit" TagPrefix="ajax" %>
 <asp:Content ID="Content1" ContentPlaceHolderID="BodyContentPH" runat="server">
     <asp:Label ID="lbl_Header" runat="server" />
     <asp:SiteMapPath ID="site" runat="server" />

@@ -1,6 +1,4 @@
 <%@ Page Language="C#" AutoEventWireup="true" CodeBehind="TA_UI_Master_PunchTypes_Modify.aspx.cs" Inherits="Master_TA_UI_Master_PunchTypes_Modify" MasterPageFile="~/App_Master/TimeCheck.master" %>
-<%@ Register Assembly="DevExpress.Web" Namespace="DevExpress.Web" TagPrefix="dx" %>
-<%@ Register Assembly="AjaxControlToolkit" Namespace="AjaxControlToolkit" TagPrefix="ajax" %>
 <asp:Content ID="Content1" ContentPlaceHolderID="BodyContentPH" runat="server">
     <asp:Label ID="lbl_Header" runat="server" />
     <asp:SiteMapPath ID="site" runat="server" />
@@ -8,7 +6,7 @@
     <asp:Panel ID="pnlLoading" runat="server" />
     <asp:Panel ID="pnlProgress" runat="server" />
     <asp:HiddenField ID="hdnProgress" runat="server" />
-    <ajax:ModalPopupExtender ID="popupProgress" runat="server" TargetControlID="hdnProgress" PopupControlID="pnlProgress" />
+    <ajaxToolkit:ModalPopupExtender ID="popupProgress" runat="server" TargetControlID="hdnProgress" PopupControlID="pnlProgress" />
     <asp:UpdatePanel ID="upLeave" runat="server"><ContentTemplate></ContentTemplate></asp:UpdatePanel>
     <asp:Label ID="lbl_man" runat="server" />
     <asp:Label ID="lbl_TerminalId" runat="server" />
