@@ -306,7 +306,8 @@ public partial class Master_TA_UI_MasterLeaveTypeList : Base.BasePage
     protected System.Web.UI.WebControls.Label lbl_LeaveType;
     protected System.Web.UI.WebControls.SiteMapPath site;
     protected System.Web.UI.WebControls.Label lblDataView;
-    protected System.Web.UI.HtmlControls.HtmlIframe iframePopup;
+    // Mono's System.Web has no HtmlIframe; its parser makes an HtmlGenericControl of the tag.
+    protected System.Web.UI.HtmlControls.HtmlGenericControl iframePopup;
     protected System.Web.UI.WebControls.HiddenField hdnSelectRow;
     protected System.Web.UI.WebControls.HiddenField hdnGetAllid;
     protected DevExpress.Web.ASPxGridView GridView1;

@@ -52,7 +52,8 @@ public class Master_TA_UI_MasterLeaveTypeView : Base.BasePage
     protected Label lblDocProof;
     protected Label lblDocProofValue;
     protected HtmlForm form1;
-    protected HtmlElement htmlLeaveType;
+    // Mono's System.Web has no HtmlElement; its parser makes an HtmlGenericControl of the <html> tag.
+    protected HtmlGenericControl htmlLeaveType;
 
     LeaveEventData objLeavetype = new LeaveEventData();
 

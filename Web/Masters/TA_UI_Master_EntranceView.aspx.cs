@@ -25,7 +25,8 @@ public class Masters_TA_UI_Master_EntranceView : Base.BasePage, System.Web.Sessi
     protected System.Web.UI.WebControls.Button btn_cancel;
     protected System.Web.UI.WebControls.Label lbl_EntranceMaster;
     protected System.Web.UI.HtmlControls.HtmlForm form1;
-    protected System.Web.UI.HtmlControls.HtmlElement htmlEntrance;
+    // Mono's System.Web has no HtmlElement; its parser makes an HtmlGenericControl of the <html> tag.
+    protected System.Web.UI.HtmlControls.HtmlGenericControl htmlEntrance;
     private System.Resources.ResourceManager rm;
     private System.Globalization.CultureInfo ci;
     private int intEntranceID;

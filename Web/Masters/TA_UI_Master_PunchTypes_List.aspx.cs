@@ -35,7 +35,8 @@ public class Master_TA_UI_Master_PunchTypes_List : Base.BasePage, System.Web.Ses
     protected global::DevExpress.Web.ASPxGridView grv_InOut;
     protected global::DevExpress.Web.ASPxGridViewExporter ASPxGridViewExporter1;
     protected global::System.Web.UI.WebControls.Label lblDataView;
-    protected global::System.Web.UI.HtmlControls.HtmlIframe iframePopup;
+    // Mono's System.Web has no HtmlIframe; its parser makes an HtmlGenericControl of the tag.
+    protected global::System.Web.UI.HtmlControls.HtmlGenericControl iframePopup;
     protected global::System.Web.UI.WebControls.LinkButton btn_add;
     protected global::System.Web.UI.WebControls.LinkButton btnsync;
     protected global::System.Web.UI.WebControls.LinkButton btn_Delete;

@@ -55,7 +55,8 @@ public class Master_TA_UI_Master_PunchTypes_View : Base.BasePage, System.Web.Ses
     protected LinkButton btn_cancel;
     protected Label lbl_Header;
     protected HtmlForm form1;
-    protected HtmlElement htmlPunchType;
+    // Mono's System.Web has no HtmlElement; its parser makes an HtmlGenericControl of the <html> tag.
+    protected HtmlGenericControl htmlPunchType;
 
     protected override void Page_Load(object sender, EventArgs e)
     {
