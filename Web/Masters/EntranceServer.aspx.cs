@@ -36,8 +36,8 @@ public class Masters_EntranceServer : Base.BasePage
         // Throws if no terminal list was stored earlier in this session.
         DSIn =(DataSet) Session["ds_InTerminals"];
 
-        // Every row gets the same reader; ddlno is not used to pick a row.
-        foreach (DataRow dr in DSIn.Tables[0].Rows)
+        // ddlno is the 1-based number of the terminal list that changed.
+        DataRow dr = DSIn.Tables[0].Rows[ddlno - 1];
         {
             dr["Reader_Id"] = newvalue;
         }
@@ -52,7 +52,7 @@ public class Masters_EntranceServer : Base.BasePage
         DataSet DSIn = new DataSet();
         DSIn =(DataSet)Session["ds_OutTerminals"];
 
-        foreach (DataRow dr in DSIn.Tables[0].Rows)
+        DataRow dr = DSIn.Tables[0].Rows[ddlno - 1];
         {
             dr["Reader_Id"] = newvalue;
         }

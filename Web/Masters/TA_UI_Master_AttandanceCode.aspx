@@ -35,8 +35,8 @@
         <SelectParameters>
             <asp:Parameter Name="attandanceId" Type="Int32" DefaultValue="0" />
             <asp:Parameter Name="isDeleted" Type="String" DefaultValue="No" />
-            <asp:Parameter Name="attandanceCode" Type="String" DefaultValue="" />
-            <asp:Parameter Name="attandance" Type="String" DefaultValue="" />
+            <asp:Parameter Name="attandanceCode" Type="String" DefaultValue="" ConvertEmptyStringToNull="false" />
+            <asp:Parameter Name="attandance" Type="String" DefaultValue="" ConvertEmptyStringToNull="false" />
             <asp:Parameter Name="companyId" Type="Int32" DefaultValue="0" />
         </SelectParameters>
     </asp:ObjectDataSource>

@@ -1,9 +1,10 @@
 <%@ Page Language="C#" AutoEventWireup="true" CodeBehind="TA_UI_Master_EntranceAdd.aspx.cs" Inherits="Masters_TA_UI_Master_EntranceAdd" MasterPageFile="~/App_Master/TimeCheck.master" %>
+<%@ Register Src="~/UserControls/TA_uc_OrganizationLevels_Mandatory.ascx" TagName="OrganizationLevels" TagPrefix="uc" %>
 <asp:Content ID="Content1" ContentPlaceHolderID="BodyContentPH" runat="server">
     <asp:Label ID="lbl_EntranceMaster" runat="server" />
     <asp:SiteMapPath ID="site" runat="server" />
     <asp:Label ID="lbl_IndicatesMandatoryFields" runat="server" />
-    <asp:UpdatePanel ID="upOrgLevel" runat="server"><ContentTemplate></ContentTemplate></asp:UpdatePanel>
+    <asp:UpdatePanel ID="upOrgLevel" runat="server"><ContentTemplate><uc:OrganizationLevels ID="TA_uc_OrganizationLevels1" runat="server" /></ContentTemplate></asp:UpdatePanel>
     <asp:Label ID="lbl_EntranceName" runat="server" />
     <asp:TextBox ID="txt_EntranceName" runat="server" />
     <asp:RequiredFieldValidator ID="RequiredFieldValidator1" runat="server" ControlToValidate="txt_EntranceName" Display="None" />

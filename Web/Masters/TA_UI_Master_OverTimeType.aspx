@@ -35,8 +35,8 @@
         <SelectParameters>
             <asp:Parameter Name="otTypeId" Type="Int32" DefaultValue="0" />
             <asp:Parameter Name="isDeleted" Type="String" DefaultValue="No" />
-            <asp:Parameter Name="otType" Type="String" DefaultValue="" />
-            <asp:Parameter Name="otValue" Type="String" DefaultValue="" />
+            <asp:Parameter Name="otType" Type="String" DefaultValue="" ConvertEmptyStringToNull="false" />
+            <asp:Parameter Name="otValue" Type="String" DefaultValue="" ConvertEmptyStringToNull="false" />
             <asp:Parameter Name="companyId" Type="Int32" DefaultValue="0" />
         </SelectParameters>
     </asp:ObjectDataSource>

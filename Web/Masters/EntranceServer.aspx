@@ -1,0 +1,1 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="EntranceServer.aspx.cs" Inherits="Masters_EntranceServer" %>
