@@ -1,0 +1,325 @@
+using System.Text.RegularExpressions;
+using Xunit;
+
+namespace Web.Tests;
+
+/// <summary>
+/// Masters of leave types (M13), attendance codes (M15), overtime types (M16), entrances (M20) and
+/// punch types (M21). Pages, rights, religions and terminals come from Data/42_m006.sql; terminal
+/// GATE-USED (904) already has a manual In punch. admin is SuperAdmin, E1002 an Admin, E1001 an Employee.
+/// </summary>
+public class M006Tests
+{
+    const string P = "ctl00$BodyContentPH$";
+
+    static SiteClient SignIn(string user = "admin", string password = "admin@123")
+    {
+        var site = new SiteClient();
+        site.Get("Index.aspx");
+        site.PostBack("Index.aspx", "btn_Enter", new Dictionary<string, string> { ["txt_UserName"] = user, ["txt_Password"] = password });
+        return site;
+    }
+
+    /// <summary>Posts the page back as a click on the control (button or link) with the given unique id.</summary>
+    static string Click(SiteClient site, string page, string target, params (string Name, string Value)[] fields)
+    {
+        var form = fields.ToDictionary(f => f.Name, f => f.Value);
+        form["__EVENTTARGET"] = target;
+        form["__EVENTARGUMENT"] = "";
+        return site.PostBack(page, null, form);
+    }
+
+    static string Alerts(string html) => string.Join(" ", Regex.Matches(html, @"alert\('[^']*'\)").Select(m => m.Value));
+
+    /// <summary>The unique id of the row link (EditLinkButton, btnDelete) of the grid row whose text holds the value.</summary>
+    static string RowLink(string html, string value, string link)
+    {
+        var row = Regex.Matches(html, "<tr id=\"[^\"]*DXDataRow\\d+\">(.*?)</tr>", RegexOptions.Singleline)
+            .Select(m => m.Groups[1].Value).First(r => r.Contains(">" + value + "<"));
+        return Regex.Match(row, @"__doPostBack\(&#39;([^&]*\$" + link + @")&#39;").Groups[1].Value;
+    }
+
+    static object Row(string sql, params object[] args) => Db.Scalar(sql, args);
+
+    [PageFact("Masters/TA_UI_MasterLeaveTypeList.aspx")]
+    public void M13_Leave_types_are_added_listed_viewed_modified_deleted_and_restored()
+    {
+        using var site = SignIn();
+        foreach (var (name, gender) in new[] { ("M13 Annual", "All"), ("M13 Maternity", "Female") })
+        {
+            site.Get("Masters/TA_UI_MasterLeaveTypeAdd.aspx");
+            Click(site, "Masters/TA_UI_MasterLeaveTypeAdd.aspx", P + "btn_save", (P + "txt_LeaveType", name),
+                (P + "txt_LeaveDesc", name + " leave"), (P + "ddlGender", gender), (P + "ddlReligion", "0"), (P + "chkboxDocProof", "on"));
+            Assert.Contains("Leave Type saved successfully", Alerts(site.Text));
+        }
+        site.Get("Masters/TA_UI_MasterLeaveTypeAdd.aspx");
+        Click(site, "Masters/TA_UI_MasterLeaveTypeAdd.aspx", P + "btn_save", (P + "txt_LeaveType", "m13 annual"), (P + "txt_LeaveDesc", "again"));
+        Assert.Contains("Leave Type already exists", Alerts(site.Text));
+
+        var list = site.Get("Masters/TA_UI_MasterLeaveTypeList.aspx");
+        Assert.Contains(">M13 Annual<", list);
+        Assert.Contains(">M13 Maternity<", list);
+        var id = Convert.ToInt32(Row("SELECT LeaveType_Id FROM TA_Tbl_LeaveType WHERE LeaveType = 'M13 Maternity'"));
+
+        Click(site, "Masters/TA_UI_MasterLeaveTypeList.aspx", RowLink(list, "M13 Maternity", "EditLinkButton"));
+        Assert.EndsWith("TA_UI_MasterLeaveTypeModify.aspx", site.Url);
+        Assert.Equal("M13 Maternity", site.Value(P + "txt_LeaveType"));
+        Click(site, "Masters/TA_UI_MasterLeaveTypeModify.aspx?LeaveId=" + id, P + "btn_save", (P + "txt_LeaveType", "M13 Maternity Paid"),
+            (P + "rbtnCountFactor", "0"), (P + "ddlGender", "Female"), (P + "ddlReligion", "2"));
+        Assert.Contains("Leave type modified successfully", Alerts(site.Text));
+
+        var view = site.Get("Masters/TA_UI_MasterLeaveTypeView.aspx?LeaveId=" + id);
+        Assert.Matches("id=\"lbl_LeaveType\">M13 Maternity Paid<", view);
+        Assert.Matches("id=\"lbl_Religion\">Christianity<", view);
+        site.PostBack("Masters/TA_UI_MasterLeaveTypeView.aspx?LeaveId=" + id, "btn_Delete");
+        Assert.Contains("Leave type deleted successfully", site.Text);
+        Assert.Equal(true, Row("SELECT IsDeleted FROM TA_Tbl_LeaveType WHERE LeaveType_Id = $1", id));
+
+        site.Get("Masters/TA_UI_MasterLeaveTypeView.aspx?LeaveId=" + id);
+        site.PostBack("Masters/TA_UI_MasterLeaveTypeView.aspx?LeaveId=" + id, "btn_Restore");
+        Assert.Contains("Leave type restored successfully", site.Text);
+        Assert.Equal(false, Row("SELECT IsDeleted FROM TA_Tbl_LeaveType WHERE LeaveType_Id = $1", id));
+
+        list = site.Get("Masters/TA_UI_MasterLeaveTypeList.aspx");
+        Click(site, "Masters/TA_UI_MasterLeaveTypeList.aspx", RowLink(list, "M13 Maternity Paid", "btnDelete"));
+        Assert.Equal(0L, Row("SELECT count(*) FROM TA_Tbl_LeaveType WHERE LeaveType_Id = $1", id));
+    }
+
+    [PageFact("Masters/TA_UI_MasterLeaveTypeList.aspx")]
+    public void Leave_types_in_use_are_kept_and_only_one_type_counts_as_factor()
+    {
+        using var site = SignIn();
+        Db.Execute("INSERT INTO TA_Tbl_LeaveType (LeaveType, CountFactor) VALUES ('M13 Factor', true), ('M13 Applied', false)");
+        var applied = Convert.ToInt32(Row("SELECT LeaveType_Id FROM TA_Tbl_LeaveType WHERE LeaveType = 'M13 Applied'"));
+        Db.Execute("INSERT INTO TA_Tbl_LeaveApplication (Employee_Id, LeaveType_Id) VALUES (2, $1)", applied);
+
+        site.Get("Masters/TA_UI_MasterLeaveTypeAdd.aspx");
+        Click(site, "Masters/TA_UI_MasterLeaveTypeAdd.aspx", P + "btn_save", (P + "txt_LeaveType", "M13 Second Factor"),
+            (P + "txt_LeaveDesc", "x"), (P + "rbtnCountFactor", "1"));
+        Assert.Contains("for the Leave Type M13 Factor", site.Text);
+        Assert.Equal(0L, Row("SELECT count(*) FROM TA_Tbl_LeaveType WHERE LeaveType = 'M13 Second Factor'"));
+
+        var list = site.Get("Masters/TA_UI_MasterLeaveTypeList.aspx");
+        Click(site, "Masters/TA_UI_MasterLeaveTypeList.aspx", RowLink(list, "M13 Applied", "btnDelete"));
+        Assert.Contains("Cannot Delete this Record. It is Already mapped", site.Text);
+        Click(site, "Masters/TA_UI_MasterLeaveTypeList.aspx", P + "btn_PermanentDelete", (P + "hdnSelectRow", applied.ToString()));
+        Assert.Equal(1L, Row("SELECT count(*) FROM TA_Tbl_LeaveType WHERE LeaveType_Id = $1", applied));
+    }
+
+    [PageFact("Masters/TA_UI_Master_AttandanceCode.aspx")]
+    public void M15_Attendance_codes_are_added_listed_modified_and_deleted()
+    {
+        using var site = SignIn();
+        foreach (var (code, value) in new[] { ("M15A", "Absent"), ("M15P", "Present") })
+        {
+            site.Get("Masters/TA_UI_Master_AttandanceCodeAdd.aspx");
+            Assert.Contains(">Acme Industries<", site.Text);
+            Click(site, "Masters/TA_UI_Master_AttandanceCodeAdd.aspx", P + "btn_add", (P + "txt_AttandanceCode", code),
+                (P + "ddlAttandance", value), (P + "ddlCompany", "101"));
+            Assert.Contains("Attandance Code saved successfully", Alerts(site.Text));
+        }
+        site.Get("Masters/TA_UI_Master_AttandanceCodeAdd.aspx");
+        Click(site, "Masters/TA_UI_Master_AttandanceCodeAdd.aspx", P + "btn_add", (P + "txt_AttandanceCode", "m15a"),
+            (P + "ddlAttandance", "Leave"), (P + "ddlCompany", "101"));
+        Assert.Contains("Attandance Code already exists", Alerts(site.Text));
+
+        var list = site.Get("Masters/TA_UI_Master_AttandanceCode.aspx");
+        Assert.Contains(">M15P<", list);
+        Click(site, "Masters/TA_UI_Master_AttandanceCode.aspx", RowLink(list, "M15P", "EditLinkButton"));
+        Assert.Equal("M15P", site.Value(P + "txt_AttandanceCode"));
+        var id = Convert.ToInt32(Row("SELECT AttandanceID FROM TA_Tbl_AttandanceCode WHERE AttandanceCode = 'M15P'"));
+        Click(site, "Masters/TA_UI_Master_AttandanceCodeModify.aspx?Id=" + id, P + "btn_add", (P + "txt_AttandanceCode", "M15L"),
+            (P + "ddlAttandance", "Leave"), (P + "ddlCompany", "104"));
+        Assert.Contains("Attandance Code modified successfully", Alerts(site.Text));
+        Assert.Equal("Leave|104", Row("SELECT AttandanceValue || '|' || CompanyID FROM TA_Tbl_AttandanceCode WHERE AttandanceID = $1", id));
+
+        list = site.Get("Masters/TA_UI_Master_AttandanceCode.aspx");
+        Assert.Contains(">Beta Trading<", list);
+        Click(site, "Masters/TA_UI_Master_AttandanceCode.aspx", RowLink(list, "M15L", "btnDelete"));
+        Assert.Contains("Attandance Code deleted successfully", Alerts(site.Text));
+        Assert.Equal(0L, Row("SELECT count(*) FROM TA_Tbl_AttandanceCode WHERE AttandanceID = $1", id));
+    }
+
+    [PageFact("Masters/TA_UI_Master_OverTimeType.aspx")]
+    public void M16_Overtime_types_are_added_listed_modified_deleted_and_removed()
+    {
+        using var site = SignIn();
+        foreach (var (name, cat) in new[] { ("M16 Weekday", "WorkingDay"), ("M16 Weekend", "WeeklyOff") })
+        {
+            site.Get("Masters/TA_UI_Master_OverTimeTypeAdd.aspx");
+            Click(site, "Masters/TA_UI_Master_OverTimeTypeAdd.aspx", P + "btn_add", (P + "txt_OverTimeType", name),
+                (P + "ddlOt", cat), (P + "ddlCompany", "101"));
+            Assert.Contains("Overtime type saved successfully.", Alerts(site.Text));
+        }
+        site.Get("Masters/TA_UI_Master_OverTimeTypeAdd.aspx");
+        Click(site, "Masters/TA_UI_Master_OverTimeTypeAdd.aspx", P + "btn_add", (P + "txt_OverTimeType", "M16 WEEKEND"),
+            (P + "ddlOt", "Holiday"), (P + "ddlCompany", "101"));
+        Assert.Contains("Overtime type is already exists", Alerts(site.Text));
+
+        var list = site.Get("Masters/TA_UI_Master_OverTimeType.aspx");
+        Assert.Contains(">M16 Weekday<", list);
+        Click(site, "Masters/TA_UI_Master_OverTimeType.aspx", RowLink(list, "M16 Weekend", "EditLinkButton"));
+        var id = Convert.ToInt32(Row("SELECT OtTypeID FROM TA_Tbl_OtType WHERE OtType = 'M16 Weekend'"));
+        Click(site, "Masters/TA_UI_Master_OverTimeTypeModify.aspx?Id=" + id, P + "btn_add", (P + "txt_OverTimeType", "M16 Holiday"),
+            (P + "ddlOt", "Holiday"), (P + "ddlCompany", "101"));
+        Assert.Equal("M16 Holiday|Holiday", Row("SELECT OtType || '|' || OtValue FROM TA_Tbl_OtType WHERE OtTypeID = $1", id));
+
+        site.Get("Masters/TA_UI_Master_OverTimeType.aspx");
+        Click(site, "Masters/TA_UI_Master_OverTimeType.aspx", P + "btn_Delete", (P + "hdnSelectRow", id.ToString()));
+        Assert.Equal(true, Row("SELECT IsDeleted FROM TA_Tbl_OtType WHERE OtTypeID = $1", id));
+        Assert.DoesNotContain(">M16 Holiday<", site.Get("Masters/TA_UI_Master_OverTimeType.aspx"));
+        Click(site, "Masters/TA_UI_Master_OverTimeType.aspx", P + "btn_PermanentDelete", (P + "hdnSelectRow", id.ToString()));
+        Assert.Equal(0L, Row("SELECT count(*) FROM TA_Tbl_OtType WHERE OtTypeID = $1", id));
+    }
+
+    /// <summary>Adds an entrance of Acme Industries with the given in and out terminals.</summary>
+    static void AddEntrance(SiteClient site, string name, string[] ins, string[] outs)
+    {
+        const string page = "Masters/TA_UI_Master_EntranceAdd.aspx", level = P + "TA_uc_OrganizationLevels1$1";
+        site.Get(page);
+        Click(site, page, level, (level, "101"));
+        Click(site, page, P + "ddl_NoOfINTerminals", (P + "ddl_NoOfINTerminals", ins.Length.ToString()));
+        Click(site, page, P + "ddl_NoOfOUTTerminals", (P + "ddl_NoOfOUTTerminals", outs.Length.ToString()));
+        var fields = new List<(string, string)> { (P + "txt_EntranceName", name), (P + "txt_EntranceDescription", name + " door") };
+        fields.AddRange(ins.Select((t, i) => (P + "ddl_InTerminal" + (i + 1), t)));
+        fields.AddRange(outs.Select((t, i) => (P + "ddl_OutTerminal" + (i + 1), t)));
+        Click(site, page, P + "btn_save", fields.ToArray());
+    }
+
+    [PageFact("Masters/TA_UI_Master_Entrance.aspx")]
+    public void M20_Entrances_are_added_listed_viewed_modified_and_deleted()
+    {
+        using var site = SignIn();
+        AddEntrance(site, "M20 North", new[] { "905" }, new[] { "906" });
+        Assert.Contains("Entrance saved successfully", Alerts(site.Text));
+        AddEntrance(site, "M20 South", new[] { "907" }, new string[0]);
+        Assert.Contains("Entrance saved successfully", Alerts(site.Text));
+        AddEntrance(site, "m20 north", new string[0], new string[0]);
+        Assert.Equal(1L, Row("SELECT count(*) FROM TA_Tbl_Entrance WHERE lower(Entrance_Name) = 'm20 north'"));
+
+        var list = site.Get("Masters/TA_UI_Master_Entrance.aspx");
+        Assert.Contains(">M20 South<", list);
+        var id = Convert.ToInt32(Row("SELECT Entrance_Id FROM TA_Tbl_Entrance WHERE Entrance_Name = 'M20 North'"));
+        var view = site.Get("Masters/TA_UI_Master_EntranceView.aspx?Entrance_Id=" + id);
+        Assert.Matches("id=\"lbl_OrgLevel\">Acme Industries<", view);
+        Assert.Contains("<b>DOOR-1</b>", view);
+        Assert.Contains("<b>DOOR-2</b>", view);
+
+        site.Get("Masters/TA_UI_Master_Entrance.aspx");
+        Click(site, "Masters/TA_UI_Master_Entrance.aspx", RowLink(list, "M20 North", "EditLinkButton"));
+        Assert.Equal("M20 North", site.Value(P + "txt_EntranceName"));
+        const string level = P + "Ta_uc_OrganizationLevels_Modify1$1";
+        var modify = "Masters/TA_UI_Master_EntranceModify.aspx?Entrance_Id=" + id;
+        Click(site, modify, level, (level, "104"));
+        Click(site, modify, P + "btn_save", (P + "txt_EntranceName", "M20 North Gate"), (P + "ddl_InTerminal1", "906"), (P + "ddl_OutTerminal1", "905"));
+        Assert.Contains("Entrance modified successfully", Alerts(site.Text));
+        Assert.Equal("M20 North Gate|104", Row("SELECT Entrance_Name || '|' || LevelId FROM TA_Tbl_Entrance WHERE Entrance_Id = $1", id));
+        Assert.Equal("906 In,905 Out", Row("SELECT string_agg(Terminal_Id || ' ' || InOut, ',' ORDER BY InOut) FROM TA_Tbl_EntranceTerminal WHERE Entrance_Id = $1", id));
+
+        site.Get("Masters/TA_UI_Master_EntranceView.aspx?Entrance_Id=" + id);
+        site.PostBack("Masters/TA_UI_Master_EntranceView.aspx?Entrance_Id=" + id, "btn_delete");
+        Assert.Contains("Entrance deleted successfully", site.Text);
+        Assert.Equal(true, Row("SELECT IsDeleted FROM TA_Tbl_Entrance WHERE Entrance_Id = $1", id));
+        site.Get("Masters/TA_UI_Master_EntranceView.aspx?Entrance_Id=" + id);
+        site.PostBack("Masters/TA_UI_Master_EntranceView.aspx?Entrance_Id=" + id, "btn_PermanentDelete");
+        Assert.Equal(0L, Row("SELECT count(*) FROM TA_Tbl_Entrance WHERE Entrance_Id = $1", id));
+    }
+
+    [PageFact("Masters/TA_UI_Master_Entrance.aspx")]
+    public void An_entrance_whose_terminals_were_punched_is_not_deleted()
+    {
+        using var site = SignIn();
+        AddEntrance(site, "M20 Used", new[] { "904" }, new string[0]);
+        var id = Convert.ToInt32(Row("SELECT Entrance_Id FROM TA_Tbl_Entrance WHERE Entrance_Name = 'M20 Used'"));
+        site.Get("Masters/TA_UI_Master_EntranceView.aspx?Entrance_Id=" + id);
+        Assert.Matches("name=\"btn_delete\"[^>]*disabled", site.Text);
+        site.Get("Masters/TA_UI_Master_Entrance.aspx");
+        Click(site, "Masters/TA_UI_Master_Entrance.aspx", RowLink(site.Text, "M20 Used", "btnDelete"));
+        Assert.Equal(1L, Row("SELECT count(*) FROM TA_Tbl_Entrance WHERE Entrance_Id = $1", id));
+    }
+
+    [PageFact("Masters/EntranceServer.aspx")]
+    public void Entrance_server_changes_the_terminal_list_entry_that_changed()
+    {
+        using var site = SignIn();
+        AddEntrance(site, "M20 Pair", new[] { "908", "909" }, new string[0]);
+        var id = Convert.ToInt32(Row("SELECT Entrance_Id FROM TA_Tbl_Entrance WHERE Entrance_Name = 'M20 Pair'"));
+        var modify = "Masters/TA_UI_Master_EntranceModify.aspx?Entrance_Id=" + id;
+        var state = Regex.Matches(site.Get(modify), "<input type=\"hidden\" name=\"(__[A-Z]+)\"[^>]*value=\"([^\"]*)\"")
+            .ToDictionary(m => m.Groups[1].Value, m => System.Net.WebUtility.HtmlDecode(m.Groups[2].Value));
+        site.Get("Masters/EntranceServer.aspx?type=In&ddlno=2&newvalue=910");
+        state["__EVENTTARGET"] = P + "ddl_NoOfINTerminals";
+        state[P + "ddl_NoOfINTerminals"] = "2";
+        site.PostBack(modify, null, state);
+        Assert.Matches("name=\"" + Regex.Escape(P) + "ddl_InTerminal1\".*?selected=\"selected\" value=\"908\"", site.Text.Replace("\n", " "));
+        Assert.Matches("name=\"" + Regex.Escape(P) + "ddl_InTerminal2\".*?selected=\"selected\" value=\"910\"", site.Text.Replace("\n", " "));
+    }
+
+    [PageFact("Masters/TA_UI_Master_PunchTypes_List.aspx")]
+    public void M21_Punch_types_are_added_listed_viewed_modified_and_deleted()
+    {
+        using var site = SignIn();
+        foreach (var (type, value) in new[] { ("ShiftIn", "M21-7"), ("ShiftOut", "M21-8") })
+        {
+            site.Get("Masters/TA_UI_Master_PunchTypes_Add.aspx");
+            Click(site, "Masters/TA_UI_Master_PunchTypes_Add.aspx", P + "btn_add", (P + "ddl_TerminalId", "903"),
+                (P + "ddl_PunchTypes", type), (P + "txt_Value", value));
+            Assert.Contains("Punch type saved successfully.", Alerts(site.Text));
+        }
+        site.Get("Masters/TA_UI_Master_PunchTypes_Add.aspx");
+        Click(site, "Masters/TA_UI_Master_PunchTypes_Add.aspx", P + "btn_add", (P + "ddl_TerminalId", "903"),
+            (P + "ddl_PunchTypes", "BreakIn"), (P + "txt_Value", "M21-7"));
+        Assert.DoesNotContain("saved successfully", site.Text);
+        Assert.Equal(2L, Row("SELECT count(*) FROM TA_Tbl_PunchType WHERE Terminal_Id = 903"));
+
+        var list = site.Get("Masters/TA_UI_Master_PunchTypes_List.aspx");
+        Assert.Contains(">M21-8<", list);
+        var id = Convert.ToInt32(Row("SELECT PunchType_Id FROM TA_Tbl_PunchType WHERE Value = 'M21-8'"));
+        Click(site, "Masters/TA_UI_Master_PunchTypes_List.aspx", RowLink(list, "M21-8", "EditLinkButton"));
+        Assert.Equal("M21-8", site.Value(P + "txt_Value"));
+        Click(site, "Masters/TA_UI_Master_PunchTypes_Modify.aspx?PunchType_Id=" + id, P + "btn_add", (P + "ddl_TerminalId", "903"),
+            (P + "ddl_PunchTypes", "LunchOut"), (P + "txt_Value", "M21-9"));
+        Assert.Equal("LunchOut|M21-9", Row("SELECT PunchType || '|' || Value FROM TA_Tbl_PunchType WHERE PunchType_Id = $1", id));
+
+        var view = "Masters/TA_UI_Master_PunchTypes_View.aspx?PunchType_Id=" + id;
+        Assert.Contains(">M21-9<", site.Get(view));
+        Click(site, view, "btn_delete");
+        Assert.Contains("Punch type deleted successfully.", site.Text);
+        site.Get(view);
+        Click(site, view, "btn_Restore");
+        Assert.Equal(false, Row("SELECT IsDeleted FROM TA_Tbl_PunchType WHERE PunchType_Id = $1", id));
+        list = site.Get("Masters/TA_UI_Master_PunchTypes_List.aspx");
+        Click(site, "Masters/TA_UI_Master_PunchTypes_List.aspx", RowLink(list, "M21-9", "btnDelete"));
+        Assert.Equal(0L, Row("SELECT count(*) FROM TA_Tbl_PunchType WHERE PunchType_Id = $1", id));
+    }
+
+    [PageFact("Masters/TA_UI_Master_PunchTypes_List.aspx")]
+    public void Punch_types_already_punched_are_kept_and_the_list_exports()
+    {
+        using var site = SignIn();
+        Db.Execute("INSERT INTO TA_Tbl_PunchType (Terminal_Id, PunchType, Value) VALUES (904, 'In', 'M21-USED')");
+        var list = site.Get("Masters/TA_UI_Master_PunchTypes_List.aspx");
+        Click(site, "Masters/TA_UI_Master_PunchTypes_List.aspx", RowLink(list, "M21-USED", "btnDelete"));
+        Assert.Contains("Punch Type cannot be deleted", Alerts(site.Text));
+        Assert.Equal(1L, Row("SELECT count(*) FROM TA_Tbl_PunchType WHERE Value = 'M21-USED'"));
+
+        site.Get("Masters/TA_UI_Master_PunchTypes_List.aspx");
+        Click(site, "Masters/TA_UI_Master_PunchTypes_List.aspx", P + "lnktbnexcel");
+        Assert.Contains("spreadsheetml", site.Response.Content.Headers.ContentType?.MediaType ?? "");
+    }
+
+    [PageFact("Masters/TA_UI_MasterLeaveTypeList.aspx")]
+    public void Masters_need_the_group_rights_and_only_SuperAdmin_restores()
+    {
+        using (var employee = SignIn("E1001", "emp@1001"))
+            foreach (var page in new[] { "TA_UI_MasterLeaveTypeList.aspx", "TA_UI_Master_OverTimeTypeAdd.aspx", "TA_UI_Master_PunchTypes_List.aspx" })
+            {
+                employee.Get("Masters/" + page);
+                Assert.EndsWith("MasterLandingPage.aspx", employee.Url);
+            }
+        using var admin = SignIn("E1002", "emp@1002");
+        admin.Get("Masters/TA_UI_Master_Entrance.aspx");
+        Assert.DoesNotContain(P + "btn_Restore", admin.Text);
+        Assert.DoesNotContain(P + "btn_PermanentDelete", admin.Text);
+    }
+}
