@@ -540,19 +540,262 @@ BEGIN
 END $$;
 
 ------------------------------------------------------------------------------------------------
--- M14 Leave policies: a policy and its rules per leave type.
+-- M14 Leave policies: a policy for a company and an employee category, type, gender and religion
+-- (0 and "All" = any), its permission and comp-off rules, and its rules per leave type.
 ------------------------------------------------------------------------------------------------
+-- Work-from-home leave types take only the counting rules of a policy.
+ALTER TABLE TA_Tbl_LeaveType ADD COLUMN IF NOT EXISTS isWFH int NOT NULL DEFAULT 0;
+-- The leave policy a designation gives its employees.
+ALTER TABLE TA_Tbl_Designation ADD COLUMN IF NOT EXISTS LeavePolicyId int;
+
 CREATE TABLE TA_Tbl_LeavePolicy (
-    LeavePolicy_Id serial PRIMARY KEY,
-    PolicyName     varchar(100) NOT NULL,
-    IsDeleted      boolean NOT NULL DEFAULT false
+    LeavePolicy_Id                serial PRIMARY KEY,
+    PolicyName                    varchar(100) NOT NULL,
+    Permission_MaxHrs_Month       varchar(10),
+    Permission_MaxInstances_Month int NOT NULL DEFAULT 0,
+    Permission_MaxHrs_Instance    varchar(10),
+    Permission_MinHrs_Instance    varchar(10),
+    PermissionBeforeLeave         boolean NOT NULL DEFAULT false,
+    PermissionAfterLeave          boolean NOT NULL DEFAULT false,
+    OtHourWise                    boolean NOT NULL DEFAULT false,
+    OtDayWise                     boolean NOT NULL DEFAULT false,
+    OtMinHrs                      varchar(10),
+    FullDayOTMinHrs               varchar(10),
+    CompOffValidDays              int NOT NULL DEFAULT 0,
+    EmployeeCategory              int NOT NULL DEFAULT 0,
+    EmployeeType                  int NOT NULL DEFAULT 0,
+    Gender                        varchar(20) NOT NULL DEFAULT 'All',
+    Religion                      int NOT NULL DEFAULT 0,
+    CompanyID                     int NOT NULL DEFAULT 0,
+    IsDeleted                     boolean NOT NULL DEFAULT false,
+    CreatedBy                     int,
+    CreatedDate                   timestamp DEFAULT now(),
+    ModifiedBy                    int,
+    ModifiedDate                  timestamp
 );
 
 CREATE TABLE TA_Tbl_LeavePolicyDetails (
     LeavePolicyDetails_Id serial PRIMARY KEY,
     LeavePolicy_Id        int NOT NULL REFERENCES TA_Tbl_LeavePolicy (LeavePolicy_Id) ON DELETE CASCADE,
-    LeaveType_Id          int NOT NULL
+    LeaveType_Id          int NOT NULL,
+    MaxDays_applicable    real NOT NULL DEFAULT 0,
+    MaxDays_Month         real NOT NULL DEFAULT 0,
+    MaxDays_avail         real NOT NULL DEFAULT 0,
+    MinDays_avail         real NOT NULL DEFAULT 0,
+    Spells                int NOT NULL DEFAULT 0,
+    MaxDays_Acc           real NOT NULL DEFAULT 0,
+    LossOfPay             boolean NOT NULL DEFAULT false,
+    Max_LOP_Days          real NOT NULL DEFAULT 0,
+    Count_BeforeWeeklyOff boolean NOT NULL DEFAULT false,
+    Count_AfterWeeklyOff  boolean NOT NULL DEFAULT false,
+    Count_Intervening     boolean NOT NULL DEFAULT false,
+    Borrow_FromNextYear   boolean NOT NULL DEFAULT false,
+    Carry_ToNextYear      boolean NOT NULL DEFAULT false,
+    Encashment            boolean NOT NULL DEFAULT false,
+    Calc_Factor           real NOT NULL DEFAULT 0,
+    MinWorkDays           real NOT NULL DEFAULT 0,
+    WeekDays              boolean NOT NULL DEFAULT false,
+    WeekOff               boolean NOT NULL DEFAULT false,
+    Leave                 boolean NOT NULL DEFAULT false,
+    Holidays              boolean NOT NULL DEFAULT false,
+    ApplicableAfterDays   real NOT NULL DEFAULT 0,
+    AvailServicePeriod    int NOT NULL DEFAULT 0,
+    CreatedBy             int
 );
+
+-- The active leave types, or those whose name contains the text.
+CREATE OR REPLACE FUNCTION TA_SP_SelectLeaveTypeDetails(LeaveType text)
+RETURNS TABLE("LeaveType_Id" int, "LeaveType" varchar, "LeaveDescription" varchar, "CountFactor" boolean, "isWFH" int)
+LANGUAGE plpgsql AS $$
+BEGIN
+    RETURN QUERY
+    SELECT l.LeaveType_Id, l.LeaveType, l.LeaveDescription, l.CountFactor, l.isWFH FROM TA_Tbl_LeaveType l
+    WHERE l.IsDeleted = false AND l.LeaveType ILIKE '%' || COALESCE(TA_SP_SelectLeaveTypeDetails.LeaveType, '') || '%'
+    ORDER BY l.LeaveType_Id;
+END $$;
+
+-- The active leave types a policy for this category, type, gender and religion may give: those
+-- open to everyone or to the chosen value. An empty, 0 or "All" choice takes every leave type.
+CREATE OR REPLACE FUNCTION TA_SP_SelectLeaveTypesForPolicy(LeaveType text, EmployeeCategory text DEFAULT NULL, EmployeeType text DEFAULT NULL,
+    Gender text DEFAULT NULL, Religion text DEFAULT NULL)
+RETURNS TABLE("LeaveType_Id" int, "LeaveType" varchar, "CountFactor" boolean, "isWFH" int)
+LANGUAGE plpgsql AS $$
+DECLARE
+    v_cat int := CASE WHEN EmployeeCategory ~ '^[0-9]+$' THEN EmployeeCategory::int ELSE 0 END;
+    v_type int := CASE WHEN EmployeeType ~ '^[0-9]+$' THEN EmployeeType::int ELSE 0 END;
+    v_rel int := CASE WHEN Religion ~ '^[0-9]+$' THEN Religion::int ELSE 0 END;
+    v_gender text := COALESCE(NULLIF(Gender, ''), 'All');
+BEGIN
+    RETURN QUERY
+    SELECT l.LeaveType_Id, l.LeaveType, l.CountFactor, l.isWFH FROM TA_Tbl_LeaveType l
+    WHERE l.IsDeleted = false
+      AND l.LeaveType ILIKE '%' || COALESCE(TA_SP_SelectLeaveTypesForPolicy.LeaveType, '') || '%'
+      AND (v_cat = 0 OR l.EmployeeCategorys IN (0, v_cat))
+      AND (v_type = 0 OR l.EmployeeTypes IN (0, v_type))
+      AND (v_gender = 'All' OR l.Gender IN ('All', v_gender))
+      AND (v_rel = 0 OR l.Religions IN (0, v_rel))
+    ORDER BY l.LeaveType_Id;
+END $$;
+
+-- The rules per leave type of a policy.
+CREATE OR REPLACE FUNCTION TA_SP_SelectLeavePolicyDetails(PolicyId int)
+RETURNS TABLE("LeaveType_Id" int, "LeaveType" varchar, "MaxDays_applicable" real, "MaxDays_Month" real,
+              "MaxDays_avail" real, "MinDays_avail" real, "Spells" int, "MaxDays_Acc" real, "LossOfPay" boolean,
+              "Max_LOP_Days" real, "Count_BeforeWeeklyOff" boolean, "Count_AfterWeeklyOff" boolean,
+              "Count_Intervening" boolean, "Borrow_FromNextYear" boolean, "Carry_ToNextYear" boolean,
+              "Encashment" boolean, "ApplicableAfterDays" real, "Calc_Factor" real, "MinWorkDays" real,
+              "WeekDays" boolean, "WeekOff" boolean, "Leave" boolean, "Holidays" boolean, "AvailServicePeriod" int,
+              "CountFactor" boolean)
+LANGUAGE plpgsql AS $$
+BEGIN
+    RETURN QUERY
+    SELECT d.LeaveType_Id, l.LeaveType, d.MaxDays_applicable, d.MaxDays_Month, d.MaxDays_avail, d.MinDays_avail,
+           d.Spells, d.MaxDays_Acc, d.LossOfPay, d.Max_LOP_Days, d.Count_BeforeWeeklyOff, d.Count_AfterWeeklyOff,
+           d.Count_Intervening, d.Borrow_FromNextYear, d.Carry_ToNextYear, d.Encashment, d.ApplicableAfterDays,
+           d.Calc_Factor, d.MinWorkDays, d.WeekDays, d.WeekOff, d.Leave, d.Holidays, d.AvailServicePeriod, l.CountFactor
+    FROM TA_Tbl_LeavePolicyDetails d JOIN TA_Tbl_LeaveType l ON l.LeaveType_Id = d.LeaveType_Id
+    WHERE d.LeavePolicy_Id = PolicyId
+    ORDER BY d.LeaveType_Id;
+END $$;
+
+-- Policies (one, or all for PolicyId 0) with their company and the ids (EmployeeCategory, ...)
+-- and names (EmployeeCategorys, ...) of their category, type and religion; deleted ones for
+-- SuperAdmin only.
+CREATE OR REPLACE FUNCTION TA_SP_SelectLeavePolicyByID(PolicyId int, UserGroupName text)
+RETURNS TABLE("Policy_Id" int, "PolicyName" varchar, "CompanyID" int, "CompanyName" varchar,
+              "EmployeeCategory" text, "EmployeeCategorys" varchar, "EmployeeType" text, "EmployeeTypes" varchar,
+              "Gender" varchar, "Religion" text, "Religions" varchar,
+              "Permission_MaxHrs_Month" varchar, "Permission_MaxInstances_Month" int,
+              "Permission_MaxHrs_Instance" varchar, "Permission_MinHrs_Instance" varchar,
+              "PermissionBeforeLeave" boolean, "PermissionAfterLeave" boolean, "OtHourWise" boolean,
+              "OtDayWise" boolean, "OtMinHrs" varchar, "FullDayOTMinHrs" varchar, "CompOffValidDays" int,
+              "IsDeleted" boolean)
+LANGUAGE plpgsql AS $$
+BEGIN
+    RETURN QUERY
+    SELECT p.LeavePolicy_Id, p.PolicyName, p.CompanyID, o.LevelName,
+           p.EmployeeCategory::text, c.CategoryName, p.EmployeeType::text, t.TypeName,
+           p.Gender, p.Religion::text, r.Name,
+           NULLIF(p.Permission_MaxHrs_Month, '')::varchar, p.Permission_MaxInstances_Month,
+           p.Permission_MaxHrs_Instance, p.Permission_MinHrs_Instance,
+           p.PermissionBeforeLeave, p.PermissionAfterLeave, p.OtHourWise, p.OtDayWise,
+           NULLIF(p.OtMinHrs, '')::varchar, p.FullDayOTMinHrs, p.CompOffValidDays, p.IsDeleted
+    FROM TA_Tbl_LeavePolicy p
+    LEFT JOIN TA_Tbl_Org_Levels o ON o.LevelId = p.CompanyID
+    LEFT JOIN TA_Tbl_EmployeeCategory c ON c.CategoryId = p.EmployeeCategory
+    LEFT JOIN TA_Tbl_EmployeeType t ON t.TypeId = p.EmployeeType
+    LEFT JOIN TA_Tbl_Religion r ON r.Id = p.Religion
+    WHERE (PolicyId = 0 OR p.LeavePolicy_Id = PolicyId)
+      AND (p.IsDeleted = false OR UserGroupName = 'SuperAdmin')
+    ORDER BY p.PolicyName;
+END $$;
+
+-- Number of policies with this name.
+CREATE OR REPLACE FUNCTION TA_SP_LeavePolicyName(PolicyName text)
+RETURNS int LANGUAGE sql AS $$
+    SELECT count(*)::int FROM TA_Tbl_LeavePolicy p WHERE lower(p.PolicyName) = lower(trim($1));
+$$;
+
+-- Number of other policies with this name.
+CREATE OR REPLACE FUNCTION TA_SP_CheckPolicyName(PolicyId int, PolicyName text)
+RETURNS int LANGUAGE sql AS $$
+    SELECT count(*)::int FROM TA_Tbl_LeavePolicy p WHERE lower(p.PolicyName) = lower(trim($2)) AND p.LeavePolicy_Id <> $1;
+$$;
+
+-- The id of the policy added last.
+CREATE OR REPLACE FUNCTION TA_SP_SelectMAXLeavePolicyID()
+RETURNS int LANGUAGE sql AS $$
+    SELECT COALESCE(max(p.LeavePolicy_Id), 0) FROM TA_Tbl_LeavePolicy p;
+$$;
+
+-- Number of designations that give this policy (a policy in use is not changed or removed).
+CREATE OR REPLACE FUNCTION TA_SP_CheckLeavePolicy(PolicyId int)
+RETURNS int LANGUAGE plpgsql AS $$
+BEGIN
+    RETURN (SELECT count(*) FROM TA_Tbl_Designation d WHERE d.LeavePolicyId = PolicyId AND d.IsDeleted = 0)::int;
+END $$;
+
+-- For restoring a deleted policy: Count, the active policies with its name; Count1, the active
+-- policies for the same company, category, type, gender and religion.
+CREATE OR REPLACE FUNCTION TA_SP_CheckLeavePolicyDuplicate(PolicyId int)
+RETURNS TABLE("Count" int, "Count1" int) LANGUAGE plpgsql AS $$
+BEGIN
+    RETURN QUERY
+    SELECT (SELECT count(*) FROM TA_Tbl_LeavePolicy p
+            WHERE lower(p.PolicyName) = lower(d.PolicyName) AND p.IsDeleted = false AND p.LeavePolicy_Id <> d.LeavePolicy_Id)::int,
+           (SELECT count(*) FROM TA_Tbl_LeavePolicy p
+            WHERE p.CompanyID = d.CompanyID AND p.EmployeeCategory = d.EmployeeCategory AND p.EmployeeType = d.EmployeeType
+              AND p.Gender = d.Gender AND p.Religion = d.Religion AND p.IsDeleted = false
+              AND p.LeavePolicy_Id <> d.LeavePolicy_Id)::int
+    FROM TA_Tbl_LeavePolicy d WHERE d.LeavePolicy_Id = PolicyId;
+END $$;
+
+-- Adds (Mode 'I') or changes ('U') a policy.
+CREATE OR REPLACE FUNCTION TA_SP_UpdateLeavePolicy(Mode text, PolicyId int, PolicyName text, MaxHrsPerMonth text,
+    MaxInstancePerMonth int, MaxHrsPerInstance text, EmployeeId int, IsBeforeLeave int, IsAfterLeave int,
+    OtHourWise int, OtDayWise int, FullDayCompOff text, EmployeeCategory int, EmployeeType int, Gender text,
+    Religion int, HalfDayCompOff text, CompOffValidDays int, CompanyId int, MinHrsPerInstance text)
+RETURNS void LANGUAGE plpgsql AS $$
+#variable_conflict use_variable
+BEGIN
+    IF Mode = 'I' THEN
+        INSERT INTO TA_Tbl_LeavePolicy (PolicyName, Permission_MaxHrs_Month, Permission_MaxInstances_Month,
+            Permission_MaxHrs_Instance, Permission_MinHrs_Instance, PermissionBeforeLeave, PermissionAfterLeave,
+            OtHourWise, OtDayWise, OtMinHrs, FullDayOTMinHrs, CompOffValidDays, EmployeeCategory, EmployeeType,
+            Gender, Religion, CompanyID, CreatedBy)
+        VALUES (trim(PolicyName), MaxHrsPerMonth, MaxInstancePerMonth, MaxHrsPerInstance, MinHrsPerInstance,
+            IsBeforeLeave = 1, IsAfterLeave = 1, OtHourWise = 1, OtDayWise = 1, HalfDayCompOff, FullDayCompOff,
+            CompOffValidDays, EmployeeCategory, EmployeeType, COALESCE(NULLIF(Gender, ''), 'All'), Religion, CompanyId, EmployeeId);
+    ELSE
+        UPDATE TA_Tbl_LeavePolicy p SET PolicyName = trim(TA_SP_UpdateLeavePolicy.PolicyName),
+            Permission_MaxHrs_Month = MaxHrsPerMonth, Permission_MaxInstances_Month = MaxInstancePerMonth,
+            Permission_MaxHrs_Instance = MaxHrsPerInstance, Permission_MinHrs_Instance = MinHrsPerInstance,
+            PermissionBeforeLeave = IsBeforeLeave = 1, PermissionAfterLeave = IsAfterLeave = 1,
+            OtHourWise = TA_SP_UpdateLeavePolicy.OtHourWise = 1, OtDayWise = TA_SP_UpdateLeavePolicy.OtDayWise = 1,
+            OtMinHrs = HalfDayCompOff, FullDayOTMinHrs = FullDayCompOff,
+            CompOffValidDays = TA_SP_UpdateLeavePolicy.CompOffValidDays,
+            EmployeeCategory = TA_SP_UpdateLeavePolicy.EmployeeCategory, EmployeeType = TA_SP_UpdateLeavePolicy.EmployeeType,
+            Gender = COALESCE(NULLIF(TA_SP_UpdateLeavePolicy.Gender, ''), 'All'), Religion = TA_SP_UpdateLeavePolicy.Religion,
+            CompanyID = CompanyId, ModifiedBy = EmployeeId, ModifiedDate = now()
+        WHERE p.LeavePolicy_Id = PolicyId;
+    END IF;
+END $$;
+
+-- Adds the rules of one leave type to a policy.
+CREATE OR REPLACE FUNCTION TA_SP_InsertLeavePolicyDetails(PolicyId int, LeaveTypeId int, ApplicableDays real,
+    MaxDaysPerMonth real, MaxDaysPerSpell real, MinDaysPerSpell real, SpellsPerYear int, MaxAccDays real,
+    LossOfPay boolean, MaxLopDays real, CountBefore boolean, CountAfter boolean, CountIntervening boolean,
+    Borrow boolean, Carry boolean, Encash boolean, CalcFactor real, MinWorkedDays real, WeekDays boolean,
+    WeekOff boolean, Leave boolean, Holidays boolean, ApplicableAfterDays real, EmployeeId int, AvailTimes int)
+RETURNS void LANGUAGE plpgsql AS $$
+#variable_conflict use_variable
+BEGIN
+    INSERT INTO TA_Tbl_LeavePolicyDetails (LeavePolicy_Id, LeaveType_Id, MaxDays_applicable, MaxDays_Month,
+        MaxDays_avail, MinDays_avail, Spells, MaxDays_Acc, LossOfPay, Max_LOP_Days, Count_BeforeWeeklyOff,
+        Count_AfterWeeklyOff, Count_Intervening, Borrow_FromNextYear, Carry_ToNextYear, Encashment, Calc_Factor,
+        MinWorkDays, WeekDays, WeekOff, Leave, Holidays, ApplicableAfterDays, AvailServicePeriod, CreatedBy)
+    VALUES (PolicyId, LeaveTypeId, ApplicableDays, MaxDaysPerMonth, MaxDaysPerSpell, MinDaysPerSpell, SpellsPerYear,
+        MaxAccDays, LossOfPay, MaxLopDays, CountBefore, CountAfter, CountIntervening, Borrow, Carry, Encash, CalcFactor,
+        MinWorkedDays, WeekDays, WeekOff, Leave, Holidays, ApplicableAfterDays, AvailTimes, EmployeeId);
+END $$;
+
+-- Removes the rules of a policy (before they are written anew).
+CREATE OR REPLACE FUNCTION TA_SP_PermanentDeleteLeavePolicyDetails(PolicyId int)
+RETURNS void LANGUAGE sql AS $$
+    DELETE FROM TA_Tbl_LeavePolicyDetails WHERE LeavePolicy_Id = $1;
+$$;
+
+-- Makes deleted policies active again ('Restore') or removes them ('PermanentDelete').
+CREATE OR REPLACE FUNCTION TA_SP_DeleteLeavePolicies(Mode text, PolicyIds text, EmployeeId int)
+RETURNS void LANGUAGE plpgsql AS $$
+BEGIN
+    IF Mode = 'PermanentDelete' THEN
+        DELETE FROM TA_Tbl_LeavePolicy WHERE LeavePolicy_Id IN (SELECT TA_Fn_IdList(PolicyIds));
+    ELSE
+        UPDATE TA_Tbl_LeavePolicy SET IsDeleted = false, ModifiedBy = EmployeeId, ModifiedDate = now()
+        WHERE LeavePolicy_Id IN (SELECT TA_Fn_IdList(PolicyIds));
+    END IF;
+END $$;
 
 -- Taking punch types over from a device database needs a link to that database, which the
 -- database server here does not have; the page gets the reason as its error.

@@ -1,4 +1,4 @@
--- Test data of the leave-type, attendance-code, overtime-type, entrance and punch-type masters:
+-- Test data of the leave-type, leave-policy, attendance-code, overtime-type, entrance and punch-type masters:
 -- their licensed pages (what a licence activation writes) with rights for SuperAdmin and Admin,
 -- religions, and terminals (the last one already punched on, through a manual entry).
 INSERT INTO TA_Tbl_Page (PageId, displayName, path, ParentId, OrderBy, ParentIdForSubMenu) VALUES
@@ -6,11 +6,12 @@ INSERT INTO TA_Tbl_Page (PageId, displayName, path, ParentId, OrderBy, ParentIdF
     (99, 'Attendance_Code', '../Masters/TA_UI_Master_AttandanceCode.aspx', 1, 21, NULL),
     (100, 'OverTime_Type', '../Masters/TA_UI_Master_OverTimeType.aspx', 1, 22, NULL),
     (15, 'Entrance', '../Masters/TA_UI_Master_Entrance.aspx', 1, 23, NULL),
-    (68, 'Punch_Types', '../Masters/TA_UI_Master_PunchTypes_List.aspx', 1, 24, NULL);
+    (68, 'Punch_Types', '../Masters/TA_UI_Master_PunchTypes_List.aspx', 1, 24, NULL),
+    (196, 'Leave_Policies', '../Masters/TA_UI_MasterLeavePolicyList.aspx', 1, 25, NULL);
 
 INSERT INTO TA_Tbl_UserRights (groupId, PageId, viewPrv, addPrv, modifyPrv, deletePrv)
     SELECT g.groupId, p.PageId, 1, 1, 1, 1 FROM TA_Tbl_Usergroup g CROSS JOIN TA_Tbl_Page p
-    WHERE g.groupName IN ('SuperAdmin', 'Admin') AND p.PageId IN (195, 99, 100, 15, 68);
+    WHERE g.groupName IN ('SuperAdmin', 'Admin') AND p.PageId IN (195, 99, 100, 15, 68, 196);
 
 INSERT INTO TA_Tbl_Religion (Name) VALUES ('Buddhism'), ('Christianity');
 

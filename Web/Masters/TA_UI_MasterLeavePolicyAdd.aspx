@@ -1,0 +1,48 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="TA_UI_MasterLeavePolicyAdd.aspx.cs" Inherits="Master_TA_UI_MasterLeavePolicyAdd" MasterPageFile="~/App_Master/TimeCheck.master" %>
+<asp:Content ID="Content1" ContentPlaceHolderID="BodyContentPH" runat="server">
+    <asp:Label ID="lbl_HeaderLeavePolicy" runat="server" />
+    <asp:SiteMapPath ID="site" runat="server" />
+    <asp:Label ID="lbl_IndicatesMandatoryFields" runat="server" />
+    <asp:Label ID="lblCompany" runat="server" />
+    <asp:DropDownList ID="ddlCompany" runat="server" AppendDataBoundItems="true"><asp:ListItem Value="0">-Select-</asp:ListItem></asp:DropDownList>
+    <asp:Label ID="lbl_PolicyName" runat="server" />
+    <asp:TextBox ID="txt_PolicyName" runat="server" />
+    <asp:Label ID="lblEmpCategory" runat="server" />
+    <asp:DropDownList ID="ddlEmpCatagory" runat="server" AppendDataBoundItems="true" OnDataBound="ddlEmpCatagory_DataBound"><asp:ListItem Value="0">All</asp:ListItem></asp:DropDownList>
+    <asp:Label ID="lblEmpType" runat="server" />
+    <asp:DropDownList ID="ddlEmpType" runat="server" AppendDataBoundItems="true" OnDataBound="ddlEmpType_DataBound"><asp:ListItem Value="0">All</asp:ListItem></asp:DropDownList>
+    <asp:Label ID="lblGender" runat="server" />
+    <asp:DropDownList ID="ddlGender" runat="server" AppendDataBoundItems="true"><asp:ListItem Value="0">All</asp:ListItem><asp:ListItem Value="1">Male</asp:ListItem><asp:ListItem Value="2">Female</asp:ListItem></asp:DropDownList>
+    <asp:Label ID="lblReligion" runat="server" />
+    <asp:DropDownList ID="ddlReligion" runat="server" AppendDataBoundItems="true" OnDataBound="ddlReligion_DataBound"><asp:ListItem Value="0">All</asp:ListItem></asp:DropDownList>
+    <asp:LinkButton ID="btn_View" runat="server" OnClick="btn_View_Click" />
+    <asp:Label ID="lbl_LeaveConfi" runat="server" />
+    <div id="PH_DynmCtrlDiv" runat="server"><asp:Panel ID="PH_DynmCtrl" runat="server" /></div>
+    <asp:CheckBox ID="chkPermission" runat="server" />
+    <asp:Label ID="lbl_MaxPermissionHoursPerMonth" runat="server" />
+    <asp:TextBox ID="txt_MaxHrsMonth" runat="server" />
+    <asp:Label ID="lbl_MaxNoOfInstancesPerMonth" runat="server" />
+    <asp:TextBox ID="txt_MaxInstances" runat="server" />
+    <asp:HiddenField ID="txt_MaxHrsInstanceHdn" runat="server" />
+    <asp:Label ID="lblminHrs_Instance" runat="server" />
+    <asp:TextBox ID="txtMinHrs_Instance" runat="server" />
+    <asp:Label ID="lbl_MaxPermissionHoursPerInstance" runat="server" />
+    <asp:CheckBox ID="chkBeforeLeave" runat="server" />
+    <asp:CheckBox ID="chkAfterLeave" runat="server" />
+    <asp:CheckBox ID="chkOverTimeType" runat="server" />
+    <asp:RadioButton ID="rbt_HourWise" runat="server" GroupName="OtType" />
+    <asp:RadioButton ID="rbt_DayWise" runat="server" GroupName="OtType" />
+    <asp:Label ID="lblValidsDays" runat="server" />
+    <asp:TextBox ID="txtValidsDays" runat="server" />
+    <asp:Label ID="lblHalfDayComoff" runat="server" />
+    <asp:TextBox ID="txtHalfDayComoff" runat="server" />
+    <asp:Label ID="lblFullDayComoff" runat="server" />
+    <asp:TextBox ID="txtFullDayComoff" runat="server" />
+    <asp:LinkButton ID="btn_save" runat="server" OnClick="btn_save_Click" />
+    <asp:LinkButton ID="btn_cancel" runat="server" OnClick="btn_cancel_Click" />
+    <asp:HiddenField ID="hdfValidation" runat="server" />
+    <asp:HiddenField ID="hdnLeaveCount" runat="server" />
+    <asp:HiddenField ID="hdfOTHourType" runat="server" />
+    <asp:HiddenField ID="hdfOTDayType" runat="server" />
+    <asp:HiddenField ID="hdfFilter" runat="server" />
+</asp:Content>
