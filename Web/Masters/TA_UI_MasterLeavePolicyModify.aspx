@@ -1,4 +1,5 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="TA_UI_MasterLeavePolicyModify.aspx.cs" Inherits="Master_TA_UI_MasterLeavePolicyModify" MasterPageFile="~/App_Master/TimeCheck.master" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="TA_UI_MasterLeavePolicyModify.aspx.cs" Inherits="Master_TA_UI_MasterLeavePolicyModify" MasterPageFile="~/App_Master/TimeCheck.master" EnableEventValidation="false" %>
+<%-- Event validation is off: Mono rejects the postback of an unchecked RadioButton (rbt_DayWise) as an unregistered event. --%>
 <asp:Content ID="Content1" ContentPlaceHolderID="BodyContentPH" runat="server">
     <asp:Label ID="lbl_HeaderLeavePolicy" runat="server" />
     <asp:SiteMapPath ID="site" runat="server" />
@@ -32,7 +33,7 @@
     <asp:CheckBox ID="chkBeforeLeave" runat="server" />
     <asp:CheckBox ID="chkAfterLeave" runat="server" />
     <asp:CheckBox ID="chkOverTimeType" runat="server" />
-    <asp:RadioButton ID="rbt_HourWise" runat="server" GroupName="OtType" />
+    <asp:RadioButton ID="rbt_HourWise" runat="server" GroupName="OtType" Checked="true" />
     <asp:RadioButton ID="rbt_DayWise" runat="server" GroupName="OtType" />
     <asp:Label ID="lblValidsDays" runat="server" />
     <asp:TextBox ID="txtValidsDays" runat="server" />

@@ -4,7 +4,7 @@ using Xunit;
 namespace Web.Tests;
 
 /// <summary>
-/// Masters of leave types (M13), attendance codes (M15), overtime types (M16), entrances (M20) and
+/// Masters of leave types (M13), leave policies (M14), attendance codes (M15), overtime types (M16), entrances (M20) and
 /// punch types (M21). Pages, rights, religions and terminals come from Data/42_m006.sql; terminal
 /// GATE-USED (904) already has a manual In punch. admin is SuperAdmin, E1002 an Admin, E1001 an Employee.
 /// </summary>
@@ -321,5 +321,89 @@ public class M006Tests
         admin.Get("Masters/TA_UI_Master_Entrance.aspx");
         Assert.DoesNotContain(P + "btn_Restore", admin.Text);
         Assert.DoesNotContain(P + "btn_PermanentDelete", admin.Text);
+    }
+
+    /// <summary>The row number the leave-policy table gives a leave type (its Applicable box is "Applicable" + number).</summary>
+    static int PolicyRow(string html, string leaveType) =>
+        int.Parse(Regex.Match(html, @"Applicable(\d+)""(?:(?!Applicable\d).)*?>" + leaveType + "<", RegexOptions.Singleline).Groups[1].Value);
+
+    /// <summary>Opens the add page, shows the leave types of all employees and saves a policy of Acme Industries.</summary>
+    static void AddPolicy(SiteClient site, string name, params (string Type, string Days)[] rules)
+    {
+        const string page = "Masters/TA_UI_MasterLeavePolicyAdd.aspx";
+        site.Get(page);
+        Click(site, page, P + "btn_View", (P + "ddlCompany", "101"), (P + "ddlGender", "0"));
+        var fields = new List<(string, string)> { (P + "txt_PolicyName", name), (P + "ddlCompany", "101") };
+        foreach (var (type, days) in rules)
+        {
+            var n = PolicyRow(site.Text, type);
+            fields.AddRange(new[] { (P + "Applicable" + n, "on"), (P + "total" + n, days), (P + "Max" + n, "3"), (P + "Min" + n, "1"), (P + "Spell" + n, "4") });
+        }
+        Click(site, page, P + "btn_save", fields.ToArray());
+    }
+
+    [PageFact("Masters/TA_UI_MasterLeavePolicyList.aspx")]
+    public void M14_Leave_policies_are_added_listed_viewed_modified_and_deleted()
+    {
+        using var site = SignIn();
+        Db.Execute("INSERT INTO TA_Tbl_LeaveType (LeaveType) VALUES ('M14 Casual'), ('M14 Sick')");
+        AddPolicy(site, "M14 Staff", ("M14 Casual", "12"), ("M14 Sick", "6"));
+        Assert.Contains("Leave policy saved successfully", Alerts(site.Text));
+        AddPolicy(site, "M14 Workers", ("M14 Sick", "8"));
+        Assert.Contains("Leave policy saved successfully", Alerts(site.Text));
+        AddPolicy(site, "m14 staff", ("M14 Sick", "8"));
+        Assert.Contains("Policy name already exists", Alerts(site.Text));
+        AddPolicy(site, "M14 Nothing");
+        Assert.Contains("Apply Leave for Leave Policy", Alerts(site.Text));
+        Assert.Equal(0L, Row("SELECT count(*) FROM TA_Tbl_LeavePolicy WHERE PolicyName IN ('m14 staff', 'M14 Nothing')"));
+
+        var id = Convert.ToInt32(Row("SELECT LeavePolicy_Id FROM TA_Tbl_LeavePolicy WHERE PolicyName = 'M14 Staff'"));
+        Assert.Equal("M14 Casual 12,M14 Sick 6", Row("SELECT string_agg(l.LeaveType || ' ' || d.MaxDays_applicable, ',' ORDER BY l.LeaveType) FROM TA_Tbl_LeavePolicyDetails d JOIN TA_Tbl_LeaveType l ON l.LeaveType_Id = d.LeaveType_Id WHERE d.LeavePolicy_Id = $1", id));
+        var list = site.Get("Masters/TA_UI_MasterLeavePolicyList.aspx");
+        Assert.Contains(">M14 Workers<", list);
+        var view = site.Get("Masters/TA_UI_MasterLeavePolicyView.aspx?Policy_Id=" + id);
+        Assert.Matches("id=\"lblPolicyName\">M14 Staff<", view);
+        Assert.Matches("id=\"lblSelectedCompany\">Acme Industries<", view);
+        Assert.Contains("M14 Casual", view);
+
+        site.Get("Masters/TA_UI_MasterLeavePolicyList.aspx");
+        Click(site, "Masters/TA_UI_MasterLeavePolicyList.aspx", RowLink(list, "M14 Staff", "EditLinkButton"));
+        Assert.Equal("M14 Staff", site.Value(P + "txt_PolicyName"));
+        var sick = PolicyRow(site.Text, "M14 Sick");
+        Click(site, "Masters/TA_UI_MasterLeavePolicyModify.aspx?Policy_Id=" + id, P + "btn_save", (P + "txt_PolicyName", "M14 Staff A"),
+            (P + "Applicable" + PolicyRow(site.Text, "M14 Casual"), ""), (P + "total" + sick, "9"));
+        Assert.Contains("Leave policy modified successfully", Alerts(site.Text));
+        Assert.Equal("M14 Staff A", Row("SELECT PolicyName FROM TA_Tbl_LeavePolicy WHERE LeavePolicy_Id = $1", id));
+        Assert.Equal("M14 Sick 9", Row("SELECT string_agg(l.LeaveType || ' ' || d.MaxDays_applicable, ',') FROM TA_Tbl_LeavePolicyDetails d JOIN TA_Tbl_LeaveType l ON l.LeaveType_Id = d.LeaveType_Id WHERE d.LeavePolicy_Id = $1", id));
+
+        list = site.Get("Masters/TA_UI_MasterLeavePolicyList.aspx");
+        Click(site, "Masters/TA_UI_MasterLeavePolicyList.aspx", RowLink(list, "M14 Staff A", "btnDelete"));
+        Assert.Contains("Leave policy deleted successfully", site.Text);
+        Assert.Equal(0L, Row("SELECT count(*) FROM TA_Tbl_LeavePolicyDetails WHERE LeavePolicy_Id = $1", id));
+    }
+
+    [PageFact("Masters/TA_UI_MasterLeavePolicyList.aspx")]
+    public void A_leave_policy_given_by_a_designation_is_kept()
+    {
+        using var site = SignIn();
+        Db.Execute("INSERT INTO TA_Tbl_LeaveType (LeaveType) VALUES ('M14 Duty')");
+        AddPolicy(site, "M14 Given", ("M14 Duty", "5"));
+        var id = Convert.ToInt32(Row("SELECT LeavePolicy_Id FROM TA_Tbl_LeavePolicy WHERE PolicyName = 'M14 Given'"));
+        Db.Execute("INSERT INTO TA_Tbl_Designation (TitleName, LeavePolicyId) VALUES ('M14 Clerk', $1)", id);
+        var list = site.Get("Masters/TA_UI_MasterLeavePolicyList.aspx");
+        Click(site, "Masters/TA_UI_MasterLeavePolicyList.aspx", RowLink(list, "M14 Given", "btnDelete"));
+        Assert.Contains("Leave policy cannot be deleted", site.Text);
+        Assert.Equal(1L, Row("SELECT count(*) FROM TA_Tbl_LeavePolicy WHERE LeavePolicy_Id = $1", id));
+    }
+
+    [PageFact("Masters/ConfigurationControlsCreation.aspx")]
+    public void Configuration_controls_give_one_numbered_row()
+    {
+        using var site = SignIn();
+        var row = site.Get("Masters/ConfigurationControlsCreation.aspx?controlID=7");
+        Assert.StartsWith("<table id='tbl_LeavePolicy'", row);
+        Assert.Contains("name='txt_From7'", row);
+        Assert.Contains("name='txt_RoundedAs7'", row);
+        Assert.Contains("removeRowOT(7,", row);
     }
 }
