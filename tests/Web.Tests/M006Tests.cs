@@ -6,7 +6,7 @@ namespace Web.Tests;
 /// <summary>
 /// Masters of leave types (M13), leave policies (M14), attendance codes (M15), overtime types (M16), entrances (M20) and
 /// punch types (M21). Pages, rights, religions and terminals come from Data/42_m006.sql; terminal
-/// GATE-USED (904) already has a manual In punch. admin is SuperAdmin, E1002 an Admin, E1001 an Employee.
+/// GATE-USED (904) already has a manual In punch. admin is SuperAdmin, M006A an Admin, E1001 an Employee.
 /// </summary>
 public class M006Tests
 {
@@ -317,8 +317,10 @@ public class M006Tests
                 employee.Get("Masters/" + page);
                 Assert.EndsWith("MasterLandingPage.aspx", employee.Url);
             }
-        using var admin = SignIn("E1002", "emp@1002");
+        using var admin = SignIn("M006A", "emp@1002");
         admin.Get("Masters/TA_UI_Master_Entrance.aspx");
+        Assert.EndsWith("TA_UI_Master_Entrance.aspx", admin.Url);
+        Assert.Contains(P + "btn_add", admin.Text);
         Assert.DoesNotContain(P + "btn_Restore", admin.Text);
         Assert.DoesNotContain(P + "btn_PermanentDelete", admin.Text);
     }

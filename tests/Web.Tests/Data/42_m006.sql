@@ -22,3 +22,7 @@ SELECT setval(pg_get_serial_sequence('ta_tbl_terminal', 'terminal_id'), 910);
 
 INSERT INTO TA_Tbl_ManualEntry (EmployeeId, PunchDate, InDate, InTime, InPunchType, InTerminal)
     VALUES ('E1001', current_date, to_char(current_date, 'MM/DD/YYYY'), '09:00', 'In', 904);
+
+-- An Admin of these tests' own (password emp@1002), apart from the sign-in tests' users.
+INSERT INTO TA_Tbl_Employee (Employee_Code_Id, Employee_FirstName, Employee_LastName, EmailId, UserGroup_Id, Password)
+    VALUES ('M006A', 'Mira', 'Admin', 'm006a@localhost', 2, 'WLU5ykLgtN7TTEvgX42jww==');
