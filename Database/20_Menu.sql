@@ -239,15 +239,16 @@ RETURNS int LANGUAGE sql AS $$
     SELECT count(*)::int FROM TA_Tbl_Page p WHERE p.PageId = TA_SP_CheckPageExistsInLicense.PageId;
 $$;
 
--- The active year setting; the dates as MM/dd/yyyy text too.
+-- The active year setting; the dates as MM/dd/yyyy text too, and the year as the pages show it.
 CREATE FUNCTION TA_SP_GetYearsetting()
 RETURNS TABLE("YearSettings_Id" int, "FromDate" timestamp, "ToDate" timestamp,
               "YearSettingFromDate" text, "YearSettingToDate" text,
-              "StartMonth" text, "StartYear" int, "EndMonth" text, "EndYear" int)
+              "StartMonth" text, "StartYear" int, "EndMonth" text, "EndYear" int, "YearSetting" text)
 LANGUAGE sql AS $$
     SELECT y.YearSettings_Id, y.FromDate::timestamp, y.ToDate::timestamp,
            to_char(y.FromDate, 'MM/DD/YYYY'), to_char(y.ToDate, 'MM/DD/YYYY'),
-           y.StartMonth::text, y.StartYear, y.EndMonth::text, y.EndYear
+           y.StartMonth::text, y.StartYear, y.EndMonth::text, y.EndYear,
+           y.StartMonth || ' ' || y.StartYear || ' - ' || y.EndMonth || ' ' || y.EndYear
     FROM TA_Tbl_YearSettings y
     WHERE y.IsActive = 1 AND y.IsDeleted = 0
     ORDER BY y.YearSettings_Id DESC

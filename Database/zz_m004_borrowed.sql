@@ -40,20 +40,3 @@ CREATE TABLE IF NOT EXISTS TA_Tbl_ProcessedData (
     IsProcessed      int NOT NULL DEFAULT 1
 );
 
--- The year setting (O01, frame's TA_SP_GetYearsetting) with the YearSetting text the holiday
--- pages show ("January 2026 - December 2026"); the lead folds the column into 20_Menu.sql.
-DROP FUNCTION IF EXISTS TA_SP_GetYearsetting();
-CREATE FUNCTION TA_SP_GetYearsetting()
-RETURNS TABLE("YearSettings_Id" int, "FromDate" timestamp, "ToDate" timestamp,
-              "YearSettingFromDate" text, "YearSettingToDate" text,
-              "StartMonth" text, "StartYear" int, "EndMonth" text, "EndYear" int, "YearSetting" text)
-LANGUAGE sql AS $$
-    SELECT y.YearSettings_Id, y.FromDate::timestamp, y.ToDate::timestamp,
-           to_char(y.FromDate, 'MM/DD/YYYY'), to_char(y.ToDate, 'MM/DD/YYYY'),
-           y.StartMonth::text, y.StartYear, y.EndMonth::text, y.EndYear,
-           y.StartMonth || ' ' || y.StartYear || ' - ' || y.EndMonth || ' ' || y.EndYear
-    FROM TA_Tbl_YearSettings y
-    WHERE y.IsActive = 1 AND y.IsDeleted = 0
-    ORDER BY y.YearSettings_Id DESC
-    LIMIT 1;
-$$;

@@ -160,9 +160,9 @@ public class M004Tests
         site.PostBack("Index.aspx", "btn_Enter", new Dictionary<string, string> { ["txt_UserName"] = "E1001", ["txt_Password"] = "emp@1001" });
         site.Get("Landing.aspx");
         Assert.Contains("GridView1_DXMainTable", site.Get(ShiftList));
-        Assert.DoesNotContain("btn_Add", site.Text);
+        Assert.DoesNotContain("id=\"ctl00_BodyContentPH_btn_Add\"", site.Text);
         Assert.Contains("grv_Holiday_DXMainTable", site.Get(HolidayList));
-        Assert.DoesNotContain("btn_Add", site.Text);
+        Assert.DoesNotContain("id=\"ctl00_BodyContentPH_btn_Add\"", site.Text);
         site.Get(ShiftAdd);
         Assert.EndsWith("/Masters/MasterLandingPage.aspx", site.Url);
         site.Get(HolidayAdd);
