@@ -99,6 +99,7 @@ start_all() {
         start_bg tds 14330 dotnet "$ROOT/stubs/TdsServer/bin/Release/net10.0/TdsServer.dll" \
             --listen 127.0.0.1:14330 --pg "$PG_URL"
     fi
+    start_bg devices 8091 python3 -u "$ROOT/stubs/devices/device_server.py" 8091
     start_bg smtp 2525 python3 -u -m smtpd -n -c DebuggingServer 127.0.0.1:2525
     MONO_IOMAP=all TMPDIR="$RUN/tmp" start_bg fastcgi 9000 \
         fastcgi-mono-server4 "/applications=/:$ROOT/Web/" /socket=tcp:127.0.0.1:9000

@@ -1,0 +1,13 @@
+-- m009 test data: the licensed device pages (what a licence activation would write) with the
+-- rights of SuperAdmin and Admin, raw data formats, a designation and a company.
+INSERT INTO TA_Tbl_Page (PageId, displayName, path, ParentId, OrderBy) VALUES
+    (224, 'Menu_Device', '../Masters/TA_UI_Master_TerminalNew.aspx', 1, 20),
+    (10, 'Menu_Terminal', '../Masters/TA_UI_Master_Terminal.aspx', 224, 2),
+    (275, 'Menu_SyncEmployee_Title', '../Masters/TA_UI_Master_SyncEmployee_Device.aspx', 224, 3);
+INSERT INTO TA_Tbl_UserRights (groupId, PageId, viewPrv, addPrv, modifyPrv, deletePrv)
+    SELECT g.groupId, p.PageId, 1, 1, 1, 1 FROM TA_Tbl_Usergroup g CROSS JOIN TA_Tbl_Page p
+    WHERE g.groupName IN ('SuperAdmin', 'Admin') AND p.PageId IN (224, 10, 275);
+
+INSERT INTO TA_Tbl_TerminalDatatype (Raw_Data_Format, FileType) VALUES ('Text 1', 'Text'), ('Access 1', 'MDB');
+INSERT INTO TA_Tbl_Designation (TitleName) VALUES ('Operator');
+INSERT INTO TA_Tbl_Org_Levels (LevelName, ParentLevelId) VALUES ('Acme Works', 0);
