@@ -19,7 +19,7 @@
             <dx:GridViewDataTextColumn Name="No" Caption="#" />
             <dx:GridViewDataTextColumn FieldName="EmployeeId" Name="EmployeeId">
                 <DataItemTemplate>
-                    <input type="checkbox" id="chkSelect" runat="server" onclick="document.getElementById('<%# hdnSelectRow.ClientID %>').value='1';" />
+                    <input type="checkbox" id="chkSelect" runat="server" onclick="document.getElementById('ctl00_BodyContentPH_hdnSelectRow').value='1';" />
                     <asp:Label ID="lblEmployeeId" runat="server" Text='<%# Eval("EmployeeId") %>' />
                 </DataItemTemplate>
             </dx:GridViewDataTextColumn>

@@ -38,7 +38,7 @@
         <Columns>
             <dx:GridViewDataTextColumn FieldName="Terminal_Id" Visible="false" />
             <dx:GridViewDataTextColumn FieldName="Terminal_Id" Caption=" ">
-                <DataItemTemplate><input type="checkbox" id="chkSelect" runat="server" value='<%# Eval("Terminal_Id") %>' onclick="var h=document.getElementById('<%# hdnSelectRow.ClientID %>');h.value=this.checked?(h.value?h.value+',':'')+this.value:h.value.split(',').filter(function(v){return v!=this.value;},this).join(',');" /></DataItemTemplate>
+                <DataItemTemplate><input type="checkbox" id="chkSelect" runat="server" value='<%# Eval("Terminal_Id") %>' onclick="var h=document.getElementById('ctl00_BodyContentPH_hdnSelectRow');h.value=this.checked?(h.value?h.value+',':'')+this.value:h.value.split(',').filter(function(v){return v!=this.value;},this).join(',');" /></DataItemTemplate>
             </dx:GridViewDataTextColumn>
             <dx:GridViewDataTextColumn FieldName="Terminal_ReaderID" />
             <dx:GridViewDataTextColumn FieldName="Terminal_Name" />

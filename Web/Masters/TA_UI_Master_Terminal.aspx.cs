@@ -19,7 +19,8 @@ public class Masters_TA_UI_Master_Terminal : Base.BasePage, System.Web.SessionSt
     protected Label lbl_TerminalMaster;
     protected SiteMapPath site;
     protected Label lblDataView;
-    protected HtmlIframe iframePopup;
+    // Mono's System.Web has no HtmlIframe; its parser makes an HtmlGenericControl of the tag.
+    protected HtmlGenericControl iframePopup;
     protected Label lblDeviceList;
     protected Label lblNoOfTerminal;
     protected HtmlGenericControl divNoOfTer;

@@ -1,0 +1,152 @@
+using System.Net;
+using System.Net.Http;
+using System.Text.RegularExpressions;
+using Xunit;
+
+namespace Web.Tests;
+
+/// <summary>
+/// Devices (M17 terminals, M19 sync with the iris terminals through stubs/devices). Pages and
+/// rights from Data/43_m009.sql; admin is SuperAdmin, E1002 an Admin.
+/// </summary>
+public class M009Tests
+{
+    const string Terminals = "Masters/TA_UI_Master_Terminal.aspx";
+
+    static SiteClient SignIn(string user = "admin", string password = "admin@123")
+    {
+        var site = new SiteClient();
+        site.Get("Index.aspx");
+        site.PostBack("Index.aspx", "btn_Enter", new Dictionary<string, string> { ["txt_UserName"] = user, ["txt_Password"] = password });
+        return site;
+    }
+
+    static int FormatId(string name) => Convert.ToInt32(Db.Scalar("SELECT TerminalDatatype_ID FROM TA_Tbl_TerminalDatatype WHERE Raw_Data_Format = $1", name));
+
+    static int TerminalId(string name) => Convert.ToInt32(Db.Scalar("SELECT Terminal_Id FROM TA_Tbl_Terminal WHERE Terminal_Name = $1", name));
+
+    static void AddTerminal(SiteClient site, string readerId, string name, string format)
+    {
+        site.Get("Masters/TA_UI_Master_TerminalAdd.aspx");
+        site.PostBack("Masters/TA_UI_Master_TerminalAdd.aspx", "ctl00$BodyContentPH$btn_save", new Dictionary<string, string>
+        {
+            ["ctl00$BodyContentPH$txt_TerId"] = readerId, ["ctl00$BodyContentPH$txt_TerminalName"] = name,
+            ["ctl00$BodyContentPH$txt_TerminalDescription"] = name + " door", ["ctl00$BodyContentPH$ddl_DataFormat"] = format,
+        });
+    }
+
+    /// <summary>Posts a grid template's link button back (its __doPostBack target).</summary>
+
+    [PageFact(Terminals)]
+    public void M17_Terminals_are_added_listed_viewed_modified_deleted_and_restored()
+    {
+        using var site = SignIn();
+        site.Get("Masters/TA_UI_Master_TerminalNew.aspx");
+        Assert.Equal(HttpStatusCode.OK, site.Status);
+        Assert.Contains("TA_UI_Master_Terminal.aspx", site.Text);
+
+        var text = FormatId("Text 1").ToString();
+        AddTerminal(site, "R17A", "Gate 17A", text);
+        AddTerminal(site, "R17B", "Gate 17B", text);
+        Assert.Contains("location.replace('TA_UI_Master_Terminal.aspx')", site.Text);
+        site.Get(Terminals);
+        Assert.Contains("Gate 17A", site.Text);
+        Assert.Contains("Gate 17B", site.Text);
+
+        int a = TerminalId("Gate 17A");
+        site.Get("Masters/TA_UI_Master_TerminalView.aspx?Terminal_Id=" + a);
+        Assert.Contains("R17A", site.Text);
+        Assert.Contains("Text 1", site.Text);
+
+        var page = "Masters/TA_UI_Master_TerminalModify.aspx?Terminal_Id=" + a;
+        site.Get(page);
+        Assert.Equal("Gate 17A", site.Value("ctl00$BodyContentPH$txt_TerminalName"));
+        site.PostBack(page, "ctl00$BodyContentPH$btn_modify", new Dictionary<string, string>
+        {
+            ["ctl00$BodyContentPH$txt_TerminalName"] = "Gate 17C", ["ctl00$BodyContentPH$ddl_DataFormat"] = FormatId("Access 1").ToString(),
+        });
+        Assert.Equal("Access 1", Db.Scalar("SELECT d.Raw_Data_Format FROM TA_Tbl_Terminal t JOIN TA_Tbl_TerminalDatatype d USING (TerminalDatatype_ID) WHERE t.Terminal_Id = $1", a));
+
+        page = "Masters/TA_UI_Master_TerminalView.aspx?Terminal_Id=" + a;
+        site.Get(page);
+        site.PostBack(page, null, new Dictionary<string, string> { ["__EVENTTARGET"] = "btn_delete", ["__EVENTARGUMENT"] = "" });
+        Assert.Equal(true, Db.Scalar("SELECT IsDeleted FROM TA_Tbl_Terminal WHERE Terminal_Id = $1", a));
+        site.Get(page);
+        site.PostBack(page, null, new Dictionary<string, string> { ["__EVENTTARGET"] = "btn_Restore", ["__EVENTARGUMENT"] = "" });
+        Assert.Equal(false, Db.Scalar("SELECT IsDeleted FROM TA_Tbl_Terminal WHERE Terminal_Id = $1", a));
+
+        site.Get(Terminals);
+        site.PostBack(Terminals, "ctl00$BodyContentPH$btn_PermanentDelete", new Dictionary<string, string> { ["ctl00$BodyContentPH$hdnSelectRow"] = a.ToString() });
+        Assert.Equal(0L, Db.Scalar("SELECT count(*) FROM TA_Tbl_Terminal WHERE Terminal_Id = $1", a));
+        Assert.Equal(1L, Db.Scalar("SELECT count(*) FROM TA_Tbl_Terminal WHERE Terminal_Name = 'Gate 17B'"));
+    }
+
+    [PageFact(Terminals)]
+    public void M17_Add_without_format_or_with_a_used_reader_id_saves_nothing()
+    {
+        using var site = SignIn();
+        AddTerminal(site, "R17X", "Gate 17X", "-Select-");
+        Assert.Contains("Please select the raw data format", site.Text);
+        AddTerminal(site, "R17Y", "Gate 17Y", FormatId("Text 1").ToString());
+        AddTerminal(site, "r17y", "Gate 17Z", FormatId("Text 1").ToString());
+        Assert.Equal(0L, Db.Scalar("SELECT count(*) FROM TA_Tbl_Terminal WHERE Terminal_Name IN ('Gate 17X', 'Gate 17Z')"));
+        Assert.Equal(1L, Db.Scalar("SELECT count(*) FROM TA_Tbl_Terminal WHERE Terminal_Name = 'Gate 17Y'"));
+    }
+
+    [PageFact(Terminals)]
+    public void M17_A_mapped_terminal_offers_no_delete_and_an_admin_sees_no_deleted_ones()
+    {
+        using var site = SignIn("E1002", "emp@1002");
+        AddTerminal(site, "R17M", "Gate 17M", FormatId("Text 1").ToString());
+        AddTerminal(site, "R17N", "Gate 17N", FormatId("Text 1").ToString());
+        int m = TerminalId("Gate 17M"), n = TerminalId("Gate 17N");
+        Db.Execute("INSERT INTO TA_Tbl_ReaderMapping (Terminal_Id) VALUES ($1)", m);
+        Db.Execute("UPDATE TA_Tbl_Terminal SET IsDeleted = true WHERE Terminal_Id = $1", n);
+        site.Get("Masters/TA_UI_Master_TerminalView.aspx?Terminal_Id=" + m);
+        Assert.Contains("R17M", site.Text);
+        Assert.DoesNotContain("__doPostBack(&#39;btn_delete", site.Text);
+        site.Get(Terminals);
+        Assert.Contains("Gate 17M", site.Text);
+        Assert.DoesNotContain("Gate 17N", site.Text);
+    }
+
+    /// <summary>
+    /// Without a licence file the pages add and restore terminals unchecked; the licensed count
+    /// check they would make refuses once the count is reached, and with none licensed.
+    /// </summary>
+    [Fact]
+    public void M17_Licensed_terminal_count_check()
+    {
+        var used = Convert.ToInt32(Db.Scalar("SELECT count(*) FROM TA_Tbl_Terminal WHERE NOT IsDeleted"));
+        Assert.Equal(0, Db.Scalar("SELECT TA_SP_DVCheckTerminalCreation(0)"));
+        Assert.Equal(0, Db.Scalar("SELECT TA_SP_DVCheckTerminalCreation($1)", used));
+        Assert.Equal(1, Db.Scalar("SELECT TA_SP_DVCheckTerminalCreation($1)", used + 1));
+    }
+
+    [PageFact("Masters/TA_UI_Master_SyncEmployee_Device.aspx")]
+    public void M19_Users_read_from_an_iris_terminal_are_added_as_employees()
+    {
+        using var device = new HttpClient { BaseAddress = new Uri("http://127.0.0.1:8091/") };
+        device.DeleteAsync("users").Wait();
+        device.PostAsync("users", new StringContent("u-1\tNadia\tKarim\tIR901\nu-2\tPaul\tOkafor\tIR902\n")).Wait();
+        using var site = SignIn();
+        Db.Execute("INSERT INTO TA_Tbl_Terminal (Terminal_ReaderID, Terminal_Name, TerminalDatatype_ID) VALUES ('IR1', '127.0.0.1', 1) ON CONFLICT DO NOTHING");
+        const string page = "Masters/TA_UI_Master_SyncEmployee_Device.aspx";
+        site.Get(page);
+        site.PostBack(page, null, new Dictionary<string, string>
+        {
+            ["__EVENTTARGET"] = "ctl00$BodyContentPH$btnsync", ["__EVENTARGUMENT"] = "", ["ctl00$BodyContentPH$ddl_TerminalId"] = "127.0.0.1",
+        });
+        Assert.Contains("Nadia Karim", site.Text);
+        Assert.Contains("IR902", site.Text);
+
+        var check = Regex.Match(site.Text, "name=\"([^\"]*chkSelect)\"[^>]*>\\s*<span[^>]*>IR901<").Groups[1].Value;
+        site.PostBack(page, null, new Dictionary<string, string>
+        {
+            ["__EVENTTARGET"] = "ctl00$BodyContentPH$btn_add", ["__EVENTARGUMENT"] = "", ["ctl00$BodyContentPH$hdnSelectRow"] = "1", [check] = "on",
+        });
+        Assert.Equal("Nadia", Db.Scalar("SELECT Employee_FirstName FROM TA_Tbl_Employee WHERE Employee_Code_Id = 'IR901'"));
+        Assert.NotNull(Db.Scalar("SELECT Designation_Id FROM TA_Tbl_Employee WHERE Employee_Code_Id = 'IR901'"));
+        Assert.Equal(0L, Db.Scalar("SELECT count(*) FROM TA_Tbl_Employee WHERE Employee_Code_Id = 'IR902'"));
+    }
+}
