@@ -213,3 +213,128 @@ BEGIN
     WHERE o.LevelName = CompanyName AND o.IsDeleted = 0 AND coalesce(o.ParentLevelId, 0) = 0 LIMIT 1;
     DELETE FROM TA_Tbl_CMITechEmployeeInfo s WHERE lower(s.EmployeeId) = lower(EmployeeCodeId);
 END $$;
+
+-------------------------------------------------------------------------------------------------
+-- M34 attendance policy and number-of-days deductions
+-------------------------------------------------------------------------------------------------
+-- One row: the attendance policy checks, their values, and the device API settings.
+CREATE TABLE TA_Tbl_PolicyConfig (
+    PolicyConfigId  int PRIMARY KEY DEFAULT 1 CHECK (PolicyConfigId = 1),
+    Daily_Rrd       boolean NOT NULL DEFAULT false,
+    Daily_Min       int NOT NULL DEFAULT 0,
+    Day_Rqrd        boolean NOT NULL DEFAULT false,
+    Day_Value       int NOT NULL DEFAULT 0,
+    Weekly_Rqrd     boolean NOT NULL DEFAULT false,
+    Weekly_Hrs      int NOT NULL DEFAULT 0,
+    Quarterly_Rqrd  boolean NOT NULL DEFAULT false,
+    Quarterly_Hrs   int NOT NULL DEFAULT 0,
+    Cont_Absent     boolean NOT NULL DEFAULT false,
+    Cont_Value      int NOT NULL DEFAULT 0,
+    ApproFolderPath varchar(500),
+    EmpAPI1         varchar(500),
+    EmpAPI2         varchar(500),
+    EmpAPI3         varchar(500),
+    BlockAPI        varchar(500),
+    LogDownloadAPI  varchar(500),
+    UserName        varchar(100),
+    Password        varchar(100),
+    DataProcessDate date,
+    ModifiedBy      int,
+    ModifiedDate    timestamp
+);
+
+CREATE FUNCTION TA_SP_GetPolicyConfigurationDetails()
+RETURNS TABLE("Daily_Rrd" boolean, "Daily_Hrs" text, "Day_Rqrd" boolean, "Day_Value" int, "Weekly_Rqrd" boolean,
+              "Weekly_Hrs" int, "Quarterly_Rqrd" boolean, "Quarterly_Hrs" int, "Cont_Absent" boolean, "Cont_Value" int,
+              "ApproFolderPath" varchar, "EmpAPI1" varchar, "EmpAPI2" varchar, "EmpAPI3" varchar, "BlockAPI" varchar,
+              "LogDownloadAPI" varchar, "userName" varchar, "password" varchar, "DataProcessDate" date)
+LANGUAGE sql AS $$
+    SELECT p.Daily_Rrd, lpad((p.Daily_Min / 60)::text, 2, '0') || ':' || lpad((p.Daily_Min % 60)::text, 2, '0'), p.Day_Rqrd, p.Day_Value, p.Weekly_Rqrd, p.Weekly_Hrs,
+           p.Quarterly_Rqrd, p.Quarterly_Hrs, p.Cont_Absent, p.Cont_Value, p.ApproFolderPath, p.EmpAPI1, p.EmpAPI2, p.EmpAPI3,
+           p.BlockAPI, p.LogDownloadAPI, p.UserName, p.Password, p.DataProcessDate
+    FROM TA_Tbl_PolicyConfig p;
+$$;
+
+CREATE FUNCTION TA_SP_InsertUpdatingPolicyConfigDetails(Daily_Rrd int, Daily_Min int, Day_Rqrd int, Day_Value int,
+    Weekly_Rqrd int, Weekly_Hrs int, Quarterly_Rqrd int, Quarterly_Hrs int, Cont_Absent int, Cont_Value int, ModifiedBy int,
+    ApproFolderPath text, EmpAPI1 text, EmpAPI2 text, EmpAPI3 text, BlockAPI text, LogDownloadAPI text, UserName text,
+    Password text, DataProcessDate text)
+RETURNS void LANGUAGE sql AS $$
+    INSERT INTO TA_Tbl_PolicyConfig AS p (PolicyConfigId, Daily_Rrd, Daily_Min, Day_Rqrd, Day_Value, Weekly_Rqrd, Weekly_Hrs,
+        Quarterly_Rqrd, Quarterly_Hrs, Cont_Absent, Cont_Value, ModifiedBy, ApproFolderPath, EmpAPI1, EmpAPI2, EmpAPI3, BlockAPI,
+        LogDownloadAPI, UserName, Password, DataProcessDate, ModifiedDate)
+    VALUES (1, $1 = 1, $2, $3 = 1, $4, $5 = 1, $6, $7 = 1, $8, $9 = 1, $10, $11, $12, $13, $14, $15, $16, $17, $18, $19,
+            nullif($20, '')::date, now())
+    ON CONFLICT (PolicyConfigId) DO UPDATE SET Daily_Rrd = EXCLUDED.Daily_Rrd, Daily_Min = EXCLUDED.Daily_Min,
+        Day_Rqrd = EXCLUDED.Day_Rqrd, Day_Value = EXCLUDED.Day_Value, Weekly_Rqrd = EXCLUDED.Weekly_Rqrd,
+        Weekly_Hrs = EXCLUDED.Weekly_Hrs, Quarterly_Rqrd = EXCLUDED.Quarterly_Rqrd, Quarterly_Hrs = EXCLUDED.Quarterly_Hrs,
+        Cont_Absent = EXCLUDED.Cont_Absent, Cont_Value = EXCLUDED.Cont_Value, ModifiedBy = EXCLUDED.ModifiedBy,
+        ApproFolderPath = EXCLUDED.ApproFolderPath, EmpAPI1 = EXCLUDED.EmpAPI1, EmpAPI2 = EXCLUDED.EmpAPI2,
+        EmpAPI3 = EXCLUDED.EmpAPI3, BlockAPI = EXCLUDED.BlockAPI, LogDownloadAPI = EXCLUDED.LogDownloadAPI,
+        UserName = EXCLUDED.UserName, Password = EXCLUDED.Password, DataProcessDate = EXCLUDED.DataProcessDate,
+        ModifiedDate = now();
+$$;
+
+-- The number-of-days deduction bands, one row per kind (LateEntry, Armis, WorkHours): start and
+-- end in minutes, and the days deducted.
+CREATE TABLE TA_Tbl_NoDaysDeduction (
+    ConfigType varchar(20) PRIMARY KEY,
+    StartTime1 int, EndTime1 int, Day1 numeric(6, 2),
+    StartTime2 int, EndTime2 int, Day2 numeric(6, 2),
+    StartTime3 int, EndTime3 int, Day3 numeric(6, 2),
+    StartTime4 int, EndTime4 int, Day4 numeric(6, 2),
+    StartTime5 int, EndTime5 int, Day5 numeric(6, 2),
+    StartTime6 int, EndTime6 int, Day6 numeric(6, 2)
+);
+
+-- Three cursors (late entry, Armis, work hours), each the one row of its kind with times as HH:MM.
+CREATE FUNCTION TA_SP_GetNoDaysDeductionConfiguration()
+RETURNS SETOF refcursor LANGUAGE plpgsql AS $$
+DECLARE
+    c1 refcursor := 'nodays_lateentry';
+    c2 refcursor := 'nodays_armis';
+    c3 refcursor := 'nodays_workhours';
+BEGIN
+    OPEN c1 FOR SELECT lpad((d.StartTime1 / 60)::text, 2, '0') || ':' || lpad((d.StartTime1 % 60)::text, 2, '0') AS "StartTime1", lpad((d.EndTime1 / 60)::text, 2, '0') || ':' || lpad((d.EndTime1 % 60)::text, 2, '0') AS "EndTime1", d.Day1 AS "Day1", lpad((d.StartTime2 / 60)::text, 2, '0') || ':' || lpad((d.StartTime2 % 60)::text, 2, '0') AS "StartTime2", lpad((d.EndTime2 / 60)::text, 2, '0') || ':' || lpad((d.EndTime2 % 60)::text, 2, '0') AS "EndTime2", d.Day2 AS "Day2", lpad((d.StartTime3 / 60)::text, 2, '0') || ':' || lpad((d.StartTime3 % 60)::text, 2, '0') AS "StartTime3", lpad((d.EndTime3 / 60)::text, 2, '0') || ':' || lpad((d.EndTime3 % 60)::text, 2, '0') AS "EndTime3", d.Day3 AS "Day3", lpad((d.StartTime4 / 60)::text, 2, '0') || ':' || lpad((d.StartTime4 % 60)::text, 2, '0') AS "StartTime4", lpad((d.EndTime4 / 60)::text, 2, '0') || ':' || lpad((d.EndTime4 % 60)::text, 2, '0') AS "EndTime4", d.Day4 AS "Day4", lpad((d.StartTime5 / 60)::text, 2, '0') || ':' || lpad((d.StartTime5 % 60)::text, 2, '0') AS "StartTime5", lpad((d.EndTime5 / 60)::text, 2, '0') || ':' || lpad((d.EndTime5 % 60)::text, 2, '0') AS "EndTime5", d.Day5 AS "Day5", lpad((d.StartTime6 / 60)::text, 2, '0') || ':' || lpad((d.StartTime6 % 60)::text, 2, '0') AS "StartTime6", lpad((d.EndTime6 / 60)::text, 2, '0') || ':' || lpad((d.EndTime6 % 60)::text, 2, '0') AS "EndTime6", d.Day6 AS "Day6" FROM TA_Tbl_NoDaysDeduction d WHERE d.ConfigType = 'LateEntry';
+    RETURN NEXT c1;
+    OPEN c2 FOR SELECT lpad((d.StartTime1 / 60)::text, 2, '0') || ':' || lpad((d.StartTime1 % 60)::text, 2, '0') AS "StartTime1", lpad((d.EndTime1 / 60)::text, 2, '0') || ':' || lpad((d.EndTime1 % 60)::text, 2, '0') AS "EndTime1", d.Day1 AS "Day1", lpad((d.StartTime2 / 60)::text, 2, '0') || ':' || lpad((d.StartTime2 % 60)::text, 2, '0') AS "StartTime2", lpad((d.EndTime2 / 60)::text, 2, '0') || ':' || lpad((d.EndTime2 % 60)::text, 2, '0') AS "EndTime2", d.Day2 AS "Day2", lpad((d.StartTime3 / 60)::text, 2, '0') || ':' || lpad((d.StartTime3 % 60)::text, 2, '0') AS "StartTime3", lpad((d.EndTime3 / 60)::text, 2, '0') || ':' || lpad((d.EndTime3 % 60)::text, 2, '0') AS "EndTime3", d.Day3 AS "Day3", lpad((d.StartTime4 / 60)::text, 2, '0') || ':' || lpad((d.StartTime4 % 60)::text, 2, '0') AS "StartTime4", lpad((d.EndTime4 / 60)::text, 2, '0') || ':' || lpad((d.EndTime4 % 60)::text, 2, '0') AS "EndTime4", d.Day4 AS "Day4", lpad((d.StartTime5 / 60)::text, 2, '0') || ':' || lpad((d.StartTime5 % 60)::text, 2, '0') AS "StartTime5", lpad((d.EndTime5 / 60)::text, 2, '0') || ':' || lpad((d.EndTime5 % 60)::text, 2, '0') AS "EndTime5", d.Day5 AS "Day5" FROM TA_Tbl_NoDaysDeduction d WHERE d.ConfigType = 'Armis';
+    RETURN NEXT c2;
+    OPEN c3 FOR SELECT lpad((d.StartTime1 / 60)::text, 2, '0') || ':' || lpad((d.StartTime1 % 60)::text, 2, '0') AS "StartTime1", lpad((d.EndTime1 / 60)::text, 2, '0') || ':' || lpad((d.EndTime1 % 60)::text, 2, '0') AS "EndTime1", d.Day1 AS "Day1", lpad((d.StartTime2 / 60)::text, 2, '0') || ':' || lpad((d.StartTime2 % 60)::text, 2, '0') AS "StartTime2", lpad((d.EndTime2 / 60)::text, 2, '0') || ':' || lpad((d.EndTime2 % 60)::text, 2, '0') AS "EndTime2", d.Day2 AS "Day2", lpad((d.StartTime3 / 60)::text, 2, '0') || ':' || lpad((d.StartTime3 % 60)::text, 2, '0') AS "StartTime3", lpad((d.EndTime3 / 60)::text, 2, '0') || ':' || lpad((d.EndTime3 % 60)::text, 2, '0') AS "EndTime3", d.Day3 AS "Day3", lpad((d.StartTime4 / 60)::text, 2, '0') || ':' || lpad((d.StartTime4 % 60)::text, 2, '0') AS "StartTime4", lpad((d.EndTime4 / 60)::text, 2, '0') || ':' || lpad((d.EndTime4 % 60)::text, 2, '0') AS "EndTime4", d.Day4 AS "Day4", lpad((d.StartTime5 / 60)::text, 2, '0') || ':' || lpad((d.StartTime5 % 60)::text, 2, '0') AS "StartTime5", lpad((d.EndTime5 / 60)::text, 2, '0') || ':' || lpad((d.EndTime5 % 60)::text, 2, '0') AS "EndTime5", d.Day5 AS "Day5", lpad((d.StartTime6 / 60)::text, 2, '0') || ':' || lpad((d.StartTime6 % 60)::text, 2, '0') AS "StartTime6", lpad((d.EndTime6 / 60)::text, 2, '0') || ':' || lpad((d.EndTime6 % 60)::text, 2, '0') AS "EndTime6", d.Day6 AS "Day6" FROM TA_Tbl_NoDaysDeduction d WHERE d.ConfigType = 'WorkHours';
+    RETURN NEXT c3;
+END $$;
+
+-- Saves the LateEntry bands; a band may not end before it starts. Returns 1.
+CREATE FUNCTION TA_SP_InsertPayrollConfiguration_LateEntry(StartTime1 int, EndTime1 int, Day1 numeric, StartTime2 int, EndTime2 int, Day2 numeric, StartTime3 int, EndTime3 int, Day3 numeric, StartTime4 int, EndTime4 int, Day4 numeric, StartTime5 int, EndTime5 int, Day5 numeric, StartTime6 int, EndTime6 int, Day6 numeric)
+RETURNS int LANGUAGE plpgsql AS $$
+BEGIN
+    IF $2 < $1 OR $5 < $4 OR $8 < $7 OR $11 < $10 OR $14 < $13 OR $17 < $16 THEN
+        RAISE EXCEPTION 'A LateEntry band ends before it starts';
+    END IF;
+    INSERT INTO TA_Tbl_NoDaysDeduction (ConfigType, StartTime1, EndTime1, Day1, StartTime2, EndTime2, Day2, StartTime3, EndTime3, Day3, StartTime4, EndTime4, Day4, StartTime5, EndTime5, Day5, StartTime6, EndTime6, Day6) VALUES ('LateEntry', $1, $2, $3, $4, $5, $6, $7, $8, $9, $10, $11, $12, $13, $14, $15, $16, $17, $18)
+    ON CONFLICT (ConfigType) DO UPDATE SET StartTime1 = EXCLUDED.StartTime1, EndTime1 = EXCLUDED.EndTime1, Day1 = EXCLUDED.Day1, StartTime2 = EXCLUDED.StartTime2, EndTime2 = EXCLUDED.EndTime2, Day2 = EXCLUDED.Day2, StartTime3 = EXCLUDED.StartTime3, EndTime3 = EXCLUDED.EndTime3, Day3 = EXCLUDED.Day3, StartTime4 = EXCLUDED.StartTime4, EndTime4 = EXCLUDED.EndTime4, Day4 = EXCLUDED.Day4, StartTime5 = EXCLUDED.StartTime5, EndTime5 = EXCLUDED.EndTime5, Day5 = EXCLUDED.Day5, StartTime6 = EXCLUDED.StartTime6, EndTime6 = EXCLUDED.EndTime6, Day6 = EXCLUDED.Day6;
+    RETURN 1;
+END $$;
+
+-- Saves the Armis bands; a band may not end before it starts. Returns 1.
+CREATE FUNCTION TA_SP_InsertPayrollConfiguration_Armis(StartTime1 int, EndTime1 int, Day1 numeric, StartTime2 int, EndTime2 int, Day2 numeric, StartTime3 int, EndTime3 int, Day3 numeric, StartTime4 int, EndTime4 int, Day4 numeric, StartTime5 int, EndTime5 int, Day5 numeric)
+RETURNS int LANGUAGE plpgsql AS $$
+BEGIN
+    IF $2 < $1 OR $5 < $4 OR $8 < $7 OR $11 < $10 OR $14 < $13 THEN
+        RAISE EXCEPTION 'A Armis band ends before it starts';
+    END IF;
+    INSERT INTO TA_Tbl_NoDaysDeduction (ConfigType, StartTime1, EndTime1, Day1, StartTime2, EndTime2, Day2, StartTime3, EndTime3, Day3, StartTime4, EndTime4, Day4, StartTime5, EndTime5, Day5) VALUES ('Armis', $1, $2, $3, $4, $5, $6, $7, $8, $9, $10, $11, $12, $13, $14, $15)
+    ON CONFLICT (ConfigType) DO UPDATE SET StartTime1 = EXCLUDED.StartTime1, EndTime1 = EXCLUDED.EndTime1, Day1 = EXCLUDED.Day1, StartTime2 = EXCLUDED.StartTime2, EndTime2 = EXCLUDED.EndTime2, Day2 = EXCLUDED.Day2, StartTime3 = EXCLUDED.StartTime3, EndTime3 = EXCLUDED.EndTime3, Day3 = EXCLUDED.Day3, StartTime4 = EXCLUDED.StartTime4, EndTime4 = EXCLUDED.EndTime4, Day4 = EXCLUDED.Day4, StartTime5 = EXCLUDED.StartTime5, EndTime5 = EXCLUDED.EndTime5, Day5 = EXCLUDED.Day5;
+    RETURN 1;
+END $$;
+
+-- Saves the WorkHours bands; a band may not end before it starts. Returns 1.
+CREATE FUNCTION TA_SP_InsertPayrollConfiguration_WorkHours(StartTime1 int, EndTime1 int, Day1 numeric, StartTime2 int, EndTime2 int, Day2 numeric, StartTime3 int, EndTime3 int, Day3 numeric, StartTime4 int, EndTime4 int, Day4 numeric, StartTime5 int, EndTime5 int, Day5 numeric, StartTime6 int, EndTime6 int, Day6 numeric)
+RETURNS int LANGUAGE plpgsql AS $$
+BEGIN
+    IF $2 < $1 OR $5 < $4 OR $8 < $7 OR $11 < $10 OR $14 < $13 OR $17 < $16 THEN
+        RAISE EXCEPTION 'A WorkHours band ends before it starts';
+    END IF;
+    INSERT INTO TA_Tbl_NoDaysDeduction (ConfigType, StartTime1, EndTime1, Day1, StartTime2, EndTime2, Day2, StartTime3, EndTime3, Day3, StartTime4, EndTime4, Day4, StartTime5, EndTime5, Day5, StartTime6, EndTime6, Day6) VALUES ('WorkHours', $1, $2, $3, $4, $5, $6, $7, $8, $9, $10, $11, $12, $13, $14, $15, $16, $17, $18)
+    ON CONFLICT (ConfigType) DO UPDATE SET StartTime1 = EXCLUDED.StartTime1, EndTime1 = EXCLUDED.EndTime1, Day1 = EXCLUDED.Day1, StartTime2 = EXCLUDED.StartTime2, EndTime2 = EXCLUDED.EndTime2, Day2 = EXCLUDED.Day2, StartTime3 = EXCLUDED.StartTime3, EndTime3 = EXCLUDED.EndTime3, Day3 = EXCLUDED.Day3, StartTime4 = EXCLUDED.StartTime4, EndTime4 = EXCLUDED.EndTime4, Day4 = EXCLUDED.Day4, StartTime5 = EXCLUDED.StartTime5, EndTime5 = EXCLUDED.EndTime5, Day5 = EXCLUDED.Day5, StartTime6 = EXCLUDED.StartTime6, EndTime6 = EXCLUDED.EndTime6, Day6 = EXCLUDED.Day6;
+    RETURN 1;
+END $$;

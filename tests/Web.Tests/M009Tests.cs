@@ -149,4 +149,58 @@ public class M009Tests
         Assert.NotNull(Db.Scalar("SELECT Designation_Id FROM TA_Tbl_Employee WHERE Employee_Code_Id = 'IR901'"));
         Assert.Equal(0L, Db.Scalar("SELECT count(*) FROM TA_Tbl_Employee WHERE Employee_Code_Id = 'IR902'"));
     }
+
+    [PageFact("Masters/Policy_Config.aspx")]
+    public void M34_Attendance_policy_is_saved_and_shown_again()
+    {
+        using var site = SignIn();
+        const string page = "Masters/Policy_Config.aspx", p = "ctl00$BodyContentPH$";
+        site.Get(page);
+        site.PostBack(page, null, new Dictionary<string, string>
+        {
+            ["__EVENTTARGET"] = p + "btn_save", ["__EVENTARGUMENT"] = "", [p + "chkboxDailyRqrd"] = "on", [p + "txtDailyHrs"] = "",
+        });
+        Assert.Contains("Enter Daily Hours Value before saving", site.Text);
+        Assert.Null(Db.Scalar("SELECT Daily_Min FROM TA_Tbl_PolicyConfig"));
+
+        site.PostBack(page, null, new Dictionary<string, string>
+        {
+            ["__EVENTTARGET"] = p + "btn_save", ["__EVENTARGUMENT"] = "", [p + "chkboxDailyRqrd"] = "on", [p + "txtDailyHrs"] = "08:30",
+            [p + "chkboxContinuousAbsent"] = "on", [p + "txtContinuousAbsentdays"] = "3", [p + "txtboxEMPServer1"] = "http://127.0.0.1:9/emp",
+        });
+        Assert.Contains("Policy Configuration is saved successfully", site.Text);
+        Assert.Equal(510, Db.Scalar("SELECT Daily_Min FROM TA_Tbl_PolicyConfig"));
+        site.Get(page);
+        Assert.Equal("08:30", site.Value(p + "txtDailyHrs"));
+        Assert.Equal("3", site.Value(p + "txtContinuousAbsentdays"));
+        Assert.Matches("name=\"" + Regex.Escape(p) + "chkboxContinuousAbsent\"[^>]*checked", site.Text);
+    }
+
+    [PageFact("Masters/TA_UI_Master_NoDaysDeduction_Configuration.aspx")]
+    public void M34_Number_of_days_deduction_bands_are_saved_and_refused_when_empty()
+    {
+        using var site = SignIn();
+        const string page = "Masters/TA_UI_Master_NoDaysDeduction_Configuration.aspx", p = "ctl00$BodyContentPH$";
+        site.Get(page);
+        var fields = new Dictionary<string, string>();
+        foreach (var (prefix, value, n) in new[] { ("TxtLateIN", "TxtLateInValue", 6), ("TxtArmis", "TxtArmisValue", 5), ("TxtWorkHrs", "TxtWorkHrsValue", 6) })
+            for (int i = 1; i <= n; i++)
+            {
+                fields[p + prefix + (2 * i - 1)] = $"00:{10 * i - 10:00}";
+                fields[p + prefix + (2 * i)] = $"00:{10 * i - 1:00}";
+                fields[p + value + i] = (0.5 * i).ToString(System.Globalization.CultureInfo.InvariantCulture);
+            }
+        fields[p + "TxtArmisValue5"] = "";
+        site.PostBack(page, p + "btn_Save", fields);
+        Assert.Equal(0L, Db.Scalar("SELECT count(*) FROM TA_Tbl_NoDaysDeduction"));
+
+        fields[p + "TxtArmisValue5"] = "2.5";
+        site.PostBack(page, p + "btn_Save", fields);
+        Assert.Contains("deduction days configuration saved successfully", site.Text);
+        Assert.Equal(3L, Db.Scalar("SELECT count(*) FROM TA_Tbl_NoDaysDeduction"));
+        Assert.Equal(49, Db.Scalar("SELECT EndTime5 FROM TA_Tbl_NoDaysDeduction WHERE ConfigType = 'Armis'"));
+        site.Get(page);
+        Assert.Equal("00:40", site.Value(p + "TxtWorkHrs9"));
+        Assert.Equal("2.50", site.Value(p + "TxtArmisValue5"));
+    }
 }
