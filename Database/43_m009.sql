@@ -338,3 +338,42 @@ BEGIN
     ON CONFLICT (ConfigType) DO UPDATE SET StartTime1 = EXCLUDED.StartTime1, EndTime1 = EXCLUDED.EndTime1, Day1 = EXCLUDED.Day1, StartTime2 = EXCLUDED.StartTime2, EndTime2 = EXCLUDED.EndTime2, Day2 = EXCLUDED.Day2, StartTime3 = EXCLUDED.StartTime3, EndTime3 = EXCLUDED.EndTime3, Day3 = EXCLUDED.Day3, StartTime4 = EXCLUDED.StartTime4, EndTime4 = EXCLUDED.EndTime4, Day4 = EXCLUDED.Day4, StartTime5 = EXCLUDED.StartTime5, EndTime5 = EXCLUDED.EndTime5, Day5 = EXCLUDED.Day5, StartTime6 = EXCLUDED.StartTime6, EndTime6 = EXCLUDED.EndTime6, Day6 = EXCLUDED.Day6;
     RETURN 1;
 END $$;
+
+-- Penalty (fine) percentages per company: penalty type 1 disruptive late, 2 non-disruptive late,
+-- 3 early exit; three time bands (HH:mm) and the fines of the first to fourth time per band.
+CREATE TABLE TA_Tbl_PenaltyConfig (
+    CompanyId   int NOT NULL,
+    PenaltyType int NOT NULL,
+    StartTime1 varchar(5), EndTime1 varchar(5), StartTime2 varchar(5), EndTime2 varchar(5),
+    StartTime3 varchar(5), EndTime3 varchar(5),
+    Day1 numeric(6, 2), Day2 numeric(6, 2), Day3 numeric(6, 2), Day4 numeric(6, 2),
+    Day5 numeric(6, 2), Day6 numeric(6, 2), Day7 numeric(6, 2), Day8 numeric(6, 2),
+    Day9 numeric(6, 2), Day10 numeric(6, 2), Day11 numeric(6, 2), Day12 numeric(6, 2),
+    PRIMARY KEY (CompanyId, PenaltyType)
+);
+
+-- Saves one penalty type of a company; a band may not end before it starts.
+CREATE FUNCTION TA_SP_InsertUpdatePenalty(CompanyId int, PenaltyType int, StartTime1 text, EndTime1 text,
+    StartTime2 text, EndTime2 text, StartTime3 text, EndTime3 text, Value11 numeric, Value12 numeric, Value13 numeric, Value14 numeric, Value21 numeric, Value22 numeric, Value23 numeric, Value24 numeric, Value31 numeric, Value32 numeric, Value33 numeric, Value34 numeric)
+RETURNS void LANGUAGE plpgsql AS $$
+BEGIN
+    IF EndTime1::time < StartTime1::time OR nullif(EndTime2, '')::time < nullif(StartTime2, '')::time
+       OR nullif(EndTime3, '')::time < nullif(StartTime3, '')::time THEN
+        RAISE EXCEPTION 'A penalty time band ends before it starts';
+    END IF;
+    INSERT INTO TA_Tbl_PenaltyConfig VALUES ($1, $2, $3, $4, nullif($5, ''), nullif($6, ''), nullif($7, ''), nullif($8, ''),
+        $9, $10, $11, $12, $13, $14, $15, $16, $17, $18, $19, $20)
+    ON CONFLICT ON CONSTRAINT ta_tbl_penaltyconfig_pkey DO UPDATE SET StartTime1 = EXCLUDED.StartTime1,
+        EndTime1 = EXCLUDED.EndTime1, StartTime2 = EXCLUDED.StartTime2, EndTime2 = EXCLUDED.EndTime2,
+        StartTime3 = EXCLUDED.StartTime3, EndTime3 = EXCLUDED.EndTime3,
+        Day1 = EXCLUDED.Day1, Day2 = EXCLUDED.Day2, Day3 = EXCLUDED.Day3, Day4 = EXCLUDED.Day4, Day5 = EXCLUDED.Day5, Day6 = EXCLUDED.Day6, Day7 = EXCLUDED.Day7, Day8 = EXCLUDED.Day8, Day9 = EXCLUDED.Day9, Day10 = EXCLUDED.Day10, Day11 = EXCLUDED.Day11, Day12 = EXCLUDED.Day12;
+END $$;
+
+CREATE FUNCTION TA_SP_GetPenaltyPercentageDetails(CompanyId int)
+RETURNS TABLE("PenaltyType" int, "StartTime1" varchar, "EndTime1" varchar, "StartTime2" varchar, "EndTime2" varchar,
+              "StartTime3" varchar, "EndTime3" varchar, "Day1" numeric, "Day2" numeric, "Day3" numeric, "Day4" numeric, "Day5" numeric, "Day6" numeric, "Day7" numeric, "Day8" numeric, "Day9" numeric, "Day10" numeric, "Day11" numeric, "Day12" numeric)
+LANGUAGE sql AS $$
+    SELECT p.PenaltyType, p.StartTime1, p.EndTime1, p.StartTime2, p.EndTime2, p.StartTime3, p.EndTime3,
+           p.Day1, p.Day2, p.Day3, p.Day4, p.Day5, p.Day6, p.Day7, p.Day8, p.Day9, p.Day10, p.Day11, p.Day12
+    FROM TA_Tbl_PenaltyConfig p WHERE p.CompanyId = $1 ORDER BY p.PenaltyType;
+$$;

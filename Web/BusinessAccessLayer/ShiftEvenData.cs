@@ -6,7 +6,7 @@ using DataAccessLayer;
 /// <summary>
 /// Shift data: the approval settings of a company.
 /// </summary>
-public class ShiftEvenData
+public partial class ShiftEvenData
 {
     DataAccess objDataAccess = new DataAccess();
 

@@ -203,4 +203,43 @@ public class M009Tests
         Assert.Equal("00:40", site.Value(p + "TxtWorkHrs9"));
         Assert.Equal("2.50", site.Value(p + "TxtArmisValue5"));
     }
+
+    [PageFact("Masters/TA_UI_Master_PenaltyConfiguration.aspx")]
+    public void M34_Penalty_percentages_are_saved_per_company_and_read_back()
+    {
+        using var site = SignIn();
+        const string page = "Masters/TA_UI_Master_PenaltyConfiguration.aspx", p = "ctl00$BodyContentPH$";
+        var company = Db.Scalar("SELECT LevelId FROM TA_Tbl_Org_Levels WHERE LevelName = 'Acme Works'").ToString();
+        site.Get(page);
+        Assert.Contains("Acme Works", site.Text);
+        var fields = new Dictionary<string, string> { ["__EVENTTARGET"] = p + "btn_Save", ["__EVENTARGUMENT"] = "", [p + "ddlCompany"] = company };
+        string[] bands = { "first", "second", "Third" };
+        for (int b = 0; b < 3; b++)
+        {
+            fields[p + "txt" + bands[b] + "LateStart"] = $"0{b}:00";
+            fields[p + "txt" + bands[b] + "LateEnd"] = $"0{b}:30";
+            fields[p + "txtnon" + bands[b].ToLower() + "LateStart"] = $"0{b}:05";
+            fields[p + "txtnon" + bands[b].ToLower() + "LateEnd"] = $"0{b}:35";
+            for (int n = 1; n <= 4; n++)
+            {
+                fields[p + $"TxtLateInValue{b + 1}{n}"] = (10 * (b + 1) + n).ToString();
+                fields[p + $"TxtnonLateInValue{b + 1}{n}"] = (5 * n).ToString();
+            }
+        }
+        fields[p + "TxtearlyStart"] = "00:10";
+        fields[p + "TxtearlyEnd"] = "00:40";
+        for (int n = 1; n <= 4; n++) fields[p + "Txtearly1" + n] = (n * 2).ToString();
+        fields[p + "TxtLateInValue34"] = "";
+        site.PostBack(page, null, fields);
+        Assert.Contains("Fill all field value of disruptive late fine percentage", site.Text);
+        Assert.Equal(0L, Db.Scalar("SELECT count(*) FROM TA_Tbl_PenaltyConfig WHERE CompanyId = $1", int.Parse(company)));
+
+        site.Get(page);
+        fields[p + "TxtLateInValue34"] = "34";
+        site.PostBack(page, null, fields);
+        Assert.Contains("Penalty Percentage configuration saved successfully", site.Text);
+        site.Get("Masters/PenaltyPercentage.aspx?CompanyID=" + company);
+        Assert.StartsWith("00:00$00:30$01:00$01:30$02:00$02:30$11.00$12.00", site.Text);
+        Assert.EndsWith("$00:10$00:40$2.00$4.00$6.00$8.00", site.Text.Trim());
+    }
 }
