@@ -377,3 +377,160 @@ LANGUAGE sql AS $$
            p.Day1, p.Day2, p.Day3, p.Day4, p.Day5, p.Day6, p.Day7, p.Day8, p.Day9, p.Day10, p.Day11, p.Day12
     FROM TA_Tbl_PenaltyConfig p WHERE p.CompanyId = $1 ORDER BY p.PenaltyType;
 $$;
+
+-------------------------------------------------------------------------------------------------
+-- M30 SMS alerts
+-------------------------------------------------------------------------------------------------
+-- The HTTP SMS gateway (one row): the service address and the names of its destination and
+-- message parameters, and the phone number of the sender.
+CREATE TABLE TA_Tbl_SMSGateway (
+    GatewayId      int PRIMARY KEY DEFAULT 1 CHECK (GatewayId = 1),
+    ServiceUrl     varchar(500) NOT NULL,
+    DestinationKey varchar(100) NOT NULL,
+    MessageKey     varchar(100) NOT NULL,
+    PhNo           varchar(30) NOT NULL,
+    ModifiedBy     int,
+    ModifiedDate   timestamp
+);
+
+CREATE FUNCTION TA_SP_SelectGatewayDetails()
+RETURNS TABLE("ServiceUrl" varchar, "DestinationKey" varchar, "MessageKey" varchar, "PhNo" varchar)
+LANGUAGE sql AS $$
+    SELECT g.ServiceUrl, g.DestinationKey, g.MessageKey, g.PhNo FROM TA_Tbl_SMSGateway g;
+$$;
+
+CREATE FUNCTION TA_SP_UpdatingGatewayDetails(ServiceUrl text, DestinationKey text, MessageKey text, PhNo text, ModifiedBy int)
+RETURNS void LANGUAGE sql AS $$
+    INSERT INTO TA_Tbl_SMSGateway (GatewayId, ServiceUrl, DestinationKey, MessageKey, PhNo, ModifiedBy, ModifiedDate)
+    VALUES (1, $1, $2, $3, $4, $5, now())
+    ON CONFLICT (GatewayId) DO UPDATE SET ServiceUrl = EXCLUDED.ServiceUrl, DestinationKey = EXCLUDED.DestinationKey,
+        MessageKey = EXCLUDED.MessageKey, PhNo = EXCLUDED.PhNo, ModifiedBy = EXCLUDED.ModifiedBy, ModifiedDate = now();
+$$;
+
+-- The SMS templates (product data): who receives them (group names, ";"-separated), when they
+-- trigger, the report filters, the message and its tags.
+CREATE TABLE TA_Tbl_SMSTemplate (
+    TemplateId            serial PRIMARY KEY,
+    TemplateName          varchar(100) NOT NULL UNIQUE,
+    TagType               varchar(50) NOT NULL,
+    ReportType            varchar(50),
+    Message               varchar(1000),
+    Receivers             varchar(1000),
+    Filters               varchar(2000),
+    Tags                  varchar(500),
+    First_TriggeringTime  varchar(10),
+    Second_TriggeringTime varchar(10),
+    LessHrsLimitation     varchar(10),
+    Continue_AbsentDays   int NOT NULL DEFAULT 0,
+    ToEmployee            boolean NOT NULL DEFAULT false,
+    IsEnabled             boolean NOT NULL DEFAULT false,
+    ModifiedBy            int,
+    ModifiedDate          timestamp
+);
+
+INSERT INTO TA_Tbl_SMSTemplate (TemplateName, TagType, ReportType) VALUES
+    ('Late Entry', 'LateEntry', 'LateEntry'), ('Early Exit', 'EarlyExit', 'EarlyExit'),
+    ('Less Hours Worked', 'LessHours', 'LessHours'), ('Absent - Single Day', 'AbsentSingleDay', 'AbsentSingle'),
+    ('Continuous Absent', 'AbsentContinuousDay', 'AbsentSingle'),
+    ('Leave Application - Apply', 'LeaveApplication', NULL), ('Leave Application - Forward', 'LeaveApplication', NULL),
+    ('Leave Application - Approved', 'LeaveApplication', NULL), ('Leave Application - Rejected', 'LeaveApplication', NULL),
+    ('Permission Application - Apply', 'PermissionApplication', NULL), ('Permission Application - Forward', 'PermissionApplication', NULL),
+    ('Permission Application - Approved', 'PermissionApplication', NULL), ('Permission Application - Rejected', 'PermissionApplication', NULL),
+    ('OnDuty - Apply', 'OnDuty', NULL), ('OnDuty - Forward', 'OnDuty', NULL), ('OnDuty - Approved', 'OnDuty', NULL),
+    ('OnDuty - Rejected', 'OnDuty', NULL);
+
+-- The tags each kind of template may put in its message (product data).
+CREATE TABLE TA_Tbl_SMSTags (
+    TagType varchar(50) NOT NULL,
+    Tags    varchar(50) NOT NULL,
+    PRIMARY KEY (TagType, Tags)
+);
+
+INSERT INTO TA_Tbl_SMSTags (TagType, Tags)
+    SELECT t.TagType, g.Tag
+    FROM (VALUES ('LateEntry'), ('EarlyExit'), ('LessHours'), ('AbsentSingleDay'), ('AbsentContinuousDay'),
+                 ('LeaveApplication'), ('PermissionApplication'), ('OnDuty')) t(TagType)
+    CROSS JOIN (VALUES ('[EmployeeId]'), ('[EmployeeName]'), ('[Date]')) g(Tag)
+    UNION ALL
+    SELECT t.TagType, t.Tag FROM (VALUES ('LateEntry', '[InTime]'), ('EarlyExit', '[OutTime]'), ('LessHours', '[WorkedHours]'),
+        ('AbsentContinuousDay', '[AbsentDays]'), ('LeaveApplication', '[LeaveType]'), ('LeaveApplication', '[Status]'),
+        ('PermissionApplication', '[Status]'), ('OnDuty', '[Status]')) t(TagType, Tag);
+
+CREATE FUNCTION TA_SP_SelectTemplateDetails(TemplateId int)
+RETURNS TABLE("TemplateId" int, "TemplateName" varchar, "Message" varchar, "Status" text, "LastModified" text,
+              "Receivers" varchar, "Filters" varchar, "ReportType" varchar, "Tags" varchar, "First_TriggeringTime" varchar,
+              "Second_TriggeringTime" varchar, "LessHrsLimitation" varchar, "Continue_AbsentDays" int, "ToEmployee" boolean)
+LANGUAGE sql AS $$
+    SELECT t.TemplateId, t.TemplateName, t.Message, CASE WHEN t.IsEnabled THEN 'Enabled' ELSE 'Disabled' END,
+           coalesce(to_char(t.ModifiedDate, 'MM/DD/YYYY HH24:MI'), ''), t.Receivers, t.Filters, t.ReportType, t.Tags,
+           t.First_TriggeringTime, t.Second_TriggeringTime, t.LessHrsLimitation, t.Continue_AbsentDays, t.ToEmployee
+    FROM TA_Tbl_SMSTemplate t
+    WHERE $1 = 0 OR t.TemplateId = $1
+    ORDER BY t.TemplateId;
+$$;
+
+-- Status "Enable" or "Disable" for the templates of a comma-separated id list.
+CREATE FUNCTION TA_SP_UpdatingSMSTemplateStaus(TemplateIds text, Status text, ModifiedBy int)
+RETURNS void LANGUAGE sql AS $$
+    UPDATE TA_Tbl_SMSTemplate SET IsEnabled = ($2 = 'Enable'), ModifiedBy = $3, ModifiedDate = now()
+    WHERE TemplateId::text = ANY (string_to_array($1, ','));
+$$;
+
+CREATE FUNCTION TA_SP_SelectTagDetailsUsingTemplate(TemplateType text)
+RETURNS TABLE("Tags" varchar)
+LANGUAGE sql AS $$
+    SELECT g.Tags FROM TA_Tbl_SMSTags g WHERE g.TagType = $1 ORDER BY g.Tags;
+$$;
+
+CREATE FUNCTION TA_SP_UpdatingSMSTemplateDetails(TemplateId int, Receivers text, First_TriggeringTime text,
+    Second_TriggeringTime text, Message text, ModifiedBy text, ToEmployee int, LessHrsLimitation text,
+    Continue_AbsentDays int, Filters text, ReportType text, Tags text)
+RETURNS void LANGUAGE sql AS $$
+    UPDATE TA_Tbl_SMSTemplate SET Receivers = $2, First_TriggeringTime = $3, Second_TriggeringTime = $4, Message = $5,
+           ModifiedBy = nullif($6, '')::int, ToEmployee = ($7 = 1), LessHrsLimitation = $8, Continue_AbsentDays = $9,
+           Filters = $10, ReportType = coalesce(nullif($11, ''), ReportType), Tags = $12, ModifiedDate = now()
+    WHERE TA_Tbl_SMSTemplate.TemplateId = $1;
+$$;
+
+-- The user groups, each with status 1 when it is among the template's receivers.
+CREATE FUNCTION TA_SP_selectUserGroupForSMS(TemplateId int)
+RETURNS TABLE("groupId" int, "groupName" varchar, "status" int)
+LANGUAGE sql AS $$
+    SELECT g.groupId, g.groupName,
+           CASE WHEN g.groupName = ANY (string_to_array(coalesce(t.Receivers, ''), ';')) THEN 1 ELSE 0 END
+    FROM TA_Tbl_Usergroup g
+    LEFT JOIN TA_Tbl_SMSTemplate t ON t.TemplateId = $1
+    ORDER BY g.groupName;
+$$;
+
+CREATE FUNCTION TA_SP_SelectReceiversDetails(TemplateId int)
+RETURNS TABLE("UsergroupId" int, "Status" int)
+LANGUAGE sql AS $$
+    SELECT g.groupId, 1 FROM TA_Tbl_Usergroup g JOIN TA_Tbl_SMSTemplate t ON t.TemplateId = $1
+    WHERE g.groupName = ANY (string_to_array(coalesce(t.Receivers, ''), ';'));
+$$;
+
+-- The SMS sent (written by the sender): template, receivers, message, time and result.
+CREATE TABLE TA_Tbl_SMSLog (
+    LogId            serial PRIMARY KEY,
+    TemplateName     varchar(100) NOT NULL,
+    Receivers        varchar(1000),
+    Message          varchar(1000),
+    TriggeredTimings timestamp NOT NULL DEFAULT now(),
+    Status           int NOT NULL
+);
+
+-- The log between two dates (MM/dd/yyyy) of a template, with receivers containing the text and
+-- a status (0 all, 1 sent, 2 failed).
+CREATE FUNCTION TA_SP_SelectLogDetails(ParentLevelId int, TemplateName text, Receivers text, FromDate text, ToDate text,
+                                       Status int, UserGroupName text, GradeLevel text)
+RETURNS TABLE("LogId" int, "TemplateName" varchar, "Receivers" varchar, "Message" varchar, "TriggeredTimings" text, "Status" text)
+LANGUAGE sql AS $$
+    SELECT l.LogId, l.TemplateName, l.Receivers, l.Message, to_char(l.TriggeredTimings, 'MM/DD/YYYY HH24:MI'),
+           CASE l.Status WHEN 1 THEN 'Sent' ELSE 'Failed' END
+    FROM TA_Tbl_SMSLog l
+    WHERE l.TemplateName = $2 AND l.Receivers ILIKE '%' || coalesce($3, '') || '%'
+      AND l.TriggeredTimings::date BETWEEN to_date($4, 'MM/DD/YYYY') AND to_date($5, 'MM/DD/YYYY')
+      AND ($6 = 0 OR l.Status = $6)
+    ORDER BY l.TriggeredTimings DESC;
+$$;

@@ -48,4 +48,109 @@ public partial class SMSNotification
         param.Add("@DataProcessDate", dataProcessDate);
         objDataAccess.GetStoredProcCommand(param, "TA_SP_InsertUpdatingPolicyConfigDetails");
     }
+
+    /// <summary>The SMS gateway: ServiceUrl, DestinationKey, MessageKey, PhNo.</summary>
+    public DataSet SelectGatewayDetails()
+    {
+        return objDataAccess.ExecuteDataSet("TA_SP_SelectGatewayDetails");
+    }
+
+    /// <summary>Saves the SMS gateway (one row, kept up to date).</summary>
+    public void UpdatingGatewayDetails(string serviceUrl, string destinationKey, string messageKey, string phNo, short modifiedBy)
+    {
+        Hashtable param = new Hashtable();
+        param.Add("@ServiceUrl", serviceUrl);
+        param.Add("@DestinationKey", destinationKey);
+        param.Add("@MessageKey", messageKey);
+        param.Add("@PhNo", phNo);
+        param.Add("@ModifiedBy", modifiedBy);
+        objDataAccess.GetStoredProcCommand(param, "TA_SP_UpdatingGatewayDetails");
+    }
+
+    /// <summary>
+    /// The SMS templates (templateId 0 = all): TemplateId, TemplateName, Message, Status
+    /// (Enabled/Disabled), LastModified, Receivers, Filters, ReportType, Tags, the triggering
+    /// times, LessHrsLimitation, Continue_AbsentDays and ToEmployee.
+    /// </summary>
+    public DataSet SelectTemplateDetails(int templateId)
+    {
+        Hashtable param = new Hashtable();
+        param.Add("@TemplateId", templateId);
+        return objDataAccess.GetStoredProcCommand("TA_SP_SelectTemplateDetails", param);
+    }
+
+    /// <summary>Enables or disables ("Enable"/"Disable") the templates of a comma-separated id list.</summary>
+    public void UpdatingSMSTemplateStaus(string templateIds, string status, int modifiedBy)
+    {
+        Hashtable param = new Hashtable();
+        param.Add("@TemplateIds", templateIds);
+        param.Add("@Status", status);
+        param.Add("@ModifiedBy", modifiedBy);
+        objDataAccess.GetStoredProcCommand(param, "TA_SP_UpdatingSMSTemplateStaus");
+    }
+
+    /// <summary>The tags a template's message may carry: Tags.</summary>
+    public DataSet SelectTagDetailsUsingTemplate(string templateType)
+    {
+        Hashtable param = new Hashtable();
+        param.Add("@TemplateType", templateType);
+        return objDataAccess.GetStoredProcCommand("TA_SP_SelectTagDetailsUsingTemplate", param);
+    }
+
+    /// <summary>Saves a template's receivers, triggers, message, filters and tags.</summary>
+    public void UpdatingSMSTemplateDetails(int templateId, string receivers, string firstTriggeringTime, string secondTriggeringTime,
+        string message, string modifiedBy, int toEmployee, string lessHrsLimitation, short continueAbsentDays, string filters,
+        string reportType, string tags)
+    {
+        Hashtable param = new Hashtable();
+        param.Add("@TemplateId", templateId);
+        param.Add("@Receivers", receivers);
+        param.Add("@First_TriggeringTime", firstTriggeringTime);
+        param.Add("@Second_TriggeringTime", secondTriggeringTime);
+        param.Add("@Message", message);
+        param.Add("@ModifiedBy", modifiedBy);
+        param.Add("@ToEmployee", toEmployee);
+        param.Add("@LessHrsLimitation", lessHrsLimitation);
+        param.Add("@Continue_AbsentDays", continueAbsentDays);
+        param.Add("@Filters", filters);
+        param.Add("@ReportType", reportType);
+        param.Add("@Tags", tags);
+        objDataAccess.GetStoredProcCommand(param, "TA_SP_UpdatingSMSTemplateDetails");
+    }
+
+    /// <summary>The user groups with, per template, whether they receive it: groupId, groupName, status (1/0).</summary>
+    public DataSet selectUserGroupForSMS(int templateId)
+    {
+        Hashtable param = new Hashtable();
+        param.Add("@TemplateId", templateId);
+        return objDataAccess.GetStoredProcCommand("TA_SP_selectUserGroupForSMS", param);
+    }
+
+    /// <summary>The receiving groups of a template: UsergroupId, Status.</summary>
+    public DataSet SelectReceiversDetails(int templateId)
+    {
+        Hashtable param = new Hashtable();
+        param.Add("@TemplateId", templateId);
+        return objDataAccess.GetStoredProcCommand("TA_SP_SelectReceiversDetails", param);
+    }
+
+    /// <summary>
+    /// The SMS log between two dates (MM/dd/yyyy) of a template (name; "All" for every one), with
+    /// receivers containing the text and a status (0 all, 1 sent, 2 failed): TemplateName,
+    /// Receivers, Message, TriggeredTimings, Status.
+    /// </summary>
+    public DataSet SelectLogDetails(int parentLevelId, string templateName, string receivers, string fromDate, string toDate,
+        int status, string userGroupName, string gradeLevel)
+    {
+        Hashtable param = new Hashtable();
+        param.Add("@ParentLevelId", parentLevelId);
+        param.Add("@TemplateName", templateName);
+        param.Add("@Receivers", receivers);
+        param.Add("@FromDate", fromDate);
+        param.Add("@ToDate", toDate);
+        param.Add("@Status", status);
+        param.Add("@UserGroupName", userGroupName);
+        param.Add("@GradeLevel", gradeLevel);
+        return objDataAccess.GetStoredProcCommand("TA_SP_SelectLogDetails", param);
+    }
 }

@@ -275,6 +275,7 @@ namespace DevExpress.Web
                 var row = new TableRow { ID = "DXDataRow" + vi };
                 htmlTable.Rows.Add(row);
                 builtRows[vi] = row;
+                var prepared = new List<KeyValuePair<GridViewDataColumn, TableCell>>();   // cells are prepared once the whole row is built
                 for (int ci = 0; ci < cols.Count; ci++)
                 {
                     var cell = new TableCell();
@@ -289,9 +290,10 @@ namespace DevExpress.Web
                     }
                     else if (column.FieldName.Length > 0 && table.Columns.Contains(column.FieldName))
                         cell.Text = HttpUtility.HtmlEncode(Convert.ToString(dataRow[column.FieldName]));
-                    var handler = (ASPxGridViewTableDataCellEventHandler)Events[EventHtmlDataCellPrepared];
-                    handler?.Invoke(this, new ASPxGridViewTableDataCellEventArgs(this, column, cell, vi, key));
+                    prepared.Add(new KeyValuePair<GridViewDataColumn, TableCell>(column, cell));
                 }
+                var handler = (ASPxGridViewTableDataCellEventHandler)Events[EventHtmlDataCellPrepared];
+                foreach (var p in prepared) handler?.Invoke(this, new ASPxGridViewTableDataCellEventArgs(this, p.Key, p.Value, vi, key));
                 RaiseRow(EventHtmlRowPrepared, GridViewRowType.Data, row, vi, key);
                 RaiseRow(EventHtmlRowCreated, GridViewRowType.Data, row, vi, key);
             }

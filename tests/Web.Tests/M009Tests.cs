@@ -242,4 +242,68 @@ public class M009Tests
         Assert.StartsWith("00:00$00:30$01:00$01:30$02:00$02:30$11.00$12.00", site.Text);
         Assert.EndsWith("$00:10$00:40$2.00$4.00$6.00$8.00", site.Text.Trim());
     }
+
+    [PageFact("Masters/SMS_Configuration.aspx")]
+    public void M30_Gateway_is_saved_templates_enabled_and_modified_and_the_log_searched()
+    {
+        using var site = SignIn();
+        const string p = "ctl00$BodyContentPH$", gateway = "Masters/SMS_Configuration.aspx";
+        site.Get(gateway);
+        var fields = new Dictionary<string, string>
+        {
+            ["__EVENTTARGET"] = p + "btn_save", ["__EVENTARGUMENT"] = "", [p + "txt_Gateway"] = "",
+            [p + "txtDesignation"] = "to", [p + "txtMsgkey"] = "text", [p + "txtphNo"] = "5550100",
+        };
+        site.PostBack(gateway, null, fields);
+        Assert.Equal(0L, Db.Scalar("SELECT count(*) FROM TA_Tbl_SMSGateway"));
+        fields[p + "txt_Gateway"] = "http://127.0.0.1:8092/send";
+        site.PostBack(gateway, null, fields);
+        Assert.Contains("SMS Gateway Configuration Saved Successfully", site.Text);
+        site.Get(gateway);
+        Assert.Equal("http://127.0.0.1:8092/send", site.Value(p + "txt_Gateway"));
+
+        const string list = "Masters/SMS_TemplateList.aspx";
+        int late = Convert.ToInt32(Db.Scalar("SELECT TemplateId FROM TA_Tbl_SMSTemplate WHERE TemplateName = 'Late Entry'"));
+        int early = Convert.ToInt32(Db.Scalar("SELECT TemplateId FROM TA_Tbl_SMSTemplate WHERE TemplateName = 'Early Exit'"));
+        site.Get(list);
+        Assert.Contains("Continuous Absent", site.Text);
+        site.PostBack(list, null, new Dictionary<string, string> { ["__EVENTTARGET"] = p + "btn_Enable", ["__EVENTARGUMENT"] = "", [p + "hdnSelectRow"] = late + "," + early });
+        site.Get(list);
+        site.PostBack(list, null, new Dictionary<string, string> { ["__EVENTTARGET"] = p + "btn_Disable", ["__EVENTARGUMENT"] = "", [p + "hdnSelectRow"] = early.ToString() });
+        Assert.Equal("Late Entry", Db.Scalar("SELECT string_agg(TemplateName, ',') FROM TA_Tbl_SMSTemplate WHERE IsEnabled"));
+
+        site.Get("Masters/SMSReceivers.aspx?TemplateId=" + late);
+        var admin = Regex.Match(site.Text, "name=\"(chklstuserGroup\\$\\d+)\"[^>]*/><label[^>]*>Admin<").Groups[1].Value;
+        site.PostBack("Masters/SMSReceivers.aspx?TemplateId=" + late, "btn_Ok", new Dictionary<string, string> { ["__EVENTTARGET"] = "btn_Ok", [admin] = "on" });
+        Assert.Contains("txtReceivers').value='Admin'", site.Text);
+
+        var modify = "Masters/SMS_TemplateModify.aspx?TemplateId=" + late;
+        site.Get(modify);
+        Assert.Contains("[InTime]", site.Text);
+        var edit = new Dictionary<string, string>
+        {
+            ["__EVENTTARGET"] = p + "smsbtn_save", ["__EVENTARGUMENT"] = "", [p + "txtReceivers"] = "",
+            [p + "txtlateNotification"] = "00:15", [p + "txtMessage"] = "[EmployeeName] came in at [InTime]", [p + "txtTags"] = "[EmployeeName],[InTime]",
+        };
+        site.PostBack(modify, null, edit);
+        Assert.Null(Db.Scalar("SELECT Receivers FROM TA_Tbl_SMSTemplate WHERE TemplateId = $1", late));
+        site.Get(modify);
+        edit[p + "txtReceivers"] = "Admin";
+        site.PostBack(modify, null, edit);
+        Assert.Contains("SMS Template Saved Successfully", site.Text);
+        Assert.Equal("00:15", Db.Scalar("SELECT First_TriggeringTime FROM TA_Tbl_SMSTemplate WHERE TemplateId = $1", late));
+        site.Get(modify);
+        Assert.Equal("Admin", site.Value(p + "txtReceivers"));
+
+        const string log = "Masters/SMS_LogDetails.aspx";
+        site.Get(log);
+        Assert.Contains("E1001 came late", site.Text);
+        Assert.Contains("E1003 came late", site.Text);
+        Assert.DoesNotContain("E1001 left early", site.Text);
+        site.PostBack(log, null, new Dictionary<string, string> { ["__EVENTTARGET"] = p + "btn_Search", ["__EVENTARGUMENT"] = "", [p + "ddlStatus"] = "2" });
+        Assert.Contains("E1003 came late", site.Text);
+        Assert.DoesNotContain("E1001 came late", site.Text);
+        site.PostBack(log, null, new Dictionary<string, string> { ["__EVENTTARGET"] = p + "lnkbtnExcel", ["__EVENTARGUMENT"] = "" });
+        Assert.Contains("spreadsheetml", site.Response.Content.Headers.ContentType?.MediaType ?? "");
+    }
 }

@@ -8,11 +8,20 @@ INSERT INTO TA_Tbl_Page (PageId, displayName, path, ParentId, OrderBy) VALUES
     (185, 'Menu_NoDaysDeduction', '../Masters/TA_UI_Master_NoDaysDeduction_Configuration.aspx', 5, 21),
     (266, 'Menu_PenaltyConfiguration', '../Masters/TA_UI_Master_PenaltyConfiguration.aspx', 5, 22),
     (267, 'Menu_PenaltyConfigurationSave', '', 266, 1),
-    (270, 'Menu_PenaltyPercentage', '', 266, 2);
+    (270, 'Menu_PenaltyPercentage', '', 266, 2),
+    (243, 'Menu_SMSGateway', '../Masters/SMS_Configuration.aspx', 5, 30),
+    (244, 'Menu_SMSTemplates', '../Masters/SMS_TemplateList.aspx', 5, 31),
+    (245, 'Menu_SMSLog', '../Masters/SMS_LogDetails.aspx', 5, 32);
 INSERT INTO TA_Tbl_UserRights (groupId, PageId, viewPrv, addPrv, modifyPrv, deletePrv)
     SELECT g.groupId, p.PageId, 1, 1, 1, 1 FROM TA_Tbl_Usergroup g CROSS JOIN TA_Tbl_Page p
-    WHERE g.groupName IN ('SuperAdmin', 'Admin') AND p.PageId IN (224, 10, 275, 307, 185, 266, 267, 270);
+    WHERE g.groupName IN ('SuperAdmin', 'Admin') AND p.PageId IN (224, 10, 275, 307, 185, 266, 267, 270, 243, 244, 245);
 
 INSERT INTO TA_Tbl_TerminalDatatype (Raw_Data_Format, FileType) VALUES ('Text 1', 'Text'), ('Access 1', 'MDB');
 INSERT INTO TA_Tbl_Designation (TitleName) VALUES ('Operator');
 INSERT INTO TA_Tbl_Org_Levels (LevelName, ParentLevelId) VALUES ('Acme Works', 0);
+
+-- SMS sent earlier (what the sender writes).
+INSERT INTO TA_Tbl_SMSLog (TemplateName, Receivers, Message, TriggeredTimings, Status) VALUES
+    ('Late Entry', 'Admin', 'E1001 came late', now() - interval '1 minute', 1),
+    ('Late Entry', 'Employee', 'E1003 came late', now() - interval '2 minutes', 2),
+    ('Early Exit', 'Admin', 'E1001 left early', now() - interval '3 minutes', 1);

@@ -12,6 +12,7 @@ using NPOI.HSSF.Util;
 using System.IO;
 using NPOI.SS.Util;
 using NPOI.SS.UserModel;
+using BorderStyle = NPOI.SS.UserModel.BorderStyle;
 using NPOI.XSSF.UserModel;
 using System.Resources;
 using System.Globalization;
