@@ -3,3 +3,5 @@
 namespace BusinessAccessLayer { }
 namespace Attendance { }
 namespace TimeWatchBusinessLayer { }
+namespace TA { }
+namespace Payroll { }
