@@ -534,3 +534,207 @@ LANGUAGE sql AS $$
       AND ($6 = 0 OR l.Status = $6)
     ORDER BY l.TriggeredTimings DESC;
 $$;
+
+-------------------------------------------------------------------------------------------------
+-- M31 e-mailed report schedules
+-------------------------------------------------------------------------------------------------
+-- Domains registered for signing in from an e-mailed link; while one is, schedules send no link
+-- options (empty unless configured).
+CREATE TABLE TA_Tbl_EmailLinkDomain (
+    DomainName varchar(200) PRIMARY KEY
+);
+
+CREATE FUNCTION TA_SP_LDAPLinkValidation()
+RETURNS TABLE("DomainName" varchar)
+LANGUAGE sql AS $$ SELECT d.DomainName FROM TA_Tbl_EmailLinkDomain d; $$;
+
+-- The report pages that can be e-mailed (product data; the pages themselves are licensed).
+CREATE TABLE TA_Tbl_EmailReport (
+    PageId int PRIMARY KEY
+);
+INSERT INTO TA_Tbl_EmailReport (PageId) VALUES (183), (248), (249);
+
+-- The e-mailable reports the group may view.
+CREATE FUNCTION TA_SP_SelectReportsForEmailSchedule(UserGroupName text)
+RETURNS TABLE("pageId" int, "displayName" varchar, "path" varchar)
+LANGUAGE sql AS $$
+    SELECT p.PageId, p.displayName, p.path
+    FROM TA_Tbl_EmailReport r
+    JOIN TA_Tbl_Page p ON p.PageId = r.PageId
+    JOIN TA_Tbl_UserRights u ON u.PageId = p.PageId AND u.viewPrv = 1
+    JOIN TA_Tbl_Usergroup g ON g.groupId = u.groupId AND g.groupName = $1
+    ORDER BY p.PageId;
+$$;
+
+CREATE TABLE TA_Tbl_EmailSchedule (
+    ScheduleId         serial PRIMARY KEY,
+    ScheduleName       varchar(100) NOT NULL,
+    ReportId           int NOT NULL,
+    ReportName         varchar(200),
+    Frequency          varchar(10) NOT NULL,
+    DayToSend          varchar(10),
+    DayFrom            varchar(10),
+    DayTo              varchar(10),
+    DateToSend         int,
+    DateFrom           int,
+    DateTo             int,
+    TimeToSend         varchar(10),
+    EmailSendType      int NOT NULL DEFAULT 0,
+    Authentication     int NOT NULL DEFAULT 0,
+    FileType           varchar(10),
+    IsActive           int NOT NULL DEFAULT 1,
+    ToWhom             int NOT NULL DEFAULT 0,
+    TimeSendOption     int NOT NULL DEFAULT 0,
+    Reminder_afterDays int NOT NULL DEFAULT 0,
+    CreatedBy          int,
+    CreatedDate        timestamp DEFAULT now(),
+    Subject            varchar(500),
+    EmailContent       text,
+    Filters            text,
+    ReportType         varchar(20),
+    CompanyId          int
+);
+
+CREATE TABLE TA_Tbl_EmailScheduleMailIds (
+    ScheduleId int NOT NULL,
+    MailType   varchar(5) NOT NULL,
+    EmailId    varchar(200) NOT NULL
+);
+
+CREATE TABLE TA_Tbl_EmailScheduleEmployee (
+    ScheduleId       int NOT NULL,
+    Employee_Code_Id varchar(50) NOT NULL
+);
+
+-- Mode "I" adds, "U" changes ScheduleId; 0 when another schedule has the name (any case).
+CREATE FUNCTION TA_SP_InsertUpdateEmailScheduleDetails(ScheduleName text, ReportId int, Frequency text, DayToSend text,
+    DayFrom text, DayTo text, DateToSend int, DateFrom int, DateTo int, TimeToSend text, CreatedBy int, EmailSendType int,
+    Authentication int, FileType text, IsActive int, ScheduleId int, Mode text, ReportName text, ToWhom int,
+    TimeSendOption int, Reminder_afterDays int)
+RETURNS int LANGUAGE plpgsql AS $$
+DECLARE
+    v_id int;
+BEGIN
+    IF EXISTS (SELECT 1 FROM TA_Tbl_EmailSchedule s
+               WHERE lower(s.ScheduleName) = lower(trim($1)) AND (Mode = 'I' OR s.ScheduleId <> $16)) THEN
+        RETURN 0;
+    END IF;
+    IF Mode = 'I' THEN
+        INSERT INTO TA_Tbl_EmailSchedule (ScheduleName, ReportId, Frequency, DayToSend, DayFrom, DayTo, DateToSend, DateFrom,
+            DateTo, TimeToSend, CreatedBy, EmailSendType, Authentication, FileType, IsActive, ReportName, ToWhom, TimeSendOption,
+            Reminder_afterDays)
+        VALUES (trim($1), $2, $3, $4, $5, $6, $7, $8, $9, $10, $11, $12, $13, $14, $15, $18, $19, $20, $21)
+        RETURNING TA_Tbl_EmailSchedule.ScheduleId INTO v_id;
+        RETURN v_id;
+    END IF;
+    UPDATE TA_Tbl_EmailSchedule s SET ScheduleName = trim($1), ReportId = $2, Frequency = $3, DayToSend = $4, DayFrom = $5,
+        DayTo = $6, DateToSend = $7, DateFrom = $8, DateTo = $9, TimeToSend = $10, EmailSendType = $12, Authentication = $13,
+        FileType = $14, IsActive = $15, ReportName = $18, ToWhom = $19, TimeSendOption = $20, Reminder_afterDays = $21
+    WHERE s.ScheduleId = $16;
+    RETURN $16;
+END $$;
+
+CREATE FUNCTION TA_SP_InsertUpdateEmailTemplate(ScheduleId int, Subject text, EmailContent text, Mode text)
+RETURNS void LANGUAGE sql AS $$
+    UPDATE TA_Tbl_EmailSchedule s SET Subject = $2, EmailContent = $3 WHERE s.ScheduleId = $1;
+$$;
+
+CREATE FUNCTION TA_SP_InsertUpdateEmailScheduleFilters(ScheduleId int, Filters text, ReportType text, Mode text, CompanyId int)
+RETURNS void LANGUAGE sql AS $$
+    UPDATE TA_Tbl_EmailSchedule s SET Filters = $2, ReportType = $3, CompanyId = $5 WHERE s.ScheduleId = $1;
+$$;
+
+CREATE FUNCTION TA_SP_DeleteMailIDBeforeInserting(ScheduleId int)
+RETURNS void LANGUAGE sql AS $$
+    DELETE FROM TA_Tbl_EmailScheduleMailIds m WHERE m.ScheduleId = $1;
+$$;
+
+CREATE FUNCTION TA_SP_InsertMailIds(ScheduleId int, MailType text, EmailId text)
+RETURNS void LANGUAGE sql AS $$
+    INSERT INTO TA_Tbl_EmailScheduleMailIds (ScheduleId, MailType, EmailId) VALUES ($1, $2, $3);
+$$;
+
+-- The chosen employees (emailScheduler_flag 1) of the XML of the employee list.
+CREATE FUNCTION TA_SP_InsertAndUpdatEmployeeDetails(ScheduleId int, EmployeeXml text)
+RETURNS void LANGUAGE sql AS $$
+    DELETE FROM TA_Tbl_EmailScheduleEmployee e WHERE e.ScheduleId = $1;
+    INSERT INTO TA_Tbl_EmailScheduleEmployee (ScheduleId, Employee_Code_Id)
+    SELECT $1, x.code FROM xmltable('/*/*' PASSING xmlparse(document $2)
+        COLUMNS code varchar PATH 'Employee_Code_Id', flag varchar PATH 'emailScheduler_flag') x
+    WHERE x.flag IN ('1', 'true');
+$$;
+
+CREATE FUNCTION TA_SP_DeleteEmailScheduleEmployees(ScheduleId int)
+RETURNS void LANGUAGE sql AS $$
+    DELETE FROM TA_Tbl_EmailScheduleEmployee e WHERE e.ScheduleId = $1;
+$$;
+
+CREATE FUNCTION TA_SP_SelectEmailScheduleBasedOnId(ScheduleId int)
+RETURNS TABLE("ScheduleName" varchar, "Authentication" int, "ReportId" int, "FileType" varchar, "Frequency" varchar,
+              "EmailSendType" int, "Subject" varchar, "EmailContent" text, "ToEmailList" text, "CCEmailList" text,
+              "Filters" text, "ReportType" varchar, "CompanyId" int, "ToWhom" int, "Reminder_afterDays" int,
+              "TimeToSend" varchar, "TimeSendOption" int, "DateToSend" int, "DateFrom" int, "DateTo" int,
+              "DayToSend" varchar, "DayFrom" varchar, "DayTo" varchar)
+LANGUAGE sql AS $$
+    SELECT s.ScheduleName, s.Authentication, s.ReportId, s.FileType, s.Frequency, s.EmailSendType, s.Subject, s.EmailContent,
+           (SELECT string_agg(m.EmailId, ';') FROM TA_Tbl_EmailScheduleMailIds m WHERE m.ScheduleId = s.ScheduleId AND m.MailType = 'To'),
+           (SELECT string_agg(m.EmailId, ';') FROM TA_Tbl_EmailScheduleMailIds m WHERE m.ScheduleId = s.ScheduleId AND m.MailType = 'CC'),
+           s.Filters, s.ReportType, s.CompanyId, s.ToWhom, s.Reminder_afterDays, s.TimeToSend, s.TimeSendOption,
+           s.DateToSend, s.DateFrom, s.DateTo, s.DayToSend, s.DayFrom, s.DayTo
+    FROM TA_Tbl_EmailSchedule s WHERE s.ScheduleId = $1;
+$$;
+
+-- The range a schedule reports today: 1 daily (yesterday), 2 weekly (the previous week from
+-- DayFrom to DayTo, day names), 3 monthly (the previous month from day Prev_DateFrom to day
+-- Prev_DateTo, cut at its last day). Dates as dd/MM/yyyy.
+CREATE FUNCTION TA_SP_GetSampleWeekDays(Frequency int, DayFrom text, DayTo text, Prev_DateFrom int, Prev_DateTo int)
+RETURNS TABLE("Fromdate" text, "Todate" text, "Frequency" int)
+LANGUAGE plpgsql AS $$
+DECLARE
+    v_from date;
+    v_to date;
+    v_week date := current_date - extract(dow FROM current_date)::int - 7;   -- the Sunday that starts last week
+    v_month date := (date_trunc('month', current_date) - interval '1 month')::date;
+    v_last date := (date_trunc('month', current_date) - interval '1 day')::date;
+    days text[] := ARRAY['Sunday', 'Monday', 'Tuesday', 'Wednesday', 'Thursday', 'Friday', 'Saturday'];
+BEGIN
+    IF Frequency = 2 THEN
+        v_from := v_week + (array_position(days, DayFrom) - 1);
+        v_to := v_week + (array_position(days, DayTo) - 1);
+        IF v_to < v_from THEN
+            v_to := v_to + 7;
+        END IF;
+    ELSIF Frequency = 3 THEN
+        v_from := least(v_month + (Prev_DateFrom - 1), v_last);
+        v_to := least(v_month + (Prev_DateTo - 1), v_last);
+    ELSE
+        v_from := current_date - 1;
+        v_to := current_date - 1;
+    END IF;
+    IF v_from IS NULL OR v_to IS NULL THEN
+        RETURN;
+    END IF;
+    RETURN QUERY SELECT to_char(v_from, 'DD/MM/YYYY'), to_char(v_to, 'DD/MM/YYYY'), Frequency;
+END $$;
+
+-- The employees the group sees that have an e-mail address.
+CREATE FUNCTION TA_SP_SelectEmployeeEmailId(ParentLevelId text, EmployeeCode text, EmployeeName text, UserGroupName text,
+                                            GradeLevel text)
+RETURNS TABLE("Employee_Code_Id" varchar, "EmployeeName" text, "Designation" varchar, "EmailId" varchar)
+LANGUAGE sql AS $$
+    SELECT e.Employee_Code_Id, trim(coalesce(e.Employee_FirstName, '') || ' ' || coalesce(e.Employee_LastName, '')),
+           d.TitleName, e.EmailId
+    FROM TA_Tbl_Employee e
+    LEFT JOIN TA_Tbl_Designation d ON d.TitleId = e.Designation_Id
+    WHERE e.IsDeleted = 0 AND coalesce(e.EmailId, '') <> ''
+      AND e.Employee_Code_Id ILIKE coalesce($2, '') || '%'
+      AND (e.Employee_FirstName || ' ' || coalesce(e.Employee_LastName, '')) ILIKE '%' || coalesce($3, '') || '%'
+    ORDER BY e.Employee_Code_Id;
+$$;
+
+CREATE FUNCTION TA_SP_GetEmployeeEmailIds(EmployeeCodes text)
+RETURNS TABLE("Email" text)
+LANGUAGE sql AS $$
+    SELECT string_agg(e.EmailId, ';' ORDER BY e.Employee_Code_Id) FROM TA_Tbl_Employee e
+    WHERE e.Employee_Code_Id = ANY (string_to_array($1, ',')) AND coalesce(e.EmailId, '') <> '';
+$$;

@@ -306,4 +306,61 @@ public class M009Tests
         site.PostBack(log, null, new Dictionary<string, string> { ["__EVENTTARGET"] = p + "lnkbtnExcel", ["__EVENTARGUMENT"] = "" });
         Assert.Contains("spreadsheetml", site.Response.Content.Headers.ContentType?.MediaType ?? "");
     }
+
+    [PageFact("Masters/TA_UI_EmailSchedule.aspx")]
+    public void M31_Report_schedule_is_saved_reopened_and_changed_with_its_recipients()
+    {
+        using var site = SignIn();
+        const string page = "Masters/TA_UI_EmailSchedule.aspx", p = "ctl00$BodyContentPH$";
+        site.Get(page);
+        var fields = new Dictionary<string, string>
+        {
+            [p + "txtScheduleName"] = " ", [p + "ddlReportName"] = "248", [p + "txtTimeToSend"] = "08:00",
+            [p + "txtToemailID"] = "boss@example.com;hr@example.com", [p + "txtCCemailID"] = "audit@example.com",
+            [p + "txtSubject"] = "Leave report", [p + "editor"] = "Please find the leave report.",
+        };
+        site.PostBack(page, p + "btnSave", fields);
+        Assert.Equal(0L, Db.Scalar("SELECT count(*) FROM TA_Tbl_EmailSchedule"));
+
+        site.Get(page);
+        fields[p + "txtScheduleName"] = "Daily leave";
+        site.PostBack(page, p + "btnSave", fields);
+        Assert.Contains("location.replace('TA_UI_EmailScheduleList.aspx')", site.Text);
+        var id = Convert.ToInt32(Db.Scalar("SELECT ScheduleId FROM TA_Tbl_EmailSchedule WHERE ScheduleName = 'Daily leave'"));
+        Assert.Equal(2L, Db.Scalar("SELECT count(*) FROM TA_Tbl_EmailScheduleMailIds WHERE ScheduleId = $1 AND MailType = 'To'", id));
+        Assert.Contains("@fromDat= Duration_From", (string)Db.Scalar("SELECT Filters FROM TA_Tbl_EmailSchedule WHERE ScheduleId = $1", id));
+
+        site.Get(page);
+        site.PostBack(page, p + "btnSave", fields);
+        Assert.Equal(1L, Db.Scalar("SELECT count(*) FROM TA_Tbl_EmailSchedule"));
+
+        var edit = page + "?ScheduleId=" + id;
+        site.Get(edit);
+        Assert.Equal("Daily leave", site.Value(p + "txtScheduleName"));
+        Assert.Equal("boss@example.com;hr@example.com", site.Value(p + "txtToemailID"));
+        Assert.Contains("Please find the leave report.", site.Text);
+        site.PostBack(edit, p + "btnSave", new Dictionary<string, string> { [p + "txtToemailID"] = "boss@example.com", [p + "txtTimeToSend"] = "09:30" });
+        Assert.Equal("09:30", Db.Scalar("SELECT TimeToSend FROM TA_Tbl_EmailSchedule WHERE ScheduleId = $1", id));
+        Assert.Equal(1L, Db.Scalar("SELECT count(*) FROM TA_Tbl_EmailScheduleMailIds WHERE ScheduleId = $1 AND MailType = 'To'", id));
+    }
+
+    [PageFact("Masters/GetEmailIds.aspx")]
+    public void M31_Email_picker_and_sample_ranges()
+    {
+        using var site = SignIn();
+        const string picker = "Masters/GetEmailIds.aspx?MailType=TO";
+        site.Get(picker);
+        Assert.Contains("e1001@localhost", site.Text);
+        site.PostBack(picker, "btnAddCC", new Dictionary<string, string> { ["hdnSelectRow"] = "E1001,E1003" });
+        Assert.Equal("e1001@localhost;e1003@localhost", site.Value("txtAddCC"));
+        site.PostBack(picker, "btn_Ok");
+        Assert.Contains("Invalid Email -  e1001@localhost", site.Text);
+        site.Get(picker);
+        site.PostBack(picker, "btn_Ok", new Dictionary<string, string> { ["txtAddCC"] = "boss@example.com" });
+        Assert.Contains("txtToemailID').value='boss@example.com'", site.Text);
+
+        site.Get("Masters/EmailSchedule_GetWeekMonthData.aspx?Frequency=2&DayFrom=Monday&DayTo=Friday");
+        var monday = DateTime.Today.AddDays(-(int)DateTime.Today.DayOfWeek - 6);
+        Assert.Equal($"${monday:dd/MM/yyyy}${monday.AddDays(4):dd/MM/yyyy}$2", site.Text.Trim());
+    }
 }
