@@ -738,3 +738,119 @@ LANGUAGE sql AS $$
     SELECT string_agg(e.EmailId, ';' ORDER BY e.Employee_Code_Id) FROM TA_Tbl_Employee e
     WHERE e.Employee_Code_Id = ANY (string_to_array($1, ',')) AND coalesce(e.EmailId, '') <> '';
 $$;
+
+-------------------------------------------------------------------------------------------------
+-- M33 landmarks and geofences
+-------------------------------------------------------------------------------------------------
+-- Named places: a street address or map coordinates, with a radius in metres.
+CREATE TABLE TA_Tbl_Landmark (
+    LandmarkId   serial PRIMARY KEY,
+    Options      varchar(50),
+    LocationName varchar(200) NOT NULL,
+    Radius       int NOT NULL DEFAULT 0,
+    Description  varchar(500),
+    Address      varchar(500),
+    City         varchar(100),
+    State        varchar(100),
+    Country      varchar(100),
+    Latitude     varchar(30),
+    Longitude    varchar(30),
+    CreatedBy    int,
+    CreatedDate  timestamp DEFAULT now(),
+    ModifiedDate timestamp
+);
+
+-- A company's geofence over landmarks (its polygon's corners), and the employees allocated to it.
+CREATE TABLE TA_Tbl_GeoFencing (
+    FencingId    serial PRIMARY KEY,
+    Fencing_Name varchar(200) NOT NULL,
+    CompanyId    int NOT NULL,
+    LandmarkIds  varchar(1000) NOT NULL,
+    CreatedBy    int,
+    CreatedDate  timestamp DEFAULT now()
+);
+
+CREATE TABLE TA_Tbl_GeoFencingEmployee (
+    FencingId  int NOT NULL,
+    EmployeeId int NOT NULL
+);
+
+CREATE FUNCTION TA_SP_GetLandmarkDetails(LandmarkId int)
+RETURNS TABLE("id" int, "Options" varchar, "LocationName" varchar, "Radius" int, "Description" varchar, "Address" varchar,
+              "City" varchar, "State" varchar, "Country" varchar, "latitude" varchar, "longitude" varchar)
+LANGUAGE sql AS $$
+    SELECT l.LandmarkId, l.Options, l.LocationName, l.Radius, l.Description, l.Address, l.City, l.State, l.Country,
+           l.Latitude, l.Longitude
+    FROM TA_Tbl_Landmark l WHERE $1 = 0 OR l.LandmarkId = $1 ORDER BY l.LandmarkId;
+$$;
+
+CREATE FUNCTION TA_SP_CheckDuplicateLandmarkName(LocationName text)
+RETURNS int LANGUAGE sql AS $$
+    SELECT count(*)::int FROM TA_Tbl_Landmark l WHERE lower(l.LocationName) = lower(trim($1));
+$$;
+
+CREATE FUNCTION TA_SP_InsertGeoLocationDetails(Options text, LocationName text, Radius int, Description text, Address text,
+    City text, State text, Country text, Latitude text, Longitude text, CreatedBy text, Mode text, LandmarkId bigint)
+RETURNS void LANGUAGE plpgsql AS $$
+BEGIN
+    IF Mode = 'U' THEN
+        UPDATE TA_Tbl_Landmark l SET Options = $1, LocationName = trim($2), Radius = $3, Description = $4, Address = $5,
+            City = $6, State = $7, Country = $8, Latitude = $9, Longitude = $10, ModifiedDate = now()
+        WHERE l.LandmarkId = $13;
+    ELSE
+        INSERT INTO TA_Tbl_Landmark (Options, LocationName, Radius, Description, Address, City, State, Country, Latitude,
+                                     Longitude, CreatedBy)
+        VALUES ($1, trim($2), $3, $4, $5, $6, $7, $8, $9, $10, nullif($11, '')::int);
+    END IF;
+END $$;
+
+CREATE FUNCTION TA_SP_CheckGEOLocationUtilization(LandmarkId bigint)
+RETURNS int LANGUAGE sql AS $$
+    SELECT count(*)::int FROM TA_Tbl_GeoFencing f WHERE $1::text = ANY (string_to_array(f.LandmarkIds, ','));
+$$;
+
+-- Landmarks of a comma-separated id list; one a geofence uses is kept.
+CREATE FUNCTION TA_SP_DeleteGEOLocationDetails(LandmarkIds text)
+RETURNS void LANGUAGE sql AS $$
+    DELETE FROM TA_Tbl_Landmark l
+    WHERE l.LandmarkId::text = ANY (string_to_array($1, ','))
+      AND NOT EXISTS (SELECT 1 FROM TA_Tbl_GeoFencing f WHERE l.LandmarkId::text = ANY (string_to_array(f.LandmarkIds, ',')));
+$$;
+
+-- CompanyId is what the page stores: the position of the company in its company list.
+CREATE FUNCTION TA_SP_GetFencingDetails(FencingId int)
+RETURNS TABLE("FencingId" int, "Fencing_Name" varchar, "CompanyId" int, "CompanyName" varchar, "LandmarkId" varchar, "Landmarks" text)
+LANGUAGE sql AS $$
+    SELECT f.FencingId, f.Fencing_Name, f.CompanyId,
+           (SELECT o.LevelName FROM TA_Tbl_Org_Levels o WHERE o.IsDeleted = 0 AND coalesce(o.ParentLevelId, 0) = 0
+            ORDER BY o.LevelName OFFSET f.CompanyId LIMIT 1),
+           f.LandmarkIds,
+           (SELECT string_agg(l.LocationName, ', ' ORDER BY l.LandmarkId) FROM TA_Tbl_Landmark l
+            WHERE l.LandmarkId::text = ANY (string_to_array(f.LandmarkIds, ',')))
+    FROM TA_Tbl_GeoFencing f WHERE $1 = 0 OR f.FencingId = $1 ORDER BY f.FencingId;
+$$;
+
+-- Landmark ids come comma-separated, possibly with a trailing comma.
+CREATE FUNCTION TA_SP_InsertUpdateGeoFencing(Mode text, Fencing_Name text, CompanyId int, CreatedBy int, LandmarkIds text,
+                                             FencingId int)
+RETURNS void LANGUAGE plpgsql AS $$
+DECLARE
+    v_ids text := array_to_string(array_remove(string_to_array($5, ','), ''), ',');
+BEGIN
+    IF Mode = 'U' THEN
+        UPDATE TA_Tbl_GeoFencing f SET Fencing_Name = trim($2), CompanyId = $3, LandmarkIds = v_ids WHERE f.FencingId = $6;
+    ELSE
+        INSERT INTO TA_Tbl_GeoFencing (Fencing_Name, CompanyId, LandmarkIds, CreatedBy) VALUES (trim($2), $3, v_ids, $4);
+    END IF;
+END $$;
+
+CREATE FUNCTION TA_SP_CheckGEOFencingUtilization(FencingId bigint)
+RETURNS int LANGUAGE sql AS $$
+    SELECT count(*)::int FROM TA_Tbl_GeoFencingEmployee e WHERE e.FencingId = $1;
+$$;
+
+CREATE FUNCTION TA_SP_DeleteGEOFencingDetails(FencingIds text)
+RETURNS void LANGUAGE sql AS $$
+    DELETE FROM TA_Tbl_GeoFencing f WHERE f.FencingId::text = ANY (string_to_array($1, ','))
+      AND NOT EXISTS (SELECT 1 FROM TA_Tbl_GeoFencingEmployee e WHERE e.FencingId = f.FencingId);
+$$;

@@ -363,4 +363,61 @@ public class M009Tests
         var monday = DateTime.Today.AddDays(-(int)DateTime.Today.DayOfWeek - 6);
         Assert.Equal($"${monday:dd/MM/yyyy}${monday.AddDays(4):dd/MM/yyyy}$2", site.Text.Trim());
     }
+
+    /// <summary>The __doPostBack target of the n-th grid link whose id ends so.</summary>
+    static string GridLink(SiteClient site, string idEnd, int n) =>
+        Regex.Matches(site.Text, "__doPostBack\\(&#39;([^&]*" + idEnd + ")&#39;").Select(m => m.Groups[1].Value).Distinct().ElementAt(n);
+
+    static void Post(SiteClient site, string page, string target, Dictionary<string, string> fields = null)
+    {
+        fields ??= new Dictionary<string, string>();
+        fields["__EVENTTARGET"] = target;
+        fields["__EVENTARGUMENT"] = "";
+        site.PostBack(page, null, fields);
+    }
+
+    [PageFact("Masters/Landmarks.aspx")]
+    public void M33_Landmarks_are_added_modified_fenced_and_deleted()
+    {
+        using var site = SignIn();
+        const string page = "Masters/Landmarks.aspx", p = "ctl00$BodyContentPH$";
+        site.Get(page);
+        Post(site, page, p + "btn_Add");
+        Post(site, page, p + "lnkbtnSave", new() { [p + "ddlType"] = "addr", [p + "txtLocationName"] = "", [p + "txtstreet"] = "1 Main St" });
+        Assert.Contains("Enter Location Name", site.Text);
+        Post(site, page, p + "lnkbtnSave", new() { [p + "ddlType"] = "addr", [p + "txtLocationName"] = "Main Gate", [p + "txtstreet"] = "1 Main St", [p + "txtRadius"] = "100" });
+        Assert.Contains("Location Details Saved Successfully", site.Text);
+        foreach (var (name, lat) in new[] { ("North Yard", "12.97"), ("Old Shed", "12.95") })
+            Post(site, page, p + "lnkbtnSave", new() { [p + "ddlType"] = "ltlng", [p + "txtLocationName"] = name, [p + "txtlat"] = lat, [p + "txtlong"] = "77.59", [p + "txtstreet"] = "" });
+        Post(site, page, p + "lnkbtnSave", new() { [p + "ddlType"] = "ltlng", [p + "txtLocationName"] = "main gate", [p + "txtlat"] = "1", [p + "txtlong"] = "2" });
+        Assert.Contains("Given Location Name is already available", site.Text);
+        Assert.Equal(3L, Db.Scalar("SELECT count(*) FROM TA_Tbl_Landmark"));
+
+        site.Get(page);
+        Assert.Contains("North Yard", site.Text);
+        Post(site, page, GridLink(site, "ibEdit", 0));
+        Assert.Equal("Main Gate", site.Value(p + "txtLocationName"));
+        Post(site, page, p + "lnkbtnSave", new() { [p + "ddlType"] = "addr", [p + "txtRadius"] = "250" });
+        Assert.Contains("Location Details Modified Successfully", site.Text);
+        Assert.Equal(250, Db.Scalar("SELECT Radius FROM TA_Tbl_Landmark WHERE LocationName = 'Main Gate'"));
+
+        var ids = string.Join(",", new[] { "Main Gate", "North Yard" }.Select(n => Db.Scalar("SELECT LandmarkId FROM TA_Tbl_Landmark WHERE LocationName = $1", n)));
+        site.Get(page);
+        Post(site, page, p + "lbtnFecingAdd");
+        var company = Regex.Matches(site.Text, "<option[^>]*value=\"(\\d+)\"").Select(m => m.Groups[1].Value).ElementAt(1);
+        Post(site, page, p + "lbtnAddFencing", new() { [p + "ddlCompany"] = company, [p + "txtFencName"] = "Plant fence", [p + "hdnSelectRow"] = ids });
+        Assert.Contains("Geofecning saved sucessfully", site.Text);
+        Assert.Equal(ids, Db.Scalar("SELECT LandmarkIds FROM TA_Tbl_GeoFencing WHERE Fencing_Name = 'Plant fence'"));
+        Assert.Contains("Main Gate, North Yard", site.Text);
+
+        site.Get(page);
+        Post(site, page, p + "lnkbtnDelete", new() { [p + "hdnSelectRow"] = ids.Split(',')[0] });
+        Assert.Contains("Location cant be deleted", site.Text);
+        site.Get(page);
+        // The fenced landmarks' delete links are disabled; the one left is Old Shed's.
+        Post(site, page, GridLink(site, "ibDelete", 0));
+        Assert.Contains("Location Details Deleted Successfully", site.Text);
+        Assert.Equal(0L, Db.Scalar("SELECT count(*) FROM TA_Tbl_Landmark WHERE LocationName = 'Old Shed'"));
+        Assert.Equal(2L, Db.Scalar("SELECT count(*) FROM TA_Tbl_Landmark"));
+    }
 }
