@@ -9,11 +9,10 @@ using DataAccessLayer;
 /// </summary>
 public partial class TerminalDatatypeEventData
 {
-    DataAccess objDataAccess = new DataAccess();
-
     /// <summary>The terminal data types (raw-data sources); deleted ones only for SuperAdmin.</summary>
     public DataSet Select_TerminalDatatype(string param1)
     {
+        DataAccess objDataAccess = new DataAccess();
         Hashtable param = new Hashtable();
         param.Add("@Param1", param1);
         return objDataAccess.GetStoredProcCommand("TA_SP_Select_TerminalDatatype", param);
@@ -22,6 +21,7 @@ public partial class TerminalDatatypeEventData
     /// <summary>The number of terminals in use, which the licensed terminal count bounds.</summary>
     public int intTerminalCreationCount()
     {
+        DataAccess objDataAccess = new DataAccess();
         return objDataAccess.ExecuteScaler("TA_SP_TerminalCreationCount");
     }
 
