@@ -31,13 +31,3 @@ ALTER TABLE TA_Tbl_Employee
     ADD COLUMN IF NOT EXISTS DateOfJoining  date,
     ADD COLUMN IF NOT EXISTS Designation_Id int;
 
--- The companies the group sees (as the shift helper m004 defines it in 41_m004.sql).
-CREATE OR REPLACE FUNCTION TA_SP_SelectCompany(UserGroupName text, LevelRights text, CompanyId int)
-RETURNS TABLE("CompanyId" int, "CompanyName" text) LANGUAGE plpgsql AS $$
-BEGIN
-    RETURN QUERY
-    SELECT v.LevelId, v.LevelName::text
-    FROM TA_Fn_VisibleOrgLevels(LevelRights, UserGroupName) v
-    WHERE v.ParentLevelId = 0 AND (TA_SP_SelectCompany.CompanyId = 0 OR v.LevelId = TA_SP_SelectCompany.CompanyId)
-    ORDER BY v.LevelName;
-END $$;
