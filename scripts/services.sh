@@ -99,13 +99,14 @@ start_all() {
         start_bg tds 14330 dotnet "$ROOT/stubs/TdsServer/bin/Release/net10.0/TdsServer.dll" \
             --listen 127.0.0.1:14330 --pg "$PG_URL"
     fi
+    start_bg devices 8091 python3 -u "$ROOT/stubs/devices/device_server.py" 8091
     start_bg smtp 2525 python3 -u -m smtpd -n -c DebuggingServer 127.0.0.1:2525
     MONO_IOMAP=all TMPDIR="$RUN/tmp" start_bg fastcgi 9000 \
         fastcgi-mono-server4 "/applications=/:$ROOT/Web/" /socket=tcp:127.0.0.1:9000
     start_bg nginx 8080 nginx -p "$ROOT/" -c host/nginx.conf -e .run/nginx-error.log
     # Mono compiles the markup on the first request, which takes a while.
     echo "Warming up the site..."
-    curl -s -o /dev/null -m 600 http://127.0.0.1:8080/Index.aspx || die "the site does not answer"
+    curl -s -o "$RUN/warmup.html" -m 600 http://127.0.0.1:8080/Index.aspx || die "the site does not answer"
 }
 
 # Stops what start_all started, last first, each by its pid.

@@ -6,6 +6,16 @@ using DataAccessLayer;
 /// <summary>
 /// Report data. Landing.aspx creates it; none of its members is called yet.
 /// </summary>
-public class GetReports
+public partial class GetReports
 {
+
+    DataAccess objDataAccess = new DataAccess();
+
+    /// <summary>The organisation entries the group may pick: id, Name, parentid (0 at the top).</summary>
+    public DataSet SelectLevelDetailsBasedOnRights(string userGroupName)
+    {
+        Hashtable param = new Hashtable();
+        param.Add("@UserGroupName", userGroupName);
+        return objDataAccess.GetStoredProcCommand("TA_SP_SelectLevelDetailsBasedOnRights", param);
+    }
 }

@@ -1,0 +1,42 @@
+-- BORROWED (helper m004, shifts and holidays): the least of other jobs' tables that the holiday
+-- pages read, until their owners' module files define them; the lead reconciles and drops this
+-- file at merge. Each is created only when no module file has made it.
+
+-- Holiday settings (O02): the holiday limits of a year setting.
+CREATE TABLE IF NOT EXISTS TA_Tbl_HolidaySettings (
+    HolidaySettings_Id serial PRIMARY KEY,
+    Global_Maxdays     int NOT NULL,
+    Yearly_Maxdays     int NOT NULL,
+    YearSettings_Id    int NOT NULL
+);
+
+-- Temporary working weekdays (O05).
+CREATE TABLE IF NOT EXISTS TA_Tbl_TemporaryWeekday (
+    TempWeekday_Id serial PRIMARY KEY,
+    TempWeekDate   date NOT NULL,
+    IsDeleted      int NOT NULL DEFAULT 0
+);
+
+-- The organisation entries of an additional weekly off (O-settings).
+CREATE TABLE IF NOT EXISTS TA_Tbl_AddlWeekOff_Levels (
+    Addl_WeekOff_Id int NOT NULL,
+    LevelId         int NOT NULL
+);
+
+-- Leave applications (T01): the restricted holiday an application takes. Columns are added one by
+-- one, so that another borrower's copy of the table (m006 reads LeaveType_Id) and this one agree
+-- whichever is loaded first.
+CREATE TABLE IF NOT EXISTS TA_Tbl_LeaveApplication (LeaveApplication_Id serial PRIMARY KEY);
+ALTER TABLE TA_Tbl_LeaveApplication ADD COLUMN IF NOT EXISTS Employee_Id int;
+ALTER TABLE TA_Tbl_LeaveApplication ADD COLUMN IF NOT EXISTS LeaveType_Id int;
+ALTER TABLE TA_Tbl_LeaveApplication ADD COLUMN IF NOT EXISTS LeaveApplication_LeaveRestrictedHoliday int;
+ALTER TABLE TA_Tbl_LeaveApplication ADD COLUMN IF NOT EXISTS IsDeleted int NOT NULL DEFAULT 0;
+
+-- Processed attendance (data processing): a day to process again has IsProcessed 0.
+CREATE TABLE IF NOT EXISTS TA_Tbl_ProcessedData (
+    Employee_Code_Id varchar(50),
+    Date             timestamp,
+    Shift_Id         int,
+    IsProcessed      int NOT NULL DEFAULT 1
+);
+
