@@ -7,16 +7,6 @@ RETURNS SETOF int LANGUAGE sql IMMUTABLE AS $$
     SELECT trim(s)::int FROM unnest(string_to_array(COALESCE(Ids, ''), ',')) s WHERE trim(s) ~ '^[0-9]+$';
 $$;
 
--- The companies (top-level organisation entries) a user group sees, for the company lists.
-CREATE OR REPLACE FUNCTION TA_SP_SelectCompany(UserGroupName text, LevelRights text, CompanyId int)
-RETURNS TABLE("CompanyId" int, "CompanyName" varchar) LANGUAGE plpgsql AS $$
-BEGIN
-    RETURN QUERY
-    SELECT v.LevelId, v.LevelName FROM TA_Fn_VisibleOrgLevels(LevelRights, UserGroupName) v
-    WHERE v.ParentLevelId = 0 AND (CompanyId = 0 OR v.LevelId = CompanyId)
-    ORDER BY v.LevelName;
-END $$;
-
 ------------------------------------------------------------------------------------------------
 -- M13 Leave types. Category, type and religion 0 and gender "All" mean the type is for everyone.
 ------------------------------------------------------------------------------------------------
@@ -404,28 +394,6 @@ BEGIN
                       WHERE et.Terminal_Id = t.Terminal_Id AND e.IsDeleted = false
                         AND (Mode = 'I' OR e.Entrance_Id <> EntranceId))
     ORDER BY t.Terminal_ReaderID;
-END $$;
-
--- Active terminals whose reader id contains the text (all for an empty text).
-CREATE OR REPLACE FUNCTION TA_SP_SelectTerminalDetails(TerminalReaderId text)
-RETURNS TABLE("Terminal_Id" int, "Terminal_ReaderID" varchar) LANGUAGE plpgsql AS $$
-BEGIN
-    RETURN QUERY
-    SELECT t.Terminal_Id, t.Terminal_ReaderID FROM TA_Tbl_Terminal t
-    WHERE t.IsDeleted = false AND t.Terminal_ReaderID ILIKE '%' || COALESCE(TerminalReaderId, '') || '%'
-    ORDER BY t.Terminal_ReaderID;
-END $$;
-
--- The terminal data sources (raw-data types); deleted ones only to SuperAdmin.
-CREATE OR REPLACE FUNCTION TA_SP_Select_TerminalDatatype(UserGroupName text)
-RETURNS TABLE("TerminalDatatype_Id" int, "FileType" varchar, "BrandId" int, "ConnectionString" varchar,
-              "IsDeleted" boolean) LANGUAGE plpgsql AS $$
-BEGIN
-    RETURN QUERY
-    SELECT d.TerminalDatatype_Id, d.FileType, d.BrandId, d.ConnectionString, d.IsDeleted
-    FROM TA_Tbl_TerminalDatatype d
-    WHERE d.IsDeleted = false OR UserGroupName = 'SuperAdmin'
-    ORDER BY d.TerminalDatatype_Id;
 END $$;
 
 ------------------------------------------------------------------------------------------------
