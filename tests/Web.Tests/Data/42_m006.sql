@@ -15,10 +15,11 @@ INSERT INTO TA_Tbl_UserRights (groupId, PageId, viewPrv, addPrv, modifyPrv, dele
 
 INSERT INTO TA_Tbl_Religion (Name) VALUES ('Buddhism'), ('Christianity');
 
+-- Ids far above the sequence, which stays where it is: terminals added through the pages come
+-- first in the terminal list.
 INSERT INTO TA_Tbl_Terminal (Terminal_Id, Terminal_ReaderID, Terminal_Name)
     SELECT id, reader, reader FROM (VALUES (901, 'GATE-A1'), (902, 'GATE-A2'), (903, 'GATE-B1'), (904, 'GATE-USED'),
         (905, 'DOOR-1'), (906, 'DOOR-2'), (907, 'DOOR-3'), (908, 'DOOR-4'), (909, 'DOOR-5'), (910, 'DOOR-6')) t(id, reader);
-SELECT setval(pg_get_serial_sequence('ta_tbl_terminal', 'terminal_id'), greatest(910, (SELECT max(Terminal_Id) FROM TA_Tbl_Terminal)));
 
 INSERT INTO TA_Tbl_ManualEntry (EmployeeId, PunchDate, InDate, InTime, InPunchType, InTerminal)
     VALUES ('E1001', current_date, to_char(current_date, 'MM/DD/YYYY'), '09:00', 'In', 904);
