@@ -26,4 +26,20 @@ public partial class DemoVersion
         param.Add("@AllowedEmployees", allowedEmployees);
         return objDataAccess.ExecuteScaler("TA_SP_LoginCheckEmployeeCreation", param) == 1;
     }
+
+    /// <summary>True while one more terminal still fits in the licensed terminal count.</summary>
+    public bool DVCheckTerminalCreation(string checkType, int allowedTerminals)
+    {
+        Hashtable param = new Hashtable();
+        param.Add("@AllowedTerminals", allowedTerminals);
+        return objDataAccess.ExecuteScaler("TA_SP_DVCheckTerminalCreation", param) == 1;
+    }
+
+    /// <summary>True while one more terminal (a restored one) still fits in the licensed terminal count.</summary>
+    public bool RestoreCheckTerminalCreation(string checkType, int allowedTerminals)
+    {
+        Hashtable param = new Hashtable();
+        param.Add("@AllowedTerminals", allowedTerminals);
+        return objDataAccess.ExecuteScaler("TA_SP_DVCheckTerminalCreation", param) == 1;
+    }
 }
