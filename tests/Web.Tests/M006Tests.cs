@@ -385,10 +385,12 @@ public class M006Tests
     }
 
     [PageFact("Masters/TA_UI_MasterLeavePolicyList.aspx")]
-    public void A_leave_policy_given_by_a_designation_is_kept()
+    public void A_leave_policy_needs_applicable_days_and_one_given_by_a_designation_is_kept()
     {
         using var site = SignIn();
         Db.Execute("INSERT INTO TA_Tbl_LeaveType (LeaveType) VALUES ('M14 Duty')");
+        AddPolicy(site, "M14 Zero", ("M14 Duty", "0"));
+        Assert.Contains("Applicable Days should not be empty or Zero", Alerts(site.Text));
         AddPolicy(site, "M14 Given", ("M14 Duty", "5"));
         var id = Convert.ToInt32(Row("SELECT LeavePolicy_Id FROM TA_Tbl_LeavePolicy WHERE PolicyName = 'M14 Given'"));
         Db.Execute("INSERT INTO TA_Tbl_Designation (TitleName, LeavePolicyId) VALUES ('M14 Clerk', $1)", id);
