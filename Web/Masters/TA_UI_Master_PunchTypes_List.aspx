@@ -46,4 +46,13 @@
             <asp:SessionParameter Name="userGroupName" SessionField="UserGroupName" Type="String" />
         </SelectParameters>
     </asp:ObjectDataSource>
+    <script type="text/javascript">
+        // The ticked rows (chkSelect) go to hdnSelectRow, which the bulk delete and restore read.
+        document.addEventListener("change", function (e) {
+            if (!e.target || !/chkSelect$/.test(e.target.id)) return;
+            var ids = [], boxes = document.querySelectorAll("input[id$='chkSelect']");
+            for (var i = 0; i < boxes.length; i++) if (boxes[i].checked) ids.push(boxes[i].value);
+            document.getElementById("<%= hdnSelectRow.ClientID %>").value = ids.join(",");
+        });
+    </script>
 </asp:Content>
