@@ -5,3 +5,9 @@ namespace Attendance { }
 namespace TimeWatchBusinessLayer { }
 namespace TA { }
 namespace Payroll { }
+namespace Base.Page { }
+namespace CDL { }
+namespace Securitys { }
+namespace DataAccessLayer.DataAccessLayerTableAdapters { }
+namespace Microsoft.ApplicationBlocks.Data { }
+namespace Microsoft.Practices.EnterpriseLibrary.Validation.Hosting.Web { }

@@ -157,4 +157,10 @@ public partial class EmployeeEventData
         param.Add("@Days", days);
         return objDataAccess.GetStoredProcCommand("TA_SP_Search_EmployeeDetailsbyName", param);
     }
+
+    /// <summary>The active religions: Id, Name.</summary>
+    public DataSet SelectReligion()
+    {
+        return objDataAccess.GetStoredProcCommand("TA_SP_SelectReligion", new Hashtable());
+    }
 }

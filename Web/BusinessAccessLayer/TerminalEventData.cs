@@ -186,4 +186,16 @@ public partial class TerminalEventData
             objDataAccess.GetStoredProcCommand(param, "TA_SP_InsertCMITechtoEmployeeMaster");
         }
     }
+
+    /// <summary>
+    /// The terminals an entrance may take: of no active entrance (mode "I"), or of none but this
+    /// entrance ("U"): Terminal_Id, Terminal_ReaderID.
+    /// </summary>
+    public DataSet SelectTerminalDetailsForEntrance(string mode, int entranceId)
+    {
+        Hashtable param = new Hashtable();
+        param.Add("@Mode", mode);
+        param.Add("@EntranceId", entranceId);
+        return objDataAccess.GetStoredProcCommand("TA_SP_SelectTerminalDetailsForEntrance", param);
+    }
 }
