@@ -171,7 +171,7 @@ public partial class Masters_TA_UI_Master_ReligionModify : Base.BasePage
 
     protected void btn_Modify_Click(object sender, EventArgs e)
     {
-        Response.Redirect("TA_UI_Master_ReligionModify.aspx?Id=" + gintReligionId);
+        Response.Redirect("TA_UI_Master_ReligionEdit.aspx?Id=" + gintReligionId);
     }
 
     protected void btn_Cancel_Click(object sender, EventArgs e)

@@ -251,7 +251,7 @@ public partial class Masters_TA_UI_Master_ReligionList : Base.BasePage
     {
         LinkButton lnk = sender as LinkButton;
         int religionID = Convert.ToInt32(lnk.CommandName);
-        Response.Redirect("TA_UI_Master_ReligionModify.aspx?Id=" + religionID);
+        Response.Redirect("TA_UI_Master_ReligionEdit.aspx?Id=" + religionID);
     }
 
     protected void btn_delete_Click_1(object sender, EventArgs e)

@@ -1,0 +1,5 @@
+// Namespaces that the masters pages of m020 import with "using" but that hold no type they use.
+// An empty declaration makes them exist, so those files compile.
+namespace UMS_NocWebApp { }
+namespace Administrator { }
+namespace BusinessAccessLayer.Common { }
