@@ -12,10 +12,13 @@ RETURNS int[] LANGUAGE sql IMMUTABLE AS $$
 $$;
 
 -- What an employee is (the employee master fills these).
-ALTER TABLE TA_Tbl_Employee ADD COLUMN IF NOT EXISTS EmployeeCategory int;
-ALTER TABLE TA_Tbl_Employee ADD COLUMN IF NOT EXISTS EmployeeType int;
-ALTER TABLE TA_Tbl_Employee ADD COLUMN IF NOT EXISTS DesignationID int;
+ALTER TABLE TA_Tbl_Employee ADD COLUMN IF NOT EXISTS CategoryId int;
+ALTER TABLE TA_Tbl_Employee ADD COLUMN IF NOT EXISTS TypeId int;
+ALTER TABLE TA_Tbl_Employee ADD COLUMN IF NOT EXISTS Designation_Id int;
 ALTER TABLE TA_Tbl_Employee ADD COLUMN IF NOT EXISTS ReligionId int;
+ALTER TABLE TA_Tbl_Employee ADD COLUMN IF NOT EXISTS Country int;
+ALTER TABLE TA_Tbl_Employee ADD COLUMN IF NOT EXISTS State int;
+ALTER TABLE TA_Tbl_Employee ADD COLUMN IF NOT EXISTS Native_Place int;
 
 -- ---------------------------------------------------------------------------------------------
 -- Employee categories (page 94)
@@ -132,7 +135,7 @@ END $$;
 CREATE OR REPLACE FUNCTION TA_SP_CountCategory(CategoryId int)
 RETURNS int LANGUAGE plpgsql AS $$
 BEGIN
-    RETURN (SELECT count(*) FROM TA_Tbl_Employee e WHERE e.EmployeeCategory = CategoryId AND e.IsDeleted = 0)::int;
+    RETURN (SELECT count(*) FROM TA_Tbl_Employee e WHERE e.CategoryId = TA_SP_CountCategory.CategoryId AND e.IsDeleted = 0)::int;
 END $$;
 
 -- ---------------------------------------------------------------------------------------------
@@ -217,7 +220,7 @@ END $$;
 -- ---------------------------------------------------------------------------------------------
 -- Religions (page 229)
 -- ---------------------------------------------------------------------------------------------
-CREATE TABLE TA_Tbl_Religion (
+CREATE TABLE IF NOT EXISTS TA_Tbl_Religion (
     ID          serial PRIMARY KEY,
     Name        varchar(100) NOT NULL,
     Description varchar(500),
@@ -303,4 +306,254 @@ CREATE OR REPLACE FUNCTION TA_SP_PermanentDeletereligionTypes(ReligionIds text, 
 RETURNS void LANGUAGE plpgsql AS $$
 BEGIN
     DELETE FROM TA_Tbl_Religion r WHERE r.ID = ANY (TA_Fn_IdList(ReligionIds));
+END $$;
+
+-- ---------------------------------------------------------------------------------------------
+-- Countries (page 168), states (169) and cities (170): the look-up data of the generic masters.
+-- The three tables draw their ids from one sequence, so that an id names one entry of the three,
+-- as the pages' *_lookupdata calls expect.
+-- ---------------------------------------------------------------------------------------------
+CREATE SEQUENCE IF NOT EXISTS TA_Seq_LookupData;
+CREATE TABLE IF NOT EXISTS TA_Tbl_Country (
+    ID        serial PRIMARY KEY,
+    Title     varchar(100) NOT NULL,
+    IsDeleted int NOT NULL DEFAULT 0
+);
+CREATE TABLE IF NOT EXISTS TA_Tbl_State (
+    ID        serial PRIMARY KEY,
+    CountryId int NOT NULL,
+    Title     varchar(100) NOT NULL,
+    IsDeleted int NOT NULL DEFAULT 0
+);
+CREATE TABLE IF NOT EXISTS TA_Tbl_City (
+    ID        serial PRIMARY KEY,
+    StateId   int NOT NULL,
+    Title     varchar(100) NOT NULL,
+    IsDeleted int NOT NULL DEFAULT 0
+);
+ALTER TABLE TA_Tbl_Country ALTER COLUMN ID SET DEFAULT nextval('TA_Seq_LookupData');
+ALTER TABLE TA_Tbl_State ALTER COLUMN ID SET DEFAULT nextval('TA_Seq_LookupData');
+ALTER TABLE TA_Tbl_City ALTER COLUMN ID SET DEFAULT nextval('TA_Seq_LookupData');
+ALTER TABLE TA_Tbl_Country ADD COLUMN IF NOT EXISTS CreatedBy int, ADD COLUMN IF NOT EXISTS ModifiedBy int;
+ALTER TABLE TA_Tbl_State ADD COLUMN IF NOT EXISTS CreatedBy int, ADD COLUMN IF NOT EXISTS ModifiedBy int;
+ALTER TABLE TA_Tbl_City ADD COLUMN IF NOT EXISTS CreatedBy int, ADD COLUMN IF NOT EXISTS ModifiedBy int;
+
+-- All entries of the three, with their parents: one row per entry.
+CREATE OR REPLACE VIEW TA_View_LookupData AS
+    SELECT c.ID, 1 AS LookupLevel, c.Title, 0 AS ParentId, c.IsDeleted,
+           c.Title AS country, NULL::varchar AS state, NULL::varchar AS city, c.ID AS countryID, NULL::int AS stateID
+    FROM TA_Tbl_Country c
+    UNION ALL
+    SELECT s.ID, 2, s.Title, s.CountryId, s.IsDeleted, c.Title, s.Title, NULL, s.CountryId, s.ID
+    FROM TA_Tbl_State s LEFT JOIN TA_Tbl_Country c ON c.ID = s.CountryId
+    UNION ALL
+    SELECT ci.ID, 3, ci.Title, ci.StateId, ci.IsDeleted, c.Title, s.Title, ci.Title, s.CountryId, ci.StateId
+    FROM TA_Tbl_City ci LEFT JOIN TA_Tbl_State s ON s.ID = ci.StateId LEFT JOIN TA_Tbl_Country c ON c.ID = s.CountryId;
+
+-- The lists: live entries, and for SuperAdmin the deleted ones too.
+CREATE OR REPLACE FUNCTION TA_SP_SelectLookupList(LookupLevel int, UserGroupName text)
+RETURNS TABLE("ID" int, "country" varchar, "state" varchar, "city" varchar, "IsDeleted" boolean)
+LANGUAGE plpgsql AS $$
+BEGIN
+    RETURN QUERY
+    SELECT v.ID, v.country, v.state, v.city, v.IsDeleted = 1
+    FROM TA_View_LookupData v
+    WHERE v.LookupLevel = TA_SP_SelectLookupList.LookupLevel AND (v.IsDeleted = 0 OR UserGroupName = 'SuperAdmin')
+    ORDER BY v.country, v.state, v.city, v.ID;
+END $$;
+
+-- One entry with its parents (country, state, city, countryID, stateID, Isdeleted); a deleted
+-- one only for SuperAdmin, or when no group is given.
+CREATE OR REPLACE FUNCTION TA_SP_GetLookupData(ID int, UserGroupName text)
+RETURNS TABLE("ID" int, "country" varchar, "state" varchar, "city" varchar, "countryID" int, "stateID" int, "Isdeleted" boolean)
+LANGUAGE plpgsql AS $$
+BEGIN
+    RETURN QUERY
+    SELECT v.ID, v.country, v.state, v.city, v.countryID, v.stateID, v.IsDeleted = 1
+    FROM TA_View_LookupData v
+    WHERE v.ID = TA_SP_GetLookupData.ID
+      AND (v.IsDeleted = 0 OR COALESCE(UserGroupName, '') IN ('', 'SuperAdmin'));
+END $$;
+
+-- The live countries for the drop-downs.
+CREATE OR REPLACE FUNCTION TA_SP_Getcountries(DisplayString text)
+RETURNS TABLE("ID" int, "country" varchar) LANGUAGE plpgsql AS $$
+BEGIN
+    RETURN QUERY SELECT c.ID, c.Title FROM TA_Tbl_Country c WHERE c.IsDeleted = 0 ORDER BY c.Title;
+END $$;
+
+-- How many live countries other than the given one have the name.
+CREATE OR REPLACE FUNCTION TA_SP_CheckCountryInsertUpdate(Mode text, ID int, Name text)
+RETURNS int LANGUAGE plpgsql AS $$
+BEGIN
+    RETURN (SELECT count(*) FROM TA_Tbl_Country c
+            WHERE c.IsDeleted = 0 AND lower(c.Title) = lower(btrim(Name))
+              AND (Mode = 'I' OR c.ID <> TA_SP_CheckCountryInsertUpdate.ID))::int;
+END $$;
+
+-- How many live states (LookupLevel 2) or cities (3) under the same parent other than the given
+-- one have the name.
+CREATE OR REPLACE FUNCTION TA_SP_CheckStateCityInsertUpdate(Mode text, ID int, Name text, ParentId int, LookupLevel int)
+RETURNS int LANGUAGE plpgsql AS $$
+BEGIN
+    RETURN (SELECT count(*) FROM TA_View_LookupData v
+            WHERE v.LookupLevel = TA_SP_CheckStateCityInsertUpdate.LookupLevel AND v.IsDeleted = 0
+              AND v.ParentId = TA_SP_CheckStateCityInsertUpdate.ParentId AND lower(v.Title) = lower(btrim(Name))
+              AND (Mode = 'I' OR v.ID <> TA_SP_CheckStateCityInsertUpdate.ID))::int;
+END $$;
+
+CREATE OR REPLACE FUNCTION TA_SP_Insertcountry(Name text, EmpId int)
+RETURNS void LANGUAGE plpgsql AS $$
+BEGIN
+    INSERT INTO TA_Tbl_Country (Title, CreatedBy) VALUES (btrim(Name), EmpId);
+END $$;
+
+CREATE OR REPLACE FUNCTION TA_SP_Updatecountry(ID int, Name text, EmpId int)
+RETURNS void LANGUAGE plpgsql AS $$
+BEGIN
+    UPDATE TA_Tbl_Country c SET Title = btrim(Name), ModifiedBy = EmpId WHERE c.ID = TA_SP_Updatecountry.ID;
+END $$;
+
+CREATE OR REPLACE FUNCTION TA_SP_Insertstate(Name text, CountryId int, EmpId int)
+RETURNS void LANGUAGE plpgsql AS $$
+BEGIN
+    INSERT INTO TA_Tbl_State (Title, CountryId, CreatedBy) VALUES (btrim(Name), TA_SP_Insertstate.CountryId, EmpId);
+END $$;
+
+CREATE OR REPLACE FUNCTION TA_SP_Updatestate(ID int, Name text, CountryId int, EmpId int)
+RETURNS void LANGUAGE plpgsql AS $$
+BEGIN
+    UPDATE TA_Tbl_State s SET Title = btrim(Name), CountryId = TA_SP_Updatestate.CountryId, ModifiedBy = EmpId
+    WHERE s.ID = TA_SP_Updatestate.ID;
+END $$;
+
+CREATE OR REPLACE FUNCTION TA_SP_Insertcity(Name text, StateId int, EmpId int)
+RETURNS void LANGUAGE plpgsql AS $$
+BEGIN
+    INSERT INTO TA_Tbl_City (Title, StateId, CreatedBy) VALUES (btrim(Name), TA_SP_Insertcity.StateId, EmpId);
+END $$;
+
+CREATE OR REPLACE FUNCTION TA_SP_Updatecity(ID int, Name text, StateId int, EmpId int)
+RETURNS void LANGUAGE plpgsql AS $$
+BEGIN
+    UPDATE TA_Tbl_City c SET Title = btrim(Name), StateId = TA_SP_Updatecity.StateId, ModifiedBy = EmpId
+    WHERE c.ID = TA_SP_Updatecity.ID;
+END $$;
+
+-- What still uses an entry: its live states or cities, and the employees whose country, state
+-- or native place it is.
+CREATE OR REPLACE FUNCTION TA_SP_CountLookup(ID int)
+RETURNS int LANGUAGE plpgsql AS $$
+BEGIN
+    RETURN (SELECT count(*) FROM TA_View_LookupData v WHERE v.ParentId = TA_SP_CountLookup.ID AND v.LookupLevel > 1 AND v.IsDeleted = 0)::int
+         + (SELECT count(*) FROM TA_Tbl_Employee e
+            WHERE e.IsDeleted = 0 AND TA_SP_CountLookup.ID IN (e.Country, e.State, e.Native_Place))::int;
+END $$;
+
+-- Delete, restore and permanent delete of entries (comma-separated ids) of any of the three.
+CREATE OR REPLACE FUNCTION TA_SP_TemporaryDelete_lookupdata(IDs text, EmpId int)
+RETURNS void LANGUAGE plpgsql AS $$
+BEGIN
+    UPDATE TA_Tbl_Country SET IsDeleted = 1, ModifiedBy = EmpId WHERE TA_Tbl_Country.ID = ANY (TA_Fn_IdList(IDs));
+    UPDATE TA_Tbl_State SET IsDeleted = 1, ModifiedBy = EmpId WHERE TA_Tbl_State.ID = ANY (TA_Fn_IdList(IDs));
+    UPDATE TA_Tbl_City SET IsDeleted = 1, ModifiedBy = EmpId WHERE TA_Tbl_City.ID = ANY (TA_Fn_IdList(IDs));
+END $$;
+
+CREATE OR REPLACE FUNCTION TA_SP_Restore_lookupdata(IDs text, EmpId int)
+RETURNS void LANGUAGE plpgsql AS $$
+BEGIN
+    UPDATE TA_Tbl_Country SET IsDeleted = 0, ModifiedBy = EmpId WHERE TA_Tbl_Country.ID = ANY (TA_Fn_IdList(IDs));
+    UPDATE TA_Tbl_State SET IsDeleted = 0, ModifiedBy = EmpId WHERE TA_Tbl_State.ID = ANY (TA_Fn_IdList(IDs));
+    UPDATE TA_Tbl_City SET IsDeleted = 0, ModifiedBy = EmpId WHERE TA_Tbl_City.ID = ANY (TA_Fn_IdList(IDs));
+END $$;
+
+CREATE OR REPLACE FUNCTION TA_SP_PermanentDelete_lookupdata(IDs text, EmpId int)
+RETURNS void LANGUAGE plpgsql AS $$
+BEGIN
+    DELETE FROM TA_Tbl_Country WHERE TA_Tbl_Country.ID = ANY (TA_Fn_IdList(IDs));
+    DELETE FROM TA_Tbl_State WHERE TA_Tbl_State.ID = ANY (TA_Fn_IdList(IDs));
+    DELETE FROM TA_Tbl_City WHERE TA_Tbl_City.ID = ANY (TA_Fn_IdList(IDs));
+END $$;
+
+-- ---------------------------------------------------------------------------------------------
+-- Grades (page 171); the table comes from 10_Login.sql.
+-- ---------------------------------------------------------------------------------------------
+CREATE TABLE IF NOT EXISTS TA_Tbl_Grade (
+    GradeId    serial PRIMARY KEY,
+    GradeName  varchar(100) NOT NULL,
+    GradeLevel int NOT NULL DEFAULT 0,
+    IsDeleted  int NOT NULL DEFAULT 0
+);
+ALTER TABLE TA_Tbl_Grade ADD COLUMN IF NOT EXISTS IsDeleted int NOT NULL DEFAULT 0;
+ALTER TABLE TA_Tbl_Grade ADD COLUMN IF NOT EXISTS ModifiedBy int;
+ALTER TABLE TA_Tbl_Employee ADD COLUMN IF NOT EXISTS GradeId int;
+
+CREATE OR REPLACE FUNCTION TA_SP_SelectGradeList(UserGroupName text)
+RETURNS TABLE("Grade_ID" int, "Grade_Name" varchar, "Grade_Level" int, "IsDeleted" boolean)
+LANGUAGE plpgsql AS $$
+BEGIN
+    RETURN QUERY
+    SELECT g.GradeId, g.GradeName, g.GradeLevel, g.IsDeleted = 1
+    FROM TA_Tbl_Grade g
+    WHERE g.IsDeleted = 0 OR UserGroupName = 'SuperAdmin'
+    ORDER BY g.GradeLevel, g.GradeName;
+END $$;
+
+-- One grade; a deleted one for SuperAdmin, or when no group is given.
+CREATE OR REPLACE FUNCTION TA_SP_Getgrade(GradeId int, UserGroupName text)
+RETURNS TABLE("Grade_Name" varchar, "Grade_Level" int, "Isdeleted" boolean)
+LANGUAGE plpgsql AS $$
+BEGIN
+    RETURN QUERY
+    SELECT g.GradeName, g.GradeLevel, g.IsDeleted = 1 FROM TA_Tbl_Grade g
+    WHERE g.GradeId = TA_SP_Getgrade.GradeId AND (g.IsDeleted = 0 OR COALESCE(UserGroupName, '') IN ('', 'SuperAdmin'));
+END $$;
+
+-- The employees of a grade.
+CREATE OR REPLACE FUNCTION TA_SP_CountGrade(GradeId int)
+RETURNS int LANGUAGE plpgsql AS $$
+BEGIN
+    RETURN (SELECT count(*) FROM TA_Tbl_Employee e WHERE e.GradeId = TA_SP_CountGrade.GradeId AND e.IsDeleted = 0)::int;
+END $$;
+
+-- Before a restore: how many live grades have the name of the given one.
+CREATE OR REPLACE FUNCTION TA_SP_CheckGradeName_Update(GradeId int)
+RETURNS int LANGUAGE plpgsql AS $$
+BEGIN
+    RETURN (SELECT count(*) FROM TA_Tbl_Grade g JOIN TA_Tbl_Grade d ON lower(d.GradeName) = lower(g.GradeName)
+            WHERE d.GradeId = TA_SP_CheckGradeName_Update.GradeId AND g.GradeId <> d.GradeId AND g.IsDeleted = 0)::int;
+END $$;
+
+-- How many live grades other than the given one have the name.
+CREATE OR REPLACE FUNCTION TA_SP_CheckGradeName_Updates(GradeId int, GradeName text)
+RETURNS int LANGUAGE plpgsql AS $$
+BEGIN
+    RETURN (SELECT count(*) FROM TA_Tbl_Grade g
+            WHERE g.IsDeleted = 0 AND lower(g.GradeName) = lower(btrim(TA_SP_CheckGradeName_Updates.GradeName))
+              AND g.GradeId <> TA_SP_CheckGradeName_Updates.GradeId)::int;
+END $$;
+
+CREATE OR REPLACE FUNCTION TA_SP_UpdateGrade(GradeId int, GradeName text, GradeLevel int, EmpId int)
+RETURNS void LANGUAGE plpgsql AS $$
+BEGIN
+    UPDATE TA_Tbl_Grade g SET GradeName = btrim(TA_SP_UpdateGrade.GradeName), GradeLevel = TA_SP_UpdateGrade.GradeLevel, ModifiedBy = EmpId
+    WHERE g.GradeId = TA_SP_UpdateGrade.GradeId;
+END $$;
+
+CREATE OR REPLACE FUNCTION TA_SP_TemporaryDeleteGrade(GradeIds text, EmpId int)
+RETURNS void LANGUAGE plpgsql AS $$
+BEGIN
+    UPDATE TA_Tbl_Grade g SET IsDeleted = 1, ModifiedBy = EmpId WHERE g.GradeId = ANY (TA_Fn_IdList(GradeIds));
+END $$;
+
+CREATE OR REPLACE FUNCTION TA_SP_RestoreGrade(GradeIds text, EmpId int)
+RETURNS void LANGUAGE plpgsql AS $$
+BEGIN
+    UPDATE TA_Tbl_Grade g SET IsDeleted = 0, ModifiedBy = EmpId WHERE g.GradeId = ANY (TA_Fn_IdList(GradeIds));
+END $$;
+
+CREATE OR REPLACE FUNCTION TA_SP_PermanentDeleteGrade(GradeIds text, EmpId int)
+RETURNS void LANGUAGE plpgsql AS $$
+BEGIN
+    DELETE FROM TA_Tbl_Grade g WHERE g.GradeId = ANY (TA_Fn_IdList(GradeIds));
 END $$;

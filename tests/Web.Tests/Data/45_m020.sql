@@ -3,8 +3,15 @@
 INSERT INTO TA_Tbl_Page (PageId, displayName, path, ParentId, OrderBy, ParentIdForSubMenu) VALUES
     (94, 'Master_Category', '../Masters/TA_UI_Master_EmployeeCategoryList.aspx', 1, 3, NULL),
     (95, 'Master_Type', '../Masters/TA_UI_Master_EmployeeTypeList.aspx', 1, 4, NULL),
-    (229, 'Master_Religion', '../Masters/TA_UI_Master_ReligionList.aspx', 1, 5, NULL);
+    (229, 'Master_Religion', '../Masters/TA_UI_Master_ReligionList.aspx', 1, 5, NULL),
+    (225, 'Masters_Generic_Country', '../Masters/TA_UI_Master_CountryList.aspx', 1, 6, NULL),
+    (226, 'Masters_Generic_State', '../Masters/TA_UI_Master_StateList.aspx', 1, 7, NULL),
+    (227, 'Masters_Generic_City', '../Masters/TA_UI_Master_CityList.aspx', 1, 8, NULL),
+    (228, 'Masters_Generic_Grade', '../Masters/TA_UI_Master_GradeList.aspx', 1, 9, NULL);
 
 INSERT INTO TA_Tbl_UserRights (groupId, PageId, viewPrv, addPrv, modifyPrv, deletePrv)
     SELECT g.groupId, p.PageId, 1, 1, 1, 1 FROM TA_Tbl_Usergroup g CROSS JOIN TA_Tbl_Page p
-    WHERE g.groupName IN ('SuperAdmin', 'Admin') AND p.PageId IN (94, 95, 229);
+    WHERE g.groupName IN ('SuperAdmin', 'Admin') AND p.PageId IN (94, 95, 229, 225, 226, 227, 228);
+
+-- Grades to list, view, modify and delete (the product has no grade add page).
+INSERT INTO TA_Tbl_Grade (GradeName, GradeLevel) VALUES ('Grade A', 1), ('Grade B', 2);

@@ -1,0 +1,10 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="TA_UI_Master_CountryAdd.aspx.cs" Inherits="Masters_TA_UI_Master_CountryAdd" MasterPageFile="~/App_Master/TimeCheck.master" %>
+<asp:Content ID="Content1" ContentPlaceHolderID="BodyContentPH" runat="server">
+    <script type="text/javascript" src="TA_MasterList.js"></script>
+    <asp:SiteMapPath ID="site" runat="server" Visible="false" />
+    <h3><asp:Label ID="lbl_HeaderCountry" runat="server" /></h3>
+    <p><asp:Label ID="lbl_IndicatesMandatoryFields" runat="server" /></p>
+    <div><asp:Label ID="lbl_CountryName" runat="server" /> <asp:TextBox ID="txt_CountryName" runat="server" MaxLength="50" /> <asp:RequiredFieldValidator ID="RequiredFieldValidator3" runat="server" ControlToValidate="txt_CountryName" Display="Dynamic" /></div>
+    <div><asp:LinkButton ID="btn_add" runat="server" OnClick="btn_add_Click" />
+        <asp:LinkButton ID="btn_Cancel" runat="server" OnClick="btn_Cancel_Click" CausesValidation="false" /></div>
+</asp:Content>
