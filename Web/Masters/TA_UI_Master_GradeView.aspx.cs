@@ -44,7 +44,7 @@ public partial class Masters_TA_UI_Master_GradeView : BasePage
     protected Button btn_PermanentDelete;
     protected System.Web.UI.HtmlControls.HtmlForm form1;
     protected Button btn_Cancel;
-    protected System.Web.UI.HtmlControls.HtmlElement htmlGradeView;
+    protected System.Web.UI.HtmlControls.HtmlGenericControl htmlGradeView;
 
     protected override void Page_Load(object sender, EventArgs e)
     {

@@ -77,7 +77,7 @@ public partial class Masters_TA_UI_Master_Sample : System.Web.UI.Page
             ServicePointManager.Expect100Continue = true;
             ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls | SecurityProtocolType.Tls11 | SecurityProtocolType.Tls12; //3072
             //// Create the request
-            string url = "https://192.168.0.96/api/login";
+            string url = System.Configuration.ConfigurationManager.AppSettings["BioStarApiUrl"] + "/login";
             HttpWebRequest req = (HttpWebRequest)WebRequest.Create(url);
             req.ContentType = postDataContentType;
             req.Method = "POST";
@@ -126,7 +126,7 @@ public partial class Masters_TA_UI_Master_Sample : System.Web.UI.Page
 
                 for (var i = 0; i < users.Length; i++)
                 {
-                    string url = "https://192.168.0.96/api/users/" + users[i].ToString();
+                    string url = System.Configuration.ConfigurationManager.AppSettings["BioStarApiUrl"] + "/users/" + users[i].ToString();
                     var req = (HttpWebRequest)WebRequest.Create(url);
                     req.ContentType = postDataContentType;
                     req.Headers.Add("bs-session-id", SessionID);

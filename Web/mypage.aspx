@@ -1,0 +1,11 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="mypage.aspx.cs" Inherits="mypage" %>
+<!DOCTYPE html>
+<html>
+<head runat="server">
+    <title>Time and attendance</title>
+</head>
+<body>
+    <form id="form1" runat="server">
+    </form>
+</body>
+</html>
