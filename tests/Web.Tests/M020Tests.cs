@@ -1,0 +1,186 @@
+using System.Text.RegularExpressions;
+using Xunit;
+
+namespace Web.Tests;
+
+/// <summary>
+/// Masters of m020: employee categories (M03), types (M04), designations (M05), grades (M06),
+/// religions (M07), countries/states/cities (M08), organisation units (M22) and the placeholder
+/// pages (L06). admin is SuperAdmin, E1002 an Admin (Data/10_Login.sql); rights in Data/45_m020.sql.
+/// </summary>
+public class M020Tests
+{
+    const string P = "ctl00$BodyContentPH$";
+
+    static SiteClient SignIn(string user = "E1002", string password = "emp@1002")
+    {
+        var site = new SiteClient();
+        site.Get("Index.aspx");
+        site.PostBack("Index.aspx", "btn_Enter", new Dictionary<string, string> { ["txt_UserName"] = user, ["txt_Password"] = password });
+        return site;
+    }
+
+    /// <summary>Opens the page and presses its button with the fields given (names without the content prefix).</summary>
+    static string Submit(SiteClient site, string page, string button, params (string Name, string Value)[] fields)
+    {
+        site.Get(page);
+        return site.PostBack(page, P + button, fields.ToDictionary(f => P + f.Name, f => f.Value));
+    }
+
+    /// <summary>Clicks the link button (Edit, Delete) of the grid row that shows the text.</summary>
+    static string ClickRow(SiteClient site, string list, string text, string button)
+    {
+        site.Get(list);
+        var row = Regex.Match(site.Text, "<tr[^>]*>((?:(?!</tr>).)*>" + Regex.Escape(text) + "<.*?)</tr>", RegexOptions.Singleline).Groups[1].Value;
+        var target = Regex.Match(row, "__doPostBack\\(&#39;([^&]*\\$" + button + ")&#39;").Groups[1].Value;
+        Assert.NotEqual("", target);
+        return site.PostBack(list, null, new Dictionary<string, string> { ["__EVENTTARGET"] = target, ["__EVENTARGUMENT"] = "" });
+    }
+
+    static string Alert(SiteClient site) => Regex.Match(site.Text, "alert\\('([^']*)'\\)").Groups[1].Value;
+
+    static string Page(SiteClient site) => site.Url.Substring(1) + site.Response.RequestMessage.RequestUri.Query;
+
+    static long Count(string sql, params object[] args) => Convert.ToInt64(Db.Scalar(sql, args));
+
+    // ---------------------------------------------------------------- M03 employee categories
+
+    [PageFact("Masters/TA_UI_Master_EmployeeCategoryList.aspx")]
+    public void M03_Categories_are_added_listed_modified_and_deleted()
+    {
+        using var site = SignIn();
+        const string list = "Masters/TA_UI_Master_EmployeeCategoryList.aspx", add = "Masters/TA_UI_Master_EmployeeCategoryAdd.aspx";
+        Submit(site, add, "btn_save", ("txtCategory", "Trainee M03"), ("txt_MonToSatWorkHrs", "48:00"), ("txt_WeekdayWorkHrs", "08:00"));
+        Assert.Contains("location.replace('TA_UI_Master_EmployeeCategorylist.aspx')", site.Text);
+        Submit(site, add, "btn_save", ("txtCategory", "Shift M03"), ("txt_MonToSatWorkHrs", "45:00"), ("txt_WeekdayWorkHrs", "07:30"), ("Flexible", "rbtnFlexibleYes"));
+        site.Get(list);
+        Assert.Contains(">Trainee M03<", site.Text);
+        Assert.Contains(">Shift M03<", site.Text);
+        Assert.True((bool)Db.Scalar("SELECT IsFlexible FROM TA_Tbl_EmployeeCategory WHERE CategoryName = 'Shift M03'"));
+
+        ClickRow(site, list, "Trainee M03", "EditLinkButton");
+        Assert.Contains("TA_UI_Master_EmployeeCategoryModify.aspx?CatID=", Page(site));
+        Assert.Equal("Trainee M03", site.Value(P + "txtCategory"));
+        Assert.Equal("48:00", site.Value(P + "txt_MonToSatWorkHrs"));
+        site.PostBack(Page(site), P + "btn_save", new Dictionary<string, string> { [P + "txtCategory"] = "Apprentice M03" });
+        Assert.Equal(1L, Count("SELECT count(*) FROM TA_Tbl_EmployeeCategory WHERE CategoryName = 'Apprentice M03'"));
+
+        ClickRow(site, list, "Apprentice M03", "btnDelete");
+        Assert.Equal(0L, Count("SELECT count(*) FROM TA_Tbl_EmployeeCategory WHERE CategoryName LIKE 'Apprentice M03'"));
+        Assert.DoesNotContain(">Apprentice M03<", site.Get(list));
+    }
+
+    [PageFact("Masters/TA_UI_Master_EmployeeCategoryAdd.aspx")]
+    public void M03_Category_add_refuses_bad_hours_and_a_taken_name()
+    {
+        using var site = SignIn();
+        const string add = "Masters/TA_UI_Master_EmployeeCategoryAdd.aspx";
+        Submit(site, add, "btn_save", ("txtCategory", "Bad M03"), ("txt_MonToSatWorkHrs", "48:00"), ("txt_WeekdayWorkHrs", "8"));
+        Assert.Equal("Enter valid daily minimum working hrs value", Alert(site));
+        Submit(site, add, "btn_save", ("txtCategory", "Bad M03"), ("txt_MonToSatWorkHrs", "170"), ("txt_WeekdayWorkHrs", "08:00"));
+        Assert.StartsWith("Minimum Mandatory Cumulative Work Hours should be less than 168", Alert(site));
+        Submit(site, add, "btn_save", ("txtCategory", "permanent"), ("txt_MonToSatWorkHrs", "48:00"), ("txt_WeekdayWorkHrs", "08:00"));
+        Assert.DoesNotContain("location.replace", site.Text);
+        Assert.Equal(0L, Count("SELECT count(*) FROM TA_Tbl_EmployeeCategory WHERE CategoryName = 'Bad M03'"));
+        Assert.Equal(1L, Count("SELECT count(*) FROM TA_Tbl_EmployeeCategory WHERE lower(CategoryName) = 'permanent'"));
+    }
+
+    [PageFact("Masters/TA_UI_Master_EmployeeCategoryList.aspx")]
+    public void M03_Category_of_an_employee_is_not_deleted()
+    {
+        var id = Convert.ToInt32(Db.Scalar("INSERT INTO TA_Tbl_EmployeeCategory (CategoryName) VALUES ('Used M03') RETURNING CategoryId"));
+        Db.Execute("UPDATE TA_Tbl_Employee SET CategoryId = $1 WHERE Employee_Code_Id = 'E1003'", id);
+        using var site = SignIn();
+        ClickRow(site, "Masters/TA_UI_Master_EmployeeCategoryList.aspx", "Used M03", "btnDelete");
+        Assert.Equal(1L, Count("SELECT count(*) FROM TA_Tbl_EmployeeCategory WHERE CategoryId = $1", id));
+        Db.Execute("UPDATE TA_Tbl_Employee SET CategoryId = NULL WHERE Employee_Code_Id = 'E1003'");
+    }
+
+    [PageFact("Masters/TA_UI_Master_EmployeeCategoryAdd_Angler.aspx")]
+    public void M03_Angler_variant_without_the_payroll_page_keeps_saturday_0_and_ARMIS_48_hours()
+    {
+        using var site = SignIn();
+        Submit(site, "Masters/TA_UI_Master_EmployeeCategoryAdd_Angler.aspx", "btn_save", ("txtCategory", "Angler M03"),
+            ("txt_MonToSatWorkHrs", "44:30"), ("txt_WeekdayWorkHrs", "08:00"), ("txt_SatWorkHrs", "4"), ("txt_ArmisHrs", "40"));
+        var id = Db.Scalar("SELECT CategoryId FROM TA_Tbl_EmployeeCategory WHERE CategoryName = 'Angler M03'");
+        Assert.Equal("44:30", Db.Scalar("SELECT MonToSat_WorkHrs FROM TA_Tbl_EmployeeCategory WHERE CategoryId = $1", id));
+        Assert.Equal("0.00/48.00", Db.Scalar("SELECT Sat_WorkHrs || '/' || ARMIS_WorkHrs FROM TA_Tbl_EmployeeCategory WHERE CategoryId = $1", id));
+        site.Get("Masters/TA_UI_Master_EmployeeCategoryModify_Angler.aspx?CatID=" + id);
+        Assert.Equal("Angler M03", site.Value(P + "txtCategory"));
+        site.PostBack("Masters/TA_UI_Master_EmployeeCategoryModify_Angler.aspx?CatID=" + id, P + "btn_save",
+            new Dictionary<string, string> { [P + "txtCategory"] = "Angler2 M03", [P + "txt_WeekdayWorkHrs"] = "09:00" });
+        Assert.Equal("09:00", Db.Scalar("SELECT WeekDay_WorkHrs FROM TA_Tbl_EmployeeCategory WHERE CategoryName = 'Angler2 M03'"));
+    }
+
+    // ---------------------------------------------------------------- M04 employee types
+
+    [PageFact("Masters/TA_UI_Master_EmployeeTypeList.aspx")]
+    public void M04_Types_are_added_listed_modified_and_deleted()
+    {
+        using var site = SignIn();
+        const string list = "Masters/TA_UI_Master_EmployeeTypeList.aspx", add = "Masters/TA_UI_Master_EmployeeTypeAdd.aspx";
+        Submit(site, add, "btn_save", ("txtType", "Intern M04"));
+        Submit(site, add, "btn_save", ("txtType", "Consultant M04"), ("chkboxMyprofile", "on"));
+        Submit(site, add, "btn_save", ("txtType", "intern m04"));
+        Assert.DoesNotContain("location.replace", site.Text);
+        Assert.Equal(1L, Count("SELECT count(*) FROM TA_Tbl_EmployeeType WHERE lower(TypeName) = 'intern m04'"));
+        site.Get(list);
+        Assert.Contains(">Intern M04<", site.Text);
+        Assert.Contains(">Consultant M04<", site.Text);
+
+        ClickRow(site, list, "Consultant M04", "EditLinkButton");
+        Assert.Contains("checked", Regex.Match(site.Text, "<input[^>]*chkboxMyprofile[^>]*>").Value);
+        site.PostBack(Page(site), P + "btn_save", new Dictionary<string, string> { [P + "txtType"] = "Advisor M04" });
+        Assert.Equal(1L, Count("SELECT count(*) FROM TA_Tbl_EmployeeType WHERE TypeName = 'Advisor M04' AND Isdisply_MyProf = 1"));
+
+        ClickRow(site, list, "Advisor M04", "btnDelete");
+        Assert.Equal(0L, Count("SELECT count(*) FROM TA_Tbl_EmployeeType WHERE TypeName = 'Advisor M04'"));
+    }
+
+    // ---------------------------------------------------------------- M07 religions
+
+    [PageFact("Masters/TA_UI_Master_ReligionList.aspx")]
+    public void M07_Religions_are_added_listed_viewed_modified_and_deleted()
+    {
+        using var site = SignIn("admin", "admin@123");
+        const string list = "Masters/TA_UI_Master_ReligionList.aspx", add = "Masters/TA_UI_Master_ReligionAdd.aspx";
+        Submit(site, add, "btn_save", ("txt_ReligionName", "Faith M07"), ("txt_ReligionDescription", "First"));
+        Assert.Contains("location.href='TA_UI_Master_ReligionList.aspx'", site.Text);
+        Submit(site, add, "btn_save", ("txt_ReligionName", "Creed M07"), ("txt_ReligionDescription", "Second"));
+        Submit(site, add, "btn_save", ("txt_ReligionName", "faith m07"), ("txt_ReligionDescription", "Again"));
+        Assert.Equal("Religion already exists", Alert(site));
+        Assert.Equal(1L, Count("SELECT count(*) FROM TA_Tbl_Religion WHERE lower(Name) = 'faith m07'"));
+        site.Get(list);
+        Assert.Contains(">Creed M07<", site.Text);
+
+        ClickRow(site, list, "Creed M07", "EditLinkButton");
+        Assert.Contains("TA_UI_Master_ReligionEdit.aspx?Id=", Page(site));
+        Assert.Equal("Second", site.Value("ctl00$BodyContentPH$txt_ReliguionDesc"));
+        site.PostBack(Page(site), P + "btn_save", new Dictionary<string, string> { [P + "txt_religion"] = "Belief M07" });
+        var id = Db.Scalar("SELECT ID FROM TA_Tbl_Religion WHERE Name = 'Belief M07'");
+
+        site.Get("Masters/TA_UI_Master_ReligionModify.aspx?ReligionId=" + id);
+        Assert.Contains(">Belief M07<", site.Text);
+        site.PostBack("Masters/TA_UI_Master_ReligionModify.aspx?ReligionId=" + id, "btn_Delete");
+        Assert.Equal(1L, Count("SELECT IsDeleted FROM TA_Tbl_Religion WHERE ID = $1", id));
+        site.Get("Masters/TA_UI_Master_ReligionModify.aspx?ReligionId=" + id);
+        site.PostBack("Masters/TA_UI_Master_ReligionModify.aspx?ReligionId=" + id, "btn_PermanentDelete");
+        Assert.Equal(0L, Count("SELECT count(*) FROM TA_Tbl_Religion WHERE ID = $1", id));
+    }
+
+    [PageFact("Masters/TA_UI_Master_ReligionList.aspx")]
+    public void M07_Religion_of_an_employee_is_not_deleted_and_deleted_ones_show_only_to_SuperAdmin()
+    {
+        var used = Convert.ToInt32(Db.Scalar("INSERT INTO TA_Tbl_Religion (Name, Description) VALUES ('Used M07', 'x') RETURNING ID"));
+        Db.Scalar("INSERT INTO TA_Tbl_Religion (Name, Description, IsDeleted) VALUES ('Gone M07', 'x', 1) RETURNING ID");
+        Db.Execute("UPDATE TA_Tbl_Employee SET ReligionId = $1 WHERE Employee_Code_Id = 'E1003'", used);
+        using var admin = SignIn("admin", "admin@123");
+        ClickRow(admin, "Masters/TA_UI_Master_ReligionList.aspx", "Used M07", "btnDelete");
+        Assert.Equal("Cannot Delete this Record. It is Already mapped", Alert(admin));
+        Assert.Equal(1L, Count("SELECT count(*) FROM TA_Tbl_Religion WHERE ID = $1", used));
+        Assert.Contains(">Gone M07<", admin.Get("Masters/TA_UI_Master_ReligionList.aspx"));
+        using var other = SignIn();
+        Assert.DoesNotContain(">Gone M07<", other.Get("Masters/TA_UI_Master_ReligionList.aspx"));
+        Db.Execute("UPDATE TA_Tbl_Employee SET ReligionId = NULL WHERE Employee_Code_Id = 'E1003'");
+    }
+}
