@@ -183,4 +183,106 @@ public class M020Tests
         Assert.DoesNotContain(">Gone M07<", other.Get("Masters/TA_UI_Master_ReligionList.aspx"));
         Db.Execute("UPDATE TA_Tbl_Employee SET ReligionId = NULL WHERE Employee_Code_Id = 'E1003'");
     }
+
+    // ---------------------------------------------------------------- M08 countries, states, cities; M06 grades
+
+    [PageFact("Masters/TA_UI_Masters_Generic_List.aspx")]
+    public void M08_Countries_states_and_cities_are_added_listed_viewed_modified_and_deleted()
+    {
+        using var site = SignIn();
+        site.Get("Masters/TA_UI_Masters_Generic_List.aspx");
+        Assert.Contains("href=\"TA_UI_Master_CountryList.aspx\"", site.Text);
+        Submit(site, "Masters/TA_UI_Master_CountryAdd.aspx", "btn_add", ("txt_CountryName", "Norway M08"));
+        Submit(site, "Masters/TA_UI_Master_CountryAdd.aspx", "btn_add", ("txt_CountryName", "Chile M08"));
+        Submit(site, "Masters/TA_UI_Master_CountryAdd.aspx", "btn_add", ("txt_CountryName", "chile m08"));
+        Assert.Equal("Selected Country Already Declared ..!!", Alert(site));
+        Assert.Contains(">Chile M08<", site.Get("Masters/TA_UI_Master_CountryList.aspx"));
+        ClickRow(site, "Masters/TA_UI_Master_CountryList.aspx", "Chile M08", "EditLinkButton");
+        site.PostBack(Page(site), P + "btn_save", new Dictionary<string, string> { [P + "txt_CountryName"] = "Peru M08" });
+        var country = Db.Scalar("SELECT ID FROM TA_Tbl_Country WHERE Title = 'Norway M08'").ToString();
+
+        Submit(site, "Masters/TA_UI_Master_StateAdd.aspx", "btn_add", ("ddl_Country", country), ("txt_StateName", "Viken M08"));
+        Submit(site, "Masters/TA_UI_Master_StateAdd.aspx", "btn_add", ("ddl_Country", country), ("txt_StateName", "Agder M08"));
+        Assert.Contains(">Agder M08<", site.Get("Masters/TA_UI_Master_StateList.aspx"));
+        var state = Db.Scalar("SELECT ID FROM TA_Tbl_State WHERE Title = 'Viken M08'").ToString();
+        Submit(site, "Masters/TA_UI_Master_CityAdd.aspx", "btn_add", ("ddl_Country", country), ("hdf_state", state), ("txt_CityName", "Drammen M08"));
+        Submit(site, "Masters/TA_UI_Master_CityAdd.aspx", "btn_add", ("ddl_Country", country), ("hdf_state", state), ("txt_CityName", "Asker M08"));
+        site.Get("Masters/TA_UI_Master_CityList.aspx");
+        Assert.Matches(">Asker M08</td><td>Viken M08</td><td>Norway M08<", site.Text);
+        var city = Db.Scalar("SELECT ID FROM TA_Tbl_City WHERE Title = 'Asker M08'").ToString();
+        site.Get("Masters/TA_UI_Master_CityModify.aspx?ID=" + city);
+        site.PostBack("Masters/TA_UI_Master_CityModify.aspx?ID=" + city, P + "btn_add", new Dictionary<string, string> { [P + "txt_CityName"] = "Baerum M08" });
+        site.Get("Masters/TA_UI_Master_CityView.aspx?ID=" + city);
+        Assert.Contains(">Baerum M08<", site.Text);
+
+        // An entry still in use (the country of its states, the state of its cities) is not deleted.
+        site.Get("Masters/TA_UI_Master_StateView.aspx?ID=" + state);
+        site.PostBack("Masters/TA_UI_Master_StateView.aspx?ID=" + state, "btn_Delete");
+        Assert.Equal(0L, Count("SELECT IsDeleted FROM TA_Tbl_State WHERE ID = $1", int.Parse(state)));
+        site.Get("Masters/TA_UI_Master_CityView.aspx?ID=" + city);
+        site.PostBack("Masters/TA_UI_Master_CityView.aspx?ID=" + city, "btn_Delete");
+        Assert.Equal("City deleted successfully", Alert(site));
+        ClickRow(site, "Masters/TA_UI_Master_CityList.aspx", "Drammen M08", "btnDelete");
+        Assert.Equal(0L, Count("SELECT count(*) FROM TA_Tbl_City WHERE Title = 'Drammen M08'"));
+        Assert.Equal(1L, Count("SELECT IsDeleted FROM TA_Tbl_City WHERE ID = $1", int.Parse(city)));
+    }
+
+    [PageFact("Masters/TA_UI_Master_CountryView.aspx")]
+    public void M08_SuperAdmin_restores_and_permanently_deletes_a_country()
+    {
+        var id = Convert.ToInt32(Db.Scalar("INSERT INTO TA_Tbl_Country (Title, IsDeleted) VALUES ('Gone M08', 1) RETURNING ID"));
+        using var site = SignIn("admin", "admin@123");
+        Assert.Contains(">Gone M08<", site.Get("Masters/TA_UI_Master_CountryList.aspx"));
+        site.Get("Masters/TA_UI_Master_CountryView.aspx?ID=" + id);
+        site.PostBack("Masters/TA_UI_Master_CountryView.aspx?ID=" + id, "btn_Restore");
+        Assert.Equal(0L, Count("SELECT IsDeleted FROM TA_Tbl_Country WHERE ID = $1", id));
+        site.Get("Masters/TA_UI_Master_CountryView.aspx?ID=" + id);
+        site.PostBack("Masters/TA_UI_Master_CountryView.aspx?ID=" + id, "btn_PermanentDelete");
+        Assert.Equal(0L, Count("SELECT count(*) FROM TA_Tbl_Country WHERE ID = $1", id));
+    }
+
+    [PageFact("Masters/TA_UI_Master_GradeList.aspx")]
+    public void M06_Grades_are_listed_viewed_modified_and_deleted()
+    {
+        var a = Convert.ToInt32(Db.Scalar("INSERT INTO TA_Tbl_Grade (GradeName, GradeLevel) VALUES ('Senior M06', 2) RETURNING GradeId"));
+        Db.Execute("INSERT INTO TA_Tbl_Grade (GradeName, GradeLevel) VALUES ('Junior M06', 4)");
+        using var site = SignIn();
+        site.Get("Masters/TA_UI_Master_GradeList.aspx");
+        Assert.Contains(">Senior M06<", site.Text);
+        Assert.Contains(">Junior M06<", site.Text);
+        site.Get("Masters/TA_UI_Master_GradeView.aspx?Id=" + a);
+        Assert.Contains(">Senior M06<", site.Text);
+        site.PostBack("Masters/TA_UI_Master_GradeView.aspx?Id=" + a, "btn_Modify");
+        Assert.Equal("2", Regex.Match(site.Text, "<option selected=\"selected\" value=\"(\\d+)\"").Groups[1].Value);
+        site.PostBack(Page(site), P + "btn_add", new Dictionary<string, string> { [P + "txt_GradeName"] = "Junior M06", [P + "ddl_Grade"] = "3" });
+        Assert.NotEqual("", Alert(site));
+        Assert.Equal(1L, Count("SELECT count(*) FROM TA_Tbl_Grade WHERE GradeName = 'Junior M06'"));
+        site.PostBack(Page(site), P + "btn_add", new Dictionary<string, string> { [P + "txt_GradeName"] = "Lead M06", [P + "ddl_Grade"] = "3" });
+        Assert.Equal(3L, Count("SELECT GradeLevel FROM TA_Tbl_Grade WHERE GradeName = 'Lead M06'"));
+
+        Db.Execute("UPDATE TA_Tbl_Employee SET GradeId = $1 WHERE Employee_Code_Id = 'E1003'", a);
+        ClickRow(site, "Masters/TA_UI_Master_GradeList.aspx", "Lead M06", "btnDelete");
+        Assert.Equal(1L, Count("SELECT count(*) FROM TA_Tbl_Grade WHERE GradeId = $1", a));
+        Db.Execute("UPDATE TA_Tbl_Employee SET GradeId = NULL WHERE Employee_Code_Id = 'E1003'");
+        ClickRow(site, "Masters/TA_UI_Master_GradeList.aspx", "Lead M06", "btnDelete");
+        Assert.Equal(0L, Count("SELECT count(*) FROM TA_Tbl_Grade WHERE GradeId = $1", a));
+    }
+
+    // ---------------------------------------------------------------- L06 placeholders
+
+    [PageFact("Masters/TA_UI_Master_Sample.aspx")]
+    public void L06_Placeholder_pages_open_and_the_sample_page_survives_an_absent_device_server()
+    {
+        using var site = new SiteClient();
+        foreach (var page in new[] { "Default.aspx", "mypage.aspx" })
+        {
+            site.Get(page);
+            Assert.Equal(System.Net.HttpStatusCode.OK, site.Status);
+            Assert.Contains("<form", site.Text);
+        }
+        site.Get("Masters/TA_UI_Master_Sample.aspx");
+        site.PostBack("Masters/TA_UI_Master_Sample.aspx", "btn_GetSession");
+        Assert.Equal(System.Net.HttpStatusCode.OK, site.Status);
+        Assert.Contains("btn_GetSession", site.Text);
+    }
 }
