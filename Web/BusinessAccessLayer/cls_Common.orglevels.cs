@@ -45,18 +45,4 @@ public partial class cls_Common
         DateTime today = DateTime.Today;
         return new DateTime(today.Year, today.Month, 1);
     }
-
-    /// <summary>
-    /// Temporary copy until the owner's member lands: a date typed in the user's format as a
-    /// MM/dd/yyyy string; text that is not a date in that format comes back as it is.
-    /// </summary>
-    public string DateConvertion(string format, string date)
-    {
-        DateTime value;
-        if (DateTime.TryParseExact(Convert.ToString(date).Trim(), format, CultureInfo.InvariantCulture, DateTimeStyles.None, out value))
-        {
-            return value.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture);
-        }
-        return date;
-    }
 }
