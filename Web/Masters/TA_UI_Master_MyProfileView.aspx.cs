@@ -8,7 +8,6 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
-using cls_Common;
 using System.IO;
 using System.Text.RegularExpressions;
 public partial class TA_UI_Master_MyProfileView : Base.BasePage

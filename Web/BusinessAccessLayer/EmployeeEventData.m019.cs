@@ -1,0 +1,594 @@
+using System;
+using System.Collections;
+using System.Data;
+using DataAccessLayer;
+
+/// <summary>
+/// Members of EmployeeEventData that the employee pages call (the owner's file folds them in).
+/// </summary>
+public partial class EmployeeEventData
+{
+
+    /// <summary>BioAdminUpdate (called by TA_UI_Master_EmployeeAdd.aspx.cs).</summary>
+    public void BioAdminUpdate(string cM, string tableName, string fieldName, string cardNumber, string swipecardNo)
+    {
+        Hashtable param = new Hashtable();
+        param.Add("@CM", cM);
+        param.Add("@TableName", tableName);
+        param.Add("@FieldName", fieldName);
+        param.Add("@CardNumber", cardNumber);
+        param.Add("@SwipecardNo", swipecardNo);
+        objDataAccess.GetStoredProcCommand(param, "TA_SP_BioAdminUpdate");
+    }
+
+    /// <summary>CheckDuplicateEmailID (called by AjaxEmpCodeValid.aspx.cs).</summary>
+    public int CheckDuplicateEmailID(string tag, int autoID, string emailID)
+    {
+        Hashtable param = new Hashtable();
+        param.Add("@Tag", tag);
+        param.Add("@AutoID", autoID);
+        param.Add("@EmailID", emailID);
+        return objDataAccess.ExecuteScaler("TA_SP_CheckDuplicateEmailID", param);
+    }
+
+    /// <summary>CheckDuplicateEmployeeCode (called by AjaxEmpCodeValid.aspx.cs).</summary>
+    public int CheckDuplicateEmployeeCode(string empCode, int levelId, bool applnMode)
+    {
+        Hashtable param = new Hashtable();
+        param.Add("@EmpCode", empCode);
+        param.Add("@LevelId", levelId);
+        param.Add("@ApplnMode", applnMode);
+        return objDataAccess.ExecuteScaler("TA_SP_CheckDuplicateEmployeeCode", param);
+    }
+
+    /// <summary>CheckDuplicateEmployeeCodeupdate (called by AjaxEmpCodeValid.aspx.cs).</summary>
+    public int CheckDuplicateEmployeeCodeupdate(string empCode, int autoID, bool applnMode)
+    {
+        Hashtable param = new Hashtable();
+        param.Add("@EmpCode", empCode);
+        param.Add("@AutoID", autoID);
+        param.Add("@ApplnMode", applnMode);
+        return objDataAccess.ExecuteScaler("TA_SP_CheckDuplicateEmployeeCodeupdate", param);
+    }
+
+    /// <summary>CheckDuplicateEmployeeSwipeCardAddupdate (called by AjaxEmpSwipeCardValid.aspx.cs).</summary>
+    public int CheckDuplicateEmployeeSwipeCardAddupdate(string swipeCard, string autoId, string type)
+    {
+        Hashtable param = new Hashtable();
+        param.Add("@SwipeCard", swipeCard);
+        param.Add("@AutoId", autoId);
+        param.Add("@Type", type);
+        return objDataAccess.ExecuteScaler("TA_SP_CheckDuplicateEmployeeSwipeCardAddupdate", param);
+    }
+
+    /// <summary>CheckLeaveAndPermissionIsExistsWhileDeleteEmpLeavePolicy (called by LeavePolicy_RemoteDelete.aspx.cs).</summary>
+    public int CheckLeaveAndPermissionIsExistsWhileDeleteEmpLeavePolicy(int empId, string fromdate, string todate)
+    {
+        Hashtable param = new Hashtable();
+        param.Add("@EmpId", empId);
+        param.Add("@Fromdate", fromdate);
+        param.Add("@Todate", todate);
+        return objDataAccess.ExecuteScaler("TA_SP_CheckLeaveAndPermissionIsExistsWhileDeleteEmpLeavePolicy", param);
+    }
+
+    /// <summary>CountEmployee (called by TA_UI_Master_Employee.aspx.cs).</summary>
+    public int CountEmployee(int deleteRowId)
+    {
+        Hashtable param = new Hashtable();
+        param.Add("@DeleteRowId", deleteRowId);
+        return objDataAccess.ExecuteScaler("TA_SP_CountEmployee", param);
+    }
+
+    /// <summary>DeleteLeaveType (called by TA_UI_Master_EmployeeModify.5.aspx.cs).</summary>
+    public void DeleteLeaveType(int employeeId, int yearSettingsId)
+    {
+        Hashtable param = new Hashtable();
+        param.Add("@EmployeeId", employeeId);
+        param.Add("@YearSettingsId", yearSettingsId);
+        objDataAccess.GetStoredProcCommand(param, "TA_SP_DeleteLeaveType");
+    }
+
+    /// <summary>DeleteYearClosureLeaveTypedetails (called by TA_UI_Master_EmployeeModify.3.aspx.cs).</summary>
+    public void DeleteYearClosureLeaveTypedetails(int maxID, string leaveTypeId, int yearSettingsId, int employeeID)
+    {
+        Hashtable param = new Hashtable();
+        param.Add("@MaxID", maxID);
+        param.Add("@LeaveTypeId", leaveTypeId);
+        param.Add("@YearSettingsId", yearSettingsId);
+        param.Add("@EmployeeID", employeeID);
+        objDataAccess.GetStoredProcCommand(param, "TA_SP_DeleteYearClosureLeaveTypedetails");
+    }
+
+    /// <summary>FillLeaveTypesforEmployee (called by TA_UI_Master_EmployeeModify.4.aspx.cs).</summary>
+    public DataSet FillLeaveTypesforEmployee(int empid, int yearSettingsId)
+    {
+        Hashtable param = new Hashtable();
+        param.Add("@Empid", empid);
+        param.Add("@YearSettingsId", yearSettingsId);
+        return objDataAccess.GetStoredProcCommand("TA_SP_FillLeaveTypesforEmployee", param);
+    }
+
+    /// <summary>GetCurrentLeaveQuota (called by EmpLeave_Remote.aspx.cs).</summary>
+    public DataSet GetCurrentLeaveQuota(int modifiyEmployeeID, int leaveType_ID)
+    {
+        Hashtable param = new Hashtable();
+        param.Add("@ModifiyEmployeeID", modifiyEmployeeID);
+        param.Add("@LeaveType_ID", leaveType_ID);
+        return objDataAccess.GetStoredProcCommand("TA_SP_GetCurrentLeaveQuota", param);
+    }
+
+    /// <summary>GetEmployeesDetailsForDuplicationChecking (called by TA_UI_Master_Employee.aspx.cs).</summary>
+    public DataSet GetEmployeesDetailsForDuplicationChecking(string empId)
+    {
+        Hashtable param = new Hashtable();
+        param.Add("@EmpId", empId);
+        return objDataAccess.GetStoredProcCommand("TA_SP_GetEmployeesDetailsForDuplicationChecking", param);
+    }
+
+    /// <summary>InsertChildrenDetails (called by TA_UI_Master_EmployeeAdd.aspx.cs).</summary>
+    public void InsertChildrenDetails(int maxID, string split, string split2, int employeeID)
+    {
+        Hashtable param = new Hashtable();
+        param.Add("@MaxID", maxID);
+        param.Add("@Split", split);
+        param.Add("@Split2", split2);
+        param.Add("@EmployeeID", employeeID);
+        objDataAccess.GetStoredProcCommand(param, "TA_SP_InsertChildrenDetails");
+    }
+
+    /// <summary>InsertEmpLeavePolicyDetails (called by TA_UI_Master_EmployeeAdd.aspx.cs).</summary>
+    public void InsertEmpLeavePolicyDetails(int maxID, int empLeavePolicyID, int pPolicyId, int lLeaveTypeId, decimal dMaxDays, int policyEmployeeID, decimal dMaxDays_month)
+    {
+        Hashtable param = new Hashtable();
+        param.Add("@MaxID", maxID);
+        param.Add("@EmpLeavePolicyID", empLeavePolicyID);
+        param.Add("@PPolicyId", pPolicyId);
+        param.Add("@LLeaveTypeId", lLeaveTypeId);
+        param.Add("@DMaxDays", dMaxDays);
+        param.Add("@PolicyEmployeeID", policyEmployeeID);
+        param.Add("@DMaxDays_month", dMaxDays_month);
+        objDataAccess.GetStoredProcCommand(param, "TA_SP_InsertEmpLeavePolicyDetails");
+    }
+
+    /// <summary>InsertLeavePolicy (called by TA_UI_Master_EmployeeAdd.aspx.cs).</summary>
+    public void InsertLeavePolicy(int maxID, int split, string split2, string split22, int employeeID)
+    {
+        Hashtable param = new Hashtable();
+        param.Add("@MaxID", maxID);
+        param.Add("@Split", split);
+        param.Add("@Split2", split2);
+        param.Add("@Split22", split22);
+        param.Add("@EmployeeID", employeeID);
+        objDataAccess.GetStoredProcCommand(param, "TA_SP_InsertLeavePolicy");
+    }
+
+    /// <summary>InsertLeavetypeDetails (called by TA_UI_Master_EmployeeAdd.aspx.cs).</summary>
+    public void InsertLeavetypeDetails(int employeeId, int emp_LeaveType_Id, decimal param3, decimal noOffLeaveAvailed, int yearSettingsId)
+    {
+        Hashtable param = new Hashtable();
+        param.Add("@EmployeeId", employeeId);
+        param.Add("@Emp_LeaveType_Id", emp_LeaveType_Id);
+        param.Add("@Param3", param3);
+        param.Add("@NoOffLeaveAvailed", noOffLeaveAvailed);
+        param.Add("@YearSettingsId", yearSettingsId);
+        objDataAccess.GetStoredProcCommand(param, "TA_SP_InsertLeavetypeDetails");
+    }
+
+    /// <summary>InsertSpouseDetails (called by TA_UI_Master_EmployeeAdd.aspx.cs).</summary>
+    public void InsertSpouseDetails(int maxID, string split, string split2, int employeeID)
+    {
+        Hashtable param = new Hashtable();
+        param.Add("@MaxID", maxID);
+        param.Add("@Split", split);
+        param.Add("@Split2", split2);
+        param.Add("@EmployeeID", employeeID);
+        objDataAccess.GetStoredProcCommand(param, "TA_SP_InsertSpouseDetails");
+    }
+
+    /// <summary>InsertUpdateEmployeeDetails (called by TA_UI_Master_EmployeeAdd.aspx.cs).</summary>
+    public void InsertUpdateEmployeeDetails(string mode, int employeeAutoId, int levelID, string selectedValueForUserGroup, int designation, int busroute, string employeeFirstName, string employeeMidName, string employeeLastName, string fatherName, string motherName, string basicSalEffDate, string recordsDOB, string bloodGroup, string emailID, string contactAddress, string permanentAddress, string phoneNo, string mobileNo, string gender, string marital_status, string nationality, int religion, byte[] image, string personalMailID, string passportNo, string pExpiryDate, string visaNo, string vExpiryDate, string vehicleType, string vehicleNo, string anniversaryDate, int nativeplace, string district, int state, int country, int spouseNo, int childrenNo, string employeeCode, string dOJ, int reporting, int leaveSancAuthority, float experience, float basicSalary, bool hostelWorker, string userName, string staticIp, string qualAtJoiningTime, string qualDurEmployment, int outdoorEmployee, int compOffApplicable, int oTApplicable, int eSI, int pF, int reportsExcl, int active, string swipecardNo, int employeeCategory, int employeeType, int employeeID, string basicSalEffectiveDate, string desigEffdate, int yearSettingsId, string effDateLevel, string empCatEffDate, string empTypEffDate, int flexible, string inActiveDate, string pdfViewer1, string pdfViewer2, string pdfViewer3, string pdfViewer4, string pdfViewer5, bool applnMode, int penaltyCategory, int mobileFlag, int mobileSMS, bool passportRemindReq, int passportRemindDays, bool visaRemindReq, int visaRemindDays, int hRA, int isHraApplicable, int pF_ESI_ConvApplicable, int pF_ESI_ConvPolicy, int pF_ESI_Policy, int selTaxPolicy, int taxMetro, long cTC)
+    {
+        Hashtable param = new Hashtable();
+        param.Add("@Mode", mode);
+        param.Add("@EmployeeAutoId", employeeAutoId);
+        param.Add("@LevelID", levelID);
+        param.Add("@SelectedValueForUserGroup", selectedValueForUserGroup);
+        param.Add("@Designation", designation);
+        param.Add("@Busroute", busroute);
+        param.Add("@EmployeeFirstName", employeeFirstName);
+        param.Add("@EmployeeMidName", employeeMidName);
+        param.Add("@EmployeeLastName", employeeLastName);
+        param.Add("@FatherName", fatherName);
+        param.Add("@MotherName", motherName);
+        param.Add("@BasicSalEffDate", basicSalEffDate);
+        param.Add("@RecordsDOB", recordsDOB);
+        param.Add("@BloodGroup", bloodGroup);
+        param.Add("@EmailID", emailID);
+        param.Add("@ContactAddress", contactAddress);
+        param.Add("@PermanentAddress", permanentAddress);
+        param.Add("@PhoneNo", phoneNo);
+        param.Add("@MobileNo", mobileNo);
+        param.Add("@Gender", gender);
+        param.Add("@Marital_status", marital_status);
+        param.Add("@Nationality", nationality);
+        param.Add("@Religion", religion);
+        param.Add("@Image", image);
+        param.Add("@PersonalMailID", personalMailID);
+        param.Add("@PassportNo", passportNo);
+        param.Add("@PExpiryDate", pExpiryDate);
+        param.Add("@VisaNo", visaNo);
+        param.Add("@VExpiryDate", vExpiryDate);
+        param.Add("@VehicleType", vehicleType);
+        param.Add("@VehicleNo", vehicleNo);
+        param.Add("@AnniversaryDate", anniversaryDate);
+        param.Add("@Nativeplace", nativeplace);
+        param.Add("@District", district);
+        param.Add("@State", state);
+        param.Add("@Country", country);
+        param.Add("@SpouseNo", spouseNo);
+        param.Add("@ChildrenNo", childrenNo);
+        param.Add("@EmployeeCode", employeeCode);
+        param.Add("@DOJ", dOJ);
+        param.Add("@Reporting", reporting);
+        param.Add("@LeaveSancAuthority", leaveSancAuthority);
+        param.Add("@Experience", experience);
+        param.Add("@BasicSalary", basicSalary);
+        param.Add("@HostelWorker", hostelWorker);
+        param.Add("@UserName", userName);
+        param.Add("@StaticIp", staticIp);
+        param.Add("@QualAtJoiningTime", qualAtJoiningTime);
+        param.Add("@QualDurEmployment", qualDurEmployment);
+        param.Add("@OutdoorEmployee", outdoorEmployee);
+        param.Add("@CompOffApplicable", compOffApplicable);
+        param.Add("@OTApplicable", oTApplicable);
+        param.Add("@ESI", eSI);
+        param.Add("@PF", pF);
+        param.Add("@ReportsExcl", reportsExcl);
+        param.Add("@Active", active);
+        param.Add("@SwipecardNo", swipecardNo);
+        param.Add("@EmployeeCategory", employeeCategory);
+        param.Add("@EmployeeType", employeeType);
+        param.Add("@EmployeeID", employeeID);
+        param.Add("@BasicSalEffectiveDate", basicSalEffectiveDate);
+        param.Add("@DesigEffdate", desigEffdate);
+        param.Add("@YearSettingsId", yearSettingsId);
+        param.Add("@EffDateLevel", effDateLevel);
+        param.Add("@EmpCatEffDate", empCatEffDate);
+        param.Add("@EmpTypEffDate", empTypEffDate);
+        param.Add("@Flexible", flexible);
+        param.Add("@InActiveDate", inActiveDate);
+        param.Add("@PdfViewer1", pdfViewer1);
+        param.Add("@PdfViewer2", pdfViewer2);
+        param.Add("@PdfViewer3", pdfViewer3);
+        param.Add("@PdfViewer4", pdfViewer4);
+        param.Add("@PdfViewer5", pdfViewer5);
+        param.Add("@ApplnMode", applnMode);
+        param.Add("@PenaltyCategory", penaltyCategory);
+        param.Add("@MobileFlag", mobileFlag);
+        param.Add("@MobileSMS", mobileSMS);
+        param.Add("@PassportRemindReq", passportRemindReq);
+        param.Add("@PassportRemindDays", passportRemindDays);
+        param.Add("@VisaRemindReq", visaRemindReq);
+        param.Add("@VisaRemindDays", visaRemindDays);
+        param.Add("@HRA", hRA);
+        param.Add("@IsHraApplicable", isHraApplicable);
+        param.Add("@PF_ESI_ConvApplicable", pF_ESI_ConvApplicable);
+        param.Add("@PF_ESI_ConvPolicy", pF_ESI_ConvPolicy);
+        param.Add("@PF_ESI_Policy", pF_ESI_Policy);
+        param.Add("@SelTaxPolicy", selTaxPolicy);
+        param.Add("@TaxMetro", taxMetro);
+        param.Add("@CTC", cTC);
+        objDataAccess.GetStoredProcCommand(param, "TA_SP_InsertUpdateEmployeeDetails");
+    }
+
+    /// <summary>InsertUpdateMyProfileDetails (called by TA_UI_Master_MyProfileView.aspx.cs).</summary>
+    public DataSet InsertUpdateMyProfileDetails(Hashtable htValues)
+    {
+        return objDataAccess.GetStoredProcCommand("TA_SP_InsertUpdateMyProfileDetails", htValues);
+    }
+
+    /// <summary>InsertYearclosure (called by TA_UI_Master_EmployeeAdd.aspx.cs).</summary>
+    public void InsertYearclosure(int levelID, int maxID, int lLeaveTypeId, decimal getMaxDays, int policyEmployeeID)
+    {
+        Hashtable param = new Hashtable();
+        param.Add("@LevelID", levelID);
+        param.Add("@MaxID", maxID);
+        param.Add("@LLeaveTypeId", lLeaveTypeId);
+        param.Add("@GetMaxDays", getMaxDays);
+        param.Add("@PolicyEmployeeID", policyEmployeeID);
+        objDataAccess.GetStoredProcCommand(param, "TA_SP_InsertYearclosure");
+    }
+
+    /// <summary>InsertYearclosure_Modify (called by TA_UI_Master_EmployeeModify.3.aspx.cs).</summary>
+    public void InsertYearclosure_Modify(int levelID, int maxID, int leaveTypeId, decimal maxDays, int employeeID)
+    {
+        Hashtable param = new Hashtable();
+        param.Add("@LevelID", levelID);
+        param.Add("@MaxID", maxID);
+        param.Add("@LeaveTypeId", leaveTypeId);
+        param.Add("@MaxDays", maxDays);
+        param.Add("@EmployeeID", employeeID);
+        objDataAccess.GetStoredProcCommand(param, "TA_SP_InsertYearclosure_Modify");
+    }
+
+    /// <summary>Insert_EmployeeEntranceDetails (called by TA_UI_Master_EmployeeAdd.aspx.cs).</summary>
+    public void Insert_EmployeeEntranceDetails(string employeeCode, int entranceName)
+    {
+        Hashtable param = new Hashtable();
+        param.Add("@EmployeeCode", employeeCode);
+        param.Add("@EntranceName", entranceName);
+        objDataAccess.GetStoredProcCommand(param, "TA_SP_Insert_EmployeeEntranceDetails");
+    }
+
+    /// <summary>LoadInEntrance (called by TA_UI_Master_EmployeeAdd.aspx.cs).</summary>
+    public DataSet LoadInEntrance()
+    {
+        Hashtable param = new Hashtable();
+        return objDataAccess.GetStoredProcCommand("TA_SP_LoadInEntrance", param);
+    }
+
+    /// <summary>LoadLeaveType (called by TA_UI_Master_EmployeeAdd.aspx.cs).</summary>
+    public DataSet LoadLeaveType(int yearSettingsId)
+    {
+        Hashtable param = new Hashtable();
+        param.Add("@YearSettingsId", yearSettingsId);
+        return objDataAccess.GetStoredProcCommand("TA_SP_LoadLeaveType", param);
+    }
+
+    /// <summary>RawDataCountEmployee (called by TA_UI_Master_EmployeeModify.6.aspx.cs).</summary>
+    public int RawDataCountEmployee(string swipeCardNo)
+    {
+        Hashtable param = new Hashtable();
+        param.Add("@SwipeCardNo", swipeCardNo);
+        return objDataAccess.ExecuteScaler("TA_SP_RawDataCountEmployee", param);
+    }
+
+    /// <summary>Search_EmployeeDetailsbyName (called by TA_UI_Master_Employee.aspx.cs).</summary>
+    public DataSet Search_EmployeeDetailsbyName(string empName, string employeeId, string userGroupName, string levelRights, string gradeLevel, string swipeOpt, string swipeCard, int param8, int employeeID, bool applnMode, int param11, int param12, int param13, string param14, int empAutoID, int param16, int param17, int param18, int param19, int param20, int param21, int days)
+    {
+        Hashtable param = new Hashtable();
+        param.Add("@EmpName", empName);
+        param.Add("@EmployeeId", employeeId);
+        param.Add("@UserGroupName", userGroupName);
+        param.Add("@LevelRights", levelRights);
+        param.Add("@GradeLevel", gradeLevel);
+        param.Add("@SwipeOpt", swipeOpt);
+        param.Add("@SwipeCard", swipeCard);
+        param.Add("@Param8", param8);
+        param.Add("@EmployeeID", employeeID);
+        param.Add("@ApplnMode", applnMode);
+        param.Add("@Param11", param11);
+        param.Add("@Param12", param12);
+        param.Add("@Param13", param13);
+        param.Add("@Param14", param14);
+        param.Add("@EmpAutoID", empAutoID);
+        param.Add("@Param16", param16);
+        param.Add("@Param17", param17);
+        param.Add("@Param18", param18);
+        param.Add("@Param19", param19);
+        param.Add("@Param20", param20);
+        param.Add("@Param21", param21);
+        param.Add("@Days", days);
+        return objDataAccess.GetStoredProcCommand("TA_SP_Search_EmployeeDetailsbyName", param);
+    }
+
+    /// <summary>SelectCities (called by TA_UI_Master_EmployeeModify.3.aspx.cs).</summary>
+    public DataSet SelectCities(int state)
+    {
+        Hashtable param = new Hashtable();
+        param.Add("@State", state);
+        return objDataAccess.GetStoredProcCommand("TA_SP_SelectCities", param);
+    }
+
+    /// <summary>SelectCountries (called by TA_UI_Master_EmployeeAdd.aspx.cs).</summary>
+    public DataSet SelectCountries()
+    {
+        Hashtable param = new Hashtable();
+        return objDataAccess.GetStoredProcCommand("TA_SP_SelectCountries", param);
+    }
+
+    /// <summary>SelectFlexibleEmployeeDetails (called by TA_UI_Master_EmployeeModify.2.aspx.cs).</summary>
+    public int SelectFlexibleEmployeeDetails(int parentId)
+    {
+        Hashtable param = new Hashtable();
+        param.Add("@ParentId", parentId);
+        return objDataAccess.ExecuteScaler("TA_SP_SelectFlexibleEmployeeDetails", param);
+    }
+
+    /// <summary>SelectLICEmployeCount (called by ImportEmployee.aspx.cs).</summary>
+    public DataSet SelectLICEmployeCount()
+    {
+        Hashtable param = new Hashtable();
+        return objDataAccess.GetStoredProcCommand("TA_SP_SelectLICEmployeCount", param);
+    }
+
+    /// <summary>SelectReligion (called by TA_UI_Master_EmployeeAdd.aspx.cs).</summary>
+    public DataSet SelectReligion()
+    {
+        Hashtable param = new Hashtable();
+        return objDataAccess.GetStoredProcCommand("TA_SP_SelectReligion", param);
+    }
+
+    /// <summary>SelectReportingPerson (called by AuthorityRemote.aspx.cs).</summary>
+    public DataSet SelectReportingPerson(int titleID)
+    {
+        Hashtable param = new Hashtable();
+        param.Add("@TitleID", titleID);
+        return objDataAccess.GetStoredProcCommand("TA_SP_SelectReportingPerson", param);
+    }
+
+    /// <summary>SelectReportingPersonReport (called by TA_UI_Master_Employee.aspx.cs).</summary>
+    public DataSet SelectReportingPersonReport()
+    {
+        Hashtable param = new Hashtable();
+        return objDataAccess.GetStoredProcCommand("TA_SP_SelectReportingPersonReport", param);
+    }
+
+    /// <summary>SelectStates (called by TA_UI_Master_EmployeeModify.3.aspx.cs).</summary>
+    public DataSet SelectStates(int country)
+    {
+        Hashtable param = new Hashtable();
+        param.Add("@Country", country);
+        return objDataAccess.GetStoredProcCommand("TA_SP_SelectStates", param);
+    }
+
+    /// <summary>Select_EmployeeDetailsbyId (called by TA_UI_Master_EmployeeModify.2.aspx.cs).</summary>
+    public DataSet Select_EmployeeDetailsbyId(int empid)
+    {
+        Hashtable param = new Hashtable();
+        param.Add("@Empid", empid);
+        return objDataAccess.GetStoredProcCommand("TA_SP_Select_EmployeeDetailsbyId", param);
+    }
+
+    /// <summary>ValidateLeavePolicyByFilters (called by LeavePolicy_Remote.aspx.cs).</summary>
+    public int ValidateLeavePolicyByFilters(int employeeCategory, int employeeType, string gender, int religion, int policyID)
+    {
+        Hashtable param = new Hashtable();
+        param.Add("@EmployeeCategory", employeeCategory);
+        param.Add("@EmployeeType", employeeType);
+        param.Add("@Gender", gender);
+        param.Add("@Religion", religion);
+        param.Add("@PolicyID", policyID);
+        return objDataAccess.ExecuteScaler("TA_SP_ValidateLeavePolicyByFilters", param);
+    }
+
+    /// <summary>delete_EmployeeChildren (called by TA_UI_Master_EmployeeModify.6.aspx.cs).</summary>
+    public void delete_EmployeeChildren(int empid)
+    {
+        Hashtable param = new Hashtable();
+        param.Add("@Empid", empid);
+        objDataAccess.GetStoredProcCommand(param, "TA_SP_delete_EmployeeChildren");
+    }
+
+    /// <summary>delete_EmployeeLeavePolicy (called by TA_UI_Master_EmployeeModify.3.aspx.cs).</summary>
+    public void delete_EmployeeLeavePolicy(int empid)
+    {
+        Hashtable param = new Hashtable();
+        param.Add("@Empid", empid);
+        objDataAccess.GetStoredProcCommand(param, "TA_SP_delete_EmployeeLeavePolicy");
+    }
+
+    /// <summary>delete_EmployeeSpouse (called by TA_UI_Master_EmployeeModify.6.aspx.cs).</summary>
+    public void delete_EmployeeSpouse(int empid)
+    {
+        Hashtable param = new Hashtable();
+        param.Add("@Empid", empid);
+        objDataAccess.GetStoredProcCommand(param, "TA_SP_delete_EmployeeSpouse");
+    }
+
+    /// <summary>delete_Employees (called by TA_UI_Master_Employee.aspx.cs).</summary>
+    public void delete_Employees(string selectRow, string param2, int employeeID, bool applnMode)
+    {
+        Hashtable param = new Hashtable();
+        param.Add("@SelectRow", selectRow);
+        param.Add("@Param2", param2);
+        param.Add("@EmployeeID", employeeID);
+        param.Add("@ApplnMode", applnMode);
+        objDataAccess.GetStoredProcCommand(param, "TA_SP_delete_Employees");
+    }
+
+    /// <summary>select_ChildrenDetails (called by Emp_ChildrenModify.aspx.cs).</summary>
+    public DataSet select_ChildrenDetails(int empID)
+    {
+        Hashtable param = new Hashtable();
+        param.Add("@EmpID", empID);
+        return objDataAccess.GetStoredProcCommand("TA_SP_select_ChildrenDetails", param);
+    }
+
+    /// <summary>select_Designationdetails (called by EmployeeRemote.aspx.cs).</summary>
+    public DataSet select_Designationdetails(int levelID)
+    {
+        Hashtable param = new Hashtable();
+        param.Add("@LevelID", levelID);
+        return objDataAccess.GetStoredProcCommand("TA_SP_select_Designationdetails", param);
+    }
+
+    /// <summary>select_EmpLP (called by TA_UI_Master_EmployeeModify.3.aspx.cs).</summary>
+    public DataSet select_EmpLP(int empid)
+    {
+        Hashtable param = new Hashtable();
+        param.Add("@Empid", empid);
+        return objDataAccess.GetStoredProcCommand("TA_SP_select_EmpLP", param);
+    }
+
+    /// <summary>select_EmpLeavePolicyDetails (called by EmpLeave_Remote.aspx.cs).</summary>
+    public DataSet select_EmpLeavePolicyDetails(int policyId)
+    {
+        Hashtable param = new Hashtable();
+        param.Add("@PolicyId", policyId);
+        return objDataAccess.GetStoredProcCommand("TA_SP_select_EmpLeavePolicyDetails", param);
+    }
+
+    /// <summary>select_EmpLeavepolicyDetails (called by LeavePolicy_RemoteModify.aspx.cs).</summary>
+    public DataSet select_EmpLeavepolicyDetails(int empID)
+    {
+        Hashtable param = new Hashtable();
+        param.Add("@EmpID", empID);
+        return objDataAccess.GetStoredProcCommand("TA_SP_select_EmpLeavepolicyDetails", param);
+    }
+
+    /// <summary>select_EmpLeavepolicyDetailsForUpdateYearClosure (called by TA_UI_Master_EmployeeModify.3.aspx.cs).</summary>
+    public DataSet select_EmpLeavepolicyDetailsForUpdateYearClosure(int maxID)
+    {
+        Hashtable param = new Hashtable();
+        param.Add("@MaxID", maxID);
+        return objDataAccess.GetStoredProcCommand("TA_SP_select_EmpLeavepolicyDetailsForUpdateYearClosure", param);
+    }
+
+    /// <summary>select_EmpLeavepolicyLeaveDetails (called by LeavePolicy_RemoteModify.aspx.cs).</summary>
+    public DataSet select_EmpLeavepolicyLeaveDetails(int empID)
+    {
+        Hashtable param = new Hashtable();
+        param.Add("@EmpID", empID);
+        return objDataAccess.GetStoredProcCommand("TA_SP_select_EmpLeavepolicyLeaveDetails", param);
+    }
+
+    /// <summary>select_MaxEmpID (called by TA_UI_Master_EmployeeAdd.aspx.cs).</summary>
+    public int select_MaxEmpID()
+    {
+        Hashtable param = new Hashtable();
+        return objDataAccess.ExecuteScaler("TA_SP_select_MaxEmpID", param);
+    }
+
+    /// <summary>select_MaxEmpLeavepolicyID (called by TA_UI_Master_EmployeeAdd.aspx.cs).</summary>
+    public int select_MaxEmpLeavepolicyID()
+    {
+        Hashtable param = new Hashtable();
+        return objDataAccess.ExecuteScaler("TA_SP_select_MaxEmpLeavepolicyID", param);
+    }
+
+    /// <summary>select_MaxEmpLeavepolicyIDUpdated (called by TA_UI_Master_EmployeeModify.3.aspx.cs).</summary>
+    public int select_MaxEmpLeavepolicyIDUpdated(string leavePolicyTable_Start, string leavePolicyTable_End, int maxID)
+    {
+        Hashtable param = new Hashtable();
+        param.Add("@LeavePolicyTable_Start", leavePolicyTable_Start);
+        param.Add("@LeavePolicyTable_End", leavePolicyTable_End);
+        param.Add("@MaxID", maxID);
+        return objDataAccess.ExecuteScaler("TA_SP_select_MaxEmpLeavepolicyIDUpdated", param);
+    }
+
+    /// <summary>select_SpouseDetails (called by Emp_SpouseModify.aspx.cs).</summary>
+    public DataSet select_SpouseDetails(int empID)
+    {
+        Hashtable param = new Hashtable();
+        param.Add("@EmpID", empID);
+        return objDataAccess.GetStoredProcCommand("TA_SP_select_SpouseDetails", param);
+    }
+
+    /// <summary>select_Usergroupdetails (called by TA_UI_Master_Employee.aspx.cs).</summary>
+    public DataSet select_Usergroupdetails()
+    {
+        Hashtable param = new Hashtable();
+        return objDataAccess.GetStoredProcCommand("TA_SP_select_Usergroupdetails", param);
+    }
+
+    /// <summary>updateEmployeeDocument (called by TA_UI_Master_EmployeeModify.5.aspx.cs).</summary>
+    public void updateEmployeeDocument(string swipeCardNo, string pdfViewer1, string param3)
+    {
+        Hashtable param = new Hashtable();
+        param.Add("@SwipeCardNo", swipeCardNo);
+        param.Add("@PdfViewer1", pdfViewer1);
+        param.Add("@Param3", param3);
+        objDataAccess.GetStoredProcCommand(param, "TA_SP_updateEmployeeDocument");
+    }
+}

@@ -1,0 +1,20 @@
+using System;
+using System.Collections;
+using System.Data;
+using DataAccessLayer;
+
+/// <summary>
+/// Members of YearClosureEventdata that the employee pages call (the owner's file folds them in).
+/// </summary>
+public partial class YearClosureEventdata
+{
+    DataAccess objDataAccess = new DataAccess();
+
+    /// <summary>CheckYearClosed (called by LeavePolicy_RemoteModify.aspx.cs).</summary>
+    public int CheckYearClosed(int empID)
+    {
+        Hashtable param = new Hashtable();
+        param.Add("@EmpID", empID);
+        return objDataAccess.ExecuteScaler("TA_SP_CheckYearClosed", param);
+    }
+}

@@ -1,0 +1,19 @@
+using System;
+using System.Collections;
+using System.Data;
+using DataAccessLayer;
+
+/// <summary>
+/// Members of org_levelsEventData that the employee pages call (the owner's file folds them in).
+/// </summary>
+public partial class org_levelsEventData
+{
+
+    /// <summary>selectChildLevel (called by AjaxEmpCodeValid.aspx.cs).</summary>
+    public DataSet selectChildLevel(int levelId)
+    {
+        Hashtable param = new Hashtable();
+        param.Add("@LevelId", levelId);
+        return objDataAccess.GetStoredProcCommand("TA_SP_selectChildLevel", param);
+    }
+}
