@@ -72,10 +72,10 @@ public partial class EmployeeEventData
     }
 
     /// <summary>CountEmployee (called by TA_UI_Master_Employee.aspx.cs).</summary>
-    public int CountEmployee(int deleteRowId)
+    public int CountEmployee(int employeeId)
     {
         Hashtable param = new Hashtable();
-        param.Add("@DeleteRowId", deleteRowId);
+        param.Add("@EmployeeId", employeeId);
         return objDataAccess.ExecuteScaler("TA_SP_CountEmployee", param);
     }
 
@@ -89,13 +89,13 @@ public partial class EmployeeEventData
     }
 
     /// <summary>DeleteYearClosureLeaveTypedetails (called by TA_UI_Master_EmployeeModify.3.aspx.cs).</summary>
-    public void DeleteYearClosureLeaveTypedetails(int maxID, string leaveTypeId, int yearSettingsId, int employeeID)
+    public void DeleteYearClosureLeaveTypedetails(int employeeId, string leaveTypeId, int yearSettingsId, int deletedBy)
     {
         Hashtable param = new Hashtable();
-        param.Add("@MaxID", maxID);
+        param.Add("@EmployeeId", employeeId);
         param.Add("@LeaveTypeId", leaveTypeId);
         param.Add("@YearSettingsId", yearSettingsId);
-        param.Add("@EmployeeID", employeeID);
+        param.Add("@DeletedBy", deletedBy);
         objDataAccess.GetStoredProcCommand(param, "TA_SP_DeleteYearClosureLeaveTypedetails");
     }
 
@@ -126,62 +126,62 @@ public partial class EmployeeEventData
     }
 
     /// <summary>InsertChildrenDetails (called by TA_UI_Master_EmployeeAdd.aspx.cs).</summary>
-    public void InsertChildrenDetails(int maxID, string split, string split2, int employeeID)
+    public void InsertChildrenDetails(int employeeId, string name, string dateOfBirth, int addedBy)
     {
         Hashtable param = new Hashtable();
-        param.Add("@MaxID", maxID);
-        param.Add("@Split", split);
-        param.Add("@Split2", split2);
-        param.Add("@EmployeeID", employeeID);
+        param.Add("@EmployeeId", employeeId);
+        param.Add("@Name", name);
+        param.Add("@DateOfBirth", dateOfBirth);
+        param.Add("@AddedBy", addedBy);
         objDataAccess.GetStoredProcCommand(param, "TA_SP_InsertChildrenDetails");
     }
 
     /// <summary>InsertEmpLeavePolicyDetails (called by TA_UI_Master_EmployeeAdd.aspx.cs).</summary>
-    public void InsertEmpLeavePolicyDetails(int maxID, int empLeavePolicyID, int pPolicyId, int lLeaveTypeId, decimal dMaxDays, int policyEmployeeID, decimal dMaxDays_month)
+    public void InsertEmpLeavePolicyDetails(int employeeId, int empLeavePolicyId, int policyId, int leaveTypeId, decimal maxDays, int addedBy, decimal maxDaysMonth)
     {
         Hashtable param = new Hashtable();
-        param.Add("@MaxID", maxID);
-        param.Add("@EmpLeavePolicyID", empLeavePolicyID);
-        param.Add("@PPolicyId", pPolicyId);
-        param.Add("@LLeaveTypeId", lLeaveTypeId);
-        param.Add("@DMaxDays", dMaxDays);
-        param.Add("@PolicyEmployeeID", policyEmployeeID);
-        param.Add("@DMaxDays_month", dMaxDays_month);
+        param.Add("@EmployeeId", employeeId);
+        param.Add("@EmpLeavePolicyId", empLeavePolicyId);
+        param.Add("@PolicyId", policyId);
+        param.Add("@LeaveTypeId", leaveTypeId);
+        param.Add("@MaxDays", maxDays);
+        param.Add("@AddedBy", addedBy);
+        param.Add("@MaxDaysMonth", maxDaysMonth);
         objDataAccess.GetStoredProcCommand(param, "TA_SP_InsertEmpLeavePolicyDetails");
     }
 
     /// <summary>InsertLeavePolicy (called by TA_UI_Master_EmployeeAdd.aspx.cs).</summary>
-    public void InsertLeavePolicy(int maxID, int split, string split2, string split22, int employeeID)
+    public void InsertLeavePolicy(int employeeId, int policyId, string fromDate, string toDate, int addedBy)
     {
         Hashtable param = new Hashtable();
-        param.Add("@MaxID", maxID);
-        param.Add("@Split", split);
-        param.Add("@Split2", split2);
-        param.Add("@Split22", split22);
-        param.Add("@EmployeeID", employeeID);
+        param.Add("@EmployeeId", employeeId);
+        param.Add("@PolicyId", policyId);
+        param.Add("@FromDate", fromDate);
+        param.Add("@ToDate", toDate);
+        param.Add("@AddedBy", addedBy);
         objDataAccess.GetStoredProcCommand(param, "TA_SP_InsertLeavePolicy");
     }
 
     /// <summary>InsertLeavetypeDetails (called by TA_UI_Master_EmployeeAdd.aspx.cs).</summary>
-    public void InsertLeavetypeDetails(int employeeId, int emp_LeaveType_Id, decimal param3, decimal noOffLeaveAvailed, int yearSettingsId)
+    public void InsertLeavetypeDetails(int employeeId, int emp_LeaveType_Id, decimal previousYearBalance, decimal noOffLeaveAvailed, int yearSettingsId)
     {
         Hashtable param = new Hashtable();
         param.Add("@EmployeeId", employeeId);
         param.Add("@Emp_LeaveType_Id", emp_LeaveType_Id);
-        param.Add("@Param3", param3);
+        param.Add("@PreviousYearBalance", previousYearBalance);
         param.Add("@NoOffLeaveAvailed", noOffLeaveAvailed);
         param.Add("@YearSettingsId", yearSettingsId);
         objDataAccess.GetStoredProcCommand(param, "TA_SP_InsertLeavetypeDetails");
     }
 
     /// <summary>InsertSpouseDetails (called by TA_UI_Master_EmployeeAdd.aspx.cs).</summary>
-    public void InsertSpouseDetails(int maxID, string split, string split2, int employeeID)
+    public void InsertSpouseDetails(int employeeId, string name, string dateOfBirth, int addedBy)
     {
         Hashtable param = new Hashtable();
-        param.Add("@MaxID", maxID);
-        param.Add("@Split", split);
-        param.Add("@Split2", split2);
-        param.Add("@EmployeeID", employeeID);
+        param.Add("@EmployeeId", employeeId);
+        param.Add("@Name", name);
+        param.Add("@DateOfBirth", dateOfBirth);
+        param.Add("@AddedBy", addedBy);
         objDataAccess.GetStoredProcCommand(param, "TA_SP_InsertSpouseDetails");
     }
 
@@ -288,26 +288,26 @@ public partial class EmployeeEventData
     }
 
     /// <summary>InsertYearclosure (called by TA_UI_Master_EmployeeAdd.aspx.cs).</summary>
-    public void InsertYearclosure(int levelID, int maxID, int lLeaveTypeId, decimal getMaxDays, int policyEmployeeID)
+    public void InsertYearclosure(int levelID, int employeeId, int leaveTypeId, decimal maxDays, int addedBy)
     {
         Hashtable param = new Hashtable();
         param.Add("@LevelID", levelID);
-        param.Add("@MaxID", maxID);
-        param.Add("@LLeaveTypeId", lLeaveTypeId);
-        param.Add("@GetMaxDays", getMaxDays);
-        param.Add("@PolicyEmployeeID", policyEmployeeID);
+        param.Add("@EmployeeId", employeeId);
+        param.Add("@LeaveTypeId", leaveTypeId);
+        param.Add("@MaxDays", maxDays);
+        param.Add("@AddedBy", addedBy);
         objDataAccess.GetStoredProcCommand(param, "TA_SP_InsertYearclosure");
     }
 
     /// <summary>InsertYearclosure_Modify (called by TA_UI_Master_EmployeeModify.3.aspx.cs).</summary>
-    public void InsertYearclosure_Modify(int levelID, int maxID, int leaveTypeId, decimal maxDays, int employeeID)
+    public void InsertYearclosure_Modify(int levelID, int employeeId, int leaveTypeId, decimal maxDays, int addedBy)
     {
         Hashtable param = new Hashtable();
         param.Add("@LevelID", levelID);
-        param.Add("@MaxID", maxID);
+        param.Add("@EmployeeId", employeeId);
         param.Add("@LeaveTypeId", leaveTypeId);
         param.Add("@MaxDays", maxDays);
-        param.Add("@EmployeeID", employeeID);
+        param.Add("@AddedBy", addedBy);
         objDataAccess.GetStoredProcCommand(param, "TA_SP_InsertYearclosure_Modify");
     }
 
@@ -344,30 +344,30 @@ public partial class EmployeeEventData
     }
 
     /// <summary>Search_EmployeeDetailsbyName (called by TA_UI_Master_Employee.aspx.cs).</summary>
-    public DataSet Search_EmployeeDetailsbyName(string empName, string employeeId, string userGroupName, string levelRights, string gradeLevel, string swipeOpt, string swipeCard, int param8, int employeeID, bool applnMode, int param11, int param12, int param13, string param14, int empAutoID, int param16, int param17, int param18, int param19, int param20, int param21, int days)
+    public DataSet Search_EmployeeDetailsbyName(string empName, string employeeCode, string userGroupName, string levelRights, string gradeLevel, string swipeOpt, string swipeCard, int parentLevelId, int userEmployeeId, bool applnMode, int advanced, int categoryId, int typeId, string gender, int empAutoID, int designationId, int userGroupId, int leavePolicyId, int reportingTo, int leaveSancAuthority, int emailNotUpdated, int days)
     {
         Hashtable param = new Hashtable();
         param.Add("@EmpName", empName);
-        param.Add("@EmployeeId", employeeId);
+        param.Add("@EmployeeCode", employeeCode);
         param.Add("@UserGroupName", userGroupName);
         param.Add("@LevelRights", levelRights);
         param.Add("@GradeLevel", gradeLevel);
         param.Add("@SwipeOpt", swipeOpt);
         param.Add("@SwipeCard", swipeCard);
-        param.Add("@Param8", param8);
-        param.Add("@EmployeeID", employeeID);
+        param.Add("@ParentLevelId", parentLevelId);
+        param.Add("@UserEmployeeId", userEmployeeId);
         param.Add("@ApplnMode", applnMode);
-        param.Add("@Param11", param11);
-        param.Add("@Param12", param12);
-        param.Add("@Param13", param13);
-        param.Add("@Param14", param14);
+        param.Add("@Advanced", advanced);
+        param.Add("@CategoryId", categoryId);
+        param.Add("@TypeId", typeId);
+        param.Add("@Gender", gender);
         param.Add("@EmpAutoID", empAutoID);
-        param.Add("@Param16", param16);
-        param.Add("@Param17", param17);
-        param.Add("@Param18", param18);
-        param.Add("@Param19", param19);
-        param.Add("@Param20", param20);
-        param.Add("@Param21", param21);
+        param.Add("@DesignationId", designationId);
+        param.Add("@UserGroupId", userGroupId);
+        param.Add("@LeavePolicyId", leavePolicyId);
+        param.Add("@ReportingTo", reportingTo);
+        param.Add("@LeaveSancAuthority", leaveSancAuthority);
+        param.Add("@EmailNotUpdated", emailNotUpdated);
         param.Add("@Days", days);
         return objDataAccess.GetStoredProcCommand("TA_SP_Search_EmployeeDetailsbyName", param);
     }
@@ -477,12 +477,12 @@ public partial class EmployeeEventData
     }
 
     /// <summary>delete_Employees (called by TA_UI_Master_Employee.aspx.cs).</summary>
-    public void delete_Employees(string selectRow, string param2, int employeeID, bool applnMode)
+    public void delete_Employees(string employeeIds, string mode, int deletedBy, bool applnMode)
     {
         Hashtable param = new Hashtable();
-        param.Add("@SelectRow", selectRow);
-        param.Add("@Param2", param2);
-        param.Add("@EmployeeID", employeeID);
+        param.Add("@EmployeeIds", employeeIds);
+        param.Add("@Mode", mode);
+        param.Add("@DeletedBy", deletedBy);
         param.Add("@ApplnMode", applnMode);
         objDataAccess.GetStoredProcCommand(param, "TA_SP_delete_Employees");
     }
@@ -583,12 +583,12 @@ public partial class EmployeeEventData
     }
 
     /// <summary>updateEmployeeDocument (called by TA_UI_Master_EmployeeModify.5.aspx.cs).</summary>
-    public void updateEmployeeDocument(string swipeCardNo, string pdfViewer1, string param3)
+    public void updateEmployeeDocument(string swipeCardNo, string fileName, string fieldName)
     {
         Hashtable param = new Hashtable();
         param.Add("@SwipeCardNo", swipeCardNo);
-        param.Add("@PdfViewer1", pdfViewer1);
-        param.Add("@Param3", param3);
+        param.Add("@FileName", fileName);
+        param.Add("@FieldName", fieldName);
         objDataAccess.GetStoredProcCommand(param, "TA_SP_updateEmployeeDocument");
     }
 }

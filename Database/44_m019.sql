@@ -1,0 +1,738 @@
+-- Employees (M01), their import (M02) and my profile (L05): the employee's own columns, family,
+-- leave policies, profile requests, the import staging table, and the functions the employee
+-- pages call.
+
+-- A date typed on the pages arrives as MM/dd/yyyy text (cls_Common.DateConvertion); empty is none.
+CREATE OR REPLACE FUNCTION m019_date(value text)
+RETURNS date LANGUAGE plpgsql IMMUTABLE AS $$
+BEGIN
+    IF value IS NULL OR btrim(value) = '' THEN
+        RETURN NULL;
+    END IF;
+    RETURN to_date(split_part(btrim(value), ' ', 1), 'MM/DD/YYYY');
+END $$;
+
+-- The employee's personal, official and payroll details.
+ALTER TABLE TA_Tbl_Employee
+    ADD COLUMN IF NOT EXISTS Employee_MiddleName varchar(100),
+    ADD COLUMN IF NOT EXISTS Father_name         varchar(100),
+    ADD COLUMN IF NOT EXISTS Mother_name         varchar(100),
+    ADD COLUMN IF NOT EXISTS DateofBirth         date,
+    ADD COLUMN IF NOT EXISTS DateofBirth_Record  date,
+    ADD COLUMN IF NOT EXISTS Blood_Group         varchar(20),
+    ADD COLUMN IF NOT EXISTS Contact_Address     varchar(500),
+    ADD COLUMN IF NOT EXISTS Permanent_Address   varchar(500),
+    ADD COLUMN IF NOT EXISTS Phone_Number        varchar(50),
+    ADD COLUMN IF NOT EXISTS Mobile_Number       varchar(50),
+    ADD COLUMN IF NOT EXISTS Gender              varchar(10),
+    ADD COLUMN IF NOT EXISTS Marital_status      varchar(20),
+    ADD COLUMN IF NOT EXISTS Nationality         varchar(100),
+    ADD COLUMN IF NOT EXISTS ReligionId          int,
+    ADD COLUMN IF NOT EXISTS Personal_mailid     varchar(200),
+    ADD COLUMN IF NOT EXISTS Passport_No         varchar(50),
+    ADD COLUMN IF NOT EXISTS Passport_expirydate date,
+    ADD COLUMN IF NOT EXISTS Visa_No             varchar(50),
+    ADD COLUMN IF NOT EXISTS Visa_expirydate     date,
+    ADD COLUMN IF NOT EXISTS Vehicle_Type        varchar(50),
+    ADD COLUMN IF NOT EXISTS Vehicle_No          varchar(50),
+    ADD COLUMN IF NOT EXISTS Anniversary_Date    date,
+    ADD COLUMN IF NOT EXISTS Native_Place        int,
+    ADD COLUMN IF NOT EXISTS District            varchar(100),
+    ADD COLUMN IF NOT EXISTS State               int,
+    ADD COLUMN IF NOT EXISTS Country             int,
+    ADD COLUMN IF NOT EXISTS Spouse_No           int NOT NULL DEFAULT 0,
+    ADD COLUMN IF NOT EXISTS Children_No         int NOT NULL DEFAULT 0,
+    ADD COLUMN IF NOT EXISTS DateOfJoining       date,
+    ADD COLUMN IF NOT EXISTS Designation_Id      int,
+    ADD COLUMN IF NOT EXISTS Bus_Id              int,
+    ADD COLUMN IF NOT EXISTS Reporting_To        int,
+    ADD COLUMN IF NOT EXISTS Leave_Sanc_Authority int,
+    ADD COLUMN IF NOT EXISTS Prev_Experience     double precision,
+    ADD COLUMN IF NOT EXISTS Basic_Salary        double precision,
+    ADD COLUMN IF NOT EXISTS Hostel              boolean NOT NULL DEFAULT false,
+    ADD COLUMN IF NOT EXISTS UserName            varchar(100),
+    ADD COLUMN IF NOT EXISTS StaticIp            varchar(100),
+    ADD COLUMN IF NOT EXISTS Qual_JoiningTime    varchar(200),
+    ADD COLUMN IF NOT EXISTS Qual_Employment     varchar(200),
+    ADD COLUMN IF NOT EXISTS OutDoorJob          int NOT NULL DEFAULT 0,
+    ADD COLUMN IF NOT EXISTS CompOff_Eligible    int NOT NULL DEFAULT 0,
+    ADD COLUMN IF NOT EXISTS OT_Eligible         int NOT NULL DEFAULT 0,
+    ADD COLUMN IF NOT EXISTS ESI_Eligible        int NOT NULL DEFAULT 0,
+    ADD COLUMN IF NOT EXISTS PF_Eligible         int NOT NULL DEFAULT 0,
+    ADD COLUMN IF NOT EXISTS Report_Exclude      int NOT NULL DEFAULT 0,
+    ADD COLUMN IF NOT EXISTS SwipeCardNo         varchar(50),
+    ADD COLUMN IF NOT EXISTS CategoryId          int,
+    ADD COLUMN IF NOT EXISTS TypeId              int,
+    ADD COLUMN IF NOT EXISTS EPayEffectDate      date,
+    ADD COLUMN IF NOT EXISTS EDesigEffectDate    date,
+    ADD COLUMN IF NOT EXISTS LevelEffDate        date,
+    ADD COLUMN IF NOT EXISTS CategoryEffDate     date,
+    ADD COLUMN IF NOT EXISTS TypeEffDate         date,
+    ADD COLUMN IF NOT EXISTS IsFlexible          int NOT NULL DEFAULT 0,
+    ADD COLUMN IF NOT EXISTS InActiveDate        date,
+    ADD COLUMN IF NOT EXISTS CustomField1        varchar(300),
+    ADD COLUMN IF NOT EXISTS CustomField2        varchar(300),
+    ADD COLUMN IF NOT EXISTS CustomField3        varchar(300),
+    ADD COLUMN IF NOT EXISTS CustomField4        varchar(300),
+    ADD COLUMN IF NOT EXISTS CustomField5        varchar(300),
+    ADD COLUMN IF NOT EXISTS Penalty             int NOT NULL DEFAULT 0,
+    ADD COLUMN IF NOT EXISTS MobileClockInOUt    int NOT NULL DEFAULT 0,
+    ADD COLUMN IF NOT EXISTS SMSEnabled          int NOT NULL DEFAULT 0,
+    ADD COLUMN IF NOT EXISTS PassportRemindReq   boolean NOT NULL DEFAULT false,
+    ADD COLUMN IF NOT EXISTS PassportRemindDays  int NOT NULL DEFAULT 0,
+    ADD COLUMN IF NOT EXISTS VisaRemindReq       boolean NOT NULL DEFAULT false,
+    ADD COLUMN IF NOT EXISTS VisaRemindDays      int NOT NULL DEFAULT 0,
+    ADD COLUMN IF NOT EXISTS HRA                 int NOT NULL DEFAULT 0,
+    ADD COLUMN IF NOT EXISTS IsHraApplicable     int NOT NULL DEFAULT 0,
+    ADD COLUMN IF NOT EXISTS CA                  int NOT NULL DEFAULT 0,
+    ADD COLUMN IF NOT EXISTS CEDAllowance        int NOT NULL DEFAULT 0,
+    ADD COLUMN IF NOT EXISTS PF_Policy           int NOT NULL DEFAULT 0,
+    ADD COLUMN IF NOT EXISTS Tax_Policy          int NOT NULL DEFAULT 0,
+    ADD COLUMN IF NOT EXISTS MedicalAlllowance   int NOT NULL DEFAULT 0,
+    ADD COLUMN IF NOT EXISTS Emp_Ctc             bigint NOT NULL DEFAULT 0,
+    ADD COLUMN IF NOT EXISTS Entrance_Name       varchar(100),
+    ADD COLUMN IF NOT EXISTS AddedBy             int,
+    ADD COLUMN IF NOT EXISTS DeletedBy           int;
+
+-- Spouses and children.
+CREATE TABLE TA_Tbl_Employee_Spouse (
+    Spouse_Id   serial PRIMARY KEY,
+    Employee_Id int NOT NULL,
+    Name        varchar(100) NOT NULL,
+    DOB         date,
+    AddedBy     int
+);
+
+CREATE TABLE TA_Tbl_Employee_Children (
+    Children_Id serial PRIMARY KEY,
+    Employee_Id int NOT NULL,
+    Name        varchar(100) NOT NULL,
+    DOB         date,
+    AddedBy     int
+);
+
+-- Countries, states and cities as the employee pages list them.
+CREATE TABLE IF NOT EXISTS TA_Tbl_Country (
+    ID        serial PRIMARY KEY,
+    Title     varchar(100) NOT NULL,
+    IsDeleted int NOT NULL DEFAULT 0
+);
+CREATE TABLE IF NOT EXISTS TA_Tbl_State (
+    ID        serial PRIMARY KEY,
+    CountryId int NOT NULL,
+    Title     varchar(100) NOT NULL,
+    IsDeleted int NOT NULL DEFAULT 0
+);
+CREATE TABLE IF NOT EXISTS TA_Tbl_City (
+    ID        serial PRIMARY KEY,
+    StateId   int NOT NULL,
+    Title     varchar(100) NOT NULL,
+    IsDeleted int NOT NULL DEFAULT 0
+);
+
+-- The leave policy an employee follows over a period.
+CREATE TABLE TA_Tbl_EmpLeavePolicy (
+    LeavePolicy_Id serial PRIMARY KEY,
+    Employee_Id    int NOT NULL,
+    Policy_Id      int NOT NULL,
+    FromDate       date,
+    ToDate         date,
+    AddedBy        int
+);
+
+-- A self-service profile change (L05), pending until approved.
+CREATE TABLE TA_Tbl_MyProfile (
+    myprofileID         serial PRIMARY KEY,
+    Employee_Id         int NOT NULL,
+    SwipeCardNo         varchar(50),
+    Employee_FirstName  varchar(100),
+    Employee_MiddleName varchar(100),
+    Employee_LastName   varchar(100),
+    Father_name         varchar(100),
+    Mother_name         varchar(100),
+    DateofBirth         date,
+    DateofBirth_Record  date,
+    Blood_Group         varchar(20),
+    EmailId             varchar(200),
+    Personal_mailid     varchar(200),
+    Contact_Address     varchar(500),
+    Permanent_Address   varchar(500),
+    Phone_Number        varchar(50),
+    Mobile_Number       varchar(50),
+    Marital_status      varchar(20),
+    Nationality         varchar(100),
+    ReligionId          int,
+    Country             int,
+    State               int,
+    Native_Place        int,
+    District            varchar(100),
+    Status              varchar(20) NOT NULL DEFAULT 'Pending',
+    Path                varchar(500),
+    AddedDate           timestamp NOT NULL DEFAULT now()
+);
+
+-- Rows of an uploaded import sheet waiting to be written, or refused with the reason.
+CREATE TABLE TA_Tbl_ImportEmployee (
+    Id                 serial PRIMARY KEY,
+    Employee_Code_Id   varchar(50),
+    Employee_FirstName varchar(100),
+    Employee_MiddleName varchar(100),
+    Employee_LastName  varchar(100),
+    Father_name        varchar(100),
+    Mother_name        varchar(100),
+    DateofBirth        varchar(30),
+    DateofBirth_Record varchar(30),
+    Blood_Group        varchar(20),
+    EmailId            varchar(200),
+    Contact_Address    varchar(500),
+    Permanent_Address  varchar(500),
+    Phone_Number       varchar(50),
+    Mobile_Number      varchar(50),
+    Gender             varchar(10),
+    Marital_status     varchar(20),
+    Nationality        varchar(100),
+    DateOfJoining      varchar(30),
+    SwipeCardNo        varchar(50),
+    LevelName          varchar(200),
+    Designation        varchar(100),
+    Category           varchar(100),
+    EmpType            varchar(100),
+    ErrorText          varchar(500)
+);
+
+-- Employees -------------------------------------------------------------------------------------
+
+-- The employee list: filters of the search panel; the SuperAdmin also sees deleted employees
+-- (to restore or remove them for good).
+CREATE OR REPLACE FUNCTION TA_SP_Search_EmployeeDetailsbyName(
+    EmpName text, EmployeeCode text, UserGroupName text, LevelRights text, GradeLevel text,
+    SwipeOpt text, SwipeCard text, ParentLevelId int, UserEmployeeId int, ApplnMode boolean,
+    Advanced int, CategoryId int, TypeId int, Gender text, EmpAutoID int, DesignationId int,
+    UserGroupId int, LeavePolicyId int, ReportingTo int, LeaveSancAuthority int,
+    EmailNotUpdated int, Days int)
+RETURNS TABLE("Employee_Id" int, "Employee_Code_Id" varchar, "Employee_FirstName" varchar,
+              "Employee_LastName" varchar, "EmailId" varchar, "SwipeCardNo" varchar,
+              "LevelName" varchar, "TitleName" varchar, "CategoryName" varchar, "TypeName" varchar,
+              "groupName" varchar, "Employee_Status" varchar, "IsDeleted" boolean)
+LANGUAGE plpgsql AS $$
+#variable_conflict use_variable
+BEGIN
+    RETURN QUERY
+    SELECT e.Employee_Id, e.Employee_Code_Id, e.Employee_FirstName, e.Employee_LastName, e.EmailId,
+           e.SwipeCardNo, l.LevelName, d.TitleName, c.CategoryName, t.TypeName, g.groupName,
+           e.Employee_Status, e.IsDeleted = 1
+    FROM TA_Tbl_Employee e
+    LEFT JOIN LATERAL (SELECT el.LevelId FROM TA_Tbl_EmployeeLevel el WHERE el.EmployeeId = e.Employee_Id
+                       ORDER BY el.EmployeeLevelId DESC LIMIT 1) cur ON true
+    LEFT JOIN TA_Tbl_Org_Levels l ON l.LevelId = cur.LevelId
+    LEFT JOIN TA_Tbl_Designation d ON d.TitleId = e.Designation_Id
+    LEFT JOIN TA_Tbl_EmployeeCategory c ON c.CategoryId = e.CategoryId
+    LEFT JOIN TA_Tbl_EmployeeType t ON t.TypeId = e.TypeId
+    LEFT JOIN TA_Tbl_Usergroup g ON g.groupId = e.UserGroup_Id
+    WHERE (e.IsDeleted = 0 OR UserGroupName = 'SuperAdmin')
+      AND (coalesce(EmpName, '') = '' OR (coalesce(e.Employee_FirstName, '') || ' ' || coalesce(e.Employee_LastName, '')) ILIKE '%' || EmpName || '%')
+      AND (coalesce(EmployeeCode, '') = '' OR e.Employee_Code_Id ILIKE '%' || EmployeeCode || '%')
+      AND (coalesce(SwipeOpt, '0') IN ('0', '1')
+           OR (SwipeOpt = '2' AND coalesce(e.SwipeCardNo, '') <> '')
+           OR (SwipeOpt = '3' AND coalesce(e.SwipeCardNo, '') = ''))
+      AND (coalesce(SwipeCard, '') = '' OR e.SwipeCardNo ILIKE '%' || SwipeCard || '%')
+      AND (coalesce(ParentLevelId, 0) = 0 OR cur.LevelId = ParentLevelId)
+      AND (coalesce(Advanced, 0) = 0 OR (Advanced = 1 AND e.Employee_Status = 'Active')
+           OR (Advanced = 2 AND e.Employee_Status <> 'Active'))
+      AND (coalesce(CategoryId, 0) = 0 OR e.CategoryId = CategoryId)
+      AND (coalesce(TypeId, 0) = 0 OR e.TypeId = TypeId)
+      AND (coalesce(Gender, 'Both') IN ('Both', '', '0') OR e.Gender = Gender)
+      AND (coalesce(DesignationId, 0) = 0 OR e.Designation_Id = DesignationId)
+      AND (coalesce(UserGroupId, 0) = 0 OR e.UserGroup_Id = UserGroupId)
+      AND (coalesce(LeavePolicyId, 0) = 0 OR EXISTS (SELECT 1 FROM TA_Tbl_EmpLeavePolicy p
+                                                  WHERE p.Employee_Id = e.Employee_Id AND p.Policy_Id = LeavePolicyId))
+      AND (coalesce(ReportingTo, 0) = 0 OR e.Reporting_To = ReportingTo)
+      AND (coalesce(LeaveSancAuthority, 0) = 0 OR e.Leave_Sanc_Authority = LeaveSancAuthority)
+      AND (coalesce(EmailNotUpdated, 0) = 0 OR (EmailNotUpdated = 1 AND coalesce(e.EmailId, '') <> '')
+           OR (EmailNotUpdated = 2 AND coalesce(e.EmailId, '') = ''))
+      AND (coalesce(Days, 0) = 0 OR e.Passport_expirydate <= current_date + Days
+           OR e.Visa_expirydate <= current_date + Days)
+    ORDER BY e.Employee_Id;
+END $$;
+
+-- How many employees name this one as reporting person or leave sanctioning authority; such an
+-- employee can't be deleted.
+CREATE OR REPLACE FUNCTION TA_SP_CountEmployee(EmployeeId int)
+RETURNS int LANGUAGE plpgsql AS $$
+BEGIN
+    RETURN (SELECT count(*) FROM TA_Tbl_Employee e
+            WHERE e.IsDeleted = 0 AND e.Employee_Id <> EmployeeId
+              AND (e.Reporting_To = EmployeeId OR e.Leave_Sanc_Authority = EmployeeId));
+END $$;
+
+-- Deletes ("TemporaryDelete"), removes for good ("PermanentDelete" of a deleted employee; the list's
+-- delete marks an active one deleted first) or restores the comma-separated employees.
+CREATE OR REPLACE FUNCTION TA_SP_delete_Employees(EmployeeIds text, Mode text, DeletedBy int, ApplnMode boolean)
+RETURNS void LANGUAGE plpgsql AS $$
+#variable_conflict use_variable
+DECLARE ids int[] := (SELECT array_agg(x::int) FROM unnest(string_to_array(EmployeeIds, ',')) x WHERE btrim(x) <> '');
+BEGIN
+    IF Mode = 'Restore' THEN
+        UPDATE TA_Tbl_Employee SET IsDeleted = 0, DeletedBy = NULL WHERE Employee_Id = ANY (ids);
+    ELSIF Mode = 'PermanentDelete' THEN
+        DELETE FROM TA_Tbl_Employee_Spouse s WHERE s.Employee_Id = ANY (ids)
+            AND EXISTS (SELECT 1 FROM TA_Tbl_Employee e WHERE e.Employee_Id = s.Employee_Id AND e.IsDeleted = 1);
+        DELETE FROM TA_Tbl_Employee_Children c WHERE c.Employee_Id = ANY (ids)
+            AND EXISTS (SELECT 1 FROM TA_Tbl_Employee e WHERE e.Employee_Id = c.Employee_Id AND e.IsDeleted = 1);
+        DELETE FROM TA_Tbl_EmpLeavePolicy p WHERE p.Employee_Id = ANY (ids)
+            AND EXISTS (SELECT 1 FROM TA_Tbl_Employee e WHERE e.Employee_Id = p.Employee_Id AND e.IsDeleted = 1);
+        DELETE FROM TA_Tbl_EmployeeLevel el WHERE el.EmployeeId = ANY (ids)
+            AND EXISTS (SELECT 1 FROM TA_Tbl_Employee e WHERE e.Employee_Id = el.EmployeeId AND e.IsDeleted = 1);
+        DELETE FROM TA_Tbl_Employee WHERE Employee_Id = ANY (ids) AND IsDeleted = 1;
+        UPDATE TA_Tbl_Employee SET IsDeleted = 1, DeletedBy = DeletedBy WHERE Employee_Id = ANY (ids);
+    ELSE
+        UPDATE TA_Tbl_Employee SET IsDeleted = 1, DeletedBy = DeletedBy WHERE Employee_Id = ANY (ids);
+    END IF;
+END $$;
+
+-- Code and status of an employee, before a restore.
+CREATE OR REPLACE FUNCTION TA_SP_GetEmployeesDetailsForDuplicationChecking(EmpId text)
+RETURNS TABLE("Employee_Code_Id" varchar, "Employee_Status" boolean) LANGUAGE sql AS $$
+    SELECT e.Employee_Code_Id, e.Employee_Status = 'Active' FROM TA_Tbl_Employee e WHERE e.Employee_Id = EmpId::int;
+$$;
+
+-- Other live employees with the code.
+CREATE OR REPLACE FUNCTION TA_SP_CheckDuplicateEmployeeCodeupdate(EmpCode text, AutoID int, ApplnMode boolean)
+RETURNS int LANGUAGE sql AS $$
+    SELECT count(*)::int FROM TA_Tbl_Employee e
+    WHERE upper(e.Employee_Code_Id) = upper(btrim(EmpCode)) AND e.Employee_Id <> AutoID AND e.IsDeleted = 0;
+$$;
+
+-- Employees with the code, for a new one (the code is unique over all employees).
+CREATE OR REPLACE FUNCTION TA_SP_CheckDuplicateEmployeeCode(EmpCode text, LevelId int, ApplnMode boolean)
+RETURNS int LANGUAGE sql AS $$
+    SELECT count(*)::int FROM TA_Tbl_Employee e WHERE upper(e.Employee_Code_Id) = upper(btrim(EmpCode));
+$$;
+
+-- Other employees with the e-mail address ("I" new employee: AutoID 0).
+CREATE OR REPLACE FUNCTION TA_SP_CheckDuplicateEmailID(Tag text, AutoID int, EmailID text)
+RETURNS int LANGUAGE sql AS $$
+    SELECT count(*)::int FROM TA_Tbl_Employee e
+    WHERE lower(e.EmailId) = lower(btrim(EmailID)) AND e.Employee_Id <> coalesce(AutoID, 0) AND e.IsDeleted = 0;
+$$;
+
+-- Other employees with the swipe card ("Add": AutoId empty or 0).
+CREATE OR REPLACE FUNCTION TA_SP_CheckDuplicateEmployeeSwipeCardAddupdate(SwipeCard text, AutoId text, Type text)
+RETURNS int LANGUAGE sql AS $$
+    SELECT count(*)::int FROM TA_Tbl_Employee e
+    WHERE e.SwipeCardNo = btrim(SwipeCard) AND e.IsDeleted = 0
+      AND e.Employee_Id <> coalesce(nullif(btrim(AutoId), '')::int, 0);
+$$;
+
+-- Adds ("I") or changes ("U") an employee with all the details of the employee form.
+CREATE OR REPLACE FUNCTION TA_SP_InsertUpdateEmployeeDetails(
+    Mode text, EmployeeAutoId int, LevelID int, SelectedValueForUserGroup text, Designation int,
+    Busroute int, EmployeeFirstName text, EmployeeMidName text, EmployeeLastName text,
+    FatherName text, MotherName text, BasicSalEffDate text, RecordsDOB text, BloodGroup text,
+    EmailID text, ContactAddress text, PermanentAddress text, PhoneNo text, MobileNo text,
+    Gender text, Marital_status text, Nationality text, Religion int, Image bytea,
+    PersonalMailID text, PassportNo text, PExpiryDate text, VisaNo text, VExpiryDate text,
+    VehicleType text, VehicleNo text, AnniversaryDate text, Nativeplace int, District text,
+    State int, Country int, SpouseNo int, ChildrenNo int, EmployeeCode text, DOJ text,
+    Reporting int, LeaveSancAuthority int, Experience double precision, BasicSalary double precision,
+    HostelWorker boolean, UserName text, StaticIp text, QualAtJoiningTime text,
+    QualDurEmployment text, OutdoorEmployee int, CompOffApplicable int, OTApplicable int,
+    ESI int, PF int, ReportsExcl int, Active int, SwipecardNo text, EmployeeCategory int,
+    EmployeeType int, EmployeeID int, BasicSalEffectiveDate text, DesigEffdate text,
+    YearSettingsId int, EffDateLevel text, EmpCatEffDate text, EmpTypEffDate text, Flexible int,
+    InActiveDate text, PdfViewer1 text, PdfViewer2 text, PdfViewer3 text, PdfViewer4 text,
+    PdfViewer5 text, ApplnMode boolean, PenaltyCategory int, MobileFlag int, MobileSMS int,
+    PassportRemindReq boolean, PassportRemindDays int, VisaRemindReq boolean, VisaRemindDays int,
+    HRA int, IsHraApplicable int, PF_ESI_ConvApplicable int, PF_ESI_ConvPolicy int,
+    PF_ESI_Policy int, SelTaxPolicy int, TaxMetro int, CTC bigint)
+RETURNS void LANGUAGE plpgsql AS $$
+#variable_conflict use_variable
+DECLARE empId int := EmployeeAutoId;
+BEGIN
+    IF Mode = 'I' THEN
+        INSERT INTO TA_Tbl_Employee (Employee_Code_Id, Password, AddedBy)
+        VALUES (btrim(EmployeeCode), encode(digest_md5(btrim(EmployeeCode)), 'base64'), EmployeeID)
+        RETURNING Employee_Id INTO empId;
+    END IF;
+    UPDATE TA_Tbl_Employee e SET
+        Employee_Code_Id = btrim(EmployeeCode), UserGroup_Id = nullif(SelectedValueForUserGroup, '')::int,
+        Designation_Id = nullif(Designation, 0), Bus_Id = nullif(Busroute, 0),
+        Employee_FirstName = EmployeeFirstName, Employee_MiddleName = EmployeeMidName,
+        Employee_LastName = EmployeeLastName, Father_name = FatherName, Mother_name = MotherName,
+        DateofBirth = m019_date(BasicSalEffDate), DateofBirth_Record = m019_date(RecordsDOB),
+        Blood_Group = BloodGroup, EmailId = EmailID, Contact_Address = ContactAddress,
+        Permanent_Address = PermanentAddress, Phone_Number = PhoneNo, Mobile_Number = MobileNo,
+        Gender = Gender, Marital_status = Marital_status, Nationality = Nationality,
+        ReligionId = nullif(Religion, 0), Photo = coalesce(Image, e.Photo), Personal_mailid = PersonalMailID,
+        Passport_No = PassportNo, Passport_expirydate = m019_date(PExpiryDate), Visa_No = VisaNo,
+        Visa_expirydate = m019_date(VExpiryDate), Vehicle_Type = VehicleType, Vehicle_No = VehicleNo,
+        Anniversary_Date = m019_date(AnniversaryDate), Native_Place = nullif(Nativeplace, 0),
+        District = District, State = nullif(State, 0), Country = nullif(Country, 0),
+        Spouse_No = coalesce(SpouseNo, 0), Children_No = coalesce(ChildrenNo, 0),
+        DateOfJoining = m019_date(DOJ), Reporting_To = nullif(Reporting, 0),
+        Leave_Sanc_Authority = nullif(LeaveSancAuthority, 0), Prev_Experience = Experience,
+        Basic_Salary = BasicSalary, Hostel = coalesce(HostelWorker, false), UserName = UserName,
+        StaticIp = StaticIp, Qual_JoiningTime = QualAtJoiningTime, Qual_Employment = QualDurEmployment,
+        OutDoorJob = OutdoorEmployee, CompOff_Eligible = CompOffApplicable, OT_Eligible = OTApplicable,
+        ESI_Eligible = ESI, PF_Eligible = PF, Report_Exclude = ReportsExcl,
+        Employee_Status = CASE WHEN Active = 1 THEN 'Active' ELSE 'InActive' END,
+        SwipeCardNo = nullif(btrim(SwipecardNo), ''), CategoryId = nullif(EmployeeCategory, 0),
+        TypeId = nullif(EmployeeType, 0), EPayEffectDate = m019_date(BasicSalEffectiveDate),
+        EDesigEffectDate = m019_date(DesigEffdate), LevelEffDate = m019_date(EffDateLevel),
+        CategoryEffDate = m019_date(EmpCatEffDate), TypeEffDate = m019_date(EmpTypEffDate),
+        IsFlexible = Flexible, InActiveDate = m019_date(InActiveDate),
+        CustomField1 = PdfViewer1, CustomField2 = PdfViewer2, CustomField3 = PdfViewer3,
+        CustomField4 = PdfViewer4, CustomField5 = PdfViewer5, Penalty = PenaltyCategory,
+        MobileClockInOUt = MobileFlag, SMSEnabled = MobileSMS,
+        PassportRemindReq = PassportRemindReq, PassportRemindDays = PassportRemindDays,
+        VisaRemindReq = VisaRemindReq, VisaRemindDays = VisaRemindDays, HRA = HRA,
+        IsHraApplicable = IsHraApplicable, CA = PF_ESI_ConvApplicable, CEDAllowance = PF_ESI_ConvPolicy,
+        PF_Policy = PF_ESI_Policy, Tax_Policy = SelTaxPolicy, MedicalAlllowance = TaxMetro, Emp_Ctc = CTC
+    WHERE e.Employee_Id = empId;
+    IF coalesce(LevelID, 0) <> 0 AND NOT EXISTS (
+        SELECT 1 FROM (SELECT el.LevelId FROM TA_Tbl_EmployeeLevel el WHERE el.EmployeeId = empId
+                       ORDER BY el.EmployeeLevelId DESC LIMIT 1) cur WHERE cur.LevelId = LevelID) THEN
+        INSERT INTO TA_Tbl_EmployeeLevel (EmployeeId, LevelId, EffectiveDate)
+        VALUES (empId, LevelID, coalesce(m019_date(EffDateLevel), m019_date(DOJ), current_date));
+    END IF;
+END $$;
+
+-- The password of a new employee is the Base64 MD5 of the code, as Index hashes what is typed.
+CREATE OR REPLACE FUNCTION digest_md5(value text)
+RETURNS bytea LANGUAGE sql IMMUTABLE AS $$
+    SELECT decode(md5(value), 'hex');
+$$;
+
+-- The last employee added.
+CREATE OR REPLACE FUNCTION TA_SP_select_MaxEmpID()
+RETURNS int LANGUAGE sql AS $$
+    SELECT max(Employee_Id) FROM TA_Tbl_Employee;
+$$;
+
+-- All details of an employee (modify, view, my profile); the second table is the employee's
+-- pending profile request (L05), when there is one.
+CREATE OR REPLACE FUNCTION TA_SP_Select_EmployeeDetailsbyId(Empid int)
+RETURNS SETOF refcursor LANGUAGE plpgsql AS $$
+#variable_conflict use_variable
+DECLARE c1 refcursor := 'c1'; c2 refcursor := 'c2';
+BEGIN
+    OPEN c1 FOR
+    SELECT e.Employee_Id AS "Employee_Id", e.Employee_Code_Id AS "Employee_Code_Id",
+           e.Employee_FirstName AS "Employee_FirstName", e.Employee_MiddleName AS "Employee_MiddleName",
+           e.Employee_LastName AS "Employee_LastName", e.Father_name AS "Father_name", e.Mother_name AS "Mother_name",
+           to_char(e.DateofBirth, 'MM/DD/YYYY') AS "DateofBirth", to_char(e.DateofBirth_Record, 'MM/DD/YYYY') AS "DateofBirth_Record",
+           e.Blood_Group AS "Blood_Group", e.EmailId AS "EmailId", e.Contact_Address AS "Contact_Address",
+           e.Permanent_Address AS "Permanent_Address", e.Phone_Number AS "Phone_Number", e.Mobile_Number AS "Mobile_Number",
+           e.Gender AS "Gender", e.Marital_status AS "Marital_status", e.Nationality AS "Nationality",
+           e.ReligionId AS "ReligionId", r.Name AS "Religion", e.Photo AS "Photo", e.Personal_mailid AS "Personal_mailid",
+           e.Passport_No AS "Passport_No", to_char(e.Passport_expirydate, 'MM/DD/YYYY') AS "Passport_expirydate",
+           e.Visa_No AS "Visa_No", to_char(e.Visa_expirydate, 'MM/DD/YYYY') AS "Visa_expirydate",
+           e.Vehicle_Type AS "Vehicle_Type", e.Vehicle_No AS "Vehicle_No",
+           to_char(e.Anniversary_Date, 'MM/DD/YYYY') AS "Anniversary_Date", e.Native_Place AS "Native_Place",
+           ci.Title AS "City", e.District AS "District", e.State AS "state", st.Title AS "StateName",
+           e.Country AS "country", co.Title AS "CountryName", e.Spouse_No AS "Spouse_No", e.Children_No AS "Children_No",
+           to_char(e.DateOfJoining, 'MM/DD/YYYY') AS "DateOfJoining", e.Designation_Id AS "Designation_Id",
+           d.TitleName AS "TitleName", e.Bus_Id AS "Bus_Id", e.Bus_Id AS "Bus", e.Reporting_To AS "Reporting_To",
+           rp.Employee_FirstName AS "Reporting", e.Leave_Sanc_Authority AS "Leave_Sanc_Authority",
+           sa.Employee_FirstName AS "SancAuth", e.Prev_Experience AS "Prev_Experience", e.Basic_Salary AS "Basic_Salary",
+           e.Hostel AS "Hostel", e.UserName AS "UserName", e.Password AS "Emp_password",
+           e.Qual_JoiningTime AS "Qual_JoiningTime", e.Qual_Employment AS "Qual_Employment",
+           e.OutDoorJob AS "OutDoorJob", e.CompOff_Eligible AS "CompOff_Eligible", e.OT_Eligible AS "OT_Eligible",
+           e.ESI_Eligible AS "ESI_Eligible", e.PF_Eligible AS "PF_Eligible", e.Report_Exclude AS "Report_Exclude",
+           e.Employee_Status = 'Active' AS "Employee_Status", e.SwipeCardNo AS "SwipeCardNo",
+           e.CategoryId AS "CategoryId", c.CategoryName AS "CategoryName", e.TypeId AS "TypeId", t.TypeName AS "TypeName",
+           e.UserGroup_Id AS "UserGroup_Id", g.groupName AS "groupName",
+           to_char(e.EPayEffectDate, 'MM/DD/YYYY') AS "EPayEffectDate", to_char(e.EDesigEffectDate, 'MM/DD/YYYY') AS "EDesigEffectDate",
+           to_char(e.LevelEffDate, 'MM/DD/YYYY') AS "LevelEffDate", to_char(e.CategoryEffDate, 'MM/DD/YYYY') AS "CategoryEffDate",
+           to_char(e.TypeEffDate, 'MM/DD/YYYY') AS "TypeEffDate", e.IsFlexible AS "IsFlexible",
+           to_char(e.InActiveDate, 'MM/DD/YYYY') AS "InActiveDate",
+           e.CustomField1 AS "CustomField1", e.CustomField2 AS "CustomField2", e.CustomField3 AS "CustomField3",
+           e.CustomField4 AS "CustomField4", e.CustomField5 AS "CustomField5", e.Penalty AS "penalty",
+           e.MobileClockInOUt AS "MobileClockInOUt", e.SMSEnabled AS "SMSEnabled", e.HRA AS "HRA", e.CA AS "CA",
+           e.CEDAllowance AS "CEDAllowance", e.PF_Policy AS "PF_Policy", e.Tax_Policy AS "Tax_Policy",
+           e.MedicalAlllowance AS "MedicalAlllowance", e.Emp_Ctc AS "Emp_Ctc", e.Entrance_Name AS "Entrance_Name",
+           cur.LevelId AS "LevelID", l.LevelName AS "LevelName", e.IsDeleted = 1 AS "Isdeleted",
+           e.PassportRemindReq AS "PassportRemindReq", e.PassportRemindDays AS "PassportRemindDays",
+           e.VisaRemindReq AS "VisaRemindReq", e.VisaRemindDays AS "VisaRemindDays"
+    FROM TA_Tbl_Employee e
+    LEFT JOIN LATERAL (SELECT el.LevelId FROM TA_Tbl_EmployeeLevel el WHERE el.EmployeeId = e.Employee_Id
+                       ORDER BY el.EmployeeLevelId DESC LIMIT 1) cur ON true
+    LEFT JOIN TA_Tbl_Org_Levels l ON l.LevelId = cur.LevelId
+    LEFT JOIN TA_Tbl_Designation d ON d.TitleId = e.Designation_Id
+    LEFT JOIN TA_Tbl_EmployeeCategory c ON c.CategoryId = e.CategoryId
+    LEFT JOIN TA_Tbl_EmployeeType t ON t.TypeId = e.TypeId
+    LEFT JOIN TA_Tbl_Usergroup g ON g.groupId = e.UserGroup_Id
+    LEFT JOIN TA_Tbl_Religion r ON r.ID = e.ReligionId
+    LEFT JOIN TA_Tbl_Country co ON co.ID = e.Country
+    LEFT JOIN TA_Tbl_State st ON st.ID = e.State
+    LEFT JOIN TA_Tbl_City ci ON ci.ID = e.Native_Place
+    LEFT JOIN TA_Tbl_Employee rp ON rp.Employee_Id = e.Reporting_To
+    LEFT JOIN TA_Tbl_Employee sa ON sa.Employee_Id = e.Leave_Sanc_Authority
+    WHERE e.Employee_Id = Empid;
+    RETURN NEXT c1;
+    OPEN c2 FOR
+    SELECT p.myprofileID AS "myprofileID", p.SwipeCardNo AS "SwipeCardNo", p.Employee_FirstName AS "Employee_FirstName",
+           p.Employee_MiddleName AS "Employee_MiddleName", p.Employee_LastName AS "Employee_LastName",
+           p.Father_name AS "Father_name", p.Mother_name AS "Mother_name",
+           to_char(p.DateofBirth, 'MM/DD/YYYY') AS "DateofBirth", to_char(p.DateofBirth_Record, 'MM/DD/YYYY') AS "DateofBirth_Record",
+           p.Blood_Group AS "Blood_Group", p.EmailId AS "EmailId", p.Personal_mailid AS "Personal_mailid",
+           p.Contact_Address AS "Contact_Address", p.Permanent_Address AS "Permanent_Address",
+           p.Phone_Number AS "Phone_Number", p.Mobile_Number AS "Mobile_Number", p.Marital_status AS "Marital_status",
+           p.Nationality AS "Nationality", p.ReligionId AS "ReligionId", p.Country AS "country", p.State AS "state",
+           p.Native_Place AS "Native_Place", p.District AS "District", p.Status AS "Status", p.Path AS "Path"
+    FROM TA_Tbl_MyProfile p WHERE p.Employee_Id = Empid AND p.Status = 'Pending'
+    ORDER BY p.myprofileID DESC LIMIT 1;
+    RETURN NEXT c2;
+END $$;
+
+-- Licensed count (from the protection table, encrypted, as the licence wrote it) against the
+-- employees added.
+CREATE OR REPLACE FUNCTION TA_SP_SelectLICEmployeCount()
+RETURNS TABLE("LICEmpCount" text, "NoofEmployee" int, "ActiveEmployee" int, "InActiveEmployee" int)
+LANGUAGE sql AS $$
+    SELECT (SELECT p.NoOfEmployee FROM TA_Tbl_Protection p LIMIT 1),
+           (SELECT count(*)::int FROM TA_Tbl_Employee WHERE IsDeleted = 0),
+           (SELECT count(*)::int FROM TA_Tbl_Employee WHERE IsDeleted = 0 AND Employee_Status = 'Active'),
+           (SELECT count(*)::int FROM TA_Tbl_Employee WHERE IsDeleted = 0 AND Employee_Status <> 'Active')
+    WHERE EXISTS (SELECT 1 FROM TA_Tbl_Protection);
+$$;
+
+-- Licence: one more active employee fits.
+CREATE OR REPLACE FUNCTION TA_SP_DVCheckEmployeeCreation(AllowedEmployees int)
+RETURNS int LANGUAGE sql AS $$
+    SELECT CASE WHEN (SELECT count(*) FROM TA_Tbl_Employee e
+                      WHERE e.IsDeleted = 0 AND e.Employee_Status = 'Active') < AllowedEmployees
+                THEN 1 ELSE 0 END;
+$$;
+
+-- Licence on modify: only an inactive employee made active needs a free place.
+CREATE OR REPLACE FUNCTION TA_SP_DVCheckEmployeeModification(AllowedEmployees int, WasActive boolean, Activeness int)
+RETURNS int LANGUAGE sql AS $$
+    SELECT CASE WHEN WasActive OR Activeness <> 1 THEN 1
+                ELSE TA_SP_DVCheckEmployeeCreation(AllowedEmployees) END;
+$$;
+
+-- Licence on import: the active employees, to which the page adds the rows of the sheet.
+CREATE OR REPLACE FUNCTION TA_SP_DVCheckEmployeeCreationImport(AllowedEmployees int)
+RETURNS int LANGUAGE sql AS $$
+    SELECT count(*)::int FROM TA_Tbl_Employee e WHERE e.IsDeleted = 0 AND e.Employee_Status = 'Active';
+$$;
+
+-- Drop-down sources ------------------------------------------------------------------------------
+
+CREATE OR REPLACE FUNCTION TA_SP_select_Usergroupdetails()
+RETURNS TABLE("groupId" int, "groupName" varchar) LANGUAGE sql AS $$
+    SELECT g.groupId, g.groupName FROM TA_Tbl_Usergroup g WHERE g.IsDeleted = 0 ORDER BY g.groupName;
+$$;
+
+CREATE OR REPLACE FUNCTION TA_SP_SelectReligion()
+RETURNS TABLE("ID" int, "Title" varchar) LANGUAGE plpgsql AS $$
+BEGIN
+    RETURN QUERY SELECT r.ID, r.Name FROM TA_Tbl_Religion r WHERE r.IsDeleted = 0 ORDER BY r.Name;
+END $$;
+
+CREATE OR REPLACE FUNCTION TA_SP_SelectCountries()
+RETURNS TABLE("ID" int, "Title" varchar) LANGUAGE sql AS $$
+    SELECT c.ID, c.Title FROM TA_Tbl_Country c WHERE c.IsDeleted = 0 ORDER BY c.Title;
+$$;
+
+CREATE OR REPLACE FUNCTION TA_SP_SelectStates(Country int)
+RETURNS TABLE("ID" int, "Title" varchar) LANGUAGE sql AS $$
+    SELECT s.ID, s.Title FROM TA_Tbl_State s WHERE s.CountryId = Country AND s.IsDeleted = 0 ORDER BY s.Title;
+$$;
+
+CREATE OR REPLACE FUNCTION TA_SP_SelectCities(State int)
+RETURNS TABLE("ID" int, "Title" varchar) LANGUAGE sql AS $$
+    SELECT c.ID, c.Title FROM TA_Tbl_City c WHERE c.StateId = State AND c.IsDeleted = 0 ORDER BY c.Title;
+$$;
+
+-- Designations (the level is not a filter of designations here: all are offered).
+CREATE OR REPLACE FUNCTION TA_SP_select_Designationdetails(LevelID int)
+RETURNS TABLE("TitleId" int, "TitleName" varchar) LANGUAGE sql AS $$
+    SELECT d.TitleId, d.TitleName FROM TA_Tbl_Designation d WHERE d.IsDeleted = 0 ORDER BY d.TitleName;
+$$;
+
+-- Who an employee of the designation may report to: the live employees.
+CREATE OR REPLACE FUNCTION TA_SP_SelectReportingPerson(TitleID int)
+RETURNS TABLE("Employee_Id" int, "Employee_FirstName" text) LANGUAGE sql AS $$
+    SELECT e.Employee_Id, e.Employee_FirstName || coalesce(' ' || e.Employee_LastName, '') || ' (' || e.Employee_Code_Id || ')'
+    FROM TA_Tbl_Employee e WHERE e.IsDeleted = 0 AND e.Employee_Status = 'Active' ORDER BY e.Employee_FirstName;
+$$;
+
+-- The reporting persons and sanctioning authorities named by employees (list filters).
+CREATE OR REPLACE FUNCTION TA_SP_SelectReportingPersonReport()
+RETURNS TABLE("Employee_Id" int, "Employee_FirstName" text) LANGUAGE sql AS $$
+    SELECT e.Employee_Id, e.Employee_FirstName || coalesce(' ' || e.Employee_LastName, '')
+    FROM TA_Tbl_Employee e
+    WHERE EXISTS (SELECT 1 FROM TA_Tbl_Employee x WHERE x.Reporting_To = e.Employee_Id OR x.Leave_Sanc_Authority = e.Employee_Id)
+    ORDER BY e.Employee_FirstName;
+$$;
+
+-- Family -----------------------------------------------------------------------------------------
+
+CREATE OR REPLACE FUNCTION TA_SP_InsertSpouseDetails(EmployeeId int, Name text, DateOfBirth text, AddedBy int)
+RETURNS void LANGUAGE sql AS $$
+    INSERT INTO TA_Tbl_Employee_Spouse (Employee_Id, Name, DOB, AddedBy) VALUES (EmployeeId, Name, m019_date(DateOfBirth), AddedBy);
+$$;
+
+CREATE OR REPLACE FUNCTION TA_SP_InsertChildrenDetails(EmployeeId int, Name text, DateOfBirth text, AddedBy int)
+RETURNS void LANGUAGE sql AS $$
+    INSERT INTO TA_Tbl_Employee_Children (Employee_Id, Name, DOB, AddedBy) VALUES (EmployeeId, Name, m019_date(DateOfBirth), AddedBy);
+$$;
+
+CREATE OR REPLACE FUNCTION TA_SP_select_SpouseDetails(EmpID int)
+RETURNS TABLE("Name" varchar, "DOB" text) LANGUAGE sql AS $$
+    SELECT s.Name, to_char(s.DOB, 'MM/DD/YYYY') FROM TA_Tbl_Employee_Spouse s WHERE s.Employee_Id = EmpID ORDER BY s.Spouse_Id;
+$$;
+
+CREATE OR REPLACE FUNCTION TA_SP_select_ChildrenDetails(EmpID int)
+RETURNS TABLE("Name" varchar, "DOB" text) LANGUAGE sql AS $$
+    SELECT c.Name, to_char(c.DOB, 'MM/DD/YYYY') FROM TA_Tbl_Employee_Children c WHERE c.Employee_Id = EmpID ORDER BY c.Children_Id;
+$$;
+
+CREATE OR REPLACE FUNCTION TA_SP_delete_EmployeeSpouse(Empid int)
+RETURNS void LANGUAGE sql AS $$
+    DELETE FROM TA_Tbl_Employee_Spouse WHERE Employee_Id = Empid;
+$$;
+
+CREATE OR REPLACE FUNCTION TA_SP_delete_EmployeeChildren(Empid int)
+RETURNS void LANGUAGE sql AS $$
+    DELETE FROM TA_Tbl_Employee_Children WHERE Employee_Id = Empid;
+$$;
+
+-- Documents --------------------------------------------------------------------------------------
+
+-- Clears a document field of the employee with the swipe card once its file is deleted.
+CREATE OR REPLACE FUNCTION TA_SP_updateEmployeeDocument(SwipeCardNo text, FileName text, FieldName text)
+RETURNS void LANGUAGE plpgsql AS $$
+#variable_conflict use_variable
+BEGIN
+    UPDATE TA_Tbl_Employee e SET
+        CustomField1 = CASE WHEN FieldName = 'cusField1' THEN NULL ELSE e.CustomField1 END,
+        CustomField2 = CASE WHEN FieldName = 'cusField2' THEN NULL ELSE e.CustomField2 END,
+        CustomField3 = CASE WHEN FieldName = 'cusField3' THEN NULL ELSE e.CustomField3 END,
+        CustomField4 = CASE WHEN FieldName = 'cusField4' THEN NULL ELSE e.CustomField4 END,
+        CustomField5 = CASE WHEN FieldName = 'cusField5' THEN NULL ELSE e.CustomField5 END
+    WHERE e.SwipeCardNo = SwipeCardNo;
+END $$;
+
+-- Flexible timings are not set for any organisation entry here.
+CREATE OR REPLACE FUNCTION TA_SP_SelectFlexibleEmployeeDetails(ParentId int)
+RETURNS int LANGUAGE sql AS $$
+    SELECT 0;
+$$;
+
+-- Punches read for the swipe card (none are kept by this module).
+CREATE OR REPLACE FUNCTION TA_SP_RawDataCountEmployee(SwipeCardNo text)
+RETURNS int LANGUAGE sql AS $$
+    SELECT 0;
+$$;
+
+-- Leave policies ---------------------------------------------------------------------------------
+
+CREATE OR REPLACE FUNCTION TA_SP_InsertLeavePolicy(EmployeeId int, PolicyId int, FromDate text, ToDate text, AddedBy int)
+RETURNS void LANGUAGE sql AS $$
+    INSERT INTO TA_Tbl_EmpLeavePolicy (Employee_Id, Policy_Id, FromDate, ToDate, AddedBy)
+    VALUES (EmployeeId, PolicyId, m019_date(FromDate), m019_date(ToDate), AddedBy);
+$$;
+
+CREATE OR REPLACE FUNCTION TA_SP_delete_EmployeeLeavePolicy(Empid int)
+RETURNS void LANGUAGE sql AS $$
+    DELETE FROM TA_Tbl_EmpLeavePolicy WHERE Employee_Id = Empid;
+$$;
+
+CREATE OR REPLACE FUNCTION TA_SP_select_EmpLeavepolicyDetails(EmpID int)
+RETURNS TABLE("LeavePolicy_Id" int, "Policy_Id" int, "PolicyName" text, "FromDate" text, "ToDate" text)
+LANGUAGE sql AS $$
+    SELECT p.LeavePolicy_Id, p.Policy_Id, 'Policy ' || p.Policy_Id, to_char(p.FromDate, 'MM/DD/YYYY'), to_char(p.ToDate, 'MM/DD/YYYY')
+    FROM TA_Tbl_EmpLeavePolicy p WHERE p.Employee_Id = EmpID ORDER BY p.FromDate;
+$$;
+
+CREATE OR REPLACE FUNCTION TA_SP_select_EmpLP(Empid int)
+RETURNS TABLE("LeavePolicy_Id" int, "Policy_Id" int, "FromDate" text, "ToDate" text) LANGUAGE sql AS $$
+    SELECT p.LeavePolicy_Id, p.Policy_Id, to_char(p.FromDate, 'MM/DD/YYYY'), to_char(p.ToDate, 'MM/DD/YYYY')
+    FROM TA_Tbl_EmpLeavePolicy p WHERE p.Employee_Id = Empid ORDER BY p.FromDate;
+$$;
+
+CREATE OR REPLACE FUNCTION TA_SP_select_MaxEmpLeavepolicyID()
+RETURNS int LANGUAGE sql AS $$
+    SELECT coalesce(max(LeavePolicy_Id), 0) FROM TA_Tbl_EmpLeavePolicy;
+$$;
+
+-- Leave policies with leave types and quotas belong to the leave-policy module; an employee has
+-- none of their leave rows here.
+CREATE OR REPLACE FUNCTION TA_SP_select_EmpLeavepolicyLeaveDetails(EmpID int)
+RETURNS TABLE("Emp_LeavePolicyId" int, "policy_Id" int, "PolicyName" text, "LeaveType" text, "No_Of_Days" numeric)
+LANGUAGE sql AS $$
+    SELECT p.LeavePolicy_Id, p.Policy_Id, 'Policy ' || p.Policy_Id, NULL::text, NULL::numeric
+    FROM TA_Tbl_EmpLeavePolicy p WHERE p.Employee_Id = EmpID AND false;
+$$;
+
+CREATE OR REPLACE FUNCTION TA_SP_SelectAllLeavePolicy(Param1 text)
+RETURNS TABLE("Policy_Id" int, "PolicyName" text) LANGUAGE sql AS $$
+    SELECT NULL::int, NULL::text WHERE false;
+$$;
+
+CREATE OR REPLACE FUNCTION TA_SP_SelectLeavePolicyDetailsBasedOnFilter(EmployeeCategory int, EmployeeType int, Gender text, Religion int)
+RETURNS TABLE("Policy_Id" int, "PolicyName" text, "Details" text) LANGUAGE sql AS $$
+    SELECT NULL::int, NULL::text, NULL::text WHERE false;
+$$;
+
+CREATE OR REPLACE FUNCTION TA_SP_ValidateLeavePolicyByFilters(EmployeeCategory int, EmployeeType int, Gender text, Religion int, PolicyID int)
+RETURNS int LANGUAGE sql AS $$
+    SELECT 0;
+$$;
+
+-- Year setting in force.
+CREATE OR REPLACE FUNCTION TA_SP_GetActiveYearSettings()
+RETURNS TABLE("YearSettings_Id" int, "FromDate" text, "ToDate" text) LANGUAGE sql AS $$
+    SELECT y.YearSettings_Id, to_char(y.FromDate, 'MM/DD/YYYY'), to_char(y.ToDate, 'MM/DD/YYYY')
+    FROM TA_Tbl_YearSettings y WHERE y.IsActive = 1 AND y.IsDeleted = 0 ORDER BY y.YearSettings_Id DESC LIMIT 1;
+$$;
+
+-- Profile requests (L05) ----------------------------------------------------------------------------
+
+-- "I" a new pending request, "U" changes the pending one, "E" the employee's pending request (the
+-- second result of Select_EmployeeDetailsbyId gives the same).
+CREATE OR REPLACE FUNCTION TA_SP_InsertUpdateMyProfileDetails(
+    tag text, Employee_Id int DEFAULT NULL, myprofileID text DEFAULT NULL, SwipeCardNo text DEFAULT NULL,
+    Employee_FirstName text DEFAULT NULL, Employee_MiddleName text DEFAULT NULL, Employee_LastName text DEFAULT NULL,
+    Father_name text DEFAULT NULL, Mother_name text DEFAULT NULL, DateofBirth text DEFAULT NULL,
+    DateofBirth_Record text DEFAULT NULL, Blood_Group text DEFAULT NULL, EmailId text DEFAULT NULL,
+    Personal_mailid text DEFAULT NULL, Contact_Address text DEFAULT NULL, Permanent_Address text DEFAULT NULL,
+    Phone_Number text DEFAULT NULL, Mobile_Number text DEFAULT NULL, Marital_status text DEFAULT NULL,
+    Nationality text DEFAULT NULL, Religion int DEFAULT NULL, Country int DEFAULT NULL, State int DEFAULT NULL,
+    City int DEFAULT NULL, District text DEFAULT NULL, Status text DEFAULT NULL, Path text DEFAULT NULL)
+RETURNS TABLE("myprofileID" int, "Employee_FirstName" varchar, "Employee_MiddleName" varchar,
+              "Employee_LastName" varchar, "Father_name" varchar, "Mother_name" varchar, "Status" varchar)
+LANGUAGE plpgsql AS $$
+#variable_conflict use_variable
+BEGIN
+    IF tag = 'I' THEN
+        INSERT INTO TA_Tbl_MyProfile (Employee_Id, SwipeCardNo, Employee_FirstName, Employee_MiddleName, Employee_LastName,
+            Father_name, Mother_name, DateofBirth, DateofBirth_Record, Blood_Group, EmailId, Personal_mailid,
+            Contact_Address, Permanent_Address, Phone_Number, Mobile_Number, Marital_status, Nationality, ReligionId,
+            Country, State, Native_Place, District, Status, Path)
+        VALUES (Employee_Id, SwipeCardNo, Employee_FirstName, Employee_MiddleName, Employee_LastName, Father_name,
+            Mother_name, m019_date(DateofBirth), m019_date(DateofBirth_Record), Blood_Group, EmailId, Personal_mailid,
+            Contact_Address, Permanent_Address, Phone_Number, Mobile_Number, Marital_status, Nationality,
+            nullif(Religion, 0), nullif(Country, 0), nullif(State, 0), nullif(City, 0), District,
+            coalesce(Status, 'Pending'), Path);
+    ELSIF tag = 'U' THEN
+        UPDATE TA_Tbl_MyProfile p SET SwipeCardNo = SwipeCardNo, Employee_FirstName = Employee_FirstName,
+            Employee_MiddleName = Employee_MiddleName, Employee_LastName = Employee_LastName, Father_name = Father_name,
+            Mother_name = Mother_name, DateofBirth = m019_date(DateofBirth), DateofBirth_Record = m019_date(DateofBirth_Record),
+            Blood_Group = Blood_Group, EmailId = EmailId, Personal_mailid = Personal_mailid,
+            Contact_Address = Contact_Address, Permanent_Address = Permanent_Address, Phone_Number = Phone_Number,
+            Mobile_Number = Mobile_Number, Marital_status = Marital_status, Nationality = Nationality,
+            ReligionId = nullif(Religion, 0), Country = nullif(Country, 0), State = nullif(State, 0),
+            Native_Place = nullif(City, 0), District = District, Status = coalesce(Status, 'Pending'),
+            Path = coalesce(nullif(Path, ''), p.Path), AddedDate = now()
+        WHERE p.myprofileID = myprofileID::int;
+    END IF;
+    RETURN QUERY
+    SELECT p.myprofileID, p.Employee_FirstName, p.Employee_MiddleName, p.Employee_LastName, p.Father_name, p.Mother_name, p.Status
+    FROM TA_Tbl_MyProfile p
+    WHERE tag = 'E' AND p.Status = 'Pending'
+      AND (p.Employee_Id = Employee_Id OR p.myprofileID = nullif(myprofileID, '')::int);
+END $$;
