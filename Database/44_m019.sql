@@ -736,3 +736,90 @@ BEGIN
     WHERE tag = 'E' AND p.Status = 'Pending'
       AND (p.Employee_Id = Employee_Id OR p.myprofileID = nullif(myprofileID, '')::int);
 END $$;
+
+-- Payroll policies, routes, entrances, attendance codes, terminal data types -------------------------
+
+-- "S" the PF/ESI policies of the level (all when none is chosen yet), with what they pay.
+CREATE OR REPLACE FUNCTION TA_SP_InsertPFESIPolicyDetails(tag text, LevelID int DEFAULT 0, PFPolicyid int DEFAULT 0)
+RETURNS TABLE("PFESI_Id" int, "PFESI_PolicyName" varchar, "HRA" int, "CA" int) LANGUAGE plpgsql AS $$
+#variable_conflict use_variable
+BEGIN
+    RETURN QUERY SELECT p.PFESI_Id, p.PFESI_PolicyName, p.HRA, p.CA FROM TA_Tbl_PFESIPolicy p
+    WHERE p.IsDeleted = 0 AND (coalesce(PFPolicyid, 0) = 0 OR p.PFESI_Id = PFPolicyid)
+      AND (coalesce(LevelID, 0) = 0 OR p.LevelID IS NULL OR p.LevelID = LevelID)
+    ORDER BY p.PFESI_PolicyName;
+END $$;
+
+-- "SL" all tax policies, "P" the one asked for.
+CREATE OR REPLACE FUNCTION TA_SP_InsertTaxPolicy(tag text, TaxPolicyID int DEFAULT 0)
+RETURNS TABLE("TaxPolicy_Id" int, "TaxPolicyName" varchar) LANGUAGE plpgsql AS $$
+#variable_conflict use_variable
+BEGIN
+    RETURN QUERY SELECT t.TaxPolicy_Id, t.TaxPolicyName FROM TA_Tbl_TaxPolicy t
+    WHERE t.IsDeleted = 0 AND (tag <> 'P' OR t.TaxPolicy_Id = TaxPolicyID) ORDER BY t.TaxPolicyName;
+END $$;
+
+-- "S" the conveyance policies of the level (all when none is chosen yet).
+CREATE OR REPLACE FUNCTION TA_SP_InsertandupdateConveyancePolicyDetails(tag text, LevelID int DEFAULT 0)
+RETURNS TABLE("C_Id" int, "ConPolicyName" varchar, "conPolicyName" varchar, "HRA" int, "MedicalAlllowance" int)
+LANGUAGE plpgsql AS $$
+#variable_conflict use_variable
+BEGIN
+    RETURN QUERY SELECT c.C_Id, c.ConPolicyName, c.ConPolicyName, c.HRA, c.MedicalAlllowance FROM TA_Tbl_ConveyancePolicy c
+    WHERE c.IsDeleted = 0 AND (coalesce(LevelID, 0) = 0 OR c.LevelID IS NULL OR c.LevelID = LevelID)
+    ORDER BY c.ConPolicyName;
+END $$;
+
+CREATE OR REPLACE FUNCTION TA_SP_SelectTransportationRouteDetails(Route_Code text)
+RETURNS TABLE("Id" int, "Route_Name" varchar) LANGUAGE plpgsql AS $$
+#variable_conflict use_variable
+BEGIN
+    RETURN QUERY SELECT r.Id, r.Route_Name FROM TA_Tbl_TransportationRoute r
+    WHERE r.IsDeleted = 0 AND (coalesce(Route_Code, '') = '' OR r.Route_Code ILIKE '%' || Route_Code || '%')
+    ORDER BY r.Route_Name;
+END $$;
+
+CREATE OR REPLACE FUNCTION TA_SP_LoadInEntrance()
+RETURNS TABLE("Terminal_ReaderID" int, "Entrance_Name" varchar) LANGUAGE plpgsql AS $$
+BEGIN
+    RETURN QUERY SELECT t.Terminal_ReaderID, t.Entrance_Name FROM TA_Tbl_Entrance t ORDER BY t.Entrance_Name;
+END $$;
+
+CREATE OR REPLACE FUNCTION TA_SP_Insert_EmployeeEntranceDetails(EmployeeCode text, EntranceName int)
+RETURNS void LANGUAGE plpgsql AS $$
+BEGIN
+    UPDATE TA_Tbl_Employee e SET Entrance_Name = (SELECT t.Entrance_Name FROM TA_Tbl_Entrance t WHERE t.Terminal_ReaderID = EntranceName)
+    WHERE e.Employee_Code_Id = EmployeeCode;
+END $$;
+
+-- The attendance codes (the page picks its customizable document fields out of them).
+CREATE OR REPLACE FUNCTION TA_SP_SelectAllAttandance(Param1 int, Param2 text, UserGroupName text, Param4 text, Param5 int)
+RETURNS TABLE("AttandanceCode" varchar, "AttandanceValue" varchar) LANGUAGE plpgsql AS $$
+BEGIN
+    RETURN QUERY SELECT a.AttandanceCode, a.AttandanceValue FROM TA_Tbl_AttandanceCode a WHERE a.IsDeleted = 0
+    ORDER BY a.AttandanceCode_Id;
+END $$;
+
+-- "AllActive": the raw-data sources whose card numbers follow the employee's swipe card.
+CREATE OR REPLACE FUNCTION TA_SP_Select_TerminalDatatype(Param1 text)
+RETURNS TABLE("FileType" varchar, "ConnectionString" text, "TableName" varchar, "RDBMS_MDB_Flag" varchar,
+              "RDBMS_CardNo" varchar, "MDB_CardNo" varchar) LANGUAGE plpgsql AS $$
+BEGIN
+    RETURN QUERY SELECT t.FileType, t.ConnectionString, t.TableName, t.RDBMS_MDB_Flag, t.RDBMS_CardNo, t.MDB_CardNo
+    FROM TA_Tbl_TerminalDatatype t WHERE t.IsActive = 1 OR Param1 <> 'AllActive';
+END $$;
+
+-- The organisation entries directly under an entry (AjaxEmpCodeValid walks the tree with them).
+CREATE OR REPLACE FUNCTION TA_SP_selectChildLevel(LevelId int)
+RETURNS TABLE("id" int) LANGUAGE sql AS $$
+    SELECT l.LevelId FROM TA_Tbl_Org_Levels l WHERE coalesce(l.ParentLevelId, 0) = $1 AND l.IsDeleted = 0 AND l.LevelId <> $1;
+$$;
+
+-- The mail for an employee event: address, subject and text ("ResetPassword").
+CREATE OR REPLACE FUNCTION TA_SP_PassingEmpDetailsAndModuleForEmailTriggering(Module text, EmployeeCode text)
+RETURNS TABLE("EmailId" varchar, "Subject" text, "Body" text) LANGUAGE sql AS $$
+    SELECT coalesce(e.EmailId, ''), 'Password reset',
+           'Dear ' || coalesce(e.Employee_FirstName, '') || ',<br/>the password of your account ' || e.Employee_Code_Id
+           || ' has been reset by the administrator. Sign in and change it.'
+    FROM TA_Tbl_Employee e WHERE e.Employee_Code_Id = EmployeeCode AND Module = 'ResetPassword';
+$$;

@@ -1,6 +1,8 @@
 using System;
 using System.Collections;
 using System.Data;
+using System.Configuration;
+using System.Net.Mail;
 using DataAccessLayer;
 
 /// <summary>
@@ -10,12 +12,37 @@ public partial class Email_Triggering
 {
     DataAccess objDataAccess = new DataAccess();
 
-    /// <summary>PassingEmpDetailsAndModuleForEmailTriggering (called by TA_UI_Master_Employee.aspx.cs).</summary>
-    public int PassingEmpDetailsAndModuleForEmailTriggering(string param1, string empID)
+    /// <summary>
+    /// Mails the employee (by employee code) about the event of the module ("ResetPassword": the
+    /// password was reset). 1 mailed, 2 the mail server refused, -1 the employee has no e-mail
+    /// address, 0 no such employee.
+    /// </summary>
+    public int PassingEmpDetailsAndModuleForEmailTriggering(string module, string employeeCode)
     {
         Hashtable param = new Hashtable();
-        param.Add("@Param1", param1);
-        param.Add("@EmpID", empID);
-        return objDataAccess.ExecuteScaler("TA_SP_PassingEmpDetailsAndModuleForEmailTriggering", param);
+        param.Add("@Module", module);
+        param.Add("@EmployeeCode", employeeCode);
+        DataSet ds = objDataAccess.GetStoredProcCommand("TA_SP_PassingEmpDetailsAndModuleForEmailTriggering", param);
+        if (ds.Tables.Count == 0 || ds.Tables[0].Rows.Count == 0)
+        {
+            return 0;
+        }
+        DataRow row = ds.Tables[0].Rows[0];
+        if (Convert.ToString(row["EmailId"]).Trim() == string.Empty)
+        {
+            return -1;
+        }
+        try
+        {
+            MailMessage message = new MailMessage(ConfigurationManager.AppSettings["FromId"], Convert.ToString(row["EmailId"]).Trim());
+            message.Subject = Convert.ToString(row["Subject"]);
+            message.Body = Convert.ToString(row["Body"]);
+            new cls_Common().SendMail(message);
+            return 1;
+        }
+        catch (SmtpException)
+        {
+            return 2;
+        }
     }
 }

@@ -9,16 +9,40 @@ using DataAccessLayer;
 public partial class EmployeeEventData
 {
 
-    /// <summary>BioAdminUpdate (called by TA_UI_Master_EmployeeAdd.aspx.cs).</summary>
-    public void BioAdminUpdate(string cM, string tableName, string fieldName, string cardNumber, string swipecardNo)
+    /// <summary>
+    /// Puts the employee's swipe card into a raw-data source (the device software's own table):
+    /// its card-number column gets the card unless it is there already. An OleDb source (MDB) is
+    /// reached through OleDb, any other through SqlClient.
+    /// </summary>
+    public void BioAdminUpdate(string connectionString, string tableName, string fieldName, string cardNumberColumn, string swipecardNo)
     {
-        Hashtable param = new Hashtable();
-        param.Add("@CM", cM);
-        param.Add("@TableName", tableName);
-        param.Add("@FieldName", fieldName);
-        param.Add("@CardNumber", cardNumber);
-        param.Add("@SwipecardNo", swipecardNo);
-        objDataAccess.GetStoredProcCommand(param, "TA_SP_BioAdminUpdate");
+        string sql = "IF NOT EXISTS (SELECT 1 FROM [" + tableName + "] WHERE [" + cardNumberColumn + "] = @Card) "
+            + "INSERT INTO [" + tableName + "] ([" + cardNumberColumn + "]) VALUES (@Card)";
+        if (connectionString.ToUpper().Contains("PROVIDER="))
+        {
+            using (System.Data.OleDb.OleDbConnection con = new System.Data.OleDb.OleDbConnection(connectionString))
+            {
+                con.Open();
+                System.Data.OleDb.OleDbCommand check = new System.Data.OleDb.OleDbCommand("SELECT COUNT(*) FROM [" + tableName + "] WHERE [" + cardNumberColumn + "] = ?", con);
+                check.Parameters.AddWithValue("@Card", swipecardNo);
+                if (Convert.ToInt32(check.ExecuteScalar()) == 0)
+                {
+                    System.Data.OleDb.OleDbCommand insert = new System.Data.OleDb.OleDbCommand("INSERT INTO [" + tableName + "] ([" + cardNumberColumn + "]) VALUES (?)", con);
+                    insert.Parameters.AddWithValue("@Card", swipecardNo);
+                    insert.ExecuteNonQuery();
+                }
+            }
+        }
+        else
+        {
+            using (System.Data.SqlClient.SqlConnection con = new System.Data.SqlClient.SqlConnection(connectionString))
+            {
+                con.Open();
+                System.Data.SqlClient.SqlCommand cmd = new System.Data.SqlClient.SqlCommand(sql, con);
+                cmd.Parameters.AddWithValue("@Card", swipecardNo);
+                cmd.ExecuteNonQuery();
+            }
+        }
     }
 
     /// <summary>CheckDuplicateEmailID (called by AjaxEmpCodeValid.aspx.cs).</summary>
