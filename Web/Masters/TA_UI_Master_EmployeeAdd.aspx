@@ -1,7 +1,37 @@
 <%@ Page Language="C#" AutoEventWireup="true" CodeBehind="TA_UI_Master_EmployeeAdd.aspx.cs" Inherits="Masters_TA_UI_Master_EmployeeAdd" MasterPageFile="~/App_Master/TimeCheck.master" %>
-<%@ Register Assembly="DevExpress.Web" Namespace="DevExpress.Web" TagPrefix="dx" %>
+<%@ Register Src="~/UserControls/TA_uc_OrganizationLevels.ascx" TagName="OrganizationLevels" TagPrefix="uc" %>
 <asp:Content ID="Content1" ContentPlaceHolderID="BodyContentPH" runat="server">
-    <asp:Label ID="ButSave" runat="server" />
+    <script type="text/javascript">
+        // The page's messages.
+        function ShowOffical(message) { alert(message); }
+        // Remembers the designation in the session (AuthorityRemote) and lists who may be the
+        // reporting person and the leave sanctioning authority.
+        function designationChanged(ddl) {
+            var xhr = new XMLHttpRequest();
+            xhr.open('GET', 'AuthorityRemote.aspx?ID=' + ddl.value + '&emp=1&rnd=' + Math.random(), true);
+            xhr.onload = function () {
+                var lists = [document.getElementById('<%= ddl_ReportingTo.ClientID %>'), document.getElementById('<%= ddl_LeaveSancAuthority.ClientID %>')];
+                var rows = xhr.responseXML ? xhr.responseXML.getElementsByTagName('Table') : [];
+                for (var l = 0; l < lists.length; l++) {
+                    lists[l].options.length = 1;
+                    for (var i = 0; i < rows.length; i++) {
+                        var id = rows[i].getElementsByTagName('Employee_Id')[0].textContent;
+                        var name = rows[i].getElementsByTagName('Employee_FirstName')[0].textContent;
+                        lists[l].options.add(new Option(name, id));
+                    }
+                }
+            };
+            xhr.send();
+        }
+        // Remembers the reporting person (2) or the leave sanctioning authority (3) in the session.
+        function authorityChanged(ddl, kind) {
+            var xhr = new XMLHttpRequest();
+            xhr.open('GET', 'AuthorityRemote.aspx?ID=' + ddl.value + '&emp=' + kind + '&rnd=' + Math.random(), true);
+            xhr.send();
+        }
+    </script>
+    <uc:OrganizationLevels ID="ucOrganizationLevel" runat="server" />
+    <asp:LinkButton ID="lnkSave" runat="server" OnClick="btn_Save_Click"><asp:Label ID="ButSave" runat="server" /></asp:LinkButton>
     <asp:CompareValidator ID="CompareValidator1" runat="server" ControlToValidate="txt_DOJ" Enabled="false" />
     <asp:HiddenField ID="HdnEmployeeMaster" runat="server" />
     <asp:HiddenField ID="Hidden1" runat="server" />
@@ -55,24 +85,24 @@
     <asp:CheckBox ID="chk_OTEligible" runat="server" />
     <asp:CheckBox ID="chk_OutdoorEmployee" runat="server" />
     <asp:CheckBox ID="chk_ReportsExcl" runat="server" />
-    <asp:DropDownList ID="dd_HRA" runat="server" />
-    <asp:DropDownList ID="ddlEmpCatagory" runat="server" />
-    <asp:DropDownList ID="ddlEmpType" runat="server" />
-    <asp:DropDownList ID="ddlReligion" runat="server" />
-    <asp:DropDownList ID="ddl_BusRouteNo" runat="server" />
-    <asp:DropDownList ID="ddl_CA" runat="server" />
-    <asp:DropDownList ID="ddl_City" runat="server" />
-    <asp:DropDownList ID="ddl_Country" runat="server" />
-    <asp:DropDownList ID="ddl_Designation" runat="server" />
+    <asp:DropDownList ID="dd_HRA" runat="server" AppendDataBoundItems="true"><asp:ListItem Value="0" Text="-Select-" /></asp:DropDownList>
+    <asp:DropDownList ID="ddlEmpCatagory" runat="server" AppendDataBoundItems="true"><asp:ListItem Value="0" Text="-Select-" /></asp:DropDownList>
+    <asp:DropDownList ID="ddlEmpType" runat="server" AppendDataBoundItems="true"><asp:ListItem Value="0" Text="-Select-" /></asp:DropDownList>
+    <asp:DropDownList ID="ddlReligion" runat="server" AppendDataBoundItems="true"><asp:ListItem Value="0" Text="-Select-" /></asp:DropDownList>
+    <asp:DropDownList ID="ddl_BusRouteNo" runat="server" AppendDataBoundItems="true"><asp:ListItem Value="0" Text="-Select-" /></asp:DropDownList>
+    <asp:DropDownList ID="ddl_CA" runat="server" AppendDataBoundItems="true"><asp:ListItem Value="0" Text="-Select-" /></asp:DropDownList>
+    <asp:DropDownList ID="ddl_City" runat="server" AppendDataBoundItems="true"><asp:ListItem Value="0" Text="-Select-" /></asp:DropDownList>
+    <asp:DropDownList ID="ddl_Country" runat="server" AppendDataBoundItems="true"><asp:ListItem Value="0" Text="-Select-" /></asp:DropDownList>
+    <asp:DropDownList ID="ddl_Designation" runat="server" AppendDataBoundItems="true" onchange="designationChanged(this)"><asp:ListItem Value="-Select-" Text="-Select-" /></asp:DropDownList>
     <asp:DropDownList ID="ddl_EntranceName" runat="server" />
-    <asp:DropDownList ID="ddl_LeavePolicy" runat="server" />
-    <asp:DropDownList ID="ddl_LeaveSancAuthority" runat="server" />
-    <asp:DropDownList ID="ddl_PFESI" runat="server" />
-    <asp:DropDownList ID="ddl_ReportingTo" runat="server" />
-    <asp:DropDownList ID="ddl_State" runat="server" />
-    <asp:DropDownList ID="ddl_TaxPolicy" runat="server" />
-    <asp:DropDownList ID="ddl_UserGroup" runat="server" />
-    <asp:DropDownList ID="ddl_VehicleType" runat="server" />
+    <asp:DropDownList ID="ddl_LeavePolicy" runat="server" AppendDataBoundItems="true"><asp:ListItem Value="-Select-" Text="-Select-" /></asp:DropDownList>
+    <asp:DropDownList ID="ddl_LeaveSancAuthority" runat="server" AppendDataBoundItems="true" onchange="authorityChanged(this, 3)"><asp:ListItem Value="0" Text="-Select-" /></asp:DropDownList>
+    <asp:DropDownList ID="ddl_PFESI" runat="server" AppendDataBoundItems="true"><asp:ListItem Value="0" Text="-Select-" /></asp:DropDownList>
+    <asp:DropDownList ID="ddl_ReportingTo" runat="server" AppendDataBoundItems="true" onchange="authorityChanged(this, 2)"><asp:ListItem Value="0" Text="-Select-" /></asp:DropDownList>
+    <asp:DropDownList ID="ddl_State" runat="server" AppendDataBoundItems="true"><asp:ListItem Value="0" Text="-Select-" /></asp:DropDownList>
+    <asp:DropDownList ID="ddl_TaxPolicy" runat="server" AppendDataBoundItems="true"><asp:ListItem Value="-Select-" Text="-Select-" /></asp:DropDownList>
+    <asp:DropDownList ID="ddl_UserGroup" runat="server" AppendDataBoundItems="true"><asp:ListItem Value="0" Text="-Select-" /></asp:DropDownList>
+    <asp:DropDownList ID="ddl_VehicleType" runat="server"><asp:ListItem Value="0" /><asp:ListItem Value="Two Wheeler" /><asp:ListItem Value="Four Wheeler" /></asp:DropDownList>
     <div id="divMobileSMS" runat="server"></div>
     <div id="divPenalty" runat="server"></div>
     <div id="divddlEntrance" runat="server"></div>
@@ -168,23 +198,23 @@
     <asp:Label ID="lbl_VisaExpiryDate" runat="server" />
     <asp:Label ID="lbl_VisaNo" runat="server" />
     <asp:PlaceHolder ID="phLeaveTypes" runat="server" />
-    <asp:RadioButton ID="rbtnDisruptive" runat="server" />
-    <asp:RadioButton ID="rbtnFlexibleTimingsNo" runat="server" />
-    <asp:RadioButton ID="rbtnFlexibleTimingsYes" runat="server" />
-    <asp:RadioButton ID="rbtnMobileClockNo" runat="server" />
-    <asp:RadioButton ID="rbtnMobileClockYes" runat="server" />
-    <asp:RadioButton ID="rbtnSMSDisable" runat="server" />
-    <asp:RadioButton ID="rbtnSMSEnable" runat="server" />
-    <asp:RadioButton ID="rbtn_Active" runat="server" />
-    <asp:RadioButton ID="rbtn_CEAYes" runat="server" />
-    <asp:RadioButton ID="rbtn_Female" runat="server" />
-    <asp:RadioButton ID="rbtn_HostelNo" runat="server" />
-    <asp:RadioButton ID="rbtn_HostelYes" runat="server" />
-    <asp:RadioButton ID="rbtn_Inactive" runat="server" />
-    <asp:RadioButton ID="rbtn_Male" runat="server" />
-    <asp:RadioButton ID="rbtn_Married" runat="server" />
-    <asp:RadioButton ID="rbtn_MediaclYes" runat="server" />
-    <asp:RadioButton ID="rbtn_Single" runat="server" />
+    <asp:RadioButton ID="rbtnDisruptive" runat="server" GroupName="Penalty" />
+    <asp:RadioButton ID="rbtnFlexibleTimingsNo" runat="server" GroupName="Flexible" Checked="true" />
+    <asp:RadioButton ID="rbtnFlexibleTimingsYes" runat="server" GroupName="Flexible" />
+    <asp:RadioButton ID="rbtnMobileClockNo" runat="server" GroupName="MobileClock" Checked="true" />
+    <asp:RadioButton ID="rbtnMobileClockYes" runat="server" GroupName="MobileClock" />
+    <asp:RadioButton ID="rbtnSMSDisable" runat="server" GroupName="SMS" Checked="true" />
+    <asp:RadioButton ID="rbtnSMSEnable" runat="server" GroupName="SMS" />
+    <asp:RadioButton ID="rbtn_Active" runat="server" GroupName="Status" Checked="true" />
+    <asp:RadioButton ID="rbtn_CEAYes" runat="server" GroupName="CEA" />
+    <asp:RadioButton ID="rbtn_Female" runat="server" GroupName="Gender" />
+    <asp:RadioButton ID="rbtn_HostelNo" runat="server" GroupName="Hostel" Checked="true" />
+    <asp:RadioButton ID="rbtn_HostelYes" runat="server" GroupName="Hostel" />
+    <asp:RadioButton ID="rbtn_Inactive" runat="server" GroupName="Status" />
+    <asp:RadioButton ID="rbtn_Male" runat="server" GroupName="Gender" Checked="true" />
+    <asp:RadioButton ID="rbtn_Married" runat="server" GroupName="Marital" />
+    <asp:RadioButton ID="rbtn_MediaclYes" runat="server" GroupName="Medical" />
+    <asp:RadioButton ID="rbtn_Single" runat="server" GroupName="Marital" Checked="true" />
     <asp:SiteMapPath ID="site" runat="server" />
     <table><tr id="trStatus" runat="server"><td></td></tr></table>
     <asp:TextBox ID="txtBasicSalEffDate" runat="server" />

@@ -65,24 +65,24 @@
     <asp:CheckBox ID="chk_OTEligible" runat="server" />
     <asp:CheckBox ID="chk_OutdoorEmployee" runat="server" />
     <asp:CheckBox ID="chk_ReportsExcl" runat="server" />
-    <asp:DropDownList ID="dd_HRA" runat="server" />
-    <asp:DropDownList ID="ddlEmpCatagory" runat="server" />
-    <asp:DropDownList ID="ddlEmpType" runat="server" />
-    <asp:DropDownList ID="ddlReligion" runat="server" />
-    <asp:DropDownList ID="ddl_BusRouteNo" runat="server" />
-    <asp:DropDownList ID="ddl_CA" runat="server" />
-    <asp:DropDownList ID="ddl_City" runat="server" />
-    <asp:DropDownList ID="ddl_Country" runat="server" />
-    <asp:DropDownList ID="ddl_Designation" runat="server" />
+    <asp:DropDownList ID="dd_HRA" runat="server" AppendDataBoundItems="true"><asp:ListItem Value="0" Text="-Select-" /></asp:DropDownList>
+    <asp:DropDownList ID="ddlEmpCatagory" runat="server" AppendDataBoundItems="true"><asp:ListItem Value="0" Text="-Select-" /></asp:DropDownList>
+    <asp:DropDownList ID="ddlEmpType" runat="server" AppendDataBoundItems="true"><asp:ListItem Value="0" Text="-Select-" /></asp:DropDownList>
+    <asp:DropDownList ID="ddlReligion" runat="server" AppendDataBoundItems="true"><asp:ListItem Value="0" Text="-Select-" /></asp:DropDownList>
+    <asp:DropDownList ID="ddl_BusRouteNo" runat="server" AppendDataBoundItems="true"><asp:ListItem Value="0" Text="-Select-" /></asp:DropDownList>
+    <asp:DropDownList ID="ddl_CA" runat="server" AppendDataBoundItems="true"><asp:ListItem Value="0" Text="-Select-" /></asp:DropDownList>
+    <asp:DropDownList ID="ddl_City" runat="server" AppendDataBoundItems="true"><asp:ListItem Value="0" Text="-Select-" /></asp:DropDownList>
+    <asp:DropDownList ID="ddl_Country" runat="server" AppendDataBoundItems="true"><asp:ListItem Value="0" Text="-Select-" /></asp:DropDownList>
+    <asp:DropDownList ID="ddl_Designation" runat="server" AppendDataBoundItems="true"><asp:ListItem Value="-Select-" Text="-Select-" /></asp:DropDownList>
     <asp:DropDownList ID="ddl_EntranceName" runat="server" />
-    <asp:DropDownList ID="ddl_LeavePolicy" runat="server" />
-    <asp:DropDownList ID="ddl_LeaveSancAuthority" runat="server" />
-    <asp:DropDownList ID="ddl_PFESI" runat="server" />
-    <asp:DropDownList ID="ddl_ReportingTo" runat="server" />
-    <asp:DropDownList ID="ddl_State" runat="server" />
-    <asp:DropDownList ID="ddl_TaxPolicy" runat="server" />
-    <asp:DropDownList ID="ddl_UserGroup" runat="server" />
-    <asp:DropDownList ID="ddl_VehicleType" runat="server" />
+    <asp:DropDownList ID="ddl_LeavePolicy" runat="server" AppendDataBoundItems="true"><asp:ListItem Value="-Select-" Text="-Select-" /></asp:DropDownList>
+    <asp:DropDownList ID="ddl_LeaveSancAuthority" runat="server" AppendDataBoundItems="true"><asp:ListItem Value="0" Text="-Select-" /></asp:DropDownList>
+    <asp:DropDownList ID="ddl_PFESI" runat="server" AppendDataBoundItems="true"><asp:ListItem Value="0" Text="-Select-" /></asp:DropDownList>
+    <asp:DropDownList ID="ddl_ReportingTo" runat="server" AppendDataBoundItems="true"><asp:ListItem Value="0" Text="-Select-" /></asp:DropDownList>
+    <asp:DropDownList ID="ddl_State" runat="server" AppendDataBoundItems="true"><asp:ListItem Value="0" Text="-Select-" /></asp:DropDownList>
+    <asp:DropDownList ID="ddl_TaxPolicy" runat="server" AppendDataBoundItems="true"><asp:ListItem Value="-Select-" Text="-Select-" /></asp:DropDownList>
+    <asp:DropDownList ID="ddl_UserGroup" runat="server" AppendDataBoundItems="true"><asp:ListItem Value="0" Text="-Select-" /></asp:DropDownList>
+    <asp:DropDownList ID="ddl_VehicleType" runat="server"><asp:ListItem Value="0" /><asp:ListItem Value="Two Wheeler" /><asp:ListItem Value="Four Wheeler" /></asp:DropDownList>
     <div id="divLabelFlexible" runat="server"></div>
     <div id="divLeavePolicyDuration" runat="server"></div>
     <div id="divPenalty" runat="server"></div>
@@ -189,28 +189,28 @@
     <asp:Label ID="lbl_VisaNo" runat="server" />
     <asp:Label ID="lblhostel" runat="server" />
     <asp:PlaceHolder ID="phLeaveTypes" runat="server" />
-    <asp:RadioButton ID="rbtnDisruptive" runat="server" />
-    <asp:RadioButton ID="rbtnFlexibleTimingsNo" runat="server" />
-    <asp:RadioButton ID="rbtnFlexibleTimingsYes" runat="server" />
-    <asp:RadioButton ID="rbtnMobileClockNo" runat="server" />
-    <asp:RadioButton ID="rbtnMobileClockYes" runat="server" />
-    <asp:RadioButton ID="rbtnNonDisruptive" runat="server" />
-    <asp:RadioButton ID="rbtnSMSDisable" runat="server" />
-    <asp:RadioButton ID="rbtnSMSEnable" runat="server" />
-    <asp:RadioButton ID="rbtn_Active" runat="server" />
-    <asp:RadioButton ID="rbtn_CEANo" runat="server" />
-    <asp:RadioButton ID="rbtn_CEAYes" runat="server" />
-    <asp:RadioButton ID="rbtn_Female" runat="server" />
-    <asp:RadioButton ID="rbtn_HostelNo" runat="server" />
-    <asp:RadioButton ID="rbtn_HostelYes" runat="server" />
-    <asp:RadioButton ID="rbtn_HraNo" runat="server" />
-    <asp:RadioButton ID="rbtn_Hrayes" runat="server" />
-    <asp:RadioButton ID="rbtn_Inactive" runat="server" />
-    <asp:RadioButton ID="rbtn_Male" runat="server" />
-    <asp:RadioButton ID="rbtn_Married" runat="server" />
-    <asp:RadioButton ID="rbtn_MediaclNo" runat="server" />
-    <asp:RadioButton ID="rbtn_MediaclYes" runat="server" />
-    <asp:RadioButton ID="rbtn_Single" runat="server" />
+    <asp:RadioButton ID="rbtnDisruptive" runat="server" GroupName="Penalty" />
+    <asp:RadioButton ID="rbtnFlexibleTimingsNo" runat="server" GroupName="Flexible" Checked="true" />
+    <asp:RadioButton ID="rbtnFlexibleTimingsYes" runat="server" GroupName="Flexible" />
+    <asp:RadioButton ID="rbtnMobileClockNo" runat="server" GroupName="MobileClock" Checked="true" />
+    <asp:RadioButton ID="rbtnMobileClockYes" runat="server" GroupName="MobileClock" />
+    <asp:RadioButton ID="rbtnNonDisruptive" runat="server" GroupName="Penalty" Checked="true" />
+    <asp:RadioButton ID="rbtnSMSDisable" runat="server" GroupName="SMS" Checked="true" />
+    <asp:RadioButton ID="rbtnSMSEnable" runat="server" GroupName="SMS" />
+    <asp:RadioButton ID="rbtn_Active" runat="server" GroupName="Status" Checked="true" />
+    <asp:RadioButton ID="rbtn_CEANo" runat="server" GroupName="CEA" Checked="true" />
+    <asp:RadioButton ID="rbtn_CEAYes" runat="server" GroupName="CEA" />
+    <asp:RadioButton ID="rbtn_Female" runat="server" GroupName="Gender" />
+    <asp:RadioButton ID="rbtn_HostelNo" runat="server" GroupName="Hostel" Checked="true" />
+    <asp:RadioButton ID="rbtn_HostelYes" runat="server" GroupName="Hostel" />
+    <asp:RadioButton ID="rbtn_HraNo" runat="server" GroupName="Hra" Checked="true" />
+    <asp:RadioButton ID="rbtn_Hrayes" runat="server" GroupName="Hra" />
+    <asp:RadioButton ID="rbtn_Inactive" runat="server" GroupName="Status" />
+    <asp:RadioButton ID="rbtn_Male" runat="server" GroupName="Gender" Checked="true" />
+    <asp:RadioButton ID="rbtn_Married" runat="server" GroupName="Marital" />
+    <asp:RadioButton ID="rbtn_MediaclNo" runat="server" GroupName="Medical" Checked="true" />
+    <asp:RadioButton ID="rbtn_MediaclYes" runat="server" GroupName="Medical" />
+    <asp:RadioButton ID="rbtn_Single" runat="server" GroupName="Marital" Checked="true" />
     <asp:SiteMapPath ID="site" runat="server" />
     <table><tr id="trStatus" runat="server"><td></td></tr></table>
     <asp:TextBox ID="txtBasicSalEffDate" runat="server" />

@@ -4,10 +4,10 @@
     <asp:HiddenField ID="Hidden1" runat="server" />
     <asp:Button ID="btn_Cancel" runat="server" OnClick="btn_Cancel_Click" />
     <asp:Button ID="btn_Myprofile_Save" runat="server" OnClick="btn_Myprofile_Save_Click" />
-    <asp:DropDownList ID="ddlReligion" runat="server" />
-    <asp:DropDownList ID="ddl_City" runat="server" />
-    <asp:DropDownList ID="ddl_Country" runat="server" AutoPostBack="true" OnSelectedIndexChanged="ddl_Country_SelectedIndexChanged" />
-    <asp:DropDownList ID="ddl_State" runat="server" />
+    <asp:DropDownList ID="ddlReligion" runat="server" AppendDataBoundItems="true"><asp:ListItem Value="0" Text="-Select-" /></asp:DropDownList>
+    <asp:DropDownList ID="ddl_City" runat="server" AppendDataBoundItems="true"><asp:ListItem Value="0" Text="-Select-" /></asp:DropDownList>
+    <asp:DropDownList ID="ddl_Country" runat="server" AppendDataBoundItems="true" AutoPostBack="true" OnSelectedIndexChanged="ddl_Country_SelectedIndexChanged"><asp:ListItem Value="0" Text="-Select-" /></asp:DropDownList>
+    <asp:DropDownList ID="ddl_State" runat="server" AppendDataBoundItems="true"><asp:ListItem Value="0" Text="-Select-" /></asp:DropDownList>
     <asp:FileUpload ID="fu_proofDoc" runat="server" />
     <asp:HiddenField ID="hdnMyProfileID" runat="server" />
     <asp:Label ID="lbl_BloodGroup" runat="server" />
@@ -33,8 +33,8 @@
     <asp:Label ID="lbl_Religion" runat="server" />
     <asp:Label ID="lbl_State" runat="server" />
     <asp:Label ID="lbl_SwipecardNo" runat="server" />
-    <asp:RadioButton ID="rbtn_Married" runat="server" />
-    <asp:RadioButton ID="rbtn_Single" runat="server" />
+    <asp:RadioButton ID="rbtn_Married" runat="server" GroupName="Marital" />
+    <asp:RadioButton ID="rbtn_Single" runat="server" GroupName="Marital" Checked="true" />
     <asp:TextBox ID="txt_BloodGroup" runat="server" />
     <asp:TextBox ID="txt_ContactAddress" runat="server" />
     <asp:TextBox ID="txt_District" runat="server" />
