@@ -1,6 +1,7 @@
 -- Employees (M01), their import (M02) and my profile (L05): the employee's own columns, family,
 -- leave policies, profile requests, the import staging table, and the functions the employee
--- pages call.
+-- pages call. Every parameter has a default: SqlClient sends no parameter whose value is null
+-- (no photo chosen, an unset text).
 
 -- A date typed on the pages arrives as MM/dd/yyyy text (cls_Common.DateConvertion); empty is none.
 CREATE OR REPLACE FUNCTION m019_date(value text)
@@ -205,11 +206,11 @@ CREATE TABLE TA_Tbl_ImportEmployee (
 -- The employee list: filters of the search panel; the SuperAdmin also sees deleted employees
 -- (to restore or remove them for good).
 CREATE OR REPLACE FUNCTION TA_SP_Search_EmployeeDetailsbyName(
-    EmpName text, EmployeeCode text, UserGroupName text, LevelRights text, GradeLevel text,
-    SwipeOpt text, SwipeCard text, ParentLevelId int, UserEmployeeId int, ApplnMode boolean,
-    Advanced int, CategoryId int, TypeId int, Gender text, EmpAutoID int, DesignationId int,
-    UserGroupId int, LeavePolicyId int, ReportingTo int, LeaveSancAuthority int,
-    EmailNotUpdated int, Days int)
+    EmpName text DEFAULT NULL, EmployeeCode text DEFAULT NULL, UserGroupName text DEFAULT NULL, LevelRights text DEFAULT NULL, GradeLevel text DEFAULT NULL,
+    SwipeOpt text DEFAULT NULL, SwipeCard text DEFAULT NULL, ParentLevelId int DEFAULT NULL, UserEmployeeId int DEFAULT NULL, ApplnMode boolean DEFAULT NULL,
+    Advanced int DEFAULT NULL, CategoryId int DEFAULT NULL, TypeId int DEFAULT NULL, Gender text DEFAULT NULL, EmpAutoID int DEFAULT NULL, DesignationId int DEFAULT NULL,
+    UserGroupId int DEFAULT NULL, LeavePolicyId int DEFAULT NULL, ReportingTo int DEFAULT NULL, LeaveSancAuthority int DEFAULT NULL,
+    EmailNotUpdated int DEFAULT NULL, Days int DEFAULT NULL)
 RETURNS TABLE("Employee_Id" int, "Employee_Code_Id" varchar, "Employee_FirstName" varchar,
               "Employee_LastName" varchar, "EmailId" varchar, "SwipeCardNo" varchar,
               "LevelName" varchar, "TitleName" varchar, "CategoryName" varchar, "TypeName" varchar,
@@ -257,7 +258,7 @@ END $$;
 
 -- How many employees name this one as reporting person or leave sanctioning authority; such an
 -- employee can't be deleted.
-CREATE OR REPLACE FUNCTION TA_SP_CountEmployee(EmployeeId int)
+CREATE OR REPLACE FUNCTION TA_SP_CountEmployee(EmployeeId int DEFAULT NULL)
 RETURNS int LANGUAGE plpgsql AS $$
 BEGIN
     RETURN (SELECT count(*) FROM TA_Tbl_Employee e
@@ -267,7 +268,7 @@ END $$;
 
 -- Deletes ("TemporaryDelete"), removes for good ("PermanentDelete" of a deleted employee; the list's
 -- delete marks an active one deleted first) or restores the comma-separated employees.
-CREATE OR REPLACE FUNCTION TA_SP_delete_Employees(EmployeeIds text, Mode text, DeletedBy int, ApplnMode boolean)
+CREATE OR REPLACE FUNCTION TA_SP_delete_Employees(EmployeeIds text DEFAULT NULL, Mode text DEFAULT NULL, DeletedBy int DEFAULT NULL, ApplnMode boolean DEFAULT NULL)
 RETURNS void LANGUAGE plpgsql AS $$
 #variable_conflict use_variable
 DECLARE ids int[] := (SELECT array_agg(x::int) FROM unnest(string_to_array(EmployeeIds, ',')) x WHERE btrim(x) <> '');
@@ -291,41 +292,40 @@ BEGIN
 END $$;
 
 -- Code and status of an employee, before a restore.
-CREATE OR REPLACE FUNCTION TA_SP_GetEmployeesDetailsForDuplicationChecking(EmpId text)
+CREATE OR REPLACE FUNCTION TA_SP_GetEmployeesDetailsForDuplicationChecking(EmpId text DEFAULT NULL)
 RETURNS TABLE("Employee_Code_Id" varchar, "Employee_Status" boolean) LANGUAGE sql AS $$
     SELECT e.Employee_Code_Id, e.Employee_Status = 'Active' FROM TA_Tbl_Employee e WHERE e.Employee_Id = EmpId::int;
 $$;
 
 -- Other live employees with the code.
-CREATE OR REPLACE FUNCTION TA_SP_CheckDuplicateEmployeeCodeupdate(EmpCode text, AutoID int, ApplnMode boolean)
+CREATE OR REPLACE FUNCTION TA_SP_CheckDuplicateEmployeeCodeupdate(EmpCode text DEFAULT NULL, AutoID int DEFAULT NULL, ApplnMode boolean DEFAULT NULL)
 RETURNS int LANGUAGE sql AS $$
     SELECT count(*)::int FROM TA_Tbl_Employee e
     WHERE upper(e.Employee_Code_Id) = upper(btrim(EmpCode)) AND e.Employee_Id <> AutoID AND e.IsDeleted = 0;
 $$;
 
 -- Employees with the code, for a new one (the code is unique over all employees).
-CREATE OR REPLACE FUNCTION TA_SP_CheckDuplicateEmployeeCode(EmpCode text, LevelId int, ApplnMode boolean)
+CREATE OR REPLACE FUNCTION TA_SP_CheckDuplicateEmployeeCode(EmpCode text DEFAULT NULL, LevelId int DEFAULT NULL, ApplnMode boolean DEFAULT NULL)
 RETURNS int LANGUAGE sql AS $$
     SELECT count(*)::int FROM TA_Tbl_Employee e WHERE upper(e.Employee_Code_Id) = upper(btrim(EmpCode));
 $$;
 
 -- Other employees with the e-mail address ("I" new employee: AutoID 0).
-CREATE OR REPLACE FUNCTION TA_SP_CheckDuplicateEmailID(Tag text, AutoID int, EmailID text)
+CREATE OR REPLACE FUNCTION TA_SP_CheckDuplicateEmailID(Tag text DEFAULT NULL, AutoID int DEFAULT NULL, EmailID text DEFAULT NULL)
 RETURNS int LANGUAGE sql AS $$
     SELECT count(*)::int FROM TA_Tbl_Employee e
     WHERE lower(e.EmailId) = lower(btrim(EmailID)) AND e.Employee_Id <> coalesce(AutoID, 0) AND e.IsDeleted = 0;
 $$;
 
 -- Other employees with the swipe card ("Add": AutoId empty or 0).
-CREATE OR REPLACE FUNCTION TA_SP_CheckDuplicateEmployeeSwipeCardAddupdate(SwipeCard text, AutoId text, Type text)
+CREATE OR REPLACE FUNCTION TA_SP_CheckDuplicateEmployeeSwipeCardAddupdate(SwipeCard text DEFAULT NULL, AutoId text DEFAULT NULL, Type text DEFAULT NULL)
 RETURNS int LANGUAGE sql AS $$
     SELECT count(*)::int FROM TA_Tbl_Employee e
     WHERE e.SwipeCardNo = btrim(SwipeCard) AND e.IsDeleted = 0
       AND e.Employee_Id <> coalesce(nullif(btrim(AutoId), '')::int, 0);
 $$;
 
--- Adds ("I") or changes ("U") an employee with all the details of the employee form. Every
--- parameter may be left out: SqlClient sends no parameter whose value is null (no photo).
+-- Adds ("I") or changes ("U") an employee with all the details of the employee form.
 CREATE OR REPLACE FUNCTION TA_SP_InsertUpdateEmployeeDetails(
     Mode text DEFAULT NULL,
     EmployeeAutoId int DEFAULT NULL,
@@ -482,7 +482,7 @@ $$;
 
 -- All details of an employee (modify, view, my profile); the second table is the employee's
 -- pending profile request (L05), when there is one.
-CREATE OR REPLACE FUNCTION TA_SP_Select_EmployeeDetailsbyId(Empid int)
+CREATE OR REPLACE FUNCTION TA_SP_Select_EmployeeDetailsbyId(Empid int DEFAULT NULL)
 RETURNS SETOF refcursor LANGUAGE plpgsql AS $$
 #variable_conflict use_variable
 DECLARE c1 refcursor := 'c1'; c2 refcursor := 'c2';
@@ -569,7 +569,7 @@ LANGUAGE sql AS $$
 $$;
 
 -- Licence: one more active employee fits.
-CREATE OR REPLACE FUNCTION TA_SP_DVCheckEmployeeCreation(AllowedEmployees int)
+CREATE OR REPLACE FUNCTION TA_SP_DVCheckEmployeeCreation(AllowedEmployees int DEFAULT NULL)
 RETURNS int LANGUAGE sql AS $$
     SELECT CASE WHEN (SELECT count(*) FROM TA_Tbl_Employee e
                       WHERE e.IsDeleted = 0 AND e.Employee_Status = 'Active') < AllowedEmployees
@@ -577,14 +577,14 @@ RETURNS int LANGUAGE sql AS $$
 $$;
 
 -- Licence on modify: only an inactive employee made active needs a free place.
-CREATE OR REPLACE FUNCTION TA_SP_DVCheckEmployeeModification(AllowedEmployees int, WasActive boolean, Activeness int)
+CREATE OR REPLACE FUNCTION TA_SP_DVCheckEmployeeModification(AllowedEmployees int DEFAULT NULL, WasActive boolean DEFAULT NULL, Activeness int DEFAULT NULL)
 RETURNS int LANGUAGE sql AS $$
     SELECT CASE WHEN WasActive OR Activeness <> 1 THEN 1
                 ELSE TA_SP_DVCheckEmployeeCreation(AllowedEmployees) END;
 $$;
 
 -- Licence on import: the active employees, to which the page adds the rows of the sheet.
-CREATE OR REPLACE FUNCTION TA_SP_DVCheckEmployeeCreationImport(AllowedEmployees int)
+CREATE OR REPLACE FUNCTION TA_SP_DVCheckEmployeeCreationImport(AllowedEmployees int DEFAULT NULL)
 RETURNS int LANGUAGE sql AS $$
     SELECT count(*)::int FROM TA_Tbl_Employee e WHERE e.IsDeleted = 0 AND e.Employee_Status = 'Active';
 $$;
@@ -607,24 +607,24 @@ RETURNS TABLE("ID" int, "Title" varchar) LANGUAGE sql AS $$
     SELECT c.ID, c.Title FROM TA_Tbl_Country c WHERE c.IsDeleted = 0 ORDER BY c.Title;
 $$;
 
-CREATE OR REPLACE FUNCTION TA_SP_SelectStates(Country int)
+CREATE OR REPLACE FUNCTION TA_SP_SelectStates(Country int DEFAULT NULL)
 RETURNS TABLE("ID" int, "Title" varchar) LANGUAGE sql AS $$
     SELECT s.ID, s.Title FROM TA_Tbl_State s WHERE s.CountryId = Country AND s.IsDeleted = 0 ORDER BY s.Title;
 $$;
 
-CREATE OR REPLACE FUNCTION TA_SP_SelectCities(State int)
+CREATE OR REPLACE FUNCTION TA_SP_SelectCities(State int DEFAULT NULL)
 RETURNS TABLE("ID" int, "Title" varchar) LANGUAGE sql AS $$
     SELECT c.ID, c.Title FROM TA_Tbl_City c WHERE c.StateId = State AND c.IsDeleted = 0 ORDER BY c.Title;
 $$;
 
 -- Designations (the level is not a filter of designations here: all are offered).
-CREATE OR REPLACE FUNCTION TA_SP_select_Designationdetails(LevelID int)
+CREATE OR REPLACE FUNCTION TA_SP_select_Designationdetails(LevelID int DEFAULT NULL)
 RETURNS TABLE("TitleId" int, "TitleName" varchar) LANGUAGE sql AS $$
     SELECT d.TitleId, d.TitleName FROM TA_Tbl_Designation d WHERE d.IsDeleted = 0 ORDER BY d.TitleName;
 $$;
 
 -- Who an employee of the designation may report to: the live employees.
-CREATE OR REPLACE FUNCTION TA_SP_SelectReportingPerson(TitleID int)
+CREATE OR REPLACE FUNCTION TA_SP_SelectReportingPerson(TitleID int DEFAULT NULL)
 RETURNS TABLE("Employee_Id" int, "Employee_FirstName" text) LANGUAGE sql AS $$
     SELECT e.Employee_Id, e.Employee_FirstName || coalesce(' ' || e.Employee_LastName, '') || ' (' || e.Employee_Code_Id || ')'
     FROM TA_Tbl_Employee e WHERE e.IsDeleted = 0 AND e.Employee_Status = 'Active' ORDER BY e.Employee_FirstName;
@@ -641,32 +641,32 @@ $$;
 
 -- Family -----------------------------------------------------------------------------------------
 
-CREATE OR REPLACE FUNCTION TA_SP_InsertSpouseDetails(EmployeeId int, Name text, DateOfBirth text, AddedBy int)
+CREATE OR REPLACE FUNCTION TA_SP_InsertSpouseDetails(EmployeeId int DEFAULT NULL, Name text DEFAULT NULL, DateOfBirth text DEFAULT NULL, AddedBy int DEFAULT NULL)
 RETURNS void LANGUAGE sql AS $$
     INSERT INTO TA_Tbl_Employee_Spouse (Employee_Id, Name, DOB, AddedBy) VALUES (EmployeeId, Name, m019_date(DateOfBirth), AddedBy);
 $$;
 
-CREATE OR REPLACE FUNCTION TA_SP_InsertChildrenDetails(EmployeeId int, Name text, DateOfBirth text, AddedBy int)
+CREATE OR REPLACE FUNCTION TA_SP_InsertChildrenDetails(EmployeeId int DEFAULT NULL, Name text DEFAULT NULL, DateOfBirth text DEFAULT NULL, AddedBy int DEFAULT NULL)
 RETURNS void LANGUAGE sql AS $$
     INSERT INTO TA_Tbl_Employee_Children (Employee_Id, Name, DOB, AddedBy) VALUES (EmployeeId, Name, m019_date(DateOfBirth), AddedBy);
 $$;
 
-CREATE OR REPLACE FUNCTION TA_SP_select_SpouseDetails(EmpID int)
+CREATE OR REPLACE FUNCTION TA_SP_select_SpouseDetails(EmpID int DEFAULT NULL)
 RETURNS TABLE("Name" varchar, "DOB" text) LANGUAGE sql AS $$
     SELECT s.Name, to_char(s.DOB, 'MM/DD/YYYY') FROM TA_Tbl_Employee_Spouse s WHERE s.Employee_Id = EmpID ORDER BY s.Spouse_Id;
 $$;
 
-CREATE OR REPLACE FUNCTION TA_SP_select_ChildrenDetails(EmpID int)
+CREATE OR REPLACE FUNCTION TA_SP_select_ChildrenDetails(EmpID int DEFAULT NULL)
 RETURNS TABLE("Name" varchar, "DOB" text) LANGUAGE sql AS $$
     SELECT c.Name, to_char(c.DOB, 'MM/DD/YYYY') FROM TA_Tbl_Employee_Children c WHERE c.Employee_Id = EmpID ORDER BY c.Children_Id;
 $$;
 
-CREATE OR REPLACE FUNCTION TA_SP_delete_EmployeeSpouse(Empid int)
+CREATE OR REPLACE FUNCTION TA_SP_delete_EmployeeSpouse(Empid int DEFAULT NULL)
 RETURNS void LANGUAGE sql AS $$
     DELETE FROM TA_Tbl_Employee_Spouse WHERE Employee_Id = Empid;
 $$;
 
-CREATE OR REPLACE FUNCTION TA_SP_delete_EmployeeChildren(Empid int)
+CREATE OR REPLACE FUNCTION TA_SP_delete_EmployeeChildren(Empid int DEFAULT NULL)
 RETURNS void LANGUAGE sql AS $$
     DELETE FROM TA_Tbl_Employee_Children WHERE Employee_Id = Empid;
 $$;
@@ -674,7 +674,7 @@ $$;
 -- Documents --------------------------------------------------------------------------------------
 
 -- Clears a document field of the employee with the swipe card once its file is deleted.
-CREATE OR REPLACE FUNCTION TA_SP_updateEmployeeDocument(SwipeCardNo text, FileName text, FieldName text)
+CREATE OR REPLACE FUNCTION TA_SP_updateEmployeeDocument(SwipeCardNo text DEFAULT NULL, FileName text DEFAULT NULL, FieldName text DEFAULT NULL)
 RETURNS void LANGUAGE plpgsql AS $$
 #variable_conflict use_variable
 BEGIN
@@ -688,38 +688,38 @@ BEGIN
 END $$;
 
 -- Flexible timings are not set for any organisation entry here.
-CREATE OR REPLACE FUNCTION TA_SP_SelectFlexibleEmployeeDetails(ParentId int)
+CREATE OR REPLACE FUNCTION TA_SP_SelectFlexibleEmployeeDetails(ParentId int DEFAULT NULL)
 RETURNS int LANGUAGE sql AS $$
     SELECT 0;
 $$;
 
 -- Punches read for the swipe card (none are kept by this module).
-CREATE OR REPLACE FUNCTION TA_SP_RawDataCountEmployee(SwipeCardNo text)
+CREATE OR REPLACE FUNCTION TA_SP_RawDataCountEmployee(SwipeCardNo text DEFAULT NULL)
 RETURNS int LANGUAGE sql AS $$
     SELECT 0;
 $$;
 
 -- Leave policies ---------------------------------------------------------------------------------
 
-CREATE OR REPLACE FUNCTION TA_SP_InsertLeavePolicy(EmployeeId int, PolicyId int, FromDate text, ToDate text, AddedBy int)
+CREATE OR REPLACE FUNCTION TA_SP_InsertLeavePolicy(EmployeeId int DEFAULT NULL, PolicyId int DEFAULT NULL, FromDate text DEFAULT NULL, ToDate text DEFAULT NULL, AddedBy int DEFAULT NULL)
 RETURNS void LANGUAGE sql AS $$
     INSERT INTO TA_Tbl_EmpLeavePolicy (Employee_Id, Policy_Id, FromDate, ToDate, AddedBy)
     VALUES (EmployeeId, PolicyId, m019_date(FromDate), m019_date(ToDate), AddedBy);
 $$;
 
-CREATE OR REPLACE FUNCTION TA_SP_delete_EmployeeLeavePolicy(Empid int)
+CREATE OR REPLACE FUNCTION TA_SP_delete_EmployeeLeavePolicy(Empid int DEFAULT NULL)
 RETURNS void LANGUAGE sql AS $$
     DELETE FROM TA_Tbl_EmpLeavePolicy WHERE Employee_Id = Empid;
 $$;
 
-CREATE OR REPLACE FUNCTION TA_SP_select_EmpLeavepolicyDetails(EmpID int)
+CREATE OR REPLACE FUNCTION TA_SP_select_EmpLeavepolicyDetails(EmpID int DEFAULT NULL)
 RETURNS TABLE("LeavePolicy_Id" int, "Policy_Id" int, "PolicyName" text, "FromDate" text, "ToDate" text)
 LANGUAGE sql AS $$
     SELECT p.LeavePolicy_Id, p.Policy_Id, 'Policy ' || p.Policy_Id, to_char(p.FromDate, 'MM/DD/YYYY'), to_char(p.ToDate, 'MM/DD/YYYY')
     FROM TA_Tbl_EmpLeavePolicy p WHERE p.Employee_Id = EmpID ORDER BY p.FromDate;
 $$;
 
-CREATE OR REPLACE FUNCTION TA_SP_select_EmpLP(Empid int)
+CREATE OR REPLACE FUNCTION TA_SP_select_EmpLP(Empid int DEFAULT NULL)
 RETURNS TABLE("LeavePolicy_Id" int, "Policy_Id" int, "FromDate" text, "ToDate" text) LANGUAGE sql AS $$
     SELECT p.LeavePolicy_Id, p.Policy_Id, to_char(p.FromDate, 'MM/DD/YYYY'), to_char(p.ToDate, 'MM/DD/YYYY')
     FROM TA_Tbl_EmpLeavePolicy p WHERE p.Employee_Id = Empid ORDER BY p.FromDate;
@@ -732,24 +732,24 @@ $$;
 
 -- Leave policies with leave types and quotas belong to the leave-policy module; an employee has
 -- none of their leave rows here.
-CREATE OR REPLACE FUNCTION TA_SP_select_EmpLeavepolicyLeaveDetails(EmpID int)
+CREATE OR REPLACE FUNCTION TA_SP_select_EmpLeavepolicyLeaveDetails(EmpID int DEFAULT NULL)
 RETURNS TABLE("Emp_LeavePolicyId" int, "policy_Id" int, "PolicyName" text, "LeaveType" text, "No_Of_Days" numeric)
 LANGUAGE sql AS $$
     SELECT p.LeavePolicy_Id, p.Policy_Id, 'Policy ' || p.Policy_Id, NULL::text, NULL::numeric
     FROM TA_Tbl_EmpLeavePolicy p WHERE p.Employee_Id = EmpID AND false;
 $$;
 
-CREATE OR REPLACE FUNCTION TA_SP_SelectAllLeavePolicy(Param1 text)
+CREATE OR REPLACE FUNCTION TA_SP_SelectAllLeavePolicy(Param1 text DEFAULT NULL)
 RETURNS TABLE("Policy_Id" int, "PolicyName" text) LANGUAGE sql AS $$
     SELECT NULL::int, NULL::text WHERE false;
 $$;
 
-CREATE OR REPLACE FUNCTION TA_SP_SelectLeavePolicyDetailsBasedOnFilter(EmployeeCategory int, EmployeeType int, Gender text, Religion int)
+CREATE OR REPLACE FUNCTION TA_SP_SelectLeavePolicyDetailsBasedOnFilter(EmployeeCategory int DEFAULT NULL, EmployeeType int DEFAULT NULL, Gender text DEFAULT NULL, Religion int DEFAULT NULL)
 RETURNS TABLE("Policy_Id" int, "PolicyName" text, "Details" text) LANGUAGE sql AS $$
     SELECT NULL::int, NULL::text, NULL::text WHERE false;
 $$;
 
-CREATE OR REPLACE FUNCTION TA_SP_ValidateLeavePolicyByFilters(EmployeeCategory int, EmployeeType int, Gender text, Religion int, PolicyID int)
+CREATE OR REPLACE FUNCTION TA_SP_ValidateLeavePolicyByFilters(EmployeeCategory int DEFAULT NULL, EmployeeType int DEFAULT NULL, Gender text DEFAULT NULL, Religion int DEFAULT NULL, PolicyID int DEFAULT NULL)
 RETURNS int LANGUAGE sql AS $$
     SELECT 0;
 $$;
@@ -766,7 +766,7 @@ $$;
 -- "I" a new pending request, "U" changes the pending one, "E" the employee's pending request (the
 -- second result of Select_EmployeeDetailsbyId gives the same).
 CREATE OR REPLACE FUNCTION TA_SP_InsertUpdateMyProfileDetails(
-    tag text, Employee_Id int DEFAULT NULL, myprofileID text DEFAULT NULL, SwipeCardNo text DEFAULT NULL,
+    tag text DEFAULT NULL, Employee_Id int DEFAULT NULL, myprofileID text DEFAULT NULL, SwipeCardNo text DEFAULT NULL,
     Employee_FirstName text DEFAULT NULL, Employee_MiddleName text DEFAULT NULL, Employee_LastName text DEFAULT NULL,
     Father_name text DEFAULT NULL, Mother_name text DEFAULT NULL, DateofBirth text DEFAULT NULL,
     DateofBirth_Record text DEFAULT NULL, Blood_Group text DEFAULT NULL, EmailId text DEFAULT NULL,
@@ -811,7 +811,7 @@ END $$;
 -- Payroll policies, routes, entrances, attendance codes, terminal data types -------------------------
 
 -- "S" the PF/ESI policies of the level (all when none is chosen yet), with what they pay.
-CREATE OR REPLACE FUNCTION TA_SP_InsertPFESIPolicyDetails(tag text, LevelID int DEFAULT 0, PFPolicyid int DEFAULT 0)
+CREATE OR REPLACE FUNCTION TA_SP_InsertPFESIPolicyDetails(tag text DEFAULT NULL, LevelID int DEFAULT 0, PFPolicyid int DEFAULT 0)
 RETURNS TABLE("PFESI_Id" int, "PFESI_PolicyName" varchar, "HRA" int, "CA" int) LANGUAGE plpgsql AS $$
 #variable_conflict use_variable
 BEGIN
@@ -822,7 +822,7 @@ BEGIN
 END $$;
 
 -- "SL" all tax policies, "P" the one asked for.
-CREATE OR REPLACE FUNCTION TA_SP_InsertTaxPolicy(tag text, TaxPolicyID int DEFAULT 0)
+CREATE OR REPLACE FUNCTION TA_SP_InsertTaxPolicy(tag text DEFAULT NULL, TaxPolicyID int DEFAULT 0)
 RETURNS TABLE("TaxPolicy_Id" int, "TaxPolicyName" varchar) LANGUAGE plpgsql AS $$
 #variable_conflict use_variable
 BEGIN
@@ -831,7 +831,7 @@ BEGIN
 END $$;
 
 -- "S" the conveyance policies of the level (all when none is chosen yet).
-CREATE OR REPLACE FUNCTION TA_SP_InsertandupdateConveyancePolicyDetails(tag text, LevelID int DEFAULT 0)
+CREATE OR REPLACE FUNCTION TA_SP_InsertandupdateConveyancePolicyDetails(tag text DEFAULT NULL, LevelID int DEFAULT 0)
 RETURNS TABLE("C_Id" int, "ConPolicyName" varchar, "conPolicyName" varchar, "HRA" int, "MedicalAlllowance" int)
 LANGUAGE plpgsql AS $$
 #variable_conflict use_variable
@@ -841,7 +841,7 @@ BEGIN
     ORDER BY c.ConPolicyName;
 END $$;
 
-CREATE OR REPLACE FUNCTION TA_SP_SelectTransportationRouteDetails(Route_Code text)
+CREATE OR REPLACE FUNCTION TA_SP_SelectTransportationRouteDetails(Route_Code text DEFAULT NULL)
 RETURNS TABLE("Id" int, "Route_Name" varchar) LANGUAGE plpgsql AS $$
 #variable_conflict use_variable
 BEGIN
@@ -856,7 +856,7 @@ BEGIN
     RETURN QUERY SELECT t.Terminal_ReaderID, t.Entrance_Name FROM TA_Tbl_Entrance t ORDER BY t.Entrance_Name;
 END $$;
 
-CREATE OR REPLACE FUNCTION TA_SP_Insert_EmployeeEntranceDetails(EmployeeCode text, EntranceName int)
+CREATE OR REPLACE FUNCTION TA_SP_Insert_EmployeeEntranceDetails(EmployeeCode text DEFAULT NULL, EntranceName int DEFAULT NULL)
 RETURNS void LANGUAGE plpgsql AS $$
 BEGIN
     UPDATE TA_Tbl_Employee e SET Entrance_Name = (SELECT t.Entrance_Name FROM TA_Tbl_Entrance t WHERE t.Terminal_ReaderID = EntranceName)
@@ -864,7 +864,7 @@ BEGIN
 END $$;
 
 -- The attendance codes (the page picks its customizable document fields out of them).
-CREATE OR REPLACE FUNCTION TA_SP_SelectAllAttandance(Param1 int, Param2 text, UserGroupName text, Param4 text, Param5 int)
+CREATE OR REPLACE FUNCTION TA_SP_SelectAllAttandance(Param1 int DEFAULT NULL, Param2 text DEFAULT NULL, UserGroupName text DEFAULT NULL, Param4 text DEFAULT NULL, Param5 int DEFAULT NULL)
 RETURNS TABLE("AttandanceCode" varchar, "AttandanceValue" varchar) LANGUAGE plpgsql AS $$
 BEGIN
     RETURN QUERY SELECT a.AttandanceCode, a.AttandanceValue FROM TA_Tbl_AttandanceCode a WHERE a.IsDeleted = 0
@@ -872,7 +872,7 @@ BEGIN
 END $$;
 
 -- "AllActive": the raw-data sources whose card numbers follow the employee's swipe card.
-CREATE OR REPLACE FUNCTION TA_SP_Select_TerminalDatatype(Param1 text)
+CREATE OR REPLACE FUNCTION TA_SP_Select_TerminalDatatype(Param1 text DEFAULT NULL)
 RETURNS TABLE("FileType" varchar, "ConnectionString" text, "TableName" varchar, "RDBMS_MDB_Flag" varchar,
               "RDBMS_CardNo" varchar, "MDB_CardNo" varchar) LANGUAGE plpgsql AS $$
 BEGIN
@@ -881,16 +881,145 @@ BEGIN
 END $$;
 
 -- The organisation entries directly under an entry (AjaxEmpCodeValid walks the tree with them).
-CREATE OR REPLACE FUNCTION TA_SP_selectChildLevel(LevelId int)
+CREATE OR REPLACE FUNCTION TA_SP_selectChildLevel(LevelId int DEFAULT NULL)
 RETURNS TABLE("id" int) LANGUAGE sql AS $$
     SELECT l.LevelId FROM TA_Tbl_Org_Levels l WHERE coalesce(l.ParentLevelId, 0) = $1 AND l.IsDeleted = 0 AND l.LevelId <> $1;
 $$;
 
 -- The mail for an employee event: address, subject and text ("ResetPassword").
-CREATE OR REPLACE FUNCTION TA_SP_PassingEmpDetailsAndModuleForEmailTriggering(Module text, EmployeeCode text)
+CREATE OR REPLACE FUNCTION TA_SP_PassingEmpDetailsAndModuleForEmailTriggering(Module text DEFAULT NULL, EmployeeCode text DEFAULT NULL)
 RETURNS TABLE("EmailId" varchar, "Subject" text, "Body" text) LANGUAGE sql AS $$
     SELECT coalesce(e.EmailId, ''), 'Password reset',
            'Dear ' || coalesce(e.Employee_FirstName, '') || ',<br/>the password of your account ' || e.Employee_Code_Id
            || ' has been reset by the administrator. Sign in and change it.'
     FROM TA_Tbl_Employee e WHERE e.Employee_Code_Id = EmployeeCode AND Module = 'ResetPassword';
+$$;
+
+-- Leave types, quotas and the year closure of an employee ---------------------------------------------
+
+-- The leave types of the active year with the employee's previous-year balance and leave taken.
+CREATE OR REPLACE FUNCTION TA_SP_FillLeaveTypesforEmployee(Empid int DEFAULT NULL, YearSettingsId int DEFAULT NULL)
+RETURNS TABLE("Emp_LeaveType_Id" int, "LeaveType_Id" int, "LeaveTypes" varchar, "PrevYearBalance" numeric, "LeaveTaken" numeric)
+LANGUAGE plpgsql AS $$
+#variable_conflict use_variable
+BEGIN
+    RETURN QUERY SELECT coalesce(x.Emp_LeaveType_Id, 0), t.LeaveType_Id, t.LeaveType, coalesce(x.PrevYearBalance, 0), coalesce(x.LeaveTaken, 0)
+    FROM TA_Tbl_LeaveType t
+    LEFT JOIN TA_Tbl_Emp_LeaveType x ON x.LeaveType_Id = t.LeaveType_Id AND x.Employee_Id = Empid AND x.YearSettings_Id = YearSettingsId
+    WHERE t.IsDeleted = 0 ORDER BY t.LeaveType_Id;
+END $$;
+
+-- The leave types of the active year for a new employee.
+CREATE OR REPLACE FUNCTION TA_SP_LoadLeaveType(YearSettingsId int DEFAULT NULL)
+RETURNS TABLE("Emp_LeaveType_Id" int, "LeaveTypes" varchar) LANGUAGE plpgsql AS $$
+BEGIN
+    RETURN QUERY SELECT t.LeaveType_Id, t.LeaveType FROM TA_Tbl_LeaveType t WHERE t.IsDeleted = 0 ORDER BY t.LeaveType_Id;
+END $$;
+
+CREATE OR REPLACE FUNCTION TA_SP_InsertLeavetypeDetails(EmployeeId int DEFAULT NULL, Emp_LeaveType_Id int DEFAULT NULL,
+    PreviousYearBalance numeric DEFAULT NULL, NoOffLeaveAvailed numeric DEFAULT NULL, YearSettingsId int DEFAULT NULL)
+RETURNS void LANGUAGE plpgsql AS $$
+BEGIN
+    INSERT INTO TA_Tbl_Emp_LeaveType (Employee_Id, LeaveType_Id, PrevYearBalance, LeaveTaken, YearSettings_Id)
+    VALUES (EmployeeId, Emp_LeaveType_Id, coalesce(PreviousYearBalance, 0), coalesce(NoOffLeaveAvailed, 0), YearSettingsId);
+END $$;
+
+CREATE OR REPLACE FUNCTION TA_SP_DeleteLeaveType(EmployeeId int DEFAULT NULL, YearSettingsId int DEFAULT NULL)
+RETURNS void LANGUAGE plpgsql AS $$
+BEGIN
+    DELETE FROM TA_Tbl_Emp_LeaveType x WHERE x.Employee_Id = EmployeeId AND x.YearSettings_Id = YearSettingsId;
+END $$;
+
+-- The quota and the leave taken of one leave type this year.
+CREATE OR REPLACE FUNCTION TA_SP_GetCurrentLeaveQuota(ModifiyEmployeeID int DEFAULT NULL, LeaveType_ID int DEFAULT NULL)
+RETURNS TABLE("LeaveType" varchar, "Leave_Taken" numeric) LANGUAGE plpgsql AS $$
+BEGIN
+    RETURN QUERY SELECT t.LeaveType, coalesce(sum(x.LeaveTaken), 0)
+    FROM TA_Tbl_LeaveType t LEFT JOIN TA_Tbl_Emp_LeaveType x ON x.LeaveType_Id = t.LeaveType_Id AND x.Employee_Id = ModifiyEmployeeID
+    WHERE t.LeaveType_Id = LeaveType_ID GROUP BY t.LeaveType;
+END $$;
+
+CREATE OR REPLACE FUNCTION TA_SP_InsertEmpLeavePolicyDetails(EmployeeId int DEFAULT NULL, EmpLeavePolicyId int DEFAULT NULL,
+    PolicyId int DEFAULT NULL, LeaveTypeId int DEFAULT NULL, MaxDays numeric DEFAULT NULL, AddedBy int DEFAULT NULL,
+    MaxDaysMonth numeric DEFAULT NULL)
+RETURNS void LANGUAGE plpgsql AS $$
+BEGIN
+    INSERT INTO TA_Tbl_EmpLeavePolicyDetails (Employee_Id, LeavePolicy_Id, Policy_Id, LeaveType_Id, MaxDays, MaxDays_month, AddedBy)
+    VALUES (EmployeeId, EmpLeavePolicyId, PolicyId, LeaveTypeId, coalesce(MaxDays, 0), coalesce(MaxDaysMonth, 0), AddedBy);
+END $$;
+
+-- The leave types of a leave policy (the leave-policy pop-up of the employee form).
+CREATE OR REPLACE FUNCTION TA_SP_select_EmpLeavePolicyDetails(PolicyId int DEFAULT NULL)
+RETURNS TABLE("PolicyName" text, "LeaveType_Id" int, "LeaveType" varchar, "MaxDays_applicable" numeric, "IsProrataRequired" int)
+LANGUAGE plpgsql AS $$
+BEGIN
+    RETURN QUERY SELECT 'Policy ' || d.Policy_Id, d.LeaveType_Id, t.LeaveType, max(d.MaxDays), 0
+    FROM TA_Tbl_EmpLeavePolicyDetails d JOIN TA_Tbl_LeaveType t ON t.LeaveType_Id = d.LeaveType_Id
+    WHERE d.Policy_Id = PolicyId GROUP BY d.Policy_Id, d.LeaveType_Id, t.LeaveType;
+END $$;
+
+-- The leave days per type of the employee's policy that the year closure carries.
+CREATE OR REPLACE FUNCTION TA_SP_select_EmpLeavepolicyDetailsForUpdateYearClosure(MaxID int DEFAULT NULL)
+RETURNS TABLE("LeaveType_Id" int, "No_Of_Days" numeric) LANGUAGE plpgsql AS $$
+BEGIN
+    RETURN QUERY SELECT d.LeaveType_Id, sum(d.MaxDays) FROM TA_Tbl_EmpLeavePolicyDetails d
+    WHERE d.Employee_Id = MaxID GROUP BY d.LeaveType_Id;
+END $$;
+
+-- The latest leave-policy row of the employee within the given dates.
+CREATE OR REPLACE FUNCTION TA_SP_select_MaxEmpLeavepolicyIDUpdated(LeavePolicyTable_Start text DEFAULT NULL,
+    LeavePolicyTable_End text DEFAULT NULL, MaxID int DEFAULT NULL)
+RETURNS int LANGUAGE plpgsql AS $$
+BEGIN
+    RETURN coalesce((SELECT max(p.LeavePolicy_Id) FROM TA_Tbl_EmpLeavePolicy p WHERE p.Employee_Id = MaxID
+        AND (m019_date(LeavePolicyTable_Start) IS NULL OR p.FromDate = m019_date(LeavePolicyTable_Start))), 0);
+END $$;
+
+-- Leave or permission taken inside the period of a policy row (such a row can't be removed).
+CREATE OR REPLACE FUNCTION TA_SP_CheckLeaveAndPermissionIsExistsWhileDeleteEmpLeavePolicy(EmpId int DEFAULT NULL,
+    Fromdate text DEFAULT NULL, Todate text DEFAULT NULL)
+RETURNS int LANGUAGE plpgsql AS $$
+BEGIN
+    RETURN (SELECT count(*) FROM TA_Tbl_Emp_LeaveType x WHERE x.Employee_Id = EmpId AND x.LeaveTaken > 0);
+END $$;
+
+-- The opening of the year closure: the leave days of each type the employee starts the year with.
+CREATE OR REPLACE FUNCTION TA_SP_InsertYearclosure(LevelID int DEFAULT NULL, EmployeeId int DEFAULT NULL, LeaveTypeId int DEFAULT NULL,
+    MaxDays numeric DEFAULT NULL, AddedBy int DEFAULT NULL)
+RETURNS void LANGUAGE plpgsql AS $$
+BEGIN
+    INSERT INTO TA_Tbl_YearClosure (LevelID, Employee_Id, LeaveType_Id, No_Of_Days, YearSettings_Id, AddedBy)
+    VALUES (LevelID, EmployeeId, LeaveTypeId, coalesce(MaxDays, 0),
+            (SELECT y.YearSettings_Id FROM TA_Tbl_YearSettings y WHERE y.IsActive = 1 ORDER BY y.YearSettings_Id DESC LIMIT 1), AddedBy);
+END $$;
+
+-- On modify: the leave days of the type are replaced.
+CREATE OR REPLACE FUNCTION TA_SP_InsertYearclosure_Modify(LevelID int DEFAULT NULL, EmployeeId int DEFAULT NULL, LeaveTypeId int DEFAULT NULL,
+    MaxDays numeric DEFAULT NULL, AddedBy int DEFAULT NULL)
+RETURNS void LANGUAGE plpgsql AS $$
+BEGIN
+    DELETE FROM TA_Tbl_YearClosure c WHERE c.Employee_Id = EmployeeId AND c.LeaveType_Id = LeaveTypeId AND c.IsClosed = 0;
+    PERFORM TA_SP_InsertYearclosure(LevelID, EmployeeId, LeaveTypeId, MaxDays, AddedBy);
+END $$;
+
+-- Removes the open year-closure rows of the comma-separated leave types.
+CREATE OR REPLACE FUNCTION TA_SP_DeleteYearClosureLeaveTypedetails(EmployeeId int DEFAULT NULL, LeaveTypeId text DEFAULT NULL,
+    YearSettingsId int DEFAULT NULL, DeletedBy int DEFAULT NULL)
+RETURNS void LANGUAGE plpgsql AS $$
+BEGIN
+    DELETE FROM TA_Tbl_YearClosure c WHERE c.Employee_Id = EmployeeId AND c.IsClosed = 0
+      AND c.LeaveType_Id::text = ANY (string_to_array(LeaveTypeId, ','));
+END $$;
+
+-- Year closures already done for the employee (then the leave policy can't change).
+CREATE OR REPLACE FUNCTION TA_SP_CheckYearClosed(EmpID int DEFAULT NULL)
+RETURNS int LANGUAGE plpgsql AS $$
+BEGIN
+    RETURN (SELECT count(*) FROM TA_Tbl_YearClosure c WHERE c.Employee_Id = EmpID AND c.IsClosed = 1);
+END $$;
+
+-- The organisation level definitions, top first (columns of the import template).
+CREATE OR REPLACE FUNCTION TA_SP_selectLevels()
+RETURNS TABLE("LevelId" int, "levelName" varchar) LANGUAGE sql AS $$
+    SELECT l.LevelId, l.LevelName FROM TA_Tbl_Levels l WHERE l.IsDeleted = 0 ORDER BY l.LevelId;
 $$;

@@ -81,3 +81,13 @@ CREATE TABLE IF NOT EXISTS TA_Tbl_YearClosure (
     IsClosed        int NOT NULL DEFAULT 0,
     AddedBy         int
 );
+CREATE TABLE IF NOT EXISTS TA_Tbl_EmpLeavePolicyDetails (
+    EmpLeavePolicyDetails_Id serial PRIMARY KEY,
+    Employee_Id              int NOT NULL,
+    LeavePolicy_Id           int NOT NULL,
+    Policy_Id                int NOT NULL,
+    LeaveType_Id             int NOT NULL,
+    MaxDays                  numeric(10, 2) NOT NULL DEFAULT 0,
+    MaxDays_month            numeric(10, 2) NOT NULL DEFAULT 0,
+    AddedBy                  int
+);

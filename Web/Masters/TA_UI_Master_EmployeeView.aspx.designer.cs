@@ -243,7 +243,7 @@ public partial class Masters_TA_UI_Master_EmployeeView {
     protected global::System.Web.UI.WebControls.Button btn_Cancel3;
     protected global::System.Web.UI.HtmlControls.HtmlGenericControl PH_Others;
     protected global::System.Web.UI.HtmlControls.HtmlForm form1;
-    protected global::System.Web.UI.HtmlControls.HtmlElement htmlEmployee;
+    protected global::System.Web.UI.HtmlControls.HtmlGenericControl htmlEmployee;
 
     /// <summary>
     /// Profile property.
