@@ -949,6 +949,7 @@ BEGIN
 END $$;
 
 -- The leave types of a leave policy (the leave-policy pop-up of the employee form).
+DROP FUNCTION IF EXISTS TA_SP_select_EmpLeavePolicyDetails(int);
 CREATE OR REPLACE FUNCTION TA_SP_select_EmpLeavePolicyDetails(PolicyId int DEFAULT NULL)
 RETURNS TABLE("PolicyName" text, "LeaveType_Id" int, "LeaveType" varchar, "MaxDays_applicable" numeric, "IsProrataRequired" int)
 LANGUAGE plpgsql AS $$
