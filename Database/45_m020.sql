@@ -557,3 +557,126 @@ RETURNS void LANGUAGE plpgsql AS $$
 BEGIN
     DELETE FROM TA_Tbl_Grade g WHERE g.GradeId = ANY (TA_Fn_IdList(GradeIds));
 END $$;
+
+-- ---------------------------------------------------------------------------------------------
+-- Designations (page 17); the table comes from 30_OrgLevels.sql. LevelID is the company (a top
+-- organisation entry), LeavePolicyId the leave policy that goes with the designation.
+-- ---------------------------------------------------------------------------------------------
+ALTER TABLE TA_Tbl_Designation ADD COLUMN IF NOT EXISTS TitleDescription varchar(500);
+ALTER TABLE TA_Tbl_Designation ADD COLUMN IF NOT EXISTS LevelID int;
+ALTER TABLE TA_Tbl_Designation ADD COLUMN IF NOT EXISTS GradeID int;
+ALTER TABLE TA_Tbl_Designation ADD COLUMN IF NOT EXISTS LeavePolicyId int;
+ALTER TABLE TA_Tbl_Designation ADD COLUMN IF NOT EXISTS CreatedBy int;
+ALTER TABLE TA_Tbl_Designation ADD COLUMN IF NOT EXISTS ModifiedBy int;
+
+CREATE OR REPLACE FUNCTION TA_SP_SelectTitleList(Designation text, UserGroupName text)
+RETURNS TABLE("TitleId" int, "TitleName" varchar, "TitleDescription" varchar, "CompanyName" varchar,
+              "Grade_Name" varchar, "Grade_Level" int, "IsDeleted" boolean)
+LANGUAGE plpgsql AS $$
+BEGIN
+    RETURN QUERY
+    SELECT d.TitleId, d.TitleName, d.TitleDescription, o.LevelName, g.GradeName, g.GradeLevel, d.IsDeleted = 1
+    FROM TA_Tbl_Designation d
+    LEFT JOIN TA_Tbl_Org_Levels o ON o.LevelId = d.LevelID
+    LEFT JOIN TA_Tbl_Grade g ON g.GradeId = d.GradeID
+    WHERE (d.IsDeleted = 0 OR UserGroupName = 'SuperAdmin')
+      AND d.TitleName ILIKE '%' || COALESCE(Designation, '') || '%'
+    ORDER BY d.TitleName, d.TitleId;
+END $$;
+
+CREATE OR REPLACE FUNCTION TA_SP_SelectTitleFirstDetailsById(TitleId int, UserGroupName text)
+RETURNS TABLE("TitleName" varchar, "TitleDescription" varchar, "LevelID" int, "Name" varchar, "GradeID" int,
+              "Grade_Name" varchar, "LeavePolicyId" int, "PolicyName" text, "IsDeleted" boolean)
+LANGUAGE plpgsql AS $$
+BEGIN
+    RETURN QUERY
+    SELECT d.TitleName, d.TitleDescription, d.LevelID, o.LevelName, d.GradeID, g.GradeName, d.LeavePolicyId,
+           p."PolicyName", d.IsDeleted = 1
+    FROM TA_Tbl_Designation d
+    LEFT JOIN TA_Tbl_Org_Levels o ON o.LevelId = d.LevelID
+    LEFT JOIN TA_Tbl_Grade g ON g.GradeId = d.GradeID
+    LEFT JOIN TA_SP_SelectAllLeavePolicy('') p ON p."Policy_Id" = d.LeavePolicyId
+    WHERE d.TitleId = TA_SP_SelectTitleFirstDetailsById.TitleId AND (d.IsDeleted = 0 OR UserGroupName = 'SuperAdmin');
+END $$;
+
+-- The standard edition has no grade master: it gets one default grade when it has none.
+CREATE OR REPLACE FUNCTION TA_SP_CheckGradeNamesStandard()
+RETURNS void LANGUAGE plpgsql AS $$
+BEGIN
+    IF NOT EXISTS (SELECT 1 FROM TA_Tbl_Grade g WHERE g.IsDeleted = 0) THEN
+        INSERT INTO TA_Tbl_Grade (GradeName, GradeLevel) VALUES ('Default', 1);
+    END IF;
+END $$;
+
+CREATE OR REPLACE FUNCTION TA_SP_SelectGrades(Filter text)
+RETURNS TABLE("Grade_Id" int, "Grade_Name" varchar) LANGUAGE plpgsql AS $$
+BEGIN
+    RETURN QUERY SELECT g.GradeId, g.GradeName FROM TA_Tbl_Grade g WHERE g.IsDeleted = 0 ORDER BY g.GradeLevel, g.GradeName;
+END $$;
+
+CREATE OR REPLACE FUNCTION TA_SP_SelectGradesStandard(Filter text)
+RETURNS TABLE("Grade_Id" int, "Grade_Name" varchar) LANGUAGE plpgsql AS $$
+BEGIN
+    RETURN QUERY SELECT * FROM TA_SP_SelectGrades(Filter);
+END $$;
+
+-- How many live designations of the company other than TitleId have the name.
+CREATE OR REPLACE FUNCTION TA_SP_CheckTitleName(TitleName text, TitleId int, CompanyId int)
+RETURNS int LANGUAGE plpgsql AS $$
+BEGIN
+    RETURN (SELECT count(*) FROM TA_Tbl_Designation d
+            WHERE d.IsDeleted = 0 AND lower(d.TitleName) = lower(btrim(TA_SP_CheckTitleName.TitleName))
+              AND COALESCE(d.LevelID, 0) = CompanyId AND d.TitleId <> TA_SP_CheckTitleName.TitleId)::int;
+END $$;
+
+CREATE OR REPLACE FUNCTION TA_SP_CheckTitleName_Update(TitleId int)
+RETURNS int LANGUAGE plpgsql AS $$
+BEGIN
+    RETURN (SELECT count(*) FROM TA_Tbl_Designation d JOIN TA_Tbl_Designation t
+              ON lower(t.TitleName) = lower(d.TitleName) AND COALESCE(t.LevelID, 0) = COALESCE(d.LevelID, 0)
+            WHERE t.TitleId = TA_SP_CheckTitleName_Update.TitleId AND d.TitleId <> t.TitleId AND d.IsDeleted = 0)::int;
+END $$;
+
+CREATE OR REPLACE FUNCTION TA_SP_InsertTitleFirstDetails(TitleName text, TitleDescription text, CompanyId int,
+    LeavePolicyId int, GradeId int, EmpId int)
+RETURNS void LANGUAGE plpgsql AS $$
+BEGIN
+    INSERT INTO TA_Tbl_Designation (TitleName, TitleDescription, LevelID, LeavePolicyId, GradeID, CreatedBy)
+    VALUES (btrim(TA_SP_InsertTitleFirstDetails.TitleName), TA_SP_InsertTitleFirstDetails.TitleDescription, CompanyId,
+            NULLIF(TA_SP_InsertTitleFirstDetails.LeavePolicyId, 0), NULLIF(TA_SP_InsertTitleFirstDetails.GradeId, 0), EmpId);
+END $$;
+
+CREATE OR REPLACE FUNCTION TA_SP_UpdateTitleFirstDetails(TitleName text, TitleDescription text, CompanyId int,
+    LeavePolicyId int, GradeId int, EmpId int, TitleId int)
+RETURNS void LANGUAGE plpgsql AS $$
+BEGIN
+    UPDATE TA_Tbl_Designation d
+    SET TitleName = btrim(TA_SP_UpdateTitleFirstDetails.TitleName), TitleDescription = TA_SP_UpdateTitleFirstDetails.TitleDescription,
+        LevelID = CompanyId, LeavePolicyId = NULLIF(TA_SP_UpdateTitleFirstDetails.LeavePolicyId, 0),
+        GradeID = NULLIF(TA_SP_UpdateTitleFirstDetails.GradeId, 0), ModifiedBy = EmpId
+    WHERE d.TitleId = TA_SP_UpdateTitleFirstDetails.TitleId;
+END $$;
+
+CREATE OR REPLACE FUNCTION TA_SP_CountTitle(TitleId int)
+RETURNS int LANGUAGE plpgsql AS $$
+BEGIN
+    RETURN (SELECT count(*) FROM TA_Tbl_Employee e WHERE e.Designation_Id = TA_SP_CountTitle.TitleId AND e.IsDeleted = 0)::int;
+END $$;
+
+CREATE OR REPLACE FUNCTION TA_SP_DeleteTitles(TitleIds text, EmpId int)
+RETURNS void LANGUAGE plpgsql AS $$
+BEGIN
+    UPDATE TA_Tbl_Designation d SET IsDeleted = 1, ModifiedBy = EmpId WHERE d.TitleId = ANY (TA_Fn_IdList(TitleIds));
+END $$;
+
+CREATE OR REPLACE FUNCTION TA_SP_RestoreTitles(TitleIds text, EmpId int)
+RETURNS void LANGUAGE plpgsql AS $$
+BEGIN
+    UPDATE TA_Tbl_Designation d SET IsDeleted = 0, ModifiedBy = EmpId WHERE d.TitleId = ANY (TA_Fn_IdList(TitleIds));
+END $$;
+
+CREATE OR REPLACE FUNCTION TA_SP_PermanentDeleteTitles(TitleIds text, EmpId int)
+RETURNS void LANGUAGE plpgsql AS $$
+BEGIN
+    DELETE FROM TA_Tbl_Designation d WHERE d.TitleId = ANY (TA_Fn_IdList(TitleIds));
+END $$;

@@ -8,3 +8,8 @@ namespace TA.Generic_Data_Access_Layer { }
 namespace BusinessAccessLayer.FrameWork { }
 namespace DataAccessLayer.App_Code { }
 namespace Rensator.Tools { }
+namespace CDL { }
+namespace DataAccessLayer.General { }
+namespace DataAccessLayer.Masters { }
+namespace BusinessAccessLayer.Masters { }
+namespace BusinessAccessLayer.General { }

@@ -37,7 +37,8 @@ public class M020Tests
         return site.PostBack(list, null, new Dictionary<string, string> { ["__EVENTTARGET"] = target, ["__EVENTARGUMENT"] = "" });
     }
 
-    static string Alert(SiteClient site) => Regex.Match(site.Text, "alert\\('([^']*)'\\)").Groups[1].Value;
+    /// <summary>The text of the page's last alert (the master's own alerts come before the page's).</summary>
+    static string Alert(SiteClient site) => Regex.Matches(site.Text, "alert\\('([^']*)'\\)").Select(m => m.Groups[1].Value).LastOrDefault() ?? "";
 
     static string Page(SiteClient site) => site.Url.Substring(1) + site.Response.RequestMessage.RequestUri.Query;
 
@@ -284,5 +285,57 @@ public class M020Tests
         site.PostBack("Masters/TA_UI_Master_Sample.aspx", "btn_GetSession");
         Assert.Equal(System.Net.HttpStatusCode.OK, site.Status);
         Assert.Contains("btn_GetSession", site.Text);
+    }
+
+    // ---------------------------------------------------------------- M05 designations
+
+    [PageFact("Masters/TA_UI_Master_TitleFirstList.aspx")]
+    public void M05_Designations_are_added_listed_viewed_modified_and_deleted()
+    {
+        using var site = SignIn();
+        const string list = "Masters/TA_UI_Master_TitleFirstList.aspx", add = "Masters/TA_UI_Master_TitleFirstAdd.aspx";
+        var grade = Db.Scalar("SELECT min(GradeId) FROM TA_Tbl_Grade WHERE IsDeleted = 0").ToString();
+        Submit(site, add, "btn_add", ("ddlCompany", "101"), ("txt_TitleName", "Welder M05"), ("txt_TitleDesc", "Joins"), ("ddl_Grade", grade));
+        Assert.Contains("location.replace('TA_UI_Master_TitleFirstList.aspx')", site.Text);
+        Submit(site, add, "btn_add", ("ddlCompany", "101"), ("txt_TitleName", "welder m05"), ("ddl_Grade", grade));
+        Assert.DoesNotContain("location.replace", site.Text);
+        Submit(site, add, "btn_add", ("ddlCompany", "0"), ("txt_TitleName", "Nowhere M05"), ("ddl_Grade", grade));
+        Assert.Equal("Select Company", Alert(site));
+        // The quick-add pop-up adds the second one.
+        site.Get("Transactions/PopUp_DesignationAdd.aspx");
+        site.PostBack("Transactions/PopUp_DesignationAdd.aspx", "btn_add",
+            new Dictionary<string, string> { ["ddlCompany"] = "104", ["txt_TitleName"] = "Driver M05", ["ddl_Grade"] = grade });
+        Assert.Equal(1L, Count("SELECT count(*) FROM TA_Tbl_Designation WHERE TitleName = 'Driver M05' AND LevelID = 104"));
+        site.Get(list);
+        Assert.Contains(">Welder M05<", site.Text);
+        Assert.Contains(">Driver M05<", site.Text);
+
+        ClickRow(site, list, "Welder M05", "EditLinkButton");
+        Assert.Equal("Welder M05", site.Value(P + "txt_TitleName"));
+        site.PostBack(Page(site), P + "btn_Modify", new Dictionary<string, string> { [P + "txt_TitleName"] = "Fitter M05" });
+        var id = Db.Scalar("SELECT TitleId FROM TA_Tbl_Designation WHERE TitleName = 'Fitter M05'");
+        site.Get("Masters/TA_UI_Master_TitleFirstView.aspx?TitleId=" + id);
+        Assert.Contains(">Acme Industries<", site.Text);
+        site.PostBack("Masters/TA_UI_Master_TitleFirstView.aspx?TitleId=" + id, "btn_Delete");
+        Assert.Equal(1L, Count("SELECT IsDeleted FROM TA_Tbl_Designation WHERE TitleId = $1", id));
+        Assert.DoesNotContain(">Fitter M05<", site.Get(list));
+        ClickRow(site, list, "Driver M05", "btnDelete");
+        Assert.Equal(0L, Count("SELECT count(*) FROM TA_Tbl_Designation WHERE TitleName = 'Driver M05'"));
+    }
+
+    [PageFact("Masters/TA_UI_Master_TitleFirstView.aspx")]
+    public void M05_SuperAdmin_restores_a_deleted_designation_unless_its_name_is_taken_again()
+    {
+        var gone = Convert.ToInt32(Db.Scalar("INSERT INTO TA_Tbl_Designation (TitleName, LevelID, IsDeleted) VALUES ('Clerk M05', 101, 1) RETURNING TitleId"));
+        var twin = Convert.ToInt32(Db.Scalar("INSERT INTO TA_Tbl_Designation (TitleName, LevelID, IsDeleted) VALUES ('Typist M05', 101, 1) RETURNING TitleId"));
+        Db.Execute("INSERT INTO TA_Tbl_Designation (TitleName, LevelID) VALUES ('Typist M05', 101)");
+        using var site = SignIn("admin", "admin@123");
+        foreach (var id in new[] { gone, twin })
+        {
+            site.Get("Masters/TA_UI_Master_TitleFirstView.aspx?TitleId=" + id);
+            site.PostBack("Masters/TA_UI_Master_TitleFirstView.aspx?TitleId=" + id, "btn_Restore");
+        }
+        Assert.Equal(0L, Count("SELECT IsDeleted FROM TA_Tbl_Designation WHERE TitleId = $1", gone));
+        Assert.Equal(1L, Count("SELECT IsDeleted FROM TA_Tbl_Designation WHERE TitleId = $1", twin));
     }
 }

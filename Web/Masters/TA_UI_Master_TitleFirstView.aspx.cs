@@ -60,7 +60,7 @@ public class Master_TA_UI_Master_TitleFirstView : Base.BasePage, System.Web.Sess
     protected Button btn_PermanentDelete;
     protected Button btn_cancel;
     protected HtmlForm form1;
-    protected HtmlElement htmlTitle;
+    protected HtmlGenericControl htmlTitle;
 
     /// <summary>
     /// The order matters: strings and styles load first, then UserRights sets button visibility,

@@ -121,7 +121,7 @@ public partial class Master_TA_UI_Master_TitleFirstList {
     /// Auto-generated field.
     /// To modify move field declaration from designer file to code-behind file.
     /// </remarks>
-    protected global::System.Web.UI.HtmlControls.HtmlIframe iframePopup;
+    protected global::System.Web.UI.HtmlControls.HtmlGenericControl iframePopup;
     
     /// <summary>
     /// btn_add control.
