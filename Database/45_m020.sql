@@ -680,3 +680,175 @@ RETURNS void LANGUAGE plpgsql AS $$
 BEGIN
     DELETE FROM TA_Tbl_Designation d WHERE d.TitleId = ANY (TA_Fn_IdList(TitleIds));
 END $$;
+
+-- ---------------------------------------------------------------------------------------------
+-- Organisation units (page 6): the entries of TA_Tbl_Org_Levels at each level definition of
+-- TA_Tbl_Levels (30_OrgLevels.sql), with their address, logo and time zone.
+-- ---------------------------------------------------------------------------------------------
+ALTER TABLE TA_Tbl_Org_Levels
+    ADD COLUMN IF NOT EXISTS Description varchar(500),
+    ADD COLUMN IF NOT EXISTS City        varchar(100),
+    ADD COLUMN IF NOT EXISTS State       varchar(100),
+    ADD COLUMN IF NOT EXISTS Country     varchar(100),
+    ADD COLUMN IF NOT EXISTS Zip         varchar(20),
+    ADD COLUMN IF NOT EXISTS Phone1      varchar(30),
+    ADD COLUMN IF NOT EXISTS Phone2      varchar(30),
+    ADD COLUMN IF NOT EXISTS Fax1        varchar(30),
+    ADD COLUMN IF NOT EXISTS Fax2        varchar(30),
+    ADD COLUMN IF NOT EXISTS Email       varchar(200),
+    ADD COLUMN IF NOT EXISTS WebAddress  varchar(200),
+    ADD COLUMN IF NOT EXISTS Logo        bytea,
+    ADD COLUMN IF NOT EXISTS TimezoneId  int,
+    ADD COLUMN IF NOT EXISTS CreatedBy   varchar(50);
+
+-- The level definitions with their parents (the employee import reads LevelId and levelName of
+-- the same function).
+DROP FUNCTION IF EXISTS TA_SP_selectLevels();
+CREATE OR REPLACE FUNCTION TA_SP_selectLevels()
+RETURNS TABLE("LevelId" int, "levelName" varchar, "parentlevelid" int) LANGUAGE plpgsql AS $$
+BEGIN
+    RETURN QUERY SELECT l.LevelId, l.LevelName, l.ParentId FROM TA_Tbl_Levels l WHERE l.IsDeleted = 0 ORDER BY l.LevelId;
+END $$;
+
+CREATE OR REPLACE FUNCTION TA_SP_selectLevelDetails(OrgLevelId int, UserGroupName text, LevelRights text, ParentLevelId int)
+RETURNS TABLE("levelName" varchar, "ParentId" int) LANGUAGE plpgsql AS $$
+BEGIN
+    RETURN QUERY SELECT l.LevelName, l.ParentId FROM TA_Tbl_Levels l WHERE l.LevelId = OrgLevelId AND l.IsDeleted = 0;
+END $$;
+
+CREATE OR REPLACE FUNCTION TA_SP_selectLevelName(OrgLevelId int, UserGroupName text, LevelRights text)
+RETURNS TABLE("levelName" varchar) LANGUAGE plpgsql AS $$
+BEGIN
+    RETURN QUERY SELECT l.LevelName FROM TA_Tbl_Levels l WHERE l.LevelId = OrgLevelId;
+END $$;
+
+CREATE OR REPLACE FUNCTION TA_SP_selectParentLevel(OrgLevelId int)
+RETURNS TABLE("levelName" varchar) LANGUAGE plpgsql AS $$
+BEGIN
+    RETURN QUERY SELECT p.LevelName FROM TA_Tbl_Levels l JOIN TA_Tbl_Levels p ON p.LevelId = l.ParentId WHERE l.LevelId = OrgLevelId;
+END $$;
+
+-- The entries of a definition the group sees, under the chosen entry (directly or deeper; 0 for all).
+CREATE OR REPLACE FUNCTION TA_SP_selectOrgUnits(OrgLevelId int, ParentLevelId int, UserGroupName text, LevelRights text)
+RETURNS TABLE("id" int, "levelid" int, "LevelName" varchar, "Description" varchar, "IsDeleted" boolean)
+LANGUAGE plpgsql AS $$
+BEGIN
+    RETURN QUERY
+    WITH RECURSIVE under AS (
+        SELECT o.LevelId FROM TA_Tbl_Org_Levels o WHERE o.ParentLevelId = TA_SP_selectOrgUnits.ParentLevelId
+        UNION
+        SELECT o.LevelId FROM TA_Tbl_Org_Levels o JOIN under u ON o.ParentLevelId = u.LevelId
+    )
+    SELECT o.LevelId, o.OrgLevelId, o.LevelName, o.Description, o.IsDeleted = 1
+    FROM TA_Tbl_Org_Levels o
+    JOIN TA_Fn_VisibleOrgLevels(LevelRights, UserGroupName) v ON v.LevelId = o.LevelId
+    WHERE o.OrgLevelId = TA_SP_selectOrgUnits.OrgLevelId
+      AND (COALESCE(TA_SP_selectOrgUnits.ParentLevelId, 0) = 0 OR o.LevelId IN (SELECT u.LevelId FROM under u))
+    ORDER BY o.LevelName, o.LevelId;
+END $$;
+
+CREATE OR REPLACE FUNCTION TA_SP_selectOrgDetails(LevelId int)
+RETURNS TABLE("levelId" int, "parentId" int, "name" varchar, "description" varchar, "city" varchar, "state" varchar,
+              "country" varchar, "zip" varchar, "phone1" varchar, "phone2" varchar, "fax1" varchar, "fax2" varchar,
+              "email" varchar, "webAddress" varchar, "logo" bytea, "TimezoneId" int, "Isdeleted" boolean)
+LANGUAGE plpgsql AS $$
+BEGIN
+    RETURN QUERY
+    SELECT o.OrgLevelId, o.ParentLevelId, o.LevelName, o.Description, o.City, o.State, o.Country, o.Zip, o.Phone1, o.Phone2,
+           o.Fax1, o.Fax2, o.Email, o.WebAddress, o.Logo, o.TimezoneId, o.IsDeleted = 1
+    FROM TA_Tbl_Org_Levels o WHERE o.LevelId = TA_SP_selectOrgDetails.LevelId;
+END $$;
+
+CREATE OR REPLACE FUNCTION TA_SP_GetUTCTimeZone()
+RETURNS TABLE("TimeZoneID" int, "CountryName" varchar) LANGUAGE plpgsql AS $$
+BEGIN
+    RETURN QUERY SELECT t.TimezoneId, t.TimeZoneName FROM TA_Tbl_TimeZone t ORDER BY t.TimezoneId;
+END $$;
+
+-- 1 when the parent entry is of the definition just above (or, at the top definition, there is
+-- no parent); 0 otherwise, so that every level above is chosen first.
+CREATE OR REPLACE FUNCTION TA_SP_SelectMinLevel(OrgLevelId int, ParentLevelId int)
+RETURNS TABLE("Result" int) LANGUAGE plpgsql AS $$
+DECLARE
+    v_parentdef int;
+BEGIN
+    SELECT l.ParentId INTO v_parentdef FROM TA_Tbl_Levels l WHERE l.LevelId = TA_SP_SelectMinLevel.OrgLevelId;
+    IF COALESCE(v_parentdef, 0) = 0 THEN
+        RETURN QUERY SELECT CASE WHEN COALESCE(TA_SP_SelectMinLevel.ParentLevelId, 0) = 0 THEN 1 ELSE 0 END;
+    ELSE
+        RETURN QUERY SELECT CASE WHEN EXISTS (SELECT 1 FROM TA_Tbl_Org_Levels o
+                                              WHERE o.LevelId = TA_SP_SelectMinLevel.ParentLevelId AND o.OrgLevelId = v_parentdef AND o.IsDeleted = 0)
+                                 THEN 1 ELSE 0 END;
+    END IF;
+END $$;
+
+CREATE OR REPLACE FUNCTION TA_SP_CheckLevelName(ParentLevelId int, OrgLevelId int, LevelId int, LevelName text)
+RETURNS int LANGUAGE plpgsql AS $$
+BEGIN
+    RETURN (SELECT count(*) FROM TA_Tbl_Org_Levels o
+            WHERE o.IsDeleted = 0 AND COALESCE(o.ParentLevelId, 0) = COALESCE(TA_SP_CheckLevelName.ParentLevelId, 0)
+              AND o.OrgLevelId = TA_SP_CheckLevelName.OrgLevelId AND o.LevelId <> TA_SP_CheckLevelName.LevelId
+              AND lower(o.LevelName) = lower(btrim(TA_SP_CheckLevelName.LevelName)))::int;
+END $$;
+
+CREATE OR REPLACE FUNCTION TA_SP_InsertChildLevel(Mode text, OrgLevelId int, LevelName text, ParentLevelId int, Description text,
+    City text, State text, Country text, Zip text, Phone1 text, Phone2 text, Fax1 text, Fax2 text, Email text, WebAddress text,
+    LevelId int, Logo bytea, CreatedBy text, TimezoneId int)
+RETURNS void LANGUAGE plpgsql AS $$
+#variable_conflict use_variable
+BEGIN
+    IF Mode = 'I' THEN
+        INSERT INTO TA_Tbl_Org_Levels (LevelName, ParentLevelId, OrgLevelId, Description, City, State, Country, Zip, Phone1, Phone2,
+                                       Fax1, Fax2, Email, WebAddress, Logo, TimezoneId, CreatedBy)
+        VALUES (btrim(LevelName), COALESCE(ParentLevelId, 0), OrgLevelId, Description, City, State, Country, Zip, Phone1, Phone2,
+                Fax1, Fax2, Email, WebAddress, Logo, NULLIF(TimezoneId, 0), CreatedBy);
+    ELSE
+        UPDATE TA_Tbl_Org_Levels o
+        SET LevelName = btrim(TA_SP_InsertChildLevel.LevelName), ParentLevelId = COALESCE(TA_SP_InsertChildLevel.ParentLevelId, 0),
+            Description = TA_SP_InsertChildLevel.Description, City = TA_SP_InsertChildLevel.City, State = TA_SP_InsertChildLevel.State,
+            Country = TA_SP_InsertChildLevel.Country, Zip = TA_SP_InsertChildLevel.Zip, Phone1 = TA_SP_InsertChildLevel.Phone1,
+            Phone2 = TA_SP_InsertChildLevel.Phone2, Fax1 = TA_SP_InsertChildLevel.Fax1, Fax2 = TA_SP_InsertChildLevel.Fax2,
+            Email = TA_SP_InsertChildLevel.Email, WebAddress = TA_SP_InsertChildLevel.WebAddress,
+            Logo = COALESCE(TA_SP_InsertChildLevel.Logo, o.Logo), TimezoneId = NULLIF(TA_SP_InsertChildLevel.TimezoneId, 0)
+        WHERE o.LevelId = TA_SP_InsertChildLevel.LevelId;
+    END IF;
+END $$;
+
+-- What still uses an entry (Type "C"): live entries under it and employees placed in it. Before
+-- a restore (Type "R"): live entries of the same name under the same parent.
+CREATE OR REPLACE FUNCTION TA_SP_CheckForDel(LevelId int, Type text, Filter text)
+RETURNS TABLE("checkFlag" int) LANGUAGE plpgsql AS $$
+BEGIN
+    IF Type = 'R' THEN
+        RETURN QUERY SELECT count(*)::int FROM TA_Tbl_Org_Levels o JOIN TA_Tbl_Org_Levels d
+            ON lower(d.LevelName) = lower(o.LevelName) AND COALESCE(d.ParentLevelId, 0) = COALESCE(o.ParentLevelId, 0)
+            WHERE d.LevelId = TA_SP_CheckForDel.LevelId AND o.LevelId <> d.LevelId AND o.IsDeleted = 0;
+        RETURN;
+    END IF;
+    RETURN QUERY SELECT ((SELECT count(*) FROM TA_Tbl_Org_Levels o WHERE o.ParentLevelId = TA_SP_CheckForDel.LevelId AND o.IsDeleted = 0)
+                       + (SELECT count(*) FROM TA_Tbl_EmployeeLevel el WHERE el.LevelId = TA_SP_CheckForDel.LevelId))::int;
+END $$;
+
+CREATE OR REPLACE FUNCTION TA_SP_DelLevel(LevelId int, Mode text, Action text)
+RETURNS void LANGUAGE plpgsql AS $$
+BEGIN
+    IF Action = 'PermanentDelete' THEN
+        DELETE FROM TA_Tbl_LevelRights r WHERE r.LevelId = TA_SP_DelLevel.LevelId;
+        DELETE FROM TA_Tbl_Org_Levels o WHERE o.LevelId = TA_SP_DelLevel.LevelId;
+    ELSE
+        UPDATE TA_Tbl_Org_Levels o SET IsDeleted = CASE WHEN Action = 'Restore' THEN 0 ELSE 1 END
+        WHERE o.LevelId = TA_SP_DelLevel.LevelId;
+    END IF;
+END $$;
+
+CREATE OR REPLACE FUNCTION TA_SP_GetLevelId(LevelId int)
+RETURNS int LANGUAGE plpgsql AS $$
+BEGIN
+    RETURN COALESCE((SELECT o.OrgLevelId FROM TA_Tbl_Org_Levels o WHERE o.LevelId = TA_SP_GetLevelId.LevelId), 0);
+END $$;
+
+CREATE OR REPLACE FUNCTION TA_SP_getPrevLevelCount(OrgLevelId int)
+RETURNS int LANGUAGE plpgsql AS $$
+BEGIN
+    RETURN COALESCE((SELECT l.ParentId FROM TA_Tbl_Levels l WHERE l.LevelId = OrgLevelId), 0);
+END $$;

@@ -15,7 +15,7 @@
     </div>
     <asp:ObjectDataSource ID="ObjectDataSource1" runat="server" TypeName="CategoryEventData" SelectMethod="SelectCategoryList">
         <SelectParameters>
-            <asp:SessionParameter Name="userGroupName" SessionField="UserGroupName" Type="String" DefaultValue="" />
+            <asp:SessionParameter Name="userGroupName" SessionField="UserGroupName" Type="String" DefaultValue="" ConvertEmptyStringToNull="false" />
         </SelectParameters>
     </asp:ObjectDataSource>
     <dx:ASPxGridView ID="grv_Category" runat="server" DataSourceID="ObjectDataSource1" KeyFieldName="CategoryId" OnHtmlRowCreated="grv_Category_HtmlRowCreated">

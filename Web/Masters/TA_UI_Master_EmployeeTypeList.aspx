@@ -13,7 +13,7 @@
     </div>
     <asp:ObjectDataSource ID="ObjectDataSource1" runat="server" TypeName="TypeEventData" SelectMethod="SelectTypeList">
         <SelectParameters>
-            <asp:SessionParameter Name="userGroupName" SessionField="UserGroupName" Type="String" DefaultValue="" />
+            <asp:SessionParameter Name="userGroupName" SessionField="UserGroupName" Type="String" DefaultValue="" ConvertEmptyStringToNull="false" />
         </SelectParameters>
     </asp:ObjectDataSource>
     <dx:ASPxGridView ID="grv_Type" runat="server" DataSourceID="ObjectDataSource1" KeyFieldName="TypeId" OnHtmlRowCreated="grv_Type_HtmlRowCreated">

@@ -15,7 +15,7 @@
     </div>
     <asp:ObjectDataSource ID="ObjectDataSource1" runat="server" TypeName="GenericEventdata" SelectMethod="SelectGradeList">
         <SelectParameters>
-            <asp:SessionParameter Name="userGroupName" SessionField="UserGroupName" Type="String" DefaultValue="" />
+            <asp:SessionParameter Name="userGroupName" SessionField="UserGroupName" Type="String" DefaultValue="" ConvertEmptyStringToNull="false" />
         </SelectParameters>
     </asp:ObjectDataSource>
     <dx:ASPxGridView ID="grv_grade" runat="server" DataSourceID="ObjectDataSource1" KeyFieldName="Grade_ID" OnHtmlRowCreated="grv_grade_HtmlRowCreated">

@@ -15,7 +15,7 @@
     </div>
     <asp:ObjectDataSource ID="ObjectDataSource1" runat="server" TypeName="ReligionMaster" SelectMethod="SelectReligionList">
         <SelectParameters>
-            <asp:SessionParameter Name="userGroupName" SessionField="UserGroupName" Type="String" DefaultValue="" />
+            <asp:SessionParameter Name="userGroupName" SessionField="UserGroupName" Type="String" DefaultValue="" ConvertEmptyStringToNull="false" />
         </SelectParameters>
     </asp:ObjectDataSource>
     <dx:ASPxGridView ID="gvReligion" runat="server" DataSourceID="ObjectDataSource1" KeyFieldName="ID" OnHtmlRowCreated="gvReligion_HtmlRowCreated">

@@ -23,8 +23,8 @@
     <asp:Label ID="lblDataView" runat="server" />
     <asp:ObjectDataSource ID="ObjectDataSource1" runat="server" TypeName="cls_Master_Title" SelectMethod="SelectTitleList" OnSelecting="ObjectDataSource1_Selecting">
         <SelectParameters>
-            <asp:Parameter Name="Designation" Type="String" DefaultValue="" />
-            <asp:SessionParameter Name="userGroupName" SessionField="UserGroupName" Type="String" DefaultValue="" />
+            <asp:Parameter Name="Designation" Type="String" DefaultValue="" ConvertEmptyStringToNull="false" />
+            <asp:SessionParameter Name="userGroupName" SessionField="UserGroupName" Type="String" DefaultValue="" ConvertEmptyStringToNull="false" />
         </SelectParameters>
     </asp:ObjectDataSource>
     <dx:ASPxGridView ID="GridView1" runat="server" DataSourceID="ObjectDataSource1" KeyFieldName="TitleId" OnHtmlRowCreated="GridView1_HtmlRowCreated">

@@ -8,11 +8,12 @@ INSERT INTO TA_Tbl_Page (PageId, displayName, path, ParentId, OrderBy, ParentIdF
     (226, 'Masters_Generic_State', '../Masters/TA_UI_Master_StateList.aspx', 1, 7, NULL),
     (227, 'Masters_Generic_City', '../Masters/TA_UI_Master_CityList.aspx', 1, 8, NULL),
     (228, 'Masters_Generic_Grade', '../Masters/TA_UI_Master_GradeList.aspx', 1, 9, NULL),
-    (17, 'EmployeeMaster_Designation', '../Masters/TA_UI_Master_TitleFirstList.aspx', 1, 10, NULL);
+    (17, 'EmployeeMaster_Designation', '../Masters/TA_UI_Master_TitleFirstList.aspx', 1, 10, NULL),
+    (6, 'Menu_Masters_OrgLevels', '../Masters/TA_UI_Master_OrganisationLevels.aspx', 4, 1, NULL);
 
 INSERT INTO TA_Tbl_UserRights (groupId, PageId, viewPrv, addPrv, modifyPrv, deletePrv)
     SELECT g.groupId, p.PageId, 1, 1, 1, 1 FROM TA_Tbl_Usergroup g CROSS JOIN TA_Tbl_Page p
-    WHERE g.groupName IN ('SuperAdmin', 'Admin') AND p.PageId IN (94, 95, 229, 225, 226, 227, 228, 17);
+    WHERE g.groupName IN ('SuperAdmin', 'Admin') AND p.PageId IN (94, 95, 229, 225, 226, 227, 228, 17, 6);
 
 -- Grades to list, view, modify and delete (the product has no grade add page).
 INSERT INTO TA_Tbl_Grade (GradeName, GradeLevel) VALUES ('Grade A', 1), ('Grade B', 2);

@@ -404,8 +404,8 @@ public partial class Masters_TA_UI_Master_LevelDetails : Base.BasePage
         LinkButton temp = sender as LinkButton;
         int intlevelid = Convert.ToInt32(temp.CommandName);// using command name to send the id since [tid and id -reserved words]
         int intLevelChildId = Convert.ToInt32(temp.CommandArgument);
-        Response.Redirect("TA_UI_Master_LevelChildModify.aspx?tid=" + intlevelid + " &chID= "
-+ intLevelChildId + " &sid=" + Session.SessionID);
+        Response.Redirect("TA_UI_Master_LevelChildModify.aspx?tid=" + intlevelid + "&chID="
++ intLevelChildId + "&sid=" + Session.SessionID);
     }
 
     protected void deleteLinkButton_Click(object sender, EventArgs e)

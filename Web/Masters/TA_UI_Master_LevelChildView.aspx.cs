@@ -326,7 +326,7 @@ public partial class Masters_TA_UI_Master_LevelChildView : Base.BasePage
     }
     protected void btn_modify_Click(object sender, EventArgs e)
     {
-        Response.Redirect("TA_UI_Master_LevelChildModify.aspx?tid=" + Session["orgLevelid"] + " &chID= " + Session["levelid"] + " &sid="+Session.SessionID);
+        Response.Redirect("TA_UI_Master_LevelChildModify.aspx?tid=" + Session["orgLevelid"] + "&chID=" + Session["levelid"] + "&sid="+Session.SessionID);
     }
     protected void btn_delete_Click(object sender, EventArgs e)
     {
