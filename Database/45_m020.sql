@@ -825,7 +825,9 @@ BEGIN
             WHERE d.LevelId = TA_SP_CheckForDel.LevelId AND o.LevelId <> d.LevelId AND o.IsDeleted = 0;
         RETURN;
     END IF;
-    RETURN QUERY SELECT ((SELECT count(*) FROM TA_Tbl_Org_Levels o WHERE o.ParentLevelId = TA_SP_CheckForDel.LevelId AND o.IsDeleted = 0)
+    -- No entry (id 0) has nothing under it.
+    RETURN QUERY SELECT ((SELECT count(*) FROM TA_Tbl_Org_Levels o WHERE o.ParentLevelId = TA_SP_CheckForDel.LevelId AND o.IsDeleted = 0
+                            AND TA_SP_CheckForDel.LevelId <> 0)
                        + (SELECT count(*) FROM TA_Tbl_EmployeeLevel el WHERE el.LevelId = TA_SP_CheckForDel.LevelId))::int;
 END $$;
 

@@ -338,4 +338,49 @@ public class M020Tests
         Assert.Equal(0L, Count("SELECT IsDeleted FROM TA_Tbl_Designation WHERE TitleId = $1", gone));
         Assert.Equal(1L, Count("SELECT IsDeleted FROM TA_Tbl_Designation WHERE TitleId = $1", twin));
     }
+
+    // ---------------------------------------------------------------- M22 organisation units
+
+    [PageFact("Masters/TA_UI_Master_LevelDetails.aspx")]
+    public void M22_Organisation_units_are_added_listed_viewed_modified_and_deleted()
+    {
+        using var site = SignIn();
+        site.Get("Masters/TA_UI_Master_OrganisationLevels.aspx");
+        Assert.Contains("TA_UI_Master_LevelDetails.aspx?tid=1", site.Text);
+        Assert.Contains(">Department<", site.Text);
+        const string list = "Masters/TA_UI_Master_LevelDetails.aspx?tid=1", add = "Masters/TA_UI_Master_LevelChildAdd.aspx?tid=1";
+        Submit(site, add, "btn_save", ("txtLevelName", "Gamma M22"), ("txtCity", "Oslo"));
+        Assert.Contains("location.replace('TA_UI_Master_LevelDetails.aspx?tid=1')", site.Text);
+        Submit(site, add, "btn_save", ("txtLevelName", "Delta M22"));
+        Submit(site, add, "btn_save", ("txtLevelName", "gamma m22"));
+        Assert.Equal("Level name exists", Alert(site));
+        site.Get(list);
+        Assert.Contains(">Gamma M22<", site.Text);
+        Assert.Contains(">Delta M22<", site.Text);
+        Assert.NotNull(Db.Scalar("SELECT Logo FROM TA_Tbl_Org_Levels WHERE LevelName = 'Gamma M22'"));
+
+        ClickRow(site, list, "Gamma M22", "EditLinkButton");
+        Assert.Equal("Oslo", site.Value(P + "txtCity"));
+        site.PostBack(Page(site), P + "btn_save", new Dictionary<string, string> { [P + "txtLevelName"] = "Epsilon M22" });
+        var id = Db.Scalar("SELECT LevelId FROM TA_Tbl_Org_Levels WHERE LevelName = 'Epsilon M22'");
+        site.Get("Masters/TA_UI_Master_LevelChildView.aspx?tid=1&chID=" + id);
+        Assert.Contains(">Epsilon M22<", site.Text);
+        Assert.Contains(">Oslo<", site.Text);
+        site.PostBack("Masters/TA_UI_Master_LevelChildView.aspx?tid=1&chID=" + id, "btn_delete");
+        Assert.Equal(1L, Count("SELECT IsDeleted FROM TA_Tbl_Org_Levels WHERE LevelId = $1", id));
+        ClickRow(site, list, "Delta M22", "btnDelete");
+        Assert.Equal(0L, Count("SELECT count(*) FROM TA_Tbl_Org_Levels WHERE LevelName = 'Delta M22'"));
+    }
+
+    [PageFact("Masters/TA_UI_Master_LevelChildAdd.aspx")]
+    public void M22_A_unit_in_use_is_not_deleted_and_a_lower_unit_needs_its_parent_chosen()
+    {
+        using var site = SignIn();
+        site.Get("Masters/TA_UI_Master_LevelDetails.aspx?tid=1");
+        var acme = Regex.Match(site.Text, "<tr[^>]*>((?:(?!</tr>).)*>Acme Industries<.*?)</tr>", RegexOptions.Singleline).Groups[1].Value;
+        Assert.Matches("<a disabled=\"disabled\"[^>]*btnDelete", acme);
+        Submit(site, "Masters/TA_UI_Master_LevelChildAdd.aspx?tid=2", "btn_save", ("txtLevelName", "Orphan M22"));
+        Assert.DoesNotContain("location.replace", site.Text);
+        Assert.Equal(0L, Count("SELECT count(*) FROM TA_Tbl_Org_Levels WHERE LevelName = 'Orphan M22'"));
+    }
 }
