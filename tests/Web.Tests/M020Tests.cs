@@ -6,13 +6,13 @@ namespace Web.Tests;
 /// <summary>
 /// Masters of m020: employee categories (M03), types (M04), designations (M05), grades (M06),
 /// religions (M07), countries/states/cities (M08), organisation units (M22) and the placeholder
-/// pages (L06). admin is SuperAdmin, E1002 an Admin (Data/10_Login.sql); rights in Data/45_m020.sql.
+/// pages (L06). M020A is SuperAdmin, M020B an Admin; both, and the rights, in Data/45_m020.sql.
 /// </summary>
 public class M020Tests
 {
     const string P = "ctl00$BodyContentPH$";
 
-    static SiteClient SignIn(string user = "E1002", string password = "emp@1002")
+    static SiteClient SignIn(string user = "M020B", string password = "m020b@123")
     {
         var site = new SiteClient();
         site.Get("Index.aspx");
@@ -90,11 +90,11 @@ public class M020Tests
     public void M03_Category_of_an_employee_is_not_deleted()
     {
         var id = Convert.ToInt32(Db.Scalar("INSERT INTO TA_Tbl_EmployeeCategory (CategoryName) VALUES ('Used M03') RETURNING CategoryId"));
-        Db.Execute("UPDATE TA_Tbl_Employee SET CategoryId = $1 WHERE Employee_Code_Id = 'E1003'", id);
+        Db.Execute("UPDATE TA_Tbl_Employee SET CategoryId = $1 WHERE Employee_Code_Id = 'M020B'", id);
         using var site = SignIn();
         ClickRow(site, "Masters/TA_UI_Master_EmployeeCategoryList.aspx", "Used M03", "btnDelete");
         Assert.Equal(1L, Count("SELECT count(*) FROM TA_Tbl_EmployeeCategory WHERE CategoryId = $1", id));
-        Db.Execute("UPDATE TA_Tbl_Employee SET CategoryId = NULL WHERE Employee_Code_Id = 'E1003'");
+        Db.Execute("UPDATE TA_Tbl_Employee SET CategoryId = NULL WHERE Employee_Code_Id = 'M020B'");
     }
 
     [PageFact("Masters/TA_UI_Master_EmployeeCategoryAdd_Angler.aspx")]
@@ -143,7 +143,7 @@ public class M020Tests
     [PageFact("Masters/TA_UI_Master_ReligionList.aspx")]
     public void M07_Religions_are_added_listed_viewed_modified_and_deleted()
     {
-        using var site = SignIn("admin", "admin@123");
+        using var site = SignIn("M020A", "m020a@123");
         const string list = "Masters/TA_UI_Master_ReligionList.aspx", add = "Masters/TA_UI_Master_ReligionAdd.aspx";
         Submit(site, add, "btn_save", ("txt_ReligionName", "Faith M07"), ("txt_ReligionDescription", "First"));
         Assert.Contains("location.href='TA_UI_Master_ReligionList.aspx'", site.Text);
@@ -174,15 +174,15 @@ public class M020Tests
     {
         var used = Convert.ToInt32(Db.Scalar("INSERT INTO TA_Tbl_Religion (Name, Description) VALUES ('Used M07', 'x') RETURNING ID"));
         Db.Scalar("INSERT INTO TA_Tbl_Religion (Name, Description, IsDeleted) VALUES ('Gone M07', 'x', 1) RETURNING ID");
-        Db.Execute("UPDATE TA_Tbl_Employee SET ReligionId = $1 WHERE Employee_Code_Id = 'E1003'", used);
-        using var admin = SignIn("admin", "admin@123");
+        Db.Execute("UPDATE TA_Tbl_Employee SET ReligionId = $1 WHERE Employee_Code_Id = 'M020B'", used);
+        using var admin = SignIn("M020A", "m020a@123");
         ClickRow(admin, "Masters/TA_UI_Master_ReligionList.aspx", "Used M07", "btnDelete");
         Assert.Equal("Cannot Delete this Record. It is Already mapped", Alert(admin));
         Assert.Equal(1L, Count("SELECT count(*) FROM TA_Tbl_Religion WHERE ID = $1", used));
         Assert.Contains(">Gone M07<", admin.Get("Masters/TA_UI_Master_ReligionList.aspx"));
         using var other = SignIn();
         Assert.DoesNotContain(">Gone M07<", other.Get("Masters/TA_UI_Master_ReligionList.aspx"));
-        Db.Execute("UPDATE TA_Tbl_Employee SET ReligionId = NULL WHERE Employee_Code_Id = 'E1003'");
+        Db.Execute("UPDATE TA_Tbl_Employee SET ReligionId = NULL WHERE Employee_Code_Id = 'M020B'");
     }
 
     // ---------------------------------------------------------------- M08 countries, states, cities; M06 grades
@@ -232,7 +232,7 @@ public class M020Tests
     public void M08_SuperAdmin_restores_and_permanently_deletes_a_country()
     {
         var id = Convert.ToInt32(Db.Scalar("INSERT INTO TA_Tbl_Country (Title, IsDeleted) VALUES ('Gone M08', 1) RETURNING ID"));
-        using var site = SignIn("admin", "admin@123");
+        using var site = SignIn("M020A", "m020a@123");
         Assert.Contains(">Gone M08<", site.Get("Masters/TA_UI_Master_CountryList.aspx"));
         site.Get("Masters/TA_UI_Master_CountryView.aspx?ID=" + id);
         site.PostBack("Masters/TA_UI_Master_CountryView.aspx?ID=" + id, "btn_Restore");
@@ -261,10 +261,10 @@ public class M020Tests
         site.PostBack(Page(site), P + "btn_add", new Dictionary<string, string> { [P + "txt_GradeName"] = "Lead M06", [P + "ddl_Grade"] = "3" });
         Assert.Equal(3L, Count("SELECT GradeLevel FROM TA_Tbl_Grade WHERE GradeName = 'Lead M06'"));
 
-        Db.Execute("UPDATE TA_Tbl_Employee SET GradeId = $1 WHERE Employee_Code_Id = 'E1003'", a);
+        Db.Execute("UPDATE TA_Tbl_Employee SET GradeId = $1 WHERE Employee_Code_Id = 'M020B'", a);
         ClickRow(site, "Masters/TA_UI_Master_GradeList.aspx", "Lead M06", "btnDelete");
         Assert.Equal(1L, Count("SELECT count(*) FROM TA_Tbl_Grade WHERE GradeId = $1", a));
-        Db.Execute("UPDATE TA_Tbl_Employee SET GradeId = NULL WHERE Employee_Code_Id = 'E1003'");
+        Db.Execute("UPDATE TA_Tbl_Employee SET GradeId = NULL WHERE Employee_Code_Id = 'M020B'");
         ClickRow(site, "Masters/TA_UI_Master_GradeList.aspx", "Lead M06", "btnDelete");
         Assert.Equal(0L, Count("SELECT count(*) FROM TA_Tbl_Grade WHERE GradeId = $1", a));
     }
@@ -329,7 +329,7 @@ public class M020Tests
         var gone = Convert.ToInt32(Db.Scalar("INSERT INTO TA_Tbl_Designation (TitleName, LevelID, IsDeleted) VALUES ('Clerk M05', 101, 1) RETURNING TitleId"));
         var twin = Convert.ToInt32(Db.Scalar("INSERT INTO TA_Tbl_Designation (TitleName, LevelID, IsDeleted) VALUES ('Typist M05', 101, 1) RETURNING TitleId"));
         Db.Execute("INSERT INTO TA_Tbl_Designation (TitleName, LevelID) VALUES ('Typist M05', 101)");
-        using var site = SignIn("admin", "admin@123");
+        using var site = SignIn("M020A", "m020a@123");
         foreach (var id in new[] { gone, twin })
         {
             site.Get("Masters/TA_UI_Master_TitleFirstView.aspx?TitleId=" + id);

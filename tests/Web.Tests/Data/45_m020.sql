@@ -17,3 +17,15 @@ INSERT INTO TA_Tbl_UserRights (groupId, PageId, viewPrv, addPrv, modifyPrv, dele
 
 -- Grades to list, view, modify and delete (the product has no grade add page).
 INSERT INTO TA_Tbl_Grade (GradeName, GradeLevel) VALUES ('Grade A', 1), ('Grade B', 2);
+
+-- Religions, countries, states and cities that earlier test data inserted with fixed ids: the
+-- id sequences continue after them.
+SELECT setval(pg_get_serial_sequence('ta_tbl_religion', 'id'), GREATEST((SELECT max(ID) FROM TA_Tbl_Religion), 1));
+SELECT setval('TA_Seq_LookupData', GREATEST((SELECT max(ID) FROM TA_Tbl_Country), (SELECT max(ID) FROM TA_Tbl_State),
+                                            (SELECT max(ID) FROM TA_Tbl_City), 1));
+
+-- The users of the m020 tests (passwords Base64 of MD5, as Index hashes them): M020A / m020a@123
+-- in SuperAdmin, M020B / m020b@123 in Admin; own users, so that no other test's sign-in meets theirs.
+INSERT INTO TA_Tbl_Employee (Employee_Code_Id, Employee_FirstName, Employee_LastName, EmailId, UserGroup_Id, Password) VALUES
+    ('M020A', 'Mira', 'Super', 'm020a@localhost', 1, 'bFBcWckOI7p+ocMER+iChQ=='),
+    ('M020B', 'Max', 'Admin', 'm020b@localhost', 2, 'qGhQgETJJau8beSFMHyxog==');
