@@ -710,10 +710,42 @@ BEGIN
     RETURN QUERY SELECT l.LevelId, l.LevelName, l.ParentId FROM TA_Tbl_Levels l WHERE l.IsDeleted = 0 ORDER BY l.LevelId;
 END $$;
 
+-- A level definition may carry contact details of its own (the level modify page).
+ALTER TABLE TA_Tbl_Levels
+    ADD COLUMN IF NOT EXISTS Description varchar(500),
+    ADD COLUMN IF NOT EXISTS City        varchar(100),
+    ADD COLUMN IF NOT EXISTS State       varchar(100),
+    ADD COLUMN IF NOT EXISTS Country     varchar(100),
+    ADD COLUMN IF NOT EXISTS Zip         varchar(20),
+    ADD COLUMN IF NOT EXISTS Phone1      varchar(30),
+    ADD COLUMN IF NOT EXISTS Phone2      varchar(30),
+    ADD COLUMN IF NOT EXISTS Fax1        varchar(30),
+    ADD COLUMN IF NOT EXISTS Fax2        varchar(30),
+    ADD COLUMN IF NOT EXISTS Email       varchar(200),
+    ADD COLUMN IF NOT EXISTS WebAddress  varchar(200);
+
 CREATE OR REPLACE FUNCTION TA_SP_selectLevelDetails(OrgLevelId int, UserGroupName text, LevelRights text, ParentLevelId int)
-RETURNS TABLE("levelName" varchar, "ParentId" int) LANGUAGE plpgsql AS $$
+RETURNS TABLE("levelName" varchar, "ParentId" int, "description" varchar, "city" varchar, "state" varchar, "country" varchar,
+              "zip" varchar, "phone1" varchar, "phone2" varchar, "fax1" varchar, "fax2" varchar, "email" varchar, "webAddress" varchar)
+LANGUAGE plpgsql AS $$
 BEGIN
-    RETURN QUERY SELECT l.LevelName, l.ParentId FROM TA_Tbl_Levels l WHERE l.LevelId = OrgLevelId AND l.IsDeleted = 0;
+    RETURN QUERY
+    SELECT l.LevelName, l.ParentId, l.Description, l.City, l.State, l.Country, l.Zip, l.Phone1, l.Phone2, l.Fax1, l.Fax2,
+           l.Email, l.WebAddress
+    FROM TA_Tbl_Levels l WHERE l.LevelId = OrgLevelId AND l.IsDeleted = 0;
+END $$;
+
+CREATE OR REPLACE FUNCTION TA_SP_ModifyLevel(OrgLevelId int, LevelName text, Description text, City text, State text, Country text,
+    Zip text, Phone1 text, Phone2 text, Fax1 text, Fax2 text, Email text, WebAddress text)
+RETURNS void LANGUAGE plpgsql AS $$
+#variable_conflict use_variable
+BEGIN
+    UPDATE TA_Tbl_Levels l
+    SET LevelName = btrim(TA_SP_ModifyLevel.LevelName), Description = TA_SP_ModifyLevel.Description, City = TA_SP_ModifyLevel.City,
+        State = TA_SP_ModifyLevel.State, Country = TA_SP_ModifyLevel.Country, Zip = TA_SP_ModifyLevel.Zip,
+        Phone1 = TA_SP_ModifyLevel.Phone1, Phone2 = TA_SP_ModifyLevel.Phone2, Fax1 = TA_SP_ModifyLevel.Fax1,
+        Fax2 = TA_SP_ModifyLevel.Fax2, Email = TA_SP_ModifyLevel.Email, WebAddress = TA_SP_ModifyLevel.WebAddress
+    WHERE l.LevelId = OrgLevelId;
 END $$;
 
 CREATE OR REPLACE FUNCTION TA_SP_selectLevelName(OrgLevelId int, UserGroupName text, LevelRights text)

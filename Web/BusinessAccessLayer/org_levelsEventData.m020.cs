@@ -16,7 +16,7 @@ public partial class org_levelsEventData
         return objDataAccess.GetStoredProcCommand("TA_SP_selectLevels", param);
     }
 
-    /// <summary>A level definition: levelName, ParentId (the definition above, 0 at the top).</summary>
+    /// <summary>A level definition: levelName, ParentId (the definition above, 0 at the top) and its contact details.</summary>
     public DataSet selectLevelDetails(int orgLevelId, string userGroupName, string levelRights, int parentLevelId)
     {
         Hashtable param = new Hashtable();
@@ -162,5 +162,25 @@ public partial class org_levelsEventData
         Hashtable param = new Hashtable();
         param.Add("@OrgLevelId", orgLevelId);
         return objDataAccess.ExecuteScaler("TA_SP_getPrevLevelCount", param);
+    }
+
+    /// <summary>Renames a level definition and keeps its contact details.</summary>
+    public void ModifyLevel(int orgLevelId, string levelName, string description, string city, string state, string country, string zip, string phone1, string phone2, string fax1, string fax2, string email, string webAddress)
+    {
+        Hashtable param = new Hashtable();
+        param.Add("@OrgLevelId", orgLevelId);
+        param.Add("@LevelName", levelName);
+        param.Add("@Description", description);
+        param.Add("@City", city);
+        param.Add("@State", state);
+        param.Add("@Country", country);
+        param.Add("@Zip", zip);
+        param.Add("@Phone1", phone1);
+        param.Add("@Phone2", phone2);
+        param.Add("@Fax1", fax1);
+        param.Add("@Fax2", fax2);
+        param.Add("@Email", email);
+        param.Add("@WebAddress", webAddress);
+        objDataAccess.GetStoredProcCommand(param, "TA_SP_ModifyLevel");
     }
 }

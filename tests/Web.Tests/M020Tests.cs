@@ -383,4 +383,16 @@ public class M020Tests
         Assert.DoesNotContain("location.replace", site.Text);
         Assert.Equal(0L, Count("SELECT count(*) FROM TA_Tbl_Org_Levels WHERE LevelName = 'Orphan M22'"));
     }
+
+    [PageFact("Masters/TA_UI_Master_LevelModify.aspx")]
+    public void M22_A_level_definition_keeps_its_contact_details()
+    {
+        using var site = SignIn();
+        site.Get("Masters/TA_UI_Master_LevelDetails.aspx?tid=2");
+        site.Get("Masters/TA_UI_Master_LevelModify.aspx");
+        Assert.Equal("Department", site.Value(P + "txtLevelName"));
+        site.PostBack("Masters/TA_UI_Master_LevelModify.aspx", P + "btn_save", new Dictionary<string, string> { [P + "txtCity"] = "Bergen" });
+        Assert.EndsWith("TA_UI_Master_LevelDetails.aspx", site.Url);
+        Assert.Equal("Department/Bergen", Db.Scalar("SELECT LevelName || '/' || City FROM TA_Tbl_Levels WHERE LevelId = 2"));
+    }
 }
