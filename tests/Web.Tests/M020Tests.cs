@@ -138,6 +138,18 @@ public class M020Tests
         Assert.Equal(0L, Count("SELECT count(*) FROM TA_Tbl_EmployeeType WHERE TypeName = 'Advisor M04'"));
     }
 
+    [PageFact("Masters/TA_UI_Master_EmployeeTypeList.aspx")]
+    public void M04_SuperAdmin_deletes_ticked_types_together()
+    {
+        var a = Db.Scalar("INSERT INTO TA_Tbl_EmployeeType (TypeName) VALUES ('Temp M04') RETURNING TypeId");
+        var b = Db.Scalar("INSERT INTO TA_Tbl_EmployeeType (TypeName) VALUES ('Casual M04') RETURNING TypeId");
+        using var site = SignIn("M020A", "m020a@123");
+        site.Get("Masters/TA_UI_Master_EmployeeTypeList.aspx");
+        site.PostBack("Masters/TA_UI_Master_EmployeeTypeList.aspx", null, new Dictionary<string, string>
+            { ["__EVENTTARGET"] = P + "btn_PermanentDelete", ["__EVENTARGUMENT"] = "", [P + "hdnSelectRow"] = a + "," + b });
+        Assert.Equal(0L, Count("SELECT count(*) FROM TA_Tbl_EmployeeType WHERE TypeName IN ('Temp M04', 'Casual M04')"));
+    }
+
     // ---------------------------------------------------------------- M07 religions
 
     [PageFact("Masters/TA_UI_Master_ReligionList.aspx")]
