@@ -23,12 +23,14 @@ CREATE TABLE IF NOT EXISTS TA_Tbl_AddlWeekOff_Levels (
     LevelId         int NOT NULL
 );
 
--- Leave applications (T01): the restricted holiday an application takes.
-CREATE TABLE IF NOT EXISTS TA_Tbl_LeaveApplication (
-    LeaveApplication_Id                    serial PRIMARY KEY,
-    LeaveApplication_LeaveRestrictedHoliday int,
-    IsDeleted                              int NOT NULL DEFAULT 0
-);
+-- Leave applications (T01): the restricted holiday an application takes. Columns are added one by
+-- one, so that another borrower's copy of the table (m006 reads LeaveType_Id) and this one agree
+-- whichever is loaded first.
+CREATE TABLE IF NOT EXISTS TA_Tbl_LeaveApplication (LeaveApplication_Id serial PRIMARY KEY);
+ALTER TABLE TA_Tbl_LeaveApplication ADD COLUMN IF NOT EXISTS Employee_Id int;
+ALTER TABLE TA_Tbl_LeaveApplication ADD COLUMN IF NOT EXISTS LeaveType_Id int;
+ALTER TABLE TA_Tbl_LeaveApplication ADD COLUMN IF NOT EXISTS LeaveApplication_LeaveRestrictedHoliday int;
+ALTER TABLE TA_Tbl_LeaveApplication ADD COLUMN IF NOT EXISTS IsDeleted int NOT NULL DEFAULT 0;
 
 -- Processed attendance (data processing): a day to process again has IsProcessed 0.
 CREATE TABLE IF NOT EXISTS TA_Tbl_ProcessedData (
@@ -38,20 +40,3 @@ CREATE TABLE IF NOT EXISTS TA_Tbl_ProcessedData (
     IsProcessed      int NOT NULL DEFAULT 1
 );
 
--- The year setting (O01, frame's TA_SP_GetYearsetting) with the YearSetting text the holiday
--- pages show ("January 2026 - December 2026"); the lead folds the column into 20_Menu.sql.
-DROP FUNCTION IF EXISTS TA_SP_GetYearsetting();
-CREATE FUNCTION TA_SP_GetYearsetting()
-RETURNS TABLE("YearSettings_Id" int, "FromDate" timestamp, "ToDate" timestamp,
-              "YearSettingFromDate" text, "YearSettingToDate" text,
-              "StartMonth" text, "StartYear" int, "EndMonth" text, "EndYear" int, "YearSetting" text)
-LANGUAGE sql AS $$
-    SELECT y.YearSettings_Id, y.FromDate::timestamp, y.ToDate::timestamp,
-           to_char(y.FromDate, 'MM/DD/YYYY'), to_char(y.ToDate, 'MM/DD/YYYY'),
-           y.StartMonth::text, y.StartYear, y.EndMonth::text, y.EndYear,
-           y.StartMonth || ' ' || y.StartYear || ' - ' || y.EndMonth || ' ' || y.EndYear
-    FROM TA_Tbl_YearSettings y
-    WHERE y.IsActive = 1 AND y.IsDeleted = 0
-    ORDER BY y.YearSettings_Id DESC
-    LIMIT 1;
-$$;
