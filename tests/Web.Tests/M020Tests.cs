@@ -98,14 +98,16 @@ public class M020Tests
     }
 
     [PageFact("Masters/TA_UI_Master_EmployeeCategoryAdd_Angler.aspx")]
-    public void M03_Angler_variant_without_the_payroll_page_keeps_saturday_0_and_ARMIS_48_hours()
+    public void M03_Angler_variant_takes_saturday_and_ARMIS_hours_only_with_the_payroll_page()
     {
         using var site = SignIn();
         Submit(site, "Masters/TA_UI_Master_EmployeeCategoryAdd_Angler.aspx", "btn_save", ("txtCategory", "Angler M03"),
             ("txt_MonToSatWorkHrs", "44:30"), ("txt_WeekdayWorkHrs", "08:00"), ("txt_SatWorkHrs", "4"), ("txt_ArmisHrs", "40"));
         var id = Db.Scalar("SELECT CategoryId FROM TA_Tbl_EmployeeCategory WHERE CategoryName = 'Angler M03'");
         Assert.Equal("44:30", Db.Scalar("SELECT MonToSat_WorkHrs FROM TA_Tbl_EmployeeCategory WHERE CategoryId = $1", id));
-        Assert.Equal("0.00/48.00", Db.Scalar("SELECT Sat_WorkHrs || '/' || ARMIS_WorkHrs FROM TA_Tbl_EmployeeCategory WHERE CategoryId = $1", id));
+        // Without the licensed payroll page (185) the two fields are hidden and fixed at 0 and 48.
+        var payroll = Count("SELECT count(*) FROM TA_Tbl_Page WHERE PageId = 185") > 0;
+        Assert.Equal(payroll ? "4.00/40.00" : "0.00/48.00", Db.Scalar("SELECT Sat_WorkHrs || '/' || ARMIS_WorkHrs FROM TA_Tbl_EmployeeCategory WHERE CategoryId = $1", id));
         site.Get("Masters/TA_UI_Master_EmployeeCategoryModify_Angler.aspx?CatID=" + id);
         Assert.Equal("Angler M03", site.Value(P + "txtCategory"));
         site.PostBack("Masters/TA_UI_Master_EmployeeCategoryModify_Angler.aspx?CatID=" + id, P + "btn_save",
