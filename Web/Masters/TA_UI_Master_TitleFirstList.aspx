@@ -16,7 +16,7 @@
         <asp:LinkButton ID="btn_Delete" runat="server" OnClick="btn_Delete_Click" OnClientClick="return SelectedRows();" />
         <asp:LinkButton ID="btn_Restore" runat="server" OnClick="btn_Restore_Click" OnClientClick="return SelectedRows();" />
         <asp:LinkButton ID="btn_PermanentDelete" runat="server" OnClick="btn_PermanentDelete_Click" OnClientClick="return SelectedRows();" />
-        <asp:LinkButton ID="btnCustWindow" runat="server" Text="Quick add" OnClientClick="document.getElementById('iframePopup').src='../Transactions/PopUp_DesignationAdd.aspx';return false;" />
+        <asp:LinkButton ID="btnCustWindow" runat="server" Text="Quick add" OnClientClick="document.querySelector('iframe[id$=iframePopup]').src='../Transactions/PopUp_DesignationAdd.aspx';return false;" />
         <asp:LinkButton ID="btnExport" runat="server" Text="Excel" CommandName="excel" OnClick="btnExport_Click" />
         <asp:LinkButton ID="btnExportPdf" runat="server" Text="PDF" CommandName="pdf" OnClick="btnExport_Click" />
     </div>
