@@ -4,7 +4,7 @@
 -- master pages keep.
 
 -- Ids as the pages pass them: a comma-separated list.
-CREATE OR REPLACE FUNCTION TA_Fn_IdList(Ids text)
+CREATE OR REPLACE FUNCTION TA_Fn_IdArray(Ids text)
 RETURNS int[] LANGUAGE sql IMMUTABLE AS $$
     SELECT COALESCE(array_agg(trim(s)::int), '{}')
     FROM unnest(string_to_array(COALESCE(Ids, ''), ',')) s
@@ -116,20 +116,20 @@ CREATE OR REPLACE FUNCTION TA_SP_DeleteCategory(CategoryIds text, DeletedBy int)
 RETURNS void LANGUAGE plpgsql AS $$
 BEGIN
     UPDATE TA_Tbl_EmployeeCategory c SET IsDeleted = 1, DeletedBy = TA_SP_DeleteCategory.DeletedBy
-    WHERE c.CategoryId = ANY (TA_Fn_IdList(CategoryIds));
+    WHERE c.CategoryId = ANY (TA_Fn_IdArray(CategoryIds));
 END $$;
 
 CREATE OR REPLACE FUNCTION TA_SP_RestoreCategory(CategoryIds text, RestoredBy int)
 RETURNS void LANGUAGE plpgsql AS $$
 BEGIN
     UPDATE TA_Tbl_EmployeeCategory c SET IsDeleted = 0, DeletedBy = NULL, ModifiedBy = RestoredBy::text
-    WHERE c.CategoryId = ANY (TA_Fn_IdList(CategoryIds));
+    WHERE c.CategoryId = ANY (TA_Fn_IdArray(CategoryIds));
 END $$;
 
 CREATE OR REPLACE FUNCTION TA_SP_DeletePermanentCategory(CategoryIds text, DeletedBy int)
 RETURNS void LANGUAGE plpgsql AS $$
 BEGIN
-    DELETE FROM TA_Tbl_EmployeeCategory c WHERE c.CategoryId = ANY (TA_Fn_IdList(CategoryIds));
+    DELETE FROM TA_Tbl_EmployeeCategory c WHERE c.CategoryId = ANY (TA_Fn_IdArray(CategoryIds));
 END $$;
 
 CREATE OR REPLACE FUNCTION TA_SP_CountCategory(CategoryId int)
@@ -201,20 +201,20 @@ CREATE OR REPLACE FUNCTION TA_SP_DeleteType(TypeIds text, DeletedBy int)
 RETURNS void LANGUAGE plpgsql AS $$
 BEGIN
     UPDATE TA_Tbl_EmployeeType t SET IsDeleted = 1, DeletedBy = TA_SP_DeleteType.DeletedBy
-    WHERE t.TypeId = ANY (TA_Fn_IdList(TypeIds));
+    WHERE t.TypeId = ANY (TA_Fn_IdArray(TypeIds));
 END $$;
 
 CREATE OR REPLACE FUNCTION TA_SP_RestoreType(TypeIds text, RestoredBy int)
 RETURNS void LANGUAGE plpgsql AS $$
 BEGIN
     UPDATE TA_Tbl_EmployeeType t SET IsDeleted = 0, DeletedBy = NULL, ModifiedBy = RestoredBy::text
-    WHERE t.TypeId = ANY (TA_Fn_IdList(TypeIds));
+    WHERE t.TypeId = ANY (TA_Fn_IdArray(TypeIds));
 END $$;
 
 CREATE OR REPLACE FUNCTION TA_SP_DeletePermanentType(TypeIds text, DeletedBy int)
 RETURNS void LANGUAGE plpgsql AS $$
 BEGIN
-    DELETE FROM TA_Tbl_EmployeeType t WHERE t.TypeId = ANY (TA_Fn_IdList(TypeIds));
+    DELETE FROM TA_Tbl_EmployeeType t WHERE t.TypeId = ANY (TA_Fn_IdArray(TypeIds));
 END $$;
 
 -- ---------------------------------------------------------------------------------------------
@@ -293,19 +293,19 @@ CREATE OR REPLACE FUNCTION TA_SP_Delete_ReligionTypes(ReligionIds text, DeletedB
 RETURNS void LANGUAGE plpgsql AS $$
 BEGIN
     UPDATE TA_Tbl_Religion r SET IsDeleted = 1, DeletedBy = TA_SP_Delete_ReligionTypes.DeletedBy
-    WHERE r.ID = ANY (TA_Fn_IdList(ReligionIds));
+    WHERE r.ID = ANY (TA_Fn_IdArray(ReligionIds));
 END $$;
 
 CREATE OR REPLACE FUNCTION TA_SP_RestoreReligionTypes(ReligionIds text, RestoredBy int)
 RETURNS void LANGUAGE plpgsql AS $$
 BEGIN
-    UPDATE TA_Tbl_Religion r SET IsDeleted = 0, DeletedBy = NULL WHERE r.ID = ANY (TA_Fn_IdList(ReligionIds));
+    UPDATE TA_Tbl_Religion r SET IsDeleted = 0, DeletedBy = NULL WHERE r.ID = ANY (TA_Fn_IdArray(ReligionIds));
 END $$;
 
 CREATE OR REPLACE FUNCTION TA_SP_PermanentDeletereligionTypes(ReligionIds text, DeletedBy int)
 RETURNS void LANGUAGE plpgsql AS $$
 BEGIN
-    DELETE FROM TA_Tbl_Religion r WHERE r.ID = ANY (TA_Fn_IdList(ReligionIds));
+    DELETE FROM TA_Tbl_Religion r WHERE r.ID = ANY (TA_Fn_IdArray(ReligionIds));
 END $$;
 
 -- ---------------------------------------------------------------------------------------------
@@ -454,25 +454,25 @@ END $$;
 CREATE OR REPLACE FUNCTION TA_SP_TemporaryDelete_lookupdata(IDs text, EmpId int)
 RETURNS void LANGUAGE plpgsql AS $$
 BEGIN
-    UPDATE TA_Tbl_Country SET IsDeleted = 1, ModifiedBy = EmpId WHERE TA_Tbl_Country.ID = ANY (TA_Fn_IdList(IDs));
-    UPDATE TA_Tbl_State SET IsDeleted = 1, ModifiedBy = EmpId WHERE TA_Tbl_State.ID = ANY (TA_Fn_IdList(IDs));
-    UPDATE TA_Tbl_City SET IsDeleted = 1, ModifiedBy = EmpId WHERE TA_Tbl_City.ID = ANY (TA_Fn_IdList(IDs));
+    UPDATE TA_Tbl_Country SET IsDeleted = 1, ModifiedBy = EmpId WHERE TA_Tbl_Country.ID = ANY (TA_Fn_IdArray(IDs));
+    UPDATE TA_Tbl_State SET IsDeleted = 1, ModifiedBy = EmpId WHERE TA_Tbl_State.ID = ANY (TA_Fn_IdArray(IDs));
+    UPDATE TA_Tbl_City SET IsDeleted = 1, ModifiedBy = EmpId WHERE TA_Tbl_City.ID = ANY (TA_Fn_IdArray(IDs));
 END $$;
 
 CREATE OR REPLACE FUNCTION TA_SP_Restore_lookupdata(IDs text, EmpId int)
 RETURNS void LANGUAGE plpgsql AS $$
 BEGIN
-    UPDATE TA_Tbl_Country SET IsDeleted = 0, ModifiedBy = EmpId WHERE TA_Tbl_Country.ID = ANY (TA_Fn_IdList(IDs));
-    UPDATE TA_Tbl_State SET IsDeleted = 0, ModifiedBy = EmpId WHERE TA_Tbl_State.ID = ANY (TA_Fn_IdList(IDs));
-    UPDATE TA_Tbl_City SET IsDeleted = 0, ModifiedBy = EmpId WHERE TA_Tbl_City.ID = ANY (TA_Fn_IdList(IDs));
+    UPDATE TA_Tbl_Country SET IsDeleted = 0, ModifiedBy = EmpId WHERE TA_Tbl_Country.ID = ANY (TA_Fn_IdArray(IDs));
+    UPDATE TA_Tbl_State SET IsDeleted = 0, ModifiedBy = EmpId WHERE TA_Tbl_State.ID = ANY (TA_Fn_IdArray(IDs));
+    UPDATE TA_Tbl_City SET IsDeleted = 0, ModifiedBy = EmpId WHERE TA_Tbl_City.ID = ANY (TA_Fn_IdArray(IDs));
 END $$;
 
 CREATE OR REPLACE FUNCTION TA_SP_PermanentDelete_lookupdata(IDs text, EmpId int)
 RETURNS void LANGUAGE plpgsql AS $$
 BEGIN
-    DELETE FROM TA_Tbl_Country WHERE TA_Tbl_Country.ID = ANY (TA_Fn_IdList(IDs));
-    DELETE FROM TA_Tbl_State WHERE TA_Tbl_State.ID = ANY (TA_Fn_IdList(IDs));
-    DELETE FROM TA_Tbl_City WHERE TA_Tbl_City.ID = ANY (TA_Fn_IdList(IDs));
+    DELETE FROM TA_Tbl_Country WHERE TA_Tbl_Country.ID = ANY (TA_Fn_IdArray(IDs));
+    DELETE FROM TA_Tbl_State WHERE TA_Tbl_State.ID = ANY (TA_Fn_IdArray(IDs));
+    DELETE FROM TA_Tbl_City WHERE TA_Tbl_City.ID = ANY (TA_Fn_IdArray(IDs));
 END $$;
 
 -- ---------------------------------------------------------------------------------------------
@@ -543,19 +543,19 @@ END $$;
 CREATE OR REPLACE FUNCTION TA_SP_TemporaryDeleteGrade(GradeIds text, EmpId int)
 RETURNS void LANGUAGE plpgsql AS $$
 BEGIN
-    UPDATE TA_Tbl_Grade g SET IsDeleted = 1, ModifiedBy = EmpId WHERE g.GradeId = ANY (TA_Fn_IdList(GradeIds));
+    UPDATE TA_Tbl_Grade g SET IsDeleted = 1, ModifiedBy = EmpId WHERE g.GradeId = ANY (TA_Fn_IdArray(GradeIds));
 END $$;
 
 CREATE OR REPLACE FUNCTION TA_SP_RestoreGrade(GradeIds text, EmpId int)
 RETURNS void LANGUAGE plpgsql AS $$
 BEGIN
-    UPDATE TA_Tbl_Grade g SET IsDeleted = 0, ModifiedBy = EmpId WHERE g.GradeId = ANY (TA_Fn_IdList(GradeIds));
+    UPDATE TA_Tbl_Grade g SET IsDeleted = 0, ModifiedBy = EmpId WHERE g.GradeId = ANY (TA_Fn_IdArray(GradeIds));
 END $$;
 
 CREATE OR REPLACE FUNCTION TA_SP_PermanentDeleteGrade(GradeIds text, EmpId int)
 RETURNS void LANGUAGE plpgsql AS $$
 BEGIN
-    DELETE FROM TA_Tbl_Grade g WHERE g.GradeId = ANY (TA_Fn_IdList(GradeIds));
+    DELETE FROM TA_Tbl_Grade g WHERE g.GradeId = ANY (TA_Fn_IdArray(GradeIds));
 END $$;
 
 -- ---------------------------------------------------------------------------------------------
@@ -666,19 +666,19 @@ END $$;
 CREATE OR REPLACE FUNCTION TA_SP_DeleteTitles(TitleIds text, EmpId int)
 RETURNS void LANGUAGE plpgsql AS $$
 BEGIN
-    UPDATE TA_Tbl_Designation d SET IsDeleted = 1, ModifiedBy = EmpId WHERE d.TitleId = ANY (TA_Fn_IdList(TitleIds));
+    UPDATE TA_Tbl_Designation d SET IsDeleted = 1, ModifiedBy = EmpId WHERE d.TitleId = ANY (TA_Fn_IdArray(TitleIds));
 END $$;
 
 CREATE OR REPLACE FUNCTION TA_SP_RestoreTitles(TitleIds text, EmpId int)
 RETURNS void LANGUAGE plpgsql AS $$
 BEGIN
-    UPDATE TA_Tbl_Designation d SET IsDeleted = 0, ModifiedBy = EmpId WHERE d.TitleId = ANY (TA_Fn_IdList(TitleIds));
+    UPDATE TA_Tbl_Designation d SET IsDeleted = 0, ModifiedBy = EmpId WHERE d.TitleId = ANY (TA_Fn_IdArray(TitleIds));
 END $$;
 
 CREATE OR REPLACE FUNCTION TA_SP_PermanentDeleteTitles(TitleIds text, EmpId int)
 RETURNS void LANGUAGE plpgsql AS $$
 BEGIN
-    DELETE FROM TA_Tbl_Designation d WHERE d.TitleId = ANY (TA_Fn_IdList(TitleIds));
+    DELETE FROM TA_Tbl_Designation d WHERE d.TitleId = ANY (TA_Fn_IdArray(TitleIds));
 END $$;
 
 -- ---------------------------------------------------------------------------------------------

@@ -11,3 +11,15 @@ namespace Securitys { }
 namespace DataAccessLayer.DataAccessLayerTableAdapters { }
 namespace Microsoft.ApplicationBlocks.Data { }
 namespace Microsoft.Practices.EnterpriseLibrary.Validation.Hosting.Web { }
+namespace UMS_NocWebApp { }
+namespace Administrator { }
+namespace BusinessAccessLayer.Common { }
+namespace TA.Generic_EventArgs { }
+namespace TA.Generic_Data_Access_Layer { }
+namespace BusinessAccessLayer.FrameWork { }
+namespace DataAccessLayer.App_Code { }
+namespace Rensator.Tools { }
+namespace DataAccessLayer.General { }
+namespace DataAccessLayer.Masters { }
+namespace BusinessAccessLayer.Masters { }
+namespace BusinessAccessLayer.General { }

@@ -8,8 +8,6 @@ using DataAccessLayer;
 /// </summary>
 public partial class AttandanceCodeEventData
 {
-    DataAccess objDataAccess = new DataAccess();
-
     /// <summary>SelectAllAttandance (called by TA_UI_Master_EmployeeAdd.aspx.cs).</summary>
     public DataSet SelectAllAttandance(int param1, string param2, string userGroupName, string param4, int param5)
     {

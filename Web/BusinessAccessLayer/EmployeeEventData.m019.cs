@@ -397,13 +397,6 @@ public partial class EmployeeEventData
         return objDataAccess.GetStoredProcCommand("TA_SP_SelectLICEmployeCount", param);
     }
 
-    /// <summary>SelectReligion (called by TA_UI_Master_EmployeeAdd.aspx.cs).</summary>
-    public DataSet SelectReligion()
-    {
-        Hashtable param = new Hashtable();
-        return objDataAccess.GetStoredProcCommand("TA_SP_SelectReligion", param);
-    }
-
     /// <summary>SelectReportingPerson (called by AuthorityRemote.aspx.cs).</summary>
     public DataSet SelectReportingPerson(int titleID)
     {

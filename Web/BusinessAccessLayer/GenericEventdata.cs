@@ -278,4 +278,6 @@ public partial class GenericEventdata
         param.Add("@EmpId", empId);
         objDataAccess.GetStoredProcCommand(param, "TA_SP_PermanentDeleteGrade");
     }
+
+
 }

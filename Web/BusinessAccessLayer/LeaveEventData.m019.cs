@@ -8,8 +8,6 @@ using DataAccessLayer;
 /// </summary>
 public partial class LeaveEventData
 {
-    DataAccess objDataAccess = new DataAccess();
-
     /// <summary>SelectAllLeavePolicy (called by TA_UI_Master_Employee.aspx.cs).</summary>
     public DataSet SelectAllLeavePolicy(string param1)
     {
@@ -27,11 +25,5 @@ public partial class LeaveEventData
         param.Add("@Gender", gender);
         param.Add("@Religion", religion);
         return objDataAccess.GetStoredProcCommand("TA_SP_SelectLeavePolicyDetailsBasedOnFilter", param);
-    }
-
-    /// <summary>The ids of a comma-separated list (the selected grid rows), empty entries left out.</summary>
-    public string[] commaStringToArray(string commaString)
-    {
-        return commaString.Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
     }
 }

@@ -9,6 +9,7 @@ using DataAccessLayer;
 using System.Text.RegularExpressions;
 using System.Web;
 using System.Web.SessionState;
+using System.Web.UI.WebControls;
 
 /// <summary>
 /// Shared business functions of the pages: sign-in, menus, licensed pages, dates, mail.
@@ -250,5 +251,11 @@ public partial class cls_Common
     {
         DateTime today = DateTime.Today;
         return new DateTime(today.Year, today.Month, 1);
+    }
+
+    /// <summary>A start-up script that selects the text of the box, so that typing replaces it.</summary>
+    public string SelectAll(TextBox textBox)
+    {
+        return "<script language='javascript'>var t = document.getElementById('" + textBox.ClientID + "'); if (t) { t.focus(); t.select(); }</script>";
     }
 }

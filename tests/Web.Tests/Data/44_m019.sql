@@ -14,4 +14,4 @@ INSERT INTO TA_Tbl_UserRights (groupId, PageId, viewPrv, addPrv, modifyPrv, dele
 INSERT INTO TA_Tbl_Country (ID, Title) VALUES (1, 'India'), (2, 'Norway');
 INSERT INTO TA_Tbl_State (ID, CountryId, Title) VALUES (1, 1, 'Karnataka'), (2, 2, 'Oslo');
 INSERT INTO TA_Tbl_City (ID, StateId, Title) VALUES (1, 1, 'Bengaluru'), (2, 2, 'Oslo');
-INSERT INTO TA_Tbl_Religion (ID, Name) VALUES (1, 'Christian'), (2, 'Hindu');
+INSERT INTO TA_Tbl_Religion (ID, Name) VALUES (1, 'Christian'), (2, 'Hindu') ON CONFLICT DO NOTHING;
