@@ -301,9 +301,11 @@ CREATE TABLE TA_Tbl_PFESIPolicy (
     ModifiedDate     timestamp
 );
 
--- By tag: policyName (the live policy of that name), S (the list), I (add), U (modify),
--- D (delete: D_count rows deleted). One result set each.
-CREATE FUNCTION TA_SP_InsertPFESIPolicyDetails(tag text, PFESIPolicyName text DEFAULT NULL, PFPolicyid int DEFAULT 0,
+-- By tag: policyName (the live policy of that name), S (the list; with PFPolicyid that policy,
+-- with LevelID the live policies of that entry's company), I (add), U (modify), D (delete:
+-- D_count rows deleted). One result set each. It replaces the employee pages' temporary version.
+DROP FUNCTION IF EXISTS TA_SP_InsertPFESIPolicyDetails(text, int, int);
+CREATE FUNCTION TA_SP_InsertPFESIPolicyDetails(tag text, PFESIPolicyName text DEFAULT NULL, PFPolicyid int DEFAULT 0, LevelID int DEFAULT 0,
     companyID int DEFAULT 0, EmployeeCategory int DEFAULT 0, EmployeeType int DEFAULT 0, Gender text DEFAULT '0',
     PFEmployer numeric DEFAULT 0, PFEmployee numeric DEFAULT 0, ESIEmployer numeric DEFAULT 0, ESIEmployee numeric DEFAULT 0)
 RETURNS SETOF refcursor LANGUAGE plpgsql AS $$
@@ -320,6 +322,9 @@ BEGIN
                 coalesce(o.LevelName, '') AS "CompanyName",
                 CASE WHEN p.IsDeleted = 1 THEN 'True' ELSE 'False' END AS "IsDeleted"
             FROM TA_Tbl_PFESIPolicy p LEFT JOIN TA_Tbl_Org_Levels o ON o.LevelId = p.companyID
+            WHERE (coalesce(PFPolicyid, 0) = 0 OR p.PFESI_Id = PFPolicyid)
+              AND (coalesce(LevelID, 0) = 0 OR (p.IsDeleted = 0 AND (p.companyID = 0
+                   OR p.companyID IN (SELECT c."LevelID" FROM TA_SP_GetOrgParentLevels(LevelID) c))))
             ORDER BY p.IsDeleted, p.PFESI_PolicyName;
     ELSIF tag = 'I' THEN
         INSERT INTO TA_Tbl_PFESIPolicy (PFESI_PolicyName, companyID, EmployeeCategory, EmployeeType, Gender,
@@ -715,7 +720,8 @@ CREATE TABLE TA_Tbl_TaxPolicy_Prof (
 -- gender (empty = all), its TDS slabs, its professional-tax slabs), SL (the list), D (delete:
 -- D_count rows deleted), CP (the live policy of that name), I (add: PolicyID), U (modify:
 -- PolicyID). Gender is the
--- text of the page's choice (Both, Male, Female).
+-- text of the page's choice (Both, Male, Female). It replaces the employee pages' temporary version.
+DROP FUNCTION IF EXISTS TA_SP_InsertTaxPolicy(text, int);
 CREATE FUNCTION TA_SP_InsertTaxPolicy(tag text, TaxPolicyID int DEFAULT 0, TaxPolicyName text DEFAULT NULL, companyID int DEFAULT 0,
     EmployeeCategory int DEFAULT 0, EmployeeType int DEFAULT 0, Gender text DEFAULT NULL, Employee_Id int DEFAULT NULL,
     TdsSlabCount int DEFAULT 0)

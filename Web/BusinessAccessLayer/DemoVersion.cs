@@ -6,7 +6,7 @@ using DataAccessLayer;
 /// <summary>
 /// The licence limits checked inside the application: licensed modules and employees.
 /// </summary>
-public class DemoVersion
+public partial class DemoVersion
 {
     DataAccess objDataAccess = new DataAccess();
 
@@ -25,5 +25,21 @@ public class DemoVersion
         Hashtable param = new Hashtable();
         param.Add("@AllowedEmployees", allowedEmployees);
         return objDataAccess.ExecuteScaler("TA_SP_LoginCheckEmployeeCreation", param) == 1;
+    }
+
+    /// <summary>True while one more terminal still fits in the licensed terminal count.</summary>
+    public bool DVCheckTerminalCreation(string checkType, int allowedTerminals)
+    {
+        Hashtable param = new Hashtable();
+        param.Add("@AllowedTerminals", allowedTerminals);
+        return objDataAccess.ExecuteScaler("TA_SP_DVCheckTerminalCreation", param) == 1;
+    }
+
+    /// <summary>True while one more terminal (a restored one) still fits in the licensed terminal count.</summary>
+    public bool RestoreCheckTerminalCreation(string checkType, int allowedTerminals)
+    {
+        Hashtable param = new Hashtable();
+        param.Add("@AllowedTerminals", allowedTerminals);
+        return objDataAccess.ExecuteScaler("TA_SP_DVCheckTerminalCreation", param) == 1;
     }
 }

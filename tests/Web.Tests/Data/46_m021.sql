@@ -10,7 +10,8 @@ INSERT INTO TA_Tbl_Page (PageId, displayName, path, ParentId, OrderBy) VALUES
     (317, 'Loan_Modify', '', -1, 0),
     (20, 'Masters_ShiftPattern', '../Masters/TA_UI_Master_ShiftPattern.aspx', 1, 5),
     (315, 'Tax_Policy', '../Masters/TA_UI_Master_TaxPolicy.aspx', 5, 4),
-    (69, 'Masters_ShiftRoster', '../Masters/TA_UI_Master_ShiftRoaster.aspx', 1, 6);
+    (69, 'Masters_ShiftRoster', '../Masters/TA_UI_Master_ShiftRoaster.aspx', 1, 6)
+ON CONFLICT (PageId) DO NOTHING;
 
 INSERT INTO TA_Tbl_UserRights (groupId, PageId, viewPrv, addPrv, modifyPrv, deletePrv)
     SELECT g.groupId, p.PageId, 1, 1, 1, 1 FROM TA_Tbl_Usergroup g CROSS JOIN TA_Tbl_Page p
