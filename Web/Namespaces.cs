@@ -23,3 +23,11 @@ namespace DataAccessLayer.General { }
 namespace DataAccessLayer.Masters { }
 namespace BusinessAccessLayer.Masters { }
 namespace BusinessAccessLayer.General { }
+namespace Componend { }
+namespace Microsoft.Practices.EnterpriseLibrary.Common.Configuration { }
+namespace Utility { }
+namespace DesignUtility { }
+namespace System.Web.UI.DataVisualization.Charting { }
+namespace com.ServiceObjects { }
+namespace WebChart { }
+namespace Base.Master { }

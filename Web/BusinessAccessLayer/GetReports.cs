@@ -18,4 +18,10 @@ public partial class GetReports
         param.Add("@UserGroupName", userGroupName);
         return objDataAccess.GetStoredProcCommand("TA_SP_SelectLevelDetailsBasedOnRights", param);
     }
+
+    /// <summary>Every live organisation entry: id, Name, parentid (0 at the top).</summary>
+    public DataSet SelectLevelDetails()
+    {
+        return objDataAccess.GetStoredProcCommand("TA_SP_SelectLevelDetails", new Hashtable());
+    }
 }

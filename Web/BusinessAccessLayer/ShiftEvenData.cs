@@ -213,4 +213,15 @@ public partial class ShiftEvenData
         param.Add("@CompanyId", companyId);
         return objDataAccess.GetStoredProcCommand("TA_SP_SelectShiftByCompany", param);
     }
+
+    /// <summary>The companies the group sees (companyId 0 = all), for a screen type ("P" = patterns): CompanyId, CompanyName.</summary>
+    public DataSet SelectCompanyWithApprovalSettings(string userGroupName, string levelRights, int companyId, string type)
+    {
+        Hashtable param = new Hashtable();
+        param.Add("@UserGroupName", userGroupName);
+        param.Add("@LevelRights", levelRights);
+        param.Add("@CompanyId", companyId);
+        param.Add("@Type", type);
+        return objDataAccess.GetStoredProcCommand("TA_SP_SelectCompanyWithApprovalSettings", param);
+    }
 }
