@@ -100,6 +100,7 @@ start_all() {
             --listen 127.0.0.1:14330 --pg "$PG_URL"
     fi
     start_bg smtp 2525 python3 -u -m smtpd -n -c DebuggingServer 127.0.0.1:2525
+    start_bg olservices 8099 python3 -u "$ROOT/stubs/OLServices/ol_services.py" 127.0.0.1:8099
     MONO_IOMAP=all TMPDIR="$RUN/tmp" start_bg fastcgi 9000 \
         fastcgi-mono-server4 "/applications=/:$ROOT/Web/" /socket=tcp:127.0.0.1:9000
     start_bg nginx 8080 nginx -p "$ROOT/" -c host/nginx.conf -e .run/nginx-error.log

@@ -8,7 +8,7 @@ using DataAccessLayer;
 /// the licensed pages, the licence requests sent to the licensing service and what a licence
 /// sets up on installation.
 /// </summary>
-public class Licensing
+public partial class Licensing
 {
     DataAccess objDataAccess = new DataAccess();
 
@@ -136,5 +136,41 @@ public class Licensing
         param.Add("@ParentIds", parentIds);
         param.Add("@EmployeeAutoId", employeeAutoId);
         objDataAccess.GetStoredProcCommand(param, "TA_SP_UpdateDefaultRights");
+    }
+    /// <summary>The product version sent with a licence request: versionNumber.</summary>
+    public DataSet GettingVersionNumber()
+    {
+        return objDataAccess.ExecuteDataSet("TA_SP_GettingVersionNumber");
+    }
+
+    /// <summary>The licence request still open (not activated), newest first: RequestID.</summary>
+    public DataSet SelectLicenseRequestID()
+    {
+        return objDataAccess.ExecuteDataSet("TA_SP_SelectLicenseRequestID");
+    }
+
+    /// <summary>
+    /// Records a request the licensing service accepted (forwarded) for this machine, and whether
+    /// its response is still to be taken up.
+    /// </summary>
+    public void InsertLicenseResponseData(long requestId, string macAddress, bool responseStatus)
+    {
+        Hashtable param = new Hashtable();
+        param.Add("@RequestID", requestId);
+        param.Add("@MACAddress", macAddress);
+        param.Add("@ResponseStatus", responseStatus);
+        objDataAccess.GetStoredProcCommand(param, "TA_SP_InsertLicenseResponseData");
+    }
+
+    /// <summary>The requests whose response (the licence) is still to be taken up: RequestID.</summary>
+    public DataSet GettingResponseStatus()
+    {
+        return objDataAccess.ExecuteDataSet("TA_SP_GettingResponseStatus");
+    }
+
+    /// <summary>Drops the user rights on pages the installed licence no longer grants.</summary>
+    public void UpdateUserRightsDetails()
+    {
+        objDataAccess.ExecuteNonQuery("TA_SP_UpdateUserRightsDetails");
     }
 }

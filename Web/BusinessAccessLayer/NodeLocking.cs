@@ -27,4 +27,24 @@ public class NodeLocking
         }
         return firstAddress;
     }
+    /// <summary>
+    /// The licence request to send to the vendor: the request details joined ("*") with this
+    /// machine's node id (its first MAC address). With a key of eight or more characters it is
+    /// encrypted with the licence encryption; the pages pass none, so it is only Base64-encoded.
+    /// </summary>
+    public string GetEncryptedNodeId(string key, string requestDetails)
+    {
+        string nodeId = string.Empty;
+        foreach (NetworkInterface adapter in NetworkInterface.GetAllNetworkInterfaces())
+        {
+            nodeId = Convert.ToString(adapter.GetPhysicalAddress());
+            break;
+        }
+        string request = requestDetails + "*" + nodeId;
+        if (key.Length >= 8)
+        {
+            return Common.Encryption.Encrypt(request, key);
+        }
+        return Convert.ToBase64String(System.Text.Encoding.UTF8.GetBytes(request));
+    }
 }

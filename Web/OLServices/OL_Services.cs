@@ -32,5 +32,21 @@ namespace OLServices
             object[] results = Invoke("LicenseActivate", new object[] { RequestID, Status });
             return (DataSet)results[0];
         }
+            /// <summary>
+        /// Sends a licence request (the customer, the counts asked for and this machine's MAC
+        /// address): RequestID, 0 when a licence was already generated for it, with ToMailID and
+        /// CCMailID of the vendor.
+        /// </summary>
+        [SoapDocumentMethod("http://tempuri.org/InsertRequest", RequestNamespace = "http://tempuri.org/", ResponseNamespace = "http://tempuri.org/", Use = System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle = SoapParameterStyle.Wrapped)]
+        public DataSet InsertRequest(long RequestID, string CompanyName, string Address1, string Address2, string City, string ZipCode,
+            string State, string Country, string PhoneNo, string FaxNo, string MobileNo, string EmailID, string SecondEmailID,
+            long NoOfConcurrentUser, long NoOfEmployee, long NoOfTerminal, string VersionType, string VersionNumber,
+            string MACAddress, string UserName, string Remarks)
+        {
+            object[] results = Invoke("InsertRequest", new object[] { RequestID, CompanyName, Address1, Address2, City, ZipCode,
+                State, Country, PhoneNo, FaxNo, MobileNo, EmailID, SecondEmailID, NoOfConcurrentUser, NoOfEmployee, NoOfTerminal,
+                VersionType, VersionNumber, MACAddress, UserName, Remarks });
+            return (DataSet)results[0];
+        }
     }
 }
