@@ -43,6 +43,24 @@ public sealed class SiteClient : IDisposable
         return Send(new HttpRequestMessage(HttpMethod.Post, page) { Content = new FormUrlEncodedContent(form) });
     }
 
+    /// <summary>
+    /// Posts the form of the last page as multipart/form-data, as a form with a file input is sent:
+    /// the same fields as <see cref="PostBack"/>, plus one file under <paramref name="fileField"/>.
+    /// </summary>
+    public string PostFile(string page, string buttonName, string fileField, string fileName, byte[] content, IDictionary<string, string> fields = null)
+    {
+        var form = FormFields(Text);
+        if (buttonName != null)
+            form[buttonName] = InputValue(Text, buttonName) ?? buttonName;
+        foreach (var f in fields ?? new Dictionary<string, string>())
+            form[f.Key] = f.Value;
+        var body = new MultipartFormDataContent();
+        foreach (var f in form)
+            body.Add(new StringContent(f.Value), f.Key);
+        body.Add(new ByteArrayContent(content), fileField, fileName);
+        return Send(new HttpRequestMessage(HttpMethod.Post, page) { Content = body });
+    }
+
     /// <summary>The value the last page gave the named input, or null.</summary>
     public string Value(string name) => InputValue(Text, name);
 
