@@ -31,3 +31,6 @@ namespace System.Web.UI.DataVisualization.Charting { }
 namespace com.ServiceObjects { }
 namespace WebChart { }
 namespace Base.Master { }
+namespace TimeCheckLicenssing { }
+namespace BsnsTimeCheckAngular { }
+namespace BusinessAccessLayer.NodeLock { }
