@@ -3,3 +3,6 @@
 namespace BusinessAccessLayer { }
 namespace Attendance { }
 namespace TimeWatchBusinessLayer { }
+namespace EL { }
+namespace BAL { }
+namespace BusinessEntity { }

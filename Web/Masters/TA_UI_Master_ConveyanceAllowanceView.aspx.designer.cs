@@ -217,11 +217,8 @@ public partial class Masters_TA_UI_Master_ConveyanceAllowanceView {
     protected global::System.Web.UI.HtmlControls.HtmlForm form1;
     
     /// <summary>
-    /// htmlLeavePolicy control.
+    /// htmlLeavePolicy control: the html element, an HtmlGenericControl under Mono, which has no
+    /// HtmlElement (its parser makes an HtmlGenericControl of the tag).
     /// </summary>
-    /// <remarks>
-    /// Auto-generated field.
-    /// To modify move field declaration from designer file to code-behind file.
-    /// </remarks>
-    protected global::System.Web.UI.HtmlControls.HtmlElement htmlLeavePolicy;
+    protected global::System.Web.UI.HtmlControls.HtmlGenericControl htmlLeavePolicy;
 }

@@ -1,0 +1,42 @@
+using System;
+using System.Collections;
+using System.Data;
+using DataAccessLayer;
+
+/// <summary>
+/// Members of PayrollConfigurationEventData that the conveyance-allowance pages (M28) and the
+/// organisation lookup (S05) call (the owner's file folds them in).
+/// </summary>
+public partial class PayrollConfigurationEventData
+{
+    /// <summary>
+    /// Conveyance policies by @tag: PolicyName (the live policy of that name), SL (the list),
+    /// I (add), U (modify), D (delete: D_count).
+    /// </summary>
+    public DataSet InsertandupdateConveyancePolicyDetails(Hashtable htselectLevelBase)
+    {
+        DataAccess objDataAccess = new DataAccess();
+        return objDataAccess.GetStoredProcCommand("TA_SP_InsertandupdateConveyancePolicyDetails", htselectLevelBase);
+    }
+
+    /// <summary>One conveyance policy (@Type P, @Policy_Id) with its company, category and type names.</summary>
+    public DataSet SelectConveyancePolicyDetails(Hashtable htConveyancePolicy)
+    {
+        DataAccess objDataAccess = new DataAccess();
+        return objDataAccess.GetStoredProcCommand("TA_SP_SelectConveyancePolicyDetails", htConveyancePolicy);
+    }
+
+    /// <summary>Removes deleted policies for good (@Type names the kind, @PolicyId the ids).</summary>
+    public void PermanentDeletePolicy(Hashtable param)
+    {
+        DataAccess objDataAccess = new DataAccess();
+        objDataAccess.GetStoredProcCommand(param, "TA_SP_PermanentDeletePolicy");
+    }
+
+    /// <summary>PF/ESI policies by @tag; S with @LevelID the policies of that company.</summary>
+    public DataSet InsertPFESIPolicyDetails(Hashtable param)
+    {
+        DataAccess objDataAccess = new DataAccess();
+        return objDataAccess.GetStoredProcCommand("TA_SP_InsertPFESIPolicyDetails", param);
+    }
+}

@@ -1,0 +1,1 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="getLevel.aspx.cs" Inherits="Masters_getLevel" %>

@@ -1,0 +1,1 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="EmployeeName.aspx.cs" Inherits="Transactions_EmployeeName" %>
