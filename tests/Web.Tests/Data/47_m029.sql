@@ -1,0 +1,24 @@
+-- Test data of m029: the conveyance-allowance pages among the licensed pages (what a licence
+-- activation writes; the pages check rights on 317, 319 and 26), full rights for SuperAdmin and
+-- Admin, a designation and a reporting person for the employee-name lookup, states and cities.
+INSERT INTO TA_Tbl_Page (PageId, displayName, path, ParentId, OrderBy) VALUES
+    (319, 'Conveyance_policy', '../Masters/TA_UI_Master_ConveyanceAllowanceList.aspx', 5, 5),
+    (317, 'Loan_Modify', '', -1, 0),
+    (26, 'PFESI_View', '', -1, 0)
+    ON CONFLICT DO NOTHING;
+
+INSERT INTO TA_Tbl_UserRights (groupId, PageId, viewPrv, addPrv, modifyPrv, deletePrv)
+    SELECT g.groupId, p.PageId, 1, 1, 1, 1 FROM TA_Tbl_Usergroup g CROSS JOIN (VALUES (319), (317), (26)) p(PageId)
+    WHERE g.groupName IN ('SuperAdmin', 'Admin')
+    ON CONFLICT DO NOTHING;
+
+INSERT INTO TA_Tbl_Designation (TitleName) VALUES ('Storekeeper');
+INSERT INTO TA_Tbl_Employee (Employee_Code_Id, Employee_FirstName, Employee_LastName, UserGroup_Id, Designation_Id, Reporting_To)
+    SELECT 'E2901', 'Meena', 'Iyer', 3, d.TitleId, (SELECT e.Employee_Id FROM TA_Tbl_Employee e WHERE e.Employee_Code_Id = 'E1002')
+    FROM TA_Tbl_Designation d WHERE d.TitleName = 'Storekeeper';
+INSERT INTO TA_Tbl_EmployeeLevel (EmployeeId, LevelId, EffectiveDate)
+    SELECT e.Employee_Id, 103, '2020-01-01' FROM TA_Tbl_Employee e WHERE e.Employee_Code_Id = 'E2901';
+INSERT INTO TA_Tbl_LeaveSuccessiveDays (LevelId, SuccessiveDays) VALUES (103, 4);
+
+INSERT INTO TA_Tbl_State (CountryId, Title) VALUES (7, 'Kerala'), (7, 'Goa');
+INSERT INTO TA_Tbl_City (StateId, Title) SELECT s.ID, 'Kochi' FROM TA_Tbl_State s WHERE s.Title = 'Kerala';
