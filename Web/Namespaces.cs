@@ -6,3 +6,10 @@ namespace TimeWatchBusinessLayer { }
 namespace EL { }
 namespace BAL { }
 namespace BusinessEntity { }
+namespace DataAccessLayer.General { }
+namespace DataAccessLayer.Masters { }
+namespace BusinessAccessLayer.Masters { }
+namespace BusinessAccessLayer.General { }
+namespace BusinessAccessLayer.Transactions { }
+namespace CrystalDecisions.CrystalReports.Engine { }
+namespace CrystalDecisions.Shared { }

@@ -4,7 +4,7 @@ using System.Data;
 using DataAccessLayer;
 
 /// <summary>
-/// Members of ManualEntryEventData that the employee-name lookup (S05) calls.
+/// Members of ManualEntryEventData that the employee-name lookup (S05) and the route pop-up (M29) call.
 /// </summary>
 public partial class ManualEntryEventData
 {
@@ -32,5 +32,16 @@ public partial class ManualEntryEventData
         Hashtable param = new Hashtable();
         param.Add("@EmployeeId", employeeId);
         return objDataAccess.ExecuteScaler("TA_SP_GettingParentLevelidUsingEmpAutoID", param);
+    }
+
+    /// <summary>The live employees who ride the route: Employee_Code_Id, EmployeeName.</summary>
+    public DataSet SelectEmployeesBasedOnRoutes(int routeId, string inDate, int empAutoId, string mode)
+    {
+        Hashtable param = new Hashtable();
+        param.Add("@RouteId", routeId);
+        param.Add("@InDate", inDate);
+        param.Add("@EmpAutoId", empAutoId);
+        param.Add("@Mode", mode);
+        return objDataAccess.GetStoredProcCommand("TA_SP_SelectEmployeesBasedOnRoutes", param);
     }
 }
