@@ -29,3 +29,4 @@ namespace BusinessAccessLayer.Masters { }
 namespace BusinessAccessLayer.General { }
 namespace BusinessAccessLayer.Transactions { }
 namespace Microsoft.Practices.EnterpriseLibrary.Data { }
+namespace CrystalDecisions.Shared { }

@@ -4,21 +4,10 @@ using System.Data;
 using DataAccessLayer;
 
 /// <summary>
-/// Members of PayrollConfigurationEventData that the conveyance-allowance pages (M28) and the
-/// organisation lookup (S05) call (the owner's file folds them in).
+/// Members of PayrollConfigurationEventData that the conveyance-allowance pages (M28) call (the owner's file folds them in).
 /// </summary>
 public partial class PayrollConfigurationEventData
 {
-    /// <summary>
-    /// Conveyance policies by @tag: PolicyName (the live policy of that name), SL (the list),
-    /// I (add), U (modify), D (delete: D_count).
-    /// </summary>
-    public DataSet InsertandupdateConveyancePolicyDetails(Hashtable htselectLevelBase)
-    {
-        DataAccess objDataAccess = new DataAccess();
-        return objDataAccess.GetStoredProcCommand("TA_SP_InsertandupdateConveyancePolicyDetails", htselectLevelBase);
-    }
-
     /// <summary>One conveyance policy (@Type P, @Policy_Id) with its company, category and type names.</summary>
     public DataSet SelectConveyancePolicyDetails(Hashtable htConveyancePolicy)
     {
@@ -31,12 +20,5 @@ public partial class PayrollConfigurationEventData
     {
         DataAccess objDataAccess = new DataAccess();
         objDataAccess.GetStoredProcCommand(param, "TA_SP_PermanentDeletePolicy");
-    }
-
-    /// <summary>PF/ESI policies by @tag; S with @LevelID the policies of that company.</summary>
-    public DataSet InsertPFESIPolicyDetails(Hashtable param)
-    {
-        DataAccess objDataAccess = new DataAccess();
-        return objDataAccess.GetStoredProcCommand("TA_SP_InsertPFESIPolicyDetails", param);
     }
 }

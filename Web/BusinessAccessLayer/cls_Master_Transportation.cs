@@ -11,6 +11,14 @@ public partial class cls_Master_Transportation
 {
     DataAccess objDataAccess = new DataAccess();
 
+    /// <summary>The live routes whose code holds the text given (all for ""): Id, Route_Name.</summary>
+    public DataSet SelectTransportationRouteDetails(string route_Code)
+    {
+        Hashtable param = new Hashtable();
+        param.Add("@Route_Code", route_Code);
+        return objDataAccess.GetStoredProcCommand("TA_SP_SelectTransportationRouteDetails", param);
+    }
+
     /// <summary>Vehicles (deleted ones too) with this number.</summary>
     public int CheckVehicleNO_Insert(string vehicleNo)
     {

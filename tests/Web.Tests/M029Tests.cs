@@ -99,7 +99,7 @@ public class M029Tests
         Assert.Contains("Bus fare M28", list);
         Assert.Contains("Cab fare M28", list);
 
-        var id = Db.Scalar("SELECT CAPolicy_Id FROM TA_Tbl_ConveyancePolicy WHERE ConPolicyName = 'Cab fare M28'");
+        var id = Db.Scalar("SELECT C_Id FROM TA_Tbl_ConveyancePolicy WHERE ConPolicyName = 'Cab fare M28'");
         var view = site.Get($"Masters/TA_UI_Master_ConveyanceAllowanceView.aspx?C_Id={id}");
         Assert.Contains("Acme Industries", view);
         Assert.Contains("Female", view);
@@ -111,7 +111,7 @@ public class M029Tests
         Assert.Equal("Cab fare M28", site.Value(P + "txt_PolicyName"));
         var edit = $"Masters/TA_UI_Master_ConveyanceAllowanceEdit.aspx?C_Id={id}";
         Assert.Contains("modified successfully", Alerts(Click(site, edit, P + "btn_save", Policy("Cab fare M28", "4000", "2750"))));
-        Assert.Equal(2750L, Db.Scalar("SELECT conAmount FROM TA_Tbl_ConveyancePolicy WHERE CAPolicy_Id = $1", id));
+        Assert.Equal(2750L, Db.Scalar("SELECT conAmount FROM TA_Tbl_ConveyancePolicy WHERE C_Id = $1", id));
 
         list = site.Get(CaList);
         Assert.Contains("Deleted successfully", Alerts(Click(site, CaList, RowLink(list, "Bus fare M28", "btnDelete"))));
@@ -128,11 +128,94 @@ public class M029Tests
         Assert.Contains("Policy name already exists", Alerts(Click(site, CaAdd, P + "btn_save", Policy("walk m28", "100", "60"))));
         Assert.Equal(1L, Db.Scalar("SELECT count(*) FROM TA_Tbl_ConveyancePolicy WHERE lower(ConPolicyName) = 'walk m28'"));
 
-        var id = Db.Scalar("SELECT CAPolicy_Id FROM TA_Tbl_ConveyancePolicy WHERE ConPolicyName = 'Walk M28'");
+        var id = Db.Scalar("SELECT C_Id FROM TA_Tbl_ConveyancePolicy WHERE ConPolicyName = 'Walk M28'");
         var list = site.Get(CaList);
         Click(site, CaList, RowLink(list, "Walk M28", "btnDelete"));
         site.Get(CaList);
         Assert.Contains("Record Sucessfully Deleted", Alerts(Click(site, CaList, P + "btn_PermanentDelete", new() { [P + "hdnSelectRow"] = id.ToString() })));
         Assert.Equal(0L, Db.Scalar("SELECT count(*) FROM TA_Tbl_ConveyancePolicy WHERE ConPolicyName = 'Walk M28'"));
+    }
+
+    const string VehList = "Masters/TA_UI_MasterTransportationVehicleList.aspx", VehAdd = "Masters/TA_UI_MasterTransportationVehicleAdd.aspx";
+    const string RouteList = "Masters/TA_UI_MasterTransportationRouteList.aspx", RouteAdd = "Masters/TA_UI_MasterTransportationRouteAdd.aspx";
+
+    static string AddVehicle(SiteClient site, string no, string desc)
+    {
+        site.Get(VehAdd);
+        return Alerts(site.PostBack(VehAdd, P + "btn_save", new Dictionary<string, string> { [P + "txtVehicleNo"] = no, [P + "txtVehicleDesc"] = desc }));
+    }
+
+    /// <summary>A route saved on the add page after the level picker asked the lookup for the entry chosen.</summary>
+    static string AddRoute(SiteClient site, int level, object vehicleId, string name)
+    {
+        site.Get(RouteAdd);
+        var form = site.Text;
+        if (level != 0) site.Get($"Masters/TA_UI_Master_getOrg.aspx?level={level}");
+        typeof(SiteClient).GetProperty("Text").SetValue(site, form);
+        return Alerts(site.PostBack(RouteAdd, P + "btn_save", new Dictionary<string, string> { [P + "ddl_VehicleNo"] = vehicleId.ToString(), [P + "txtRouteName"] = name, [P + "txtRouteDesc"] = "via " + name }));
+    }
+
+    [Fact]
+    public void M29_VehiclesAndRoutesAreAddedListedViewedModifiedAndDeleted()
+    {
+        using var site = Admin();
+        Db.Execute("UPDATE TA_Tbl_Employee SET Bus_Id = NULL WHERE Bus_Id IS NOT NULL");
+        Db.Execute("DELETE FROM TA_Tbl_TransportationRoute WHERE Route_Name LIKE '%M29'");
+        Db.Execute("DELETE FROM TA_Tbl_TransportationVehicle WHERE VehicleNo LIKE '%M29'");
+        Assert.Contains("TA_UI_MasterTransportationVehicleList.aspx", site.Get("Masters/TA_UI_MasterTransportationMappingMain.aspx"));
+        foreach (var no in new[] { "KA01-M29", "KA02-M29" })
+        {
+            AddVehicle(site, no, "Bus " + no);
+            Assert.Contains("location.href='TA_UI_MasterTransportationVehicleList.aspx'", site.Text);
+        }
+        AddVehicle(site, "ka01-m29", "again");
+        Assert.DoesNotContain("location.href", site.Text);
+        Assert.Equal(1L, Db.Scalar("SELECT count(*) FROM TA_Tbl_TransportationVehicle WHERE lower(VehicleNo) = 'ka01-m29'"));
+        var list = site.Get(VehList);
+        Assert.Contains("KA01-M29", list);
+        Assert.Contains("KA02-M29", list);
+        var v1 = Db.Scalar("SELECT VehicleId FROM TA_Tbl_TransportationVehicle WHERE VehicleNo = 'KA01-M29'");
+        Assert.Contains("Bus KA01-M29", site.Get($"Masters/TA_UI_MasterTransportationVehicleView.aspx?VehicleId={v1}"));
+        var modify = $"Masters/TA_UI_MasterTransportationVehicleModify.aspx?VehicleId={v1}";
+        site.Get(modify);
+        Assert.Equal("KA01-M29", site.Value(P + "txtVehicleNo"));
+        site.PostBack(modify, P + "btn_save", new Dictionary<string, string> { [P + "txtVehicleDesc"] = "Mini bus" });
+        Assert.Equal("Mini bus", Db.Scalar("SELECT VehicleDescription FROM TA_Tbl_TransportationVehicle WHERE VehicleId = $1", v1));
+
+        // Routes: the organisation entry comes from the picker's lookup; without a choice the page refuses.
+        Assert.Contains("organization", AddRoute(site, 0, v1, "North M29"), StringComparison.OrdinalIgnoreCase);
+        AddRoute(site, 103, v1, "North M29");
+        Assert.Contains("location.href='TA_UI_MasterTransportationRouteList.aspx'", site.Text);
+        AddRoute(site, 105, v1, "South M29");
+        Assert.Equal(103, Db.Scalar("SELECT Level_ID FROM TA_Tbl_TransportationRoute WHERE Route_Name = 'North M29'"));
+        var routes = site.Get(RouteList);
+        Assert.Contains("North M29", routes);
+        Assert.Contains("South M29", routes);
+        var r1 = Db.Scalar("SELECT Id FROM TA_Tbl_TransportationRoute WHERE Route_Name = 'North M29'");
+        var view = site.Get($"Masters/TA_UI_MasterTransportationRouteView.aspx?RouteId={r1}");
+        Assert.Contains("Production", view);
+        Assert.Contains("KA01-M29", view);
+
+        // A vehicle that a route uses, and a route that an employee rides, are kept.
+        Assert.Contains(Db.Scalar("SELECT VehicleNo FROM TA_Tbl_TransportationVehicle WHERE VehicleId = $1", v1).ToString(), site.Get(VehList));
+        Assert.Contains("Vehicle cannot be deleted", Alerts(Click(site, VehList, RowLink(site.Text, "KA01-M29", "btnDelete"))));
+        Assert.Equal(1L, Db.Scalar("SELECT count(*) FROM TA_Tbl_TransportationVehicle WHERE VehicleId = $1", v1));
+        Db.Execute("UPDATE TA_Tbl_Employee SET Bus_Id = $1 WHERE Employee_Code_Id = 'E2901'", r1);
+        Assert.Contains("Meena Iyer", site.Get($"Transactions/ManualEntryEmployeePopup.aspx?RouteId={r1}&InDate=01/01/2026"));
+        site.Get(RouteList);
+        Assert.Contains("Route cannot be deleted", Alerts(Click(site, RouteList, RowLink(site.Text, "North M29", "btnDelete"))));
+        Assert.Equal(1L, Db.Scalar("SELECT count(*) FROM TA_Tbl_TransportationRoute WHERE Id = $1", r1));
+        Db.Execute("UPDATE TA_Tbl_Employee SET Bus_Id = NULL WHERE Employee_Code_Id = 'E2901'");
+
+        // Delete from the view, restore, then remove for good.
+        site.Get($"Masters/TA_UI_MasterTransportationRouteView.aspx?RouteId={r1}");
+        site.PostBack($"Masters/TA_UI_MasterTransportationRouteView.aspx?RouteId={r1}", "btn_Delete");
+        Assert.Equal(1, Db.Scalar("SELECT IsDeleted FROM TA_Tbl_TransportationRoute WHERE Id = $1", r1));
+        site.Get($"Masters/TA_UI_MasterTransportationRouteView.aspx?RouteId={r1}");
+        site.PostBack($"Masters/TA_UI_MasterTransportationRouteView.aspx?RouteId={r1}", "btn_Restore");
+        Assert.Equal(0, Db.Scalar("SELECT IsDeleted FROM TA_Tbl_TransportationRoute WHERE Id = $1", r1));
+        site.Get(RouteList);
+        Click(site, RouteList, RowLink(site.Text, "South M29", "btnDelete"));
+        Assert.Equal(0L, Db.Scalar("SELECT count(*) FROM TA_Tbl_TransportationRoute WHERE Route_Name = 'South M29'"));
     }
 }

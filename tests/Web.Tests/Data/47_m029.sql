@@ -1,14 +1,17 @@
--- Test data of m029: the conveyance-allowance pages among the licensed pages (what a licence
--- activation writes; the pages check rights on 317, 319 and 26), full rights for SuperAdmin and
--- Admin, a designation and a reporting person for the employee-name lookup, states and cities.
+-- Test data of m029: the conveyance-allowance pages (rights checked on 317, 319 and 26) and the
+-- transport pages (rights on 12, licence on 230 and 231) among the licensed pages (what a licence
+-- activation writes), full rights for SuperAdmin and Admin, a designation and a reporting person for the employee-name lookup, states and cities.
 INSERT INTO TA_Tbl_Page (PageId, displayName, path, ParentId, OrderBy) VALUES
     (319, 'Conveyance_policy', '../Masters/TA_UI_Master_ConveyanceAllowanceList.aspx', 5, 5),
     (317, 'Loan_Modify', '', -1, 0),
-    (26, 'PFESI_View', '', -1, 0)
+    (26, 'PFESI_View', '', -1, 0),
+    (12, 'Masters_Transportation_Transportatipn', '../Masters/TA_UI_MasterTransportationMappingMain.aspx', 4, 5),
+    (230, 'Masters_Transportation_Vehicle_Master', '../Masters/TA_UI_MasterTransportationVehicleList.aspx', 12, 1),
+    (231, 'Masters_Transportation_Route_Master', '../Masters/TA_UI_MasterTransportationRouteList.aspx', 12, 2)
     ON CONFLICT DO NOTHING;
 
 INSERT INTO TA_Tbl_UserRights (groupId, PageId, viewPrv, addPrv, modifyPrv, deletePrv)
-    SELECT g.groupId, p.PageId, 1, 1, 1, 1 FROM TA_Tbl_Usergroup g CROSS JOIN (VALUES (319), (317), (26)) p(PageId)
+    SELECT g.groupId, p.PageId, 1, 1, 1, 1 FROM TA_Tbl_Usergroup g CROSS JOIN (VALUES (319), (317), (26), (12), (230), (231)) p(PageId)
     WHERE g.groupName IN ('SuperAdmin', 'Admin')
     ON CONFLICT DO NOTHING;
 
