@@ -14,11 +14,4 @@ public partial class PayrollConfigurationEventData
         DataAccess objDataAccess = new DataAccess();
         return objDataAccess.GetStoredProcCommand("TA_SP_SelectConveyancePolicyDetails", htConveyancePolicy);
     }
-
-    /// <summary>Removes deleted policies for good (@Type names the kind, @PolicyId the ids).</summary>
-    public void PermanentDeletePolicy(Hashtable param)
-    {
-        DataAccess objDataAccess = new DataAccess();
-        objDataAccess.GetStoredProcCommand(param, "TA_SP_PermanentDeletePolicy");
-    }
 }
