@@ -5,7 +5,7 @@ namespace Web.Tests;
 
 /// <summary>
 /// m029's jobs driven through their pages as the administrator (SuperAdmin): the shared AJAX
-/// lookups (S05) and conveyance allowances (M28). Each test works on names of its own.
+/// lookups (S05), conveyance allowances (M28) and transport (M29). Each test works on names of its own.
 /// </summary>
 public class M029Tests
 {
@@ -75,7 +75,7 @@ public class M029Tests
         var top = site.Get("Masters/TA_UI_Master_getOrg.aspx?level=0");
         Assert.Contains("<name>Acme Industries</name>", top);
         Assert.Contains("<name>Beta Trading</name>", top);
-        Assert.Contains("<name>Logistics</name>", site.Get("Masters/TA_UI_Master_getOrg.aspx?level=Select&ses=104").Replace("Select", "") + site.Get("Masters/TA_UI_Master_getOrg.aspx?level=104"));
+        Assert.Contains("<name>Logistics</name>", site.Get("Masters/TA_UI_Master_getOrg.aspx?level=104"));
     }
 
     static Dictionary<string, string> Policy(string name, string max, string amount) => new()
@@ -145,12 +145,16 @@ public class M029Tests
         return Alerts(site.PostBack(VehAdd, P + "btn_save", new Dictionary<string, string> { [P + "txtVehicleNo"] = no, [P + "txtVehicleDesc"] = desc }));
     }
 
-    /// <summary>A route saved on the add page after the level picker asked the lookup for the entry chosen.</summary>
-    static string AddRoute(SiteClient site, int level, object vehicleId, string name)
+    /// <summary>
+    /// A route saved on the add page after the level picker asked the lookup for the entry chosen
+    /// (and, with backTo, went back to "Select" under that entry).
+    /// </summary>
+    static string AddRoute(SiteClient site, int level, object vehicleId, string name, int backTo = -1)
     {
         site.Get(RouteAdd);
         var form = site.Text;
         if (level != 0) site.Get($"Masters/TA_UI_Master_getOrg.aspx?level={level}");
+        if (backTo >= 0) site.Get($"Masters/TA_UI_Master_getOrg.aspx?level=Select&ses={backTo}");
         typeof(SiteClient).GetProperty("Text").SetValue(site, form);
         return Alerts(site.PostBack(RouteAdd, P + "btn_save", new Dictionary<string, string> { [P + "ddl_VehicleNo"] = vehicleId.ToString(), [P + "txtRouteName"] = name, [P + "txtRouteDesc"] = "via " + name }));
     }
@@ -187,6 +191,8 @@ public class M029Tests
         AddRoute(site, 103, v1, "North M29");
         Assert.Contains("location.href='TA_UI_MasterTransportationRouteList.aspx'", site.Text);
         AddRoute(site, 105, v1, "South M29");
+        AddRoute(site, 103, v1, "East M29", backTo: 101);
+        Assert.Equal(101, Db.Scalar("SELECT Level_ID FROM TA_Tbl_TransportationRoute WHERE Route_Name = 'East M29'"));
         Assert.Equal(103, Db.Scalar("SELECT Level_ID FROM TA_Tbl_TransportationRoute WHERE Route_Name = 'North M29'"));
         var routes = site.Get(RouteList);
         Assert.Contains("North M29", routes);
