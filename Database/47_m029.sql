@@ -324,3 +324,129 @@ RETURNS TABLE("Employee_Id" int, "Employee_Code_Id" varchar, "EmployeeName" text
     SELECT e.Employee_Id, e.Employee_Code_Id, e.Employee_FirstName || coalesce(' ' || e.Employee_LastName, '')
     FROM TA_Tbl_Employee e WHERE e.Bus_Id = $1 AND e.IsDeleted = 0 ORDER BY e.Employee_Code_Id;
 $$;
+
+-------------------------------------------------------------------------------------------------
+-- M32 WhatsApp report schedules: a report sent on a frequency to chosen employees or to the
+-- people others report to, at their WhatsApp (mobile) numbers.
+-------------------------------------------------------------------------------------------------
+-- The report pages that can be sent over WhatsApp (product data; the pages are licensed).
+CREATE TABLE TA_Tbl_WhatsAppReport (
+    PageId int PRIMARY KEY
+);
+INSERT INTO TA_Tbl_WhatsAppReport (PageId) VALUES (183), (248), (249);
+
+CREATE TABLE TA_Tbl_WhatsAppSchedule (
+    ScheduleId         serial PRIMARY KEY,
+    ScheduleName       varchar(100) NOT NULL,
+    ReportId           int NOT NULL,
+    ReportName         varchar(200),
+    Frequency          varchar(10) NOT NULL,
+    DayToSend          varchar(10),
+    DayFrom            varchar(10),
+    DayTo              varchar(10),
+    DateToSend         int,
+    DateFrom           int,
+    DateTo             int,
+    TimeToSend         varchar(10),
+    WhatsAppSendType   int NOT NULL DEFAULT 0,
+    FileType           varchar(10),
+    IsActive           int NOT NULL DEFAULT 1,
+    ToWhom             int NOT NULL DEFAULT 0,
+    TimeSendOption     int NOT NULL DEFAULT 0,
+    Reminder_afterDays int NOT NULL DEFAULT 0,
+    Filters            text,
+    ReportType         varchar(20),
+    CompanyId          int,
+    CreatedBy          int,
+    CreatedDate        timestamp DEFAULT now()
+);
+
+CREATE TABLE TA_Tbl_WhatsAppScheduleEmployee (
+    ScheduleId       int NOT NULL REFERENCES TA_Tbl_WhatsAppSchedule (ScheduleId) ON DELETE CASCADE,
+    Employee_Code_Id varchar(50) NOT NULL
+);
+
+-- The WhatsApp reports the group may view.
+CREATE OR REPLACE FUNCTION TA_SP_SelectReportsForWhatsAppSchedule(UserGroupName text)
+RETURNS TABLE("pageId" int, "displayName" varchar, "path" varchar) LANGUAGE sql AS $$
+    SELECT p.PageId, p.displayName, p.path
+    FROM TA_Tbl_WhatsAppReport r
+    JOIN TA_Tbl_Page p ON p.PageId = r.PageId
+    JOIN TA_Tbl_UserRights u ON u.PageId = p.PageId AND u.viewPrv = 1
+    JOIN TA_Tbl_Usergroup g ON g.groupId = u.groupId AND g.groupName = $1
+    ORDER BY p.PageId;
+$$;
+
+-- Mode I adds, U changes ScheduleId; 0 when another schedule has the name (any case).
+CREATE OR REPLACE FUNCTION TA_SP_InsertUpdateWhatsAppScheduleDetails(ScheduleName text, ReportId int, Frequency text, DayToSend text,
+    DayFrom text, DayTo text, DateToSend int, DateFrom int, DateTo int, TimeToSend text, CreatedBy int, WhatsAppSendType int,
+    FileType text, IsActive int, ScheduleId int, Mode text, ReportName text, ToWhom int, TimeSendOption int, Reminder_afterDays int)
+RETURNS int LANGUAGE plpgsql AS $$
+DECLARE
+    v_id int;
+BEGIN
+    IF EXISTS (SELECT 1 FROM TA_Tbl_WhatsAppSchedule s
+               WHERE lower(s.ScheduleName) = lower(trim($1)) AND (Mode = 'I' OR s.ScheduleId <> $15)) THEN
+        RETURN 0;
+    END IF;
+    IF Mode = 'I' THEN
+        INSERT INTO TA_Tbl_WhatsAppSchedule (ScheduleName, ReportId, Frequency, DayToSend, DayFrom, DayTo, DateToSend, DateFrom,
+            DateTo, TimeToSend, CreatedBy, WhatsAppSendType, FileType, IsActive, ReportName, ToWhom, TimeSendOption, Reminder_afterDays)
+        VALUES (trim($1), $2, $3, $4, $5, $6, $7, $8, $9, $10, $11, $12, $13, $14, $17, $18, $19, $20)
+        RETURNING TA_Tbl_WhatsAppSchedule.ScheduleId INTO v_id;
+        RETURN v_id;
+    END IF;
+    UPDATE TA_Tbl_WhatsAppSchedule s SET ScheduleName = trim($1), ReportId = $2, Frequency = $3, DayToSend = $4, DayFrom = $5,
+        DayTo = $6, DateToSend = $7, DateFrom = $8, DateTo = $9, TimeToSend = $10, WhatsAppSendType = $12, FileType = $13,
+        IsActive = $14, ReportName = $17, ToWhom = $18, TimeSendOption = $19, Reminder_afterDays = $20
+    WHERE s.ScheduleId = $15;
+    RETURN $15;
+END $$;
+
+CREATE OR REPLACE FUNCTION TA_SP_InsertUpdateWhatsAppScheduleFilters(ScheduleId int, Filters text, ReportType text, Mode text, CompanyId int)
+RETURNS void LANGUAGE sql AS $$
+    UPDATE TA_Tbl_WhatsAppSchedule s SET Filters = $2, ReportType = $3, CompanyId = $5 WHERE s.ScheduleId = $1;
+$$;
+
+CREATE OR REPLACE FUNCTION TA_SP_DeleteWhatsAppIDBeforeInserting(ScheduleId int)
+RETURNS void LANGUAGE sql AS $$
+    DELETE FROM TA_Tbl_WhatsAppScheduleEmployee e WHERE e.ScheduleId = $1;
+$$;
+
+-- The flagged rows (WhatsAppScheduler_flag 1) of the XML of the employee list.
+CREATE OR REPLACE FUNCTION TA_SP_InsertAndUpdatWhatsAppEmployeeDetails(ScheduleId int, EmployeeXml text)
+RETURNS void LANGUAGE sql AS $$
+    DELETE FROM TA_Tbl_WhatsAppScheduleEmployee e WHERE e.ScheduleId = $1;
+    INSERT INTO TA_Tbl_WhatsAppScheduleEmployee (ScheduleId, Employee_Code_Id)
+    SELECT $1, x.code FROM xmltable('/*/*' PASSING xmlparse(document $2)
+        COLUMNS code varchar PATH 'Employee_Code_Id', flag varchar PATH 'WhatsAppScheduler_flag') x
+    WHERE x.flag IN ('1', 'true');
+$$;
+
+CREATE OR REPLACE FUNCTION TA_SP_SelectWhatsAppScheduleBasedOnId(ScheduleId int)
+RETURNS TABLE("ScheduleName" varchar, "ReportId" int, "FileType" varchar, "Frequency" varchar, "WhatsAppSendType" int,
+              "Filters" text, "ReportType" varchar, "CompanyId" int, "ToWhom" int, "Reminder_afterDays" int,
+              "TimeToSend" varchar, "TimeSendOption" int, "DateToSend" int, "DateFrom" int, "DateTo" int,
+              "DayToSend" varchar, "DayFrom" varchar, "DayTo" varchar)
+LANGUAGE sql AS $$
+    SELECT s.ScheduleName, s.ReportId, s.FileType, s.Frequency, s.WhatsAppSendType, s.Filters, s.ReportType, s.CompanyId,
+           s.ToWhom, s.Reminder_afterDays, s.TimeToSend, s.TimeSendOption, s.DateToSend, s.DateFrom, s.DateTo,
+           s.DayToSend, s.DayFrom, s.DayTo
+    FROM TA_Tbl_WhatsAppSchedule s WHERE s.ScheduleId = $1;
+$$;
+
+-- Tag ToEmployee: the employees; ReportingTo: the employees others report to. The flag marks
+-- the recipients of the schedule (ScheduleId ' ' for a new one).
+CREATE OR REPLACE FUNCTION TA_SP_GetReportingToWhatsAppIds(tag text, ScheduleId text)
+RETURNS TABLE("Employee_Id" int, "Employee_Code_Id" varchar, "Employee_Name" text, "Mobile_Number" varchar,
+              "Employee_Status" varchar, "EmailId" varchar, "WhatsAppScheduler_flag" int)
+LANGUAGE sql AS $$
+    SELECT e.Employee_Id, e.Employee_Code_Id, e.Employee_FirstName || coalesce(' ' || e.Employee_LastName, ''),
+           coalesce(e.Mobile_Number, ''), e.Employee_Status, e.EmailId,
+           CASE WHEN EXISTS (SELECT 1 FROM TA_Tbl_WhatsAppScheduleEmployee w
+                             WHERE w.ScheduleId::text = trim($2) AND w.Employee_Code_Id = e.Employee_Code_Id) THEN 1 ELSE 0 END
+    FROM TA_Tbl_Employee e
+    WHERE e.IsDeleted = 0
+      AND ($1 = 'ToEmployee' OR EXISTS (SELECT 1 FROM TA_Tbl_Employee x WHERE x.Reporting_To = e.Employee_Id AND x.IsDeleted = 0))
+    ORDER BY e.Employee_Code_Id;
+$$;

@@ -224,4 +224,32 @@ public class M029Tests
         Click(site, RouteList, RowLink(site.Text, "South M29", "btnDelete"));
         Assert.Equal(0L, Db.Scalar("SELECT count(*) FROM TA_Tbl_TransportationRoute WHERE Route_Name = 'South M29'"));
     }
+
+    const string WaAdd = "Masters/TA_UI_WhatsAppSchedule.aspx";
+
+    /// <summary>
+    /// A WhatsApp schedule of the leave report to an employee picked in the list: the employee
+    /// without a number can't be picked, a missing time is refused, the schedule and its recipient
+    /// are stored.
+    /// </summary>
+    [Fact]
+    public void M32_WhatsAppScheduleIsCreatedWithItsRecipients()
+    {
+        using var site = Admin();
+        Db.Execute("DELETE FROM TA_Tbl_WhatsAppSchedule WHERE ScheduleName LIKE '%M32'");
+        site.Get(WaAdd);
+        Assert.Contains("value=\"248\"", site.Text);
+        Click(site, WaAdd, P + "rbtnEmployee", new() { [P + "ToWhom"] = "rbtnEmployee" });
+        Assert.Contains("+15550102901", site.Text);
+        var box = Regex.Match(site.Text, @"name=""([^""]*deletethis)""[^>]*>(?:(?!<tr).)*?E2901", RegexOptions.Singleline).Groups[1].Value;
+        Assert.NotEmpty(box);
+        Click(site, WaAdd, box, new() { [box] = "on" });
+        var fields = new Dictionary<string, string> { [P + "txtScheduleName"] = "Leave digest M32", [P + "ddlReportName"] = "248" };
+        Assert.Contains("Time", Alerts(site.PostBack(WaAdd, P + "btnSave", fields)), StringComparison.OrdinalIgnoreCase);
+        fields[P + "txtTimeToSendEmp"] = "09:30";
+        site.PostBack(WaAdd, P + "btnSave", fields);
+        Assert.Contains("TA_UI_WhatsAppScheduleList.aspx", site.Text);
+        var id = Db.Scalar("SELECT ScheduleId FROM TA_Tbl_WhatsAppSchedule WHERE ScheduleName = 'Leave digest M32' AND ToWhom = 1 AND TimeToSend = '09:30'");
+        Assert.Equal("E2901", Db.Scalar("SELECT string_agg(Employee_Code_Id, ',') FROM TA_Tbl_WhatsAppScheduleEmployee WHERE ScheduleId = $1", id));
+    }
 }

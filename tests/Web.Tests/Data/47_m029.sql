@@ -25,3 +25,4 @@ INSERT INTO TA_Tbl_LeaveSuccessiveDays (LevelId, SuccessiveDays) VALUES (103, 4)
 
 INSERT INTO TA_Tbl_State (CountryId, Title) VALUES (7, 'Kerala'), (7, 'Goa');
 INSERT INTO TA_Tbl_City (StateId, Title) SELECT s.ID, 'Kochi' FROM TA_Tbl_State s WHERE s.Title = 'Kerala';
+UPDATE TA_Tbl_Employee SET Mobile_Number = '+15550102901' WHERE Employee_Code_Id = 'E2901';

@@ -4,9 +4,11 @@ public partial class Masters_TA_UI_WhatsAppSchedule
     protected System.Web.UI.WebControls.SiteMapPath site;
     protected System.Web.UI.WebControls.HiddenField hiddenTime;
     protected System.Web.UI.WebControls.Label lblSelectEmployee;
-    protected System.Web.UI.HtmlControls.HtmlIframe iframePopup;
+    // Mono's System.Web has no HtmlIframe; its parser makes an HtmlGenericControl of the tag.
+    protected System.Web.UI.HtmlControls.HtmlGenericControl iframePopup;
     protected System.Web.UI.WebControls.Label lbl_ReportName;
-    protected System.Web.UI.HtmlControls.HtmlIframe iframeReport;
+    // Mono's System.Web has no HtmlIframe; its parser makes an HtmlGenericControl of the tag.
+    protected System.Web.UI.HtmlControls.HtmlGenericControl iframeReport;
     protected System.Web.UI.WebControls.Label lbl_IndicatesMandatoryFields;
     protected System.Web.UI.WebControls.HiddenField hdnFilters;
     protected System.Web.UI.WebControls.HiddenField hdnReportType;
