@@ -163,4 +163,13 @@ public partial class EmployeeEventData
     {
         return objDataAccess.GetStoredProcCommand("TA_SP_SelectReligion", new Hashtable());
     }
+
+    /// <summary>
+    /// The people a WhatsApp schedule can go to (@tag ToEmployee: employees, ReportingTo: those
+    /// others report to), with WhatsAppScheduler_flag 1 for the recipients of @ScheduleId.
+    /// </summary>
+    public DataSet GetReportingToWhatsAppIds(Hashtable htIn)
+    {
+        return objDataAccess.GetStoredProcCommand("TA_SP_GetReportingToWhatsAppIds", htIn);
+    }
 }

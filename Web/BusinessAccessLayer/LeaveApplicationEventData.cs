@@ -33,6 +33,14 @@ public partial class LeaveApplicationEventData
         param.Add("@ScriptType", scriptType);
         return objDataAccess.GetStoredProcCommand("TA_SP_GetEmailScripts", param).Tables[0];
     }
+
+    /// <summary>The successive-day limit of leave set for an organisation entry; 0 when none.</summary>
+    public int GetSuccessiveDaysCount(int levelId)
+    {
+        Hashtable param = new Hashtable();
+        param.Add("@LevelId", levelId);
+        return objDataAccess.ExecuteScaler("TA_SP_GetSuccessiveDaysCount", param);
+    }
 }
 
 namespace BusinessAccessLayer

@@ -57,4 +57,10 @@ public partial class PayrollConfigurationEventData
     {
         objDataAccess.GetStoredProcCommand(param, "TA_SP_InsertTaxSlabValues");
     }
+
+    /// <summary>One conveyance policy (@Type P, @Policy_Id) with its company, category and type names.</summary>
+    public DataSet SelectConveyancePolicyDetails(Hashtable htConveyancePolicy)
+    {
+        return objDataAccess.GetStoredProcCommand("TA_SP_SelectConveyancePolicyDetails", htConveyancePolicy);
+    }
 }

@@ -258,4 +258,12 @@ public partial class cls_Common
     {
         return "<script language='javascript'>var t = document.getElementById('" + textBox.ClientID + "'); if (t) { t.focus(); t.select(); }</script>";
     }
+
+    /// <summary>The organisation entry with this id: levelName, ParentLevelId.</summary>
+    public DataSet GetOrgLevel_FromLevelID(int levelId)
+    {
+        Hashtable param = new Hashtable();
+        param.Add("@LevelId", levelId);
+        return objDataAccess.GetStoredProcCommand("TA_SP_GetOrgLevel_FromLevelID", param);
+    }
 }

@@ -37,4 +37,12 @@ public partial class cls_master_levels
     {
         return objDataAccess.ExecuteScaler("TA_SP_GetNoLevel");
     }
+
+    /// <summary>The live organisation entries of one level definition: LevelId, LevelName, ParentLevelId.</summary>
+    public DataSet getLevel(int level)
+    {
+        Hashtable param = new Hashtable();
+        param.Add("@Level", level);
+        return objDataAccess.GetStoredProcCommand("TA_SP_getLevel", param);
+    }
 }
