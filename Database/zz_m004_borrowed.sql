@@ -2,14 +2,6 @@
 -- pages read, until their owners' module files define them; the lead reconciles and drops this
 -- file at merge. Each is created only when no module file has made it.
 
--- Holiday settings (O02): the holiday limits of a year setting.
-CREATE TABLE IF NOT EXISTS TA_Tbl_HolidaySettings (
-    HolidaySettings_Id serial PRIMARY KEY,
-    Global_Maxdays     int NOT NULL,
-    Yearly_Maxdays     int NOT NULL,
-    YearSettings_Id    int NOT NULL
-);
-
 -- Temporary working weekdays (O05).
 CREATE TABLE IF NOT EXISTS TA_Tbl_TemporaryWeekday (
     TempWeekday_Id serial PRIMARY KEY,

@@ -6,7 +6,7 @@ using DataAccessLayer;
 /// <summary>
 /// The licence limits checked inside the application: licensed modules and employees.
 /// </summary>
-public class DemoVersion
+public partial class DemoVersion
 {
     DataAccess objDataAccess = new DataAccess();
 

@@ -1,0 +1,234 @@
+-- Organisation settings (helper o025a): the year setting (O01), holiday settings (O02) and the
+-- organisation level hierarchy (O07). The year table (TA_Tbl_YearSettings) is in 20_Menu.sql and
+-- the level definitions (TA_Tbl_Levels) in 30_OrgLevels.sql.
+
+-- Year setting (O01) ------------------------------------------------------------------------------
+
+-- The active year with its months and years, as the year-setting, holiday-setting and employee
+-- pages read it; FromDate and ToDate as MM/DD/YYYY text. Replaces the narrower copy an employee
+-- page's helper made, so that one function serves both.
+DROP FUNCTION IF EXISTS TA_SP_GetActiveYearSettings();
+CREATE FUNCTION TA_SP_GetActiveYearSettings()
+RETURNS TABLE("YearSettings_Id" int, "FromDate" text, "ToDate" text, "StartMonth" text, "StartYear" int,
+              "EndMonth" text, "EndYear" int, "YearSetting" text) LANGUAGE sql AS $$
+    SELECT y.YearSettings_Id, to_char(y.FromDate, 'MM/DD/YYYY'), to_char(y.ToDate, 'MM/DD/YYYY'),
+           y.StartMonth::text, y.StartYear, y.EndMonth::text, y.EndYear,
+           y.StartMonth || ' ' || y.StartYear || ' - ' || y.EndMonth || ' ' || y.EndYear
+    FROM TA_Tbl_YearSettings y WHERE y.IsActive = 1 AND y.IsDeleted = 0
+    ORDER BY y.YearSettings_Id DESC LIMIT 1;
+$$;
+
+-- Every live year, oldest first.
+CREATE FUNCTION TA_SP_GetYearsettings()
+RETURNS TABLE("YearSettings_Id" int, "YearSetting" text) LANGUAGE sql AS $$
+    SELECT y.YearSettings_Id, y.StartMonth || ' ' || y.StartYear || ' - ' || y.EndMonth || ' ' || y.EndYear
+    FROM TA_Tbl_YearSettings y WHERE y.IsDeleted = 0
+    ORDER BY y.FromDate, y.YearSettings_Id;
+$$;
+
+-- The year becomes the only active one.
+CREATE FUNCTION TA_SP_UpdateYearSettingId(YearSettingsId int)
+RETURNS void LANGUAGE plpgsql AS $$
+BEGIN
+    UPDATE TA_Tbl_YearSettings y SET IsActive = CASE WHEN y.YearSettings_Id = TA_SP_UpdateYearSettingId.YearSettingsId THEN 1 ELSE 0 END
+    WHERE y.IsDeleted = 0;
+END $$;
+
+-- YearType 'P': the live years overlapping FromDate-ToDate (M/D/YYYY). 'A': 1 when the year is the
+-- active one.
+CREATE FUNCTION TA_SP_CheckYearSettingExists(FromDate text, ToDate text, YearType text, YearSettingsId int)
+RETURNS int LANGUAGE plpgsql AS $$
+BEGIN
+    IF YearType = 'A' THEN
+        RETURN (SELECT count(*)::int FROM TA_Tbl_YearSettings y
+                WHERE y.YearSettings_Id = TA_SP_CheckYearSettingExists.YearSettingsId AND y.IsActive = 1 AND y.IsDeleted = 0);
+    END IF;
+    RETURN (SELECT count(*)::int FROM TA_Tbl_YearSettings y
+            WHERE y.IsDeleted = 0
+              AND y.FromDate <= to_date(TA_SP_CheckYearSettingExists.ToDate, 'MM/DD/YYYY')
+              AND y.ToDate >= to_date(TA_SP_CheckYearSettingExists.FromDate, 'MM/DD/YYYY'));
+END $$;
+
+-- A new year, inactive until it is set as the current year; returns its id.
+CREATE FUNCTION TA_SP_InsertYearsettingDetails(StartMonth text, StartYear int, EndMonth text, EndYear int,
+                                               FromDate text, ToDate text, AddedBy text)
+RETURNS int LANGUAGE plpgsql AS $$
+DECLARE v_id int;
+BEGIN
+    INSERT INTO TA_Tbl_YearSettings (StartMonth, StartYear, EndMonth, EndYear, FromDate, ToDate, IsActive, AddedBy)
+    VALUES (StartMonth, StartYear, EndMonth, EndYear, to_date(FromDate, 'MM/DD/YYYY'), to_date(ToDate, 'MM/DD/YYYY'), 0,
+            nullif(AddedBy, '')::int)
+    RETURNING YearSettings_Id INTO v_id;
+    RETURN v_id;
+END $$;
+
+-- The live holidays of one year copied into another, their dates moved by the years between the
+-- two years' starts, with their organisation entries.
+CREATE FUNCTION TA_SP_AutoInsertHoliday(ActiveYearSettingsId int, NewYearSettingsId int)
+RETURNS void LANGUAGE plpgsql AS $$
+DECLARE
+    v_shift interval;
+    h record;
+    v_id int;
+BEGIN
+    SELECT make_interval(years => n.StartYear - a.StartYear) INTO v_shift
+    FROM TA_Tbl_YearSettings a, TA_Tbl_YearSettings n
+    WHERE a.YearSettings_Id = ActiveYearSettingsId AND n.YearSettings_Id = NewYearSettingsId;
+    IF v_shift IS NULL THEN
+        RETURN;
+    END IF;
+    FOR h IN SELECT * FROM TA_Tbl_Holiday x WHERE x.YearSettings_Id = ActiveYearSettingsId AND x.IsDeleted = 0 LOOP
+        INSERT INTO TA_Tbl_Holiday (Holiday_Type, Holiday_FromDate, Holiday_ToDate, Holiday_Description, YearSettings_Id, CreatedBy)
+        VALUES (h.Holiday_Type, (h.Holiday_FromDate + v_shift)::date, (h.Holiday_ToDate + v_shift)::date,
+                h.Holiday_Description, NewYearSettingsId, h.CreatedBy)
+        RETURNING Holiday_Id INTO v_id;
+        INSERT INTO TA_Tbl_Holiday_Levels (Holiday_Id, LevelId)
+        SELECT v_id, l.LevelId FROM TA_Tbl_Holiday_Levels l WHERE l.Holiday_Id = h.Holiday_Id;
+    END LOOP;
+END $$;
+
+-- Each employee's last rostered shift carried over the new year's days up to ToDate, the weekly
+-- off days (1 = Sunday ... 7 = Saturday, comma-separated) left out, days already rostered kept.
+CREATE FUNCTION TA_SP_AutoInsertShiftAllocation(ToDate text, YearSettingsId int, UserGroupName text,
+                                                LevelRights text, AddedBy text, WeekOffDays text)
+RETURNS void LANGUAGE plpgsql AS $$
+BEGIN
+    INSERT INTO TA_Tbl_ShiftRoster (Employee_Code_Id, RosterDate, ShiftId)
+    SELECT last.Employee_Code_Id, d::date, last.ShiftId
+    FROM (SELECT DISTINCT ON (r.Employee_Code_Id) r.Employee_Code_Id, r.ShiftId
+          FROM TA_Tbl_ShiftRoster r ORDER BY r.Employee_Code_Id, r.RosterDate DESC) last
+    CROSS JOIN TA_Tbl_YearSettings y
+    CROSS JOIN generate_series(y.FromDate, to_date(TA_SP_AutoInsertShiftAllocation.ToDate, 'MM/DD/YYYY'), interval '1 day') d
+    WHERE y.YearSettings_Id = TA_SP_AutoInsertShiftAllocation.YearSettingsId
+      AND (extract(dow FROM d)::int + 1)::text <> ALL (string_to_array(coalesce(WeekOffDays, ''), ','))
+    ON CONFLICT (Employee_Code_Id, RosterDate) DO NOTHING;
+END $$;
+
+-- The holidays, holiday settings and shift roster of a year that is not the active one.
+CREATE FUNCTION TA_SP_DeleteShiftHolidayYearSetting(YearSettingsId int)
+RETURNS void LANGUAGE plpgsql AS $$
+DECLARE y record;
+BEGIN
+    SELECT * INTO y FROM TA_Tbl_YearSettings t
+    WHERE t.YearSettings_Id = TA_SP_DeleteShiftHolidayYearSetting.YearSettingsId AND t.IsActive = 0 AND t.IsDeleted = 0;
+    IF NOT FOUND THEN
+        RETURN;
+    END IF;
+    UPDATE TA_Tbl_Holiday h SET IsDeleted = 1 WHERE h.YearSettings_Id = y.YearSettings_Id;
+    DELETE FROM TA_Tbl_HolidaySettings s WHERE s.YearSettings_Id = y.YearSettings_Id;
+    DELETE FROM TA_Tbl_ShiftRoster r WHERE r.RosterDate BETWEEN y.FromDate AND y.ToDate
+        AND NOT EXISTS (SELECT 1 FROM TA_Tbl_YearSettings o WHERE o.IsDeleted = 0 AND o.YearSettings_Id <> y.YearSettings_Id
+                        AND r.RosterDate BETWEEN o.FromDate AND o.ToDate);
+END $$;
+
+CREATE FUNCTION TA_SP_DeleteYearSettingYearSetting(YearSettingsId int)
+RETURNS void LANGUAGE plpgsql AS $$
+BEGIN
+    UPDATE TA_Tbl_YearSettings y SET IsDeleted = 1 WHERE y.YearSettings_Id = TA_SP_DeleteYearSettingYearSetting.YearSettingsId;
+END $$;
+
+-- The demo allows one year setting: 1 while none is there.
+CREATE FUNCTION TA_SP_DVCheckYearSetting()
+RETURNS int LANGUAGE sql AS $$
+    SELECT CASE WHEN EXISTS (SELECT 1 FROM TA_Tbl_YearSettings y WHERE y.IsDeleted = 0) THEN 0 ELSE 1 END;
+$$;
+
+-- Holiday settings (O02) --------------------------------------------------------------------------
+
+-- The most global and restricted holidays a year may have (one row per year).
+CREATE TABLE TA_Tbl_HolidaySettings (
+    HolidaySettings_Id serial PRIMARY KEY,
+    Global_Maxdays     int NOT NULL,
+    Yearly_Maxdays     int NOT NULL,
+    YearSettings_Id    int NOT NULL UNIQUE
+);
+
+CREATE FUNCTION TA_SP_GetNumberofGlobalHolidays()
+RETURNS int LANGUAGE sql AS $$
+    SELECT count(*)::int FROM TA_Tbl_Holiday h
+    WHERE h.IsDeleted = 0 AND h.Holiday_Type = 'G' AND h.YearSettings_Id = TA_Fn_ActiveYearId();
+$$;
+
+CREATE FUNCTION TA_SP_GetNumberofYearlyHolidays()
+RETURNS int LANGUAGE sql AS $$
+    SELECT count(*)::int FROM TA_Tbl_Holiday h
+    WHERE h.IsDeleted = 0 AND h.Holiday_Type = 'Y' AND h.YearSettings_Id = TA_Fn_ActiveYearId();
+$$;
+
+CREATE FUNCTION TA_SP_GetHolidaySettings()
+RETURNS TABLE("Global_Maxdays" int, "Yearly_Maxdays" int) LANGUAGE sql AS $$
+    SELECT s.Global_Maxdays, s.Yearly_Maxdays FROM TA_Tbl_HolidaySettings s
+    WHERE s.YearSettings_Id = TA_Fn_ActiveYearId();
+$$;
+
+-- The most restricted holidays of the active year that one employee's live applications take.
+CREATE FUNCTION TA_SP_GetNumberOfRestrictedHolidaysCount()
+RETURNS int LANGUAGE plpgsql AS $$
+BEGIN
+    RETURN (SELECT coalesce(max(n), 0)::int FROM (
+        SELECT count(DISTINCT a.LeaveApplication_LeaveRestrictedHoliday) AS n
+        FROM TA_Tbl_LeaveApplication a JOIN TA_Tbl_Holiday h ON h.Holiday_Id = a.LeaveApplication_LeaveRestrictedHoliday
+        WHERE a.IsDeleted = 0 AND h.YearSettings_Id = TA_Fn_ActiveYearId()
+        GROUP BY a.Employee_Id) t);
+END $$;
+
+CREATE FUNCTION TA_SP_InsertHolidaySettings(GlobalMaxdays int, YearlyMaxdays int, YearSettingsId int)
+RETURNS void LANGUAGE plpgsql AS $$
+BEGIN
+    INSERT INTO TA_Tbl_HolidaySettings (Global_Maxdays, Yearly_Maxdays, YearSettings_Id)
+    VALUES (GlobalMaxdays, YearlyMaxdays, YearSettingsId)
+    ON CONFLICT (YearSettings_Id) DO UPDATE SET Global_Maxdays = EXCLUDED.Global_Maxdays, Yearly_Maxdays = EXCLUDED.Yearly_Maxdays;
+END $$;
+
+-- Organisation level hierarchy (O07) ---------------------------------------------------------------
+
+-- The live level definitions from the top down.
+CREATE FUNCTION TA_SP_GetLevels()
+RETURNS TABLE("LevelId" int, "LevelName" text, "ParentId" int) LANGUAGE sql AS $$
+    WITH RECURSIVE chain AS (
+        SELECT l.LevelId, l.LevelName, l.ParentId, 0 AS depth FROM TA_Tbl_Levels l WHERE l.IsDeleted = 0 AND l.ParentId = 0
+        UNION ALL
+        SELECT l.LevelId, l.LevelName, l.ParentId, c.depth + 1 FROM TA_Tbl_Levels l JOIN chain c ON l.ParentId = c.LevelId
+        WHERE l.IsDeleted = 0
+    )
+    SELECT c.LevelId, c.LevelName::text, c.ParentId FROM chain c ORDER BY c.depth, c.LevelId;
+$$;
+
+-- The child level of a definition.
+CREATE FUNCTION TA_SP_selectLevelDetails(LevelId int)
+RETURNS TABLE("LevelId" int, "levelName" text, "ParentId" int) LANGUAGE sql AS $$
+    SELECT l.LevelId, l.LevelName::text, l.ParentId FROM TA_Tbl_Levels l
+    WHERE l.IsDeleted = 0 AND l.ParentId = TA_SP_selectLevelDetails.LevelId ORDER BY l.LevelId;
+$$;
+
+-- A level under ParentId, unless a live level of that name exists: recCount is how many do.
+CREATE FUNCTION TA_SP_insertNewLevel(LevelName text, ParentId int, CreatedBy text)
+RETURNS TABLE("recCount" int) LANGUAGE plpgsql AS $$
+DECLARE v_count int;
+BEGIN
+    SELECT count(*) INTO v_count FROM TA_Tbl_Levels l WHERE l.IsDeleted = 0 AND lower(l.LevelName) = lower(TA_SP_insertNewLevel.LevelName);
+    IF v_count = 0 THEN
+        INSERT INTO TA_Tbl_Levels (LevelName, ParentId, CreatedBy) VALUES (TA_SP_insertNewLevel.LevelName, TA_SP_insertNewLevel.ParentId, TA_SP_insertNewLevel.CreatedBy);
+    END IF;
+    RETURN QUERY SELECT v_count;
+END $$;
+
+-- Flag 'C': checkFlag, the live organisation entries at the levels (comma-separated ids) or below.
+-- Flag 'D': the levels and every level below them are deleted.
+CREATE FUNCTION TA_SP_DelLev(LevelIds text, Flag text)
+RETURNS TABLE("checkFlag" int) LANGUAGE plpgsql AS $$
+DECLARE v_ids int[];
+BEGIN
+    WITH RECURSIVE below AS (
+        SELECT l.LevelId FROM TA_Tbl_Levels l
+        WHERE l.LevelId IN (SELECT trim(s)::int FROM unnest(string_to_array(LevelIds, ',')) s WHERE trim(s) ~ '^[0-9]+$')
+        UNION
+        SELECT l.LevelId FROM TA_Tbl_Levels l JOIN below b ON l.ParentId = b.LevelId WHERE l.IsDeleted = 0
+    )
+    SELECT array_agg(b.LevelId) INTO v_ids FROM below b;
+    IF Flag = 'D' THEN
+        UPDATE TA_Tbl_Levels l SET IsDeleted = 1 WHERE l.LevelId = ANY (v_ids);
+        RETURN;
+    END IF;
+    RETURN QUERY SELECT count(*)::int FROM TA_Tbl_Org_Levels o WHERE o.IsDeleted = 0 AND o.OrgLevelId = ANY (v_ids);
+END $$;
