@@ -17,7 +17,9 @@
         <Columns>
             <asp:BoundField DataField="LevelId" HeaderText="Id" />
             <asp:BoundField DataField="ParentId" HeaderText="Parent" />
-            <asp:HyperLinkField DataTextField="levelName" DataNavigateUrlFields="LevelId" DataNavigateUrlFormatString="Organization_LevelDetails.aspx?tid={0}" />
+            <asp:TemplateField>
+                <ItemTemplate><a href='Organization_LevelDetails.aspx?tid=<%# Eval("LevelId") %>'><%# Eval("levelName") %></a></ItemTemplate>
+            </asp:TemplateField>
             <asp:TemplateField Visible="false" />
             <asp:TemplateField>
                 <ItemTemplate><a href='delLevels.aspx?nid=<%# Eval("LevelId") %>' onclick="return confirm(levelDeleteAlert);"><asp:Label ID="lbllev" runat="server" /></a></ItemTemplate>

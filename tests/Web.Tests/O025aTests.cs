@@ -1,0 +1,157 @@
+using System.Text.RegularExpressions;
+using Xunit;
+
+namespace Web.Tests;
+
+/// <summary>The year setting changes the application's current year, so these tests run alone.</summary>
+[CollectionDefinition("o025a", DisableParallelization = true)]
+public class O025aCollection { }
+
+/// <summary>
+/// Organisation settings O01 (year setting), O02 (holiday settings) and O07 (level hierarchy),
+/// driven through their pages as the administrator (SuperAdmin).
+/// </summary>
+[Collection("o025a")]
+public class O025aTests
+{
+    const string P = "ctl00$BodyContentPH$";
+    const string Dir = "Organization%20Settings/";
+    const string Year = Dir + "Organization_YearSetting.aspx", Holiday = Dir + "Organization_HolidaySetting.aspx";
+    const string Levels = Dir + "Organization_Levels.aspx", LevelDetails = Dir + "Organization_LevelDetails.aspx", LevelAdd = Dir + "Organization_levelAdd.aspx";
+
+    static SiteClient Admin()
+    {
+        var site = new SiteClient();
+        site.Get("Index.aspx");
+        site.PostBack("Index.aspx", "btn_Enter", new Dictionary<string, string> { ["txt_UserName"] = "admin", ["txt_Password"] = "admin@123" });
+        site.Get("Landing.aspx");
+        return site;
+    }
+
+    /// <summary>Posts a link button (__doPostBack) of the last page with the fields given.</summary>
+    static string Click(SiteClient site, string page, string button, Dictionary<string, string> fields = null)
+    {
+        fields ??= new Dictionary<string, string>();
+        fields["__EVENTTARGET"] = P + button;
+        fields["__EVENTARGUMENT"] = "";
+        return site.PostBack(page, null, fields);
+    }
+
+    static string SaveYear(SiteClient site, int startMonth, int startYear, int endMonth, int endYear)
+    {
+        site.Get(Year);
+        return Click(site, Year, "btn_Add", new()
+        {
+            [P + "ddlStartMonth"] = startMonth.ToString(), [P + "ddlStartYear"] = startYear.ToString(),
+            [P + "ddlEndMonth"] = endMonth.ToString(), [P + "ddlEndYear"] = endYear.ToString(),
+        });
+    }
+
+    static int YearId(string from) => (int)Db.Scalar("SELECT YearSettings_Id FROM TA_Tbl_YearSettings WHERE FromDate = $1::date AND IsDeleted = 0", from);
+    static int ActiveYear() => (int)Db.Scalar("SELECT YearSettings_Id FROM TA_Tbl_YearSettings WHERE IsActive = 1 AND IsDeleted = 0");
+    static string YearAction(SiteClient site, string button, int id)
+    {
+        site.Get(Year);
+        return Click(site, Year, button, new() { [P + "lst_Currentyear"] = id.ToString() });
+    }
+
+    [PageFact("Organization Settings/Organization_YearSetting.aspx")]
+    public void O01_years_are_created_listed_set_current_and_deleted()
+    {
+        using var site = Admin();
+        int y = DateTime.Today.Year, active = ActiveYear();
+        Assert.Contains("location.replace('Organization_YearSetting.aspx')", SaveYear(site, 4, y + 3, 3, y + 4));
+        SaveYear(site, 4, y + 4, 3, y + 5);
+        int a = YearId($"{y + 3}-04-01"), b = YearId($"{y + 4}-04-01");
+        Assert.Equal($"{y + 4}-03-31 0", Db.Scalar("SELECT ToDate::text || ' ' || IsActive FROM TA_Tbl_YearSettings WHERE YearSettings_Id = $1", a));
+
+        var list = site.Get(Year);
+        Assert.Contains($">April {y + 3} - March {y + 4}<", list);
+        Assert.Contains($">April {y + 4} - March {y + 5}<", list);
+
+        // The active year may not be deleted; another year can be made current and back again.
+        YearAction(site, "btn_SetCurrentyear", a);
+        Assert.Equal(a, ActiveYear());
+        YearAction(site, "btn_DeleteYear", a);
+        Assert.Equal(0, (int)Db.Scalar("SELECT IsDeleted FROM TA_Tbl_YearSettings WHERE YearSettings_Id = $1", a));
+        YearAction(site, "btn_SetCurrentyear", active);
+        Assert.Equal(active, ActiveYear());
+
+        YearAction(site, "btn_DeleteYear", a);
+        YearAction(site, "btn_DeleteYear", b);
+        Assert.Equal(2L, (long)Db.Scalar("SELECT count(*) FROM TA_Tbl_YearSettings WHERE YearSettings_Id IN ($1, $2) AND IsDeleted = 1", a, b));
+        Assert.DoesNotContain($">April {y + 3} - March {y + 4}<", site.Get(Year));
+    }
+
+    [PageFact("Organization Settings/Organization_YearSetting.aspx")]
+    public void O01_overlapping_and_reversed_years_are_refused()
+    {
+        using var site = Admin();
+        int y = DateTime.Today.Year;
+        long before = (long)Db.Scalar("SELECT count(*) FROM TA_Tbl_YearSettings");
+        // Overlaps the active (current) year.
+        Assert.Contains("alert('');", SaveYear(site, 6, y, 5, y + 1));
+        // Start year after end year; and start month after end month in one year.
+        Assert.Contains("alert('');", SaveYear(site, 1, y + 3, 12, y + 2));
+        Assert.Contains("alert('');", SaveYear(site, 12, y + 3, 1, y + 3));
+        Assert.Equal(before, (long)Db.Scalar("SELECT count(*) FROM TA_Tbl_YearSettings"));
+    }
+
+    [PageFact("Organization Settings/Organization_HolidaySetting.aspx")]
+    public void O02_holiday_settings_are_saved_for_the_active_year()
+    {
+        using var site = Admin();
+        int active = ActiveYear();
+        var page = site.Get(Holiday);
+        Assert.Contains($"value=\"{active}\"", page);
+        Click(site, Holiday, "btn_Add", new() { [P + "txt_GolbalHoliday"] = "12", [P + "txt_YearlyHoliday"] = "3" });
+        Assert.Contains("Holiday Setting Saved Successfully", site.Text);
+        Assert.Equal(12, (int)Db.Scalar("SELECT Global_Maxdays FROM TA_Tbl_HolidaySettings WHERE YearSettings_Id = $1", active));
+        Assert.Contains("value=\"12\"", site.Get(Holiday));
+
+        // Fewer global holidays than the year already defines is refused.
+        int defined = Convert.ToInt32(Regex.Match(site.Text, @"id=""ctl00_BodyContentPH_lbl_GlobalHoliday"">(\d+)<").Groups[1].Value);
+        Db.Execute("INSERT INTO TA_Tbl_Holiday (Holiday_Type, Holiday_FromDate, Holiday_ToDate, Holiday_Description, YearSettings_Id) VALUES ('G', current_date, current_date, 'O02 check', $1)", active);
+        site.Get(Holiday);
+        Click(site, Holiday, "btn_Add", new() { [P + "txt_GolbalHoliday"] = defined.ToString(), [P + "txt_YearlyHoliday"] = "3" });
+        Assert.Matches(@"id=""ctl00_BodyContentPH_lblError""[^>]*>[^<]*<", site.Text);
+        Assert.DoesNotContain("Holiday Setting Saved Successfully", site.Text);
+        Assert.Equal(12, (int)Db.Scalar("SELECT Global_Maxdays FROM TA_Tbl_HolidaySettings WHERE YearSettings_Id = $1", active));
+        Db.Execute("DELETE FROM TA_Tbl_Holiday WHERE Holiday_Description = 'O02 check'");
+    }
+
+    static string AddLevel(SiteClient site, int parent, string name)
+    {
+        site.Get(LevelDetails + "?tid=" + parent);
+        Click(site, LevelDetails, "butAdd");
+        return Click(site, LevelAdd, "btnAdd", new() { [P + "txtLevelName"] = name });
+    }
+
+    static int LevelId(string name) => (int)Db.Scalar("SELECT LevelId FROM TA_Tbl_Levels WHERE LevelName = $1 AND IsDeleted = 0", name);
+
+    [PageFact("Organization Settings/Organization_Levels.aspx")]
+    public void O07_levels_are_added_down_the_chain_listed_viewed_and_deleted()
+    {
+        using var site = Admin();
+        int last = (int)Db.Scalar("SELECT max(LevelId) FROM TA_Tbl_Levels l WHERE IsDeleted = 0 AND NOT EXISTS (SELECT 1 FROM TA_Tbl_Levels c WHERE c.ParentId = l.LevelId AND c.IsDeleted = 0)");
+        Assert.Contains("Level Settings Saved Successfully", AddLevel(site, last, "Section"));
+        int section = LevelId("Section");
+        Assert.Contains("Level Settings Saved Successfully", AddLevel(site, section, "Unit"));
+        Assert.Equal(section, (int)Db.Scalar("SELECT ParentId FROM TA_Tbl_Levels WHERE LevelId = $1", LevelId("Unit")));
+
+        var list = site.Get(Levels);
+        Assert.Contains(">Section<", list);
+        Assert.Contains(">Unit<", list);
+        Assert.Contains(">Unit<", site.Get(LevelDetails + "?tid=" + section));
+
+        // A name already in use adds nothing.
+        Assert.DoesNotContain("Level Settings Saved Successfully", AddLevel(site, LevelId("Unit"), "section"));
+        Assert.Equal(1L, (long)Db.Scalar("SELECT count(*) FROM TA_Tbl_Levels WHERE lower(LevelName) = 'section' AND IsDeleted = 0"));
+
+        // A level with organisation entries is not deleted; one without is, with the levels below it.
+        Assert.Contains("It is Already mapped", site.Get(Dir + "delLevels.aspx?nid=" + Db.Scalar("SELECT min(LevelId) FROM TA_Tbl_Levels")));
+        Assert.Contains("Record(s) deleted successfully", site.Get(Dir + "delLevels.aspx?nid=" + section));
+        Assert.Equal(0L, (long)Db.Scalar("SELECT count(*) FROM TA_Tbl_Levels WHERE LevelName IN ('Section', 'Unit') AND IsDeleted = 0"));
+        Assert.DoesNotContain(">Section<", site.Get(Levels));
+    }
+}
