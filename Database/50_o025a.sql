@@ -232,3 +232,161 @@ BEGIN
     END IF;
     RETURN QUERY SELECT count(*)::int FROM TA_Tbl_Org_Levels o WHERE o.IsDeleted = 0 AND o.OrgLevelId = ANY (v_ids);
 END $$;
+
+-- Additional weekly offs (O04) ---------------------------------------------------------------------
+
+-- A weekly off on one day (Sunday ... Saturday) of one week of the month (First Week ... Fifth
+-- Week), for the organisation entries of TA_Tbl_AddlWeekOff_Levels.
+CREATE TABLE TA_Tbl_Additional_WeeklyOff (
+    Addl_WeeklyOff_Id  serial PRIMARY KEY,
+    Addl_WeekOff_Day   varchar(20) NOT NULL,
+    Addl_WeekOff_Week  varchar(20) NOT NULL,
+    IsDeleted          int NOT NULL DEFAULT 0,
+    CreatedBy          int,
+    CreatedDate        timestamp NOT NULL DEFAULT now(),
+    ModifiedBy         int,
+    ModifiedDate       timestamp
+);
+
+CREATE TABLE TA_Tbl_AddlWeekOff_Levels (
+    Addl_WeekOff_Id int NOT NULL REFERENCES TA_Tbl_Additional_WeeklyOff ON DELETE CASCADE,
+    LevelId         int NOT NULL,
+    PRIMARY KEY (Addl_WeekOff_Id, LevelId)
+);
+
+-- The organisation entries (comma-separated LevelId) of a weekly off with its day and week.
+DROP FUNCTION IF EXISTS TA_SP_SelectAdditionalWeekOffLevelRights(int);
+CREATE FUNCTION TA_SP_SelectAdditionalWeekOffLevelRights(AddWeekOffId int)
+RETURNS TABLE("LevelId" text, "Addl_WeekOff_Day" text, "Addl_WeekOff_Week" text) LANGUAGE sql AS $$
+    SELECT string_agg(l.LevelId::text, ',' ORDER BY l.LevelId), w.Addl_WeekOff_Day::text, w.Addl_WeekOff_Week::text
+    FROM TA_Tbl_Additional_WeeklyOff w JOIN TA_Tbl_AddlWeekOff_Levels l ON l.Addl_WeekOff_Id = w.Addl_WeeklyOff_Id
+    WHERE w.Addl_WeeklyOff_Id = AddWeekOffId
+    GROUP BY w.Addl_WeeklyOff_Id;
+$$;
+
+-- Every live organisation entry, for the tree of the add page.
+CREATE OR REPLACE FUNCTION TA_SP_SelectLevelDetails()
+RETURNS TABLE("id" int, "Name" text, "parentid" int) LANGUAGE sql AS $$
+    SELECT o.LevelId, o.LevelName::text, coalesce(o.ParentLevelId, 0)
+    FROM TA_Tbl_Org_Levels o WHERE o.IsDeleted = 0 ORDER BY o.LevelId;
+$$;
+
+-- The ids of a comma-separated list.
+CREATE FUNCTION o025a_ids(ids text)
+RETURNS int[] LANGUAGE sql IMMUTABLE AS $$
+    SELECT coalesce(array_agg(trim(s)::int), '{}') FROM unnest(string_to_array(coalesce(ids, ''), ',')) s WHERE trim(s) ~ '^[0-9]+$';
+$$;
+
+-- A live weekly off on the day and week for one of the entries, other than the record itself.
+CREATE FUNCTION o025a_weekoff_clash(AddlWeekOffId int, Day text, Week text, LevelIds int[])
+RETURNS int LANGUAGE sql AS $$
+    SELECT count(DISTINCT w.Addl_WeeklyOff_Id)::int
+    FROM TA_Tbl_Additional_WeeklyOff w JOIN TA_Tbl_AddlWeekOff_Levels l ON l.Addl_WeekOff_Id = w.Addl_WeeklyOff_Id
+    WHERE w.IsDeleted = 0 AND w.Addl_WeeklyOff_Id <> AddlWeekOffId
+      AND w.Addl_WeekOff_Day = Day AND w.Addl_WeekOff_Week = Week AND l.LevelId = ANY (LevelIds);
+$$;
+
+-- Saves a weekly off for the entries of the XML (<Addl_WeeklyOff_Id> elements holding LevelIds);
+-- with AddWeekOffId other than 0 that record is changed. "1" saved, "0" clash.
+CREATE FUNCTION TA_SP_InsertAddWeeklyOff(Day text, Week text, CreatedBy int, LevelsXml text, AddWeekOffId int)
+RETURNS TABLE("Result" text) LANGUAGE plpgsql AS $$
+DECLARE v_levels int[]; v_id int := AddWeekOffId;
+BEGIN
+    SELECT array_agg(x::text::int) INTO v_levels FROM unnest(xpath('//Addl_WeeklyOff_Id/text()', LevelsXml::xml)) x;
+    IF o025a_weekoff_clash(v_id, Day, Week, v_levels) > 0 THEN
+        RETURN QUERY SELECT '0';
+        RETURN;
+    END IF;
+    IF v_id = 0 THEN
+        INSERT INTO TA_Tbl_Additional_WeeklyOff (Addl_WeekOff_Day, Addl_WeekOff_Week, CreatedBy)
+        VALUES (Day, Week, TA_SP_InsertAddWeeklyOff.CreatedBy) RETURNING Addl_WeeklyOff_Id INTO v_id;
+    ELSE
+        UPDATE TA_Tbl_Additional_WeeklyOff w SET Addl_WeekOff_Day = Day, Addl_WeekOff_Week = Week,
+            ModifiedBy = TA_SP_InsertAddWeeklyOff.CreatedBy, ModifiedDate = now() WHERE w.Addl_WeeklyOff_Id = v_id;
+        DELETE FROM TA_Tbl_AddlWeekOff_Levels l WHERE l.Addl_WeekOff_Id = v_id;
+    END IF;
+    INSERT INTO TA_Tbl_AddlWeekOff_Levels (Addl_WeekOff_Id, LevelId) SELECT DISTINCT v_id, unnest(v_levels);
+    RETURN QUERY SELECT '1';
+END $$;
+
+-- The list; SuperAdmin sees the deleted records too (to restore them).
+CREATE FUNCTION TA_SP_Select_AddlWeekoffdetails(UserGroupName text, ParentLevelId int, Day text, Week text)
+RETURNS TABLE("Addl_WeeklyOff_Id" int, "LevelName" text, "DayWeek" text, "IsDeleted" text) LANGUAGE sql AS $$
+    SELECT w.Addl_WeeklyOff_Id,
+           (SELECT string_agg(o.LevelName, ', ' ORDER BY o.LevelName) FROM TA_Tbl_AddlWeekOff_Levels l
+            JOIN TA_Tbl_Org_Levels o ON o.LevelId = l.LevelId WHERE l.Addl_WeekOff_Id = w.Addl_WeeklyOff_Id),
+           w.Addl_WeekOff_Day || ' - ' || w.Addl_WeekOff_Week,
+           CASE WHEN w.IsDeleted = 1 THEN 'True' ELSE 'False' END
+    FROM TA_Tbl_Additional_WeeklyOff w
+    WHERE (w.IsDeleted = 0 OR UserGroupName = 'SuperAdmin')
+      AND (coalesce(Day, 'All') = 'All' OR w.Addl_WeekOff_Day = Day)
+      AND (coalesce(Week, 'All') = 'All' OR w.Addl_WeekOff_Week = Week)
+      AND (coalesce(ParentLevelId, 0) = 0 OR EXISTS (SELECT 1 FROM TA_Tbl_AddlWeekOff_Levels l
+           WHERE l.Addl_WeekOff_Id = w.Addl_WeeklyOff_Id AND l.LevelId = ParentLevelId))
+    ORDER BY w.Addl_WeeklyOff_Id;
+$$;
+
+CREATE FUNCTION TA_SP_Select_AddlWeekoffdetails_view(AddlWeekOffId int, UserGroupName text)
+RETURNS TABLE("Name" text, "LevelId" int, "Addl_WeekOff_Day" text, "Addl_WeekOff_Week" text, "Isdeleted" text) LANGUAGE sql AS $$
+    SELECT string_agg(o.LevelName, ', ' ORDER BY o.LevelName), min(l.LevelId),
+           w.Addl_WeekOff_Day::text, w.Addl_WeekOff_Week::text, CASE WHEN w.IsDeleted = 1 THEN 'True' ELSE 'False' END
+    FROM TA_Tbl_Additional_WeeklyOff w
+    JOIN TA_Tbl_AddlWeekOff_Levels l ON l.Addl_WeekOff_Id = w.Addl_WeeklyOff_Id
+    JOIN TA_Tbl_Org_Levels o ON o.LevelId = l.LevelId
+    WHERE w.Addl_WeeklyOff_Id = AddlWeekOffId
+    GROUP BY w.Addl_WeeklyOff_Id;
+$$;
+
+CREATE FUNCTION TA_SP_Select_AddlWeekoffdetails_Modify(AddlWeekOffId int)
+RETURNS TABLE("LevelId_Id" int, "Addl_WeekOff_Day" text, "Addl_WeekOff_Week" text) LANGUAGE sql AS $$
+    SELECT (SELECT min(l.LevelId) FROM TA_Tbl_AddlWeekOff_Levels l WHERE l.Addl_WeekOff_Id = w.Addl_WeeklyOff_Id),
+           w.Addl_WeekOff_Day::text, w.Addl_WeekOff_Week::text
+    FROM TA_Tbl_Additional_WeeklyOff w WHERE w.Addl_WeeklyOff_Id = AddlWeekOffId;
+$$;
+
+CREATE FUNCTION TA_SP_CheckAddlWeekoff_Update(AddlWeekOffId int, LevelId int, Day text, Week text)
+RETURNS int LANGUAGE sql AS $$
+    SELECT o025a_weekoff_clash(AddlWeekOffId, Day, Week, ARRAY[LevelId]);
+$$;
+
+CREATE FUNCTION TA_SP_Update_AddlWeekoffDetails(AddlWeekOffId int, LevelId int, Day text, Week text, ModifiedBy int)
+RETURNS void LANGUAGE plpgsql AS $$
+BEGIN
+    UPDATE TA_Tbl_Additional_WeeklyOff w SET Addl_WeekOff_Day = Day, Addl_WeekOff_Week = Week,
+        ModifiedBy = TA_SP_Update_AddlWeekoffDetails.ModifiedBy, ModifiedDate = now()
+    WHERE w.Addl_WeeklyOff_Id = AddlWeekOffId;
+    DELETE FROM TA_Tbl_AddlWeekOff_Levels l WHERE l.Addl_WeekOff_Id = AddlWeekOffId;
+    INSERT INTO TA_Tbl_AddlWeekOff_Levels (Addl_WeekOff_Id, LevelId) VALUES (AddlWeekOffId, TA_SP_Update_AddlWeekoffDetails.LevelId);
+END $$;
+
+-- Flag 'R': the record's own day and week; 'V': the day and week given.
+CREATE FUNCTION TA_SP_CheckRestoreAddlWeekoff(AddlWeekOffId int, Day text, Week text, Flag text)
+RETURNS int LANGUAGE sql AS $$
+    SELECT o025a_weekoff_clash(w.Addl_WeeklyOff_Id,
+               CASE WHEN Flag = 'R' THEN w.Addl_WeekOff_Day ELSE Day END,
+               CASE WHEN Flag = 'R' THEN w.Addl_WeekOff_Week ELSE Week END,
+               ARRAY(SELECT l.LevelId FROM TA_Tbl_AddlWeekOff_Levels l WHERE l.Addl_WeekOff_Id = w.Addl_WeeklyOff_Id))
+    FROM TA_Tbl_Additional_WeeklyOff w WHERE w.Addl_WeeklyOff_Id = AddlWeekOffId;
+$$;
+
+CREATE FUNCTION TA_SP_CheckRestoreAddlWeekoffGroup(AddlWeekOffIds text)
+RETURNS int LANGUAGE sql AS $$
+    SELECT coalesce(max(n), 0)::int FROM (
+        SELECT count(*) AS n FROM TA_Tbl_Additional_WeeklyOff w
+        JOIN TA_Tbl_AddlWeekOff_Levels l ON l.Addl_WeekOff_Id = w.Addl_WeeklyOff_Id
+        WHERE w.Addl_WeeklyOff_Id = ANY (o025a_ids(AddlWeekOffIds))
+        GROUP BY w.Addl_WeekOff_Day, w.Addl_WeekOff_Week, l.LevelId) t;
+$$;
+
+-- Flag 'D' delete, 'R' restore, 'P' permanent delete.
+CREATE FUNCTION TA_SP_DeleteRestore_AddlWeekoff(AddlWeekOffIds text, ModifiedBy int, Flag text)
+RETURNS void LANGUAGE plpgsql AS $$
+BEGIN
+    IF Flag = 'P' THEN
+        DELETE FROM TA_Tbl_Additional_WeeklyOff w WHERE w.Addl_WeeklyOff_Id = ANY (o025a_ids(AddlWeekOffIds));
+        RETURN;
+    END IF;
+    UPDATE TA_Tbl_Additional_WeeklyOff w SET IsDeleted = CASE WHEN Flag = 'D' THEN 1 ELSE 0 END,
+        ModifiedBy = TA_SP_DeleteRestore_AddlWeekoff.ModifiedBy, ModifiedDate = now()
+    WHERE w.Addl_WeeklyOff_Id = ANY (o025a_ids(AddlWeekOffIds));
+END $$;

@@ -9,12 +9,6 @@ CREATE TABLE IF NOT EXISTS TA_Tbl_TemporaryWeekday (
     IsDeleted      int NOT NULL DEFAULT 0
 );
 
--- The organisation entries of an additional weekly off (O-settings).
-CREATE TABLE IF NOT EXISTS TA_Tbl_AddlWeekOff_Levels (
-    Addl_WeekOff_Id int NOT NULL,
-    LevelId         int NOT NULL
-);
-
 -- Leave applications (T01): the restricted holiday an application takes. Columns are added one by
 -- one, so that another borrower's copy of the table (m006 reads LeaveType_Id) and this one agree
 -- whichever is loaded first.

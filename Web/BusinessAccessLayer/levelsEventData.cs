@@ -53,4 +53,10 @@ public partial class levelsEventData
         param.Add("@Flag", flag);
         objDataAccess.GetStoredProcCommand("TA_SP_DelLev", param);
     }
+
+    /// <summary>The organisation level definitions (level names, in order), for the import template.</summary>
+    public DataSet selectLevels()
+    {
+        return objDataAccess.ExecuteDataSet("TA_SP_selectLevels");
+    }
 }

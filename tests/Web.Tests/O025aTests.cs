@@ -154,4 +154,61 @@ public class O025aTests
         Assert.Equal(0L, (long)Db.Scalar("SELECT count(*) FROM TA_Tbl_Levels WHERE LevelName IN ('Section', 'Unit') AND IsDeleted = 0"));
         Assert.DoesNotContain(">Section<", site.Get(Levels));
     }
+
+    const string WeekOffs = Dir + "Organization_AddlWeekoff.aspx", WeekOffAdd = Dir + "Organization_AddlWeekoff_Add.aspx";
+
+    /// <summary>Adds a weekly off, ticking the organisation entries given in the tree.</summary>
+    static string AddWeekOff(SiteClient site, string day, string week, params string[] levels)
+    {
+        site.Get(WeekOffAdd);
+        var fields = new Dictionary<string, string> { [P + "ddl_Day"] = day, [P + "ddl_Week"] = week };
+        foreach (var level in levels)
+            fields[Regex.Match(site.Text, @"name=""([^""]*tvAdditionalWeeklyOff_cs_[0-9_]+)"" type=""checkbox""[^>]*/><a[^>]*>" + level + "<").Groups[1].Value] = "on";
+        return Click(site, WeekOffAdd, "btn_Save", fields);
+    }
+
+    static int WeekOffId(string day, string week) =>
+        (int)Db.Scalar("SELECT Addl_WeeklyOff_Id FROM TA_Tbl_Additional_WeeklyOff WHERE Addl_WeekOff_Day = $1 AND Addl_WeekOff_Week = $2 ORDER BY 1 DESC LIMIT 1", day, week);
+
+    [PageFact("Organization Settings/Organization_AddlWeekoff.aspx")]
+    public void O04_additional_weekly_offs_are_added_listed_viewed_deleted_restored_and_removed()
+    {
+        using var site = Admin();
+        Assert.Contains("location.replace('Organization_AddlWeekoff.aspx?')", AddWeekOff(site, "Saturday", "Second Week", "Finance"));
+        Assert.Contains("location.replace('Organization_AddlWeekoff.aspx?')", AddWeekOff(site, "Friday", "Fifth Week", "Finance", "Logistics"));
+        int sat = WeekOffId("Saturday", "Second Week"), fri = WeekOffId("Friday", "Fifth Week");
+        Assert.Equal(2L, (long)Db.Scalar("SELECT count(*) FROM TA_Tbl_AddlWeekOff_Levels WHERE Addl_WeekOff_Id = $1", fri));
+
+        var list = site.Get(WeekOffs);
+        Assert.Contains($"value='{sat}'", list);
+        Assert.Contains($"value='{fri}' /></td><td>Finance, Logistics<", list);
+        var view = site.Get(Dir + "Organization_AddlWeekoffView.aspx?AddlWeekoff_Id=" + sat);
+        Assert.Contains(">Finance<", view);
+
+        // The same day and week again for Finance is refused; no entry ticked is refused too.
+        Assert.DoesNotContain("location.replace", AddWeekOff(site, "Saturday", "Second Week", "Logistics", "Finance"));
+        Assert.DoesNotContain("location.replace", AddWeekOff(site, "Monday", "First Week"));
+        Assert.Equal(2L, (long)Db.Scalar("SELECT count(*) FROM TA_Tbl_Additional_WeeklyOff WHERE Addl_WeeklyOff_Id >= $1", sat));
+
+        // Modify without an organisation entry picked is refused with the page's message.
+        site.Get(Dir + "Organization_AddlWeekoff_Modify.aspx?AddlWeekoff_Id=" + sat);
+        Click(site, Dir + "Organization_AddlWeekoff_Modify.aspx?AddlWeekoff_Id=" + sat, "btn_Save", new() { [P + "ddl_Day"] = "Sunday", [P + "ddl_Week"] = "Second Week" });
+        Assert.Equal("Saturday", Db.Scalar("SELECT Addl_WeekOff_Day FROM TA_Tbl_Additional_WeeklyOff WHERE Addl_WeeklyOff_Id = $1", sat));
+
+        // Delete from the list; restore and delete permanently from the view (SuperAdmin).
+        site.Get(WeekOffs);
+        Click(site, WeekOffs, "btn_Delete", new() { [P + "hdnSelectRow"] = sat + "," + fri });
+        Assert.Equal(2L, (long)Db.Scalar("SELECT count(*) FROM TA_Tbl_Additional_WeeklyOff WHERE Addl_WeeklyOff_Id IN ($1, $2) AND IsDeleted = 1", sat, fri));
+        string satView = Dir + "Organization_AddlWeekoffView.aspx?AddlWeekoff_Id=" + sat, friView = Dir + "Organization_AddlWeekoffView.aspx?AddlWeekoff_Id=" + fri;
+        site.Get(satView);
+        Click(site, satView, "btn_Restore");
+        Assert.Equal(0, (int)Db.Scalar("SELECT IsDeleted FROM TA_Tbl_Additional_WeeklyOff WHERE Addl_WeeklyOff_Id = $1", sat));
+        site.Get(satView);
+        Click(site, satView, "btn_Delete");
+        site.Get(satView);
+        Click(site, satView, "btn_PermanentDelete");
+        site.Get(friView);
+        Click(site, friView, "btn_PermanentDelete");
+        Assert.Equal(0L, (long)Db.Scalar("SELECT count(*) FROM TA_Tbl_Additional_WeeklyOff WHERE Addl_WeeklyOff_Id IN ($1, $2)", sat, fri));
+    }
 }
