@@ -277,6 +277,17 @@ RETURNS int[] LANGUAGE sql IMMUTABLE AS $$
     SELECT coalesce(array_agg(trim(s)::int), '{}') FROM unnest(string_to_array(coalesce(ids, ''), ',')) s WHERE trim(s) ~ '^[0-9]+$';
 $$;
 
+-- An organisation entry with every entry below it.
+CREATE FUNCTION o025a_below(LevelId int)
+RETURNS int[] LANGUAGE sql AS $$
+    WITH RECURSIVE below AS (
+        SELECT o.LevelId FROM TA_Tbl_Org_Levels o WHERE o.LevelId = o025a_below.LevelId
+        UNION
+        SELECT o.LevelId FROM TA_Tbl_Org_Levels o JOIN below b ON o.ParentLevelId = b.LevelId
+    )
+    SELECT array_agg(b.LevelId) FROM below b;
+$$;
+
 -- A live weekly off on the day and week for one of the entries, other than the record itself.
 CREATE FUNCTION o025a_weekoff_clash(AddlWeekOffId int, Day text, Week text, LevelIds int[])
 RETURNS int LANGUAGE sql AS $$
@@ -309,7 +320,8 @@ BEGIN
     RETURN QUERY SELECT '1';
 END $$;
 
--- The list; SuperAdmin sees the deleted records too (to restore them).
+-- The list; SuperAdmin sees the deleted records too (to restore them). A ParentLevelId other than
+-- 0 keeps the records of that entry and the entries below it.
 CREATE FUNCTION TA_SP_Select_AddlWeekoffdetails(UserGroupName text, ParentLevelId int, Day text, Week text)
 RETURNS TABLE("Addl_WeeklyOff_Id" int, "LevelName" text, "DayWeek" text, "IsDeleted" text) LANGUAGE sql AS $$
     SELECT w.Addl_WeeklyOff_Id,
@@ -322,7 +334,7 @@ RETURNS TABLE("Addl_WeeklyOff_Id" int, "LevelName" text, "DayWeek" text, "IsDele
       AND (coalesce(Day, 'All') = 'All' OR w.Addl_WeekOff_Day = Day)
       AND (coalesce(Week, 'All') = 'All' OR w.Addl_WeekOff_Week = Week)
       AND (coalesce(ParentLevelId, 0) = 0 OR EXISTS (SELECT 1 FROM TA_Tbl_AddlWeekOff_Levels l
-           WHERE l.Addl_WeekOff_Id = w.Addl_WeeklyOff_Id AND l.LevelId = ParentLevelId))
+           WHERE l.Addl_WeekOff_Id = w.Addl_WeeklyOff_Id AND l.LevelId = ANY (o025a_below(ParentLevelId))))
     ORDER BY w.Addl_WeeklyOff_Id;
 $$;
 
@@ -389,4 +401,97 @@ BEGIN
     UPDATE TA_Tbl_Additional_WeeklyOff w SET IsDeleted = CASE WHEN Flag = 'D' THEN 1 ELSE 0 END,
         ModifiedBy = TA_SP_DeleteRestore_AddlWeekoff.ModifiedBy, ModifiedDate = now()
     WHERE w.Addl_WeeklyOff_Id = ANY (o025a_ids(AddlWeekOffIds));
+END $$;
+
+-- Temporary working weekdays (O05) -----------------------------------------------------------------
+
+-- Days worked although they are weekly offs (TempWeekDate up to TempWeekToDate), for the
+-- organisation entries of TA_Tbl_TemporaryWeekday_Levels, closing at ClosingTime, with the shifts
+-- of TA_Tbl_TemporaryWeekday_Shifts.
+CREATE TABLE TA_Tbl_TemporaryWeekday (
+    TempWeekday_Id serial PRIMARY KEY,
+    TempWeekDate   date NOT NULL,
+    TempWeekToDate date NOT NULL,
+    ClosingTime    varchar(10),
+    Reason         varchar(500),
+    IsDeleted      int NOT NULL DEFAULT 0,
+    CreatedBy      int,
+    CreatedDate    timestamp NOT NULL DEFAULT now(),
+    ModifiedBy     int,
+    ModifiedDate   timestamp
+);
+
+CREATE TABLE TA_Tbl_TemporaryWeekday_Levels (
+    TempWeekday_Id int NOT NULL REFERENCES TA_Tbl_TemporaryWeekday ON DELETE CASCADE,
+    LevelId        int NOT NULL,
+    PRIMARY KEY (TempWeekday_Id, LevelId)
+);
+
+CREATE TABLE TA_Tbl_TemporaryWeekday_Shifts (
+    TempWeekday_Id int NOT NULL REFERENCES TA_Tbl_TemporaryWeekday ON DELETE CASCADE,
+    ShiftId        int NOT NULL,
+    PRIMARY KEY (TempWeekday_Id, ShiftId)
+);
+
+-- The list, filtered as the weekly-off list is.
+CREATE FUNCTION TA_SP_SelectTempweekday(UserGroupName text, ParentLevelId int, StartDate text, EndDate text)
+RETURNS TABLE("tempWeekday_Id" int, "TemporaryFromDate" text, "TemporaryToDate" text, "ClosingTime" text,
+              "Reason" text, "IsDeleted" text) LANGUAGE sql AS $$
+    SELECT t.TempWeekday_Id, to_char(t.TempWeekDate, 'MM/DD/YYYY'), to_char(t.TempWeekToDate, 'MM/DD/YYYY'),
+           t.ClosingTime::text, t.Reason::text, CASE WHEN t.IsDeleted = 1 THEN 'True' ELSE 'False' END
+    FROM TA_Tbl_TemporaryWeekday t
+    WHERE (t.IsDeleted = 0 OR UserGroupName = 'SuperAdmin')
+      AND (coalesce(StartDate, '') = '' OR t.TempWeekToDate >= to_date(StartDate, 'MM/DD/YYYY'))
+      AND (coalesce(EndDate, '') = '' OR t.TempWeekDate <= to_date(EndDate, 'MM/DD/YYYY'))
+      AND (coalesce(ParentLevelId, 0) = 0 OR EXISTS (SELECT 1 FROM TA_Tbl_TemporaryWeekday_Levels l
+           WHERE l.TempWeekday_Id = t.TempWeekday_Id AND l.LevelId = ANY (o025a_below(ParentLevelId))))
+    ORDER BY t.TempWeekDate, t.TempWeekday_Id;
+$$;
+
+-- Live holidays of the entries on the days: flag 'R' the record's own, 'I' those given.
+CREATE FUNCTION TA_SP_CheckTempWeekDayHoliday_Insert(TempWeekdayId int, FromDate text, ToDate text, Flag text, LevelIds text)
+RETURNS int LANGUAGE plpgsql AS $$
+DECLARE v_from date; v_to date; v_levels int[];
+BEGIN
+    IF Flag = 'R' THEN
+        SELECT t.TempWeekDate, t.TempWeekToDate INTO v_from, v_to FROM TA_Tbl_TemporaryWeekday t WHERE t.TempWeekday_Id = TempWeekdayId;
+        v_levels := ARRAY(SELECT l.LevelId FROM TA_Tbl_TemporaryWeekday_Levels l WHERE l.TempWeekday_Id = TempWeekdayId);
+    ELSE
+        v_from := to_date(FromDate, 'MM/DD/YYYY'); v_to := to_date(ToDate, 'MM/DD/YYYY'); v_levels := o025a_ids(LevelIds);
+    END IF;
+    RETURN (SELECT count(*)::int FROM TA_Tbl_Holiday h
+            WHERE h.IsDeleted = 0 AND h.Holiday_FromDate <= v_to AND h.Holiday_ToDate >= v_from
+              AND (NOT EXISTS (SELECT 1 FROM TA_Tbl_Holiday_Levels hl WHERE hl.Holiday_Id = h.Holiday_Id)
+                   OR EXISTS (SELECT 1 FROM TA_Tbl_Holiday_Levels hl WHERE hl.Holiday_Id = h.Holiday_Id AND hl.LevelId = ANY (v_levels))));
+END $$;
+
+-- Live records on the deleted record's days sharing one of its entries.
+CREATE FUNCTION TA_SP_CheckRestoreWeekdate(TempWeekdayId int)
+RETURNS int LANGUAGE sql AS $$
+    SELECT count(DISTINCT o.TempWeekday_Id)::int
+    FROM TA_Tbl_TemporaryWeekday t
+    JOIN TA_Tbl_TemporaryWeekday_Levels tl ON tl.TempWeekday_Id = t.TempWeekday_Id
+    JOIN TA_Tbl_TemporaryWeekday_Levels ol ON ol.LevelId = tl.LevelId AND ol.TempWeekday_Id <> t.TempWeekday_Id
+    JOIN TA_Tbl_TemporaryWeekday o ON o.TempWeekday_Id = ol.TempWeekday_Id AND o.IsDeleted = 0
+    WHERE t.TempWeekday_Id = TempWeekdayId AND o.TempWeekDate <= t.TempWeekToDate AND o.TempWeekToDate >= t.TempWeekDate;
+$$;
+
+CREATE FUNCTION TA_SP_GetTempWeeklyOffProcessedDays(TempWeekdayId int)
+RETURNS int LANGUAGE plpgsql AS $$
+BEGIN
+    RETURN (SELECT count(*)::int FROM TA_Tbl_ProcessedData p JOIN TA_Tbl_TemporaryWeekday t ON t.TempWeekday_Id = TempWeekdayId
+            WHERE p.IsProcessed = 1 AND p.Date::date BETWEEN t.TempWeekDate AND t.TempWeekToDate);
+END $$;
+
+-- Flag 'D' delete, 'R' restore, 'P' permanent delete.
+CREATE FUNCTION TA_SP_DeleteRestore_TempWeekday(TempWeekdayIds text, ModifiedBy int, Flag text)
+RETURNS void LANGUAGE plpgsql AS $$
+BEGIN
+    IF Flag = 'P' THEN
+        DELETE FROM TA_Tbl_TemporaryWeekday t WHERE t.TempWeekday_Id = ANY (o025a_ids(TempWeekdayIds));
+        RETURN;
+    END IF;
+    UPDATE TA_Tbl_TemporaryWeekday t SET IsDeleted = CASE WHEN Flag = 'D' THEN 1 ELSE 0 END,
+        ModifiedBy = TA_SP_DeleteRestore_TempWeekday.ModifiedBy, ModifiedDate = now()
+    WHERE t.TempWeekday_Id = ANY (o025a_ids(TempWeekdayIds));
 END $$;

@@ -2,13 +2,6 @@
 -- pages read, until their owners' module files define them; the lead reconciles and drops this
 -- file at merge. Each is created only when no module file has made it.
 
--- Temporary working weekdays (O05).
-CREATE TABLE IF NOT EXISTS TA_Tbl_TemporaryWeekday (
-    TempWeekday_Id serial PRIMARY KEY,
-    TempWeekDate   date NOT NULL,
-    IsDeleted      int NOT NULL DEFAULT 0
-);
-
 -- Leave applications (T01): the restricted holiday an application takes. Columns are added one by
 -- one, so that another borrower's copy of the table (m006 reads LeaveType_Id) and this one agree
 -- whichever is loaded first.

@@ -211,4 +211,38 @@ public class O025aTests
         Click(site, friView, "btn_PermanentDelete");
         Assert.Equal(0L, (long)Db.Scalar("SELECT count(*) FROM TA_Tbl_Additional_WeeklyOff WHERE Addl_WeeklyOff_Id IN ($1, $2)", sat, fri));
     }
+
+    const string TempWeekdays = Dir + "Organization_Tempweekdaylist.aspx";
+
+    /// <summary>A temporary weekday for Finance (the add page stays out of the build, see the README).</summary>
+    static int TempWeekday(string from, string to, string reason)
+    {
+        int id = (int)Db.Scalar("INSERT INTO TA_Tbl_TemporaryWeekday (TempWeekDate, TempWeekToDate, ClosingTime, Reason) VALUES ($1::date, $2::date, '06:00 PM', $3) RETURNING TempWeekday_Id", from, to, reason);
+        Db.Execute("INSERT INTO TA_Tbl_TemporaryWeekday_Levels SELECT $1, LevelId FROM TA_Tbl_Org_Levels WHERE LevelName = 'Finance'", id);
+        return id;
+    }
+
+    [PageFact("Organization Settings/Organization_Tempweekdaylist.aspx")]
+    public void O05_temporary_weekdays_are_listed_searched_and_deleted()
+    {
+        using var site = Admin();
+        int y = DateTime.Today.Year;
+        int a = TempWeekday($"{y}-03-07", $"{y}-03-07", "Stock count"), b = TempWeekday($"{y}-09-12", $"{y}-09-13", "Audit");
+        var list = site.Get(TempWeekdays);
+        Assert.Contains($">03/07/{y}<", list);
+        Assert.Contains($">09/12/{y}<", list);
+
+        // Search by dates keeps the records within them.
+        Click(site, TempWeekdays, "btn_Search", new() { [P + "txtStartDate"] = $"09/01/{y}", [P + "txtEndDate"] = $"09/30/{y}" });
+        Assert.Contains($">09/12/{y}<", site.Text);
+        Assert.DoesNotContain($">03/07/{y}<", site.Text);
+
+        // Delete: a record on processed attendance days cannot be ticked.
+        Db.Execute("INSERT INTO TA_Tbl_ProcessedData (Employee_Code_Id, Date) VALUES ('E1001', $1::date)", $"{y}-09-12");
+        list = site.Get(TempWeekdays);
+        Assert.Contains($"value=\"{b}\" disabled=\"disabled\"", list);
+        Click(site, TempWeekdays, "btn_Delete", new() { [P + "hdnSelectRow"] = a.ToString() });
+        Assert.Equal(1, (int)Db.Scalar("SELECT IsDeleted FROM TA_Tbl_TemporaryWeekday WHERE TempWeekday_Id = $1", a));
+        Db.Execute("DELETE FROM TA_Tbl_ProcessedData WHERE Employee_Code_Id = 'E1001' AND Date = $1::date", $"{y}-09-12");
+    }
 }
