@@ -1,0 +1,325 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="Organization_ShiftSetting.aspx.cs" Inherits="Organization_Settings_Organization_ShiftSetting" MasterPageFile="~/App_Master/TimeCheck.master" %>
+<asp:Content ID="Content1" ContentPlaceHolderID="BodyContentPH" runat="server">
+    <script type="text/javascript">
+        // Texts of the page's alerts, set by the page on every load; the week and month counts of the general tab.
+        var shiftSettingAlerts = [], dateAlerts = [], referenceAlerts = [];
+        function SetAlertMessages() { shiftSettingAlerts = arguments; }
+        function SetAlertCheckDate() { dateAlerts = arguments; }
+        function SetMyreferencesAlertMessages() { referenceAlerts = arguments; }
+        function GetWeekCount() { }
+        function GetMonthCount() { }
+    </script>
+    <asp:SiteMapPath ID="site" runat="server" />
+    <asp:HiddenField ID="Hidden1" runat="server" />
+    <asp:HiddenField ID="Hidden2" runat="server" />
+    <asp:HiddenField ID="hdf_OTRoundoff" runat="server" />
+    <asp:HiddenField ID="hdf_controlID" runat="server" />
+    <div id="Compoff" runat="server"></div>
+    <div id="DivCompoff" runat="server"></div>
+    <div id="DivEarlyExit1" runat="server"></div>
+    <div id="DivEarlyExit2" runat="server"></div>
+    <div id="DivLateMinutes1" runat="server"></div>
+    <div id="DivLateMinutes2" runat="server"></div>
+    <div id="NonFlexiSettings" runat="server"></div>
+    <div id="divAbsent" runat="server"></div>
+    <div id="divDefaultlunch" runat="server"></div>
+    <div id="divFlexibleParameter" runat="server"></div>
+    <div id="divLOP" runat="server"></div>
+    <div id="divWebclockInOut" runat="server"></div>
+    <div id="liApproval" runat="server"></div>
+    <div id="liGeneral" runat="server"></div>
+    <div id="liMailConfig" runat="server"></div>
+    <div id="liMyPref" runat="server"></div>
+    <div id="liOTCompoff" runat="server"></div>
+    <div id="lirepConfig" runat="server"></div>
+    <div id="tab1" runat="server"></div>
+    <div id="tab2" runat="server"></div>
+    <div id="tab3" runat="server"></div>
+    <div id="tab4" runat="server"></div>
+    <div id="tab5" runat="server"></div>
+    <div id="tab6" runat="server"></div>
+    <div id="trApproval" runat="server"></div>
+    <div id="trException" runat="server"></div>
+    <div id="trFlexiOverTime" runat="server"></div>
+    <div id="trFullDayComoff" runat="server"></div>
+    <div id="trHalfDayComoff" runat="server"></div>
+    <div id="trHoliWkOff" runat="server"></div>
+    <div id="trLeaveSanction" runat="server"></div>
+    <div id="trManualEntry" runat="server"></div>
+    <div id="trOTApproval" runat="server"></div>
+    <div id="trOTCompOffSettings" runat="server"></div>
+    <div id="trOTRoundOff" runat="server"></div>
+    <div id="trOnDutyEntry" runat="server"></div>
+    <div id="trOverTime" runat="server"></div>
+    <div id="trOvertimehead" runat="server"></div>
+    <div id="trPattern" runat="server"></div>
+    <div id="trPermissionSanction" runat="server"></div>
+    <div id="trRoster" runat="server"></div>
+    <div id="trWkOff" runat="server"></div>
+    <span id="btnEnableAbsentExample" runat="server"></span>
+    <span id="btnExample1" runat="server"></span>
+    <span id="btnExample2" runat="server"></span>
+    <span id="btnExample3" runat="server"></span>
+    <span id="btnExample4" runat="server"></span>
+    <span id="lblEarlyMintsDayExample" runat="server"></span>
+    <span id="lblEarlyoutMonthExample" runat="server"></span>
+    <span id="lblEnableAbsent" runat="server"></span>
+    <span id="lblLateInMintsDayExample" runat="server"></span>
+    <span id="lblLateInMonthExample" runat="server"></span>
+    <asp:Label ID="Label1" runat="server" />
+    <asp:Label ID="Label11" runat="server" />
+    <asp:Label ID="Label2" runat="server" />
+    <asp:Label ID="Label3" runat="server" />
+    <asp:Label ID="lblAfterShiftTime" runat="server" />
+    <asp:Label ID="lblAllowedlatedaymonth" runat="server" />
+    <asp:Label ID="lblAllowedlateminday" runat="server" />
+    <asp:Label ID="lblApproval" runat="server" />
+    <asp:Label ID="lblApprovalCompany" runat="server" />
+    <asp:Label ID="lblApprovalTab" runat="server" />
+    <asp:Label ID="lblAuthentication" runat="server" />
+    <asp:Label ID="lblBeforeShiftTime" runat="server" />
+    <asp:Label ID="lblCompany" runat="server" />
+    <asp:Label ID="lblCompany2" runat="server" />
+    <asp:Label ID="lblCompany3" runat="server" />
+    <asp:Label ID="lblCompensation" runat="server" />
+    <asp:Label ID="lblCompoffRequest" runat="server" />
+    <asp:Label ID="lblConsiderDefinedWorkHours" runat="server" />
+    <asp:Label ID="lblDataProcess" runat="server" />
+    <asp:Label ID="lblDearnessAllowance" runat="server" />
+    <asp:Label ID="lblDeductionHours" runat="server" />
+    <asp:Label ID="lblDomain" runat="server" />
+    <asp:Label ID="lblEarlyoutDaysPermonth" runat="server" />
+    <asp:Label ID="lblEarlyoutMintsPerDay" runat="server" />
+    <asp:Label ID="lblEmailSettingsConfig" runat="server" />
+    <asp:Label ID="lblEndTime" runat="server" />
+    <asp:Label ID="lblExceptionDetails" runat="server" />
+    <asp:Label ID="lblExceptionHrs" runat="server" />
+    <asp:Label ID="lblFlexSettings" runat="server" />
+    <asp:Label ID="lblFlexible" runat="server" />
+    <asp:Label ID="lblFlexibleHours" runat="server" />
+    <asp:Label ID="lblFullDay" runat="server" />
+    <asp:Label ID="lblFullDayComoff" runat="server" />
+    <asp:Label ID="lblGeneralTab" runat="server" />
+    <asp:Label ID="lblHRAMeto" runat="server" />
+    <asp:Label ID="lblHRANonMetro" runat="server" />
+    <asp:Label ID="lblHalfDay" runat="server" />
+    <asp:Label ID="lblHalfDayComoff" runat="server" />
+    <asp:Label ID="lblHoliWeek" runat="server" />
+    <asp:Label ID="lblIgnoreDuplicatePunches" runat="server" />
+    <asp:Label ID="lblLuchDeductionSettings" runat="server" />
+    <asp:Label ID="lblMailId" runat="server" />
+    <asp:Label ID="lblMailTab" runat="server" />
+    <asp:Label ID="lblMandat" runat="server" />
+    <asp:Label ID="lblMonthEndDate" runat="server" />
+    <asp:Label ID="lblMonthStartDate" runat="server" />
+    <asp:Label ID="lblMyPrefTab" runat="server" />
+    <asp:Label ID="lblNoOfSuccessiveDays" runat="server" />
+    <asp:Label ID="lblNonFlexiSettings" runat="server" />
+    <asp:Label ID="lblOTCompOffSettings" runat="server" />
+    <asp:Label ID="lblOTCompTab" runat="server" />
+    <asp:Label ID="lblOTRoundOff" runat="server" />
+    <asp:Label ID="lblOption" runat="server" />
+    <asp:Label ID="lblOverTimeSettings" runat="server" />
+    <asp:Label ID="lblPassword" runat="server" />
+    <asp:Label ID="lblPayrollTab" runat="server" />
+    <asp:Label ID="lblReportConfigTab" runat="server" />
+    <asp:Label ID="lblRoundedAs" runat="server" />
+    <asp:Label ID="lblSMTPPort" runat="server" />
+    <asp:Label ID="lblSSLEnable" runat="server" />
+    <asp:Label ID="lblServerIP" runat="server" />
+    <asp:Label ID="lblStartTime" runat="server" />
+    <asp:Label ID="lblTimeInterval" runat="server" />
+    <asp:Label ID="lblUserName" runat="server" />
+    <asp:Label ID="lblValidsDays" runat="server" />
+    <asp:Label ID="lblWeekOffStartHours" runat="server" />
+    <asp:Label ID="lblWeekOffStartHours_24HrsShift" runat="server" />
+    <asp:Label ID="lblWeeklyOffStartHours" runat="server" />
+    <asp:Label ID="lbl_AfterShiftmax" runat="server" />
+    <asp:Label ID="lbl_Branding" runat="server" />
+    <asp:Label ID="lbl_Comoffcarry" runat="server" />
+    <asp:Label ID="lbl_CompanyDetails" runat="server" />
+    <asp:Label ID="lbl_CompanyDetails1" runat="server" />
+    <asp:Label ID="lbl_CusLogo" runat="server" />
+    <asp:Label ID="lbl_DayCount1" runat="server" />
+    <asp:Label ID="lbl_DayCount2" runat="server" />
+    <asp:Label ID="lbl_EmailIDTest" runat="server" />
+    <asp:Label ID="lbl_Error" runat="server" />
+    <asp:Label ID="lbl_Header" runat="server" />
+    <asp:Label ID="lbl_HeaderDateandTimeFormat" runat="server" />
+    <asp:Label ID="lbl_IndicatesMandatoryFields" runat="server" />
+    <asp:Label ID="lbl_IndicatesMandatoryFields2" runat="server" />
+    <asp:Label ID="lbl_IndicatesMandatoryFields3" runat="server" />
+    <asp:Label ID="lbl_IndicatesMandatoryFields4" runat="server" />
+    <asp:Label ID="lbl_IndicatesMandatoryFields5" runat="server" />
+    <asp:Label ID="lbl_IndicatesMandatoryFields6" runat="server" />
+    <asp:Label ID="lbl_LeaveOnSuc" runat="server" />
+    <asp:Label ID="lbl_LeaveSanction" runat="server" />
+    <asp:Label ID="lbl_Man" runat="server" />
+    <asp:Label ID="lbl_ManualEntry" runat="server" />
+    <asp:Label ID="lbl_MonthClosureDate" runat="server" />
+    <asp:Label ID="lbl_MonthlyWorkinghrs" runat="server" />
+    <asp:Label ID="lbl_Note" runat="server" />
+    <asp:Label ID="lbl_OTApproval" runat="server" />
+    <asp:Label ID="lbl_OnDutyEntry" runat="server" />
+    <asp:Label ID="lbl_OverTimeOnHolidays" runat="server" />
+    <asp:Label ID="lbl_OverTimeOnWeeklyOff" runat="server" />
+    <asp:Label ID="lbl_Pattern" runat="server" />
+    <asp:Label ID="lbl_PayrollHeading" runat="server" />
+    <asp:Label ID="lbl_PermissionSanction" runat="server" />
+    <asp:Label ID="lbl_ReportCon" runat="server" />
+    <asp:Label ID="lbl_ReportCon1" runat="server" />
+    <asp:Label ID="lbl_Roster" runat="server" />
+    <asp:Label ID="lbl_ShiftBreak" runat="server" />
+    <asp:Label ID="lbl_ShiftMax" runat="server" />
+    <asp:Label ID="lbl_ShiftMax_24HrsShift" runat="server" />
+    <asp:Label ID="lbl_ShitMaxbreak" runat="server" />
+    <asp:Label ID="lbl_WeekEndDay" runat="server" />
+    <asp:Label ID="lbl_WeekStartDay" runat="server" />
+    <asp:Label ID="lbl_WeeklyWorkinghrs" runat="server" />
+    <asp:Label ID="lblflexAfter" runat="server" />
+    <asp:Label ID="lblflexBefore" runat="server" />
+    <asp:Label ID="lblisLunchDeduct" runat="server" />
+    <asp:Label ID="lblwebClockInOut" runat="server" />
+    <asp:Label ID="mailSendingmethod" runat="server" />
+    <asp:DropDownList ID="ddlApprovalCompany" runat="server" />
+    <asp:DropDownList ID="ddlComapanyPayroll" runat="server" />
+    <asp:DropDownList ID="ddlCompany" runat="server" AutoPostBack="true" OnSelectedIndexChanged="ddlCompany_SelectedIndexChanged" />
+    <asp:DropDownList ID="ddlCompanyOT" runat="server" />
+    <asp:DropDownList ID="ddlMonthEndDate" runat="server"><asp:ListItem Value="1" Text="1" /><asp:ListItem Value="2" Text="2" /><asp:ListItem Value="3" Text="3" /><asp:ListItem Value="4" Text="4" /><asp:ListItem Value="5" Text="5" /><asp:ListItem Value="6" Text="6" /><asp:ListItem Value="7" Text="7" /><asp:ListItem Value="8" Text="8" /><asp:ListItem Value="9" Text="9" /><asp:ListItem Value="10" Text="10" /><asp:ListItem Value="11" Text="11" /><asp:ListItem Value="12" Text="12" /><asp:ListItem Value="13" Text="13" /><asp:ListItem Value="14" Text="14" /><asp:ListItem Value="15" Text="15" /><asp:ListItem Value="16" Text="16" /><asp:ListItem Value="17" Text="17" /><asp:ListItem Value="18" Text="18" /><asp:ListItem Value="19" Text="19" /><asp:ListItem Value="20" Text="20" /><asp:ListItem Value="21" Text="21" /><asp:ListItem Value="22" Text="22" /><asp:ListItem Value="23" Text="23" /><asp:ListItem Value="24" Text="24" /><asp:ListItem Value="25" Text="25" /><asp:ListItem Value="26" Text="26" /><asp:ListItem Value="27" Text="27" /><asp:ListItem Value="28" Text="28" /><asp:ListItem Value="29" Text="29" /><asp:ListItem Value="30" Text="30" /><asp:ListItem Value="31" Text="31" /></asp:DropDownList>
+    <asp:DropDownList ID="ddlMonthStrDate" runat="server"><asp:ListItem Value="1" Text="1" /><asp:ListItem Value="2" Text="2" /><asp:ListItem Value="3" Text="3" /><asp:ListItem Value="4" Text="4" /><asp:ListItem Value="5" Text="5" /><asp:ListItem Value="6" Text="6" /><asp:ListItem Value="7" Text="7" /><asp:ListItem Value="8" Text="8" /><asp:ListItem Value="9" Text="9" /><asp:ListItem Value="10" Text="10" /><asp:ListItem Value="11" Text="11" /><asp:ListItem Value="12" Text="12" /><asp:ListItem Value="13" Text="13" /><asp:ListItem Value="14" Text="14" /><asp:ListItem Value="15" Text="15" /><asp:ListItem Value="16" Text="16" /><asp:ListItem Value="17" Text="17" /><asp:ListItem Value="18" Text="18" /><asp:ListItem Value="19" Text="19" /><asp:ListItem Value="20" Text="20" /><asp:ListItem Value="21" Text="21" /><asp:ListItem Value="22" Text="22" /><asp:ListItem Value="23" Text="23" /><asp:ListItem Value="24" Text="24" /><asp:ListItem Value="25" Text="25" /><asp:ListItem Value="26" Text="26" /><asp:ListItem Value="27" Text="27" /><asp:ListItem Value="28" Text="28" /><asp:ListItem Value="29" Text="29" /><asp:ListItem Value="30" Text="30" /><asp:ListItem Value="31" Text="31" /></asp:DropDownList>
+    <asp:DropDownList ID="ddlWeekEndDay" runat="server"><asp:ListItem Value="1" Text="Sunday" /><asp:ListItem Value="2" Text="Monday" /><asp:ListItem Value="3" Text="Tuesday" /><asp:ListItem Value="4" Text="Wednesday" /><asp:ListItem Value="5" Text="Thursday" /><asp:ListItem Value="6" Text="Friday" /><asp:ListItem Value="7" Text="Saturday" /></asp:DropDownList>
+    <asp:DropDownList ID="ddlWeekStartDay" runat="server"><asp:ListItem Value="1" Text="Sunday" /><asp:ListItem Value="2" Text="Monday" /><asp:ListItem Value="3" Text="Tuesday" /><asp:ListItem Value="4" Text="Wednesday" /><asp:ListItem Value="5" Text="Thursday" /><asp:ListItem Value="6" Text="Friday" /><asp:ListItem Value="7" Text="Saturday" /></asp:DropDownList>
+    <asp:TextBox ID="txtAfterShiftMax" runat="server" />
+    <asp:TextBox ID="txtBeforeShiftMax" runat="server" />
+    <asp:TextBox ID="txtBeforeShiftMax_24HrsShift" runat="server" />
+    <asp:TextBox ID="txtCompensationDays" runat="server" />
+    <asp:TextBox ID="txtDAllowance" runat="server" />
+    <asp:TextBox ID="txtDeductionHours" runat="server" />
+    <asp:TextBox ID="txtDefaultLunch" runat="server" />
+    <asp:TextBox ID="txtEarlyExitDayperMonth" runat="server" />
+    <asp:TextBox ID="txtEarlyExitPerDay" runat="server" />
+    <asp:TextBox ID="txtEmailIDTest" runat="server" />
+    <asp:TextBox ID="txtExceptionHours" runat="server" />
+    <asp:TextBox ID="txtExceptionHrs" runat="server" />
+    <asp:TextBox ID="txtFullDayComoff" runat="server" />
+    <asp:TextBox ID="txtHalfDayComoff" runat="server" />
+    <asp:TextBox ID="txtIPAddress" runat="server" />
+    <asp:TextBox ID="txtLateMonth" runat="server" />
+    <asp:TextBox ID="txtLatePerDay" runat="server" />
+    <asp:TextBox ID="txtLunchHrs" runat="server" />
+    <asp:TextBox ID="txtMailId" runat="server" />
+    <asp:TextBox ID="txtMonthClosureDate" runat="server" />
+    <asp:TextBox ID="txtNoOfSuccessiveDays" runat="server" />
+    <asp:TextBox ID="txtPassVisaRemindDays" runat="server" />
+    <asp:TextBox ID="txtPassword" runat="server" TextMode="Password" />
+    <asp:TextBox ID="txtPayrolHRAMetro" runat="server" />
+    <asp:TextBox ID="txtPayrolHRANonMetro" runat="server" />
+    <asp:TextBox ID="txtSMTPPort" runat="server" />
+    <asp:TextBox ID="txtShiftBreak" runat="server" />
+    <asp:TextBox ID="txtShiftMaxBreak" runat="server" />
+    <asp:TextBox ID="txtTimeInterval" runat="server" />
+    <asp:TextBox ID="txtUserName" runat="server" />
+    <asp:TextBox ID="txtValidsDays" runat="server" />
+    <asp:TextBox ID="txtWeekOffStartHours" runat="server" />
+    <asp:TextBox ID="txtWeekOffStartHours_24HrsShift" runat="server" />
+    <asp:TextBox ID="txtWorkingHoursMonth" runat="server" />
+    <asp:TextBox ID="txtWorkingHoursWeek" runat="server" />
+    <asp:TextBox ID="txt_AdminPassword" runat="server" TextMode="Password" />
+    <asp:TextBox ID="txt_AdminUserName" runat="server" />
+    <asp:TextBox ID="txt_CEdAmount" runat="server" />
+    <asp:TextBox ID="txt_CEdPercentage" runat="server" />
+    <asp:TextBox ID="txt_DomainName" runat="server" />
+    <asp:TextBox ID="txt_MedicalAmount" runat="server" />
+    <asp:TextBox ID="txt_MedicalPercentage" runat="server" />
+    <asp:TextBox ID="txt_OvertimeOnWeeklyOff" runat="server" />
+    <asp:TextBox ID="txt_OvertmeOnholidays" runat="server" />
+    <asp:TextBox ID="txt_WhatAPPSID" runat="server" />
+    <asp:TextBox ID="txt_WhatsAPPAuthNumber" runat="server" />
+    <asp:TextBox ID="txt_WhatsAppNumber" runat="server" />
+    <asp:TextBox ID="txtboxApiPassword" runat="server" TextMode="Password" />
+    <asp:TextBox ID="txtboxApiUrl" runat="server" />
+    <asp:TextBox ID="txtboxApiUserName" runat="server" />
+    <asp:TextBox ID="txtmapkey" runat="server" />
+    <asp:TextBox ID="txtspecialOvertim1" runat="server" />
+    <asp:TextBox ID="txtspecialOvertim2" runat="server" />
+    <asp:CheckBox ID="chkEnableAbsent" runat="server" />
+    <asp:CheckBox ID="chkboxAfterShiftTime" runat="server" />
+    <asp:CheckBox ID="chkboxBeforeShiftTime" runat="server" />
+    <asp:CheckBox ID="chkboxFreescan" runat="server" />
+    <asp:CheckBox ID="chkboxIsRequired" runat="server" />
+    <asp:CheckBox ID="chkboxLOPRequired" runat="server" />
+    <asp:CheckBox ID="chkboxRemind_PassVisa" runat="server" />
+    <asp:CheckBox ID="chkflexAfter" runat="server" />
+    <asp:CheckBox ID="chkflexBefore" runat="server" />
+    <asp:CheckBoxList ID="chkboxExceptionDetails" runat="server"><asp:ListItem Value="1" /><asp:ListItem Value="2" /><asp:ListItem Value="3" /><asp:ListItem Value="4" /></asp:CheckBoxList>
+    <asp:CheckBoxList ID="chkboxlstWeeklyOff" runat="server"><asp:ListItem Value="1" Text="Sunday" /><asp:ListItem Value="2" Text="Monday" /><asp:ListItem Value="3" Text="Tuesday" /><asp:ListItem Value="4" Text="Wednesday" /><asp:ListItem Value="5" Text="Thursday" /><asp:ListItem Value="6" Text="Friday" /><asp:ListItem Value="7" Text="Saturday" /></asp:CheckBoxList>
+    <asp:RadioButton ID="rbFullDayNo" runat="server" GroupName="rbFullDay" />
+    <asp:RadioButton ID="rbFullDayYes" runat="server" GroupName="rbFullDay" />
+    <asp:RadioButton ID="rbHalfDayNo" runat="server" GroupName="rbHalfDay" />
+    <asp:RadioButton ID="rbHalfDayYes" runat="server" GroupName="rbHalfDay" />
+    <asp:RadioButton ID="rbtCompoffRequestNo" runat="server" GroupName="rbtCompoffRequest" />
+    <asp:RadioButton ID="rbtCompoffRequestYes" runat="server" GroupName="rbtCompoffRequest" />
+    <asp:RadioButton ID="rbtIgnoreDuplicatesNo" runat="server" GroupName="rbtIgnoreDuplicates" />
+    <asp:RadioButton ID="rbtIgnoreDuplicatesYes" runat="server" GroupName="rbtIgnoreDuplicates" />
+    <asp:RadioButton ID="rbtnAuthenticationNo" runat="server" GroupName="rbtnAuthentication" />
+    <asp:RadioButton ID="rbtnAuthenticationYes" runat="server" GroupName="rbtnAuthentication" />
+    <asp:RadioButton ID="rbtnCompCarryNo" runat="server" GroupName="rbtnCompCarry" />
+    <asp:RadioButton ID="rbtnCompCarryYes" runat="server" GroupName="rbtnCompCarry" />
+    <asp:RadioButton ID="rbtnDefinedWorkHoursNo" runat="server" GroupName="rbtnDefinedWorkHours" />
+    <asp:RadioButton ID="rbtnDefinedWorkHoursYes" runat="server" GroupName="rbtnDefinedWorkHours" />
+    <asp:RadioButton ID="rbtnHHmmss" runat="server" GroupName="tf" />
+    <asp:RadioButton ID="rbtnHoliday" runat="server" GroupName="hw" />
+    <asp:RadioButton ID="rbtnIndividualEmployee" runat="server" GroupName="org" />
+    <asp:RadioButton ID="rbtnNo" runat="server" GroupName="rbtn" />
+    <asp:RadioButton ID="rbtnNoApproval" runat="server" GroupName="rbtnApproval" />
+    <asp:RadioButton ID="rbtnNoLeaveSanction" runat="server" GroupName="rbtnLeaveSanction" />
+    <asp:RadioButton ID="rbtnNoLunch" runat="server" GroupName="rbtnLunch" />
+    <asp:RadioButton ID="rbtnNoManualEntry" runat="server" GroupName="rbtnManualEntry" />
+    <asp:RadioButton ID="rbtnNoOTApproval" runat="server" GroupName="rbtnOTApproval" />
+    <asp:RadioButton ID="rbtnNoOnDutyEntry" runat="server" GroupName="rbtnOnDutyEntry" />
+    <asp:RadioButton ID="rbtnNoPattern" runat="server" GroupName="rbtnPattern" />
+    <asp:RadioButton ID="rbtnNoPermissionSanction" runat="server" GroupName="rbtnPermissionSanction" />
+    <asp:RadioButton ID="rbtnNoRoster" runat="server" GroupName="rbtnRoster" />
+    <asp:RadioButton ID="rbtnOTDisable" runat="server" GroupName="rbtnOT" />
+    <asp:RadioButton ID="rbtnOTEnable" runat="server" GroupName="rbtnOT" />
+    <asp:RadioButton ID="rbtnOrganization" runat="server" GroupName="org" />
+    <asp:RadioButton ID="rbtnSSLNo" runat="server" GroupName="rbtnSSL" />
+    <asp:RadioButton ID="rbtnSSLYes" runat="server" GroupName="rbtnSSL" />
+    <asp:RadioButton ID="rbtnWeekoff" runat="server" GroupName="hw" />
+    <asp:RadioButton ID="rbtnYes" runat="server" GroupName="rbtn" />
+    <asp:RadioButton ID="rbtnYesApproval" runat="server" GroupName="rbtnApproval" />
+    <asp:RadioButton ID="rbtnYesLeaveSanction" runat="server" GroupName="rbtnLeaveSanction" />
+    <asp:RadioButton ID="rbtnYesLunch" runat="server" GroupName="rbtnLunch" />
+    <asp:RadioButton ID="rbtnYesManualEntry" runat="server" GroupName="rbtnManualEntry" />
+    <asp:RadioButton ID="rbtnYesOTApproval" runat="server" GroupName="rbtnOTApproval" />
+    <asp:RadioButton ID="rbtnYesOnDutyEntry" runat="server" GroupName="rbtnOnDutyEntry" />
+    <asp:RadioButton ID="rbtnYesPattern" runat="server" GroupName="rbtnPattern" />
+    <asp:RadioButton ID="rbtnYesPermissionSanction" runat="server" GroupName="rbtnPermissionSanction" />
+    <asp:RadioButton ID="rbtnYesRoster" runat="server" GroupName="rbtnRoster" />
+    <asp:RadioButton ID="rbtnYesShiftApproval" runat="server" GroupName="rbtnShiftApproval" />
+    <asp:RadioButton ID="rbtn_Amount" runat="server" GroupName="ced" />
+    <asp:RadioButton ID="rbtn_MedicalAmount" runat="server" GroupName="med" />
+    <asp:RadioButton ID="rbtnddmmmyy" runat="server" GroupName="df" />
+    <asp:RadioButton ID="rbtnddmmyyyy" runat="server" GroupName="df" />
+    <asp:RadioButton ID="rbtnhhmmsstt" runat="server" GroupName="tf" />
+    <asp:RadioButton ID="rbtnmmddyyyy" runat="server" GroupName="df" />
+    <asp:RadioButton ID="rbtnwebclkYes" runat="server" GroupName="rbtnwebclk" />
+    <asp:RadioButtonList ID="rbtDomain" runat="server"><asp:ListItem Value="1" Text="Yes" /><asp:ListItem Value="0" Text="No" Selected="True" /></asp:RadioButtonList>
+    <asp:FileUpload ID="fp_Upload" runat="server" />
+    <asp:RangeValidator ID="RngOverTimeOnHolidays" runat="server" ControlToValidate="txt_OvertmeOnholidays" Type="Double" MinimumValue="0" MaximumValue="100" Display="Dynamic" />
+    <asp:RangeValidator ID="RngOverTimeOnWeeklyOff" runat="server" ControlToValidate="txt_OvertimeOnWeeklyOff" Type="Double" MinimumValue="0" MaximumValue="100" Display="Dynamic" />
+    <asp:CustomValidator ID="CVMonthClosureDate" runat="server" OnServerValidate="CompareTodate" Display="None" />
+    <asp:LinkButton ID="btnAdd" runat="server" />
+    <asp:LinkButton ID="btnSaveApprovalSet" runat="server" OnClick="btnSaveApprovalSet_Click" />
+    <asp:LinkButton ID="btnSaveShiftSetting" runat="server" />
+    <asp:LinkButton ID="btn_Add" runat="server" OnClick="btn_Add_Click" />
+    <asp:LinkButton ID="btn_Delete" runat="server" OnClick="btn_Delete_Click" />
+    <asp:LinkButton ID="btn_Save" runat="server" OnClick="btn_Save_Click" />
+    <asp:LinkButton ID="lnhbtnTestDomain" runat="server" OnClick="lnhbtnTestDomain_Click" />
+    <asp:LinkButton ID="lnkMailConfig" runat="server" OnClick="lnkMailConfig_Click" />
+    <asp:LinkButton ID="lnkTestEmail" runat="server" OnClick="lnkTestEmail_Click" />
+    <asp:LinkButton ID="lnkbtnmyReferences" runat="server" OnClick="lnkbtnmyReferences_Click" />
+    <asp:LinkButton ID="btnSavePayroll" runat="server" OnClick="btnSavePayroll_Click" />
+    <asp:LinkButton ID="btn_ApIConfig" runat="server" OnClick="btn_ApIConfig_Click" />
+    <asp:LinkButton ID="btn_WhatsAppIntegration" runat="server" OnClick="btn_WhatsAppIntegration_Click" />
+</asp:Content>
