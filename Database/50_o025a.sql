@@ -495,3 +495,281 @@ BEGIN
         ModifiedBy = TA_SP_DeleteRestore_TempWeekday.ModifiedBy, ModifiedDate = now()
     WHERE t.TempWeekday_Id = ANY (o025a_ids(TempWeekdayIds));
 END $$;
+
+-- Company settings (O03) ---------------------------------------------------------------------------
+
+-- The shift, OT, comp-off and attendance rules of a company (one row per company). Times are
+-- hh:mm text as the page sends them.
+CREATE TABLE TA_Tbl_CompanyShiftSettings (
+    ShiftSettingId                 serial PRIMARY KEY,
+    CompanyId                      int NOT NULL UNIQUE,
+    maxHoursBeforeShift            varchar(10), maxHoursAfterShift varchar(10),
+    ShiftBreak                     varchar(10), ShiftMaxBreak varchar(10),
+    WorkingHoursMonth              varchar(10), WorkingHoursWeek varchar(10),
+    HolidayOT                      varchar(10), WeekOffOT varchar(10),
+    MaxHoursBeforeShift_24HrsShift varchar(10), WeeklyOffStartHours_24HrsShift varchar(10),
+    otOption                       varchar(20), DefaultMonthClosureDate varchar(20),
+    IsFlexible int, FlexibleFlag int, OTRoundoffEnable int, FullDayAttendance int, halfdayAttendance int,
+    WeeklyOffStartHours            varchar(10), IgnoreDuplicatePunch int, PunchInterval varchar(10),
+    AfterShiftTime int, BeforeShiftTime int, DefinedWorkhrs int, RepConfig int,
+    CompensationValitityDays int, HalfDayCompOff varchar(10), FullDayCompOff varchar(10), VaildityCompOffDays int,
+    LateEntry int, EarlyEntry int, EarlyExit int, LateExit int,
+    IsLunchDeduction boolean, LunchDeductionHours varchar(10),
+    Flexi_AfterShiftTime int, Flexi_BeforeShiftTime int, Flexi_DefinedWorkhrs int,
+    CumulativeWeekStartDay varchar(2), CumulativeWeekEndDay varchar(2),
+    DefaultLunchHours varchar(10), MaxLunchHours varchar(10), MaxWorkPlaceInHours varchar(10),
+    Carry_Forward_COff_Year int, isRequestingforCompOff int, FirstAndLast boolean,
+    SpecialOverTime1 int, SpecialOverTime2 int,
+    LATEMINSPERDAY int, LATEDAYSPERMONTH int, EarlyExitMinsPerDay int, EarlyExitDaysPerMonth int,
+    EnableAbsent int, isLOPDisplayed int, isRemindRrd int, reminderDays int, NoOfSuccessiveDaysInYear int,
+    sun int, mon int, tues int, wed int, thurs int, fri int, satur int,
+    CreatedBy varchar(50), ModifiedDate timestamp DEFAULT now()
+);
+
+-- The OT round-off ranges of a company's settings.
+CREATE TABLE TA_Tbl_OTRoundoff (
+    OTRoundoffId   serial PRIMARY KEY,
+    ShiftSettingId int NOT NULL REFERENCES TA_Tbl_CompanyShiftSettings ON DELETE CASCADE,
+    StartTime      varchar(10), EndTime varchar(10),
+    StartMinutes   real, EndMinutes real,
+    RoundedAs      varchar(10)
+);
+
+CREATE FUNCTION TA_SP_insertShiftSetting(Tab text, CompanyId int, BeforeShiftMax text, AfterShiftMax text, ShiftBreak text, ShiftMaxBreak text,
+    WorkingHoursMonth text, WorkingHoursWeek text, CreatedBy text, OvertimeOnHolidays text, OvertimeOnWeeklyOff text,
+    BeforeShiftMax24Hrs text, WeekOffStartHours24Hrs text, WeeklyFlexibilityRoster text, MonthClosureDate text, Flexibility int,
+    OTFlag int, OvertimeSettings int, FullDayAttendance int, HalfDayAttendance int, WeekOffStartHours text, IgnoreDuplicates int,
+    TimeInterval text, IsAfterShift int, IsBeforeShift int, IsDefinedWorkHours int, RepConfig int, CompensateDays int,
+    HalfDayCompOff text, FullDayCompOff text, ValidDays int, IsLateEntry int, IsEarlyEntry int, IsEarlyExit int, IsLateExit int,
+    LunchDeduction boolean, LunchDeductionHours text, FlexiAfterShift int, FlexiBeforeShift int, FlexiDefinedWorkHours int,
+    WeekStartDay text, WeekEndDay text, DefaultLunch text, MaxLunchHours text, ExceptionHours text, CompOffCarryForward int,
+    CompOffRequest int, FirstAndLast boolean, SpecialOverTime1 int, SpecialOverTime2 int, LateMinsPerDay int, LateDaysPerMonth int,
+    EarlyExitMinsPerDay int, EarlyExitDaysPerMonth int, EnableAbsent int, LOPDisplayed int, RemindPassVisa int, ReminderDays int,
+    Sun int, Mon int, Tue int, Wed int, Thu int, Fri int, Sat int)
+RETURNS int LANGUAGE plpgsql AS $$
+#variable_conflict use_variable
+DECLARE v_id int;
+BEGIN
+    DELETE FROM TA_Tbl_CompanyShiftSettings s WHERE s.CompanyId = TA_SP_insertShiftSetting.CompanyId RETURNING s.ShiftSettingId INTO v_id;
+    INSERT INTO TA_Tbl_CompanyShiftSettings (ShiftSettingId, CompanyId, maxHoursBeforeShift, maxHoursAfterShift, ShiftBreak, ShiftMaxBreak,
+        WorkingHoursMonth, WorkingHoursWeek, HolidayOT, WeekOffOT, MaxHoursBeforeShift_24HrsShift, WeeklyOffStartHours_24HrsShift,
+        otOption, DefaultMonthClosureDate, IsFlexible, FlexibleFlag, OTRoundoffEnable, FullDayAttendance, halfdayAttendance,
+        WeeklyOffStartHours, IgnoreDuplicatePunch, PunchInterval, AfterShiftTime, BeforeShiftTime, DefinedWorkhrs, RepConfig,
+        CompensationValitityDays, HalfDayCompOff, FullDayCompOff, VaildityCompOffDays, LateEntry, EarlyEntry, EarlyExit, LateExit,
+        IsLunchDeduction, LunchDeductionHours, Flexi_AfterShiftTime, Flexi_BeforeShiftTime, Flexi_DefinedWorkhrs,
+        CumulativeWeekStartDay, CumulativeWeekEndDay, DefaultLunchHours, MaxLunchHours, MaxWorkPlaceInHours,
+        Carry_Forward_COff_Year, isRequestingforCompOff, FirstAndLast, SpecialOverTime1, SpecialOverTime2,
+        LATEMINSPERDAY, LATEDAYSPERMONTH, EarlyExitMinsPerDay, EarlyExitDaysPerMonth, EnableAbsent, isLOPDisplayed,
+        isRemindRrd, reminderDays, sun, mon, tues, wed, thurs, fri, satur, CreatedBy)
+    VALUES (coalesce(v_id, nextval('ta_tbl_companyshiftsettings_shiftsettingid_seq')::int), CompanyId, BeforeShiftMax, AfterShiftMax, ShiftBreak, ShiftMaxBreak,
+        WorkingHoursMonth, WorkingHoursWeek, OvertimeOnHolidays, OvertimeOnWeeklyOff, BeforeShiftMax24Hrs, WeekOffStartHours24Hrs,
+        WeeklyFlexibilityRoster, MonthClosureDate, Flexibility, OTFlag, OvertimeSettings, FullDayAttendance, HalfDayAttendance,
+        WeekOffStartHours, IgnoreDuplicates, TimeInterval, IsAfterShift, IsBeforeShift, IsDefinedWorkHours, RepConfig,
+        CompensateDays, HalfDayCompOff, FullDayCompOff, ValidDays, IsLateEntry, IsEarlyEntry, IsEarlyExit, IsLateExit,
+        LunchDeduction, LunchDeductionHours, FlexiAfterShift, FlexiBeforeShift, FlexiDefinedWorkHours,
+        WeekStartDay, WeekEndDay, DefaultLunch, MaxLunchHours, ExceptionHours,
+        CompOffCarryForward, CompOffRequest, FirstAndLast, SpecialOverTime1, SpecialOverTime2,
+        LateMinsPerDay, LateDaysPerMonth, EarlyExitMinsPerDay, EarlyExitDaysPerMonth, EnableAbsent, LOPDisplayed,
+        RemindPassVisa, ReminderDays, Sun, Mon, Tue, Wed, Thu, Fri, Sat, CreatedBy)
+    RETURNING ShiftSettingId INTO v_id;
+    RETURN v_id;
+END $$;
+
+CREATE FUNCTION TA_SP_DeleteOTRoundoffSetting(ShiftSettingId int)
+RETURNS void LANGUAGE sql AS $$
+    DELETE FROM TA_Tbl_OTRoundoff r WHERE r.ShiftSettingId = TA_SP_DeleteOTRoundoffSetting.ShiftSettingId;
+$$;
+
+CREATE FUNCTION TA_SP_InsertOTRoundoffSetting(ShiftSettingId int, StartTime text, EndTime text, StartMinutes real, EndMinutes real, RoundedAs text)
+RETURNS void LANGUAGE sql AS $$
+    INSERT INTO TA_Tbl_OTRoundoff (ShiftSettingId, StartTime, EndTime, StartMinutes, EndMinutes, RoundedAs)
+    VALUES (ShiftSettingId, StartTime, EndTime, StartMinutes, EndMinutes, RoundedAs);
+$$;
+
+CREATE FUNCTION TA_SP_GetOTRoundoffByShiftSettingId(ShiftSettingId int)
+RETURNS TABLE("StartTime" text, "EndTime" text, "RoundedAs" text) LANGUAGE sql AS $$
+    SELECT r.StartTime::text, r.EndTime::text, r.RoundedAs::text FROM TA_Tbl_OTRoundoff r
+    WHERE r.ShiftSettingId = TA_SP_GetOTRoundoffByShiftSettingId.ShiftSettingId ORDER BY r.StartMinutes;
+$$;
+
+-- The settings of a company with RecordCount (1), or one row with RecordCount 0 when it has none.
+CREATE FUNCTION TA_SP_GetShiftSettingsByComId(CompanyId int)
+RETURNS SETOF refcursor LANGUAGE plpgsql AS $$
+DECLARE c1 refcursor := 'c1';
+BEGIN
+    IF EXISTS (SELECT 1 FROM TA_Tbl_CompanyShiftSettings s WHERE s.CompanyId = TA_SP_GetShiftSettingsByComId.CompanyId) THEN
+        OPEN c1 FOR SELECT 1 AS "RecordCount", s.* FROM TA_Tbl_CompanyShiftSettings s WHERE s.CompanyId = TA_SP_GetShiftSettingsByComId.CompanyId;
+    ELSE
+        OPEN c1 FOR SELECT 0 AS "RecordCount", s.* FROM TA_Tbl_CompanyShiftSettings s RIGHT JOIN (SELECT 1) x ON false;
+    END IF;
+    RETURN NEXT c1;
+END $$;
+
+-- The week and month boundaries (TA_Tbl_ShiftSettings of 10_Login.sql) and the map key; 1 when saved.
+ALTER TABLE TA_Tbl_ShiftSettings ADD COLUMN IF NOT EXISTS MapKey varchar(200);
+
+CREATE FUNCTION TA_SP_UpdateShiftReportSetting(WeekStartDay text, WeekEndDay text, MonthStartDay text, MonthEndDay text, MapKey text)
+RETURNS int LANGUAGE plpgsql AS $$
+DECLARE n int;
+BEGIN
+    UPDATE TA_Tbl_ShiftSettings s SET CumulativeWeekStartDay = WeekStartDay::int, CumulativeWeekEndDay = WeekEndDay::int,
+        MonthStartDay = TA_SP_UpdateShiftReportSetting.MonthStartDay::int, MonthEndDay = TA_SP_UpdateShiftReportSetting.MonthEndDay::int,
+        MapKey = TA_SP_UpdateShiftReportSetting.MapKey;
+    GET DIAGNOSTICS n = ROW_COUNT;
+    RETURN least(n, 1);
+END $$;
+
+-- The mail triggers of a company (absent, late in, early out: Yes/No and the time); none set
+-- gives one row of 0 and empty times.
+CREATE TABLE TA_Tbl_EmailTriggerSetting (
+    CompanyId int PRIMARY KEY,
+    AbsentYES int NOT NULL DEFAULT 0, AbsentNo int NOT NULL DEFAULT 1, AbsentTime varchar(10),
+    LateINYes int NOT NULL DEFAULT 0, LateINNo int NOT NULL DEFAULT 1, LateINTime varchar(10),
+    EarlyOutYes int NOT NULL DEFAULT 0, EarlyOutNo int NOT NULL DEFAULT 1, EarlyOutTime varchar(10)
+);
+
+CREATE FUNCTION TA_SP_SelectEmailTriggerSetting(CompanyId text)
+RETURNS TABLE("AbsentYES" int, "AbsentNo" int, "AbsentTime" text, "LateINYes" int, "LateINNo" int, "LateINTime" text,
+              "EarlyOutYes" int, "EarlyOutNo" int, "EarlyOutTime" text) LANGUAGE sql AS $$
+    SELECT coalesce(t.AbsentYES, 0), coalesce(t.AbsentNo, 1), coalesce(t.AbsentTime, '')::text,
+           coalesce(t.LateINYes, 0), coalesce(t.LateINNo, 1), coalesce(t.LateINTime, '')::text,
+           coalesce(t.EarlyOutYes, 0), coalesce(t.EarlyOutNo, 1), coalesce(t.EarlyOutTime, '')::text
+    FROM (SELECT 1) x LEFT JOIN TA_Tbl_EmailTriggerSetting t ON t.CompanyId = nullif(TA_SP_SelectEmailTriggerSetting.CompanyId, '')::int;
+$$;
+
+-- Approval settings: which requests of a company go through approval (TA_Tbl_ApprovalSettings of
+-- 20_Menu.sql holds the web punch flag).
+ALTER TABLE TA_Tbl_ApprovalSettings ADD COLUMN IF NOT EXISTS Pattern int NOT NULL DEFAULT 0;
+ALTER TABLE TA_Tbl_ApprovalSettings ADD COLUMN IF NOT EXISTS Roster int NOT NULL DEFAULT 0;
+ALTER TABLE TA_Tbl_ApprovalSettings ADD COLUMN IF NOT EXISTS OTApproval int NOT NULL DEFAULT 0;
+ALTER TABLE TA_Tbl_ApprovalSettings ADD COLUMN IF NOT EXISTS LeaveSanction int NOT NULL DEFAULT 0;
+ALTER TABLE TA_Tbl_ApprovalSettings ADD COLUMN IF NOT EXISTS PermissionSanction int NOT NULL DEFAULT 0;
+ALTER TABLE TA_Tbl_ApprovalSettings ADD COLUMN IF NOT EXISTS ManualEntry int NOT NULL DEFAULT 0;
+ALTER TABLE TA_Tbl_ApprovalSettings ADD COLUMN IF NOT EXISTS ODEntry int NOT NULL DEFAULT 0;
+ALTER TABLE TA_Tbl_ApprovalSettings ADD COLUMN IF NOT EXISTS Approval int NOT NULL DEFAULT 0;
+ALTER TABLE TA_Tbl_ApprovalSettings ADD COLUMN IF NOT EXISTS ShiftRequisition int NOT NULL DEFAULT 0;
+ALTER TABLE TA_Tbl_ApprovalSettings ADD COLUMN IF NOT EXISTS ModifiedBy int;
+
+CREATE FUNCTION TA_SP_InsertUpdateApprovalSettings(CompanyId int, Pattern int, Roster int, OTApproval int, LeaveSanction int,
+    PermissionSanction int, ManualEntry int, OnDutyEntry int, Shift int, ModifiedBy int, WebClockInOut boolean, ShiftApproval int)
+RETURNS void LANGUAGE plpgsql AS $$
+#variable_conflict use_variable
+BEGIN
+    INSERT INTO TA_Tbl_ApprovalSettings (CompanyId, webClockInOut, Pattern, Roster, OTApproval, LeaveSanction, PermissionSanction,
+        ManualEntry, ODEntry, Approval, ShiftRequisition, ModifiedBy)
+    VALUES (CompanyId, WebClockInOut, Pattern, Roster, OTApproval, LeaveSanction, PermissionSanction, ManualEntry, OnDutyEntry,
+        Shift, ShiftApproval, ModifiedBy)
+    ON CONFLICT ON CONSTRAINT ta_tbl_approvalsettings_companyid_key DO UPDATE SET webClockInOut = EXCLUDED.webClockInOut, Pattern = EXCLUDED.Pattern, Roster = EXCLUDED.Roster,
+        OTApproval = EXCLUDED.OTApproval, LeaveSanction = EXCLUDED.LeaveSanction, PermissionSanction = EXCLUDED.PermissionSanction,
+        ManualEntry = EXCLUDED.ManualEntry, ODEntry = EXCLUDED.ODEntry, Approval = EXCLUDED.Approval,
+        ShiftRequisition = EXCLUDED.ShiftRequisition, ModifiedBy = EXCLUDED.ModifiedBy;
+END $$;
+
+-- The approval settings of a company, the web punch flag first (as the master page reads it).
+DROP FUNCTION IF EXISTS TA_SP_SelectApprovalSettings(int);
+CREATE FUNCTION TA_SP_SelectApprovalSettings(CompanyId int)
+RETURNS TABLE("webClockInOut" boolean, "Pattern" int, "Roster" int, "OTApproval" int, "LeaveSanction" int, "PermissionSanction" int,
+              "ManualEntry" int, "ODEntry" int, "Approval" int, "ShiftRequisition" int) LANGUAGE sql AS $$
+    SELECT a.webClockInOut, a.Pattern, a.Roster, a.OTApproval, a.LeaveSanction, a.PermissionSanction, a.ManualEntry, a.ODEntry,
+           a.Approval, a.ShiftRequisition
+    FROM TA_Tbl_ApprovalSettings a WHERE a.CompanyId = TA_SP_SelectApprovalSettings.CompanyId;
+$$;
+
+-- The mail server (one row).
+CREATE TABLE TA_Tbl_MailConfiguration (
+    MailConfigurationId serial PRIMARY KEY,
+    MailId varchar(200), Host varchar(200), Port varchar(10), SSL int, Authentication int,
+    UserName varchar(200), Password varchar(500), IsRequired int
+);
+
+CREATE FUNCTION TA_SP_InsertMailConfiguration(MailId text, Host text, Port text, SSL int, Authentication int, UserName text, Password text, IsRequired int)
+RETURNS void LANGUAGE plpgsql AS $$
+BEGIN
+    DELETE FROM TA_Tbl_MailConfiguration;
+    INSERT INTO TA_Tbl_MailConfiguration (MailId, Host, Port, SSL, Authentication, UserName, Password, IsRequired)
+    VALUES (MailId, Host, Port, SSL, Authentication, UserName, Password, IsRequired);
+END $$;
+
+-- The date and time formats and the domain sign-in (TA_Tbl_DateandTimeFormat of 10_Login.sql).
+CREATE FUNCTION TA_SP_InsertorUpdate_DateandTimeFormat(DateFormat text, TimeFormat text, ModifiedBy int, IsDomain int,
+    DomainName text, AdminUserName text, AdminPassword text)
+RETURNS void LANGUAGE plpgsql AS $$
+#variable_conflict use_variable
+BEGIN
+    IF NOT EXISTS (SELECT 1 FROM TA_Tbl_DateandTimeFormat) THEN
+        INSERT INTO TA_Tbl_DateandTimeFormat (DateFormat, TimeFormat, isDomain) VALUES (DateFormat, TimeFormat, IsDomain);
+    END IF;
+    UPDATE TA_Tbl_DateandTimeFormat f SET DateFormat = DateFormat, TimeFormat = TimeFormat, isDomain = IsDomain,
+        DomainName = DomainName, DomainAdminUserName = AdminUserName,
+        DomainAdminPassword = CASE WHEN AdminPassword = '' THEN f.DomainAdminPassword ELSE AdminPassword END;
+END $$;
+
+CREATE FUNCTION TA_SP_InsertCustomerLogo(Cus_Image bytea)
+RETURNS void LANGUAGE sql AS $$
+    INSERT INTO TA_Tbl_Branding (Cus_Image) VALUES (Cus_Image);
+$$;
+
+CREATE FUNCTION TA_SP_DeleteLogo()
+RETURNS int LANGUAGE plpgsql AS $$
+DECLARE n int;
+BEGIN
+    DELETE FROM TA_Tbl_Branding;
+    GET DIAGNOSTICS n = ROW_COUNT;
+    RETURN n;
+END $$;
+
+-- The payroll allowances of a company.
+CREATE TABLE TA_Tbl_PayrollConfigSetting (
+    CompanyId int PRIMARY KEY,
+    D_Allowance float, HRA_NonMetro float, HRA_Metro float,
+    isMedicalflag int, MedicalAmount bigint, MedicalPercent float,
+    isCEAflag int, CEAAmount bigint, CEAPercentage float,
+    ModifiedBy int, ModifiedDate timestamp DEFAULT now()
+);
+
+-- tag 'S' the company's row; 'I' adds it, 'U' changes it.
+CREATE FUNCTION TA_SP_InsertPayrollConfigSetting(tag text, CompanyID text, DA float DEFAULT NULL, HRANonMetro float DEFAULT NULL,
+    HRAMetro float DEFAULT NULL, isMedicalFlag int DEFAULT NULL, MedicalAmount bigint DEFAULT NULL, MedicalPercentage float DEFAULT NULL,
+    isCEAFlag int DEFAULT NULL, CEAAmount bigint DEFAULT NULL, CEAPercentage float DEFAULT NULL, EmployeeId int DEFAULT NULL)
+RETURNS TABLE("CompanyId" int, "D_Allowance" float, "HRA_NonMetro" float, "HRA_Metro" float, "isMedicalflag" int, "MedicalAmount" bigint,
+              "MedicalPercent" float, "isCEAflag" int, "CEAAmount" bigint, "CEAPercentage" float) LANGUAGE plpgsql AS $$
+#variable_conflict use_variable
+DECLARE v_company int := CompanyID::int;
+BEGIN
+    IF tag IN ('I', 'U') THEN
+        INSERT INTO TA_Tbl_PayrollConfigSetting AS p (CompanyId, D_Allowance, HRA_NonMetro, HRA_Metro, isMedicalflag, MedicalAmount,
+            MedicalPercent, isCEAflag, CEAAmount, CEAPercentage, ModifiedBy)
+        VALUES (v_company, DA, HRANonMetro, HRAMetro, isMedicalFlag, MedicalAmount, MedicalPercentage, isCEAFlag, CEAAmount, CEAPercentage, EmployeeId)
+        ON CONFLICT ON CONSTRAINT ta_tbl_payrollconfigsetting_pkey DO UPDATE SET D_Allowance = EXCLUDED.D_Allowance,
+            HRA_NonMetro = EXCLUDED.HRA_NonMetro, HRA_Metro = EXCLUDED.HRA_Metro, isMedicalflag = EXCLUDED.isMedicalflag,
+            MedicalAmount = EXCLUDED.MedicalAmount, MedicalPercent = EXCLUDED.MedicalPercent, isCEAflag = EXCLUDED.isCEAflag,
+            CEAAmount = EXCLUDED.CEAAmount, CEAPercentage = EXCLUDED.CEAPercentage, ModifiedBy = EXCLUDED.ModifiedBy, ModifiedDate = now();
+    END IF;
+    RETURN QUERY SELECT p.CompanyId, p.D_Allowance, p.HRA_NonMetro, p.HRA_Metro, p.isMedicalflag, p.MedicalAmount, p.MedicalPercent,
+        p.isCEAflag, p.CEAAmount, p.CEAPercentage FROM TA_Tbl_PayrollConfigSetting p WHERE p.CompanyId = v_company;
+END $$;
+
+-- The device API (URL, user, password, employee sync) and the WhatsApp sender (one row).
+CREATE TABLE TA_Tbl_APIConfiguration (
+    APIURL varchar(300), BiostarUsername varchar(200), BiostarPassword varchar(200), syncEmp varchar(1),
+    WhatsAPP_SID varchar(200), WhatsApp_authToken varchar(200), WhatsApp_SenderNumber varchar(50),
+    ModifiedBy varchar(50), ModifiedDate timestamp DEFAULT now()
+);
+
+CREATE FUNCTION TA_SP_InsertUpdatingAPIConfigDetails(tag text, Apiurl text, userName text, Password text, syncFlag text, EmpId text,
+    WhatsAppSID text, WhatsApp_authToken text, WhatsApp_SenderNumber text)
+RETURNS void LANGUAGE plpgsql AS $$
+#variable_conflict use_variable
+BEGIN
+    DELETE FROM TA_Tbl_APIConfiguration;
+    INSERT INTO TA_Tbl_APIConfiguration (APIURL, BiostarUsername, BiostarPassword, syncEmp, WhatsAPP_SID, WhatsApp_authToken, WhatsApp_SenderNumber, ModifiedBy)
+    VALUES (Apiurl, userName, Password, syncFlag, WhatsAppSID, WhatsApp_authToken, WhatsApp_SenderNumber, EmpId);
+END $$;
+
+CREATE FUNCTION TA_SP_SelectApIConfiguration(tag text)
+RETURNS TABLE("APIURL" text, "BiostarUsername" text, "BiostarPassword" text, "syncEmp" text, "WhatsAPP_SID" text,
+              "WhatsApp_authToken" text, "WhatsApp_SenderNumber" text) LANGUAGE sql AS $$
+    SELECT a.APIURL::text, a.BiostarUsername::text, a.BiostarPassword::text, a.syncEmp::text, a.WhatsAPP_SID::text,
+           a.WhatsApp_authToken::text, a.WhatsApp_SenderNumber::text
+    FROM TA_Tbl_APIConfiguration a;
+$$;
