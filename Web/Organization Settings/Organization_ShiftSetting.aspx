@@ -181,10 +181,10 @@
     <asp:Label ID="lblisLunchDeduct" runat="server" />
     <asp:Label ID="lblwebClockInOut" runat="server" />
     <asp:Label ID="mailSendingmethod" runat="server" />
-    <asp:DropDownList ID="ddlApprovalCompany" runat="server" />
-    <asp:DropDownList ID="ddlComapanyPayroll" runat="server" />
-    <asp:DropDownList ID="ddlCompany" runat="server" AutoPostBack="true" OnSelectedIndexChanged="ddlCompany_SelectedIndexChanged" />
-    <asp:DropDownList ID="ddlCompanyOT" runat="server" />
+    <asp:DropDownList ID="ddlApprovalCompany" runat="server" AppendDataBoundItems="true"><asp:ListItem Value="0" Text="Select" /></asp:DropDownList>
+    <asp:DropDownList ID="ddlComapanyPayroll" runat="server" AppendDataBoundItems="true"><asp:ListItem Value="0" Text="Select" /></asp:DropDownList>
+    <asp:DropDownList ID="ddlCompany" runat="server" AutoPostBack="true" OnSelectedIndexChanged="ddlCompany_SelectedIndexChanged" AppendDataBoundItems="true"><asp:ListItem Value="0" Text="Select" /></asp:DropDownList>
+    <asp:DropDownList ID="ddlCompanyOT" runat="server" AppendDataBoundItems="true"><asp:ListItem Value="0" Text="Select" /></asp:DropDownList>
     <asp:DropDownList ID="ddlMonthEndDate" runat="server"><asp:ListItem Value="1" Text="1" /><asp:ListItem Value="2" Text="2" /><asp:ListItem Value="3" Text="3" /><asp:ListItem Value="4" Text="4" /><asp:ListItem Value="5" Text="5" /><asp:ListItem Value="6" Text="6" /><asp:ListItem Value="7" Text="7" /><asp:ListItem Value="8" Text="8" /><asp:ListItem Value="9" Text="9" /><asp:ListItem Value="10" Text="10" /><asp:ListItem Value="11" Text="11" /><asp:ListItem Value="12" Text="12" /><asp:ListItem Value="13" Text="13" /><asp:ListItem Value="14" Text="14" /><asp:ListItem Value="15" Text="15" /><asp:ListItem Value="16" Text="16" /><asp:ListItem Value="17" Text="17" /><asp:ListItem Value="18" Text="18" /><asp:ListItem Value="19" Text="19" /><asp:ListItem Value="20" Text="20" /><asp:ListItem Value="21" Text="21" /><asp:ListItem Value="22" Text="22" /><asp:ListItem Value="23" Text="23" /><asp:ListItem Value="24" Text="24" /><asp:ListItem Value="25" Text="25" /><asp:ListItem Value="26" Text="26" /><asp:ListItem Value="27" Text="27" /><asp:ListItem Value="28" Text="28" /><asp:ListItem Value="29" Text="29" /><asp:ListItem Value="30" Text="30" /><asp:ListItem Value="31" Text="31" /></asp:DropDownList>
     <asp:DropDownList ID="ddlMonthStrDate" runat="server"><asp:ListItem Value="1" Text="1" /><asp:ListItem Value="2" Text="2" /><asp:ListItem Value="3" Text="3" /><asp:ListItem Value="4" Text="4" /><asp:ListItem Value="5" Text="5" /><asp:ListItem Value="6" Text="6" /><asp:ListItem Value="7" Text="7" /><asp:ListItem Value="8" Text="8" /><asp:ListItem Value="9" Text="9" /><asp:ListItem Value="10" Text="10" /><asp:ListItem Value="11" Text="11" /><asp:ListItem Value="12" Text="12" /><asp:ListItem Value="13" Text="13" /><asp:ListItem Value="14" Text="14" /><asp:ListItem Value="15" Text="15" /><asp:ListItem Value="16" Text="16" /><asp:ListItem Value="17" Text="17" /><asp:ListItem Value="18" Text="18" /><asp:ListItem Value="19" Text="19" /><asp:ListItem Value="20" Text="20" /><asp:ListItem Value="21" Text="21" /><asp:ListItem Value="22" Text="22" /><asp:ListItem Value="23" Text="23" /><asp:ListItem Value="24" Text="24" /><asp:ListItem Value="25" Text="25" /><asp:ListItem Value="26" Text="26" /><asp:ListItem Value="27" Text="27" /><asp:ListItem Value="28" Text="28" /><asp:ListItem Value="29" Text="29" /><asp:ListItem Value="30" Text="30" /><asp:ListItem Value="31" Text="31" /></asp:DropDownList>
     <asp:DropDownList ID="ddlWeekEndDay" runat="server"><asp:ListItem Value="1" Text="Sunday" /><asp:ListItem Value="2" Text="Monday" /><asp:ListItem Value="3" Text="Tuesday" /><asp:ListItem Value="4" Text="Wednesday" /><asp:ListItem Value="5" Text="Thursday" /><asp:ListItem Value="6" Text="Friday" /><asp:ListItem Value="7" Text="Saturday" /></asp:DropDownList>
@@ -253,37 +253,37 @@
     <asp:CheckBox ID="chkflexBefore" runat="server" />
     <asp:CheckBoxList ID="chkboxExceptionDetails" runat="server"><asp:ListItem Value="1" /><asp:ListItem Value="2" /><asp:ListItem Value="3" /><asp:ListItem Value="4" /></asp:CheckBoxList>
     <asp:CheckBoxList ID="chkboxlstWeeklyOff" runat="server"><asp:ListItem Value="1" Text="Sunday" /><asp:ListItem Value="2" Text="Monday" /><asp:ListItem Value="3" Text="Tuesday" /><asp:ListItem Value="4" Text="Wednesday" /><asp:ListItem Value="5" Text="Thursday" /><asp:ListItem Value="6" Text="Friday" /><asp:ListItem Value="7" Text="Saturday" /></asp:CheckBoxList>
-    <asp:RadioButton ID="rbFullDayNo" runat="server" GroupName="rbFullDay" />
+    <asp:RadioButton ID="rbFullDayNo" runat="server" Checked="true" GroupName="rbFullDay" />
     <asp:RadioButton ID="rbFullDayYes" runat="server" GroupName="rbFullDay" />
-    <asp:RadioButton ID="rbHalfDayNo" runat="server" GroupName="rbHalfDay" />
+    <asp:RadioButton ID="rbHalfDayNo" runat="server" Checked="true" GroupName="rbHalfDay" />
     <asp:RadioButton ID="rbHalfDayYes" runat="server" GroupName="rbHalfDay" />
-    <asp:RadioButton ID="rbtCompoffRequestNo" runat="server" GroupName="rbtCompoffRequest" />
+    <asp:RadioButton ID="rbtCompoffRequestNo" runat="server" Checked="true" GroupName="rbtCompoffRequest" />
     <asp:RadioButton ID="rbtCompoffRequestYes" runat="server" GroupName="rbtCompoffRequest" />
-    <asp:RadioButton ID="rbtIgnoreDuplicatesNo" runat="server" GroupName="rbtIgnoreDuplicates" />
+    <asp:RadioButton ID="rbtIgnoreDuplicatesNo" runat="server" Checked="true" GroupName="rbtIgnoreDuplicates" />
     <asp:RadioButton ID="rbtIgnoreDuplicatesYes" runat="server" GroupName="rbtIgnoreDuplicates" />
-    <asp:RadioButton ID="rbtnAuthenticationNo" runat="server" GroupName="rbtnAuthentication" />
+    <asp:RadioButton ID="rbtnAuthenticationNo" runat="server" Checked="true" GroupName="rbtnAuthentication" />
     <asp:RadioButton ID="rbtnAuthenticationYes" runat="server" GroupName="rbtnAuthentication" />
-    <asp:RadioButton ID="rbtnCompCarryNo" runat="server" GroupName="rbtnCompCarry" />
+    <asp:RadioButton ID="rbtnCompCarryNo" runat="server" Checked="true" GroupName="rbtnCompCarry" />
     <asp:RadioButton ID="rbtnCompCarryYes" runat="server" GroupName="rbtnCompCarry" />
-    <asp:RadioButton ID="rbtnDefinedWorkHoursNo" runat="server" GroupName="rbtnDefinedWorkHours" />
+    <asp:RadioButton ID="rbtnDefinedWorkHoursNo" runat="server" Checked="true" GroupName="rbtnDefinedWorkHours" />
     <asp:RadioButton ID="rbtnDefinedWorkHoursYes" runat="server" GroupName="rbtnDefinedWorkHours" />
-    <asp:RadioButton ID="rbtnHHmmss" runat="server" GroupName="tf" />
-    <asp:RadioButton ID="rbtnHoliday" runat="server" GroupName="hw" />
-    <asp:RadioButton ID="rbtnIndividualEmployee" runat="server" GroupName="org" />
-    <asp:RadioButton ID="rbtnNo" runat="server" GroupName="rbtn" />
-    <asp:RadioButton ID="rbtnNoApproval" runat="server" GroupName="rbtnApproval" />
-    <asp:RadioButton ID="rbtnNoLeaveSanction" runat="server" GroupName="rbtnLeaveSanction" />
-    <asp:RadioButton ID="rbtnNoLunch" runat="server" GroupName="rbtnLunch" />
-    <asp:RadioButton ID="rbtnNoManualEntry" runat="server" GroupName="rbtnManualEntry" />
-    <asp:RadioButton ID="rbtnNoOTApproval" runat="server" GroupName="rbtnOTApproval" />
-    <asp:RadioButton ID="rbtnNoOnDutyEntry" runat="server" GroupName="rbtnOnDutyEntry" />
-    <asp:RadioButton ID="rbtnNoPattern" runat="server" GroupName="rbtnPattern" />
-    <asp:RadioButton ID="rbtnNoPermissionSanction" runat="server" GroupName="rbtnPermissionSanction" />
-    <asp:RadioButton ID="rbtnNoRoster" runat="server" GroupName="rbtnRoster" />
-    <asp:RadioButton ID="rbtnOTDisable" runat="server" GroupName="rbtnOT" />
+    <asp:RadioButton ID="rbtnHHmmss" runat="server" Checked="true" GroupName="tf" />
+    <asp:RadioButton ID="rbtnHoliday" runat="server" Checked="true" GroupName="hw" />
+    <asp:RadioButton ID="rbtnIndividualEmployee" runat="server" Checked="true" GroupName="org" />
+    <asp:RadioButton ID="rbtnNo" runat="server" Checked="true" GroupName="rbtn" />
+    <asp:RadioButton ID="rbtnNoApproval" runat="server" Checked="true" GroupName="rbtnApproval" />
+    <asp:RadioButton ID="rbtnNoLeaveSanction" runat="server" Checked="true" GroupName="rbtnLeaveSanction" />
+    <asp:RadioButton ID="rbtnNoLunch" runat="server" Checked="true" GroupName="rbtnLunch" />
+    <asp:RadioButton ID="rbtnNoManualEntry" runat="server" Checked="true" GroupName="rbtnManualEntry" />
+    <asp:RadioButton ID="rbtnNoOTApproval" runat="server" Checked="true" GroupName="rbtnOTApproval" />
+    <asp:RadioButton ID="rbtnNoOnDutyEntry" runat="server" Checked="true" GroupName="rbtnOnDutyEntry" />
+    <asp:RadioButton ID="rbtnNoPattern" runat="server" Checked="true" GroupName="rbtnPattern" />
+    <asp:RadioButton ID="rbtnNoPermissionSanction" runat="server" Checked="true" GroupName="rbtnPermissionSanction" />
+    <asp:RadioButton ID="rbtnNoRoster" runat="server" Checked="true" GroupName="rbtnRoster" />
+    <asp:RadioButton ID="rbtnOTDisable" runat="server" Checked="true" GroupName="rbtnOT" />
     <asp:RadioButton ID="rbtnOTEnable" runat="server" GroupName="rbtnOT" />
     <asp:RadioButton ID="rbtnOrganization" runat="server" GroupName="org" />
-    <asp:RadioButton ID="rbtnSSLNo" runat="server" GroupName="rbtnSSL" />
+    <asp:RadioButton ID="rbtnSSLNo" runat="server" Checked="true" GroupName="rbtnSSL" />
     <asp:RadioButton ID="rbtnSSLYes" runat="server" GroupName="rbtnSSL" />
     <asp:RadioButton ID="rbtnWeekoff" runat="server" GroupName="hw" />
     <asp:RadioButton ID="rbtnYes" runat="server" GroupName="rbtn" />
@@ -296,14 +296,14 @@
     <asp:RadioButton ID="rbtnYesPattern" runat="server" GroupName="rbtnPattern" />
     <asp:RadioButton ID="rbtnYesPermissionSanction" runat="server" GroupName="rbtnPermissionSanction" />
     <asp:RadioButton ID="rbtnYesRoster" runat="server" GroupName="rbtnRoster" />
-    <asp:RadioButton ID="rbtnYesShiftApproval" runat="server" GroupName="rbtnShiftApproval" />
-    <asp:RadioButton ID="rbtn_Amount" runat="server" GroupName="ced" />
-    <asp:RadioButton ID="rbtn_MedicalAmount" runat="server" GroupName="med" />
-    <asp:RadioButton ID="rbtnddmmmyy" runat="server" GroupName="df" />
+    <asp:RadioButton ID="rbtnYesShiftApproval" runat="server" Checked="true" GroupName="rbtnShiftApproval" />
+    <asp:RadioButton ID="rbtn_Amount" runat="server" Checked="true" GroupName="ced" />
+    <asp:RadioButton ID="rbtn_MedicalAmount" runat="server" Checked="true" GroupName="med" />
+    <asp:RadioButton ID="rbtnddmmmyy" runat="server" Checked="true" GroupName="df" />
     <asp:RadioButton ID="rbtnddmmyyyy" runat="server" GroupName="df" />
     <asp:RadioButton ID="rbtnhhmmsstt" runat="server" GroupName="tf" />
     <asp:RadioButton ID="rbtnmmddyyyy" runat="server" GroupName="df" />
-    <asp:RadioButton ID="rbtnwebclkYes" runat="server" GroupName="rbtnwebclk" />
+    <asp:RadioButton ID="rbtnwebclkYes" runat="server" Checked="true" GroupName="rbtnwebclk" />
     <asp:RadioButtonList ID="rbtDomain" runat="server"><asp:ListItem Value="1" Text="Yes" /><asp:ListItem Value="0" Text="No" Selected="True" /></asp:RadioButtonList>
     <asp:FileUpload ID="fp_Upload" runat="server" />
     <asp:RangeValidator ID="RngOverTimeOnHolidays" runat="server" ControlToValidate="txt_OvertmeOnholidays" Type="Double" MinimumValue="0" MaximumValue="100" Display="Dynamic" />
@@ -311,7 +311,7 @@
     <asp:CustomValidator ID="CVMonthClosureDate" runat="server" OnServerValidate="CompareTodate" Display="None" />
     <asp:LinkButton ID="btnAdd" runat="server" />
     <asp:LinkButton ID="btnSaveApprovalSet" runat="server" OnClick="btnSaveApprovalSet_Click" />
-    <asp:LinkButton ID="btnSaveShiftSetting" runat="server" />
+    <asp:LinkButton ID="btnSaveShiftSetting" runat="server" OnClick="btn_Add_Click" />
     <asp:LinkButton ID="btn_Add" runat="server" OnClick="btn_Add_Click" />
     <asp:LinkButton ID="btn_Delete" runat="server" OnClick="btn_Delete_Click" />
     <asp:LinkButton ID="btn_Save" runat="server" OnClick="btn_Save_Click" />
