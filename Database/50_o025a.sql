@@ -563,7 +563,7 @@ BEGIN
         isRemindRrd, reminderDays, sun, mon, tues, wed, thurs, fri, satur, CreatedBy)
     VALUES (coalesce(v_id, nextval('ta_tbl_companyshiftsettings_shiftsettingid_seq')::int), CompanyId, BeforeShiftMax, AfterShiftMax, ShiftBreak, ShiftMaxBreak,
         WorkingHoursMonth, WorkingHoursWeek, OvertimeOnHolidays, OvertimeOnWeeklyOff, BeforeShiftMax24Hrs, WeekOffStartHours24Hrs,
-        WeeklyFlexibilityRoster, MonthClosureDate, Flexibility, OTFlag, OvertimeSettings, FullDayAttendance, HalfDayAttendance,
+        WeeklyFlexibilityRoster, nullif(MonthClosureDate, ''), Flexibility, OTFlag, OvertimeSettings, FullDayAttendance, HalfDayAttendance,
         WeekOffStartHours, IgnoreDuplicates, TimeInterval, IsAfterShift, IsBeforeShift, IsDefinedWorkHours, RepConfig,
         CompensateDays, HalfDayCompOff, FullDayCompOff, ValidDays, IsLateEntry, IsEarlyEntry, IsEarlyExit, IsLateExit,
         LunchDeduction, LunchDeductionHours, FlexiAfterShift, FlexiBeforeShift, FlexiDefinedWorkHours,
@@ -592,17 +592,16 @@ RETURNS TABLE("StartTime" text, "EndTime" text, "RoundedAs" text) LANGUAGE sql A
     WHERE r.ShiftSettingId = TA_SP_GetOTRoundoffByShiftSettingId.ShiftSettingId ORDER BY r.StartMinutes;
 $$;
 
--- The settings of a company with RecordCount (1), or one row with RecordCount 0 when it has none.
+-- The settings of a company (no row when it has none), then RecordCount: its OT round-off ranges.
 CREATE FUNCTION TA_SP_GetShiftSettingsByComId(CompanyId int)
 RETURNS SETOF refcursor LANGUAGE plpgsql AS $$
-DECLARE c1 refcursor := 'c1';
+DECLARE c1 refcursor := 'c1'; c2 refcursor := 'c2';
 BEGIN
-    IF EXISTS (SELECT 1 FROM TA_Tbl_CompanyShiftSettings s WHERE s.CompanyId = TA_SP_GetShiftSettingsByComId.CompanyId) THEN
-        OPEN c1 FOR SELECT 1 AS "RecordCount", s.* FROM TA_Tbl_CompanyShiftSettings s WHERE s.CompanyId = TA_SP_GetShiftSettingsByComId.CompanyId;
-    ELSE
-        OPEN c1 FOR SELECT 0 AS "RecordCount", s.* FROM TA_Tbl_CompanyShiftSettings s RIGHT JOIN (SELECT 1) x ON false;
-    END IF;
+    OPEN c1 FOR SELECT s.* FROM TA_Tbl_CompanyShiftSettings s WHERE s.CompanyId = TA_SP_GetShiftSettingsByComId.CompanyId;
     RETURN NEXT c1;
+    OPEN c2 FOR SELECT count(r.OTRoundoffId)::int AS "RecordCount" FROM TA_Tbl_CompanyShiftSettings s
+        LEFT JOIN TA_Tbl_OTRoundoff r ON r.ShiftSettingId = s.ShiftSettingId WHERE s.CompanyId = TA_SP_GetShiftSettingsByComId.CompanyId;
+    RETURN NEXT c2;
 END $$;
 
 -- The week and month boundaries (TA_Tbl_ShiftSettings of 10_Login.sql) and the map key; 1 when saved.

@@ -245,4 +245,47 @@ public class O025aTests
         Assert.Equal(1, (int)Db.Scalar("SELECT IsDeleted FROM TA_Tbl_TemporaryWeekday WHERE TempWeekday_Id = $1", a));
         Db.Execute("DELETE FROM TA_Tbl_ProcessedData WHERE Employee_Code_Id = 'E1001' AND Date = $1::date", $"{y}-09-12");
     }
+
+    const string Settings = Dir + "Organization_ShiftSetting.aspx";
+
+    [PageFact("Organization Settings/Organization_ShiftSetting.aspx")]
+    public void O03_company_settings_are_saved_per_company_and_read_back_by_the_getters()
+    {
+        using var site = Admin();
+        // Shift settings of two companies, with the weekly offs ticked.
+        foreach (var (company, before, off) in new[] { ("101", "02:00", "0"), ("104", "03:30", "6") })
+        {
+            site.Get(Settings);
+            Click(site, Settings, "btnSaveShiftSetting", new()
+            {
+                [P + "ddlCompany"] = company, [P + "txtBeforeShiftMax"] = before, [P + "txtAfterShiftMax"] = "04:00", [P + "txtShiftBreak"] = "00:30",
+                [P + "txtWorkingHoursMonth"] = "200", [P + "txtWorkingHoursWeek"] = "48", [P + "txtTimeInterval"] = "00:05",
+                [P + "txtHalfDayComoff"] = "04:00", [P + "txtFullDayComoff"] = "08:00", [P + "ddlWeekStartDay"] = "1", [P + "ddlWeekEndDay"] = "7",
+                [P + "ddlMonthStrDate"] = "1", [P + "ddlMonthEndDate"] = "31", [P + "chkboxlstWeeklyOff$" + off] = "on",
+            });
+            Assert.Contains("Shift Settings saved successfully", site.Text);
+        }
+        Assert.Equal("02:00 1 0", Db.Scalar("SELECT maxHoursBeforeShift || ' ' || sun || ' ' || satur FROM TA_Tbl_CompanyShiftSettings WHERE CompanyId = 101"));
+        Assert.Equal("03:30 0 1", Db.Scalar("SELECT maxHoursBeforeShift || ' ' || sun || ' ' || satur FROM TA_Tbl_CompanyShiftSettings WHERE CompanyId = 104"));
+        Assert.StartsWith("$02:00$04:00", site.Get(Dir + "OTRoundoffModify_Remote.aspx?CompanyID=101"));
+
+        // Approval settings: a company must be chosen; then the getter reads them back.
+        site.Get(Settings);
+        Click(site, Settings, "btnSaveApprovalSet", new() { [P + "ddlApprovalCompany"] = "0" });
+        Assert.Equal(0L, (long)Db.Scalar("SELECT count(*) FROM TA_Tbl_ApprovalSettings WHERE Pattern = 1"));
+        site.Get(Settings);
+        Click(site, Settings, "btnSaveApprovalSet", new() { [P + "ddlApprovalCompany"] = "104", [P + "rbtnPattern"] = "rbtnYesPattern", [P + "rbtnwebclk"] = "rbtnwebclkYes" });
+        Assert.Equal(1, (int)Db.Scalar("SELECT Pattern FROM TA_Tbl_ApprovalSettings WHERE CompanyId = 104"));
+        Assert.StartsWith("$true$false", site.Get(Dir + "GetApprovalDetails.aspx?CompanyID=104"));
+
+        // Payroll allowances of a company, read back by the payroll getter.
+        site.Get(Settings);
+        Click(site, Settings, "btnSavePayroll", new()
+        {
+            [P + "ddlComapanyPayroll"] = "101", [P + "txtDAllowance"] = "12.5", [P + "txtPayrolHRANonMetro"] = "10", [P + "txtPayrolHRAMetro"] = "20",
+            [P + "med"] = "rbtn_MedicalAmount", [P + "txt_MedicalAmount"] = "1250", [P + "ced"] = "rbtn_Amount", [P + "txt_CEdAmount"] = "100",
+        });
+        Assert.Equal(1250L, (long)Db.Scalar("SELECT MedicalAmount FROM TA_Tbl_PayrollConfigSetting WHERE CompanyId = 101"));
+        Assert.StartsWith("$101$12.5", site.Get(Dir + "GetPayrollDetails.aspx?CompanyID=101"));
+    }
 }
