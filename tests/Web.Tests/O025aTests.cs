@@ -287,5 +287,16 @@ public class O025aTests
         });
         Assert.Equal(1250L, (long)Db.Scalar("SELECT MedicalAmount FROM TA_Tbl_PayrollConfigSetting WHERE CompanyId = 101"));
         Assert.StartsWith("$101$12.5", site.Get(Dir + "GetPayrollDetails.aspx?CompanyID=101"));
+
+        // Mail server with authentication but no user name is refused before anything is written.
+        site.Get(Settings);
+        Click(site, Settings, "lnkMailConfig", new() { [P + "txtMailId"] = "hr@acme.example", [P + "txtIPAddress"] = "127.0.0.1", [P + "txtSMTPPort"] = "2525", [P + "rbtnAuthentication"] = "rbtnAuthenticationYes" });
+        Assert.Contains("alert('Enter User Name');", site.Text);
+        Assert.Equal(0L, (long)Db.Scalar("SELECT count(*) FROM TA_Tbl_MailConfiguration"));
+
+        // The device API settings, read back by the API getter.
+        site.Get(Settings);
+        Click(site, Settings, "btn_ApIConfig", new() { [P + "txtboxApiUrl"] = "http://127.0.0.1:9/api", [P + "txtboxApiUserName"] = "device", [P + "txtboxApiPassword"] = "pw", [P + "rbtn"] = "rbtnYes" });
+        Assert.StartsWith("$http://127.0.0.1:9/api$device$pw$1", site.Get(Dir + "GetAPIDetails.aspx"));
     }
 }
