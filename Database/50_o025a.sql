@@ -264,13 +264,6 @@ RETURNS TABLE("LevelId" text, "Addl_WeekOff_Day" text, "Addl_WeekOff_Week" text)
     GROUP BY w.Addl_WeeklyOff_Id;
 $$;
 
--- Every live organisation entry, for the tree of the add page.
-CREATE OR REPLACE FUNCTION TA_SP_SelectLevelDetails()
-RETURNS TABLE("id" int, "Name" text, "parentid" int) LANGUAGE sql AS $$
-    SELECT o.LevelId, o.LevelName::text, coalesce(o.ParentLevelId, 0)
-    FROM TA_Tbl_Org_Levels o WHERE o.IsDeleted = 0 ORDER BY o.LevelId;
-$$;
-
 -- The ids of a comma-separated list.
 CREATE FUNCTION o025a_ids(ids text)
 RETURNS int[] LANGUAGE sql IMMUTABLE AS $$
