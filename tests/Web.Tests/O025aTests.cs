@@ -269,10 +269,21 @@ public class O025aTests
         Assert.Equal("03:30 0 1", Db.Scalar("SELECT maxHoursBeforeShift || ' ' || sun || ' ' || satur FROM TA_Tbl_CompanyShiftSettings WHERE CompanyId = 104"));
         Assert.StartsWith("$02:00$04:00", site.Get(Dir + "OTRoundoffModify_Remote.aspx?CompanyID=101"));
 
+        // The OT tab: OT round-off ranges of a third company, listed by the round-off getter.
+        site.Get(Settings);
+        Click(site, Settings, "btn_Add", new()
+        {
+            [P + "ddlCompanyOT"] = "106", [P + "rbtnOT"] = "rbtnOTEnable", [P + "hdf_OTRoundoff"] = "00:30,01:00,01:00*01:01,02:00,02:00",
+            [P + "txtHalfDayComoff"] = "04:00", [P + "txtFullDayComoff"] = "08:00", [P + "ddlWeekStartDay"] = "1", [P + "ddlWeekEndDay"] = "7",
+        });
+        Assert.Equal(2L, (long)Db.Scalar("SELECT count(*) FROM TA_Tbl_OTRoundoff r JOIN TA_Tbl_CompanyShiftSettings s USING (ShiftSettingId) WHERE s.CompanyId = 106"));
+        Assert.Contains("value ='01:01'", site.Get(Dir + "OTRoundoffModify_Remote.aspx?CompanyID=106"));
+
         // Approval settings: a company must be chosen; then the getter reads them back.
+        Db.Execute("DELETE FROM TA_Tbl_ApprovalSettings WHERE CompanyId = 104");
         site.Get(Settings);
         Click(site, Settings, "btnSaveApprovalSet", new() { [P + "ddlApprovalCompany"] = "0" });
-        Assert.Equal(0L, (long)Db.Scalar("SELECT count(*) FROM TA_Tbl_ApprovalSettings WHERE Pattern = 1"));
+        Assert.Equal(0L, (long)Db.Scalar("SELECT count(*) FROM TA_Tbl_ApprovalSettings WHERE CompanyId = 104"));
         site.Get(Settings);
         Click(site, Settings, "btnSaveApprovalSet", new() { [P + "ddlApprovalCompany"] = "104", [P + "rbtnPattern"] = "rbtnYesPattern", [P + "rbtnwebclk"] = "rbtnwebclkYes" });
         Assert.Equal(1, (int)Db.Scalar("SELECT Pattern FROM TA_Tbl_ApprovalSettings WHERE CompanyId = 104"));
