@@ -15,4 +15,18 @@ public partial class BrandingEventdata
     {
         return objDataAccess.GetStoredProcCommand("TA_SP_SelectCusLogo", new Hashtable());
     }
+
+    /// <summary>Saves a new customer logo.</summary>
+    public void InsertCustomerLogo(byte[] logo)
+    {
+        Hashtable param = new Hashtable();
+        param.Add("@Cus_Image", logo);
+        objDataAccess.GetStoredProcCommand(param, "TA_SP_InsertCustomerLogo");
+    }
+
+    /// <summary>Removes the customer logos; returns how many there were.</summary>
+    public int DeleteLogo()
+    {
+        return objDataAccess.ExecuteScaler("TA_SP_DeleteLogo");
+    }
 }

@@ -42,4 +42,10 @@ public partial class DemoVersion
         param.Add("@AllowedTerminals", allowedTerminals);
         return objDataAccess.ExecuteScaler("TA_SP_DVCheckTerminalCreation", param) == 1;
     }
+
+    /// <summary>True while the demo's single year setting has not been made yet.</summary>
+    public bool DVCheckYearSetting()
+    {
+        return objDataAccess.ExecuteScaler("TA_SP_DVCheckYearSetting") == 1;
+    }
 }

@@ -63,4 +63,14 @@ public partial class PayrollConfigurationEventData
     {
         return objDataAccess.GetStoredProcCommand("TA_SP_SelectConveyancePolicyDetails", htConveyancePolicy);
     }
+
+    /// <summary>
+    /// @tag "S": the company's settings (@CompanyID); "I" adds and "U" changes them (@DA, @HRANonMetro,
+    /// @HRAMetro, @isMedicalFlag with @MedicalAmount or @MedicalPercentage, @isCEAFlag with @CEAAmount
+    /// or @CEAPercentage, @EmployeeId).
+    /// </summary>
+    public DataSet InsertPayrollConfigSetting(Hashtable param)
+    {
+        return objDataAccess.GetStoredProcCommand("TA_SP_InsertPayrollConfigSetting", param);
+    }
 }

@@ -153,4 +153,16 @@ public partial class SMSNotification
         param.Add("@GradeLevel", gradeLevel);
         return objDataAccess.GetStoredProcCommand("TA_SP_SelectLogDetails", param);
     }
+
+    /// <summary>Saves the API settings (@Apiurl, @userName, @Password, @syncFlag, @EmpId, @WhatsAppSID, @WhatsApp_authToken, @WhatsApp_SenderNumber).</summary>
+    public void InsertUpdatingAPIConfigDetails(Hashtable param)
+    {
+        objDataAccess.GetStoredProcCommand(param, "TA_SP_InsertUpdatingAPIConfigDetails");
+    }
+
+    /// <summary>@tag "S": APIURL, BiostarUsername, BiostarPassword, syncEmp, WhatsAPP_SID, WhatsApp_authToken, WhatsApp_SenderNumber.</summary>
+    public DataSet SelectApIConfiguration(Hashtable param)
+    {
+        return objDataAccess.GetStoredProcCommand("TA_SP_SelectApIConfiguration", param);
+    }
 }
