@@ -1,0 +1,3 @@
+// Namespaces the shift-allocation pages import with "using" but that hold no type they use.
+namespace Belretec.Linq { }
+namespace TimeWatch.Global { }
