@@ -9,9 +9,11 @@ public partial class Transactions_TA_UI_Transaction_ShiftAllocationAdd
     protected global::AjaxControlToolkit.ModalPopupExtender popupProgress;
     protected global::System.Web.UI.UpdatePanel upLeave;
     protected global::System.Web.UI.WebControls.Label lblSelectEmployee;
-    protected global::System.Web.UI.HtmlControls.HtmlIframe iframePopup;
+    // Mono's System.Web has no HtmlIframe; its parser makes an HtmlGenericControl of the tag.
+    protected global::System.Web.UI.HtmlControls.HtmlGenericControl iframePopup;
     protected global::System.Web.UI.WebControls.Label lblDataView;
-    protected global::System.Web.UI.HtmlControls.HtmlIframe iframePopup2;
+    // Mono's System.Web has no HtmlIframe; its parser makes an HtmlGenericControl of the tag.
+    protected global::System.Web.UI.HtmlControls.HtmlGenericControl iframePopup2;
     protected global::System.Web.UI.WebControls.Label lbl_IndicatesMandatoryFields;
     protected global::System.Web.UI.WebControls.Label lblError;
     protected global::System.Web.UI.WebControls.Label lbl_Mandatory;

@@ -1,0 +1,13 @@
+-- Shift allocation test data: the shift-transaction page (28) among the licensed pages under
+-- Transactions (what a licence activation would write) with rights for SuperAdmin and Admin, and
+-- three shifts of Acme Industries (101): a day shift, an early shift, and a night shift that ends
+-- after midnight, after the early shift has begun (the overlap check).
+INSERT INTO TA_Tbl_Page (PageId, displayName, path, ParentId, OrderBy) VALUES
+    (28, 'Menu_Transactions_ShiftAllocation', '../Transactions/TA_UI_Transaction_ShiftAllocation.aspx', 2, 5);
+INSERT INTO TA_Tbl_UserRights (groupId, PageId, viewPrv, addPrv, modifyPrv, deletePrv)
+    SELECT g.groupId, 28, 1, 1, 1, 1 FROM TA_Tbl_Usergroup g WHERE g.groupName IN ('SuperAdmin', 'Admin');
+
+INSERT INTO TA_Tbl_Shift (Level_Id, Shift_Name, Shift_ShortName, Shift_StartTime, Shift_EndTime, Shift_TotalWorkingHours, CreatedBy) VALUES
+    (101, 'Alloc Day', 'AD', '09:00 AM', '06:00 PM', '09:00', 'test'),
+    (101, 'Alloc Early', 'AX', '05:00 AM', '01:00 PM', '08:00', 'test'),
+    (101, 'Alloc Night', 'AN', '10:00 PM', '06:00 AM', '08:00', 'test');
