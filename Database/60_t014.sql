@@ -79,7 +79,7 @@ CREATE VIEW TA_Vw_ShiftAllocation AS
     SELECT a.EmployeeId, e.Employee_Code_Id, a.ShiftDate,
            coalesce(TA_Fn_TemporaryShiftOn(a.EmployeeId, a.ShiftDate), TA_Fn_PermanentShiftOn(a.EmployeeId, a.ShiftDate)) AS ShiftId,
            TA_Fn_TemporaryShiftOn(a.EmployeeId, a.ShiftDate) IS NOT NULL AS IsTemporary
-    FROM (SELECT p.EmployeeId, make_date(p.Year, p.Month, d) AS ShiftDate
+    FROM (SELECT p.EmployeeId, make_date(p.Year, p.Month, 1) + (d - 1) AS ShiftDate
           FROM TA_Tbl_PermanentShiftAllocation p, generate_series(1, 31) d
           WHERE d <= extract(day FROM make_date(p.Year, p.Month, 1) + interval '1 month - 1 day')
             AND nullif((to_jsonb(p) ->> ('day' || d || 'shift'))::int, 0) IS NOT NULL
@@ -338,4 +338,64 @@ BEGIN
         OPEN c FOR SELECT 'Msg: Shifts imported'::text AS "Message";
     END IF;
     RETURN NEXT c;
+END $$;
+
+-- ---------------------------------------------------------------------------------------------
+-- Deleting allocated days
+-- ---------------------------------------------------------------------------------------------
+
+-- Whether a table has all the columns named (the leave and permission tables come with their
+-- own jobs; until they carry the dates the check finds nothing).
+CREATE FUNCTION TA_Fn_HasColumns(TableName text, VARIADIC ColumnNames text[])
+RETURNS boolean LANGUAGE sql STABLE AS $$
+    SELECT count(*) = cardinality($2) FROM information_schema.columns c
+    WHERE c.table_name = lower($1) AND c.column_name = ANY (SELECT lower(n) FROM unnest($2) n);
+$$;
+
+-- A picked employee with leave (a leave day) or permission in the period: the resource key of
+-- the refusal (ShiftDelete_Check_Leave); no row when none.
+CREATE FUNCTION TA_SP_CheckLeaveAndPermissionWhileDeleteEmpShift(LoginEmployeeId text, FromDate text, ToDate text, Mode text)
+RETURNS TABLE("Message" text) LANGUAGE plpgsql AS $$
+DECLARE found boolean := false;
+BEGIN
+    IF TA_Fn_HasColumns('TA_Tbl_LeaveApplication', 'Employee_Id', 'LeaveApplication_LeaveApplicationDate', 'IsDeleted') THEN
+        EXECUTE 'SELECT EXISTS (SELECT 1 FROM TA_Tbl_LeaveApplication l JOIN TA_Tbl_TempShiftAllocation t ON t.EmpID = l.Employee_Id
+                 WHERE t.LoginEmployeeId = $1::int AND l.IsDeleted = 0
+                   AND l.LeaveApplication_LeaveApplicationDate::date BETWEEN to_date($2, ''MM/DD/YYYY'') AND to_date($3, ''MM/DD/YYYY''))'
+        INTO found USING LoginEmployeeId, FromDate, ToDate;
+    END IF;
+    IF NOT found AND TA_Fn_HasColumns('TA_Tbl_Permission', 'Employee_Id', 'Permission_Date') THEN
+        EXECUTE 'SELECT EXISTS (SELECT 1 FROM TA_Tbl_Permission p JOIN TA_Tbl_TempShiftAllocation t ON t.EmpID = p.Employee_Id
+                 WHERE t.LoginEmployeeId = $1::int
+                   AND p.Permission_Date::date BETWEEN to_date($2, ''MM/DD/YYYY'') AND to_date($3, ''MM/DD/YYYY''))'
+        INTO found USING LoginEmployeeId, FromDate, ToDate;
+    END IF;
+    IF found THEN
+        RETURN QUERY SELECT 'ShiftDelete_Check_Leave'::text;
+    END IF;
+END $$;
+
+-- Clears days of the picked employees' month; Columns is the page's "DayNShift=0" list.
+CREATE FUNCTION TA_SP_Update_ShiftAllocation(Columns text, Year int, Month int, LoginEmployeeId text)
+RETURNS void LANGUAGE plpgsql AS $$
+BEGIN
+    IF Columns !~* '^Day([1-9]|[12][0-9]|3[01])Shift=0(,Day([1-9]|[12][0-9]|3[01])Shift=0)*$' THEN
+        RAISE EXCEPTION 'Invalid day columns';
+    END IF;
+    EXECUTE 'UPDATE TA_Tbl_PermanentShiftAllocation p SET ' || Columns ||
+            ' WHERE p.Year = $1 AND p.Month = $2
+                AND p.EmployeeId IN (SELECT t.EmpID FROM TA_Tbl_TempShiftAllocation t WHERE t.LoginEmployeeId = $3::int)'
+    USING Year, Month, LoginEmployeeId;
+END $$;
+
+-- The processed days in the period (MM/DD/YYYY) get the processed flag given: every employee's
+-- when EmployeeId is 0, else that employee's (auto id).
+CREATE FUNCTION TA_SP_UpdateProcessedDataFlagWithOutEmployeeID(EmployeeId int, FromDate text, ToDate text, IsProcessed int)
+RETURNS void LANGUAGE plpgsql AS $$
+BEGIN
+    UPDATE TA_Tbl_ProcessedData p SET IsProcessed = TA_SP_UpdateProcessedDataFlagWithOutEmployeeID.IsProcessed
+    WHERE p.Date::date BETWEEN to_date(FromDate, 'MM/DD/YYYY') AND to_date(ToDate, 'MM/DD/YYYY')
+      AND (TA_SP_UpdateProcessedDataFlagWithOutEmployeeID.EmployeeId = 0
+           OR p.Employee_Code_Id = (SELECT e.Employee_Code_Id FROM TA_Tbl_Employee e
+                                    WHERE e.Employee_Id = TA_SP_UpdateProcessedDataFlagWithOutEmployeeID.EmployeeId));
 END $$;

@@ -1,3 +1,5 @@
 // Namespaces the shift-allocation pages import with "using" but that hold no type they use.
 namespace Belretec.Linq { }
 namespace TimeWatch.Global { }
+namespace TA_ESS { }
+namespace Advantage { }

@@ -198,4 +198,33 @@ public partial class ShiftAllocationEvendata
         param.Add("@Skip", skip);
         return objDataAccess.GetStoredProcCommand("TA_SP_EmployeeShiftAllcationImport", param);
     }
+
+    /// <summary>
+    /// Leave or permission of the picked employees in the period (MM/dd/yyyy) that forbids changing
+    /// their shifts: one row whose first cell is the message's resource key; no row when none.
+    /// The mode names the caller ("SD" the shift delete).
+    /// </summary>
+    public DataSet CheckLeaveAndPermissionWhileDeleteEmpShift(string loginEmployeeId, string fromDate, string toDate, string mode)
+    {
+        Hashtable param = new Hashtable();
+        param.Add("@LoginEmployeeId", loginEmployeeId);
+        param.Add("@FromDate", fromDate);
+        param.Add("@ToDate", toDate);
+        param.Add("@Mode", mode);
+        return objDataAccess.GetStoredProcCommand("TA_SP_CheckLeaveAndPermissionWhileDeleteEmpShift", param);
+    }
+
+    /// <summary>
+    /// Clears days of the picked employees' permanent allocation in a month: columns is the SET list
+    /// the page builds ("Day3Shift=0,Day4Shift=0").
+    /// </summary>
+    public void Update_ShiftAllocation(string columns, int year, int month, string loginEmployeeId)
+    {
+        Hashtable param = new Hashtable();
+        param.Add("@Columns", columns);
+        param.Add("@Year", year);
+        param.Add("@Month", month);
+        param.Add("@LoginEmployeeId", loginEmployeeId);
+        objDataAccess.GetStoredProcCommand(param, "TA_SP_Update_ShiftAllocation");
+    }
 }

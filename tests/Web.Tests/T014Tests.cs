@@ -140,6 +140,30 @@ public class T014Tests
         Assert.Equal(1L, Db.Scalar("SELECT count(*) FROM TA_SP_GetEmployeeUsingCode('OL001', 'OrgLevelFinance', 1)"));
     }
 
+    [PageFact("Transactions/TA_UI_Transaction_ShiftAllocationDelete.aspx")]
+    public void T13_allocated_days_of_a_picked_employee_are_deleted_and_an_empty_date_is_refused()
+    {
+        const string Delete = "Transactions/TA_UI_Transaction_ShiftAllocationDelete.aspx";
+        using var site = Admin();
+        var mon = Monday(6);
+        Pick(site, "OL001", "OL002");
+        Assert.Equal("Shift Allocated successfully", Alerts(Save(site, "AD", mon, mon.AddDays(4))));
+
+        Assert.DoesNotContain("Invalid", site.Get("Transactions/EmpShiftSingle.aspx?EmployeeCodeID=OL001"));
+        Assert.Contains(">Fiona Finance<", site.Get(Delete));
+        var fields = new Dictionary<string, string> { ["__EVENTTARGET"] = P + "btn_Delete", ["__EVENTARGUMENT"] = "", [P + "txt_StartDate"] = "" };
+        Assert.Contains("Schedule From cannot be Empty", site.PostBack(Delete, null, fields));
+
+        fields[P + "txt_StartDate"] = mon.AddDays(2).ToString("MM/dd/yyyy");
+        fields[P + "txt_ToDate"] = mon.AddDays(3).ToString("MM/dd/yyyy");
+        Assert.Equal("Shift allocation has been deleted successfully", Alerts(site.PostBack(Delete, null, fields)));
+        Assert.Equal("AD", ShiftOn("OL001", mon.AddDays(1)));
+        Assert.Null(ShiftOn("OL001", mon.AddDays(2)));
+        Assert.Null(ShiftOn("OL001", mon.AddDays(3)));
+        Assert.Equal("AD", ShiftOn("OL001", mon.AddDays(4)));
+        Assert.Equal("AD", ShiftOn("OL002", mon.AddDays(2)));
+    }
+
     [Fact]
     public void T13_the_licence_check_allows_only_periods_inside_the_active_year()
     {

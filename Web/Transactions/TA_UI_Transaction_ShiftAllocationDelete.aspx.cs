@@ -26,9 +26,11 @@ public class Transactions_TA_UI_Transaction_ShiftAllocationDelete : Base.BasePag
     protected AjaxControlToolkit.ModalPopupExtender popupProgress;
     protected UpdatePanel upLeave;
     protected Label lblSelectEmployee;
-    protected HtmlIframe iframePopup;
+    // Mono's System.Web has no HtmlIframe; its parser makes an HtmlGenericControl of the tag.
+    protected HtmlGenericControl iframePopup;
     protected Label lblDataView;
-    protected HtmlIframe iframePopup2;
+    // Mono's System.Web has no HtmlIframe; its parser makes an HtmlGenericControl of the tag.
+    protected HtmlGenericControl iframePopup2;
     protected Label lblError;
     protected HiddenField Hidden1;
     protected Label lbl_IndicatesMandatoryFields;
