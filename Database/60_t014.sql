@@ -399,3 +399,30 @@ BEGIN
            OR p.Employee_Code_Id = (SELECT e.Employee_Code_Id FROM TA_Tbl_Employee e
                                     WHERE e.Employee_Id = TA_SP_UpdateProcessedDataFlagWithOutEmployeeID.EmployeeId));
 END $$;
+
+-- ---------------------------------------------------------------------------------------------
+-- The employee picker
+-- ---------------------------------------------------------------------------------------------
+
+-- The live employees of the levels given (comma-separated ids), narrowed by code, name,
+-- category, type and religion where given (0 = any); a group of individual users sees only the
+-- signed-in employee.
+-- A code or name not given arrives as no parameter at all.
+CREATE FUNCTION TA_SP_SelectEmployeeForShiftAlloc(LoginEmployeeId int DEFAULT NULL, LevelIds text DEFAULT NULL,
+    UserGroupName text DEFAULT NULL, GradeLevel text DEFAULT NULL, EmployeeCode text DEFAULT NULL, LevelId int DEFAULT NULL,
+    EmployeeName text DEFAULT NULL, CategoryId int DEFAULT 0, TypeId int DEFAULT 0, ReligionId int DEFAULT 0)
+RETURNS TABLE("Employee_Id" int, "Employee_Code_Id" text, "Employee Name" text) LANGUAGE sql AS $$
+    SELECT e.Employee_Id, e.Employee_Code_Id::text,
+           trim(coalesce(e.Employee_FirstName, '') || ' ' || coalesce(e.Employee_LastName, ''))
+    FROM TA_Tbl_Employee e
+    WHERE e.IsDeleted = 0 AND e.Employee_Status = 'Active'
+      AND TA_Fn_EmployeeLevelId(e.Employee_Id)::text = ANY (string_to_array(replace(coalesce($2, ''), ' ', ''), ','))
+      AND (coalesce($5, '') = '' OR lower(e.Employee_Code_Id) LIKE lower($5) || '%')
+      AND (coalesce($7, '') = '' OR lower(coalesce(e.Employee_FirstName, '') || ' ' || coalesce(e.Employee_LastName, '')) LIKE '%' || lower($7) || '%')
+      AND (coalesce($8, 0) = 0 OR e.CategoryId = $8)
+      AND (coalesce($9, 0) = 0 OR e.TypeId = $9)
+      AND (coalesce($10, 0) = 0 OR e.ReligionId = $10)
+      AND (coalesce((SELECT g.IndividualUsers FROM TA_Tbl_Usergroup g WHERE g.groupName = $3 LIMIT 1), 0) = 0
+           OR e.Employee_Id = $1)
+    ORDER BY e.Employee_Code_Id;
+$$;

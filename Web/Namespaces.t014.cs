@@ -3,3 +3,5 @@ namespace Belretec.Linq { }
 namespace TimeWatch.Global { }
 namespace TA_ESS { }
 namespace Advantage { }
+namespace ShiftAlloc { }
+namespace EmployeeDetails { }

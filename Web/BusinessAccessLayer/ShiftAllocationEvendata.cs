@@ -227,4 +227,25 @@ public partial class ShiftAllocationEvendata
         param.Add("@LoginEmployeeId", loginEmployeeId);
         objDataAccess.GetStoredProcCommand(param, "TA_SP_Update_ShiftAllocation");
     }
+
+    /// <summary>
+    /// The live employees the picker lists: of the levels given (comma-separated ids), narrowed by
+    /// code, name, category, type and religion where given (0 = any): Employee_Id, Employee_Code_Id,
+    /// "Employee Name". A group of individual users sees only the signed-in employee.
+    /// </summary>
+    public DataSet SelectEmployeeForShiftAlloc(int loginEmployeeId, string levelIds, string userGroupName, string gradeLevel, string employeeCode, int levelId, string employeeName, int categoryId, int typeId, int religionId)
+    {
+        Hashtable param = new Hashtable();
+        param.Add("@LoginEmployeeId", loginEmployeeId);
+        param.Add("@LevelIds", levelIds);
+        param.Add("@UserGroupName", userGroupName);
+        param.Add("@GradeLevel", gradeLevel);
+        param.Add("@EmployeeCode", employeeCode);
+        param.Add("@LevelId", levelId);
+        param.Add("@EmployeeName", employeeName);
+        param.Add("@CategoryId", categoryId);
+        param.Add("@TypeId", typeId);
+        param.Add("@ReligionId", religionId);
+        return objDataAccess.GetStoredProcCommand("TA_SP_SelectEmployeeForShiftAlloc", param);
+    }
 }

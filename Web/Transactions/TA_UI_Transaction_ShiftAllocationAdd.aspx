@@ -22,6 +22,13 @@
             byEnd('divManual').style.display = imp && imp.checked ? 'none' : 'block';
             byEnd('divImport').style.display = imp && imp.checked ? 'block' : 'none';
         }
+        // Multiple employees: the picker opens in the frame; its OK reloads this page.
+        function OpenPicker() {
+            var f = byEnd('iframePopup');
+            f.src = 'PopUp_ShiftAllocation.aspx';
+            f.parentNode.style.display = 'block';
+            return false;
+        }
         // Single employee: picks the employee by code, then reloads the page with him listed.
         function SearchEmployee() {
             var code = byEnd('txt_EmployeeId').value;
@@ -43,7 +50,9 @@
     <ajaxToolkit:ModalPopupExtender ID="popupProgress" runat="server" TargetControlID="hdnProgress" PopupControlID="pnlProgress" />
     <asp:UpdatePanel ID="upLeave" runat="server" />
     <div style="display:none">
-        <asp:Label ID="lblSelectEmployee" runat="server" /><iframe id="iframePopup" runat="server"></iframe>
+        <asp:Label ID="lblSelectEmployee" runat="server" /><iframe id="iframePopup" runat="server" width="800" height="500"></iframe>
+    </div>
+    <div style="display:none">
         <asp:Label ID="lblDataView" runat="server" /><iframe id="iframePopup2" runat="server"></iframe>
     </div>
     <asp:Label ID="lbl_IndicatesMandatoryFields" runat="server" />
@@ -64,7 +73,7 @@
         </div>
         <div id="divMultiple" runat="server">
             <asp:Label ID="lbl_SelectedEmployees" runat="server" />
-            <asp:LinkButton ID="btn_Add" runat="server" OnClick="btn_Add_Click" />
+            <asp:LinkButton ID="btn_Add" runat="server" OnClick="btn_Add_Click" OnClientClick="return OpenPicker();" />
         </div>
         <div id="divSingle" runat="server">
             <asp:Label ID="lblEmployeeCode" runat="server" />

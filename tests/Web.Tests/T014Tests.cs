@@ -14,11 +14,11 @@ public class T014Tests
     const string Menu = "Transactions/TA_UI_Transaction_ShiftAllocation.aspx", Add = "Transactions/TA_UI_Transaction_ShiftAllocationAdd.aspx";
     static readonly int Year = DateTime.Today.Year;
 
-    static SiteClient Admin()
+    static SiteClient Admin(string user = "admin", string password = "admin@123")
     {
         var site = new SiteClient();
         site.Get("Index.aspx");
-        site.PostBack("Index.aspx", "btn_Enter", new Dictionary<string, string> { ["txt_UserName"] = "admin", ["txt_Password"] = "admin@123" });
+        site.PostBack("Index.aspx", "btn_Enter", new Dictionary<string, string> { ["txt_UserName"] = user, ["txt_Password"] = password });
         site.Get("Landing.aspx");
         return site;
     }
@@ -85,6 +85,31 @@ public class T014Tests
         }
         // The picked employees are cleared once the allocation is saved.
         Assert.Equal(0L, Db.Scalar("SELECT count(*) FROM TA_Tbl_TempShiftAllocation WHERE LoginEmployeeId = 1"));
+    }
+
+    [PageFact("Transactions/PopUp_ShiftAllocation.aspx")]
+    public void T13_employees_ticked_in_the_picker_are_listed_for_allocation()
+    {
+        const string Picker = "Transactions/PopUp_ShiftAllocation.aspx";
+        using var site = Admin("T014A", "t014@123"); // level rights on Finance
+        site.Get(Add);
+        site.Get("Masters/EmployeeRemote.aspx?ID=102"); // the organisation level chosen in the filter
+        site.Get(Picker);
+        var list = site.PostBack(Picker, null, new Dictionary<string, string> { ["__EVENTTARGET"] = "butGo", ["__EVENTARGUMENT"] = "" });
+        Assert.Contains(">OL001<", list);
+        Assert.Contains(">T014B<", list);
+        Assert.DoesNotContain(">OL002<", list); // Production
+
+        var ticked = Regex.Matches(list, @"name=""(grv_Shift\$ctl\d+\$deletethis)""").Select(m => m.Groups[1].Value)
+            .ToDictionary(n => n, n => "on");
+        ticked["__EVENTTARGET"] = "btn_done1";
+        ticked["__EVENTARGUMENT"] = "";
+        Assert.Contains("window.top.location.href", site.PostBack(Picker, null, ticked));
+
+        var page = site.Get(Add);
+        Assert.Contains(">Fiona Finance<", page);
+        Assert.Contains(">Tom Ledger<", page);
+        Assert.Contains(">AD<", page);
     }
 
     [PageFact("Transactions/TA_UI_Transaction_ShiftAllocationAdd.aspx")]

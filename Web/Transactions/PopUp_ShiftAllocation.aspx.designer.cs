@@ -27,5 +27,6 @@ public partial class Transactions_PopUp_ShiftAllocation
     protected global::System.Web.UI.WebControls.LinkButton btn_done1;
     protected global::System.Web.UI.HtmlControls.HtmlGenericControl Div1;
     protected global::System.Web.UI.HtmlControls.HtmlForm aspnetForm;
-    protected global::System.Web.UI.HtmlControls.HtmlElement htmlShiftAllocation;
+    // Mono's System.Web has no HtmlElement; its parser makes an HtmlGenericControl of the <html> tag.
+    protected global::System.Web.UI.HtmlControls.HtmlGenericControl htmlShiftAllocation;
 }
