@@ -192,7 +192,7 @@ RETURNS TABLE("ShiftRoaster_Id" int, "ShiftRoaster_Name" text) LANGUAGE sql AS $
     WHERE r.IsDeleted = 0 AND r.Level_Id = $1 ORDER BY r.ShiftRoaster_Name;
 $$;
 
--- The days of a pattern in order: the shift id (-1 off) and its short name ("Off" for -1).
+-- The working days of a pattern in order (off days left out): the shift id and its short name.
 CREATE FUNCTION TA_SP_SelectShiftPattern_ShiftAllocDetails(PatternId int)
 RETURNS TABLE("id" int, "name" text) LANGUAGE sql AS $$
     SELECT d.shift, CASE WHEN d.shift = -1 THEN 'Off' ELSE coalesce(s.Shift_ShortName::text, '') END
@@ -200,7 +200,7 @@ RETURNS TABLE("id" int, "name" text) LANGUAGE sql AS $$
     CROSS JOIN LATERAL (SELECT n, (to_jsonb(p) ->> ('day' || n || '_shift'))::int AS shift
                         FROM generate_series(1, p.Shift_days) n) d
     LEFT JOIN TA_Tbl_Shift s ON s.Shift_Id = d.shift
-    WHERE p.ShiftPattern_Id = $1 ORDER BY d.n;
+    WHERE p.ShiftPattern_Id = $1 AND d.shift > 0 ORDER BY d.n;
 $$;
 
 -- A pattern with Shift_days and Day1_Shift ... Day31_Shift (the pages read the names in any case).

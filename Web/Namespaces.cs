@@ -40,3 +40,9 @@ namespace BusinessAccessLayer.NodeLock { }
 namespace BusinessAccessLayer.Transactions { }
 namespace Microsoft.Practices.EnterpriseLibrary.Data { }
 namespace CrystalDecisions.Shared { }
+namespace Belretec.Linq { }
+namespace TimeWatch.Global { }
+namespace TA_ESS { }
+namespace Advantage { }
+namespace ShiftAlloc { }
+namespace EmployeeDetails { }

@@ -24,4 +24,12 @@ public partial class GetReports
     {
         return objDataAccess.GetStoredProcCommand("TA_SP_SelectLevelDetails", new Hashtable());
     }
+
+    /// <summary>The user group of an employee (auto id): groupName; no row for an unknown employee.</summary>
+    public DataSet Proc_TA_ShiftRequsitionApprovalShow(int employeeId)
+    {
+        Hashtable param = new Hashtable();
+        param.Add("@EmployeeId", employeeId);
+        return objDataAccess.GetStoredProcCommand("Proc_TA_ShiftRequsitionApprovalShow", param);
+    }
 }

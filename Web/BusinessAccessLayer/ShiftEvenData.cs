@@ -244,4 +244,10 @@ public partial class ShiftEvenData
         param.Add("@ShiftApproval", shiftApproval);
         objDataAccess.GetStoredProcCommand(param, "TA_SP_InsertUpdateApprovalSettings");
     }
+
+    /// <summary>The work locations (landmarks) a shift allocation may name: LocationId, LocationName.</summary>
+    public DataSet SelectLocation()
+    {
+        return objDataAccess.GetStoredProcCommand("TA_SP_SelectLocation", new Hashtable());
+    }
 }

@@ -97,4 +97,12 @@ public partial class ShiftRoasterEventData
         param.Add("@ShiftRoasterIds", shiftRoasterIds);
         return objDataAccess.GetStoredProcCommand("TA_SP_RestoreShiftRoaster", param);
     }
+
+    /// <summary>A roster: NumberOfPatterns and Pattern1 ... Pattern10 (pattern ids).</summary>
+    public DataSet SelectShiftRoasterById(int shiftRoasterId)
+    {
+        Hashtable param = new Hashtable();
+        param.Add("@ShiftRoasterId", shiftRoasterId);
+        return objDataAccess.GetStoredProcCommand("TA_SP_SelectShiftRoasterById", param);
+    }
 }

@@ -1,6 +1,10 @@
 using System.Net;
 using Xunit;
 
+// The tests share one site and one database, and Mono's ASP.NET fails now and then under
+// concurrent requests ("The LinkedList node does not belong to current LinkedList"): one test at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace Web.Tests;
 
 /// <summary>A test that runs once the page it drives is in the site (Web/&lt;page&gt;), and is skipped until then.</summary>
