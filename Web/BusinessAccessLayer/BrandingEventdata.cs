@@ -6,7 +6,7 @@ using DataAccessLayer;
 /// <summary>
 /// Branding: the customer logo shown in the header.
 /// </summary>
-public class BrandingEventdata
+public partial class BrandingEventdata
 {
     DataAccess objDataAccess = new DataAccess();
 

@@ -6,7 +6,7 @@ using DataAccessLayer;
 /// <summary>
 /// Password reset.
 /// </summary>
-public class ResetPwd
+public partial class ResetPwd
 {
     DataAccess objDataAccess = new DataAccess();
 

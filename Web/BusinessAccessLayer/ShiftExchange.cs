@@ -6,7 +6,7 @@ using DataAccessLayer;
 /// <summary>
 /// Shift look-ups and the application settings kept with them: date and time format, domain sign-in.
 /// </summary>
-public class ShiftExchange
+public partial class ShiftExchange
 {
     DataAccess objDataAccess = new DataAccess();
 

@@ -1,0 +1,114 @@
+-- System settings (y031): change and reset password (Y01, Y02), language and date/time format
+-- (Y03), branding (Y04), audit trail (Y05), mail configuration and database information (Y06),
+-- the Oracle export (Y09), and the first-run database configuration (L02).
+
+-- Y01 change password ---------------------------------------------------------------------------
+
+-- 1 when the hash is the password of the employee (by auto id), otherwise 0.
+CREATE FUNCTION TA_SP_CheckPassword(EmployeeId int, Password text)
+RETURNS int LANGUAGE sql AS $$
+    SELECT count(*)::int FROM TA_Tbl_Employee e WHERE e.Employee_Id = $1 AND e.Password = $2 AND e.IsDeleted = 0;
+$$;
+
+CREATE FUNCTION TA_SP_UpdatePassword(EmployeeId int, Password text)
+RETURNS void LANGUAGE sql AS $$
+    UPDATE TA_Tbl_Employee SET Password = $2 WHERE Employee_Id = $1;
+$$;
+
+-- Y02 reset password ----------------------------------------------------------------------------
+
+-- The employee codes picked for a sign-in session, until the reset page clears them.
+CREATE TABLE TA_Tbl_TempEmployeeDetails (
+    SessionId        varchar(100) NOT NULL,
+    Employee_Code_Id varchar(50) NOT NULL
+);
+
+CREATE FUNCTION TA_SP_GetTempEmployeeCode(SessionId text)
+RETURNS TABLE("Employee_Code_Id" varchar) LANGUAGE sql AS $$
+    SELECT t.Employee_Code_Id FROM TA_Tbl_TempEmployeeDetails t WHERE t.SessionId = $1 LIMIT 1;
+$$;
+
+CREATE FUNCTION TA_SP_DeleteTempEmployeeDetails(SessionId text)
+RETURNS void LANGUAGE sql AS $$
+    DELETE FROM TA_Tbl_TempEmployeeDetails t WHERE t.SessionId = $1;
+$$;
+
+-- The levels (ids) a signed-in user may see: all for a group with all rights (SuperAdmin, Admin),
+-- otherwise the user's level and those below it.
+CREATE FUNCTION TA_Fn_VisibleEmployee(EmployeeAutoId int, UserGroupName text, EmployeeId int)
+RETURNS boolean LANGUAGE sql AS $$
+    SELECT $2 IN ('SuperAdmin', 'Admin') OR $1 = $3 OR EXISTS (
+        WITH RECURSIVE lv AS (
+            SELECT l.LevelId FROM TA_Tbl_EmployeeLevel l WHERE l.EmployeeId = $1
+            UNION SELECT o.LevelId FROM TA_Tbl_Org_Levels o JOIN lv ON o.ParentLevelId = lv.LevelId)
+        SELECT 1 FROM TA_Tbl_EmployeeLevel x JOIN lv ON lv.LevelId = x.LevelId WHERE x.EmployeeId = $3);
+$$;
+
+-- The employee of a code, when the signed-in user may see it.
+CREATE FUNCTION TA_SP_SelectEmpName(EmployeeAutoId int, EmployeeCode text, UserGroupName text, GradeLevel text,
+    LevelIds text, ParentLevelId int, EmployeeStatus text)
+RETURNS TABLE("Employee_Code_Id" varchar, "EmployeeName" text) LANGUAGE sql AS $$
+    SELECT e.Employee_Code_Id, trim(coalesce(e.Employee_FirstName, '') || ' ' || coalesce(e.Employee_LastName, ''))
+    FROM TA_Tbl_Employee e
+    WHERE lower(e.Employee_Code_Id) = lower($2) AND e.IsDeleted = 0 AND TA_Fn_VisibleEmployee($1, $3, e.Employee_Id);
+$$;
+
+-- The active employees of the comma-separated level ids that the signed-in user may see.
+CREATE FUNCTION TA_SP_SelectEmployeeByNodes(EmployeeAutoId int, Nodes text, UserGroupName text, GradeLevel text, LevelId int)
+RETURNS TABLE("Employee_Code_Id" varchar, "EmployeeName" text) LANGUAGE sql AS $$
+    SELECT DISTINCT e.Employee_Code_Id, trim(coalesce(e.Employee_FirstName, '') || ' ' || coalesce(e.Employee_LastName, ''))
+    FROM TA_Tbl_Employee e JOIN TA_Tbl_EmployeeLevel l ON l.EmployeeId = e.Employee_Id
+    WHERE l.LevelId = ANY (string_to_array($2, ',')::int[]) AND e.IsDeleted = 0
+      AND coalesce(e.Employee_Status, 'Active') = 'Active' AND TA_Fn_VisibleEmployee($1, $3, e.Employee_Id)
+    ORDER BY 1;
+$$;
+
+-- Y03 language and date/time format -------------------------------------------------------------
+
+CREATE FUNCTION TA_SP_GetLanguageDetails()
+RETURNS TABLE("Language_Id" int, "Language_Name" varchar) LANGUAGE sql AS $$
+    SELECT l.Language_Id, l.Language_Name FROM TA_Tbl_Language l ORDER BY l.Language_Id;
+$$;
+
+CREATE FUNCTION TA_SP_GetActiveLanguageDetails()
+RETURNS TABLE("Language_Id" int, "Resource_File_Name" varchar) LANGUAGE sql AS $$
+    SELECT l.Language_Id, l.Resource_File_Name FROM TA_Tbl_Language l WHERE l.IsActive = 1 ORDER BY l.Language_Id LIMIT 1;
+$$;
+
+CREATE FUNCTION TA_SP_InsertorUpdateEmployeeLingual(LanguageId int, EmployeeId int)
+RETURNS void LANGUAGE sql AS $$
+    INSERT INTO TA_Tbl_EmployeeLingual (Employee_Id, Language_Id) VALUES ($2, $1)
+    ON CONFLICT (Employee_Id) DO UPDATE SET Language_Id = EXCLUDED.Language_Id;
+$$;
+
+-- The one settings row: date and time format, who set them, and the domain settings (kept as they
+-- are when no domain name is given).
+CREATE FUNCTION TA_SP_InsertorUpdate_DateandTimeFormat(DateFormat text, TimeFormat text, EmpAutoID int, isDomain int,
+    DomainName text, DomainAdminUserName text, DomainAdminPassword text)
+RETURNS void LANGUAGE plpgsql AS $$
+BEGIN
+    IF NOT EXISTS (SELECT 1 FROM TA_Tbl_DateandTimeFormat) THEN
+        INSERT INTO TA_Tbl_DateandTimeFormat (DateFormat, TimeFormat) VALUES ($1, $2);
+    END IF;
+    UPDATE TA_Tbl_DateandTimeFormat f SET DateFormat = $1, TimeFormat = $2, EmpAutoID = $3;
+    IF coalesce($5, '') <> '' THEN
+        UPDATE TA_Tbl_DateandTimeFormat f SET isDomain = $4, DomainName = $5, DomainAdminUserName = $6, DomainAdminPassword = $7;
+    END IF;
+END $$;
+
+-- Y04 branding ----------------------------------------------------------------------------------
+
+CREATE FUNCTION TA_SP_InsertCustomerLogo(Cus_Image bytea)
+RETURNS void LANGUAGE sql AS $$
+    DELETE FROM TA_Tbl_Branding;
+    INSERT INTO TA_Tbl_Branding (Cus_Image) VALUES ($1);
+$$;
+
+CREATE FUNCTION TA_SP_DeleteLogo()
+RETURNS int LANGUAGE plpgsql AS $$
+DECLARE n int;
+BEGIN
+    DELETE FROM TA_Tbl_Branding;
+    GET DIAGNOSTICS n = ROW_COUNT;
+    RETURN n;
+END $$;

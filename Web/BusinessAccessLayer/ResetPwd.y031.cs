@@ -1,0 +1,34 @@
+using System;
+using System.Collections;
+using System.Data;
+using System.Web;
+using DataAccessLayer;
+
+/// <summary>
+/// Members of ResetPwd that the reset-password page calls (folded into ResetPwd.cs at merge).
+/// </summary>
+public partial class ResetPwd
+{
+    /// <summary>
+    /// The employee code the pick-up left in the session for this sign-in session; empty when none.
+    /// </summary>
+    public string GetEmployeeCode()
+    {
+        Hashtable param = new Hashtable();
+        param.Add("@SessionId", HttpContext.Current.Session.SessionID);
+        DataSet ds = objDataAccess.GetStoredProcCommand("TA_SP_GetTempEmployeeCode", param);
+        if (ds.Tables.Count == 0 || ds.Tables[0].Rows.Count == 0)
+        {
+            return string.Empty;
+        }
+        return Convert.ToString(ds.Tables[0].Rows[0]["Employee_Code_Id"]);
+    }
+
+    /// <summary>Deletes the temporary employee rows of this sign-in session.</summary>
+    public void Delete_EmployeeDetails()
+    {
+        Hashtable param = new Hashtable();
+        param.Add("@SessionId", HttpContext.Current.Session.SessionID);
+        objDataAccess.GetStoredProcCommand(param, "TA_SP_DeleteTempEmployeeDetails");
+    }
+}
