@@ -112,3 +112,36 @@ BEGIN
     GET DIAGNOSTICS n = ROW_COUNT;
     RETURN n;
 END $$;
+
+-- Y06 mail configuration and database information ---------------------------------------------
+
+-- The mail server settings (the one settings row); the page also writes them into web.config.
+CREATE TABLE TA_Tbl_MailConfiguration (
+    FromId                   varchar(200),
+    SMTPClientHost           varchar(200),
+    SMTPPort                 varchar(10),
+    SSLEnable                int NOT NULL DEFAULT 0,
+    MailAuthentication       int NOT NULL DEFAULT 0,
+    MailAuthenticateUser     varchar(200),
+    MailAuthenticatePassword varchar(500),
+    IsRequiredEmail          int NOT NULL DEFAULT 1
+);
+
+CREATE FUNCTION TA_SP_InsertMailConfiguration(FromId text, SMTPClientHost text, SMTPPort text, SSLEnable int,
+    MailAuthentication int, MailAuthenticateUser text, MailAuthenticatePassword text, IsRequiredEmail int)
+RETURNS void LANGUAGE sql AS $$
+    DELETE FROM TA_Tbl_MailConfiguration;
+    INSERT INTO TA_Tbl_MailConfiguration VALUES ($1, $2, $3, $4, $5, $6, $7, $8);
+$$;
+
+-- The versions of the database schema and of the application it belongs to.
+CREATE TABLE TA_Tbl_DatabaseVersion (
+    DatabaseVersionName    varchar(50) NOT NULL,
+    ApplicationVersionName varchar(50) NOT NULL
+);
+INSERT INTO TA_Tbl_DatabaseVersion VALUES ('DB 1.3 (PostgreSQL 15)', 'V1.3');
+
+CREATE FUNCTION TA_SP_DatabaseInformation()
+RETURNS TABLE("DatabaseVersionName" varchar, "ApplicationVersionName" varchar) LANGUAGE sql AS $$
+    SELECT v.DatabaseVersionName, v.ApplicationVersionName FROM TA_Tbl_DatabaseVersion v LIMIT 1;
+$$;

@@ -5,7 +5,7 @@ using System.Web;
 using DataAccessLayer;
 
 /// <summary>
-/// Members of ResetPwd that the reset-password page calls (folded into ResetPwd.cs at merge).
+/// Members of ResetPwd that the reset-password and database-information pages call (folded into ResetPwd.cs at merge).
 /// </summary>
 public partial class ResetPwd
 {
@@ -30,5 +30,11 @@ public partial class ResetPwd
         Hashtable param = new Hashtable();
         param.Add("@SessionId", HttpContext.Current.Session.SessionID);
         objDataAccess.GetStoredProcCommand(param, "TA_SP_DeleteTempEmployeeDetails");
+    }
+
+    /// <summary>The database and application versions: DatabaseVersionName, ApplicationVersionName.</summary>
+    public DataSet DatabaseInformation()
+    {
+        return objDataAccess.GetStoredProcCommand("TA_SP_DatabaseInformation", new Hashtable());
     }
 }

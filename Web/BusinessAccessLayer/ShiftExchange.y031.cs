@@ -25,4 +25,23 @@ public partial class ShiftExchange
         param.Add("@DomainAdminPassword", domainAdminPassword);
         objDataAccess.GetStoredProcCommand(param, "TA_SP_InsertorUpdate_DateandTimeFormat");
     }
+
+    /// <summary>
+    /// Saves the mail server settings (the one settings row; the password encrypted) and whether
+    /// mails are required.
+    /// </summary>
+    public void InsertMailConfiguration(string fromId, string smtpClientHost, string smtpPort, int sslEnable,
+        int mailAuthentication, string mailAuthenticateUser, string mailAuthenticatePassword, int isRequiredEmail)
+    {
+        Hashtable param = new Hashtable();
+        param.Add("@FromId", fromId);
+        param.Add("@SMTPClientHost", smtpClientHost);
+        param.Add("@SMTPPort", smtpPort);
+        param.Add("@SSLEnable", sslEnable);
+        param.Add("@MailAuthentication", mailAuthentication);
+        param.Add("@MailAuthenticateUser", mailAuthenticateUser);
+        param.Add("@MailAuthenticatePassword", mailAuthenticatePassword);
+        param.Add("@IsRequiredEmail", isRequiredEmail);
+        objDataAccess.GetStoredProcCommand(param, "TA_SP_InsertMailConfiguration");
+    }
 }

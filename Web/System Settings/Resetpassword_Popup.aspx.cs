@@ -28,7 +28,7 @@ public class System_Settings_Resetpassword_Popup : Base.BasePage
     protected HtmlInputHidden hdnTxtField;
     protected HtmlGenericControl divShift;
     protected HtmlForm aspnetForm;
-    protected HtmlElement htmlResetPass;
+    protected HtmlGenericControl htmlResetPass; // Mono's System.Web has no HtmlElement; its parser makes an HtmlGenericControl of the html tag
 
     DataSet ds = new DataSet();
     ShiftAllocationEvendata obj = new ShiftAllocationEvendata();
