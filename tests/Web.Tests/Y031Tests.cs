@@ -1,3 +1,4 @@
+using System.Net;
 using System.Text.RegularExpressions;
 using Xunit;
 
@@ -30,13 +31,31 @@ public class Y031Tests
     /// of "System Settings" escaped and then takes the post for a cross-page one (no click event);
     /// the field goes back unescaped, as Mono compares it (reported to the lead as a host issue).
     /// </summary>
-    static string Post(SiteClient site, string page, string button, Dictionary<string, string> fields = null)
+    static string Post(SiteClient site, string page, string button, Dictionary<string, string> fields = null,
+        Dictionary<string, (string, byte[])> files = null)
     {
         site.Get(page);
         fields ??= new();
         if (site.Value("__PREVIOUSPAGE") is string previous)
             fields["__PREVIOUSPAGE"] = Uri.UnescapeDataString(previous);
-        return site.PostBack(page, button == null ? null : P + button, fields);
+        return files == null ? site.PostBack(page, button == null ? null : P + button, fields) : site.PostMultipart(page, P + button, fields, files);
+    }
+
+    /// <summary>The site's web.config, which some pages rewrite; tests put it back as it was.</summary>
+    static string WebConfig()
+    {
+        var dir = new DirectoryInfo(AppContext.BaseDirectory);
+        while (!File.Exists(Path.Combine(dir.FullName, "Web", "Web.csproj")))
+            dir = dir.Parent;
+        return Path.Combine(dir.FullName, "Web", "web.config");
+    }
+
+    /// <summary>Waits until the site answers again after a web.config change restarted it.</summary>
+    static void AwaitRestart()
+    {
+        using var site = new SiteClient();
+        for (int i = 0; i < 60 && !site.Get("Index.aspx").Contains("btn_Enter"); i++)
+            Thread.Sleep(1000);
     }
 
     [PageFact("System Settings/System_ChangePassword.aspx")]
@@ -70,5 +89,129 @@ public class Y031Tests
         using var site = SignIn("E1001", "emp@1001");
         site.Get(Sys + "System_ResetPassword.aspx");
         Assert.Equal("/Landing.aspx", site.Url);
+    }
+
+    [PageFact("System Settings/Resetpassword_Popup.aspx")]
+    public void The_employee_pick_up_asks_for_a_level_first()
+    {
+        using var site = SignIn("admin", "admin@123");
+        site.Get(Sys + "Resetpassword_Popup.aspx?Txt=ctl00_BodyContentPH_txt_EmployeeId");
+        Assert.Equal("ctl00_BodyContentPH_txt_EmployeeId", site.Value("hdnTxtField"));
+        site.PostBack(Sys + "Resetpassword_Popup.aspx?Txt=x", null, new Dictionary<string, string> { ["__EVENTTARGET"] = "butGo", ["__EVENTARGUMENT"] = "" });
+        Assert.DoesNotContain("DataRow", site.Text);
+        Assert.DoesNotContain("btn_done1", site.Text);
+    }
+
+    [PageFact("System Settings/System_MultiLingual.aspx")]
+    public void Y03_switching_the_language_changes_the_page_texts()
+    {
+        const string English = "Are you sure to change Language", Arabic = "هل أنت متأكد من تغيير اللغة؟";
+        using (var site = SignIn("Y1102", "y@1102"))
+        {
+            Post(site, Sys + "System_MultiLingual.aspx", "btn_Save", new() { [P + "ddlLanguage"] = "2" });
+            Assert.Contains("location.href='../Index.aspx'", site.Text);
+            Assert.Equal(2, Db.Scalar("SELECT Language_Id FROM TA_Tbl_EmployeeLingual WHERE Employee_Id = 1102"));
+        }
+        using (var site = SignIn("Y1102", "y@1102"))
+        {
+            site.Get(Sys + "System_MultiLingual.aspx");
+            Assert.Contains(Arabic, site.Text);
+            Assert.DoesNotContain(English, site.Text);
+            Assert.Contains("selected=\"selected\" value=\"2\"", site.Text);
+            Post(site, Sys + "System_MultiLingual.aspx", "btn_Save", new() { [P + "ddlLanguage"] = "1" });
+        }
+        using (var site = SignIn("Y1102", "y@1102"))
+            Assert.Contains(English, site.Get(Sys + "System_MultiLingual.aspx"));
+    }
+
+    [PageFact("System Settings/System_DateTimeFormat.aspx")]
+    public void Y03_the_date_and_time_format_is_saved_and_shown()
+    {
+        try
+        {
+            using var site = SignIn("Y1102", "y@1102");
+            Post(site, Sys + "System_DateTimeFormat.aspx", "btn_Add", new() { [P + "DateFormat"] = "rbtnddmmyyyy", [P + "TimeFormat"] = "rbtnHHmmss" });
+            Assert.Contains("location.replace('../Index.aspx')", site.Text);
+            Assert.Equal("dd/MM/yyyy HH:mm:ss", Db.Scalar("SELECT DateFormat || ' ' || TimeFormat FROM TA_Tbl_DateandTimeFormat"));
+            Assert.Contains("value=\"rbtnddmmyyyy\" checked", site.Get(Sys + "System_DateTimeFormat.aspx"));
+            Post(site, Sys + "System_DateTimeFormat.aspx", "btn_Add", new() { [P + "DateFormat"] = "rbtnyyyymmdd", [P + "TimeFormat"] = "rbtnhmmsstt" });
+            Assert.Equal("yyyy/MM/dd h:mm:ss tt", Db.Scalar("SELECT DateFormat || ' ' || TimeFormat FROM TA_Tbl_DateandTimeFormat"));
+        }
+        finally
+        {
+            Db.Execute("UPDATE TA_Tbl_DateandTimeFormat SET DateFormat = 'MM/dd/yyyy', TimeFormat = 'hh:mm:ss tt'");
+        }
+    }
+
+    [PageFact("System Settings/System_Branding.aspx")]
+    public void Y04_a_logo_is_uploaded_previewed_and_deleted()
+    {
+        byte[] gif = Convert.FromBase64String("R0lGODlhAQABAIAAAAAAAP///yH5BAEAAAAALAAAAAABAAEAAAIBRAA7");
+        using var site = SignIn("admin", "admin@123");
+        Post(site, Sys + "System_Branding.aspx", "btn_Save", null, new() { [P + "fp_Upload"] = ("logo.txt", gif) });
+        Assert.Equal("Please select Gif/JPEG/JPG/BMP files.", Alerts(site.Text));
+        Assert.Equal(0L, Db.Scalar("SELECT count(*) FROM TA_Tbl_Branding"));
+
+        Post(site, Sys + "System_Branding.aspx", "btn_Save", null, new() { [P + "fp_Upload"] = ("logo.gif", gif) });
+        Assert.Contains("location.replace('System_Branding.aspx')", site.Text);
+        Assert.Equal(gif, Db.Scalar("SELECT Cus_Image FROM TA_Tbl_Branding"));
+        Post(site, Sys + "System_Branding.aspx", "btn_Save", null, new() { [P + "fp_Upload"] = ("second.jpg", gif) });
+        Assert.Equal(1L, Db.Scalar("SELECT count(*) FROM TA_Tbl_Branding"));
+
+        site.Get(Sys + "System_Branding.aspx");
+        Assert.Equal("1", site.Value(P + "hdnLogo"));
+        var preview = site.Get(Sys + "BrandingPreview.aspx");
+        Assert.Contains("Customer_Logo.jpg", preview);
+        Assert.Contains("System", preview);
+        site.Get("Customer_Logo.jpg");
+        Assert.Equal(HttpStatusCode.OK, site.Status);
+
+        Post(site, Sys + "System_Branding.aspx", "btn_Delete");
+        Assert.Contains("location.replace('System_Branding.aspx')", site.Text);
+        Assert.Equal(0L, Db.Scalar("SELECT count(*) FROM TA_Tbl_Branding"));
+    }
+
+    [PageFact("System Settings/SystemSetting_MailConfiguration.aspx")]
+    public void Y06_mail_settings_are_written_to_web_config_and_the_database()
+    {
+        string file = WebConfig(), before = File.ReadAllText(file);
+        try
+        {
+            using var site = SignIn("admin", "admin@123");
+            site.Get(Sys + "SystemSetting_MailConfiguration.aspx");
+            Assert.Equal("timecheck@localhost", site.Value(P + "txtMailId"));
+            Assert.Equal("2525", site.Value(P + "txtSMTPPort"));
+
+            var mail = new Dictionary<string, string> { [P + "txtMailId"] = "alerts@localhost", [P + "txtIPAddress"] = "127.0.0.1", [P + "txtSMTPPort"] = "2526",
+                [P + "SSL"] = "rbtnSSLNo", [P + "Authentication"] = "rbtnAuthenticationYes", [P + "txtUserName"] = "", [P + "txtPassword"] = "secret" };
+            Post(site, Sys + "SystemSetting_MailConfiguration.aspx", "btn_Add", mail);
+            Assert.Equal(before, File.ReadAllText(file));
+            Assert.Equal(0L, Db.Scalar("SELECT count(*) FROM TA_Tbl_MailConfiguration"));
+
+            mail[P + "txtUserName"] = "mailer";
+            Post(site, Sys + "SystemSetting_MailConfiguration.aspx", "btn_Add", mail);
+            Assert.Contains("location.href='../Index.aspx'", site.Text);
+            var config = File.ReadAllText(file);
+            Assert.Contains("<add key=\"FromId\" value=\"alerts@localhost\" />", config);
+            Assert.Contains("<add key=\"SMTPPort\" value=\"2526\" />", config);
+            Assert.Contains("<add key=\"MailAuthenticateUser\" value=\"mailer\" />", config);
+            Assert.DoesNotContain("value=\"secret\"", config);
+            Assert.Equal("alerts@localhost 2526 1 mailer", Db.Scalar("SELECT FromId || ' ' || SMTPPort || ' ' || MailAuthentication || ' ' || MailAuthenticateUser FROM TA_Tbl_MailConfiguration"));
+        }
+        finally
+        {
+            File.WriteAllText(file, before);
+            AwaitRestart();
+        }
+    }
+
+    [PageFact("System Settings/SystemSetting_DatabaseInformation.aspx")]
+    public void Y06_database_information_shows_the_server_database_and_versions()
+    {
+        using var site = SignIn("admin", "admin@123");
+        var page = site.Get(Sys + "SystemSetting_DatabaseInformation.aspx");
+        Assert.Contains("lblServerNameData\">127.0.0.1,14330<", page);
+        Assert.Contains("lblDBNameData\">timecheck<", page);
+        Assert.Contains("lblApplicationVersion\">V1.3<", page);
     }
 }
