@@ -145,3 +145,12 @@ CREATE FUNCTION TA_SP_DatabaseInformation()
 RETURNS TABLE("DatabaseVersionName" varchar, "ApplicationVersionName" varchar) LANGUAGE sql AS $$
     SELECT v.DatabaseVersionName, v.ApplicationVersionName FROM TA_Tbl_DatabaseVersion v LIMIT 1;
 $$;
+
+-- L02 first-run database configuration ---------------------------------------------------------
+
+-- 1 when the user (code) is a Super Admin with that password hash, otherwise 0.
+CREATE FUNCTION TA_SP_CheckSuperAdminUser(UserName text, Password text)
+RETURNS int LANGUAGE sql AS $$
+    SELECT count(*)::int FROM TA_Tbl_Employee e JOIN TA_Tbl_Usergroup g ON g.groupId = e.UserGroup_Id
+    WHERE lower(e.Employee_Code_Id) = lower($1) AND e.Password = $2 AND g.groupName = 'SuperAdmin' AND e.IsDeleted = 0;
+$$;

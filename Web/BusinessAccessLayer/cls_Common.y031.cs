@@ -1,10 +1,13 @@
 using System;
 using System.Collections;
 using System.Data;
+using System.Data.SqlClient;
+using System.Security.Cryptography;
+using System.Text;
 using DataAccessLayer;
 
 /// <summary>
-/// Members of cls_Common that the change-password page calls (folded into cls_Common.cs at merge).
+/// Members of cls_Common that the change-password and database-configuration pages call (folded into cls_Common.cs at merge).
 /// </summary>
 public partial class cls_Common
 {
@@ -24,5 +27,24 @@ public partial class cls_Common
         param.Add("@EmployeeId", Convert.ToInt32(employeeId));
         param.Add("@Password", password);
         objDataAccess.GetStoredProcCommand(param, "TA_SP_UpdatePassword");
+    }
+
+    /// <summary>
+    /// 1 when the database of the connection string has a Super Admin user of that name and
+    /// password (hashed as the sign-in hashes it), otherwise 0. It asks the database being
+    /// configured, not the one the application is set to.
+    /// </summary>
+    public int CheckSuperAdminUser(string connectionString, string userName, string password)
+    {
+        string passwordHash = Convert.ToBase64String(MD5.Create().ComputeHash(Encoding.ASCII.GetBytes(password)));
+        using (SqlConnection connection = new SqlConnection(connectionString))
+        using (SqlCommand command = new SqlCommand("TA_SP_CheckSuperAdminUser", connection))
+        {
+            command.CommandType = CommandType.StoredProcedure;
+            command.Parameters.AddWithValue("@UserName", userName);
+            command.Parameters.AddWithValue("@Password", passwordHash);
+            connection.Open();
+            return Convert.ToInt32(command.ExecuteScalar());
+        }
     }
 }

@@ -50,9 +50,10 @@ public class Y031Tests
         return Path.Combine(dir.FullName, "Web", "web.config");
     }
 
-    /// <summary>Waits until the site answers again after a web.config change restarted it.</summary>
+    /// <summary>Waits until the site answers again after a web.config change restarted it (Mono sees the change within seconds).</summary>
     static void AwaitRestart()
     {
+        Thread.Sleep(5000);
         using var site = new SiteClient();
         for (int i = 0; i < 60 && !site.Get("Index.aspx").Contains("btn_Enter"); i++)
             Thread.Sleep(1000);
@@ -213,5 +214,38 @@ public class Y031Tests
         Assert.Contains("lblServerNameData\">127.0.0.1,14330<", page);
         Assert.Contains("lblDBNameData\">timecheck<", page);
         Assert.Contains("lblApplicationVersion\">V1.3<", page);
+    }
+
+    /// <summary>
+    /// L02. A configured site sends the page on to the sign-in page; a site whose connection string
+    /// opens no database shows the form. Saving builds the data-process (OLE DB) connection string
+    /// first, and Mono's OleDbConnectionStringBuilder throws NotImplementedException, so the save
+    /// ends on the error page here (see the README); the test stops at the form.
+    /// </summary>
+    [PageFact("TA_UI_Database_Configuration.aspx")]
+    public void L02_the_database_configuration_opens_only_while_no_database_answers()
+    {
+        using (var site = new SiteClient())
+        {
+            site.Get("TA_UI_Database_Configuration.aspx");
+            Assert.Equal("/Index.aspx", site.Url);
+        }
+        string file = WebConfig(), before = File.ReadAllText(file);
+        try
+        {
+            File.WriteAllText(file, Regex.Replace(before, "(name=\"DBConnection\" connectionString=\")[^\"]*", "${1}not-configured"));
+            AwaitRestart();
+            using var site = new SiteClient();
+            site.Get("TA_UI_Database_Configuration.aspx");
+            Assert.Equal("/TA_UI_Database_Configuration.aspx", site.Url);
+            Assert.NotNull(site.Value("txtServerName"));
+            site.PostBack("TA_UI_Database_Configuration.aspx", "btnBack");
+            Assert.Equal("/Index.aspx", site.Url);
+        }
+        finally
+        {
+            File.WriteAllText(file, before);
+            AwaitRestart();
+        }
     }
 }
