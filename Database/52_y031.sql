@@ -154,3 +154,25 @@ RETURNS int LANGUAGE sql AS $$
     SELECT count(*)::int FROM TA_Tbl_Employee e JOIN TA_Tbl_Usergroup g ON g.groupId = e.UserGroup_Id
     WHERE lower(e.Employee_Code_Id) = lower($1) AND e.Password = $2 AND g.groupName = 'SuperAdmin' AND e.IsDeleted = 0;
 $$;
+
+-- Y09 Oracle export -----------------------------------------------------------------------------
+
+-- The Oracle (ERP) database the attendance goes to (the one settings row).
+CREATE TABLE TA_Tbl_OracleDbDetails (
+    HostName    varchar(200) NOT NULL,
+    Port        varchar(10) NOT NULL,
+    ServiceName varchar(200) NOT NULL,
+    UserName    varchar(200) NOT NULL,
+    Pwd         varchar(200) NOT NULL
+);
+
+CREATE FUNCTION TA_SP_GetOracleDbDetails()
+RETURNS TABLE("HostName" varchar, "Port" varchar, "ServiceName" varchar, "UserName" varchar, "Pwd" varchar) LANGUAGE sql AS $$
+    SELECT o.HostName, o.Port, o.ServiceName, o.UserName, o.Pwd FROM TA_Tbl_OracleDbDetails o LIMIT 1;
+$$;
+
+CREATE FUNCTION TA_SP_InsertOracleDatabaseDetails(HostName text, Port text, ServiceName text, UserName text, Pwd text)
+RETURNS void LANGUAGE sql AS $$
+    DELETE FROM TA_Tbl_OracleDbDetails;
+    INSERT INTO TA_Tbl_OracleDbDetails VALUES ($1, $2, $3, $4, $5);
+$$;

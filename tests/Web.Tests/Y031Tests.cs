@@ -248,4 +248,36 @@ public class Y031Tests
             AwaitRestart();
         }
     }
+
+    /// <summary>
+    /// Y09, the Oracle (ERP) database settings. The ODP.NET stand-in hands the connection on to
+    /// PostgreSQL: HOST and PORT are the server, SERVICE_NAME the database (here the site's own).
+    /// </summary>
+    [PageFact("Masters/TA_UI_OrclConfig.aspx")]
+    public void Y09_the_oracle_database_is_configured_and_its_connection_tested()
+    {
+        const string Page = "Masters/TA_UI_OrclConfig.aspx";
+        using var site = SignIn("admin", "admin@123");
+        var oracle = new Dictionary<string, string> { [P + "txthostName"] = "", [P + "txtPort"] = "1", [P + "txtServiceName"] = "timecheck",
+            [P + "txtUserName"] = "postgres", [P + "txtPwd"] = "postgres" };
+        Post(site, Page, "btn_save", oracle);
+        Assert.Equal("Enter Hostname", Alerts(site.Text));
+        Assert.Equal(0L, Db.Scalar("SELECT count(*) FROM TA_Tbl_OracleDbDetails"));
+
+        oracle[P + "txthostName"] = "127.0.0.1";
+        Post(site, Page, "btn_save", oracle);
+        Assert.Equal("Oracle Database Configuration is saved successfully", Alerts(site.Text));
+        Post(site, Page, "btnTest", oracle);
+        Assert.DoesNotContain("Connected Successfully", site.Text);
+
+        oracle[P + "txtPort"] = "55432";
+        oracle[P + "txtPwd"] = "";
+        Post(site, Page, "btn_save", oracle);
+        Assert.Equal("Oracle Database Configuration is saved successfully", Alerts(site.Text));
+        Assert.Equal("127.0.0.1 55432 timecheck postgres postgres", Db.Scalar("SELECT HostName || ' ' || Port || ' ' || ServiceName || ' ' || UserName || ' ' || Pwd FROM TA_Tbl_OracleDbDetails"));
+        Assert.Equal("55432", site.Value(P + "txtPort"));
+
+        Post(site, Page, "btnTest", oracle);
+        Assert.Equal("Connected Successfully", Alerts(site.Text));
+    }
 }

@@ -24,3 +24,9 @@ INSERT INTO TA_Tbl_Employee (Employee_Id, Employee_Code_Id, Employee_FirstName, 
     (1100, 'Y1100', 'Yara', 'Stone', 'y1100@localhost', 3, 'R1v15IpNpdOl6whR9gwDZQ=='),
     (1101, 'Y1101', 'Yusuf', 'Khan', '', 3, 'R63Nm+89SWcNmRvgxksplQ=='),
     (1102, 'Y1102', 'Yvonne', 'Dufour', 'y1102@localhost', 2, '7qm9LUc13rfSvQKDVQvvtw==');
+
+-- The Oracle database configuration page (Y09) among the licensed pages under Employee Management.
+INSERT INTO TA_Tbl_Page (PageId, displayName, path, ParentId, OrderBy) VALUES
+    (310, 'Oracle Database Configuration', '../Masters/TA_UI_OrclConfig.aspx', 1, 40);
+INSERT INTO TA_Tbl_UserRights (groupId, PageId, viewPrv, addPrv, modifyPrv, deletePrv)
+    SELECT g.groupId, 310, 1, 1, 1, 1 FROM TA_Tbl_Usergroup g WHERE g.groupName IN ('SuperAdmin', 'Admin');
