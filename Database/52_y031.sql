@@ -176,3 +176,22 @@ RETURNS void LANGUAGE sql AS $$
     DELETE FROM TA_Tbl_OracleDbDetails;
     INSERT INTO TA_Tbl_OracleDbDetails VALUES ($1, $2, $3, $4, $5);
 $$;
+
+-- The FTP server the export files go to (the one settings row; the password encrypted).
+CREATE TABLE TA_Tbl_FTPConfiguration (
+    Address  varchar(250) NOT NULL,
+    UserName varchar(100),
+    Password varchar(200),
+    Port     varchar(5)
+);
+
+CREATE FUNCTION TA_SP_SelectFTPConfiguration()
+RETURNS TABLE("Address" varchar, "UserName" varchar, "Password" varchar, "Port" varchar) LANGUAGE sql AS $$
+    SELECT f.Address, f.UserName, f.Password, f.Port FROM TA_Tbl_FTPConfiguration f LIMIT 1;
+$$;
+
+CREATE FUNCTION TA_SP_InsertUpdateFTPConfiguration(Address text, UserName text, Password text, Port text)
+RETURNS void LANGUAGE sql AS $$
+    DELETE FROM TA_Tbl_FTPConfiguration;
+    INSERT INTO TA_Tbl_FTPConfiguration VALUES ($1, $2, $3, $4);
+$$;

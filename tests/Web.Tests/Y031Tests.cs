@@ -280,4 +280,26 @@ public class Y031Tests
         Post(site, Page, "btnTest", oracle);
         Assert.Equal("Connected Successfully", Alerts(site.Text));
     }
+
+    [PageFact("Transactions/ExportData_FTPConfigurationForORCL.aspx")]
+    public void Y09_the_ftp_server_of_the_export_is_configured()
+    {
+        const string Page = "Transactions/ExportData_FTPConfigurationForORCL.aspx";
+        using var site = SignIn("admin", "admin@123");
+        site.Get(Page);
+        site.PostBack(Page, "btnSave", new Dictionary<string, string> { ["txtAddress"] = "not an address", ["txtUserName"] = "erp", ["txtPassword"] = "ftp@1", ["txtPort"] = "21" });
+        Assert.Equal("Incorrect Configuration", Alerts(site.Text));
+        Assert.Equal(0L, Db.Scalar("SELECT count(*) FROM TA_Tbl_FTPConfiguration"));
+
+        foreach (var address in new[] { "ftp://127.0.0.1/exports", "ftp://127.0.0.1/erp" })
+        {
+            site.Get(Page);
+            site.PostBack(Page, "btnSave", new Dictionary<string, string> { ["txtAddress"] = address, ["txtUserName"] = "erp", ["txtPassword"] = "ftp@1", ["txtPort"] = "2121" });
+            Assert.Contains("alert('FTP configuration saved successfully');window.close();", site.Text);
+        }
+        Assert.Equal("ftp://127.0.0.1/erp erp 2121", Db.Scalar("SELECT Address || ' ' || UserName || ' ' || Port FROM TA_Tbl_FTPConfiguration"));
+        Assert.NotEqual("ftp@1", Db.Scalar("SELECT Password FROM TA_Tbl_FTPConfiguration"));
+        site.Get(Page);
+        Assert.Equal("ftp://127.0.0.1/erp", site.Value("txtAddress"));
+    }
 }
