@@ -10,10 +10,10 @@ namespace Web.Tests;
 /// </summary>
 public class Y031Tests
 {
-    const string P = "ctl00$BodyContentPH$";
-    const string Sys = "System%20Settings/";
+    internal const string P = "ctl00$BodyContentPH$";
+    internal const string Sys = "System%20Settings/";
 
-    static SiteClient SignIn(string user, string password)
+    internal static SiteClient SignIn(string user, string password)
     {
         var site = new SiteClient();
         site.Get("Index.aspx");
@@ -22,7 +22,7 @@ public class Y031Tests
         return site;
     }
 
-    static string Alerts(string html) => string.Join(" ", Regex.Matches(html, @"alert\('([^']*)'\)").Select(m => m.Groups[1].Value));
+    internal static string Alerts(string html) => string.Join(" ", Regex.Matches(html, @"alert\('([^']*)'\)").Select(m => m.Groups[1].Value));
 
     static object Password(string code) => Db.Scalar("SELECT Password FROM TA_Tbl_Employee WHERE Employee_Code_Id = $1", code);
 
@@ -31,7 +31,7 @@ public class Y031Tests
     /// of "System Settings" escaped and then takes the post for a cross-page one (no click event);
     /// the field goes back unescaped, as Mono compares it (reported to the lead as a host issue).
     /// </summary>
-    static string Post(SiteClient site, string page, string button, Dictionary<string, string> fields = null,
+    internal static string Post(SiteClient site, string page, string button, Dictionary<string, string> fields = null,
         Dictionary<string, (string, byte[])> files = null)
     {
         site.Get(page);
@@ -42,7 +42,7 @@ public class Y031Tests
     }
 
     /// <summary>The site's web.config, which some pages rewrite; tests put it back as it was.</summary>
-    static string WebConfig()
+    internal static string WebConfig()
     {
         var dir = new DirectoryInfo(AppContext.BaseDirectory);
         while (!File.Exists(Path.Combine(dir.FullName, "Web", "Web.csproj")))
@@ -51,7 +51,7 @@ public class Y031Tests
     }
 
     /// <summary>Waits until the site answers again after a web.config change restarted it (Mono sees the change within seconds).</summary>
-    static void AwaitRestart()
+    internal static void AwaitRestart()
     {
         Thread.Sleep(5000);
         using var site = new SiteClient();
@@ -125,24 +125,6 @@ public class Y031Tests
             Assert.Contains(English, site.Get(Sys + "System_MultiLingual.aspx"));
     }
 
-    [PageFact("System Settings/System_DateTimeFormat.aspx")]
-    public void Y03_the_date_and_time_format_is_saved_and_shown()
-    {
-        try
-        {
-            using var site = SignIn("Y1102", "y@1102");
-            Post(site, Sys + "System_DateTimeFormat.aspx", "btn_Add", new() { [P + "DateFormat"] = "rbtnddmmyyyy", [P + "TimeFormat"] = "rbtnHHmmss" });
-            Assert.Contains("location.replace('../Index.aspx')", site.Text);
-            Assert.Equal("dd/MM/yyyy HH:mm:ss", Db.Scalar("SELECT DateFormat || ' ' || TimeFormat FROM TA_Tbl_DateandTimeFormat"));
-            Assert.Contains("value=\"rbtnddmmyyyy\" checked", site.Get(Sys + "System_DateTimeFormat.aspx"));
-            Post(site, Sys + "System_DateTimeFormat.aspx", "btn_Add", new() { [P + "DateFormat"] = "rbtnyyyymmdd", [P + "TimeFormat"] = "rbtnhmmsstt" });
-            Assert.Equal("yyyy/MM/dd h:mm:ss tt", Db.Scalar("SELECT DateFormat || ' ' || TimeFormat FROM TA_Tbl_DateandTimeFormat"));
-        }
-        finally
-        {
-            Db.Execute("UPDATE TA_Tbl_DateandTimeFormat SET DateFormat = 'MM/dd/yyyy', TimeFormat = 'hh:mm:ss tt'");
-        }
-    }
 
     [PageFact("System Settings/System_Branding.aspx")]
     public void Y04_a_logo_is_uploaded_previewed_and_deleted()
@@ -172,39 +154,6 @@ public class Y031Tests
         Assert.Equal(0L, Db.Scalar("SELECT count(*) FROM TA_Tbl_Branding"));
     }
 
-    [PageFact("System Settings/SystemSetting_MailConfiguration.aspx")]
-    public void Y06_mail_settings_are_written_to_web_config_and_the_database()
-    {
-        string file = WebConfig(), before = File.ReadAllText(file);
-        try
-        {
-            using var site = SignIn("admin", "admin@123");
-            site.Get(Sys + "SystemSetting_MailConfiguration.aspx");
-            Assert.Equal("timecheck@localhost", site.Value(P + "txtMailId"));
-            Assert.Equal("2525", site.Value(P + "txtSMTPPort"));
-
-            var mail = new Dictionary<string, string> { [P + "txtMailId"] = "alerts@localhost", [P + "txtIPAddress"] = "127.0.0.1", [P + "txtSMTPPort"] = "2526",
-                [P + "SSL"] = "rbtnSSLNo", [P + "Authentication"] = "rbtnAuthenticationYes", [P + "txtUserName"] = "", [P + "txtPassword"] = "secret" };
-            Post(site, Sys + "SystemSetting_MailConfiguration.aspx", "btn_Add", mail);
-            Assert.Equal(before, File.ReadAllText(file));
-            Assert.Equal(0L, Db.Scalar("SELECT count(*) FROM TA_Tbl_MailConfiguration"));
-
-            mail[P + "txtUserName"] = "mailer";
-            Post(site, Sys + "SystemSetting_MailConfiguration.aspx", "btn_Add", mail);
-            Assert.Contains("location.href='../Index.aspx'", site.Text);
-            var config = File.ReadAllText(file);
-            Assert.Contains("<add key=\"FromId\" value=\"alerts@localhost\" />", config);
-            Assert.Contains("<add key=\"SMTPPort\" value=\"2526\" />", config);
-            Assert.Contains("<add key=\"MailAuthenticateUser\" value=\"mailer\" />", config);
-            Assert.DoesNotContain("value=\"secret\"", config);
-            Assert.Equal("alerts@localhost 2526 1 mailer", Db.Scalar("SELECT FromId || ' ' || SMTPPort || ' ' || MailAuthentication || ' ' || MailAuthenticateUser FROM TA_Tbl_MailConfiguration"));
-        }
-        finally
-        {
-            File.WriteAllText(file, before);
-            AwaitRestart();
-        }
-    }
 
     [PageFact("System Settings/SystemSetting_DatabaseInformation.aspx")]
     public void Y06_database_information_shows_the_server_database_and_versions()
@@ -216,38 +165,6 @@ public class Y031Tests
         Assert.Contains("lblApplicationVersion\">V1.3<", page);
     }
 
-    /// <summary>
-    /// L02. A configured site sends the page on to the sign-in page; a site whose connection string
-    /// opens no database shows the form. Saving builds the data-process (OLE DB) connection string
-    /// first, and Mono's OleDbConnectionStringBuilder throws NotImplementedException, so the save
-    /// ends on the error page here (see the README); the test stops at the form.
-    /// </summary>
-    [PageFact("TA_UI_Database_Configuration.aspx")]
-    public void L02_the_database_configuration_opens_only_while_no_database_answers()
-    {
-        using (var site = new SiteClient())
-        {
-            site.Get("TA_UI_Database_Configuration.aspx");
-            Assert.Equal("/Index.aspx", site.Url);
-        }
-        string file = WebConfig(), before = File.ReadAllText(file);
-        try
-        {
-            File.WriteAllText(file, Regex.Replace(before, "(name=\"DBConnection\" connectionString=\")[^\"]*", "${1}not-configured"));
-            AwaitRestart();
-            using var site = new SiteClient();
-            site.Get("TA_UI_Database_Configuration.aspx");
-            Assert.Equal("/TA_UI_Database_Configuration.aspx", site.Url);
-            Assert.NotNull(site.Value("txtServerName"));
-            site.PostBack("TA_UI_Database_Configuration.aspx", "btnBack");
-            Assert.Equal("/Index.aspx", site.Url);
-        }
-        finally
-        {
-            File.WriteAllText(file, before);
-            AwaitRestart();
-        }
-    }
 
     /// <summary>
     /// Y09, the Oracle (ERP) database settings. The ODP.NET stand-in hands the connection on to
@@ -301,5 +218,109 @@ public class Y031Tests
         Assert.NotEqual("ftp@1", Db.Scalar("SELECT Password FROM TA_Tbl_FTPConfiguration"));
         site.Get(Page);
         Assert.Equal("ftp://127.0.0.1/erp", site.Value("txtAddress"));
+    }
+}
+
+/// <summary>
+/// Tests that change what every user of the site sees (the date/time format, web.config, which the
+/// site restarts on): they run alone, after the tests that run side by side.
+/// </summary>
+[CollectionDefinition("y031 site-wide settings", DisableParallelization = true)]
+public class Y031SiteWideCollection { }
+
+[Collection("y031 site-wide settings")]
+public class Y031SiteWideTests
+{
+    const string P = Y031Tests.P, Sys = Y031Tests.Sys;
+    static SiteClient SignIn(string user, string password) => Y031Tests.SignIn(user, password);
+    static string Alerts(string html) => Y031Tests.Alerts(html);
+    static string Post(SiteClient site, string page, string button, Dictionary<string, string> fields = null) => Y031Tests.Post(site, page, button, fields);
+    static string WebConfig() => Y031Tests.WebConfig();
+    static void AwaitRestart() => Y031Tests.AwaitRestart();
+
+    [PageFact("System Settings/System_DateTimeFormat.aspx")]
+    public void Y03_the_date_and_time_format_is_saved_and_shown()
+    {
+        try
+        {
+            using var site = SignIn("Y1102", "y@1102");
+            Post(site, Sys + "System_DateTimeFormat.aspx", "btn_Add", new() { [P + "DateFormat"] = "rbtnddmmyyyy", [P + "TimeFormat"] = "rbtnHHmmss" });
+            Assert.Contains("location.replace('../Index.aspx')", site.Text);
+            Assert.Equal("dd/MM/yyyy HH:mm:ss", Db.Scalar("SELECT DateFormat || ' ' || TimeFormat FROM TA_Tbl_DateandTimeFormat"));
+            Assert.Contains("value=\"rbtnddmmyyyy\" checked", site.Get(Sys + "System_DateTimeFormat.aspx"));
+            Post(site, Sys + "System_DateTimeFormat.aspx", "btn_Add", new() { [P + "DateFormat"] = "rbtnyyyymmdd", [P + "TimeFormat"] = "rbtnhmmsstt" });
+            Assert.Equal("yyyy/MM/dd h:mm:ss tt", Db.Scalar("SELECT DateFormat || ' ' || TimeFormat FROM TA_Tbl_DateandTimeFormat"));
+        }
+        finally
+        {
+            Db.Execute("UPDATE TA_Tbl_DateandTimeFormat SET DateFormat = 'MM/dd/yyyy', TimeFormat = 'hh:mm:ss tt'");
+        }
+    }
+
+    [PageFact("System Settings/SystemSetting_MailConfiguration.aspx")]
+    public void Y06_mail_settings_are_written_to_web_config_and_the_database()
+    {
+        string file = WebConfig(), before = File.ReadAllText(file);
+        try
+        {
+            using var site = SignIn("admin", "admin@123");
+            site.Get(Sys + "SystemSetting_MailConfiguration.aspx");
+            Assert.Equal("timecheck@localhost", site.Value(P + "txtMailId"));
+            Assert.Equal("2525", site.Value(P + "txtSMTPPort"));
+
+            var mail = new Dictionary<string, string> { [P + "txtMailId"] = "alerts@localhost", [P + "txtIPAddress"] = "127.0.0.1", [P + "txtSMTPPort"] = "2526",
+                [P + "SSL"] = "rbtnSSLNo", [P + "Authentication"] = "rbtnAuthenticationYes", [P + "txtUserName"] = "", [P + "txtPassword"] = "secret" };
+            Post(site, Sys + "SystemSetting_MailConfiguration.aspx", "btn_Add", mail);
+            Assert.Equal(before, File.ReadAllText(file));
+            Assert.Equal(0L, Db.Scalar("SELECT count(*) FROM TA_Tbl_MailConfiguration"));
+
+            mail[P + "txtUserName"] = "mailer";
+            Post(site, Sys + "SystemSetting_MailConfiguration.aspx", "btn_Add", mail);
+            Assert.Contains("location.href='../Index.aspx'", site.Text);
+            var config = File.ReadAllText(file);
+            Assert.Contains("<add key=\"FromId\" value=\"alerts@localhost\" />", config);
+            Assert.Contains("<add key=\"SMTPPort\" value=\"2526\" />", config);
+            Assert.Contains("<add key=\"MailAuthenticateUser\" value=\"mailer\" />", config);
+            Assert.DoesNotContain("value=\"secret\"", config);
+            Assert.Equal("alerts@localhost 2526 1 mailer", Db.Scalar("SELECT FromId || ' ' || SMTPPort || ' ' || MailAuthentication || ' ' || MailAuthenticateUser FROM TA_Tbl_MailConfiguration"));
+        }
+        finally
+        {
+            File.WriteAllText(file, before);
+            AwaitRestart();
+        }
+    }
+
+    /// <summary>
+    /// L02. A configured site sends the page on to the sign-in page; a site whose connection string
+    /// opens no database shows the form. Saving builds the data-process (OLE DB) connection string
+    /// first, and Mono's OleDbConnectionStringBuilder throws NotImplementedException, so the save
+    /// ends on the error page here (see the README); the test stops at the form.
+    /// </summary>
+    [PageFact("TA_UI_Database_Configuration.aspx")]
+    public void L02_the_database_configuration_opens_only_while_no_database_answers()
+    {
+        using (var site = new SiteClient())
+        {
+            site.Get("TA_UI_Database_Configuration.aspx");
+            Assert.Equal("/Index.aspx", site.Url);
+        }
+        string file = WebConfig(), before = File.ReadAllText(file);
+        try
+        {
+            File.WriteAllText(file, Regex.Replace(before, "(name=\"DBConnection\" connectionString=\")[^\"]*", "${1}not-configured"));
+            AwaitRestart();
+            using var site = new SiteClient();
+            site.Get("TA_UI_Database_Configuration.aspx");
+            Assert.Equal("/TA_UI_Database_Configuration.aspx", site.Url);
+            Assert.Contains("name=\"txtServerName\"", site.Text);
+            site.PostBack("TA_UI_Database_Configuration.aspx", "btnBack");
+            Assert.Equal("/Index.aspx", site.Url);
+        }
+        finally
+        {
+            File.WriteAllText(file, before);
+            AwaitRestart();
+        }
     }
 }
