@@ -38,7 +38,10 @@ public class Y031Tests
         fields ??= new();
         if (site.Value("__PREVIOUSPAGE") is string previous)
             fields["__PREVIOUSPAGE"] = Uri.UnescapeDataString(previous);
-        return files == null ? site.PostBack(page, button == null ? null : P + button, fields) : site.PostMultipart(page, P + button, fields, files);
+        if (files == null)
+            return site.PostBack(page, button == null ? null : P + button, fields);
+        var (field, (name, content)) = files.First();
+        return site.PostFile(page, P + button, field, name, content, fields);
     }
 
     /// <summary>The site's web.config, which some pages rewrite; tests put it back as it was.</summary>
