@@ -9,7 +9,7 @@
 CREATE OR REPLACE FUNCTION TA_SP_SelectEmpName(EmpAutoId int, EmpCode text, UserGroupName text, GradeLevel text,
     LevelIds text, ParentLevelId int, IsFrom text)
 RETURNS TABLE("Employee Name" text, "Employee_Id" int, "TitleName" text, "ReportingTo_Name" text,
-              "LeaveApproval_Name" text, "DepartmentName" text)
+              "LeaveApproval_Name" text, "DepartmentName" text, "Employee_Code_Id" varchar, "EmployeeName" text)
 LANGUAGE plpgsql AS $$
 BEGIN
     RETURN QUERY
@@ -17,7 +17,8 @@ BEGIN
            coalesce(d.TitleName, '')::text,
            coalesce(r.Employee_FirstName || coalesce(' ' || r.Employee_LastName, ''), '')::text,
            coalesce(a.Employee_FirstName || coalesce(' ' || a.Employee_LastName, ''), '')::text,
-           coalesce(o.LevelName, '')::text
+           coalesce(o.LevelName, '')::text, e.Employee_Code_Id,
+           trim(coalesce(e.Employee_FirstName, '') || ' ' || coalesce(e.Employee_LastName, ''))
     FROM TA_Tbl_Employee e
     LEFT JOIN TA_Tbl_Designation d ON d.TitleId = e.Designation_Id
     LEFT JOIN TA_Tbl_Employee r ON r.Employee_Id = e.Reporting_To

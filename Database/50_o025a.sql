@@ -668,48 +668,6 @@ RETURNS TABLE("webClockInOut" boolean, "Pattern" int, "Roster" int, "OTApproval"
     FROM TA_Tbl_ApprovalSettings a WHERE a.CompanyId = TA_SP_SelectApprovalSettings.CompanyId;
 $$;
 
--- The mail server (one row).
-CREATE TABLE TA_Tbl_MailConfiguration (
-    MailConfigurationId serial PRIMARY KEY,
-    MailId varchar(200), Host varchar(200), Port varchar(10), SSL int, Authentication int,
-    UserName varchar(200), Password varchar(500), IsRequired int
-);
-
-CREATE FUNCTION TA_SP_InsertMailConfiguration(MailId text, Host text, Port text, SSL int, Authentication int, UserName text, Password text, IsRequired int)
-RETURNS void LANGUAGE plpgsql AS $$
-BEGIN
-    DELETE FROM TA_Tbl_MailConfiguration;
-    INSERT INTO TA_Tbl_MailConfiguration (MailId, Host, Port, SSL, Authentication, UserName, Password, IsRequired)
-    VALUES (MailId, Host, Port, SSL, Authentication, UserName, Password, IsRequired);
-END $$;
-
--- The date and time formats and the domain sign-in (TA_Tbl_DateandTimeFormat of 10_Login.sql).
-CREATE FUNCTION TA_SP_InsertorUpdate_DateandTimeFormat(DateFormat text, TimeFormat text, ModifiedBy int, IsDomain int,
-    DomainName text, AdminUserName text, AdminPassword text)
-RETURNS void LANGUAGE plpgsql AS $$
-#variable_conflict use_variable
-BEGIN
-    IF NOT EXISTS (SELECT 1 FROM TA_Tbl_DateandTimeFormat) THEN
-        INSERT INTO TA_Tbl_DateandTimeFormat (DateFormat, TimeFormat, isDomain) VALUES (DateFormat, TimeFormat, IsDomain);
-    END IF;
-    UPDATE TA_Tbl_DateandTimeFormat f SET DateFormat = DateFormat, TimeFormat = TimeFormat, isDomain = IsDomain,
-        DomainName = DomainName, DomainAdminUserName = AdminUserName,
-        DomainAdminPassword = CASE WHEN AdminPassword = '' THEN f.DomainAdminPassword ELSE AdminPassword END;
-END $$;
-
-CREATE FUNCTION TA_SP_InsertCustomerLogo(Cus_Image bytea)
-RETURNS void LANGUAGE sql AS $$
-    INSERT INTO TA_Tbl_Branding (Cus_Image) VALUES (Cus_Image);
-$$;
-
-CREATE FUNCTION TA_SP_DeleteLogo()
-RETURNS int LANGUAGE plpgsql AS $$
-DECLARE n int;
-BEGIN
-    DELETE FROM TA_Tbl_Branding;
-    GET DIAGNOSTICS n = ROW_COUNT;
-    RETURN n;
-END $$;
 
 -- The payroll allowances of a company.
 CREATE TABLE TA_Tbl_PayrollConfigSetting (

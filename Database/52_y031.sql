@@ -44,15 +44,6 @@ RETURNS boolean LANGUAGE sql AS $$
         SELECT 1 FROM TA_Tbl_EmployeeLevel x JOIN lv ON lv.LevelId = x.LevelId WHERE x.EmployeeId = $3);
 $$;
 
--- The employee of a code, when the signed-in user may see it.
-CREATE FUNCTION TA_SP_SelectEmpName(EmployeeAutoId int, EmployeeCode text, UserGroupName text, GradeLevel text,
-    LevelIds text, ParentLevelId int, EmployeeStatus text)
-RETURNS TABLE("Employee_Code_Id" varchar, "EmployeeName" text) LANGUAGE sql AS $$
-    SELECT e.Employee_Code_Id, trim(coalesce(e.Employee_FirstName, '') || ' ' || coalesce(e.Employee_LastName, ''))
-    FROM TA_Tbl_Employee e
-    WHERE lower(e.Employee_Code_Id) = lower($2) AND e.IsDeleted = 0 AND TA_Fn_VisibleEmployee($1, $3, e.Employee_Id);
-$$;
-
 -- The active employees of the comma-separated level ids that the signed-in user may see.
 CREATE FUNCTION TA_SP_SelectEmployeeByNodes(EmployeeAutoId int, Nodes text, UserGroupName text, GradeLevel text, LevelId int)
 RETURNS TABLE("Employee_Code_Id" varchar, "EmployeeName" text) LANGUAGE sql AS $$

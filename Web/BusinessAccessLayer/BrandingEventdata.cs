@@ -16,17 +16,17 @@ public partial class BrandingEventdata
         return objDataAccess.GetStoredProcCommand("TA_SP_SelectCusLogo", new Hashtable());
     }
 
-    /// <summary>Saves a new customer logo.</summary>
-    public void InsertCustomerLogo(byte[] logo)
+    /// <summary>Stores the customer logo (image bytes) in place of the one stored.</summary>
+    public void InsertCustomerLogo(byte[] customerLogo)
     {
         Hashtable param = new Hashtable();
-        param.Add("@Cus_Image", logo);
+        param.Add("@Cus_Image", customerLogo);
         objDataAccess.GetStoredProcCommand(param, "TA_SP_InsertCustomerLogo");
     }
 
-    /// <summary>Removes the customer logos; returns how many there were.</summary>
+    /// <summary>Deletes the customer logo; returns the rows deleted (0 when there was none).</summary>
     public int DeleteLogo()
     {
-        return objDataAccess.ExecuteScaler("TA_SP_DeleteLogo");
+        return objDataAccess.ExecuteScaler("TA_SP_DeleteLogo", new Hashtable());
     }
 }

@@ -248,4 +248,18 @@ public partial class ShiftAllocationEvendata
         param.Add("@ReligionId", religionId);
         return objDataAccess.GetStoredProcCommand("TA_SP_SelectEmployeeForShiftAlloc", param);
     }
+
+    /// <summary>
+    /// The active employees (Employee_Code_Id, EmployeeName) of the comma-separated level ids.
+    /// </summary>
+    public DataSet SelectEmployee(int employeeAutoId, string nodes, string userGroupName, string gradeLevel, int levelId)
+    {
+        Hashtable param = new Hashtable();
+        param.Add("@EmployeeAutoId", employeeAutoId);
+        param.Add("@Nodes", nodes);
+        param.Add("@UserGroupName", userGroupName);
+        param.Add("@GradeLevel", gradeLevel);
+        param.Add("@LevelId", levelId);
+        return new DataAccess().GetStoredProcCommand("TA_SP_SelectEmployeeByNodes", param);
+    }
 }

@@ -19,32 +19,40 @@ public partial class ShiftExchange
         return objDataAccess.ExecuteDataSet("TA_SP_Select_DateandTimeFormat");
     }
 
-    /// <summary>Saves the mail server: admin address, host, port, SSL, authentication with user and (encrypted) password, whether mail is required.</summary>
-    public void InsertMailConfiguration(string mailId, string host, string port, int ssl, int authentication, string userName, string password, int isRequired)
-    {
-        Hashtable param = new Hashtable();
-        param.Add("@MailId", mailId);
-        param.Add("@Host", host);
-        param.Add("@Port", port);
-        param.Add("@SSL", ssl);
-        param.Add("@Authentication", authentication);
-        param.Add("@UserName", userName);
-        param.Add("@Password", password);
-        param.Add("@IsRequired", isRequired);
-        objDataAccess.GetStoredProcCommand(param, "TA_SP_InsertMailConfiguration");
-    }
-
-    /// <summary>Saves the date and time formats and the domain sign-in settings (the admin password encrypted).</summary>
-    public void InsertorUpdate_DateandTimeFormat(string dateFormat, string timeFormat, int modifiedBy, int isDomain, string domainName, string adminUserName, string adminPassword)
+    /// <summary>
+    /// Saves the application's date and time format (the one settings row) and the domain sign-in
+    /// settings given; an empty domain name leaves the stored domain settings as they are.
+    /// </summary>
+    public void InsertorUpdate_DateandTimeFormat(string dateFormat, string timeFormat, int employeeId, int isDomain,
+        string domainName, string domainAdminUserName, string domainAdminPassword)
     {
         Hashtable param = new Hashtable();
         param.Add("@DateFormat", dateFormat);
         param.Add("@TimeFormat", timeFormat);
-        param.Add("@ModifiedBy", modifiedBy);
-        param.Add("@IsDomain", isDomain);
+        param.Add("@EmpAutoID", employeeId);
+        param.Add("@isDomain", isDomain);
         param.Add("@DomainName", domainName);
-        param.Add("@AdminUserName", adminUserName);
-        param.Add("@AdminPassword", adminPassword);
+        param.Add("@DomainAdminUserName", domainAdminUserName);
+        param.Add("@DomainAdminPassword", domainAdminPassword);
         objDataAccess.GetStoredProcCommand(param, "TA_SP_InsertorUpdate_DateandTimeFormat");
+    }
+
+    /// <summary>
+    /// Saves the mail server settings (the one settings row; the password encrypted) and whether
+    /// mails are required.
+    /// </summary>
+    public void InsertMailConfiguration(string fromId, string smtpClientHost, string smtpPort, int sslEnable,
+        int mailAuthentication, string mailAuthenticateUser, string mailAuthenticatePassword, int isRequiredEmail)
+    {
+        Hashtable param = new Hashtable();
+        param.Add("@FromId", fromId);
+        param.Add("@SMTPClientHost", smtpClientHost);
+        param.Add("@SMTPPort", smtpPort);
+        param.Add("@SSLEnable", sslEnable);
+        param.Add("@MailAuthentication", mailAuthentication);
+        param.Add("@MailAuthenticateUser", mailAuthenticateUser);
+        param.Add("@MailAuthenticatePassword", mailAuthenticatePassword);
+        param.Add("@IsRequiredEmail", isRequiredEmail);
+        objDataAccess.GetStoredProcCommand(param, "TA_SP_InsertMailConfiguration");
     }
 }
