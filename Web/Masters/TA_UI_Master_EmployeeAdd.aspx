@@ -1,9 +1,8 @@
 <%@ Page Language="C#" AutoEventWireup="true" CodeBehind="TA_UI_Master_EmployeeAdd.aspx.cs" Inherits="Masters_TA_UI_Master_EmployeeAdd" MasterPageFile="~/App_Master/TimeCheck.master" %>
 <%@ Register Src="~/UserControls/TA_uc_OrganizationLevels.ascx" TagName="OrganizationLevels" TagPrefix="uc" %>
 <asp:Content ID="Content1" ContentPlaceHolderID="BodyContentPH" runat="server">
+    <script type="text/javascript" src="TA_UI_Master_Employee.js"></script>
     <script type="text/javascript">
-        // The page's messages.
-        function ShowOffical(message) { alert(message); }
         // Remembers the designation in the session (AuthorityRemote) and lists who may be the
         // reporting person and the leave sanctioning authority.
         function designationChanged(ddl) {
@@ -232,7 +231,8 @@
     <asp:TextBox ID="txt_BasicSalary" runat="server" />
     <asp:TextBox ID="txt_BloodGroup" runat="server" />
     <asp:TextBox ID="txt_CTC" runat="server" />
-    <input type="text" id="txt_ChildrenNo" runat="server" />
+    <input type="text" id="txt_ChildrenNo" runat="server" onchange="employeeChildrenRows(this)" />
+    <div id="divChildren"></div>
     <asp:TextBox ID="txt_ContactAddress" runat="server" />
     <asp:TextBox ID="txt_DesigEffDate" runat="server" />
     <asp:TextBox ID="txt_District" runat="server" />
@@ -254,7 +254,8 @@
     <asp:TextBox ID="txt_QualAtJoiningTime" runat="server" />
     <asp:TextBox ID="txt_QualDurEmployment" runat="server" />
     <asp:TextBox ID="txt_Recdob" runat="server" />
-    <input type="text" id="txt_SpouseNo" runat="server" />
+    <input type="text" id="txt_SpouseNo" runat="server" onchange="employeeSpouseRows(this)" />
+    <div id="divSpouse"></div>
     <asp:TextBox ID="txt_SwipeCardNo" runat="server" />
     <asp:TextBox ID="txt_UserName" runat="server" />
     <asp:TextBox ID="txt_VExpiry" runat="server" />

@@ -1,6 +1,8 @@
 <%@ Page Language="C#" AutoEventWireup="true" CodeBehind="TA_UI_Master_EmployeeModify.aspx.cs" Inherits="Masters_TA_UI_Master_EmployeeModify" MasterPageFile="~/App_Master/TimeCheck.master" %>
-<%@ Register Assembly="DevExpress.Web" Namespace="DevExpress.Web" TagPrefix="dx" %>
+<%@ Register Src="~/UserControls/Ta_uc_OrganizationLevels_Modify.ascx" TagName="OrganizationLevelsModify" TagPrefix="uc" %>
 <asp:Content ID="Content1" ContentPlaceHolderID="BodyContentPH" runat="server">
+    <script type="text/javascript" src="TA_UI_Master_Employee.js"></script>
+    <uc:OrganizationLevelsModify ID="ucOrganizationLevelModify" runat="server" />
     <asp:Label ID="ButSave" runat="server" />
     <asp:Button ID="Button1" runat="server" />
     <div id="DivLeavePolicy" runat="server"></div>
@@ -10,9 +12,9 @@
     <div id="DivPayrollPolicy" runat="server"></div>
     <asp:HiddenField ID="HdnEmployeeMaster" runat="server" />
     <asp:HiddenField ID="Hidden1" runat="server" />
-    <asp:LinkButton ID="ImageButton1" runat="server" />
-    <asp:LinkButton ID="ImageButton3" runat="server" />
-    <asp:LinkButton ID="ImageButton4" runat="server" />
+    <asp:LinkButton ID="ImageButton1" runat="server" OnClick="btn_Cancel_Click" />
+    <asp:LinkButton ID="ImageButton3" runat="server" OnClick="btn_Modify_Click" />
+    <asp:LinkButton ID="ImageButton4" runat="server" OnClick="btn_Cancel_Click" />
     <div id="PH_Payroll" runat="server"></div>
     <asp:Button ID="btnCustomAdd1" runat="server" OnClick="btnCustomAdd1_Click" />
     <asp:Button ID="btnCustomAdd2" runat="server" OnClick="btnCustomAdd2_Click" />
@@ -229,6 +231,8 @@
     <asp:TextBox ID="txt_BasicSalary" runat="server" />
     <asp:TextBox ID="txt_BloodGroup" runat="server" />
     <input type="text" id="txt_ChildrenNo" runat="server" />
+    <div id="divChildren"></div>
+    <div id="divLeavePolicy"></div>
     <asp:TextBox ID="txt_ContactAddress" runat="server" />
     <asp:TextBox ID="txt_DesigEffDate" runat="server" />
     <asp:TextBox ID="txt_District" runat="server" />
@@ -250,6 +254,7 @@
     <asp:TextBox ID="txt_QualAtJoiningTime" runat="server" />
     <asp:TextBox ID="txt_QualDurEmployment" runat="server" />
     <input type="text" id="txt_SpouseNo" runat="server" />
+    <div id="divSpouse"></div>
     <asp:TextBox ID="txt_SwipeCardNo" runat="server" />
     <asp:TextBox ID="txt_Username" runat="server" />
     <asp:TextBox ID="txt_VExpiry" runat="server" />
@@ -259,4 +264,11 @@
     <asp:TextBox ID="txt_dobrecord" runat="server" />
     <asp:TextBox ID="txt_doj" runat="server" />
     <asp:TextBox ID="txteffDateLevel" runat="server" />
+    <script type="text/javascript">
+        // The employee's present level, kept unless another is chosen above.
+        (function () {
+            var level = document.getElementById('<%= hdf_orgLevel.ClientID %>');
+            if (level && !level.value) level.value = '<%= Convert.ToString(Session["parentLevelId_modify"]) %>';
+        })();
+    </script>
 </asp:Content>

@@ -15,7 +15,11 @@
     <link id="styleProgressBar" runat="server" rel="stylesheet" href="#" />
 </head>
 <body>
+    <script type="text/javascript" src="TA_UI_Master_Employee.js"></script>
     <form id="form1" runat="server">
+        <div id="divSpouse"></div>
+        <div id="divChildren"></div>
+        <div id="divLeavePolicy"></div>
         <asp:ScriptManager ID="scMaster" runat="server" />
         <asp:HiddenField ID="hidPage" runat="server" />
         <asp:Image ID="img_Photo" runat="server" />
