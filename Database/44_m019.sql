@@ -172,33 +172,60 @@ CREATE TABLE TA_Tbl_MyProfile (
     AddedDate           timestamp NOT NULL DEFAULT now()
 );
 
--- Rows of an uploaded import sheet waiting to be written, or refused with the reason.
+-- Rows of an uploaded import sheet waiting for review (M02), with the reason a row was refused;
+-- the columns carry the names of the review grid.
 CREATE TABLE TA_Tbl_ImportEmployee (
-    Id                 serial PRIMARY KEY,
-    Employee_Code_Id   varchar(50),
-    Employee_FirstName varchar(100),
-    Employee_MiddleName varchar(100),
-    Employee_LastName  varchar(100),
-    Father_name        varchar(100),
-    Mother_name        varchar(100),
-    DateofBirth        varchar(30),
-    DateofBirth_Record varchar(30),
-    Blood_Group        varchar(20),
-    EmailId            varchar(200),
-    Contact_Address    varchar(500),
-    Permanent_Address  varchar(500),
-    Phone_Number       varchar(50),
-    Mobile_Number      varchar(50),
-    Gender             varchar(10),
-    Marital_status     varchar(20),
-    Nationality        varchar(100),
-    DateOfJoining      varchar(30),
-    SwipeCardNo        varchar(50),
-    LevelName          varchar(200),
-    Designation        varchar(100),
-    Category           varchar(100),
-    EmpType            varchar(100),
-    ErrorText          varchar(500)
+    Id        serial PRIMARY KEY,
+    Emp_FirstName              text,
+    Emp_MiddleName             text,
+    Emp_LastName               text,
+    Father_Name                text,
+    Mother_Name                text,
+    DateOfBirth                text,
+    DateOfBirth_Record         text,
+    Blood_Group                text,
+    Email_Id                   text,
+    Contact_Address            text,
+    Permanent_Address          text,
+    Phone_Number               text,
+    Mobile_Number              text,
+    Gender                     text,
+    Marital_Status             text,
+    Nationality                text,
+    Religion                   text,
+    Personal_EmailID           text,
+    Passport_No                text,
+    Passport_ExpiryDate        text,
+    Visa_No                    text,
+    Visa_ExpiryDate            text,
+    Employee_Code              text,
+    Card_Number                text,
+    DateOfJoining              text,
+    Qualification_joiningtime  text,
+    Qualification_Employement  text,
+    CompOff_Eligible           text,
+    OT_Eligible                text,
+    Report_Exclude             text,
+    Employee_Status            text,
+    IsDeleted                  text,
+    Hostel                     text,
+    Designation                text,
+    Grade                      text,
+    GradeNo                    text,
+    Employee_Type              text,
+    Employee_Category          text,
+    BasicSalary                text,
+    Level1                     text,
+    Level2                     text,
+    Level3                     text,
+    Level4                     text,
+    Level5                     text,
+    Level6                     text,
+    Level7                     text,
+    Level8                     text,
+    Level9                     text,
+    Level10                    text,
+    ErrorText                  text
 );
 
 -- Employees -------------------------------------------------------------------------------------
@@ -973,7 +1000,7 @@ BEGIN
 END $$;
 
 -- The leave types of a leave policy (the leave-policy pop-up of the employee form).
-CREATE OR REPLACE FUNCTION TA_SP_select_EmpLeavePolicyDetails(PolicyId int DEFAULT NULL)
+CREATE OR REPLACE FUNCTION TA_SP_select_EmpLeavePolicyDetailsOfPolicy(PolicyId int DEFAULT NULL)
 RETURNS TABLE("PolicyName" text, "LeaveType_Id" int, "LeaveType" varchar, "MaxDays_applicable" numeric, "IsProrataRequired" int)
 LANGUAGE plpgsql AS $$
 BEGIN
@@ -1046,4 +1073,268 @@ END $$;
 CREATE OR REPLACE FUNCTION TA_SP_selectLevels()
 RETURNS TABLE("LevelId" int, "levelName" varchar) LANGUAGE sql AS $$
     SELECT l.LevelId, l.LevelName FROM TA_Tbl_Levels l WHERE l.IsDeleted = 0 ORDER BY l.LevelId;
+$$;
+
+-- The import (M02) ---------------------------------------------------------------------------------
+
+-- A date of the sheet: dd-MMM-yyyy as the template has it, or MM/dd/yyyy.
+CREATE OR REPLACE FUNCTION m019_importdate(value text)
+RETURNS date LANGUAGE plpgsql IMMUTABLE AS $$
+BEGIN
+    IF value IS NULL OR btrim(value) = '' THEN
+        RETURN NULL;
+    ELSIF btrim(value) ~ '^[0-9]{1,2}-[A-Za-z]{3}-[0-9]{4}$' THEN
+        RETURN to_date(btrim(value), 'DD-Mon-YYYY');
+    END IF;
+    RETURN m019_date(value);
+END $$;
+
+-- Writes one row of the sheet as an employee, or keeps it waiting for review with the reason
+-- (a row that already waits, given by Id, gets the reason or leaves the queue once written).
+CREATE OR REPLACE FUNCTION TA_SP_ImportEmployeeRow(
+    Id text DEFAULT NULL,
+    Emp_FirstName text DEFAULT NULL,
+    Emp_MiddleName text DEFAULT NULL,
+    Emp_LastName text DEFAULT NULL,
+    Father_Name text DEFAULT NULL,
+    Mother_Name text DEFAULT NULL,
+    DateOfBirth text DEFAULT NULL,
+    DateOfBirth_Record text DEFAULT NULL,
+    Blood_Group text DEFAULT NULL,
+    Email_Id text DEFAULT NULL,
+    Contact_Address text DEFAULT NULL,
+    Permanent_Address text DEFAULT NULL,
+    Phone_Number text DEFAULT NULL,
+    Mobile_Number text DEFAULT NULL,
+    Gender text DEFAULT NULL,
+    Marital_Status text DEFAULT NULL,
+    Nationality text DEFAULT NULL,
+    Religion text DEFAULT NULL,
+    Personal_EmailID text DEFAULT NULL,
+    Passport_No text DEFAULT NULL,
+    Passport_ExpiryDate text DEFAULT NULL,
+    Visa_No text DEFAULT NULL,
+    Visa_ExpiryDate text DEFAULT NULL,
+    Employee_Code text DEFAULT NULL,
+    Card_Number text DEFAULT NULL,
+    DateOfJoining text DEFAULT NULL,
+    Qualification_joiningtime text DEFAULT NULL,
+    Qualification_Employement text DEFAULT NULL,
+    CompOff_Eligible text DEFAULT NULL,
+    OT_Eligible text DEFAULT NULL,
+    Report_Exclude text DEFAULT NULL,
+    Employee_Status text DEFAULT NULL,
+    IsDeleted text DEFAULT NULL,
+    Hostel text DEFAULT NULL,
+    Designation text DEFAULT NULL,
+    Grade text DEFAULT NULL,
+    GradeNo text DEFAULT NULL,
+    Employee_Type text DEFAULT NULL,
+    Employee_Category text DEFAULT NULL,
+    BasicSalary text DEFAULT NULL,
+    Level1 text DEFAULT NULL,
+    Level2 text DEFAULT NULL,
+    Level3 text DEFAULT NULL,
+    Level4 text DEFAULT NULL,
+    Level5 text DEFAULT NULL,
+    Level6 text DEFAULT NULL,
+    Level7 text DEFAULT NULL,
+    Level8 text DEFAULT NULL,
+    Level9 text DEFAULT NULL,
+    Level10 text DEFAULT NULL)
+RETURNS void LANGUAGE plpgsql AS $$
+#variable_conflict use_variable
+DECLARE
+    err text;
+    titleId int;
+    levelName text := coalesce(nullif(btrim(Level10), ''), nullif(btrim(Level9), ''), nullif(btrim(Level8), ''),
+        nullif(btrim(Level7), ''), nullif(btrim(Level6), ''), nullif(btrim(Level5), ''), nullif(btrim(Level4), ''),
+        nullif(btrim(Level3), ''), nullif(btrim(Level2), ''), nullif(btrim(Level1), ''));
+    levelId int;
+    joined date;
+    empId int;
+BEGIN
+    SELECT d.TitleId INTO titleId FROM TA_Tbl_Designation d WHERE upper(d.TitleName) = upper(btrim(Designation)) AND d.IsDeleted = 0;
+    SELECT l.LevelId INTO levelId FROM TA_Tbl_Org_Levels l WHERE upper(l.LevelName) = upper(levelName) AND l.IsDeleted = 0;
+    BEGIN
+        joined := m019_importdate(DateOfJoining);
+    EXCEPTION WHEN others THEN
+        err := 'Date of joining ' || DateOfJoining || ' is not a date';
+    END;
+    err := CASE
+        WHEN err IS NOT NULL THEN err
+        WHEN coalesce(btrim(Emp_FirstName), '') = '' THEN 'First name is missing'
+        WHEN coalesce(btrim(Employee_Code), '') = '' THEN 'Employee ID is missing'
+        WHEN coalesce(btrim(Card_Number), '') = '' THEN 'Card number is missing'
+        WHEN joined IS NULL THEN 'Date of joining is missing'
+        WHEN EXISTS (SELECT 1 FROM TA_Tbl_Employee e WHERE upper(e.Employee_Code_Id) = upper(btrim(Employee_Code)))
+            THEN 'Employee ID ' || btrim(Employee_Code) || ' already exists'
+        WHEN EXISTS (SELECT 1 FROM TA_Tbl_Employee e WHERE e.SwipeCardNo = btrim(Card_Number) AND e.IsDeleted = 0)
+            THEN 'Card number ' || btrim(Card_Number) || ' already exists'
+        WHEN titleId IS NULL THEN 'Designation ' || coalesce(Designation, '') || ' does not exist'
+        WHEN levelId IS NULL THEN 'Organisation level ' || coalesce(levelName, '') || ' does not exist'
+    END;
+    IF err IS NOT NULL THEN
+        IF Id IS NOT NULL THEN
+            UPDATE TA_Tbl_ImportEmployee i SET ErrorText = err WHERE i.Id = Id::int;
+        ELSE
+            INSERT INTO TA_Tbl_ImportEmployee (Emp_FirstName, Emp_MiddleName, Emp_LastName, Father_Name, Mother_Name, DateOfBirth, DateOfBirth_Record, Blood_Group, Email_Id, Contact_Address, Permanent_Address, Phone_Number, Mobile_Number, Gender, Marital_Status, Nationality, Religion, Personal_EmailID, Passport_No, Passport_ExpiryDate, Visa_No, Visa_ExpiryDate, Employee_Code, Card_Number, DateOfJoining, Qualification_joiningtime, Qualification_Employement, CompOff_Eligible, OT_Eligible, Report_Exclude, Employee_Status, IsDeleted, Hostel, Designation, Grade, GradeNo, Employee_Type, Employee_Category, BasicSalary, Level1, Level2, Level3, Level4, Level5, Level6, Level7, Level8, Level9, Level10, ErrorText)
+            VALUES (Emp_FirstName, Emp_MiddleName, Emp_LastName, Father_Name, Mother_Name, DateOfBirth, DateOfBirth_Record, Blood_Group, Email_Id, Contact_Address, Permanent_Address, Phone_Number, Mobile_Number, Gender, Marital_Status, Nationality, Religion, Personal_EmailID, Passport_No, Passport_ExpiryDate, Visa_No, Visa_ExpiryDate, Employee_Code, Card_Number, DateOfJoining, Qualification_joiningtime, Qualification_Employement, CompOff_Eligible, OT_Eligible, Report_Exclude, Employee_Status, IsDeleted, Hostel, Designation, Grade, GradeNo, Employee_Type, Employee_Category, BasicSalary, Level1, Level2, Level3, Level4, Level5, Level6, Level7, Level8, Level9, Level10, err);
+        END IF;
+        RETURN;
+    END IF;
+    INSERT INTO TA_Tbl_Employee (Employee_Code_Id, Password, Employee_FirstName, Employee_MiddleName, Employee_LastName,
+        Father_name, Mother_name, DateofBirth, DateofBirth_Record, Blood_Group, EmailId, Contact_Address,
+        Permanent_Address, Phone_Number, Mobile_Number, Gender, Marital_status, Nationality, ReligionId,
+        Personal_mailid, Passport_No, Passport_expirydate, Visa_No, Visa_expirydate, SwipeCardNo, DateOfJoining,
+        Qual_JoiningTime, Qual_Employment, Designation_Id, CategoryId, TypeId, Basic_Salary, UserName, UserGroup_Id,
+        Employee_Status)
+    VALUES (btrim(Employee_Code), encode(digest_md5(btrim(Employee_Code)), 'base64'), btrim(Emp_FirstName),
+        Emp_MiddleName, Emp_LastName, Father_Name, Mother_Name, m019_importdate(DateOfBirth),
+        m019_importdate(DateOfBirth_Record), Blood_Group, Email_Id, Contact_Address, Permanent_Address, Phone_Number,
+        Mobile_Number, coalesce(nullif(btrim(Gender), ''), 'Male'), Marital_Status, Nationality,
+        (SELECT r.ID FROM TA_Tbl_Religion r WHERE upper(r.Name) = upper(btrim(Religion))), Personal_EmailID, Passport_No,
+        m019_importdate(Passport_ExpiryDate), Visa_No, m019_importdate(Visa_ExpiryDate), btrim(Card_Number), joined,
+        Qualification_joiningtime, Qualification_Employement, titleId,
+        (SELECT c.CategoryId FROM TA_Tbl_EmployeeCategory c WHERE upper(c.CategoryName) = upper(btrim(Employee_Category)) AND c.IsDeleted = 0),
+        (SELECT t.TypeId FROM TA_Tbl_EmployeeType t WHERE upper(t.TypeName) = upper(btrim(Employee_Type)) AND t.IsDeleted = 0),
+        nullif(btrim(BasicSalary), '')::double precision, btrim(Employee_Code),
+        (SELECT g.groupId FROM TA_Tbl_Usergroup g WHERE g.groupName = 'Employee'),
+        CASE WHEN upper(coalesce(Employee_Status, 'Active')) IN ('INACTIVE', '0', 'FALSE') THEN 'InActive' ELSE 'Active' END)
+    RETURNING Employee_Id INTO empId;
+    INSERT INTO TA_Tbl_EmployeeLevel (EmployeeId, LevelId, EffectiveDate) VALUES (empId, levelId, joined);
+    IF Id IS NOT NULL THEN
+        DELETE FROM TA_Tbl_ImportEmployee i WHERE i.Id = Id::int;
+    END IF;
+END $$;
+
+-- Keeps an uploaded row waiting for review (the advanced import).
+CREATE OR REPLACE FUNCTION TA_SP_StageImportRow(
+    Emp_FirstName text DEFAULT NULL,
+    Emp_MiddleName text DEFAULT NULL,
+    Emp_LastName text DEFAULT NULL,
+    Father_Name text DEFAULT NULL,
+    Mother_Name text DEFAULT NULL,
+    DateOfBirth text DEFAULT NULL,
+    DateOfBirth_Record text DEFAULT NULL,
+    Blood_Group text DEFAULT NULL,
+    Email_Id text DEFAULT NULL,
+    Contact_Address text DEFAULT NULL,
+    Permanent_Address text DEFAULT NULL,
+    Phone_Number text DEFAULT NULL,
+    Mobile_Number text DEFAULT NULL,
+    Gender text DEFAULT NULL,
+    Marital_Status text DEFAULT NULL,
+    Nationality text DEFAULT NULL,
+    Religion text DEFAULT NULL,
+    Personal_EmailID text DEFAULT NULL,
+    Passport_No text DEFAULT NULL,
+    Passport_ExpiryDate text DEFAULT NULL,
+    Visa_No text DEFAULT NULL,
+    Visa_ExpiryDate text DEFAULT NULL,
+    Employee_Code text DEFAULT NULL,
+    Card_Number text DEFAULT NULL,
+    DateOfJoining text DEFAULT NULL,
+    Qualification_joiningtime text DEFAULT NULL,
+    Qualification_Employement text DEFAULT NULL,
+    CompOff_Eligible text DEFAULT NULL,
+    OT_Eligible text DEFAULT NULL,
+    Report_Exclude text DEFAULT NULL,
+    Employee_Status text DEFAULT NULL,
+    IsDeleted text DEFAULT NULL,
+    Hostel text DEFAULT NULL,
+    Designation text DEFAULT NULL,
+    Grade text DEFAULT NULL,
+    GradeNo text DEFAULT NULL,
+    Employee_Type text DEFAULT NULL,
+    Employee_Category text DEFAULT NULL,
+    BasicSalary text DEFAULT NULL,
+    Level1 text DEFAULT NULL,
+    Level2 text DEFAULT NULL,
+    Level3 text DEFAULT NULL,
+    Level4 text DEFAULT NULL,
+    Level5 text DEFAULT NULL,
+    Level6 text DEFAULT NULL,
+    Level7 text DEFAULT NULL,
+    Level8 text DEFAULT NULL,
+    Level9 text DEFAULT NULL,
+    Level10 text DEFAULT NULL)
+RETURNS void LANGUAGE plpgsql AS $$
+BEGIN
+    INSERT INTO TA_Tbl_ImportEmployee (Emp_FirstName, Emp_MiddleName, Emp_LastName, Father_Name, Mother_Name, DateOfBirth, DateOfBirth_Record, Blood_Group, Email_Id, Contact_Address, Permanent_Address, Phone_Number, Mobile_Number, Gender, Marital_Status, Nationality, Religion, Personal_EmailID, Passport_No, Passport_ExpiryDate, Visa_No, Visa_ExpiryDate, Employee_Code, Card_Number, DateOfJoining, Qualification_joiningtime, Qualification_Employement, CompOff_Eligible, OT_Eligible, Report_Exclude, Employee_Status, IsDeleted, Hostel, Designation, Grade, GradeNo, Employee_Type, Employee_Category, BasicSalary, Level1, Level2, Level3, Level4, Level5, Level6, Level7, Level8, Level9, Level10)
+    VALUES (Emp_FirstName, Emp_MiddleName, Emp_LastName, Father_Name, Mother_Name, DateOfBirth, DateOfBirth_Record, Blood_Group, Email_Id, Contact_Address, Permanent_Address, Phone_Number, Mobile_Number, Gender, Marital_Status, Nationality, Religion, Personal_EmailID, Passport_No, Passport_ExpiryDate, Visa_No, Visa_ExpiryDate, Employee_Code, Card_Number, DateOfJoining, Qualification_joiningtime, Qualification_Employement, CompOff_Eligible, OT_Eligible, Report_Exclude, Employee_Status, IsDeleted, Hostel, Designation, Grade, GradeNo, Employee_Type, Employee_Category, BasicSalary, Level1, Level2, Level3, Level4, Level5, Level6, Level7, Level8, Level9, Level10);
+END $$;
+
+-- What was corrected in the review grid.
+CREATE OR REPLACE FUNCTION TA_SP_EditImportErrorData(
+    Id text DEFAULT NULL,
+    Emp_FirstName text DEFAULT NULL,
+    Emp_MiddleName text DEFAULT NULL,
+    Emp_LastName text DEFAULT NULL,
+    Father_Name text DEFAULT NULL,
+    Mother_Name text DEFAULT NULL,
+    DateOfBirth text DEFAULT NULL,
+    DateOfBirth_Record text DEFAULT NULL,
+    Blood_Group text DEFAULT NULL,
+    Email_Id text DEFAULT NULL,
+    Contact_Address text DEFAULT NULL,
+    Permanent_Address text DEFAULT NULL,
+    Phone_Number text DEFAULT NULL,
+    Mobile_Number text DEFAULT NULL,
+    Gender text DEFAULT NULL,
+    Marital_Status text DEFAULT NULL,
+    Nationality text DEFAULT NULL,
+    Religion text DEFAULT NULL,
+    Personal_EmailID text DEFAULT NULL,
+    Passport_No text DEFAULT NULL,
+    Passport_ExpiryDate text DEFAULT NULL,
+    Visa_No text DEFAULT NULL,
+    Visa_ExpiryDate text DEFAULT NULL,
+    Employee_Code text DEFAULT NULL,
+    Card_Number text DEFAULT NULL,
+    DateOfJoining text DEFAULT NULL,
+    Qualification_joiningtime text DEFAULT NULL,
+    Qualification_Employement text DEFAULT NULL,
+    CompOff_Eligible text DEFAULT NULL,
+    OT_Eligible text DEFAULT NULL,
+    Report_Exclude text DEFAULT NULL,
+    Employee_Status text DEFAULT NULL,
+    IsDeleted text DEFAULT NULL,
+    Hostel text DEFAULT NULL,
+    Designation text DEFAULT NULL,
+    Grade text DEFAULT NULL,
+    GradeNo text DEFAULT NULL,
+    Employee_Type text DEFAULT NULL,
+    Employee_Category text DEFAULT NULL,
+    BasicSalary text DEFAULT NULL,
+    Level1 text DEFAULT NULL,
+    Level2 text DEFAULT NULL,
+    Level3 text DEFAULT NULL,
+    Level4 text DEFAULT NULL,
+    Level5 text DEFAULT NULL,
+    Level6 text DEFAULT NULL,
+    Level7 text DEFAULT NULL,
+    Level8 text DEFAULT NULL,
+    Level9 text DEFAULT NULL,
+    Level10 text DEFAULT NULL)
+RETURNS void LANGUAGE plpgsql AS $$
+#variable_conflict use_variable
+BEGIN
+    UPDATE TA_Tbl_ImportEmployee i SET Emp_FirstName = Emp_FirstName, Emp_MiddleName = Emp_MiddleName, Emp_LastName = Emp_LastName, Father_Name = Father_Name, Mother_Name = Mother_Name, DateOfBirth = DateOfBirth, DateOfBirth_Record = DateOfBirth_Record, Blood_Group = Blood_Group, Email_Id = Email_Id, Contact_Address = Contact_Address, Permanent_Address = Permanent_Address, Phone_Number = Phone_Number, Mobile_Number = Mobile_Number, Gender = Gender, Marital_Status = Marital_Status, Nationality = Nationality, Religion = Religion, Personal_EmailID = Personal_EmailID, Passport_No = Passport_No, Passport_ExpiryDate = Passport_ExpiryDate, Visa_No = Visa_No, Visa_ExpiryDate = Visa_ExpiryDate, Employee_Code = Employee_Code, Card_Number = Card_Number, DateOfJoining = DateOfJoining, Qualification_joiningtime = Qualification_joiningtime, Qualification_Employement = Qualification_Employement, CompOff_Eligible = CompOff_Eligible, OT_Eligible = OT_Eligible, Report_Exclude = Report_Exclude, Employee_Status = Employee_Status, IsDeleted = IsDeleted, Hostel = Hostel, Designation = Designation, Grade = Grade, GradeNo = GradeNo, Employee_Type = Employee_Type, Employee_Category = Employee_Category, BasicSalary = BasicSalary, Level1 = Level1, Level2 = Level2, Level3 = Level3, Level4 = Level4, Level5 = Level5, Level6 = Level6, Level7 = Level7, Level8 = Level8, Level9 = Level9, Level10 = Level10
+    WHERE i.Id = Id::int;
+END $$;
+
+CREATE OR REPLACE FUNCTION TA_SP_SelectImportErrorData()
+RETURNS TABLE("Id" int, "Emp_FirstName" text, "Emp_MiddleName" text, "Emp_LastName" text, "Father_Name" text, "Mother_Name" text, "DateOfBirth" text, "DateOfBirth_Record" text, "Blood_Group" text, "Email_Id" text, "Contact_Address" text, "Permanent_Address" text, "Phone_Number" text, "Mobile_Number" text, "Gender" text, "Marital_Status" text, "Nationality" text, "Religion" text, "Personal_EmailID" text, "Passport_No" text, "Passport_ExpiryDate" text, "Visa_No" text, "Visa_ExpiryDate" text, "Employee_Code" text, "Card_Number" text, "DateOfJoining" text, "Qualification_joiningtime" text, "Qualification_Employement" text, "CompOff_Eligible" text, "OT_Eligible" text, "Report_Exclude" text, "Employee_Status" text, "IsDeleted" text, "Hostel" text, "Designation" text, "Grade" text, "GradeNo" text, "Employee_Type" text, "Employee_Category" text, "BasicSalary" text, "Level1" text, "Level2" text, "Level3" text, "Level4" text, "Level5" text, "Level6" text, "Level7" text, "Level8" text, "Level9" text, "Level10" text, "ErrorText" text) LANGUAGE sql AS $$
+    SELECT i.Id, i.Emp_FirstName AS "Emp_FirstName", i.Emp_MiddleName AS "Emp_MiddleName", i.Emp_LastName AS "Emp_LastName", i.Father_Name AS "Father_Name", i.Mother_Name AS "Mother_Name", i.DateOfBirth AS "DateOfBirth", i.DateOfBirth_Record AS "DateOfBirth_Record", i.Blood_Group AS "Blood_Group", i.Email_Id AS "Email_Id", i.Contact_Address AS "Contact_Address", i.Permanent_Address AS "Permanent_Address", i.Phone_Number AS "Phone_Number", i.Mobile_Number AS "Mobile_Number", i.Gender AS "Gender", i.Marital_Status AS "Marital_Status", i.Nationality AS "Nationality", i.Religion AS "Religion", i.Personal_EmailID AS "Personal_EmailID", i.Passport_No AS "Passport_No", i.Passport_ExpiryDate AS "Passport_ExpiryDate", i.Visa_No AS "Visa_No", i.Visa_ExpiryDate AS "Visa_ExpiryDate", i.Employee_Code AS "Employee_Code", i.Card_Number AS "Card_Number", i.DateOfJoining AS "DateOfJoining", i.Qualification_joiningtime AS "Qualification_joiningtime", i.Qualification_Employement AS "Qualification_Employement", i.CompOff_Eligible AS "CompOff_Eligible", i.OT_Eligible AS "OT_Eligible", i.Report_Exclude AS "Report_Exclude", i.Employee_Status AS "Employee_Status", i.IsDeleted AS "IsDeleted", i.Hostel AS "Hostel", i.Designation AS "Designation", i.Grade AS "Grade", i.GradeNo AS "GradeNo", i.Employee_Type AS "Employee_Type", i.Employee_Category AS "Employee_Category", i.BasicSalary AS "BasicSalary", i.Level1 AS "Level1", i.Level2 AS "Level2", i.Level3 AS "Level3", i.Level4 AS "Level4", i.Level5 AS "Level5", i.Level6 AS "Level6", i.Level7 AS "Level7", i.Level8 AS "Level8", i.Level9 AS "Level9", i.Level10 AS "Level10", i.ErrorText FROM TA_Tbl_ImportEmployee i ORDER BY i.Id;
+$$;
+
+CREATE OR REPLACE FUNCTION TA_SP_ToremoveImportErrorData()
+RETURNS void LANGUAGE sql AS $$
+    DELETE FROM TA_Tbl_ImportEmployee;
+$$;
+
+CREATE OR REPLACE FUNCTION TA_SP_GetEmployeeInformation()
+RETURNS TABLE("Employee_Code_Id" varchar, "SwipeCardNo" varchar) LANGUAGE sql AS $$
+    SELECT e.Employee_Code_Id, e.SwipeCardNo FROM TA_Tbl_Employee e;
 $$;

@@ -540,7 +540,7 @@ public partial class EmployeeEventData
     {
         Hashtable param = new Hashtable();
         param.Add("@PolicyId", policyId);
-        return objDataAccess.GetStoredProcCommand("TA_SP_select_EmpLeavePolicyDetails", param);
+        return objDataAccess.GetStoredProcCommand("TA_SP_select_EmpLeavePolicyDetailsOfPolicy", param);
     }
 
     /// <summary>select_EmpLeavepolicyDetails (called by LeavePolicy_RemoteModify.aspx.cs).</summary>
