@@ -197,7 +197,7 @@
     <asp:Label ID="lbl_VisaExpiryDate" runat="server" />
     <asp:Label ID="lbl_VisaNo" runat="server" />
     <asp:PlaceHolder ID="phLeaveTypes" runat="server" />
-    <asp:RadioButton ID="rbtnDisruptive" runat="server" GroupName="Penalty" />
+    <asp:RadioButton ID="rbtnDisruptive" runat="server" />
     <asp:RadioButton ID="rbtnFlexibleTimingsNo" runat="server" GroupName="Flexible" Checked="true" />
     <asp:RadioButton ID="rbtnFlexibleTimingsYes" runat="server" GroupName="Flexible" />
     <asp:RadioButton ID="rbtnMobileClockNo" runat="server" GroupName="MobileClock" Checked="true" />
@@ -205,14 +205,14 @@
     <asp:RadioButton ID="rbtnSMSDisable" runat="server" GroupName="SMS" Checked="true" />
     <asp:RadioButton ID="rbtnSMSEnable" runat="server" GroupName="SMS" />
     <asp:RadioButton ID="rbtn_Active" runat="server" GroupName="Status" Checked="true" />
-    <asp:RadioButton ID="rbtn_CEAYes" runat="server" GroupName="CEA" />
+    <asp:RadioButton ID="rbtn_CEAYes" runat="server" />
     <asp:RadioButton ID="rbtn_Female" runat="server" GroupName="Gender" />
     <asp:RadioButton ID="rbtn_HostelNo" runat="server" GroupName="Hostel" Checked="true" />
     <asp:RadioButton ID="rbtn_HostelYes" runat="server" GroupName="Hostel" />
     <asp:RadioButton ID="rbtn_Inactive" runat="server" GroupName="Status" />
     <asp:RadioButton ID="rbtn_Male" runat="server" GroupName="Gender" Checked="true" />
     <asp:RadioButton ID="rbtn_Married" runat="server" GroupName="Marital" />
-    <asp:RadioButton ID="rbtn_MediaclYes" runat="server" GroupName="Medical" />
+    <asp:RadioButton ID="rbtn_MediaclYes" runat="server" />
     <asp:RadioButton ID="rbtn_Single" runat="server" GroupName="Marital" Checked="true" />
     <asp:SiteMapPath ID="site" runat="server" />
     <table><tr id="trStatus" runat="server"><td></td></tr></table>
