@@ -26,6 +26,12 @@ public sealed class SiteClient : IDisposable
     public string Get(string path) => Send(new HttpRequestMessage(HttpMethod.Get, path));
 
     /// <summary>
+    /// A call of the page's own script (XMLHttpRequest): GETs the path in the session and returns
+    /// the answer; the last page stays the one to post back.
+    /// </summary>
+    public string Ajax(string path) => http.Send(new HttpRequestMessage(HttpMethod.Get, path)).Content.ReadAsStringAsync().Result;
+
+    /// <summary>
     /// Posts the form of the last page to <paramref name="page"/>: its hidden fields (__VIEWSTATE,
     /// __VIEWSTATEGENERATOR, __EVENTVALIDATION, ...), its filled text boxes and ticked boxes, the
     /// button pressed (its name, or null for a __doPostBack given in the fields) and the fields given.
@@ -38,6 +44,38 @@ public sealed class SiteClient : IDisposable
         foreach (var f in fields ?? new Dictionary<string, string>())
             form[f.Key] = f.Value;
         return Send(new HttpRequestMessage(HttpMethod.Post, page) { Content = new FormUrlEncodedContent(form) });
+    }
+
+    /// <summary>
+    /// Posts the form of the last page as multipart/form-data, as a browser does for a form with file
+    /// inputs: the fields PostBack sends (disabled inputs left out, as a browser leaves them), every
+    /// file input (empty unless given in <paramref name="files"/>: name -> (file name, content)), the
+    /// button pressed and the fields given.
+    /// </summary>
+    public string PostMultipart(string page, string buttonName, IDictionary<string, string> fields = null,
+        IDictionary<string, (string FileName, byte[] Content)> files = null)
+    {
+        var form = FormFields(Regex.Replace(Text, @"<input\b[^>]*\bdisabled\b[^>]*>", "", RegexOptions.IgnoreCase));
+        if (buttonName != null)
+            form[buttonName] = InputValue(Text, buttonName) ?? buttonName;
+        foreach (var f in fields ?? new Dictionary<string, string>())
+            form[f.Key] = f.Value;
+        var content = new MultipartFormDataContent();
+        foreach (var f in form)
+            content.Add(new StringContent(f.Value), f.Key);
+        foreach (Match m in Input.Matches(Text))
+        {
+            string name = Attr(m.Value, "name");
+            if ((Attr(m.Value, "type") ?? "").ToLowerInvariant() != "file" || name == null) continue;
+            (string FileName, byte[] Content) file = files != null && files.TryGetValue(name, out var given) ? given : ("", Array.Empty<byte>());
+            var part = new ByteArrayContent(file.Content);
+            part.Headers.ContentType = new System.Net.Http.Headers.MediaTypeHeaderValue("application/octet-stream");
+            // Set by hand: an empty file name (no file chosen) is what a browser sends, and Add refuses it.
+            part.Headers.ContentDisposition = new System.Net.Http.Headers.ContentDispositionHeaderValue("form-data")
+                { Name = "\"" + name + "\"", FileName = "\"" + file.FileName + "\"" };
+            content.Add(part);
+        }
+        return Send(new HttpRequestMessage(HttpMethod.Post, page) { Content = content });
     }
 
     /// <summary>The value the last page gave the named input, or null.</summary>
