@@ -113,6 +113,18 @@ public class M019Tests
     }
 
     [PageFact(Add)]
+    public void M01_Document_is_stored_with_the_employee_and_shown_back()
+    {
+        using var site = SignIn();
+        site.Get(Add);
+        site.PostMultipart(Add, P + "btnCustomAdd1", new Dictionary<string, string> { [P + "txt_SwipeCardNo"] = "C3001" },
+            new Dictionary<string, (string, byte[])> { [P + "txtCustomField1"] = ("passport.pdf", "%PDF-1.4 passport"u8.ToArray()) });
+        var stored = site.Value(P + "hdnpdfViewer1");
+        Assert.EndsWith("/Masters/EmployeeDocumentUpload/C3001_" + DateTime.Today.ToString("yyyyMMdd") + "_CusFd1.pdf", stored);
+        Assert.Equal("%PDF-1.4 passport", site.Ajax("Masters/EmployeeDocumentView_Popup.aspx?Filepath=" + Uri.EscapeDataString(stored)));
+    }
+
+    [PageFact(Add)]
     public void M01_Add_refuses_a_missing_category_and_a_taken_code_with_the_pages_messages()
     {
         using var site = SignIn();

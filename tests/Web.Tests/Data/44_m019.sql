@@ -13,3 +13,6 @@ INSERT INTO TA_Tbl_Country (ID, Title) VALUES (1, 'India'), (2, 'Norway');
 INSERT INTO TA_Tbl_State (ID, CountryId, Title) VALUES (1, 1, 'Karnataka'), (2, 2, 'Oslo');
 INSERT INTO TA_Tbl_City (ID, StateId, Title) VALUES (1, 1, 'Bengaluru'), (2, 2, 'Oslo');
 INSERT INTO TA_Tbl_Religion (ID, Name) VALUES (1, 'Christian'), (2, 'Hindu');
+
+-- The attendance code that names the first document field of the employee form.
+INSERT INTO TA_Tbl_AttandanceCode (AttandanceCode, AttandanceValue) VALUES ('Passport copy', 'Customizable Field1');
