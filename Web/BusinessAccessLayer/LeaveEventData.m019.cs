@@ -28,10 +28,4 @@ public partial class LeaveEventData
         param.Add("@Religion", religion);
         return objDataAccess.GetStoredProcCommand("TA_SP_SelectLeavePolicyDetailsBasedOnFilter", param);
     }
-
-    /// <summary>The ids of a comma-separated list (the selected grid rows), empty entries left out.</summary>
-    public string[] commaStringToArray(string commaString)
-    {
-        return commaString.Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
-    }
 }
