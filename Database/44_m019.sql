@@ -754,7 +754,7 @@ LANGUAGE sql AS $$
     FROM TA_Tbl_EmpLeavePolicy p WHERE p.Employee_Id = EmpID AND false;
 $$;
 
-CREATE OR REPLACE FUNCTION TA_SP_SelectAllLeavePolicy(Param1 text DEFAULT NULL)
+CREATE OR REPLACE FUNCTION TA_SP_SelectAllLeavePolicy(Search text DEFAULT NULL)
 RETURNS TABLE("Policy_Id" int, "PolicyName" text) LANGUAGE sql AS $$
     SELECT NULL::int, NULL::text WHERE false;
 $$;
@@ -915,7 +915,7 @@ BEGIN
 END $$;
 
 -- The attendance codes (the page picks its customizable document fields out of them).
-CREATE OR REPLACE FUNCTION TA_SP_SelectAllAttandance(Param1 int DEFAULT NULL, Param2 text DEFAULT NULL, UserGroupName text DEFAULT NULL, Param4 text DEFAULT NULL, Param5 int DEFAULT NULL)
+CREATE OR REPLACE FUNCTION TA_SP_SelectAllAttandance(CodeId int DEFAULT NULL, Show text DEFAULT NULL, UserGroupName text DEFAULT NULL, Search text DEFAULT NULL, Deleted int DEFAULT NULL)
 RETURNS TABLE("AttandanceCode" varchar, "AttandanceValue" varchar) LANGUAGE plpgsql AS $$
 BEGIN
     RETURN QUERY SELECT a.AttandanceCode, a.AttandanceValue FROM TA_Tbl_AttandanceCode a WHERE a.IsDeleted = 0
@@ -923,12 +923,12 @@ BEGIN
 END $$;
 
 -- "AllActive": the raw-data sources whose card numbers follow the employee's swipe card.
-CREATE OR REPLACE FUNCTION TA_SP_Select_TerminalDatatype(Param1 text DEFAULT NULL)
+CREATE OR REPLACE FUNCTION TA_SP_Select_TerminalDatatype(Show text DEFAULT NULL)
 RETURNS TABLE("FileType" varchar, "ConnectionString" text, "TableName" varchar, "RDBMS_MDB_Flag" varchar,
               "RDBMS_CardNo" varchar, "MDB_CardNo" varchar) LANGUAGE plpgsql AS $$
 BEGIN
     RETURN QUERY SELECT t.FileType, t.ConnectionString, t.TableName, t.RDBMS_MDB_Flag, t.RDBMS_CardNo, t.MDB_CardNo
-    FROM TA_Tbl_TerminalDatatype t WHERE t.IsActive = 1 OR Param1 <> 'AllActive';
+    FROM TA_Tbl_TerminalDatatype t WHERE t.IsActive = 1 OR Show <> 'AllActive';
 END $$;
 
 -- The organisation entries directly under an entry (AjaxEmpCodeValid walks the tree with them).

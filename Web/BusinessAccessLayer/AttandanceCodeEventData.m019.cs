@@ -10,15 +10,15 @@ public partial class AttandanceCodeEventData
 {
     DataAccess objDataAccess = new DataAccess();
 
-    /// <summary>SelectAllAttandance (called by TA_UI_Master_EmployeeAdd.aspx.cs).</summary>
-    public DataSet SelectAllAttandance(int param1, string param2, string userGroupName, string param4, int param5)
+    /// <summary>The attendance codes (the employee form takes its document field names from them).</summary>
+    public DataSet SelectAllAttandance(int codeId, string show, string userGroupName, string search, int deleted)
     {
         Hashtable param = new Hashtable();
-        param.Add("@Param1", param1);
-        param.Add("@Param2", param2);
+        param.Add("@CodeId", codeId);
+        param.Add("@Show", show);
         param.Add("@UserGroupName", userGroupName);
-        param.Add("@Param4", param4);
-        param.Add("@Param5", param5);
+        param.Add("@Search", search);
+        param.Add("@Deleted", deleted);
         return objDataAccess.GetStoredProcCommand("TA_SP_SelectAllAttandance", param);
     }
 }

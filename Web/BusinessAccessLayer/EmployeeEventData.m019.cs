@@ -45,7 +45,7 @@ public partial class EmployeeEventData
         }
     }
 
-    /// <summary>CheckDuplicateEmailID (called by AjaxEmpCodeValid.aspx.cs).</summary>
+    /// <summary>How many other employees have the e-mail address.</summary>
     public int CheckDuplicateEmailID(string tag, int autoID, string emailID)
     {
         Hashtable param = new Hashtable();
@@ -55,7 +55,7 @@ public partial class EmployeeEventData
         return objDataAccess.ExecuteScaler("TA_SP_CheckDuplicateEmailID", param);
     }
 
-    /// <summary>CheckDuplicateEmployeeCode (called by AjaxEmpCodeValid.aspx.cs).</summary>
+    /// <summary>How many employees have the code (a new employee).</summary>
     public int CheckDuplicateEmployeeCode(string empCode, int levelId, bool applnMode)
     {
         Hashtable param = new Hashtable();
@@ -65,7 +65,7 @@ public partial class EmployeeEventData
         return objDataAccess.ExecuteScaler("TA_SP_CheckDuplicateEmployeeCode", param);
     }
 
-    /// <summary>CheckDuplicateEmployeeCodeupdate (called by AjaxEmpCodeValid.aspx.cs).</summary>
+    /// <summary>How many other live employees have the code.</summary>
     public int CheckDuplicateEmployeeCodeupdate(string empCode, int autoID, bool applnMode)
     {
         Hashtable param = new Hashtable();
@@ -75,7 +75,7 @@ public partial class EmployeeEventData
         return objDataAccess.ExecuteScaler("TA_SP_CheckDuplicateEmployeeCodeupdate", param);
     }
 
-    /// <summary>CheckDuplicateEmployeeSwipeCardAddupdate (called by AjaxEmpSwipeCardValid.aspx.cs).</summary>
+    /// <summary>How many other live employees have the swipe card.</summary>
     public int CheckDuplicateEmployeeSwipeCardAddupdate(string swipeCard, string autoId, string type)
     {
         Hashtable param = new Hashtable();
@@ -85,7 +85,7 @@ public partial class EmployeeEventData
         return objDataAccess.ExecuteScaler("TA_SP_CheckDuplicateEmployeeSwipeCardAddupdate", param);
     }
 
-    /// <summary>CheckLeaveAndPermissionIsExistsWhileDeleteEmpLeavePolicy (called by LeavePolicy_RemoteDelete.aspx.cs).</summary>
+    /// <summary>Leave taken that a leave-policy row of the employee covers (such a row stays).</summary>
     public int CheckLeaveAndPermissionIsExistsWhileDeleteEmpLeavePolicy(int empId, string fromdate, string todate)
     {
         Hashtable param = new Hashtable();
@@ -95,7 +95,7 @@ public partial class EmployeeEventData
         return objDataAccess.ExecuteScaler("TA_SP_CheckLeaveAndPermissionIsExistsWhileDeleteEmpLeavePolicy", param);
     }
 
-    /// <summary>CountEmployee (called by TA_UI_Master_Employee.aspx.cs).</summary>
+    /// <summary>How many live employees report to the employee or have it as sanctioning authority.</summary>
     public int CountEmployee(int employeeId)
     {
         Hashtable param = new Hashtable();
@@ -103,7 +103,7 @@ public partial class EmployeeEventData
         return objDataAccess.ExecuteScaler("TA_SP_CountEmployee", param);
     }
 
-    /// <summary>DeleteLeaveType (called by TA_UI_Master_EmployeeModify.5.aspx.cs).</summary>
+    /// <summary>Drops the employee's leave-type rows of the year.</summary>
     public void DeleteLeaveType(int employeeId, int yearSettingsId)
     {
         Hashtable param = new Hashtable();
@@ -112,7 +112,7 @@ public partial class EmployeeEventData
         objDataAccess.GetStoredProcCommand(param, "TA_SP_DeleteLeaveType");
     }
 
-    /// <summary>DeleteYearClosureLeaveTypedetails (called by TA_UI_Master_EmployeeModify.3.aspx.cs).</summary>
+    /// <summary>Drops the open year-closure rows of the comma-separated leave types.</summary>
     public void DeleteYearClosureLeaveTypedetails(int employeeId, string leaveTypeId, int yearSettingsId, int deletedBy)
     {
         Hashtable param = new Hashtable();
@@ -123,7 +123,7 @@ public partial class EmployeeEventData
         objDataAccess.GetStoredProcCommand(param, "TA_SP_DeleteYearClosureLeaveTypedetails");
     }
 
-    /// <summary>FillLeaveTypesforEmployee (called by TA_UI_Master_EmployeeModify.4.aspx.cs).</summary>
+    /// <summary>The leave types with the employee's previous-year balance and leave taken.</summary>
     public DataSet FillLeaveTypesforEmployee(int empid, int yearSettingsId)
     {
         Hashtable param = new Hashtable();
@@ -132,7 +132,7 @@ public partial class EmployeeEventData
         return objDataAccess.GetStoredProcCommand("TA_SP_FillLeaveTypesforEmployee", param);
     }
 
-    /// <summary>GetCurrentLeaveQuota (called by EmpLeave_Remote.aspx.cs).</summary>
+    /// <summary>The leave taken of one leave type.</summary>
     public DataSet GetCurrentLeaveQuota(int modifiyEmployeeID, int leaveType_ID)
     {
         Hashtable param = new Hashtable();
@@ -141,7 +141,7 @@ public partial class EmployeeEventData
         return objDataAccess.GetStoredProcCommand("TA_SP_GetCurrentLeaveQuota", param);
     }
 
-    /// <summary>GetEmployeesDetailsForDuplicationChecking (called by TA_UI_Master_Employee.aspx.cs).</summary>
+    /// <summary>Code and status of an employee.</summary>
     public DataSet GetEmployeesDetailsForDuplicationChecking(string empId)
     {
         Hashtable param = new Hashtable();
@@ -149,7 +149,7 @@ public partial class EmployeeEventData
         return objDataAccess.GetStoredProcCommand("TA_SP_GetEmployeesDetailsForDuplicationChecking", param);
     }
 
-    /// <summary>InsertChildrenDetails (called by TA_UI_Master_EmployeeAdd.aspx.cs).</summary>
+    /// <summary>Adds a child (name, date of birth) to the employee's family.</summary>
     public void InsertChildrenDetails(int employeeId, string name, string dateOfBirth, int addedBy)
     {
         Hashtable param = new Hashtable();
@@ -160,7 +160,7 @@ public partial class EmployeeEventData
         objDataAccess.GetStoredProcCommand(param, "TA_SP_InsertChildrenDetails");
     }
 
-    /// <summary>InsertEmpLeavePolicyDetails (called by TA_UI_Master_EmployeeAdd.aspx.cs).</summary>
+    /// <summary>Adds a leave type's days of the employee's leave policy.</summary>
     public void InsertEmpLeavePolicyDetails(int employeeId, int empLeavePolicyId, int policyId, int leaveTypeId, decimal maxDays, int addedBy, decimal maxDaysMonth)
     {
         Hashtable param = new Hashtable();
@@ -174,7 +174,7 @@ public partial class EmployeeEventData
         objDataAccess.GetStoredProcCommand(param, "TA_SP_InsertEmpLeavePolicyDetails");
     }
 
-    /// <summary>InsertLeavePolicy (called by TA_UI_Master_EmployeeAdd.aspx.cs).</summary>
+    /// <summary>Gives the employee a leave policy for a period.</summary>
     public void InsertLeavePolicy(int employeeId, int policyId, string fromDate, string toDate, int addedBy)
     {
         Hashtable param = new Hashtable();
@@ -186,7 +186,7 @@ public partial class EmployeeEventData
         objDataAccess.GetStoredProcCommand(param, "TA_SP_InsertLeavePolicy");
     }
 
-    /// <summary>InsertLeavetypeDetails (called by TA_UI_Master_EmployeeAdd.aspx.cs).</summary>
+    /// <summary>Records the employee's previous-year balance and leave taken of a leave type.</summary>
     public void InsertLeavetypeDetails(int employeeId, int emp_LeaveType_Id, decimal previousYearBalance, decimal noOffLeaveAvailed, int yearSettingsId)
     {
         Hashtable param = new Hashtable();
@@ -198,7 +198,7 @@ public partial class EmployeeEventData
         objDataAccess.GetStoredProcCommand(param, "TA_SP_InsertLeavetypeDetails");
     }
 
-    /// <summary>InsertSpouseDetails (called by TA_UI_Master_EmployeeAdd.aspx.cs).</summary>
+    /// <summary>Adds a spouse (name, date of birth) to the employee's family.</summary>
     public void InsertSpouseDetails(int employeeId, string name, string dateOfBirth, int addedBy)
     {
         Hashtable param = new Hashtable();
@@ -209,7 +209,7 @@ public partial class EmployeeEventData
         objDataAccess.GetStoredProcCommand(param, "TA_SP_InsertSpouseDetails");
     }
 
-    /// <summary>InsertUpdateEmployeeDetails (called by TA_UI_Master_EmployeeAdd.aspx.cs).</summary>
+    /// <summary>Adds ("I") or changes ("U") an employee with every field of the employee form.</summary>
     public void InsertUpdateEmployeeDetails(string mode, int employeeAutoId, int levelID, string selectedValueForUserGroup, int designation, int busroute, string employeeFirstName, string employeeMidName, string employeeLastName, string fatherName, string motherName, string basicSalEffDate, string recordsDOB, string bloodGroup, string emailID, string contactAddress, string permanentAddress, string phoneNo, string mobileNo, string gender, string marital_status, string nationality, int religion, byte[] image, string personalMailID, string passportNo, string pExpiryDate, string visaNo, string vExpiryDate, string vehicleType, string vehicleNo, string anniversaryDate, int nativeplace, string district, int state, int country, int spouseNo, int childrenNo, string employeeCode, string dOJ, int reporting, int leaveSancAuthority, float experience, float basicSalary, bool hostelWorker, string userName, string staticIp, string qualAtJoiningTime, string qualDurEmployment, int outdoorEmployee, int compOffApplicable, int oTApplicable, int eSI, int pF, int reportsExcl, int active, string swipecardNo, int employeeCategory, int employeeType, int employeeID, string basicSalEffectiveDate, string desigEffdate, int yearSettingsId, string effDateLevel, string empCatEffDate, string empTypEffDate, int flexible, string inActiveDate, string pdfViewer1, string pdfViewer2, string pdfViewer3, string pdfViewer4, string pdfViewer5, bool applnMode, int penaltyCategory, int mobileFlag, int mobileSMS, bool passportRemindReq, int passportRemindDays, bool visaRemindReq, int visaRemindDays, int hRA, int isHraApplicable, int pF_ESI_ConvApplicable, int pF_ESI_ConvPolicy, int pF_ESI_Policy, int selTaxPolicy, int taxMetro, long cTC)
     {
         Hashtable param = new Hashtable();
@@ -305,13 +305,13 @@ public partial class EmployeeEventData
         objDataAccess.GetStoredProcCommand(param, "TA_SP_InsertUpdateEmployeeDetails");
     }
 
-    /// <summary>InsertUpdateMyProfileDetails (called by TA_UI_Master_MyProfileView.aspx.cs).</summary>
+    /// <summary>The profile request (L05): "I" adds, "U" changes, "E" reads it with its changed-field flags.</summary>
     public DataSet InsertUpdateMyProfileDetails(Hashtable htValues)
     {
         return objDataAccess.GetStoredProcCommand("TA_SP_InsertUpdateMyProfileDetails", htValues);
     }
 
-    /// <summary>InsertYearclosure (called by TA_UI_Master_EmployeeAdd.aspx.cs).</summary>
+    /// <summary>Opens the year closure of a leave type for the employee.</summary>
     public void InsertYearclosure(int levelID, int employeeId, int leaveTypeId, decimal maxDays, int addedBy)
     {
         Hashtable param = new Hashtable();
@@ -323,7 +323,7 @@ public partial class EmployeeEventData
         objDataAccess.GetStoredProcCommand(param, "TA_SP_InsertYearclosure");
     }
 
-    /// <summary>InsertYearclosure_Modify (called by TA_UI_Master_EmployeeModify.3.aspx.cs).</summary>
+    /// <summary>Replaces the open year closure of a leave type for the employee.</summary>
     public void InsertYearclosure_Modify(int levelID, int employeeId, int leaveTypeId, decimal maxDays, int addedBy)
     {
         Hashtable param = new Hashtable();
@@ -335,7 +335,7 @@ public partial class EmployeeEventData
         objDataAccess.GetStoredProcCommand(param, "TA_SP_InsertYearclosure_Modify");
     }
 
-    /// <summary>Insert_EmployeeEntranceDetails (called by TA_UI_Master_EmployeeAdd.aspx.cs).</summary>
+    /// <summary>Sets the employee's entrance.</summary>
     public void Insert_EmployeeEntranceDetails(string employeeCode, int entranceName)
     {
         Hashtable param = new Hashtable();
@@ -344,14 +344,14 @@ public partial class EmployeeEventData
         objDataAccess.GetStoredProcCommand(param, "TA_SP_Insert_EmployeeEntranceDetails");
     }
 
-    /// <summary>LoadInEntrance (called by TA_UI_Master_EmployeeAdd.aspx.cs).</summary>
+    /// <summary>The entrances.</summary>
     public DataSet LoadInEntrance()
     {
         Hashtable param = new Hashtable();
         return objDataAccess.GetStoredProcCommand("TA_SP_LoadInEntrance", param);
     }
 
-    /// <summary>LoadLeaveType (called by TA_UI_Master_EmployeeAdd.aspx.cs).</summary>
+    /// <summary>The leave types of the year, for a new employee.</summary>
     public DataSet LoadLeaveType(int yearSettingsId)
     {
         Hashtable param = new Hashtable();
@@ -359,7 +359,7 @@ public partial class EmployeeEventData
         return objDataAccess.GetStoredProcCommand("TA_SP_LoadLeaveType", param);
     }
 
-    /// <summary>RawDataCountEmployee (called by TA_UI_Master_EmployeeModify.6.aspx.cs).</summary>
+    /// <summary>Punches read for the swipe card.</summary>
     public int RawDataCountEmployee(string swipeCardNo)
     {
         Hashtable param = new Hashtable();
@@ -367,7 +367,7 @@ public partial class EmployeeEventData
         return objDataAccess.ExecuteScaler("TA_SP_RawDataCountEmployee", param);
     }
 
-    /// <summary>Search_EmployeeDetailsbyName (called by TA_UI_Master_Employee.aspx.cs).</summary>
+    /// <summary>The employee list with the filters of its search panel.</summary>
     public DataSet Search_EmployeeDetailsbyName(string empName, string employeeCode, string userGroupName, string levelRights, string gradeLevel, string swipeOpt, string swipeCard, int parentLevelId, int userEmployeeId, bool applnMode, int advanced, int categoryId, int typeId, string gender, int empAutoID, int designationId, int userGroupId, int leavePolicyId, int reportingTo, int leaveSancAuthority, int emailNotUpdated, int days)
     {
         Hashtable param = new Hashtable();
@@ -396,7 +396,7 @@ public partial class EmployeeEventData
         return objDataAccess.GetStoredProcCommand("TA_SP_Search_EmployeeDetailsbyName", param);
     }
 
-    /// <summary>SelectCities (called by TA_UI_Master_EmployeeModify.3.aspx.cs).</summary>
+    /// <summary>The cities of a state.</summary>
     public DataSet SelectCities(int state)
     {
         Hashtable param = new Hashtable();
@@ -404,14 +404,14 @@ public partial class EmployeeEventData
         return objDataAccess.GetStoredProcCommand("TA_SP_SelectCities", param);
     }
 
-    /// <summary>SelectCountries (called by TA_UI_Master_EmployeeAdd.aspx.cs).</summary>
+    /// <summary>The countries.</summary>
     public DataSet SelectCountries()
     {
         Hashtable param = new Hashtable();
         return objDataAccess.GetStoredProcCommand("TA_SP_SelectCountries", param);
     }
 
-    /// <summary>SelectFlexibleEmployeeDetails (called by TA_UI_Master_EmployeeModify.2.aspx.cs).</summary>
+    /// <summary>Whether flexible timings are set for the organisation entry.</summary>
     public int SelectFlexibleEmployeeDetails(int parentId)
     {
         Hashtable param = new Hashtable();
@@ -419,21 +419,21 @@ public partial class EmployeeEventData
         return objDataAccess.ExecuteScaler("TA_SP_SelectFlexibleEmployeeDetails", param);
     }
 
-    /// <summary>SelectLICEmployeCount (called by ImportEmployee.aspx.cs).</summary>
+    /// <summary>The licensed employee count (encrypted) and the employees added, active and inactive.</summary>
     public DataSet SelectLICEmployeCount()
     {
         Hashtable param = new Hashtable();
         return objDataAccess.GetStoredProcCommand("TA_SP_SelectLICEmployeCount", param);
     }
 
-    /// <summary>SelectReligion (called by TA_UI_Master_EmployeeAdd.aspx.cs).</summary>
+    /// <summary>The religions.</summary>
     public DataSet SelectReligion()
     {
         Hashtable param = new Hashtable();
         return objDataAccess.GetStoredProcCommand("TA_SP_SelectReligion", param);
     }
 
-    /// <summary>SelectReportingPerson (called by AuthorityRemote.aspx.cs).</summary>
+    /// <summary>Who an employee of the designation may report to.</summary>
     public DataSet SelectReportingPerson(int titleID)
     {
         Hashtable param = new Hashtable();
@@ -441,14 +441,14 @@ public partial class EmployeeEventData
         return objDataAccess.GetStoredProcCommand("TA_SP_SelectReportingPerson", param);
     }
 
-    /// <summary>SelectReportingPersonReport (called by TA_UI_Master_Employee.aspx.cs).</summary>
+    /// <summary>The reporting persons and sanctioning authorities employees name.</summary>
     public DataSet SelectReportingPersonReport()
     {
         Hashtable param = new Hashtable();
         return objDataAccess.GetStoredProcCommand("TA_SP_SelectReportingPersonReport", param);
     }
 
-    /// <summary>SelectStates (called by TA_UI_Master_EmployeeModify.3.aspx.cs).</summary>
+    /// <summary>The states of a country.</summary>
     public DataSet SelectStates(int country)
     {
         Hashtable param = new Hashtable();
@@ -456,7 +456,7 @@ public partial class EmployeeEventData
         return objDataAccess.GetStoredProcCommand("TA_SP_SelectStates", param);
     }
 
-    /// <summary>Select_EmployeeDetailsbyId (called by TA_UI_Master_EmployeeModify.2.aspx.cs).</summary>
+    /// <summary>Every detail of an employee, with its pending profile request.</summary>
     public DataSet Select_EmployeeDetailsbyId(int empid)
     {
         Hashtable param = new Hashtable();
@@ -464,7 +464,7 @@ public partial class EmployeeEventData
         return objDataAccess.GetStoredProcCommand("TA_SP_Select_EmployeeDetailsbyId", param);
     }
 
-    /// <summary>ValidateLeavePolicyByFilters (called by LeavePolicy_Remote.aspx.cs).</summary>
+    /// <summary>Whether the leave policy applies to the category, type, gender and religion.</summary>
     public int ValidateLeavePolicyByFilters(int employeeCategory, int employeeType, string gender, int religion, int policyID)
     {
         Hashtable param = new Hashtable();
@@ -476,7 +476,7 @@ public partial class EmployeeEventData
         return objDataAccess.ExecuteScaler("TA_SP_ValidateLeavePolicyByFilters", param);
     }
 
-    /// <summary>delete_EmployeeChildren (called by TA_UI_Master_EmployeeModify.6.aspx.cs).</summary>
+    /// <summary>Drops the employee's children.</summary>
     public void delete_EmployeeChildren(int empid)
     {
         Hashtable param = new Hashtable();
@@ -484,7 +484,7 @@ public partial class EmployeeEventData
         objDataAccess.GetStoredProcCommand(param, "TA_SP_delete_EmployeeChildren");
     }
 
-    /// <summary>delete_EmployeeLeavePolicy (called by TA_UI_Master_EmployeeModify.3.aspx.cs).</summary>
+    /// <summary>Drops the employee's leave policies.</summary>
     public void delete_EmployeeLeavePolicy(int empid)
     {
         Hashtable param = new Hashtable();
@@ -492,7 +492,7 @@ public partial class EmployeeEventData
         objDataAccess.GetStoredProcCommand(param, "TA_SP_delete_EmployeeLeavePolicy");
     }
 
-    /// <summary>delete_EmployeeSpouse (called by TA_UI_Master_EmployeeModify.6.aspx.cs).</summary>
+    /// <summary>Drops the employee's spouses.</summary>
     public void delete_EmployeeSpouse(int empid)
     {
         Hashtable param = new Hashtable();
@@ -500,7 +500,7 @@ public partial class EmployeeEventData
         objDataAccess.GetStoredProcCommand(param, "TA_SP_delete_EmployeeSpouse");
     }
 
-    /// <summary>delete_Employees (called by TA_UI_Master_Employee.aspx.cs).</summary>
+    /// <summary>Deletes ("TemporaryDelete"), removes for good ("PermanentDelete") or restores the comma-separated employees.</summary>
     public void delete_Employees(string employeeIds, string mode, int deletedBy, bool applnMode)
     {
         Hashtable param = new Hashtable();
@@ -511,7 +511,7 @@ public partial class EmployeeEventData
         objDataAccess.GetStoredProcCommand(param, "TA_SP_delete_Employees");
     }
 
-    /// <summary>select_ChildrenDetails (called by Emp_ChildrenModify.aspx.cs).</summary>
+    /// <summary>The employee's children.</summary>
     public DataSet select_ChildrenDetails(int empID)
     {
         Hashtable param = new Hashtable();
@@ -519,7 +519,7 @@ public partial class EmployeeEventData
         return objDataAccess.GetStoredProcCommand("TA_SP_select_ChildrenDetails", param);
     }
 
-    /// <summary>select_Designationdetails (called by EmployeeRemote.aspx.cs).</summary>
+    /// <summary>The designations offered at an organisation level.</summary>
     public DataSet select_Designationdetails(int levelID)
     {
         Hashtable param = new Hashtable();
@@ -527,7 +527,7 @@ public partial class EmployeeEventData
         return objDataAccess.GetStoredProcCommand("TA_SP_select_Designationdetails", param);
     }
 
-    /// <summary>select_EmpLP (called by TA_UI_Master_EmployeeModify.3.aspx.cs).</summary>
+    /// <summary>The employee's leave-policy periods.</summary>
     public DataSet select_EmpLP(int empid)
     {
         Hashtable param = new Hashtable();
@@ -535,7 +535,7 @@ public partial class EmployeeEventData
         return objDataAccess.GetStoredProcCommand("TA_SP_select_EmpLP", param);
     }
 
-    /// <summary>select_EmpLeavePolicyDetails (called by EmpLeave_Remote.aspx.cs).</summary>
+    /// <summary>The leave types of a leave policy.</summary>
     public DataSet select_EmpLeavePolicyDetails(int policyId)
     {
         Hashtable param = new Hashtable();
@@ -543,7 +543,7 @@ public partial class EmployeeEventData
         return objDataAccess.GetStoredProcCommand("TA_SP_select_EmpLeavePolicyDetailsOfPolicy", param);
     }
 
-    /// <summary>select_EmpLeavepolicyDetails (called by LeavePolicy_RemoteModify.aspx.cs).</summary>
+    /// <summary>The employee's leave-policy periods with the policy names.</summary>
     public DataSet select_EmpLeavepolicyDetails(int empID)
     {
         Hashtable param = new Hashtable();
@@ -551,7 +551,7 @@ public partial class EmployeeEventData
         return objDataAccess.GetStoredProcCommand("TA_SP_select_EmpLeavepolicyDetails", param);
     }
 
-    /// <summary>select_EmpLeavepolicyDetailsForUpdateYearClosure (called by TA_UI_Master_EmployeeModify.3.aspx.cs).</summary>
+    /// <summary>The days per leave type of the employee's policy.</summary>
     public DataSet select_EmpLeavepolicyDetailsForUpdateYearClosure(int maxID)
     {
         Hashtable param = new Hashtable();
@@ -559,7 +559,7 @@ public partial class EmployeeEventData
         return objDataAccess.GetStoredProcCommand("TA_SP_select_EmpLeavepolicyDetailsForUpdateYearClosure", param);
     }
 
-    /// <summary>select_EmpLeavepolicyLeaveDetails (called by LeavePolicy_RemoteModify.aspx.cs).</summary>
+    /// <summary>The leave days per type of the employee's policies.</summary>
     public DataSet select_EmpLeavepolicyLeaveDetails(int empID)
     {
         Hashtable param = new Hashtable();
@@ -567,21 +567,21 @@ public partial class EmployeeEventData
         return objDataAccess.GetStoredProcCommand("TA_SP_select_EmpLeavepolicyLeaveDetails", param);
     }
 
-    /// <summary>select_MaxEmpID (called by TA_UI_Master_EmployeeAdd.aspx.cs).</summary>
+    /// <summary>The last employee added.</summary>
     public int select_MaxEmpID()
     {
         Hashtable param = new Hashtable();
         return objDataAccess.ExecuteScaler("TA_SP_select_MaxEmpID", param);
     }
 
-    /// <summary>select_MaxEmpLeavepolicyID (called by TA_UI_Master_EmployeeAdd.aspx.cs).</summary>
+    /// <summary>The last leave-policy row added.</summary>
     public int select_MaxEmpLeavepolicyID()
     {
         Hashtable param = new Hashtable();
         return objDataAccess.ExecuteScaler("TA_SP_select_MaxEmpLeavepolicyID", param);
     }
 
-    /// <summary>select_MaxEmpLeavepolicyIDUpdated (called by TA_UI_Master_EmployeeModify.3.aspx.cs).</summary>
+    /// <summary>The employee's latest leave-policy row starting on the date.</summary>
     public int select_MaxEmpLeavepolicyIDUpdated(string leavePolicyTable_Start, string leavePolicyTable_End, int maxID)
     {
         Hashtable param = new Hashtable();
@@ -591,7 +591,7 @@ public partial class EmployeeEventData
         return objDataAccess.ExecuteScaler("TA_SP_select_MaxEmpLeavepolicyIDUpdated", param);
     }
 
-    /// <summary>select_SpouseDetails (called by Emp_SpouseModify.aspx.cs).</summary>
+    /// <summary>The employee's spouses.</summary>
     public DataSet select_SpouseDetails(int empID)
     {
         Hashtable param = new Hashtable();
@@ -599,14 +599,14 @@ public partial class EmployeeEventData
         return objDataAccess.GetStoredProcCommand("TA_SP_select_SpouseDetails", param);
     }
 
-    /// <summary>select_Usergroupdetails (called by TA_UI_Master_Employee.aspx.cs).</summary>
+    /// <summary>The user groups.</summary>
     public DataSet select_Usergroupdetails()
     {
         Hashtable param = new Hashtable();
         return objDataAccess.GetStoredProcCommand("TA_SP_select_Usergroupdetails", param);
     }
 
-    /// <summary>updateEmployeeDocument (called by TA_UI_Master_EmployeeModify.5.aspx.cs).</summary>
+    /// <summary>Clears a document field of the employee with the swipe card once its file is deleted.</summary>
     public void updateEmployeeDocument(string swipeCardNo, string fileName, string fieldName)
     {
         Hashtable param = new Hashtable();

@@ -10,15 +10,15 @@ public partial class LeaveEventData
 {
     DataAccess objDataAccess = new DataAccess();
 
-    /// <summary>SelectAllLeavePolicy (called by TA_UI_Master_Employee.aspx.cs).</summary>
-    public DataSet SelectAllLeavePolicy(string param1)
+    /// <summary>The leave policies.</summary>
+    public DataSet SelectAllLeavePolicy(string search)
     {
         Hashtable param = new Hashtable();
-        param.Add("@Param1", param1);
+        param.Add("@Search", search);
         return objDataAccess.GetStoredProcCommand("TA_SP_SelectAllLeavePolicy", param);
     }
 
-    /// <summary>SelectLeavePolicyDetailsBasedOnFilter (called by AjaxLeavePolicy.aspx.cs).</summary>
+    /// <summary>The leave policies for a category, type, gender and religion.</summary>
     public DataSet SelectLeavePolicyDetailsBasedOnFilter(int employeeCategory, int employeeType, string gender, int religion)
     {
         Hashtable param = new Hashtable();

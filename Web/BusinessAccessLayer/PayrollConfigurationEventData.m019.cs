@@ -10,19 +10,19 @@ public partial class PayrollConfigurationEventData
 {
     DataAccess objDataAccess = new DataAccess();
 
-    /// <summary>InsertPFESIPolicyDetails (called by TA_UI_Master_EmployeeAdd.aspx.cs).</summary>
+    /// <summary>The PF/ESI policies ("S" of a level).</summary>
     public DataSet InsertPFESIPolicyDetails(Hashtable htInsertTaxCatagorySetting)
     {
         return objDataAccess.GetStoredProcCommand("TA_SP_InsertPFESIPolicyDetails", htInsertTaxCatagorySetting);
     }
 
-    /// <summary>InsertTaxPolicy (called by TA_UI_Master_EmployeeAdd.aspx.cs).</summary>
+    /// <summary>The tax policies ("SL" all, "P" one).</summary>
     public DataSet InsertTaxPolicy(Hashtable htselectTaxpolicy)
     {
         return objDataAccess.GetStoredProcCommand("TA_SP_InsertTaxPolicy", htselectTaxpolicy);
     }
 
-    /// <summary>InsertandupdateConveyancePolicyDetails (called by TA_UI_Master_EmployeeAdd.aspx.cs).</summary>
+    /// <summary>The conveyance policies ("S" of a level).</summary>
     public DataSet InsertandupdateConveyancePolicyDetails(Hashtable htselectLevelBase)
     {
         return objDataAccess.GetStoredProcCommand("TA_SP_InsertandupdateConveyancePolicyDetails", htselectLevelBase);

@@ -10,11 +10,11 @@ public partial class TerminalDatatypeEventData
 {
     DataAccess objDataAccess = new DataAccess();
 
-    /// <summary>Select_TerminalDatatype (called by TA_UI_Master_EmployeeAdd.aspx.cs).</summary>
-    public DataSet Select_TerminalDatatype(string param1)
+    /// <summary>The raw-data sources ("AllActive").</summary>
+    public DataSet Select_TerminalDatatype(string show)
     {
         Hashtable param = new Hashtable();
-        param.Add("@Param1", param1);
+        param.Add("@Show", show);
         return objDataAccess.GetStoredProcCommand("TA_SP_Select_TerminalDatatype", param);
     }
 }

@@ -10,7 +10,7 @@ public partial class YearClosureEventdata
 {
     DataAccess objDataAccess = new DataAccess();
 
-    /// <summary>CheckYearClosed (called by LeavePolicy_RemoteModify.aspx.cs).</summary>
+    /// <summary>Year closures done for the employee.</summary>
     public int CheckYearClosed(int empID)
     {
         Hashtable param = new Hashtable();

@@ -10,7 +10,7 @@ public partial class YearSettingsEventData
 {
     DataAccess objDataAccess = new DataAccess();
 
-    /// <summary>GetActiveYearSettings (called by TA_UI_Master_EmployeeAdd.aspx.cs).</summary>
+    /// <summary>The year setting in force.</summary>
     public DataSet GetActiveYearSettings()
     {
         Hashtable param = new Hashtable();

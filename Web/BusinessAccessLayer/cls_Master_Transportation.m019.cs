@@ -10,7 +10,7 @@ public partial class cls_Master_Transportation
 {
     DataAccess objDataAccess = new DataAccess();
 
-    /// <summary>SelectTransportationRouteDetails (called by TA_UI_Master_EmployeeAdd.aspx.cs).</summary>
+    /// <summary>The transport routes matching the code.</summary>
     public DataSet SelectTransportationRouteDetails(string route_Code)
     {
         Hashtable param = new Hashtable();

@@ -9,7 +9,7 @@ using DataAccessLayer;
 public partial class org_levelsEventData
 {
 
-    /// <summary>selectChildLevel (called by AjaxEmpCodeValid.aspx.cs).</summary>
+    /// <summary>The organisation entries directly under an entry.</summary>
     public DataSet selectChildLevel(int levelId)
     {
         Hashtable param = new Hashtable();
