@@ -859,7 +859,7 @@ BEGIN
     RETURN NEXT c2;
 END $$;
 
--- Payroll policies, routes, entrances, attendance codes, terminal data types -------------------------
+-- Payroll policies, routes, entrances, attendance codes ---------------------------------------------
 
 -- "S" the PF/ESI policies of the level (all when none is chosen yet), with what they pay.
 CREATE OR REPLACE FUNCTION TA_SP_InsertPFESIPolicyDetails(tag text DEFAULT NULL, LevelID int DEFAULT 0, PFPolicyid int DEFAULT 0)
@@ -920,15 +920,6 @@ RETURNS TABLE("AttandanceCode" varchar, "AttandanceValue" varchar) LANGUAGE plpg
 BEGIN
     RETURN QUERY SELECT a.AttandanceCode, a.AttandanceValue FROM TA_Tbl_AttandanceCode a WHERE a.IsDeleted = 0
     ORDER BY a.AttandanceCode_Id;
-END $$;
-
--- "AllActive": the raw-data sources whose card numbers follow the employee's swipe card.
-CREATE OR REPLACE FUNCTION TA_SP_Select_TerminalDatatype(Show text DEFAULT NULL)
-RETURNS TABLE("FileType" varchar, "ConnectionString" text, "TableName" varchar, "RDBMS_MDB_Flag" varchar,
-              "RDBMS_CardNo" varchar, "MDB_CardNo" varchar) LANGUAGE plpgsql AS $$
-BEGIN
-    RETURN QUERY SELECT t.FileType, t.ConnectionString, t.TableName, t.RDBMS_MDB_Flag, t.RDBMS_CardNo, t.MDB_CardNo
-    FROM TA_Tbl_TerminalDatatype t WHERE t.IsActive = 1 OR Show <> 'AllActive';
 END $$;
 
 -- The organisation entries directly under an entry (AjaxEmpCodeValid walks the tree with them).

@@ -9,8 +9,8 @@ CREATE TABLE IF NOT EXISTS TA_Tbl_Religion (
 );
 
 -- Borrowed, minimal, for the drop-downs and checks of the employee form; each belongs to another
--- module (payroll policies, transport, entrances, attendance codes, terminal data types, leave
--- types and policies, year closure). The lead reconciles them with their owners' tables.
+-- module (payroll policies, transport, entrances, attendance codes, leave types and policies,
+-- year closure). The lead reconciles them with their owners' tables.
 CREATE TABLE IF NOT EXISTS TA_Tbl_PFESIPolicy (
     PFESI_Id         serial PRIMARY KEY,
     PFESI_PolicyName varchar(100) NOT NULL,
@@ -47,16 +47,6 @@ CREATE TABLE IF NOT EXISTS TA_Tbl_AttandanceCode (
     AttandanceCode    varchar(100) NOT NULL,
     AttandanceValue   varchar(100) NOT NULL,
     IsDeleted         int NOT NULL DEFAULT 0
-);
-CREATE TABLE IF NOT EXISTS TA_Tbl_TerminalDatatype (
-    TerminalDatatype_Id serial PRIMARY KEY,
-    FileType            varchar(20),
-    ConnectionString    text,
-    TableName           varchar(100),
-    RDBMS_MDB_Flag      varchar(100),
-    RDBMS_CardNo        varchar(100),
-    MDB_CardNo          varchar(100),
-    IsActive            int NOT NULL DEFAULT 1
 );
 CREATE TABLE IF NOT EXISTS TA_Tbl_LeaveType (
     LeaveType_Id serial PRIMARY KEY,

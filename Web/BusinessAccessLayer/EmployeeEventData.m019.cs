@@ -367,35 +367,6 @@ public partial class EmployeeEventData
         return objDataAccess.ExecuteScaler("TA_SP_RawDataCountEmployee", param);
     }
 
-    /// <summary>The employee list with the filters of its search panel.</summary>
-    public DataSet Search_EmployeeDetailsbyName(string empName, string employeeCode, string userGroupName, string levelRights, string gradeLevel, string swipeOpt, string swipeCard, int parentLevelId, int userEmployeeId, bool applnMode, int advanced, int categoryId, int typeId, string gender, int empAutoID, int designationId, int userGroupId, int leavePolicyId, int reportingTo, int leaveSancAuthority, int emailNotUpdated, int days)
-    {
-        Hashtable param = new Hashtable();
-        param.Add("@EmpName", empName);
-        param.Add("@EmployeeCode", employeeCode);
-        param.Add("@UserGroupName", userGroupName);
-        param.Add("@LevelRights", levelRights);
-        param.Add("@GradeLevel", gradeLevel);
-        param.Add("@SwipeOpt", swipeOpt);
-        param.Add("@SwipeCard", swipeCard);
-        param.Add("@ParentLevelId", parentLevelId);
-        param.Add("@UserEmployeeId", userEmployeeId);
-        param.Add("@ApplnMode", applnMode);
-        param.Add("@Advanced", advanced);
-        param.Add("@CategoryId", categoryId);
-        param.Add("@TypeId", typeId);
-        param.Add("@Gender", gender);
-        param.Add("@EmpAutoID", empAutoID);
-        param.Add("@DesignationId", designationId);
-        param.Add("@UserGroupId", userGroupId);
-        param.Add("@LeavePolicyId", leavePolicyId);
-        param.Add("@ReportingTo", reportingTo);
-        param.Add("@LeaveSancAuthority", leaveSancAuthority);
-        param.Add("@EmailNotUpdated", emailNotUpdated);
-        param.Add("@Days", days);
-        return objDataAccess.GetStoredProcCommand("TA_SP_Search_EmployeeDetailsbyName", param);
-    }
-
     /// <summary>The cities of a state.</summary>
     public DataSet SelectCities(int state)
     {
