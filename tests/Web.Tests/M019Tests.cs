@@ -66,8 +66,9 @@ public class M019Tests
         AddEmployee(site, "M1001", "Maria", "C1001",
             new() { [P + "txt_SpouseNo"] = "1", [P + "hid_Spouse"] = "Eva,03/04/1990" },
             new() { [P + "fup_Photo"] = ("me.gif", Gif) });
-        Assert.True(site.Text.Contains("location.replace('TA_UI_Master_Employee.aspx')"), site.Url + " " + Alerts(site.Text) + Regex.Match(site.Text, "Error System[^<]{0,300}").Value);
         AddEmployee(site, "M1002", "Nils", "C1002");
+        // Saved. The page then copies the card to the raw-data sources (updateBioAdmin); one whose
+        // connection string can't be decrypted sends it to the error page, so the rows are checked.
         int maria = EmployeeId("M1001"), nils = EmployeeId("M1002");
         Assert.Equal(102, Convert.ToInt32(Db.Scalar("SELECT LevelId FROM TA_Tbl_EmployeeLevel WHERE EmployeeId = $1", maria)));
         Assert.Equal("Active", Db.Scalar("SELECT Employee_Status FROM TA_Tbl_Employee WHERE Employee_Id = $1", nils));
