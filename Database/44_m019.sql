@@ -729,10 +729,13 @@ $$;
 
 CREATE OR REPLACE FUNCTION TA_SP_select_EmpLeavepolicyDetails(EmpID int DEFAULT NULL)
 RETURNS TABLE("LeavePolicy_Id" int, "Policy_Id" int, "PolicyName" text, "FromDate" text, "ToDate" text)
-LANGUAGE sql AS $$
-    SELECT p.LeavePolicy_Id, p.Policy_Id, 'Policy ' || p.Policy_Id, to_char(p.FromDate, 'MM/DD/YYYY'), to_char(p.ToDate, 'MM/DD/YYYY')
-    FROM TA_Tbl_EmpLeavePolicy p WHERE p.Employee_Id = EmpID ORDER BY p.FromDate;
-$$;
+LANGUAGE plpgsql AS $$
+BEGIN
+    RETURN QUERY
+    SELECT p.LeavePolicy_Id, p.Policy_Id, coalesce(lp.PolicyName::text, ''), to_char(p.FromDate, 'MM/DD/YYYY'), to_char(p.ToDate, 'MM/DD/YYYY')
+    FROM TA_Tbl_EmpLeavePolicy p LEFT JOIN TA_Tbl_LeavePolicy lp ON lp.LeavePolicy_Id = p.Policy_Id
+    WHERE p.Employee_Id = EmpID ORDER BY p.FromDate;
+END $$;
 
 CREATE OR REPLACE FUNCTION TA_SP_select_EmpLP(Empid int DEFAULT NULL)
 RETURNS TABLE("LeavePolicy_Id" int, "Policy_Id" int, "FromDate" text, "ToDate" text) LANGUAGE sql AS $$
@@ -745,29 +748,51 @@ RETURNS int LANGUAGE sql AS $$
     SELECT coalesce(max(LeavePolicy_Id), 0) FROM TA_Tbl_EmpLeavePolicy;
 $$;
 
--- Leave policies with leave types and quotas belong to the leave-policy module; an employee has
--- none of their leave rows here.
+-- The leave days per leave type of the employee's policies.
 CREATE OR REPLACE FUNCTION TA_SP_select_EmpLeavepolicyLeaveDetails(EmpID int DEFAULT NULL)
-RETURNS TABLE("Emp_LeavePolicyId" int, "policy_Id" int, "PolicyName" text, "LeaveType" text, "No_Of_Days" numeric)
-LANGUAGE sql AS $$
-    SELECT p.LeavePolicy_Id, p.Policy_Id, 'Policy ' || p.Policy_Id, NULL::text, NULL::numeric
-    FROM TA_Tbl_EmpLeavePolicy p WHERE p.Employee_Id = EmpID AND false;
-$$;
+RETURNS TABLE("Emp_LeavePolicyId" int, "policy_Id" int, "PolicyName" varchar, "LeaveType" varchar, "No_Of_Days" real)
+LANGUAGE plpgsql AS $$
+BEGIN
+    RETURN QUERY SELECT p.LeavePolicy_Id, p.Policy_Id, lp.PolicyName, t.LeaveType, d.MaxDays_applicable
+    FROM TA_Tbl_EmpLeavePolicy p
+    JOIN TA_Tbl_LeavePolicy lp ON lp.LeavePolicy_Id = p.Policy_Id
+    JOIN TA_Tbl_LeavePolicyDetails d ON d.LeavePolicy_Id = p.Policy_Id
+    JOIN TA_Tbl_LeaveType t ON t.LeaveType_Id = d.LeaveType_Id
+    WHERE p.Employee_Id = EmpID ORDER BY p.FromDate, t.LeaveType;
+END $$;
 
+-- The live leave policies whose name has the text.
 CREATE OR REPLACE FUNCTION TA_SP_SelectAllLeavePolicy(Search text DEFAULT NULL)
-RETURNS TABLE("Policy_Id" int, "PolicyName" text) LANGUAGE sql AS $$
-    SELECT NULL::int, NULL::text WHERE false;
-$$;
+RETURNS TABLE("Policy_Id" int, "PolicyName" varchar) LANGUAGE plpgsql AS $$
+BEGIN
+    RETURN QUERY SELECT p.LeavePolicy_Id, p.PolicyName FROM TA_Tbl_LeavePolicy p
+    WHERE NOT p.IsDeleted AND (coalesce(Search, '') = '' OR p.PolicyName ILIKE '%' || Search || '%')
+    ORDER BY p.PolicyName;
+END $$;
 
-CREATE OR REPLACE FUNCTION TA_SP_SelectLeavePolicyDetailsBasedOnFilter(EmployeeCategory int DEFAULT NULL, EmployeeType int DEFAULT NULL, Gender text DEFAULT NULL, Religion int DEFAULT NULL)
-RETURNS TABLE("Policy_Id" int, "PolicyName" text, "Details" text) LANGUAGE sql AS $$
-    SELECT NULL::int, NULL::text, NULL::text WHERE false;
-$$;
+-- The live leave policies that apply to the category, type, gender and religion (0 and 'All' apply to all).
+CREATE OR REPLACE FUNCTION TA_SP_SelectLeavePolicyDetailsBasedOnFilter(EmployeeCategory int DEFAULT NULL, EmployeeType int DEFAULT NULL,
+    Gender text DEFAULT NULL, Religion int DEFAULT NULL)
+RETURNS TABLE("Policy_Id" int, "PolicyName" varchar, "Details" varchar) LANGUAGE plpgsql AS $$
+#variable_conflict use_variable
+BEGIN
+    RETURN QUERY SELECT p.LeavePolicy_Id, p.PolicyName, p.PolicyName FROM TA_Tbl_LeavePolicy p
+    WHERE NOT p.IsDeleted
+      AND (p.EmployeeCategory = 0 OR p.EmployeeCategory = coalesce(EmployeeCategory, 0))
+      AND (p.EmployeeType = 0 OR p.EmployeeType = coalesce(EmployeeType, 0))
+      AND (p.Gender IN ('All', '') OR p.Gender = Gender)
+      AND (p.Religion = 0 OR p.Religion = coalesce(Religion, 0))
+    ORDER BY p.PolicyName;
+END $$;
 
-CREATE OR REPLACE FUNCTION TA_SP_ValidateLeavePolicyByFilters(EmployeeCategory int DEFAULT NULL, EmployeeType int DEFAULT NULL, Gender text DEFAULT NULL, Religion int DEFAULT NULL, PolicyID int DEFAULT NULL)
-RETURNS int LANGUAGE sql AS $$
-    SELECT 0;
-$$;
+-- 1 when the leave policy applies to the category, type, gender and religion, else 0.
+CREATE OR REPLACE FUNCTION TA_SP_ValidateLeavePolicyByFilters(EmployeeCategory int DEFAULT NULL, EmployeeType int DEFAULT NULL,
+    Gender text DEFAULT NULL, Religion int DEFAULT NULL, PolicyID int DEFAULT NULL)
+RETURNS int LANGUAGE plpgsql AS $$
+BEGIN
+    RETURN (SELECT count(*) FROM TA_SP_SelectLeavePolicyDetailsBasedOnFilter(EmployeeCategory, EmployeeType, Gender, Religion) f
+            WHERE f."Policy_Id" = PolicyID);
+END $$;
 
 -- Year setting in force.
 CREATE OR REPLACE FUNCTION TA_SP_GetActiveYearSettings()
@@ -948,14 +973,14 @@ BEGIN
     RETURN QUERY SELECT coalesce(x.Emp_LeaveType_Id, 0), t.LeaveType_Id, t.LeaveType, coalesce(x.PrevYearBalance, 0), coalesce(x.LeaveTaken, 0)
     FROM TA_Tbl_LeaveType t
     LEFT JOIN TA_Tbl_Emp_LeaveType x ON x.LeaveType_Id = t.LeaveType_Id AND x.Employee_Id = Empid AND x.YearSettings_Id = YearSettingsId
-    WHERE t.IsDeleted = 0 ORDER BY t.LeaveType_Id;
+    WHERE NOT t.IsDeleted ORDER BY t.LeaveType_Id;
 END $$;
 
 -- The leave types of the active year for a new employee.
 CREATE OR REPLACE FUNCTION TA_SP_LoadLeaveType(YearSettingsId int DEFAULT NULL)
 RETURNS TABLE("Emp_LeaveType_Id" int, "LeaveTypes" varchar) LANGUAGE plpgsql AS $$
 BEGIN
-    RETURN QUERY SELECT t.LeaveType_Id, t.LeaveType FROM TA_Tbl_LeaveType t WHERE t.IsDeleted = 0 ORDER BY t.LeaveType_Id;
+    RETURN QUERY SELECT t.LeaveType_Id, t.LeaveType FROM TA_Tbl_LeaveType t WHERE NOT t.IsDeleted ORDER BY t.LeaveType_Id;
 END $$;
 
 CREATE OR REPLACE FUNCTION TA_SP_InsertLeavetypeDetails(EmployeeId int DEFAULT NULL, Emp_LeaveType_Id int DEFAULT NULL,

@@ -51,7 +51,24 @@ CREATE TABLE IF NOT EXISTS TA_Tbl_AttandanceCode (
 CREATE TABLE IF NOT EXISTS TA_Tbl_LeaveType (
     LeaveType_Id serial PRIMARY KEY,
     LeaveType    varchar(100) NOT NULL,
-    IsDeleted    int NOT NULL DEFAULT 0
+    IsDeleted    boolean NOT NULL DEFAULT false
+);
+-- Leave policies and their leave types, as the leave-policy module (m006, 42_m006.sql) has them.
+CREATE TABLE IF NOT EXISTS TA_Tbl_LeavePolicy (
+    LeavePolicy_Id   serial PRIMARY KEY,
+    PolicyName       varchar(100) NOT NULL,
+    EmployeeCategory int NOT NULL DEFAULT 0,
+    EmployeeType     int NOT NULL DEFAULT 0,
+    Gender           varchar(20) NOT NULL DEFAULT 'All',
+    Religion         int NOT NULL DEFAULT 0,
+    IsDeleted        boolean NOT NULL DEFAULT false
+);
+CREATE TABLE IF NOT EXISTS TA_Tbl_LeavePolicyDetails (
+    LeavePolicyDetails_Id serial PRIMARY KEY,
+    LeavePolicy_Id        int NOT NULL,
+    LeaveType_Id          int NOT NULL,
+    MaxDays_applicable    real NOT NULL DEFAULT 0,
+    MaxDays_Month         real NOT NULL DEFAULT 0
 );
 CREATE TABLE IF NOT EXISTS TA_Tbl_Emp_LeaveType (
     Emp_LeaveType_Id  serial PRIMARY KEY,
