@@ -611,12 +611,6 @@ RETURNS TABLE("groupId" int, "groupName" varchar) LANGUAGE sql AS $$
     SELECT g.groupId, g.groupName FROM TA_Tbl_Usergroup g WHERE g.IsDeleted = 0 ORDER BY g.groupName;
 $$;
 
-CREATE OR REPLACE FUNCTION TA_SP_SelectReligion()
-RETURNS TABLE("Id" int, "Name" varchar) LANGUAGE plpgsql AS $$
-BEGIN
-    RETURN QUERY SELECT r.ID, r.Name FROM TA_Tbl_Religion r WHERE r.IsDeleted = 0 ORDER BY r.Name;
-END $$;
-
 CREATE OR REPLACE FUNCTION TA_SP_SelectCountries()
 RETURNS TABLE("ID" int, "Title" varchar) LANGUAGE sql AS $$
     SELECT c.ID, c.Title FROM TA_Tbl_Country c WHERE c.IsDeleted = 0 ORDER BY c.Title;
@@ -929,13 +923,13 @@ END $$;
 CREATE OR REPLACE FUNCTION TA_SP_LoadInEntrance()
 RETURNS TABLE("Terminal_ReaderID" int, "Entrance_Name" varchar) LANGUAGE plpgsql AS $$
 BEGIN
-    RETURN QUERY SELECT t.Terminal_ReaderID, t.Entrance_Name FROM TA_Tbl_Entrance t ORDER BY t.Entrance_Name;
+    RETURN QUERY SELECT t.Entrance_Id, t.Entrance_Name FROM TA_Tbl_Entrance t WHERE NOT t.IsDeleted ORDER BY t.Entrance_Name;
 END $$;
 
 CREATE OR REPLACE FUNCTION TA_SP_Insert_EmployeeEntranceDetails(EmployeeCode text DEFAULT NULL, EntranceName int DEFAULT NULL)
 RETURNS void LANGUAGE plpgsql AS $$
 BEGIN
-    UPDATE TA_Tbl_Employee e SET Entrance_Name = (SELECT t.Entrance_Name FROM TA_Tbl_Entrance t WHERE t.Terminal_ReaderID = EntranceName)
+    UPDATE TA_Tbl_Employee e SET Entrance_Name = (SELECT t.Entrance_Name FROM TA_Tbl_Entrance t WHERE t.Entrance_Id = EntranceName)
     WHERE e.Employee_Code_Id = EmployeeCode;
 END $$;
 
@@ -943,8 +937,8 @@ END $$;
 CREATE OR REPLACE FUNCTION TA_SP_SelectAllAttandance(CodeId int DEFAULT NULL, Show text DEFAULT NULL, UserGroupName text DEFAULT NULL, Search text DEFAULT NULL, Deleted int DEFAULT NULL)
 RETURNS TABLE("AttandanceCode" varchar, "AttandanceValue" varchar) LANGUAGE plpgsql AS $$
 BEGIN
-    RETURN QUERY SELECT a.AttandanceCode, a.AttandanceValue FROM TA_Tbl_AttandanceCode a WHERE a.IsDeleted = 0
-    ORDER BY a.AttandanceCode_Id;
+    RETURN QUERY SELECT a.AttandanceCode, a.AttandanceValue FROM TA_Tbl_AttandanceCode a WHERE NOT a.IsDeleted
+    ORDER BY a.AttandanceID;
 END $$;
 
 -- The organisation entries directly under an entry (AjaxEmpCodeValid walks the tree with them).
@@ -983,7 +977,7 @@ BEGIN
     RETURN QUERY SELECT t.LeaveType_Id, t.LeaveType FROM TA_Tbl_LeaveType t WHERE NOT t.IsDeleted ORDER BY t.LeaveType_Id;
 END $$;
 
-CREATE OR REPLACE FUNCTION TA_SP_InsertLeavetypeDetails(EmployeeId int DEFAULT NULL, Emp_LeaveType_Id int DEFAULT NULL,
+CREATE OR REPLACE FUNCTION TA_SP_InsertEmployeeLeavetypeDetails(EmployeeId int DEFAULT NULL, Emp_LeaveType_Id int DEFAULT NULL,
     PreviousYearBalance numeric DEFAULT NULL, NoOffLeaveAvailed numeric DEFAULT NULL, YearSettingsId int DEFAULT NULL)
 RETURNS void LANGUAGE plpgsql AS $$
 BEGIN
@@ -1084,12 +1078,6 @@ RETURNS int LANGUAGE plpgsql AS $$
 BEGIN
     RETURN (SELECT count(*) FROM TA_Tbl_YearClosure c WHERE c.Employee_Id = EmpID AND c.IsClosed = 1);
 END $$;
-
--- The organisation level definitions, top first (columns of the import template).
-CREATE OR REPLACE FUNCTION TA_SP_selectLevels()
-RETURNS TABLE("LevelId" int, "levelName" varchar) LANGUAGE sql AS $$
-    SELECT l.LevelId, l.LevelName FROM TA_Tbl_Levels l WHERE l.IsDeleted = 0 ORDER BY l.LevelId;
-$$;
 
 -- The import (M02) ---------------------------------------------------------------------------------
 

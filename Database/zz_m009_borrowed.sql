@@ -10,6 +10,7 @@ CREATE TABLE IF NOT EXISTS TA_Tbl_TerminalDatatype (
 );
 
 -- The data types; deleted ones only for SuperAdmin.
+DROP FUNCTION IF EXISTS TA_SP_Select_TerminalDatatype(text);
 CREATE OR REPLACE FUNCTION TA_SP_Select_TerminalDatatype(Param1 text)
 RETURNS TABLE("TerminalDatatype_ID" int, "Raw_Data_Format" varchar, "FileType" varchar, "BrandId" int,
               "ConnectionString" varchar, "IsDeleted" boolean)

@@ -38,15 +38,17 @@ CREATE TABLE IF NOT EXISTS TA_Tbl_TransportationRoute (
     Route_Name varchar(100) NOT NULL,
     IsDeleted  int NOT NULL DEFAULT 0
 );
+-- Entrances and attendance codes as the m006 module (42_m006.sql) defines them.
 CREATE TABLE IF NOT EXISTS TA_Tbl_Entrance (
-    Terminal_ReaderID serial PRIMARY KEY,
-    Entrance_Name     varchar(100) NOT NULL
+    Entrance_Id   serial PRIMARY KEY,
+    Entrance_Name varchar(100) NOT NULL,
+    IsDeleted     boolean NOT NULL DEFAULT false
 );
 CREATE TABLE IF NOT EXISTS TA_Tbl_AttandanceCode (
-    AttandanceCode_Id serial PRIMARY KEY,
-    AttandanceCode    varchar(100) NOT NULL,
-    AttandanceValue   varchar(100) NOT NULL,
-    IsDeleted         int NOT NULL DEFAULT 0
+    AttandanceID    serial PRIMARY KEY,
+    AttandanceCode  varchar(50) NOT NULL,
+    AttandanceValue varchar(20) NOT NULL,
+    IsDeleted       boolean NOT NULL DEFAULT false
 );
 CREATE TABLE IF NOT EXISTS TA_Tbl_LeaveType (
     LeaveType_Id serial PRIMARY KEY,

@@ -8,8 +8,6 @@ using DataAccessLayer;
 /// </summary>
 public partial class AttandanceCodeEventData
 {
-    DataAccess objDataAccess = new DataAccess();
-
     /// <summary>The attendance codes (the employee form takes its document field names from them).</summary>
     public DataSet SelectAllAttandance(int codeId, string show, string userGroupName, string search, int deleted)
     {

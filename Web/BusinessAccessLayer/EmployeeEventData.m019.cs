@@ -195,7 +195,7 @@ public partial class EmployeeEventData
         param.Add("@PreviousYearBalance", previousYearBalance);
         param.Add("@NoOffLeaveAvailed", noOffLeaveAvailed);
         param.Add("@YearSettingsId", yearSettingsId);
-        objDataAccess.GetStoredProcCommand(param, "TA_SP_InsertLeavetypeDetails");
+        objDataAccess.GetStoredProcCommand(param, "TA_SP_InsertEmployeeLeavetypeDetails");
     }
 
     /// <summary>Adds a spouse (name, date of birth) to the employee's family.</summary>
@@ -395,13 +395,6 @@ public partial class EmployeeEventData
     {
         Hashtable param = new Hashtable();
         return objDataAccess.GetStoredProcCommand("TA_SP_SelectLICEmployeCount", param);
-    }
-
-    /// <summary>The religions.</summary>
-    public DataSet SelectReligion()
-    {
-        Hashtable param = new Hashtable();
-        return objDataAccess.GetStoredProcCommand("TA_SP_SelectReligion", param);
     }
 
     /// <summary>Who an employee of the designation may report to.</summary>

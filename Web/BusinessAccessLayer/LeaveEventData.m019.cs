@@ -8,8 +8,6 @@ using DataAccessLayer;
 /// </summary>
 public partial class LeaveEventData
 {
-    DataAccess objDataAccess = new DataAccess();
-
     /// <summary>The leave policies.</summary>
     public DataSet SelectAllLeavePolicy(string search)
     {

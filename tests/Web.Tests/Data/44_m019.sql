@@ -11,10 +11,10 @@ INSERT INTO TA_Tbl_UserRights (groupId, PageId, viewPrv, addPrv, modifyPrv, dele
     WHERE g.groupName IN ('SuperAdmin', 'Admin') AND p.PageId IN (18, 104)
 ON CONFLICT (groupId, PageId) DO NOTHING;
 
-INSERT INTO TA_Tbl_Country (ID, Title) VALUES (1, 'India'), (2, 'Norway');
-INSERT INTO TA_Tbl_State (ID, CountryId, Title) VALUES (1, 1, 'Karnataka'), (2, 2, 'Oslo');
-INSERT INTO TA_Tbl_City (ID, StateId, Title) VALUES (1, 1, 'Bengaluru'), (2, 2, 'Oslo');
-INSERT INTO TA_Tbl_Religion (ID, Name) VALUES (1, 'Christian'), (2, 'Hindu');
+INSERT INTO TA_Tbl_Country (ID, Title) VALUES (1, 'India'), (2, 'Norway') ON CONFLICT DO NOTHING;
+INSERT INTO TA_Tbl_State (ID, CountryId, Title) VALUES (1, 1, 'Karnataka'), (2, 2, 'Oslo') ON CONFLICT DO NOTHING;
+INSERT INTO TA_Tbl_City (ID, StateId, Title) VALUES (1, 1, 'Bengaluru'), (2, 2, 'Oslo') ON CONFLICT DO NOTHING;
+INSERT INTO TA_Tbl_Religion (ID, Name) VALUES (1, 'Christian'), (2, 'Hindu') ON CONFLICT DO NOTHING;
 
 -- The attendance code that names the first document field of the employee form.
 INSERT INTO TA_Tbl_AttandanceCode (AttandanceCode, AttandanceValue) VALUES ('Passport copy', 'Customizable Field1');
