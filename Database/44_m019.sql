@@ -757,9 +757,9 @@ END $$;
 
 -- The live leave policies whose name has the text.
 CREATE OR REPLACE FUNCTION TA_SP_SelectAllLeavePolicy(Search text DEFAULT NULL)
-RETURNS TABLE("Policy_Id" int, "PolicyName" varchar) LANGUAGE plpgsql AS $$
+RETURNS TABLE("Policy_Id" int, "PolicyName" text) LANGUAGE plpgsql AS $$
 BEGIN
-    RETURN QUERY SELECT p.LeavePolicy_Id, p.PolicyName FROM TA_Tbl_LeavePolicy p
+    RETURN QUERY SELECT p.LeavePolicy_Id, p.PolicyName::text FROM TA_Tbl_LeavePolicy p
     WHERE NOT p.IsDeleted AND (coalesce(Search, '') = '' OR p.PolicyName ILIKE '%' || Search || '%')
     ORDER BY p.PolicyName;
 END $$;
@@ -767,10 +767,10 @@ END $$;
 -- The live leave policies that apply to the category, type, gender and religion (0 and 'All' apply to all).
 CREATE OR REPLACE FUNCTION TA_SP_SelectLeavePolicyDetailsBasedOnFilter(EmployeeCategory int DEFAULT NULL, EmployeeType int DEFAULT NULL,
     Gender text DEFAULT NULL, Religion int DEFAULT NULL)
-RETURNS TABLE("Policy_Id" int, "PolicyName" varchar, "Details" varchar) LANGUAGE plpgsql AS $$
+RETURNS TABLE("Policy_Id" int, "PolicyName" text, "Details" text) LANGUAGE plpgsql AS $$
 #variable_conflict use_variable
 BEGIN
-    RETURN QUERY SELECT p.LeavePolicy_Id, p.PolicyName, p.PolicyName FROM TA_Tbl_LeavePolicy p
+    RETURN QUERY SELECT p.LeavePolicy_Id, p.PolicyName::text, p.PolicyName::text FROM TA_Tbl_LeavePolicy p
     WHERE NOT p.IsDeleted
       AND (p.EmployeeCategory = 0 OR p.EmployeeCategory = coalesce(EmployeeCategory, 0))
       AND (p.EmployeeType = 0 OR p.EmployeeType = coalesce(EmployeeType, 0))
