@@ -878,27 +878,7 @@ BEGIN
     RETURN NEXT c2;
 END $$;
 
--- Payroll policies, routes, entrances, attendance codes ---------------------------------------------
-
--- "S" the PF/ESI policies of the level (all when none is chosen yet), with what they pay.
-CREATE OR REPLACE FUNCTION TA_SP_InsertPFESIPolicyDetails(tag text DEFAULT NULL, LevelID int DEFAULT 0, PFPolicyid int DEFAULT 0)
-RETURNS TABLE("PFESI_Id" int, "PFESI_PolicyName" varchar, "HRA" int, "CA" int) LANGUAGE plpgsql AS $$
-#variable_conflict use_variable
-BEGIN
-    RETURN QUERY SELECT p.PFESI_Id, p.PFESI_PolicyName, p.HRA, p.CA FROM TA_Tbl_PFESIPolicy p
-    WHERE p.IsDeleted = 0 AND (coalesce(PFPolicyid, 0) = 0 OR p.PFESI_Id = PFPolicyid)
-      AND (coalesce(LevelID, 0) = 0 OR p.LevelID IS NULL OR p.LevelID = LevelID)
-    ORDER BY p.PFESI_PolicyName;
-END $$;
-
--- "SL" all tax policies, "P" the one asked for.
-CREATE OR REPLACE FUNCTION TA_SP_InsertTaxPolicy(tag text DEFAULT NULL, TaxPolicyID int DEFAULT 0)
-RETURNS TABLE("TaxPolicy_Id" int, "TaxPolicyName" varchar) LANGUAGE plpgsql AS $$
-#variable_conflict use_variable
-BEGIN
-    RETURN QUERY SELECT t.TaxPolicy_Id, t.TaxPolicyName FROM TA_Tbl_TaxPolicy t
-    WHERE t.IsDeleted = 0 AND (tag <> 'P' OR t.TaxPolicy_Id = TaxPolicyID) ORDER BY t.TaxPolicyName;
-END $$;
+-- Conveyance policies, routes, entrances, attendance codes -------------------------------------------
 
 -- "S" the conveyance policies of the level (all when none is chosen yet).
 CREATE OR REPLACE FUNCTION TA_SP_InsertandupdateConveyancePolicyDetails(tag text DEFAULT NULL, LevelID int DEFAULT 0)

@@ -9,21 +9,8 @@ CREATE TABLE IF NOT EXISTS TA_Tbl_Religion (
 );
 
 -- Borrowed, minimal, for the drop-downs and checks of the employee form; each belongs to another
--- module (payroll policies, transport, entrances, attendance codes, leave types and policies,
+-- module (conveyance policies, transport, entrances, attendance codes, leave types and policies,
 -- year closure). The lead reconciles them with their owners' tables.
-CREATE TABLE IF NOT EXISTS TA_Tbl_PFESIPolicy (
-    PFESI_Id         serial PRIMARY KEY,
-    PFESI_PolicyName varchar(100) NOT NULL,
-    LevelID          int,
-    HRA              int NOT NULL DEFAULT 0,
-    CA               int NOT NULL DEFAULT 0,
-    IsDeleted        int NOT NULL DEFAULT 0
-);
-CREATE TABLE IF NOT EXISTS TA_Tbl_TaxPolicy (
-    TaxPolicy_Id  serial PRIMARY KEY,
-    TaxPolicyName varchar(100) NOT NULL,
-    IsDeleted     int NOT NULL DEFAULT 0
-);
 CREATE TABLE IF NOT EXISTS TA_Tbl_ConveyancePolicy (
     C_Id              serial PRIMARY KEY,
     ConPolicyName     varchar(100) NOT NULL,

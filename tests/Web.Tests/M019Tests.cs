@@ -6,11 +6,12 @@ using Xunit;
 namespace Web.Tests;
 
 /// <summary>
-/// Employees (M01), their import (M02) and my profile (L05). Users come from Data/10_Login.sql
-/// (admin is the SuperAdmin, E1001 an Employee), the organisation (Acme Industries 101 with
-/// Finance 102), designations (1 Accountant), categories and types from Data/30_OrgLevels.sql,
-/// rights on pages 18 and 104 from Data/44_m019.sql. There is no licence file, so the employee
-/// pages' licence checks (which read the licensed head-count from it) are not reached.
+/// Employees (M01), their import (M02) and my profile (L05). The users are SA019 (SuperAdmin) and
+/// E019 (Employee) of Data/44_m019.sql, signed in by these tests alone (a second sign-in of a user
+/// ends the first session); the organisation (Acme Industries 101 with Finance 102), designations
+/// (1 Accountant), categories and types come from Data/30_OrgLevels.sql, rights on pages 18 and 104
+/// from Data/44_m019.sql. There is no licence file, so the employee pages' licence checks (which
+/// read the licensed head-count from it) are not reached.
 /// </summary>
 public class M019Tests
 {
@@ -21,7 +22,7 @@ public class M019Tests
     // A 1x1 GIF, for the photo.
     static readonly byte[] Gif = Convert.FromHexString("47494638396101000100800000ffffff00000021f90401000000002c00000000010001000002024401003b");
 
-    static SiteClient SignIn(string user = "admin", string password = "admin@123")
+    static SiteClient SignIn(string user = "SA019", string password = "admin@123")
     {
         var site = new SiteClient();
         site.Get("Index.aspx");
@@ -168,17 +169,18 @@ public class M019Tests
     [PageFact("Masters/TA_UI_Master_MyProfileView.aspx")]
     public void L05_My_profile_change_waits_for_approval_with_its_proof()
     {
-        using var site = SignIn("E1001", "emp@1001");
-        var page = "Masters/TA_UI_Master_MyProfileView.aspx?Emp_Id=2";
+        using var site = SignIn("E019", "emp@1001");
+        int self = EmployeeId("E019");
+        var page = "Masters/TA_UI_Master_MyProfileView.aspx?Emp_Id=" + self;
         site.Get(page);
-        Assert.Equal("Asha", site.Value(P + "txt_EmpFirstName"));
+        Assert.Equal("Ebba", site.Value(P + "txt_EmpFirstName"));
         site.PostMultipart(page, P + "btn_Myprofile_Save", new Dictionary<string, string> { [P + "txt_MobileNo"] = "98450 12345" });
         Assert.Contains("Upload the required document", Alerts(site.Text));
         site.PostMultipart(page, P + "btn_Myprofile_Save", new Dictionary<string, string> { [P + "txt_MobileNo"] = "98450 12345" },
             new Dictionary<string, (string, byte[])> { [P + "fu_proofDoc"] = ("proof.pdf", "%PDF-1.4 proof"u8.ToArray()) });
         Assert.Contains("My Profile Saved Successfully", Alerts(site.Text));
-        Assert.Equal("Pending", Db.Scalar("SELECT Status FROM TA_Tbl_MyProfile WHERE Employee_Id = 2 AND Mobile_Number = '98450 12345'"));
-        Assert.Null(Db.Scalar("SELECT Mobile_Number FROM TA_Tbl_Employee WHERE Employee_Id = 2"));
+        Assert.Equal("Pending", Db.Scalar("SELECT Status FROM TA_Tbl_MyProfile WHERE Employee_Id = $1 AND Mobile_Number = '98450 12345'", self));
+        Assert.Null(Db.Scalar("SELECT Mobile_Number FROM TA_Tbl_Employee WHERE Employee_Id = $1", self));
     }
 
     [PageFact("System Settings/ImportEmployee.aspx")]

@@ -18,3 +18,9 @@ INSERT INTO TA_Tbl_Religion (ID, Name) VALUES (1, 'Christian'), (2, 'Hindu') ON 
 
 -- The attendance code that names the first document field of the employee form.
 INSERT INTO TA_Tbl_AttandanceCode (AttandanceCode, AttandanceValue) VALUES ('Passport copy', 'Customizable Field1');
+
+-- Users of these tests alone (a user signed in twice at once is signed out of the first session):
+-- SA019 / admin@123 (SuperAdmin) and E019 / emp@1001 (Employee).
+INSERT INTO TA_Tbl_Employee (Employee_Code_Id, Employee_FirstName, Employee_LastName, EmailId, UserGroup_Id, Password) VALUES
+    ('SA019', 'Sam', 'Admin', 'sa019@localhost', 1, '5uBhg4hWv0fh3nMHGfsmCQ=='),
+    ('E019', 'Ebba', 'Self', 'e019@localhost', 3, 'UKnXW1ei6YA/mjpGDUEmkg==');
