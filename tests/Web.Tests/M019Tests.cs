@@ -132,7 +132,7 @@ public class M019Tests
         using var site = SignIn();
         AddEmployee(site, "M2001", "Olga", "C2001", new() { [P + "ddlEmpCatagory"] = "0" });
         Assert.Contains("Please select employee category", Alerts(site.Text));
-        AddEmployee(site, "E1001", "Olga", "C2001");
+        AddEmployee(site, "SA019", "Olga", "C2001");
         Assert.Contains("ShowOffical('');", site.Text); // Alert_EmployeeIDalreadyexists is empty in the resources
         Assert.Equal(0L, Db.Scalar("SELECT count(*) FROM TA_Tbl_Employee WHERE Employee_FirstName = 'Olga'"));
     }
