@@ -133,7 +133,8 @@ public class M019Tests
         AddEmployee(site, "M2001", "Olga", "C2001", new() { [P + "ddlEmpCatagory"] = "0" });
         Assert.Contains("Please select employee category", Alerts(site.Text));
         AddEmployee(site, "SA019", "Olga", "C2001");
-        Assert.Contains("ShowOffical('');", site.Text); // Alert_EmployeeIDalreadyexists is empty in the resources
+        // Alert_EmployeeIDalreadyexists is empty in the resources.
+        Assert.True(site.Text.Contains("ShowOffical('');"), site.Url + " " + Regex.Match(site.Text, @"System\.\w+Exception[^<]{0,400}").Value);
         Assert.Equal(0L, Db.Scalar("SELECT count(*) FROM TA_Tbl_Employee WHERE Employee_FirstName = 'Olga'"));
     }
 
