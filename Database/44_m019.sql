@@ -172,33 +172,60 @@ CREATE TABLE TA_Tbl_MyProfile (
     AddedDate           timestamp NOT NULL DEFAULT now()
 );
 
--- Rows of an uploaded import sheet waiting to be written, or refused with the reason.
+-- Rows of an uploaded import sheet waiting for review (M02), with the reason a row was refused;
+-- the columns carry the names of the review grid.
 CREATE TABLE TA_Tbl_ImportEmployee (
-    Id                 serial PRIMARY KEY,
-    Employee_Code_Id   varchar(50),
-    Employee_FirstName varchar(100),
-    Employee_MiddleName varchar(100),
-    Employee_LastName  varchar(100),
-    Father_name        varchar(100),
-    Mother_name        varchar(100),
-    DateofBirth        varchar(30),
-    DateofBirth_Record varchar(30),
-    Blood_Group        varchar(20),
-    EmailId            varchar(200),
-    Contact_Address    varchar(500),
-    Permanent_Address  varchar(500),
-    Phone_Number       varchar(50),
-    Mobile_Number      varchar(50),
-    Gender             varchar(10),
-    Marital_status     varchar(20),
-    Nationality        varchar(100),
-    DateOfJoining      varchar(30),
-    SwipeCardNo        varchar(50),
-    LevelName          varchar(200),
-    Designation        varchar(100),
-    Category           varchar(100),
-    EmpType            varchar(100),
-    ErrorText          varchar(500)
+    Id        serial PRIMARY KEY,
+    Emp_FirstName              text,
+    Emp_MiddleName             text,
+    Emp_LastName               text,
+    Father_Name                text,
+    Mother_Name                text,
+    DateOfBirth                text,
+    DateOfBirth_Record         text,
+    Blood_Group                text,
+    Email_Id                   text,
+    Contact_Address            text,
+    Permanent_Address          text,
+    Phone_Number               text,
+    Mobile_Number              text,
+    Gender                     text,
+    Marital_Status             text,
+    Nationality                text,
+    Religion                   text,
+    Personal_EmailID           text,
+    Passport_No                text,
+    Passport_ExpiryDate        text,
+    Visa_No                    text,
+    Visa_ExpiryDate            text,
+    Employee_Code              text,
+    Card_Number                text,
+    DateOfJoining              text,
+    Qualification_joiningtime  text,
+    Qualification_Employement  text,
+    CompOff_Eligible           text,
+    OT_Eligible                text,
+    Report_Exclude             text,
+    Employee_Status            text,
+    IsDeleted                  text,
+    Hostel                     text,
+    Designation                text,
+    Grade                      text,
+    GradeNo                    text,
+    Employee_Type              text,
+    Employee_Category          text,
+    BasicSalary                text,
+    Level1                     text,
+    Level2                     text,
+    Level3                     text,
+    Level4                     text,
+    Level5                     text,
+    Level6                     text,
+    Level7                     text,
+    Level8                     text,
+    Level9                     text,
+    Level10                    text,
+    ErrorText                  text
 );
 
 -- Employees -------------------------------------------------------------------------------------
@@ -480,12 +507,12 @@ RETURNS int LANGUAGE sql AS $$
     SELECT max(Employee_Id) FROM TA_Tbl_Employee;
 $$;
 
--- All details of an employee (modify, view, my profile); the second table is the employee's
--- pending profile request (L05), when there is one.
+-- All details of an employee (modify, view, my profile), with the id of the employee's pending
+-- profile request (L05) when there is one.
 CREATE OR REPLACE FUNCTION TA_SP_Select_EmployeeDetailsbyId(Empid int DEFAULT NULL)
 RETURNS SETOF refcursor LANGUAGE plpgsql AS $$
 #variable_conflict use_variable
-DECLARE c1 refcursor := 'c1'; c2 refcursor := 'c2';
+DECLARE c1 refcursor := 'c1';
 BEGIN
     OPEN c1 FOR
     SELECT e.Employee_Id AS "Employee_Id", e.Employee_Code_Id AS "Employee_Code_Id",
@@ -524,7 +551,8 @@ BEGIN
            e.MedicalAlllowance AS "MedicalAlllowance", e.Emp_Ctc AS "Emp_Ctc", e.Entrance_Name AS "Entrance_Name",
            cur.LevelId AS "LevelID", l.LevelName AS "LevelName", e.IsDeleted = 1 AS "Isdeleted",
            e.PassportRemindReq AS "PassportRemindReq", e.PassportRemindDays AS "PassportRemindDays",
-           e.VisaRemindReq AS "VisaRemindReq", e.VisaRemindDays AS "VisaRemindDays"
+           e.VisaRemindReq AS "VisaRemindReq", e.VisaRemindDays AS "VisaRemindDays",
+           (SELECT max(p.myprofileID) FROM TA_Tbl_MyProfile p WHERE p.Employee_Id = e.Employee_Id AND p.Status = 'Pending') AS "myprofileID"
     FROM TA_Tbl_Employee e
     LEFT JOIN LATERAL (SELECT el.LevelId FROM TA_Tbl_EmployeeLevel el WHERE el.EmployeeId = e.Employee_Id
                        ORDER BY el.EmployeeLevelId DESC LIMIT 1) cur ON true
@@ -541,19 +569,6 @@ BEGIN
     LEFT JOIN TA_Tbl_Employee sa ON sa.Employee_Id = e.Leave_Sanc_Authority
     WHERE e.Employee_Id = Empid;
     RETURN NEXT c1;
-    OPEN c2 FOR
-    SELECT p.myprofileID AS "myprofileID", p.SwipeCardNo AS "SwipeCardNo", p.Employee_FirstName AS "Employee_FirstName",
-           p.Employee_MiddleName AS "Employee_MiddleName", p.Employee_LastName AS "Employee_LastName",
-           p.Father_name AS "Father_name", p.Mother_name AS "Mother_name",
-           to_char(p.DateofBirth, 'MM/DD/YYYY') AS "DateofBirth", to_char(p.DateofBirth_Record, 'MM/DD/YYYY') AS "DateofBirth_Record",
-           p.Blood_Group AS "Blood_Group", p.EmailId AS "EmailId", p.Personal_mailid AS "Personal_mailid",
-           p.Contact_Address AS "Contact_Address", p.Permanent_Address AS "Permanent_Address",
-           p.Phone_Number AS "Phone_Number", p.Mobile_Number AS "Mobile_Number", p.Marital_status AS "Marital_status",
-           p.Nationality AS "Nationality", p.ReligionId AS "ReligionId", p.Country AS "country", p.State AS "state",
-           p.Native_Place AS "Native_Place", p.District AS "District", p.Status AS "Status", p.Path AS "Path"
-    FROM TA_Tbl_MyProfile p WHERE p.Employee_Id = Empid AND p.Status = 'Pending'
-    ORDER BY p.myprofileID DESC LIMIT 1;
-    RETURN NEXT c2;
 END $$;
 
 -- Licensed count (from the protection table, encrypted, as the licence wrote it) against the
@@ -595,12 +610,6 @@ CREATE OR REPLACE FUNCTION TA_SP_select_Usergroupdetails()
 RETURNS TABLE("groupId" int, "groupName" varchar) LANGUAGE sql AS $$
     SELECT g.groupId, g.groupName FROM TA_Tbl_Usergroup g WHERE g.IsDeleted = 0 ORDER BY g.groupName;
 $$;
-
-CREATE OR REPLACE FUNCTION TA_SP_SelectReligion()
-RETURNS TABLE("Id" int, "Name" varchar) LANGUAGE plpgsql AS $$
-BEGIN
-    RETURN QUERY SELECT r.ID, r.Name FROM TA_Tbl_Religion r WHERE r.IsDeleted = 0 ORDER BY r.Name;
-END $$;
 
 CREATE OR REPLACE FUNCTION TA_SP_SelectCountries()
 RETURNS TABLE("ID" int, "Title" varchar) LANGUAGE sql AS $$
@@ -714,10 +723,13 @@ $$;
 
 CREATE OR REPLACE FUNCTION TA_SP_select_EmpLeavepolicyDetails(EmpID int DEFAULT NULL)
 RETURNS TABLE("LeavePolicy_Id" int, "Policy_Id" int, "PolicyName" text, "FromDate" text, "ToDate" text)
-LANGUAGE sql AS $$
-    SELECT p.LeavePolicy_Id, p.Policy_Id, 'Policy ' || p.Policy_Id, to_char(p.FromDate, 'MM/DD/YYYY'), to_char(p.ToDate, 'MM/DD/YYYY')
-    FROM TA_Tbl_EmpLeavePolicy p WHERE p.Employee_Id = EmpID ORDER BY p.FromDate;
-$$;
+LANGUAGE plpgsql AS $$
+BEGIN
+    RETURN QUERY
+    SELECT p.LeavePolicy_Id, p.Policy_Id, coalesce(lp.PolicyName::text, ''), to_char(p.FromDate, 'MM/DD/YYYY'), to_char(p.ToDate, 'MM/DD/YYYY')
+    FROM TA_Tbl_EmpLeavePolicy p LEFT JOIN TA_Tbl_LeavePolicy lp ON lp.LeavePolicy_Id = p.Policy_Id
+    WHERE p.Employee_Id = EmpID ORDER BY p.FromDate;
+END $$;
 
 CREATE OR REPLACE FUNCTION TA_SP_select_EmpLP(Empid int DEFAULT NULL)
 RETURNS TABLE("LeavePolicy_Id" int, "Policy_Id" int, "FromDate" text, "ToDate" text) LANGUAGE sql AS $$
@@ -730,29 +742,51 @@ RETURNS int LANGUAGE sql AS $$
     SELECT coalesce(max(LeavePolicy_Id), 0) FROM TA_Tbl_EmpLeavePolicy;
 $$;
 
--- Leave policies with leave types and quotas belong to the leave-policy module; an employee has
--- none of their leave rows here.
+-- The leave days per leave type of the employee's policies.
 CREATE OR REPLACE FUNCTION TA_SP_select_EmpLeavepolicyLeaveDetails(EmpID int DEFAULT NULL)
-RETURNS TABLE("Emp_LeavePolicyId" int, "policy_Id" int, "PolicyName" text, "LeaveType" text, "No_Of_Days" numeric)
-LANGUAGE sql AS $$
-    SELECT p.LeavePolicy_Id, p.Policy_Id, 'Policy ' || p.Policy_Id, NULL::text, NULL::numeric
-    FROM TA_Tbl_EmpLeavePolicy p WHERE p.Employee_Id = EmpID AND false;
-$$;
+RETURNS TABLE("Emp_LeavePolicyId" int, "policy_Id" int, "PolicyName" varchar, "LeaveType" varchar, "No_Of_Days" real)
+LANGUAGE plpgsql AS $$
+BEGIN
+    RETURN QUERY SELECT p.LeavePolicy_Id, p.Policy_Id, lp.PolicyName, t.LeaveType, d.MaxDays_applicable
+    FROM TA_Tbl_EmpLeavePolicy p
+    JOIN TA_Tbl_LeavePolicy lp ON lp.LeavePolicy_Id = p.Policy_Id
+    JOIN TA_Tbl_LeavePolicyDetails d ON d.LeavePolicy_Id = p.Policy_Id
+    JOIN TA_Tbl_LeaveType t ON t.LeaveType_Id = d.LeaveType_Id
+    WHERE p.Employee_Id = EmpID ORDER BY p.FromDate, t.LeaveType;
+END $$;
 
-CREATE OR REPLACE FUNCTION TA_SP_SelectAllLeavePolicy(Param1 text DEFAULT NULL)
-RETURNS TABLE("Policy_Id" int, "PolicyName" text) LANGUAGE sql AS $$
-    SELECT NULL::int, NULL::text WHERE false;
-$$;
+-- The live leave policies whose name has the text.
+CREATE OR REPLACE FUNCTION TA_SP_SelectAllLeavePolicy(Search text DEFAULT NULL)
+RETURNS TABLE("Policy_Id" int, "PolicyName" text) LANGUAGE plpgsql AS $$
+BEGIN
+    RETURN QUERY SELECT p.LeavePolicy_Id, p.PolicyName::text FROM TA_Tbl_LeavePolicy p
+    WHERE NOT p.IsDeleted AND (coalesce(Search, '') = '' OR p.PolicyName ILIKE '%' || Search || '%')
+    ORDER BY p.PolicyName;
+END $$;
 
-CREATE OR REPLACE FUNCTION TA_SP_SelectLeavePolicyDetailsBasedOnFilter(EmployeeCategory int DEFAULT NULL, EmployeeType int DEFAULT NULL, Gender text DEFAULT NULL, Religion int DEFAULT NULL)
-RETURNS TABLE("Policy_Id" int, "PolicyName" text, "Details" text) LANGUAGE sql AS $$
-    SELECT NULL::int, NULL::text, NULL::text WHERE false;
-$$;
+-- The live leave policies that apply to the category, type, gender and religion (0 and 'All' apply to all).
+CREATE OR REPLACE FUNCTION TA_SP_SelectLeavePolicyDetailsBasedOnFilter(EmployeeCategory int DEFAULT NULL, EmployeeType int DEFAULT NULL,
+    Gender text DEFAULT NULL, Religion int DEFAULT NULL)
+RETURNS TABLE("Policy_Id" int, "PolicyName" text, "Details" text) LANGUAGE plpgsql AS $$
+#variable_conflict use_variable
+BEGIN
+    RETURN QUERY SELECT p.LeavePolicy_Id, p.PolicyName::text, p.PolicyName::text FROM TA_Tbl_LeavePolicy p
+    WHERE NOT p.IsDeleted
+      AND (p.EmployeeCategory = 0 OR p.EmployeeCategory = coalesce(EmployeeCategory, 0))
+      AND (p.EmployeeType = 0 OR p.EmployeeType = coalesce(EmployeeType, 0))
+      AND (p.Gender IN ('All', '') OR p.Gender = Gender)
+      AND (p.Religion = 0 OR p.Religion = coalesce(Religion, 0))
+    ORDER BY p.PolicyName;
+END $$;
 
-CREATE OR REPLACE FUNCTION TA_SP_ValidateLeavePolicyByFilters(EmployeeCategory int DEFAULT NULL, EmployeeType int DEFAULT NULL, Gender text DEFAULT NULL, Religion int DEFAULT NULL, PolicyID int DEFAULT NULL)
-RETURNS int LANGUAGE sql AS $$
-    SELECT 0;
-$$;
+-- 1 when the leave policy applies to the category, type, gender and religion, else 0.
+CREATE OR REPLACE FUNCTION TA_SP_ValidateLeavePolicyByFilters(EmployeeCategory int DEFAULT NULL, EmployeeType int DEFAULT NULL,
+    Gender text DEFAULT NULL, Religion int DEFAULT NULL, PolicyID int DEFAULT NULL)
+RETURNS int LANGUAGE plpgsql AS $$
+BEGIN
+    RETURN (SELECT count(*) FROM TA_SP_SelectLeavePolicyDetailsBasedOnFilter(EmployeeCategory, EmployeeType, Gender, Religion) f
+            WHERE f."Policy_Id" = PolicyID);
+END $$;
 
 -- Year setting in force.
 CREATE OR REPLACE FUNCTION TA_SP_GetActiveYearSettings()
@@ -763,8 +797,9 @@ $$;
 
 -- Profile requests (L05) ----------------------------------------------------------------------------
 
--- "I" a new pending request, "U" changes the pending one, "E" the employee's pending request (the
--- second result of Select_EmployeeDetailsbyId gives the same).
+-- "I" a new pending request, "U" changes the pending one; "E" the pending request (by its id, or
+-- the employee's) as two tables: its values, and "1" for each value that differs from the
+-- employee's record.
 CREATE OR REPLACE FUNCTION TA_SP_InsertUpdateMyProfileDetails(
     tag text DEFAULT NULL, Employee_Id int DEFAULT NULL, myprofileID text DEFAULT NULL, SwipeCardNo text DEFAULT NULL,
     Employee_FirstName text DEFAULT NULL, Employee_MiddleName text DEFAULT NULL, Employee_LastName text DEFAULT NULL,
@@ -774,10 +809,9 @@ CREATE OR REPLACE FUNCTION TA_SP_InsertUpdateMyProfileDetails(
     Phone_Number text DEFAULT NULL, Mobile_Number text DEFAULT NULL, Marital_status text DEFAULT NULL,
     Nationality text DEFAULT NULL, Religion int DEFAULT NULL, Country int DEFAULT NULL, State int DEFAULT NULL,
     City int DEFAULT NULL, District text DEFAULT NULL, Status text DEFAULT NULL, Path text DEFAULT NULL)
-RETURNS TABLE("myprofileID" int, "Employee_FirstName" varchar, "Employee_MiddleName" varchar,
-              "Employee_LastName" varchar, "Father_name" varchar, "Mother_name" varchar, "Status" varchar)
-LANGUAGE plpgsql AS $$
+RETURNS SETOF refcursor LANGUAGE plpgsql AS $$
 #variable_conflict use_variable
+DECLARE c1 refcursor := 'c1'; c2 refcursor := 'c2'; req int;
 BEGIN
     IF tag = 'I' THEN
         INSERT INTO TA_Tbl_MyProfile (Employee_Id, SwipeCardNo, Employee_FirstName, Employee_MiddleName, Employee_LastName,
@@ -789,6 +823,7 @@ BEGIN
             Contact_Address, Permanent_Address, Phone_Number, Mobile_Number, Marital_status, Nationality,
             nullif(Religion, 0), nullif(Country, 0), nullif(State, 0), nullif(City, 0), District,
             coalesce(Status, 'Pending'), Path);
+        RETURN;
     ELSIF tag = 'U' THEN
         UPDATE TA_Tbl_MyProfile p SET SwipeCardNo = SwipeCardNo, Employee_FirstName = Employee_FirstName,
             Employee_MiddleName = Employee_MiddleName, Employee_LastName = Employee_LastName, Father_name = Father_name,
@@ -800,35 +835,50 @@ BEGIN
             Native_Place = nullif(City, 0), District = District, Status = coalesce(Status, 'Pending'),
             Path = coalesce(nullif(Path, ''), p.Path), AddedDate = now()
         WHERE p.myprofileID = myprofileID::int;
+        RETURN;
     END IF;
-    RETURN QUERY
-    SELECT p.myprofileID, p.Employee_FirstName, p.Employee_MiddleName, p.Employee_LastName, p.Father_name, p.Mother_name, p.Status
-    FROM TA_Tbl_MyProfile p
-    WHERE tag = 'E' AND p.Status = 'Pending'
-      AND (p.Employee_Id = Employee_Id OR p.myprofileID = nullif(myprofileID, '')::int);
+    SELECT max(p.myprofileID) INTO req FROM TA_Tbl_MyProfile p
+    WHERE p.Status = 'Pending' AND (p.myprofileID = nullif(myprofileID, '')::int OR p.Employee_Id = Employee_Id);
+    OPEN c1 FOR
+    SELECT p.myprofileID AS "myprofileID", p.Employee_Id AS "Employee_Id", p.SwipeCardNo AS "SwipeCardNo",
+           p.Employee_FirstName AS "Employee_FirstName", p.Employee_MiddleName AS "Employee_MiddleName",
+           p.Employee_LastName AS "Employee_LastName", p.Father_name AS "Father_name", p.Mother_name AS "Mother_name",
+           to_char(p.DateofBirth, 'MM/DD/YYYY') AS "DateofBirth", to_char(p.DateofBirth_Record, 'MM/DD/YYYY') AS "DateofBirth_Record",
+           p.Blood_Group AS "Blood_Group", p.EmailId AS "EmailId", p.Personal_mailid AS "Personal_mailid",
+           p.Contact_Address AS "Contact_Address", p.Permanent_Address AS "Permanent_Address",
+           p.Phone_Number AS "Phone_Number", p.Mobile_Number AS "Mobile_Number", p.Marital_status AS "Marital_status",
+           p.Nationality AS "Nationality", p.ReligionId AS "ReligionId", p.Country AS "country", p.State AS "state",
+           p.Native_Place AS "Native_Place", p.District AS "District", p.Status AS "Status", p.Path AS "Path"
+    FROM TA_Tbl_MyProfile p WHERE p.myprofileID = req;
+    RETURN NEXT c1;
+    OPEN c2 FOR
+    SELECT CASE WHEN p.Employee_FirstName IS DISTINCT FROM e.Employee_FirstName THEN '1' ELSE '0' END AS "Employee_FirstName",
+           CASE WHEN p.Employee_MiddleName IS DISTINCT FROM e.Employee_MiddleName THEN '1' ELSE '0' END AS "Employee_MiddleName",
+           CASE WHEN p.Employee_LastName IS DISTINCT FROM e.Employee_LastName THEN '1' ELSE '0' END AS "Employee_LastName",
+           CASE WHEN p.Father_name IS DISTINCT FROM e.Father_name THEN '1' ELSE '0' END AS "Father_name",
+           CASE WHEN p.Mother_name IS DISTINCT FROM e.Mother_name THEN '1' ELSE '0' END AS "Mother_name",
+           CASE WHEN p.DateofBirth IS DISTINCT FROM e.DateofBirth THEN '1' ELSE '0' END AS "DateofBirth",
+           CASE WHEN p.DateofBirth_Record IS DISTINCT FROM e.DateofBirth_Record THEN '1' ELSE '0' END AS "DateofBirth_Record",
+           CASE WHEN p.Blood_Group IS DISTINCT FROM e.Blood_Group THEN '1' ELSE '0' END AS "Blood_Group",
+           CASE WHEN p.EmailId IS DISTINCT FROM e.EmailId THEN '1' ELSE '0' END AS "EmailId",
+           CASE WHEN p.Personal_mailid IS DISTINCT FROM e.Personal_mailid THEN '1' ELSE '0' END AS "Personal_mailid",
+           CASE WHEN p.Contact_Address IS DISTINCT FROM e.Contact_Address THEN '1' ELSE '0' END AS "Contact_Address",
+           CASE WHEN p.Permanent_Address IS DISTINCT FROM e.Permanent_Address THEN '1' ELSE '0' END AS "Permanent_Address",
+           CASE WHEN p.Phone_Number IS DISTINCT FROM e.Phone_Number THEN '1' ELSE '0' END AS "Phone_Number",
+           CASE WHEN p.Mobile_Number IS DISTINCT FROM e.Mobile_Number THEN '1' ELSE '0' END AS "Mobile_Number",
+           CASE WHEN p.Marital_status IS DISTINCT FROM e.Marital_status THEN '1' ELSE '0' END AS "Marital_status",
+           CASE WHEN p.Nationality IS DISTINCT FROM e.Nationality THEN '1' ELSE '0' END AS "Nationality",
+           CASE WHEN p.ReligionId IS DISTINCT FROM e.ReligionId THEN '1' ELSE '0' END AS "ReligionId",
+           CASE WHEN p.Country IS DISTINCT FROM e.Country THEN '1' ELSE '0' END AS "country",
+           CASE WHEN p.State IS DISTINCT FROM e.State THEN '1' ELSE '0' END AS "state",
+           CASE WHEN p.Native_Place IS DISTINCT FROM e.Native_Place THEN '1' ELSE '0' END AS "Native_Place",
+           CASE WHEN p.District IS DISTINCT FROM e.District THEN '1' ELSE '0' END AS "District",
+           CASE WHEN p.SwipeCardNo IS DISTINCT FROM e.SwipeCardNo THEN '1' ELSE '0' END AS "SwipeCardNo"
+    FROM TA_Tbl_MyProfile p JOIN TA_Tbl_Employee e ON e.Employee_Id = p.Employee_Id WHERE p.myprofileID = req;
+    RETURN NEXT c2;
 END $$;
 
--- Payroll policies, routes, entrances, attendance codes, terminal data types -------------------------
-
--- "S" the PF/ESI policies of the level (all when none is chosen yet), with what they pay.
-CREATE OR REPLACE FUNCTION TA_SP_InsertPFESIPolicyDetails(tag text DEFAULT NULL, LevelID int DEFAULT 0, PFPolicyid int DEFAULT 0)
-RETURNS TABLE("PFESI_Id" int, "PFESI_PolicyName" varchar, "HRA" int, "CA" int) LANGUAGE plpgsql AS $$
-#variable_conflict use_variable
-BEGIN
-    RETURN QUERY SELECT p.PFESI_Id, p.PFESI_PolicyName, p.HRA, p.CA FROM TA_Tbl_PFESIPolicy p
-    WHERE p.IsDeleted = 0 AND (coalesce(PFPolicyid, 0) = 0 OR p.PFESI_Id = PFPolicyid)
-      AND (coalesce(LevelID, 0) = 0 OR p.LevelID IS NULL OR p.LevelID = LevelID)
-    ORDER BY p.PFESI_PolicyName;
-END $$;
-
--- "SL" all tax policies, "P" the one asked for.
-CREATE OR REPLACE FUNCTION TA_SP_InsertTaxPolicy(tag text DEFAULT NULL, TaxPolicyID int DEFAULT 0)
-RETURNS TABLE("TaxPolicy_Id" int, "TaxPolicyName" varchar) LANGUAGE plpgsql AS $$
-#variable_conflict use_variable
-BEGIN
-    RETURN QUERY SELECT t.TaxPolicy_Id, t.TaxPolicyName FROM TA_Tbl_TaxPolicy t
-    WHERE t.IsDeleted = 0 AND (tag <> 'P' OR t.TaxPolicy_Id = TaxPolicyID) ORDER BY t.TaxPolicyName;
-END $$;
+-- Conveyance policies, routes, entrances, attendance codes -------------------------------------------
 
 -- "S" the conveyance policies of the level (all when none is chosen yet).
 CREATE OR REPLACE FUNCTION TA_SP_InsertandupdateConveyancePolicyDetails(tag text DEFAULT NULL, LevelID int DEFAULT 0)
@@ -853,31 +903,22 @@ END $$;
 CREATE OR REPLACE FUNCTION TA_SP_LoadInEntrance()
 RETURNS TABLE("Terminal_ReaderID" int, "Entrance_Name" varchar) LANGUAGE plpgsql AS $$
 BEGIN
-    RETURN QUERY SELECT t.Terminal_ReaderID, t.Entrance_Name FROM TA_Tbl_Entrance t ORDER BY t.Entrance_Name;
+    RETURN QUERY SELECT t.Entrance_Id, t.Entrance_Name FROM TA_Tbl_Entrance t WHERE NOT t.IsDeleted ORDER BY t.Entrance_Name;
 END $$;
 
 CREATE OR REPLACE FUNCTION TA_SP_Insert_EmployeeEntranceDetails(EmployeeCode text DEFAULT NULL, EntranceName int DEFAULT NULL)
 RETURNS void LANGUAGE plpgsql AS $$
 BEGIN
-    UPDATE TA_Tbl_Employee e SET Entrance_Name = (SELECT t.Entrance_Name FROM TA_Tbl_Entrance t WHERE t.Terminal_ReaderID = EntranceName)
+    UPDATE TA_Tbl_Employee e SET Entrance_Name = (SELECT t.Entrance_Name FROM TA_Tbl_Entrance t WHERE t.Entrance_Id = EntranceName)
     WHERE e.Employee_Code_Id = EmployeeCode;
 END $$;
 
 -- The attendance codes (the page picks its customizable document fields out of them).
-CREATE OR REPLACE FUNCTION TA_SP_SelectAllAttandance(Param1 int DEFAULT NULL, Param2 text DEFAULT NULL, UserGroupName text DEFAULT NULL, Param4 text DEFAULT NULL, Param5 int DEFAULT NULL)
+CREATE OR REPLACE FUNCTION TA_SP_SelectAllAttandance(CodeId int DEFAULT NULL, Show text DEFAULT NULL, UserGroupName text DEFAULT NULL, Search text DEFAULT NULL, Deleted int DEFAULT NULL)
 RETURNS TABLE("AttandanceCode" varchar, "AttandanceValue" varchar) LANGUAGE plpgsql AS $$
 BEGIN
-    RETURN QUERY SELECT a.AttandanceCode, a.AttandanceValue FROM TA_Tbl_AttandanceCode a WHERE a.IsDeleted = 0
-    ORDER BY a.AttandanceCode_Id;
-END $$;
-
--- "AllActive": the raw-data sources whose card numbers follow the employee's swipe card.
-CREATE OR REPLACE FUNCTION TA_SP_Select_TerminalDatatype(Param1 text DEFAULT NULL)
-RETURNS TABLE("FileType" varchar, "ConnectionString" text, "TableName" varchar, "RDBMS_MDB_Flag" varchar,
-              "RDBMS_CardNo" varchar, "MDB_CardNo" varchar) LANGUAGE plpgsql AS $$
-BEGIN
-    RETURN QUERY SELECT t.FileType, t.ConnectionString, t.TableName, t.RDBMS_MDB_Flag, t.RDBMS_CardNo, t.MDB_CardNo
-    FROM TA_Tbl_TerminalDatatype t WHERE t.IsActive = 1 OR Param1 <> 'AllActive';
+    RETURN QUERY SELECT a.AttandanceCode, a.AttandanceValue FROM TA_Tbl_AttandanceCode a WHERE NOT a.IsDeleted
+    ORDER BY a.AttandanceID;
 END $$;
 
 -- The organisation entries directly under an entry (AjaxEmpCodeValid walks the tree with them).
@@ -906,17 +947,17 @@ BEGIN
     RETURN QUERY SELECT coalesce(x.Emp_LeaveType_Id, 0), t.LeaveType_Id, t.LeaveType, coalesce(x.PrevYearBalance, 0), coalesce(x.LeaveTaken, 0)
     FROM TA_Tbl_LeaveType t
     LEFT JOIN TA_Tbl_Emp_LeaveType x ON x.LeaveType_Id = t.LeaveType_Id AND x.Employee_Id = Empid AND x.YearSettings_Id = YearSettingsId
-    WHERE t.IsDeleted = 0 ORDER BY t.LeaveType_Id;
+    WHERE NOT t.IsDeleted ORDER BY t.LeaveType_Id;
 END $$;
 
 -- The leave types of the active year for a new employee.
 CREATE OR REPLACE FUNCTION TA_SP_LoadLeaveType(YearSettingsId int DEFAULT NULL)
 RETURNS TABLE("Emp_LeaveType_Id" int, "LeaveTypes" varchar) LANGUAGE plpgsql AS $$
 BEGIN
-    RETURN QUERY SELECT t.LeaveType_Id, t.LeaveType FROM TA_Tbl_LeaveType t WHERE t.IsDeleted = 0 ORDER BY t.LeaveType_Id;
+    RETURN QUERY SELECT t.LeaveType_Id, t.LeaveType FROM TA_Tbl_LeaveType t WHERE NOT t.IsDeleted ORDER BY t.LeaveType_Id;
 END $$;
 
-CREATE OR REPLACE FUNCTION TA_SP_InsertLeavetypeDetails(EmployeeId int DEFAULT NULL, Emp_LeaveType_Id int DEFAULT NULL,
+CREATE OR REPLACE FUNCTION TA_SP_InsertEmployeeLeavetypeDetails(EmployeeId int DEFAULT NULL, Emp_LeaveType_Id int DEFAULT NULL,
     PreviousYearBalance numeric DEFAULT NULL, NoOffLeaveAvailed numeric DEFAULT NULL, YearSettingsId int DEFAULT NULL)
 RETURNS void LANGUAGE plpgsql AS $$
 BEGIN
@@ -949,8 +990,7 @@ BEGIN
 END $$;
 
 -- The leave types of a leave policy (the leave-policy pop-up of the employee form).
-DROP FUNCTION IF EXISTS TA_SP_select_EmpLeavePolicyDetails(int);
-CREATE OR REPLACE FUNCTION TA_SP_select_EmpLeavePolicyDetails(PolicyId int DEFAULT NULL)
+CREATE OR REPLACE FUNCTION TA_SP_select_EmpLeavePolicyDetailsOfPolicy(PolicyId int DEFAULT NULL)
 RETURNS TABLE("PolicyName" text, "LeaveType_Id" int, "LeaveType" varchar, "MaxDays_applicable" numeric, "IsProrataRequired" int)
 LANGUAGE plpgsql AS $$
 BEGIN
@@ -1019,8 +1059,266 @@ BEGIN
     RETURN (SELECT count(*) FROM TA_Tbl_YearClosure c WHERE c.Employee_Id = EmpID AND c.IsClosed = 1);
 END $$;
 
--- The organisation level definitions, top first (columns of the import template).
-CREATE OR REPLACE FUNCTION TA_SP_selectLevels()
-RETURNS TABLE("LevelId" int, "levelName" varchar) LANGUAGE sql AS $$
-    SELECT l.LevelId, l.LevelName FROM TA_Tbl_Levels l WHERE l.IsDeleted = 0 ORDER BY l.LevelId;
+-- The import (M02) ---------------------------------------------------------------------------------
+
+-- A date of the sheet: dd-MMM-yyyy as the template has it, or MM/dd/yyyy.
+CREATE OR REPLACE FUNCTION m019_importdate(value text)
+RETURNS date LANGUAGE plpgsql IMMUTABLE AS $$
+BEGIN
+    IF value IS NULL OR btrim(value) = '' THEN
+        RETURN NULL;
+    ELSIF btrim(value) ~ '^[0-9]{1,2}-[A-Za-z]{3}-[0-9]{4}$' THEN
+        RETURN to_date(btrim(value), 'DD-Mon-YYYY');
+    END IF;
+    RETURN m019_date(value);
+END $$;
+
+-- Writes one row of the sheet as an employee, or keeps it waiting for review with the reason
+-- (a row that already waits, given by Id, gets the reason or leaves the queue once written).
+CREATE OR REPLACE FUNCTION TA_SP_ImportEmployeeRow(
+    Id text DEFAULT NULL,
+    Emp_FirstName text DEFAULT NULL,
+    Emp_MiddleName text DEFAULT NULL,
+    Emp_LastName text DEFAULT NULL,
+    Father_Name text DEFAULT NULL,
+    Mother_Name text DEFAULT NULL,
+    DateOfBirth text DEFAULT NULL,
+    DateOfBirth_Record text DEFAULT NULL,
+    Blood_Group text DEFAULT NULL,
+    Email_Id text DEFAULT NULL,
+    Contact_Address text DEFAULT NULL,
+    Permanent_Address text DEFAULT NULL,
+    Phone_Number text DEFAULT NULL,
+    Mobile_Number text DEFAULT NULL,
+    Gender text DEFAULT NULL,
+    Marital_Status text DEFAULT NULL,
+    Nationality text DEFAULT NULL,
+    Religion text DEFAULT NULL,
+    Personal_EmailID text DEFAULT NULL,
+    Passport_No text DEFAULT NULL,
+    Passport_ExpiryDate text DEFAULT NULL,
+    Visa_No text DEFAULT NULL,
+    Visa_ExpiryDate text DEFAULT NULL,
+    Employee_Code text DEFAULT NULL,
+    Card_Number text DEFAULT NULL,
+    DateOfJoining text DEFAULT NULL,
+    Qualification_joiningtime text DEFAULT NULL,
+    Qualification_Employement text DEFAULT NULL,
+    CompOff_Eligible text DEFAULT NULL,
+    OT_Eligible text DEFAULT NULL,
+    Report_Exclude text DEFAULT NULL,
+    Employee_Status text DEFAULT NULL,
+    IsDeleted text DEFAULT NULL,
+    Hostel text DEFAULT NULL,
+    Designation text DEFAULT NULL,
+    Grade text DEFAULT NULL,
+    GradeNo text DEFAULT NULL,
+    Employee_Type text DEFAULT NULL,
+    Employee_Category text DEFAULT NULL,
+    BasicSalary text DEFAULT NULL,
+    Level1 text DEFAULT NULL,
+    Level2 text DEFAULT NULL,
+    Level3 text DEFAULT NULL,
+    Level4 text DEFAULT NULL,
+    Level5 text DEFAULT NULL,
+    Level6 text DEFAULT NULL,
+    Level7 text DEFAULT NULL,
+    Level8 text DEFAULT NULL,
+    Level9 text DEFAULT NULL,
+    Level10 text DEFAULT NULL)
+RETURNS void LANGUAGE plpgsql AS $$
+#variable_conflict use_variable
+DECLARE
+    err text;
+    titleId int;
+    levelName text := coalesce(nullif(btrim(Level10), ''), nullif(btrim(Level9), ''), nullif(btrim(Level8), ''),
+        nullif(btrim(Level7), ''), nullif(btrim(Level6), ''), nullif(btrim(Level5), ''), nullif(btrim(Level4), ''),
+        nullif(btrim(Level3), ''), nullif(btrim(Level2), ''), nullif(btrim(Level1), ''));
+    levelId int;
+    joined date;
+    empId int;
+BEGIN
+    SELECT d.TitleId INTO titleId FROM TA_Tbl_Designation d WHERE upper(d.TitleName) = upper(btrim(Designation)) AND d.IsDeleted = 0;
+    SELECT l.LevelId INTO levelId FROM TA_Tbl_Org_Levels l WHERE upper(l.LevelName) = upper(levelName) AND l.IsDeleted = 0;
+    BEGIN
+        joined := m019_importdate(DateOfJoining);
+    EXCEPTION WHEN others THEN
+        err := 'Date of joining ' || DateOfJoining || ' is not a date';
+    END;
+    err := CASE
+        WHEN err IS NOT NULL THEN err
+        WHEN coalesce(btrim(Emp_FirstName), '') = '' THEN 'First name is missing'
+        WHEN coalesce(btrim(Employee_Code), '') = '' THEN 'Employee ID is missing'
+        WHEN coalesce(btrim(Card_Number), '') = '' THEN 'Card number is missing'
+        WHEN joined IS NULL THEN 'Date of joining is missing'
+        WHEN EXISTS (SELECT 1 FROM TA_Tbl_Employee e WHERE upper(e.Employee_Code_Id) = upper(btrim(Employee_Code)))
+            THEN 'Employee ID ' || btrim(Employee_Code) || ' already exists'
+        WHEN EXISTS (SELECT 1 FROM TA_Tbl_Employee e WHERE e.SwipeCardNo = btrim(Card_Number) AND e.IsDeleted = 0)
+            THEN 'Card number ' || btrim(Card_Number) || ' already exists'
+        WHEN titleId IS NULL THEN 'Designation ' || coalesce(Designation, '') || ' does not exist'
+        WHEN levelId IS NULL THEN 'Organisation level ' || coalesce(levelName, '') || ' does not exist'
+    END;
+    IF err IS NOT NULL THEN
+        IF Id IS NOT NULL THEN
+            UPDATE TA_Tbl_ImportEmployee i SET ErrorText = err WHERE i.Id = Id::int;
+        ELSE
+            INSERT INTO TA_Tbl_ImportEmployee (Emp_FirstName, Emp_MiddleName, Emp_LastName, Father_Name, Mother_Name, DateOfBirth, DateOfBirth_Record, Blood_Group, Email_Id, Contact_Address, Permanent_Address, Phone_Number, Mobile_Number, Gender, Marital_Status, Nationality, Religion, Personal_EmailID, Passport_No, Passport_ExpiryDate, Visa_No, Visa_ExpiryDate, Employee_Code, Card_Number, DateOfJoining, Qualification_joiningtime, Qualification_Employement, CompOff_Eligible, OT_Eligible, Report_Exclude, Employee_Status, IsDeleted, Hostel, Designation, Grade, GradeNo, Employee_Type, Employee_Category, BasicSalary, Level1, Level2, Level3, Level4, Level5, Level6, Level7, Level8, Level9, Level10, ErrorText)
+            VALUES (Emp_FirstName, Emp_MiddleName, Emp_LastName, Father_Name, Mother_Name, DateOfBirth, DateOfBirth_Record, Blood_Group, Email_Id, Contact_Address, Permanent_Address, Phone_Number, Mobile_Number, Gender, Marital_Status, Nationality, Religion, Personal_EmailID, Passport_No, Passport_ExpiryDate, Visa_No, Visa_ExpiryDate, Employee_Code, Card_Number, DateOfJoining, Qualification_joiningtime, Qualification_Employement, CompOff_Eligible, OT_Eligible, Report_Exclude, Employee_Status, IsDeleted, Hostel, Designation, Grade, GradeNo, Employee_Type, Employee_Category, BasicSalary, Level1, Level2, Level3, Level4, Level5, Level6, Level7, Level8, Level9, Level10, err);
+        END IF;
+        RETURN;
+    END IF;
+    INSERT INTO TA_Tbl_Employee (Employee_Code_Id, Password, Employee_FirstName, Employee_MiddleName, Employee_LastName,
+        Father_name, Mother_name, DateofBirth, DateofBirth_Record, Blood_Group, EmailId, Contact_Address,
+        Permanent_Address, Phone_Number, Mobile_Number, Gender, Marital_status, Nationality, ReligionId,
+        Personal_mailid, Passport_No, Passport_expirydate, Visa_No, Visa_expirydate, SwipeCardNo, DateOfJoining,
+        Qual_JoiningTime, Qual_Employment, Designation_Id, CategoryId, TypeId, Basic_Salary, UserName, UserGroup_Id,
+        Employee_Status)
+    VALUES (btrim(Employee_Code), encode(digest_md5(btrim(Employee_Code)), 'base64'), btrim(Emp_FirstName),
+        Emp_MiddleName, Emp_LastName, Father_Name, Mother_Name, m019_importdate(DateOfBirth),
+        m019_importdate(DateOfBirth_Record), Blood_Group, Email_Id, Contact_Address, Permanent_Address, Phone_Number,
+        Mobile_Number, coalesce(nullif(btrim(Gender), ''), 'Male'), Marital_Status, Nationality,
+        (SELECT r.ID FROM TA_Tbl_Religion r WHERE upper(r.Name) = upper(btrim(Religion))), Personal_EmailID, Passport_No,
+        m019_importdate(Passport_ExpiryDate), Visa_No, m019_importdate(Visa_ExpiryDate), btrim(Card_Number), joined,
+        Qualification_joiningtime, Qualification_Employement, titleId,
+        (SELECT c.CategoryId FROM TA_Tbl_EmployeeCategory c WHERE upper(c.CategoryName) = upper(btrim(Employee_Category)) AND c.IsDeleted = 0),
+        (SELECT t.TypeId FROM TA_Tbl_EmployeeType t WHERE upper(t.TypeName) = upper(btrim(Employee_Type)) AND t.IsDeleted = 0),
+        nullif(btrim(BasicSalary), '')::double precision, btrim(Employee_Code),
+        (SELECT g.groupId FROM TA_Tbl_Usergroup g WHERE g.groupName = 'Employee'),
+        CASE WHEN upper(coalesce(Employee_Status, 'Active')) IN ('INACTIVE', '0', 'FALSE') THEN 'InActive' ELSE 'Active' END)
+    RETURNING Employee_Id INTO empId;
+    INSERT INTO TA_Tbl_EmployeeLevel (EmployeeId, LevelId, EffectiveDate) VALUES (empId, levelId, joined);
+    IF Id IS NOT NULL THEN
+        DELETE FROM TA_Tbl_ImportEmployee i WHERE i.Id = Id::int;
+    END IF;
+END $$;
+
+-- Keeps an uploaded row waiting for review (the advanced import).
+CREATE OR REPLACE FUNCTION TA_SP_StageImportRow(
+    Emp_FirstName text DEFAULT NULL,
+    Emp_MiddleName text DEFAULT NULL,
+    Emp_LastName text DEFAULT NULL,
+    Father_Name text DEFAULT NULL,
+    Mother_Name text DEFAULT NULL,
+    DateOfBirth text DEFAULT NULL,
+    DateOfBirth_Record text DEFAULT NULL,
+    Blood_Group text DEFAULT NULL,
+    Email_Id text DEFAULT NULL,
+    Contact_Address text DEFAULT NULL,
+    Permanent_Address text DEFAULT NULL,
+    Phone_Number text DEFAULT NULL,
+    Mobile_Number text DEFAULT NULL,
+    Gender text DEFAULT NULL,
+    Marital_Status text DEFAULT NULL,
+    Nationality text DEFAULT NULL,
+    Religion text DEFAULT NULL,
+    Personal_EmailID text DEFAULT NULL,
+    Passport_No text DEFAULT NULL,
+    Passport_ExpiryDate text DEFAULT NULL,
+    Visa_No text DEFAULT NULL,
+    Visa_ExpiryDate text DEFAULT NULL,
+    Employee_Code text DEFAULT NULL,
+    Card_Number text DEFAULT NULL,
+    DateOfJoining text DEFAULT NULL,
+    Qualification_joiningtime text DEFAULT NULL,
+    Qualification_Employement text DEFAULT NULL,
+    CompOff_Eligible text DEFAULT NULL,
+    OT_Eligible text DEFAULT NULL,
+    Report_Exclude text DEFAULT NULL,
+    Employee_Status text DEFAULT NULL,
+    IsDeleted text DEFAULT NULL,
+    Hostel text DEFAULT NULL,
+    Designation text DEFAULT NULL,
+    Grade text DEFAULT NULL,
+    GradeNo text DEFAULT NULL,
+    Employee_Type text DEFAULT NULL,
+    Employee_Category text DEFAULT NULL,
+    BasicSalary text DEFAULT NULL,
+    Level1 text DEFAULT NULL,
+    Level2 text DEFAULT NULL,
+    Level3 text DEFAULT NULL,
+    Level4 text DEFAULT NULL,
+    Level5 text DEFAULT NULL,
+    Level6 text DEFAULT NULL,
+    Level7 text DEFAULT NULL,
+    Level8 text DEFAULT NULL,
+    Level9 text DEFAULT NULL,
+    Level10 text DEFAULT NULL)
+RETURNS void LANGUAGE plpgsql AS $$
+BEGIN
+    INSERT INTO TA_Tbl_ImportEmployee (Emp_FirstName, Emp_MiddleName, Emp_LastName, Father_Name, Mother_Name, DateOfBirth, DateOfBirth_Record, Blood_Group, Email_Id, Contact_Address, Permanent_Address, Phone_Number, Mobile_Number, Gender, Marital_Status, Nationality, Religion, Personal_EmailID, Passport_No, Passport_ExpiryDate, Visa_No, Visa_ExpiryDate, Employee_Code, Card_Number, DateOfJoining, Qualification_joiningtime, Qualification_Employement, CompOff_Eligible, OT_Eligible, Report_Exclude, Employee_Status, IsDeleted, Hostel, Designation, Grade, GradeNo, Employee_Type, Employee_Category, BasicSalary, Level1, Level2, Level3, Level4, Level5, Level6, Level7, Level8, Level9, Level10)
+    VALUES (Emp_FirstName, Emp_MiddleName, Emp_LastName, Father_Name, Mother_Name, DateOfBirth, DateOfBirth_Record, Blood_Group, Email_Id, Contact_Address, Permanent_Address, Phone_Number, Mobile_Number, Gender, Marital_Status, Nationality, Religion, Personal_EmailID, Passport_No, Passport_ExpiryDate, Visa_No, Visa_ExpiryDate, Employee_Code, Card_Number, DateOfJoining, Qualification_joiningtime, Qualification_Employement, CompOff_Eligible, OT_Eligible, Report_Exclude, Employee_Status, IsDeleted, Hostel, Designation, Grade, GradeNo, Employee_Type, Employee_Category, BasicSalary, Level1, Level2, Level3, Level4, Level5, Level6, Level7, Level8, Level9, Level10);
+END $$;
+
+-- What was corrected in the review grid.
+CREATE OR REPLACE FUNCTION TA_SP_EditImportErrorData(
+    Id text DEFAULT NULL,
+    Emp_FirstName text DEFAULT NULL,
+    Emp_MiddleName text DEFAULT NULL,
+    Emp_LastName text DEFAULT NULL,
+    Father_Name text DEFAULT NULL,
+    Mother_Name text DEFAULT NULL,
+    DateOfBirth text DEFAULT NULL,
+    DateOfBirth_Record text DEFAULT NULL,
+    Blood_Group text DEFAULT NULL,
+    Email_Id text DEFAULT NULL,
+    Contact_Address text DEFAULT NULL,
+    Permanent_Address text DEFAULT NULL,
+    Phone_Number text DEFAULT NULL,
+    Mobile_Number text DEFAULT NULL,
+    Gender text DEFAULT NULL,
+    Marital_Status text DEFAULT NULL,
+    Nationality text DEFAULT NULL,
+    Religion text DEFAULT NULL,
+    Personal_EmailID text DEFAULT NULL,
+    Passport_No text DEFAULT NULL,
+    Passport_ExpiryDate text DEFAULT NULL,
+    Visa_No text DEFAULT NULL,
+    Visa_ExpiryDate text DEFAULT NULL,
+    Employee_Code text DEFAULT NULL,
+    Card_Number text DEFAULT NULL,
+    DateOfJoining text DEFAULT NULL,
+    Qualification_joiningtime text DEFAULT NULL,
+    Qualification_Employement text DEFAULT NULL,
+    CompOff_Eligible text DEFAULT NULL,
+    OT_Eligible text DEFAULT NULL,
+    Report_Exclude text DEFAULT NULL,
+    Employee_Status text DEFAULT NULL,
+    IsDeleted text DEFAULT NULL,
+    Hostel text DEFAULT NULL,
+    Designation text DEFAULT NULL,
+    Grade text DEFAULT NULL,
+    GradeNo text DEFAULT NULL,
+    Employee_Type text DEFAULT NULL,
+    Employee_Category text DEFAULT NULL,
+    BasicSalary text DEFAULT NULL,
+    Level1 text DEFAULT NULL,
+    Level2 text DEFAULT NULL,
+    Level3 text DEFAULT NULL,
+    Level4 text DEFAULT NULL,
+    Level5 text DEFAULT NULL,
+    Level6 text DEFAULT NULL,
+    Level7 text DEFAULT NULL,
+    Level8 text DEFAULT NULL,
+    Level9 text DEFAULT NULL,
+    Level10 text DEFAULT NULL)
+RETURNS void LANGUAGE plpgsql AS $$
+#variable_conflict use_variable
+BEGIN
+    UPDATE TA_Tbl_ImportEmployee i SET Emp_FirstName = Emp_FirstName, Emp_MiddleName = Emp_MiddleName, Emp_LastName = Emp_LastName, Father_Name = Father_Name, Mother_Name = Mother_Name, DateOfBirth = DateOfBirth, DateOfBirth_Record = DateOfBirth_Record, Blood_Group = Blood_Group, Email_Id = Email_Id, Contact_Address = Contact_Address, Permanent_Address = Permanent_Address, Phone_Number = Phone_Number, Mobile_Number = Mobile_Number, Gender = Gender, Marital_Status = Marital_Status, Nationality = Nationality, Religion = Religion, Personal_EmailID = Personal_EmailID, Passport_No = Passport_No, Passport_ExpiryDate = Passport_ExpiryDate, Visa_No = Visa_No, Visa_ExpiryDate = Visa_ExpiryDate, Employee_Code = Employee_Code, Card_Number = Card_Number, DateOfJoining = DateOfJoining, Qualification_joiningtime = Qualification_joiningtime, Qualification_Employement = Qualification_Employement, CompOff_Eligible = CompOff_Eligible, OT_Eligible = OT_Eligible, Report_Exclude = Report_Exclude, Employee_Status = Employee_Status, IsDeleted = IsDeleted, Hostel = Hostel, Designation = Designation, Grade = Grade, GradeNo = GradeNo, Employee_Type = Employee_Type, Employee_Category = Employee_Category, BasicSalary = BasicSalary, Level1 = Level1, Level2 = Level2, Level3 = Level3, Level4 = Level4, Level5 = Level5, Level6 = Level6, Level7 = Level7, Level8 = Level8, Level9 = Level9, Level10 = Level10
+    WHERE i.Id = Id::int;
+END $$;
+
+CREATE OR REPLACE FUNCTION TA_SP_SelectImportErrorData()
+RETURNS TABLE("Id" int, "Emp_FirstName" text, "Emp_MiddleName" text, "Emp_LastName" text, "Father_Name" text, "Mother_Name" text, "DateOfBirth" text, "DateOfBirth_Record" text, "Blood_Group" text, "Email_Id" text, "Contact_Address" text, "Permanent_Address" text, "Phone_Number" text, "Mobile_Number" text, "Gender" text, "Marital_Status" text, "Nationality" text, "Religion" text, "Personal_EmailID" text, "Passport_No" text, "Passport_ExpiryDate" text, "Visa_No" text, "Visa_ExpiryDate" text, "Employee_Code" text, "Card_Number" text, "DateOfJoining" text, "Qualification_joiningtime" text, "Qualification_Employement" text, "CompOff_Eligible" text, "OT_Eligible" text, "Report_Exclude" text, "Employee_Status" text, "IsDeleted" text, "Hostel" text, "Designation" text, "Grade" text, "GradeNo" text, "Employee_Type" text, "Employee_Category" text, "BasicSalary" text, "Level1" text, "Level2" text, "Level3" text, "Level4" text, "Level5" text, "Level6" text, "Level7" text, "Level8" text, "Level9" text, "Level10" text, "ErrorText" text) LANGUAGE sql AS $$
+    SELECT i.Id, i.Emp_FirstName AS "Emp_FirstName", i.Emp_MiddleName AS "Emp_MiddleName", i.Emp_LastName AS "Emp_LastName", i.Father_Name AS "Father_Name", i.Mother_Name AS "Mother_Name", i.DateOfBirth AS "DateOfBirth", i.DateOfBirth_Record AS "DateOfBirth_Record", i.Blood_Group AS "Blood_Group", i.Email_Id AS "Email_Id", i.Contact_Address AS "Contact_Address", i.Permanent_Address AS "Permanent_Address", i.Phone_Number AS "Phone_Number", i.Mobile_Number AS "Mobile_Number", i.Gender AS "Gender", i.Marital_Status AS "Marital_Status", i.Nationality AS "Nationality", i.Religion AS "Religion", i.Personal_EmailID AS "Personal_EmailID", i.Passport_No AS "Passport_No", i.Passport_ExpiryDate AS "Passport_ExpiryDate", i.Visa_No AS "Visa_No", i.Visa_ExpiryDate AS "Visa_ExpiryDate", i.Employee_Code AS "Employee_Code", i.Card_Number AS "Card_Number", i.DateOfJoining AS "DateOfJoining", i.Qualification_joiningtime AS "Qualification_joiningtime", i.Qualification_Employement AS "Qualification_Employement", i.CompOff_Eligible AS "CompOff_Eligible", i.OT_Eligible AS "OT_Eligible", i.Report_Exclude AS "Report_Exclude", i.Employee_Status AS "Employee_Status", i.IsDeleted AS "IsDeleted", i.Hostel AS "Hostel", i.Designation AS "Designation", i.Grade AS "Grade", i.GradeNo AS "GradeNo", i.Employee_Type AS "Employee_Type", i.Employee_Category AS "Employee_Category", i.BasicSalary AS "BasicSalary", i.Level1 AS "Level1", i.Level2 AS "Level2", i.Level3 AS "Level3", i.Level4 AS "Level4", i.Level5 AS "Level5", i.Level6 AS "Level6", i.Level7 AS "Level7", i.Level8 AS "Level8", i.Level9 AS "Level9", i.Level10 AS "Level10", i.ErrorText FROM TA_Tbl_ImportEmployee i ORDER BY i.Id;
+$$;
+
+CREATE OR REPLACE FUNCTION TA_SP_ToremoveImportErrorData()
+RETURNS void LANGUAGE sql AS $$
+    DELETE FROM TA_Tbl_ImportEmployee;
+$$;
+
+CREATE OR REPLACE FUNCTION TA_SP_GetEmployeeInformation()
+RETURNS TABLE("Employee_Code_Id" varchar, "SwipeCardNo" varchar) LANGUAGE sql AS $$
+    SELECT e.Employee_Code_Id, e.SwipeCardNo FROM TA_Tbl_Employee e;
 $$;

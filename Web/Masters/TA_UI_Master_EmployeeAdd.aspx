@@ -1,9 +1,8 @@
 <%@ Page Language="C#" AutoEventWireup="true" CodeBehind="TA_UI_Master_EmployeeAdd.aspx.cs" Inherits="Masters_TA_UI_Master_EmployeeAdd" MasterPageFile="~/App_Master/TimeCheck.master" %>
 <%@ Register Src="~/UserControls/TA_uc_OrganizationLevels.ascx" TagName="OrganizationLevels" TagPrefix="uc" %>
 <asp:Content ID="Content1" ContentPlaceHolderID="BodyContentPH" runat="server">
+    <script type="text/javascript" src="TA_UI_Master_Employee.js"></script>
     <script type="text/javascript">
-        // The page's messages.
-        function ShowOffical(message) { alert(message); }
         // Remembers the designation in the session (AuthorityRemote) and lists who may be the
         // reporting person and the leave sanctioning authority.
         function designationChanged(ddl) {
@@ -198,7 +197,7 @@
     <asp:Label ID="lbl_VisaExpiryDate" runat="server" />
     <asp:Label ID="lbl_VisaNo" runat="server" />
     <asp:PlaceHolder ID="phLeaveTypes" runat="server" />
-    <asp:RadioButton ID="rbtnDisruptive" runat="server" GroupName="Penalty" />
+    <asp:RadioButton ID="rbtnDisruptive" runat="server" />
     <asp:RadioButton ID="rbtnFlexibleTimingsNo" runat="server" GroupName="Flexible" Checked="true" />
     <asp:RadioButton ID="rbtnFlexibleTimingsYes" runat="server" GroupName="Flexible" />
     <asp:RadioButton ID="rbtnMobileClockNo" runat="server" GroupName="MobileClock" Checked="true" />
@@ -206,14 +205,14 @@
     <asp:RadioButton ID="rbtnSMSDisable" runat="server" GroupName="SMS" Checked="true" />
     <asp:RadioButton ID="rbtnSMSEnable" runat="server" GroupName="SMS" />
     <asp:RadioButton ID="rbtn_Active" runat="server" GroupName="Status" Checked="true" />
-    <asp:RadioButton ID="rbtn_CEAYes" runat="server" GroupName="CEA" />
+    <asp:RadioButton ID="rbtn_CEAYes" runat="server" />
     <asp:RadioButton ID="rbtn_Female" runat="server" GroupName="Gender" />
     <asp:RadioButton ID="rbtn_HostelNo" runat="server" GroupName="Hostel" Checked="true" />
     <asp:RadioButton ID="rbtn_HostelYes" runat="server" GroupName="Hostel" />
     <asp:RadioButton ID="rbtn_Inactive" runat="server" GroupName="Status" />
     <asp:RadioButton ID="rbtn_Male" runat="server" GroupName="Gender" Checked="true" />
     <asp:RadioButton ID="rbtn_Married" runat="server" GroupName="Marital" />
-    <asp:RadioButton ID="rbtn_MediaclYes" runat="server" GroupName="Medical" />
+    <asp:RadioButton ID="rbtn_MediaclYes" runat="server" />
     <asp:RadioButton ID="rbtn_Single" runat="server" GroupName="Marital" Checked="true" />
     <asp:SiteMapPath ID="site" runat="server" />
     <table><tr id="trStatus" runat="server"><td></td></tr></table>
@@ -232,7 +231,8 @@
     <asp:TextBox ID="txt_BasicSalary" runat="server" />
     <asp:TextBox ID="txt_BloodGroup" runat="server" />
     <asp:TextBox ID="txt_CTC" runat="server" />
-    <input type="text" id="txt_ChildrenNo" runat="server" />
+    <input type="text" id="txt_ChildrenNo" runat="server" onchange="employeeChildrenRows(this)" />
+    <div id="divChildren"></div>
     <asp:TextBox ID="txt_ContactAddress" runat="server" />
     <asp:TextBox ID="txt_DesigEffDate" runat="server" />
     <asp:TextBox ID="txt_District" runat="server" />
@@ -254,7 +254,8 @@
     <asp:TextBox ID="txt_QualAtJoiningTime" runat="server" />
     <asp:TextBox ID="txt_QualDurEmployment" runat="server" />
     <asp:TextBox ID="txt_Recdob" runat="server" />
-    <input type="text" id="txt_SpouseNo" runat="server" />
+    <input type="text" id="txt_SpouseNo" runat="server" onchange="employeeSpouseRows(this)" />
+    <div id="divSpouse"></div>
     <asp:TextBox ID="txt_SwipeCardNo" runat="server" />
     <asp:TextBox ID="txt_UserName" runat="server" />
     <asp:TextBox ID="txt_VExpiry" runat="server" />
