@@ -46,3 +46,12 @@ namespace TA_ESS { }
 namespace Advantage { }
 namespace ShiftAlloc { }
 namespace EmployeeDetails { }
+namespace DayWiseLogic { }
+namespace EmployeeLogic { }
+namespace EventAttributes.DayWiseLogic { }
+namespace WebControlValidations { }
+namespace WebControlManipulations { }
+namespace TA.Default { }
+namespace BusinessAccessLayer.TA { }
+namespace Microsoft.Reporting.WebForms { }
+namespace System.Web.UI.Design { }

@@ -73,4 +73,10 @@ public partial class PayrollConfigurationEventData
     {
         return objDataAccess.GetStoredProcCommand("TA_SP_InsertPayrollConfigSetting", param);
     }
+
+    /// <summary>The conveyance policies ("S" of a level).</summary>
+    public DataSet InsertandupdateConveyancePolicyDetails(Hashtable htselectLevelBase)
+    {
+        return objDataAccess.GetStoredProcCommand("TA_SP_InsertandupdateConveyancePolicyDetails", htselectLevelBase);
+    }
 }

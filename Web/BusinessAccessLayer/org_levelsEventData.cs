@@ -241,4 +241,12 @@ public partial class org_levelsEventData
         param.Add("@WebAddress", webAddress);
         objDataAccess.GetStoredProcCommand(param, "TA_SP_ModifyLevel");
     }
+
+    /// <summary>The organisation entries directly under an entry.</summary>
+    public DataSet selectChildLevel(int levelId)
+    {
+        Hashtable param = new Hashtable();
+        param.Add("@LevelId", levelId);
+        return objDataAccess.GetStoredProcCommand("TA_SP_selectChildLevel", param);
+    }
 }
