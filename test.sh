@@ -9,4 +9,4 @@ dotnet build "$ROOT/tests/Web.Tests" -nologo -v quiet -clp:NoSummary || die "tes
 trap stop_all EXIT
 trap 'exit 130' INT TERM
 start_all "$ROOT/tests/Web.Tests/Data"
-dotnet test "$ROOT/tests/Web.Tests" --no-build
+dotnet test "$ROOT/tests/Web.Tests" --no-build "$@"

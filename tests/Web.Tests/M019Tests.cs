@@ -63,6 +63,15 @@ public class M019Tests
     [PageFact(Add)]
     public void M01_Employees_are_added_listed_viewed_modified_deleted_and_restored()
     {
+        // The save copies the swipe card to every raw-data source, whose stored connection strings
+        // decrypt only with the product's key (Encryption with ""); with none configured it goes on.
+        Db.Execute("CREATE TABLE m019_sources AS SELECT * FROM TA_Tbl_TerminalDatatype WHERE FileType IS NOT NULL; DELETE FROM TA_Tbl_TerminalDatatype WHERE FileType IS NOT NULL");
+        try { AddListViewModifyDelete(); }
+        finally { Db.Execute("INSERT INTO TA_Tbl_TerminalDatatype SELECT * FROM m019_sources; DROP TABLE m019_sources"); }
+    }
+
+    static void AddListViewModifyDelete()
+    {
         using var site = SignIn();
         AddEmployee(site, "M1001", "Maria", "C1001",
             new() { [P + "txt_SpouseNo"] = "1", [P + "hid_Spouse"] = "Eva,03/04/1990" },

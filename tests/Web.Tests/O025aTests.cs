@@ -300,10 +300,11 @@ public class O025aTests
         Assert.StartsWith("$101$12.5", site.Get(Dir + "GetPayrollDetails.aspx?CompanyID=101"));
 
         // Mail server with authentication but no user name is refused before anything is written.
+        var mailRows = (long)Db.Scalar("SELECT count(*) FROM TA_Tbl_MailConfiguration");
         site.Get(Settings);
         Click(site, Settings, "lnkMailConfig", new() { [P + "txtMailId"] = "hr@acme.example", [P + "txtIPAddress"] = "127.0.0.1", [P + "txtSMTPPort"] = "2525", [P + "rbtnAuthentication"] = "rbtnAuthenticationYes" });
         Assert.Contains("alert('Enter User Name');", site.Text);
-        Assert.Equal(0L, (long)Db.Scalar("SELECT count(*) FROM TA_Tbl_MailConfiguration"));
+        Assert.Equal(mailRows, (long)Db.Scalar("SELECT count(*) FROM TA_Tbl_MailConfiguration"));
 
         // The device API settings, read back by the API getter.
         site.Get(Settings);

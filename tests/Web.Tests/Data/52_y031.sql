@@ -24,6 +24,8 @@ INSERT INTO TA_Tbl_Employee (Employee_Id, Employee_Code_Id, Employee_FirstName, 
     (1100, 'Y1100', 'Yara', 'Stone', 'y1100@localhost', 3, 'R1v15IpNpdOl6whR9gwDZQ=='),
     (1101, 'Y1101', 'Yusuf', 'Khan', '', 3, 'R63Nm+89SWcNmRvgxksplQ=='),
     (1102, 'Y1102', 'Yvonne', 'Dufour', 'y1102@localhost', 2, '7qm9LUc13rfSvQKDVQvvtw==');
+-- New employees take ids after these (the employee pages read the largest id as the new one).
+SELECT setval(pg_get_serial_sequence('ta_tbl_employee', 'employee_id'), (SELECT max(Employee_Id) FROM TA_Tbl_Employee));
 
 -- The Oracle database configuration page (Y09) among the licensed pages under Employee Management.
 INSERT INTO TA_Tbl_Page (PageId, displayName, path, ParentId, OrderBy) VALUES
