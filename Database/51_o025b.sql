@@ -83,3 +83,34 @@ BEGIN
         WHERE n.NewsEventId IN (SELECT TA_Fn_IdList(NewsEventIds));
     END IF;
 END $$;
+
+------------------------------------------------------------------------------------------------
+-- Y08 Folder configuration: one row of folder paths.
+------------------------------------------------------------------------------------------------
+CREATE TABLE TA_Tbl_FolderConfiguration (
+    FolderConfigurationId int PRIMARY KEY DEFAULT 1 CHECK (FolderConfigurationId = 1),
+    EmployeeFolderPath    varchar(500),
+    OndutyFolderPath      varchar(500),
+    LeaveFolderPath       varchar(500),
+    AttendanceData        varchar(500),
+    ModifiedBy            int,
+    ModifiedDate          timestamp DEFAULT now()
+);
+
+CREATE OR REPLACE FUNCTION TA_SP_InsertFolderPath(EmployeeFolderPath text, OndutyFolderPath text, LeaveFolderPath text,
+    AttendanceData text, AddedBy int)
+RETURNS void LANGUAGE plpgsql AS $$
+#variable_conflict use_variable
+BEGIN
+    INSERT INTO TA_Tbl_FolderConfiguration AS f (FolderConfigurationId, EmployeeFolderPath, OndutyFolderPath, LeaveFolderPath, AttendanceData, ModifiedBy)
+    VALUES (1, EmployeeFolderPath, OndutyFolderPath, LeaveFolderPath, AttendanceData, AddedBy)
+    ON CONFLICT (FolderConfigurationId) DO UPDATE SET EmployeeFolderPath = EXCLUDED.EmployeeFolderPath,
+        OndutyFolderPath = EXCLUDED.OndutyFolderPath, LeaveFolderPath = EXCLUDED.LeaveFolderPath,
+        AttendanceData = EXCLUDED.AttendanceData, ModifiedBy = EXCLUDED.ModifiedBy, ModifiedDate = now();
+END $$;
+
+CREATE OR REPLACE FUNCTION TA_SP_GetFolderPathDetails()
+RETURNS TABLE("EmployeeFolderPath" varchar, "OndutyFolderPath" varchar, "LeaveFolderPath" varchar, "AttendanceData" varchar)
+LANGUAGE sql AS $$
+    SELECT f.EmployeeFolderPath, f.OndutyFolderPath, f.LeaveFolderPath, f.AttendanceData FROM TA_Tbl_FolderConfiguration f;
+$$;

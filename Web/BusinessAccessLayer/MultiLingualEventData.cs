@@ -6,7 +6,7 @@ using DataAccessLayer;
 /// <summary>
 /// The languages of the application and the language each employee has chosen.
 /// </summary>
-public class MultiLingualEventData
+public partial class MultiLingualEventData
 {
     DataAccess objDataAccess = new DataAccess();
 

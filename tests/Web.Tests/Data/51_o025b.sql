@@ -1,9 +1,14 @@
 -- Test data of the organization settings of o025b: their licensed pages (what a licence activation
--- writes) with rights for SuperAdmin and Admin.
+-- writes) with rights for SuperAdmin and Admin; 243 and 75 are shared with other pages.
 INSERT INTO TA_Tbl_Page (PageId, displayName, path, ParentId, OrderBy, ParentIdForSubMenu) VALUES
     (53, 'UserGroups_NewsEvents', '../Organization Settings/Organization_NewsView.aspx', 4, 20, NULL),
-    (72, 'Org_Login_List', '../Organization Settings/LoginList.aspx', 4, 21, NULL);
+    (72, 'Org_Login_List', '../Organization Settings/LoginList.aspx', 4, 21, NULL),
+    (243, 'Folder_Configuration', '../Masters/FolderConfiguration.aspx', 5, 20, NULL),
+    (330, 'SystemSettings_APIMaster', '../Masters/TA_UI_Master_APIList.aspx', 5, 21, NULL),
+    (75, 'Menu_Language', '', 5, 22, NULL)
+ON CONFLICT (PageId) DO NOTHING;
 
 INSERT INTO TA_Tbl_UserRights (groupId, PageId, viewPrv, addPrv, modifyPrv, deletePrv)
     SELECT g.groupId, p.PageId, 1, 1, 1, 1 FROM TA_Tbl_Usergroup g CROSS JOIN TA_Tbl_Page p
-    WHERE g.groupName IN ('SuperAdmin', 'Admin') AND p.PageId IN (53, 72);
+    WHERE g.groupName IN ('SuperAdmin', 'Admin') AND p.PageId IN (53, 72, 243, 330, 75)
+ON CONFLICT DO NOTHING;
