@@ -12,3 +12,7 @@ INSERT INTO TA_Tbl_UserRights (groupId, PageId, viewPrv, addPrv, modifyPrv, dele
     SELECT g.groupId, p.PageId, 1, 1, 1, 1 FROM TA_Tbl_Usergroup g CROSS JOIN TA_Tbl_Page p
     WHERE g.groupName IN ('SuperAdmin', 'Admin') AND p.PageId IN (53, 72, 243, 330, 75)
 ON CONFLICT DO NOTHING;
+
+-- An Admin of these tests' own (password emp@1002), apart from the sign-in tests' users.
+INSERT INTO TA_Tbl_Employee (Employee_Code_Id, Employee_FirstName, Employee_LastName, EmailId, UserGroup_Id, Password)
+    VALUES ('O025B', 'Olga', 'Admin', 'o025b@localhost', 2, 'WLU5ykLgtN7TTEvgX42jww==');
