@@ -114,3 +114,214 @@ RETURNS TABLE("EmployeeFolderPath" varchar, "OndutyFolderPath" varchar, "LeaveFo
 LANGUAGE sql AS $$
     SELECT f.EmployeeFolderPath, f.OndutyFolderPath, f.LeaveFolderPath, f.AttendanceData FROM TA_Tbl_FolderConfiguration f;
 $$;
+
+------------------------------------------------------------------------------------------------
+-- O06 Leave settings of each company, mail ids of each department, approval settings of each
+-- company (TA_Tbl_ApprovalSettings of 20_Menu.sql) and CC mail groups.
+------------------------------------------------------------------------------------------------
+CREATE TABLE TA_Tbl_LeaveSettings (
+    CompanyId             int PRIMARY KEY,
+    Approval              boolean NOT NULL DEFAULT false,
+    FirstLevelIntimation  boolean NOT NULL DEFAULT false,
+    SecondLevelIntimation boolean NOT NULL DEFAULT false,
+    ApprovalCC            varchar(2000),
+    ToMail_DailyReport    varchar(2000),
+    CCMail_DailyReport    varchar(2000)
+);
+
+CREATE OR REPLACE FUNCTION TA_SP_GetLeaveSettingsByComId(CompanyId int)
+RETURNS TABLE("Approval" boolean, "FirstLevelIntimation" boolean, "SecondLevelIntimation" boolean, "ApprovalCC" varchar,
+              "ToMail_DailyReport" varchar, "CCMail_DailyReport" varchar)
+LANGUAGE sql AS $$
+    SELECT s.Approval, s.FirstLevelIntimation, s.SecondLevelIntimation, s.ApprovalCC, s.ToMail_DailyReport, s.CCMail_DailyReport
+    FROM TA_Tbl_LeaveSettings s WHERE s.CompanyId = TA_SP_GetLeaveSettingsByComId.CompanyId;
+$$;
+
+CREATE OR REPLACE FUNCTION TA_SP_InsertUpdateLeaveSettings(CompanyId int, Approval int, FirstLevelIntimation int,
+    SecondLevelIntimation int, ApprovalCC text, ToMailDailyReport text, CCMailDailyReport text)
+RETURNS void LANGUAGE sql AS $$
+    INSERT INTO TA_Tbl_LeaveSettings (CompanyId, Approval, FirstLevelIntimation, SecondLevelIntimation, ApprovalCC,
+                                      ToMail_DailyReport, CCMail_DailyReport)
+    VALUES ($1, $2 = 1, $3 = 1, $4 = 1, $5, $6, $7)
+    ON CONFLICT (CompanyId) DO UPDATE SET Approval = EXCLUDED.Approval, FirstLevelIntimation = EXCLUDED.FirstLevelIntimation,
+        SecondLevelIntimation = EXCLUDED.SecondLevelIntimation, ApprovalCC = EXCLUDED.ApprovalCC,
+        ToMail_DailyReport = EXCLUDED.ToMail_DailyReport, CCMail_DailyReport = EXCLUDED.CCMail_DailyReport;
+$$;
+
+-- The To and CC mail ids of each department (an organisation entry below a company).
+CREATE TABLE TA_Tbl_DepartmentMailIds (
+    LevelId   int PRIMARY KEY,
+    ToMailIds varchar(2000),
+    CCMailIds varchar(2000)
+);
+
+CREATE OR REPLACE FUNCTION TA_SP_GetDepartmentMailIds(LevelId int)
+RETURNS TABLE("LevelId" int, "CompanyName" varchar, "DepartmentName" varchar, "ToMailIds" varchar, "CCMailIds" varchar)
+LANGUAGE sql AS $$
+    SELECT d.LevelId, c.LevelName, d.LevelName, m.ToMailIds, m.CCMailIds
+    FROM TA_Tbl_Org_Levels d
+    JOIN TA_Tbl_Org_Levels c ON c.LevelId = d.ParentLevelId
+    LEFT JOIN TA_Tbl_DepartmentMailIds m ON m.LevelId = d.LevelId
+    WHERE d.IsDeleted = 0 AND COALESCE(d.ParentLevelId, 0) <> 0
+      AND (TA_SP_GetDepartmentMailIds.LevelId = 0 OR d.LevelId = TA_SP_GetDepartmentMailIds.LevelId)
+    ORDER BY c.LevelName, d.LevelName;
+$$;
+
+CREATE OR REPLACE FUNCTION TA_SP_UpdateDepartmentToCCMailIds(LevelId int, ToMailIds text, CCMailIds text)
+RETURNS void LANGUAGE sql AS $$
+    INSERT INTO TA_Tbl_DepartmentMailIds (LevelId, ToMailIds, CCMailIds) VALUES ($1, $2, $3)
+    ON CONFLICT (LevelId) DO UPDATE SET ToMailIds = EXCLUDED.ToMailIds, CCMailIds = EXCLUDED.CCMailIds;
+$$;
+
+-- Approval settings: which transactions of a company go through approval.
+ALTER TABLE TA_Tbl_ApprovalSettings ADD COLUMN IF NOT EXISTS Pattern boolean NOT NULL DEFAULT false;
+ALTER TABLE TA_Tbl_ApprovalSettings ADD COLUMN IF NOT EXISTS Roster boolean NOT NULL DEFAULT false;
+ALTER TABLE TA_Tbl_ApprovalSettings ADD COLUMN IF NOT EXISTS OTApproval boolean NOT NULL DEFAULT false;
+ALTER TABLE TA_Tbl_ApprovalSettings ADD COLUMN IF NOT EXISTS LeaveSanction boolean NOT NULL DEFAULT false;
+ALTER TABLE TA_Tbl_ApprovalSettings ADD COLUMN IF NOT EXISTS PermissionSanction boolean NOT NULL DEFAULT false;
+ALTER TABLE TA_Tbl_ApprovalSettings ADD COLUMN IF NOT EXISTS ManualEntry boolean NOT NULL DEFAULT false;
+ALTER TABLE TA_Tbl_ApprovalSettings ADD COLUMN IF NOT EXISTS ODEntry boolean NOT NULL DEFAULT false;
+ALTER TABLE TA_Tbl_ApprovalSettings ADD COLUMN IF NOT EXISTS Approval boolean NOT NULL DEFAULT false;
+ALTER TABLE TA_Tbl_ApprovalSettings ADD COLUMN IF NOT EXISTS ShiftApproval boolean NOT NULL DEFAULT false;
+ALTER TABLE TA_Tbl_ApprovalSettings ADD COLUMN IF NOT EXISTS IsActive boolean NOT NULL DEFAULT true;
+ALTER TABLE TA_Tbl_ApprovalSettings ADD COLUMN IF NOT EXISTS ModifiedBy int;
+ALTER TABLE TA_Tbl_ApprovalSettings ADD COLUMN IF NOT EXISTS ModifiedDate timestamp;
+
+-- The frame's version returns webClockInOut only; this one adds the columns of the approval settings page.
+DROP FUNCTION TA_SP_SelectApprovalSettings(int);
+CREATE FUNCTION TA_SP_SelectApprovalSettings(CompanyId int)
+RETURNS TABLE("webClockInOut" boolean, "Pattern" boolean, "Roster" boolean, "OTApproval" boolean, "LeaveSanction" boolean,
+              "PermissionSanction" boolean, "ManualEntry" boolean, "ODEntry" boolean, "Approval" boolean, "ShiftApproval" boolean)
+LANGUAGE sql AS $$
+    SELECT a.webClockInOut, a.Pattern, a.Roster, a.OTApproval, a.LeaveSanction, a.PermissionSanction, a.ManualEntry,
+           a.ODEntry, a.Approval, a.ShiftApproval
+    FROM TA_Tbl_ApprovalSettings a WHERE a.CompanyId = TA_SP_SelectApprovalSettings.CompanyId;
+$$;
+
+CREATE OR REPLACE FUNCTION TA_SP_InsertUpdateApprovalSettings(CompanyId int, Pattern int, Roster int, OTApproval int,
+    LeaveSanction int, PermissionSanction int, ManualEntry int, ODEntry int, Approval int, ModifiedBy int, IsActive int,
+    ShiftApproval int)
+RETURNS void LANGUAGE sql AS $$
+    INSERT INTO TA_Tbl_ApprovalSettings (CompanyId, Pattern, Roster, OTApproval, LeaveSanction, PermissionSanction, ManualEntry,
+                                         ODEntry, Approval, ModifiedBy, IsActive, ShiftApproval, ModifiedDate)
+    VALUES ($1, $2 = 1, $3 = 1, $4 = 1, $5 = 1, $6 = 1, $7 = 1, $8 = 1, $9 = 1, $10, $11 = 1, $12 = 1, now())
+    ON CONFLICT (CompanyId) DO UPDATE SET Pattern = EXCLUDED.Pattern, Roster = EXCLUDED.Roster,
+        OTApproval = EXCLUDED.OTApproval, LeaveSanction = EXCLUDED.LeaveSanction,
+        PermissionSanction = EXCLUDED.PermissionSanction, ManualEntry = EXCLUDED.ManualEntry, ODEntry = EXCLUDED.ODEntry,
+        Approval = EXCLUDED.Approval, ModifiedBy = EXCLUDED.ModifiedBy, IsActive = EXCLUDED.IsActive,
+        ShiftApproval = EXCLUDED.ShiftApproval, ModifiedDate = now();
+$$;
+
+-- CC mail groups: one per company and designation, with the user groups copied on each kind of
+-- mail (Kind P planned leave, U unplanned leave, O others, OD on-duty approval).
+CREATE TABLE TA_Tbl_CCGroup (
+    CCGroupId                    serial PRIMARY KEY,
+    LevelID                      int NOT NULL,
+    DesignationID                int NOT NULL,
+    MailTo_SecondLevel_Planned   int NOT NULL DEFAULT 0,
+    MailTo_SecondLevel_UnPlanned int NOT NULL DEFAULT 0
+);
+
+CREATE TABLE TA_Tbl_CCGroup_UserGroup (
+    CCGroupId   int NOT NULL REFERENCES TA_Tbl_CCGroup ON DELETE CASCADE,
+    Kind        varchar(2) NOT NULL,
+    UserGroupId int NOT NULL,
+    PRIMARY KEY (CCGroupId, Kind, UserGroupId)
+);
+
+CREATE OR REPLACE FUNCTION TA_SP_GetCCGroupDetails(UserGroupName text, LevelRights text)
+RETURNS SETOF refcursor LANGUAGE plpgsql AS $$
+DECLARE
+    c1 refcursor := 'ccgroup_companies';
+    c2 refcursor := 'ccgroup_usergroups';
+BEGIN
+    OPEN c1 FOR SELECT c."CompanyId", c."CompanyName" FROM TA_SP_SelectCompany(UserGroupName, LevelRights, 0) c;
+    RETURN NEXT c1;
+    OPEN c2 FOR SELECT g.groupId AS "UserGroupId", g.groupName AS "UserGroupName"
+        FROM TA_Tbl_Usergroup g WHERE g.IsDeleted = 0 ORDER BY g.groupId;
+    RETURN NEXT c2;
+END $$;
+
+CREATE OR REPLACE FUNCTION TA_SP_GetCCGroupDesignation(LevelId int)
+RETURNS TABLE("DesignationId" int, "DesignationName" varchar)
+LANGUAGE sql AS $$
+    SELECT d.TitleId, d.TitleName FROM TA_Tbl_Designation d WHERE d.IsDeleted = 0 ORDER BY d.TitleName;
+$$;
+
+CREATE OR REPLACE FUNCTION TA_SP_CheckCcGroupExists(LevelId int, DesignationId int)
+RETURNS int LANGUAGE sql AS $$
+    SELECT count(*)::int FROM TA_Tbl_CCGroup g WHERE g.LevelID = $1 AND g.DesignationID = $2;
+$$;
+
+CREATE OR REPLACE FUNCTION TA_SP_InsertUpdateDelete_CCGroup(LevelId int, DesignationId int, MailToSecondLevelPlanned int,
+    MailToSecondLevelUnPlanned int, Mode text)
+RETURNS int LANGUAGE plpgsql AS $$
+DECLARE
+    vId int;
+BEGIN
+    IF Mode = 'I' THEN
+        INSERT INTO TA_Tbl_CCGroup (LevelID, DesignationID, MailTo_SecondLevel_Planned, MailTo_SecondLevel_UnPlanned)
+        VALUES ($1, $2, $3, $4) RETURNING CCGroupId INTO vId;
+    ELSE
+        UPDATE TA_Tbl_CCGroup g SET MailTo_SecondLevel_Planned = $3, MailTo_SecondLevel_UnPlanned = $4
+        WHERE g.LevelID = $1 AND g.DesignationID = $2 RETURNING g.CCGroupId INTO vId;
+    END IF;
+    RETURN vId;
+END $$;
+
+CREATE OR REPLACE FUNCTION TA_SP_InsertCCGroupChild(CCGroupId int, UserGroupId int, Kind text)
+RETURNS void LANGUAGE sql AS $$
+    INSERT INTO TA_Tbl_CCGroup_UserGroup (CCGroupId, Kind, UserGroupId) VALUES ($1, $3, $2) ON CONFLICT DO NOTHING;
+$$;
+
+CREATE OR REPLACE FUNCTION TA_SP_Delete_CCGroupsInChildTables(CCGroupIds text, Mode text)
+RETURNS void LANGUAGE plpgsql AS $$
+BEGIN
+    IF Mode = 'A' THEN
+        DELETE FROM TA_Tbl_CCGroup g WHERE g.CCGroupId IN (SELECT TA_Fn_IdList(CCGroupIds));
+    ELSE
+        DELETE FROM TA_Tbl_CCGroup_UserGroup u WHERE u.Kind = Mode AND u.CCGroupId IN (SELECT TA_Fn_IdList(CCGroupIds));
+    END IF;
+END $$;
+
+CREATE OR REPLACE FUNCTION TA_SP_GetCCGroupById(CCGroupId int)
+RETURNS SETOF refcursor LANGUAGE plpgsql AS $$
+DECLARE
+    c0 refcursor := 'ccgroup';
+    c1 refcursor := 'ccgroup_planned';
+    c2 refcursor := 'ccgroup_unplanned';
+    c3 refcursor := 'ccgroup_others';
+    c4 refcursor := 'ccgroup_odapproval';
+BEGIN
+    OPEN c0 FOR SELECT g.LevelID AS "LevelID", g.DesignationID AS "DesignationID",
+        g.MailTo_SecondLevel_Planned AS "MailTo_SecondLevel_Planned", g.MailTo_SecondLevel_UnPlanned AS "MailTo_SecondLevel_UnPlanned"
+        FROM TA_Tbl_CCGroup g WHERE g.CCGroupId = $1;
+    RETURN NEXT c0;
+    OPEN c1 FOR SELECT u.UserGroupId AS "CC_Planned" FROM TA_Tbl_CCGroup_UserGroup u WHERE u.CCGroupId = $1 AND u.Kind = 'P';
+    RETURN NEXT c1;
+    OPEN c2 FOR SELECT u.UserGroupId AS "CC_UnPlanned" FROM TA_Tbl_CCGroup_UserGroup u WHERE u.CCGroupId = $1 AND u.Kind = 'U';
+    RETURN NEXT c2;
+    OPEN c3 FOR SELECT u.UserGroupId AS "CC_Others" FROM TA_Tbl_CCGroup_UserGroup u WHERE u.CCGroupId = $1 AND u.Kind = 'O';
+    RETURN NEXT c3;
+    OPEN c4 FOR SELECT u.UserGroupId AS "CC_ODApproval" FROM TA_Tbl_CCGroup_UserGroup u WHERE u.CCGroupId = $1 AND u.Kind = 'OD';
+    RETURN NEXT c4;
+END $$;
+
+-- SearchOption 1 searches the company name, 2 the designation name (any case, part of the name).
+CREATE OR REPLACE FUNCTION TA_SP_GetCCGroupList(SearchOption text, SearchText text, UserGroupName text, LevelRights text)
+RETURNS TABLE("CCGroupId" int, "CompanyName" text, "DesignationName" varchar, "Planned" text, "UnPlanned" text,
+              "Others" text, "ODApproval" text)
+LANGUAGE sql AS $$
+    SELECT g.CCGroupId, c."CompanyName", d.TitleName,
+           (SELECT string_agg(ug.groupName, ', ' ORDER BY ug.groupName) FROM TA_Tbl_CCGroup_UserGroup u JOIN TA_Tbl_Usergroup ug ON ug.groupId = u.UserGroupId WHERE u.CCGroupId = g.CCGroupId AND u.Kind = 'P'),
+           (SELECT string_agg(ug.groupName, ', ' ORDER BY ug.groupName) FROM TA_Tbl_CCGroup_UserGroup u JOIN TA_Tbl_Usergroup ug ON ug.groupId = u.UserGroupId WHERE u.CCGroupId = g.CCGroupId AND u.Kind = 'U'),
+           (SELECT string_agg(ug.groupName, ', ' ORDER BY ug.groupName) FROM TA_Tbl_CCGroup_UserGroup u JOIN TA_Tbl_Usergroup ug ON ug.groupId = u.UserGroupId WHERE u.CCGroupId = g.CCGroupId AND u.Kind = 'O'),
+           (SELECT string_agg(ug.groupName, ', ' ORDER BY ug.groupName) FROM TA_Tbl_CCGroup_UserGroup u JOIN TA_Tbl_Usergroup ug ON ug.groupId = u.UserGroupId WHERE u.CCGroupId = g.CCGroupId AND u.Kind = 'OD')
+    FROM TA_Tbl_CCGroup g
+    JOIN TA_SP_SelectCompany(UserGroupName, LevelRights, 0) c ON c."CompanyId" = g.LevelID
+    LEFT JOIN TA_Tbl_Designation d ON d.TitleId = g.DesignationID
+    WHERE COALESCE(SearchText, '') = ''
+       OR (SearchOption = '1' AND c."CompanyName" ILIKE '%' || SearchText || '%')
+       OR (SearchOption = '2' AND d.TitleName ILIKE '%' || SearchText || '%')
+    ORDER BY c."CompanyName", d.TitleName;
+$$;
