@@ -308,7 +308,7 @@ BEGIN
 END $$;
 
 -- SearchOption 1 searches the company name, 2 the designation name (any case, part of the name).
-CREATE OR REPLACE FUNCTION TA_SP_GetCCGroupList(SearchOption text, SearchText text, UserGroupName text, LevelRights text)
+CREATE OR REPLACE FUNCTION TA_SP_GetCCGroupList(SearchOption text, SearchText text DEFAULT '', UserGroupName text DEFAULT '', LevelRights text DEFAULT '')
 RETURNS TABLE("CCGroupId" int, "CompanyName" text, "DesignationName" varchar, "Planned" text, "UnPlanned" text,
               "Others" text, "ODApproval" text)
 LANGUAGE sql AS $$

@@ -15,7 +15,9 @@
             <asp:TemplateField>
                 <ItemTemplate><asp:CheckBox ID="chkSelect" runat="server" /><asp:Label ID="lblCCGroupId" runat="server" Text='<%# Eval("CCGroupId") %>' Visible="false" /></ItemTemplate>
             </asp:TemplateField>
-            <asp:HyperLinkField HeaderText="Company" DataTextField="CompanyName" DataNavigateUrlFields="CCGroupId" DataNavigateUrlFormatString="Organization_CCMailGroupModify.aspx?CCGroupId={0}" />
+            <asp:TemplateField HeaderText="Company">
+                <ItemTemplate><a href='Organization_CCMailGroupModify.aspx?CCGroupId=<%# Eval("CCGroupId") %>'><%# Eval("CompanyName") %></a></ItemTemplate>
+            </asp:TemplateField>
             <asp:BoundField HeaderText="Designation" DataField="DesignationName" />
             <asp:BoundField HeaderText="Planned" DataField="Planned" />
             <asp:BoundField HeaderText="Unplanned" DataField="UnPlanned" />

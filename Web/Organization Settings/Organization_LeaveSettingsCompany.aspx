@@ -1,4 +1,5 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="Organization_LeaveSettingsCompany.aspx.cs" Inherits="Organization_Settings_Organization_LeaveSettingsCompany" MasterPageFile="~/App_Master/TimeCheck.master" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="Organization_LeaveSettingsCompany.aspx.cs" Inherits="Organization_Settings_Organization_LeaveSettingsCompany" MasterPageFile="~/App_Master/TimeCheck.master" EnableEventValidation="false" %>
+<%-- Event validation is off: Mono rejects the postback of a radio group none of whose buttons was checked when rendered. --%>
 <asp:Content ID="Content1" ContentPlaceHolderID="BodyContentPH" runat="server">
     <asp:SiteMapPath ID="site" runat="server" />
     <h2><asp:Label ID="lbl_Header" runat="server" Text="Leave Settings - Company" /></h2>

@@ -21,7 +21,8 @@ public class Organization_Settings_Organization_LeaveSettingsCompany : Base.Base
     protected Label lbl_Header;
     protected SiteMapPath site;
     protected Label lblSelectEmployee;
-    protected HtmlIframe iframePopup;
+    // Mono's System.Web has no HtmlIframe; its parser makes an HtmlGenericControl of the tag.
+    protected HtmlGenericControl iframePopup;
     protected Label lbl_IndicatesMandatoryFields;
     protected Label lbl_Error;
     protected Label lblCompany;

@@ -120,4 +120,95 @@ public class O025bTests
         Assert.Contains(">EmployeeCardID<", api);
         Assert.Contains(">OrganizationLevel10<", api);
     }
+
+    const string Org = "Organization Settings/";
+
+    [PageFact("Organization Settings/Organization_ApprovalSettings.aspx")]
+    public void O06_Approval_and_leave_settings_are_saved_per_company()
+    {
+        using var site = SignIn();
+        var page = Org + "Organization_ApprovalSettings.aspx";
+        site.Get(page);
+        Click(site, page, P + "btn_Add");
+        Assert.Contains("Select a Company to Save Approval Settings!", Alerts(site.Text));
+        foreach (var (company, pattern) in new[] { ("101", "rbtnYesPattern"), ("104", "rbtnNoPattern") })
+        {
+            site.Get(page);
+            Click(site, page, P + "ddlCompany", (P + "ddlCompany", company));
+            Click(site, page, P + "btn_Add", (P + "ddlCompany", company), (P + "Pattern", pattern), (P + "ManualEntry", "rbtnYesManualEntry"));
+            Assert.Contains("Approval Settings Saved Successfully", Alerts(site.Text));
+        }
+        Assert.Equal("True,False", Db.Scalar("SELECT string_agg(Pattern::text, ',' ORDER BY CompanyId) FROM TA_Tbl_ApprovalSettings WHERE CompanyId IN (101, 104)")?.ToString().Replace("true", "True").Replace("false", "False"));
+        site.Get(page);
+        Click(site, page, P + "ddlCompany", (P + "ddlCompany", "101"));
+        Assert.Matches(@"<input(?=[^>]*id=""ctl00_BodyContentPH_rbtnYesPattern"")(?=[^>]*checked)", site.Text);
+
+        page = Org + "Organization_LeaveSettingsCompany.aspx";
+        site.Get(page);
+        Click(site, page, P + "butAdd");
+        Assert.Contains(">Select Company<", site.Text);
+        foreach (var (company, cc) in new[] { ("101", "hr@acme.example"), ("104", "hr@beta.example") })
+        {
+            site.Get(page);
+            Click(site, page, P + "ddlCompany", (P + "ddlCompany", company));
+            Click(site, page, P + "butAdd", (P + "ddlCompany", company), (P + "Approval", "rbtEitherOne"), (P + "FirstLevel", "rbtFirstLevelNo"), (P + "txtApprovalCC", cc));
+            Assert.Contains("Leave Settings saved successfully", Alerts(site.Text));
+        }
+        site.Get(page);
+        Click(site, page, P + "ddlCompany", (P + "ddlCompany", "104"));
+        Assert.Equal("hr@beta.example", site.Value(P + "txtApprovalCC"));
+        Assert.Equal(true, Db.Scalar("SELECT Approval FROM TA_Tbl_LeaveSettings WHERE CompanyId = 101"));
+
+        page = Org + "Organization_LeaveSettingsDepartment.aspx";
+        var list = site.Get(page);
+        Assert.Contains(">Logistics<", list);
+        var row = Regex.Matches(list, "<tr[^>]*>(.*?)</tr>", RegexOptions.Singleline).Select(m => m.Groups[1].Value).First(r => r.Contains(">Logistics<"));
+        var edit = Regex.Match(row, @"__doPostBack\(&#39;([^&]*)&#39;,&#39;([^&]*)&#39;\)");
+        site.PostBack(page, null, new Dictionary<string, string> { ["__EVENTTARGET"] = edit.Groups[1].Value, ["__EVENTARGUMENT"] = edit.Groups[2].Value });
+        var to = Regex.Match(site.Text, "name=\"([^\"]*txt_ToMaildIds)\"").Groups[1].Value;
+        var update = Regex.Match(site.Text, @"__doPostBack\(&#39;([^&]*grv_Departments\$ctl\d+\$ctl\d+)&#39;");
+        site.PostBack(page, null, new Dictionary<string, string> { ["__EVENTTARGET"] = update.Groups[1].Value, ["__EVENTARGUMENT"] = "",
+            [to] = "lead@beta.example", [to.Replace("txt_ToMaildIds", "txt_CCMaildIds")] = "boss@beta.example" });
+        Assert.Equal("lead@beta.example", Db.Scalar("SELECT ToMailIds FROM TA_Tbl_DepartmentMailIds WHERE LevelId = 105"));
+        Assert.Contains(">lead@beta.example<", site.Text);
+    }
+
+    [PageFact("Organization Settings/Organization_CCMailGroup.aspx")]
+    public void O06_CC_mail_groups_are_added_listed_modified_and_deleted()
+    {
+        using var site = SignIn();
+        const string add = Org + "Organization_CCMailGroupAdd.aspx", list = Org + "Organization_CCMailGroup.aspx";
+        var accountant = Db.Scalar("SELECT min(TitleId) FROM TA_Tbl_Designation WHERE TitleName = 'Accountant'").ToString();
+        var op = Db.Scalar("SELECT min(TitleId) FROM TA_Tbl_Designation WHERE TitleName = 'Operator'").ToString();
+        foreach (var (company, designation) in new[] { ("101", accountant), ("104", op), ("101", accountant) })
+        {
+            site.Get(add);
+            Click(site, add, P + "ddlOrganization", (P + "ddlOrganization", company));
+            Click(site, add, P + "btnSave", (P + "ddlOrganization", company), (P + "ddlDesination", designation),
+                (P + "cblPlanned$1", "on"), (P + "cblODApproval$0", "on"), (P + "Planned", "rbYes_Planned"));
+        }
+        Assert.Contains("CC group already exists", Alerts(site.Text));
+        Assert.Equal(2L, Db.Scalar("SELECT count(*) FROM TA_Tbl_CCGroup"));
+
+        var html = site.Get(list);
+        Assert.Contains(">Acme Industries<", html);
+        Assert.Contains(">Beta Trading<", html);
+        var id = Db.Scalar("SELECT CCGroupId FROM TA_Tbl_CCGroup WHERE LevelID = 104").ToString();
+
+        var modify = Org + "Organization_CCMailGroupModify.aspx?CCGroupId=" + id;
+        site.Get(modify);
+        Assert.Contains(">Beta Trading<", site.Text);
+        Assert.Matches(@"<input(?=[^>]*cblPlanned\$1"")(?=[^>]*checked)", site.Text);
+        Click(site, modify, P + "btnModify", (P + "cblPlanned$2", "on"), (P + "cblODApproval$0", "on"), (P + "Planned", "rbNo_Planned"));
+        Assert.Contains("Modified succesfully", Alerts(site.Text));
+        Assert.Equal("Admin, Employee", Db.Scalar("SELECT \"Planned\" FROM TA_SP_GetCCGroupList('0', '', 'SuperAdmin', '') WHERE \"CCGroupId\" = $1", int.Parse(id)));
+
+        site.Get(list);
+        site.PostBack(list, P + "btn_Search", new Dictionary<string, string> { [P + "ddlSearchOption"] = "1", [P + "txtSearch"] = "beta" });
+        Assert.DoesNotContain(">Acme Industries<", site.Text);
+        var box = Regex.Match(site.Text, "name=\"([^\"]*chkSelect)\"").Groups[1].Value;
+        site.PostBack(list, P + "btn_Delete", new Dictionary<string, string> { [box] = "on" });
+        Assert.Contains("Deleted Successfully", Alerts(site.Text));
+        Assert.Equal(0L, Db.Scalar("SELECT count(*) FROM TA_Tbl_CCGroup WHERE LevelID = 104"));
+    }
 }
