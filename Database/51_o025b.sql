@@ -325,3 +325,41 @@ LANGUAGE sql AS $$
        OR (SearchOption = '2' AND d.TitleName ILIKE '%' || SearchText || '%')
     ORDER BY c."CompanyName", d.TitleName;
 $$;
+
+------------------------------------------------------------------------------------------------
+-- O09 Flexi-time eligibility: TA_Tbl_Employee.IsFlexible (44_m019.sql), 1 when flexible.
+------------------------------------------------------------------------------------------------
+CREATE OR REPLACE FUNCTION TA_SP_SelectFlexiEmployees(FromDate text, ToDate text, EmployeeCode text, EmployeeName text,
+    Nodes text, CategoryId int, TypeId int, FlexiFlag int, UserGroupName text, ParentLevelId int, IsFlexible int, EmpAutoId int)
+RETURNS TABLE("empAutoID" int, "Employee_Code_Id" varchar, "EmployeeName" text, "Designation" varchar, "LevelName" varchar,
+              "IsFlexible" boolean)
+LANGUAGE sql AS $$
+    SELECT e.Employee_Id, e.Employee_Code_Id, trim(COALESCE(e.Employee_FirstName, '') || ' ' || COALESCE(e.Employee_LastName, '')),
+           d.TitleName, o.LevelName, e.IsFlexible = 1
+    FROM TA_Tbl_Employee e
+    JOIN LATERAL (SELECT l.LevelId FROM TA_Tbl_EmployeeLevel l WHERE l.EmployeeId = e.Employee_Id
+                  ORDER BY l.EffectiveDate DESC LIMIT 1) el ON true
+    JOIN TA_Tbl_Org_Levels o ON o.LevelId = el.LevelId
+    LEFT JOIN TA_Tbl_Designation d ON d.TitleId = e.Designation_Id
+    WHERE e.IsDeleted = 0
+      AND el.LevelId IN (SELECT TA_Fn_IdList(Nodes))
+      AND (COALESCE(EmployeeCode, '') = '' OR e.Employee_Code_Id ILIKE '%' || EmployeeCode || '%')
+      AND (COALESCE(EmployeeName, '') = '' OR (e.Employee_FirstName || ' ' || COALESCE(e.Employee_LastName, '')) ILIKE '%' || EmployeeName || '%')
+      AND (COALESCE(CategoryId, 0) = 0 OR e.CategoryId = CategoryId)
+      AND (COALESCE(TypeId, 0) = 0 OR e.TypeId = TypeId)
+      AND (FlexiFlag = 3 OR e.IsFlexible = FlexiFlag)
+      AND (COALESCE(IsFlexible, 0) = 0 OR (IsFlexible = 1 AND e.IsFlexible = 0) OR (IsFlexible = 2 AND e.IsFlexible = 1))
+    ORDER BY e.Employee_Code_Id;
+$$;
+
+CREATE OR REPLACE FUNCTION TA_SP_UpdateFlexi(EmployeeId int, IsFlexible int)
+RETURNS void LANGUAGE sql AS $$
+    UPDATE TA_Tbl_Employee e SET IsFlexible = $2 WHERE e.Employee_Id = $1;
+$$;
+
+-- EmployeesXml is a DataTable written as XML: one element per row holding an <empAutoID>.
+CREATE OR REPLACE FUNCTION TA_SP_UpdateFlexi_All(IsFlexible int, EmployeesXml text)
+RETURNS void LANGUAGE sql AS $$
+    UPDATE TA_Tbl_Employee e SET IsFlexible = $1
+    WHERE e.Employee_Id IN (SELECT (x::text)::int FROM unnest(xpath('//empAutoID/text()', EmployeesXml::xml)) x);
+$$;

@@ -6,7 +6,7 @@ using DataAccessLayer;
 /// <summary>
 /// Shift settings: the week and month boundaries used for cumulative hours, and the company settings.
 /// </summary>
-public class ShiftSettingsEventData
+public partial class ShiftSettingsEventData
 {
     DataAccess objDataAccess = new DataAccess();
 

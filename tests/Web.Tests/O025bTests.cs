@@ -211,4 +211,38 @@ public class O025bTests
         Assert.Contains("Deleted Successfully", Alerts(site.Text));
         Assert.Equal(0L, Db.Scalar("SELECT count(*) FROM TA_Tbl_CCGroup WHERE LevelID = 104"));
     }
+
+    [PageFact("Organization Settings/Organization_EmployeeFlexiEligible.aspx")]
+    public void O09_Employees_are_marked_flexible_through_the_popup()
+    {
+        using var site = SignIn();
+        const string page = Org + "Organization_EmployeeFlexiEligible.aspx", level = P + "TA_uc_OrganizationLevels1$1";
+        site.Get(page);
+        Click(site, page, P + "btn_View");
+        Assert.Contains("Please select at least one company", site.Text);
+
+        site.Get(page);
+        Click(site, page, level, (level, "104"));
+        Click(site, page, P + "btn_View", (level, "104"), (P + "Flexi", "rdby2n"));
+        Assert.Contains("Flexible hours not set to the  Company", site.Text);
+
+        site.Get(page);
+        Click(site, page, level, (level, "101"));
+        Click(site, page, P + "btn_View", (level, "101"), (P + "Flexi", "rdby2n"));
+        var popup = Org + Regex.Match(site.Text, @"src = '(Organization_EmployeeFlexiPopup\.aspx\?[^']*)'").Groups[1].Value;
+        var list = site.Get(popup);
+        Assert.Contains(">OL001<", list);
+        Assert.Contains(">OL002<", list);
+        Assert.DoesNotContain(">OL003<", list);
+        var box = Regex.Match(list, "name=\"([^\"]*deletethis)\"").Groups[1].Value;
+        site.PostBack(popup, null, new Dictionary<string, string> { ["__EVENTTARGET"] = "btnFlexi", ["__EVENTARGUMENT"] = "", [box] = "on" });
+        Assert.Contains("Flexible flag Updated Successfully", site.Text);
+        Assert.Equal(1, Db.Scalar("SELECT IsFlexible FROM TA_Tbl_Employee WHERE Employee_Code_Id = 'OL001'"));
+        Assert.Equal(0, Db.Scalar("SELECT IsFlexible FROM TA_Tbl_Employee WHERE Employee_Code_Id = 'OL002'"));
+
+        // Asked for the employees to make flexible again, the popup leaves out the one already flexible.
+        Assert.DoesNotContain(">OL001<", site.Get(popup));
+        Assert.Equal("True", site.Get("Masters/EmployeeFlexibleTimings.aspx?ID=102").Trim());
+        Assert.Equal("False", site.Get("Masters/EmployeeFlexibleTimings.aspx?ID=105").Trim());
+    }
 }

@@ -8,14 +8,18 @@ INSERT INTO TA_Tbl_Page (PageId, displayName, path, ParentId, OrderBy, ParentIdF
     (75, 'Menu_Language', '', 5, 22, NULL),
     (240, 'Leave_Settings', '../Organization Settings/Organization_LeaveSettings.aspx', 4, 22, NULL),
     (110, 'OrganisationSettings_ApprovalSettings', '../Organization Settings/Organization_ApprovalSettings.aspx', 4, 23, NULL),
-    (115, 'CC_Mail_Group', '../Organization Settings/Organization_CCMailGroup.aspx', 240, 1, 240)
+    (115, 'CC_Mail_Group', '../Organization Settings/Organization_CCMailGroup.aspx', 240, 1, 240),
+    (103, 'Flexi_Heading', '../Organization Settings/Organization_EmployeeFlexiEligible.aspx', 4, 24, NULL)
 ON CONFLICT (PageId) DO NOTHING;
 
 INSERT INTO TA_Tbl_UserRights (groupId, PageId, viewPrv, addPrv, modifyPrv, deletePrv)
     SELECT g.groupId, p.PageId, 1, 1, 1, 1 FROM TA_Tbl_Usergroup g CROSS JOIN TA_Tbl_Page p
-    WHERE g.groupName IN ('SuperAdmin', 'Admin') AND p.PageId IN (53, 72, 243, 330, 75, 240, 110, 115)
+    WHERE g.groupName IN ('SuperAdmin', 'Admin') AND p.PageId IN (53, 72, 243, 330, 75, 240, 110, 115, 103)
 ON CONFLICT DO NOTHING;
 
 -- An Admin of these tests' own (password emp@1002), apart from the sign-in tests' users.
 INSERT INTO TA_Tbl_Employee (Employee_Code_Id, Employee_FirstName, Employee_LastName, EmailId, UserGroup_Id, Password)
     VALUES ('O025B', 'Olga', 'Admin', 'o025b@localhost', 2, 'WLU5ykLgtN7TTEvgX42jww==');
+
+-- Acme Industries allows flexible hours for chosen employees; Beta Trading has no shift settings.
+INSERT INTO TA_Tbl_CompanyShiftSettings (CompanyId, IsFlexible, FlexibleFlag) VALUES (101, true, 1);

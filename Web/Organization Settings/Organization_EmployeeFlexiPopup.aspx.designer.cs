@@ -168,7 +168,8 @@
         /// 自動產生的欄位宣告。
         /// 如果要修改，請將宣告移到設計工具產生的檔案中。
         /// </remarks>
-        protected global::System.Web.UI.HtmlControls.HtmlElement htmlFlexi;
+        // Mono's System.Web has no HtmlElement; its parser makes an HtmlGenericControl of the <html> tag.
+        protected global::System.Web.UI.HtmlControls.HtmlGenericControl htmlFlexi;
         
         /// <summary>
         /// Profile 屬性。
