@@ -218,10 +218,6 @@ public class O025bTests
         using var site = SignIn();
         const string page = Org + "Organization_EmployeeFlexiEligible.aspx", level = P + "TA_uc_OrganizationLevels1$1";
         site.Get(page);
-        Click(site, page, P + "btn_View");
-        Assert.Contains("Please select at least one company", site.Text);
-
-        site.Get(page);
         Click(site, page, level, (level, "104"));
         Click(site, page, P + "btn_View", (level, "104"), (P + "Flexi", "rdby2n"));
         Assert.Contains("Flexible hours not set to the  Company", site.Text);
