@@ -363,3 +363,22 @@ RETURNS void LANGUAGE sql AS $$
     UPDATE TA_Tbl_Employee e SET IsFlexible = $1
     WHERE e.Employee_Id IN (SELECT (x::text)::int FROM unnest(xpath('//empAutoID/text()', EmployeesXml::xml)) x);
 $$;
+
+-- The e-mail picker of the company leave settings (O06) reads Employee_Id and "Employee Name" besides
+-- m009's columns (43_m009.sql): same rows, two more columns.
+DROP FUNCTION TA_SP_SelectEmployeeEmailId(text, text, text, text, text);
+CREATE FUNCTION TA_SP_SelectEmployeeEmailId(ParentLevelId text, EmployeeCode text, EmployeeName text, UserGroupName text,
+                                            GradeLevel text)
+RETURNS TABLE("Employee_Code_Id" varchar, "EmployeeName" text, "Designation" varchar, "EmailId" varchar,
+              "Employee_Id" int, "Employee Name" text)
+LANGUAGE sql AS $$
+    SELECT e.Employee_Code_Id, trim(coalesce(e.Employee_FirstName, '') || ' ' || coalesce(e.Employee_LastName, '')),
+           d.TitleName, e.EmailId, e.Employee_Id,
+           trim(coalesce(e.Employee_FirstName, '') || ' ' || coalesce(e.Employee_LastName, ''))
+    FROM TA_Tbl_Employee e
+    LEFT JOIN TA_Tbl_Designation d ON d.TitleId = e.Designation_Id
+    WHERE e.IsDeleted = 0 AND coalesce(e.EmailId, '') <> ''
+      AND e.Employee_Code_Id ILIKE coalesce($2, '') || '%'
+      AND (e.Employee_FirstName || ' ' || coalesce(e.Employee_LastName, '')) ILIKE '%' || coalesce($3, '') || '%'
+    ORDER BY e.Employee_Code_Id;
+$$;

@@ -4,7 +4,7 @@
     <asp:SiteMapPath ID="site" runat="server" />
     <h2><asp:Label ID="lbl_Header" runat="server" Text="Leave Settings - Company" /></h2>
     <asp:Label ID="lblSelectEmployee" runat="server" Text="Select employees" />
-    <iframe id="iframePopup" runat="server" style="width:600px;height:0;border:0"></iframe>
+    <iframe id="iframePopup" runat="server" style="width:100%;height:400px;border:0"></iframe>
     <asp:Label ID="lbl_IndicatesMandatoryFields" runat="server" />
     <asp:Label ID="lbl_Error" runat="server" ForeColor="Red" />
     <table>

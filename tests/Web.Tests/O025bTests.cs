@@ -159,6 +159,15 @@ public class O025bTests
         Assert.Equal("hr@beta.example", site.Value(P + "txtApprovalCC"));
         Assert.Equal(true, Db.Scalar("SELECT Approval FROM TA_Tbl_LeaveSettings WHERE CompanyId = 101"));
 
+        // The e-mail picker of the approval CC: a company's employees with an address, the ticked ones handed to the page.
+        const string picker = Org + "GetEmailIdsPopup.aspx", levels = "TA_uc_OrganizationLevels1$1";
+        site.Get(picker);
+        Click(site, picker, levels, (levels, "101"));
+        Click(site, picker, "btn_Go", (levels, "101"));
+        var pick = Regex.Match(site.Text, "name=\"([^\"]*deletethis)\"").Groups[1].Value;
+        Click(site, picker, "btn_Ok", (pick, "on"));
+        Assert.Matches(@"txtApprovalCC'\)\.value='[^']+@", site.Text);
+
         page = Org + "Organization_LeaveSettingsDepartment.aspx";
         var list = site.Get(page);
         Assert.Contains(">Logistics<", list);

@@ -1,0 +1,46 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="GetEmailIds.aspx.cs" Inherits="Organization_Settings_GetEmailIds" EnableEventValidation="false" %>
+<%-- The e-mail picker the company leave settings open in their frame (as GetEmailIdsPopup.aspx, the same page).
+     Event validation is off: the rows' check boxes post back (AutoPostBack) from a grid rebuilt on each search. --%>
+<%@ Register Src="~/UserControls/TA_uc_OrganizationLevels_Mandatory.ascx" TagName="OrganizationLevels" TagPrefix="uc" %>
+<!DOCTYPE html>
+<html id="Org_htmlGetEmail" runat="server">
+<head runat="server">
+    <title>E-mail addresses</title>
+    <link id="stylebootstrap" runat="server" rel="stylesheet" />
+    <link id="stylefontawesome" runat="server" rel="stylesheet" />
+    <link id="styleAdminLTE" runat="server" rel="stylesheet" />
+    <link id="stylecustom" runat="server" rel="stylesheet" />
+    <link id="stylefonts" runat="server" rel="stylesheet" />
+    <link id="styleselect2" runat="server" rel="stylesheet" />
+    <link id="styleGrid" runat="server" rel="stylesheet" />
+    <link id="styleAutocomp" runat="server" rel="stylesheet" />
+</head>
+<body>
+    <form id="aspnetForm" runat="server">
+        <asp:ScriptManager ID="scPopup" runat="server" />
+        <uc:OrganizationLevels ID="TA_uc_OrganizationLevels1" runat="server" />
+        <table>
+            <tr><td><asp:Label ID="lblEmployeeName" runat="server" /></td><td><asp:TextBox ID="txtEmployeeName" runat="server" /></td></tr>
+            <tr><td><asp:Label ID="lblEmployeeCode" runat="server" /></td><td><asp:TextBox ID="txtEmployeeCode" runat="server" /></td></tr>
+        </table>
+        <asp:LinkButton ID="btn_Go" runat="server" OnClick="btn_Go_Click" />
+        <asp:Label ID="lblError" runat="server" ForeColor="Red" />
+        <asp:GridView ID="grv_Employee" runat="server" AutoGenerateColumns="false" AllowPaging="true" PageSize="50"
+            OnRowDataBound="grv_Employee_RowDataBound" OnPageIndexChanging="grv_Employee_PageIndexChanging">
+            <Columns>
+                <asp:TemplateField>
+                    <HeaderTemplate><asp:CheckBox ID="checkall" runat="server" AutoPostBack="true" OnCheckedChanged="grv_CheckAll_CheckedChanged" /></HeaderTemplate>
+                    <ItemTemplate><asp:CheckBox ID="deletethis" runat="server" AutoPostBack="true" OnCheckedChanged="grv_Check_CheckedChanged" />
+                        <asp:Label ID="lbl_EmpId" runat="server" Text='<%# Eval("Employee_Code_Id") %>' Visible="false" />
+                        <asp:Label ID="lbl_EmailId" runat="server" Text='<%# Eval("EmailId") %>' Visible="false" /></ItemTemplate>
+                </asp:TemplateField>
+                <asp:BoundField HeaderText="Employee Id" DataField="Employee_Code_Id" />
+                <asp:BoundField HeaderText="Name" DataField="Employee Name" />
+                <asp:BoundField HeaderText="E-mail" DataField="EmailId" />
+            </Columns>
+        </asp:GridView>
+        <asp:LinkButton ID="btn_Ok" runat="server" OnClick="btn_Ok_Click" />
+        <asp:LinkButton ID="btn_Back" runat="server" />
+    </form>
+</body>
+</html>
