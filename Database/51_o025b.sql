@@ -173,43 +173,43 @@ RETURNS void LANGUAGE sql AS $$
     ON CONFLICT (LevelId) DO UPDATE SET ToMailIds = EXCLUDED.ToMailIds, CCMailIds = EXCLUDED.CCMailIds;
 $$;
 
--- Approval settings: which transactions of a company go through approval.
-ALTER TABLE TA_Tbl_ApprovalSettings ADD COLUMN IF NOT EXISTS Pattern boolean NOT NULL DEFAULT false;
-ALTER TABLE TA_Tbl_ApprovalSettings ADD COLUMN IF NOT EXISTS Roster boolean NOT NULL DEFAULT false;
-ALTER TABLE TA_Tbl_ApprovalSettings ADD COLUMN IF NOT EXISTS OTApproval boolean NOT NULL DEFAULT false;
-ALTER TABLE TA_Tbl_ApprovalSettings ADD COLUMN IF NOT EXISTS LeaveSanction boolean NOT NULL DEFAULT false;
-ALTER TABLE TA_Tbl_ApprovalSettings ADD COLUMN IF NOT EXISTS PermissionSanction boolean NOT NULL DEFAULT false;
-ALTER TABLE TA_Tbl_ApprovalSettings ADD COLUMN IF NOT EXISTS ManualEntry boolean NOT NULL DEFAULT false;
-ALTER TABLE TA_Tbl_ApprovalSettings ADD COLUMN IF NOT EXISTS ODEntry boolean NOT NULL DEFAULT false;
-ALTER TABLE TA_Tbl_ApprovalSettings ADD COLUMN IF NOT EXISTS Approval boolean NOT NULL DEFAULT false;
-ALTER TABLE TA_Tbl_ApprovalSettings ADD COLUMN IF NOT EXISTS ShiftApproval boolean NOT NULL DEFAULT false;
-ALTER TABLE TA_Tbl_ApprovalSettings ADD COLUMN IF NOT EXISTS IsActive boolean NOT NULL DEFAULT true;
+-- Approval settings: which requests of a company go through approval (TA_Tbl_ApprovalSettings of
+-- 20_Menu.sql holds the web punch flag). The same definitions as branch o025a (50_o025a.sql), whose
+-- company settings page saves them too.
+ALTER TABLE TA_Tbl_ApprovalSettings ADD COLUMN IF NOT EXISTS Pattern int NOT NULL DEFAULT 0;
+ALTER TABLE TA_Tbl_ApprovalSettings ADD COLUMN IF NOT EXISTS Roster int NOT NULL DEFAULT 0;
+ALTER TABLE TA_Tbl_ApprovalSettings ADD COLUMN IF NOT EXISTS OTApproval int NOT NULL DEFAULT 0;
+ALTER TABLE TA_Tbl_ApprovalSettings ADD COLUMN IF NOT EXISTS LeaveSanction int NOT NULL DEFAULT 0;
+ALTER TABLE TA_Tbl_ApprovalSettings ADD COLUMN IF NOT EXISTS PermissionSanction int NOT NULL DEFAULT 0;
+ALTER TABLE TA_Tbl_ApprovalSettings ADD COLUMN IF NOT EXISTS ManualEntry int NOT NULL DEFAULT 0;
+ALTER TABLE TA_Tbl_ApprovalSettings ADD COLUMN IF NOT EXISTS ODEntry int NOT NULL DEFAULT 0;
+ALTER TABLE TA_Tbl_ApprovalSettings ADD COLUMN IF NOT EXISTS Approval int NOT NULL DEFAULT 0;
+ALTER TABLE TA_Tbl_ApprovalSettings ADD COLUMN IF NOT EXISTS ShiftRequisition int NOT NULL DEFAULT 0;
 ALTER TABLE TA_Tbl_ApprovalSettings ADD COLUMN IF NOT EXISTS ModifiedBy int;
-ALTER TABLE TA_Tbl_ApprovalSettings ADD COLUMN IF NOT EXISTS ModifiedDate timestamp;
 
--- The frame's version returns webClockInOut only; this one adds the columns of the approval settings page.
-DROP FUNCTION TA_SP_SelectApprovalSettings(int);
+CREATE OR REPLACE FUNCTION TA_SP_InsertUpdateApprovalSettings(CompanyId int, Pattern int, Roster int, OTApproval int, LeaveSanction int,
+    PermissionSanction int, ManualEntry int, OnDutyEntry int, Shift int, ModifiedBy int, WebClockInOut boolean, ShiftApproval int)
+RETURNS void LANGUAGE plpgsql AS $$
+#variable_conflict use_variable
+BEGIN
+    INSERT INTO TA_Tbl_ApprovalSettings (CompanyId, webClockInOut, Pattern, Roster, OTApproval, LeaveSanction, PermissionSanction,
+        ManualEntry, ODEntry, Approval, ShiftRequisition, ModifiedBy)
+    VALUES (CompanyId, WebClockInOut, Pattern, Roster, OTApproval, LeaveSanction, PermissionSanction, ManualEntry, OnDutyEntry,
+        Shift, ShiftApproval, ModifiedBy)
+    ON CONFLICT ON CONSTRAINT ta_tbl_approvalsettings_companyid_key DO UPDATE SET webClockInOut = EXCLUDED.webClockInOut, Pattern = EXCLUDED.Pattern, Roster = EXCLUDED.Roster,
+        OTApproval = EXCLUDED.OTApproval, LeaveSanction = EXCLUDED.LeaveSanction, PermissionSanction = EXCLUDED.PermissionSanction,
+        ManualEntry = EXCLUDED.ManualEntry, ODEntry = EXCLUDED.ODEntry, Approval = EXCLUDED.Approval,
+        ShiftRequisition = EXCLUDED.ShiftRequisition, ModifiedBy = EXCLUDED.ModifiedBy;
+END $$;
+
+-- The approval settings of a company, the web punch flag first (as the master page reads it).
+DROP FUNCTION IF EXISTS TA_SP_SelectApprovalSettings(int);
 CREATE FUNCTION TA_SP_SelectApprovalSettings(CompanyId int)
-RETURNS TABLE("webClockInOut" boolean, "Pattern" boolean, "Roster" boolean, "OTApproval" boolean, "LeaveSanction" boolean,
-              "PermissionSanction" boolean, "ManualEntry" boolean, "ODEntry" boolean, "Approval" boolean, "ShiftApproval" boolean)
-LANGUAGE sql AS $$
-    SELECT a.webClockInOut, a.Pattern, a.Roster, a.OTApproval, a.LeaveSanction, a.PermissionSanction, a.ManualEntry,
-           a.ODEntry, a.Approval, a.ShiftApproval
+RETURNS TABLE("webClockInOut" boolean, "Pattern" int, "Roster" int, "OTApproval" int, "LeaveSanction" int, "PermissionSanction" int,
+              "ManualEntry" int, "ODEntry" int, "Approval" int, "ShiftRequisition" int) LANGUAGE sql AS $$
+    SELECT a.webClockInOut, a.Pattern, a.Roster, a.OTApproval, a.LeaveSanction, a.PermissionSanction, a.ManualEntry, a.ODEntry,
+           a.Approval, a.ShiftRequisition
     FROM TA_Tbl_ApprovalSettings a WHERE a.CompanyId = TA_SP_SelectApprovalSettings.CompanyId;
-$$;
-
-CREATE OR REPLACE FUNCTION TA_SP_InsertUpdateApprovalSettings(CompanyId int, Pattern int, Roster int, OTApproval int,
-    LeaveSanction int, PermissionSanction int, ManualEntry int, ODEntry int, Approval int, ModifiedBy int, IsActive int,
-    ShiftApproval int)
-RETURNS void LANGUAGE sql AS $$
-    INSERT INTO TA_Tbl_ApprovalSettings (CompanyId, Pattern, Roster, OTApproval, LeaveSanction, PermissionSanction, ManualEntry,
-                                         ODEntry, Approval, ModifiedBy, IsActive, ShiftApproval, ModifiedDate)
-    VALUES ($1, $2 = 1, $3 = 1, $4 = 1, $5 = 1, $6 = 1, $7 = 1, $8 = 1, $9 = 1, $10, $11 = 1, $12 = 1, now())
-    ON CONFLICT (CompanyId) DO UPDATE SET Pattern = EXCLUDED.Pattern, Roster = EXCLUDED.Roster,
-        OTApproval = EXCLUDED.OTApproval, LeaveSanction = EXCLUDED.LeaveSanction,
-        PermissionSanction = EXCLUDED.PermissionSanction, ManualEntry = EXCLUDED.ManualEntry, ODEntry = EXCLUDED.ODEntry,
-        Approval = EXCLUDED.Approval, ModifiedBy = EXCLUDED.ModifiedBy, IsActive = EXCLUDED.IsActive,
-        ShiftApproval = EXCLUDED.ShiftApproval, ModifiedDate = now();
 $$;
 
 -- CC mail groups: one per company and designation, with the user groups copied on each kind of

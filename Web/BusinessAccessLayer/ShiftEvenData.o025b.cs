@@ -5,11 +5,9 @@ using DataAccessLayer;
 
 public partial class ShiftEvenData
 {
-    /// <summary>
-    /// Saves which transactions of a company go through approval (1) or not (0).
-    /// </summary>
-    public void InsertUpdateApprovalSettings(int companyId, int pattern, int roster, int otApproval, int leaveSanction,
-        int permissionSanction, int manualEntry, int onDutyEntry, int approval, int modifiedBy, bool isActive, int shiftApproval)
+    /// <summary>Saves which requests of a company go through approval, and whether web punches do (as on branch o025a).</summary>
+    public void InsertUpdateApprovalSettings(int companyId, int pattern, int roster, int otApproval, int leaveSanction, int permissionSanction,
+        int manualEntry, int onDutyEntry, int shift, int modifiedBy, bool webClockInOut, int shiftApproval)
     {
         Hashtable param = new Hashtable();
         param.Add("@CompanyId", companyId);
@@ -19,10 +17,10 @@ public partial class ShiftEvenData
         param.Add("@LeaveSanction", leaveSanction);
         param.Add("@PermissionSanction", permissionSanction);
         param.Add("@ManualEntry", manualEntry);
-        param.Add("@ODEntry", onDutyEntry);
-        param.Add("@Approval", approval);
+        param.Add("@OnDutyEntry", onDutyEntry);
+        param.Add("@Shift", shift);
         param.Add("@ModifiedBy", modifiedBy);
-        param.Add("@IsActive", isActive ? 1 : 0);
+        param.Add("@WebClockInOut", webClockInOut);
         param.Add("@ShiftApproval", shiftApproval);
         objDataAccess.GetStoredProcCommand(param, "TA_SP_InsertUpdateApprovalSettings");
     }

@@ -138,7 +138,7 @@ public class O025bTests
             Click(site, page, P + "btn_Add", (P + "ddlCompany", company), (P + "Pattern", pattern), (P + "ManualEntry", "rbtnYesManualEntry"));
             Assert.Contains("Approval Settings Saved Successfully", Alerts(site.Text));
         }
-        Assert.Equal("True,False", Db.Scalar("SELECT string_agg(Pattern::text, ',' ORDER BY CompanyId) FROM TA_Tbl_ApprovalSettings WHERE CompanyId IN (101, 104)")?.ToString().Replace("true", "True").Replace("false", "False"));
+        Assert.Equal("1,0", Db.Scalar("SELECT string_agg(Pattern::text, ',' ORDER BY CompanyId) FROM TA_Tbl_ApprovalSettings WHERE CompanyId IN (101, 104)"));
         site.Get(page);
         Click(site, page, P + "ddlCompany", (P + "ddlCompany", "101"));
         Assert.Matches(@"<input(?=[^>]*id=""ctl00_BodyContentPH_rbtnYesPattern"")(?=[^>]*checked)", site.Text);

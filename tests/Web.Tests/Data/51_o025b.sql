@@ -22,4 +22,5 @@ INSERT INTO TA_Tbl_Employee (Employee_Code_Id, Employee_FirstName, Employee_Last
     VALUES ('O025B', 'Olga', 'Admin', 'o025b@localhost', 2, 'WLU5ykLgtN7TTEvgX42jww==');
 
 -- Acme Industries allows flexible hours for chosen employees; Beta Trading has no shift settings.
-INSERT INTO TA_Tbl_CompanyShiftSettings (CompanyId, IsFlexible, FlexibleFlag) VALUES (101, true, 1);
+INSERT INTO TA_Tbl_CompanyShiftSettings (CompanyId, IsFlexible, FlexibleFlag) VALUES (101, 1, 1)
+    ON CONFLICT (CompanyId) DO NOTHING;
