@@ -382,3 +382,150 @@ LANGUAGE sql AS $$
       AND (e.Employee_FirstName || ' ' || coalesce(e.Employee_LastName, '')) ILIKE '%' || coalesce($3, '') || '%'
     ORDER BY e.Employee_Code_Id;
 $$;
+
+------------------------------------------------------------------------------------------------
+-- O11 Payroll export. The month closures and their processed payroll belong to the month-closure
+-- job (T21), which no branch has yet: these two tables are the minimal stand-in the export reads,
+-- to be reconciled with T21's. Fields are exported by name; the fields a company renamed or chose
+-- (System Settings/ExportData_FieldName.aspx) are kept in TA_Tbl_ExportCustomFields.
+------------------------------------------------------------------------------------------------
+CREATE TABLE IF NOT EXISTS TA_Tbl_MonthClosure (
+    MonthClosure_Id        serial PRIMARY KEY,
+    CompanyId              int NOT NULL,
+    MonthClosure_Month     varchar(20) NOT NULL,
+    MonthClosure_Year      int NOT NULL,
+    MonthClosure_StartDate date NOT NULL,
+    MonthClosure_EndDate   date NOT NULL
+);
+
+CREATE TABLE IF NOT EXISTS TA_Tbl_PayrollProcess (
+    MonthClosure_Id int NOT NULL,
+    Employee_Id     int NOT NULL,
+    PresentDays     numeric(5,1) NOT NULL DEFAULT 0,
+    AbsentDays      numeric(5,1) NOT NULL DEFAULT 0,
+    LeaveDays       numeric(5,1) NOT NULL DEFAULT 0,
+    WeekOffs        numeric(5,1) NOT NULL DEFAULT 0,
+    Holidays        numeric(5,1) NOT NULL DEFAULT 0,
+    LateIns         int NOT NULL DEFAULT 0,
+    OTHours         varchar(10) NOT NULL DEFAULT '00:00',
+    PRIMARY KEY (MonthClosure_Id, Employee_Id)
+);
+
+CREATE TABLE TA_Tbl_ExportCustomFields (
+    ExportCustomFieldId  serial PRIMARY KEY,
+    OptionType           varchar(20) NOT NULL,
+    DailyOrSummarized    varchar(20) NOT NULL,
+    CompanyId            int NOT NULL,
+    FieldName            varchar(100) NOT NULL,
+    UserDefinedFieldName varchar(100),
+    FieldType            varchar(20),
+    OrderNo              int NOT NULL DEFAULT 0
+);
+
+CREATE TABLE TA_Tbl_ExportCustomFormat (
+    OptionType        varchar(20) NOT NULL,
+    DailyOrSummarized varchar(20) NOT NULL,
+    CompanyId         int NOT NULL,
+    DateFormat        varchar(30),
+    TimeFormat        varchar(30),
+    DateTimeFormat    varchar(30),
+    RootName          varchar(100),
+    FirstChildName    varchar(100),
+    PRIMARY KEY (OptionType, DailyOrSummarized, CompanyId)
+);
+
+CREATE OR REPLACE FUNCTION TA_SP_SelectPayrollDurtaion(CompanyId int)
+RETURNS TABLE("MonthClosure_Id" int, "Duration" text) LANGUAGE plpgsql AS $$
+BEGIN
+    RETURN QUERY SELECT m.MonthClosure_Id, m.MonthClosure_Month || ' ' || m.MonthClosure_Year || ' ('
+                        || to_char(m.MonthClosure_StartDate, 'MM/DD/YYYY') || ' - ' || to_char(m.MonthClosure_EndDate, 'MM/DD/YYYY') || ')'
+    FROM TA_Tbl_MonthClosure m WHERE m.CompanyId = TA_SP_SelectPayrollDurtaion.CompanyId
+    ORDER BY m.MonthClosure_StartDate DESC;
+END $$;
+
+CREATE OR REPLACE FUNCTION TA_SP_SelectMonthCloseDetailsByIDview(MonthClosureId int)
+RETURNS TABLE("MonthClosure_Month" varchar, "MonthClosure_Year" int, "MonthClosure_StartDate" date, "MonthClosure_EndDate" date)
+LANGUAGE plpgsql AS $$
+BEGIN
+    RETURN QUERY SELECT m.MonthClosure_Month, m.MonthClosure_Year, m.MonthClosure_StartDate, m.MonthClosure_EndDate
+    FROM TA_Tbl_MonthClosure m WHERE m.MonthClosure_Id = MonthClosureId;
+END $$;
+
+-- The exportable payroll fields, in their order.
+CREATE OR REPLACE FUNCTION TA_Fn_PayrollFields()
+RETURNS text[] LANGUAGE sql IMMUTABLE AS $$
+    SELECT ARRAY['employee_code', 'employee_name', 'pay_month', 'pay_year', 'PresentDays', 'AbsentDays', 'LeaveDays',
+                 'WeekOffs', 'Holidays', 'LateIns', 'OTHours'];
+$$;
+
+CREATE OR REPLACE FUNCTION TA_SP_GetPayrollFieldNames(DailyOrSummarized text, CompanyId int)
+RETURNS TABLE("FieldName" text) LANGUAGE sql AS $$
+    SELECT f FROM unnest(TA_Fn_PayrollFields()) WITH ORDINALITY AS t(f, n) ORDER BY n;
+$$;
+
+CREATE OR REPLACE FUNCTION TA_SP_GetCustomFieldNamesForExportData(OptionType text, DailyOrSummarized text, CompanyId int)
+RETURNS TABLE("FieldName" varchar, "column_name" varchar, "UserDefinedFieldName" varchar, "FieldType" varchar)
+LANGUAGE sql AS $$
+    SELECT c.FieldName, COALESCE(NULLIF(c.UserDefinedFieldName, ''), c.FieldName), c.UserDefinedFieldName, c.FieldType
+    FROM TA_Tbl_ExportCustomFields c
+    WHERE c.OptionType = $1 AND c.DailyOrSummarized = $2 AND c.CompanyId = $3
+    ORDER BY c.OrderNo, c.ExportCustomFieldId;
+$$;
+
+CREATE OR REPLACE FUNCTION TA_SP_GetCustomFormatsForExportData(OptionType text, DailyOrSummarized text, CompanyId int)
+RETURNS TABLE("DateFormat" varchar, "TimeFormat" varchar, "DateTimeFormat" varchar, "RootName" varchar, "FirstChildName" varchar)
+LANGUAGE sql AS $$
+    SELECT f.DateFormat, f.TimeFormat, f.DateTimeFormat, f.RootName, f.FirstChildName
+    FROM TA_Tbl_ExportCustomFormat f WHERE f.OptionType = $1 AND f.DailyOrSummarized = $2 AND f.CompanyId = $3;
+$$;
+
+-- One cursor over the processed payroll of the month closure, for the employees of the nodes, with the
+-- requested fields (comma-separated; names outside the allowed list are left out) as columns in that order.
+CREATE OR REPLACE FUNCTION TA_Fn_PayrollCursor(FieldNames text, MonthClosureId int, Nodes text, Allowed text[], CursorName text)
+RETURNS refcursor LANGUAGE plpgsql AS $$
+DECLARE
+    c refcursor := CursorName;
+    cols text;
+BEGIN
+    SELECT string_agg(format('%I', f), ', ' ORDER BY n) INTO cols
+    FROM unnest(string_to_array(COALESCE(FieldNames, ''), ',')) WITH ORDINALITY AS t(f, n)
+    WHERE trim(f) = ANY (Allowed);
+    OPEN c FOR EXECUTE format(
+        'SELECT %s FROM (SELECT e.Employee_Code_Id AS employee_code,
+                trim(COALESCE(e.Employee_FirstName, '''') || '' '' || COALESCE(e.Employee_LastName, '''')) AS employee_name,
+                m.MonthClosure_Month AS pay_month, m.MonthClosure_Year AS pay_year, p.PresentDays AS "PresentDays",
+                p.AbsentDays AS "AbsentDays", p.LeaveDays AS "LeaveDays", p.WeekOffs AS "WeekOffs", p.Holidays AS "Holidays",
+                p.LateIns AS "LateIns", p.OTHours AS "OTHours"
+            FROM TA_Tbl_PayrollProcess p
+            JOIN TA_Tbl_MonthClosure m ON m.MonthClosure_Id = p.MonthClosure_Id
+            JOIN TA_Tbl_Employee e ON e.Employee_Id = p.Employee_Id
+            WHERE p.MonthClosure_Id = $1 AND e.IsDeleted = 0
+              AND (SELECT l.LevelId FROM TA_Tbl_EmployeeLevel l WHERE l.EmployeeId = e.Employee_Id
+                   ORDER BY l.EffectiveDate DESC LIMIT 1) IN (SELECT TA_Fn_IdList($2))
+            ORDER BY e.Employee_Code_Id) v', COALESCE(cols, 'employee_code'))
+        USING MonthClosureId, Nodes;
+    RETURN c;
+END $$;
+
+CREATE OR REPLACE FUNCTION TA_SP_Payroll(FieldNames text, MonthName text, Year int, CompanyId int, Nodes text, MonthValue text,
+    MonthClosureId int, UserGroupName text, LevelId int, DailyOrSummarized text)
+RETURNS SETOF refcursor LANGUAGE plpgsql AS $$
+BEGIN
+    RETURN NEXT TA_Fn_PayrollCursor(FieldNames, MonthClosureId, Nodes, TA_Fn_PayrollFields(), 'payroll');
+END $$;
+
+CREATE OR REPLACE FUNCTION TA_SP_PayrollByOverTime(FieldNames text, MonthName text, Year int, CompanyId int, Nodes text,
+    MonthValue text, MonthClosureId int, UserGroupName text, LevelId int)
+RETURNS SETOF refcursor LANGUAGE plpgsql AS $$
+BEGIN
+    RETURN NEXT TA_Fn_PayrollCursor(FieldNames, MonthClosureId, Nodes,
+        ARRAY['employee_code', 'employee_name', 'pay_month', 'pay_year', 'OTHours'], 'payroll_ot');
+END $$;
+
+CREATE OR REPLACE FUNCTION TA_SP_PayrollByAttandance(FieldNames text, MonthName text, Year int, CompanyId int, Nodes text,
+    MonthValue text, MonthClosureId int, UserGroupName text, LevelId int)
+RETURNS SETOF refcursor LANGUAGE plpgsql AS $$
+BEGIN
+    RETURN NEXT TA_Fn_PayrollCursor(FieldNames, MonthClosureId, Nodes,
+        ARRAY['employee_code', 'pay_month', 'pay_year', 'PresentDays', 'AbsentDays', 'LeaveDays'], 'payroll_attendance');
+END $$;

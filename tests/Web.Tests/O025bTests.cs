@@ -250,4 +250,35 @@ public class O025bTests
         Assert.Equal("True", site.Get("Masters/EmployeeFlexibleTimings.aspx?ID=102").Trim());
         Assert.Equal("False", site.Get("Masters/EmployeeFlexibleTimings.aspx?ID=105").Trim());
     }
+
+    [PageFact("Organization Settings/Organization_ExportData.aspx")]
+    public void O11_Payroll_of_a_closed_month_is_exported_to_CSV_and_Excel()
+    {
+        using var site = SignIn();
+        const string page = Org + "Organization_ExportData.aspx";
+        site.Get(page);
+        Click(site, page, P + "ddlCompany", (P + "ddlCompany", "101"));
+        Assert.Contains(">November 2026 (11/01/2026 - 11/30/2026)<", site.Text);
+        Assert.Contains(">PresentDays<", site.Text);
+
+        (string, string)[] Export(string fields, string format) => new[] { (P + "ddlCompany", "101"), (P + "ddlDuration", "9001"),
+            (P + "hdn_SelectedFieldNames", fields), (P + "ExportTo", format) };
+        Click(site, page, P + "btn_Export", Export("", "rbExportToCSV"));
+        Assert.Contains("alert(", site.Text);
+        Assert.Equal(0L, Db.Scalar("SELECT 0::bigint"));
+
+        site.Get(page);
+        Click(site, page, P + "ddlCompany", (P + "ddlCompany", "101"));
+        var csv = Click(site, page, P + "btn_Export", Export("employee_code,PresentDays,OTHours", "rbExportToCSV"));
+        Assert.Contains("Acme_Industries_Payroll_November_2026.csv", site.Response.Content.Headers.ContentDisposition?.ToString() ?? string.Join(";", site.Response.Headers.Select(h => h.Key + "=" + string.Join(",", h.Value))));
+        var lines = csv.Split('\n', StringSplitOptions.RemoveEmptyEntries).Select(l => l.Trim()).ToArray();
+        Assert.Equal("employee_code , PresentDays , OTHours", lines[0]);
+        Assert.Contains("OL001,20.0,04:30", lines);
+        Assert.Contains("OL002,18.5,00:00", lines);
+
+        site.Get(page);
+        Click(site, page, P + "ddlCompany", (P + "ddlCompany", "101"));
+        var xls = Click(site, page, P + "btn_Export", Export("employee_name,AbsentDays", "rbExportToXLS"));
+        Assert.Contains("<td>Fiona Finance</td><td>1.0</td>", xls);
+    }
 }

@@ -9,12 +9,13 @@ INSERT INTO TA_Tbl_Page (PageId, displayName, path, ParentId, OrderBy, ParentIdF
     (240, 'Leave_Settings', '../Organization Settings/Organization_LeaveSettings.aspx', 4, 22, NULL),
     (110, 'OrganisationSettings_ApprovalSettings', '../Organization Settings/Organization_ApprovalSettings.aspx', 4, 23, NULL),
     (115, 'CC_Mail_Group', '../Organization Settings/Organization_CCMailGroup.aspx', 240, 1, 240),
-    (103, 'Flexi_Heading', '../Organization Settings/Organization_EmployeeFlexiEligible.aspx', 4, 24, NULL)
+    (103, 'Flexi_Heading', '../Organization Settings/Organization_EmployeeFlexiEligible.aspx', 4, 24, NULL),
+    (66, 'ExportData_Header', '../Organization Settings/Organization_ExportData.aspx', 4, 25, NULL)
 ON CONFLICT (PageId) DO NOTHING;
 
 INSERT INTO TA_Tbl_UserRights (groupId, PageId, viewPrv, addPrv, modifyPrv, deletePrv)
     SELECT g.groupId, p.PageId, 1, 1, 1, 1 FROM TA_Tbl_Usergroup g CROSS JOIN TA_Tbl_Page p
-    WHERE g.groupName IN ('SuperAdmin', 'Admin') AND p.PageId IN (53, 72, 243, 330, 75, 240, 110, 115, 103)
+    WHERE g.groupName IN ('SuperAdmin', 'Admin') AND p.PageId IN (53, 72, 243, 330, 75, 240, 110, 115, 103, 66)
 ON CONFLICT DO NOTHING;
 
 -- An Admin of these tests' own (password emp@1002), apart from the sign-in tests' users.
@@ -24,3 +25,11 @@ INSERT INTO TA_Tbl_Employee (Employee_Code_Id, Employee_FirstName, Employee_Last
 -- Acme Industries allows flexible hours for chosen employees; Beta Trading has no shift settings.
 INSERT INTO TA_Tbl_CompanyShiftSettings (CompanyId, IsFlexible, FlexibleFlag) VALUES (101, 1, 1)
     ON CONFLICT (CompanyId) DO NOTHING;
+
+-- A closed month of Acme Industries with its processed payroll (what the month closure would write).
+INSERT INTO TA_Tbl_MonthClosure (MonthClosure_Id, CompanyId, MonthClosure_Month, MonthClosure_Year, MonthClosure_StartDate, MonthClosure_EndDate)
+    VALUES (9001, 101, 'November', 2026, DATE '2026-11-01', DATE '2026-11-30');
+INSERT INTO TA_Tbl_PayrollProcess (MonthClosure_Id, Employee_Id, PresentDays, AbsentDays, LeaveDays, WeekOffs, OTHours)
+    SELECT 9001, e.Employee_Id, d.present, d.absent, 1, 8, d.ot
+    FROM (VALUES ('OL001', 20, 1, '04:30'), ('OL002', 18.5, 2.5, '00:00')) d(code, present, absent, ot)
+    JOIN TA_Tbl_Employee e ON e.Employee_Code_Id = d.code;
