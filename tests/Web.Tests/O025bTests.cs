@@ -264,8 +264,7 @@ public class O025bTests
         (string, string)[] Export(string fields, string format) => new[] { (P + "ddlCompany", "101"), (P + "ddlDuration", "9001"),
             (P + "hdn_SelectedFieldNames", fields), (P + "ExportTo", format) };
         Click(site, page, P + "btn_Export", Export("", "rbExportToCSV"));
-        Assert.Contains("alert(", site.Text);
-        Assert.Equal(0L, Db.Scalar("SELECT 0::bigint"));
+        Assert.Contains("Select fields from the field list", Alerts(site.Text));
 
         site.Get(page);
         Click(site, page, P + "ddlCompany", (P + "ddlCompany", "101"));
