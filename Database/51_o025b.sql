@@ -459,8 +459,8 @@ RETURNS text[] LANGUAGE sql IMMUTABLE AS $$
 $$;
 
 CREATE OR REPLACE FUNCTION TA_SP_GetPayrollFieldNames(DailyOrSummarized text, CompanyId int)
-RETURNS TABLE("FieldName" text) LANGUAGE sql AS $$
-    SELECT f FROM unnest(TA_Fn_PayrollFields()) WITH ORDINALITY AS t(f, n) ORDER BY n;
+RETURNS TABLE("FieldName" text, "UserDefinedFieldName" text, "FieldType" text) LANGUAGE sql AS $$
+    SELECT f, NULL::text, NULL::text FROM unnest(TA_Fn_PayrollFields()) WITH ORDINALITY AS t(f, n) ORDER BY n;
 $$;
 
 CREATE OR REPLACE FUNCTION TA_SP_GetCustomFieldNamesForExportData(OptionType text, DailyOrSummarized text, CompanyId int)
@@ -473,7 +473,7 @@ LANGUAGE sql AS $$
 $$;
 
 CREATE OR REPLACE FUNCTION TA_SP_GetCustomFormatsForExportData(OptionType text, DailyOrSummarized text, CompanyId int)
-RETURNS TABLE("DateFormat" varchar, "TimeFormat" varchar, "DateTimeFormat" varchar, "RootName" varchar, "FirstChildName" varchar)
+RETURNS TABLE("DateFormat" varchar, "TimeFormat" varchar, "DateTimeFormat" varchar, "XML_RootTag" varchar, "XML_FirstChildTag" varchar)
 LANGUAGE sql AS $$
     SELECT f.DateFormat, f.TimeFormat, f.DateTimeFormat, f.RootName, f.FirstChildName
     FROM TA_Tbl_ExportCustomFormat f WHERE f.OptionType = $1 AND f.DailyOrSummarized = $2 AND f.CompanyId = $3;
@@ -529,3 +529,25 @@ BEGIN
     RETURN NEXT TA_Fn_PayrollCursor(FieldNames, MonthClosureId, Nodes,
         ARRAY['employee_code', 'pay_month', 'pay_year', 'PresentDays', 'AbsentDays', 'LeaveDays'], 'payroll_attendance');
 END $$;
+
+CREATE OR REPLACE FUNCTION TA_SP_InsertUpdateCustomFormatForExportData(OptionType text, DateFormat text, TimeFormat text,
+    DateTimeFormat text, RootName text, FirstChildName text, DailyOrSummarized text, CompanyId int)
+RETURNS void LANGUAGE sql AS $$
+    INSERT INTO TA_Tbl_ExportCustomFormat (OptionType, DailyOrSummarized, CompanyId, DateFormat, TimeFormat, DateTimeFormat, RootName, FirstChildName)
+    VALUES ($1, $7, $8, $2, $3, $4, $5, $6)
+    ON CONFLICT (OptionType, DailyOrSummarized, CompanyId) DO UPDATE SET DateFormat = EXCLUDED.DateFormat,
+        TimeFormat = EXCLUDED.TimeFormat, DateTimeFormat = EXCLUDED.DateTimeFormat, RootName = EXCLUDED.RootName,
+        FirstChildName = EXCLUDED.FirstChildName;
+$$;
+
+CREATE OR REPLACE FUNCTION TA_SP_DeleteCustomDataBasedOnOptionType(OptionType text, DailyOrSummarized text, CompanyId int)
+RETURNS void LANGUAGE sql AS $$
+    DELETE FROM TA_Tbl_ExportCustomFields c WHERE c.OptionType = $1 AND c.DailyOrSummarized = $2 AND c.CompanyId = $3;
+$$;
+
+CREATE OR REPLACE FUNCTION TA_SP_Insert_CustomFieldData(OptionType text, FieldName text, UserDefinedFieldName text, FieldType text,
+    DailyOrSummarized text, CompanyId int, OrderNo int)
+RETURNS void LANGUAGE sql AS $$
+    INSERT INTO TA_Tbl_ExportCustomFields (OptionType, DailyOrSummarized, CompanyId, FieldName, UserDefinedFieldName, FieldType, OrderNo)
+    VALUES ($1, $5, $6, $2, NULLIF($3, ''), $4, $7);
+$$;

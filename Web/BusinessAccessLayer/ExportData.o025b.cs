@@ -30,4 +30,54 @@ public partial class ExportData
         param.Add("@CompanyId", companyId);
         return new DataAccess().GetStoredProcCommand("TA_SP_GetCustomFormatsForExportData", param);
     }
+
+    /// <summary>
+    /// Saves the date, time and date-time formats and the XML tags a company exports an option with.
+    /// </summary>
+    public void InsertUpdateCustomFormatForExportData(string optionType, string dateFormat, string timeFormat, string dateTimeFormat,
+        string rootName, string firstChildName, string dailyOrSummarized, int companyId)
+    {
+        Hashtable param = new Hashtable();
+        param.Add("@OptionType", optionType);
+        param.Add("@DateFormat", dateFormat);
+        param.Add("@TimeFormat", timeFormat);
+        param.Add("@DateTimeFormat", dateTimeFormat);
+        param.Add("@RootName", rootName);
+        param.Add("@FirstChildName", firstChildName);
+        param.Add("@DailyOrSummarized", dailyOrSummarized);
+        param.Add("@CompanyId", companyId);
+        new DataAccess().GetStoredProcCommand(param, "TA_SP_InsertUpdateCustomFormatForExportData");
+    }
+
+    /// <summary>
+    /// Removes the fields a company had chosen for an option and data type.
+    /// </summary>
+    public void DeleteCustomDataBasedOnOptionType(string optionType, string dailyOrSummarized, int companyId)
+    {
+        Hashtable param = new Hashtable();
+        param.Add("@OptionType", optionType);
+        param.Add("@DailyOrSummarized", dailyOrSummarized);
+        param.Add("@CompanyId", companyId);
+        new DataAccess().GetStoredProcCommand(param, "TA_SP_DeleteCustomDataBasedOnOptionType");
+    }
+
+    /// <summary>
+    /// Adds the chosen fields (OptionType, FieldName, UserDefinedFieldName, FieldType, DataType, CompanyID), in order.
+    /// </summary>
+    public void Insert_CustomFieldData(DataTable dtFieldData)
+    {
+        int order = 0;
+        foreach (DataRow row in dtFieldData.Rows)
+        {
+            Hashtable param = new Hashtable();
+            param.Add("@OptionType", row["OptionType"]);
+            param.Add("@FieldName", row["FieldName"]);
+            param.Add("@UserDefinedFieldName", row["UserDefinedFieldName"]);
+            param.Add("@FieldType", row["FieldType"]);
+            param.Add("@DailyOrSummarized", row["DataType"]);
+            param.Add("@CompanyId", row["CompanyID"]);
+            param.Add("@OrderNo", ++order);
+            new DataAccess().GetStoredProcCommand(param, "TA_SP_Insert_CustomFieldData");
+        }
+    }
 }

@@ -41,7 +41,8 @@ using BusinessAccessLayer;
         protected Button btnClear;
         protected LinkButton btnCancel;
         protected HtmlForm aspnetForm;
-        protected HtmlElement htmlExportField;
+        // Mono's System.Web has no HtmlElement; its parser makes an HtmlGenericControl of the <html> tag.
+        protected HtmlGenericControl htmlExportField;
 
         MonthClosureEventData objMonthClosureEventData = new MonthClosureEventData();
         ExportData objExportEventData = new ExportData();
