@@ -280,4 +280,29 @@ public class O025bTests
         var xls = Click(site, page, P + "btn_Export", Export("employee_name,AbsentDays", "rbExportToXLS"));
         Assert.Contains("<td>Fiona Finance</td><td>1.0</td>", xls);
     }
+
+    [PageFact("System Settings/ExportData_FieldName.aspx")]
+    public void O11_Export_fields_are_renamed_per_company_and_exported_under_their_new_names()
+    {
+        using var site = SignIn();
+        const string fields = "System Settings/ExportData_FieldName.aspx?Option=All&DailyOrSummarizedData=Summarized";
+        var html = site.Get(fields);
+        var names = Regex.Matches(html, "name=\"([^\"]*txtUserDEfinedField)\"").Select(m => m.Groups[1].Value).ToArray();
+        Assert.Equal(11, names.Length);
+        // Two fields under one name are refused.
+        Click(site, fields, "btnSave", (names[0], "Code"), (names[4], "Code"));
+        Assert.Equal(0L, Db.Scalar("SELECT count(*) FROM TA_Tbl_ExportCustomFields"));
+        Click(site, fields, "btnSave", (names[0], "EmpCode"), (names[4], "Present"));
+        Assert.Contains("Saved Successfully", site.Text);
+        Assert.Equal("Present", Db.Scalar("SELECT UserDefinedFieldName FROM TA_Tbl_ExportCustomFields WHERE CompanyId = 101 AND FieldName = 'PresentDays'"));
+
+        const string page = Org + "Organization_ExportData.aspx";
+        site.Get(page);
+        Click(site, page, P + "ddlCompany", (P + "ddlCompany", "101"));
+        Assert.Contains(">EmpCode<", site.Text);
+        var csv = Click(site, page, P + "btn_Export", (P + "ddlCompany", "101"), (P + "ddlDuration", "9001"),
+            (P + "hdn_SelectedFieldNames", "employee_code,PresentDays"), (P + "ExportTo", "rbExportToCSV"));
+        Assert.StartsWith("EmpCode , Present", csv.Trim());
+        Db.Execute("DELETE FROM TA_Tbl_ExportCustomFields");
+    }
 }
