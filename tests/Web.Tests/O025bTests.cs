@@ -279,6 +279,11 @@ public class O025bTests
         Click(site, page, P + "ddlCompany", (P + "ddlCompany", "101"));
         var xls = Click(site, page, P + "btn_Export", Export("employee_name,AbsentDays", "rbExportToXLS"));
         Assert.Contains("<td>Fiona Finance</td><td>1.0</td>", xls);
+
+        site.Get(page);
+        Click(site, page, P + "ddlCompany", (P + "ddlCompany", "101"));
+        var xml = Click(site, page, P + "btn_Export", Export("employee_code,AbsentDays", "rbExportToXML"));
+        Assert.Contains("<employee_code>OL002</employee_code>\n    <AbsentDays>2.5</AbsentDays>", xml.Replace("\r", ""));
     }
 
     [PageFact("System Settings/ExportData_FieldName.aspx")]
