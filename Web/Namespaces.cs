@@ -20,11 +20,14 @@ namespace TA.Generic_Data_Access_Layer { }
 namespace BusinessAccessLayer.FrameWork { }
 namespace DataAccessLayer.App_Code { }
 namespace Rensator.Tools { }
+namespace EL { }
+namespace BAL { }
+namespace BusinessEntity { }
+namespace Componend { }
 namespace DataAccessLayer.General { }
 namespace DataAccessLayer.Masters { }
 namespace BusinessAccessLayer.Masters { }
 namespace BusinessAccessLayer.General { }
-namespace Componend { }
 namespace Microsoft.Practices.EnterpriseLibrary.Common.Configuration { }
 namespace Utility { }
 namespace DesignUtility { }
@@ -32,3 +35,9 @@ namespace System.Web.UI.DataVisualization.Charting { }
 namespace com.ServiceObjects { }
 namespace WebChart { }
 namespace Base.Master { }
+namespace TimeCheckLicenssing { }
+namespace BsnsTimeCheckAngular { }
+namespace BusinessAccessLayer.NodeLock { }
+namespace BusinessAccessLayer.Transactions { }
+namespace Microsoft.Practices.EnterpriseLibrary.Data { }
+namespace CrystalDecisions.Shared { }

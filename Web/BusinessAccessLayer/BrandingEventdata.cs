@@ -6,7 +6,7 @@ using DataAccessLayer;
 /// <summary>
 /// Branding: the customer logo shown in the header.
 /// </summary>
-public class BrandingEventdata
+public partial class BrandingEventdata
 {
     DataAccess objDataAccess = new DataAccess();
 
@@ -14,5 +14,19 @@ public class BrandingEventdata
     public DataSet SelectCusLogo()
     {
         return objDataAccess.GetStoredProcCommand("TA_SP_SelectCusLogo", new Hashtable());
+    }
+
+    /// <summary>Saves a new customer logo.</summary>
+    public void InsertCustomerLogo(byte[] logo)
+    {
+        Hashtable param = new Hashtable();
+        param.Add("@Cus_Image", logo);
+        objDataAccess.GetStoredProcCommand(param, "TA_SP_InsertCustomerLogo");
+    }
+
+    /// <summary>Removes the customer logos; returns how many there were.</summary>
+    public int DeleteLogo()
+    {
+        return objDataAccess.ExecuteScaler("TA_SP_DeleteLogo");
     }
 }

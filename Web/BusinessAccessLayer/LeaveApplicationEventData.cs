@@ -6,7 +6,7 @@ using DataAccessLayer;
 /// <summary>
 /// Leave application data, and the employee look-ups (level, group) that leave and sign-in use.
 /// </summary>
-public class LeaveApplicationEventData
+public partial class LeaveApplicationEventData
 {
     DataAccess objDataAccess = new DataAccess();
 
@@ -24,5 +24,31 @@ public class LeaveApplicationEventData
         Hashtable param = new Hashtable();
         param.Add("@EmployeeId", employeeAutoId);
         return objDataAccess.GetStoredProcCommand("TA_SP_GetEmployeeGroupName", param);
+    }
+
+    /// <summary>The mail template of a kind of mail ("License Request", ...): ScriptText.</summary>
+    public DataTable GetEmailScripts(string scriptType)
+    {
+        Hashtable param = new Hashtable();
+        param.Add("@ScriptType", scriptType);
+        return objDataAccess.GetStoredProcCommand("TA_SP_GetEmailScripts", param).Tables[0];
+    }
+
+    /// <summary>The successive-day limit of leave set for an organisation entry; 0 when none.</summary>
+    public int GetSuccessiveDaysCount(int levelId)
+    {
+        Hashtable param = new Hashtable();
+        param.Add("@LevelId", levelId);
+        return objDataAccess.ExecuteScaler("TA_SP_GetSuccessiveDaysCount", param);
+    }
+}
+
+namespace BusinessAccessLayer
+{
+    /// <summary>
+    /// Some pages name the leave data class under BusinessAccessLayer; it is the same class.
+    /// </summary>
+    public class LeaveApplicationEventData : global::LeaveApplicationEventData
+    {
     }
 }

@@ -57,4 +57,20 @@ public partial class PayrollConfigurationEventData
     {
         objDataAccess.GetStoredProcCommand(param, "TA_SP_InsertTaxSlabValues");
     }
+
+    /// <summary>One conveyance policy (@Type P, @Policy_Id) with its company, category and type names.</summary>
+    public DataSet SelectConveyancePolicyDetails(Hashtable htConveyancePolicy)
+    {
+        return objDataAccess.GetStoredProcCommand("TA_SP_SelectConveyancePolicyDetails", htConveyancePolicy);
+    }
+
+    /// <summary>
+    /// @tag "S": the company's settings (@CompanyID); "I" adds and "U" changes them (@DA, @HRANonMetro,
+    /// @HRAMetro, @isMedicalFlag with @MedicalAmount or @MedicalPercentage, @isCEAFlag with @CEAAmount
+    /// or @CEAPercentage, @EmployeeId).
+    /// </summary>
+    public DataSet InsertPayrollConfigSetting(Hashtable param)
+    {
+        return objDataAccess.GetStoredProcCommand("TA_SP_InsertPayrollConfigSetting", param);
+    }
 }
