@@ -173,44 +173,8 @@ RETURNS void LANGUAGE sql AS $$
     ON CONFLICT (LevelId) DO UPDATE SET ToMailIds = EXCLUDED.ToMailIds, CCMailIds = EXCLUDED.CCMailIds;
 $$;
 
--- Approval settings: which requests of a company go through approval (TA_Tbl_ApprovalSettings of
--- 20_Menu.sql holds the web punch flag). The same definitions as branch o025a (50_o025a.sql), whose
--- company settings page saves them too.
-ALTER TABLE TA_Tbl_ApprovalSettings ADD COLUMN IF NOT EXISTS Pattern int NOT NULL DEFAULT 0;
-ALTER TABLE TA_Tbl_ApprovalSettings ADD COLUMN IF NOT EXISTS Roster int NOT NULL DEFAULT 0;
-ALTER TABLE TA_Tbl_ApprovalSettings ADD COLUMN IF NOT EXISTS OTApproval int NOT NULL DEFAULT 0;
-ALTER TABLE TA_Tbl_ApprovalSettings ADD COLUMN IF NOT EXISTS LeaveSanction int NOT NULL DEFAULT 0;
-ALTER TABLE TA_Tbl_ApprovalSettings ADD COLUMN IF NOT EXISTS PermissionSanction int NOT NULL DEFAULT 0;
-ALTER TABLE TA_Tbl_ApprovalSettings ADD COLUMN IF NOT EXISTS ManualEntry int NOT NULL DEFAULT 0;
-ALTER TABLE TA_Tbl_ApprovalSettings ADD COLUMN IF NOT EXISTS ODEntry int NOT NULL DEFAULT 0;
-ALTER TABLE TA_Tbl_ApprovalSettings ADD COLUMN IF NOT EXISTS Approval int NOT NULL DEFAULT 0;
-ALTER TABLE TA_Tbl_ApprovalSettings ADD COLUMN IF NOT EXISTS ShiftRequisition int NOT NULL DEFAULT 0;
-ALTER TABLE TA_Tbl_ApprovalSettings ADD COLUMN IF NOT EXISTS ModifiedBy int;
-
-CREATE OR REPLACE FUNCTION TA_SP_InsertUpdateApprovalSettings(CompanyId int, Pattern int, Roster int, OTApproval int, LeaveSanction int,
-    PermissionSanction int, ManualEntry int, OnDutyEntry int, Shift int, ModifiedBy int, WebClockInOut boolean, ShiftApproval int)
-RETURNS void LANGUAGE plpgsql AS $$
-#variable_conflict use_variable
-BEGIN
-    INSERT INTO TA_Tbl_ApprovalSettings (CompanyId, webClockInOut, Pattern, Roster, OTApproval, LeaveSanction, PermissionSanction,
-        ManualEntry, ODEntry, Approval, ShiftRequisition, ModifiedBy)
-    VALUES (CompanyId, WebClockInOut, Pattern, Roster, OTApproval, LeaveSanction, PermissionSanction, ManualEntry, OnDutyEntry,
-        Shift, ShiftApproval, ModifiedBy)
-    ON CONFLICT ON CONSTRAINT ta_tbl_approvalsettings_companyid_key DO UPDATE SET webClockInOut = EXCLUDED.webClockInOut, Pattern = EXCLUDED.Pattern, Roster = EXCLUDED.Roster,
-        OTApproval = EXCLUDED.OTApproval, LeaveSanction = EXCLUDED.LeaveSanction, PermissionSanction = EXCLUDED.PermissionSanction,
-        ManualEntry = EXCLUDED.ManualEntry, ODEntry = EXCLUDED.ODEntry, Approval = EXCLUDED.Approval,
-        ShiftRequisition = EXCLUDED.ShiftRequisition, ModifiedBy = EXCLUDED.ModifiedBy;
-END $$;
-
--- The approval settings of a company, the web punch flag first (as the master page reads it).
-DROP FUNCTION IF EXISTS TA_SP_SelectApprovalSettings(int);
-CREATE FUNCTION TA_SP_SelectApprovalSettings(CompanyId int)
-RETURNS TABLE("webClockInOut" boolean, "Pattern" int, "Roster" int, "OTApproval" int, "LeaveSanction" int, "PermissionSanction" int,
-              "ManualEntry" int, "ODEntry" int, "Approval" int, "ShiftRequisition" int) LANGUAGE sql AS $$
-    SELECT a.webClockInOut, a.Pattern, a.Roster, a.OTApproval, a.LeaveSanction, a.PermissionSanction, a.ManualEntry, a.ODEntry,
-           a.Approval, a.ShiftRequisition
-    FROM TA_Tbl_ApprovalSettings a WHERE a.CompanyId = TA_SP_SelectApprovalSettings.CompanyId;
-$$;
+-- Approval settings: the columns and functions (TA_SP_SelectApprovalSettings, TA_SP_InsertUpdateApprovalSettings)
+-- are those of 50_o025a.sql, whose company settings page saves them too.
 
 -- CC mail groups: one per company and designation, with the user groups copied on each kind of
 -- mail (Kind P planned leave, U unplanned leave, O others, OD on-duty approval).
@@ -327,8 +291,33 @@ LANGUAGE sql AS $$
 $$;
 
 ------------------------------------------------------------------------------------------------
--- O09 Flexi-time eligibility: TA_Tbl_Employee.IsFlexible (44_m019.sql), 1 when flexible.
+-- O09 Flexi-time eligibility: TA_Tbl_Employee.IsFlexible (44_m019.sql), 1 when flexible. Whether a
+-- company allows flexible hours is in its shift settings (TA_Tbl_CompanyShiftSettings of 50_o025a.sql).
 ------------------------------------------------------------------------------------------------
+-- The company shift settings of 50_o025a.sql, with IsFlexible as a boolean: the flexi pages compare it
+-- with "True", the OT round-off endpoint converts it to a number; both read it so. Same cursors otherwise.
+CREATE OR REPLACE FUNCTION TA_SP_GetShiftSettingsByComId(CompanyId int)
+RETURNS SETOF refcursor LANGUAGE plpgsql AS $$
+DECLARE c1 refcursor := 'c1'; c2 refcursor := 'c2'; cols text;
+BEGIN
+    SELECT string_agg(CASE WHEN c.column_name = 'isflexible' THEN '(s.isflexible = 1) AS isflexible'
+                           ELSE 's.' || quote_ident(c.column_name) END, ', ' ORDER BY c.ordinal_position)
+    INTO cols FROM information_schema.columns c
+    WHERE c.table_schema = current_schema() AND c.table_name = 'ta_tbl_companyshiftsettings';
+    OPEN c1 FOR EXECUTE 'SELECT ' || cols || ' FROM TA_Tbl_CompanyShiftSettings s WHERE s.CompanyId = $1' USING CompanyId;
+    RETURN NEXT c1;
+    OPEN c2 FOR SELECT count(r.OTRoundoffId)::int AS "RecordCount" FROM TA_Tbl_CompanyShiftSettings s
+        LEFT JOIN TA_Tbl_OTRoundoff r ON r.ShiftSettingId = s.ShiftSettingId WHERE s.CompanyId = TA_SP_GetShiftSettingsByComId.CompanyId;
+    RETURN NEXT c2;
+END $$;
+
+-- m019's TA_SP_SelectFlexibleEmployeeDetails (44_m019.sql) answers 0 for every company; the
+-- flexible-timings endpoint asks whether the company allows flexible hours.
+CREATE OR REPLACE FUNCTION TA_SP_SelectFlexibleEmployeeDetails(ParentId int DEFAULT NULL)
+RETURNS int LANGUAGE sql AS $$
+    SELECT count(*)::int FROM TA_Tbl_CompanyShiftSettings s WHERE s.CompanyId = ParentId AND s.IsFlexible = 1;
+$$;
+
 CREATE OR REPLACE FUNCTION TA_SP_SelectFlexiEmployees(FromDate text, ToDate text, EmployeeCode text, EmployeeName text,
     Nodes text, CategoryId int, TypeId int, FlexiFlag int, UserGroupName text, ParentLevelId int, IsFlexible int, EmpAutoId int)
 RETURNS TABLE("empAutoID" int, "Employee_Code_Id" varchar, "EmployeeName" text, "Designation" varchar, "LevelName" varchar,
