@@ -224,6 +224,9 @@ public class O025bTests
     [PageFact("Organization Settings/Organization_EmployeeFlexiEligible.aspx")]
     public void O09_Employees_are_marked_flexible_through_the_popup()
     {
+        // Acme Industries allows flexible hours for all its employees (the company settings tests save its settings too).
+        Db.Execute("INSERT INTO TA_Tbl_CompanyShiftSettings (CompanyId, IsFlexible, FlexibleFlag) VALUES (101, 1, 1) " +
+            "ON CONFLICT (CompanyId) DO UPDATE SET IsFlexible = 1, FlexibleFlag = 1");
         using var site = SignIn();
         const string page = Org + "Organization_EmployeeFlexiEligible.aspx", level = P + "TA_uc_OrganizationLevels1$1";
         site.Get(page);
@@ -239,7 +242,8 @@ public class O025bTests
         Assert.Contains(">OL001<", list);
         Assert.Contains(">OL002<", list);
         Assert.DoesNotContain(">OL003<", list);
-        var box = Regex.Match(list, "name=\"([^\"]*deletethis)\"").Groups[1].Value;
+        var row = Regex.Matches(list, "<tr[^>]*>(.*?)</tr>", RegexOptions.Singleline).Select(m => m.Groups[1].Value).First(r => r.Contains(">OL001<"));
+        var box = Regex.Match(row, "name=\"([^\"]*deletethis)\"").Groups[1].Value;
         site.PostBack(popup, null, new Dictionary<string, string> { ["__EVENTTARGET"] = "btnFlexi", ["__EVENTARGUMENT"] = "", [box] = "on" });
         Assert.Contains("Flexible flag Updated Successfully", site.Text);
         Assert.Equal(1, Db.Scalar("SELECT IsFlexible FROM TA_Tbl_Employee WHERE Employee_Code_Id = 'OL001'"));
