@@ -268,7 +268,7 @@ public partial class Transactions_TA_UI_Transaction_TransferAdd : Base.BasePage
                     Session["PearentID"] = ds.Tables[0].Rows[0]["PerantID"].ToString();
                     Session["Employee_ID"] = ds.Tables[0].Rows[0]["Employee_id"].ToString();
                     Session["LevelId"] = ds.Tables[0].Rows[0]["LevelId"].ToString();
-                    string empId = Session["EmployeeID"].ToString();
+                    string empId = Session["Employee_ID"].ToString();
 
                     txt_Name.Text = ds.Tables[0].Rows[0]["Employee_Name"].ToString();
                     string OrgDet = ds.Tables[0].Rows[0]["ORGDetails"].ToString();

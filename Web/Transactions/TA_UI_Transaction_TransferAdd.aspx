@@ -1,0 +1,30 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="TA_UI_Transaction_TransferAdd.aspx.cs" Inherits="Transactions_TA_UI_Transaction_TransferAdd" MasterPageFile="~/App_Master/TimeCheck.master" %>
+<asp:Content ID="Content1" ContentPlaceHolderID="BodyContentPH" runat="server">
+    <script type="text/javascript">function getOrg() { }</script>
+    <asp:SiteMapPath ID="site" runat="server" Visible="false" />
+    <asp:HiddenField ID="Hidden1" runat="server" />
+    <asp:HiddenField ID="HdnEmployeeMaster" runat="server" />
+    <asp:HiddenField ID="hdnComany" runat="server" />
+    <asp:HiddenField ID="HdnComapnyName" runat="server" />
+    <asp:HiddenField ID="HdnGetCompanyName" runat="server" />
+    <asp:HiddenField ID="hdnBranch" runat="server" />
+    <asp:HiddenField ID="HdnBranName" runat="server" />
+    <asp:HiddenField ID="hdndepart" runat="server" />
+    <asp:HiddenField ID="HdnDepartName" runat="server" />
+    <h3><asp:Label ID="lbl_Header" runat="server" /></h3>
+    <table>
+        <tr><td><asp:Label ID="lbl_EmployeeId" runat="server" /> *</td>
+            <td><asp:TextBox ID="txt_EmployeeId" runat="server" AutoPostBack="true" OnTextChanged="txt_EmployeeId_TextChanged" />
+                <asp:LinkButton ID="btn_Search" runat="server" OnClick="btn_Search_Click" /></td></tr>
+        <tr><td><asp:Label ID="lbl_EmployeeName" runat="server" /></td><td><asp:TextBox ID="txt_Name" runat="server" /></td></tr>
+        <tr><td>Organization Levels</td><td><asp:TextBox ID="Txt_Company" runat="server" /></td></tr>
+        <tr><td>Designation</td><td><asp:TextBox ID="Txt_Design" runat="server" /></td></tr>
+        <tr><td>Raised On</td><td><asp:TextBox ID="txtEntryDate" runat="server" /></td></tr>
+        <tr><td>New Designation</td><td><asp:DropDownList ID="ddl_Designation" runat="server" /></td></tr>
+        <tr><td>Transfer From</td><td><asp:TextBox ID="TextBox9" runat="server" /></td></tr>
+        <tr><td>Transfer To</td><td><asp:TextBox ID="TextBox1" runat="server" /></td></tr>
+    </table>
+    <asp:Label ID="lbl_IndicatesMandatoryFields" runat="server" />
+    <asp:LinkButton ID="btn_Save" runat="server" OnClick="btn_Save_Click" />
+    <asp:LinkButton ID="btn_Back" runat="server" OnClick="btn_Back_Click" />
+</asp:Content>

@@ -1,0 +1,71 @@
+using System.Text.RegularExpressions;
+using Xunit;
+
+namespace Web.Tests;
+
+/// <summary>
+/// Transactions of t026, as the administrator (SuperAdmin): T25 employee transfers (OL001 Finance,
+/// OL003 Logistics of Data/30_OrgLevels.sql).
+/// </summary>
+public class T026Tests
+{
+    const string P = "ctl00$BodyContentPH$";
+    const string List = "Transactions/TA_UI_Transaction_Transfer.aspx", Add = "Transactions/TA_UI_Transaction_TransferAdd.aspx";
+
+    static SiteClient Admin()
+    {
+        var site = new SiteClient();
+        site.Get("Index.aspx");
+        site.PostBack("Index.aspx", "btn_Enter", new Dictionary<string, string> { ["txt_UserName"] = "admin", ["txt_Password"] = "admin@123" });
+        return site;
+    }
+
+    static int Scalar(string sql, params object[] args) => Convert.ToInt32(Db.Scalar(sql, args));
+
+    /// <summary>Picks the employee by code (the code box posts back) and saves its transfer to the unit from the date.</summary>
+    static string Transfer(SiteClient site, string code, int unit, string from, string to = "")
+    {
+        site.Get(Add);
+        site.PostBack(Add, null, new Dictionary<string, string> { ["__EVENTTARGET"] = P + "txt_EmployeeId", ["__EVENTARGUMENT"] = "", [P + "txt_EmployeeId"] = code });
+        return site.PostBack(Add, P + "btn_Save", new Dictionary<string, string>
+        {
+            [P + "txt_EmployeeId"] = code, [P + "hdndepart"] = unit.ToString(), [P + "TextBox9"] = from, [P + "TextBox1"] = to,
+            [P + "ddl_Designation"] = Scalar("SELECT TitleId FROM TA_Tbl_Designation WHERE TitleName = 'Operator'").ToString(),
+        });
+    }
+
+    static int LevelOf(string code) => Scalar(
+        "SELECT el.LevelId FROM TA_Tbl_EmployeeLevel el JOIN TA_Tbl_Employee e ON e.Employee_Id = el.EmployeeId " +
+        "WHERE e.Employee_Code_Id = $1 ORDER BY el.EffectiveDate DESC, el.EmployeeLevelId DESC LIMIT 1", code);
+
+    [PageFact(List)]
+    public void T25_two_employees_are_transferred_listed_and_a_transfer_deleted()
+    {
+        using var site = Admin();
+        Assert.Contains("Transferred Saved successfully", Transfer(site, "OL001", 103, "03/02/2026"));
+        Assert.Contains("Transferred Saved successfully", Transfer(site, "OL003", 102, "03/09/2026", "12/31/2026"));
+        Assert.Equal(103, LevelOf("OL001"));
+        Assert.Equal(102, LevelOf("OL003"));
+
+        var list = site.Get(List);
+        Assert.Contains(">Acme Industries/Production<", list);
+        Assert.Contains(">03/09/2026 - 12/31/2026<", list);
+        Assert.Contains(">Operator<", list);
+
+        var row = Regex.Match(list, "<tr[^>]*>((?:(?!</tr>).)*>OL003<.*?)</tr>", RegexOptions.Singleline).Groups[1].Value;
+        var target = Regex.Match(row, "__doPostBack\\(&#39;([^&]*\\$btnDelete)&#39;").Groups[1].Value;
+        site.PostBack(List, null, new Dictionary<string, string> { ["__EVENTTARGET"] = target, ["__EVENTARGUMENT"] = "" });
+        Assert.Equal(105, LevelOf("OL003"));
+        Assert.DoesNotContain(">OL003<", site.Get(List));
+        Assert.Contains(">OL001<", site.Text);
+    }
+
+    [PageFact(Add)]
+    public void T25_a_transfer_without_its_date_or_to_the_same_unit_is_refused()
+    {
+        using var site = Admin();
+        Assert.Contains("Enter the date the transfer begins", Transfer(site, "OL002", 102, ""));
+        Assert.Contains("The employee is already in this unit", Transfer(site, "OL002", 103, "03/02/2026"));
+        Assert.Equal(0, Scalar("SELECT count(*) FROM TA_Tbl_EmployeeTransfer WHERE Employee_Code = 'OL002'"));
+    }
+}
