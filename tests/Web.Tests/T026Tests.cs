@@ -5,7 +5,7 @@ namespace Web.Tests;
 
 /// <summary>
 /// Transactions of t026, as the administrator (SuperAdmin): T25 employee transfers (OL001 Finance,
-/// OL003 Logistics of Data/30_OrgLevels.sql).
+/// OL003 Logistics of Data/30_OrgLevels.sql), T27 monthly attendance entry.
 /// </summary>
 public class T026Tests
 {
@@ -67,5 +67,51 @@ public class T026Tests
         Assert.Contains("Enter the date the transfer begins", Transfer(site, "OL002", 102, ""));
         Assert.Contains("The employee is already in this unit", Transfer(site, "OL002", 103, "03/02/2026"));
         Assert.Equal(0, Scalar("SELECT count(*) FROM TA_Tbl_EmployeeTransfer WHERE Employee_Code = 'OL002'"));
+    }
+
+    const string Entry = "Transactions/TA_UI_Transactions_AttendanceEntry.aspx";
+
+    /// <summary>Lists the OL employees of the month, edits the row of the code and updates it with the days given.</summary>
+    static string EnterDays(SiteClient site, int month, string code, string present, string other)
+    {
+        var filter = new Dictionary<string, string> { [P + "txtEmployeeId"] = "OL00", [P + "ddlMonth"] = month.ToString(), [P + "ddlYear"] = DateTime.Today.Year.ToString() };
+        site.Get(Entry);
+        var page = site.PostBack(Entry, P + "btn_View", filter);
+        var rows = Regex.Matches(page, @">OL00\d<").Select(m => m.Value).ToList();
+        var row = rows.IndexOf(">" + code + "<");
+        Assert.True(row >= 0);
+        const string grid = P + "grv_AttendenceEntry";
+        site.PostBack(Entry, null, new Dictionary<string, string>(filter) { ["__EVENTTARGET"] = grid, ["__EVENTARGUMENT"] = "Edit$" + row });
+        var name = Regex.Match(site.Text, "name=\"([^\"]*txtPresentDays)\"").Groups[1].Value;
+        return site.PostBack(Entry, null, new Dictionary<string, string>(filter)
+        {
+            ["__EVENTTARGET"] = name.Replace("txtPresentDays", "ctl00"), ["__EVENTARGUMENT"] = "", [name] = present, [name.Replace("txtPresentDays", "txtDifferentdays")] = other,
+        });
+    }
+
+    static decimal Present(string code, int month) => Convert.ToDecimal(Db.Scalar(
+        "SELECT coalesce(max(a.PresentDays), -1) FROM TA_Tbl_AttendanceEntry a JOIN TA_Tbl_Employee e ON e.Employee_Id = a.Employee_Id " +
+        "WHERE e.Employee_Code_Id = $1 AND a.Month = $2 AND a.Year = $3", code, month, DateTime.Today.Year));
+
+    [PageFact(Entry)]
+    public void T27_present_days_of_two_employees_are_entered_and_listed()
+    {
+        using var site = Admin();
+        EnterDays(site, 5, "OL001", "22", "9");
+        var page = EnterDays(site, 5, "OL002", "20.5", "10.5");
+        Assert.Equal(22m, Present("OL001", 5));
+        Assert.Equal(20.5m, Present("OL002", 5));
+        Assert.Contains(">22.0<", page);
+        Assert.Contains(">20.5<", page);
+    }
+
+    [PageFact(Entry)]
+    public void T27_days_that_do_not_make_up_the_month_or_no_present_days_are_refused()
+    {
+        using var site = Admin();
+        EnterDays(site, 6, "OL001", "20", "5");
+        Assert.Contains("Present Days(s)", EnterDays(site, 6, "OL002", "", "5"));
+        Assert.Equal(-1m, Present("OL001", 6));
+        Assert.Equal(-1m, Present("OL002", 6));
     }
 }
