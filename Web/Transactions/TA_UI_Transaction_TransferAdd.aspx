@@ -1,6 +1,9 @@
 <%@ Page Language="C#" AutoEventWireup="true" CodeBehind="TA_UI_Transaction_TransferAdd.aspx.cs" Inherits="Transactions_TA_UI_Transaction_TransferAdd" MasterPageFile="~/App_Master/TimeCheck.master" %>
 <asp:Content ID="Content1" ContentPlaceHolderID="BodyContentPH" runat="server">
-    <script type="text/javascript">function getOrg() { }</script>
+    <script type="text/javascript">
+        function getOrg() { }
+        function pickUnit(s) { document.getElementById('<%= hdndepart.ClientID %>').value = s.value; document.getElementById('<%= HdnDepartName.ClientID %>').value = s.options[s.selectedIndex].text; }
+    </script>
     <asp:SiteMapPath ID="site" runat="server" Visible="false" />
     <asp:HiddenField ID="Hidden1" runat="server" />
     <asp:HiddenField ID="HdnEmployeeMaster" runat="server" />
@@ -20,6 +23,13 @@
         <tr><td>Organization Levels</td><td><asp:TextBox ID="Txt_Company" runat="server" /></td></tr>
         <tr><td>Designation</td><td><asp:TextBox ID="Txt_Design" runat="server" /></td></tr>
         <tr><td>Raised On</td><td><asp:TextBox ID="txtEntryDate" runat="server" /></td></tr>
+        <tr><td>New Organization Level</td><td>
+            <asp:ObjectDataSource ID="odsUnits" runat="server" TypeName="GetReports" SelectMethod="TransferBranchandDepartment">
+                <SelectParameters><asp:ControlParameter Name="parentId" ControlID="hdnComany" PropertyName="Value" Type="String" ConvertEmptyStringToNull="false" /></SelectParameters>
+            </asp:ObjectDataSource>
+            <select id="selUnit" onchange="pickUnit(this)"><option value="">Select</option>
+                <asp:Repeater ID="rptUnits" runat="server" DataSourceID="odsUnits"><ItemTemplate><option value='<%# Eval("LevelId") %>'><%# Eval("LevelName") %></option></ItemTemplate></asp:Repeater>
+            </select></td></tr>
         <tr><td>New Designation</td><td><asp:DropDownList ID="ddl_Designation" runat="server" /></td></tr>
         <tr><td>Transfer From</td><td><asp:TextBox ID="TextBox9" runat="server" /></td></tr>
         <tr><td>Transfer To</td><td><asp:TextBox ID="TextBox1" runat="server" /></td></tr>

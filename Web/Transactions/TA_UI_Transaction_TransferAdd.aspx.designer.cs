@@ -26,6 +26,8 @@ public partial class Transactions_TA_UI_Transaction_TransferAdd
     protected global::System.Web.UI.WebControls.TextBox Txt_Company;
     protected global::System.Web.UI.WebControls.TextBox Txt_Design;
     protected global::System.Web.UI.WebControls.TextBox txtEntryDate;
+    protected global::System.Web.UI.WebControls.ObjectDataSource odsUnits;
+    protected global::System.Web.UI.WebControls.Repeater rptUnits;
     protected global::System.Web.UI.WebControls.DropDownList ddl_Designation;
     protected global::System.Web.UI.WebControls.TextBox TextBox9;
     protected global::System.Web.UI.WebControls.TextBox TextBox1;

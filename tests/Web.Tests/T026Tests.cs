@@ -4,8 +4,8 @@ using Xunit;
 namespace Web.Tests;
 
 /// <summary>
-/// Transactions of t026, as the administrator (SuperAdmin): T25 employee transfers (OL001 Finance,
-/// OL003 Logistics of Data/30_OrgLevels.sql), T27 monthly attendance entry.
+/// Transactions of t026, as the administrator (SuperAdmin): T25 employee transfers (TR001 Finance,
+/// TR002 Production, TR003 Logistics of Data/62_t026.sql), T27 monthly attendance entry.
 /// </summary>
 public class T026Tests
 {
@@ -26,7 +26,9 @@ public class T026Tests
     static string Transfer(SiteClient site, string code, int unit, string from, string to = "")
     {
         site.Get(Add);
-        site.PostBack(Add, null, new Dictionary<string, string> { ["__EVENTTARGET"] = P + "txt_EmployeeId", ["__EVENTARGUMENT"] = "", [P + "txt_EmployeeId"] = code });
+        var page = site.PostBack(Add, null, new Dictionary<string, string> { ["__EVENTTARGET"] = P + "txt_EmployeeId", ["__EVENTARGUMENT"] = "", [P + "txt_EmployeeId"] = code });
+        if (from != "")
+            Assert.Contains($"<option value='{unit}'>", page);
         return site.PostBack(Add, P + "btn_Save", new Dictionary<string, string>
         {
             [P + "txt_EmployeeId"] = code, [P + "hdndepart"] = unit.ToString(), [P + "TextBox9"] = from, [P + "TextBox1"] = to,
@@ -42,31 +44,31 @@ public class T026Tests
     public void T25_two_employees_are_transferred_listed_and_a_transfer_deleted()
     {
         using var site = Admin();
-        Assert.Contains("Transferred Saved successfully", Transfer(site, "OL001", 103, "03/02/2026"));
-        Assert.Contains("Transferred Saved successfully", Transfer(site, "OL003", 102, "03/09/2026", "12/31/2026"));
-        Assert.Equal(103, LevelOf("OL001"));
-        Assert.Equal(102, LevelOf("OL003"));
+        Assert.Contains("Transferred Saved successfully", Transfer(site, "TR001", 103, "03/02/2026"));
+        Assert.Contains("Transferred Saved successfully", Transfer(site, "TR002", 102, "03/09/2026", "12/31/2026"));
+        Assert.Equal(103, LevelOf("TR001"));
+        Assert.Equal(102, LevelOf("TR002"));
 
         var list = site.Get(List);
         Assert.Contains(">Acme Industries/Production<", list);
         Assert.Contains(">03/09/2026 - 12/31/2026<", list);
         Assert.Contains(">Operator<", list);
 
-        var row = Regex.Match(list, "<tr[^>]*>((?:(?!</tr>).)*>OL003<.*?)</tr>", RegexOptions.Singleline).Groups[1].Value;
+        var row = Regex.Match(list, "<tr[^>]*>((?:(?!</tr>).)*>TR002<.*?)</tr>", RegexOptions.Singleline).Groups[1].Value;
         var target = Regex.Match(row, "__doPostBack\\(&#39;([^&]*\\$btnDelete)&#39;").Groups[1].Value;
         site.PostBack(List, null, new Dictionary<string, string> { ["__EVENTTARGET"] = target, ["__EVENTARGUMENT"] = "" });
-        Assert.Equal(105, LevelOf("OL003"));
-        Assert.DoesNotContain(">OL003<", site.Get(List));
-        Assert.Contains(">OL001<", site.Text);
+        Assert.Equal(103, LevelOf("TR002"));
+        Assert.DoesNotContain(">TR002<", site.Get(List));
+        Assert.Contains(">TR001<", site.Text);
     }
 
     [PageFact(Add)]
     public void T25_a_transfer_without_its_date_or_to_the_same_unit_is_refused()
     {
         using var site = Admin();
-        Assert.Contains("Enter the date the transfer begins", Transfer(site, "OL002", 102, ""));
-        Assert.Contains("The employee is already in this unit", Transfer(site, "OL002", 103, "03/02/2026"));
-        Assert.Equal(0, Scalar("SELECT count(*) FROM TA_Tbl_EmployeeTransfer WHERE Employee_Code = 'OL002'"));
+        Assert.Contains("Enter the date the transfer begins", Transfer(site, "TR003", 105, ""));
+        Assert.Contains("The employee is already in this unit", Transfer(site, "TR003", 105, "03/02/2026"));
+        Assert.Equal(0, Scalar("SELECT count(*) FROM TA_Tbl_EmployeeTransfer WHERE Employee_Code = 'TR003'"));
     }
 
     const string Entry = "Transactions/TA_UI_Transactions_AttendanceEntry.aspx";
@@ -74,10 +76,10 @@ public class T026Tests
     /// <summary>Lists the OL employees of the month, edits the row of the code and updates it with the days given.</summary>
     static string EnterDays(SiteClient site, int month, string code, string present, string other)
     {
-        var filter = new Dictionary<string, string> { [P + "txtEmployeeId"] = "OL00", [P + "ddlMonth"] = month.ToString(), [P + "ddlYear"] = DateTime.Today.Year.ToString() };
+        var filter = new Dictionary<string, string> { [P + "txtEmployeeId"] = "TR00", [P + "ddlMonth"] = month.ToString(), [P + "ddlYear"] = DateTime.Today.Year.ToString() };
         site.Get(Entry);
         var page = site.PostBack(Entry, P + "btn_View", filter);
-        var rows = Regex.Matches(page, @">OL00\d<").Select(m => m.Value).ToList();
+        var rows = Regex.Matches(page, @">TR00\d<").Select(m => m.Value).ToList();
         var row = rows.IndexOf(">" + code + "<");
         Assert.True(row >= 0);
         const string grid = P + "grv_AttendenceEntry";
@@ -97,10 +99,10 @@ public class T026Tests
     public void T27_present_days_of_two_employees_are_entered_and_listed()
     {
         using var site = Admin();
-        EnterDays(site, 5, "OL001", "22", "9");
-        var page = EnterDays(site, 5, "OL002", "20.5", "10.5");
-        Assert.Equal(22m, Present("OL001", 5));
-        Assert.Equal(20.5m, Present("OL002", 5));
+        EnterDays(site, 5, "TR001", "22", "9");
+        var page = EnterDays(site, 5, "TR002", "20.5", "10.5");
+        Assert.Equal(22m, Present("TR001", 5));
+        Assert.Equal(20.5m, Present("TR002", 5));
         Assert.Contains(">22.0<", page);
         Assert.Contains(">20.5<", page);
     }
@@ -109,9 +111,9 @@ public class T026Tests
     public void T27_days_that_do_not_make_up_the_month_or_no_present_days_are_refused()
     {
         using var site = Admin();
-        EnterDays(site, 6, "OL001", "20", "5");
-        Assert.Contains("Present Days(s)", EnterDays(site, 6, "OL002", "", "5"));
-        Assert.Equal(-1m, Present("OL001", 6));
-        Assert.Equal(-1m, Present("OL002", 6));
+        EnterDays(site, 6, "TR001", "20", "5");
+        Assert.Contains("Present Days(s)", EnterDays(site, 6, "TR002", "", "5"));
+        Assert.Equal(-1m, Present("TR001", 6));
+        Assert.Equal(-1m, Present("TR002", 6));
     }
 }
