@@ -44,6 +44,7 @@ public class T026Tests
     public void T25_two_employees_are_transferred_listed_and_a_transfer_deleted()
     {
         using var site = Admin();
+        Assert.Contains("Transactions/TA_UI_Transaction_Transfer.aspx", site.Get("Landing.aspx"));
         Assert.Contains("Transferred Saved successfully", Transfer(site, "TR001", 103, "03/02/2026"));
         Assert.Contains("Transferred Saved successfully", Transfer(site, "TR002", 102, "03/09/2026", "12/31/2026"));
         Assert.Equal(103, LevelOf("TR001"));
