@@ -6,7 +6,7 @@ using DataAccessLayer;
 /// <summary>
 /// Manual and web punches.
 /// </summary>
-public class ManualEntryEventData
+public partial class ManualEntryEventData
 {
     DataAccess objDataAccess = new DataAccess();
 

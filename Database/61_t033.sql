@@ -1,0 +1,81 @@
+-- Manual time entries (T08): the list, the entry of missed punches and their deletion. The punches
+-- themselves are rows of TA_Tbl_ManualEntry (20_Menu.sql): employee code, punch date, in and/or
+-- out date, time and punch type, terminal (787 = web punch), reason and workflow status.
+
+-- The manual entries for the list, filtered by employee name, code, card number, entry type (1 manual,
+-- 2 on duty, 0 all) and punch dates (MM/dd/yyyy, both or neither); a group of individual users sees
+-- only the signed-in employee's own entries.
+CREATE FUNCTION TA_SP_SelectManualTimeEntry(EmployeeName text, EmployeeId text, SwipeCardNo text, EntryType int,
+    StartDate text, EndDate text, UserGroupName text, EmpAutoId int)
+RETURNS TABLE("ManualTimeEntry_Id" int, "Employee_Code_Id" text, "Employee_Name" text,
+    "ManualTimeEntry_InPunchType" text, "InDate" text, "ManualTimeEntry_InTime" text,
+    "ManualTimeEntry_OutPunchType" text, "OutDate" text, "ManualTimeEntry_OutTime" text,
+    "ManualTimeEntry_Reason" text, "ManualTimeEntry_Status" text, "Mdate" text, "ManualTimeEntry_Source" text)
+LANGUAGE plpgsql AS $$
+#variable_conflict use_variable
+DECLARE
+    v_individual int := (SELECT coalesce(max(g.IndividualUsers), 0) FROM TA_Tbl_Usergroup g
+                         WHERE g.groupName = UserGroupName AND g.IsDeleted = 0);
+BEGIN
+    RETURN QUERY
+    SELECT m.ManualEntryId, e.Employee_Code_Id::text,
+           trim(coalesce(e.Employee_FirstName, '') || ' ' || coalesce(e.Employee_LastName, '')),
+           m.InPunchType::text, m.InDate::text, m.InTime::text, m.OutPunchType::text, m.OutDate::text, m.OutTime::text,
+           m.Reason::text, coalesce(m.WorkFlowStatus, 'Pending')::text, to_char(m.PunchDate, 'MM/DD/YYYY'),
+           CASE WHEN m.InTerminal = 787 OR m.OutTerminal = 787 THEN 'Web' ELSE 'Manual' END
+    FROM TA_Tbl_ManualEntry m
+    JOIN TA_Tbl_Employee e ON e.Employee_Code_Id = m.EmployeeId
+    WHERE (coalesce(EmployeeName, '') = '' OR (e.Employee_FirstName || ' ' || coalesce(e.Employee_LastName, '')) ILIKE '%' || EmployeeName || '%')
+      AND (coalesce(EmployeeId, '') = '' OR e.Employee_Code_Id ILIKE '%' || EmployeeId || '%')
+      AND (coalesce(SwipeCardNo, '') = '' OR e.SwipeCardNo = SwipeCardNo)
+      AND (coalesce(EntryType, 0) = 0 OR m.EntryType = EntryType - 1)
+      AND (coalesce(StartDate, '') = '' OR coalesce(EndDate, '') = ''
+           OR m.PunchDate BETWEEN StartDate::date AND EndDate::date)
+      AND (v_individual = 0 OR e.Employee_Id = EmpAutoId)
+    ORDER BY m.PunchDate DESC, m.ManualEntryId DESC;
+END $$;
+
+-- Records a missed punch pair (or one side of it) as a pending manual entry and returns its id.
+-- Refused: an unknown employee, a punch in the future, an out punch not after the in punch or more
+-- than 24 hours after it, and a punch the employee already has at that date and time.
+CREATE FUNCTION TA_SP_AddManualTimeEntry(EmployeeId text, InDate text, InTime text, InPunchType text,
+    OutDate text, OutTime text, OutPunchType text, Reason text, AddedBy int)
+RETURNS int LANGUAGE plpgsql AS $$
+#variable_conflict use_variable
+DECLARE
+    v_in timestamp;
+    v_out timestamp;
+    v_id int;
+BEGIN
+    IF NOT EXISTS (SELECT 1 FROM TA_Tbl_Employee e WHERE e.Employee_Code_Id = EmployeeId AND e.IsDeleted = 0) THEN
+        RAISE EXCEPTION 'Employee ID does not exist';
+    END IF;
+    IF coalesce(InDate, '') <> '' THEN v_in := InDate::date + InTime::time; END IF;
+    IF coalesce(OutDate, '') <> '' THEN v_out := OutDate::date + OutTime::time; END IF;
+    IF v_in > localtimestamp OR v_out > localtimestamp THEN
+        RAISE EXCEPTION 'Punch time cannot be in the future';
+    END IF;
+    IF v_in IS NOT NULL AND v_out IS NOT NULL AND (v_out <= v_in OR v_out - v_in > interval '24 hours') THEN
+        RAISE EXCEPTION 'Out time must be after in time and within 24 hours';
+    END IF;
+    IF EXISTS (SELECT 1 FROM TA_Tbl_ManualEntry m WHERE m.EmployeeId = EmployeeId
+               AND ((v_in IS NOT NULL AND m.InDate IS NOT NULL AND m.InDate::date + m.InTime::time = v_in)
+                 OR (v_out IS NOT NULL AND m.OutDate IS NOT NULL AND m.OutDate::date + m.OutTime::time = v_out))) THEN
+        RAISE EXCEPTION 'Manual entry already added for this date and time';
+    END IF;
+    INSERT INTO TA_Tbl_ManualEntry (EmployeeId, PunchDate, InDate, InTime, InPunchType, OutDate, OutTime, OutPunchType,
+        Reason, WorkFlowStatus, WorkFlowDate, AddedBy, YearSettingsId)
+    VALUES (EmployeeId, coalesce(v_in, v_out)::date, to_char(v_in, 'MM/DD/YYYY'), to_char(v_in, 'HH24:MI:SS'),
+        CASE WHEN v_in IS NULL THEN NULL ELSE InPunchType END, to_char(v_out, 'MM/DD/YYYY'), to_char(v_out, 'HH24:MI:SS'),
+        CASE WHEN v_out IS NULL THEN NULL ELSE OutPunchType END, Reason, 'Pending',
+        to_char(localtimestamp, 'MM/DD/YYYY HH24:MI:SS'), AddedBy,
+        (SELECT y.YearSettings_Id FROM TA_Tbl_YearSettings y WHERE y.IsActive = 1 ORDER BY y.YearSettings_Id DESC LIMIT 1))
+    RETURNING ManualEntryId INTO v_id;
+    RETURN v_id;
+END $$;
+
+-- Deletes a manual entry; the page allows an approved one only to SuperAdmin and special rights.
+CREATE FUNCTION TA_SP_DeleteManualTimeEntry(ManualTimeEntryId int, DeletedBy int)
+RETURNS void LANGUAGE sql AS $$
+    DELETE FROM TA_Tbl_ManualEntry WHERE ManualEntryId = ManualTimeEntryId;
+$$;

@@ -1,0 +1,87 @@
+using System.Text.RegularExpressions;
+using Xunit;
+
+namespace Web.Tests;
+
+/// <summary>
+/// Manual time entries (T08). E1002 (Admin) of Data/10_Login.sql works the pages; Data/61_t033.sql
+/// licenses them and grants the rights.
+/// </summary>
+public class T033Tests
+{
+    const string Body = "ctl00$BodyContentPH$";
+    const string List = "Transactions/TA_UI_Transactions_ManualTimeEntry.aspx", Add = "Transactions/TA_UI_Transactions_ManualTimeEntryAdd.aspx";
+
+    static SiteClient SignIn(string user = "E1002", string password = "emp@1002")
+    {
+        var site = new SiteClient();
+        site.Get("Index.aspx");
+        site.PostBack("Index.aspx", "btn_Enter", new Dictionary<string, string> { ["txt_UserName"] = user, ["txt_Password"] = password });
+        return site;
+    }
+
+    /// <summary>Posts the page back through a link button (__doPostBack target given by full name or body id).</summary>
+    static string Click(SiteClient site, string page, string target, Dictionary<string, string> fields = null)
+    {
+        var form = (fields ?? new()).ToDictionary(f => Body + f.Key, f => f.Value);
+        form["__EVENTTARGET"] = target.Contains('$') ? target : Body + target;
+        form["__EVENTARGUMENT"] = "";
+        return site.PostBack(page, null, form);
+    }
+
+    static string Save(SiteClient site, string employee, string inDate, string inTime, string outDate, string outTime, string reason)
+    {
+        site.Get(Add);
+        return site.PostBack(Add, Body + "btn_Save", new Dictionary<string, string>
+        {
+            [Body + "txt_EmployeeId"] = employee, [Body + "txt_InDate"] = inDate, [Body + "txt_InTime"] = inTime,
+            [Body + "txt_OutDate"] = outDate, [Body + "txt_OutTime"] = outTime, [Body + "txt_Reason"] = reason,
+        });
+    }
+
+    static string Alerts(string html) => string.Join(" ", Regex.Matches(html, @"alert\('[^']*'\)").Select(m => m.Value));
+
+    static string Day(int daysAgo) => DateTime.Today.AddDays(-daysAgo).ToString("MM/dd/yyyy", System.Globalization.CultureInfo.InvariantCulture);
+
+    [PageFact(List)]
+    public void T08_Missed_punches_are_entered_listed_searched_and_deleted()
+    {
+        using var site = SignIn();
+        site.Get("Transactions/TA_UI_Transactions_ManualTimeEntryList.aspx");
+        Assert.Contains("TA_UI_Transactions_ManualTimeEntry.aspx", site.Text);
+        site.Get(List);
+        Click(site, List, "btn_Add");
+        Assert.EndsWith("/Transactions/TA_UI_Transactions_ManualTimeEntryAdd.aspx", site.Url);
+
+        Assert.Contains("alert('Manual time entry saved')", Alerts(Save(site, "E1003", Day(3), "09:00", Day(3), "17:30", "T08 forgot card")));
+        Assert.Contains("alert('Manual time entry saved')", Alerts(Save(site, "E1004", "", "", Day(2), "18:15", "T08 reader down")));
+        Assert.Contains("alert('Enter the reason')", Save(site, "E1004", Day(1), "08:00", "", "", ""));
+        Assert.Equal("Pending", Db.Scalar("SELECT WorkFlowStatus FROM TA_Tbl_ManualEntry WHERE EmployeeId = 'E1003' AND Reason = 'T08 forgot card'"));
+        Assert.Equal("18:15:00", Db.Scalar("SELECT OutTime FROM TA_Tbl_ManualEntry WHERE EmployeeId = 'E1004' AND InTime IS NULL"));
+
+        site.Get(List);
+        Assert.Contains("T08 forgot card", site.Text);
+        Assert.Contains("T08 reader down", site.Text);
+        Click(site, List, "btn_Search", new() { ["txtEmployeeId"] = "E1004" });
+        Assert.Contains("T08 reader down", site.Text);
+        Assert.DoesNotContain("T08 forgot card", site.Text);
+
+        int id = Convert.ToInt32(Db.Scalar("SELECT ManualEntryId FROM TA_Tbl_ManualEntry WHERE EmployeeId = 'E1004' AND Reason = 'T08 reader down'"));
+        var delete = Regex.Match(site.Text, @"__doPostBack\(&#39;([^&]*btnDelete)&#39;").Groups[1].Value;
+        Click(site, List, delete, new() { ["txtEmployeeId"] = "E1004" });
+        Assert.Contains("Manual time entry has been deleted successfully", site.Text);
+        Assert.Equal(0L, Db.Scalar("SELECT count(*) FROM TA_Tbl_ManualEntry WHERE ManualEntryId = $1", id));
+    }
+
+    [PageFact(Add)]
+    public void A_manual_entry_is_refused_for_a_punch_already_entered_a_future_time_or_an_out_before_in()
+    {
+        using var site = SignIn();
+        Assert.Contains("alert('Manual time entry saved')", Alerts(Save(site, "E1003", Day(5), "09:00", "", "", "T08 first")));
+        Assert.Contains("Manual entry already added for this date and time", Save(site, "E1003", Day(5), "09:00", Day(5), "17:00", "T08 again"));
+        Assert.Contains("Punch time cannot be in the future", Save(site, "E1003", Day(-1), "09:00", "", "", "T08 tomorrow"));
+        Assert.Contains("Out time must be after in time and within 24 hours", Save(site, "E1003", Day(6), "17:00", Day(6), "09:00", "T08 swapped"));
+        Assert.Contains("Employee ID does not exist", Save(site, "NOBODY", Day(6), "09:00", "", "", "T08 nobody"));
+        Assert.Equal(1L, Db.Scalar("SELECT count(*) FROM TA_Tbl_ManualEntry WHERE Reason LIKE 'T08 %' AND PunchDate = current_date - 5"));
+    }
+}
