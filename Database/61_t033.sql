@@ -79,3 +79,65 @@ CREATE FUNCTION TA_SP_DeleteManualTimeEntry(ManualTimeEntryId int, DeletedBy int
 RETURNS void LANGUAGE sql AS $$
     DELETE FROM TA_Tbl_ManualEntry WHERE ManualEntryId = ManualTimeEntryId;
 $$;
+
+-- Sanction of manual time entries (T09) ---------------------------------------------------------
+
+ALTER TABLE TA_Tbl_ManualEntry ADD COLUMN IF NOT EXISTS Remarks varchar(500);
+
+-- The manual entries waiting for (or given) a decision, for the approval pop-up: status ('All' or
+-- empty for any), punch dates, employee code, name and card, and the levels given (comma-separated,
+-- empty for all). AllEmployees = 0 keeps them to the approver's own: entries of the employees who
+-- report to the approver, and forwarded (or later) entries of those whose sanction authority the
+-- approver is. SelectedRecords starts at 0 for the page's ticks.
+CREATE FUNCTION TA_SP_GetManualEntrySanctionDetails(EmpAutoId int, LevelId text, Status text, EmployeeId text,
+    EmployeeName text, EmployeeCategory int, EmployeeType int, FromDate text, ToDate text, SwipeCard text,
+    UserGroupName text, ParentLevelId int, AllEmployees int)
+RETURNS TABLE("ManualTimeEntry_Id" int, "name" text, "Employee_Code_Id" text, "Employee_FirstName" text,
+    "ManualTimeEntry_Date" text, "InDateTime" text, "OutDateTime" text, "ManualTimeEntry_Status" text,
+    "ManualTimeEntry_Reason" text, "SelectedRecords" int)
+LANGUAGE plpgsql AS $$
+#variable_conflict use_variable
+BEGIN
+    RETURN QUERY
+    SELECT m.ManualEntryId, trim(coalesce(e.Employee_FirstName, '') || ' ' || coalesce(e.Employee_LastName, '')),
+           e.Employee_Code_Id::text, e.Employee_FirstName::text, to_char(m.PunchDate, 'MM/DD/YYYY'),
+           CASE WHEN m.InDate IS NULL THEN '' ELSE m.InDate || ' ' || m.InTime END,
+           CASE WHEN m.OutDate IS NULL THEN '' ELSE m.OutDate || ' ' || m.OutTime END,
+           coalesce(m.WorkFlowStatus, 'Pending')::text, m.Reason::text, 0
+    FROM TA_Tbl_ManualEntry m
+    JOIN TA_Tbl_Employee e ON e.Employee_Code_Id = m.EmployeeId AND e.IsDeleted = 0
+    WHERE (coalesce(Status, '') IN ('', 'All') OR coalesce(m.WorkFlowStatus, 'Pending') = Status)
+      AND m.PunchDate BETWEEN FromDate::date AND ToDate::date
+      AND (coalesce(EmployeeId, '') = '' OR e.Employee_Code_Id ILIKE '%' || EmployeeId || '%')
+      AND (coalesce(EmployeeName, '') = '' OR (e.Employee_FirstName || ' ' || coalesce(e.Employee_LastName, '')) ILIKE '%' || EmployeeName || '%')
+      AND (coalesce(SwipeCard, '') = '' OR e.SwipeCardNo = SwipeCard)
+      AND (coalesce(LevelId, '') = '' OR EXISTS (
+            SELECT 1 FROM TA_Tbl_EmployeeLevel el WHERE el.EmployeeId = e.Employee_Id
+              AND el.LevelId = ANY (string_to_array(LevelId, ',')::int[])))
+      AND (AllEmployees = 1 OR e.Reporting_To = EmpAutoId
+           OR (e.Leave_Sanc_Authority = EmpAutoId AND m.WorkFlowStatus IN ('Forwarded', 'Approved', 'Rejected')))
+    ORDER BY m.PunchDate, e.Employee_Code_Id, m.ManualEntryId;
+END $$;
+
+-- Gives the ticked entries (DataTable XML holding ManualTimeEntry_Id elements) the status, remarks
+-- and approver. An entry already approved or rejected changes only for SuperAdmin or a group with
+-- special rights; the others are counted as already processed and left as they are.
+CREATE FUNCTION TA_SP_UpdateManualTimeEntrySanction_Group(Status text, Remarks text, ApprovedBy int, XmlData text)
+RETURNS TABLE("UpdateCount" int, "ProcessedDataCount" int)
+LANGUAGE plpgsql AS $$
+#variable_conflict use_variable
+DECLARE
+    v_ids int[] := (SELECT array_agg(x::text::int) FROM unnest(xpath('//ManualTimeEntry_Id/text()', XmlData::xml)) x);
+    v_special boolean := EXISTS (SELECT 1 FROM TA_Tbl_Employee e JOIN TA_Tbl_Usergroup g ON g.groupId = e.UserGroup_Id
+                                 WHERE e.Employee_Id = ApprovedBy AND (g.groupName = 'SuperAdmin' OR g.hasSpecialRights = 1));
+    v_processed int;
+    v_updated int;
+BEGIN
+    SELECT count(*) INTO v_processed FROM TA_Tbl_ManualEntry m
+    WHERE m.ManualEntryId = ANY (v_ids) AND m.WorkFlowStatus IN ('Approved', 'Rejected') AND NOT v_special;
+    UPDATE TA_Tbl_ManualEntry m SET WorkFlowStatus = Status, Remarks = TA_SP_UpdateManualTimeEntrySanction_Group.Remarks,
+        ApprovedBy = TA_SP_UpdateManualTimeEntrySanction_Group.ApprovedBy, WorkFlowDate = to_char(localtimestamp, 'MM/DD/YYYY HH24:MI:SS')
+    WHERE m.ManualEntryId = ANY (v_ids) AND (v_special OR coalesce(m.WorkFlowStatus, 'Pending') NOT IN ('Approved', 'Rejected'));
+    GET DIAGNOSTICS v_updated = ROW_COUNT;
+    RETURN QUERY SELECT v_updated, v_processed;
+END $$;

@@ -57,4 +57,61 @@ public partial class ManualEntryEventData
         param.Add("@DeletedBy", deletedBy);
         objDataAccess.GetStoredProcCommand(param, "TA_SP_DeleteManualTimeEntry");
     }
+
+    /// <summary>
+    /// The manual entries the approver may decide on (those of the employees reporting to the
+    /// approver, and forwarded ones of those whose sanction authority the approver is), filtered by
+    /// levels, status, employee and punch dates.
+    /// </summary>
+    public DataTable GetManualEntrySanctionDetails(int empAutoId, string levelId, string status, string employeeId, string employeeName,
+        int employeeCategory, int employeeType, DateTime fromDate, DateTime toDate, string swipeCard, string userGroupName, Int16 parentLevelId)
+    {
+        return SelectManualEntrySanction(empAutoId, levelId, status, employeeId, employeeName, employeeCategory, employeeType,
+            fromDate.ToString("MM/dd/yyyy"), toDate.ToString("MM/dd/yyyy"), swipeCard, userGroupName, parentLevelId, 0);
+    }
+
+    /// <summary>
+    /// The manual entries of every employee for SuperAdmin and groups with special rights, filtered
+    /// by levels, status, employee and punch dates (MM/dd/yyyy).
+    /// </summary>
+    public DataTable GetManualEntrySanctionDetailsForSuperAdmin(int empAutoId, string levelId, string status, string employeeId, string employeeName,
+        int employeeCategory, int employeeType, string fromDate, string toDate, string swipeCard, string userGroupName, Int16 parentLevelId)
+    {
+        return SelectManualEntrySanction(empAutoId, levelId, status, employeeId, employeeName, employeeCategory, employeeType,
+            fromDate, toDate, swipeCard, userGroupName, parentLevelId, 1);
+    }
+
+    DataTable SelectManualEntrySanction(int empAutoId, string levelId, string status, string employeeId, string employeeName,
+        int employeeCategory, int employeeType, string fromDate, string toDate, string swipeCard, string userGroupName, Int16 parentLevelId, int allEmployees)
+    {
+        Hashtable param = new Hashtable();
+        param.Add("@EmpAutoId", empAutoId);
+        param.Add("@LevelId", levelId);
+        param.Add("@Status", status);
+        param.Add("@EmployeeId", employeeId);
+        param.Add("@EmployeeName", employeeName);
+        param.Add("@EmployeeCategory", employeeCategory);
+        param.Add("@EmployeeType", employeeType);
+        param.Add("@FromDate", fromDate);
+        param.Add("@ToDate", toDate);
+        param.Add("@SwipeCard", swipeCard);
+        param.Add("@UserGroupName", userGroupName);
+        param.Add("@ParentLevelId", parentLevelId);
+        param.Add("@AllEmployees", allEmployees);
+        return objDataAccess.GetStoredProcCommand("TA_SP_GetManualEntrySanctionDetails", param).Tables[0];
+    }
+
+    /// <summary>
+    /// Gives the entries of the XML (ManualTimeEntry_Id elements) the status, remarks and approver:
+    /// UpdateCount, and ProcessedDataCount for entries already decided that stay as they are.
+    /// </summary>
+    public DataSet UpdateManualTimeEntrySanction_Group(string status, string remarks, int approvedBy, string xmlData)
+    {
+        Hashtable param = new Hashtable();
+        param.Add("@Status", status);
+        param.Add("@Remarks", remarks);
+        param.Add("@ApprovedBy", approvedBy);
+        param.Add("@XmlData", xmlData);
+        return objDataAccess.GetStoredProcCommand("TA_SP_UpdateManualTimeEntrySanction_Group", param);
+    }
 }

@@ -84,4 +84,83 @@ public class T033Tests
         Assert.Contains("Employee ID does not exist", Save(site, "NOBODY", Day(6), "09:00", "", "", "T08 nobody"));
         Assert.Equal(1L, Db.Scalar("SELECT count(*) FROM TA_Tbl_ManualEntry WHERE Reason LIKE 'T08 %' AND PunchDate = current_date - 5"));
     }
+
+    const string Sanction = "Transactions/TA_UI_Transactions_ManualTimeEntrySanction.aspx";
+
+    static int Entry(string employee, int daysAgo, string reason) => Convert.ToInt32(Db.Scalar(
+        "INSERT INTO TA_Tbl_ManualEntry (EmployeeId, PunchDate, InDate, InTime, InPunchType, Reason, WorkFlowStatus) " +
+        "VALUES ($1, current_date - $2, to_char(current_date - $2, 'MM/DD/YYYY'), '09:00:00', 'Shift In', $3, 'Pending') RETURNING ManualEntryId",
+        employee, daysAgo, reason));
+
+    static string Status(int id) => (string)Db.Scalar("SELECT WorkFlowStatus FROM TA_Tbl_ManualEntry WHERE ManualEntryId = $1", id);
+
+    /// <summary>Opens the approval list of company 101 from the sanction page, with the status given.</summary>
+    static string OpenApproval(SiteClient site, string status = "All")
+    {
+        site.Get(Sanction);
+        site.PostBack(Sanction, Body + "btn_Show", new Dictionary<string, string> { [Body + "ddlCompany"] = "101", [Body + "ddlStatus"] = status });
+        Assert.Contains("/Transactions/PopUpManualTimeEntryApproval.aspx", site.Url);
+        return site.Response.RequestMessage.RequestUri.PathAndQuery.TrimStart('/');
+    }
+
+    /// <summary>Ticks the row of the entry given and presses the status button given.</summary>
+    static string Decide(SiteClient site, string popup, int id, string button, string remarks = "")
+    {
+        var row = Regex.Match(site.Text, @"name=""([^""]*grv_Check)""[^>]*>(?:(?!</tr>).)*?>" + id + "</span>", RegexOptions.Singleline).Groups[1].Value;
+        Assert.NotEqual("", row);
+        site.PostBack(popup, null, new Dictionary<string, string> { [row] = "on", ["__EVENTTARGET"] = row, ["__EVENTARGUMENT"] = "" });
+        return site.PostBack(popup, null, new Dictionary<string, string> { ["txtRemarks"] = remarks, ["__EVENTTARGET"] = button, ["__EVENTARGUMENT"] = "" });
+    }
+
+    [PageFact(Sanction)]
+    public void T09_Manual_entries_are_approved_and_rejected_from_the_approval_list()
+    {
+        int first = Entry("E1003", 4, "T09 gate jammed"), second = Entry("E1004", 3, "T09 card lost"), other = Entry("E1001", 3, "T09 not mine");
+        using var site = SignIn();
+        site.Get(Sanction);
+        site.PostBack(Sanction, Body + "btn_Show");
+        Assert.Contains("alert('Select the company')", Alerts(site.Text));
+
+        var popup = OpenApproval(site);
+        Assert.Contains("T09 gate jammed", site.Text);
+        Assert.Contains("T09 card lost", site.Text);
+        Assert.DoesNotContain("T09 not mine", site.Text);
+        site.PostBack(popup, null, new Dictionary<string, string> { ["__EVENTTARGET"] = "btnApproved", ["__EVENTARGUMENT"] = "" });
+        Assert.Contains("alert('Please Select any one record.')", Alerts(site.Text));
+
+        Assert.Contains("alert('Saved Successfully')", Alerts(Decide(site, popup, first, "btnApproved", "ok")));
+        Assert.Equal("Approved", Status(first));
+        Assert.Equal("ok", Db.Scalar("SELECT Remarks FROM TA_Tbl_ManualEntry WHERE ManualEntryId = $1", first));
+        Assert.Equal(3, Db.Scalar("SELECT ApprovedBy FROM TA_Tbl_ManualEntry WHERE ManualEntryId = $1", first));
+
+        popup = OpenApproval(site, "Pending");
+        Assert.DoesNotContain("T09 gate jammed", site.Text);
+        Assert.Contains("alert('Saved Successfully')", Alerts(Decide(site, popup, second, "btnReject")));
+        Assert.Equal("Rejected", Status(second));
+        Assert.Equal("Pending", Status(other));
+    }
+
+    [PageFact(Sanction)]
+    public void A_decided_entry_changes_only_with_special_rights_and_a_forwarded_one_reaches_the_sanction_authority()
+    {
+        int decided = Entry("E1003", 8, "T09 decided"), forwarded = Entry("E1004", 8, "T09 forwarded");
+        Db.Execute("UPDATE TA_Tbl_ManualEntry SET WorkFlowStatus = 'Approved' WHERE ManualEntryId = $1", decided);
+        string xml = $"<DocumentElement><Table><ManualTimeEntry_Id>{decided}</ManualTimeEntry_Id></Table></DocumentElement>";
+        // E1001 (Employee group, no special rights) may not change a decided entry: counted as processed.
+        Assert.Equal("0 1", Db.Scalar("SELECT \"UpdateCount\" || ' ' || \"ProcessedDataCount\" FROM TA_SP_UpdateManualTimeEntrySanction_Group('Pending', '', 2, $1)", xml));
+        Assert.Equal("Approved", Status(decided));
+
+        using var site = SignIn();
+        var popup = OpenApproval(site);
+        Assert.Contains("alert('Saved Successfully')", Alerts(Decide(site, popup, forwarded, "btnForwarded")));
+        Assert.Equal("Forwarded", Status(forwarded));
+        popup = OpenApproval(site);
+        Assert.Contains("alert('Saved Successfully')", Alerts(Decide(site, popup, decided, "btnPending")));
+        Assert.Equal("Pending", Status(decided));
+
+        // Of E1004's entries admin (employee 1, its sanction authority) sees the forwarded one only.
+        const string mine = "SELECT count(*) FROM TA_SP_GetManualEntrySanctionDetails(1, '', 'All', 'E1004', '', 0, 0, '01/01/2000', '12/31/2999', '', '', 101, 0) WHERE \"ManualTimeEntry_Id\" = $1";
+        Assert.Equal(1L, Db.Scalar(mine, forwarded));
+        Assert.Equal(0L, Db.Scalar(mine, Entry("E1004", 9, "T09 pending")));
+    }
 }

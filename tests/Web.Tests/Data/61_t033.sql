@@ -1,10 +1,22 @@
--- Test data of the manual time entries (T08): the manual-entry pages among the licensed pages
--- (what a licence activation writes) and the rights of the Admin and SuperAdmin test groups on them.
+-- Test data of the manual time entries (T08, T09): the manual-entry and sanction pages among the
+-- licensed pages (what a licence activation writes) and the rights of the Admin and SuperAdmin test
+-- groups on them; manual entries of company 101 (Acme Industries of 30_OrgLevels.sql) go through
+-- approval; E1003 and E1004 work in its level 102 and report to E1002, whose sanction authority is
+-- admin.
 INSERT INTO TA_Tbl_Page (PageId, displayName, path, ParentId, OrderBy) VALUES
-    (26, 'UserGroups_ManualTimeEntry', '../Transactions/TA_UI_Transactions_ManualTimeEntry.aspx', 2, 4)
+    (26, 'UserGroups_ManualTimeEntry', '../Transactions/TA_UI_Transactions_ManualTimeEntry.aspx', 2, 4),
+    (98, 'UserGroups_ManualTimeEntrySanction', '../Transactions/TA_UI_Transactions_ManualTimeEntrySanction.aspx', 2, 5),
+    (228, 'Edit_UserGroup', '../Masters/TA_UI_Master_groupEdit.aspx', -1, 0)
 ON CONFLICT (PageId) DO NOTHING;
 
 INSERT INTO TA_Tbl_UserRights (groupId, PageId, viewPrv, addPrv, modifyPrv, deletePrv)
     SELECT g.groupId, p.PageId, 1, 1, 1, 1 FROM TA_Tbl_Usergroup g CROSS JOIN TA_Tbl_Page p
-    WHERE g.groupName IN ('SuperAdmin', 'Admin') AND p.PageId IN (26)
+    WHERE g.groupName IN ('SuperAdmin', 'Admin') AND p.PageId IN (26, 98)
     ON CONFLICT DO NOTHING;
+
+INSERT INTO TA_Tbl_ApprovalSettings (CompanyId, ManualEntry) VALUES (101, 1)
+    ON CONFLICT (CompanyId) DO UPDATE SET ManualEntry = 1;
+
+INSERT INTO TA_Tbl_EmployeeLevel (EmployeeId, LevelId, EffectiveDate)
+    SELECT e.Employee_Id, 102, DATE '2024-01-01' FROM TA_Tbl_Employee e WHERE e.Employee_Code_Id IN ('E1003', 'E1004');
+UPDATE TA_Tbl_Employee SET Reporting_To = 3, Leave_Sanc_Authority = 1 WHERE Employee_Code_Id IN ('E1003', 'E1004');
