@@ -141,3 +141,16 @@ BEGIN
     GET DIAGNOSTICS v_updated = ROW_COUNT;
     RETURN QUERY SELECT v_updated, v_processed;
 END $$;
+
+-- Self clock-in (T29) ---------------------------------------------------------------------------
+
+-- How many live punch types of each kind are set up (TA_Tbl_PunchType.PunchType, written with or
+-- without the space: ShiftIn or Shift In, ...); the web clock-in page shows a button for each kind.
+CREATE FUNCTION TA_SP_CheckingPunchTypes_Available()
+RETURNS TABLE("ShiftIn" int, "ShiftOut" int, "LunchOut" int, "LunchIn" int, "BreakOut" int, "BreakIn" int)
+LANGUAGE sql AS $$
+    SELECT count(*) FILTER (WHERE k IN ('shiftin', 'in'))::int, count(*) FILTER (WHERE k IN ('shiftout', 'out'))::int,
+           count(*) FILTER (WHERE k = 'lunchout')::int, count(*) FILTER (WHERE k = 'lunchin')::int,
+           count(*) FILTER (WHERE k = 'breakout')::int, count(*) FILTER (WHERE k = 'breakin')::int
+    FROM (SELECT lower(replace(p.PunchType, ' ', '')) AS k FROM TA_Tbl_PunchType p WHERE NOT p.IsDeleted) t;
+$$;

@@ -163,4 +163,28 @@ public class T033Tests
         Assert.Equal(1L, Db.Scalar(mine, forwarded));
         Assert.Equal(0L, Db.Scalar(mine, Entry("E1004", 9, "T09 pending")));
     }
+
+    [PageFact("Masters/MapClockIn.aspx")]
+    public void T29_The_web_clock_in_records_in_break_and_out_punches_of_today()
+    {
+        const string page = "Masters/MapClockIn.aspx";
+        using var site = SignIn("18000000", "emp@1001");
+        site.Get(page);
+        Assert.Contains("18000000", site.Text);
+        Assert.DoesNotContain("lnkbtnLunchIn", site.Text);
+        foreach (var button in new[] { "lnkbtnClockIn", "lnkbtnBreakOut", "lnkbtnBreakIn", "lnkbtnClockOut" })
+        {
+            site.Get(page);
+            Click(site, page, button);
+        }
+        var punches = Db.Scalar("SELECT string_agg(coalesce(InPunchType, '') || '/' || coalesce(OutPunchType, '') || '/' || WorkFlowStatus, ',' ORDER BY ManualEntryId) " +
+            "FROM TA_Tbl_ManualEntry WHERE EmployeeId = '18000000' AND PunchDate = current_date");
+        Assert.Equal("In//Approved,/Break Out/Approved,Break In//Approved,/Out/Approved", punches);
+        Assert.Equal(2L, Db.Scalar("SELECT count(*) FROM TA_Tbl_ManualEntry WHERE EmployeeId = '18000000' AND InTerminal = 787"));
+
+        // E1001 is not the clock-in employee: the page shows no punch buttons.
+        using var other = SignIn("E1001", "emp@1001");
+        other.Get(page);
+        Assert.DoesNotContain("lnkbtnClockIn", other.Text);
+    }
 }

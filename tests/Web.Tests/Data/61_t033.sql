@@ -20,3 +20,20 @@ INSERT INTO TA_Tbl_ApprovalSettings (CompanyId, ManualEntry) VALUES (101, 1)
 INSERT INTO TA_Tbl_EmployeeLevel (EmployeeId, LevelId, EffectiveDate)
     SELECT e.Employee_Id, 102, DATE '2024-01-01' FROM TA_Tbl_Employee e WHERE e.Employee_Code_Id IN ('E1003', 'E1004');
 UPDATE TA_Tbl_Employee SET Reporting_To = 3, Leave_Sanc_Authority = 1 WHERE Employee_Code_Id IN ('E1003', 'E1004');
+
+-- Self clock-in (T29): the web clock-in page licensed and open to the Employee group; the page
+-- serves only the employee code 18000000, here an employee (password emp@1001's cipher) of level
+-- 102 with a shift today; shift in/out and break punch types set up.
+INSERT INTO TA_Tbl_Page (PageId, displayName, path, ParentId, OrderBy) VALUES
+    (266, 'WebClockInOut_PageHeader', '../Masters/MapClockIn.aspx', 1, 9)
+ON CONFLICT (PageId) DO NOTHING;
+INSERT INTO TA_Tbl_UserRights (groupId, PageId, viewPrv, addPrv, modifyPrv, deletePrv)
+    SELECT g.groupId, 266, 1, 1, 0, 0 FROM TA_Tbl_Usergroup g WHERE g.groupName IN ('SuperAdmin', 'Admin', 'Employee')
+    ON CONFLICT DO NOTHING;
+INSERT INTO TA_Tbl_Employee (Employee_Code_Id, Employee_FirstName, Employee_LastName, EmailId, UserGroup_Id, Password)
+    VALUES ('18000000', 'Web', 'Puncher', '18000000@localhost', 3, 'UKnXW1ei6YA/mjpGDUEmkg==');
+INSERT INTO TA_Tbl_EmployeeLevel (EmployeeId, LevelId, EffectiveDate)
+    SELECT e.Employee_Id, 102, DATE '2024-01-01' FROM TA_Tbl_Employee e WHERE e.Employee_Code_Id = '18000000';
+INSERT INTO TA_Tbl_ShiftRoster (Employee_Code_Id, RosterDate, ShiftId) VALUES ('18000000', current_date, 1);
+INSERT INTO TA_Tbl_PunchType (Terminal_Id, PunchType, Value) VALUES
+    (1, 'ShiftIn', 'T29I'), (1, 'ShiftOut', 'T29O'), (1, 'BreakOut', 'T29BO'), (1, 'BreakIn', 'T29BI');

@@ -102,7 +102,7 @@ public partial class Masters_MapClockIn : Base.BasePage
             if (Convert.ToString(Session["EmployeeCodeId"])  == "18000000")
             {
                 lblempidvalue.Text = Convert.ToString(Session["EmployeeCodeId"]);
-                EmployeeId = Convert.ToString(Session["EmpAutoID"]);
+                EmployeeId = Convert.ToString(Session["EmployeeCodeId"]);
 
                 ds_CheckPunchTypes = objpunchType.CheckingPunchTypes_Available();
 
@@ -300,7 +300,7 @@ public partial class Masters_MapClockIn : Base.BasePage
                     // Which branch runs decides how the values are arranged across
                     // InsertManualEntry's parameters. The two calls place the dates, punch type
                     // and ids in different positions.
-                    if (strpunch == "Clock In" || strpunch == "Lunch In" || strpunch == "Break In")
+                    if (strpunch == "In" || strpunch == "Lunch In" || strpunch == "Break In")
                     {
 
                         // Formatting Now as "MM/dd/yyyy" and parsing it back gives today's date at
