@@ -154,3 +154,78 @@ LANGUAGE sql AS $$
            count(*) FILTER (WHERE k = 'breakout')::int, count(*) FILTER (WHERE k = 'breakin')::int
     FROM (SELECT lower(replace(p.PunchType, ' ', '')) AS k FROM TA_Tbl_PunchType p WHERE NOT p.IsDeleted) t;
 $$;
+
+-- Raw swipes and their void flag (T19) -----------------------------------------------------------
+
+-- One swipe as a terminal sent it: the card, the employee it maps to (none when the card is not
+-- mapped), the punch date and time, the punch type, the terminal and where it came from; IsVoid
+-- marks a swipe that attendance processing ignores, IsProcessed = 0 one to (re)process.
+CREATE TABLE IF NOT EXISTS TA_Tbl_RawData (
+    Clk_ID           serial PRIMARY KEY,
+    Employee_Code_Id varchar(50),
+    CardNo           varchar(50),
+    PunchDate        date NOT NULL,
+    PunchTime        time NOT NULL,
+    PunchType        varchar(50),
+    Terminal_Id      int,
+    Source           varchar(20) NOT NULL DEFAULT 'Device',
+    IsVoid           boolean NOT NULL DEFAULT false,
+    IsProcessed      int NOT NULL DEFAULT 0
+);
+
+-- The swipes for the swipes-handling list: employee code, name, category, type and card, punch
+-- dates (MM/dd/yyyy, either may be empty), mapped (to an employee) or not, void or not, within the
+-- levels given (swipes of unmapped cards belong to no level); an individual user's group sees only
+-- the signed-in employee's own swipes.
+CREATE FUNCTION TA_SP_SelectPunches(EmpAutoId int, EmployeeId text, FullName text, EmpCategory int, EmpType int,
+    FromDate text, ToDate text, SwipesType text, VoidUnVoid text, LevelNode text, SwipeCard text, UserGroupName text,
+    ParentLevelId int)
+RETURNS TABLE("Clk_ID" int, "Employee_Code_Id" text, "name" text, "InDate" text, "InTime" text, "IsVoid" text)
+LANGUAGE plpgsql AS $$
+#variable_conflict use_variable
+DECLARE
+    v_individual int := (SELECT coalesce(max(g.IndividualUsers), 0) FROM TA_Tbl_Usergroup g
+                         WHERE g.groupName = UserGroupName AND g.IsDeleted = 0);
+BEGIN
+    RETURN QUERY
+    SELECT r.Clk_ID, coalesce(e.Employee_Code_Id, r.Employee_Code_Id, '')::text,
+           trim(coalesce(e.Employee_FirstName, '') || ' ' || coalesce(e.Employee_LastName, '')),
+           to_char(r.PunchDate, 'MM/DD/YYYY'), to_char(r.PunchTime, 'HH24:MI:SS'),
+           CASE WHEN r.IsVoid THEN 'True' ELSE 'False' END
+    FROM TA_Tbl_RawData r
+    LEFT JOIN TA_Tbl_Employee e ON e.Employee_Code_Id = r.Employee_Code_Id AND e.IsDeleted = 0
+    WHERE (coalesce(FromDate, '') = '' OR r.PunchDate >= FromDate::date)
+      AND (coalesce(ToDate, '') = '' OR r.PunchDate <= ToDate::date)
+      AND (coalesce(EmployeeId, '') = '' OR e.Employee_Code_Id ILIKE '%' || EmployeeId || '%')
+      AND (coalesce(FullName, '') = '' OR (e.Employee_FirstName || ' ' || coalesce(e.Employee_LastName, '')) ILIKE '%' || FullName || '%')
+      AND (coalesce(EmpCategory, 0) = 0 OR e.CategoryId = EmpCategory)
+      AND (coalesce(EmpType, 0) = 0 OR e.TypeId = EmpType)
+      AND (coalesce(SwipeCard, '') = '' OR r.CardNo = SwipeCard)
+      AND (coalesce(SwipesType, 'All') = 'All' OR (SwipesType = 'Mapped') = (e.Employee_Id IS NOT NULL))
+      AND (coalesce(VoidUnVoid, 'All') = 'All' OR (VoidUnVoid = 'Void') = r.IsVoid)
+      AND (coalesce(LevelNode, '') = '' OR e.Employee_Id IS NULL OR EXISTS (
+            SELECT 1 FROM TA_Tbl_EmployeeLevel el WHERE el.EmployeeId = e.Employee_Id
+              AND el.LevelId = ANY (string_to_array(LevelNode, ',')::int[])))
+      AND (v_individual = 0 OR e.Employee_Id = EmpAutoId)
+    ORDER BY r.PunchDate, r.PunchTime, r.Clk_ID;
+END $$;
+
+-- Voids ('Void') or restores ('UnVoid') swipes; a changed swipe is due for processing again.
+CREATE FUNCTION TA_Fn_SetSwipesVoid(Ids int[], Flag text)
+RETURNS void LANGUAGE plpgsql AS $$
+BEGIN
+    IF Flag NOT IN ('Void', 'UnVoid') THEN
+        RAISE EXCEPTION 'Unknown swipe flag %', Flag;
+    END IF;
+    UPDATE TA_Tbl_RawData r SET IsVoid = (Flag = 'Void'), IsProcessed = 0
+    WHERE r.Clk_ID = ANY (Ids) AND r.IsVoid <> (Flag = 'Void');
+END $$;
+
+CREATE FUNCTION TA_SP_UpdateSwipes(ClkId int, Flag text)
+RETURNS void LANGUAGE sql AS $$ SELECT TA_Fn_SetSwipesVoid(ARRAY[ClkId], Flag); $$;
+
+-- The swipes of a DataTable's XML (Clk_ID elements).
+CREATE FUNCTION TA_SP_UpdateSwipes_Group(Flag text, XmlData text)
+RETURNS void LANGUAGE sql AS $$
+    SELECT TA_Fn_SetSwipesVoid((SELECT array_agg(x::text::int) FROM unnest(xpath('//Clk_ID/text()', XmlData::xml)) x), Flag);
+$$;

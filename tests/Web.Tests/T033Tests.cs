@@ -187,4 +187,37 @@ public class T033Tests
         other.Get(page);
         Assert.DoesNotContain("lnkbtnClockIn", other.Text);
     }
+
+    [PageFact("Transactions/TA_UI_Transactions_SwipesHandlingList.aspx")]
+    public void T19_Swipes_of_a_company_are_voided_and_restored()
+    {
+        using var site = SignIn();
+        site.Get("Transactions/TA_UI_Transactions_SwipesHandlingList.aspx");
+        Assert.Contains("TA_UI_Transactions_SwipesHandling.aspx?EmpId=", site.Text);
+        var swipes = $"Transactions/TA_UI_Transactions_SwipesHandling.aspx?EmpId=&EmpName=&EmpCategory=0&EmpType=0&FromDate={Day(1)}&ToDate={Day(1)}&SwipesType=Mapped&VoidUnVoid=All&SwipeCard=";
+        site.Get(swipes);
+        Assert.Contains("alert('Please select at least one company from the drop down list')", Alerts(site.Text));
+
+        site.Get("Masters/EmployeeRemote.aspx?ID=101"); // the level picker's choice of company 101
+        site.Get(swipes);
+        Assert.Equal(3, Regex.Matches(site.Text, @"name=""[^""]*deletethis""").Count);
+        Assert.DoesNotContain("C9999", site.Text);
+        site.PostBack(swipes, null, new Dictionary<string, string> { ["__EVENTTARGET"] = "btnVoid", ["__EVENTARGUMENT"] = "" });
+        Assert.Contains("alert('Please Select any one record.')", Alerts(site.Text));
+
+        int id = Convert.ToInt32(Db.Scalar("SELECT Clk_ID FROM TA_Tbl_RawData WHERE Employee_Code_Id = 'E1003' AND PunchTime = '17:31'"));
+        var row = Regex.Match(site.Text, @"name=""([^""]*deletethis)""(?:(?!</tr>).)*?>" + id + "</span>", RegexOptions.Singleline).Groups[1].Value;
+        Assert.NotEqual("", row);
+        site.PostBack(swipes, null, new Dictionary<string, string> { [row] = "on", ["__EVENTTARGET"] = "btnVoid", ["__EVENTARGUMENT"] = "" });
+        Assert.Contains("alert('Swipes flag updated successfully')", Alerts(site.Text));
+        Assert.Equal(id.ToString(), Db.Scalar("SELECT string_agg(Clk_ID::text, ',') FROM TA_Tbl_RawData WHERE IsVoid"));
+
+        site.Get(swipes.Replace("VoidUnVoid=All", "VoidUnVoid=Void"));
+        Assert.Equal(1, Regex.Matches(site.Text, @"name=""[^""]*deletethis""").Count);
+        var all = Regex.Match(site.Text, @"name=""([^""]*checkall)""").Groups[1].Value;
+        site.PostBack(swipes, null, new Dictionary<string, string> { [all] = "on", ["__EVENTTARGET"] = "btnUnVoid", ["__EVENTARGUMENT"] = "" });
+        Assert.Contains("alert('Swipes flag updated successfully')", Alerts(site.Text));
+        Assert.Equal(0L, Db.Scalar("SELECT count(*) FROM TA_Tbl_RawData WHERE IsVoid"));
+        Assert.Equal(0, Db.Scalar("SELECT IsProcessed FROM TA_Tbl_RawData WHERE Clk_ID = $1", id));
+    }
 }

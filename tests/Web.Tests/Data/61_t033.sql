@@ -37,3 +37,17 @@ INSERT INTO TA_Tbl_EmployeeLevel (EmployeeId, LevelId, EffectiveDate)
 INSERT INTO TA_Tbl_ShiftRoster (Employee_Code_Id, RosterDate, ShiftId) VALUES ('18000000', current_date, 1);
 INSERT INTO TA_Tbl_PunchType (Terminal_Id, PunchType, Value) VALUES
     (1, 'ShiftIn', 'T29I'), (1, 'ShiftOut', 'T29O'), (1, 'BreakOut', 'T29BO'), (1, 'BreakIn', 'T29BI');
+
+-- Swipes handling (T19): the list licensed and open to Admin and SuperAdmin; swipes of yesterday for
+-- E1003 and E1004 (level 102 of company 101) and of a card mapped to no employee.
+INSERT INTO TA_Tbl_Page (PageId, displayName, path, ParentId, OrderBy) VALUES
+    (102, 'Transaction_SwipesHandling', '../Transactions/TA_UI_Transactions_SwipesHandlingList.aspx', 2, 6)
+ON CONFLICT (PageId) DO NOTHING;
+INSERT INTO TA_Tbl_UserRights (groupId, PageId, viewPrv, addPrv, modifyPrv, deletePrv)
+    SELECT g.groupId, 102, 1, 1, 1, 1 FROM TA_Tbl_Usergroup g WHERE g.groupName IN ('SuperAdmin', 'Admin')
+    ON CONFLICT DO NOTHING;
+INSERT INTO TA_Tbl_RawData (Employee_Code_Id, CardNo, PunchDate, PunchTime, PunchType, Terminal_Id) VALUES
+    ('E1003', 'C1003', current_date - 1, '08:58', 'In', 1),
+    ('E1003', 'C1003', current_date - 1, '17:31', 'Out', 1),
+    ('E1004', 'C1004', current_date - 1, '09:12', 'In', 1),
+    (NULL, 'C9999', current_date - 1, '10:00', 'In', 1);
