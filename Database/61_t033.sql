@@ -229,3 +229,57 @@ CREATE FUNCTION TA_SP_UpdateSwipes_Group(Flag text, XmlData text)
 RETURNS void LANGUAGE sql AS $$
     SELECT TA_Fn_SetSwipesVoid((SELECT array_agg(x::text::int) FROM unnest(xpath('//Clk_ID/text()', XmlData::xml)) x), Flag);
 $$;
+
+-- One manual entry for the view, modify and sanction pages; the entrance is the one holding the in
+-- (else the out) terminal; an entry type 1 is an on-duty entry.
+CREATE FUNCTION TA_SP_SelectManualEntryById(ManualTimeEntryId int)
+RETURNS TABLE("ManualTimeEntry_Id" int, "Employee_Code_Id" text, "Employee_Name" text, "Mdate" text, "InDate" text,
+    "ManualTimeEntry_InTime" text, "ManualTimeEntry_InPunchType" text, "OutDate" text, "ManualTimeEntry_OutTime" text,
+    "ManualTimeEntry_OutPunchType" text, "ManualTimeEntry_Reason" text, "ManualTimeEntry_Remarks" text,
+    "ManualTimeEntry_Status" text, "Entrance_Id" int, "Entrance_Name" text, "ManualTimeEntry_InReaderID" int,
+    "ManualTimeEntry_OutReaderID" int, "IsOnDuty" text)
+LANGUAGE sql AS $$
+    SELECT m.ManualEntryId, m.EmployeeId::text,
+           trim(coalesce(e.Employee_FirstName, '') || ' ' || coalesce(e.Employee_LastName, '')),
+           to_char(m.PunchDate, 'MM/DD/YYYY'), m.InDate::text, m.InTime::text, m.InPunchType::text, m.OutDate::text,
+           m.OutTime::text, m.OutPunchType::text, m.Reason::text, m.Remarks::text, coalesce(m.WorkFlowStatus, 'Pending')::text,
+           en.Entrance_Id, en.Entrance_Name::text, nullif(m.InTerminal, 0), nullif(m.OutTerminal, 0),
+           CASE WHEN m.EntryType = 1 THEN 'True' ELSE 'False' END
+    FROM TA_Tbl_ManualEntry m
+    LEFT JOIN TA_Tbl_Employee e ON e.Employee_Code_Id = m.EmployeeId
+    LEFT JOIN LATERAL (SELECT x.Entrance_Id, x.Entrance_Name FROM TA_Tbl_EntranceTerminal et
+                       JOIN TA_Tbl_Entrance x ON x.Entrance_Id = et.Entrance_Id
+                       WHERE et.Terminal_Id IN (m.InTerminal, m.OutTerminal) ORDER BY et.Terminal_Id = m.InTerminal DESC LIMIT 1) en ON true
+    WHERE m.ManualEntryId = TA_SP_SelectManualEntryById.ManualTimeEntryId;
+$$;
+
+-- Attendance processing (T20) sets IsProcessed on the manual entries it has used; 0 = not yet (or
+-- due again).
+ALTER TABLE TA_Tbl_ManualEntry ADD COLUMN IF NOT EXISTS IsProcessed int NOT NULL DEFAULT 0;
+
+-- One entry's new status, remarks and approver, unless processing has used it: 1 then, and the
+-- entry stays as it is; 0 when it was changed.
+CREATE FUNCTION TA_SP_UpdateManualTimeEntrySanction(ManualTimeEntryId int, Status text, Remarks text, ApprovedBy int)
+RETURNS int LANGUAGE plpgsql AS $$
+#variable_conflict use_variable
+BEGIN
+    IF EXISTS (SELECT 1 FROM TA_Tbl_ManualEntry m WHERE m.ManualEntryId = ManualTimeEntryId AND m.IsProcessed = 1) THEN
+        RETURN 1;
+    END IF;
+    UPDATE TA_Tbl_ManualEntry m SET WorkFlowStatus = Status, Remarks = TA_SP_UpdateManualTimeEntrySanction.Remarks,
+        ApprovedBy = TA_SP_UpdateManualTimeEntrySanction.ApprovedBy, WorkFlowDate = to_char(localtimestamp, 'MM/DD/YYYY HH24:MI:SS')
+    WHERE m.ManualEntryId = ManualTimeEntryId;
+    RETURN 0;
+END $$;
+
+-- How many live employees report to the employee (auto id), and how many have it as sanction
+-- authority.
+CREATE FUNCTION TA_SP_GetRecordsCountLeaveReportingTo(EmployeeId int)
+RETURNS TABLE("RecordsCount" int) LANGUAGE sql AS $$
+    SELECT count(*)::int FROM TA_Tbl_Employee e WHERE e.Reporting_To = EmployeeId AND e.IsDeleted = 0;
+$$;
+
+CREATE FUNCTION TA_SP_GetRecordsCountLeaveSanction(EmployeeId int)
+RETURNS TABLE("RecordsCount" int) LANGUAGE sql AS $$
+    SELECT count(*)::int FROM TA_Tbl_Employee e WHERE e.Leave_Sanc_Authority = EmployeeId AND e.IsDeleted = 0;
+$$;

@@ -6,7 +6,7 @@ using DataAccessLayer;
 /// <summary>
 /// Leave application data, and the employee look-ups (level, group) that leave and sign-in use.
 /// </summary>
-public class LeaveApplicationEventData
+public partial class LeaveApplicationEventData
 {
     DataAccess objDataAccess = new DataAccess();
 

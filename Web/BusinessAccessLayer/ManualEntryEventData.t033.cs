@@ -50,7 +50,7 @@ public partial class ManualEntryEventData
     /// <summary>
     /// Deletes a manual entry.
     /// </summary>
-    public void DeleteManualTimeEntry(int manualTimeEntryId, int deletedBy)
+    public void DeleteManualTimeEntry(long manualTimeEntryId, long deletedBy)
     {
         Hashtable param = new Hashtable();
         param.Add("@ManualTimeEntryId", manualTimeEntryId);
@@ -113,5 +113,30 @@ public partial class ManualEntryEventData
         param.Add("@ApprovedBy", approvedBy);
         param.Add("@XmlData", xmlData);
         return objDataAccess.GetStoredProcCommand("TA_SP_UpdateManualTimeEntrySanction_Group", param);
+    }
+
+    /// <summary>
+    /// One manual entry with its employee, dates, times, punch types, entrance (of the in or out
+    /// terminal), reason, status, remarks and whether it is an on-duty entry.
+    /// </summary>
+    public DataSet SelectManualEntryById(long manualTimeEntryId)
+    {
+        Hashtable param = new Hashtable();
+        param.Add("@ManualTimeEntryId", manualTimeEntryId);
+        return objDataAccess.GetStoredProcCommand("TA_SP_SelectManualEntryById", param);
+    }
+
+    /// <summary>
+    /// Gives one entry a new status, remarks and approver unless attendance processing has already
+    /// used it; returns 1 for such an entry (left as it is), 0 otherwise.
+    /// </summary>
+    public int UpdateManualTimeEntrySanction(int manualTimeEntryId, string status, string remarks, int approvedBy)
+    {
+        Hashtable param = new Hashtable();
+        param.Add("@ManualTimeEntryId", manualTimeEntryId);
+        param.Add("@Status", status);
+        param.Add("@Remarks", remarks);
+        param.Add("@ApprovedBy", approvedBy);
+        return objDataAccess.ExecuteScaler("TA_SP_UpdateManualTimeEntrySanction", param);
     }
 }

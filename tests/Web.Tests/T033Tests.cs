@@ -220,4 +220,21 @@ public class T033Tests
         Assert.Equal(0L, Db.Scalar("SELECT count(*) FROM TA_Tbl_RawData WHERE IsVoid"));
         Assert.Equal(0, Db.Scalar("SELECT IsProcessed FROM TA_Tbl_RawData WHERE Clk_ID = $1", id));
     }
+
+    [PageFact("Transactions/TA_UI_Transactions_ManualTimeEntrySanctionModify.aspx")]
+    public void An_approved_entry_is_reverted_on_the_sanction_page_unless_processing_has_used_it()
+    {
+        int open = Entry("E1003", 11, "T09 revert"), used = Entry("E1004", 11, "T09 used");
+        Db.Execute("UPDATE TA_Tbl_ManualEntry SET WorkFlowStatus = 'Approved', IsProcessed = CASE WHEN ManualEntryId = $1 THEN 1 ELSE 0 END WHERE ManualEntryId IN ($1, $2)", used, open);
+        using var site = SignIn("admin", "admin@123");
+        foreach (var (id, expected) in new[] { (open, "Rejected"), (used, "Approved") })
+        {
+            var page = "Transactions/TA_UI_Transactions_ManualTimeEntrySanctionModify.aspx?ManualTimeEntry_Id=" + id;
+            site.Get(page);
+            Assert.Contains(id == open ? "T09 revert" : "T09 used", site.Text);
+            site.PostBack(page, Body + "btn_Save", new Dictionary<string, string> { [Body + "rblStatus"] = "Rejected", [Body + "txtRemarks"] = "T09 wrong day" });
+            Assert.Equal(id == open, Alerts(site.Text).Contains("Manual time entry sanction saved successfully"));
+            Assert.Equal(expected, Status(id));
+        }
+    }
 }

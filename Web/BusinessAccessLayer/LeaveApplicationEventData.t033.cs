@@ -1,0 +1,30 @@
+using System;
+using System.Collections;
+using System.Data;
+using DataAccessLayer;
+
+/// <summary>
+/// The approver's share of the sanction chain, for the manual-entry sanction page.
+/// </summary>
+public partial class LeaveApplicationEventData
+{
+    /// <summary>
+    /// How many live employees report to the employee (auto id): RecordsCount.
+    /// </summary>
+    public DataSet GetRecordsCountLeaveReportingTo(int employeeAutoId)
+    {
+        Hashtable param = new Hashtable();
+        param.Add("@EmployeeId", employeeAutoId);
+        return objDataAccess.GetStoredProcCommand("TA_SP_GetRecordsCountLeaveReportingTo", param);
+    }
+
+    /// <summary>
+    /// How many live employees have the employee (auto id) as sanction authority: RecordsCount.
+    /// </summary>
+    public DataSet GetRecordsCountLeaveSanction(int employeeAutoId)
+    {
+        Hashtable param = new Hashtable();
+        param.Add("@EmployeeId", employeeAutoId);
+        return objDataAccess.GetStoredProcCommand("TA_SP_GetRecordsCountLeaveSanction", param);
+    }
+}
