@@ -237,4 +237,15 @@ public class T033Tests
             Assert.Equal(expected, Status(id));
         }
     }
+
+    [PageFact("Transactions/TA_UI_Transactions_ManualTimeEntrySanctionView.aspx")]
+    public void The_sanction_view_opens_with_its_filters_and_goes_back_to_the_sanction_page()
+    {
+        using var site = SignIn();
+        const string view = "Transactions/TA_UI_Transactions_ManualTimeEntrySanctionView.aspx?LevelId=101&Status=All&From_Date=&To_Date=";
+        site.Get(view);
+        Assert.Equal(System.Net.HttpStatusCode.OK, site.Status);
+        Click(site, view, "btnBack");
+        Assert.EndsWith("/Transactions/TA_UI_Transactions_ManualTimeEntrySanction.aspx", site.Url);
+    }
 }
