@@ -9,21 +9,8 @@ CREATE TABLE IF NOT EXISTS TA_Tbl_Religion (
 );
 
 -- Borrowed, minimal, for the drop-downs and checks of the employee form; each belongs to another
--- module (payroll policies, transport, entrances, attendance codes, terminal data types, leave
--- types and policies, year closure). The lead reconciles them with their owners' tables.
-CREATE TABLE IF NOT EXISTS TA_Tbl_PFESIPolicy (
-    PFESI_Id         serial PRIMARY KEY,
-    PFESI_PolicyName varchar(100) NOT NULL,
-    LevelID          int,
-    HRA              int NOT NULL DEFAULT 0,
-    CA               int NOT NULL DEFAULT 0,
-    IsDeleted        int NOT NULL DEFAULT 0
-);
-CREATE TABLE IF NOT EXISTS TA_Tbl_TaxPolicy (
-    TaxPolicy_Id  serial PRIMARY KEY,
-    TaxPolicyName varchar(100) NOT NULL,
-    IsDeleted     int NOT NULL DEFAULT 0
-);
+-- module (conveyance policies, transport, entrances, attendance codes, leave types and policies,
+-- year closure). The lead reconciles them with their owners' tables.
 CREATE TABLE IF NOT EXISTS TA_Tbl_ConveyancePolicy (
     C_Id              serial PRIMARY KEY,
     ConPolicyName     varchar(100) NOT NULL,
@@ -38,30 +25,39 @@ CREATE TABLE IF NOT EXISTS TA_Tbl_TransportationRoute (
     Route_Name varchar(100) NOT NULL,
     IsDeleted  int NOT NULL DEFAULT 0
 );
+-- Entrances and attendance codes as the m006 module (42_m006.sql) defines them.
 CREATE TABLE IF NOT EXISTS TA_Tbl_Entrance (
-    Terminal_ReaderID serial PRIMARY KEY,
-    Entrance_Name     varchar(100) NOT NULL
+    Entrance_Id   serial PRIMARY KEY,
+    Entrance_Name varchar(100) NOT NULL,
+    IsDeleted     boolean NOT NULL DEFAULT false
 );
 CREATE TABLE IF NOT EXISTS TA_Tbl_AttandanceCode (
-    AttandanceCode_Id serial PRIMARY KEY,
-    AttandanceCode    varchar(100) NOT NULL,
-    AttandanceValue   varchar(100) NOT NULL,
-    IsDeleted         int NOT NULL DEFAULT 0
-);
-CREATE TABLE IF NOT EXISTS TA_Tbl_TerminalDatatype (
-    TerminalDatatype_Id serial PRIMARY KEY,
-    FileType            varchar(20),
-    ConnectionString    text,
-    TableName           varchar(100),
-    RDBMS_MDB_Flag      varchar(100),
-    RDBMS_CardNo        varchar(100),
-    MDB_CardNo          varchar(100),
-    IsActive            int NOT NULL DEFAULT 1
+    AttandanceID    serial PRIMARY KEY,
+    AttandanceCode  varchar(50) NOT NULL,
+    AttandanceValue varchar(20) NOT NULL,
+    IsDeleted       boolean NOT NULL DEFAULT false
 );
 CREATE TABLE IF NOT EXISTS TA_Tbl_LeaveType (
     LeaveType_Id serial PRIMARY KEY,
     LeaveType    varchar(100) NOT NULL,
-    IsDeleted    int NOT NULL DEFAULT 0
+    IsDeleted    boolean NOT NULL DEFAULT false
+);
+-- Leave policies and their leave types, as the leave-policy module (m006, 42_m006.sql) has them.
+CREATE TABLE IF NOT EXISTS TA_Tbl_LeavePolicy (
+    LeavePolicy_Id   serial PRIMARY KEY,
+    PolicyName       varchar(100) NOT NULL,
+    EmployeeCategory int NOT NULL DEFAULT 0,
+    EmployeeType     int NOT NULL DEFAULT 0,
+    Gender           varchar(20) NOT NULL DEFAULT 'All',
+    Religion         int NOT NULL DEFAULT 0,
+    IsDeleted        boolean NOT NULL DEFAULT false
+);
+CREATE TABLE IF NOT EXISTS TA_Tbl_LeavePolicyDetails (
+    LeavePolicyDetails_Id serial PRIMARY KEY,
+    LeavePolicy_Id        int NOT NULL,
+    LeaveType_Id          int NOT NULL,
+    MaxDays_applicable    real NOT NULL DEFAULT 0,
+    MaxDays_Month         real NOT NULL DEFAULT 0
 );
 CREATE TABLE IF NOT EXISTS TA_Tbl_Emp_LeaveType (
     Emp_LeaveType_Id  serial PRIMARY KEY,

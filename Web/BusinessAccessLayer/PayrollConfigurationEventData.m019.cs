@@ -9,7 +9,7 @@ using DataAccessLayer;
 /// </summary>
 public partial class PayrollConfigurationEventData
 {
-    /// <summary>InsertandupdateConveyancePolicyDetails (called by TA_UI_Master_EmployeeAdd.aspx.cs).</summary>
+    /// <summary>The conveyance policies ("S" of a level).</summary>
     public DataSet InsertandupdateConveyancePolicyDetails(Hashtable htselectLevelBase)
     {
         return objDataAccess.GetStoredProcCommand("TA_SP_InsertandupdateConveyancePolicyDetails", htselectLevelBase);
