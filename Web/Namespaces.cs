@@ -56,3 +56,5 @@ namespace TA.Default { }
 namespace BusinessAccessLayer.TA { }
 namespace Microsoft.Reporting.WebForms { }
 namespace System.Web.UI.Design { }
+namespace DataAccessLayer.PayAdmin { }
+namespace EvolutionWebEmp { }

@@ -55,6 +55,26 @@ public partial class LeaveApplicationEventData
         param.Add("@IsProcessed", isProcessed);
         objDataAccess.GetStoredProcCommand(param, "TA_SP_UpdateProcessedDataFlagWithOutEmployeeID");
     }
+
+    /// <summary>
+    /// How many live employees report to the employee (auto id): RecordsCount.
+    /// </summary>
+    public DataSet GetRecordsCountLeaveReportingTo(int employeeAutoId)
+    {
+        Hashtable param = new Hashtable();
+        param.Add("@EmployeeId", employeeAutoId);
+        return objDataAccess.GetStoredProcCommand("TA_SP_GetRecordsCountLeaveReportingTo", param);
+    }
+
+    /// <summary>
+    /// How many live employees have the employee (auto id) as sanction authority: RecordsCount.
+    /// </summary>
+    public DataSet GetRecordsCountLeaveSanction(int employeeAutoId)
+    {
+        Hashtable param = new Hashtable();
+        param.Add("@EmployeeId", employeeAutoId);
+        return objDataAccess.GetStoredProcCommand("TA_SP_GetRecordsCountLeaveSanction", param);
+    }
 }
 
 namespace BusinessAccessLayer

@@ -68,4 +68,14 @@ public partial class PunchTypesEventdata
         param.Add("@ConnectionString", connectionString);
         objDataAccess.GetStoredProcCommand(param, "TA_SP_PunchTypeSync");
     }
+
+    /// <summary>
+    /// How many live punch types there are of each kind: ShiftIn, ShiftOut, LunchOut, LunchIn,
+    /// BreakOut, BreakIn (0 when none).
+    /// </summary>
+    public DataSet CheckingPunchTypes_Available()
+    {
+        Hashtable param = new Hashtable();
+        return objDataAccess.GetStoredProcCommand("TA_SP_CheckingPunchTypes_Available", param);
+    }
 }

@@ -80,4 +80,21 @@ public partial class ExportData
             new DataAccess().GetStoredProcCommand(param, "TA_SP_Insert_CustomFieldData");
         }
     }
+
+    /// <summary>The FTP server the export files go to: Address, UserName, Password (encrypted), Port; no row when none.</summary>
+    public DataSet SelectFTPConfiguration()
+    {
+        return new DataAccess().GetStoredProcCommand("TA_SP_SelectFTPConfiguration", new Hashtable());
+    }
+
+    /// <summary>Saves the FTP server settings in place of the stored ones.</summary>
+    public void InsertUpdateFTPConfiguration(string address, string userName, string password, string port)
+    {
+        Hashtable param = new Hashtable();
+        param.Add("@Address", address);
+        param.Add("@UserName", userName);
+        param.Add("@Password", password);
+        param.Add("@Port", port);
+        new DataAccess().GetStoredProcCommand(param, "TA_SP_InsertUpdateFTPConfiguration");
+    }
 }

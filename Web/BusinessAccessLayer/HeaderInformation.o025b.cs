@@ -1,7 +1,0 @@
-/// <summary>
-/// Report header information. The flexi-eligibility page only creates one (its reports helper holds the
-/// members); declared here so that page compiles.
-/// </summary>
-public partial class HeaderInformation
-{
-}
