@@ -144,7 +144,7 @@ public class M019Tests
         AddEmployee(site, "SA019", "Olga", "C2001");
         // Alert_EmployeeIDalreadyexists is empty in the resources.
         Assert.True(site.Text.Contains("ShowOffical('');"), site.Url + " " + Regex.Match(site.Text, @"System\.\w+Exception[^<]{0,400}").Value);
-        Assert.Equal(0L, Db.Scalar("SELECT count(*) FROM TA_Tbl_Employee WHERE Employee_FirstName = 'Olga'"));
+        Assert.Equal(0L, Db.Scalar("SELECT count(*) FROM TA_Tbl_Employee WHERE Employee_FirstName = 'Olga' AND Employee_Code_Id <> 'O025B'"));
     }
 
     [PageFact("Masters/AjaxEmpCodeValid.aspx")]

@@ -168,6 +168,8 @@ public class T033Tests
     public void T29_The_web_clock_in_records_in_break_and_out_punches_of_today()
     {
         const string page = "Masters/MapClockIn.aspx";
+        // Company 101's web punches need no approval (the approval-settings test saves that company too).
+        Db.Execute("UPDATE TA_Tbl_ApprovalSettings SET webClockInOut = false WHERE CompanyId = 101");
         using var site = SignIn("18000000", "emp@1001");
         site.Get(page);
         Assert.Contains("18000000", site.Text);

@@ -9,11 +9,13 @@ INSERT INTO TA_Tbl_Page (PageId, displayName, path, ParentId, OrderBy) VALUES
     (77, 'System_Branding_Title', '../System Settings/System_Branding.aspx', 5, 5),
     (106, 'System_MailConfiguration', '../System Settings/SystemSetting_MailConfiguration.aspx', 5, 6),
     (109, 'System_DatabaseInformation', '../System Settings/SystemSetting_DatabaseInformation.aspx', 5, 7),
-    (78, 'Menu_SystemSettings_AuditTrail', '../System Settings/System_AuditTrail.aspx', 5, 8);
+    (78, 'Menu_SystemSettings_AuditTrail', '../System Settings/System_AuditTrail.aspx', 5, 8)
+ON CONFLICT DO NOTHING;
 
 INSERT INTO TA_Tbl_UserRights (groupId, PageId, viewPrv, addPrv, modifyPrv, deletePrv)
     SELECT g.groupId, p.PageId, 1, 1, 1, 1 FROM TA_Tbl_Usergroup g CROSS JOIN (VALUES (54), (55), (75), (67), (77), (106), (109), (78)) p(PageId)
-    WHERE g.groupName IN ('SuperAdmin', 'Admin');
+    WHERE g.groupName IN ('SuperAdmin', 'Admin')
+ON CONFLICT DO NOTHING;
 INSERT INTO TA_Tbl_UserRights (groupId, PageId, viewPrv, addPrv, modifyPrv, deletePrv)
     SELECT g.groupId, 54, 1, 0, 1, 0 FROM TA_Tbl_Usergroup g WHERE g.groupName = 'Employee';
 
