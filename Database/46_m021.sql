@@ -367,14 +367,18 @@ LANGUAGE sql AS $$
     WHERE p.PFESI_Id = TA_SP_SelectPFESIPolicyDetails.Policy_Id;
 $$;
 
--- Removes the policies of the comma-separated ids for good: PermanentDeletePFPolicy the deleted
+-- Removes the policies of the comma-separated ids for good: PermentDeleteCAPolicy the deleted
+-- conveyance policies, PermanentDeletePFPolicy the deleted
 -- PF/ESI policies, PermanentDeleteLoan the deleted loans, PermanentDeleteTaxPolicy the deleted tax
 -- policies (created before those tables, hence plpgsql).
 CREATE FUNCTION TA_SP_PermanentDeletePolicy(Type text, PolicyId text)
 RETURNS void LANGUAGE plpgsql AS $$
 #variable_conflict use_variable
 BEGIN
-    IF Type = 'PermanentDeletePFPolicy' THEN
+    IF Type = 'PermentDeleteCAPolicy' THEN
+        DELETE FROM TA_Tbl_ConveyancePolicy p
+        WHERE p.IsDeleted = 1 AND p.C_Id::text = ANY (string_to_array(replace(PolicyId, ' ', ''), ','));
+    ELSIF Type = 'PermanentDeletePFPolicy' THEN
         DELETE FROM TA_Tbl_PFESIPolicy p
         WHERE p.IsDeleted = 1 AND p.PFESI_Id::text = ANY (string_to_array(replace(PolicyId, ' ', ''), ','));
     ELSIF Type = 'PermanentDeleteLoan' THEN

@@ -151,7 +151,6 @@ public partial class CategoryEventData
     /// </summary>
     public DataSet GetPenaltyPercentageDetails(int companyId)
     {
-        DataAccess objDataAccess = new DataAccess();
         Hashtable param = new Hashtable();
         param.Add("@CompanyId", companyId);
         return objDataAccess.GetStoredProcCommand("TA_SP_GetPenaltyPercentageDetails", param);

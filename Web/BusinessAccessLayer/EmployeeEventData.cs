@@ -109,7 +109,6 @@ public partial class EmployeeEventData
     /// <summary>The employees the group sees with an e-mail address: Employee_Code_Id, EmployeeName, Designation, EmailId.</summary>
     public DataSet SelectEmployeeEmailId(string parentLevelId, string employeeCode, string employeeName, string userGroupName, string gradeLevel)
     {
-        DataAccess objDataAccess = new DataAccess();
         Hashtable param = new Hashtable();
         param.Add("@ParentLevelId", parentLevelId);
         param.Add("@EmployeeCode", employeeCode);
@@ -122,7 +121,6 @@ public partial class EmployeeEventData
     /// <summary>The e-mail addresses of the employees of a comma-separated code list, ";"-joined in one row: Email.</summary>
     public DataSet GetEmployeeEmailIds(string employeeCodes)
     {
-        DataAccess objDataAccess = new DataAccess();
         Hashtable param = new Hashtable();
         param.Add("@EmployeeCodes", employeeCodes);
         return objDataAccess.GetStoredProcCommand("TA_SP_GetEmployeeEmailIds", param);
@@ -131,7 +129,6 @@ public partial class EmployeeEventData
     /// <summary>Search_EmployeeDetailsbyName (as the employee pages call it).</summary>
     public DataSet Search_EmployeeDetailsbyName(string empName, string employeeCode, string userGroupName, string levelRights, string gradeLevel, string swipeOpt, string swipeCard, int parentLevelId, int userEmployeeId, bool applnMode, int advanced, int categoryId, int typeId, string gender, int empAutoID, int designationId, int userGroupId, int leavePolicyId, int reportingTo, int leaveSancAuthority, int emailNotUpdated, int days)
     {
-        DataAccess objDataAccess = new DataAccess();
         Hashtable param = new Hashtable();
         param.Add("@EmpName", empName);
         param.Add("@EmployeeCode", employeeCode);
