@@ -3,7 +3,7 @@
 namespace CrystalDecisions.CrystalReports.Engine
 {
     /// <summary>A report to be filled and shown.</summary>
-    public class ReportDocument
+    public partial class ReportDocument
     {
     }
 }

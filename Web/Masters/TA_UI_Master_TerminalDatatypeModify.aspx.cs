@@ -74,7 +74,7 @@ public partial class Masters_TA_UI_Master_TerminalDatatypeModify : Base.BasePage
 
         try
         {
-            TerminalDatatypeID = Convert.ToInt16(Cryptography.Decrypt(Convert.ToString(Request.QueryString["TerminalDatatype_ID"]), "QUERYSTRING_DECRYPTION_KEY"));
+            TerminalDatatypeID = Convert.ToInt16(Cryptography.Decrypt(Convert.ToString(Request.QueryString["TerminalDatatype_ID"]), "ENCRYPTION_KEY_PLACEHOLDER"));
         }
         catch
         {

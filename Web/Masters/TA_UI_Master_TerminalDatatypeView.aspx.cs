@@ -220,7 +220,8 @@ public class Masters_TA_UI_Master_TerminalDatatypeView : Base.BasePage
     protected Button btn_PermanentDelete;
     protected Button btnCancel;
     protected HtmlForm form1;
-    protected HtmlElement HtmlTerminalDataType;
+    // Mono's System.Web has no HtmlElement; its parser makes an HtmlGenericControl of the <html> tag.
+    protected HtmlGenericControl HtmlTerminalDataType;
 
     #endregion Controls and
 
