@@ -254,3 +254,25 @@ BEGIN
         WHERE s.ScheduleId = ANY (v_ids);
     END IF;
 END $$;
+
+-- The same for e-mail schedules (43_m009.sql); Delete removes them with their addresses and employees.
+CREATE OR REPLACE FUNCTION TA_SP_UpdateScheduleStatus(ScheduleIds text, Mode text)
+RETURNS void LANGUAGE plpgsql AS $$
+DECLARE
+    v_ids int[] := string_to_array(regexp_replace(ScheduleIds, '\s', '', 'g'), ',')::int[];
+BEGIN
+    IF Mode = 'Delete' THEN
+        DELETE FROM TA_Tbl_EmailScheduleMailIds m WHERE m.ScheduleId = ANY (v_ids);
+        DELETE FROM TA_Tbl_EmailScheduleEmployee e WHERE e.ScheduleId = ANY (v_ids);
+        DELETE FROM TA_Tbl_EmailSchedule s WHERE s.ScheduleId = ANY (v_ids);
+    ELSE
+        UPDATE TA_Tbl_EmailSchedule s SET IsActive = CASE WHEN Mode = 'Enable' THEN 1 ELSE 0 END
+        WHERE s.ScheduleId = ANY (v_ids);
+    END IF;
+END $$;
+
+-- The report header of a company (its top organisation level): the company name.
+CREATE OR REPLACE FUNCTION TA_SP_getHeader(CompanyId int)
+RETURNS TABLE("CompanyId" int, "CompanyName" varchar) LANGUAGE sql AS $$
+    SELECT l.LevelId, l.LevelName FROM TA_Tbl_Org_Levels l WHERE l.LevelId = $1;
+$$;

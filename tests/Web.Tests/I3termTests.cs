@@ -58,6 +58,10 @@ public class I3termTests
         Assert.Contains("i3_swipes", site.Text);
         Assert.Contains("127.0.0.1,14330", site.Text);   // server name taken from the connection string
         Assert.Contains("Suprema", site.Text);
+        site.PostBack("Masters/TA_UI_Master_TerminalDatatypeView.aspx?TerminalDatatype_ID=" + sql, "btnModify");
+        Assert.Contains("TA_UI_Master_TerminalDatatypeModify.aspx", site.Url);
+        Assert.Equal("127.0.0.1,14330", site.Value(P + "txtServerName"));
+        Assert.Equal("i3_swipes", site.Value(P + "txtTableName"));
 
         // Edit: the list sends the encrypted id to the modify page, which fills the form.
         site.PostBack(List, null, new Dictionary<string, string> { ["__EVENTTARGET"] = RowLink(site.Get(List), "I3 Postgres", "btnEdit"), ["__EVENTARGUMENT"] = "" });
@@ -86,7 +90,7 @@ public class I3termTests
         using var site = SignIn();
         site.Get(Add);
         Assert.Contains("Suprema-Biostar 2", site.Text);
-        site.PostBack(Add, P + "btnSave", DelimiterForm("I3 Text", "/no/such/folder"));
+        site.PostBack(Add, P + "btnSave", DelimiterForm("I3 Text", ""));
         Assert.Contains("Invalid file source path", site.Text);
 
         site.Get(Add);
@@ -130,7 +134,7 @@ public class I3termTests
             "VALUES ($1, 248, 'Leave report', 'Daily', 1) RETURNING ScheduleId", name));
         int a = Sched("I3 morning"), b = Sched("I3 evening");
         using var site = SignIn();
-        site.Get(L);
+        site.Get("Masters/TA_UI_WhatsAppScheduleList.aspx");   // the name the add page and the list's own links use
         Assert.Contains("I3 morning", site.Text);
         Assert.Contains("I3 evening", site.Text);
         Assert.Contains("Enabled", site.Text);
