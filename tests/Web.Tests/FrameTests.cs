@@ -143,4 +143,17 @@ public class FrameTests
             Assert.EndsWith("/Index.aspx", site.Url);
         }
     }
+
+    [PageFact("Help/Help.aspx")]
+    public void H01_Help_lists_the_topics_in_order_with_their_answers_under_the_help_menu()
+    {
+        using var site = SignIn("E1001", "emp@1001");
+        site.Get("Help/Help.aspx");
+        Assert.Equal(HttpStatusCode.OK, site.Status);
+        var titles = Regex.Matches(site.Text, "<span>(\\d+\\.[^<]*)</span>").Select(m => m.Groups[1].Value).ToArray();
+        Assert.Equal(new[] { "1.Signing in", "2.Applying for leave" }, titles);
+        Assert.Contains("id=\"Data2\"", site.Text);
+        Assert.Contains("Open <b>Transactions</b>, then Leave Application.", site.Text);
+        Assert.Contains("Menu_help", MenuEntries(site.Text));
+    }
 }
