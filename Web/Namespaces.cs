@@ -58,3 +58,4 @@ namespace Microsoft.Reporting.WebForms { }
 namespace System.Web.UI.Design { }
 namespace DataAccessLayer.PayAdmin { }
 namespace EvolutionWebEmp { }
+namespace BusinessAccessLayer.BLL { }

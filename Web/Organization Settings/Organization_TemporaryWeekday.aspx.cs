@@ -7,7 +7,7 @@ using System.Globalization;
 using System.IO;
 using System.Web.UI;
 using System.Web.UI.WebControls;
-using DataAccessLayer.DataAccess;
+using DataAccessLayer;
 using BusinessAccessLayer.BLL;
 
 

@@ -1,0 +1,267 @@
+-- Organisation and system settings, remainder of issue 4 (i4rest): the temporary weekday add page
+-- (O05), the audit-trail configuration (Y05) and the Oracle export (Y09).
+
+-- Temporary working weekdays (O05): the add page -------------------------------------------------
+
+-- The level ids of the add page's XML (<DocumentElement><...><LevelId>n</LevelId>...).
+CREATE FUNCTION i4rest_xml_levels(LevelXml text)
+RETURNS int[] LANGUAGE sql IMMUTABLE AS $$
+    SELECT CASE WHEN coalesce(LevelXml, '') = '' THEN ARRAY[]::int[]
+                ELSE ARRAY(SELECT (x::text)::int FROM unnest(xpath('//LevelId/text()', LevelXml::xml)) x) END;
+$$;
+
+-- The company (top-level entry) of an organisation entry.
+CREATE FUNCTION i4rest_company(LevelId int)
+RETURNS int LANGUAGE sql STABLE AS $$
+    WITH RECURSIVE up AS (
+        SELECT o.LevelId, o.ParentLevelId FROM TA_Tbl_Org_Levels o WHERE o.LevelId = i4rest_company.LevelId
+        UNION ALL
+        SELECT o.LevelId, o.ParentLevelId FROM TA_Tbl_Org_Levels o JOIN up ON o.LevelId = up.ParentLevelId
+    )
+    SELECT up.LevelId FROM up WHERE coalesce(up.ParentLevelId, 0) = 0 LIMIT 1;
+$$;
+
+CREATE FUNCTION TA_SP_GetShiftByWeekDayId(TempWeekdayId int)
+RETURNS TABLE("ShiftId" int) LANGUAGE sql AS $$
+    SELECT s.ShiftId FROM TA_Tbl_TemporaryWeekday_Shifts s WHERE s.TempWeekday_Id = TempWeekdayId ORDER BY s.ShiftId;
+$$;
+
+-- The live shifts of the companies of the entries, their times on 1900-01-01 (an end at or before
+-- the start is on the next day).
+CREATE FUNCTION TA_SP_LoadShiftByLevels(LevelIds text)
+RETURNS TABLE("Shift_Id" int, "Shift_ShortName" text, "Shift_StartTime" timestamp, "Shift_EndTime" timestamp)
+LANGUAGE plpgsql AS $$
+BEGIN
+    RETURN QUERY
+    SELECT s.Shift_Id, s.Shift_ShortName::text, t.st,
+           CASE WHEN t.en <= t.st THEN t.en + interval '1 day' ELSE t.en END
+    FROM TA_Tbl_Shift s
+    CROSS JOIN LATERAL (SELECT ('1900-01-01 ' || s.Shift_StartTime)::timestamp AS st,
+                               ('1900-01-01 ' || s.Shift_EndTime)::timestamp AS en) t
+    WHERE s.Isdeleted = 0 AND s.Shift_Id <> 1
+      AND s.Level_Id IN (SELECT i4rest_company(l) FROM unnest(o025a_ids(LevelIds)) l)
+    ORDER BY s.Shift_Id;
+END $$;
+
+CREATE FUNCTION TA_SP_GetTemporaryWeekdayLevels(TempWeekdayId int)
+RETURNS TABLE("FromDate" text, "ToDate" text, "ClosingTime" text, "Reason" text, "LevelId" int) LANGUAGE sql AS $$
+    SELECT to_char(t.TempWeekDate, 'MM/DD/YYYY'), to_char(t.TempWeekToDate, 'MM/DD/YYYY'), t.ClosingTime::text,
+           t.Reason::text, l.LevelId
+    FROM TA_Tbl_TemporaryWeekday t JOIN TA_Tbl_TemporaryWeekday_Levels l ON l.TempWeekday_Id = t.TempWeekday_Id
+    WHERE t.TempWeekday_Id = TempWeekdayId ORDER BY l.LevelId;
+$$;
+
+-- The live records on the days that share one of the entries.
+CREATE FUNCTION TA_SP_CheckTempWeekDay_Insert(FromDate text, ToDate text, LevelXml text, ClosingTime text, ShiftIds text)
+RETURNS int LANGUAGE plpgsql AS $$
+BEGIN
+    RETURN (SELECT count(DISTINCT t.TempWeekday_Id)::int
+            FROM TA_Tbl_TemporaryWeekday t JOIN TA_Tbl_TemporaryWeekday_Levels l ON l.TempWeekday_Id = t.TempWeekday_Id
+            WHERE t.IsDeleted = 0 AND l.LevelId = ANY (i4rest_xml_levels(LevelXml))
+              AND t.TempWeekDate <= to_date(ToDate, 'MM/DD/YYYY') AND t.TempWeekToDate >= to_date(FromDate, 'MM/DD/YYYY'));
+END $$;
+
+-- Adds a record ('1') or changes one ('updated'); a record on processed attendance days is not
+-- changed. The caller doubles the quotes of the reason.
+CREATE FUNCTION TA_SP_InsertWeekday(FromDate text, ToDate text, ClosingTime text, Reason text, EmpId int,
+    LevelXml text, TempWeekdayId int, ShiftIds text)
+RETURNS TABLE("Result" text) LANGUAGE plpgsql AS $$
+#variable_conflict use_variable
+DECLARE v_id int := TempWeekdayId;
+BEGIN
+    IF coalesce(v_id, 0) = 0 THEN
+        INSERT INTO TA_Tbl_TemporaryWeekday (TempWeekDate, TempWeekToDate, ClosingTime, Reason, CreatedBy)
+        VALUES (to_date(FromDate, 'MM/DD/YYYY'), to_date(ToDate, 'MM/DD/YYYY'), ClosingTime, replace(Reason, '''''', ''''), EmpId)
+        RETURNING TempWeekday_Id INTO v_id;
+        RETURN QUERY SELECT '1';
+    ELSE
+        IF TA_SP_GetTempWeeklyOffProcessedDays(v_id) > 0 THEN
+            RETURN QUERY SELECT '0';
+            RETURN;
+        END IF;
+        UPDATE TA_Tbl_TemporaryWeekday t SET TempWeekDate = to_date(FromDate, 'MM/DD/YYYY'), TempWeekToDate = to_date(ToDate, 'MM/DD/YYYY'),
+            ClosingTime = TA_SP_InsertWeekday.ClosingTime, Reason = replace(TA_SP_InsertWeekday.Reason, '''''', ''''), ModifiedBy = EmpId, ModifiedDate = now()
+        WHERE t.TempWeekday_Id = v_id;
+        DELETE FROM TA_Tbl_TemporaryWeekday_Levels l WHERE l.TempWeekday_Id = v_id;
+        DELETE FROM TA_Tbl_TemporaryWeekday_Shifts s WHERE s.TempWeekday_Id = v_id;
+        RETURN QUERY SELECT 'updated';
+    END IF;
+    INSERT INTO TA_Tbl_TemporaryWeekday_Levels (TempWeekday_Id, LevelId)
+        SELECT DISTINCT v_id, x FROM unnest(i4rest_xml_levels(LevelXml)) x;
+    INSERT INTO TA_Tbl_TemporaryWeekday_Shifts (TempWeekday_Id, ShiftId)
+        SELECT DISTINCT v_id, x FROM unnest(o025a_ids(ShiftIds)) x;
+END $$;
+
+-- Audit-trail configuration (Y05) ----------------------------------------------------------------
+
+-- The tables that may be audited (with the page that edits them) and their fields (with their
+-- labels): product data the page lists on its first configuration.
+CREATE TABLE TA_Tbl_AuditTrail_TableList (
+    id          serial PRIMARY KEY,
+    TableName   varchar(128) NOT NULL UNIQUE,
+    Description varchar(200)
+);
+CREATE TABLE TA_Tbl_AuditTrail_ColumnList (
+    ColumnList_Id serial PRIMARY KEY,
+    id            int NOT NULL REFERENCES TA_Tbl_AuditTrail_TableList ON DELETE CASCADE,
+    ColumnName    varchar(128) NOT NULL,
+    Description   varchar(200)
+);
+INSERT INTO TA_Tbl_AuditTrail_TableList (TableName, Description) VALUES
+    ('TA_Tbl_Shift', 'Shift Master'), ('TA_Tbl_Holiday', 'Holiday');
+INSERT INTO TA_Tbl_AuditTrail_ColumnList (id, ColumnName, Description)
+    SELECT t.id, c.name, c.label FROM TA_Tbl_AuditTrail_TableList t JOIN (VALUES
+        ('TA_Tbl_Shift', 'Shift_Name', 'Shift Name'), ('TA_Tbl_Shift', 'Shift_StartTime', 'Start Time'),
+        ('TA_Tbl_Shift', 'Shift_EndTime', 'End Time'),
+        ('TA_Tbl_Holiday', 'Holiday_FromDate', 'From Date'), ('TA_Tbl_Holiday', 'Holiday_ToDate', 'To Date'),
+        ('TA_Tbl_Holiday', 'Holiday_Description', 'Description')) c(tbl, name, label) ON c.tbl = t.TableName;
+
+-- The saved configuration: the tables (Status: audited) and their fields with the events audited.
+CREATE TABLE TA_Tbl_AuditTrail_Tables (
+    TableID   serial PRIMARY KEY,
+    TableName varchar(128) NOT NULL,
+    PageName  varchar(200),
+    Status    boolean NOT NULL DEFAULT false
+);
+CREATE TABLE TA_Tbl_AuditTrail_Fields (
+    FieldID   serial PRIMARY KEY,
+    TableID   int NOT NULL REFERENCES TA_Tbl_AuditTrail_Tables ON DELETE CASCADE,
+    FieldName varchar(128) NOT NULL,
+    LabelName varchar(200),
+    InsertBit boolean NOT NULL DEFAULT false,
+    UpdateBit boolean NOT NULL DEFAULT false,
+    DeleteBit boolean NOT NULL DEFAULT false,
+    Status    boolean NOT NULL DEFAULT false
+);
+
+-- What the audit triggers write: one row per audited field of a row inserted (I), updated (U,
+-- only a changed value) or deleted (D).
+CREATE TABLE TA_Tbl_AuditTrail_Log (
+    Log_Id     serial PRIMARY KEY,
+    TableName  varchar(128) NOT NULL,
+    FieldName  varchar(128) NOT NULL,
+    Action     varchar(1) NOT NULL,
+    OldValue   text,
+    NewValue   text,
+    LoggedDate timestamp NOT NULL DEFAULT now()
+);
+
+-- The audit trigger function; its arguments are the comma-separated fields audited on insert,
+-- update and delete.
+CREATE FUNCTION TA_Fn_AuditTrail_Log()
+RETURNS trigger LANGUAGE plpgsql AS $$
+DECLARE v_new jsonb; v_old jsonb; f text; v_fields text;
+BEGIN
+    v_new := CASE WHEN TG_OP <> 'DELETE' THEN to_jsonb(NEW) END;
+    v_old := CASE WHEN TG_OP <> 'INSERT' THEN to_jsonb(OLD) END;
+    v_fields := CASE TG_OP WHEN 'INSERT' THEN TG_ARGV[0] WHEN 'UPDATE' THEN TG_ARGV[1] ELSE TG_ARGV[2] END;
+    FOREACH f IN ARRAY string_to_array(coalesce(v_fields, ''), ',') LOOP
+        f := lower(trim(f));
+        CONTINUE WHEN f = '';
+        IF TG_OP = 'UPDATE' AND (v_old -> f) IS NOT DISTINCT FROM (v_new -> f) THEN
+            CONTINUE;
+        END IF;
+        INSERT INTO TA_Tbl_AuditTrail_Log (TableName, FieldName, Action, OldValue, NewValue)
+        VALUES (TG_TABLE_NAME, f, left(TG_OP, 1), v_old ->> f, v_new ->> f);
+    END LOOP;
+    RETURN NULL;
+END $$;
+
+CREATE FUNCTION TA_SP_IsAuditTrailBeforeSaved()
+RETURNS int LANGUAGE sql AS $$ SELECT count(*)::int FROM TA_Tbl_AuditTrail_Tables; $$;
+
+CREATE FUNCTION TA_SP_SelectAllTableNames()
+RETURNS TABLE("id" int, "TableName" text, "Description" text) LANGUAGE sql AS $$
+    SELECT t.id, t.TableName::text, t.Description::text FROM TA_Tbl_AuditTrail_TableList t ORDER BY t.id;
+$$;
+
+CREATE FUNCTION TA_SP_SelectAllColumnNames(id numeric)
+RETURNS TABLE("id" int, "ColumnName" text, "Description" text) LANGUAGE sql AS $$
+    SELECT c.id, c.ColumnName::text, c.Description::text FROM TA_Tbl_AuditTrail_ColumnList c
+    WHERE c.id = TA_SP_SelectAllColumnNames.id ORDER BY c.ColumnList_Id;
+$$;
+
+CREATE FUNCTION TA_SP_SelectAllAuditTableNames()
+RETURNS TABLE("TableID" int, "TableName" text, "Status" boolean) LANGUAGE sql AS $$
+    SELECT t.TableID, t.TableName::text, t.Status FROM TA_Tbl_AuditTrail_Tables t ORDER BY t.TableID;
+$$;
+
+CREATE FUNCTION TA_SP_SelectAllAuditColumnNames(TableID numeric)
+RETURNS TABLE("FieldID" int, "TableID" int, "FieldName" text, "InsertBit" boolean, "UpdateBit" boolean, "DeleteBit" boolean, "Status" boolean)
+LANGUAGE sql AS $$
+    SELECT f.FieldID, f.TableID, f.FieldName::text, f.InsertBit, f.UpdateBit, f.DeleteBit, f.Status
+    FROM TA_Tbl_AuditTrail_Fields f WHERE f.TableID = TA_SP_SelectAllAuditColumnNames.TableID ORDER BY f.FieldID;
+$$;
+
+CREATE FUNCTION TA_SP_SelectAllAuditLoadgrid()
+RETURNS TABLE("FieldID" int, "TableID" int, "TableName" text, "PageName" text, "FieldName" text, "LabelName" text,
+              "InsertBit" boolean, "UpdateBit" boolean, "DeleteBit" boolean, "Status" boolean)
+LANGUAGE sql AS $$
+    SELECT f.FieldID, t.TableID, t.TableName::text, t.PageName::text, f.FieldName::text, f.LabelName::text,
+           f.InsertBit, f.UpdateBit, f.DeleteBit, t.Status
+    FROM TA_Tbl_AuditTrail_Fields f JOIN TA_Tbl_AuditTrail_Tables t ON t.TableID = f.TableID
+    ORDER BY t.TableID, f.FieldID;
+$$;
+
+CREATE FUNCTION TA_SP_InsertAuditTable(TableName text, PageName text, Status boolean)
+RETURNS TABLE("TableID" int) LANGUAGE sql AS $$
+    INSERT INTO TA_Tbl_AuditTrail_Tables (TableName, PageName, Status) VALUES (TableName, PageName, Status) RETURNING TableID;
+$$;
+
+CREATE FUNCTION TA_SP_InsertAuditField(TableID numeric, FieldName text, LabelName text, InsertBit boolean,
+    UpdateBit boolean, DeleteBit boolean, Status boolean)
+RETURNS void LANGUAGE sql AS $$
+    INSERT INTO TA_Tbl_AuditTrail_Fields (TableID, FieldName, LabelName, InsertBit, UpdateBit, DeleteBit, Status)
+    VALUES (TableID, FieldName, LabelName, InsertBit, UpdateBit, DeleteBit, Status);
+$$;
+
+-- Drops the table's audit trigger and, when some event has fields, creates it for them. Only a
+-- table of the audit list may be given.
+CREATE FUNCTION TA_SP_TriggerCreation(TableName text, InsertFields text, UpdateFields text, DeleteFields text)
+RETURNS void LANGUAGE plpgsql AS $$
+#variable_conflict use_variable
+DECLARE v_table text;
+BEGIN
+    SELECT t.TableName INTO v_table FROM TA_Tbl_AuditTrail_TableList t WHERE lower(t.TableName) = lower(trim(TableName));
+    IF v_table IS NULL THEN
+        RAISE EXCEPTION 'The table % is not in the audit list', TableName;
+    END IF;
+    EXECUTE format('DROP TRIGGER IF EXISTS ta_audittrail ON %I', lower(v_table));
+    IF coalesce(InsertFields, '') || coalesce(UpdateFields, '') || coalesce(DeleteFields, '') <> '' THEN
+        EXECUTE format('CREATE TRIGGER ta_audittrail AFTER INSERT OR UPDATE OR DELETE ON %I FOR EACH ROW '
+                       'EXECUTE FUNCTION TA_Fn_AuditTrail_Log(%L, %L, %L)', lower(v_table),
+                       coalesce(InsertFields, ''), coalesce(UpdateFields, ''), coalesce(DeleteFields, ''));
+    END IF;
+END $$;
+
+-- A saved field: its bits count only while its row's table box is ticked; the table is audited
+-- while one of its fields has a bit.
+CREATE FUNCTION TA_SP_AuditTrailUpdate(FieldID int, TableID int, InsertBit boolean, UpdateBit boolean,
+    DeleteBit boolean, TableStatus boolean, "Trigger" boolean)
+RETURNS void LANGUAGE plpgsql AS $$
+#variable_conflict use_variable
+BEGIN
+    UPDATE TA_Tbl_AuditTrail_Fields f
+    SET InsertBit = InsertBit AND TableStatus, UpdateBit = UpdateBit AND TableStatus, DeleteBit = DeleteBit AND TableStatus,
+        Status = (InsertBit OR UpdateBit OR DeleteBit) AND TableStatus
+    WHERE f.FieldID = FieldID AND f.TableID = TableID;
+    UPDATE TA_Tbl_AuditTrail_Tables t
+    SET Status = EXISTS (SELECT 1 FROM TA_Tbl_AuditTrail_Fields f WHERE f.TableID = t.TableID AND f.Status)
+    WHERE t.TableID = TableID;
+END $$;
+
+-- Rebuilds a saved table's trigger from its saved fields.
+CREATE FUNCTION TA_SP_AuditTrail(InsertBit boolean, UpdateBit boolean, DeleteBit boolean, TableID int)
+RETURNS void LANGUAGE plpgsql AS $$
+#variable_conflict use_variable
+DECLARE v_table text; v_ins text; v_upd text; v_del text;
+BEGIN
+    SELECT t.TableName INTO v_table FROM TA_Tbl_AuditTrail_Tables t WHERE t.TableID = TableID;
+    IF v_table IS NULL THEN RETURN; END IF;
+    SELECT coalesce(string_agg(f.FieldName, ',' ORDER BY f.FieldID) FILTER (WHERE f.InsertBit), ''),
+           coalesce(string_agg(f.FieldName, ',' ORDER BY f.FieldID) FILTER (WHERE f.UpdateBit), ''),
+           coalesce(string_agg(f.FieldName, ',' ORDER BY f.FieldID) FILTER (WHERE f.DeleteBit), '')
+    INTO v_ins, v_upd, v_del
+    FROM TA_Tbl_AuditTrail_Fields f WHERE f.TableID = TableID;
+    PERFORM TA_SP_TriggerCreation(v_table, v_ins, v_upd, v_del);
+END $$;

@@ -1,0 +1,104 @@
+using System.Text.RegularExpressions;
+using Xunit;
+
+namespace Web.Tests;
+
+/// <summary>
+/// Issue 4 remainder: the temporary weekday add page (O05), the audit-trail configuration (Y05),
+/// the Oracle export (Y09) and the WhatsApp test of the company settings (O03). The temporary
+/// weekday tests rely on the active year, so they run in the year setting's collection.
+/// </summary>
+[Collection("o025a")]
+public class I4restTests
+{
+    const string P = Y031Tests.P;
+    const string Org = "Organization%20Settings/";
+    const string TempAdd = Org + "Organization_TemporaryWeekday.aspx";
+
+    static SiteClient Admin() => Y031Tests.SignIn("admin", "admin@123");
+
+    /// <summary>Posts a link button (__doPostBack) of the page, opened afresh unless <paramref name="fresh"/> is false.</summary>
+    static string Click(SiteClient site, string page, string button, Dictionary<string, string> fields = null, bool fresh = true)
+    {
+        if (fresh) site.Get(page);
+        fields ??= new();
+        if (site.Value("__PREVIOUSPAGE") is string previous)
+            fields["__PREVIOUSPAGE"] = Uri.UnescapeDataString(previous);
+        fields["__EVENTTARGET"] = P + button;
+        fields["__EVENTARGUMENT"] = "";
+        return site.PostBack(page, null, fields);
+    }
+
+    /// <summary>The name of the level tree's check box of an organisation entry, on the last page.</summary>
+    static string LevelBox(string html, string level) =>
+        Regex.Match(html, @"name=""([^""]*tvLevel_cs_[0-9_]+)"" type=""checkbox""[^>]*/><a[^>]*>" + level + "<").Groups[1].Value;
+
+    /// <summary>Ticks Production, loads the shifts for the closing time, ticks the shift given and saves.</summary>
+    static string AddTempWeekday(SiteClient site, string date, string closing, string shift, string reason, bool level = true)
+    {
+        site.Get(TempAdd);
+        var fields = new Dictionary<string, string> { [P + "txtWeekFromDate"] = date, [P + "txtWeekToDate"] = date, [P + "txt_closingtime"] = closing, [P + "txt_Reason"] = reason };
+        if (level) fields[LevelBox(site.Text, "Production")] = "on";
+        Click(site, TempAdd, "btnLoadShift", new(fields), fresh: false);
+        var box = Regex.Match(site.Text, @"name=""([^""]*cklstShift\$\d+)"" /><label[^>]*>" + shift + "<");
+        if (box.Success) fields[box.Groups[1].Value] = "on";
+        return Click(site, TempAdd, "btn_Save", fields, fresh: false);
+    }
+
+    static long TempWeekdays(string date, string reason) => (long)Db.Scalar(
+        "SELECT count(*) FROM TA_Tbl_TemporaryWeekday t JOIN TA_Tbl_TemporaryWeekday_Levels l USING (TempWeekday_Id) " +
+        "WHERE t.TempWeekDate = $1::date AND l.LevelId = 103 AND t.Reason = $2 AND t.IsDeleted = 0", date, reason);
+
+    [PageFact("Organization Settings/Organization_TemporaryWeekday.aspx")]
+    public void O05_temporary_weekdays_are_added_with_the_shifts_of_the_closing_time()
+    {
+        int y = DateTime.Today.Year;
+        Db.Execute("DELETE FROM TA_Tbl_TemporaryWeekday t USING TA_Tbl_TemporaryWeekday_Levels l WHERE l.TempWeekday_Id = t.TempWeekday_Id AND l.LevelId = 103");
+        using var site = Admin();
+        // The list's Add button leads to the add page.
+        Click(site, Org + "Organization_Tempweekdaylist.aspx", "btn_add");
+        Assert.Equal("/Organization Settings/Organization_TemporaryWeekday.aspx", Uri.UnescapeDataString(site.Url));
+
+        // A day closing at 04:00 PM offers the day shift only; one closing at 02:00 AM the night shift.
+        site.Get(TempAdd);
+        Click(site, TempAdd, "btnLoadShift", new() { [LevelBox(site.Text, "Production")] = "on", [P + "txt_closingtime"] = "04:00 PM" }, fresh: false);
+        Assert.Contains(">I4D<", site.Text);
+        Assert.DoesNotContain(">I4N<", site.Text);
+        Assert.Contains("location.replace('Organization_Tempweekdaylist.aspx?')", AddTempWeekday(site, $"10/05/{y}", "04:00 PM", "I4D", "Stock take"));
+        Assert.Contains("location.replace('Organization_Tempweekdaylist.aspx?')", AddTempWeekday(site, $"10/06/{y}", "02:00 AM", "I4N", "Night audit"));
+        Assert.Equal("04:00 PM I4D", Db.Scalar("SELECT t.ClosingTime || ' ' || s.Shift_ShortName FROM TA_Tbl_TemporaryWeekday t JOIN TA_Tbl_TemporaryWeekday_Shifts ts USING (TempWeekday_Id) JOIN TA_Tbl_Shift s ON s.Shift_Id = ts.ShiftId WHERE t.Reason = 'Stock take'"));
+        Assert.Equal("02:00 AM I4N", Db.Scalar("SELECT t.ClosingTime || ' ' || s.Shift_ShortName FROM TA_Tbl_TemporaryWeekday t JOIN TA_Tbl_TemporaryWeekday_Shifts ts USING (TempWeekday_Id) JOIN TA_Tbl_Shift s ON s.Shift_Id = ts.ShiftId WHERE t.Reason = 'Night audit'"));
+        var list = site.Get(Org + "Organization_Tempweekdaylist.aspx");
+        Assert.Contains($">10/05/{y}<", list);
+        Assert.Contains("Night audit", list);
+
+        // No organisation entry ticked: refused with the page's message.
+        AddTempWeekday(site, $"10/07/{y}", "04:00 PM", "I4D", "No level", level: false);
+        Assert.Equal("Organization details cannot be empty", Y031Tests.Alerts(site.Text));
+        Assert.Equal(0L, TempWeekdays($"10/07/{y}", "No level"));
+    }
+
+    [PageFact("Organization Settings/Organization_TemporaryWeekday.aspx")]
+    public void A_temporary_weekday_may_not_clash_with_another_or_a_holiday_or_leave_the_year()
+    {
+        int y = DateTime.Today.Year;
+        Db.Execute("DELETE FROM TA_Tbl_TemporaryWeekday t USING TA_Tbl_TemporaryWeekday_Levels l WHERE l.TempWeekday_Id = t.TempWeekday_Id AND l.LevelId = 103");
+        using var site = Admin();
+        Assert.Contains("location.replace", AddTempWeekday(site, $"11/02/{y}", "04:00 PM", "I4D", "First"));
+        // The same day for the same entry again.
+        Assert.DoesNotContain("location.replace", AddTempWeekday(site, $"11/02/{y}", "04:00 PM", "I4D", "Second"));
+        Assert.Equal(0L, TempWeekdays($"11/02/{y}", "Second"));
+        // A holiday of the entry on the day.
+        int holiday = (int)Db.Scalar("INSERT INTO TA_Tbl_Holiday (Holiday_Type, Holiday_FromDate, Holiday_ToDate, Holiday_Description) VALUES ('G', $1::date, $1::date, 'I4 holiday') RETURNING Holiday_Id", $"{y}-11-03");
+        Db.Execute("INSERT INTO TA_Tbl_Holiday_Levels (Holiday_Id, LevelId) VALUES ($1, 103)", holiday);
+        Assert.DoesNotContain("location.replace", AddTempWeekday(site, $"11/03/{y}", "04:00 PM", "I4D", "On holiday"));
+        Assert.Equal(0L, TempWeekdays($"11/03/{y}", "On holiday"));
+        Db.Execute("DELETE FROM TA_Tbl_Holiday WHERE Holiday_Id = $1", holiday);
+        // A day outside the active year.
+        Assert.DoesNotContain("location.replace", AddTempWeekday(site, $"11/04/{y + 5}", "04:00 PM", "I4D", "Far"));
+        Assert.Equal(0L, TempWeekdays($"{y + 5}-11-04", "Far"));
+        // A deleted record no longer clashes.
+        Db.Execute("UPDATE TA_Tbl_TemporaryWeekday SET IsDeleted = 1 WHERE Reason = 'First'");
+        Assert.Contains("location.replace", AddTempWeekday(site, $"11/02/{y}", "04:00 PM", "I4D", "Second"));
+    }
+}
