@@ -237,7 +237,7 @@ END $$;
 -- A saved field: its bits count only while its row's table box is ticked; the table is audited
 -- while one of its fields has a bit.
 CREATE FUNCTION TA_SP_AuditTrailUpdate(FieldID int, TableID int, InsertBit boolean, UpdateBit boolean,
-    DeleteBit boolean, TableStatus boolean, "Trigger" boolean)
+    DeleteBit boolean, TableStatus boolean, Trigger boolean)
 RETURNS void LANGUAGE plpgsql AS $$
 #variable_conflict use_variable
 BEGIN

@@ -101,4 +101,39 @@ public class I4restTests
         Db.Execute("UPDATE TA_Tbl_TemporaryWeekday SET IsDeleted = 1 WHERE Reason = 'First'");
         Assert.Contains("location.replace", AddTempWeekday(site, $"11/02/{y}", "04:00 PM", "I4D", "Second"));
     }
+
+    const string Audit = Y031Tests.Sys + "System_AuditTrail.aspx";
+
+    /// <summary>The name prefix ("...$ctlNN$") of the grid row holding the cell text given, on the last page.</summary>
+    static string Row(string html, string cell) =>
+        Regex.Match(html, $@"(?s)name=""([^""]*\$ctl\d+\$)\w+""(?:(?!<tr).)*?<td>{cell}</td>").Groups[1].Value;
+
+    static object AuditLog(string table) => Db.Scalar(
+        "SELECT string_agg(Action || ':' || FieldName || ':' || coalesce(OldValue, '-') || '>' || coalesce(NewValue, '-'), ' ' ORDER BY position(Action in 'IUD'), FieldName) FROM TA_Tbl_AuditTrail_Log WHERE TableName = $1", table);
+
+    [PageFact("System Settings/System_AuditTrail.aspx")]
+    public void Y05_the_ticked_tables_and_fields_are_audited()
+    {
+        Db.Execute("DELETE FROM TA_Tbl_AuditTrail_Tables; DROP TRIGGER IF EXISTS ta_audittrail ON i4_prices; DROP TRIGGER IF EXISTS ta_audittrail ON i4_notes; " +
+            "DELETE FROM TA_Tbl_AuditTrail_Log WHERE TableName LIKE 'i4_%'");
+        using var site = Admin();
+        // First configuration: the price table ticked (all its fields on every event), the notes not.
+        site.Get(Audit);
+        Click(site, Audit, "btnSave", new() { [Row(site.Text, "I4 price page") + "chkListTable"] = "on" }, fresh: false);
+        Assert.Equal("Audit Trail has been configured", Y031Tests.Alerts(site.Text));
+        Assert.Equal("Code:111 Price:111 Note:000", Db.Scalar("SELECT string_agg(f.FieldName || ':' || f.InsertBit::int || f.UpdateBit::int || f.DeleteBit::int, ' ' ORDER BY t.TableID, f.FieldName) " +
+            "FROM TA_Tbl_AuditTrail_Fields f JOIN TA_Tbl_AuditTrail_Tables t USING (TableID) WHERE t.TableName LIKE 'I4%'"));
+        Db.Execute("INSERT INTO I4_Prices (Code, Price) VALUES ('A1', 9.5); UPDATE I4_Prices SET Price = 10 WHERE Code = 'A1'; DELETE FROM I4_Prices WHERE Code = 'A1'; INSERT INTO I4_Notes (Note) VALUES ('n1')");
+        Assert.Equal("I:code:->A1 I:price:->9.50 U:price:9.50>10.00 D:code:A1>- D:price:10.00>-", AuditLog("i4_prices"));
+        Assert.Null(AuditLog("i4_notes"));
+
+        // The saved configuration comes back for editing: the note field now audited on insert only.
+        site.Get(Audit);
+        Assert.Contains("<td>I4_Notes</td>", site.Text);
+        var note = Row(site.Text, "Note");
+        Click(site, Audit, "btnSave", new() { [note + "ChkTabletruefalse"] = "on", [note + "chkListInsertFields"] = "on" }, fresh: false);
+        Assert.StartsWith("Audit Trail has been configured", Y031Tests.Alerts(site.Text));
+        Db.Execute("INSERT INTO I4_Notes (Note) VALUES ('n2'); UPDATE I4_Notes SET Note = 'n3' WHERE Note = 'n2'");
+        Assert.Equal("I:note:->n2", AuditLog("i4_notes"));
+    }
 }
