@@ -265,3 +265,80 @@ BEGIN
     FROM TA_Tbl_AuditTrail_Fields f WHERE f.TableID = TableID;
     PERFORM TA_SP_TriggerCreation(v_table, v_ins, v_upd, v_del);
 END $$;
+
+-- Oracle export (Y09) ------------------------------------------------------------------------------
+
+-- The attendance of a day: the processed days with the first and last valid swipe.
+CREATE FUNCTION TA_SP_SelectAttendanceReport(Date timestamp)
+RETURNS TABLE("Employee_Code_Id" text, "Employee_Name" text, "AttendanceDate" text, "Shift" text, "InTime" text, "OutTime" text)
+LANGUAGE plpgsql AS $$
+#variable_conflict use_variable
+BEGIN
+    RETURN QUERY
+    SELECT e.Employee_Code_Id::text, trim(coalesce(e.Employee_FirstName, '') || ' ' || coalesce(e.Employee_LastName, '')),
+           to_char(p.Date, 'MM/DD/YYYY'), s.Shift_ShortName::text,
+           to_char(min(r.PunchTime), 'HH24:MI'), to_char(CASE WHEN count(r.Clk_ID) > 1 THEN max(r.PunchTime) END, 'HH24:MI')
+    FROM TA_Tbl_ProcessedData p
+    JOIN TA_Tbl_Employee e ON e.Employee_Code_Id = p.Employee_Code_Id
+    LEFT JOIN TA_Tbl_Shift s ON s.Shift_Id = p.Shift_Id
+    LEFT JOIN TA_Tbl_RawData r ON r.Employee_Code_Id = p.Employee_Code_Id AND r.PunchDate = p.Date::date AND NOT r.IsVoid
+    WHERE p.Date::date = Date::date AND p.IsProcessed = 1 AND e.IsDeleted = 0
+    GROUP BY e.Employee_Code_Id, e.Employee_FirstName, e.Employee_LastName, p.Date, s.Shift_ShortName
+    ORDER BY e.Employee_Code_Id;
+END $$;
+
+-- The leave of the company's employees within the month closure's dates: summary 'S' the days per
+-- employee (Employee_Code_Id, NoOfDays), 'D' each application (Employee_Code_Id, Leave_FromDate,
+-- Leave_Todate, LeaveType, NoOfDays, TransactionType: New, or Uploaded when sent before); with
+-- FTPUpload '1' only the applications not uploaded yet. The chosen fields (comma-separated, the
+-- defaults when none) are the columns. A second cursor has the ids of all the applications.
+CREATE FUNCTION TA_SP_PayrollByLeave(FieldNames text, MonthClosureId int, UserGroupName text, CompanyId int,
+    SummaryType text, FTPUpload text)
+RETURNS SETOF refcursor LANGUAGE plpgsql AS $$
+#variable_conflict use_variable
+DECLARE
+    c1 refcursor := 'leave_rows'; c2 refcursor := 'leave_ids';
+    v_allowed text[] := CASE WHEN SummaryType = 'S' THEN ARRAY['Employee_Code_Id', 'NoOfDays']
+                             ELSE ARRAY['Employee_Code_Id', 'Leave_FromDate', 'Leave_Todate', 'LeaveType', 'NoOfDays', 'TransactionType'] END;
+    v_cols text;
+    v_source text := 'SELECT a.LeaveApplication_Id, e.Employee_Code_Id, a.LeaveApplication_From, a.LeaveApplication_To,
+            t.LeaveType, a.LeaveApplication_NumberOfDaysApplied AS days, a.IsFTPUploaded
+        FROM TA_Tbl_LeaveApplication a
+        JOIN TA_Tbl_Employee e ON e.Employee_Id = a.Employee_Id
+        LEFT JOIN TA_Tbl_LeaveType t ON t.LeaveType_Id = a.LeaveType_Id
+        JOIN TA_Tbl_MonthClosure m ON m.MonthClosure_Id = $1
+        WHERE a.IsDeleted = 0 AND e.IsDeleted = 0
+          AND a.LeaveApplication_From <= m.MonthClosure_EndDate AND a.LeaveApplication_To >= m.MonthClosure_StartDate
+          AND (SELECT l.LevelId FROM TA_Tbl_EmployeeLevel l WHERE l.EmployeeId = e.Employee_Id
+               ORDER BY l.EffectiveDate DESC LIMIT 1) = ANY (o025a_below($2))';
+BEGIN
+    SELECT string_agg(format('%I', trim(f)), ', ' ORDER BY n) INTO v_cols
+    FROM unnest(string_to_array(coalesce(FieldNames, ''), ',')) WITH ORDINALITY AS x(f, n) WHERE trim(f) = ANY (v_allowed);
+    IF v_cols IS NULL THEN
+        SELECT string_agg(format('%I', f), ', ' ORDER BY n) INTO v_cols FROM unnest(v_allowed) WITH ORDINALITY AS x(f, n);
+    END IF;
+    IF SummaryType = 'S' THEN
+        OPEN c1 FOR EXECUTE format('SELECT %s FROM (SELECT s.Employee_Code_Id AS "Employee_Code_Id", sum(s.days) AS "NoOfDays"
+            FROM (%s) s WHERE $3 <> ''1'' OR s.IsFTPUploaded = 0 GROUP BY s.Employee_Code_Id ORDER BY s.Employee_Code_Id) v', v_cols, v_source)
+            USING MonthClosureId, CompanyId, FTPUpload;
+    ELSE
+        OPEN c1 FOR EXECUTE format('SELECT %s FROM (SELECT s.Employee_Code_Id AS "Employee_Code_Id",
+                to_char(s.LeaveApplication_From, ''MM/DD/YYYY'') AS "Leave_FromDate", to_char(s.LeaveApplication_To, ''MM/DD/YYYY'') AS "Leave_Todate",
+                s.LeaveType AS "LeaveType", s.days AS "NoOfDays", CASE WHEN s.IsFTPUploaded = 1 THEN ''Uploaded'' ELSE ''New'' END AS "TransactionType"
+            FROM (%s) s WHERE $3 <> ''1'' OR s.IsFTPUploaded = 0 ORDER BY s.Employee_Code_Id, s.LeaveApplication_From) v', v_cols, v_source)
+            USING MonthClosureId, CompanyId, FTPUpload;
+    END IF;
+    RETURN NEXT c1;
+    OPEN c2 FOR EXECUTE format('SELECT s.LeaveApplication_Id AS "LeaveApplication_Id" FROM (%s) s ORDER BY 1', v_source)
+        USING MonthClosureId, CompanyId;
+    RETURN NEXT c2;
+END $$;
+
+-- Marks the applications of the XML as uploaded (TA_Tbl_LeaveApplication.IsFTPUploaded, added in
+-- zz_i4rest_borrowed.sql after the table).
+CREATE FUNCTION TA_SP_UpdateFlagFTPUpload(ApplicationsXml text)
+RETURNS void LANGUAGE plpgsql AS $$
+BEGIN
+    UPDATE TA_Tbl_LeaveApplication a SET IsFTPUploaded = 1
+    WHERE a.LeaveApplication_Id IN (SELECT (x::text)::int FROM unnest(xpath('//LeaveApplication_Id/text()', ApplicationsXml::xml)) x);
+END $$;

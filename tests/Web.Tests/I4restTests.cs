@@ -136,4 +136,58 @@ public class I4restTests
         Db.Execute("INSERT INTO I4_Notes (Note) VALUES ('n2'); UPDATE I4_Notes SET Note = 'n3' WHERE Note = 'n2'");
         Assert.Equal("I:note:->n2", AuditLog("i4_notes"));
     }
+
+    const string OrclExport = Y031Tests.Sys + "ExportDataForORCL.aspx";
+
+    /// <summary>Exports Beta Trading's closed October (9401) with the option, data type and fields given, as CSV without FTP.</summary>
+    static string ExportLeave(SiteClient site, string option, string dataType, string fields)
+    {
+        site.Get(OrclExport);
+        Click(site, OrclExport, "ddlCompany", new() { [P + "ddlCompany"] = "104" }, fresh: false);
+        return site.PostBack(OrclExport, P + "btn_Export", new Dictionary<string, string>
+        {
+            [P + "ddlCompany"] = "104", [P + "ddlDuration"] = "9401", [P + "rbOption"] = option, [P + "rblMonthDateWise"] = dataType,
+            [P + "hdn_SelectedFieldNames"] = fields, [P + "ExportTo"] = "rbExportToCSV", [P + "FTP"] = "rbFTPNo",
+        });
+    }
+
+    static string[] Lines(string csv) => csv.Split('\n', StringSplitOptions.RemoveEmptyEntries).Select(l => l.Trim()).ToArray();
+
+    [PageFact("System Settings/ExportDataForORCL.aspx")]
+    public void Y09_the_leave_of_a_closed_month_is_exported_per_application_or_per_employee()
+    {
+        Db.Execute("UPDATE TA_Tbl_LeaveApplication SET IsFTPUploaded = 0");
+        using var site = Admin();
+        site.Get(OrclExport);
+        Click(site, OrclExport, "ddlCompany", new() { [P + "ddlCompany"] = "104" }, fresh: false);
+        Assert.Contains(">October 2026 (10/01/2026 - 10/31/2026)<", site.Text);
+
+        // Per application: the two of October (one reaching into November), not September's.
+        var daily = Lines(ExportLeave(site, "Leave", "DailyData", ""));
+        Assert.Equal(new[] { "Employee_Code_Id , Leave_FromDate , Leave_Todate , LeaveType , NoOfDays , TransactionType",
+            "OL003,10/06/2026,10/07/2026,I4 Casual,2.0,New", "OL003,10/31/2026,11/01/2026,I4 Casual,1.0,New" }, daily);
+        // Per employee, with the fields chosen.
+        Assert.Equal(new[] { "NoOfDays , Employee_Code_Id", "3.0,OL003" }, Lines(ExportLeave(site, "Leave", "Summarized", "NoOfDays,Employee_Code_Id")));
+        // Applications already uploaded by FTP are marked so.
+        Db.Execute("UPDATE TA_Tbl_LeaveApplication SET IsFTPUploaded = 1 WHERE LeaveApplication_From = '2026-10-31'");
+        Assert.Equal("OL003,10/31/2026,11/01/2026,I4 Casual,1.0,Uploaded", Lines(ExportLeave(site, "Leave", "DailyData", ""))[2]);
+
+        // The field names of the leave export, for renaming, in their window.
+        Assert.Contains(">Leave_Todate<", site.Get(Y031Tests.Sys + "ExportData_FieldNameForORCL.aspx?Option=Leave&DailyOrSummarizedData=DailyData"));
+
+        // The payroll option without chosen fields is refused.
+        ExportLeave(site, "All", "Summarized", "");
+        Assert.Equal("Select fields from the field list", Y031Tests.Alerts(site.Text));
+    }
+
+    [PageFact("Transactions/TA_UI_Transactions_Attendance_OracleExport.aspx")]
+    public void Y09_the_attendance_of_a_day_is_viewed_for_the_oracle_export()
+    {
+        using var site = Admin();
+        const string page = "Transactions/TA_UI_Transactions_Attendance_OracleExport.aspx";
+        site.Get(page);
+        var html = site.PostBack(page, P + "btn_View", new Dictionary<string, string> { [P + "txtFromDate"] = "10/14/2026" });
+        Assert.Matches("<td>OL003</td><td>Lena Logistics</td><td>10/14/2026</td><td>NOS</td><td>08:58</td><td>17:31</td>", html);
+        Assert.Contains("btnExportToOracle", html);
+    }
 }

@@ -13,3 +13,18 @@ INSERT INTO TA_Tbl_AuditTrail_ColumnList (id, ColumnName, Description)
     SELECT t.id, c.name, c.label FROM TA_Tbl_AuditTrail_TableList t JOIN (VALUES
         ('I4_Prices', 'Code', 'Item code'), ('I4_Prices', 'Price', 'Item price'), ('I4_Notes', 'Note', 'Note text')) c(tbl, name, label)
     ON c.tbl = t.TableName;
+
+-- The Oracle export test (Y09): a closed October of Beta Trading (104) with the leave of OL003
+-- (Logistics): two days in the month, one day overlapping its end and one application of another
+-- month; a processed day of OL003 with two swipes for the attendance view.
+INSERT INTO TA_Tbl_MonthClosure (MonthClosure_Id, CompanyId, MonthClosure_Month, MonthClosure_Year, MonthClosure_StartDate, MonthClosure_EndDate)
+    VALUES (9401, 104, 'October', 2026, DATE '2026-10-01', DATE '2026-10-31');
+INSERT INTO TA_Tbl_LeaveType (LeaveType, LeaveDescription) VALUES ('I4 Casual', 'i4rest test leave');
+INSERT INTO TA_Tbl_LeaveApplication (Employee_Id, LeaveType_Id, LeaveApplication_From, LeaveApplication_To, LeaveApplication_NumberOfDaysApplied)
+    SELECT e.Employee_Id, t.LeaveType_Id, d.f, d.t, d.n
+    FROM (VALUES (DATE '2026-10-06', DATE '2026-10-07', 2.0), (DATE '2026-10-31', DATE '2026-11-01', 1.0), (DATE '2026-09-10', DATE '2026-09-10', 1.0)) d(f, t, n)
+    CROSS JOIN TA_Tbl_Employee e CROSS JOIN TA_Tbl_LeaveType t
+    WHERE e.Employee_Code_Id = 'OL003' AND t.LeaveType = 'I4 Casual';
+INSERT INTO TA_Tbl_ProcessedData (Employee_Code_Id, Date, Shift_Id) VALUES ('OL003', DATE '2026-10-14', 1);
+INSERT INTO TA_Tbl_RawData (Employee_Code_Id, PunchDate, PunchTime) VALUES
+    ('OL003', DATE '2026-10-14', TIME '08:58'), ('OL003', DATE '2026-10-14', TIME '17:31');
