@@ -4,7 +4,7 @@
 
 ROOT=$(cd "$(dirname "${BASH_SOURCE[0]}")/.." && pwd)
 RUN=$ROOT/.run
-PACKAGES="mono-complete mono-fastcgi-server4 nginx-light postgresql curl"
+PACKAGES="mono-complete mono-fastcgi-server4 nginx-light postgresql curl openssl"
 PG_URL="Host=127.0.0.1;Port=55432;Username=postgres;Password=postgres;Database=timecheck"
 export PGPASSWORD=postgres LC_COLLATE=C
 STARTED=()   # names of the services started, in order; each has .run/<name>.pid
@@ -102,8 +102,12 @@ start_all() {
     start_bg devices 8091 python3 -u "$ROOT/stubs/devices/device_server.py" 8091
     start_bg smtp 2525 python3 -u -m smtpd -n -c DebuggingServer 127.0.0.1:2525
     start_bg olservices 8099 python3 -u "$ROOT/stubs/OLServices/ol_services.py" 127.0.0.1:8099
-    MONO_IOMAP=all TMPDIR="$RUN/tmp" start_bg fastcgi 9000 \
-        fastcgi-mono-server4 "/applications=/:$ROOT/Web/" /socket=tcp:127.0.0.1:9000
+    # Twilio's API (https://api.twilio.com) through its stand-in: the site's HTTPS goes through the
+    # stand-in as a proxy, and Mono trusts the stand-in's test authority from its user store.
+    rm -rf "$RUN/twilio" "$RUN/mono-config"
+    start_bg twilio 8096 python3 -u "$ROOT/stubs/Twilio/twilio_server.py" 127.0.0.1:8096 "$RUN/twilio" "$RUN/mono-config"
+    MONO_IOMAP=all TMPDIR="$RUN/tmp" XDG_CONFIG_HOME="$RUN/mono-config" https_proxy=http://127.0.0.1:8096 no_proxy=127.0.0.1,localhost \
+        start_bg fastcgi 9000 fastcgi-mono-server4 "/applications=/:$ROOT/Web/" /socket=tcp:127.0.0.1:9000
     start_bg nginx 8080 nginx -p "$ROOT/" -c host/nginx.conf -e .run/nginx-error.log
     # Mono compiles the markup on the first request, which takes a while.
     echo "Warming up the site..."

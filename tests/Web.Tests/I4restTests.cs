@@ -190,4 +190,33 @@ public class I4restTests
         Assert.Matches("<td>OL003</td><td>Lena Logistics</td><td>10/14/2026</td><td>NOS</td><td>08:58</td><td>17:31</td>", html);
         Assert.Contains("btnExportToOracle", html);
     }
+
+    /// <summary>The messages the Twilio stand-in was sent (its own listing, plain HTTP).</summary>
+    static string TwilioMessages()
+    {
+        using var http = new HttpClient();
+        return http.GetStringAsync("http://127.0.0.1:8096/messages").Result;
+    }
+
+    [PageFact("Organization Settings/Organization_ShiftSetting.aspx")]
+    public void O03_the_whatsapp_test_message_goes_through_twilio_and_saves_the_account()
+    {
+        const string settings = Org + "Organization_ShiftSetting.aspx", sid = "AC0123456789abcdef0123456789abcdef";
+        using var site = Admin();
+        foreach (var number in new[] { "+15550001111", "+15550002222" })
+        {
+            Click(site, settings, "btn_WhatsAppIntegration", new() { [P + "txt_WhatAPPSID"] = sid, [P + "txt_WhatsAPPAuthNumber"] = "i4-token", [P + "txt_WhatsAppNumber"] = number });
+            Assert.Contains("location.replace('Organization_shiftSetting.aspx')", site.Text);
+            Assert.Equal(number, Db.Scalar("SELECT WhatsApp_SenderNumber FROM TA_Tbl_APIConfiguration WHERE WhatsAPP_SID = $1", sid));
+        }
+        var sent = TwilioMessages();
+        Assert.Contains("\"to\": \"whatsapp:+15550001111\", \"from\": \"whatsapp:+14155238886\", \"body\": \"Hii WhatsApp\"", sent);
+        Assert.Contains("\"to\": \"whatsapp:+15550002222\"", sent);
+        Assert.Contains("\"account_sid\": \"" + sid + "\"", sent);
+
+        // Without a number Twilio refuses the message, and the account is not saved.
+        Click(site, settings, "btn_WhatsAppIntegration", new() { [P + "txt_WhatAPPSID"] = "AC0000", [P + "txt_WhatsAPPAuthNumber"] = "x", [P + "txt_WhatsAppNumber"] = "" });
+        Assert.Contains("A &#39;To&#39; and a &#39;From&#39; phone number are required.", site.Text);
+        Assert.Equal("+15550002222", Db.Scalar("SELECT WhatsApp_SenderNumber FROM TA_Tbl_APIConfiguration"));
+    }
 }
