@@ -342,3 +342,64 @@ BEGIN
     UPDATE TA_Tbl_LeaveApplication a SET IsFTPUploaded = 1
     WHERE a.LeaveApplication_Id IN (SELECT (x::text)::int FROM unnest(xpath('//LeaveApplication_Id/text()', ApplicationsXml::xml)) x);
 END $$;
+
+-- The month's attendance that the Oracle synchronisation (Reports/TA_UI_DetailedAttendanceSync)
+-- sends: per employee of the filters, the figures of the month closed for the month and year (the
+-- processed payroll of TA_Tbl_PayrollProcess), the days of each leave type taken in the month (one
+-- column per leave type, at most ten) and the pay days (present, weekly offs, holidays and leave).
+-- The closure holds no early exits, OT split, permissions or worked minutes: those columns are
+-- empty. Nodes (comma-separated, empty for any) limit the employees to those organisation entries.
+CREATE FUNCTION TA_SP_GetDetailedAttendance_OracleSync(EmployeeCode text, EmployeeName text, Nodes text, UserGroupName text,
+    GradeLevel text, ParentLevelId int, DesignationId int, Gender text, CategoryId int, TypeId int, EmpAutoId int,
+    MonthNo int, YearNo int)
+RETURNS SETOF refcursor LANGUAGE plpgsql AS $$
+#variable_conflict use_variable
+DECLARE
+    c refcursor := 'detailed_attendance';
+    v_leave text := '';
+    r record;
+BEGIN
+    CREATE TEMP TABLE IF NOT EXISTS i4rest_sync (Employee_Id int, code text, name text, card text, gender text,
+        present numeric, absent numeric, weekoffs numeric, holidays numeric, lateins int, othours text,
+        leavedays numeric, totaldays int, month text, startdate date, enddate date) ON COMMIT DROP;
+    DELETE FROM i4rest_sync;
+    INSERT INTO i4rest_sync
+    SELECT e.Employee_Id, e.Employee_Code_Id, trim(coalesce(e.Employee_FirstName, '') || ' ' || coalesce(e.Employee_LastName, '')),
+           e.SwipeCardNo, e.Gender, p.PresentDays, p.AbsentDays, p.WeekOffs, p.Holidays, p.LateIns, p.OTHours, p.LeaveDays,
+           m.MonthClosure_EndDate - m.MonthClosure_StartDate + 1, m.MonthClosure_Month, m.MonthClosure_StartDate, m.MonthClosure_EndDate
+    FROM TA_Tbl_PayrollProcess p
+    JOIN TA_Tbl_MonthClosure m ON m.MonthClosure_Id = p.MonthClosure_Id
+    JOIN TA_Tbl_Employee e ON e.Employee_Id = p.Employee_Id
+    WHERE extract(month FROM m.MonthClosure_StartDate) = MonthNo AND m.MonthClosure_Year = YearNo AND e.IsDeleted = 0
+      AND (coalesce(EmployeeCode, '') = '' OR e.Employee_Code_Id ILIKE EmployeeCode || '%')
+      AND (coalesce(EmployeeName, '') = '' OR (e.Employee_FirstName || ' ' || coalesce(e.Employee_LastName, '')) ILIKE '%' || replace(EmployeeName, '''''', '''') || '%')
+      AND (coalesce(Nodes, '') = '' OR (SELECT l.LevelId FROM TA_Tbl_EmployeeLevel l WHERE l.EmployeeId = e.Employee_Id
+                                         ORDER BY l.EffectiveDate DESC LIMIT 1) IN (SELECT TA_Fn_IdList(Nodes)))
+      AND (coalesce(DesignationId, 0) = 0 OR e.Designation_Id = DesignationId)
+      AND (coalesce(Gender, 'Both') IN ('Both', '', '0') OR left(lower(e.Gender), 1) = left(lower(Gender), 1))
+      AND (coalesce(CategoryId, 0) = 0 OR e.CategoryId = CategoryId)
+      AND (coalesce(TypeId, 0) = 0 OR e.TypeId = TypeId);
+
+    -- The leave types taken in the month, their days counted within it.
+    FOR r IN SELECT t.LeaveType_Id, t.LeaveType FROM TA_Tbl_LeaveType t
+             WHERE EXISTS (SELECT 1 FROM TA_Tbl_LeaveApplication a JOIN i4rest_sync s ON s.Employee_Id = a.Employee_Id
+                           WHERE a.LeaveType_Id = t.LeaveType_Id AND a.IsDeleted = 0
+                             AND a.LeaveApplication_From <= s.enddate AND a.LeaveApplication_To >= s.startdate)
+             ORDER BY t.LeaveType_Id LIMIT 10
+    LOOP
+        v_leave := v_leave || format(', (SELECT coalesce(sum(least(a.LeaveApplication_To, s.enddate) - greatest(a.LeaveApplication_From, s.startdate) + 1), 0)
+            FROM TA_Tbl_LeaveApplication a WHERE a.Employee_Id = s.Employee_Id AND a.LeaveType_Id = %s AND a.IsDeleted = 0
+              AND a.LeaveApplication_From <= s.enddate AND a.LeaveApplication_To >= s.startdate) AS %I', r.LeaveType_Id, r.LeaveType);
+    END LOOP;
+
+    OPEN c FOR EXECUTE 'SELECT s.code AS "Employee Id", s.name AS "Employee Name", s.card AS "SwipeCardNo", s.gender AS "Gender",
+            s.present AS "Present", s.absent AS "Absent", s.weekoffs AS "WeeklyOff", s.holidays AS "Holiday",
+            s.lateins AS "Total Late Days", NULL::text AS "Total Early Exit Days", NULL::text AS "Total OT Days",
+            s.othours AS "Norm OT Hrs", NULL::text AS "WeekOff OT Hrs", NULL::text AS "Holiday OT Hrs", NULL::text AS "Others",
+            NULL::text AS "Total_HoursWorkInMins", NULL::text AS "PermissionHours", NULL::text AS "PermissionDays",
+            NULL::text AS "LOPCount", NULL::text AS "Total Late Hours", NULL::text AS "Total Early Exit Hours",
+            s.othours AS "Total OT Hours", s.present + s.weekoffs + s.holidays + s.leavedays AS "PayDays",
+            s.totaldays AS "TotalDays", s.month AS "Month"' || v_leave || '
+        FROM i4rest_sync s ORDER BY s.code';
+    RETURN NEXT c;
+END $$;

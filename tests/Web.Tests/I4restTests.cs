@@ -219,4 +219,47 @@ public class I4restTests
         Assert.Contains("A &#39;To&#39; and a &#39;From&#39; phone number are required.", site.Text);
         Assert.Equal("+15550002222", Db.Scalar("SELECT WhatsApp_SenderNumber FROM TA_Tbl_APIConfiguration"));
     }
+
+    /// <summary>A value of the "Oracle" database the synchronisation writes to (orcl_i4, Data/54_i4rest.sql).</summary>
+    static object Oracle(string sql)
+    {
+        using var conn = new Npgsql.NpgsqlConnection(Db.ConnectionString.Replace("Database=timecheck", "Database=orcl_i4"));
+        conn.Open();
+        using var command = new Npgsql.NpgsqlCommand(sql, conn);
+        return command.ExecuteScalar();
+    }
+
+    [PageFact("Reports/TA_UI_DetailedAttendanceSync.aspx")]
+    public void Y09_a_months_attendance_is_synchronised_into_the_oracle_database()
+    {
+        const string page = "Reports/TA_UI_DetailedAttendanceSync.aspx";
+        Db.Execute("DELETE FROM TA_Tbl_OracleDbDetails; INSERT INTO TA_Tbl_OracleDbDetails VALUES ('127.0.0.1', '55432', 'orcl_i4', 'postgres', 'postgres')");
+        try
+        {
+            using var site = Admin();
+            var month = new Dictionary<string, string> { [P + "ddlMonth"] = "10", [P + "ddlYear"] = "2026", [P + "txtEmployeeId"] = "OL003" };
+            // A month without a closure has nothing to send.
+            site.Get(page);
+            Click(site, page, "btn_View", new(month) { [P + "ddlMonth"] = "9" }, fresh: false);
+            Assert.DoesNotContain("btn_Export", site.Text);
+
+            for (int run = 0; run < 2; run++)
+            {
+                site.Get(page);
+                Click(site, page, "btn_View", new(month), fresh: false);
+                Assert.Contains("<td>OL003</td><td>Lena Logistics</td><td>20.0</td><td>1.0</td><td>8.0</td>", site.Text);
+                Click(site, page, "btn_Export", new(month), fresh: false);
+                Assert.Equal("Sync. to Oracle has been completed successfully", Y031Tests.Alerts(site.Text));
+            }
+            // Sent twice, the month is there once: OL003's figures, the leave days within October
+            // (two, and one of an application running into November) and the year chosen.
+            Assert.Equal(1L, Oracle("SELECT count(*) FROM ATTENDANCEDETAILS WHERE MONTH = 'October' AND YEAR = '2026'"));
+            Assert.Equal("OL003|Lena Logistics|20.0|1.0|8.0|2|03:15|31.0|31|October|3|2026", Oracle(
+                "SELECT concat_ws('|', EMPLOYEEID, EMPLOYEENAME, PRESENT, ABSENT, WEEKLYOFF, TOTALLATEDAYS, NORMOTHRS, PAYDAYS, TOTALDAYS, MONTH, LEAVE1, YEAR) FROM ATTENDANCEDETAILS"));
+        }
+        finally
+        {
+            Db.Execute("DELETE FROM TA_Tbl_OracleDbDetails");
+        }
+    }
 }

@@ -28,3 +28,27 @@ INSERT INTO TA_Tbl_LeaveApplication (Employee_Id, LeaveType_Id, LeaveApplication
 INSERT INTO TA_Tbl_ProcessedData (Employee_Code_Id, Date, Shift_Id) VALUES ('OL003', DATE '2026-10-14', 1);
 INSERT INTO TA_Tbl_RawData (Employee_Code_Id, PunchDate, PunchTime) VALUES
     ('OL003', DATE '2026-10-14', TIME '08:58'), ('OL003', DATE '2026-10-14', TIME '17:31');
+
+-- The Oracle synchronisation (Y09): its report among the licensed pages (what a licence
+-- activation would write) for SuperAdmin and Admin; OL003's processed October (closure 9401); and
+-- the "Oracle" database the ODP.NET stand-in reaches, orcl_i4, with the ERP's attendance table
+-- and its procedure that clears a month before it is sent again.
+INSERT INTO TA_Tbl_Page (PageId, displayName, path, ParentId, OrderBy) VALUES
+    (311, 'Oracle Synchronization', '../Reports/TA_UI_DetailedAttendanceSync.aspx', 1, 41);
+INSERT INTO TA_Tbl_UserRights (groupId, PageId, viewPrv, addPrv, modifyPrv, deletePrv)
+    SELECT g.groupId, 311, 1, 1, 1, 1 FROM TA_Tbl_Usergroup g WHERE g.groupName IN ('SuperAdmin', 'Admin');
+INSERT INTO TA_Tbl_PayrollProcess (MonthClosure_Id, Employee_Id, PresentDays, AbsentDays, LeaveDays, WeekOffs, Holidays, LateIns, OTHours)
+    SELECT 9401, e.Employee_Id, 20, 1, 3, 8, 0, 2, '03:15' FROM TA_Tbl_Employee e WHERE e.Employee_Code_Id = 'OL003';
+CREATE DATABASE orcl_i4;
+\c orcl_i4
+CREATE TABLE ATTENDANCEDETAILS (EMPLOYEEID varchar(50), EMPLOYEENAME varchar(200), SWIPECARDNO varchar(50), PRESENT varchar(20),
+    ABSENT varchar(20), WEEKLYOFF varchar(20), HOLIDAY varchar(20), TOTALLATEDAYS varchar(20), TOTALEARLYEXITDAYS varchar(20),
+    TOTALOTDAYS varchar(20), NORMOTHRS varchar(20), WEEKOFFOTHRS varchar(20), HOLIDAYOTHRS varchar(20), OTHERS varchar(20),
+    TOTAL_HOURSWORKINMINS varchar(20), PERMISSIONHOURS varchar(20), PERMISSIONDAYS varchar(20), LOPCOUNT varchar(20),
+    TOTALLATEHOURS varchar(20), TOTALEARLYEXITHOURS varchar(20), TOTALOTHOURS varchar(20), PAYDAYS varchar(20), TOTALDAYS varchar(20),
+    MONTH varchar(20), LEAVE1 varchar(20), LEAVE2 varchar(20), LEAVE3 varchar(20), LEAVE4 varchar(20), LEAVE5 varchar(20),
+    LEAVE6 varchar(20), LEAVE7 varchar(20), LEAVE8 varchar(20), LEAVE9 varchar(20), LEAVE10 varchar(20), YEAR varchar(10));
+CREATE FUNCTION DeleteDuplicateAttendances(p_month varchar, p_year varchar) RETURNS void LANGUAGE sql AS $$
+    DELETE FROM ATTENDANCEDETAILS WHERE MONTH = p_month AND YEAR = p_year;
+$$;
+\c timecheck
