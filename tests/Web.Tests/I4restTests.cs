@@ -49,8 +49,21 @@ public class I4restTests
         "SELECT count(*) FROM TA_Tbl_TemporaryWeekday t JOIN TA_Tbl_TemporaryWeekday_Levels l USING (TempWeekday_Id) " +
         "WHERE t.TempWeekDate = $1::date AND l.LevelId = 103 AND t.Reason = $2 AND t.IsDeleted = 0", date, reason);
 
+    /// <summary>
+    /// Runs a temporary weekday test with a day shift and one past midnight in company 101 (Acme
+    /// Industries, whose department Production the tests use), removed afterwards: other pages list
+    /// the company's shifts.
+    /// </summary>
+    static void WithShifts(Action test)
+    {
+        Db.Execute("INSERT INTO TA_Tbl_Shift (Level_Id, Shift_Name, Shift_ShortName, Shift_StartTime, Shift_EndTime, Shift_TotalWorkingHours, CreatedBy) VALUES " +
+            "(101, 'I4 Day', 'I4D', '08:00 AM', '05:00 PM', '09:00', 'test'), (101, 'I4 Night', 'I4N', '09:00 PM', '05:00 AM', '08:00', 'test')");
+        try { test(); }
+        finally { Db.Execute("DELETE FROM TA_Tbl_Shift WHERE Shift_ShortName IN ('I4D', 'I4N')"); }
+    }
+
     [PageFact("Organization Settings/Organization_TemporaryWeekday.aspx")]
-    public void O05_temporary_weekdays_are_added_with_the_shifts_of_the_closing_time()
+    public void O05_temporary_weekdays_are_added_with_the_shifts_of_the_closing_time() => WithShifts(() =>
     {
         int y = DateTime.Today.Year;
         Db.Execute("DELETE FROM TA_Tbl_TemporaryWeekday t USING TA_Tbl_TemporaryWeekday_Levels l WHERE l.TempWeekday_Id = t.TempWeekday_Id AND l.LevelId = 103");
@@ -76,10 +89,10 @@ public class I4restTests
         AddTempWeekday(site, $"10/07/{y}", "04:00 PM", "I4D", "No level", level: false);
         Assert.Equal("Organization details cannot be empty", Y031Tests.Alerts(site.Text));
         Assert.Equal(0L, TempWeekdays($"10/07/{y}", "No level"));
-    }
+    });
 
     [PageFact("Organization Settings/Organization_TemporaryWeekday.aspx")]
-    public void A_temporary_weekday_may_not_clash_with_another_or_a_holiday_or_leave_the_year()
+    public void A_temporary_weekday_may_not_clash_with_another_or_a_holiday_or_leave_the_year() => WithShifts(() =>
     {
         int y = DateTime.Today.Year;
         Db.Execute("DELETE FROM TA_Tbl_TemporaryWeekday t USING TA_Tbl_TemporaryWeekday_Levels l WHERE l.TempWeekday_Id = t.TempWeekday_Id AND l.LevelId = 103");
@@ -100,7 +113,7 @@ public class I4restTests
         // A deleted record no longer clashes.
         Db.Execute("UPDATE TA_Tbl_TemporaryWeekday SET IsDeleted = 1 WHERE Reason = 'First'");
         Assert.Contains("location.replace", AddTempWeekday(site, $"11/02/{y}", "04:00 PM", "I4D", "Second"));
-    }
+    });
 
     const string Audit = Y031Tests.Sys + "System_AuditTrail.aspx";
 
