@@ -6,7 +6,7 @@ using System.Net.Mail;
 using DataAccessLayer;
 
 /// <summary>
-/// Members of Email_Triggering that the employee pages call (the owner's file folds them in).
+/// Mail triggering: the mails of the employee pages' events. The landmark page only holds an instance of it.
 /// </summary>
 public partial class Email_Triggering
 {
