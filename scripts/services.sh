@@ -102,6 +102,7 @@ start_all() {
     start_bg devices 8091 python3 -u "$ROOT/stubs/devices/device_server.py" 8091
     start_bg smtp 2525 python3 -u -m smtpd -n -c DebuggingServer 127.0.0.1:2525
     start_bg olservices 8099 python3 -u "$ROOT/stubs/OLServices/ol_services.py" 127.0.0.1:8099
+    start_bg ai 8090 python3 -u "$ROOT/stubs/AI/ai_server.py" 127.0.0.1:8090
     # Twilio's API (https://api.twilio.com) through its stand-in: the site's HTTPS goes through the
     # stand-in as a proxy, and Mono trusts the stand-in's test authority from its user store.
     rm -rf "$RUN/twilio" "$RUN/mono-config"

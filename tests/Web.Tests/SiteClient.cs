@@ -35,6 +35,13 @@ public sealed class SiteClient : IDisposable
     public string Ajax(string path) => http.Send(new HttpRequestMessage(HttpMethod.Get, path)).Content.ReadAsStringAsync().Result;
 
     /// <summary>
+    /// A call of a page method ([WebMethod] on a page) as the page's script makes it: POSTs the
+    /// arguments as JSON in the session and returns the answer ({"d": result}).
+    /// </summary>
+    public string PageMethod(string path, string json) => http.Send(new HttpRequestMessage(HttpMethod.Post, path)
+        { Content = new StringContent(json, System.Text.Encoding.UTF8, "application/json") }).Content.ReadAsStringAsync().Result;
+
+    /// <summary>
     /// Posts the form of the last page to <paramref name="page"/>: its hidden fields (__VIEWSTATE,
     /// __VIEWSTATEGENERATOR, __EVENTVALIDATION, ...), its filled text boxes and ticked boxes, the
     /// button pressed (its name, or null for a __doPostBack given in the fields) and the fields given.

@@ -391,8 +391,7 @@ public partial class ChatBot_ChatBotAI : System.Web.UI.Page
         {
             // The configured connection string is stored encrypted and must be decrypted before
             // use.
-            var settings = ConfigurationManager.ConnectionStrings["DBConnection"];
-            return Cryptographys.Cryptography.Decrypt(settings.ConnectionString, "YOUR_DECRYPTION_KEY");
+            return Cryptographys.Cryptography.GetDecryptedConnectionString();
         }
     }
 

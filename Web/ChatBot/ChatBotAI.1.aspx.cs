@@ -11,7 +11,6 @@ using System.Web.Services;
 using System.Linq;
 using Newtonsoft.Json;
 
-[ScriptService]
 public partial class ChatBot_ChatBotAI : System.Web.UI.Page
 {
     /// <summary>
@@ -49,7 +48,7 @@ public partial class ChatBot_ChatBotAI : System.Web.UI.Page
                  webClient.Headers["User-Agent"] = "TimeCheck-TIA/2.0";
 
                 string aiResult = webClient.UploadString(
-                    "https://api.openai.com/v1/chat/completions", "POST", requestBody);
+                    ConfigurationManager.AppSettings["AI_CHAT_URL"], "POST", requestBody);
 
                 dynamic r = JsonConvert.DeserializeObject(aiResult);
                 if (r != null && r.choices != null && r.choices.Count > 0)

@@ -27,7 +27,7 @@ public partial class ChatBot_ChatBotAI : System.Web.UI.Page, System.Web.SessionS
         try
         {
             // chunk by words (e.g. 200 words/chunk)
-            var chunks = ChunkText(await ExtractTextFromPdf(base64pdf), 200);
+            var chunks = ChunkText(ExtractTextFromPdf(Convert.FromBase64String(base64pdf)), 200);
 
             return await Task.Run(async () => await ProcessChunksAsync(chunks, fileName));
         }
@@ -65,7 +65,7 @@ public partial class ChatBot_ChatBotAI : System.Web.UI.Page, System.Web.SessionS
                     };
 
                     var content = new StringContent(Newtonsoft.Json.JsonConvert.SerializeObject(payload), Encoding.UTF8, "application/json");
-                    var requestMessage = new HttpRequestMessage(HttpMethod.Post, "https://api.openai.com/v1/embeddings");
+                    var requestMessage = new HttpRequestMessage(HttpMethod.Post, System.Configuration.ConfigurationManager.AppSettings["AI_EMBEDDINGS_URL"]);
                     requestMessage.Headers.Add("Authorization", "Bearer " + id);
                     requestMessage.Content = content;
 

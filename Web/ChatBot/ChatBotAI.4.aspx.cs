@@ -118,8 +118,7 @@ public partial class ChatBot_ChatBotAI : Page, System.Web.SessionState.IRequires
     // ------------------------------------------------------------------
     private static string GetConnectionString()
     {
-        string encrypted = ConfigurationManager.ConnectionStrings["DBConnection"].ConnectionString;
-        return Cryptography.Decrypt(encrypted, "YOUR_CONNECTION_KEY");
+        return Cryptography.GetDecryptedConnectionString();
     }
 
     // ------------------------------------------------------------------

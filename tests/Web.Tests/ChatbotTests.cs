@@ -1,0 +1,77 @@
+using System.Text;
+using System.Text.Json;
+using Xunit;
+
+namespace Web.Tests;
+
+/// <summary>
+/// The chat bot (C01): ChatBot/ChatBotAI.aspx and its page methods, with the AI stand-in
+/// (stubs/AI) on 127.0.0.1:8090. Data/72_chatbot.sql holds a cached intent.
+/// </summary>
+public class ChatbotTests
+{
+    const string Page = "ChatBot/ChatBotAI.aspx";
+
+    static SiteClient SignIn()
+    {
+        var site = new SiteClient();
+        site.Get("Index.aspx");
+        site.PostBack("Index.aspx", "btn_Enter", new Dictionary<string, string> { ["txt_UserName"] = "admin", ["txt_Password"] = "admin@123" });
+        return site;
+    }
+
+    static string Call(SiteClient site, string method, object args) =>
+        JsonDocument.Parse(site.PageMethod(Page + "/" + method, JsonSerializer.Serialize(args))).RootElement.GetProperty("d").ToString();
+
+    static int Embeddings() => int.Parse(new HttpClient().GetStringAsync("http://127.0.0.1:8090/stats").Result.Split(' ')[0].Split('=')[1]);
+
+    /// <summary>A PDF of the given pages, each one line of text in Helvetica.</summary>
+    static byte[] Pdf(params string[] pages)
+    {
+        var objs = new List<string> { "<< /Type /Catalog /Pages 2 0 R >>", "", "<< /Type /Font /Subtype /Type1 /BaseFont /Helvetica >>" };
+        var kids = new List<string>();
+        foreach (var text in pages)
+        {
+            string stream = "BT /F1 10 Tf 40 800 Td (" + text + ") Tj ET";
+            objs.Add("<< /Length " + stream.Length + " >>\nstream\n" + stream + "\nendstream");
+            objs.Add("<< /Type /Page /Parent 2 0 R /MediaBox [0 0 595 842] /Resources << /Font << /F1 3 0 R >> >> /Contents " + objs.Count + " 0 R >>");
+            kids.Add(objs.Count + " 0 R");
+        }
+        objs[1] = "<< /Type /Pages /Kids [" + string.Join(" ", kids) + "] /Count " + kids.Count + " >>";
+        var sb = new StringBuilder("%PDF-1.4\n");
+        var offsets = new List<int>();
+        for (int i = 0; i < objs.Count; i++) { offsets.Add(sb.Length); sb.Append(i + 1).Append(" 0 obj\n").Append(objs[i]).Append("\nendobj\n"); }
+        int xref = sb.Length;
+        sb.Append("xref\n0 ").Append(objs.Count + 1).Append("\n0000000000 65535 f \n");
+        foreach (int o in offsets) sb.Append(o.ToString("D10")).Append(" 00000 n \n");
+        sb.Append("trailer\n<< /Size ").Append(objs.Count + 1).Append(" /Root 1 0 R >>\nstartxref\n").Append(xref).Append("\n%%EOF\n");
+        return Encoding.ASCII.GetBytes(sb.ToString());
+    }
+
+    [PageFact(Page)]
+    public void C01_Chat_page_greets_reads_the_query_cache_and_chunks_the_manual()
+    {
+        using var site = SignIn();
+        Assert.Contains("id=\"chatInput\"", site.Get(Page));
+        Assert.Equal("GREETING", Call(site, "HandleChat", new { message = "initial_greeting" }));
+
+        // The cache: the question is normalized, its key found in TA_ChatBot_QueryCache and the hit counted.
+        int hits = Convert.ToInt32(Db.Scalar("SELECT HitCount FROM TA_ChatBot_QueryCache WHERE NormalizedQ = 'late 2025-12-10'"));
+        string cache = Call(site, "TestNormalize", new { question = "Who were late on 10 December 2025?" });
+        Assert.Contains("Normalized: late 2025-12-10", cache);
+        Assert.Contains("Cache Hit : YES", cache);
+        Assert.True(Convert.ToInt32(Db.Scalar("SELECT HitCount FROM TA_ChatBot_QueryCache WHERE NormalizedQ = 'late 2025-12-10'")) >= Math.Min(hits + 1, 2));
+
+        // The manual: the PDF's text is read page by page, cut into chunks (one per page here) and
+        // each chunk sent to the embeddings service.
+        Db.Execute("DELETE FROM ManualEmbeddings");
+        string leave = "To apply for leave open Transactions then Leave Application, choose the leave type, enter the from and to dates and the reason, and press Save. " + new string('.', 500);
+        string shift = "To change a shift open Masters then Shift, pick the shift, edit its start and end times and the grace minutes, and press Update. " + new string('.', 500);
+        int before = Embeddings();
+        var upload = JsonDocument.Parse(Call(site, "UploadManual", new { fileName = "manual.pdf", fileData = Pdf(leave, shift).Select(b => (int)b) })).RootElement;
+        Assert.True(upload.GetProperty("success").GetBoolean(), upload.ToString());
+        Assert.Equal(2, upload.GetProperty("totalChunks").GetInt32());
+        Assert.Equal(before + 2, Embeddings());
+        Assert.Contains("No data.", Call(site, "UploadManual", new { fileName = "empty.pdf", fileData = Array.Empty<int>() }));
+    }
+}
