@@ -406,7 +406,7 @@ END $$;
 
 -- The live employees of the levels given (comma-separated ids), narrowed by code, name,
 -- category, type and religion where given (0 = any); a group of individual users sees only the
--- signed-in employee.
+-- signed-in employee, also with no levels given (the self manual entry).
 -- A code or name not given arrives as no parameter at all.
 CREATE FUNCTION TA_SP_SelectEmployeeForShiftAlloc(LoginEmployeeId int DEFAULT NULL, LevelIds text DEFAULT NULL,
     UserGroupName text DEFAULT NULL, GradeLevel text DEFAULT NULL, EmployeeCode text DEFAULT NULL, LevelId int DEFAULT NULL,
@@ -416,7 +416,8 @@ RETURNS TABLE("Employee_Id" int, "Employee_Code_Id" text, "Employee Name" text) 
            trim(coalesce(e.Employee_FirstName, '') || ' ' || coalesce(e.Employee_LastName, ''))
     FROM TA_Tbl_Employee e
     WHERE e.IsDeleted = 0 AND e.Employee_Status = 'Active'
-      AND TA_Fn_EmployeeLevelId(e.Employee_Id)::text = ANY (string_to_array(replace(coalesce($2, ''), ' ', ''), ','))
+      AND (TA_Fn_EmployeeLevelId(e.Employee_Id)::text = ANY (string_to_array(replace(coalesce($2, ''), ' ', ''), ','))
+           OR (coalesce($2, '') = '' AND coalesce((SELECT g.IndividualUsers FROM TA_Tbl_Usergroup g WHERE g.groupName = $3 LIMIT 1), 0) = 1))
       AND (coalesce($5, '') = '' OR lower(e.Employee_Code_Id) LIKE lower($5) || '%')
       AND (coalesce($7, '') = '' OR lower(coalesce(e.Employee_FirstName, '') || ' ' || coalesce(e.Employee_LastName, '')) LIKE '%' || lower($7) || '%')
       AND (coalesce($8, 0) = 0 OR e.CategoryId = $8)

@@ -247,7 +247,7 @@ public partial class Masters_TA_UI_Master_GeoAttendance : BasePage
             DateTime strCurrentdate = DateTime.Now;
             strCurrentDate1 = strCurrentdate.ToString("yyyy/MM/dd");
             System.DateTime MyDateTime1 = System.DateTime.Now;
-            strCurrentTime = MyDateTime1.ToString("hh:mm");
+            strCurrentTime = MyDateTime1.ToString("HH:mm");
 
             if (punchType == "Clock In" || punchType == "Lunch In" || punchType == "Break In")
             {

@@ -36,7 +36,10 @@ public partial class Masters_TA_Master_UI_GeoFencingAllocation : BasePage
 
     protected override void Page_Load(object sender, EventArgs e)
     {
-        ddlFencing();
+        if (!IsPostBack)
+        {
+            ddlFencing();
+        }
         base.Page_Load(sender, e);
         gintUserId = Convert.ToInt32(Session["EmpAutoID"]);
 

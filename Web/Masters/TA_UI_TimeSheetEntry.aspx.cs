@@ -800,7 +800,7 @@ public partial class Masters_TA_UI_TimeSheetEntry : Base.BasePage
     public void getLeaveTypeDetails()
     {
         DataSet dsLeaveTypes = new DataSet();
-        dsLeaveTypes = leaveTypeData.SelectLeaveTypeDetails(Convert.ToString(Session["UserGroupName"]));
+        dsLeaveTypes = leaveTypeData.SelectLeaveTypeDetails("");
         if (dsLeaveTypes.Tables.Count > 0 && dsLeaveTypes.Tables[0].Rows.Count > 0)
         {
             dsLeaveTypes.Tables[0].DefaultView.RowFilter = "LeaveType='WFH'";
