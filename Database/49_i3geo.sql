@@ -1,4 +1,6 @@
 -- Geofence allocation (M33), geo attendance and the self manual entry (T29), timesheets (T28).
+-- Procedures other modules define too (entrances and punch types for a manual entry, leave checks,
+-- approvers' mail ids) are in zz_i3geo_borrowed.sql, made there only where no module made them.
 
 -------------------------------------------------------------------------------------------------
 -- M33 geofence allocation
@@ -151,11 +153,6 @@ BEGIN
     ORDER BY m.ManualEntryId DESC;
 END $$;
 
-CREATE FUNCTION TA_SP_SelectEntranceDetailsForManualTimeEntry()
-RETURNS TABLE("Entrance_Id" int, "Entrance_Name" text) LANGUAGE sql AS $$
-    SELECT n.Entrance_Id, n.Entrance_Name::text FROM TA_Tbl_Entrance n WHERE NOT n.IsDeleted ORDER BY n.Entrance_Id;
-$$;
-
 -- 42_m006.sql's in/out terminals of an entrance, with the terminal's name for the manual entry's lists.
 DROP FUNCTION IF EXISTS TA_SP_SelectEntranceINOUTDetailsByIDview(int, text);
 CREATE FUNCTION TA_SP_SelectEntranceINOUTDetailsByIDview(EntranceId int, InOutType text)
@@ -166,19 +163,6 @@ BEGIN
     FROM TA_Tbl_EntranceTerminal et JOIN TA_Tbl_Terminal t ON t.Terminal_Id = et.Terminal_Id
     WHERE et.Entrance_Id = EntranceId AND et.InOut = InOutType
     ORDER BY et.EntranceTerminal_Id;
-END $$;
-
--- The live punch types of a terminal that punch in (Type 'I': Shift In, Break In, ...; "In") or out
--- ('O'), by their names.
-CREATE FUNCTION TA_SP_Select_PunchTypeDetailsByTerminalId(TerminalId int, Type text)
-RETURNS TABLE("PunchType" text, "PunchType_Value" text) LANGUAGE plpgsql AS $$
-#variable_conflict use_variable
-BEGIN
-    RETURN QUERY
-    SELECT p.PunchType::text, p.Value::text FROM TA_Tbl_PunchType p
-    WHERE p.Terminal_Id = TerminalId AND NOT p.IsDeleted
-      AND CASE upper(Type) WHEN 'I' THEN lower(p.PunchType) ~ 'in$' WHEN 'O' THEN lower(p.PunchType) ~ 'out$' ELSE false END
-    ORDER BY p.PunchType_Id;
 END $$;
 
 CREATE FUNCTION TA_SP_GetEmployeeDateOfJoining(EmployeeCode text, FromDate text, ToDate text, Mode text)
@@ -339,43 +323,8 @@ BEGIN
     WHERE s.Employee_Id = EmployeeId AND s.EntryDate = v_date AND s.IsSubmitted = 0;
 END $$;
 
--- Approved leave of a type over the dates (a work-from-home requisition for the timesheet), and
--- half-day leave on them; the leave application table is the leave module's (the columns used
--- here are in zz_i3geo_borrowed.sql).
-CREATE FUNCTION TA_SP_CheckLeaveApplication(EmployeeId int, FromDate text, ToDate text, LeaveTypeId int)
-RETURNS int LANGUAGE plpgsql AS $$
-#variable_conflict use_variable
-BEGIN
-    RETURN (SELECT count(*) FROM TA_Tbl_LeaveApplication a
-            WHERE a.Employee_Id = EmployeeId AND a.LeaveType_Id = LeaveTypeId AND a.LeaveApplicationStatus = 'Approved'
-              AND a.Leave_FromDate <= FromDate::date AND a.Leave_ToDate >= ToDate::date)::int;
-END $$;
-
-CREATE FUNCTION TA_SP_CheckHalfDayLeave(EmployeeId int, FromDate text, ToDate text, SessionFrom text, SessionTo text)
-RETURNS int LANGUAGE plpgsql AS $$
-#variable_conflict use_variable
-BEGIN
-    RETURN (SELECT count(*) FROM TA_Tbl_LeaveApplication a
-            WHERE a.Employee_Id = EmployeeId AND coalesce(a.LeaveApplicationStatus, '') NOT IN ('Rejected', 'Cancelled')
-              AND a.Leave_FromDate <= ToDate::date AND a.Leave_ToDate >= FromDate::date
-              AND ((a.Leave_FromDate BETWEEN FromDate::date AND ToDate::date AND a.Leave_FromSession = SessionTo)
-                OR (a.Leave_ToDate BETWEEN FromDate::date AND ToDate::date AND a.Leave_ToSession = SessionFrom)))::int;
-END $$;
-
 CREATE FUNCTION TA_SP_GetEmployeeDetails(EmployeeId int)
 RETURNS TABLE("Employee_Code_Id" text, "Employee_FirstName" text, "Employee_LastName" text, "EmailId" text) LANGUAGE sql AS $$
     SELECT e.Employee_Code_Id::text, e.Employee_FirstName::text, e.Employee_LastName::text, e.EmailId::text
     FROM TA_Tbl_Employee e WHERE e.Employee_Id = $1;
-$$;
-
-CREATE FUNCTION TA_SP_SelectMailIdOfReportingTo(EmployeeId int)
-RETURNS TABLE("EmailId" text) LANGUAGE sql AS $$
-    SELECT r.EmailId::text FROM TA_Tbl_Employee e JOIN TA_Tbl_Employee r ON r.Employee_Id = e.Reporting_To
-    WHERE e.Employee_Id = $1 AND r.IsDeleted = 0;
-$$;
-
-CREATE FUNCTION TA_SP_SelectMailIdOfSanctionAuthority(EmployeeId int)
-RETURNS TABLE("EmailId" text) LANGUAGE sql AS $$
-    SELECT r.EmailId::text FROM TA_Tbl_Employee e JOIN TA_Tbl_Employee r ON r.Employee_Id = e.Leave_Sanc_Authority
-    WHERE e.Employee_Id = $1 AND r.IsDeleted = 0;
 $$;

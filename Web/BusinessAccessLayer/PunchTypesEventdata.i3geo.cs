@@ -4,7 +4,7 @@ using System.Data;
 
 public partial class PunchTypesEventdata
 {
-    /// <summary>The live in ("I") or out ("O") punch types of a terminal: PunchType, PunchType_Value.</summary>
+    /// <summary>The live in ("I") or out ("O") punch types of a terminal: PunchType_Id, PunchType, PunchType_Value.</summary>
     public DataSet Select_PunchTypeDetailsByTerminalId(int terminalId, string type)
     {
         Hashtable param = new Hashtable();

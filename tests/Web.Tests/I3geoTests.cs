@@ -161,7 +161,7 @@ public class I3geoTests
         int geo01 = Id("GEO01");
         Db.Execute("DELETE FROM TA_Tbl_TimeSheetEntry WHERE Employee_Id IN ($1, $2)", geo01, Id("GEO02"));
         Db.Execute("DELETE FROM TA_Tbl_LeaveApplication WHERE Employee_Id IN ($1, $2)", geo01, Id("GEO02"));
-        Db.Execute("INSERT INTO TA_Tbl_LeaveApplication (Employee_Id, LeaveType_Id, Leave_FromDate, Leave_ToDate, LeaveApplicationStatus) " +
+        Db.Execute("INSERT INTO TA_Tbl_LeaveApplication (Employee_Id, LeaveType_Id, Leave_FromDate, Leave_ToDate, Status) " +
             "SELECT $1, LeaveType_Id, current_date - 1, current_date + 1, 'Approved' FROM TA_Tbl_LeaveType WHERE LeaveType = 'WFH'", geo01);
         using var site = SignIn("GEO01");
         site.Get(Sheet);

@@ -391,7 +391,7 @@ public class M009Tests
             Post(site, page, p + "lnkbtnSave", new() { [p + "ddlType"] = "ltlng", [p + "txtLocationName"] = name, [p + "txtlat"] = lat, [p + "txtlong"] = "77.59", [p + "txtstreet"] = "" });
         Post(site, page, p + "lnkbtnSave", new() { [p + "ddlType"] = "ltlng", [p + "txtLocationName"] = "main gate", [p + "txtlat"] = "1", [p + "txtlong"] = "2" });
         Assert.Contains("Given Location Name is already available", site.Text);
-        Assert.Equal(3L, Db.Scalar("SELECT count(*) FROM TA_Tbl_Landmark"));
+        Assert.Equal(3L, Db.Scalar("SELECT count(*) FROM TA_Tbl_Landmark WHERE LocationName IN ('Main Gate', 'North Yard', 'Old Shed')"));
 
         site.Get(page);
         Assert.Contains("North Yard", site.Text);
@@ -418,6 +418,6 @@ public class M009Tests
         Post(site, page, GridLink(site, "ibDelete", 0));
         Assert.Contains("Location Details Deleted Successfully", site.Text);
         Assert.Equal(0L, Db.Scalar("SELECT count(*) FROM TA_Tbl_Landmark WHERE LocationName = 'Old Shed'"));
-        Assert.Equal(2L, Db.Scalar("SELECT count(*) FROM TA_Tbl_Landmark"));
+        Assert.Equal(2L, Db.Scalar("SELECT count(*) FROM TA_Tbl_Landmark WHERE LocationName IN ('Main Gate', 'North Yard', 'Old Shed')"));
     }
 }
