@@ -12,7 +12,7 @@ public partial class Transactions_TA_UI_Transactions_LeaveApplicationAdd
     protected global::AjaxControlToolkit.ModalPopupExtender popupProgress;
     protected global::System.Web.UI.UpdatePanel upLeave;
     protected global::System.Web.UI.WebControls.Label lblSelectEmployee;
-    protected global::System.Web.UI.HtmlControls.HtmlIframe iframePopup;
+    protected global::System.Web.UI.HtmlControls.HtmlGenericControl iframePopup;
     protected global::System.Web.UI.WebControls.HiddenField HiddenField1;
     protected global::System.Web.UI.WebControls.HiddenField Hidden2;
     protected global::System.Web.UI.WebControls.Label lblEmpSwipe;
@@ -111,5 +111,5 @@ public partial class Transactions_TA_UI_Transactions_LeaveApplicationAdd
     protected global::System.Web.UI.WebControls.LinkButton btnAdd;
     protected global::System.Web.UI.WebControls.HiddenField hdf_orgLevel;
     protected global::System.Web.UI.WebControls.LinkButton btnCancel;
-    protected global::System.Web.UI.HtmlControls.HtmlIframe iframeLeave;
+    protected global::System.Web.UI.HtmlControls.HtmlGenericControl iframeLeave;
 }

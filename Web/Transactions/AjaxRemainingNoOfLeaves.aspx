@@ -1,0 +1,1 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="AjaxRemainingNoOfLeaves.aspx.cs" Inherits="Transactions_AjaxRemainingNoOfLeaves" %>

@@ -1,0 +1,106 @@
+using System.Globalization;
+using System.Text.RegularExpressions;
+using Xunit;
+
+namespace Web.Tests;
+
+/// <summary>
+/// Leave applications (T01) and their sanction (T03). LVMGR, reporting manager of LV001 and LV002
+/// (Data/63_leave.sql), applies for them; LVSAN is their sanction authority. "LV Casual" gives
+/// each 5 days a year, at most 3 in one application.
+/// </summary>
+public class LeaveTests
+{
+    const string Body = "ctl00$BodyContentPH$";
+    const string List = "Transactions/TA_UI_Transactions_LeaveApplication.aspx", Add = "Transactions/TA_UI_Transactions_LeaveApplicationAdd.aspx";
+
+    static SiteClient SignIn(string user = "LVMGR", string password = "emp@1001")
+    {
+        var site = new SiteClient();
+        site.Get("Index.aspx");
+        site.PostBack("Index.aspx", "btn_Enter", new Dictionary<string, string> { ["txt_UserName"] = user, ["txt_Password"] = password });
+        return site;
+    }
+
+    static string Alerts(string html) => string.Join(" ", Regex.Matches(html, @"alert\('[^']*'\)").Select(m => m.Value));
+
+    static string Day(int fromToday) => DateTime.Today.AddDays(fromToday).ToString("MM/dd/yyyy", CultureInfo.InvariantCulture);
+
+    static long Id(string code) => Convert.ToInt64(Db.Scalar("SELECT Employee_Id FROM TA_Tbl_Employee WHERE Employee_Code_Id = $1", code));
+
+    static long LeaveType => Convert.ToInt64(Db.Scalar("SELECT LeaveType_Id FROM TA_Tbl_LeaveType WHERE LeaveType = 'LV Casual'"));
+
+    /// <summary>Clears the employees' applications and balances, so that each test starts from the full 5 days.</summary>
+    static void Reset(params string[] codes)
+    {
+        foreach (var code in codes)
+        {
+            Db.Execute("DELETE FROM TA_Tbl_LeaveApplication WHERE Employee_Id = $1", Id(code));
+            Db.Execute("DELETE FROM TA_Tbl_Emp_LeaveType WHERE Employee_Id = $1", Id(code));
+        }
+    }
+
+    /// <summary>What the page's script asks the balance page when the leave type is picked.</summary>
+    static string Remaining(SiteClient site, string code, string from, string to) =>
+        Regex.Match(site.Ajax($"Transactions/AjaxRemainingNoOfLeaves.aspx?EmpId={Id(code)}&leaveTypeId={LeaveType}&LeaveFromDate={from}&LeaveToDate={to}&ApplicationYear="),
+            "<RemainingNoOfLeaves>([^<]*)<").Groups[1].Value;
+
+    /// <summary>Opens the add page, fills the form as its script does (balance from the AJAX page) and saves.</summary>
+    static string Apply(SiteClient site, string code, string from, string to, string sessionFrom, string sessionTo, string days, string reason)
+    {
+        site.Get(Add);
+        string left = code == "" ? "0" : Remaining(site, code, from, to);
+        return site.PostBack(Add, null, new Dictionary<string, string>
+        {
+            [Body + "txtFromDate"] = from, [Body + "txtToDate"] = to, [Body + "ddl_Type"] = "Leave",
+            [Body + "ddl_SessionFrom"] = sessionFrom, [Body + "ddl_SessionTo"] = sessionTo, [Body + "txtReason"] = reason,
+            [Body + "hdnEmployeeId"] = code == "" ? "" : Id(code).ToString(), [Body + "hdnTxtLeaveTypeId"] = LeaveType.ToString(),
+            [Body + "hdnNumberofDaysApplied"] = days, [Body + "txt_Numberofdays"] = days, [Body + "hdnleaveRemaining"] = left,
+            [Body + "hdnAvailedLeave"] = "0", ["__EVENTTARGET"] = Body + "btnAdd", ["__EVENTARGUMENT"] = "",
+        });
+    }
+
+    static string Mails()
+    {
+        var dir = new DirectoryInfo(AppContext.BaseDirectory);
+        while (dir != null && !File.Exists(Path.Combine(dir.FullName, "Web", "Web.csproj"))) dir = dir.Parent;
+        var log = Path.Combine(dir!.FullName, ".run", "smtp.log");
+        return File.Exists(log) ? File.ReadAllText(log) : "";
+    }
+
+    [PageFact(Add)]
+    public void T01_Leave_is_applied_for_two_employees_listed_and_an_application_without_employee_is_refused()
+    {
+        Reset("LV001", "LV002");
+        using var site = SignIn();
+        Assert.Equal("5.00", Remaining(site, "LV001", Day(1), Day(2)));
+        Assert.Contains("alert('Leave Application saved successfully')", Alerts(Apply(site, "LV001", Day(1), Day(2), "First half", "Second half", "2", "T01 family visit")));
+        Assert.Contains("alert('Leave Application saved successfully')", Alerts(Apply(site, "LV002", Day(1), Day(1), "First half", "First half", "0.5", "T01 dentist")));
+        Assert.Contains("alert('Select an Employee')", Alerts(Apply(site, "", Day(3), Day(3), "First half", "Second half", "1", "T01 nobody")));
+
+        Assert.Equal("Forwarded", Db.Scalar("SELECT Status FROM TA_Tbl_LeaveApplication WHERE Reason = 'T01 family visit' AND IsDeleted = 0"));
+        Assert.Equal(0.5m, Db.Scalar("SELECT NumberOfDays FROM TA_Tbl_LeaveApplication WHERE Reason = 'T01 dentist' AND Leave_SessionTo = 'First half'"));
+        Assert.Equal(0L, Db.Scalar("SELECT count(*) FROM TA_Tbl_LeaveApplication WHERE Reason = 'T01 nobody'"));
+        Assert.Equal("3.00", Remaining(site, "LV001", Day(1), Day(2)));
+        Assert.Contains("T01 family visit", Mails());
+
+        site.Get(List);
+        Assert.Contains("T01 family visit", site.Text);
+        Assert.Contains("T01 dentist", site.Text);
+    }
+
+    [PageFact(Add)]
+    public void Half_days_overlaps_and_the_balance_decide_whether_leave_is_taken()
+    {
+        Reset("LV002");
+        using var site = SignIn();
+        Assert.Contains("saved successfully", Apply(site, "LV002", Day(1), Day(1), "First half", "First half", "0.5", "T01 morning"));
+        Assert.Contains("saved successfully", Apply(site, "LV002", Day(1), Day(1), "Second half", "Second half", "0.5", "T01 afternoon"));
+        Assert.DoesNotContain("saved successfully", Apply(site, "LV002", Day(1), Day(2), "Second half", "Second half", "1.5", "T01 clash"));
+        Assert.Contains("saved successfully", Apply(site, "LV002", Day(2), Day(4), "First half", "Second half", "3", "T01 three days"));
+        Assert.Equal("1.00", Remaining(site, "LV002", Day(5), Day(6)));
+        Assert.DoesNotContain("saved successfully", Apply(site, "LV002", Day(5), Day(6), "First half", "Second half", "2", "T01 too many"));
+        Assert.Equal(0L, Db.Scalar("SELECT count(*) FROM TA_Tbl_LeaveApplication WHERE Reason IN ('T01 clash', 'T01 too many')"));
+        Assert.Equal(3L, Db.Scalar("SELECT count(*) FROM TA_Tbl_LeaveApplication WHERE Employee_Id = $1 AND IsDeleted = 0", Id("LV002")));
+    }
+}
