@@ -29,6 +29,8 @@ ALTER TABLE TA_Tbl_LeaveApplication ADD COLUMN IF NOT EXISTS AddedBy int;
 ALTER TABLE TA_Tbl_LeaveApplication ADD COLUMN IF NOT EXISTS ApprovedBy int;
 ALTER TABLE TA_Tbl_LeaveApplication ADD COLUMN IF NOT EXISTS ApprovedDate timestamp;
 ALTER TABLE TA_Tbl_LeaveApplication ADD COLUMN IF NOT EXISTS DeletedBy int;
+-- 1 while the application's days stand in the employee's leave taken (TA_Tbl_Emp_LeaveType).
+ALTER TABLE TA_Tbl_LeaveApplication ADD COLUMN IF NOT EXISTS IsCounted int NOT NULL DEFAULT 0;
 
 -- The medical certificate (or other proof) uploaded with an application.
 CREATE TABLE IF NOT EXISTS TA_Tbl_LeaveApplicationFiles (
@@ -171,30 +173,42 @@ BEGIN
     WHERE a.LeaveApplication_Id = LeaveApplicationId;
 END $$;
 
--- The application with the employee's mail and mobile, for the mails and SMS after saving.
+-- The application with the employee's mail, mobile and level, for the mails and SMS after saving
+-- and for the sanction; Result 'Download' when a proof was uploaded.
 CREATE OR REPLACE FUNCTION TA_SP_GetLeaveApplicationByLeaveApplicationId(LeaveApplicationId int)
 RETURNS TABLE("LeaveApplication_Id" int, "LeaveType" text, "emailId" text, "Mobile_Number" text, "Employee_FirstName" text,
-    "Employee_LastName" text, "Employee_Code_Id" text, "Employee_Id" int, "Status" text, "NumberOfDays" numeric,
-    "Leave_FromDate" text, "Leave_ToDate" text, "Reason" text, "Type" text, "LeaveType_Id" int, "IsBorrow" int, "YearSettings_Id" int)
+    "Employee_LastName" text, "Employee_Code_Id" text, "employeeid" text, "Employee_Id" int, "Status" text, "NumberOfDays" numeric,
+    "Leave_FromDate" text, "Leave_ToDate" text, "Leave_SessionFrom" text, "Leave_SessionTo" text, "Leave_ApplicationDate" text,
+    "Reason" text, "Remarks" text, "Type" text, "LeaveType_Id" int, "IsBorrow" boolean, "YearSettings_Id" int, "LevelName" text, "Result" text)
 LANGUAGE plpgsql AS $$
 #variable_conflict use_variable
 BEGIN
     RETURN QUERY
     SELECT a.LeaveApplication_Id, CASE WHEN a.Type = 'Leave' THEN coalesce(t.LeaveType::text, 'Leave') ELSE a.Type::text END,
            e.EmailId::text, e.Mobile_Number::text, e.Employee_FirstName::text, e.Employee_LastName::text, e.Employee_Code_Id::text,
-           e.Employee_Id, a.Status::text, a.NumberOfDays, to_char(a.Leave_FromDate, 'MM/DD/YYYY'), to_char(a.Leave_ToDate, 'MM/DD/YYYY'),
-           a.Reason::text, a.Type::text, coalesce(a.LeaveType_Id, 0), a.IsBorrow, a.YearSettings_Id
+           e.Employee_Code_Id::text, e.Employee_Id, a.Status::text, a.NumberOfDays, to_char(a.Leave_FromDate, 'MM/DD/YYYY'),
+           to_char(a.Leave_ToDate, 'MM/DD/YYYY'), a.Leave_SessionFrom::text, a.Leave_SessionTo::text,
+           to_char(a.LeaveApplication_LeaveApplicationDate, 'MM/DD/YYYY HH24:MI'), a.Reason::text, a.Remarks::text, a.Type::text,
+           coalesce(a.LeaveType_Id, 0), a.IsBorrow = 1, a.YearSettings_Id,
+           (SELECT o.LevelName::text FROM TA_Tbl_EmployeeLevel el JOIN TA_Tbl_Org_Levels o ON o.LevelId = el.LevelId
+            WHERE el.EmployeeId = e.Employee_Id ORDER BY el.EffectiveDate DESC NULLS LAST LIMIT 1),
+           CASE WHEN EXISTS (SELECT 1 FROM TA_Tbl_LeaveApplicationFiles f WHERE f.LeaveApplication_Id = a.LeaveApplication_Id) THEN 'Download' ELSE '' END
     FROM TA_Tbl_LeaveApplication a
     JOIN TA_Tbl_Employee e ON e.Employee_Id = a.Employee_Id
     LEFT JOIN TA_Tbl_LeaveType t ON t.LeaveType_Id = a.LeaveType_Id
     WHERE a.LeaveApplication_Id = LeaveApplicationId;
 END $$;
 
+-- Deletes an application; approved days it held go back to the balance.
 CREATE OR REPLACE FUNCTION TA_SP_Delete_LeaveApplication(LeaveApplicationId int, DeletedBy int)
-RETURNS void LANGUAGE sql AS $$
-    UPDATE TA_Tbl_LeaveApplication SET IsDeleted = 1, DeletedBy = TA_SP_Delete_LeaveApplication.DeletedBy
-    WHERE LeaveApplication_Id = LeaveApplicationId;
-$$;
+RETURNS void LANGUAGE plpgsql AS $$
+#variable_conflict use_variable
+DECLARE e int; t int;
+BEGIN
+    UPDATE TA_Tbl_LeaveApplication a SET IsDeleted = 1, DeletedBy = TA_SP_Delete_LeaveApplication.DeletedBy
+    WHERE a.LeaveApplication_Id = LeaveApplicationId RETURNING a.Employee_Id, a.LeaveType_Id INTO e, t;
+    PERFORM TA_Fn_LeaveReconcile(e, t);
+END $$;
 
 -- Borrowed applications of the leave type the employee raised for later dates than the period:
 -- their count (the period's application cannot go while they stand).
@@ -248,23 +262,42 @@ RETURNS void LANGUAGE sql AS $$
     VALUES (ApplicationId, FromId, ToId, CcId, BccId, Subject, Body, Type);
 $$;
 
--- Moves an application's days in the balance: A (approved) and AB (approved, borrowed) take them,
--- R and RB give them back.
+-- Brings the leave taken of the employee's leave type in line with the applications: the days of
+-- an approved live application stand in it (borrowed ones in BorrowedDays too), those of any other
+-- do not. Each application counts once (IsCounted), whatever order the pages change status and
+-- call the year-closure update in.
+CREATE OR REPLACE FUNCTION TA_Fn_LeaveReconcile(EmployeeId int, LeaveTypeId int)
+RETURNS void LANGUAGE plpgsql AS $$
+#variable_conflict use_variable
+DECLARE r record;
+BEGIN
+    FOR r IN SELECT a.YearSettings_Id AS y,
+                    sum(CASE WHEN a.Status = 'Approved' AND a.IsDeleted = 0 THEN a.NumberOfDays ELSE -a.NumberOfDays END) AS d,
+                    sum(CASE WHEN a.IsBorrow = 0 THEN 0 WHEN a.Status = 'Approved' AND a.IsDeleted = 0 THEN a.NumberOfDays ELSE -a.NumberOfDays END) AS b
+             FROM TA_Tbl_LeaveApplication a
+             WHERE a.Employee_Id = EmployeeId AND a.LeaveType_Id = LeaveTypeId AND a.Type = 'Leave'
+               AND (a.Status = 'Approved' AND a.IsDeleted = 0) <> (a.IsCounted = 1)
+             GROUP BY a.YearSettings_Id
+    LOOP
+        UPDATE TA_Tbl_Emp_LeaveType x SET LeaveTaken = x.LeaveTaken + r.d, BorrowedDays = x.BorrowedDays + r.b
+        WHERE x.Employee_Id = EmployeeId AND x.LeaveType_Id = LeaveTypeId AND x.YearSettings_Id IS NOT DISTINCT FROM r.y;
+        IF NOT FOUND THEN
+            INSERT INTO TA_Tbl_Emp_LeaveType (Employee_Id, LeaveType_Id, PrevYearBalance, LeaveTaken, YearSettings_Id, BorrowedDays)
+            VALUES (EmployeeId, LeaveTypeId, 0, r.d, r.y, r.b);
+        END IF;
+    END LOOP;
+    UPDATE TA_Tbl_LeaveApplication a SET IsCounted = CASE WHEN a.Status = 'Approved' AND a.IsDeleted = 0 THEN 1 ELSE 0 END
+    WHERE a.Employee_Id = EmployeeId AND a.LeaveType_Id = LeaveTypeId AND a.Type = 'Leave'
+      AND (a.Status = 'Approved' AND a.IsDeleted = 0) <> (a.IsCounted = 1);
+END $$;
+
+-- The pages' year-closure update after approving (A, AB), deleting or rejecting (R, RB) leave:
+-- the employee's leave taken of the type follows the applications as they now stand.
 CREATE OR REPLACE FUNCTION TA_SP_UpdateYearClosureByLeaveSanction(NumberOfDays numeric, LeaveTypeId int, EmployeeId int, Mode text,
     ModifiedBy int, YearSettingsId int)
 RETURNS void LANGUAGE plpgsql AS $$
-#variable_conflict use_variable
-DECLARE
-    v_days numeric := CASE WHEN Mode IN ('A', 'AB') THEN NumberOfDays ELSE -NumberOfDays END;
-    v_borrow numeric := CASE WHEN Mode IN ('AB', 'RB') THEN v_days ELSE 0 END;
 BEGIN
-    IF coalesce(LeaveTypeId, 0) = 0 THEN RETURN; END IF;
-    UPDATE TA_Tbl_Emp_LeaveType x SET LeaveTaken = x.LeaveTaken + v_days, BorrowedDays = x.BorrowedDays + v_borrow
-    WHERE x.Employee_Id = EmployeeId AND x.LeaveType_Id = LeaveTypeId AND x.YearSettings_Id = YearSettingsId;
-    IF NOT FOUND THEN
-        INSERT INTO TA_Tbl_Emp_LeaveType (Employee_Id, LeaveType_Id, PrevYearBalance, LeaveTaken, YearSettings_Id, BorrowedDays)
-        VALUES (EmployeeId, LeaveTypeId, 0, v_days, YearSettingsId, v_borrow);
-    END IF;
+    PERFORM TA_Fn_LeaveReconcile(EmployeeId, LeaveTypeId);
 END $$;
 
 -- Standing applications of the employee touching the period (MM/dd/yyyy): their count.
@@ -548,3 +581,124 @@ INSERT INTO TA_Tbl_EmailScripts (ScriptType, ScriptText) VALUES
      '<tr><td><<lblreason>></td><td><<reason>></td></tr></table>'
      '<a href=<<LinkData>>><font face="Arial" size="2">Click here for approval</font></a></div>')
 ON CONFLICT (ScriptType) DO NOTHING;
+
+-- Sanction (T03) ----------------------------------------------------------------------------------
+
+-- The remarks given on applications as they go through the approval.
+CREATE TABLE IF NOT EXISTS TA_Tbl_LeaveConversation (
+    ConversationId      serial PRIMARY KEY,
+    LeaveApplication_Id int NOT NULL,
+    Status              varchar(20),
+    Emp_Id              int,
+    Comments            varchar(1000),
+    AddedBy             int,
+    TimeStamp           timestamp NOT NULL DEFAULT localtimestamp
+);
+
+CREATE OR REPLACE FUNCTION TA_SP_SelectReportingToSanctionAuthority(LeaveApplicationId int)
+RETURNS TABLE("Reporting_To" int, "Leave_Sanc_Authority" int) LANGUAGE sql AS $$
+    SELECT e.Reporting_To, e.Leave_Sanc_Authority FROM TA_Tbl_LeaveApplication a JOIN TA_Tbl_Employee e ON e.Employee_Id = a.Employee_Id
+    WHERE a.LeaveApplication_Id = LeaveApplicationId;
+$$;
+
+CREATE OR REPLACE FUNCTION TA_SP_GetLeaveConversation(LeaveApplicationId int)
+RETURNS TABLE("TimeStamp" timestamp, "Emp_Id" int, "Comments" text, "Status" text) LANGUAGE sql AS $$
+    SELECT c.TimeStamp, c.Emp_Id, c.Comments::text, c.Status::text FROM TA_Tbl_LeaveConversation c
+    WHERE c.LeaveApplication_Id = LeaveApplicationId ORDER BY c.TimeStamp, c.ConversationId;
+$$;
+
+CREATE OR REPLACE FUNCTION TA_SP_GetEmployeeNameById(EmployeeId int)
+RETURNS TABLE("EmployeeName" text) LANGUAGE sql AS $$
+    SELECT trim(coalesce(e.Employee_FirstName, '') || ' ' || coalesce(e.Employee_LastName, '')) FROM TA_Tbl_Employee e WHERE e.Employee_Id = EmployeeId;
+$$;
+
+-- A decision on an application: its status, remarks and approver. Refused on a deleted one, and
+-- the approval of leave the balance no longer holds (days approved since).
+CREATE OR REPLACE FUNCTION TA_SP_UpdateLeaveApplicationSanction(LeaveApplicationId int, Status text, IsProcessed int, Remarks text, ApprovedBy int)
+RETURNS void LANGUAGE plpgsql AS $$
+#variable_conflict use_variable
+DECLARE
+    a TA_Tbl_LeaveApplication;
+    v_left numeric;
+BEGIN
+    SELECT * INTO a FROM TA_Tbl_LeaveApplication x WHERE x.LeaveApplication_Id = LeaveApplicationId;
+    IF a.LeaveApplication_Id IS NULL OR a.IsDeleted = 1 THEN
+        RAISE EXCEPTION 'Leave application does not exist';
+    END IF;
+    IF Status = 'Approved' AND a.Status <> 'Approved' AND a.Type = 'Leave' AND a.IsBorrow = 0 THEN
+        SELECT b.Quota - b.Taken INTO v_left FROM TA_Fn_LeaveBalance(a.Employee_Id, a.LeaveType_Id, a.YearSettings_Id) b;
+        IF a.NumberOfDays > v_left THEN
+            RAISE EXCEPTION 'Number of days applied exceeds the remaining leave (%)', v_left;
+        END IF;
+    END IF;
+    UPDATE TA_Tbl_LeaveApplication x SET Status = TA_SP_UpdateLeaveApplicationSanction.Status, Remarks = TA_SP_UpdateLeaveApplicationSanction.Remarks,
+        ApprovedBy = TA_SP_UpdateLeaveApplicationSanction.ApprovedBy, ApprovedDate = localtimestamp
+    WHERE x.LeaveApplication_Id = LeaveApplicationId;
+    PERFORM TA_Fn_LeaveReconcile(a.Employee_Id, a.LeaveType_Id);
+END $$;
+
+CREATE OR REPLACE FUNCTION TA_SP_UpdateLeaveApplicationConversation(LeaveApplicationId int, Status text, CommentsBy int, Remarks text, AddedBy int)
+RETURNS void LANGUAGE sql AS $$
+    INSERT INTO TA_Tbl_LeaveConversation (LeaveApplication_Id, Status, Emp_Id, Comments, AddedBy)
+    VALUES (LeaveApplicationId, Status, CommentsBy, Remarks, AddedBy);
+$$;
+
+-- Waiting or approved applications of the leave type (not borrowed) of the employee dated before
+-- a borrowed one: their count (they go first).
+CREATE OR REPLACE FUNCTION TA_SP_CheckLeaveExistsBeforeBorrow(FromDate text, ToDate text, LeaveTypeId int, EmployeeId int)
+RETURNS int LANGUAGE sql AS $$
+    SELECT count(*)::int FROM TA_Tbl_LeaveApplication a
+    WHERE a.Employee_Id = EmployeeId AND a.LeaveType_Id = LeaveTypeId AND a.IsDeleted = 0 AND a.IsBorrow = 0
+      AND a.Status IN ('Pending', 'Forwarded') AND a.Leave_FromDate < FromDate::date;
+$$;
+
+INSERT INTO TA_Tbl_EmailScripts (ScriptType, ScriptText) VALUES
+    ('Leave Application Sanction By Reporting to Person',
+     '<div><p><<lblLeaveApplicationForm>></p><table><tr><td><<lblEmployeeId>></td><td><<EmployeeId>></td></tr>'
+     '<tr><td><<lblEmployeeName>></td><td><<EmployeeName>></td></tr><tr><td><<lblApplicationDate>></td><td><<ApplicationDate>></td></tr>'
+     '<tr><td><<lblLeaveType>></td><td><<LeaveType>></td></tr><tr><td><<lblFromDate>></td><td><<FromDate>> <<FromSession>></td></tr>'
+     '<tr><td><<lblToDate>></td><td><<ToDate>> <<ToSession>></td></tr><tr><td><<lblNumberDaysApplied>></td><td><<NumberDaysApplied>></td></tr>'
+     '<tr><td><<lblStatus>></td><td><<Status>></td></tr><tr><td><<lblreason>></td><td><<reason>></td></tr>'
+     '<tr><td><<lblRemarks>></td><td><<Remarks>></td></tr></table>'
+     '<font face="Arial" size="2"><a href="<<LinkData>>">Click here for approval</a></font></div>')
+ON CONFLICT (ScriptType) DO NOTHING;
+
+-- The applications for the sanction lists, touching the period (MM/dd/yyyy): status ('All' or empty
+-- for any), employee code, name and card, and the company or level given (with the levels under it;
+-- 0 or empty for all). AllEmployees = 0 keeps them to the approver's own: those of the employees who
+-- report to it, and those forwarded (or decided) of the employees whose sanction authority it is.
+CREATE OR REPLACE FUNCTION TA_SP_GetLeaveSanctionDetails(EmpAutoId int, LevelId text, Status text, FromDate text, ToDate text,
+    SwipeCardNo text, EmployeeName text, EmployeeCodeId text, UserGroupName text, ParentLevelId int, AllEmployees int)
+RETURNS TABLE("LeaveApplication_Id" int, "Employee_Code_Id" text, "Employee_Name" text, "Employee_FirstName" text, "Leave_ApplicationDate" text,
+    "Leave_FromDate" text, "Leave_ToDate" text, "Duration" text, "NumberOfDays" numeric, "LeaveType" text, "Status" text, "Reason" text,
+    "LevelId" int, "SelectedRecords" int)
+LANGUAGE plpgsql AS $$
+#variable_conflict use_variable
+DECLARE v_level int := coalesce(nullif(nullif(LevelId, ''), '0')::int, nullif(ParentLevelId, 0));
+BEGIN
+    RETURN QUERY
+    SELECT a.LeaveApplication_Id, e.Employee_Code_Id::text, trim(coalesce(e.Employee_FirstName, '') || ' ' || coalesce(e.Employee_LastName, '')),
+           e.Employee_FirstName::text, to_char(a.LeaveApplication_LeaveApplicationDate, 'MM/DD/YYYY'),
+           to_char(a.Leave_FromDate, 'MM/DD/YYYY'), to_char(a.Leave_ToDate, 'MM/DD/YYYY'),
+           to_char(a.Leave_FromDate, 'MM/DD/YYYY') || ' - ' || to_char(a.Leave_ToDate, 'MM/DD/YYYY'), a.NumberOfDays,
+           CASE WHEN a.Type = 'Leave' THEN coalesce(t.LeaveType::text, 'Leave') ELSE a.Type::text END, a.Status::text, a.Reason::text,
+           el.LevelId, 0
+    FROM TA_Tbl_LeaveApplication a
+    JOIN TA_Tbl_Employee e ON e.Employee_Id = a.Employee_Id AND e.IsDeleted = 0
+    LEFT JOIN TA_Tbl_LeaveType t ON t.LeaveType_Id = a.LeaveType_Id
+    LEFT JOIN LATERAL (SELECT x.LevelId FROM TA_Tbl_EmployeeLevel x WHERE x.EmployeeId = e.Employee_Id
+                       ORDER BY x.EffectiveDate DESC NULLS LAST LIMIT 1) el ON true
+    WHERE a.IsDeleted = 0
+      AND (coalesce(Status, '') IN ('', 'All') OR a.Status = Status)
+      AND (coalesce(FromDate, '') = '' OR a.Leave_ToDate >= FromDate::date)
+      AND (coalesce(ToDate, '') = '' OR a.Leave_FromDate <= ToDate::date)
+      AND (coalesce(EmployeeCodeId, '') = '' OR e.Employee_Code_Id ILIKE '%' || EmployeeCodeId || '%')
+      AND (coalesce(EmployeeName, '') = '' OR (e.Employee_FirstName || ' ' || coalesce(e.Employee_LastName, '')) ILIKE '%' || EmployeeName || '%')
+      AND (coalesce(SwipeCardNo, '') = '' OR e.SwipeCardNo = SwipeCardNo)
+      AND (v_level IS NULL OR el.LevelId IN (WITH RECURSIVE sub AS (SELECT o.LevelId FROM TA_Tbl_Org_Levels o WHERE o.LevelId = v_level
+                                                              UNION SELECT o.LevelId FROM TA_Tbl_Org_Levels o JOIN sub ON o.ParentLevelId = sub.LevelId)
+                                             SELECT sub.LevelId FROM sub))
+      AND (AllEmployees = 1 OR e.Reporting_To = EmpAutoId
+           OR (e.Leave_Sanc_Authority = EmpAutoId AND a.Status IN ('Forwarded', 'Approved', 'Rejected')))
+    ORDER BY a.Leave_FromDate, e.Employee_Code_Id, a.LeaveApplication_Id;
+END $$;

@@ -166,4 +166,66 @@ public partial class LeaveApplicationEventData
     {
         return objDataAccess.GetStoredProcCommand("TA_SP_CheckBorrowExists", P("@EmployeeId", employeeId, "@LeaveTypeId", leaveTypeId));
     }
+
+    /// <summary>The reporting manager and sanction authority (auto ids) of the application's employee.</summary>
+    public DataSet SelectReportingToSanctionAuthority(int leaveApplicationId)
+    {
+        return objDataAccess.GetStoredProcCommand("TA_SP_SelectReportingToSanctionAuthority", P("@LeaveApplicationId", leaveApplicationId));
+    }
+
+    /// <summary>The remarks given on the application, oldest first: TimeStamp, Emp_Id, Comments, Status.</summary>
+    public DataSet GetLeaveConversation(int leaveApplicationId)
+    {
+        return objDataAccess.GetStoredProcCommand("TA_SP_GetLeaveConversation", P("@LeaveApplicationId", leaveApplicationId));
+    }
+
+    public string GetEmployeeName(int employeeId)
+    {
+        DataSet ds = objDataAccess.GetStoredProcCommand("TA_SP_GetEmployeeNameById", P("@EmployeeId", employeeId));
+        return ds.Tables.Count > 0 && ds.Tables[0].Rows.Count > 0 ? Convert.ToString(ds.Tables[0].Rows[0][0]) : string.Empty;
+    }
+
+    /// <summary>Gives the application its new status, remarks and approver.</summary>
+    public void UpdateLeaveApplicationSanction(int leaveApplicationId, string status, int isProcessed, string remarks, int approvedBy)
+    {
+        objDataAccess.GetStoredProcCommand(P("@LeaveApplicationId", leaveApplicationId, "@Status", status, "@IsProcessed", isProcessed,
+            "@Remarks", remarks ?? "", "@ApprovedBy", approvedBy), "TA_SP_UpdateLeaveApplicationSanction");
+    }
+
+    /// <summary>Adds a remark to the application's conversation.</summary>
+    public void UpdateLeaveApplicationConversation(int leaveApplicationId, string status, int commentsBy, string remarks, int addedBy)
+    {
+        objDataAccess.GetStoredProcCommand(P("@LeaveApplicationId", leaveApplicationId, "@Status", status, "@CommentsBy", commentsBy,
+            "@Remarks", remarks ?? "", "@AddedBy", addedBy), "TA_SP_UpdateLeaveApplicationConversation");
+    }
+
+    /// <summary>The balance left of the leave type in the active year: RemainingNoOfLeaves.</summary>
+    public DataSet GetRemainingNumberOfLeaves(int employeeId, int leaveTypeId)
+    {
+        return GetRemainingNumberOfLeavesForLeaveApplication(employeeId, leaveTypeId, 0);
+    }
+
+    /// <summary>Applications of the leave type (not borrowed) of the employee before the period still waiting: their count.</summary>
+    public int CheckLeaveExistsBeforeBorrow(string fromDate, string toDate, int leaveTypeId, int employeeId)
+    {
+        return objDataAccess.ExecuteScaler("TA_SP_CheckLeaveExistsBeforeBorrow", P("@FromDate", fromDate, "@ToDate", toDate, "@LeaveTypeId", leaveTypeId, "@EmployeeId", employeeId));
+    }
+
+    /// <summary>The applications waiting for (or given) a decision of the approver: those of the employees who report to it, and those forwarded (or later) to it as sanction authority.</summary>
+    public DataTable GetLeaveSanctionDetails(int empAutoId, string levelId, string status, DateTime fromDate, DateTime toDate, string swipeCardNo,
+        string employeeName, string employeeCodeId, string userGroupName, short parentLevelId, int pageIndex, int pageSize)
+    {
+        return objDataAccess.GetStoredProcCommand("TA_SP_GetLeaveSanctionDetails", P("@EmpAutoId", empAutoId, "@LevelId", levelId ?? "", "@Status", status ?? "",
+            "@FromDate", fromDate.ToString("MM/dd/yyyy"), "@ToDate", toDate.ToString("MM/dd/yyyy"), "@SwipeCardNo", swipeCardNo ?? "", "@EmployeeName", employeeName ?? "",
+            "@EmployeeCodeId", employeeCodeId ?? "", "@UserGroupName", userGroupName ?? "", "@ParentLevelId", (int)parentLevelId, "@AllEmployees", 0)).Tables[0];
+    }
+
+    /// <summary>The applications of the level's employees (SuperAdmin and special rights), any approver.</summary>
+    public DataTable GetLeaveSanctionDetailsForSuperAdmin(int empAutoId, string levelId, string status, string fromDate, string toDate, string swipeCardNo,
+        string employeeName, string employeeCodeId, string userGroupName, short parentLevelId, int pageIndex, int pageSize)
+    {
+        return objDataAccess.GetStoredProcCommand("TA_SP_GetLeaveSanctionDetails", P("@EmpAutoId", empAutoId, "@LevelId", levelId ?? "", "@Status", status ?? "",
+            "@FromDate", fromDate ?? "", "@ToDate", toDate ?? "", "@SwipeCardNo", swipeCardNo ?? "", "@EmployeeName", employeeName ?? "",
+            "@EmployeeCodeId", employeeCodeId ?? "", "@UserGroupName", userGroupName ?? "", "@ParentLevelId", (int)parentLevelId, "@AllEmployees", 1)).Tables[0];
+    }
 }

@@ -103,4 +103,73 @@ public class LeaveTests
         Assert.Equal(0L, Db.Scalar("SELECT count(*) FROM TA_Tbl_LeaveApplication WHERE Reason IN ('T01 clash', 'T01 too many')"));
         Assert.Equal(3L, Db.Scalar("SELECT count(*) FROM TA_Tbl_LeaveApplication WHERE Employee_Id = $1 AND IsDeleted = 0", Id("LV002")));
     }
+
+    const string Modify = "Transactions/TA_UI_Transactions_LeaveSanctionModify.aspx", Sanction = "Transactions/TA_UI_Transactions_LeaveSanction.aspx";
+
+    /// <summary>An application waiting at the sanction authority (as the reporting manager forwards it).</summary>
+    static int Forwarded(string code, int from, int to, decimal days, string reason) => Convert.ToInt32(Db.Scalar(
+        "INSERT INTO TA_Tbl_LeaveApplication (Employee_Id, LeaveType_Id, Type, Leave_FromDate, Leave_ToDate, Leave_SessionFrom, Leave_SessionTo, " +
+        "NumberOfDays, Reason, Status, YearSettings_Id) VALUES ($1, $2, 'Leave', current_date + $3, current_date + $4, 'First half', 'Second half', $5, $6, " +
+        "'Forwarded', (SELECT YearSettings_Id FROM TA_Tbl_YearSettings WHERE IsActive = 1)) RETURNING LeaveApplication_Id",
+        (int)Id(code), (int)LeaveType, from, to, days, reason));
+
+    /// <summary>Opens the sanction page of the application (as the mail's link does) and saves the status chosen (none: null).</summary>
+    static string Decide(SiteClient site, int id, string choice, string remarks)
+    {
+        string page = $"{Modify}?LeaveApplication_Id={id}&Status=Forwarded&LevelId=102";
+        site.Get(page);
+        var form = new Dictionary<string, string> { [Body + "txtRemarks"] = remarks, ["__EVENTTARGET"] = Body + "btn_Save", ["__EVENTARGUMENT"] = "" };
+        if (choice != null) form[Body + "Status"] = choice;
+        return site.PostBack(page, null, form);
+    }
+
+    static string Status(int id) => (string)Db.Scalar("SELECT Status FROM TA_Tbl_LeaveApplication WHERE LeaveApplication_Id = $1", id);
+
+    [PageFact(Modify)]
+    public void T03_The_sanction_authority_approves_and_rejects_leave_and_the_balance_and_mails_follow()
+    {
+        Reset("LV001", "LV002");
+        int first = Forwarded("LV001", 1, 2, 2, "T03 wedding"), second = Forwarded("LV002", 3, 3, 1, "T03 errand");
+        using var site = SignIn("LVSAN");
+        site.Get(Sanction);
+        Assert.Contains("alert('Please select at least one company from the drop down list')",
+            Alerts(site.PostBack(Sanction, null, new Dictionary<string, string> { ["__EVENTTARGET"] = Body + "btn_View", ["__EVENTARGUMENT"] = "" })));
+
+        Assert.Contains("Please select any other option", Decide(site, first, null, ""));
+        Assert.Equal("Forwarded", Status(first));
+        Assert.Contains("alert('Leave Sanction Application saved successfully')", Alerts(Decide(site, first, "rbApproved", "T03 enjoy")));
+        Assert.Contains("alert('Leave Sanction Application saved successfully')", Alerts(Decide(site, second, "rbRejected", "T03 busy week")));
+
+        Assert.Equal("Approved", Status(first));
+        Assert.Equal("Rejected", Status(second));
+        Assert.Equal(2m, Db.Scalar("SELECT LeaveTaken FROM TA_Tbl_Emp_LeaveType WHERE Employee_Id = $1", Id("LV001")));
+        Assert.Equal("T03 busy week", Db.Scalar("SELECT Comments FROM TA_Tbl_LeaveConversation WHERE LeaveApplication_Id = $1", second));
+        Assert.Equal("3.00", Remaining(site, "LV001", Day(5), Day(5)));
+        Assert.Equal("5.00", Remaining(site, "LV002", Day(5), Day(5)));
+        Assert.Contains("T03 enjoy", Mails());
+    }
+
+    [PageFact(Modify)]
+    public void Approval_is_refused_once_the_balance_is_used_and_deleting_approved_leave_gives_the_days_back()
+    {
+        Reset("LV001");
+        int big = Forwarded("LV001", 1, 3, 3, "T03 long trip"), more = Forwarded("LV001", 5, 6, 2, "T03 second trip"), late = Forwarded("LV001", 8, 8, 1, "T03 one more");
+        using var site = SignIn("LVSAN");
+        Assert.Contains("saved successfully", Decide(site, big, "rbApproved", ""));
+        Assert.Contains("saved successfully", Decide(site, more, "rbApproved", ""));
+        Assert.Contains("exceeds the remaining leave", Decide(site, late, "rbApproved", ""));
+        Assert.Equal("Forwarded", Status(late));
+        Assert.Equal(5m, Db.Scalar("SELECT LeaveTaken FROM TA_Tbl_Emp_LeaveType WHERE Employee_Id = $1", Id("LV001")));
+
+        using var admin = SignIn("admin", "admin@123");
+        admin.Get(List);
+        string row = Regex.Match(admin.Text, @"<tr[^>]*>(?:(?!</tr>).)*T03 long trip(?:(?!</tr>).)*</tr>", RegexOptions.Singleline).Value;
+        string button = Regex.Match(row, @"__doPostBack\(&#39;([^&]*btn_delete)&#39;").Groups[1].Value;
+        Assert.NotEqual("", button);
+        admin.PostBack(List, null, new Dictionary<string, string> { ["__EVENTTARGET"] = button, ["__EVENTARGUMENT"] = "" });
+        Assert.Contains("Leave Application deleted successfully", admin.Text);
+        Assert.Equal(2m, Db.Scalar("SELECT LeaveTaken FROM TA_Tbl_Emp_LeaveType WHERE Employee_Id = $1", Id("LV001")));
+        Assert.Contains("saved successfully", Decide(site, late, "rbApproved", ""));
+        Assert.Equal("Approved", Status(late));
+    }
 }

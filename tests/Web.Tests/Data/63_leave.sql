@@ -13,7 +13,7 @@ INSERT INTO TA_Tbl_Usergroup (groupName, hasSpecialRights, ReportsBasedOn, Indiv
 
 INSERT INTO TA_Tbl_UserRights (groupId, PageId, viewPrv, addPrv, modifyPrv, deletePrv)
     SELECT g.groupId, p.PageId, 1, 1, 1, 1 FROM TA_Tbl_Usergroup g CROSS JOIN TA_Tbl_Page p
-    WHERE g.groupName IN ('SuperAdmin', 'Admin', 'LeaveApprover') AND p.PageId IN (22, 24, 221)
+    WHERE g.groupName IN ('SuperAdmin', 'Admin', 'LeaveApprover') AND p.PageId IN (22, 24, 221, 248)
     ON CONFLICT DO NOTHING;
 
 INSERT INTO TA_Tbl_Employee (Employee_Code_Id, Employee_FirstName, Employee_LastName, EmailId, UserGroup_Id, Password, DateOfJoining)
