@@ -702,3 +702,90 @@ BEGIN
            OR (e.Leave_Sanc_Authority = EmpAutoId AND a.Status IN ('Forwarded', 'Approved', 'Rejected')))
     ORDER BY a.Leave_FromDate, e.Employee_Code_Id, a.LeaveApplication_Id;
 END $$;
+
+-- Import of leave (T02) -----------------------------------------------------------------------------
+
+-- Records the rows of an import sheet (DataSet XML: dsLeave/dtLeave rows of Employee_Code_Id,
+-- FromDate, ToDate, LeaveType, NumberOfDays, Reason) as approved leave of full days. Every row is
+-- checked as an application is (employee, dates, leave type, days, overlaps, balance), earlier rows
+-- of the sheet included; one wrong row keeps the whole sheet out and the refused rows come back with
+-- their reason (column Employee_Id holds the code), else the closing Message.
+CREATE OR REPLACE FUNCTION TA_SP_ImportLeaveApplication(LeaveXml text, AddedBy bigint, UserGroupName text)
+RETURNS SETOF refcursor LANGUAGE plpgsql AS $$
+#variable_conflict use_variable
+DECLARE
+    c refcursor := 'import_result';
+    r record;
+    v_errors jsonb := '[]';
+    v_err text;
+    v_emp int;
+    v_type int;
+    v_kind text;
+    v_from date;
+    v_to date;
+    v_days numeric;
+    v_year int;
+    v_left numeric;
+    v_count int := 0;
+BEGIN
+    BEGIN
+        FOR r IN SELECT x.* FROM XMLTABLE('/dsLeave/dtLeave' PASSING CAST(regexp_replace(LeaveXml, '^\s*<\?xml[^>]*\?>', '') AS xml)
+                 COLUMNS code text PATH 'Employee_Code_Id', f text PATH 'FromDate', t text PATH 'ToDate', lt text PATH 'LeaveType',
+                         d text PATH 'NumberOfDays', reason text PATH 'Reason') x
+        LOOP
+            v_err := NULL; v_emp := NULL; v_type := NULL; v_kind := 'Leave';
+            SELECT e.Employee_Id INTO v_emp FROM TA_Tbl_Employee e WHERE e.Employee_Code_Id = trim(r.code) AND e.IsDeleted = 0;
+            IF v_emp IS NULL THEN v_err := 'Employee ID does not exist'; END IF;
+            IF v_err IS NULL THEN
+                BEGIN
+                    v_from := trim(r.f)::date; v_to := trim(r.t)::date; v_days := trim(r.d)::numeric;
+                EXCEPTION WHEN others THEN v_err := 'Invalid date or number of days';
+                END;
+            END IF;
+            IF v_err IS NULL AND v_to < v_from THEN v_err := 'To date is before from date'; END IF;
+            IF v_err IS NULL THEN
+                IF upper(trim(r.lt)) = 'LOP' THEN v_kind := 'LOP';
+                ELSE
+                    SELECT l.LeaveType_Id INTO v_type FROM TA_Tbl_LeaveType l WHERE l.LeaveType = trim(r.lt) AND NOT l.IsDeleted;
+                    IF v_type IS NULL THEN v_err := 'Leave type does not exist'; END IF;
+                END IF;
+            END IF;
+            IF v_err IS NULL AND (v_days <= 0 OR v_days > v_to - v_from + 1) THEN v_err := 'Number of days does not match the dates'; END IF;
+            IF v_err IS NULL AND TA_Fn_LeaveClashes(v_emp, v_from, v_to, 'First half', 'Second half') > 0 THEN
+                v_err := 'Leave already applied for these dates';
+            END IF;
+            IF v_err IS NULL THEN
+                SELECT y.YearSettings_Id INTO v_year FROM TA_Tbl_YearSettings y WHERE y.IsDeleted = 0 AND v_from BETWEEN y.FromDate AND y.ToDate
+                ORDER BY y.YearSettings_Id DESC LIMIT 1;
+                IF v_year IS NULL THEN v_err := 'No leave year holds these dates'; END IF;
+            END IF;
+            IF v_err IS NULL AND v_kind = 'Leave' THEN
+                SELECT b.Quota - b.Taken - b.Waiting INTO v_left FROM TA_Fn_LeaveBalance(v_emp, v_type, v_year) b;
+                IF v_days > v_left THEN v_err := 'Number of days exceeds the remaining leave (' || v_left || ')'; END IF;
+            END IF;
+            IF v_err IS NOT NULL THEN
+                v_errors := v_errors || jsonb_build_object('Employee_Id', r.code, 'FromDate', r.f, 'ToDate', r.t, 'LeaveType', r.lt,
+                                                           'NumberOfDays', r.d, 'Reason', r.reason, 'Error', v_err);
+            ELSE
+                INSERT INTO TA_Tbl_LeaveApplication (Employee_Id, LeaveType_Id, Type, Leave_FromDate, Leave_ToDate, Leave_SessionFrom, Leave_SessionTo,
+                    NumberOfDays, Reason, Status, YearSettings_Id, AddedBy, ApprovedBy, ApprovedDate, Remarks)
+                VALUES (v_emp, v_type, v_kind, v_from, v_to, 'First half', 'Second half', v_days, r.reason, 'Approved', v_year, AddedBy, AddedBy,
+                    localtimestamp, 'Imported');
+                PERFORM TA_Fn_LeaveReconcile(v_emp, v_type);
+                v_count := v_count + 1;
+            END IF;
+        END LOOP;
+        IF jsonb_array_length(v_errors) > 0 THEN
+            RAISE EXCEPTION 'import refused';
+        END IF;
+    EXCEPTION WHEN raise_exception THEN
+        NULL;
+    END;
+    IF jsonb_array_length(v_errors) > 0 THEN
+        OPEN c FOR SELECT * FROM jsonb_to_recordset(v_errors) AS e("Employee_Id" text, "FromDate" text, "ToDate" text, "LeaveType" text,
+                                                                   "NumberOfDays" text, "Reason" text, "Error" text);
+    ELSE
+        OPEN c FOR SELECT ('Msg: ' || v_count || ' leave applications imported')::text AS "Message";
+    END IF;
+    RETURN NEXT c;
+END $$;

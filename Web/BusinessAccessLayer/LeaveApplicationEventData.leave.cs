@@ -228,4 +228,13 @@ public partial class LeaveApplicationEventData
             "@FromDate", fromDate ?? "", "@ToDate", toDate ?? "", "@SwipeCardNo", swipeCardNo ?? "", "@EmployeeName", employeeName ?? "",
             "@EmployeeCodeId", employeeCodeId ?? "", "@UserGroupName", userGroupName ?? "", "@ParentLevelId", (int)parentLevelId, "@AllEmployees", 1)).Tables[0];
     }
+
+    /// <summary>
+    /// Records the leave of an import sheet (DataSet XML of dtLeave rows): the refused rows with
+    /// their reason (column Employee_Id) when any row is wrong, else the closing Message ("Msg: ...").
+    /// </summary>
+    public DataSet ImportLeaveApplication(string leaveXml, long addedBy, string userGroupName)
+    {
+        return objDataAccess.GetStoredProcCommand("TA_SP_ImportLeaveApplication", P("@LeaveXml", leaveXml, "@AddedBy", addedBy, "@UserGroupName", userGroupName ?? ""));
+    }
 }

@@ -172,4 +172,37 @@ public class LeaveTests
         Assert.Contains("saved successfully", Decide(site, late, "rbApproved", ""));
         Assert.Equal("Approved", Status(late));
     }
+
+    const string Import = "Transactions/TA_UI_Transactions_LeaveImport.aspx";
+
+    static string Upload(SiteClient site, string csv)
+    {
+        site.Get(Import);
+        var fields = new Dictionary<string, string> { ["__EVENTTARGET"] = Body + "btn_Upload", ["__EVENTARGUMENT"] = "" };
+        return csv == null ? site.PostBack(Import, null, fields)
+            : site.PostFile(Import, null, Body + "fuleave", "leave.csv", System.Text.Encoding.ASCII.GetBytes(csv), fields);
+    }
+
+    [PageFact(Import)]
+    public void T02_Leave_is_imported_for_employees_and_a_sheet_with_a_wrong_row_is_refused_whole()
+    {
+        Reset("LV001", "LV002");
+        using var site = SignIn();
+        const string header = "Sl.no,Employee_Code_Id,FromDate,ToDate,LeaveType,NumberOfDays,Reason\r\n";
+        Assert.Contains("alert('Leave data imported successfully')", Alerts(Upload(site,
+            header + $"1,LV001,{Day(1)},{Day(2)},LV Casual,2,T02 conference\r\n2,LV002,{Day(1)},{Day(1)},LV Casual,1,T02 moving\r\n")));
+        Assert.Equal("Approved", Db.Scalar("SELECT Status FROM TA_Tbl_LeaveApplication WHERE Reason = 'T02 conference'"));
+        Assert.Equal(1m, Db.Scalar("SELECT LeaveTaken FROM TA_Tbl_Emp_LeaveType WHERE Employee_Id = $1", Id("LV002")));
+        Assert.Contains("alert('')", Alerts(Upload(site, null)));
+
+        string refused = Upload(site, header + $"1,LV002,{Day(3)},{Day(3)},LV Casual,1,T02 fine row\r\n2,NOBODY,{Day(3)},{Day(3)},LV Casual,1,T02 nobody\r\n" +
+            $"3,LV001,{Day(2)},{Day(3)},LV Casual,2,T02 overlap\r\n4,LV002,{Day(5)},{Day(9)},LV Casual,5,T02 too long\r\n");
+        Assert.Contains("Invalid data found", refused);
+        Assert.Contains("Employee ID does not exist", refused);
+        Assert.Contains("Leave already applied for these dates", refused);
+        Assert.Contains("exceeds the remaining leave", refused);
+        Assert.DoesNotContain("T02 fine row", refused);
+        Assert.Equal(0L, Db.Scalar("SELECT count(*) FROM TA_Tbl_LeaveApplication WHERE Reason = 'T02 fine row'"));
+        Assert.Equal(1m, Db.Scalar("SELECT LeaveTaken FROM TA_Tbl_Emp_LeaveType WHERE Employee_Id = $1", Id("LV002")));
+    }
 }

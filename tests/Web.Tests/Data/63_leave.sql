@@ -6,7 +6,8 @@
 -- in one application.
 INSERT INTO TA_Tbl_Page (PageId, displayName, path, ParentId, OrderBy) VALUES
     (221, 'Transactions_LeaveApplication', '../Transactions/TA_UI_Transactions_LeaveApplication.aspx', 2, 7),
-    (24, 'Menu_Transactions_LeaveSanction', '../Transactions/TA_UI_Transactions_LeaveSanction.aspx', 2, 8)
+    (24, 'Menu_Transactions_LeaveSanction', '../Transactions/TA_UI_Transactions_LeaveSanction.aspx', 2, 8),
+    (220, 'Transactions_LeaveImport', '../Transactions/TA_UI_Transactions_LeaveImport.aspx', -1, 0)
 ON CONFLICT (PageId) DO NOTHING;
 
 INSERT INTO TA_Tbl_Usergroup (groupName, hasSpecialRights, ReportsBasedOn, IndividualUsers) VALUES ('LeaveApprover', 0, 'False', 0);
