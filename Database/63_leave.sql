@@ -664,9 +664,10 @@ INSERT INTO TA_Tbl_EmailScripts (ScriptType, ScriptText) VALUES
 ON CONFLICT (ScriptType) DO NOTHING;
 
 -- The applications for the sanction lists, touching the period (MM/dd/yyyy): status ('All' or empty
--- for any), employee code, name and card, and the company or level given (with the levels under it;
--- 0 or empty for all). AllEmployees = 0 keeps them to the approver's own: those of the employees who
--- report to it, and those forwarded (or decided) of the employees whose sanction authority it is.
+-- for any), employee code, name and card, and the levels given (one, or a comma-separated list; with
+-- the levels under them; 0 or empty: the parent level, else all). AllEmployees = 0 keeps them to the
+-- approver's own: those of the employees who report to it, and those forwarded (or decided) of the
+-- employees whose sanction authority it is.
 CREATE OR REPLACE FUNCTION TA_SP_GetLeaveSanctionDetails(EmpAutoId int, LevelId text, Status text, FromDate text, ToDate text,
     SwipeCardNo text, EmployeeName text, EmployeeCodeId text, UserGroupName text, ParentLevelId int, AllEmployees int)
 RETURNS TABLE("LeaveApplication_Id" int, "Employee_Code_Id" text, "Employee_Name" text, "Employee_FirstName" text, "Leave_ApplicationDate" text,
@@ -674,7 +675,9 @@ RETURNS TABLE("LeaveApplication_Id" int, "Employee_Code_Id" text, "Employee_Name
     "LevelId" int, "SelectedRecords" int)
 LANGUAGE plpgsql AS $$
 #variable_conflict use_variable
-DECLARE v_level int := coalesce(nullif(nullif(LevelId, ''), '0')::int, nullif(ParentLevelId, 0));
+DECLARE v_levels int[] := coalesce(CASE WHEN coalesce(replace(LevelId, ' ', ''), '') IN ('', '0') THEN NULL
+                                          ELSE string_to_array(replace(LevelId, ' ', ''), ',')::int[] END,
+                                     CASE WHEN coalesce(ParentLevelId, 0) = 0 THEN NULL ELSE ARRAY[ParentLevelId] END);
 BEGIN
     RETURN QUERY
     SELECT a.LeaveApplication_Id, e.Employee_Code_Id::text, trim(coalesce(e.Employee_FirstName, '') || ' ' || coalesce(e.Employee_LastName, '')),
@@ -695,7 +698,7 @@ BEGIN
       AND (coalesce(EmployeeCodeId, '') = '' OR e.Employee_Code_Id ILIKE '%' || EmployeeCodeId || '%')
       AND (coalesce(EmployeeName, '') = '' OR (e.Employee_FirstName || ' ' || coalesce(e.Employee_LastName, '')) ILIKE '%' || EmployeeName || '%')
       AND (coalesce(SwipeCardNo, '') = '' OR e.SwipeCardNo = SwipeCardNo)
-      AND (v_level IS NULL OR el.LevelId IN (WITH RECURSIVE sub AS (SELECT o.LevelId FROM TA_Tbl_Org_Levels o WHERE o.LevelId = v_level
+      AND (v_levels IS NULL OR el.LevelId IN (WITH RECURSIVE sub AS (SELECT o.LevelId FROM TA_Tbl_Org_Levels o WHERE o.LevelId = ANY (v_levels)
                                                               UNION SELECT o.LevelId FROM TA_Tbl_Org_Levels o JOIN sub ON o.ParentLevelId = sub.LevelId)
                                              SELECT sub.LevelId FROM sub))
       AND (AllEmployees = 1 OR e.Reporting_To = EmpAutoId
@@ -789,3 +792,268 @@ BEGIN
     END IF;
     RETURN NEXT c;
 END $$;
+
+-- Group leave policy (T26) --------------------------------------------------------------------------
+
+-- The employees a user (LoginEmployeeId, auto id) has picked in the selection pop-up and not yet
+-- given a policy.
+CREATE TABLE IF NOT EXISTS TA_Tbl_EmpNameGroupPolicy (
+    Id              serial PRIMARY KEY,
+    EmpID           int NOT NULL,
+    EmployeeId      varchar(50),
+    EmployeeName    varchar(200),
+    LoginEmployeeId int NOT NULL,
+    DateOfJoining   date,
+    LevelId         int,
+    UNIQUE (LoginEmployeeId, EmpID)
+);
+
+CREATE OR REPLACE FUNCTION TA_SP_DeleteEmpNameGroupPolicy(LoginEmployeeId int)
+RETURNS void LANGUAGE sql AS $$
+    DELETE FROM TA_Tbl_EmpNameGroupPolicy g WHERE g.LoginEmployeeId = TA_SP_DeleteEmpNameGroupPolicy.LoginEmployeeId;
+$$;
+
+CREATE OR REPLACE FUNCTION TA_SP_SelectEmpNameGroupPolicy(LoginEmployeeId int)
+RETURNS TABLE("EmpID" int, "EmployeeId" text, "EmployeeName" text, "DateOfJoining" text, "LevelId" int, "LoginEmployeeId" int)
+LANGUAGE sql AS $$
+    SELECT g.EmpID, g.EmployeeId::text, g.EmployeeName::text, to_char(g.DateOfJoining, 'MM/DD/YYYY'), g.LevelId, g.LoginEmployeeId
+    FROM TA_Tbl_EmpNameGroupPolicy g WHERE g.LoginEmployeeId = TA_SP_SelectEmpNameGroupPolicy.LoginEmployeeId
+    ORDER BY g.EmployeeId;
+$$;
+
+CREATE OR REPLACE FUNCTION TA_SP_InsertEmpNameGroupPolicy(EmployeeId int, EmployeeCodeId text, EmployeeName text, LoginEmployeeId int,
+    DateOfJoining text, LevelId int)
+RETURNS void LANGUAGE sql AS $$
+    INSERT INTO TA_Tbl_EmpNameGroupPolicy (EmpID, EmployeeId, EmployeeName, LoginEmployeeId, DateOfJoining, LevelId)
+    VALUES ($1, $2, replace($3, '''''', ''''), $4, to_date(nullif($5, ''), 'YYYY/MM/DD'), $6)
+    ON CONFLICT (LoginEmployeeId, EmpID) DO NOTHING;
+$$;
+
+CREATE OR REPLACE FUNCTION TA_SP_DeleteEmpDetailsGroupPolicy(EmployeeId int, LoginEmployeeId int)
+RETURNS void LANGUAGE sql AS $$
+    DELETE FROM TA_Tbl_EmpNameGroupPolicy g WHERE g.EmpID = $1 AND g.LoginEmployeeId = $2;
+$$;
+
+-- 'Exists' when the employee holds a leave policy that has not ended.
+CREATE OR REPLACE FUNCTION TA_SP_SelectPolicyAllocatedEmployeeDetails(EmployeeId int)
+RETURNS TABLE("Action" text) LANGUAGE sql AS $$
+    SELECT CASE WHEN EXISTS (SELECT 1 FROM TA_Tbl_EmpLeavePolicy p WHERE p.Employee_Id = $1 AND (p.ToDate IS NULL OR p.ToDate >= current_date))
+                THEN 'Exists' ELSE '' END;
+$$;
+
+-- The company of a leave policy, by name (0: a policy of every company; -1: no such policy).
+CREATE OR REPLACE FUNCTION TA_SP_ValidateSelectedLeavePolicy(LeavePolicy text)
+RETURNS int LANGUAGE sql AS $$
+    SELECT coalesce((SELECT p.CompanyID FROM TA_Tbl_LeavePolicy p WHERE p.PolicyName = $1 AND NOT p.IsDeleted LIMIT 1), -1);
+$$;
+
+-- Live employees of the organisation nodes (comma-separated level ids) for the pop-up, filtered by
+-- designation, code and name; the policy named (if any) keeps those of its category, type, gender
+-- and religion; IncludeAllocated 1 keeps those holding no running leave policy.
+CREATE OR REPLACE FUNCTION TA_SP_Select_EmployeeForGroupPolicy(EmpAutoId int, OrgStructureId text, UserGroupName text, GradeLevel text,
+    DesignationId text, LeavePolicy text, LevelId int, EmployeeCodeId text, EmployeeName text, IncludeAllocated int)
+RETURNS TABLE("Employee_Id" int, "Employee_Code_Id" text, "Employee Name" text, "DateOfJoining" timestamp, "LevelID" int)
+LANGUAGE plpgsql AS $$
+#variable_conflict use_variable
+DECLARE pol TA_Tbl_LeavePolicy;
+BEGIN
+    SELECT * INTO pol FROM TA_Tbl_LeavePolicy p WHERE p.PolicyName = LeavePolicy AND NOT p.IsDeleted LIMIT 1;
+    RETURN QUERY
+    SELECT e.Employee_Id, e.Employee_Code_Id::text, trim(coalesce(e.Employee_FirstName, '') || ' ' || coalesce(e.Employee_LastName, '')),
+           coalesce(e.DateOfJoining, DATE '2000-01-01')::timestamp, el.LevelId
+    FROM TA_Tbl_Employee e
+    JOIN LATERAL (SELECT x.LevelId FROM TA_Tbl_EmployeeLevel x WHERE x.EmployeeId = e.Employee_Id ORDER BY x.EffectiveDate DESC NULLS LAST LIMIT 1) el ON true
+    WHERE e.IsDeleted = 0
+      AND (coalesce(OrgStructureId, '') = '' OR el.LevelId::text = ANY (string_to_array(OrgStructureId, ',')))
+      AND (coalesce(DesignationId, '') = '' OR e.Designation_Id = DesignationId::int)
+      AND (coalesce(EmployeeCodeId, '') = '' OR e.Employee_Code_Id ILIKE '%' || EmployeeCodeId || '%')
+      AND (coalesce(EmployeeName, '') = '' OR (e.Employee_FirstName || ' ' || coalesce(e.Employee_LastName, '')) ILIKE '%' || EmployeeName || '%')
+      AND (pol.LeavePolicy_Id IS NULL OR ((pol.EmployeeCategory = 0 OR e.CategoryId = pol.EmployeeCategory)
+           AND (pol.EmployeeType = 0 OR e.TypeId = pol.EmployeeType) AND (pol.Gender = 'All' OR e.Gender = pol.Gender)
+           AND (pol.Religion = 0 OR e.ReligionId = pol.Religion)))
+      AND (IncludeAllocated = 0 OR NOT EXISTS (SELECT 1 FROM TA_Tbl_EmpLeavePolicy p WHERE p.Employee_Id = e.Employee_Id
+                                                AND (p.ToDate IS NULL OR p.ToDate >= current_date)))
+    ORDER BY e.Employee_Code_Id;
+END $$;
+
+-- The policy's leave types as the policy pages read them, with whether each is pro-rated.
+DROP FUNCTION IF EXISTS TA_SP_SelectLeavePolicyDetails(int);
+CREATE FUNCTION TA_SP_SelectLeavePolicyDetails(PolicyId int)
+RETURNS TABLE("LeaveType_Id" int, "LeaveType" varchar, "MaxDays_applicable" real, "MaxDays_Month" real,
+              "MaxDays_avail" real, "MinDays_avail" real, "Spells" int, "MaxDays_Acc" real, "LossOfPay" boolean,
+              "Max_LOP_Days" real, "Count_BeforeWeeklyOff" boolean, "Count_AfterWeeklyOff" boolean,
+              "Count_Intervening" boolean, "Borrow_FromNextYear" boolean, "Carry_ToNextYear" boolean,
+              "Encashment" boolean, "ApplicableAfterDays" real, "Calc_Factor" real, "MinWorkDays" real,
+              "WeekDays" boolean, "WeekOff" boolean, "Leave" boolean, "Holidays" boolean, "AvailServicePeriod" int,
+              "CountFactor" boolean, "IsProrataRequired" boolean)
+LANGUAGE plpgsql AS $$
+BEGIN
+    RETURN QUERY
+    SELECT d.LeaveType_Id, l.LeaveType, d.MaxDays_applicable, d.MaxDays_Month, d.MaxDays_avail, d.MinDays_avail,
+           d.Spells, d.MaxDays_Acc, d.LossOfPay, d.Max_LOP_Days, d.Count_BeforeWeeklyOff, d.Count_AfterWeeklyOff,
+           d.Count_Intervening, d.Borrow_FromNextYear, d.Carry_ToNextYear, d.Encashment, d.ApplicableAfterDays,
+           d.Calc_Factor, d.MinWorkDays, d.WeekDays, d.WeekOff, d.Leave, d.Holidays, d.AvailServicePeriod, l.CountFactor,
+           l.IsProrataRequired
+    FROM TA_Tbl_LeavePolicyDetails d JOIN TA_Tbl_LeaveType l ON l.LeaveType_Id = d.LeaveType_Id
+    WHERE d.LeavePolicy_Id = PolicyId
+    ORDER BY d.LeaveType_Id;
+END $$;
+
+-- Monthly leave quotas (the monthly path of the group policy page).
+CREATE TABLE IF NOT EXISTS TA_Tbl_EmpMonthlyLeavePolicy (
+    MonthlyLeavePolicy_Id serial PRIMARY KEY,
+    Employee_Id           int NOT NULL,
+    Policy_Id             int NOT NULL,
+    FromDate              date,
+    ToDate                date,
+    YearSettings_Id       int,
+    AddedBy               int
+);
+CREATE TABLE IF NOT EXISTS TA_Tbl_EmpMonthlyLeavePolicyDetails (
+    Id                    serial PRIMARY KEY,
+    Employee_Id           int NOT NULL,
+    MonthlyLeavePolicy_Id int NOT NULL,
+    Policy_Id             int NOT NULL,
+    LeaveType_Id          int NOT NULL,
+    YearSettings_Id       int,
+    Months                real[] NOT NULL,
+    AddedBy               int
+);
+CREATE TABLE IF NOT EXISTS TA_Tbl_MonthlyLeaveClosure (
+    MonthlyLeaveClosure_Id serial PRIMARY KEY,
+    LevelID                int,
+    Employee_Id            int NOT NULL,
+    LeaveType_Id           int NOT NULL,
+    Month                  date NOT NULL,
+    No_Of_Days             numeric(10, 2) NOT NULL DEFAULT 0,
+    YearSettings_Id        int,
+    AddedBy                int,
+    ModifiedBy             int
+);
+
+CREATE OR REPLACE FUNCTION TA_SP_delete_EmployeeMonthlyLeavePolicy(EmployeeId int)
+RETURNS void LANGUAGE sql AS $$
+    DELETE FROM TA_Tbl_EmpMonthlyLeavePolicyDetails d WHERE d.Employee_Id = $1;
+    DELETE FROM TA_Tbl_EmpMonthlyLeavePolicy p WHERE p.Employee_Id = $1;
+$$;
+
+CREATE OR REPLACE FUNCTION TA_SP_InsertLeavePolicyMonthlyLeaveClosure(EmployeeId int, PolicyId int, FromDate text, ToDate text, AddedBy int, YearSettingsId int)
+RETURNS int LANGUAGE sql AS $$
+    INSERT INTO TA_Tbl_EmpMonthlyLeavePolicy (Employee_Id, Policy_Id, FromDate, ToDate, YearSettings_Id, AddedBy)
+    VALUES ($1, $2, $3::timestamp::date, $4::timestamp::date, $6, $5) RETURNING MonthlyLeavePolicy_Id;
+$$;
+
+CREATE OR REPLACE FUNCTION TA_SP_InsertEmpLeavePolicyDetailsMonthly(EmployeeId int, EmpLeavePolicyId int, PolicyId int, LeaveTypeId int,
+    YearSettingsId int, Month1 real, Month2 real, Month3 real, Month4 real, Month5 real, Month6 real, Month7 real, Month8 real,
+    Month9 real, Month10 real, Month11 real, Month12 real, AddedBy int)
+RETURNS void LANGUAGE sql AS $$
+    INSERT INTO TA_Tbl_EmpMonthlyLeavePolicyDetails (Employee_Id, MonthlyLeavePolicy_Id, Policy_Id, LeaveType_Id, YearSettings_Id, Months, AddedBy)
+    VALUES ($1, $2, $3, $4, $5, ARRAY[$6, $7, $8, $9, $10, $11, $12, $13, $14, $15, $16, $17], $18);
+$$;
+
+CREATE OR REPLACE FUNCTION TA_SP_InsertMonthlyLeaveClosure(LevelId int, EmployeeId int, LeaveTypeId int, Month timestamp, NoOfDays numeric, AddedBy int)
+RETURNS void LANGUAGE sql AS $$
+    INSERT INTO TA_Tbl_MonthlyLeaveClosure (LevelID, Employee_Id, LeaveType_Id, Month, No_Of_Days, YearSettings_Id, AddedBy)
+    VALUES ($1, $2, $3, date_trunc('month', $4)::date, $5,
+            (SELECT y.YearSettings_Id FROM TA_Tbl_YearSettings y WHERE $4::date BETWEEN y.FromDate AND y.ToDate AND y.IsDeleted = 0 LIMIT 1), $6);
+$$;
+
+CREATE OR REPLACE FUNCTION TA_SP_UpdateMonthlyLeaveClosure(LevelId int, EmployeeId int, LeaveTypeId int, Month timestamp, NoOfDays numeric, ModifiedBy int)
+RETURNS void LANGUAGE sql AS $$
+    UPDATE TA_Tbl_MonthlyLeaveClosure c SET No_Of_Days = $5, LevelID = $1, ModifiedBy = $6
+    WHERE c.Employee_Id = $2 AND c.LeaveType_Id = $3 AND c.Month = date_trunc('month', $4)::date;
+$$;
+
+CREATE OR REPLACE FUNCTION TA_SP_Select_MonthlyLeaveClosure(MonthlyLeaveClosureId text, YearSettingsId text, LevelId text, EmployeeId text,
+    LeaveTypeId text, Month text)
+RETURNS TABLE("MonthlyLeaveClosure_Id" int, "Employee_Id" int, "LeaveType_Id" int, "Month" date, "No_Of_Days" numeric)
+LANGUAGE sql AS $$
+    SELECT c.MonthlyLeaveClosure_Id, c.Employee_Id, c.LeaveType_Id, c.Month, c.No_Of_Days FROM TA_Tbl_MonthlyLeaveClosure c
+    WHERE (coalesce($1, '') = '' OR c.MonthlyLeaveClosure_Id = $1::int)
+      AND c.Employee_Id = nullif($4, '')::int AND c.LeaveType_Id = nullif($5, '')::int
+      AND c.Month = date_trunc('month', $6::timestamp)::date;
+$$;
+
+-- The latest month the company closed (month closure, T21).
+CREATE OR REPLACE FUNCTION TA_SP_SelectMaximunClosedMonthForOrg(CompanyId int)
+RETURNS TABLE("MonthClosure_Month" timestamp) LANGUAGE plpgsql AS $$
+BEGIN
+    IF TA_Fn_HasColumns('TA_Tbl_MonthClosure', 'CompanyId', 'MonthClosure_Month') THEN
+        RETURN QUERY EXECUTE 'SELECT max(m.MonthClosure_Month)::timestamp FROM TA_Tbl_MonthClosure m WHERE m.CompanyId = $1 HAVING max(m.MonthClosure_Month) IS NOT NULL'
+        USING CompanyId;
+    END IF;
+END $$;
+
+-- The active year as 50_o025a.sql has it, with the dates also under the names the group leave-policy
+-- page reads (YearSettingFromDate, YearSettingToDate).
+DROP FUNCTION IF EXISTS TA_SP_GetActiveYearSettings();
+CREATE FUNCTION TA_SP_GetActiveYearSettings()
+RETURNS TABLE("YearSettings_Id" int, "FromDate" text, "ToDate" text, "StartMonth" text, "StartYear" int,
+              "EndMonth" text, "EndYear" int, "YearSetting" text, "YearSettingFromDate" text, "YearSettingToDate" text) LANGUAGE sql AS $$
+    SELECT y.YearSettings_Id, to_char(y.FromDate, 'MM/DD/YYYY'), to_char(y.ToDate, 'MM/DD/YYYY'),
+           y.StartMonth::text, y.StartYear, y.EndMonth::text, y.EndYear,
+           y.StartMonth || ' ' || y.StartYear || ' - ' || y.EndMonth || ' ' || y.EndYear,
+           to_char(y.FromDate, 'MM/DD/YYYY'), to_char(y.ToDate, 'MM/DD/YYYY')
+    FROM TA_Tbl_YearSettings y WHERE y.IsActive = 1 AND y.IsDeleted = 0
+    ORDER BY y.YearSettings_Id DESC LIMIT 1;
+$$;
+
+-- Choices of the application form (AjaxLeaveOptions) ------------------------------------------------
+
+-- The leave types of the policy the employee follows over the period; one row of LeaveType_Id 0 when
+-- the period runs into a second policy.
+CREATE OR REPLACE FUNCTION TA_SP_GetLeaveTypesOfEmployees(EmployeeId int, FromDate text, ToDate text)
+RETURNS TABLE("LeaveType_Id" int, "LeaveType" text, "IsDocProofRequired" boolean, "isWFH" int)
+LANGUAGE plpgsql AS $$
+#variable_conflict use_variable
+DECLARE v_policies int;
+BEGIN
+    SELECT count(DISTINCT p.Policy_Id) INTO v_policies FROM TA_Tbl_EmpLeavePolicy p
+    WHERE p.Employee_Id = EmployeeId AND (p.FromDate IS NULL OR p.FromDate <= ToDate::date) AND (p.ToDate IS NULL OR p.ToDate >= FromDate::date);
+    IF v_policies > 1 THEN
+        RETURN QUERY SELECT 0, ''::text, false, 0;
+        RETURN;
+    END IF;
+    RETURN QUERY
+    SELECT t.LeaveType_Id, t.LeaveType::text, t.IsDocProofRequired, t.isWFH
+    FROM TA_Tbl_EmpLeavePolicy p
+    JOIN TA_Tbl_LeavePolicyDetails d ON d.LeavePolicy_Id = p.Policy_Id
+    JOIN TA_Tbl_LeaveType t ON t.LeaveType_Id = d.LeaveType_Id AND NOT t.IsDeleted
+    WHERE p.Employee_Id = EmployeeId AND (p.FromDate IS NULL OR p.FromDate <= FromDate::date) AND (p.ToDate IS NULL OR p.ToDate >= ToDate::date)
+    ORDER BY t.LeaveType;
+END $$;
+
+CREATE OR REPLACE FUNCTION TA_SP_GetLOPLeaveTypeDetails(EmployeeId int, FromDate text, ToDate text)
+RETURNS TABLE("LeaveType_Id" int, "LeaveType" text, "Max_LOP_Days" real) LANGUAGE sql AS $$
+    SELECT t.LeaveType_Id, t.LeaveType::text, d.Max_LOP_Days
+    FROM TA_Tbl_EmpLeavePolicy p
+    JOIN TA_Tbl_LeavePolicyDetails d ON d.LeavePolicy_Id = p.Policy_Id AND d.LossOfPay
+    JOIN TA_Tbl_LeaveType t ON t.LeaveType_Id = d.LeaveType_Id AND NOT t.IsDeleted
+    WHERE p.Employee_Id = $1 AND (p.FromDate IS NULL OR p.FromDate <= $3::date) AND (p.ToDate IS NULL OR p.ToDate >= $2::date)
+    ORDER BY t.LeaveType;
+$$;
+
+-- The restricted holidays ('Y') of the year (0: the active one) for the employee's level: those of
+-- every level and those given to the level or a level above it.
+CREATE OR REPLACE FUNCTION TA_SP_GetRestrictedHoliday(HolidayStatus text, YearName int, UserGroupName text, LevelId int, YearSettingsId int,
+    ParentLevelId int, EmployeeId int)
+RETURNS TABLE("Holiday_Id" int, "Holiday_Description" text, "Holiday_FromDate" text, "Holiday_ToDate" text) LANGUAGE sql AS $$
+    WITH RECURSIVE up AS (SELECT o.LevelId, o.ParentLevelId FROM TA_Tbl_Org_Levels o WHERE o.LevelId = $4
+                          UNION SELECT o.LevelId, o.ParentLevelId FROM TA_Tbl_Org_Levels o JOIN up ON o.LevelId = up.ParentLevelId)
+    SELECT h.Holiday_Id, h.Holiday_Description::text, to_char(h.Holiday_FromDate, 'MM/DD/YYYY'), to_char(h.Holiday_ToDate, 'MM/DD/YYYY')
+    FROM TA_Tbl_Holiday h
+    WHERE h.IsDeleted = 0 AND h.Holiday_Type = coalesce(nullif($1, ''), 'Y')
+      AND h.YearSettings_Id = coalesce(nullif($5, 0), TA_Fn_ActiveYear())
+      AND (NOT EXISTS (SELECT 1 FROM TA_Tbl_Holiday_Levels l WHERE l.Holiday_Id = h.Holiday_Id)
+           OR EXISTS (SELECT 1 FROM TA_Tbl_Holiday_Levels l JOIN up ON up.LevelId = l.LevelId WHERE l.Holiday_Id = h.Holiday_Id))
+    ORDER BY h.Holiday_FromDate;
+$$;
+
+CREATE OR REPLACE FUNCTION TA_SP_SelectLeavetypeByEncashment(EmployeeId text)
+RETURNS TABLE("LeaveType_Id" int, "LeaveType" text) LANGUAGE sql AS $$
+    SELECT DISTINCT t.LeaveType_Id, t.LeaveType::text
+    FROM TA_Tbl_EmpLeavePolicy p
+    JOIN TA_Tbl_LeavePolicyDetails d ON d.LeavePolicy_Id = p.Policy_Id AND d.Encashment
+    JOIN TA_Tbl_LeaveType t ON t.LeaveType_Id = d.LeaveType_Id AND NOT t.IsDeleted
+    WHERE p.Employee_Id = nullif($1, '')::int AND (p.ToDate IS NULL OR p.ToDate >= current_date);
+$$;

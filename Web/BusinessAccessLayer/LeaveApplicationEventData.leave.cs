@@ -237,4 +237,32 @@ public partial class LeaveApplicationEventData
     {
         return objDataAccess.GetStoredProcCommand("TA_SP_ImportLeaveApplication", P("@LeaveXml", leaveXml, "@AddedBy", addedBy, "@UserGroupName", userGroupName ?? ""));
     }
+
+    /// <summary>
+    /// The leave types of the employee's policy over the period (MM/dd/yyyy): LeaveType_Id, LeaveType,
+    /// IsDocProofRequired, isWFH; one row with LeaveType_Id 0 when the period crosses two policies.
+    /// </summary>
+    public DataSet GetLeaveTypesOfEmployees(int employeeId, string fromDate, string toDate)
+    {
+        return objDataAccess.GetStoredProcCommand("TA_SP_GetLeaveTypesOfEmployees", P("@EmployeeId", employeeId, "@FromDate", fromDate, "@ToDate", toDate));
+    }
+
+    /// <summary>The leave types of the employee's policy that allow loss of pay: LeaveType_Id, LeaveType, Max_LOP_Days.</summary>
+    public DataSet GetLOPLeaveTypeDetails(int employeeId, string fromDate, string toDate)
+    {
+        return objDataAccess.GetStoredProcCommand("TA_SP_GetLOPLeaveTypeDetails", P("@EmployeeId", employeeId, "@FromDate", fromDate, "@ToDate", toDate));
+    }
+
+    /// <summary>The restricted holidays of the employee's level in the year: Holiday_Id, Holiday_Description, the dates.</summary>
+    public DataSet GetRestrictedHoliday(string holidayStatus, int yearName, string userGroupName, int levelId, int yearSettingsId, int parentLevelId, int employeeId)
+    {
+        return objDataAccess.GetStoredProcCommand("TA_SP_GetRestrictedHoliday", P("@HolidayStatus", holidayStatus, "@YearName", yearName,
+            "@UserGroupName", userGroupName ?? "", "@LevelId", levelId, "@YearSettingsId", yearSettingsId, "@ParentLevelId", parentLevelId, "@EmployeeId", employeeId));
+    }
+
+    /// <summary>The leave types of the employee's policy that can be encashed: LeaveType_Id, LeaveType.</summary>
+    public DataSet SelectLeavetypeByEncashment(string employeeId)
+    {
+        return objDataAccess.GetStoredProcCommand("TA_SP_SelectLeavetypeByEncashment", P("@EmployeeId", employeeId));
+    }
 }

@@ -48,10 +48,10 @@
                 <DataItemTemplate><asp:ImageButton ID="btnDownload" runat="server" CommandArgument='<%# Eval("LeaveApplication_Id") %>' OnClick="btnDownload_Click" AlternateText="Certificate" /></DataItemTemplate>
             </dx:GridViewDataTextColumn>
             <dx:GridViewDataTextColumn Caption="">
-                <DataItemTemplate><a href='TA_UI_Transactions_LeaveApplicationView.aspx?ID=<%# Eval("LeaveApplication_Id") %>'>View</a></DataItemTemplate>
+                <DataItemTemplate><a href='TA_UI_Transactions_LeaveApplicationView.aspx?LeaveApplication_Id=<%# Eval("LeaveApplication_Id") %>'>View</a></DataItemTemplate>
             </dx:GridViewDataTextColumn>
             <dx:GridViewDataTextColumn Caption="" Visible="false">
-                <DataItemTemplate><a href='TA_UI_Transactions_MultipleLeaveApplicationView.aspx?ID=<%# Eval("LeaveApplication_Id") %>'>View</a></DataItemTemplate>
+                <DataItemTemplate><a href='TA_UI_Transactions_MultipleLeaveApplicationView.aspx?LeaveApplication_Id=<%# Eval("LeaveApplication_Id") %>'>View</a></DataItemTemplate>
             </dx:GridViewDataTextColumn>
             <dx:GridViewDataTextColumn Caption="">
                 <DataItemTemplate><asp:LinkButton ID="btn_delete" runat="server" CommandName='<%# Eval("LeaveApplication_Id") %>' ValidationGroup='<%# Eval("Employee_Code_Id") %>' CommandArgument='<%# Eval("Employee_Name") %>' CausesValidation="false" OnClick="btn_delete_Click_1">Delete</asp:LinkButton></DataItemTemplate>

@@ -1,4 +1,5 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="TA_UI_Transactions_LeaveApplicationAdd.aspx.cs" Inherits="Transactions_TA_UI_Transactions_LeaveApplicationAdd" MasterPageFile="~/App_Master/TimeCheck.master" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="TA_UI_Transactions_LeaveApplicationAdd.aspx.cs" Inherits="Transactions_TA_UI_Transactions_LeaveApplicationAdd" MasterPageFile="~/App_Master/TimeCheck.master" EnableEventValidation="false" %>
+<%-- Event validation is off: the script fills the leave types in from AjaxLeaveOptions.aspx. --%>
 <%@ Register Assembly="DevExpress.Web" Namespace="DevExpress.Web" TagPrefix="dx" %>
 <%@ Register Assembly="AjaxControlToolkit" Namespace="AjaxControlToolkit" TagPrefix="ajaxToolkit" %>
 <asp:Content ID="Content1" ContentPlaceHolderID="BodyContentPH" runat="server">
@@ -27,6 +28,20 @@
             byId('<%= txtRemainingNoOfLeave.ClientID %>').value = left;
             byId('<%= hdnleaveRemaining.ClientID %>').value = left;
             byId('<%= hdnAvailedLeave.ClientID %>').value = tagValue(r, 'AvailedLeave') || '0';
+        }
+        // Leave, LOP or restricted holiday chosen: the choices the employee's policy gives over the dates.
+        function TypeChanged() {
+            var ddl = byId('<%= ddl_LeaveType.ClientID %>');
+            var r = ajaxText('AjaxLeaveOptions.aspx?leaveSource=' + encodeURIComponent(byId('<%= ddl_Type.ClientID %>').value) +
+                '&EmpId=' + byId('<%= hdnEmployeeId.ClientID %>').value + '&LeaveFromDate=' + encodeURIComponent(byId('<%= txtFromDate.ClientID %>').value) +
+                '&LeaveToDate=' + encodeURIComponent(byId('<%= txtToDate.ClientID %>').value) + '&ApplicationYearsetting=' + byId('<%= hdnApplicationYear.ClientID %>').value);
+            ddl.length = 1;
+            var rows = r.split('<Details>');
+            for (var i = 1; i < rows.length; i++) {
+                var id = tagValue(rows[i], 'LeaveType_Id') || tagValue(rows[i], 'Holiday_Id');
+                var text = tagValue(rows[i], 'LeaveType') || tagValue(rows[i], 'Holiday_Description');
+                if (id) ddl.options[ddl.options.length] = new Option(text, id);
+            }
         }
         function DaysChanged() { byId('<%= hdnNumberofDaysApplied.ClientID %>').value = byId('<%= txt_Numberofdays.ClientID %>').value; }
     </script>
@@ -120,7 +135,7 @@
         <tr><td><asp:Label ID="lblToDate" runat="server" /></td><td><asp:TextBox ID="txtToDate" runat="server" />
             <asp:CustomValidator ID="cus_ComDate" runat="server" ControlToValidate="txtToDate" OnServerValidate="CompareDate" Display="Dynamic" />
             <asp:CustomValidator ID="CustomValidator2" runat="server" ControlToValidate="txtToDate" OnServerValidate="CompareTodate" Display="Dynamic" /></td></tr>
-        <tr><td><asp:Label ID="lblLeaveRestrictedHoliday" runat="server" /></td><td><asp:DropDownList ID="ddl_Type" runat="server">
+        <tr><td><asp:Label ID="lblLeaveRestrictedHoliday" runat="server" /></td><td><asp:DropDownList ID="ddl_Type" runat="server" onchange="TypeChanged()">
             <asp:ListItem Value="0" Text="Select" /><asp:ListItem Value="Leave" Text="Leave" /><asp:ListItem Value="Restricted Holiday" Text="Restricted Holiday" />
             <asp:ListItem Value="Comp Off" Text="Comp Off" /><asp:ListItem Value="LOP" Text="LOP" /></asp:DropDownList></td></tr>
         <tr><td><asp:Label ID="lblLeaveType" runat="server" /></td><td><asp:DropDownList ID="ddl_LeaveType" runat="server" onchange="LeaveTypeChanged()">

@@ -73,6 +73,7 @@ public class LeaveTests
     {
         Reset("LV001", "LV002");
         using var site = SignIn();
+        Assert.Contains($"<LeaveType_Id>{LeaveType}</LeaveType_Id>", site.Ajax($"Transactions/AjaxLeaveOptions.aspx?leaveSource=Leave&EmpId={Id("LV001")}&LeaveFromDate={Day(1)}&LeaveToDate={Day(2)}"));
         Assert.Equal("5.00", Remaining(site, "LV001", Day(1), Day(2)));
         Assert.Contains("alert('Leave Application saved successfully')", Alerts(Apply(site, "LV001", Day(1), Day(2), "First half", "Second half", "2", "T01 family visit")));
         Assert.Contains("alert('Leave Application saved successfully')", Alerts(Apply(site, "LV002", Day(1), Day(1), "First half", "First half", "0.5", "T01 dentist")));
@@ -116,7 +117,7 @@ public class LeaveTests
     /// <summary>Opens the sanction page of the application (as the mail's link does) and saves the status chosen (none: null).</summary>
     static string Decide(SiteClient site, int id, string choice, string remarks)
     {
-        string page = $"{Modify}?LeaveApplication_Id={id}&Status=Forwarded&LevelId=102";
+        string page = $"{Modify}?LeaveApplication_Id={id}&Status=Forwarded&LevelId=163";
         site.Get(page);
         var form = new Dictionary<string, string> { [Body + "txtRemarks"] = remarks, ["__EVENTTARGET"] = Body + "btn_Save", ["__EVENTARGUMENT"] = "" };
         if (choice != null) form[Body + "Status"] = choice;
@@ -134,6 +135,14 @@ public class LeaveTests
         site.Get(Sanction);
         Assert.Contains("alert('Please select at least one company from the drop down list')",
             Alerts(site.PostBack(Sanction, null, new Dictionary<string, string> { ["__EVENTTARGET"] = Body + "btn_View", ["__EVENTARGUMENT"] = "" })));
+
+        site.Ajax("Masters/TA_UI_Master_getOrg.aspx?level=101"); // the company picked in the organisation filter
+        site.Get(Sanction);
+        site.PostBack(Sanction, null, new Dictionary<string, string> { [Body + "ddlStatus"] = "All", [Body + "txtFromDate"] = Day(0),
+            [Body + "txtToDate"] = Day(10), ["__EVENTTARGET"] = Body + "btn_View", ["__EVENTARGUMENT"] = "" });
+        Assert.EndsWith("/Transactions/TA_UI_Transactions_LeaveSanctionView.aspx", site.Url);
+        Assert.Contains("T03 wedding", site.Text);
+        Assert.Contains($"TA_UI_Transactions_LeaveSanctionModify.aspx?LeaveApplication_Id={first}&amp;Status=Forwarded", site.Text);
 
         Assert.Contains("Please select any other option", Decide(site, first, null, ""));
         Assert.Equal("Forwarded", Status(first));
@@ -204,5 +213,44 @@ public class LeaveTests
         Assert.DoesNotContain("T02 fine row", refused);
         Assert.Equal(0L, Db.Scalar("SELECT count(*) FROM TA_Tbl_LeaveApplication WHERE Reason = 'T02 fine row'"));
         Assert.Equal(1m, Db.Scalar("SELECT LeaveTaken FROM TA_Tbl_Emp_LeaveType WHERE Employee_Id = $1", Id("LV002")));
+    }
+
+    const string Group = "Transactions/TA_UI_Transactions_GroupLeavePolicy.aspx", Picker = "Transactions/TA_UI_Transactions_GroupLeavePolicy_Popup.aspx";
+
+    static string Post(SiteClient site, string page, string target, params (string, string)[] fields)
+    {
+        var form = fields.ToDictionary(f => f.Item1, f => f.Item2);
+        form["__EVENTTARGET"] = target; form["__EVENTARGUMENT"] = "";
+        return site.PostBack(page, null, form);
+    }
+
+    [PageFact(Group)]
+    public void T26_A_leave_policy_is_assigned_to_employees_picked_in_the_pop_up()
+    {
+        Db.Execute("DELETE FROM TA_Tbl_EmpLeavePolicy WHERE Employee_Id IN ($1, $2)", (int)Id("LV003"), (int)Id("LV004"));
+        Db.Execute("DELETE FROM TA_Tbl_YearClosure WHERE Employee_Id IN ($1, $2)", (int)Id("LV003"), (int)Id("LV004"));
+        string policy = Db.Scalar("SELECT LeavePolicy_Id FROM TA_Tbl_LeavePolicy WHERE PolicyName = 'LV Group Policy'").ToString();
+        using var site = SignIn("admin", "admin@123");
+        site.Get(Group);
+        Assert.Contains("alert('Click Add Button to select Employees')", Post(site, Group, Body + "btn_Save"));
+
+        const string level = "TA_uc_OrganizationLevels1$1";
+        site.Get(Picker);
+        Post(site, Picker, level, (level, "101"));
+        Post(site, Picker, "butGo", (level, "101"), ("ddlLeavePolicy", policy), ("txtEmpCodeID", "LV00"), ("Allocated", "rbtnNotAllocated"));
+        Assert.Contains("LV003", site.Text);
+        Assert.DoesNotContain("LV001", site.Text);
+        var ticks = Regex.Matches(site.Text, "name=\"([^\"]*deletethis)\"").Select(m => (m.Groups[1].Value, "on")).ToList();
+        Assert.Equal(2, ticks.Count);
+        ticks.Add(("ddlLeavePolicy", policy));
+        Assert.Contains("fl=1", Post(site, Picker, "btn_done1", ticks.ToArray()));
+
+        site.Get(Group + "?fl=1");
+        Assert.Contains("LV004", site.Text);
+        Assert.Contains("alert('Leave Policy assigned to employee successfully')", Post(site, Group, Body + "btn_Save"));
+        Assert.Equal(2L, Db.Scalar("SELECT count(*) FROM TA_Tbl_EmpLeavePolicy p JOIN TA_Tbl_Employee e ON e.Employee_Id = p.Employee_Id " +
+            "WHERE e.Employee_Code_Id IN ('LV003', 'LV004') AND p.Policy_Id = $1::int", policy));
+        Assert.Equal("8.00", Remaining(site, "LV003", Day(1), Day(1)));
+        Assert.Equal(0L, Db.Scalar("SELECT count(*) FROM TA_Tbl_EmpNameGroupPolicy WHERE EmployeeId IN ('LV003', 'LV004')"));
     }
 }

@@ -29,7 +29,7 @@ public partial class TA_UI_Transactions_GroupLeavePolicy : Base.BasePage, System
     protected Label lblError;
     protected Label lbl_IndicatesMandatoryFields;
     protected Label lblSelectEmployee;
-    protected HtmlIframe iframePopup;
+    protected HtmlGenericControl iframePopup;
     protected Label lbl_SelectedEmployees;
     protected LinkButton btn_Add;
     protected Label lbl_PolicyName1;

@@ -506,7 +506,7 @@ public partial class Transactions_TA_UI_Transactions_View : Base.BasePage
             Lb7.Text = StartLv + " - " + EndLv;
             e.Row.Cells[2].Controls.Add(Lb7);
 
-            Label Lb6 = (Label)(e.Row.Cells[1].FindControl("Label1"));
+            Label Lb6 = (Label)gdLeaveSanctionView.FindRowCellTemplateControl(e.VisibleIndex, null, "Label2");
 
 
 

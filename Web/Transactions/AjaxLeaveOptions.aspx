@@ -1,0 +1,1 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="AjaxLeaveOptions.aspx.cs" Inherits="Transactions_AjaxLeaveOptions" %>

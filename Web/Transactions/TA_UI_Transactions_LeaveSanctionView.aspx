@@ -1,0 +1,26 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="TA_UI_Transactions_LeaveSanctionView.aspx.cs" Inherits="Transactions_TA_UI_Transactions_View" MasterPageFile="~/App_Master/TimeCheck.master" %>
+<%@ Register Assembly="DevExpress.Web" Namespace="DevExpress.Web" TagPrefix="dx" %>
+<asp:Content ID="Content1" ContentPlaceHolderID="BodyContentPH" runat="server">
+    <h3><asp:Label ID="lbl_Header" runat="server" /></h3>
+    <asp:SiteMapPath ID="site" runat="server" />
+    <dx:ASPxGridView ID="gdLeaveSanctionView" runat="server" KeyFieldName="LeaveApplication_Id" OnHtmlRowCreated="gdLeaveSanctionView_HtmlRowCreated">
+        <Columns>
+            <dx:GridViewDataTextColumn Caption="" FieldName="Employee_Code_Id" />
+            <dx:GridViewDataTextColumn Caption="" FieldName="Employee_Name" />
+            <dx:GridViewDataTextColumn Caption="">
+                <DataItemTemplate><asp:Label ID="Label1" runat="server" Text='<%# Eval("Leave_ApplicationDate") %>' /></DataItemTemplate>
+            </dx:GridViewDataTextColumn>
+            <dx:GridViewDataTextColumn Caption="">
+                <DataItemTemplate><asp:Label ID="Label3" runat="server" Text='<%# Eval("Duration") %>' /></DataItemTemplate>
+            </dx:GridViewDataTextColumn>
+            <dx:GridViewDataTextColumn Caption="">
+                <DataItemTemplate><asp:Label ID="Label2" runat="server" Text='<%# Eval("Status") %>' /></DataItemTemplate>
+            </dx:GridViewDataTextColumn>
+            <dx:GridViewDataTextColumn Caption="" FieldName="Reason" />
+            <dx:GridViewDataTextColumn Caption="">
+                <DataItemTemplate><a href='TA_UI_Transactions_LeaveSanctionModify.aspx?LeaveApplication_Id=<%# Eval("LeaveApplication_Id") %>&amp;Status=<%# Eval("Status") %>&amp;LevelId=<%# Eval("LevelId") %>'>Sanction</a></DataItemTemplate>
+            </dx:GridViewDataTextColumn>
+        </Columns>
+    </dx:ASPxGridView>
+    <asp:LinkButton ID="btnBack" runat="server" OnClick="btnBack_Click" />
+</asp:Content>
