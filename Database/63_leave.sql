@@ -389,7 +389,8 @@ LANGUAGE sql AS $$
 $$;
 
 -- Saves an application and gives its id, status and the employee's level. Refused: no employee, no
--- days, a half day already taken, and (leave, not borrowed) more days than the balance has left.
+-- days, a half day already taken, (leave, not borrowed) more days than the balance has left, and
+-- (loss of pay) more days than the policy's loss-of-pay limit leaves.
 CREATE OR REPLACE FUNCTION TA_SP_InsertLeaveApplication(EmployeeId int, ApplicationDate text, LeaveTypeId int, Type text, FromDate text,
     ToDate text, SessionFrom text, SessionTo text, NumberOfDays numeric, Reason text, IsBorrow int, AddedBy text, YearSettingsId text,
     ApprovalStatus text, IsSuccessiveYear int, Intervening text, IsWFH int)
@@ -421,6 +422,9 @@ BEGIN
         IF NumberOfDays > v_left THEN
             RAISE EXCEPTION 'Number of days applied exceeds the remaining leave (%)', v_left;
         END IF;
+    END IF;
+    IF Type = 'LOP' AND EXISTS (SELECT 1 FROM TA_Fn_LOPLeft(EmployeeId, LeaveTypeId, v_year) l WHERE l.MaxDays > 0 AND NumberOfDays > l.LeftDays) THEN
+        RAISE EXCEPTION 'Number of days applied exceeds the loss of pay days left';
     END IF;
     INSERT INTO TA_Tbl_LeaveApplication (Employee_Id, LeaveApplication_LeaveApplicationDate, LeaveType_Id, Type, Leave_FromDate, Leave_ToDate,
         Leave_SessionFrom, Leave_SessionTo, NumberOfDays, Reason, IsBorrow, AddedBy, YearSettings_Id, Status, IsSuccessiveYear, Intervening, isWFH,
@@ -1056,4 +1060,48 @@ RETURNS TABLE("LeaveType_Id" int, "LeaveType" text) LANGUAGE sql AS $$
     JOIN TA_Tbl_LeavePolicyDetails d ON d.LeavePolicy_Id = p.Policy_Id AND d.Encashment
     JOIN TA_Tbl_LeaveType t ON t.LeaveType_Id = d.LeaveType_Id AND NOT t.IsDeleted
     WHERE p.Employee_Id = nullif($1, '')::int AND (p.ToDate IS NULL OR p.ToDate >= current_date);
+$$;
+
+-- Loss of pay and borrowing (AjaxRemainingNoOfLOPDays, AjaxRemainingNoOfBorrowLeaves) --------------
+
+-- The loss-of-pay days of the leave type the employee's policy allows a year (Max_LOP_Days; 0: no
+-- limit) less those applied for and not rejected in the year.
+CREATE OR REPLACE FUNCTION TA_Fn_LOPLeft(EmployeeId int, LeaveTypeId int, YearSettingsId int, OUT MaxDays numeric, OUT LeftDays numeric)
+LANGUAGE sql AS $$
+    SELECT m, m - coalesce((SELECT sum(a.NumberOfDays) FROM TA_Tbl_LeaveApplication a WHERE a.Employee_Id = $1 AND a.LeaveType_Id = $2
+                              AND a.Type = 'LOP' AND a.IsDeleted = 0 AND a.Status <> 'Rejected' AND a.YearSettings_Id = $3), 0)
+    FROM (SELECT coalesce((SELECT d.Max_LOP_Days::numeric FROM TA_Tbl_EmpLeavePolicy p
+                           JOIN TA_Tbl_LeavePolicyDetails d ON d.LeavePolicy_Id = p.Policy_Id AND d.LeaveType_Id = $2 AND d.LossOfPay
+                           WHERE p.Employee_Id = $1 AND (p.ToDate IS NULL OR p.ToDate >= current_date)
+                           ORDER BY p.FromDate DESC NULLS LAST LIMIT 1), 0) AS m) x;
+$$;
+
+CREATE OR REPLACE FUNCTION TA_SP_GetRemainingNoOfLOP(EmployeeId int, LeaveTypeId int, FromDate text, ToDate text, YearSettingsId int)
+RETURNS TABLE("RemainingNoOfLeaves" numeric(10, 2), "Max_LOP_Days" numeric(10, 2)) LANGUAGE sql AS $$
+    SELECT l.LeftDays::numeric(10, 2), l.MaxDays::numeric(10, 2)
+    FROM TA_Fn_LOPLeft($1, $2, coalesce(nullif($5, 0), TA_Fn_ActiveYear())) l WHERE l.MaxDays > 0;
+$$;
+
+-- Borrowing from next year: the leave type's yearly quota in the policy less the days borrowed.
+CREATE OR REPLACE FUNCTION TA_SP_GetRemainingNumberOfBorrowLeaves(EmployeeId int, LeaveTypeId int)
+RETURNS TABLE("RemainingNoOfLeaves" numeric(10, 2)) LANGUAGE sql AS $$
+    SELECT (d.MaxDays_applicable - coalesce((SELECT sum(x.BorrowedDays) FROM TA_Tbl_Emp_LeaveType x WHERE x.Employee_Id = $1
+                                              AND x.LeaveType_Id = $2 AND x.YearSettings_Id = TA_Fn_ActiveYear()), 0))::numeric(10, 2)
+    FROM TA_Tbl_EmpLeavePolicy p JOIN TA_Tbl_LeavePolicyDetails d ON d.LeavePolicy_Id = p.Policy_Id AND d.LeaveType_Id = $2 AND d.Borrow_FromNextYear
+    WHERE p.Employee_Id = $1 AND (p.ToDate IS NULL OR p.ToDate >= current_date)
+    ORDER BY p.FromDate DESC NULLS LAST LIMIT 1;
+$$;
+
+-- The employees the user may apply leave for (AjaxEmployeeForLeaveApplication): live employees of
+-- the organisation nodes; every one for SuperAdmin, else those reporting to the user or whose
+-- sanction authority the user is.
+CREATE OR REPLACE FUNCTION TA_SP_GetEmployeeForLeaveApplication(EmpAutoId int, LevelNodes text, UserGroupName text, GradeLevel text, LevelId int)
+RETURNS TABLE("Employee_Id" int, "Employee_Code_Id" text, "Employee_Name" text) LANGUAGE sql AS $$
+    SELECT e.Employee_Id, e.Employee_Code_Id::text, trim(coalesce(e.Employee_FirstName, '') || ' ' || coalesce(e.Employee_LastName, ''))
+    FROM TA_Tbl_Employee e
+    JOIN LATERAL (SELECT x.LevelId FROM TA_Tbl_EmployeeLevel x WHERE x.EmployeeId = e.Employee_Id ORDER BY x.EffectiveDate DESC NULLS LAST LIMIT 1) el ON true
+    WHERE e.IsDeleted = 0
+      AND (coalesce($2, '') = '' OR el.LevelId::text = ANY (string_to_array(replace($2, ' ', ''), ',')))
+      AND ($3 = 'SuperAdmin' OR e.Reporting_To = $1 OR e.Leave_Sanc_Authority = $1)
+    ORDER BY e.Employee_Code_Id;
 $$;

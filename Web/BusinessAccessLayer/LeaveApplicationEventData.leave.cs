@@ -265,4 +265,28 @@ public partial class LeaveApplicationEventData
     {
         return objDataAccess.GetStoredProcCommand("TA_SP_SelectLeavetypeByEncashment", P("@EmployeeId", employeeId));
     }
+
+    /// <summary>The loss-of-pay days the employee's policy still allows for the leave type in the year (0: active): RemainingNoOfLeaves, Max_LOP_Days.</summary>
+    public DataSet GetRemainingNoOfLOP(int employeeId, int leaveTypeId, string fromDate, string toDate, int yearSettingsId)
+    {
+        return objDataAccess.GetStoredProcCommand("TA_SP_GetRemainingNoOfLOP", P("@EmployeeId", employeeId, "@LeaveTypeId", leaveTypeId,
+            "@FromDate", fromDate, "@ToDate", toDate, "@YearSettingsId", yearSettingsId));
+    }
+
+    /// <summary>The days of next year's quota of the leave type the employee may still borrow: RemainingNoOfLeaves (no row when the policy allows none).</summary>
+    public DataSet GetRemainingNumberOfBorrowLeaves(int employeeId, int leaveTypeId)
+    {
+        return objDataAccess.GetStoredProcCommand("TA_SP_GetRemainingNumberOfBorrowLeaves", P("@EmployeeId", employeeId, "@LeaveTypeId", leaveTypeId));
+    }
+
+    /// <summary>
+    /// The employees the signed-in user may apply leave for among the organisation nodes given
+    /// (comma-separated level ids): Employee_Id, Employee_Code_Id, Employee_Name; all of them for
+    /// SuperAdmin, else those reporting to the user or whose sanction authority it is.
+    /// </summary>
+    public DataSet GetEmployeeForLeaveApplication(int empAutoId, string levelNodes, string userGroupName, string gradeLevel, int levelId)
+    {
+        return objDataAccess.GetStoredProcCommand("TA_SP_GetEmployeeForLeaveApplication", P("@EmpAutoId", empAutoId, "@LevelNodes", levelNodes ?? "",
+            "@UserGroupName", userGroupName ?? "", "@GradeLevel", gradeLevel ?? "", "@LevelId", levelId));
+    }
 }

@@ -21,7 +21,10 @@
         function LeaveTypeChanged() {
             var ddl = byId('<%= ddl_LeaveType.ClientID %>');
             byId('<%= hdnTxtLeaveTypeId.ClientID %>').value = ddl.value;
-            var r = ajaxText('AjaxRemainingNoOfLeaves.aspx?EmpId=' + byId('<%= hdnEmployeeId.ClientID %>').value + '&leaveTypeId=' + ddl.value +
+            // The balance of the leave type, the loss-of-pay days left, or what may be borrowed from next year.
+            var page = byId('<%= ddl_Type.ClientID %>').value == 'LOP' ? 'AjaxRemainingNoOfLOPDays.aspx'
+                : (byId('<%= chkBorrowLeave.ClientID %>').checked ? 'AjaxRemainingNoOfBorrowLeaves.aspx' : 'AjaxRemainingNoOfLeaves.aspx');
+            var r = ajaxText(page + '?EmpId=' + byId('<%= hdnEmployeeId.ClientID %>').value + '&leaveTypeId=' + ddl.value +
                 '&LeaveFromDate=' + encodeURIComponent(byId('<%= txtFromDate.ClientID %>').value) + '&LeaveToDate=' + encodeURIComponent(byId('<%= txtToDate.ClientID %>').value) +
                 '&ApplicationYear=' + byId('<%= hdnApplicationYear.ClientID %>').value);
             var left = tagValue(r, 'RemainingNoOfLeaves');

@@ -46,15 +46,21 @@ public class LeaveTests
             "<RemainingNoOfLeaves>([^<]*)<").Groups[1].Value;
 
     /// <summary>Opens the add page, fills the form as its script does (balance from the AJAX page) and saves.</summary>
-    static string Apply(SiteClient site, string code, string from, string to, string sessionFrom, string sessionTo, string days, string reason)
+    static long Unpaid => Convert.ToInt64(Db.Scalar("SELECT LeaveType_Id FROM TA_Tbl_LeaveType WHERE LeaveType = 'LV Unpaid'"));
+
+    static string LopLeft(SiteClient site, string code) =>
+        Regex.Match(site.Ajax($"Transactions/AjaxRemainingNoOfLOPDays.aspx?EmpId={Id(code)}&leaveTypeId={Unpaid}&LeaveFromDate={Day(1)}&LeaveToDate={Day(1)}&ApplicationYear="),
+            "<RemainingNoOfLeaves>([^<]*)<").Groups[1].Value;
+
+    static string Apply(SiteClient site, string code, string from, string to, string sessionFrom, string sessionTo, string days, string reason, bool lop = false)
     {
         site.Get(Add);
-        string left = code == "" ? "0" : Remaining(site, code, from, to);
+        string left = code == "" ? "0" : lop ? LopLeft(site, code) : Remaining(site, code, from, to);
         return site.PostBack(Add, null, new Dictionary<string, string>
         {
-            [Body + "txtFromDate"] = from, [Body + "txtToDate"] = to, [Body + "ddl_Type"] = "Leave",
+            [Body + "txtFromDate"] = from, [Body + "txtToDate"] = to, [Body + "ddl_Type"] = lop ? "LOP" : "Leave",
             [Body + "ddl_SessionFrom"] = sessionFrom, [Body + "ddl_SessionTo"] = sessionTo, [Body + "txtReason"] = reason,
-            [Body + "hdnEmployeeId"] = code == "" ? "" : Id(code).ToString(), [Body + "hdnTxtLeaveTypeId"] = LeaveType.ToString(),
+            [Body + "hdnEmployeeId"] = code == "" ? "" : Id(code).ToString(), [Body + "hdnTxtLeaveTypeId"] = (lop ? Unpaid : LeaveType).ToString(),
             [Body + "hdnNumberofDaysApplied"] = days, [Body + "txt_Numberofdays"] = days, [Body + "hdnleaveRemaining"] = left,
             [Body + "hdnAvailedLeave"] = "0", ["__EVENTTARGET"] = Body + "btnAdd", ["__EVENTARGUMENT"] = "",
         });
@@ -74,6 +80,10 @@ public class LeaveTests
         Reset("LV001", "LV002");
         using var site = SignIn();
         Assert.Contains($"<LeaveType_Id>{LeaveType}</LeaveType_Id>", site.Ajax($"Transactions/AjaxLeaveOptions.aspx?leaveSource=Leave&EmpId={Id("LV001")}&LeaveFromDate={Day(1)}&LeaveToDate={Day(2)}"));
+        site.Ajax("Masters/TA_UI_Master_getOrg.aspx?level=101");
+        var mine = site.Ajax("Transactions/AjaxEmployeeForLeaveApplication.aspx"); // the employees the manager may apply for
+        Assert.Contains("<Employee_Code_Id>LV001</Employee_Code_Id>", mine);
+        Assert.DoesNotContain("<Employee_Code_Id>LV003</Employee_Code_Id>", mine);
         Assert.Equal("5.00", Remaining(site, "LV001", Day(1), Day(2)));
         Assert.Contains("alert('Leave Application saved successfully')", Alerts(Apply(site, "LV001", Day(1), Day(2), "First half", "Second half", "2", "T01 family visit")));
         Assert.Contains("alert('Leave Application saved successfully')", Alerts(Apply(site, "LV002", Day(1), Day(1), "First half", "First half", "0.5", "T01 dentist")));
@@ -91,7 +101,7 @@ public class LeaveTests
     }
 
     [PageFact(Add)]
-    public void Half_days_overlaps_and_the_balance_decide_whether_leave_is_taken()
+    public void Half_days_overlaps_the_balance_and_the_loss_of_pay_limit_decide_whether_leave_is_taken()
     {
         Reset("LV002");
         using var site = SignIn();
@@ -103,6 +113,14 @@ public class LeaveTests
         Assert.DoesNotContain("saved successfully", Apply(site, "LV002", Day(5), Day(6), "First half", "Second half", "2", "T01 too many"));
         Assert.Equal(0L, Db.Scalar("SELECT count(*) FROM TA_Tbl_LeaveApplication WHERE Reason IN ('T01 clash', 'T01 too many')"));
         Assert.Equal(3L, Db.Scalar("SELECT count(*) FROM TA_Tbl_LeaveApplication WHERE Employee_Id = $1 AND IsDeleted = 0", Id("LV002")));
+
+        // Loss of pay: the policy allows 2 days a year of "LV Unpaid".
+        Assert.Equal("2.00", LopLeft(site, "LV002"));
+        Assert.Contains("saved successfully", Apply(site, "LV002", Day(7), Day(7), "First half", "Second half", "1", "T01 unpaid day", lop: true));
+        Assert.Equal("1.00", LopLeft(site, "LV002"));
+        Assert.DoesNotContain("saved successfully", Apply(site, "LV002", Day(8), Day(9), "First half", "Second half", "2", "T01 unpaid two", lop: true));
+        Assert.Equal("LOP", Db.Scalar("SELECT Type FROM TA_Tbl_LeaveApplication WHERE Reason = 'T01 unpaid day'"));
+        Assert.Equal(0L, Db.Scalar("SELECT count(*) FROM TA_Tbl_LeaveApplication WHERE Reason = 'T01 unpaid two'"));
     }
 
     const string Modify = "Transactions/TA_UI_Transactions_LeaveSanctionModify.aspx", Sanction = "Transactions/TA_UI_Transactions_LeaveSanction.aspx";

@@ -40,6 +40,11 @@ INSERT INTO TA_Tbl_LeavePolicy (PolicyName) VALUES ('LV Policy');
 INSERT INTO TA_Tbl_LeavePolicyDetails (LeavePolicy_Id, LeaveType_Id, MaxDays_applicable, MaxDays_avail, MinDays_avail, Spells)
     SELECT p.LeavePolicy_Id, t.LeaveType_Id, 5, 3, 0, 0 FROM TA_Tbl_LeavePolicy p, TA_Tbl_LeaveType t
     WHERE p.PolicyName = 'LV Policy' AND t.LeaveType = 'LV Casual';
+-- "LV Unpaid" of the same policy is loss of pay, at most 2 days a year.
+INSERT INTO TA_Tbl_LeaveType (LeaveType, LeaveDescription) VALUES ('LV Unpaid', 'Unpaid leave of the leave tests');
+INSERT INTO TA_Tbl_LeavePolicyDetails (LeavePolicy_Id, LeaveType_Id, LossOfPay, Max_LOP_Days)
+    SELECT p.LeavePolicy_Id, t.LeaveType_Id, true, 2 FROM TA_Tbl_LeavePolicy p, TA_Tbl_LeaveType t
+    WHERE p.PolicyName = 'LV Policy' AND t.LeaveType = 'LV Unpaid';
 INSERT INTO TA_Tbl_EmpLeavePolicy (Employee_Id, Policy_Id, FromDate)
     SELECT e.Employee_Id, p.LeavePolicy_Id, DATE '2020-01-01' FROM TA_Tbl_Employee e, TA_Tbl_LeavePolicy p
     WHERE e.Employee_Code_Id IN ('LV001', 'LV002') AND p.PolicyName = 'LV Policy';
