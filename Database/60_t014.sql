@@ -353,22 +353,28 @@ RETURNS boolean LANGUAGE sql STABLE AS $$
 $$;
 
 -- A picked employee with leave (a leave day) or permission in the period: the resource key of
--- the refusal (ShiftDelete_Check_Leave); no row when none.
+-- the refusal (ShiftDelete_Check_Leave); no row when none. The re-allocation (mode SRA) passes
+-- its employees as XML (EmployeeAutoID elements) in place of the signed-in employee.
 CREATE FUNCTION TA_SP_CheckLeaveAndPermissionWhileDeleteEmpShift(LoginEmployeeId text, FromDate text, ToDate text, Mode text)
 RETURNS TABLE("Message" text) LANGUAGE plpgsql AS $$
-DECLARE found boolean := false;
+DECLARE found boolean := false; emps int[];
 BEGIN
+    IF Mode = 'SRA' THEN
+        emps := ARRAY(SELECT x::text::int FROM unnest(xpath('//EmployeeAutoID/text()', LoginEmployeeId::xml)) x);
+    ELSE
+        emps := ARRAY(SELECT t.EmpID FROM TA_Tbl_TempShiftAllocation t WHERE t.LoginEmployeeId = TA_SP_CheckLeaveAndPermissionWhileDeleteEmpShift.LoginEmployeeId::int);
+    END IF;
     IF TA_Fn_HasColumns('TA_Tbl_LeaveApplication', 'Employee_Id', 'LeaveApplication_LeaveApplicationDate', 'IsDeleted') THEN
-        EXECUTE 'SELECT EXISTS (SELECT 1 FROM TA_Tbl_LeaveApplication l JOIN TA_Tbl_TempShiftAllocation t ON t.EmpID = l.Employee_Id
-                 WHERE t.LoginEmployeeId = $1::int AND l.IsDeleted = 0
+        EXECUTE 'SELECT EXISTS (SELECT 1 FROM TA_Tbl_LeaveApplication l
+                 WHERE l.Employee_Id = ANY ($1) AND l.IsDeleted = 0
                    AND l.LeaveApplication_LeaveApplicationDate::date BETWEEN to_date($2, ''MM/DD/YYYY'') AND to_date($3, ''MM/DD/YYYY''))'
-        INTO found USING LoginEmployeeId, FromDate, ToDate;
+        INTO found USING emps, FromDate, ToDate;
     END IF;
     IF NOT found AND TA_Fn_HasColumns('TA_Tbl_Permission', 'Employee_Id', 'Permission_Date') THEN
-        EXECUTE 'SELECT EXISTS (SELECT 1 FROM TA_Tbl_Permission p JOIN TA_Tbl_TempShiftAllocation t ON t.EmpID = p.Employee_Id
-                 WHERE t.LoginEmployeeId = $1::int
+        EXECUTE 'SELECT EXISTS (SELECT 1 FROM TA_Tbl_Permission p
+                 WHERE p.Employee_Id = ANY ($1)
                    AND p.Permission_Date::date BETWEEN to_date($2, ''MM/DD/YYYY'') AND to_date($3, ''MM/DD/YYYY''))'
-        INTO found USING LoginEmployeeId, FromDate, ToDate;
+        INTO found USING emps, FromDate, ToDate;
     END IF;
     IF found THEN
         RETURN QUERY SELECT 'ShiftDelete_Check_Leave'::text;

@@ -89,7 +89,7 @@ public class Transactions_ShiftAllocationView_Popup : Base.BasePage, System.Web.
 
     protected System.Web.UI.HtmlControls.HtmlForm aspnetForm;
 
-    protected System.Web.UI.HtmlControls.HtmlElement htmlShiftViewPop;
+    protected System.Web.UI.HtmlControls.HtmlGenericControl htmlShiftViewPop;
 
     private string strFromdate;
 

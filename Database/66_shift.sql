@@ -1,0 +1,227 @@
+-- Shift allocation, the rest of T13 to T17 (helper shift): the month view and modify pop-up,
+-- import/export of monthly shift sheets, re-allocation, requisitions and exchanges. The allocation
+-- stays in t014's tables (TA_Tbl_PermanentShiftAllocation / TA_Tbl_TemporaryShiftAllocation, read
+-- together through TA_Vw_ShiftAllocation).
+
+SET check_function_bodies = off;
+
+-- ---------------------------------------------------------------------------------------------
+-- Month rows of the allocation (view/modify pop-up, export)
+-- ---------------------------------------------------------------------------------------------
+
+-- The company (the top level) above a level.
+CREATE OR REPLACE FUNCTION TA_Fn_CompanyOfLevel(LevelId int)
+RETURNS int LANGUAGE sql STABLE AS $$
+    WITH RECURSIVE up AS (
+        SELECT l.LevelId, l.ParentLevelId FROM TA_Tbl_Org_Levels l WHERE l.LevelId = $1
+        UNION ALL
+        SELECT p.LevelId, p.ParentLevelId FROM TA_Tbl_Org_Levels p JOIN up ON p.LevelId = up.ParentLevelId)
+    SELECT up.LevelId FROM up WHERE coalesce(up.ParentLevelId, 0) = 0 LIMIT 1;
+$$;
+
+-- The levels a month-row query covers: the page's list (the chosen company's levels kept to the
+-- group's level rights); a group without level rights (LevelRights "0", which the list drops)
+-- covers every level of the chosen company.
+CREATE OR REPLACE FUNCTION TA_Fn_ShiftLevels(LevelIds text, ParentId int, UserGroupName text)
+RETURNS text LANGUAGE sql STABLE AS $$
+    SELECT CASE WHEN coalesce($1, '') <> '' OR EXISTS (SELECT 1 FROM TA_Tbl_LevelRights r JOIN TA_Tbl_Usergroup g ON g.groupId = r.GroupId
+                                                         WHERE g.groupName = $3) THEN coalesce($1, '')
+                ELSE (SELECT n."Nodes" FROM TA_SP_GetNodes($2, '') n) END;
+$$;
+
+-- A row per employee and month of the period (MM/dd/yyyy) with the 31 days' shift ids: the
+-- permanent allocation (Temporary false) or the temporary one laid out per day. The employees
+-- are those of the levels given (comma-separated ids), narrowed by code, name, category, type,
+-- swipe card and religion where given; a group of individual users sees only EmpAutoId.
+CREATE OR REPLACE FUNCTION TA_Fn_ShiftAllocationMonths(FromDate text, ToDate text, EmployeeName text, LevelIds text,
+    EmployeeCode text, CategoryId int, TypeId int, UserGroupName text, SwipeCard text, ReligionId int,
+    EmpAutoId bigint, Gender text, Temporary boolean)
+RETURNS TABLE(name text, code text, yr int, mon int, days int[], gender text, company text, swipe text, empid int)
+LANGUAGE sql STABLE AS $$
+    WITH emp AS (
+        SELECT e.* FROM TA_Tbl_Employee e
+        WHERE e.IsDeleted = 0
+          AND TA_Fn_EmployeeLevelId(e.Employee_Id)::text = ANY (string_to_array(replace(coalesce($4, ''), ' ', ''), ','))
+          AND (coalesce($5, '') = '' OR lower(e.Employee_Code_Id) = lower($5))
+          AND (coalesce($3, '') = '' OR lower(coalesce(e.Employee_FirstName, '') || ' ' || coalesce(e.Employee_LastName, '')) LIKE '%' || lower(replace($3, '''''', '''')) || '%')
+          AND (coalesce($6, 0) = 0 OR e.CategoryId = $6)
+          AND (coalesce($7, 0) = 0 OR e.TypeId = $7)
+          AND (coalesce($9, '') = '' OR e.SwipeCardNo = $9)
+          AND (coalesce($10, 0) = 0 OR e.ReligionId = $10)
+          AND (coalesce($12, 'Both') = 'Both' OR e.Gender = $12)
+          AND (coalesce((SELECT g.IndividualUsers FROM TA_Tbl_Usergroup g WHERE g.groupName = $8 LIMIT 1), 0) = 0
+               OR coalesce($11, 0) = 0 OR e.Employee_Id = $11)),
+    months AS (
+        SELECT p.EmployeeId, p.Year, p.Month,
+               ARRAY[p.Day1Shift, p.Day2Shift, p.Day3Shift, p.Day4Shift, p.Day5Shift, p.Day6Shift, p.Day7Shift,
+                     p.Day8Shift, p.Day9Shift, p.Day10Shift, p.Day11Shift, p.Day12Shift, p.Day13Shift, p.Day14Shift,
+                     p.Day15Shift, p.Day16Shift, p.Day17Shift, p.Day18Shift, p.Day19Shift, p.Day20Shift, p.Day21Shift,
+                     p.Day22Shift, p.Day23Shift, p.Day24Shift, p.Day25Shift, p.Day26Shift, p.Day27Shift, p.Day28Shift,
+                     p.Day29Shift, p.Day30Shift, p.Day31Shift] AS days
+        FROM TA_Tbl_PermanentShiftAllocation p
+        WHERE NOT $13
+          AND make_date(p.Year, p.Month, 1) BETWEEN date_trunc('month', to_date($1, 'MM/DD/YYYY')) AND to_date($2, 'MM/DD/YYYY')
+        UNION ALL
+        SELECT t.EmployeeId, extract(year FROM m)::int, extract(month FROM m)::int,
+               (SELECT array_agg(CASE WHEN d <= extract(day FROM m + interval '1 month - 1 day')
+                                      THEN TA_Fn_TemporaryShiftOn(t.EmployeeId, (m + (d - 1) * interval '1 day')::date) END ORDER BY d)
+                FROM generate_series(1, 31) d)
+        FROM (SELECT DISTINCT t.EmployeeId FROM TA_Tbl_TemporaryShiftAllocation t
+              WHERE t.FromDate <= to_date($2, 'MM/DD/YYYY') AND t.ToDate >= to_date($1, 'MM/DD/YYYY')) t,
+             generate_series(date_trunc('month', to_date($1, 'MM/DD/YYYY')), to_date($2, 'MM/DD/YYYY'), interval '1 month') m
+        WHERE $13 AND EXISTS (SELECT 1 FROM TA_Tbl_TemporaryShiftAllocation x WHERE x.EmployeeId = t.EmployeeId
+                                  AND x.FromDate <= (m + interval '1 month - 1 day')::date AND x.ToDate >= m::date))
+    SELECT trim(coalesce(e.Employee_FirstName, '') || ' ' || coalesce(e.Employee_LastName, '')), e.Employee_Code_Id::text,
+           m.Year, m.Month, m.days, e.Gender::text,
+           (SELECT l.LevelName::text FROM TA_Tbl_Org_Levels l WHERE l.LevelId = TA_Fn_CompanyOfLevel(TA_Fn_EmployeeLevelId(e.Employee_Id))),
+           e.SwipeCardNo::text, e.Employee_Id
+    FROM months m JOIN emp e ON e.Employee_Id = m.EmployeeId
+    ORDER BY e.Employee_Code_Id, m.Year, m.Month;
+$$;
+
+-- The view pop-up's rows: name, code, Year, Month, the 31 days' shift ids, then three columns
+-- the page does not read.
+CREATE OR REPLACE FUNCTION TA_SP_SelectShiftAllocationReport(FromDate text, ToDate text, EmployeeName text, Level text,
+    EmployeeId text, EmployeeCategory int, EmployeeType int, UserGroupName text, GradeLevel text, SwipeCard text,
+    ParentId int, DesignationId int, Gender text, ReligionId int, EmpAutoId bigint)
+RETURNS TABLE("Employee_FirstName" text, "Employee_Id" text, "Year" int, "Month" int, "Day1Shift" int, "Day2Shift" int, "Day3Shift" int, "Day4Shift" int, "Day5Shift" int, "Day6Shift" int, "Day7Shift" int, "Day8Shift" int, "Day9Shift" int, "Day10Shift" int, "Day11Shift" int, "Day12Shift" int, "Day13Shift" int, "Day14Shift" int, "Day15Shift" int, "Day16Shift" int, "Day17Shift" int, "Day18Shift" int, "Day19Shift" int, "Day20Shift" int, "Day21Shift" int, "Day22Shift" int, "Day23Shift" int, "Day24Shift" int, "Day25Shift" int, "Day26Shift" int, "Day27Shift" int, "Day28Shift" int, "Day29Shift" int, "Day30Shift" int, "Day31Shift" int,
+              "Employee_AutoId" int, "SwipeCardNo" text, "Company_Name" text) LANGUAGE sql AS $$
+    SELECT m.name, m.code, m.yr, m.mon, m.days[1], m.days[2], m.days[3], m.days[4], m.days[5], m.days[6], m.days[7], m.days[8], m.days[9], m.days[10], m.days[11], m.days[12], m.days[13], m.days[14], m.days[15], m.days[16], m.days[17], m.days[18], m.days[19], m.days[20], m.days[21], m.days[22], m.days[23], m.days[24], m.days[25], m.days[26], m.days[27], m.days[28], m.days[29], m.days[30], m.days[31], m.empid, m.swipe, m.company
+    FROM TA_Fn_ShiftAllocationMonths($1, $2, $3, TA_Fn_ShiftLevels($4, $11, $8), $5, $6, $7, $8, $10, $14, $15, $13, false) m;
+$$;
+
+CREATE OR REPLACE FUNCTION TA_SP_SelectTempShiftAllocationReport(FromDate text, ToDate text, EmployeeName text, Level text,
+    EmployeeId text, EmployeeCategory int, EmployeeType int, UserGroupName text, GradeLevel text, SwipeCard text,
+    ParentId int, DesignationId int, Gender text, ReligionId int, EmpAutoId bigint)
+RETURNS TABLE("Employee_FirstName" text, "Employee_Id" text, "Year" int, "Month" int, "Day1Shift" int, "Day2Shift" int, "Day3Shift" int, "Day4Shift" int, "Day5Shift" int, "Day6Shift" int, "Day7Shift" int, "Day8Shift" int, "Day9Shift" int, "Day10Shift" int, "Day11Shift" int, "Day12Shift" int, "Day13Shift" int, "Day14Shift" int, "Day15Shift" int, "Day16Shift" int, "Day17Shift" int, "Day18Shift" int, "Day19Shift" int, "Day20Shift" int, "Day21Shift" int, "Day22Shift" int, "Day23Shift" int, "Day24Shift" int, "Day25Shift" int, "Day26Shift" int, "Day27Shift" int, "Day28Shift" int, "Day29Shift" int, "Day30Shift" int, "Day31Shift" int,
+              "Employee_AutoId" int, "SwipeCardNo" text, "Company_Name" text) LANGUAGE sql AS $$
+    SELECT m.name, m.code, m.yr, m.mon, m.days[1], m.days[2], m.days[3], m.days[4], m.days[5], m.days[6], m.days[7], m.days[8], m.days[9], m.days[10], m.days[11], m.days[12], m.days[13], m.days[14], m.days[15], m.days[16], m.days[17], m.days[18], m.days[19], m.days[20], m.days[21], m.days[22], m.days[23], m.days[24], m.days[25], m.days[26], m.days[27], m.days[28], m.days[29], m.days[30], m.days[31], m.empid, m.swipe, m.company
+    FROM TA_Fn_ShiftAllocationMonths($1, $2, $3, TA_Fn_ShiftLevels($4, $11, $8), $5, $6, $7, $8, $10, $14, $15, $13, true) m;
+$$;
+
+-- The export's rows: name, code, Year, Month, the 31 days, Gender, Company_Name, then three
+-- columns the page does not copy.
+CREATE OR REPLACE FUNCTION TA_SP_ExportShiftAllocation(EmpAutoId bigint, FromDate text, ToDate text, EmployeeName text,
+    Level text, EmployeeId text, EmployeeCategory int, EmployeeType int, UserGroupName text, GradeLevel text,
+    SwipeCard text, ParentId int, DesignationId int, Gender text)
+RETURNS TABLE("Employee Name" text, "Employee Id" text, "Year" int, "Month" int, "1" int, "2" int, "3" int, "4" int, "5" int, "6" int, "7" int, "8" int, "9" int, "10" int, "11" int, "12" int, "13" int, "14" int, "15" int, "16" int, "17" int, "18" int, "19" int, "20" int, "21" int, "22" int, "23" int, "24" int, "25" int, "26" int, "27" int, "28" int, "29" int, "30" int, "31" int,
+              "Gender" text, "Company_Name" text, "MonthNo" int, "SwipeCardNo" text, "Employee_AutoId" int) LANGUAGE sql AS $$
+    SELECT m.name, m.code, m.yr, m.mon, m.days[1], m.days[2], m.days[3], m.days[4], m.days[5], m.days[6], m.days[7], m.days[8], m.days[9], m.days[10], m.days[11], m.days[12], m.days[13], m.days[14], m.days[15], m.days[16], m.days[17], m.days[18], m.days[19], m.days[20], m.days[21], m.days[22], m.days[23], m.days[24], m.days[25], m.days[26], m.days[27], m.days[28], m.days[29], m.days[30], m.days[31], m.gender, m.company, m.mon, m.swipe, m.empid
+    FROM TA_Fn_ShiftAllocationMonths($2, $3, $4, TA_Fn_ShiftLevels($5, $12, $9), $6, $7, $8, $9, $11, 0, $1, $14, false) m;
+$$;
+
+CREATE OR REPLACE FUNCTION TA_SP_ExportTempShiftAllocation(EmpAutoId bigint, FromDate text, ToDate text, EmployeeName text,
+    Level text, EmployeeId text, EmployeeCategory int, EmployeeType int, UserGroupName text, GradeLevel text,
+    SwipeCard text, ParentId int, DesignationId int, Gender text)
+RETURNS TABLE("Employee Name" text, "Employee Id" text, "Year" int, "Month" int, "1" int, "2" int, "3" int, "4" int, "5" int, "6" int, "7" int, "8" int, "9" int, "10" int, "11" int, "12" int, "13" int, "14" int, "15" int, "16" int, "17" int, "18" int, "19" int, "20" int, "21" int, "22" int, "23" int, "24" int, "25" int, "26" int, "27" int, "28" int, "29" int, "30" int, "31" int,
+              "Gender" text, "Company_Name" text, "MonthNo" int, "SwipeCardNo" text, "Employee_AutoId" int) LANGUAGE sql AS $$
+    SELECT m.name, m.code, m.yr, m.mon, m.days[1], m.days[2], m.days[3], m.days[4], m.days[5], m.days[6], m.days[7], m.days[8], m.days[9], m.days[10], m.days[11], m.days[12], m.days[13], m.days[14], m.days[15], m.days[16], m.days[17], m.days[18], m.days[19], m.days[20], m.days[21], m.days[22], m.days[23], m.days[24], m.days[25], m.days[26], m.days[27], m.days[28], m.days[29], m.days[30], m.days[31], m.gender, m.company, m.mon, m.swipe, m.empid
+    FROM TA_Fn_ShiftAllocationMonths($2, $3, $4, TA_Fn_ShiftLevels($5, $12, $9), $6, $7, $8, $9, $11, 0, $1, $14, true) m;
+$$;
+
+-- Every shift's id and short name (the pages turn day ids into names with it).
+CREATE OR REPLACE FUNCTION TA_SP_GetShiftShortName()
+RETURNS TABLE("Shift_Id" int, "Shift_ShortName" text) LANGUAGE sql AS $$
+    SELECT s.Shift_Id, s.Shift_ShortName::text FROM TA_Tbl_Shift s ORDER BY s.Shift_Id;
+$$;
+
+-- An employee by code: Employee_Id (the auto id).
+CREATE OR REPLACE FUNCTION TA_SP_EmployeeInformation(EmployeeId text)
+RETURNS TABLE("Employee_Id" int, "Employee_Code_Id" text, "Employee_Name" text) LANGUAGE sql AS $$
+    SELECT e.Employee_Id, e.Employee_Code_Id::text, trim(coalesce(e.Employee_FirstName, '') || ' ' || coalesce(e.Employee_LastName, ''))
+    FROM TA_Tbl_Employee e WHERE lower(e.Employee_Code_Id) = lower($1) AND e.IsDeleted = 0;
+$$;
+
+-- After a change of an employee's (code) shifts the days of the period are processed again.
+CREATE OR REPLACE FUNCTION TA_SP_ReprocessEmployeeData(FromDate timestamp, ToDate timestamp, EmployeeId text)
+RETURNS void LANGUAGE sql AS $$
+    UPDATE TA_Tbl_ProcessedData p SET IsProcessed = 0
+    WHERE p.Date::date BETWEEN $1::date AND $2::date AND lower(p.Employee_Code_Id) = lower($3);
+$$;
+
+-- ---------------------------------------------------------------------------------------------
+-- Re-allocation (T14): the page passes its employees as XML (EmployeeAutoID elements)
+-- ---------------------------------------------------------------------------------------------
+
+CREATE OR REPLACE FUNCTION TA_Fn_XmlEmployeeIds(Employees text)
+RETURNS int[] LANGUAGE sql IMMUTABLE AS $$
+    SELECT coalesce(array_agg(x::text::int), '{}') FROM unnest(xpath('//EmployeeAutoID/text()', $1::xml)) x;
+$$;
+
+-- The employees of the company's levels (narrowed by code and name) allocated the current shift
+-- on a day of the period; a group of individual users sees only itself.
+CREATE OR REPLACE FUNCTION TA_SP_SelectEmployeeForShiftReAllocation(FromDate text, ToDate text, EmployeeId text, CurrentShiftId int,
+    EmployeeName text, UserGroupName text, ParentLevelId int, EmpAutoId int)
+RETURNS TABLE("Employee_Code_Id" text, "EmpName" text, "SelectedRecords" text, "EmployeeAutoID" int) LANGUAGE sql AS $$
+    SELECT e.Employee_Code_Id::text, trim(coalesce(e.Employee_FirstName, '') || ' ' || coalesce(e.Employee_LastName, '')), '0', e.Employee_Id
+    FROM TA_Tbl_Employee e
+    WHERE e.IsDeleted = 0
+      AND TA_Fn_EmployeeLevelId(e.Employee_Id)::text = ANY (string_to_array((SELECT n."Nodes" FROM TA_SP_GetNodes($7, '') n), ','))
+      AND (coalesce($3, '') = '' OR lower(e.Employee_Code_Id) = lower(trim($3)))
+      AND (coalesce($5, '') = '' OR lower(coalesce(e.Employee_FirstName, '') || ' ' || coalesce(e.Employee_LastName, '')) LIKE '%' || lower(trim($5)) || '%')
+      AND (coalesce((SELECT g.IndividualUsers FROM TA_Tbl_Usergroup g WHERE g.groupName = $6 LIMIT 1), 0) = 0 OR e.Employee_Id = $8)
+      AND EXISTS (SELECT 1 FROM generate_series(to_date($1, 'MM/DD/YYYY'), to_date($2, 'MM/DD/YYYY'), interval '1 day') d
+                  WHERE TA_Fn_PermanentShiftOn(e.Employee_Id, d::date) = $4)
+    ORDER BY e.Employee_Code_Id;
+$$;
+
+-- The employees whose allocation the new shift would clash with: a day from today on on which
+-- the shift allocated overlaps the new shift worked the day before (a night shift running into
+-- it), or the new shift overlaps it worked the day after. First table the employees, second the
+-- first clash named ("code on date").
+CREATE OR REPLACE FUNCTION TA_SP_SelectOverLappedEmployee(ShiftId int, EmpAutoId int, Employees text)
+RETURNS SETOF refcursor LANGUAGE plpgsql AS $$
+DECLARE c1 refcursor := 'overlapped'; c2 refcursor := 'clash';
+BEGIN
+    CREATE TEMP TABLE IF NOT EXISTS tmp_shift_overlaps (EmployeeAutoID int, Clash text) ON COMMIT DROP;
+    DELETE FROM tmp_shift_overlaps;
+    INSERT INTO tmp_shift_overlaps
+    SELECT a.EmployeeId, a.Employee_Code_Id || ' on ' || to_char(a.ShiftDate, 'MM/DD/YYYY')
+    FROM TA_Vw_ShiftAllocation a
+    WHERE a.EmployeeId = ANY (TA_Fn_XmlEmployeeIds(Employees)) AND a.ShiftDate >= current_date AND a.ShiftId > 0
+      AND a.ShiftId <> TA_SP_SelectOverLappedEmployee.ShiftId
+      AND ((SELECT o."ShiftOverLapping" FROM TA_SP_CheckShiftOverLapping(TA_SP_SelectOverLappedEmployee.ShiftId, a.ShiftId) o) = 1
+           OR (SELECT o."ShiftOverLapping" FROM TA_SP_CheckShiftOverLapping(a.ShiftId, TA_SP_SelectOverLappedEmployee.ShiftId) o) = 1)
+    ORDER BY a.ShiftDate, a.Employee_Code_Id;
+    OPEN c1 FOR SELECT DISTINCT t.EmployeeAutoID AS "EmployeeAutoID" FROM tmp_shift_overlaps t;
+    RETURN NEXT c1;
+    OPEN c2 FOR SELECT t.Clash AS "Clash" FROM tmp_shift_overlaps t LIMIT 1;
+    RETURN NEXT c2;
+END $$;
+
+-- The page's SET list changes the days that hold the previous shift; only that form is run.
+CREATE OR REPLACE FUNCTION TA_SP_ShiftReAllocation(Columns text, Year int, Month int, LoginEmployeeId text, Employees text)
+RETURNS void LANGUAGE plpgsql AS $$
+BEGIN
+    IF Columns !~* '^Day([1-9]|[12][0-9]|3[01])Shift = case Day([1-9]|[12][0-9]|3[01])Shift when -?[0-9]+ then -?[0-9]+ else Day([1-9]|[12][0-9]|3[01])Shift end(,Day([1-9]|[12][0-9]|3[01])Shift = case Day([1-9]|[12][0-9]|3[01])Shift when -?[0-9]+ then -?[0-9]+ else Day([1-9]|[12][0-9]|3[01])Shift end)*$' THEN
+        RAISE EXCEPTION 'Invalid day columns';
+    END IF;
+    EXECUTE 'UPDATE TA_Tbl_PermanentShiftAllocation p SET ' || Columns ||
+            ' WHERE p.Year = $1 AND p.Month = $2 AND p.EmployeeId = ANY ($3)'
+    USING Year, Month, TA_Fn_XmlEmployeeIds(Employees);
+END $$;
+
+CREATE OR REPLACE FUNCTION TA_Fn_MarkEmployeesForReprocess(TableName text, CodeColumn text, DateColumn text,
+                                                         FromDate timestamp, ToDate timestamp, Employees text)
+RETURNS void LANGUAGE plpgsql AS $$
+BEGIN
+    IF EXISTS (SELECT 1 FROM information_schema.columns c
+               WHERE c.table_name = lower(TableName) AND c.column_name = 'isprocessed') THEN
+        EXECUTE format('UPDATE %I SET IsProcessed = 0 WHERE %I::date BETWEEN $1::date AND $2::date
+                        AND %I::text IN (SELECT e.Employee_Code_Id FROM TA_Tbl_Employee e WHERE e.Employee_Id = ANY ($3))',
+                       lower(TableName), lower(DateColumn), lower(CodeColumn))
+        USING FromDate, ToDate, TA_Fn_XmlEmployeeIds(Employees);
+    END IF;
+END $$;
+
+CREATE OR REPLACE FUNCTION TA_SP_ShiftReAllocation_Reprocess_ProcessedData(FromDate timestamp, ToDate timestamp, Employees text, PreviousShiftId int)
+RETURNS void LANGUAGE sql AS $$ SELECT TA_Fn_MarkEmployeesForReprocess('TA_Tbl_ProcessedData', 'Employee_Code_Id', 'Date', $1, $2, $3); $$;
+
+CREATE OR REPLACE FUNCTION TA_SP_ShiftReAllocation_Reprocess_ClockDetails(FromDate timestamp, ToDate timestamp, Employees text)
+RETURNS void LANGUAGE sql AS $$ SELECT TA_Fn_MarkEmployeesForReprocess('TA_Tbl_ClockDetails', 'Employee_Code_Id', 'ClockDate', $1, $2, $3); $$;
+
+CREATE OR REPLACE FUNCTION TA_SP_ShiftReAllocation_Reprocess_ManualEntry(FromDate timestamp, ToDate timestamp, Employees text)
+RETURNS void LANGUAGE sql AS $$ SELECT TA_Fn_MarkEmployeesForReprocess('TA_Tbl_ManualEntry', 'EmployeeId', 'PunchDate', $1, $2, $3); $$;
+
+CREATE OR REPLACE FUNCTION TA_SP_ShiftReAllocation_Reprocess_RawData(FromDate timestamp, ToDate timestamp, Employees text)
+RETURNS void LANGUAGE sql AS $$ SELECT TA_Fn_MarkEmployeesForReprocess('TA_Tbl_RawData', 'Employee_Code_Id', 'PunchDate', $1, $2, $3); $$;

@@ -1,0 +1,93 @@
+using System;
+using System.Collections;
+using System.Data;
+using DataAccessLayer;
+
+/// <summary>Shift allocation members of the view/modify pop-up (helper shift).</summary>
+public partial class ShiftAllocationEvendata
+{
+    /// <summary>An employee by code: Employee_Id (the auto id), Employee_Code_Id, Employee_Name.</summary>
+    public DataSet EmployeeInformation(string employeeId)
+    {
+        Hashtable param = new Hashtable();
+        param.Add("@EmployeeId", employeeId);
+        return objDataAccess.GetStoredProcCommand("TA_SP_EmployeeInformation", param);
+    }
+
+    /// <summary>Marks an employee's (code) processed days of the period for processing again.</summary>
+    public void ReprocessEmployeeData(DateTime fromDate, DateTime toDate, string employeeId)
+    {
+        Hashtable param = new Hashtable();
+        param.Add("@FromDate", fromDate);
+        param.Add("@ToDate", toDate);
+        param.Add("@EmployeeId", employeeId);
+        objDataAccess.GetStoredProcCommand(param, "TA_SP_ReprocessEmployeeData");
+    }
+}
+
+/// <summary>Shift re-allocation (T14, helper shift); employees come as XML of EmployeeAutoID elements.</summary>
+public partial class ShiftAllocationEvendata
+{
+    /// <summary>
+    /// The employees whose allocation the new shift would overlap: the employees (first table) and
+    /// the first clash named (second table); empty tables when none.
+    /// </summary>
+    public DataSet SelectOverLappedEmployee(int shiftId, int empAutoId, string employees)
+    {
+        Hashtable param = new Hashtable();
+        param.Add("@ShiftId", shiftId);
+        param.Add("@EmpAutoId", empAutoId);
+        param.Add("@Employees", employees);
+        return objDataAccess.GetStoredProcCommand("TA_SP_SelectOverLappedEmployee", param);
+    }
+
+    /// <summary>Runs the page's SET list (DayNShift = case ...) on the employees' month.</summary>
+    public void ShiftReAllocation(string columns, int year, int month, string loginEmployeeId, string employees)
+    {
+        Hashtable param = new Hashtable();
+        param.Add("@Columns", columns);
+        param.Add("@Year", year);
+        param.Add("@Month", month);
+        param.Add("@LoginEmployeeId", loginEmployeeId);
+        param.Add("@Employees", employees);
+        objDataAccess.GetStoredProcCommand(param, "TA_SP_ShiftReAllocation");
+    }
+
+    /// <summary>Marks the employees' processed days of the period for processing again.</summary>
+    public void ShiftReAllocation_Reprocess_ProcessedData(DateTime fromDate, DateTime toDate, string employees, int previousShiftId)
+    {
+        Hashtable param = new Hashtable();
+        param.Add("@FromDate", fromDate);
+        param.Add("@ToDate", toDate);
+        param.Add("@Employees", employees);
+        param.Add("@PreviousShiftId", previousShiftId);
+        objDataAccess.GetStoredProcCommand(param, "TA_SP_ShiftReAllocation_Reprocess_ProcessedData");
+    }
+
+    /// <summary>Marks the employees' clock details of the period for processing again.</summary>
+    public void ShiftReAllocation_Reprocess_ClockDetails(DateTime fromDate, DateTime toDate, string employees)
+    {
+        ReprocessEmployees("TA_SP_ShiftReAllocation_Reprocess_ClockDetails", fromDate, toDate, employees);
+    }
+
+    /// <summary>Marks the employees' manual entries of the period for processing again.</summary>
+    public void ShiftReAllocation_Reprocess_ManualEntry(DateTime fromDate, DateTime toDate, string employees)
+    {
+        ReprocessEmployees("TA_SP_ShiftReAllocation_Reprocess_ManualEntry", fromDate, toDate, employees);
+    }
+
+    /// <summary>Marks the employees' raw swipes of the period for processing again.</summary>
+    public void ShiftReAllocation_Reprocess_RawData(DateTime fromDate, DateTime toDate, string employees)
+    {
+        ReprocessEmployees("TA_SP_ShiftReAllocation_Reprocess_RawData", fromDate, toDate, employees);
+    }
+
+    void ReprocessEmployees(string procedure, DateTime fromDate, DateTime toDate, string employees)
+    {
+        Hashtable param = new Hashtable();
+        param.Add("@FromDate", fromDate);
+        param.Add("@ToDate", toDate);
+        param.Add("@Employees", employees);
+        objDataAccess.GetStoredProcCommand(param, procedure);
+    }
+}

@@ -1,0 +1,40 @@
+using System.Collections;
+using System.Data;
+
+/// <summary>Shift members of the shift export (helper shift).</summary>
+public partial class ShiftEvenData
+{
+    /// <summary>The live shifts the group sees (companyId 0: of every company): Shift_Id, Shift_Name, Shift_ShortName.</summary>
+    public DataSet SelectShift(string userGroupName, string levelRights, int companyId)
+    {
+        Hashtable param = new Hashtable();
+        param.Add("@UserGroupName", userGroupName);
+        param.Add("@LevelRights", levelRights);
+        param.Add("@CompanyId", companyId);
+        return objDataAccess.GetStoredProcCommand("TA_SP_SelectShiftForPatterns", param);
+    }
+}
+
+/// <summary>Shift re-allocation (T14, helper shift).</summary>
+public partial class ShiftEvenData
+{
+    /// <summary>
+    /// The employees of the company (and code/name) allocated the current shift (-1 a weekly off)
+    /// on some day of the period (MM/dd/yyyy): Employee_Code_Id, EmpName, SelectedRecords ("0"),
+    /// EmployeeAutoID.
+    /// </summary>
+    public DataSet SelectEmployeeForShiftReAllocation(string fromDate, string toDate, string employeeId, int currentShiftId,
+        string employeeName, string userGroupName, int parentLevelId, int empAutoId)
+    {
+        Hashtable param = new Hashtable();
+        param.Add("@FromDate", fromDate);
+        param.Add("@ToDate", toDate);
+        param.Add("@EmployeeId", employeeId);
+        param.Add("@CurrentShiftId", currentShiftId);
+        param.Add("@EmployeeName", employeeName);
+        param.Add("@UserGroupName", userGroupName);
+        param.Add("@ParentLevelId", parentLevelId);
+        param.Add("@EmpAutoId", empAutoId);
+        return objDataAccess.GetStoredProcCommand("TA_SP_SelectEmployeeForShiftReAllocation", param);
+    }
+}

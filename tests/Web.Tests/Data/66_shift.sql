@@ -1,0 +1,32 @@
+-- Shift allocation rest (T13-T17, helper shift): the shift import and export pages (201, 202)
+-- among the licensed pages (what a licence activation writes) with rights for SuperAdmin and
+-- Admin; three shifts of Acme Industries (101): day, early, and a night shift that ends after the
+-- early one begins; employees SH001-SH003 in Finance (102).
+INSERT INTO TA_Tbl_Page (PageId, displayName, path, ParentId, OrderBy) VALUES
+    (201, 'Transaction_Shift_Import', '../Transactions/TA_UI_Transaction_ShiftImport.aspx', -1, 0),
+    (202, 'Transaction_Shift_Export', '../Transactions/TA_UI_Transaction_ShiftExport.aspx', -1, 0)
+ON CONFLICT (PageId) DO NOTHING;
+INSERT INTO TA_Tbl_UserRights (groupId, PageId, viewPrv, addPrv, modifyPrv, deletePrv)
+    SELECT g.groupId, p.PageId, 1, 1, 1, 1 FROM TA_Tbl_Usergroup g CROSS JOIN TA_Tbl_Page p
+    WHERE g.groupName IN ('SuperAdmin', 'Admin') AND p.PageId IN (201, 202)
+    ON CONFLICT DO NOTHING;
+
+INSERT INTO TA_Tbl_Shift (Level_Id, Shift_Name, Shift_ShortName, Shift_StartTime, Shift_EndTime, Shift_TotalWorkingHours, CreatedBy) VALUES
+    (101, 'Shift Day', 'SD', '09:00 AM', '06:00 PM', '09:00', 'test'),
+    (101, 'Shift Early', 'SE', '05:00 AM', '01:00 PM', '08:00', 'test'),
+    (101, 'Shift Night', 'SN', '10:00 PM', '06:00 AM', '08:00', 'test');
+
+INSERT INTO TA_Tbl_Employee (Employee_Code_Id, Employee_FirstName, Employee_LastName, EmailId) VALUES
+    ('SH001', 'Sam', 'Shifter', 'sh001@localhost'),
+    ('SH002', 'Sue', 'Rota', 'sh002@localhost'),
+    ('SH003', 'Sid', 'Swap', 'sh003@localhost');
+INSERT INTO TA_Tbl_EmployeeLevel (EmployeeId, LevelId, EffectiveDate)
+    SELECT e.Employee_Id, 102, DATE '2024-01-01' FROM TA_Tbl_Employee e WHERE e.Employee_Code_Id IN ('SH001', 'SH002', 'SH003');
+
+-- Shift re-allocation (T14): its page (116, the id the page checks) licensed, with rights.
+INSERT INTO TA_Tbl_Page (PageId, displayName, path, ParentId, OrderBy) VALUES
+    (116, 'Caption_ShiftReAllocation', '../Transactions/TA_UI_Transactions_ShiftReAllocation.aspx', -1, 0)
+ON CONFLICT (PageId) DO NOTHING;
+INSERT INTO TA_Tbl_UserRights (groupId, PageId, viewPrv, addPrv, modifyPrv, deletePrv)
+    SELECT g.groupId, 116, 1, 1, 1, 1 FROM TA_Tbl_Usergroup g WHERE g.groupName IN ('SuperAdmin', 'Admin')
+    ON CONFLICT DO NOTHING;

@@ -1,0 +1,196 @@
+using System.Text;
+using System.Text.RegularExpressions;
+using Xunit;
+
+namespace Web.Tests;
+
+/// <summary>
+/// The rest of shift allocation (T13), re-allocation (T14), requisitions (T15, T16) and exchanges
+/// (T17), driven through their pages as the administrator on employees SH001-SH003 (Finance of
+/// Acme Industries). Each test uses its own month of this year.
+/// </summary>
+public class ShiftTests
+{
+    const string P = "ctl00$BodyContentPH$";
+    static readonly int Year = DateTime.Today.Year;
+
+    static SiteClient Admin()
+    {
+        var site = new SiteClient();
+        site.Get("Index.aspx");
+        site.PostBack("Index.aspx", "btn_Enter", new Dictionary<string, string> { ["txt_UserName"] = "admin", ["txt_Password"] = "admin@123" });
+        site.Get("Landing.aspx");
+        return site;
+    }
+
+    static string Alerts(string html) => string.Join(" ", Regex.Matches(html, @"alert\('([^']*)'\)").Select(m => m.Groups[1].Value));
+
+    static int EmpId(string code) => (int)Db.Scalar("SELECT Employee_Id FROM TA_Tbl_Employee WHERE Employee_Code_Id = $1", code);
+    static int ShiftId(string name) => (int)Db.Scalar("SELECT Shift_Id FROM TA_Tbl_Shift WHERE Shift_ShortName = $1", name);
+
+    /// <summary>The allocated shift (short name, "Off" for a weekly off) of an employee on a day.</summary>
+    static string ShiftOn(string code, DateTime day) => (string)Db.Scalar(
+        "SELECT CASE WHEN a.ShiftId = -1 THEN 'Off' ELSE s.Shift_ShortName END FROM TA_Vw_ShiftAllocation a " +
+        "LEFT JOIN TA_Tbl_Shift s ON s.Shift_Id = a.ShiftId WHERE a.Employee_Code_Id = $1 AND a.ShiftDate = $2", code, day);
+
+    /// <summary>Clears the month's permanent allocation of the employees given.</summary>
+    static void Clear(int month, params string[] codes) => Clear(Year, month, codes);
+
+    static void Clear(int year, int month, params string[] codes)
+    {
+        foreach (var code in codes)
+            Db.Execute("DELETE FROM TA_Tbl_PermanentShiftAllocation WHERE EmployeeId = $1 AND Year = $2 AND Month = $3", EmpId(code), year, month);
+    }
+
+    /// <summary>A sheet row of the import: code, name, company, year, month, then the days given (empty after).</summary>
+    static string Row(string code, int month, params string[] days) => Row(code, Year, month, days);
+
+    static string Row(string code, int year, int month, params string[] days) =>
+        string.Join(",", new[] { code, "x", "Acme Industries", year.ToString(), month.ToString() }.Concat(days).Concat(Enumerable.Repeat("", 31 - days.Length)));
+
+    static string Import(SiteClient site, params string[] rows)
+    {
+        const string Page = "Transactions/TA_UI_Transaction_ShiftImport.aspx";
+        site.Get(Page);
+        var header = "Employee_Code_Id,Employee_Name,Company_Name,Year,Mon," + string.Join(",", Enumerable.Range(1, 31).Select(d => "Day" + d));
+        var csv = Encoding.UTF8.GetBytes(header + "\r\n" + string.Join("\r\n", rows) + "\r\n");
+        return site.PostFile(Page, null, P + "fup_ShiftImport", "shifts.csv", csv,
+            new Dictionary<string, string> { ["__EVENTTARGET"] = P + "btn_Upload", ["__EVENTARGUMENT"] = "" });
+    }
+
+    [PageFact("Transactions/TA_UI_Transaction_ShiftImport.aspx")]
+    public void T13_a_shift_sheet_is_imported_and_a_row_with_an_unknown_shift_is_refused()
+    {
+        using var site = Admin();
+        Clear(3, "SH001", "SH002");
+        var page = Import(site, Row("SH001", 3, "SD", "SD", "SE"), Row("SH002", 3, "SN", "", "SD"));
+        Assert.Equal("Import Successed", Alerts(page));
+        var day = new DateTime(Year, 3, 1);
+        Assert.Equal("SD", ShiftOn("SH001", day));
+        Assert.Equal("SE", ShiftOn("SH001", day.AddDays(2)));
+        Assert.Equal("SN", ShiftOn("SH002", day));
+        Assert.Null(ShiftOn("SH002", day.AddDays(1)));
+
+        page = Import(site, Row("SH001", 3, "ZZ", "SE"));
+        Assert.Equal("Import not Successed", Alerts(page));
+        Assert.Contains("Unknown shift ZZ", page);
+        Assert.Equal("SD", ShiftOn("SH001", day));
+    }
+
+    /// <summary>Opens the view pop-up (Permanent) and lists the month of the employee.</summary>
+    static string View(SiteClient site, string code, DateTime from, DateTime to)
+    {
+        const string Popup = "Transactions/ShiftAllocationView_Popup.aspx?Shift=Permanent";
+        site.Get("Masters/EmployeeRemote.aspx?ID=101");
+        site.Get(Popup);
+        return site.PostBack(Popup, null, new Dictionary<string, string>
+        {
+            ["__EVENTTARGET"] = "btn_View", ["__EVENTARGUMENT"] = "", ["txtEmployeeId"] = code,
+            ["txtFromDate"] = from.ToString("MM/dd/yyyy"), ["txtToDate"] = to.ToString("MM/dd/yyyy"),
+        });
+    }
+
+    [PageFact("Transactions/ShiftAllocationView_Popup.aspx")]
+    public void T13_the_allocated_month_is_viewed_and_a_day_is_modified_unless_it_overlaps_the_next()
+    {
+        using var site = Admin();
+        Clear(5, "SH001");
+        Assert.Equal("Import Successed", Alerts(Import(site, Row("SH001", 5, "SD", "SD", "SD", "SD"))));
+
+        var page = View(site, "SH001", new DateTime(Year, 5, 1), new DateTime(Year, 5, 31));
+        Assert.Contains(">SH001<", page);
+        Assert.Contains(">SD<", page);
+
+        const string Popup = "Transactions/ShiftAllocationView_Popup.aspx?Shift=Permanent";
+        page = site.PostBack(Popup, null, new Dictionary<string, string> { ["__EVENTTARGET"] = "grv_Shift", ["__EVENTARGUMENT"] = "Edit$0" });
+        string Ddl(int day) => Regex.Match(page, $@"name=""([^""]*ddlDay{day}Shift)""").Groups[1].Value;
+        Assert.NotEqual("", Ddl(1));
+        // Day 1 night, day 2 early: the night overlaps the early shift, so day 1 keeps its shift; day 3 becomes early.
+        page = site.PostBack(Popup, null, new Dictionary<string, string>
+        {
+            ["__EVENTTARGET"] = "grv_Shift", ["__EVENTARGUMENT"] = "Update$0",
+            [Ddl(1)] = ShiftId("SN").ToString(), [Ddl(2)] = ShiftId("SE").ToString(), [Ddl(3)] = ShiftId("SE").ToString(), [Ddl(4)] = ShiftId("SD").ToString(),
+        });
+        Assert.Equal("SD", ShiftOn("SH001", new DateTime(Year, 5, 1)));
+        Assert.Equal("SE", ShiftOn("SH001", new DateTime(Year, 5, 2)));
+        Assert.Equal("SE", ShiftOn("SH001", new DateTime(Year, 5, 3)));
+        Assert.Contains(">SE<", page);
+    }
+
+    [PageFact("Transactions/TA_UI_Transaction_ShiftExport.aspx")]
+    public void T13_the_allocation_is_exported_with_temporary_days_over_the_permanent_ones()
+    {
+        const string Page = "Transactions/TA_UI_Transaction_ShiftExport.aspx";
+        using var site = Admin();
+        Clear(7, "SH002");
+        Db.Execute("DELETE FROM TA_Tbl_TemporaryShiftAllocation WHERE EmployeeId = $1", EmpId("SH002"));
+        Assert.Equal("Import Successed", Alerts(Import(site, Row("SH002", 7, "SD", "SD", "SD"))));
+        Db.Execute("INSERT INTO TA_Tbl_TemporaryShiftAllocation (EmployeeId, FromDate, ToDate, ShiftId) VALUES ($1, $2, $2, $3)",
+            EmpId("SH002"), new DateTime(Year, 7, 2), ShiftId("SE"));
+
+        site.Get("Masters/EmployeeRemote.aspx?ID=101");
+        site.Get(Page);
+        var fields = new Dictionary<string, string>
+        {
+            ["__EVENTTARGET"] = P + "btnExport", ["__EVENTARGUMENT"] = "", [P + "txtEmployeeId"] = "SH002",
+            [P + "txtStartDate"] = $"07/01/{Year}", [P + "txtEndDate"] = $"07/31/{Year}", [P + "ddlExport"] = "csv",
+        };
+        var csv = site.PostBack(Page, null, fields);
+        Assert.Contains("attachment", site.Response.Content.Headers.ContentDisposition?.ToString() ?? "");
+        Assert.Contains($"Sue Rota,SH002,{Year},Jul,SD,SE,SD,", csv);
+
+        // A period that ends before it starts exports nothing.
+        site.Get(Page);
+        fields[P + "txtEndDate"] = $"06/30/{Year}";
+        Assert.Contains("alert(", site.PostBack(Page, null, fields));
+        Assert.Null(site.Response.Content.Headers.ContentDisposition);
+    }
+
+    /// <summary>Lists the employees on the current shift in the period, ticks the first and saves the new shift.</summary>
+    static string Reallocate(SiteClient site, string code, DateTime from, DateTime to, string current, string target, bool tick = true)
+    {
+        const string Page = "Transactions/TA_UI_Transactions_ShiftReAllocation.aspx";
+        site.Get("Masters/EmployeeRemote.aspx?ID=101");
+        site.Get(Page);
+        var list = site.PostBack(Page, null, new Dictionary<string, string>
+        {
+            ["__EVENTTARGET"] = P + "btn_View", ["__EVENTARGUMENT"] = "", [P + "txtEmployeeId"] = code,
+            [P + "txtFromDate"] = from.ToString("MM/dd/yyyy"), [P + "txtToDate"] = to.ToString("MM/dd/yyyy"), [P + "ddlCurrentShift"] = ShiftId(current).ToString(),
+        });
+        Assert.Contains(">" + code + "<", list);
+        var fields = new Dictionary<string, string> { ["__EVENTTARGET"] = P + "btnSave", ["__EVENTARGUMENT"] = "", [P + "ddlShiftToBeChanged"] = ShiftId(target).ToString() };
+        if (tick)
+            fields[Regex.Match(list, @"name=""([^""]*chkSelect)""").Groups[1].Value] = "on";
+        return Alerts(site.PostBack(Page, null, fields));
+    }
+
+    [PageFact("Transactions/TA_UI_Transactions_ShiftReAllocation.aspx")]
+    public void T14_the_current_shift_of_a_period_is_reallocated_and_none_ticked_is_refused()
+    {
+        using var site = Admin();
+        Clear(6, "SH002");
+        Assert.Equal("Import Successed", Alerts(Import(site, Row("SH002", 6, "SE", "SE", "SD", "SE"))));
+        var day = new DateTime(Year, 6, 1);
+
+        Assert.Equal("Please Select any one record.", Reallocate(site, "SH002", day.AddDays(1), day.AddDays(3), "SE", "SD", tick: false));
+        Assert.Equal("SE", ShiftOn("SH002", day.AddDays(1)));
+
+        Assert.StartsWith("Shift ReAllocated successfully", Reallocate(site, "SH002", day.AddDays(1), day.AddDays(2), "SE", "SD"));
+        Assert.Equal("SE", ShiftOn("SH002", day));
+        Assert.Equal("SD", ShiftOn("SH002", day.AddDays(1)));
+        Assert.Equal("SD", ShiftOn("SH002", day.AddDays(2)));
+        Assert.Equal("SE", ShiftOn("SH002", day.AddDays(3)));
+    }
+
+    [PageFact("Transactions/TA_UI_Transactions_ShiftReAllocation.aspx")]
+    public void T14_a_night_shift_that_would_run_into_the_next_days_early_shift_is_refused()
+    {
+        using var site = Admin();
+        int next = Year + 1;
+        Clear(next, 1, "SH003");
+        Assert.Equal("Import Successed", Alerts(Import(site, Row("SH003", next, 1, "SD", "SE"))));
+        var day = new DateTime(next, 1, 1);
+        Assert.Equal($"Shift overlap exists for SH003 on 01/02/{next}", Reallocate(site, "SH003", day, day, "SD", "SN"));
+        Assert.Equal("SD", ShiftOn("SH003", day));
+    }
+}
