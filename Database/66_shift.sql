@@ -225,3 +225,113 @@ RETURNS void LANGUAGE sql AS $$ SELECT TA_Fn_MarkEmployeesForReprocess('TA_Tbl_M
 
 CREATE OR REPLACE FUNCTION TA_SP_ShiftReAllocation_Reprocess_RawData(FromDate timestamp, ToDate timestamp, Employees text)
 RETURNS void LANGUAGE sql AS $$ SELECT TA_Fn_MarkEmployeesForReprocess('TA_Tbl_RawData', 'Employee_Code_Id', 'PunchDate', $1, $2, $3); $$;
+
+-- ---------------------------------------------------------------------------------------------
+-- Shift requisitions (T15) and their approval (T16)
+-- ---------------------------------------------------------------------------------------------
+
+-- A month's shifts asked for an employee: the month (its first day), the status (Pending,
+-- Forwarded, Approved, Rejected), who asked, and per day the shift id asked (blank: none).
+CREATE TABLE IF NOT EXISTS TA_Tbl_ShiftRequisition (
+    ShiftRequisitionID serial PRIMARY KEY,
+    EmployeeID      int NOT NULL,
+    RequisitionDate date NOT NULL,
+    Status          varchar(20) NOT NULL DEFAULT 'Pending',
+    Emp_ID          int,
+    Timestamp       timestamp NOT NULL DEFAULT now(),
+    Day1 varchar(20),
+    Day2 varchar(20),
+    Day3 varchar(20),
+    Day4 varchar(20),
+    Day5 varchar(20),
+    Day6 varchar(20),
+    Day7 varchar(20),
+    Day8 varchar(20),
+    Day9 varchar(20),
+    Day10 varchar(20),
+    Day11 varchar(20),
+    Day12 varchar(20),
+    Day13 varchar(20),
+    Day14 varchar(20),
+    Day15 varchar(20),
+    Day16 varchar(20),
+    Day17 varchar(20),
+    Day18 varchar(20),
+    Day19 varchar(20),
+    Day20 varchar(20),
+    Day21 varchar(20),
+    Day22 varchar(20),
+    Day23 varchar(20),
+    Day24 varchar(20),
+    Day25 varchar(20),
+    Day26 varchar(20),
+    Day27 varchar(20),
+    Day28 varchar(20),
+    Day29 varchar(20),
+    Day30 varchar(20),
+    Day31 varchar(20),
+    ApprovedDate    timestamp
+);
+
+-- The days asked as (day, shift id) pairs.
+CREATE OR REPLACE FUNCTION TA_Fn_RequisitionDays(ShiftRequisitionID int)
+RETURNS TABLE(day int, shiftid int) LANGUAGE sql STABLE AS $$
+    SELECT d, trim(v)::int
+    FROM TA_Tbl_ShiftRequisition r, unnest(ARRAY[r.Day1, r.Day2, r.Day3, r.Day4, r.Day5, r.Day6, r.Day7, r.Day8, r.Day9, r.Day10, r.Day11, r.Day12, r.Day13, r.Day14, r.Day15, r.Day16, r.Day17, r.Day18, r.Day19, r.Day20, r.Day21, r.Day22, r.Day23, r.Day24, r.Day25, r.Day26, r.Day27, r.Day28, r.Day29, r.Day30, r.Day31]) WITH ORDINALITY AS x(v, d)
+    WHERE r.ShiftRequisitionID = $1 AND trim(coalesce(v, '')) ~ '^-?[0-9]+$'
+      AND d <= extract(day FROM r.RequisitionDate + interval '1 month - 1 day');
+$$;
+
+-- The requisitions to approve: of the levels given and those below them (the company's when
+-- none), in the period,
+-- with the status asked ("All" any), narrowed by code, name, category and type.
+CREATE OR REPLACE FUNCTION TA_SP_ShiftRequisitionApprovalGet(EmpAutoId int, LevelId text, Status text, EmployeeId text,
+    EmployeeName text, EmployeeCategory int, EmployeeType int, FromDate text, ToDate text, UserGroupName text, ParentLevelId int)
+RETURNS TABLE("ShiftRequisitionID" int, "RequisitionDate" text, "SelectedRecords" text, "Employee_Code_Id" text,
+              "EmployeeName" text, "ShiftMonth" text, "Shifts" text, "Status" text) LANGUAGE sql AS $$
+    SELECT r.ShiftRequisitionID, to_char(r.RequisitionDate, 'MM/DD/YYYY'), '0', e.Employee_Code_Id::text,
+           trim(coalesce(e.Employee_FirstName, '') || ' ' || coalesce(e.Employee_LastName, '')),
+           to_char(r.RequisitionDate, 'Mon-YYYY'),
+           (SELECT string_agg(d.day || ':' || coalesce(s.Shift_ShortName, CASE WHEN d.shiftid = -1 THEN 'Off' END, d.shiftid::text), ' ' ORDER BY d.day)
+            FROM TA_Fn_RequisitionDays(r.ShiftRequisitionID) d LEFT JOIN TA_Tbl_Shift s ON s.Shift_Id = d.shiftid),
+           r.Status::text
+    FROM TA_Tbl_ShiftRequisition r JOIN TA_Tbl_Employee e ON e.Employee_Id = r.EmployeeID
+    WHERE e.IsDeleted = 0
+      AND TA_Fn_EmployeeLevelId(e.Employee_Id)::text = ANY (
+            SELECT unnest(string_to_array(n."Nodes", ',')) FROM unnest(string_to_array(TA_Fn_ShiftLevels($2, $11, $10), ',')) l,
+                   TA_SP_GetNodes(l::int, '') n)
+      AND (coalesce($3, 'All') IN ('All', '') OR r.Status = $3)
+      AND (coalesce($4, '') = '' OR lower(e.Employee_Code_Id) = lower(trim($4)))
+      AND (coalesce($5, '') = '' OR lower(coalesce(e.Employee_FirstName, '') || ' ' || coalesce(e.Employee_LastName, '')) LIKE '%' || lower(trim($5)) || '%')
+      AND (coalesce($6, 0) = 0 OR e.CategoryId = $6)
+      AND (coalesce($7, 0) = 0 OR e.TypeId = $7)
+      AND r.RequisitionDate BETWEEN date_trunc('month', to_date($8, 'MM/DD/YYYY')) AND to_date($9, 'MM/DD/YYYY')
+    ORDER BY r.RequisitionDate, e.Employee_Code_Id;
+$$;
+
+-- Sets the status. An approval (Tag 1) of a requisition not yet approved writes the days asked
+-- into the employee's permanent allocation of that month (the row is made when missing) and
+-- marks those days for processing again.
+CREATE OR REPLACE FUNCTION TA_SP_UpdateShiftRequisitionApprovalgrid(ShiftRequisitionID int, Status text, RequisitionDate text, Tag int)
+RETURNS void LANGUAGE plpgsql AS $$
+DECLARE r TA_Tbl_ShiftRequisition; d record;
+BEGIN
+    SELECT * INTO r FROM TA_Tbl_ShiftRequisition x WHERE x.ShiftRequisitionID = TA_SP_UpdateShiftRequisitionApprovalgrid.ShiftRequisitionID;
+    IF NOT FOUND THEN
+        RAISE EXCEPTION 'No such shift requisition';
+    END IF;
+    IF Status = 'Approved' AND Tag = 1 AND r.Status <> 'Approved' THEN
+        INSERT INTO TA_Tbl_PermanentShiftAllocation (EmployeeId, Year, Month, PermanentPattern)
+        VALUES (r.EmployeeID, extract(year FROM r.RequisitionDate), extract(month FROM r.RequisitionDate), 'Requisition')
+        ON CONFLICT (EmployeeId, Year, Month) DO NOTHING;
+        FOR d IN SELECT * FROM TA_Fn_RequisitionDays(r.ShiftRequisitionID) LOOP
+            EXECUTE format('UPDATE TA_Tbl_PermanentShiftAllocation SET Day%sShift = $1 WHERE EmployeeId = $2 AND Year = $3 AND Month = $4', d.day)
+            USING d.shiftid, r.EmployeeID, extract(year FROM r.RequisitionDate)::int, extract(month FROM r.RequisitionDate)::int;
+        END LOOP;
+        PERFORM TA_SP_ReprocessEmployeeData(r.RequisitionDate, (r.RequisitionDate + interval '1 month - 1 day')::timestamp,
+                                            (SELECT e.Employee_Code_Id FROM TA_Tbl_Employee e WHERE e.Employee_Id = r.EmployeeID));
+    END IF;
+    UPDATE TA_Tbl_ShiftRequisition x SET Status = TA_SP_UpdateShiftRequisitionApprovalgrid.Status,
+        ApprovedDate = CASE WHEN TA_SP_UpdateShiftRequisitionApprovalgrid.Status = 'Approved' THEN now() ELSE x.ApprovedDate END
+    WHERE x.ShiftRequisitionID = TA_SP_UpdateShiftRequisitionApprovalgrid.ShiftRequisitionID;
+END $$;

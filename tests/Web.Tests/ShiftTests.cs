@@ -193,4 +193,61 @@ public class ShiftTests
         Assert.Equal($"Shift overlap exists for SH003 on 01/02/{next}", Reallocate(site, "SH003", day, day, "SD", "SN"));
         Assert.Equal("SD", ShiftOn("SH003", day));
     }
+
+    /// <summary>Lists the requisitions of the month with the status given, through the approval page into its pop-up.</summary>
+    static string Requisitions(SiteClient site, DateTime month, string status)
+    {
+        const string Page = "Transactions/TA_UI_Transaction_RequisitionApproval.aspx";
+        site.Get("Masters/EmployeeRemote.aspx?ID=101");
+        site.Get(Page);
+        return site.PostBack(Page, null, new Dictionary<string, string>
+        {
+            ["__EVENTTARGET"] = P + "btn_View", ["__EVENTARGUMENT"] = "", [P + "ddlStatus"] = status,
+            [P + "txtFromDate"] = month.ToString("MM/dd/yyyy"), [P + "txtToDate"] = month.AddMonths(1).AddDays(-1).ToString("MM/dd/yyyy"),
+        });
+    }
+
+    /// <summary>Presses a status button of the pop-up with the rows of the employees given ticked.</summary>
+    static string Decide(SiteClient site, string list, string button, params string[] codes)
+    {
+        var popup = "Transactions/" + System.Net.WebUtility.HtmlDecode(Regex.Match(list, @"<form[^>]*action=""([^""]*)""").Groups[1].Value);
+        var fields = new Dictionary<string, string> { ["__EVENTTARGET"] = P + button, ["__EVENTARGUMENT"] = "" };
+        foreach (Match row in Regex.Matches(list, @"<tr.*?</tr>", RegexOptions.Singleline))
+            if (codes.Any(c => row.Value.Contains(">" + c + "<")))
+                fields[Regex.Match(row.Value, @"name=""([^""]*deletethis)""").Groups[1].Value] = "on";
+        return Alerts(site.PostBack(popup, null, fields));
+    }
+
+    static void Requisition(string code, DateTime month, params string[] days) => Db.Execute(
+        "INSERT INTO TA_Tbl_ShiftRequisition (EmployeeID, RequisitionDate, Status, Emp_ID, " + string.Join(", ", days.Select((_, i) => "Day" + (i + 1))) +
+        ") VALUES ($1, $2, 'Pending', 1, " + string.Join(", ", days.Select((d, i) => d == "" ? "' '" : "'" + ShiftId(d) + "'")) + ")", EmpId(code), month);
+
+    [PageFact("Transactions/PopUpShiftRequisitionApproval.aspx")]
+    public void T16_an_approved_requisition_changes_the_allocation_and_a_rejected_one_does_not()
+    {
+        using var site = Admin();
+        var month = new DateTime(Year, 8, 1);
+        Clear(8, "SH001", "SH002");
+        Db.Execute("DELETE FROM TA_Tbl_ShiftRequisition WHERE RequisitionDate = $1", month);
+        Requisition("SH001", month, "SE", "", "SN");
+        Requisition("SH002", month, "SD");
+
+        var list = Requisitions(site, month, "Pending");
+        Assert.Contains(">SH001<", list);
+        Assert.Contains("1:SE 3:SN", list);
+        Assert.Contains(">SH002<", list);
+        Assert.Equal("Please Select any one record.", Decide(site, list, "btnApproved"));
+
+        Assert.Equal("Shift Requisition Approval saved successfully", Decide(site, list, "btnApproved", "SH001"));
+        Assert.Equal("SE", ShiftOn("SH001", month));
+        Assert.Null(ShiftOn("SH001", month.AddDays(1)));
+        Assert.Equal("SN", ShiftOn("SH001", month.AddDays(2)));
+        Assert.Null(ShiftOn("SH002", month));
+
+        list = Requisitions(site, month, "Pending");
+        Assert.DoesNotContain(">SH001<", list);
+        Assert.Equal("Shift Requisition Approval saved successfully", Decide(site, list, "btnReject", "SH002"));
+        Assert.Equal("Rejected", Db.Scalar("SELECT Status FROM TA_Tbl_ShiftRequisition WHERE EmployeeID = $1 AND RequisitionDate = $2", EmpId("SH002"), month));
+        Assert.Null(ShiftOn("SH002", month));
+    }
 }

@@ -30,3 +30,7 @@ ON CONFLICT (PageId) DO NOTHING;
 INSERT INTO TA_Tbl_UserRights (groupId, PageId, viewPrv, addPrv, modifyPrv, deletePrv)
     SELECT g.groupId, 116, 1, 1, 1, 1 FROM TA_Tbl_Usergroup g WHERE g.groupName IN ('SuperAdmin', 'Admin')
     ON CONFLICT DO NOTHING;
+
+-- Shift requisitions (T15, T16) of Acme Industries (101) need approval.
+INSERT INTO TA_Tbl_ApprovalSettings (CompanyId, ShiftRequisition) VALUES (101, 1)
+    ON CONFLICT (CompanyId) DO UPDATE SET ShiftRequisition = 1;

@@ -312,7 +312,7 @@ public class Transactions_PopUpShiftRequisitionApproval : Base.BasePage
         {
             CheckBox checkAll = new CheckBox();
             checkAll = (CheckBox)gdManualEntrySanctionView.HeaderRow.Cells[0].FindControl("checkall");
-            checkAll.Checked = Convert.ToBoolean(Session["SelectAllStatus"].ToString());
+            checkAll.Checked = Convert.ToBoolean(Session["SelectAllStatus"]);
         }
     }
     public int MonthValue(string monthName)

@@ -64,7 +64,7 @@ public class Transactions_TA_UI_Transaction_RequisitionApproval : Base.BasePage,
     protected HiddenField Hidden1;
     protected LinkButton btn_View;
     protected HtmlInputHidden hdnManualEntryApprovalStatus;
-    protected HtmlIframe iframePopup;
+    protected HtmlGenericControl iframePopup;
 
     private Cls_CheckUser objCheckUser = new Cls_CheckUser();
     private LeaveApplicationEventData objLeaveApplicationEventData = new LeaveApplicationEventData();
