@@ -270,7 +270,8 @@ CREATE TABLE IF NOT EXISTS TA_Tbl_ShiftRequisition (
     Day29 varchar(20),
     Day30 varchar(20),
     Day31 varchar(20),
-    ApprovedDate    timestamp
+    ApprovedDate    timestamp,
+    Applied         boolean NOT NULL DEFAULT false
 );
 
 -- The days asked as (day, shift id) pairs.
@@ -309,7 +310,7 @@ RETURNS TABLE("ShiftRequisitionID" int, "RequisitionDate" text, "SelectedRecords
     ORDER BY r.RequisitionDate, e.Employee_Code_Id;
 $$;
 
--- Sets the status. An approval (Tag 1) of a requisition not yet approved writes the days asked
+-- Sets the status. An approval (Tag 1) of a requisition not yet applied writes the days asked
 -- into the employee's permanent allocation of that month (the row is made when missing) and
 -- marks those days for processing again.
 CREATE OR REPLACE FUNCTION TA_SP_UpdateShiftRequisitionApprovalgrid(ShiftRequisitionID int, Status text, RequisitionDate text, Tag int)
@@ -320,7 +321,7 @@ BEGIN
     IF NOT FOUND THEN
         RAISE EXCEPTION 'No such shift requisition';
     END IF;
-    IF Status = 'Approved' AND Tag = 1 AND r.Status <> 'Approved' THEN
+    IF Status = 'Approved' AND Tag = 1 AND NOT r.Applied THEN
         INSERT INTO TA_Tbl_PermanentShiftAllocation (EmployeeId, Year, Month, PermanentPattern)
         VALUES (r.EmployeeID, extract(year FROM r.RequisitionDate), extract(month FROM r.RequisitionDate), 'Requisition')
         ON CONFLICT (EmployeeId, Year, Month) DO NOTHING;
@@ -332,6 +333,106 @@ BEGIN
                                             (SELECT e.Employee_Code_Id FROM TA_Tbl_Employee e WHERE e.Employee_Id = r.EmployeeID));
     END IF;
     UPDATE TA_Tbl_ShiftRequisition x SET Status = TA_SP_UpdateShiftRequisitionApprovalgrid.Status,
-        ApprovedDate = CASE WHEN TA_SP_UpdateShiftRequisitionApprovalgrid.Status = 'Approved' THEN now() ELSE x.ApprovedDate END
+        ApprovedDate = CASE WHEN TA_SP_UpdateShiftRequisitionApprovalgrid.Status = 'Approved' THEN now() ELSE x.ApprovedDate END,
+        Applied = x.Applied OR (TA_SP_UpdateShiftRequisitionApprovalgrid.Status = 'Approved' AND Tag = 1)
     WHERE x.ShiftRequisitionID = TA_SP_UpdateShiftRequisitionApprovalgrid.ShiftRequisitionID;
 END $$;
+
+-- The company of the signed-in employee; one without a level (the administrator) raises them for
+-- the company of the employees picked.
+CREATE OR REPLACE FUNCTION TA_SP_SelectShiftRequisitionParentID(LoginEmployeeId int)
+RETURNS TABLE("CompanyID" int) LANGUAGE sql AS $$
+    SELECT coalesce(TA_Fn_CompanyOfLevel(TA_Fn_EmployeeLevelId($1)),
+                    (SELECT TA_Fn_CompanyOfLevel(TA_Fn_EmployeeLevelId(t.EmpID)) FROM TA_Tbl_TempShiftAllocation t
+                     WHERE t.LoginEmployeeId = $1 ORDER BY t.TempShiftAllocationId LIMIT 1), 0);
+$$;
+
+CREATE OR REPLACE FUNCTION TA_SP_SelectShiftRequisitionGridViewDll(CompanyId int)
+RETURNS TABLE("Shift_Id" int, "Shift_ShortName" text) LANGUAGE sql AS $$
+    SELECT s.Shift_Id, s.Shift_ShortName::text FROM TA_Tbl_Shift s
+    WHERE s.IsDeleted = 0 AND ($1 = 0 OR s.Level_Id = coalesce(TA_Fn_CompanyOfLevel($1), $1)) ORDER BY s.Shift_ShortName;
+$$;
+
+-- The months of the active year setting.
+CREATE OR REPLACE FUNCTION TA_SP_SelectShiftRequisitionMonth()
+RETURNS TABLE("MonYear" text, "ROWID" int) LANGUAGE sql AS $$
+    SELECT to_char(m, 'Mon-YYYY'), (row_number() OVER (ORDER BY m))::int
+    FROM TA_Tbl_YearSettings y, generate_series(date_trunc('month', y.FromDate), y.ToDate, interval '1 month') m
+    WHERE y.IsActive = 1 AND y.IsDeleted = 0
+    ORDER BY m;
+$$;
+
+-- The picked employees of the level or company (0: any) with a code per day of the month ("Aug-2026"):
+-- "0" no such day, "-1" a weekly off allocated, "1" a day a shift may be asked for.
+CREATE OR REPLACE FUNCTION TA_SP_SelectShiftRequisitionGridView(Month text, CompanyId int)
+RETURNS TABLE("EmpID" int, "LoginEmployeeId" int, "EmployeeId" text, "EmployeeName" text, "Shift1" text, "Shift2" text, "Shift3" text, "Shift4" text, "Shift5" text, "Shift6" text, "Shift7" text, "Shift8" text, "Shift9" text, "Shift10" text, "Shift11" text, "Shift12" text, "Shift13" text, "Shift14" text, "Shift15" text, "Shift16" text, "Shift17" text, "Shift18" text, "Shift19" text, "Shift20" text, "Shift21" text, "Shift22" text, "Shift23" text, "Shift24" text, "Shift25" text, "Shift26" text, "Shift27" text, "Shift28" text, "Shift29" text, "Shift30" text, "Shift31" text) LANGUAGE sql AS $$
+    SELECT t.EmpID, t.LoginEmployeeId, t.EmployeeId::text, t.EmployeeName::text,
+           CASE WHEN 1 > m.days THEN '0' WHEN TA_Fn_PermanentShiftOn(t.EmpID, (m.first + 0)::date) = -1 THEN '-1' ELSE '1' END,
+           CASE WHEN 2 > m.days THEN '0' WHEN TA_Fn_PermanentShiftOn(t.EmpID, (m.first + 1)::date) = -1 THEN '-1' ELSE '1' END,
+           CASE WHEN 3 > m.days THEN '0' WHEN TA_Fn_PermanentShiftOn(t.EmpID, (m.first + 2)::date) = -1 THEN '-1' ELSE '1' END,
+           CASE WHEN 4 > m.days THEN '0' WHEN TA_Fn_PermanentShiftOn(t.EmpID, (m.first + 3)::date) = -1 THEN '-1' ELSE '1' END,
+           CASE WHEN 5 > m.days THEN '0' WHEN TA_Fn_PermanentShiftOn(t.EmpID, (m.first + 4)::date) = -1 THEN '-1' ELSE '1' END,
+           CASE WHEN 6 > m.days THEN '0' WHEN TA_Fn_PermanentShiftOn(t.EmpID, (m.first + 5)::date) = -1 THEN '-1' ELSE '1' END,
+           CASE WHEN 7 > m.days THEN '0' WHEN TA_Fn_PermanentShiftOn(t.EmpID, (m.first + 6)::date) = -1 THEN '-1' ELSE '1' END,
+           CASE WHEN 8 > m.days THEN '0' WHEN TA_Fn_PermanentShiftOn(t.EmpID, (m.first + 7)::date) = -1 THEN '-1' ELSE '1' END,
+           CASE WHEN 9 > m.days THEN '0' WHEN TA_Fn_PermanentShiftOn(t.EmpID, (m.first + 8)::date) = -1 THEN '-1' ELSE '1' END,
+           CASE WHEN 10 > m.days THEN '0' WHEN TA_Fn_PermanentShiftOn(t.EmpID, (m.first + 9)::date) = -1 THEN '-1' ELSE '1' END,
+           CASE WHEN 11 > m.days THEN '0' WHEN TA_Fn_PermanentShiftOn(t.EmpID, (m.first + 10)::date) = -1 THEN '-1' ELSE '1' END,
+           CASE WHEN 12 > m.days THEN '0' WHEN TA_Fn_PermanentShiftOn(t.EmpID, (m.first + 11)::date) = -1 THEN '-1' ELSE '1' END,
+           CASE WHEN 13 > m.days THEN '0' WHEN TA_Fn_PermanentShiftOn(t.EmpID, (m.first + 12)::date) = -1 THEN '-1' ELSE '1' END,
+           CASE WHEN 14 > m.days THEN '0' WHEN TA_Fn_PermanentShiftOn(t.EmpID, (m.first + 13)::date) = -1 THEN '-1' ELSE '1' END,
+           CASE WHEN 15 > m.days THEN '0' WHEN TA_Fn_PermanentShiftOn(t.EmpID, (m.first + 14)::date) = -1 THEN '-1' ELSE '1' END,
+           CASE WHEN 16 > m.days THEN '0' WHEN TA_Fn_PermanentShiftOn(t.EmpID, (m.first + 15)::date) = -1 THEN '-1' ELSE '1' END,
+           CASE WHEN 17 > m.days THEN '0' WHEN TA_Fn_PermanentShiftOn(t.EmpID, (m.first + 16)::date) = -1 THEN '-1' ELSE '1' END,
+           CASE WHEN 18 > m.days THEN '0' WHEN TA_Fn_PermanentShiftOn(t.EmpID, (m.first + 17)::date) = -1 THEN '-1' ELSE '1' END,
+           CASE WHEN 19 > m.days THEN '0' WHEN TA_Fn_PermanentShiftOn(t.EmpID, (m.first + 18)::date) = -1 THEN '-1' ELSE '1' END,
+           CASE WHEN 20 > m.days THEN '0' WHEN TA_Fn_PermanentShiftOn(t.EmpID, (m.first + 19)::date) = -1 THEN '-1' ELSE '1' END,
+           CASE WHEN 21 > m.days THEN '0' WHEN TA_Fn_PermanentShiftOn(t.EmpID, (m.first + 20)::date) = -1 THEN '-1' ELSE '1' END,
+           CASE WHEN 22 > m.days THEN '0' WHEN TA_Fn_PermanentShiftOn(t.EmpID, (m.first + 21)::date) = -1 THEN '-1' ELSE '1' END,
+           CASE WHEN 23 > m.days THEN '0' WHEN TA_Fn_PermanentShiftOn(t.EmpID, (m.first + 22)::date) = -1 THEN '-1' ELSE '1' END,
+           CASE WHEN 24 > m.days THEN '0' WHEN TA_Fn_PermanentShiftOn(t.EmpID, (m.first + 23)::date) = -1 THEN '-1' ELSE '1' END,
+           CASE WHEN 25 > m.days THEN '0' WHEN TA_Fn_PermanentShiftOn(t.EmpID, (m.first + 24)::date) = -1 THEN '-1' ELSE '1' END,
+           CASE WHEN 26 > m.days THEN '0' WHEN TA_Fn_PermanentShiftOn(t.EmpID, (m.first + 25)::date) = -1 THEN '-1' ELSE '1' END,
+           CASE WHEN 27 > m.days THEN '0' WHEN TA_Fn_PermanentShiftOn(t.EmpID, (m.first + 26)::date) = -1 THEN '-1' ELSE '1' END,
+           CASE WHEN 28 > m.days THEN '0' WHEN TA_Fn_PermanentShiftOn(t.EmpID, (m.first + 27)::date) = -1 THEN '-1' ELSE '1' END,
+           CASE WHEN 29 > m.days THEN '0' WHEN TA_Fn_PermanentShiftOn(t.EmpID, (m.first + 28)::date) = -1 THEN '-1' ELSE '1' END,
+           CASE WHEN 30 > m.days THEN '0' WHEN TA_Fn_PermanentShiftOn(t.EmpID, (m.first + 29)::date) = -1 THEN '-1' ELSE '1' END,
+           CASE WHEN 31 > m.days THEN '0' WHEN TA_Fn_PermanentShiftOn(t.EmpID, (m.first + 30)::date) = -1 THEN '-1' ELSE '1' END
+    FROM TA_Tbl_TempShiftAllocation t,
+         (SELECT to_date('1-' || $1, 'DD-Mon-YYYY') AS first,
+                 extract(day FROM to_date('1-' || $1, 'DD-Mon-YYYY') + interval '1 month - 1 day')::int AS days) m
+    WHERE $2 = 0 OR TA_Fn_EmployeeLevelId(t.EmpID)::text = ANY (string_to_array((SELECT n."Nodes" FROM TA_SP_GetNodes($2, '') n), ','))
+    ORDER BY t.EmployeeId;
+$$;
+
+-- A new requisition (ShiftRequisitionID 0) of an employee for a month ("1-Aug-2026"); each day a
+-- shift id, or blank / Off / NA for none.
+CREATE OR REPLACE FUNCTION TA_SP_InsertUpdateShiftRequisition(EmployeeID int, RequisitionDate text, Status text, EMP_ID int,
+    "timestamp" timestamp, DAY1 text, DAY2 text, DAY3 text, DAY4 text, DAY5 text, DAY6 text, DAY7 text, DAY8 text, DAY9 text, DAY10 text, DAY11 text, DAY12 text, DAY13 text, DAY14 text, DAY15 text, DAY16 text, DAY17 text, DAY18 text, DAY19 text, DAY20 text, DAY21 text, DAY22 text, DAY23 text, DAY24 text, DAY25 text, DAY26 text, DAY27 text, DAY28 text, DAY29 text, DAY30 text, DAY31 text, Tag int, ShiftRequisitionID int, CompanyID int)
+RETURNS void LANGUAGE sql AS $$
+    INSERT INTO TA_Tbl_ShiftRequisition (EmployeeID, RequisitionDate, Status, Emp_ID, Timestamp, Day1, Day2, Day3, Day4, Day5, Day6, Day7, Day8, Day9, Day10, Day11, Day12, Day13, Day14, Day15, Day16, Day17, Day18, Day19, Day20, Day21, Day22, Day23, Day24, Day25, Day26, Day27, Day28, Day29, Day30, Day31)
+    VALUES ($1, to_date($2, 'DD-Mon-YYYY'), $3, $4, coalesce($5, now()), nullif(trim($6), ''), nullif(trim($7), ''), nullif(trim($8), ''), nullif(trim($9), ''), nullif(trim($10), ''), nullif(trim($11), ''), nullif(trim($12), ''), nullif(trim($13), ''), nullif(trim($14), ''), nullif(trim($15), ''), nullif(trim($16), ''), nullif(trim($17), ''), nullif(trim($18), ''), nullif(trim($19), ''), nullif(trim($20), ''), nullif(trim($21), ''), nullif(trim($22), ''), nullif(trim($23), ''), nullif(trim($24), ''), nullif(trim($25), ''), nullif(trim($26), ''), nullif(trim($27), ''), nullif(trim($28), ''), nullif(trim($29), ''), nullif(trim($30), ''), nullif(trim($31), ''), nullif(trim($32), ''), nullif(trim($33), ''), nullif(trim($34), ''), nullif(trim($35), ''), nullif(trim($36), ''));
+$$;
+
+-- The requisitions the employee (auto id) raised, of the company's employees (0: any).
+CREATE OR REPLACE FUNCTION TA_SP_SelectShiftRequisitionGridLoad(CompanyId int, EmployeeId text)
+RETURNS TABLE("ShiftRequisitionID" int, "Employee_Code_Id" text, "RequisitionDate" text, "ShiftMonth" text, "Shifts" text, "Status" text)
+LANGUAGE sql AS $$
+    SELECT r.ShiftRequisitionID, e.Employee_Code_Id::text, to_char(r.RequisitionDate, 'MM/DD/YYYY'), to_char(r.RequisitionDate, 'Mon-YYYY'),
+           (SELECT string_agg(d.day || ':' || coalesce(s.Shift_ShortName, d.shiftid::text), ' ' ORDER BY d.day)
+            FROM TA_Fn_RequisitionDays(r.ShiftRequisitionID) d LEFT JOIN TA_Tbl_Shift s ON s.Shift_Id = d.shiftid),
+           r.Status::text
+    FROM TA_Tbl_ShiftRequisition r JOIN TA_Tbl_Employee e ON e.Employee_Id = r.EmployeeID
+    WHERE r.Emp_ID::text = $2
+      AND ($1 = 0 OR TA_Fn_EmployeeLevelId(e.Employee_Id)::text = ANY (string_to_array((SELECT n."Nodes" FROM TA_SP_GetNodes($1, '') n), ',')))
+    ORDER BY r.ShiftRequisitionID;
+$$;
+
+-- An individual user picks himself.
+CREATE OR REPLACE FUNCTION TA_SP_InsertShiftAllocationindi(EmployeeId int)
+RETURNS void LANGUAGE sql AS $$
+    INSERT INTO TA_Tbl_TempShiftAllocation (EmpID, EmployeeId, EmployeeName, LoginEmployeeId)
+    SELECT e.Employee_Id, e.Employee_Code_Id, trim(coalesce(e.Employee_FirstName, '') || ' ' || coalesce(e.Employee_LastName, '')), e.Employee_Id
+    FROM TA_Tbl_Employee e WHERE e.Employee_Id = $1
+    ON CONFLICT (EmpID, LoginEmployeeId) DO NOTHING;
+$$;

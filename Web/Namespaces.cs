@@ -58,3 +58,6 @@ namespace Microsoft.Reporting.WebForms { }
 namespace System.Web.UI.Design { }
 namespace DataAccessLayer.PayAdmin { }
 namespace EvolutionWebEmp { }
+namespace BusinessObjects { }
+namespace Captain.GeneralEmails { }
+namespace Captain.Utility { }

@@ -91,3 +91,59 @@ public partial class ShiftAllocationEvendata
         objDataAccess.GetStoredProcCommand(param, procedure);
     }
 }
+
+/// <summary>Shift requisitions (T15, helper shift).</summary>
+public partial class ShiftAllocationEvendata
+{
+    /// <summary>The company (CompanyID) of the signed-in employee.</summary>
+    public DataSet SelectShiftRequisitionParentID(int loginEmployeeId)
+    {
+        Hashtable param = new Hashtable();
+        param.Add("@LoginEmployeeId", loginEmployeeId);
+        return objDataAccess.GetStoredProcCommand("TA_SP_SelectShiftRequisitionParentID", param);
+    }
+
+    /// <summary>The company's shifts a day may be asked for: Shift_Id, Shift_ShortName.</summary>
+    public DataSet SelectShiftRequisitionGridViewDll(int companyId)
+    {
+        Hashtable param = new Hashtable();
+        param.Add("@CompanyId", companyId);
+        return objDataAccess.GetStoredProcCommand("TA_SP_SelectShiftRequisitionGridViewDll", param);
+    }
+
+    /// <summary>The months a requisition may be raised for: MonYear ("Aug-2026"), ROWID.</summary>
+    public DataSet SelectShiftRequisitionMonth()
+    {
+        return objDataAccess.ExecuteDataSet("TA_SP_SelectShiftRequisitionMonth");
+    }
+
+    /// <summary>
+    /// The picked employees of the company (0: any) with a code per day of the month (MonYear):
+    /// EmpID, LoginEmployeeId, EmployeeId, EmployeeName, Shift1..Shift31 ("-1" a weekly off, "0"
+    /// no such day, "1" a day to ask for).
+    /// </summary>
+    public DataSet SelectShiftRequisitionGridView(string month, int companyId)
+    {
+        Hashtable param = new Hashtable();
+        param.Add("@Month", month);
+        param.Add("@CompanyId", companyId);
+        return objDataAccess.GetStoredProcCommand("TA_SP_SelectShiftRequisitionGridView", param);
+    }
+
+    /// <summary>The requisitions the employee (auto id) raised for the company (0: any).</summary>
+    public DataSet SelectShiftRequisitionGridLoad(int companyId, string employeeId)
+    {
+        Hashtable param = new Hashtable();
+        param.Add("@CompanyId", companyId);
+        param.Add("@EmployeeId", employeeId);
+        return objDataAccess.GetStoredProcCommand("TA_SP_SelectShiftRequisitionGridLoad", param);
+    }
+
+    /// <summary>Picks the signed-in employee (an individual user) for the requisition.</summary>
+    public void InsertShiftAllocationindi(int employeeId)
+    {
+        Hashtable param = new Hashtable();
+        param.Add("@EmployeeId", employeeId);
+        objDataAccess.GetStoredProcCommand(param, "TA_SP_InsertShiftAllocationindi");
+    }
+}

@@ -1,3 +1,4 @@
+using System;
 using System.Collections;
 using System.Data;
 
@@ -36,5 +37,22 @@ public partial class ShiftEvenData
         param.Add("@ParentLevelId", parentLevelId);
         param.Add("@EmpAutoId", empAutoId);
         return objDataAccess.GetStoredProcCommand("TA_SP_SelectEmployeeForShiftReAllocation", param);
+    }
+}
+
+/// <summary>Shift requisitions (T15, helper shift).</summary>
+public partial class ShiftEvenData
+{
+    /// <summary>
+    /// Records a month's requisition of an employee (the page's fields: @EmployeeID,
+    /// @RequisitionDate "1-Mon-YYYY", @Status, @EMP_ID, @Timestamp, @DAY1..@DAY31 shift ids or
+    /// blank). The page writes some keys with a trailing space; they are passed trimmed.
+    /// </summary>
+    public void InsertUpdateShiftRequisition(Hashtable data)
+    {
+        Hashtable param = new Hashtable();
+        foreach (DictionaryEntry entry in data)
+            param.Add(Convert.ToString(entry.Key).Trim(), entry.Value);
+        objDataAccess.GetStoredProcCommand(param, "TA_SP_InsertUpdateShiftRequisition");
     }
 }

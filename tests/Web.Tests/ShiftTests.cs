@@ -250,4 +250,60 @@ public class ShiftTests
         Assert.Equal("Rejected", Db.Scalar("SELECT Status FROM TA_Tbl_ShiftRequisition WHERE EmployeeID = $1 AND RequisitionDate = $2", EmpId("SH002"), month));
         Assert.Null(ShiftOn("SH002", month));
     }
+
+    [PageFact("Transactions/TA_UI_Transaction_ShiftRequisitionAdd.aspx")]
+    public void T15_requisitions_raised_for_picked_employees_wait_for_approval_and_then_change_the_allocation()
+    {
+        const string Page = "Transactions/TA_UI_Transaction_ShiftRequisitionAdd.aspx", Picker = "Transactions/PopUp_ShiftRequisitionadd.aspx";
+        var month = new DateTime(Year, 9, 1);
+        Clear(9, "SH001", "SH002");
+        Db.Execute("DELETE FROM TA_Tbl_ShiftRequisition WHERE RequisitionDate = $1", month);
+        using var site = new SiteClient();
+        site.Get("Index.aspx");
+        site.PostBack("Index.aspx", "btn_Enter", new Dictionary<string, string> { ["txt_UserName"] = "SHPLAN", ["txt_Password"] = "t014@123" });
+
+        // Listing employees in the pop-up before choosing the organisation is refused.
+        site.Get(Page);
+        site.Get(Picker);
+        var go = new Dictionary<string, string> { ["__EVENTTARGET"] = "butGo", ["__EVENTARGUMENT"] = "" };
+        Assert.Equal("Select all organization levels", Alerts(site.PostBack(Picker, null, go)));
+
+        // The employees are picked in the pop-up, then the month's days are asked for.
+        site.Get("Masters/EmployeeRemote.aspx?ID=101");
+        site.Get(Picker);
+        var list = site.PostBack(Picker, null, new Dictionary<string, string> { ["__EVENTTARGET"] = "butGo", ["__EVENTARGUMENT"] = "" });
+        var ticked = new Dictionary<string, string> { ["__EVENTTARGET"] = "btn_done1", ["__EVENTARGUMENT"] = "" };
+        foreach (Match row in Regex.Matches(list, @"<tr.*?</tr>", RegexOptions.Singleline))
+            if (row.Value.Contains(">SH001<") || row.Value.Contains(">SH002<"))
+                ticked[Regex.Match(row.Value, @"name=""([^""]*deletethis)""").Groups[1].Value] = "on";
+        Assert.Equal(4, ticked.Count);
+        Assert.Contains("window.top.location.href", site.PostBack(Picker, null, ticked));
+
+        var page = site.Get(Page);
+        Assert.Contains(">SH001<", page);
+        Assert.Contains(">SH002<", page);
+        var option = Regex.Match(page, $@"<option value=""(\d+)"">Sep-{Year}<").Groups[1].Value;
+        page = site.PostBack(Page, null, new Dictionary<string, string> { ["__EVENTTARGET"] = P + "ddl_Month", ["__EVENTARGUMENT"] = "", [P + "ddl_Month"] = option });
+        var days = Regex.Matches(page, @"<select name=""([^""]*ddlShiftShortName\d*)""").Select(m => m.Groups[1].Value).ToList();
+        Assert.Equal(62, days.Count);
+        Assert.Contains("disabled", Regex.Match(page, @"<select name=""[^""]*ddlShiftShortName31""[^>]*>").Value); // September has 30 days
+        page = site.PostBack(Page, null, new Dictionary<string, string>
+        {
+            ["__EVENTTARGET"] = P + "btn_Save", ["__EVENTARGUMENT"] = "",
+            [days[0]] = ShiftId("SE").ToString(), [days[2]] = ShiftId("SN").ToString(), [days[31 + 1]] = ShiftId("SD").ToString(),
+        });
+        Assert.Equal("Shift Requisition Saved Successfully", Alerts(page).Replace("x.responseText", "").Trim());
+        Assert.Equal(2L, Db.Scalar("SELECT count(*) FROM TA_Tbl_ShiftRequisition WHERE RequisitionDate = $1 AND Status = 'Pending'", month));
+        Assert.Null(ShiftOn("SH001", month));
+
+        // Approved, the days asked become the allocation.
+        using var admin = Admin();
+        var pending = Requisitions(admin, month, "Pending");
+        Assert.Contains("1:SE 3:SN", pending);
+        Assert.Equal("Shift Requisition Approval saved successfully", Decide(admin, pending, "btnApproved", "SH001", "SH002"));
+        Assert.Equal("SE", ShiftOn("SH001", month));
+        Assert.Null(ShiftOn("SH001", month.AddDays(1)));
+        Assert.Equal("SN", ShiftOn("SH001", month.AddDays(2)));
+        Assert.Equal("SD", ShiftOn("SH002", month.AddDays(1)));
+    }
 }

@@ -34,3 +34,14 @@ INSERT INTO TA_Tbl_UserRights (groupId, PageId, viewPrv, addPrv, modifyPrv, dele
 -- Shift requisitions (T15, T16) of Acme Industries (101) need approval.
 INSERT INTO TA_Tbl_ApprovalSettings (CompanyId, ShiftRequisition) VALUES (101, 1)
     ON CONFLICT (CompanyId) DO UPDATE SET ShiftRequisition = 1;
+
+-- The requisition test's user SHPLAN / t014@123 (password Base64 of MD5, as Index hashes it) of
+-- Finance, in a group with special rights whose level rights cover Finance (102).
+INSERT INTO TA_Tbl_Usergroup (groupName, hasSpecialRights, ReportsBasedOn, IndividualUsers) VALUES ('ShiftPlanner', 1, 'All', 0);
+INSERT INTO TA_Tbl_LevelRights (GroupId, LevelId, emp_id) SELECT groupId, 102, 'test' FROM TA_Tbl_Usergroup WHERE groupName = 'ShiftPlanner';
+INSERT INTO TA_Tbl_UserRights (groupId, PageId, viewPrv, addPrv, modifyPrv, deletePrv)
+    SELECT groupId, 28, 1, 1, 1, 1 FROM TA_Tbl_Usergroup WHERE groupName = 'ShiftPlanner';
+INSERT INTO TA_Tbl_Employee (Employee_Code_Id, Employee_FirstName, Employee_LastName, EmailId, UserGroup_Id, Password)
+    SELECT 'SHPLAN', 'Pat', 'Planner', 'shplan@localhost', groupId, 'JMY3dPF3zX6Cph2rejzi8w==' FROM TA_Tbl_Usergroup WHERE groupName = 'ShiftPlanner';
+INSERT INTO TA_Tbl_EmployeeLevel (EmployeeId, LevelId, EffectiveDate)
+    SELECT e.Employee_Id, 102, DATE '2024-01-01' FROM TA_Tbl_Employee e WHERE e.Employee_Code_Id = 'SHPLAN';

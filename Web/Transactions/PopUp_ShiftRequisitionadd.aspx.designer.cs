@@ -27,5 +27,5 @@ public partial class Transactions_PopUp_ShiftRequisitionadd
     protected global::System.Web.UI.WebControls.LinkButton btn_done1;
     protected global::System.Web.UI.HtmlControls.HtmlGenericControl Div1;
     protected global::System.Web.UI.HtmlControls.HtmlForm aspnetForm;
-    protected global::System.Web.UI.HtmlControls.HtmlElement htmlShiftAllocation;
+    protected global::System.Web.UI.HtmlControls.HtmlGenericControl htmlShiftAllocation;
 }
