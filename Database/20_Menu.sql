@@ -321,12 +321,16 @@ LANGUAGE sql AS $$
     SELECT b.Cus_Image FROM TA_Tbl_Branding b ORDER BY b.BrandingId DESC LIMIT 1;
 $$;
 
--- The shift an employee (code) works on a day; 0 when none.
+-- The shift an employee (code) works on a day: the shift allocation's (TA_Vw_ShiftAllocation,
+-- 60_t014.sql), else the roster's; 0 when none.
 CREATE FUNCTION TA_SP_SelectShiftId(EmployeeId text, Year int, Month int, Day int)
-RETURNS int LANGUAGE sql AS $$
-    SELECT coalesce((SELECT s.ShiftId FROM TA_Tbl_ShiftRoster s
-                     WHERE s.Employee_Code_Id = EmployeeId AND s.RosterDate = make_date(Year, Month, Day)), 0);
-$$;
+RETURNS int LANGUAGE plpgsql AS $$
+BEGIN
+    RETURN coalesce((SELECT a.ShiftId FROM TA_Vw_ShiftAllocation a
+                     WHERE lower(a.Employee_Code_Id) = lower(TA_SP_SelectShiftId.EmployeeId) AND a.ShiftDate = make_date(Year, Month, Day) LIMIT 1),
+                    (SELECT s.ShiftId FROM TA_Tbl_ShiftRoster s
+                     WHERE s.Employee_Code_Id = TA_SP_SelectShiftId.EmployeeId AND s.RosterDate = make_date(Year, Month, Day)), 0);
+END $$;
 
 -- Whether web punches of a company go through approval: webClockInOut.
 CREATE FUNCTION TA_SP_SelectApprovalSettings(CompanyId int)

@@ -354,13 +354,16 @@ $$;
 
 -- A picked employee with leave (a leave day) or permission in the period: the resource key of
 -- the refusal (ShiftDelete_Check_Leave); no row when none. The re-allocation (mode SRA) passes
--- its employees as XML (EmployeeAutoID elements) in place of the signed-in employee.
+-- its employees as XML (EmployeeAutoID elements) in place of the signed-in employee, the shift
+-- exchange (mode SEC) their ids comma-separated.
 CREATE FUNCTION TA_SP_CheckLeaveAndPermissionWhileDeleteEmpShift(LoginEmployeeId text, FromDate text, ToDate text, Mode text)
 RETURNS TABLE("Message" text) LANGUAGE plpgsql AS $$
 DECLARE found boolean := false; emps int[];
 BEGIN
     IF Mode = 'SRA' THEN
         emps := ARRAY(SELECT x::text::int FROM unnest(xpath('//EmployeeAutoID/text()', LoginEmployeeId::xml)) x);
+    ELSIF Mode = 'SEC' THEN
+        emps := string_to_array(replace(LoginEmployeeId, ' ', ''), ',')::int[];
     ELSE
         emps := ARRAY(SELECT t.EmpID FROM TA_Tbl_TempShiftAllocation t WHERE t.LoginEmployeeId = TA_SP_CheckLeaveAndPermissionWhileDeleteEmpShift.LoginEmployeeId::int);
     END IF;

@@ -436,3 +436,100 @@ RETURNS void LANGUAGE sql AS $$
     FROM TA_Tbl_Employee e WHERE e.Employee_Id = $1
     ON CONFLICT (EmpID, LoginEmployeeId) DO NOTHING;
 $$;
+
+-- ---------------------------------------------------------------------------------------------
+-- Shift exchange (T17)
+-- ---------------------------------------------------------------------------------------------
+
+-- An exchange of a day between two employees, with the shift each had before it.
+CREATE TABLE IF NOT EXISTS TA_Tbl_ShiftExchange (
+    ShiftExchangeId serial PRIMARY KEY,
+    CompanyId       int NOT NULL,
+    ExchangeDate    date NOT NULL,
+    Employee1       int NOT NULL,
+    ShiftId1        int NOT NULL,
+    Employee2       int NOT NULL,
+    ShiftId2        int NOT NULL,
+    CreatedBy       int,
+    CreatedDate     timestamp NOT NULL DEFAULT now(),
+    YearSettingsId  int
+);
+
+CREATE OR REPLACE FUNCTION TA_SP_SelectShiftNameForExchange(ShiftId int)
+RETURNS TABLE("Shift_ShortName" text) LANGUAGE sql AS $$
+    SELECT s.Shift_ShortName::text FROM TA_Tbl_Shift s WHERE s.Shift_Id = $1;
+$$;
+
+CREATE OR REPLACE FUNCTION TA_SP_SelectPermanentShiftAllocationForDates(FromDate timestamp, ToDate timestamp, EmployeeId text)
+RETURNS TABLE("EmployeeId" int, "ShiftDate" timestamp, "ShiftId" int) LANGUAGE sql AS $$
+    SELECT $3::int, d, TA_Fn_PermanentShiftOn($3::int, d::date)
+    FROM generate_series($1::date, $2::date, interval '1 day') d
+    WHERE TA_Fn_PermanentShiftOn($3::int, d::date) IS NOT NULL;
+$$;
+
+CREATE OR REPLACE FUNCTION TA_SP_SelectTemporarayShiftAllocationForDates(FromDate timestamp, ToDate timestamp, EmployeeId text)
+RETURNS TABLE("EmployeeId" int, "ShiftDate" timestamp, "ShiftId" int) LANGUAGE sql AS $$
+    SELECT $3::int, d, TA_Fn_TemporaryShiftOn($3::int, d::date)
+    FROM generate_series($1::date, $2::date, interval '1 day') d
+    WHERE TA_Fn_TemporaryShiftOn($3::int, d::date) IS NOT NULL;
+$$;
+
+CREATE OR REPLACE FUNCTION TA_SP_CheckTempShiftAllocation(EmployeeId int, Year int, Month int)
+RETURNS int LANGUAGE sql AS $$
+    SELECT count(*)::int FROM TA_Tbl_TemporaryShiftAllocation t
+    WHERE t.EmployeeId = $1 AND t.FromDate <= (make_date($2, $3, 1) + interval '1 month - 1 day')::date AND t.ToDate >= make_date($2, $3, 1);
+$$;
+
+-- The temporary allocation here holds date ranges, so a month needs no row of its own before a
+-- day is set: opening one only checks that the employee and the month exist.
+CREATE OR REPLACE FUNCTION TA_SP_InsertTempShiftAllocation(EmployeeId int, Year int, Month int, UserId int, CreatedDate text, MonthStart text)
+RETURNS void LANGUAGE plpgsql AS $$
+BEGIN
+    IF NOT EXISTS (SELECT 1 FROM TA_Tbl_Employee e WHERE e.Employee_Id = TA_SP_InsertTempShiftAllocation.EmployeeId)
+       OR make_date(Year, Month, 1) <> to_date(MonthStart, 'MM/DD/YYYY') THEN
+        RAISE EXCEPTION 'No such employee or month';
+    END IF;
+END $$;
+
+-- The employee works the shift given on the day: a temporary allocation of that day replaces the
+-- one-day allocations of the day before it.
+CREATE OR REPLACE FUNCTION TA_SP_UpdateTempShift_ShiftExch(EmployeeId int, ShiftId int, Day int, Month int, Year int, UserId int,
+    CreatedDate text, MonthStart text)
+RETURNS void LANGUAGE sql AS $$
+    DELETE FROM TA_Tbl_TemporaryShiftAllocation t
+    WHERE t.EmployeeId = $1 AND t.FromDate = make_date($5, $4, $3) AND t.ToDate = make_date($5, $4, $3);
+    INSERT INTO TA_Tbl_TemporaryShiftAllocation (EmployeeId, FromDate, ToDate, ShiftId, CreatedBy)
+    VALUES ($1, make_date($5, $4, $3), make_date($5, $4, $3), $2, $6);
+    SELECT TA_SP_ReprocessEmployeeData(make_date($5, $4, $3), make_date($5, $4, $3),
+                                       (SELECT e.Employee_Code_Id FROM TA_Tbl_Employee e WHERE e.Employee_Id = $1));
+$$;
+
+CREATE OR REPLACE FUNCTION TA_SP_InsertEmployeeShiftExchange(CompanyId int, ExchangeDate text, Employee1 int, ShiftId1 int,
+    Employee2 int, ShiftId2 int, UserId int, CreatedDate text, YearSettingsId int)
+RETURNS void LANGUAGE sql AS $$
+    INSERT INTO TA_Tbl_ShiftExchange (CompanyId, ExchangeDate, Employee1, ShiftId1, Employee2, ShiftId2, CreatedBy, YearSettingsId)
+    VALUES ($1, to_date($2, 'MM/DD/YYYY'), $3, $4, $5, $6, $7, $9);
+$$;
+
+-- The exchanges of the period (dates as the year setting or the search gives them) in the
+-- companies the group sees (the chosen company when one is).
+CREATE OR REPLACE FUNCTION TA_SP_SelectShiftExchangeDetails(EmpAutoId int, Mode text, FromDate text, ToDate text, UserGroupName text,
+    GradeLevel text, LevelRights text, ParentLevelId int)
+RETURNS TABLE("ShiftExchangeId" int, "CompanyName" text, "ExchangeDate" text, "Employee1" text, "Shift1" text, "Employee2" text, "Shift2" text)
+LANGUAGE sql AS $$
+    SELECT x.ShiftExchangeId, c.LevelName::text, to_char(x.ExchangeDate, 'MM/DD/YYYY'),
+           e1.Employee_Code_Id || ' - ' || trim(coalesce(e1.Employee_FirstName, '') || ' ' || coalesce(e1.Employee_LastName, '')),
+           s1.Shift_ShortName::text,
+           e2.Employee_Code_Id || ' - ' || trim(coalesce(e2.Employee_FirstName, '') || ' ' || coalesce(e2.Employee_LastName, '')),
+           s2.Shift_ShortName::text
+    FROM TA_Tbl_ShiftExchange x
+    JOIN TA_Tbl_Org_Levels c ON c.LevelId = x.CompanyId
+    JOIN TA_Tbl_Employee e1 ON e1.Employee_Id = x.Employee1
+    JOIN TA_Tbl_Employee e2 ON e2.Employee_Id = x.Employee2
+    LEFT JOIN TA_Tbl_Shift s1 ON s1.Shift_Id = x.ShiftId1
+    LEFT JOIN TA_Tbl_Shift s2 ON s2.Shift_Id = x.ShiftId2
+    WHERE x.ExchangeDate BETWEEN $3::timestamp::date AND $4::timestamp::date
+      AND x.CompanyId IN (SELECT v."CompanyId" FROM TA_SP_SelectCompany($5, $7, 0) v)
+      AND (coalesce($8, 0) = 0 OR x.CompanyId = coalesce(TA_Fn_CompanyOfLevel($8), $8))
+    ORDER BY x.ExchangeDate DESC, x.ShiftExchangeId DESC;
+$$;

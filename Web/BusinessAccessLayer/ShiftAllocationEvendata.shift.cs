@@ -147,3 +147,51 @@ public partial class ShiftAllocationEvendata
         objDataAccess.GetStoredProcCommand(param, "TA_SP_InsertShiftAllocationindi");
     }
 }
+
+/// <summary>Shift exchange (T17, helper shift).</summary>
+public partial class ShiftAllocationEvendata
+{
+    /// <summary>The employee's (auto id) permanent shift of each allocated day of the period: EmployeeId, ShiftDate, ShiftId.</summary>
+    public DataSet SelectPermanentShiftAllocationForDates(DateTime fromDate, DateTime toDate, string employeeId)
+    {
+        return ShiftsForDates("TA_SP_SelectPermanentShiftAllocationForDates", fromDate, toDate, employeeId);
+    }
+
+    /// <summary>The employee's (auto id) temporary shift of each day of the period that has one: EmployeeId, ShiftDate, ShiftId.</summary>
+    public DataSet SelectTemporarayShiftAllocationForDates(DateTime fromDate, DateTime toDate, string employeeId)
+    {
+        return ShiftsForDates("TA_SP_SelectTemporarayShiftAllocationForDates", fromDate, toDate, employeeId);
+    }
+
+    DataSet ShiftsForDates(string procedure, DateTime fromDate, DateTime toDate, string employeeId)
+    {
+        Hashtable param = new Hashtable();
+        param.Add("@FromDate", fromDate);
+        param.Add("@ToDate", toDate);
+        param.Add("@EmployeeId", employeeId);
+        return objDataAccess.GetStoredProcCommand(procedure, param);
+    }
+
+    /// <summary>The number of temporary allocations of the employee (auto id) in the month.</summary>
+    public int CheckTempShiftAllocation(int employeeId, int year, int month)
+    {
+        Hashtable param = new Hashtable();
+        param.Add("@EmployeeId", employeeId);
+        param.Add("@Year", year);
+        param.Add("@Month", month);
+        return objDataAccess.ExecuteScaler("TA_SP_CheckTempShiftAllocation", param);
+    }
+
+    /// <summary>Opens the employee's temporary allocation of the month (monthStart M/1/yyyy) before a day is set.</summary>
+    public void InsertTempShiftAllocation(int employeeId, int year, int month, int userId, string createdDate, string monthStart)
+    {
+        Hashtable param = new Hashtable();
+        param.Add("@EmployeeId", employeeId);
+        param.Add("@Year", year);
+        param.Add("@Month", month);
+        param.Add("@UserId", userId);
+        param.Add("@CreatedDate", createdDate);
+        param.Add("@MonthStart", monthStart);
+        objDataAccess.GetStoredProcCommand(param, "TA_SP_InsertTempShiftAllocation");
+    }
+}

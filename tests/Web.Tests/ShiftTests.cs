@@ -306,4 +306,43 @@ public class ShiftTests
         Assert.Equal("SN", ShiftOn("SH001", month.AddDays(2)));
         Assert.Equal("SD", ShiftOn("SH002", month.AddDays(1)));
     }
+
+    /// <summary>Saves an exchange of the day between the two employees in the company given.</summary>
+    static string Exchange(SiteClient site, string company, DateTime day, string code1, string code2)
+    {
+        const string Page = "Transactions/TA_UI_Transaction_ShiftExchange.aspx";
+        site.Get(Page);
+        return site.PostBack(Page, null, new Dictionary<string, string>
+        {
+            ["__EVENTTARGET"] = P + "btn_Save", ["__EVENTARGUMENT"] = "", [P + "ddlCompany"] = company,
+            [P + "txt_E1Date"] = day.ToString("MM/dd/yyyy"), [P + "txt_Ecode1"] = code1, [P + "txt_Ecode2"] = code2,
+        });
+    }
+
+    [PageFact("Transactions/TA_UI_Transaction_ShiftExchange.aspx")]
+    public void T17_two_employees_exchange_the_shifts_of_a_day_unless_it_overlaps_the_day_before()
+    {
+        using var site = Admin();
+        var day = new DateTime(Year, 10, 5);
+        Clear(10, "SH001", "SH002", "SH003");
+        Db.Execute("DELETE FROM TA_Tbl_TemporaryShiftAllocation WHERE EmployeeId = ANY ($1)", new[] { EmpId("SH001"), EmpId("SH002"), EmpId("SH003") });
+        Assert.Equal("Import Successed", Alerts(Import(site, Row("SH001", 10, "SD", "SD", "SD", "SD", "SD", "SD"),
+            Row("SH002", 10, "SE", "SE", "SE", "SE", "SE", "SE"), Row("SH003", 10, "SD", "SD", "SD", "SN", "SD", "SD"))));
+        site.Get("Masters/EmployeeRemote.aspx?ID=101");
+        Assert.Equal("SE", site.Ajax($"Transactions/AjaxShiftExchange.aspx?EmpId=SH002&EDate={day:MM/dd/yyyy}"));
+        Assert.Contains(",~,Sam Shifter", site.Ajax("Transactions/EmpName_ShiftExchange.aspx?EmpId=SH001"));
+
+        Assert.Equal("Select Company", Alerts(Exchange(site, "0", day, "SH001", "SH002")));
+        Assert.StartsWith("Shift Exchanged successfully", Alerts(Exchange(site, "101", day, "SH001", "SH002")));
+        Assert.Equal("SE", ShiftOn("SH001", day));
+        Assert.Equal("SD", ShiftOn("SH002", day));
+        Assert.Equal("SD", ShiftOn("SH001", day.AddDays(-1)));
+        Assert.Contains("SH001 - Sam Shifter", site.Get("Transactions/TA_UI_Transaction_ShiftExchangeList.aspx"));
+
+        // SH003 works nights on the 4th: the early shift of the 5th would overlap it.
+        Exchange(site, "101", day, "SH003", "SH001");
+        Assert.Equal("SD", ShiftOn("SH003", day));
+        Assert.Equal("SE", ShiftOn("SH001", day));
+        Assert.Equal(1L, Db.Scalar("SELECT count(*) FROM TA_Tbl_ShiftExchange WHERE ExchangeDate = $1", day));
+    }
 }

@@ -8,7 +8,7 @@ public partial class Transactions_TA_UI_Transaction_ShiftExchange
     protected global::System.Web.UI.WebControls.HiddenField hdnProgress;
     protected global::AjaxControlToolkit.ModalPopupExtender popupProgress;
     protected global::System.Web.UI.WebControls.Label lblSelectEmployee;
-    protected global::System.Web.UI.HtmlControls.HtmlIframe iframePopup;
+    protected global::System.Web.UI.HtmlControls.HtmlGenericControl iframePopup;
     protected global::System.Web.UI.WebControls.Label lbl_Mandatory;
     protected global::System.Web.UI.WebControls.Label lbl_IndicatesMandatoryFields;
     protected global::System.Web.UI.WebControls.Label lbl_Error;
