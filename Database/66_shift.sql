@@ -533,3 +533,151 @@ LANGUAGE sql AS $$
       AND (coalesce($8, 0) = 0 OR x.CompanyId = coalesce(TA_Fn_CompanyOfLevel($8), $8))
     ORDER BY x.ExchangeDate DESC, x.ShiftExchangeId DESC;
 $$;
+
+-- ---------------------------------------------------------------------------------------------
+-- Nearest-shift allocation (T14)
+-- ---------------------------------------------------------------------------------------------
+
+-- Minutes between two times of day, either way round midnight.
+CREATE OR REPLACE FUNCTION TA_Fn_MinutesApart(a time, b time)
+RETURNS int LANGUAGE sql IMMUTABLE AS $$
+    SELECT least(abs(extract(epoch FROM a - b)), 86400 - abs(extract(epoch FROM a - b)))::int / 60;
+$$;
+
+-- Per employee and day of the period with a first in-punch (raw swipes, not void), the company
+-- shift (not "No Shift") whose start is nearest to that punch; only that shift's days when one
+-- is asked for. The employees: of the chosen level (all when none), narrowed by code, name,
+-- category, type, designation and gender; a group of individual users sees only itself.
+CREATE OR REPLACE FUNCTION TA_SP_GetNearestShiftDetails_ShiftAllocation(FromDate text, EmployeeId text, Shift int, EmployeeName text,
+    EmployeeCategory int, EmployeeType int, UserGroupName text, GradeLevel text, ParentId int, DesignationId int, Gender text,
+    EmpAutoId bigint, ToDate text)
+RETURNS TABLE("AutoID" int, "Employee_Code_Id" text, "EmployeeName" text, "ShiftDate" text, "ASIT" text, "SST" text, "NMS" text,
+              "EmployeeAutoID" int, "Format" text, "CompanyId" int, "ShiftID" int) LANGUAGE sql AS $$
+    WITH punches AS (
+        SELECT e.Employee_Id, e.Employee_Code_Id, trim(coalesce(e.Employee_FirstName, '') || ' ' || coalesce(e.Employee_LastName, '')) AS name,
+               r.PunchDate, min(r.PunchTime) AS firstin, TA_Fn_CompanyOfLevel(TA_Fn_EmployeeLevelId(e.Employee_Id)) AS company
+        FROM TA_Tbl_RawData r JOIN TA_Tbl_Employee e ON lower(e.Employee_Code_Id) = lower(r.Employee_Code_Id)
+        WHERE NOT r.IsVoid AND e.IsDeleted = 0
+          AND r.PunchDate BETWEEN to_date($1, 'MM/DD/YYYY') AND to_date(coalesce(nullif($13, ''), $1), 'MM/DD/YYYY')
+          AND (coalesce($9, 0) = 0 OR TA_Fn_EmployeeLevelId(e.Employee_Id)::text = ANY (string_to_array((SELECT n."Nodes" FROM TA_SP_GetNodes($9, '') n), ',')))
+          AND (coalesce($2, '') = '' OR lower(e.Employee_Code_Id) = lower(trim($2)))
+          AND (coalesce($4, '') = '' OR lower(coalesce(e.Employee_FirstName, '') || ' ' || coalesce(e.Employee_LastName, '')) LIKE '%' || lower(trim($4)) || '%')
+          AND (coalesce($5, 0) = 0 OR e.CategoryId = $5)
+          AND (coalesce($6, 0) = 0 OR e.TypeId = $6)
+          AND (coalesce($10, 0) = 0 OR e.Designation_Id = $10)
+          AND (coalesce($11, 'Both') = 'Both' OR e.Gender = $11)
+          AND (coalesce((SELECT g.IndividualUsers FROM TA_Tbl_Usergroup g WHERE g.groupName = $7 LIMIT 1), 0) = 0
+               OR coalesce($12, 0) = 0 OR e.Employee_Id = $12)
+        GROUP BY e.Employee_Id, e.Employee_Code_Id, name, r.PunchDate),
+    nearest AS (
+        SELECT p.*, s.Shift_Id, s.Shift_ShortName,
+               (SELECT c.Shift_StartTime FROM TA_Tbl_Shift c
+                WHERE c.Shift_Id = TA_Fn_PermanentShiftOn(p.Employee_Id, p.PunchDate) AND c.Shift_Id > 0) AS current_start
+        FROM punches p
+        CROSS JOIN LATERAL (SELECT s.Shift_Id, s.Shift_ShortName FROM TA_Tbl_Shift s
+                            WHERE s.IsDeleted = 0 AND s.Level_Id = p.company AND s.Shift_Name <> 'No Shift'
+                            ORDER BY TA_Fn_MinutesApart(s.Shift_StartTime::time, p.firstin), s.Shift_Id LIMIT 1) s)
+    SELECT (row_number() OVER (ORDER BY n.PunchDate, n.Employee_Code_Id))::int, n.Employee_Code_Id::text, n.name,
+           to_char(n.PunchDate, 'MM/DD/YYYY'), to_char(n.firstin, 'HH24:MI'), coalesce(n.current_start, '')::text, n.Shift_ShortName::text,
+           n.Employee_Id, to_char(n.PunchDate, 'MM/DD/YYYY'), n.company, n.Shift_Id
+    FROM nearest n
+    WHERE coalesce($3, 0) = 0 OR n.Shift_Id = $3
+    ORDER BY n.PunchDate, n.Employee_Code_Id;
+$$;
+
+-- Allocates the shift to the employee on the day (the month's permanent row is made when
+-- missing) and marks the day for processing again.
+CREATE OR REPLACE FUNCTION TA_SP_InsertNearestShiftDetails(EmployeeId int, ShiftDate timestamp, ShiftId int)
+RETURNS void LANGUAGE plpgsql AS $$
+#variable_conflict use_column
+DECLARE d date := TA_SP_InsertNearestShiftDetails.ShiftDate::date;
+BEGIN
+    INSERT INTO TA_Tbl_PermanentShiftAllocation (EmployeeId, Year, Month, PermanentPattern)
+    VALUES (TA_SP_InsertNearestShiftDetails.EmployeeId, extract(year FROM d), extract(month FROM d), 'Nearest')
+    ON CONFLICT (EmployeeId, Year, Month) DO NOTHING;
+    EXECUTE format('UPDATE TA_Tbl_PermanentShiftAllocation SET Day%sShift = $1 WHERE EmployeeId = $2 AND Year = $3 AND Month = $4', extract(day FROM d)::int)
+    USING TA_SP_InsertNearestShiftDetails.ShiftId, TA_SP_InsertNearestShiftDetails.EmployeeId, extract(year FROM d)::int, extract(month FROM d)::int;
+    PERFORM TA_SP_ReprocessEmployeeData(d, d, (SELECT e.Employee_Code_Id FROM TA_Tbl_Employee e WHERE e.Employee_Id = TA_SP_InsertNearestShiftDetails.EmployeeId));
+END $$;
+
+-- ---------------------------------------------------------------------------------------------
+-- Auto-shift import (T13)
+-- ---------------------------------------------------------------------------------------------
+
+-- The shifts (up to five) attendance processing may choose from for an employee.
+CREATE TABLE IF NOT EXISTS TA_Tbl_AutoShiftConfiguration (
+    EmployeeId  int PRIMARY KEY,
+    ShiftId1 int, ShiftId2 int, ShiftId3 int, ShiftId4 int, ShiftId5 int,
+    ModifiedBy  int,
+    ModifiedDate timestamp NOT NULL DEFAULT now()
+);
+
+-- A shift named in a sheet: its id, or its short name among the employee's company's shifts.
+CREATE OR REPLACE FUNCTION TA_Fn_SheetShift(Value text, EmpId int)
+RETURNS int LANGUAGE sql STABLE AS $$
+    SELECT s.Shift_Id FROM TA_Tbl_Shift s
+    WHERE s.IsDeleted = 0 AND s.Level_Id = TA_Fn_CompanyOfLevel(TA_Fn_EmployeeLevelId($2))
+      AND (s.Shift_Id::text = trim($1) OR lower(s.Shift_ShortName) = lower(trim($1)))
+    ORDER BY s.Shift_Id LIMIT 1;
+$$;
+
+-- Each row sets the employee's auto shifts. A row is refused whole when the employee is unknown,
+-- names no shift, or names a shift that is not one of the employee's company.
+CREATE OR REPLACE FUNCTION TA_SP_ImportAutoShiftDetails(Particulars text, LoginEmployeeId int, UserGroupName text)
+RETURNS SETOF refcursor LANGUAGE plpgsql AS $$
+DECLARE r record; emp int; vals text[]; ids int[]; bad text; v text; c refcursor := 'autoshift';
+BEGIN
+    CREATE TEMP TABLE IF NOT EXISTS tmp_autoshift_errors ("Employee_Id" text, "Employee_Name" text, "Reason" text) ON COMMIT DROP;
+    DELETE FROM tmp_autoshift_errors;
+    FOR r IN SELECT (xpath('/*/EmployeeId/text()', x))[1]::text AS code, (xpath('/*/Employee_Name/text()', x))[1]::text AS name, x
+             FROM unnest(xpath('/*/Tbl_ShiftAlloc', Particulars::xml)) x LOOP
+        SELECT e.Employee_Id INTO emp FROM TA_Tbl_Employee e WHERE lower(e.Employee_Code_Id) = lower(trim(r.code)) AND e.IsDeleted = 0;
+        IF emp IS NULL THEN
+            INSERT INTO tmp_autoshift_errors VALUES (r.code, r.name, 'Employee not found'); CONTINUE;
+        END IF;
+        vals := ARRAY(SELECT trim(coalesce((xpath('/*/ShiftId' || n || '/text()', r.x))[1]::text, '')) FROM generate_series(1, 5) n);
+        ids := '{}'; bad := NULL;
+        FOREACH v IN ARRAY vals LOOP
+            CONTINUE WHEN v = '';
+            IF TA_Fn_SheetShift(v, emp) IS NULL THEN bad := coalesce(bad || ',', '') || v;
+            ELSE ids := ids || TA_Fn_SheetShift(v, emp); END IF;
+        END LOOP;
+        IF bad IS NOT NULL THEN
+            INSERT INTO tmp_autoshift_errors VALUES (r.code, r.name, 'Unknown shift ' || bad); CONTINUE;
+        ELSIF cardinality(ids) = 0 THEN
+            INSERT INTO tmp_autoshift_errors VALUES (r.code, r.name, 'No shift'); CONTINUE;
+        END IF;
+        INSERT INTO TA_Tbl_AutoShiftConfiguration AS a (EmployeeId, ShiftId1, ShiftId2, ShiftId3, ShiftId4, ShiftId5, ModifiedBy)
+        VALUES (emp, ids[1], ids[2], ids[3], ids[4], ids[5], LoginEmployeeId)
+        ON CONFLICT (EmployeeId) DO UPDATE SET ShiftId1 = excluded.ShiftId1, ShiftId2 = excluded.ShiftId2, ShiftId3 = excluded.ShiftId3,
+            ShiftId4 = excluded.ShiftId4, ShiftId5 = excluded.ShiftId5, ModifiedBy = excluded.ModifiedBy, ModifiedDate = now();
+    END LOOP;
+    IF EXISTS (SELECT 1 FROM tmp_autoshift_errors) THEN
+        OPEN c FOR SELECT * FROM tmp_autoshift_errors;
+    ELSE
+        OPEN c FOR SELECT 'Msg: Auto shifts imported'::text AS "Message";
+    END IF;
+    RETURN NEXT c;
+END $$;
+
+-- ---------------------------------------------------------------------------------------------
+-- The one-employee pickers (shift exchange, shift add grid)
+-- ---------------------------------------------------------------------------------------------
+
+-- The live employees of the levels given (the chosen level and those below it when none are
+-- given, as for a group without level rights), narrowed by code, name, category and type; a
+-- group of individual users sees only itself.
+CREATE OR REPLACE FUNCTION TA_SP_SelectEmployeeforpopup(EmpAutoId int, LevelIds text, UserGroupName text, GradeLevel text, LevelId int,
+    EmployeeCode text, EmployeeName text, CategoryId int, TypeId int, IsFrom text)
+RETURNS TABLE("Employee_Id" int, "Employee_Code_Id" text, "Employee Name" text) LANGUAGE sql AS $$
+    SELECT e.Employee_Id, e.Employee_Code_Id::text, trim(coalesce(e.Employee_FirstName, '') || ' ' || coalesce(e.Employee_LastName, ''))
+    FROM TA_Tbl_Employee e
+    WHERE e.IsDeleted = 0 AND e.Employee_Status = 'Active'
+      AND TA_Fn_EmployeeLevelId(e.Employee_Id)::text = ANY (string_to_array(TA_Fn_ShiftLevels($2, $5, $3), ','))
+      AND (coalesce($6, '') = '' OR lower(e.Employee_Code_Id) LIKE lower(trim($6)) || '%')
+      AND (coalesce($7, '') = '' OR lower(coalesce(e.Employee_FirstName, '') || ' ' || coalesce(e.Employee_LastName, '')) LIKE '%' || lower(trim($7)) || '%')
+      AND (coalesce($8, 0) = 0 OR e.CategoryId = $8)
+      AND (coalesce($9, 0) = 0 OR e.TypeId = $9)
+      AND (coalesce((SELECT g.IndividualUsers FROM TA_Tbl_Usergroup g WHERE g.groupName = $3 LIMIT 1), 0) = 0 OR e.Employee_Id = $1)
+    ORDER BY e.Employee_Code_Id;
+$$;

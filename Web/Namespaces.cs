@@ -61,3 +61,6 @@ namespace EvolutionWebEmp { }
 namespace BusinessObjects { }
 namespace Captain.GeneralEmails { }
 namespace Captain.Utility { }
+namespace Shift { }
+namespace Microsoft.VisualBasic.CompilerServices { }
+namespace UtilityLibrary { }

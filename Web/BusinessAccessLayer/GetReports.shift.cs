@@ -93,3 +93,34 @@ public partial class GetReports
         return objDataAccess.ExecuteDataSet("TA_SP_GetShiftShortName").Tables[0];
     }
 }
+
+/// <summary>Nearest-shift allocation (T14, helper shift).</summary>
+public partial class GetReports
+{
+    /// <summary>
+    /// Per employee and day of the period (MM/dd/yyyy) with a first in-punch, the company shift
+    /// whose start lies nearest to it: AutoID, Employee_Code_Id, EmployeeName, ShiftDate, ASIT (the
+    /// punch), SST (the start of the shift allocated), NMS (the nearest shift), EmployeeAutoID,
+    /// Format (the day), CompanyId, ShiftID (the nearest shift's id).
+    /// </summary>
+    public DataSet GetNearestShiftDetails_ShiftAllocation(string fromDate, string employeeId, int shift, string employeeName,
+        int employeeCategory, int employeeType, string userGroupName, string gradeLevel, int parentId, int designationId,
+        string gender, long empAutoId, string toDate)
+    {
+        Hashtable param = new Hashtable();
+        param.Add("@FromDate", fromDate);
+        param.Add("@EmployeeId", employeeId);
+        param.Add("@Shift", shift);
+        param.Add("@EmployeeName", employeeName);
+        param.Add("@EmployeeCategory", employeeCategory);
+        param.Add("@EmployeeType", employeeType);
+        param.Add("@UserGroupName", userGroupName);
+        param.Add("@GradeLevel", gradeLevel);
+        param.Add("@ParentId", parentId);
+        param.Add("@DesignationId", designationId);
+        param.Add("@Gender", gender);
+        param.Add("@EmpAutoId", empAutoId);
+        param.Add("@ToDate", toDate);
+        return objDataAccess.GetStoredProcCommand("TA_SP_GetNearestShiftDetails_ShiftAllocation", param);
+    }
+}

@@ -195,3 +195,60 @@ public partial class ShiftAllocationEvendata
         objDataAccess.GetStoredProcCommand(param, "TA_SP_InsertTempShiftAllocation");
     }
 }
+
+/// <summary>Nearest-shift allocation (T14, helper shift).</summary>
+public partial class ShiftAllocationEvendata
+{
+    /// <summary>Allocates the shift to the employee (auto id) on the day.</summary>
+    public void InsertNearestShiftDetails(int employeeId, DateTime shiftDate, int shiftId)
+    {
+        Hashtable param = new Hashtable();
+        param.Add("@EmployeeId", employeeId);
+        param.Add("@ShiftDate", shiftDate);
+        param.Add("@ShiftId", shiftId);
+        objDataAccess.GetStoredProcCommand(param, "TA_SP_InsertNearestShiftDetails");
+    }
+}
+
+/// <summary>Auto-shift import (T13, helper shift).</summary>
+public partial class ShiftAllocationEvendata
+{
+    /// <summary>
+    /// Imports the employees' auto shifts (XML of Tbl_ShiftAlloc rows: EmployeeId, Employee_Name,
+    /// ShiftId1..ShiftId5 as shift ids or short names): the rows not imported (Employee_Id,
+    /// Employee_Name, Reason), or one row with Message when all went in.
+    /// </summary>
+    public DataSet ImportAutoShiftDetails(string particulars, int loginEmployeeId, string userGroupName)
+    {
+        Hashtable param = new Hashtable();
+        param.Add("@Particulars", particulars);
+        param.Add("@LoginEmployeeId", loginEmployeeId);
+        param.Add("@UserGroupName", userGroupName);
+        return objDataAccess.GetStoredProcCommand("TA_SP_ImportAutoShiftDetails", param);
+    }
+}
+
+/// <summary>The one-employee pickers (T13, T17; helper shift).</summary>
+public partial class ShiftAllocationEvendata
+{
+    /// <summary>
+    /// The live employees of the levels given (comma-separated ids; the chosen level's when empty),
+    /// narrowed by code, name, category and type: Employee_Id, Employee_Code_Id, Employee Name.
+    /// </summary>
+    public DataSet SelectEmployeeforpopup(int empAutoId, string levelIds, string userGroupName, string gradeLevel, int levelId,
+        string employeeCode, string employeeName, int categoryId, int typeId, string isFrom)
+    {
+        Hashtable param = new Hashtable();
+        param.Add("@EmpAutoId", empAutoId);
+        param.Add("@LevelIds", levelIds);
+        param.Add("@UserGroupName", userGroupName);
+        param.Add("@GradeLevel", gradeLevel);
+        param.Add("@LevelId", levelId);
+        param.Add("@EmployeeCode", employeeCode);
+        param.Add("@EmployeeName", employeeName);
+        param.Add("@CategoryId", categoryId);
+        param.Add("@TypeId", typeId);
+        param.Add("@IsFrom", isFrom);
+        return objDataAccess.GetStoredProcCommand("TA_SP_SelectEmployeeforpopup", param);
+    }
+}

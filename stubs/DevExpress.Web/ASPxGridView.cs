@@ -100,6 +100,19 @@ namespace DevExpress.Web
             return null;
         }
 
+        /// <summary>A control of the template by its ID, looked for inside the template only (Mono's FindControl
+        /// otherwise goes on to the page's controls, and matches IDs without regard to case).</summary>
+        static Control FindInside(Control root, string id)
+        {
+            foreach (Control c in root.Controls)
+            {
+                if (c.ID == id) return c;
+                Control found = FindInside(c, id);
+                if (found != null) return found;
+            }
+            return null;
+        }
+
         /// <summary>The control with the given ID in a data cell template of the row (of one column, or of any).</summary>
         public Control FindRowCellTemplateControl(int visibleIndex, GridViewDataColumn column, string id)
         {
@@ -109,7 +122,7 @@ namespace DevExpress.Web
                 foreach (Control c in cell.Controls)
                     if (c is GridViewDataItemTemplateContainer t && (column == null || t.Column == column))
                     {
-                        Control found = t.FindControl(id);
+                        Control found = FindInside(t, id);
                         if (found != null) return found;
                     }
             return null;

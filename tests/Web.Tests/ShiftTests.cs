@@ -63,18 +63,18 @@ public class ShiftTests
     {
         using var site = Admin();
         Clear(3, "SH001", "SH002");
-        var page = Import(site, Row("SH001", 3, "SD", "SD", "SE"), Row("SH002", 3, "SN", "", "SD"));
+        var page = Import(site, Row("SH001", 3, "AD", "AD", "AX"), Row("SH002", 3, "AN", "", "AD"));
         Assert.Equal("Import Successed", Alerts(page));
         var day = new DateTime(Year, 3, 1);
-        Assert.Equal("SD", ShiftOn("SH001", day));
-        Assert.Equal("SE", ShiftOn("SH001", day.AddDays(2)));
-        Assert.Equal("SN", ShiftOn("SH002", day));
+        Assert.Equal("AD", ShiftOn("SH001", day));
+        Assert.Equal("AX", ShiftOn("SH001", day.AddDays(2)));
+        Assert.Equal("AN", ShiftOn("SH002", day));
         Assert.Null(ShiftOn("SH002", day.AddDays(1)));
 
-        page = Import(site, Row("SH001", 3, "ZZ", "SE"));
+        page = Import(site, Row("SH001", 3, "ZZ", "AX"));
         Assert.Equal("Import not Successed", Alerts(page));
         Assert.Contains("Unknown shift ZZ", page);
-        Assert.Equal("SD", ShiftOn("SH001", day));
+        Assert.Equal("AD", ShiftOn("SH001", day));
     }
 
     /// <summary>Opens the view pop-up (Permanent) and lists the month of the employee.</summary>
@@ -95,11 +95,11 @@ public class ShiftTests
     {
         using var site = Admin();
         Clear(5, "SH001");
-        Assert.Equal("Import Successed", Alerts(Import(site, Row("SH001", 5, "SD", "SD", "SD", "SD"))));
+        Assert.Equal("Import Successed", Alerts(Import(site, Row("SH001", 5, "AD", "AD", "AD", "AD"))));
 
         var page = View(site, "SH001", new DateTime(Year, 5, 1), new DateTime(Year, 5, 31));
         Assert.Contains(">SH001<", page);
-        Assert.Contains(">SD<", page);
+        Assert.Contains(">AD<", page);
 
         const string Popup = "Transactions/ShiftAllocationView_Popup.aspx?Shift=Permanent";
         page = site.PostBack(Popup, null, new Dictionary<string, string> { ["__EVENTTARGET"] = "grv_Shift", ["__EVENTARGUMENT"] = "Edit$0" });
@@ -109,12 +109,12 @@ public class ShiftTests
         page = site.PostBack(Popup, null, new Dictionary<string, string>
         {
             ["__EVENTTARGET"] = "grv_Shift", ["__EVENTARGUMENT"] = "Update$0",
-            [Ddl(1)] = ShiftId("SN").ToString(), [Ddl(2)] = ShiftId("SE").ToString(), [Ddl(3)] = ShiftId("SE").ToString(), [Ddl(4)] = ShiftId("SD").ToString(),
+            [Ddl(1)] = ShiftId("AN").ToString(), [Ddl(2)] = ShiftId("AX").ToString(), [Ddl(3)] = ShiftId("AX").ToString(), [Ddl(4)] = ShiftId("AD").ToString(),
         });
-        Assert.Equal("SD", ShiftOn("SH001", new DateTime(Year, 5, 1)));
-        Assert.Equal("SE", ShiftOn("SH001", new DateTime(Year, 5, 2)));
-        Assert.Equal("SE", ShiftOn("SH001", new DateTime(Year, 5, 3)));
-        Assert.Contains(">SE<", page);
+        Assert.Equal("AD", ShiftOn("SH001", new DateTime(Year, 5, 1)));
+        Assert.Equal("AX", ShiftOn("SH001", new DateTime(Year, 5, 2)));
+        Assert.Equal("AX", ShiftOn("SH001", new DateTime(Year, 5, 3)));
+        Assert.Contains(">AX<", page);
     }
 
     [PageFact("Transactions/TA_UI_Transaction_ShiftExport.aspx")]
@@ -124,9 +124,9 @@ public class ShiftTests
         using var site = Admin();
         Clear(7, "SH002");
         Db.Execute("DELETE FROM TA_Tbl_TemporaryShiftAllocation WHERE EmployeeId = $1", EmpId("SH002"));
-        Assert.Equal("Import Successed", Alerts(Import(site, Row("SH002", 7, "SD", "SD", "SD"))));
+        Assert.Equal("Import Successed", Alerts(Import(site, Row("SH002", 7, "AD", "AD", "AD"))));
         Db.Execute("INSERT INTO TA_Tbl_TemporaryShiftAllocation (EmployeeId, FromDate, ToDate, ShiftId) VALUES ($1, $2, $2, $3)",
-            EmpId("SH002"), new DateTime(Year, 7, 2), ShiftId("SE"));
+            EmpId("SH002"), new DateTime(Year, 7, 2), ShiftId("AX"));
 
         site.Get("Masters/EmployeeRemote.aspx?ID=101");
         site.Get(Page);
@@ -137,7 +137,7 @@ public class ShiftTests
         };
         var csv = site.PostBack(Page, null, fields);
         Assert.Contains("attachment", site.Response.Content.Headers.ContentDisposition?.ToString() ?? "");
-        Assert.Contains($"Sue Rota,SH002,{Year},Jul,SD,SE,SD,", csv);
+        Assert.Contains($"Sue Rota,SH002,{Year},Jul,AD,AX,AD,", csv);
 
         // A period that ends before it starts exports nothing.
         site.Get(Page);
@@ -169,17 +169,17 @@ public class ShiftTests
     {
         using var site = Admin();
         Clear(6, "SH002");
-        Assert.Equal("Import Successed", Alerts(Import(site, Row("SH002", 6, "SE", "SE", "SD", "SE"))));
+        Assert.Equal("Import Successed", Alerts(Import(site, Row("SH002", 6, "AX", "AX", "AD", "AX"))));
         var day = new DateTime(Year, 6, 1);
 
-        Assert.Equal("Please Select any one record.", Reallocate(site, "SH002", day.AddDays(1), day.AddDays(3), "SE", "SD", tick: false));
-        Assert.Equal("SE", ShiftOn("SH002", day.AddDays(1)));
+        Assert.Equal("Please Select any one record.", Reallocate(site, "SH002", day.AddDays(1), day.AddDays(3), "AX", "AD", tick: false));
+        Assert.Equal("AX", ShiftOn("SH002", day.AddDays(1)));
 
-        Assert.StartsWith("Shift ReAllocated successfully", Reallocate(site, "SH002", day.AddDays(1), day.AddDays(2), "SE", "SD"));
-        Assert.Equal("SE", ShiftOn("SH002", day));
-        Assert.Equal("SD", ShiftOn("SH002", day.AddDays(1)));
-        Assert.Equal("SD", ShiftOn("SH002", day.AddDays(2)));
-        Assert.Equal("SE", ShiftOn("SH002", day.AddDays(3)));
+        Assert.StartsWith("Shift ReAllocated successfully", Reallocate(site, "SH002", day.AddDays(1), day.AddDays(2), "AX", "AD"));
+        Assert.Equal("AX", ShiftOn("SH002", day));
+        Assert.Equal("AD", ShiftOn("SH002", day.AddDays(1)));
+        Assert.Equal("AD", ShiftOn("SH002", day.AddDays(2)));
+        Assert.Equal("AX", ShiftOn("SH002", day.AddDays(3)));
     }
 
     [PageFact("Transactions/TA_UI_Transactions_ShiftReAllocation.aspx")]
@@ -188,10 +188,10 @@ public class ShiftTests
         using var site = Admin();
         int next = Year + 1;
         Clear(next, 1, "SH003");
-        Assert.Equal("Import Successed", Alerts(Import(site, Row("SH003", next, 1, "SD", "SE"))));
+        Assert.Equal("Import Successed", Alerts(Import(site, Row("SH003", next, 1, "AD", "AX"))));
         var day = new DateTime(next, 1, 1);
-        Assert.Equal($"Shift overlap exists for SH003 on 01/02/{next}", Reallocate(site, "SH003", day, day, "SD", "SN"));
-        Assert.Equal("SD", ShiftOn("SH003", day));
+        Assert.Equal($"Shift overlap exists for SH003 on 01/02/{next}", Reallocate(site, "SH003", day, day, "AD", "AN"));
+        Assert.Equal("AD", ShiftOn("SH003", day));
     }
 
     /// <summary>Lists the requisitions of the month with the status given, through the approval page into its pop-up.</summary>
@@ -229,19 +229,19 @@ public class ShiftTests
         var month = new DateTime(Year, 8, 1);
         Clear(8, "SH001", "SH002");
         Db.Execute("DELETE FROM TA_Tbl_ShiftRequisition WHERE RequisitionDate = $1", month);
-        Requisition("SH001", month, "SE", "", "SN");
-        Requisition("SH002", month, "SD");
+        Requisition("SH001", month, "AX", "", "AN");
+        Requisition("SH002", month, "AD");
 
         var list = Requisitions(site, month, "Pending");
         Assert.Contains(">SH001<", list);
-        Assert.Contains("1:SE 3:SN", list);
+        Assert.Contains("1:AX 3:AN", list);
         Assert.Contains(">SH002<", list);
         Assert.Equal("Please Select any one record.", Decide(site, list, "btnApproved"));
 
         Assert.Equal("Shift Requisition Approval saved successfully", Decide(site, list, "btnApproved", "SH001"));
-        Assert.Equal("SE", ShiftOn("SH001", month));
+        Assert.Equal("AX", ShiftOn("SH001", month));
         Assert.Null(ShiftOn("SH001", month.AddDays(1)));
-        Assert.Equal("SN", ShiftOn("SH001", month.AddDays(2)));
+        Assert.Equal("AN", ShiftOn("SH001", month.AddDays(2)));
         Assert.Null(ShiftOn("SH002", month));
 
         list = Requisitions(site, month, "Pending");
@@ -284,27 +284,30 @@ public class ShiftTests
         Assert.Contains(">SH002<", page);
         var option = Regex.Match(page, $@"<option value=""(\d+)"">Sep-{Year}<").Groups[1].Value;
         page = site.PostBack(Page, null, new Dictionary<string, string> { ["__EVENTTARGET"] = P + "ddl_Month", ["__EVENTARGUMENT"] = "", [P + "ddl_Month"] = option });
-        var days = Regex.Matches(page, @"<select name=""([^""]*ddlShiftShortName\d*)""").Select(m => m.Groups[1].Value).ToList();
-        Assert.Equal(62, days.Count);
-        Assert.Contains("disabled", Regex.Match(page, @"<select name=""[^""]*ddlShiftShortName31""[^>]*>").Value); // September has 30 days
+        List<string> Days(string code) => Regex.Matches(Regex.Matches(page, @"<tr.*?</tr>", RegexOptions.Singleline).Select(m => m.Value)
+            .Single(r => r.Contains(">" + code + "<") && r.Contains("ddlShiftShortName")), @"<select name=""([^""]*ddlShiftShortName\d*)""").Select(m => m.Groups[1].Value).ToList();
+        var (days1, days2) = (Days("SH001"), Days("SH002"));
+        Assert.Equal(31, days1.Count);
+        Assert.Contains("disabled", Regex.Match(page, $@"<select name=""{Regex.Escape(days1[30])}""[^>]*>").Value); // September has 30 days
         page = site.PostBack(Page, null, new Dictionary<string, string>
         {
             ["__EVENTTARGET"] = P + "btn_Save", ["__EVENTARGUMENT"] = "",
-            [days[0]] = ShiftId("SE").ToString(), [days[2]] = ShiftId("SN").ToString(), [days[31 + 1]] = ShiftId("SD").ToString(),
+            [days1[0]] = ShiftId("AX").ToString(), [days1[2]] = ShiftId("AN").ToString(), [days2[1]] = ShiftId("AD").ToString(),
         });
         Assert.Equal("Shift Requisition Saved Successfully", Alerts(page).Replace("x.responseText", "").Trim());
-        Assert.Equal(2L, Db.Scalar("SELECT count(*) FROM TA_Tbl_ShiftRequisition WHERE RequisitionDate = $1 AND Status = 'Pending'", month));
+        Assert.Equal(2L, Db.Scalar("SELECT count(*) FROM TA_Tbl_ShiftRequisition WHERE RequisitionDate = $1 AND Status = 'Pending' AND EmployeeID IN ($2, $3)",
+            month, EmpId("SH001"), EmpId("SH002")));
         Assert.Null(ShiftOn("SH001", month));
 
         // Approved, the days asked become the allocation.
         using var admin = Admin();
         var pending = Requisitions(admin, month, "Pending");
-        Assert.Contains("1:SE 3:SN", pending);
+        Assert.Contains("1:AX 3:AN", pending);
         Assert.Equal("Shift Requisition Approval saved successfully", Decide(admin, pending, "btnApproved", "SH001", "SH002"));
-        Assert.Equal("SE", ShiftOn("SH001", month));
+        Assert.Equal("AX", ShiftOn("SH001", month));
         Assert.Null(ShiftOn("SH001", month.AddDays(1)));
-        Assert.Equal("SN", ShiftOn("SH001", month.AddDays(2)));
-        Assert.Equal("SD", ShiftOn("SH002", month.AddDays(1)));
+        Assert.Equal("AN", ShiftOn("SH001", month.AddDays(2)));
+        Assert.Equal("AD", ShiftOn("SH002", month.AddDays(1)));
     }
 
     /// <summary>Saves an exchange of the day between the two employees in the company given.</summary>
@@ -326,23 +329,95 @@ public class ShiftTests
         var day = new DateTime(Year, 10, 5);
         Clear(10, "SH001", "SH002", "SH003");
         Db.Execute("DELETE FROM TA_Tbl_TemporaryShiftAllocation WHERE EmployeeId = ANY ($1)", new[] { EmpId("SH001"), EmpId("SH002"), EmpId("SH003") });
-        Assert.Equal("Import Successed", Alerts(Import(site, Row("SH001", 10, "SD", "SD", "SD", "SD", "SD", "SD"),
-            Row("SH002", 10, "SE", "SE", "SE", "SE", "SE", "SE"), Row("SH003", 10, "SD", "SD", "SD", "SN", "SD", "SD"))));
+        Assert.Equal("Import Successed", Alerts(Import(site, Row("SH001", 10, "AD", "AD", "AD", "AD", "AD", "AD"),
+            Row("SH002", 10, "AX", "AX", "AX", "AX", "AX", "AX"), Row("SH003", 10, "AD", "AD", "AD", "AN", "AD", "AD"))));
         site.Get("Masters/EmployeeRemote.aspx?ID=101");
-        Assert.Equal("SE", site.Ajax($"Transactions/AjaxShiftExchange.aspx?EmpId=SH002&EDate={day:MM/dd/yyyy}"));
+        Assert.Equal("AX", site.Ajax($"Transactions/AjaxShiftExchange.aspx?EmpId=SH002&EDate={day:MM/dd/yyyy}"));
         Assert.Contains(",~,Sam Shifter", site.Ajax("Transactions/EmpName_ShiftExchange.aspx?EmpId=SH001"));
 
         Assert.Equal("Select Company", Alerts(Exchange(site, "0", day, "SH001", "SH002")));
         Assert.StartsWith("Shift Exchanged successfully", Alerts(Exchange(site, "101", day, "SH001", "SH002")));
-        Assert.Equal("SE", ShiftOn("SH001", day));
-        Assert.Equal("SD", ShiftOn("SH002", day));
-        Assert.Equal("SD", ShiftOn("SH001", day.AddDays(-1)));
+        Assert.Equal("AX", ShiftOn("SH001", day));
+        Assert.Equal("AD", ShiftOn("SH002", day));
+        Assert.Equal("AD", ShiftOn("SH001", day.AddDays(-1)));
         Assert.Contains("SH001 - Sam Shifter", site.Get("Transactions/TA_UI_Transaction_ShiftExchangeList.aspx"));
 
         // SH003 works nights on the 4th: the early shift of the 5th would overlap it.
         Exchange(site, "101", day, "SH003", "SH001");
-        Assert.Equal("SD", ShiftOn("SH003", day));
-        Assert.Equal("SE", ShiftOn("SH001", day));
+        Assert.Equal("AD", ShiftOn("SH003", day));
+        Assert.Equal("AX", ShiftOn("SH001", day));
         Assert.Equal(1L, Db.Scalar("SELECT count(*) FROM TA_Tbl_ShiftExchange WHERE ExchangeDate = $1", day));
+
+        // The employee picker of the page lists the company's employees to choose from.
+        const string Picker = "Transactions/PopUp_ShiftExchange.aspx?Txt=txt_Ecode1";
+        site.Get("Masters/EmployeeRemote.aspx?ID=101");
+        site.Get(Picker);
+        Assert.Contains("value=\"SH003\"", site.PostBack(Picker, null, new Dictionary<string, string> { ["__EVENTTARGET"] = "butGo", ["__EVENTARGUMENT"] = "" }));
+    }
+
+    [PageFact("Transactions/TA_UI_Transaction_NearestShiftAllocation.aspx")]
+    public void T14_the_shift_nearest_to_the_first_punch_is_offered_and_allocated_for_the_ticked_day()
+    {
+        const string Page = "Transactions/TA_UI_Transaction_NearestShiftAllocation.aspx";
+        using var site = Admin();
+        var day = new DateTime(Year, 11, 2);
+        Clear(11, "SH001", "SH002");
+        Db.Execute("DELETE FROM TA_Tbl_RawData WHERE Employee_Code_Id IN ('SH001', 'SH002')");
+        Db.Execute("INSERT INTO TA_Tbl_RawData (Employee_Code_Id, PunchDate, PunchTime, PunchType, Terminal_Id) VALUES " +
+                   "('SH001', $1, '05:10', 'In', 1), ('SH001', $1, '13:05', 'Out', 1), ('SH002', $1, '08:50', 'In', 1)", day);
+
+        site.Get(Page);
+        var list = site.PostBack(Page, null, new Dictionary<string, string>
+        {
+            ["__EVENTTARGET"] = P + "btn_View", ["__EVENTARGUMENT"] = "",
+            [P + "txtFromDate"] = day.ToString("MM/dd/yyyy"), [P + "txtToDate"] = day.ToString("MM/dd/yyyy"),
+        });
+        var rows = Regex.Matches(list, @"<tr.*?</tr>", RegexOptions.Singleline).Select(m => m.Value).Where(r => r.Contains(">SH00")).ToList();
+        Assert.Contains(">05:10<", rows.Single(r => r.Contains(">SH001<")));
+        Assert.Contains(">AX<", rows.Single(r => r.Contains(">SH001<")));
+        Assert.Contains(">AD<", rows.Single(r => r.Contains(">SH002<")));
+
+        // Saving with no row ticked changes nothing.
+        var save = new Dictionary<string, string> { ["__EVENTTARGET"] = P + "btnSave", ["__EVENTARGUMENT"] = "", [P + "hdnSelectRow"] = "" };
+        Assert.Contains("alert(", site.PostBack(Page, null, save));
+        Assert.Null(ShiftOn("SH001", day));
+
+        site.Get(Page);
+        list = site.PostBack(Page, null, new Dictionary<string, string>
+        {
+            ["__EVENTTARGET"] = P + "btn_View", ["__EVENTARGUMENT"] = "",
+            [P + "txtFromDate"] = day.ToString("MM/dd/yyyy"), [P + "txtToDate"] = day.ToString("MM/dd/yyyy"),
+        });
+        var sh001 = Regex.Matches(list, @"<tr.*?</tr>", RegexOptions.Singleline).Select(m => m.Value).Single(r => r.Contains(">SH001<"));
+        save[P + "hdnSelectRow"] = "1";
+        save[Regex.Match(sh001, @"name=""([^""]*chkSelect)""").Groups[1].Value] = "on";
+        site.PostBack(Page, null, save);
+        Assert.Equal("AX", ShiftOn("SH001", day));
+        Assert.Null(ShiftOn("SH002", day));
+    }
+
+    [PageFact("Transactions/TA_UI_Transaction_AutoShiftImport.aspx")]
+    public void T13_auto_shifts_are_imported_and_a_row_naming_an_unknown_shift_is_refused()
+    {
+        const string Page = "Transactions/TA_UI_Transaction_AutoShiftImport.aspx";
+        using var site = Admin();
+        Db.Execute("DELETE FROM TA_Tbl_AutoShiftConfiguration WHERE EmployeeId IN ($1, $2)", EmpId("SH001"), EmpId("SH002"));
+        string Upload(params string[] rows)
+        {
+            site.Get(Page);
+            var csv = Encoding.UTF8.GetBytes("EmployeeId,Employee_Name,ShiftId1,ShiftId2,ShiftId3,ShiftId4,ShiftId5\r\n" + string.Join("\r\n", rows) + "\r\n");
+            return site.PostFile(Page, null, P + "fuAutoShift", "auto.csv", csv, new Dictionary<string, string> { ["__EVENTTARGET"] = P + "btn_Upload", ["__EVENTARGUMENT"] = "" });
+        }
+        string Shifts(string code) => (string)Db.Scalar("SELECT concat_ws(',', s1.Shift_ShortName, s2.Shift_ShortName) FROM TA_Tbl_AutoShiftConfiguration a " +
+            "LEFT JOIN TA_Tbl_Shift s1 ON s1.Shift_Id = a.ShiftId1 LEFT JOIN TA_Tbl_Shift s2 ON s2.Shift_Id = a.ShiftId2 WHERE a.EmployeeId = $1", EmpId(code));
+
+        Assert.Equal("Auto Shift data imported successfully", Alerts(Upload("SH001,Sam,AD,AX,,,", $"SH002,Sue,{ShiftId("AN")},,,,")));
+        Assert.Equal("AD,AX", Shifts("SH001"));
+        Assert.Equal("AN", Shifts("SH002"));
+
+        var page = Upload("SH001,Sam,ZZ,,,,");
+        Assert.StartsWith("Auto Shift is not imported Successfully", Alerts(page));
+        Assert.Contains("Unknown shift ZZ", page);
+        Assert.Equal("AD,AX", Shifts("SH001"));
     }
 }

@@ -1,7 +1,7 @@
 -- Shift allocation rest (T13-T17, helper shift): the shift import and export pages (201, 202)
 -- among the licensed pages (what a licence activation writes) with rights for SuperAdmin and
--- Admin; three shifts of Acme Industries (101): day, early, and a night shift that ends after the
--- early one begins; employees SH001-SH003 in Finance (102).
+-- Admin; employees SH001-SH003 in Finance (102). The tests use the shifts of Acme Industries
+-- (101) that 60_t014.sql adds: AD (day), AX (early) and AN (night, ending after AX begins).
 INSERT INTO TA_Tbl_Page (PageId, displayName, path, ParentId, OrderBy) VALUES
     (201, 'Transaction_Shift_Import', '../Transactions/TA_UI_Transaction_ShiftImport.aspx', -1, 0),
     (202, 'Transaction_Shift_Export', '../Transactions/TA_UI_Transaction_ShiftExport.aspx', -1, 0)
@@ -10,11 +10,6 @@ INSERT INTO TA_Tbl_UserRights (groupId, PageId, viewPrv, addPrv, modifyPrv, dele
     SELECT g.groupId, p.PageId, 1, 1, 1, 1 FROM TA_Tbl_Usergroup g CROSS JOIN TA_Tbl_Page p
     WHERE g.groupName IN ('SuperAdmin', 'Admin') AND p.PageId IN (201, 202)
     ON CONFLICT DO NOTHING;
-
-INSERT INTO TA_Tbl_Shift (Level_Id, Shift_Name, Shift_ShortName, Shift_StartTime, Shift_EndTime, Shift_TotalWorkingHours, CreatedBy) VALUES
-    (101, 'Shift Day', 'SD', '09:00 AM', '06:00 PM', '09:00', 'test'),
-    (101, 'Shift Early', 'SE', '05:00 AM', '01:00 PM', '08:00', 'test'),
-    (101, 'Shift Night', 'SN', '10:00 PM', '06:00 AM', '08:00', 'test');
 
 INSERT INTO TA_Tbl_Employee (Employee_Code_Id, Employee_FirstName, Employee_LastName, EmailId) VALUES
     ('SH001', 'Sam', 'Shifter', 'sh001@localhost'),
@@ -45,3 +40,19 @@ INSERT INTO TA_Tbl_Employee (Employee_Code_Id, Employee_FirstName, Employee_Last
     SELECT 'SHPLAN', 'Pat', 'Planner', 'shplan@localhost', groupId, 'JMY3dPF3zX6Cph2rejzi8w==' FROM TA_Tbl_Usergroup WHERE groupName = 'ShiftPlanner';
 INSERT INTO TA_Tbl_EmployeeLevel (EmployeeId, LevelId, EffectiveDate)
     SELECT e.Employee_Id, 102, DATE '2024-01-01' FROM TA_Tbl_Employee e WHERE e.Employee_Code_Id = 'SHPLAN';
+
+-- Nearest-shift allocation (T14): the rights on its page (255, the id the page checks).
+INSERT INTO TA_Tbl_Page (PageId, displayName, path, ParentId, OrderBy) VALUES
+    (255, 'NearestShiftAllocatinHeader', '../Transactions/TA_UI_Transaction_NearestShiftAllocation.aspx', -1, 0)
+ON CONFLICT (PageId) DO NOTHING;
+INSERT INTO TA_Tbl_UserRights (groupId, PageId, viewPrv, addPrv, modifyPrv, deletePrv)
+    SELECT g.groupId, 255, 1, 1, 1, 1 FROM TA_Tbl_Usergroup g WHERE g.groupName IN ('SuperAdmin', 'Admin')
+    ON CONFLICT DO NOTHING;
+
+-- Auto-shift import (T13): the rights on its page (267, the id the page checks).
+INSERT INTO TA_Tbl_Page (PageId, displayName, path, ParentId, OrderBy) VALUES
+    (267, 'Import_AutoShift', '../Transactions/TA_UI_Transaction_AutoShiftImport.aspx', -1, 0)
+ON CONFLICT (PageId) DO NOTHING;
+INSERT INTO TA_Tbl_UserRights (groupId, PageId, viewPrv, addPrv, modifyPrv, deletePrv)
+    SELECT g.groupId, 267, 1, 1, 1, 1 FROM TA_Tbl_Usergroup g WHERE g.groupName IN ('SuperAdmin', 'Admin')
+    ON CONFLICT DO NOTHING;
