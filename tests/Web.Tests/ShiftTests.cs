@@ -6,7 +6,7 @@ namespace Web.Tests;
 
 /// <summary>
 /// The rest of shift allocation (T13), re-allocation (T14), requisitions (T15, T16) and exchanges
-/// (T17), driven through their pages as the administrator on employees SH001-SH003 (Finance of
+/// (T17), driven through their pages as the administrator on employees SH001-SH003 (Shift Desk of
 /// Acme Industries). Each test uses its own month of this year.
 /// </summary>
 public class ShiftTests
@@ -218,6 +218,10 @@ public class ShiftTests
         return Alerts(site.PostBack(popup, null, fields));
     }
 
+    /// <summary>Shift requisitions of Acme Industries go through approval (other tests change the settings).</summary>
+    static void ApprovalRequired() => Db.Execute("INSERT INTO TA_Tbl_ApprovalSettings (CompanyId, ShiftRequisition) VALUES (101, 1) " +
+        "ON CONFLICT (CompanyId) DO UPDATE SET ShiftRequisition = 1");
+
     static void Requisition(string code, DateTime month, params string[] days) => Db.Execute(
         "INSERT INTO TA_Tbl_ShiftRequisition (EmployeeID, RequisitionDate, Status, Emp_ID, " + string.Join(", ", days.Select((_, i) => "Day" + (i + 1))) +
         ") VALUES ($1, $2, 'Pending', 1, " + string.Join(", ", days.Select((d, i) => d == "" ? "' '" : "'" + ShiftId(d) + "'")) + ")", EmpId(code), month);
@@ -229,6 +233,7 @@ public class ShiftTests
         var month = new DateTime(Year, 8, 1);
         Clear(8, "SH001", "SH002");
         Db.Execute("DELETE FROM TA_Tbl_ShiftRequisition WHERE RequisitionDate = $1", month);
+        ApprovalRequired();
         Requisition("SH001", month, "AX", "", "AN");
         Requisition("SH002", month, "AD");
 
@@ -258,6 +263,7 @@ public class ShiftTests
         var month = new DateTime(Year, 9, 1);
         Clear(9, "SH001", "SH002");
         Db.Execute("DELETE FROM TA_Tbl_ShiftRequisition WHERE RequisitionDate = $1", month);
+        ApprovalRequired();
         using var site = new SiteClient();
         site.Get("Index.aspx");
         site.PostBack("Index.aspx", "btn_Enter", new Dictionary<string, string> { ["txt_UserName"] = "SHPLAN", ["txt_Password"] = "t014@123" });
@@ -271,7 +277,7 @@ public class ShiftTests
         // The employees are picked in the pop-up, then the month's days are asked for.
         site.Get("Masters/EmployeeRemote.aspx?ID=101");
         site.Get(Picker);
-        var list = site.PostBack(Picker, null, new Dictionary<string, string> { ["__EVENTTARGET"] = "butGo", ["__EVENTARGUMENT"] = "" });
+        var list = site.PostBack(Picker, null, new Dictionary<string, string> { ["__EVENTTARGET"] = "butGo", ["__EVENTARGUMENT"] = "", ["txtEmpCodeID"] = "SH00" });
         var ticked = new Dictionary<string, string> { ["__EVENTTARGET"] = "btn_done1", ["__EVENTARGUMENT"] = "" };
         foreach (Match row in Regex.Matches(list, @"<tr.*?</tr>", RegexOptions.Singleline))
             if (row.Value.Contains(">SH001<") || row.Value.Contains(">SH002<"))
@@ -285,7 +291,7 @@ public class ShiftTests
         var option = Regex.Match(page, $@"<option value=""(\d+)"">Sep-{Year}<").Groups[1].Value;
         page = site.PostBack(Page, null, new Dictionary<string, string> { ["__EVENTTARGET"] = P + "ddl_Month", ["__EVENTARGUMENT"] = "", [P + "ddl_Month"] = option });
         List<string> Days(string code) => Regex.Matches(Regex.Matches(page, @"<tr.*?</tr>", RegexOptions.Singleline).Select(m => m.Value)
-            .Single(r => r.Contains(">" + code + "<") && r.Contains("ddlShiftShortName")), @"<select name=""([^""]*ddlShiftShortName\d*)""").Select(m => m.Groups[1].Value).ToList();
+            .Single(r => r.Contains(">" + code + "<") && Regex.IsMatch(r, $@"lbl_LoginEmployeeId""[^>]*>{EmpId("SHPLAN")}<")), @"<select name=""([^""]*ddlShiftShortName\d*)""").Select(m => m.Groups[1].Value).ToList();
         var (days1, days2) = (Days("SH001"), Days("SH002"));
         Assert.Equal(31, days1.Count);
         Assert.Contains("disabled", Regex.Match(page, $@"<select name=""{Regex.Escape(days1[30])}""[^>]*>").Value); // September has 30 days
@@ -295,8 +301,8 @@ public class ShiftTests
             [days1[0]] = ShiftId("AX").ToString(), [days1[2]] = ShiftId("AN").ToString(), [days2[1]] = ShiftId("AD").ToString(),
         });
         Assert.Equal("Shift Requisition Saved Successfully", Alerts(page).Replace("x.responseText", "").Trim());
-        Assert.Equal(2L, Db.Scalar("SELECT count(*) FROM TA_Tbl_ShiftRequisition WHERE RequisitionDate = $1 AND Status = 'Pending' AND EmployeeID IN ($2, $3)",
-            month, EmpId("SH001"), EmpId("SH002")));
+        Assert.Equal(2L, Db.Scalar("SELECT count(*) FROM TA_Tbl_ShiftRequisition WHERE RequisitionDate = $1 AND Status = 'Pending' " +
+            "AND EmployeeID IN ($2, $3) AND coalesce(Day1, Day2) IS NOT NULL", month, EmpId("SH001"), EmpId("SH002")));
         Assert.Null(ShiftOn("SH001", month));
 
         // Approved, the days asked become the allocation.
@@ -352,7 +358,7 @@ public class ShiftTests
         const string Picker = "Transactions/PopUp_ShiftExchange.aspx?Txt=txt_Ecode1";
         site.Get("Masters/EmployeeRemote.aspx?ID=101");
         site.Get(Picker);
-        Assert.Contains("value=\"SH003\"", site.PostBack(Picker, null, new Dictionary<string, string> { ["__EVENTTARGET"] = "butGo", ["__EVENTARGUMENT"] = "" }));
+        Assert.Contains("value=\"SH003\"", site.PostBack(Picker, null, new Dictionary<string, string> { ["__EVENTTARGET"] = "butGo", ["__EVENTARGUMENT"] = "", ["txtEmployeeId"] = "SH00" }));
     }
 
     [PageFact("Transactions/TA_UI_Transaction_NearestShiftAllocation.aspx")]
