@@ -59,3 +59,9 @@ namespace System.Web.UI.Design { }
 namespace DataAccessLayer.PayAdmin { }
 namespace EvolutionWebEmp { }
 namespace BusinessAccessLayer.BLL { }
+namespace BusinessObjects { }
+namespace Captain.GeneralEmails { }
+namespace Captain.Utility { }
+namespace Shift { }
+namespace Microsoft.VisualBasic.CompilerServices { }
+namespace UtilityLibrary { }

@@ -1,6 +1,6 @@
 /// <summary>
-/// Attendance discrepancies. The self manual entry page creates one but calls no member of it; this
-/// declaration makes the class exist until its owner's file lands.
+/// Attendance discrepancies (punch exceptions). The self manual entry and nearest-shift allocation pages
+/// create one; none of its members is called yet.
 /// </summary>
 public partial class DiscrepancyEventData
 {
