@@ -5,7 +5,7 @@ public partial class Transactions_TA_UI_Transactions_ManualCompensationEntry
     protected global::System.Web.UI.WebControls.SiteMapPath site;
     protected global::System.Web.UI.WebControls.Label lblFilter;
     protected global::System.Web.UI.WebControls.Label lblDataView;
-    protected global::System.Web.UI.HtmlControls.HtmlIframe iframePopup;
+    protected global::System.Web.UI.HtmlControls.HtmlGenericControl iframePopup;
     protected global::System.Web.UI.WebControls.Label lblEmpSwipe;
     protected global::System.Web.UI.WebControls.TextBox txtSwipeCard;
     protected global::System.Web.UI.WebControls.Label lbl_EmployeeName;

@@ -9,6 +9,7 @@ using System.Web.UI.HtmlControls;
 using System.Resources;
 using System.Threading;
 using System.Globalization;
+using ASP;
 
 public partial class Transactions_EmployeeNameForCompensationEntry : Base.BasePage 
 {

@@ -1,0 +1,277 @@
+-- Comp-off credits (T11): a credit is earned by the extra hours worked on a processed day (the
+-- whole day on a weekly off or holiday, the OT of a working day) measured against the company's
+-- half-day and full-day comp-off hours; it needs approval when the company's leave sanction is on.
+
+-- Processed attendance (owned by the data-processing module): the columns comp-off and OT read.
+CREATE TABLE IF NOT EXISTS TA_Tbl_ProcessedData (
+    Employee_Code_Id varchar(50),
+    Date             timestamp,
+    Shift_Id         int,
+    IsProcessed      int NOT NULL DEFAULT 1
+);
+ALTER TABLE TA_Tbl_ProcessedData ADD COLUMN IF NOT EXISTS Process_Rec_ID serial;
+ALTER TABLE TA_Tbl_ProcessedData ADD COLUMN IF NOT EXISTS InTime varchar(20);
+ALTER TABLE TA_Tbl_ProcessedData ADD COLUMN IF NOT EXISTS OutTime varchar(20);
+ALTER TABLE TA_Tbl_ProcessedData ADD COLUMN IF NOT EXISTS WorkedHrs varchar(10);
+ALTER TABLE TA_Tbl_ProcessedData ADD COLUMN IF NOT EXISTS WeekofftypeNormOt varchar(20) DEFAULT 'Week Day';
+ALTER TABLE TA_Tbl_ProcessedData ADD COLUMN IF NOT EXISTS NormOt varchar(10);
+ALTER TABLE TA_Tbl_ProcessedData ADD COLUMN IF NOT EXISTS OffOt varchar(10);
+ALTER TABLE TA_Tbl_ProcessedData ADD COLUMN IF NOT EXISTS HolOt varchar(10);
+ALTER TABLE TA_Tbl_ProcessedData ADD COLUMN IF NOT EXISTS OverTimeStatus varchar(20) DEFAULT 'Pending';
+
+-- Comp-off credits. Availed_Days is what leave applications have taken of the credit.
+CREATE TABLE IF NOT EXISTS TA_Tbl_CompensationEntry (
+    Compensation_Id  serial PRIMARY KEY,
+    Employee_Id      int NOT NULL,
+    Process_RecID    int,
+    ApplicationDate  date NOT NULL DEFAULT current_date,
+    CompensationDate date NOT NULL,
+    DayWorked        varchar(20),
+    InTime           varchar(20),
+    OutTime          varchar(20),
+    WorkedHours      varchar(10),
+    ExtraMins        int NOT NULL DEFAULT 0,
+    CompOffDays      numeric(3, 1) NOT NULL DEFAULT 0,
+    ExpiryDate       date,
+    OverTimeStatus   varchar(20),
+    CompanyId        int,
+    Reason           varchar(500),
+    Comp_Status      varchar(20) NOT NULL DEFAULT 'Pending',
+    Availed_Days     numeric(4, 1) NOT NULL DEFAULT 0,
+    CreatedDate      timestamp DEFAULT now()
+);
+
+-- 'HH:MM' (or a number of hours) in minutes; empty is 0.
+CREATE OR REPLACE FUNCTION TA_Fn_Minutes(hhmm text) RETURNS int LANGUAGE sql IMMUTABLE AS $$
+    SELECT CASE WHEN coalesce(trim(hhmm), '') = '' THEN 0
+                WHEN hhmm LIKE '%:%' THEN split_part(hhmm, ':', 1)::int * 60 + split_part(hhmm, ':', 2)::int
+                ELSE round(hhmm::numeric * 60)::int END;
+$$;
+
+-- The company (top organisation level) of a level.
+CREATE OR REPLACE FUNCTION TA_Fn_CompanyOfLevel(LevelId int) RETURNS int LANGUAGE sql AS $$
+    WITH RECURSIVE up AS (SELECT o.LevelId, o.ParentLevelId FROM TA_Tbl_Org_Levels o WHERE o.LevelId = $1
+                          UNION SELECT o.LevelId, o.ParentLevelId FROM TA_Tbl_Org_Levels o JOIN up ON o.LevelId = up.ParentLevelId)
+    SELECT up.LevelId FROM up WHERE coalesce(up.ParentLevelId, 0) = 0 LIMIT 1;
+$$;
+
+-- The latest level of an employee (auto id).
+CREATE OR REPLACE FUNCTION TA_Fn_LevelOfEmployee(EmployeeId int) RETURNS int LANGUAGE sql AS $$
+    SELECT el.LevelId FROM TA_Tbl_EmployeeLevel el WHERE el.EmployeeId = $1
+    ORDER BY el.EffectiveDate DESC NULLS LAST, el.EmployeeLevelId DESC LIMIT 1;
+$$;
+
+CREATE OR REPLACE FUNCTION TA_SP_GetEmployeeDetails(EmployeeId int)
+RETURNS TABLE("Employee_Id" int, "Employee_FirstName" text, "Employee_LastName" text, "Employee_Code_Id" text, "EmailId" text,
+              "ReportingToEmailID" text, "ApprovalAuthorityEmailID" text, "LevelId" int, "levelName" text)
+LANGUAGE plpgsql AS $$
+BEGIN
+    RETURN QUERY
+    SELECT e.Employee_Id, e.Employee_FirstName::text, e.Employee_LastName::text, e.Employee_Code_Id::text, e.EmailId::text,
+           r.EmailId::text, a.EmailId::text, lv, o.LevelName::text
+    FROM TA_Tbl_Employee e
+    LEFT JOIN TA_Tbl_Employee r ON r.Employee_Id = e.Reporting_To
+    LEFT JOIN TA_Tbl_Employee a ON a.Employee_Id = e.Leave_Sanc_Authority
+    LEFT JOIN LATERAL (SELECT TA_Fn_LevelOfEmployee(e.Employee_Id) AS lv) l ON true
+    LEFT JOIN TA_Tbl_Org_Levels o ON o.LevelId = l.lv
+    WHERE e.Employee_Id = TA_SP_GetEmployeeDetails.EmployeeId;
+END $$;
+
+CREATE OR REPLACE FUNCTION TA_SP_Select_EmployeeDetailsNewbyId(EmployeeId int)
+RETURNS TABLE("Employee_Id" int, "Employee_FirstName" text, "Employee_LastName" text, "Employee_Code_Id" text)
+LANGUAGE sql AS $$
+    SELECT e.Employee_Id, e.Employee_FirstName::text, e.Employee_LastName::text, e.Employee_Code_Id::text
+    FROM TA_Tbl_Employee e WHERE e.Employee_Id = $1;
+$$;
+
+-- 1 when the company lets its employees request comp-off.
+CREATE OR REPLACE FUNCTION TA_SP_GetShiftSettingsByComIdForCompOff(CompanyId int)
+RETURNS int LANGUAGE sql AS $$
+    SELECT coalesce((SELECT CASE WHEN s.isRequestingforCompOff = 1 THEN 1 ELSE 0 END FROM TA_Tbl_CompanyShiftSettings s
+                     WHERE s.CompanyId = $1), 0);
+$$;
+
+-- The processed day of an employee (code) on a duty date (MM/dd/yyyy): the extra time worked
+-- (all of a weekly off or holiday, the OT of a working day) and what it earns against the
+-- company's half/full-day comp-off hours ('Full Day', 'Half Day' or 'Not Reached').
+CREATE OR REPLACE FUNCTION TA_SP_SelectEmployeeShiftDateDetails(EmployeeCode text, ShiftDate text)
+RETURNS TABLE("Employee Name" text, "InTime" text, "OutTime" text, "WeekofftypeNormOt" text, "NormOt" text, "OffOt" text,
+              "HolOt" text, "Process_Rec_ID" int, "Employee_Id" int, "LevelName" text, "OverTimeStatus" text, "TopLevelID" int,
+              "ExtraMins" int, "ComStatus" text, "LeavePolicyStatus" text)
+LANGUAGE plpgsql AS $$
+DECLARE
+    d date := to_date(nullif(trim(ShiftDate), ''), 'MM/DD/YYYY');
+BEGIN
+    RETURN QUERY
+    WITH day AS (
+        SELECT p.*, e.Employee_Id AS emp, trim(coalesce(e.Employee_FirstName, '') || ' ' || coalesce(e.Employee_LastName, '')) AS ename,
+               TA_Fn_LevelOfEmployee(e.Employee_Id) AS lv,
+               TA_Fn_Minutes(CASE coalesce(p.WeekofftypeNormOt, 'Week Day') WHEN 'Week Day' THEN p.NormOt
+                                  WHEN 'Weekly Off' THEN coalesce(nullif(p.OffOt, ''), p.WorkedHrs)
+                                  ELSE coalesce(nullif(p.HolOt, ''), p.WorkedHrs) END) AS extra
+        FROM TA_Tbl_ProcessedData p JOIN TA_Tbl_Employee e ON e.Employee_Code_Id = p.Employee_Code_Id AND e.IsDeleted = 0
+        WHERE lower(p.Employee_Code_Id) = lower(trim(EmployeeCode)) AND p.Date::date = d)
+    SELECT day.ename, coalesce(day.InTime, '')::text, coalesce(day.OutTime, '')::text, coalesce(day.WeekofftypeNormOt, 'Week Day')::text,
+           coalesce(day.NormOt, '00:00')::text, coalesce(nullif(day.OffOt, ''), day.WorkedHrs, '00:00')::text,
+           coalesce(nullif(day.HolOt, ''), day.WorkedHrs, '00:00')::text,
+           day.Process_Rec_ID, day.emp, o.LevelName::text, coalesce(day.OverTimeStatus, 'Pending')::text, c.comp, day.extra,
+           CASE WHEN day.extra > 0 AND day.extra >= TA_Fn_Minutes(s.FullDayCompOff) AND TA_Fn_Minutes(s.FullDayCompOff) > 0 THEN 'Full Day'
+                WHEN day.extra > 0 AND day.extra >= TA_Fn_Minutes(s.HalfDayCompOff) THEN 'Half Day'
+                ELSE 'Not Reached' END,
+           CASE WHEN EXISTS (SELECT 1 FROM TA_Tbl_EmpLeavePolicy lp WHERE lp.Employee_Id = day.emp
+                               AND (lp.FromDate IS NULL OR lp.FromDate <= d) AND (lp.ToDate IS NULL OR lp.ToDate >= d))
+                THEN 'LeavePolicyAssigned' ELSE 'LeavePolicyNotAssign' END
+    FROM day
+    LEFT JOIN TA_Tbl_Org_Levels o ON o.LevelId = day.lv
+    LEFT JOIN LATERAL (SELECT TA_Fn_CompanyOfLevel(day.lv) AS comp) c ON true
+    LEFT JOIN TA_Tbl_CompanyShiftSettings s ON s.CompanyId = c.comp
+    ORDER BY day.Process_Rec_ID DESC LIMIT 1;
+END $$;
+
+-- Records (Mode 'I') or changes the comp-off credit of a processed day. What the day earns is
+-- worked out here from the processed attendance, not taken from the page: '1' saved, '0' a
+-- credit of that day already stands, 'Not Reached' the day earns nothing, 'Availed' the credit
+-- being changed has been taken as leave.
+CREATE OR REPLACE FUNCTION TA_SP_InsertCompoff(ProcessRecId int, EmployeeId int, ApplicationDate text, CompensationDate text,
+    WorkedHours text, ExtraMins int, OverTimeStatus text, CompanyId int, DayWorked text, InTime text, OutTime text, Reason text,
+    CompOffId int, Mode text)
+RETURNS TABLE("Result" text) LANGUAGE plpgsql AS $$
+DECLARE
+    code text;
+    det record;
+    d date := to_date(nullif(trim(CompensationDate), ''), 'MM/DD/YYYY');
+    days numeric;
+    status text;
+    valid int;
+BEGIN
+    SELECT e.Employee_Code_Id INTO code FROM TA_Tbl_Employee e WHERE e.Employee_Id = TA_SP_InsertCompoff.EmployeeId;
+    SELECT * INTO det FROM TA_SP_SelectEmployeeShiftDateDetails(code, CompensationDate);
+    IF NOT FOUND THEN
+        RAISE EXCEPTION 'The duty date has no processed attendance';
+    END IF;
+    IF det."ComStatus" = 'Not Reached' THEN
+        RETURN QUERY SELECT 'Not Reached'::text; RETURN;
+    END IF;
+    IF EXISTS (SELECT 1 FROM TA_Tbl_CompensationEntry c WHERE c.Employee_Id = TA_SP_InsertCompoff.EmployeeId
+                 AND c.CompensationDate = d AND c.Comp_Status <> 'Rejected'
+                 AND (Mode = 'I' OR c.Compensation_Id <> TA_SP_InsertCompoff.CompOffId)) THEN
+        RETURN QUERY SELECT '0'::text; RETURN;
+    END IF;
+    IF Mode <> 'I' AND EXISTS (SELECT 1 FROM TA_Tbl_CompensationEntry c WHERE c.Compensation_Id = TA_SP_InsertCompoff.CompOffId AND c.Availed_Days > 0) THEN
+        RETURN QUERY SELECT 'Availed'::text; RETURN;
+    END IF;
+    days := CASE det."ComStatus" WHEN 'Full Day' THEN 1 ELSE 0.5 END;
+    status := CASE WHEN coalesce((SELECT a.LeaveSanction FROM TA_Tbl_ApprovalSettings a WHERE a.CompanyId = det."TopLevelID"), 0) = 1
+                   THEN 'Pending' ELSE 'Approved' END;
+    SELECT nullif(s.CompensationValitityDays, 0) INTO valid FROM TA_Tbl_CompanyShiftSettings s WHERE s.CompanyId = det."TopLevelID";
+    IF Mode = 'I' THEN
+        INSERT INTO TA_Tbl_CompensationEntry (Employee_Id, Process_RecID, ApplicationDate, CompensationDate, DayWorked, InTime, OutTime,
+            WorkedHours, ExtraMins, CompOffDays, ExpiryDate, OverTimeStatus, CompanyId, Reason, Comp_Status)
+        VALUES (det."Employee_Id", det."Process_Rec_ID", coalesce(to_date(nullif(left(trim(ApplicationDate), 10), ''), 'MM/DD/YYYY'), current_date), d,
+            det."WeekofftypeNormOt", det."InTime", det."OutTime", lpad((det."ExtraMins" / 60)::text, 2, '0') || ':' || lpad((det."ExtraMins" % 60)::text, 2, '0'),
+            det."ExtraMins", days, d + valid, det."OverTimeStatus", det."TopLevelID", Reason, status);
+    ELSE
+        UPDATE TA_Tbl_CompensationEntry c SET Process_RecID = det."Process_Rec_ID", CompensationDate = d, DayWorked = det."WeekofftypeNormOt",
+            InTime = det."InTime", OutTime = det."OutTime",
+            WorkedHours = lpad((det."ExtraMins" / 60)::text, 2, '0') || ':' || lpad((det."ExtraMins" % 60)::text, 2, '0'),
+            ExtraMins = det."ExtraMins", CompOffDays = days, ExpiryDate = d + valid, Reason = TA_SP_InsertCompoff.Reason, Comp_Status = status
+        WHERE c.Compensation_Id = TA_SP_InsertCompoff.CompOffId;
+    END IF;
+    RETURN QUERY SELECT '1'::text;
+END $$;
+
+-- The comp-off credits of the employees the user may see ('Own': only the user's), newest first.
+CREATE OR REPLACE FUNCTION TA_SP_SelectCompensationEntry(EmpAutoId int, UserGroupName text, EmployeeName text, EmployeeId text,
+    SwipeCard text, FromDate text, ToDate text)
+RETURNS TABLE("Compensation_Id" int, "ApplicationDate" text, "Employee_Id" text, "Employee_Name" text, "LevelName" text,
+              "FromDate" text, "DayWorked" text, "WorkedHours" text, "Comp_Status" text, "Reason" text, "CompOffDays" numeric)
+LANGUAGE plpgsql AS $$
+BEGIN
+    RETURN QUERY
+    SELECT c.Compensation_Id, to_char(c.ApplicationDate, 'MM/DD/YYYY'), e.Employee_Code_Id::text,
+           trim(coalesce(e.Employee_FirstName, '') || ' ' || coalesce(e.Employee_LastName, '')), o.LevelName::text,
+           to_char(c.CompensationDate, 'MM/DD/YYYY'), c.DayWorked::text, c.WorkedHours::text, c.Comp_Status::text, c.Reason::text, c.CompOffDays
+    FROM TA_Tbl_CompensationEntry c
+    JOIN TA_Tbl_Employee e ON e.Employee_Id = c.Employee_Id
+    LEFT JOIN TA_Tbl_Org_Levels o ON o.LevelId = TA_Fn_LevelOfEmployee(e.Employee_Id)
+    WHERE (CASE WHEN UserGroupName = 'Own' THEN e.Employee_Id = EmpAutoId ELSE TA_Fn_VisibleEmployee(EmpAutoId, UserGroupName, e.Employee_Id) END)
+      AND (coalesce(EmployeeId, '') = '' OR lower(e.Employee_Code_Id) = lower(trim(EmployeeId)))
+      AND (coalesce(EmployeeName, '') = '' OR (e.Employee_FirstName || ' ' || coalesce(e.Employee_LastName, '')) ILIKE '%' || trim(EmployeeName) || '%')
+      AND (coalesce(SwipeCard, '') = '' OR e.SwipeCardNo = trim(SwipeCard))
+      AND (coalesce(FromDate, '') = '' OR c.CompensationDate >= to_date(FromDate, 'MM/DD/YYYY'))
+      AND (coalesce(ToDate, '') = '' OR c.CompensationDate <= to_date(ToDate, 'MM/DD/YYYY'))
+    ORDER BY c.CompensationDate DESC, c.Compensation_Id DESC;
+END $$;
+
+CREATE OR REPLACE FUNCTION TA_SP_SelectCompensationDatabyid(CompensationId int)
+RETURNS TABLE("Compensation_Id" int, "E_Employee_Id" int, "Employee_Id" text, "Employee_FirstName" text, "ApplicationDate" text,
+              "FromDate" text, "DayWorked" text, "InTime" text, "OutTime" text, "WorkedHours" text, "Comp_Status" text, "Reason" text,
+              "Process_RecID" int, "CompOffDays" numeric, "ExpiryDate" text)
+LANGUAGE sql AS $$
+    SELECT c.Compensation_Id, c.Employee_Id, e.Employee_Code_Id::text,
+           trim(coalesce(e.Employee_FirstName, '') || ' ' || coalesce(e.Employee_LastName, '')),
+           to_char(c.ApplicationDate, 'MM/DD/YYYY'), to_char(c.CompensationDate, 'MM/DD/YYYY'), c.DayWorked::text, c.InTime::text,
+           c.OutTime::text, c.WorkedHours::text, c.Comp_Status::text, c.Reason::text, c.Process_RecID, c.CompOffDays,
+           to_char(c.ExpiryDate, 'MM/DD/YYYY')
+    FROM TA_Tbl_CompensationEntry c JOIN TA_Tbl_Employee e ON e.Employee_Id = c.Employee_Id
+    WHERE c.Compensation_Id = $1;
+$$;
+
+CREATE OR REPLACE FUNCTION TA_SP_CheckCompensationMapped(CompensationId int)
+RETURNS TABLE("Result" text) LANGUAGE sql AS $$
+    SELECT CASE WHEN EXISTS (SELECT 1 FROM TA_Tbl_CompensationEntry c WHERE c.Compensation_Id = $1 AND c.Availed_Days > 0)
+                THEN 'Availed' ELSE '1' END;
+$$;
+
+CREATE OR REPLACE FUNCTION TA_SP_DeletedCompensationEntrybyID(CompensationId int)
+RETURNS TABLE("Result" text) LANGUAGE plpgsql AS $$
+BEGIN
+    IF EXISTS (SELECT 1 FROM TA_Tbl_CompensationEntry c WHERE c.Compensation_Id = $1 AND c.Availed_Days > 0) THEN
+        RETURN QUERY SELECT 'Availed'::text; RETURN;
+    END IF;
+    DELETE FROM TA_Tbl_CompensationEntry c WHERE c.Compensation_Id = $1;
+    RETURN QUERY SELECT '1'::text;
+END $$;
+
+-- The employee look-ups of the comp-off pages filter on "CompOff_Eligible": the two functions of
+-- 47_m029.sql and 52_y031.sql, with that column added.
+DROP FUNCTION IF EXISTS TA_SP_SelectEmpName(int, text, text, text, text, int, text);
+CREATE OR REPLACE FUNCTION TA_SP_SelectEmpName(EmpAutoId int, EmpCode text, UserGroupName text, GradeLevel text,
+    LevelIds text, ParentLevelId int, IsFrom text)
+RETURNS TABLE("Employee Name" text, "Employee_Id" int, "TitleName" text, "ReportingTo_Name" text,
+              "LeaveApproval_Name" text, "DepartmentName" text, "Employee_Code_Id" varchar, "EmployeeName" text, "CompOff_Eligible" boolean)
+LANGUAGE plpgsql AS $$
+BEGIN
+    RETURN QUERY
+    SELECT (e.Employee_FirstName || coalesce(' ' || e.Employee_LastName, ''))::text, e.Employee_Id,
+           coalesce(d.TitleName, '')::text,
+           coalesce(r.Employee_FirstName || coalesce(' ' || r.Employee_LastName, ''), '')::text,
+           coalesce(a.Employee_FirstName || coalesce(' ' || a.Employee_LastName, ''), '')::text,
+           coalesce(o.LevelName, '')::text, e.Employee_Code_Id,
+           trim(coalesce(e.Employee_FirstName, '') || ' ' || coalesce(e.Employee_LastName, '')),
+           coalesce(e.CompOff_Eligible, 0) = 1
+    FROM TA_Tbl_Employee e
+    LEFT JOIN TA_Tbl_Designation d ON d.TitleId = e.Designation_Id
+    LEFT JOIN TA_Tbl_Employee r ON r.Employee_Id = e.Reporting_To
+    LEFT JOIN TA_Tbl_Employee a ON a.Employee_Id = e.Leave_Sanc_Authority
+    LEFT JOIN LATERAL (SELECT el.LevelId FROM TA_Tbl_EmployeeLevel el WHERE el.EmployeeId = e.Employee_Id
+                       ORDER BY el.EffectiveDate DESC NULLS LAST, el.EmployeeLevelId DESC LIMIT 1) lv ON true
+    LEFT JOIN TA_Tbl_Org_Levels o ON o.LevelId = lv.LevelId
+    WHERE lower(e.Employee_Code_Id) = lower(trim(EmpCode)) AND e.IsDeleted = 0
+      AND (coalesce(LevelIds, '') = '' OR lv.LevelId::text = ANY (string_to_array(replace(LevelIds, ' ', ''), ',')))
+      AND (coalesce(TA_SP_SelectEmpName.ParentLevelId, 0) = 0 OR lv.LevelId IN (
+            WITH RECURSIVE t AS (SELECT TA_SP_SelectEmpName.ParentLevelId AS id
+                                 UNION SELECT c.LevelId FROM TA_Tbl_Org_Levels c JOIN t ON c.ParentLevelId = t.id)
+            SELECT t.id FROM t));
+END $$;
+
+DROP FUNCTION IF EXISTS TA_SP_SelectEmployeeByNodes(int, text, text, text, int);
+CREATE OR REPLACE FUNCTION TA_SP_SelectEmployeeByNodes(EmployeeAutoId int, Nodes text, UserGroupName text, GradeLevel text, LevelId int)
+RETURNS TABLE("Employee_Code_Id" varchar, "EmployeeName" text, "CompOff_Eligible" boolean) LANGUAGE sql AS $$
+    SELECT DISTINCT e.Employee_Code_Id, trim(coalesce(e.Employee_FirstName, '') || ' ' || coalesce(e.Employee_LastName, '')),
+           coalesce(e.CompOff_Eligible, 0) = 1
+    FROM TA_Tbl_Employee e JOIN TA_Tbl_EmployeeLevel l ON l.EmployeeId = e.Employee_Id
+    WHERE l.LevelId = ANY (string_to_array($2, ',')::int[]) AND e.IsDeleted = 0
+      AND coalesce(e.Employee_Status, 'Active') = 'Active' AND TA_Fn_VisibleEmployee($1, $3, e.Employee_Id)
+    ORDER BY 1;
+$$;

@@ -1,0 +1,15 @@
+using System;
+using System.Collections;
+using System.Data;
+using DataAccessLayer;
+
+public partial class EmployeeEventData
+{
+    /// <summary>The employee (auto id): Employee_FirstName, Employee_LastName, Employee_Code_Id.</summary>
+    public DataSet Select_EmployeeDetailsNewbyId(int employeeId)
+    {
+        Hashtable param = new Hashtable();
+        param.Add("@EmployeeId", employeeId);
+        return objDataAccess.GetStoredProcCommand("TA_SP_Select_EmployeeDetailsNewbyId", param);
+    }
+}

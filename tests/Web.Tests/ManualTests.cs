@@ -1,0 +1,160 @@
+using System.Text.RegularExpressions;
+using Xunit;
+
+namespace Web.Tests;
+
+/// <summary>
+/// Comp-off credits (T11). E1002 (Admin) works the pages; Data/65_manual.sql licenses the page and
+/// holds the processed days of MAN01-MAN03 (company 101).
+/// </summary>
+public class ManualTests
+{
+    const string Body = "ctl00$BodyContentPH$";
+    const string List = "Transactions/TA_UI_Transactions_ManualCompensationEntry.aspx", Add = "Transactions/TA_UI_Transactions_ManualCompensationEntry_Add.aspx";
+
+    static SiteClient SignIn(string user = "E1002", string password = "emp@1002")
+    {
+        var site = new SiteClient();
+        site.Get("Index.aspx");
+        site.PostBack("Index.aspx", "btn_Enter", new Dictionary<string, string> { ["txt_UserName"] = user, ["txt_Password"] = password });
+        return site;
+    }
+
+    static string Day(int daysAgo) => DateTime.Today.AddDays(-daysAgo).ToString("MM/dd/yyyy", System.Globalization.CultureInfo.InvariantCulture);
+
+    static string Alerts(string html) => string.Join(" ", Regex.Matches(html, @"alert\('[^']*'\)").Select(m => m.Value));
+
+    /// <summary>Company 101 lets employees request comp-off (half day 4 h, full day 8 h, 30 days valid); approval as given.</summary>
+    static void Settings(int leaveSanction)
+    {
+        Db.Execute("INSERT INTO TA_Tbl_CompanyShiftSettings (CompanyId, isRequestingforCompOff, HalfDayCompOff, FullDayCompOff, CompensationValitityDays) " +
+            "VALUES (101, 1, '04:00', '08:00', 30) ON CONFLICT (CompanyId) DO UPDATE SET isRequestingforCompOff = 1, HalfDayCompOff = '04:00', FullDayCompOff = '08:00', CompensationValitityDays = 30");
+        Db.Execute("INSERT INTO TA_Tbl_ApprovalSettings (CompanyId, LeaveSanction) VALUES (101, $1) ON CONFLICT (CompanyId) DO UPDATE SET LeaveSanction = $1", leaveSanction);
+    }
+
+    static void Clear(params string[] codes) => Db.Execute(
+        "DELETE FROM TA_Tbl_CompensationEntry c USING TA_Tbl_Employee e WHERE e.Employee_Id = c.Employee_Id AND e.Employee_Code_Id = ANY ($1)", (object)codes);
+
+    /// <summary>
+    /// The add page as a browser fills it: the employee code and duty date looked up through
+    /// EmployeeNameForCompensationEntry.aspx (the page's script) into the hidden fields, then Save.
+    /// </summary>
+    static string Save(SiteClient site, string code, string date, string reason, Action<Dictionary<string, string>> change = null)
+    {
+        site.Get(Add);
+        var f = new Dictionary<string, string> { [Body + "txt_EmployeeId"] = code, [Body + "txtFromDate"] = date, [Body + "txtReason"] = reason };
+        var emp = site.Ajax($"Transactions/EmployeeNameForCompensationEntry.aspx?Type=empid&LevelId=0&EmpId={code}").Split(',');
+        if (emp.Length == 3)
+        {
+            f[Body + "txt_Name"] = f[Body + "hdnEmployeeName"] = emp[0];
+            f[Body + "hdfEmployee_Id"] = emp[1];
+        }
+        if (date != "")
+        {
+            var p = site.Ajax($"Transactions/EmployeeNameForCompensationEntry.aspx?Type=date&LevelId=0&EmpId={code}&EmpDate={Uri.EscapeDataString(date)}").Split(',');
+            Assert.True(p.Length >= 14, string.Join(",", p));
+            (f[Body + "hdfDayWorked"], f[Body + "hdfInPunchTime"], f[Body + "hdfoutPunchTime"], f[Body + "hdfTotalWorkedHrs"]) = (p[0], p[1], p[2], p[3]);
+            (f[Body + "hdfProcess_Rec_ID"], f[Body + "hdfEmployee_Id"], f[Body + "hdfOverTimeStatus"], f[Body + "hdfTopLevelID"]) = (p[5], p[6], p[8], p[9]);
+            (f[Body + "hdfExtraMins"], f[Body + "hdnDayCompStatus"], f[Body + "hdnLeavePolicyStatus"]) = (p[10], p[11], p[13]);
+        }
+        change?.Invoke(f);
+        f["__EVENTTARGET"] = Body + "btnAdd";
+        f["__EVENTARGUMENT"] = "";
+        return site.PostBack(Add, null, f);
+    }
+
+    static object Credit(string code, int daysAgo, string column) => Db.Scalar(
+        $"SELECT c.{column} FROM TA_Tbl_CompensationEntry c JOIN TA_Tbl_Employee e ON e.Employee_Id = c.Employee_Id " +
+        "WHERE e.Employee_Code_Id = $1 AND c.CompensationDate = current_date - $2", code, daysAgo);
+
+    [PageFact(List)]
+    public void T11_Comp_off_credits_are_earned_from_worked_days_listed_and_deleted()
+    {
+        Settings(1);
+        Clear("MAN01", "MAN02");
+        using var site = SignIn();
+        site.Get(List);
+        site.PostBack(List, null, new Dictionary<string, string> { ["__EVENTTARGET"] = Body + "btn_Add", ["__EVENTARGUMENT"] = "" });
+        Assert.EndsWith("/" + Add, site.Url);
+
+        Assert.Contains("COff credit application saved Successfully", Alerts(Save(site, "MAN01", Day(3), "T11 weekly off")));
+        Assert.Contains("COff credit application saved Successfully", Alerts(Save(site, "MAN02", Day(5), "T11 holiday")));
+        Assert.Contains("Select the DutyDate to add permission details", Save(site, "MAN01", "", "T11 no date"));
+        Assert.Equal(1.0m, Credit("MAN01", 3, "CompOffDays"));
+        Assert.Equal(0.5m, Credit("MAN02", 5, "CompOffDays"));
+        Assert.Equal("Pending", Credit("MAN02", 5, "Comp_Status"));
+        Assert.Equal(30, Credit("MAN01", 3, "ExpiryDate - c.CompensationDate"));
+
+        site.Get(List);
+        Assert.Contains("T11 weekly off", site.Text);
+        Assert.Contains("T11 holiday", site.Text);
+        site.PostBack(List, null, new Dictionary<string, string> { [Body + "txtEmployeeId"] = "MAN02", ["__EVENTTARGET"] = Body + "btn_Search", ["__EVENTARGUMENT"] = "" });
+        Assert.Contains("T11 holiday", site.Text);
+        Assert.DoesNotContain("T11 weekly off", site.Text);
+
+        var delete = Regex.Match(site.Text, @"__doPostBack\(&#39;([^&]*btn_delete)&#39;").Groups[1].Value;
+        site.PostBack(List, null, new Dictionary<string, string> { [Body + "txtEmployeeId"] = "MAN02", ["__EVENTTARGET"] = delete, ["__EVENTARGUMENT"] = "" });
+        Assert.Contains("Compoff Credit entry delete Successfully", Alerts(site.Text));
+        Assert.Null(Credit("MAN02", 5, "Compensation_Id"));
+    }
+
+    [PageFact(Add)]
+    public void A_comp_off_credit_needs_enough_extra_hours_a_leave_policy_and_one_credit_a_day()
+    {
+        Settings(0);
+        Clear("MAN01", "MAN03");
+        using var site = SignIn();
+        Assert.Contains("COff credit application saved Successfully", Alerts(Save(site, "MAN01", Day(3), "T11 first")));
+        Assert.Equal("Approved", Credit("MAN01", 3, "Comp_Status"));
+        Assert.Contains("Compensation Entry is already applied", Save(site, "MAN01", Day(3), "T11 again"));
+        Assert.Contains("Leave Policy for leave type is not allocated", Save(site, "MAN03", Day(3), "T11 no policy"));
+        // Two hours of OT on a working day stay below the half day, even when the page is told otherwise.
+        Save(site, "MAN01", Day(4), "T11 short day", f => f[Body + "hdnDayCompStatus"] = "Half Day");
+        Assert.Equal(1L, Db.Scalar("SELECT count(*) FROM TA_Tbl_CompensationEntry c JOIN TA_Tbl_Employee e ON e.Employee_Id = c.Employee_Id WHERE e.Employee_Code_Id IN ('MAN01', 'MAN03')"));
+        // A company that does not let employees request comp-off refuses the credit.
+        Db.Execute("UPDATE TA_Tbl_CompanyShiftSettings SET isRequestingforCompOff = 0 WHERE CompanyId = 101");
+        Clear("MAN01");
+        Assert.Contains("Compensation Entry Request is not allowed", Save(site, "MAN01", Day(3), "T11 not allowed"));
+        Assert.Null(Credit("MAN01", 3, "Compensation_Id"));
+    }
+
+    [PageFact("Transactions/TA_UI_Transactions_ManualCompensationEntry_Edit.aspx")]
+    public void A_credit_is_modified_and_viewed_but_one_taken_as_leave_is_neither_changed_nor_deleted()
+    {
+        Settings(1);
+        Clear("MAN01", "MAN02");
+        using var site = SignIn();
+        Save(site, "MAN01", Day(3), "T11 to change");
+        Save(site, "MAN02", Day(5), "T11 availed");
+        int id = Convert.ToInt32(Credit("MAN01", 3, "Compensation_Id")), availed = Convert.ToInt32(Credit("MAN02", 5, "Compensation_Id"));
+        Db.Execute("UPDATE TA_Tbl_CompensationEntry SET Availed_Days = 0.5 WHERE Compensation_Id = $1", availed);
+
+        site.Get(List);
+        var edit = Regex.Matches(site.Text, @"__doPostBack\(&#39;([^&]*EditLinkButton)&#39;").Select(m => m.Groups[1].Value).ToList();
+        var rows = Regex.Matches(site.Text, @"T11 (to change|availed)").Select(m => m.Value).ToList();
+        Assert.Equal(2, edit.Count);
+        site.PostBack(List, null, new Dictionary<string, string> { ["__EVENTTARGET"] = edit[rows.IndexOf("T11 availed")], ["__EVENTARGUMENT"] = "" });
+        Assert.Contains("Comoff Entry is already Mapped with Leave", Alerts(site.Text));
+        site.Get(List);
+        var del = Regex.Matches(site.Text, @"__doPostBack\(&#39;([^&]*btn_delete)&#39;").Select(m => m.Groups[1].Value).ToList();
+        site.PostBack(List, null, new Dictionary<string, string> { ["__EVENTTARGET"] = del[rows.IndexOf("T11 availed")], ["__EVENTARGUMENT"] = "" });
+        Assert.Contains("Comoff Entry is already Mapped with Leave", Alerts(site.Text));
+        Assert.NotNull(Credit("MAN02", 5, "Compensation_Id"));
+
+        var page = "Transactions/TA_UI_Transactions_ManualCompensationEntry_Edit.aspx?CoffId=" + id;
+        site.Get(page);
+        Assert.Contains("T11 to change", site.Text);
+        var p = site.Ajax($"Transactions/EmployeeNameForCompensationEntry.aspx?Type=date&LevelId=0&EmpId=MAN01&EmpDate={Uri.EscapeDataString(Day(3))}").Split(',');
+        site.PostBack(page, null, new Dictionary<string, string>
+        {
+            [Body + "txtFromDate"] = Day(3), [Body + "txtReason"] = "T11 changed", [Body + "hdfTopLevelID"] = p[9], [Body + "hdfExtraMins"] = p[10],
+            [Body + "hdnDayCompStatus"] = p[11], ["__EVENTTARGET"] = Body + "btnAdd", ["__EVENTARGUMENT"] = "",
+        });
+        Assert.Contains("COff credit application saved Successfully", Alerts(site.Text));
+        Assert.Equal("T11 changed", Db.Scalar("SELECT Reason FROM TA_Tbl_CompensationEntry WHERE Compensation_Id = $1", id));
+
+        site.Get("Transactions/TA_UI_Transactions_ManualCompensationEntry_View.aspx?CoffId=" + id);
+        Assert.Contains("T11 changed", site.Text);
+        Assert.Contains("Weekly Off", site.Text);
+    }
+}
