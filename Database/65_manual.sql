@@ -275,3 +275,131 @@ RETURNS TABLE("Employee_Code_Id" varchar, "EmployeeName" text, "CompOff_Eligible
       AND coalesce(e.Employee_Status, 'Active') = 'Active' AND TA_Fn_VisibleEmployee($1, $3, e.Employee_Id)
     ORDER BY 1;
 $$;
+
+-- Leave encashment (T23): days of a leave type that the employee's leave policy lets be encashed
+-- are paid out of the leave balance. The balance is the year-closure quota of the active year
+-- (with the previous year's balance) less the leave taken and the days of applications still
+-- waiting; an encashment takes its days off the year-closure quota.
+CREATE TABLE IF NOT EXISTS TA_Tbl_YearClosure (
+    YearClosure_Id  serial PRIMARY KEY,
+    LevelID         int,
+    Employee_Id     int NOT NULL,
+    LeaveType_Id    int NOT NULL,
+    No_Of_Days      numeric(10, 2) NOT NULL DEFAULT 0,
+    YearSettings_Id int,
+    IsClosed        int NOT NULL DEFAULT 0,
+    AddedBy         int
+);
+CREATE TABLE IF NOT EXISTS TA_Tbl_Emp_LeaveType (
+    Emp_LeaveType_Id  serial PRIMARY KEY,
+    Employee_Id       int NOT NULL,
+    LeaveType_Id      int NOT NULL,
+    PrevYearBalance   numeric(10, 2) NOT NULL DEFAULT 0,
+    LeaveTaken        numeric(10, 2) NOT NULL DEFAULT 0,
+    YearSettings_Id   int
+);
+CREATE TABLE IF NOT EXISTS TA_Tbl_LeaveApplication (LeaveApplication_Id serial PRIMARY KEY);
+ALTER TABLE TA_Tbl_LeaveApplication ADD COLUMN IF NOT EXISTS Employee_Id int;
+ALTER TABLE TA_Tbl_LeaveApplication ADD COLUMN IF NOT EXISTS LeaveType_Id int;
+ALTER TABLE TA_Tbl_LeaveApplication ADD COLUMN IF NOT EXISTS IsDeleted int NOT NULL DEFAULT 0;
+ALTER TABLE TA_Tbl_LeaveApplication ADD COLUMN IF NOT EXISTS Type varchar(30) NOT NULL DEFAULT 'Leave';
+ALTER TABLE TA_Tbl_LeaveApplication ADD COLUMN IF NOT EXISTS NumberOfDays numeric(6, 1) NOT NULL DEFAULT 0;
+ALTER TABLE TA_Tbl_LeaveApplication ADD COLUMN IF NOT EXISTS Status varchar(20) NOT NULL DEFAULT 'Pending';
+ALTER TABLE TA_Tbl_LeaveApplication ADD COLUMN IF NOT EXISTS YearSettings_Id int;
+
+CREATE TABLE IF NOT EXISTS TA_Tbl_Encashment (
+    Encashment_Id   serial PRIMARY KEY,
+    Employee_Id     int NOT NULL,
+    LeaveType_Id    int NOT NULL,
+    NumberOfDays    numeric(6, 1) NOT NULL,
+    Reason          varchar(500),
+    ApplicationDate date NOT NULL DEFAULT current_date,
+    YearSettings_Id int
+);
+
+-- The active year setting.
+CREATE OR REPLACE FUNCTION TA_Fn_EncashmentYear() RETURNS int LANGUAGE sql AS $$
+    SELECT y.YearSettings_Id FROM TA_Tbl_YearSettings y WHERE y.IsActive = 1 AND y.IsDeleted = 0 ORDER BY y.YearSettings_Id DESC LIMIT 1;
+$$;
+
+CREATE OR REPLACE FUNCTION TA_SP_GetRemainingNumberOfLeave(EmployeeId int, LeaveTypeId int)
+RETURNS TABLE("RemainingNoOfLeaves" numeric) LANGUAGE plpgsql AS $$
+#variable_conflict use_variable
+DECLARE
+    y int := TA_Fn_EncashmentYear();
+BEGIN
+    RETURN QUERY SELECT
+        coalesce((SELECT sum(c.No_Of_Days) FROM TA_Tbl_YearClosure c WHERE c.Employee_Id = EmployeeId AND c.LeaveType_Id = LeaveTypeId
+                    AND c.IsClosed = 0 AND (c.YearSettings_Id = y OR c.YearSettings_Id IS NULL)), 0)
+      + coalesce((SELECT sum(x.PrevYearBalance - x.LeaveTaken) FROM TA_Tbl_Emp_LeaveType x WHERE x.Employee_Id = EmployeeId
+                    AND x.LeaveType_Id = LeaveTypeId AND (x.YearSettings_Id = y OR x.YearSettings_Id IS NULL)), 0)
+      - coalesce((SELECT sum(a.NumberOfDays) FROM TA_Tbl_LeaveApplication a WHERE a.Employee_Id = EmployeeId AND a.LeaveType_Id = LeaveTypeId
+                    AND a.Type = 'Leave' AND a.IsDeleted = 0 AND a.Status IN ('Pending', 'Forwarded')
+                    AND (a.YearSettings_Id = y OR a.YearSettings_Id IS NULL)), 0);
+END $$;
+
+-- The leave types of the employee's current leave policy that allow encashment.
+CREATE OR REPLACE FUNCTION TA_SP_SelectLeavetypeByEncashment(EmployeeId int)
+RETURNS TABLE("LeaveType_Id" int, "LeaveType" text) LANGUAGE sql AS $$
+    SELECT DISTINCT t.LeaveType_Id, t.LeaveType::text
+    FROM TA_Tbl_EmpLeavePolicy p
+    JOIN TA_Tbl_LeavePolicyDetails d ON d.LeavePolicy_Id = p.Policy_Id AND d.Encashment
+    JOIN TA_Tbl_LeaveType t ON t.LeaveType_Id = d.LeaveType_Id AND NOT t.IsDeleted
+    WHERE p.Employee_Id = $1 AND (p.FromDate IS NULL OR p.FromDate <= current_date) AND (p.ToDate IS NULL OR p.ToDate >= current_date)
+    ORDER BY 2;
+$$;
+
+-- Takes the days off the active year's quota (a negative number gives them back); more days than
+-- the balance holds are refused.
+CREATE OR REPLACE FUNCTION TA_SP_updateYearclosureEncashment(EmployeeId int, NumberOfDays numeric, LeaveTypeId int)
+RETURNS void LANGUAGE plpgsql AS $$
+#variable_conflict use_variable
+DECLARE
+    y int := TA_Fn_EncashmentYear();
+BEGIN
+    IF NumberOfDays > (SELECT r."RemainingNoOfLeaves" FROM TA_SP_GetRemainingNumberOfLeave(EmployeeId, LeaveTypeId) r) THEN
+        RAISE EXCEPTION 'Number of days applied exceeds the remaining leave';
+    END IF;
+    UPDATE TA_Tbl_YearClosure c SET No_Of_Days = c.No_Of_Days - NumberOfDays
+    WHERE c.YearClosure_Id = (SELECT c2.YearClosure_Id FROM TA_Tbl_YearClosure c2 WHERE c2.Employee_Id = EmployeeId
+                                AND c2.LeaveType_Id = LeaveTypeId AND c2.IsClosed = 0 AND (c2.YearSettings_Id = y OR c2.YearSettings_Id IS NULL)
+                              ORDER BY c2.YearSettings_Id NULLS LAST, c2.YearClosure_Id LIMIT 1);
+    IF NOT FOUND THEN
+        INSERT INTO TA_Tbl_YearClosure (Employee_Id, LeaveType_Id, No_Of_Days, YearSettings_Id) VALUES (EmployeeId, LeaveTypeId, -NumberOfDays, y);
+    END IF;
+END $$;
+
+CREATE OR REPLACE FUNCTION TA_SP_InsertEncashmentDetails(EmployeeId int, LeaveTypeId int, NumberOfDays numeric, Reason text)
+RETURNS void LANGUAGE sql AS $$
+    INSERT INTO TA_Tbl_Encashment (Employee_Id, LeaveType_Id, NumberOfDays, Reason, YearSettings_Id)
+    VALUES ($1, $2, $3, $4, TA_Fn_EncashmentYear());
+$$;
+
+CREATE OR REPLACE FUNCTION TA_SP_UpdateEncashmentDetails(EncashmentId int, NumberOfDays numeric, Reason text)
+RETURNS void LANGUAGE sql AS $$
+    UPDATE TA_Tbl_Encashment SET NumberOfDays = $2, Reason = $3 WHERE Encashment_Id = $1;
+$$;
+
+-- The encashments, newest first: the user's own ('Own') or those of the employees the user may see.
+CREATE OR REPLACE FUNCTION TA_SP_SelectEncashment(EmpAutoId int, GroupName text, EmployeeName text, EmployeeId text, SwipeCard text,
+    FromDate text, ToDate text)
+RETURNS TABLE("Encashment_Id" int, "Employee_Id" int, "Employee_Code_Id" text, "Employee_Name" text, "ApplicationDate" text,
+              "LevelName" text, "LeaveType_Id" int, "LeaveType" text, "NumberOfDays" numeric, "Reason" text)
+LANGUAGE plpgsql AS $$
+BEGIN
+    RETURN QUERY
+    SELECT n.Encashment_Id, e.Employee_Id, e.Employee_Code_Id::text,
+           trim(coalesce(e.Employee_FirstName, '') || ' ' || coalesce(e.Employee_LastName, '')), to_char(n.ApplicationDate, 'MM/DD/YYYY'),
+           o.LevelName::text, n.LeaveType_Id, t.LeaveType::text, n.NumberOfDays, n.Reason::text
+    FROM TA_Tbl_Encashment n
+    JOIN TA_Tbl_Employee e ON e.Employee_Id = n.Employee_Id
+    LEFT JOIN TA_Tbl_LeaveType t ON t.LeaveType_Id = n.LeaveType_Id
+    LEFT JOIN TA_Tbl_Org_Levels o ON o.LevelId = TA_Fn_LevelOfEmployee(e.Employee_Id)
+    WHERE (CASE WHEN GroupName = 'Own' THEN e.Employee_Id = EmpAutoId ELSE TA_Fn_VisibleEmployee(EmpAutoId, GroupName, e.Employee_Id) END)
+      AND (coalesce(EmployeeId, '') = '' OR lower(e.Employee_Code_Id) = lower(trim(EmployeeId)))
+      AND (coalesce(EmployeeName, '') = '' OR (e.Employee_FirstName || ' ' || coalesce(e.Employee_LastName, '')) ILIKE '%' || trim(EmployeeName) || '%')
+      AND (coalesce(SwipeCard, '') = '' OR e.SwipeCardNo = trim(SwipeCard))
+      AND (coalesce(FromDate, '') = '' OR n.ApplicationDate >= to_date(FromDate, 'MM/DD/YYYY'))
+      AND (coalesce(ToDate, '') = '' OR n.ApplicationDate <= to_date(ToDate, 'MM/DD/YYYY'))
+    ORDER BY n.ApplicationDate DESC, n.Encashment_Id DESC;
+END $$;

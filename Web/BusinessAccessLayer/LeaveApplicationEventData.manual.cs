@@ -61,4 +61,31 @@ public partial class LeaveApplicationEventData
         param.Add("@CompensationId", compensationId);
         return objDataAccess.GetStoredProcCommand("TA_SP_DeletedCompensationEntrybyID", param);
     }
+
+    /// <summary>The leave types of the employee's (auto id) leave policy that may be encashed: LeaveType_Id, LeaveType.</summary>
+    public DataSet SelectLeavetypeByEncashment(string employeeId)
+    {
+        Hashtable param = new Hashtable();
+        param.Add("@EmployeeId", Convert.ToInt32(employeeId));
+        return objDataAccess.GetStoredProcCommand("TA_SP_SelectLeavetypeByEncashment", param);
+    }
+
+    /// <summary>The days of the leave type the employee (auto id) has left this year: RemainingNoOfLeaves.</summary>
+    public DataSet GetRemainingNumberOfLeave(string employeeId, int leaveTypeId)
+    {
+        Hashtable param = new Hashtable();
+        param.Add("@EmployeeId", Convert.ToInt32(employeeId));
+        param.Add("@LeaveTypeId", leaveTypeId);
+        return objDataAccess.GetStoredProcCommand("TA_SP_GetRemainingNumberOfLeave", param);
+    }
+
+    /// <summary>Takes the days encashed (negative: gives them back) off the employee's year-closure quota of the leave type.</summary>
+    public void updateYearclosureEncashment(string employeeId, double numberOfDays, int leaveTypeId)
+    {
+        Hashtable param = new Hashtable();
+        param.Add("@EmployeeId", Convert.ToInt32(employeeId));
+        param.Add("@NumberOfDays", numberOfDays);
+        param.Add("@LeaveTypeId", leaveTypeId);
+        objDataAccess.GetStoredProcCommand(param, "TA_SP_updateYearclosureEncashment");
+    }
 }

@@ -157,4 +157,87 @@ public class ManualTests
         Assert.Contains("T11 changed", site.Text);
         Assert.Contains("Weekly Off", site.Text);
     }
+
+    const string Encash = "Transactions/TA_UI_Transaction_Encashment.aspx", EncashAdd = "Transactions/TA_UI_Transaction_EncashmentAdd.aspx";
+
+    const string Saved = "location.replace('TA_UI_Transaction_Encashment.aspx')";
+
+    static int Id(string sql, params object[] args) => Convert.ToInt32(Db.Scalar(sql, args));
+
+    /// <summary>MANE1's earned leave: balance restored to 10 days of quota, 1.5 taken and 1 waiting, no encashment.</summary>
+    static (int emp, int type) EncashmentStart()
+    {
+        int emp = Id("SELECT Employee_Id FROM TA_Tbl_Employee WHERE Employee_Code_Id = 'MANE1'"), type = Id("SELECT LeaveType_Id FROM TA_Tbl_LeaveType WHERE LeaveType = 'MAN Earned'");
+        Db.Execute("DELETE FROM TA_Tbl_Encashment WHERE Employee_Id = $1", emp);
+        Db.Execute("UPDATE TA_Tbl_YearClosure SET No_Of_Days = 10 WHERE Employee_Id = $1", emp);
+        return (emp, type);
+    }
+
+    /// <summary>The add page as the employee fills it: the leave type chosen (its remaining days fetched by the page's script), days and reason.</summary>
+    static string Apply(SiteClient site, int emp, int type, string days, string reason)
+    {
+        site.Get(EncashAdd);
+        var xml = site.Ajax($"Transactions/AjaxRemainingNoOfEncashmentDays.aspx?EmpId={emp}&leaveTypeId={type}");
+        var left = Regex.Match(xml, "<RemainingNoOfLeaves>([^<]*)<").Groups[1].Value;
+        return site.PostBack(EncashAdd, null, new Dictionary<string, string>
+        {
+            [Body + "ddl_Leavetype"] = type.ToString(), [Body + "hdnLeaveTypeId"] = type.ToString(), [Body + "hdnRemainingNoOfDays"] = left,
+            [Body + "txt_RemainingNoOfDays"] = left, [Body + "txt_Numberofdays"] = days, [Body + "txtReason"] = reason,
+            ["__EVENTTARGET"] = Body + "btn_Save", ["__EVENTARGUMENT"] = "",
+        });
+    }
+
+    [PageFact(Encash)]
+    public void T23_Leave_is_encashed_from_the_balance_listed_and_modified()
+    {
+        var (emp, type) = EncashmentStart();
+        using var site = SignIn("MANE1", "emp@1001");
+        site.Get(Encash);
+        site.PostBack(Encash, null, new Dictionary<string, string> { ["__EVENTTARGET"] = Body + "btn_Add", ["__EVENTARGUMENT"] = "" });
+        Assert.EndsWith("/" + EncashAdd, site.Url);
+        Assert.Contains("MAN Earned", site.Text);
+        Assert.DoesNotContain("MAN Sick", site.Text);
+        Assert.Contains("<RemainingNoOfLeaves>7.5", site.Ajax($"Transactions/AjaxRemainingNoOfEncashmentDays.aspx?EmpId={emp}&leaveTypeId={type}"));
+
+        Assert.Contains(Saved, Apply(site, emp, type, "3", "T23 first"));
+        Assert.Contains(Saved, Apply(site, emp, type, "2.5", "T23 second"));
+        Assert.DoesNotContain(Saved, Apply(site, emp, type, "", "T23 empty"));
+        Assert.Equal(4.5m, Db.Scalar("SELECT No_Of_Days FROM TA_Tbl_YearClosure WHERE Employee_Id = $1 AND LeaveType_Id = $2", emp, type));
+        Assert.Equal("2.5,3.0", Db.Scalar("SELECT string_agg(NumberOfDays::text, ',' ORDER BY NumberOfDays) FROM TA_Tbl_Encashment WHERE Employee_Id = $1", emp));
+
+        site.Get(Encash);
+        Assert.Contains("T23 first", site.Text);
+        Assert.Contains("T23 second", site.Text);
+        // Modify the first: 3 days become 1; 2 days go back to the balance.
+        var modify = System.Net.WebUtility.HtmlDecode(Regex.Match(site.Text, @"href='(TA_UI_Transaction_EncashmentModify.aspx\?[^']*T23\+first[^']*)'").Groups[1].Value);
+        Assert.NotEqual("", modify);
+        site.Get("Transactions/" + modify);
+        Assert.Contains("MAN Earned", site.Text);
+        site.PostBack("Transactions/" + modify, null, new Dictionary<string, string>
+            { [Body + "txt_Numberofdays"] = "1", ["__EVENTTARGET"] = Body + "btn_Save", ["__EVENTARGUMENT"] = "" });
+        Assert.Contains(Saved, site.Text);
+        Assert.Equal(6.5m, Db.Scalar("SELECT No_Of_Days FROM TA_Tbl_YearClosure WHERE Employee_Id = $1 AND LeaveType_Id = $2", emp, type));
+        Assert.Equal(1.0m, Db.Scalar("SELECT NumberOfDays FROM TA_Tbl_Encashment WHERE Employee_Id = $1 AND Reason = 'T23 first'", emp));
+    }
+
+    [PageFact(EncashAdd)]
+    public void An_encashment_cannot_take_more_than_the_balance_less_leave_taken_and_waiting()
+    {
+        var (emp, type) = EncashmentStart();
+        using var site = SignIn("MANE1", "emp@1001");
+        // 10 days of quota, 1.5 taken, 1 waiting: 7.5 left; 8 is refused, 7.5 taken, then nothing is left.
+        Assert.Contains("Number of Days Applied  should be less than remaining number of days", Apply(site, emp, type, "8", "T23 too many"));
+        Assert.Equal(0L, Db.Scalar("SELECT count(*) FROM TA_Tbl_Encashment WHERE Employee_Id = $1", emp));
+        Assert.Contains(Saved, Apply(site, emp, type, "7.5", "T23 all"));
+        Assert.Contains("<RemainingNoOfLeaves>0", site.Ajax($"Transactions/AjaxRemainingNoOfEncashmentDays.aspx?EmpId={emp}&leaveTypeId={type}"));
+        // A page told there are days left still cannot take them: the balance is checked again.
+        site.Get(EncashAdd);
+        site.PostBack(EncashAdd, null, new Dictionary<string, string>
+        {
+            [Body + "ddl_Leavetype"] = type.ToString(), [Body + "hdnLeaveTypeId"] = type.ToString(), [Body + "hdnRemainingNoOfDays"] = "5",
+            [Body + "txt_Numberofdays"] = "1", [Body + "txtReason"] = "T23 forged", ["__EVENTTARGET"] = Body + "btn_Save", ["__EVENTARGUMENT"] = "",
+        });
+        Assert.Equal(1L, Db.Scalar("SELECT count(*) FROM TA_Tbl_Encashment WHERE Employee_Id = $1", emp));
+        Assert.Equal(2.5m, Db.Scalar("SELECT No_Of_Days FROM TA_Tbl_YearClosure WHERE Employee_Id = $1 AND LeaveType_Id = $2", emp, type));
+    }
 }

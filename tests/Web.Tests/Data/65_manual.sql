@@ -23,3 +23,37 @@ INSERT INTO TA_Tbl_ProcessedData (Employee_Code_Id, Date, InTime, OutTime, Worke
     ('MAN01', current_date - 4, '09:00', '19:00', '10:00', 'Week Day', '02:00', '00:00', '00:00'),
     ('MAN02', current_date - 5, '10:00', '15:00', '05:00', 'Holiday', '00:00', '00:00', '05:00'),
     ('MAN03', current_date - 3, '09:00', '18:00', '09:00', 'Weekly Off', '00:00', '09:00', '00:00');
+
+-- Encashment (T23): the encashment list licensed, open to all test groups; MANE1 (Employee group,
+-- password emp@1001) has a leave policy whose earned leave may be encashed and whose sick leave may
+-- not, and 10 days of earned leave in the active year (1.5 taken, 1 waiting in an application).
+INSERT INTO TA_Tbl_Page (PageId, displayName, path, ParentId, OrderBy) VALUES
+    (76, 'UserGroups_Encashment', '../Transactions/TA_UI_Transaction_Encashment.aspx', 2, 12),
+    (765, 'UserGroups_Encashment', '../Transactions/TA_UI_Transaction_EncashmentAdd.aspx', -1, 0),
+    (766, 'UserGroups_Encashment', '../Transactions/TA_UI_Transaction_EncashmentModify.aspx', -1, 0)
+ON CONFLICT (PageId) DO NOTHING;
+INSERT INTO TA_Tbl_UserRights (groupId, PageId, viewPrv, addPrv, modifyPrv, deletePrv)
+    SELECT g.groupId, p.PageId, 1, 1, 1, 1 FROM TA_Tbl_Usergroup g CROSS JOIN TA_Tbl_Page p
+    WHERE g.groupName IN ('SuperAdmin', 'Admin', 'Employee') AND p.PageId IN (76, 765, 766)
+    ON CONFLICT DO NOTHING;
+INSERT INTO TA_Tbl_Employee (Employee_Code_Id, Employee_FirstName, Employee_LastName, EmailId, UserGroup_Id, Password) VALUES
+    ('MANE1', 'Ena', 'Cashman', 'mane1@localhost', 3, 'UKnXW1ei6YA/mjpGDUEmkg==');
+INSERT INTO TA_Tbl_EmployeeLevel (EmployeeId, LevelId, EffectiveDate)
+    SELECT e.Employee_Id, 102, DATE '2024-01-01' FROM TA_Tbl_Employee e WHERE e.Employee_Code_Id = 'MANE1';
+INSERT INTO TA_Tbl_LeaveType (LeaveType) VALUES ('MAN Earned'), ('MAN Sick');
+INSERT INTO TA_Tbl_LeavePolicy (PolicyName) VALUES ('MAN policy');
+INSERT INTO TA_Tbl_LeavePolicyDetails (LeavePolicy_Id, LeaveType_Id, Encashment)
+    SELECT p.LeavePolicy_Id, t.LeaveType_Id, t.LeaveType = 'MAN Earned'
+    FROM TA_Tbl_LeavePolicy p, TA_Tbl_LeaveType t WHERE p.PolicyName = 'MAN policy' AND t.LeaveType IN ('MAN Earned', 'MAN Sick');
+INSERT INTO TA_Tbl_EmpLeavePolicy (Employee_Id, Policy_Id, FromDate)
+    SELECT e.Employee_Id, p.LeavePolicy_Id, DATE '2024-01-01' FROM TA_Tbl_Employee e, TA_Tbl_LeavePolicy p
+    WHERE e.Employee_Code_Id = 'MANE1' AND p.PolicyName = 'MAN policy';
+INSERT INTO TA_Tbl_YearClosure (Employee_Id, LeaveType_Id, No_Of_Days, YearSettings_Id)
+    SELECT e.Employee_Id, t.LeaveType_Id, 10, y.YearSettings_Id FROM TA_Tbl_Employee e, TA_Tbl_LeaveType t, TA_Tbl_YearSettings y
+    WHERE e.Employee_Code_Id = 'MANE1' AND t.LeaveType IN ('MAN Earned', 'MAN Sick') AND y.IsActive = 1;
+INSERT INTO TA_Tbl_Emp_LeaveType (Employee_Id, LeaveType_Id, LeaveTaken, YearSettings_Id)
+    SELECT e.Employee_Id, t.LeaveType_Id, 1.5, y.YearSettings_Id FROM TA_Tbl_Employee e, TA_Tbl_LeaveType t, TA_Tbl_YearSettings y
+    WHERE e.Employee_Code_Id = 'MANE1' AND t.LeaveType = 'MAN Earned' AND y.IsActive = 1;
+INSERT INTO TA_Tbl_LeaveApplication (Employee_Id, LeaveType_Id, Type, NumberOfDays, Status, YearSettings_Id)
+    SELECT e.Employee_Id, t.LeaveType_Id, 'Leave', 1, 'Pending', y.YearSettings_Id FROM TA_Tbl_Employee e, TA_Tbl_LeaveType t, TA_Tbl_YearSettings y
+    WHERE e.Employee_Code_Id = 'MANE1' AND t.LeaveType = 'MAN Earned' AND y.IsActive = 1;

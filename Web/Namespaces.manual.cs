@@ -1,0 +1,6 @@
+// Namespaces that the encashment pages import with "using" but whose types they do not use.
+namespace BusinessLogicLayer { }
+namespace DevExpress.Data.Filtering { }
+namespace Encashment { }
+namespace Microsoft.VisualBasic.CompilerServices { }
+namespace Microsoft.Security.Application { }
