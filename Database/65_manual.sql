@@ -2,23 +2,6 @@
 -- whole day on a weekly off or holiday, the OT of a working day) measured against the company's
 -- half-day and full-day comp-off hours; it needs approval when the company's leave sanction is on.
 
--- Processed attendance (owned by the data-processing module): the columns comp-off and OT read.
-CREATE TABLE IF NOT EXISTS TA_Tbl_ProcessedData (
-    Employee_Code_Id varchar(50),
-    Date             timestamp,
-    Shift_Id         int,
-    IsProcessed      int NOT NULL DEFAULT 1
-);
-ALTER TABLE TA_Tbl_ProcessedData ADD COLUMN IF NOT EXISTS Process_Rec_ID serial;
-ALTER TABLE TA_Tbl_ProcessedData ADD COLUMN IF NOT EXISTS InTime varchar(20);
-ALTER TABLE TA_Tbl_ProcessedData ADD COLUMN IF NOT EXISTS OutTime varchar(20);
-ALTER TABLE TA_Tbl_ProcessedData ADD COLUMN IF NOT EXISTS WorkedHrs varchar(10);
-ALTER TABLE TA_Tbl_ProcessedData ADD COLUMN IF NOT EXISTS WeekofftypeNormOt varchar(20) DEFAULT 'Week Day';
-ALTER TABLE TA_Tbl_ProcessedData ADD COLUMN IF NOT EXISTS NormOt varchar(10);
-ALTER TABLE TA_Tbl_ProcessedData ADD COLUMN IF NOT EXISTS OffOt varchar(10);
-ALTER TABLE TA_Tbl_ProcessedData ADD COLUMN IF NOT EXISTS HolOt varchar(10);
-ALTER TABLE TA_Tbl_ProcessedData ADD COLUMN IF NOT EXISTS OverTimeStatus varchar(20) DEFAULT 'Pending';
-
 -- Comp-off credits. Availed_Days is what leave applications have taken of the credit.
 CREATE TABLE IF NOT EXISTS TA_Tbl_CompensationEntry (
     Compensation_Id  serial PRIMARY KEY,
@@ -106,15 +89,15 @@ BEGIN
     WITH day AS (
         SELECT p.*, e.Employee_Id AS emp, trim(coalesce(e.Employee_FirstName, '') || ' ' || coalesce(e.Employee_LastName, '')) AS ename,
                TA_Fn_LevelOfEmployee(e.Employee_Id) AS lv,
-               TA_Fn_Minutes(CASE coalesce(p.WeekofftypeNormOt, 'Week Day') WHEN 'Week Day' THEN p.NormOt
-                                  WHEN 'Weekly Off' THEN coalesce(nullif(p.OffOt, ''), p.WorkedHrs)
-                                  ELSE coalesce(nullif(p.HolOt, ''), p.WorkedHrs) END) AS extra
+               CASE p.LeaveType WHEN 'WO' THEN 'Weekly Off' WHEN 'H' THEN 'Holiday' ELSE 'Week Day' END AS daytype,
+               TA_Fn_Minutes(CASE p.LeaveType WHEN 'WO' THEN coalesce(nullif(p.OffOT, '0'), p.HrsWork)
+                                  WHEN 'H' THEN coalesce(nullif(p.HolOT, '0'), p.HrsWork) ELSE p.NormOT END) AS extra
         FROM TA_Tbl_ProcessedData p JOIN TA_Tbl_Employee e ON e.Employee_Code_Id = p.Employee_Code_Id AND e.IsDeleted = 0
         WHERE lower(p.Employee_Code_Id) = lower(trim(EmployeeCode)) AND p.Date::date = d)
-    SELECT day.ename, coalesce(day.InTime, '')::text, coalesce(day.OutTime, '')::text, coalesce(day.WeekofftypeNormOt, 'Week Day')::text,
-           coalesce(day.NormOt, '00:00')::text, coalesce(nullif(day.OffOt, ''), day.WorkedHrs, '00:00')::text,
-           coalesce(nullif(day.HolOt, ''), day.WorkedHrs, '00:00')::text,
-           day.Process_Rec_ID, day.emp, o.LevelName::text, coalesce(day.OverTimeStatus, 'Pending')::text, c.comp, day.extra,
+    SELECT day.ename, coalesce(day.InTime, '')::text, coalesce(day.OutTime, '')::text, day.daytype,
+           coalesce(day.NormOT, '00:00')::text, coalesce(nullif(day.OffOT, '0'), day.HrsWork, '00:00')::text,
+           coalesce(nullif(day.HolOT, '0'), day.HrsWork, '00:00')::text,
+           day.ProcessedData_Id, day.emp, o.LevelName::text, coalesce(day.OverTimeStatus, 'Pending')::text, c.comp, day.extra,
            CASE WHEN day.extra > 0 AND day.extra >= TA_Fn_Minutes(s.FullDayCompOff) AND TA_Fn_Minutes(s.FullDayCompOff) > 0 THEN 'Full Day'
                 WHEN day.extra > 0 AND day.extra >= TA_Fn_Minutes(s.HalfDayCompOff) THEN 'Half Day'
                 ELSE 'Not Reached' END,
@@ -125,7 +108,7 @@ BEGIN
     LEFT JOIN TA_Tbl_Org_Levels o ON o.LevelId = day.lv
     LEFT JOIN LATERAL (SELECT TA_Fn_CompanyOfLevel(day.lv) AS comp) c ON true
     LEFT JOIN TA_Tbl_CompanyShiftSettings s ON s.CompanyId = c.comp
-    ORDER BY day.Process_Rec_ID DESC LIMIT 1;
+    ORDER BY day.ProcessedData_Id DESC LIMIT 1;
 END $$;
 
 -- Records (Mode 'I') or changes the comp-off credit of a processed day. What the day earns is
@@ -280,33 +263,6 @@ $$;
 -- are paid out of the leave balance. The balance is the year-closure quota of the active year
 -- (with the previous year's balance) less the leave taken and the days of applications still
 -- waiting; an encashment takes its days off the year-closure quota.
-CREATE TABLE IF NOT EXISTS TA_Tbl_YearClosure (
-    YearClosure_Id  serial PRIMARY KEY,
-    LevelID         int,
-    Employee_Id     int NOT NULL,
-    LeaveType_Id    int NOT NULL,
-    No_Of_Days      numeric(10, 2) NOT NULL DEFAULT 0,
-    YearSettings_Id int,
-    IsClosed        int NOT NULL DEFAULT 0,
-    AddedBy         int
-);
-CREATE TABLE IF NOT EXISTS TA_Tbl_Emp_LeaveType (
-    Emp_LeaveType_Id  serial PRIMARY KEY,
-    Employee_Id       int NOT NULL,
-    LeaveType_Id      int NOT NULL,
-    PrevYearBalance   numeric(10, 2) NOT NULL DEFAULT 0,
-    LeaveTaken        numeric(10, 2) NOT NULL DEFAULT 0,
-    YearSettings_Id   int
-);
-CREATE TABLE IF NOT EXISTS TA_Tbl_LeaveApplication (LeaveApplication_Id serial PRIMARY KEY);
-ALTER TABLE TA_Tbl_LeaveApplication ADD COLUMN IF NOT EXISTS Employee_Id int;
-ALTER TABLE TA_Tbl_LeaveApplication ADD COLUMN IF NOT EXISTS LeaveType_Id int;
-ALTER TABLE TA_Tbl_LeaveApplication ADD COLUMN IF NOT EXISTS IsDeleted int NOT NULL DEFAULT 0;
-ALTER TABLE TA_Tbl_LeaveApplication ADD COLUMN IF NOT EXISTS Type varchar(30) NOT NULL DEFAULT 'Leave';
-ALTER TABLE TA_Tbl_LeaveApplication ADD COLUMN IF NOT EXISTS NumberOfDays numeric(6, 1) NOT NULL DEFAULT 0;
-ALTER TABLE TA_Tbl_LeaveApplication ADD COLUMN IF NOT EXISTS Status varchar(20) NOT NULL DEFAULT 'Pending';
-ALTER TABLE TA_Tbl_LeaveApplication ADD COLUMN IF NOT EXISTS YearSettings_Id int;
-
 CREATE TABLE IF NOT EXISTS TA_Tbl_Encashment (
     Encashment_Id   serial PRIMARY KEY,
     Employee_Id     int NOT NULL,

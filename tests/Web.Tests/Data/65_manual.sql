@@ -18,11 +18,11 @@ INSERT INTO TA_Tbl_EmployeeLevel (EmployeeId, LevelId, EffectiveDate)
     SELECT e.Employee_Id, 102, DATE '2024-01-01' FROM TA_Tbl_Employee e WHERE e.Employee_Code_Id IN ('MAN01', 'MAN02', 'MAN03');
 INSERT INTO TA_Tbl_EmpLeavePolicy (Employee_Id, Policy_Id, FromDate)
     SELECT e.Employee_Id, 1, DATE '2024-01-01' FROM TA_Tbl_Employee e WHERE e.Employee_Code_Id IN ('MAN01', 'MAN02');
-INSERT INTO TA_Tbl_ProcessedData (Employee_Code_Id, Date, InTime, OutTime, WorkedHrs, WeekofftypeNormOt, NormOt, OffOt, HolOt) VALUES
-    ('MAN01', current_date - 3, '09:00', '18:00', '09:00', 'Weekly Off', '00:00', '09:00', '00:00'),
-    ('MAN01', current_date - 4, '09:00', '19:00', '10:00', 'Week Day', '02:00', '00:00', '00:00'),
-    ('MAN02', current_date - 5, '10:00', '15:00', '05:00', 'Holiday', '00:00', '00:00', '05:00'),
-    ('MAN03', current_date - 3, '09:00', '18:00', '09:00', 'Weekly Off', '00:00', '09:00', '00:00');
+INSERT INTO TA_Tbl_ProcessedData (Employee_Code_Id, Date, InTime, OutTime, HrsWork, LeaveType, NormOT, OffOT, HolOT) VALUES
+    ('MAN01', current_date - 3, '09:00', '18:00', '09:00', 'WO', '0', '09:00', '0'),
+    ('MAN01', current_date - 4, '09:00', '19:00', '10:00', 'P', '02:00', '0', '0'),
+    ('MAN02', current_date - 5, '10:00', '15:00', '05:00', 'H', '0', '0', '05:00'),
+    ('MAN03', current_date - 3, '09:00', '18:00', '09:00', 'WO', '0', '09:00', '0');
 
 -- Encashment (T23): the encashment list licensed, open to all test groups; MANE1 (Employee group,
 -- password emp@1001) has a leave policy whose earned leave may be encashed and whose sick leave may

@@ -1,0 +1,49 @@
+-- BORROWED (helper manual: comp-off, OT sanction, encashment, bonus leave): the least of other
+-- modules' tables that these jobs read, each created or widened only where no module file has
+-- done so. Processed attendance (data processing): LeaveType is the day's status ('WO' weekly
+-- off, 'H' holiday), NormOT/OffOT/HolOT the overtime by day type, OverTimeStatus its sanction.
+CREATE TABLE IF NOT EXISTS TA_Tbl_ProcessedData (
+    ProcessedData_Id serial PRIMARY KEY,
+    Employee_Code_Id varchar(50),
+    Date             timestamp,
+    Shift_Id         int,
+    IsProcessed      int NOT NULL DEFAULT 1
+);
+ALTER TABLE TA_Tbl_ProcessedData ADD COLUMN IF NOT EXISTS ProcessedData_Id serial;
+ALTER TABLE TA_Tbl_ProcessedData ADD COLUMN IF NOT EXISTS InTime varchar(20);
+ALTER TABLE TA_Tbl_ProcessedData ADD COLUMN IF NOT EXISTS OutTime varchar(20);
+ALTER TABLE TA_Tbl_ProcessedData ADD COLUMN IF NOT EXISTS HrsWork varchar(10);
+ALTER TABLE TA_Tbl_ProcessedData ADD COLUMN IF NOT EXISTS NormOT varchar(10);
+ALTER TABLE TA_Tbl_ProcessedData ADD COLUMN IF NOT EXISTS OffOT varchar(10);
+ALTER TABLE TA_Tbl_ProcessedData ADD COLUMN IF NOT EXISTS HolOT varchar(10);
+ALTER TABLE TA_Tbl_ProcessedData ADD COLUMN IF NOT EXISTS LeaveType varchar(10);
+ALTER TABLE TA_Tbl_ProcessedData ADD COLUMN IF NOT EXISTS OverTimeStatus varchar(20) NOT NULL DEFAULT 'Pending';
+
+-- Leave balances (leave module, year closure): the year-closure quota and the leave taken of each
+-- leave type of an employee, and the leave applications still waiting.
+CREATE TABLE IF NOT EXISTS TA_Tbl_YearClosure (
+    YearClosure_Id  serial PRIMARY KEY,
+    LevelID         int,
+    Employee_Id     int NOT NULL,
+    LeaveType_Id    int NOT NULL,
+    No_Of_Days      numeric(10, 2) NOT NULL DEFAULT 0,
+    YearSettings_Id int,
+    IsClosed        int NOT NULL DEFAULT 0,
+    AddedBy         int
+);
+CREATE TABLE IF NOT EXISTS TA_Tbl_Emp_LeaveType (
+    Emp_LeaveType_Id  serial PRIMARY KEY,
+    Employee_Id       int NOT NULL,
+    LeaveType_Id      int NOT NULL,
+    PrevYearBalance   numeric(10, 2) NOT NULL DEFAULT 0,
+    LeaveTaken        numeric(10, 2) NOT NULL DEFAULT 0,
+    YearSettings_Id   int
+);
+CREATE TABLE IF NOT EXISTS TA_Tbl_LeaveApplication (LeaveApplication_Id serial PRIMARY KEY);
+ALTER TABLE TA_Tbl_LeaveApplication ADD COLUMN IF NOT EXISTS Employee_Id int;
+ALTER TABLE TA_Tbl_LeaveApplication ADD COLUMN IF NOT EXISTS LeaveType_Id int;
+ALTER TABLE TA_Tbl_LeaveApplication ADD COLUMN IF NOT EXISTS IsDeleted int NOT NULL DEFAULT 0;
+ALTER TABLE TA_Tbl_LeaveApplication ADD COLUMN IF NOT EXISTS Type varchar(30) NOT NULL DEFAULT 'Leave';
+ALTER TABLE TA_Tbl_LeaveApplication ADD COLUMN IF NOT EXISTS NumberOfDays numeric(6, 1) NOT NULL DEFAULT 0;
+ALTER TABLE TA_Tbl_LeaveApplication ADD COLUMN IF NOT EXISTS Status varchar(20) NOT NULL DEFAULT 'Pending';
+ALTER TABLE TA_Tbl_LeaveApplication ADD COLUMN IF NOT EXISTS YearSettings_Id int;
