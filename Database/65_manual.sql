@@ -359,3 +359,73 @@ BEGIN
       AND (coalesce(ToDate, '') = '' OR n.ApplicationDate <= to_date(ToDate, 'MM/DD/YYYY'))
     ORDER BY n.ApplicationDate DESC, n.Encashment_Id DESC;
 END $$;
+
+-- Bonus leave (T24): a quota of bonus leave days per employee and leave year. The days taken are
+-- the processed days whose status (LeaveType) is bonus leave ('BL'); a new quota marks the
+-- employee's processed days from the start of the year (or joining) for processing again.
+CREATE TABLE IF NOT EXISTS TA_Tbl_BonusLeave (
+    BonusLeave_Id   serial PRIMARY KEY,
+    YearSettings_Id int NOT NULL,
+    Employee_Id     int NOT NULL,
+    BonusLeaveQuota int NOT NULL DEFAULT 0,
+    AddedBy         int,
+    ModifiedDate    timestamp DEFAULT now(),
+    UNIQUE (YearSettings_Id, Employee_Id)
+);
+
+CREATE OR REPLACE FUNCTION TA_SP_SelectBonusLeaveDetails(EmpAutoId int, EmployeeId text, EmployeeName text, Nodes text, CategoryId int,
+    TypeId int, UserGroupName text, GradeLevel text, YearSettingsId int, SwipeCardNo text, CompanyId int)
+RETURNS TABLE("EmployeeId" text, "EmpAutoId" int, "EmployeeName" text, "DepartmentName" text, "BonusLeaveQuota" int,
+              "BonusLeaveTaken" int, "BonusLeaveAvailable" int, "DateOfJoining" text)
+LANGUAGE plpgsql AS $$
+#variable_conflict use_variable
+BEGIN
+    RETURN QUERY
+    SELECT e.Employee_Code_Id::text, e.Employee_Id, trim(coalesce(e.Employee_FirstName, '') || ' ' || coalesce(e.Employee_LastName, '')),
+           o.LevelName::text, coalesce(b.BonusLeaveQuota, 0), 0, coalesce(b.BonusLeaveQuota, 0),
+           to_char(coalesce(e.DateOfJoining, DATE '1900-01-01'), 'MM/DD/YYYY')
+    FROM TA_Tbl_Employee e
+    JOIN LATERAL (SELECT TA_Fn_LevelOfEmployee(e.Employee_Id) AS lv) l ON true
+    LEFT JOIN TA_Tbl_Org_Levels o ON o.LevelId = l.lv
+    LEFT JOIN TA_Tbl_BonusLeave b ON b.Employee_Id = e.Employee_Id AND b.YearSettings_Id = YearSettingsId
+    WHERE e.IsDeleted = 0 AND coalesce(e.Employee_Status, 'Active') = 'Active'
+      AND (coalesce(Nodes, '') = '' OR l.lv::text = ANY (string_to_array(replace(Nodes, ' ', ''), ',')))
+      AND TA_Fn_VisibleEmployee(EmpAutoId, UserGroupName, e.Employee_Id)
+      AND (coalesce(EmployeeId, '') = '' OR lower(e.Employee_Code_Id) = lower(trim(EmployeeId)))
+      AND (coalesce(EmployeeName, '') = '' OR (coalesce(e.Employee_FirstName, '') || ' ' || coalesce(e.Employee_LastName, '')) ILIKE '%' || EmployeeName || '%')
+      AND (coalesce(CategoryId, 0) = 0 OR e.CategoryId = CategoryId)
+      AND (coalesce(TypeId, 0) = 0 OR e.TypeId = TypeId)
+      AND (coalesce(SwipeCardNo, '') = '' OR e.SwipeCardNo = SwipeCardNo)
+    ORDER BY e.Employee_Code_Id;
+END $$;
+
+CREATE OR REPLACE FUNCTION TA_SP_SelectProcessDataBonusLeaveDetails(EmployeeCode text, FromDate timestamp, ToDate timestamp)
+RETURNS TABLE("BonusLeaveCount" int) LANGUAGE plpgsql AS $$
+BEGIN
+    RETURN QUERY SELECT count(*)::int FROM TA_Tbl_ProcessedData p
+    WHERE p.Employee_Code_Id = $1 AND p.Date::date BETWEEN $2::date AND $3::date AND p.LeaveType = 'BL';
+END $$;
+
+-- A quota below the bonus leave already taken in the year is refused.
+CREATE OR REPLACE FUNCTION TA_SP_InsertUpdateBonusLeave(YearSettingsId int, EmpAutoId int, BonusLeaveQuota int, AddedBy int)
+RETURNS void LANGUAGE plpgsql AS $$
+#variable_conflict use_variable
+DECLARE
+    taken int;
+BEGIN
+    SELECT count(*) INTO taken FROM TA_Tbl_ProcessedData p JOIN TA_Tbl_Employee e ON e.Employee_Code_Id = p.Employee_Code_Id
+        JOIN TA_Tbl_YearSettings y ON y.YearSettings_Id = YearSettingsId
+    WHERE e.Employee_Id = EmpAutoId AND p.LeaveType = 'BL' AND p.Date::date BETWEEN y.FromDate AND y.ToDate;
+    IF BonusLeaveQuota < taken THEN
+        RAISE EXCEPTION 'Bonus Leave Quota should not be less than Bonus Leave Taken';
+    END IF;
+    INSERT INTO TA_Tbl_BonusLeave (YearSettings_Id, Employee_Id, BonusLeaveQuota, AddedBy)
+    VALUES (YearSettingsId, EmpAutoId, BonusLeaveQuota, AddedBy)
+    ON CONFLICT (YearSettings_Id, Employee_Id) DO UPDATE SET BonusLeaveQuota = EXCLUDED.BonusLeaveQuota, AddedBy = EXCLUDED.AddedBy, ModifiedDate = now();
+END $$;
+
+CREATE OR REPLACE FUNCTION TA_SP_UpdateProcessFlagForBonusLeave(EmployeeCode text, FromDate timestamp)
+RETURNS void LANGUAGE plpgsql AS $$
+BEGIN
+    UPDATE TA_Tbl_ProcessedData p SET IsProcessed = 0 WHERE p.Employee_Code_Id = $1 AND p.Date >= $2::date;
+END $$;

@@ -240,4 +240,50 @@ public class ManualTests
         Assert.Equal(1L, Db.Scalar("SELECT count(*) FROM TA_Tbl_Encashment WHERE Employee_Id = $1", emp));
         Assert.Equal(2.5m, Db.Scalar("SELECT No_Of_Days FROM TA_Tbl_YearClosure WHERE Employee_Id = $1 AND LeaveType_Id = $2", emp, type));
     }
+
+    const string Bonus = "Transactions/TA_UI_Transactions_BonusLeaveAllocation.aspx";
+
+    /// <summary>The allocation page of company 101 showing the Bonusman employees (MANB1, MANB2).</summary>
+    static List<string> ViewBonus(SiteClient site)
+    {
+        site.Get("Masters/EmployeeRemote.aspx?ID=101"); // the level picker's choice of company 101
+        site.Get(Bonus);
+        site.PostBack(Bonus, null, new Dictionary<string, string> { [Body + "txtEmployeeName"] = "Bonusman", ["__EVENTTARGET"] = Body + "btn_View", ["__EVENTARGUMENT"] = "" });
+        return Regex.Matches(site.Text, @"name=""([^""]*txt_BonusLeaveQuota)""").Select(m => m.Groups[1].Value).ToList();
+    }
+
+    static string SaveBonus(SiteClient site, List<string> quotas, string first, string second) => site.PostBack(Bonus, null, new Dictionary<string, string>
+        { [quotas[0]] = first, [quotas[1]] = second, ["__EVENTTARGET"] = Body + "btn_Save", ["__EVENTARGUMENT"] = "" });
+
+    static object Quota(string code) => Db.Scalar("SELECT b.BonusLeaveQuota FROM TA_Tbl_BonusLeave b JOIN TA_Tbl_Employee e ON e.Employee_Id = b.Employee_Id WHERE e.Employee_Code_Id = $1", code);
+
+    [PageFact(Bonus)]
+    public void T24_Bonus_leave_is_allocated_to_filtered_employees_against_the_leave_taken()
+    {
+        Db.Execute("DELETE FROM TA_Tbl_BonusLeave b USING TA_Tbl_Employee e WHERE e.Employee_Id = b.Employee_Id AND e.Employee_Code_Id LIKE 'MANB%'");
+        Db.Execute("UPDATE TA_Tbl_ProcessedData SET IsProcessed = 1 WHERE Employee_Code_Id = 'MANB1'");
+        using var site = SignIn();
+        site.Get("Transactions/TA_UI_Transactions_BonusLeaveList.aspx");
+        Assert.Contains("TA_UI_Transactions_BonusLeaveAllocation.aspx", site.Text);
+        site.Get("Transactions/TA_UI_Transactions_BonusLeaveApproval.aspx");
+        Assert.Equal(System.Net.HttpStatusCode.OK, site.Status);
+
+        var quotas = ViewBonus(site);
+        Assert.Equal(2, quotas.Count);
+        Assert.Contains("Ada Bonusman", site.Text);
+        Assert.DoesNotContain("Mia Compton", site.Text);
+        Assert.Contains("alert('Fill bonus number of leave order')", Alerts(SaveBonus(site, quotas, "5", "")));
+        Assert.Null(Quota("MANB1"));
+        Assert.Contains("alert('Bonus Leave has been successfully allocated')", Alerts(SaveBonus(site, quotas, "5", "3")));
+        Assert.Equal(5, Quota("MANB1"));
+        Assert.Equal(3, Quota("MANB2"));
+        // The new quota sends MANB1's processed days of the year back for processing.
+        Assert.Equal(0L, Db.Scalar("SELECT count(*) FROM TA_Tbl_ProcessedData WHERE Employee_Code_Id = 'MANB1' AND IsProcessed = 1"));
+
+        // MANB1 has taken 2 days: 3 are available, and a quota of 1 is refused.
+        quotas = ViewBonus(site);
+        Assert.Matches(@"Ada Bonusman(?:(?!</tr>).)*>2</span>\s*</td><td>3</td>", Regex.Replace(site.Text, @"\s+<", "<"));
+        Assert.Contains("alert('Bonus Leave Quota should not be less than Bonus Leave Taken')", Alerts(SaveBonus(site, quotas, "1", "3")));
+        Assert.Equal(5, Quota("MANB1"));
+    }
 }

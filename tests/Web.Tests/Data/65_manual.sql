@@ -57,3 +57,22 @@ INSERT INTO TA_Tbl_Emp_LeaveType (Employee_Id, LeaveType_Id, LeaveTaken, YearSet
 INSERT INTO TA_Tbl_LeaveApplication (Employee_Id, LeaveType_Id, Type, NumberOfDays, Status, YearSettings_Id)
     SELECT e.Employee_Id, t.LeaveType_Id, 'Leave', 1, 'Pending', y.YearSettings_Id FROM TA_Tbl_Employee e, TA_Tbl_LeaveType t, TA_Tbl_YearSettings y
     WHERE e.Employee_Code_Id = 'MANE1' AND t.LeaveType = 'MAN Earned' AND y.IsActive = 1;
+
+-- Bonus leave (T24): the bonus leave pages licensed and open to the SuperAdmin and Admin groups;
+-- MANB1 and MANB2 (Bonusman) of level 102, MANB1 with two days of bonus leave processed this year.
+INSERT INTO TA_Tbl_Page (PageId, displayName, path, ParentId, OrderBy) VALUES
+    (95, 'Transaction_BonusLeave', '../Transactions/TA_UI_Transactions_BonusLeaveList.aspx', 2, 13),
+    (96, 'Transaction_BonusLeave_Title', '../Transactions/TA_UI_Transactions_BonusLeaveAllocation.aspx', -1, 0),
+    (92, 'Transaction_BonusLeave_Approval', '../Transactions/TA_UI_Transactions_BonusLeaveApproval.aspx', -1, 0)
+ON CONFLICT (PageId) DO NOTHING;
+INSERT INTO TA_Tbl_UserRights (groupId, PageId, viewPrv, addPrv, modifyPrv, deletePrv)
+    SELECT g.groupId, p.PageId, 1, 1, 1, 1 FROM TA_Tbl_Usergroup g CROSS JOIN TA_Tbl_Page p
+    WHERE g.groupName IN ('SuperAdmin', 'Admin') AND p.PageId IN (95, 96, 92)
+    ON CONFLICT DO NOTHING;
+INSERT INTO TA_Tbl_Employee (Employee_Code_Id, Employee_FirstName, Employee_LastName, EmailId, UserGroup_Id) VALUES
+    ('MANB1', 'Ada', 'Bonusman', 'manb1@localhost', 3),
+    ('MANB2', 'Ben', 'Bonusman', 'manb2@localhost', 3);
+INSERT INTO TA_Tbl_EmployeeLevel (EmployeeId, LevelId, EffectiveDate)
+    SELECT e.Employee_Id, 102, DATE '2024-01-01' FROM TA_Tbl_Employee e WHERE e.Employee_Code_Id IN ('MANB1', 'MANB2');
+INSERT INTO TA_Tbl_ProcessedData (Employee_Code_Id, Date, LeaveType, IsProcessed)
+    SELECT 'MANB1', y.FromDate + n, 'BL', 1 FROM TA_Tbl_YearSettings y, (VALUES (1), (2)) AS d(n) WHERE y.IsActive = 1;

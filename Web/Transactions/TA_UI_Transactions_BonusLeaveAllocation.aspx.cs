@@ -355,7 +355,7 @@ public partial class Transactions_TA_UI_Transactions_BonusLeaveAllocation : Base
                 scWarning += "</script>";
 
                 ScriptManager.RegisterStartupScript(this, this.GetType(), "Alert", scWarning, false);
-                ((ScriptManager)Master.FindControl("scTransaction")).SetFocus(txtbonus);
+                ((ScriptManager)Master.FindControl("scMaster")).SetFocus(txtbonus);
                 return;
             }
 
@@ -373,7 +373,7 @@ public partial class Transactions_TA_UI_Transactions_BonusLeaveAllocation : Base
                 scValidation = scValidation + "alert('" + rm.GetString("Alert_EnterValidBonusLeaveQuota", ci) + "');";
                 scValidation += "</script>";
 
-                ((ScriptManager)Master.FindControl("scTransaction")).SetFocus(txtbonus);
+                ((ScriptManager)Master.FindControl("scMaster")).SetFocus(txtbonus);
                 ScriptManager.RegisterStartupScript(this, this.GetType(), "Alert", scValidation, false);
                 return;
             }
@@ -387,7 +387,7 @@ public partial class Transactions_TA_UI_Transactions_BonusLeaveAllocation : Base
                 scRange = scRange + "alert('" + rm.GetString("RngOver_TimeOnHolidays", ci) + "');";
                 scRange += "</script>";
 
-                ((ScriptManager)Master.FindControl("scTransaction")).SetFocus(txtbonus);
+                ((ScriptManager)Master.FindControl("scMaster")).SetFocus(txtbonus);
                 ScriptManager.RegisterStartupScript(this, this.GetType(), "Alert", scRange, false);
                 return;
 
