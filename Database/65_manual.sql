@@ -429,3 +429,242 @@ RETURNS void LANGUAGE plpgsql AS $$
 BEGIN
     UPDATE TA_Tbl_ProcessedData p SET IsProcessed = 0 WHERE p.Employee_Code_Id = $1 AND p.Date >= $2::date;
 END $$;
+
+-- OT sanction (T12): the overtime of processed days (NormOT on a working day, OffOT on a weekly off,
+-- HolOT on a holiday) is sanctioned as paid OT (the Act* hours kept) or turned into a comp-off credit
+-- (the Act* hours set to 00:00 unless OT is also chosen), or rejected.
+
+-- 'HH:MM' of minutes.
+CREATE OR REPLACE FUNCTION TA_Fn_HHMM(Minutes int) RETURNS text LANGUAGE sql IMMUTABLE AS $$
+    SELECT lpad(($1 / 60)::text, 2, '0') || ':' || lpad(($1 % 60)::text, 2, '0');
+$$;
+
+-- The processed days with OT of the employees the user may see in the levels given (nodes).
+CREATE OR REPLACE FUNCTION TA_Fn_OTDays(EmpAutoId int, FromDate text, ToDate text, EmployeeId text, EmployeeName text, Nodes text,
+    CategoryId int, TypeId int, UserGroupName text, Status text, SwipeCard text)
+RETURNS TABLE(id int, code text, emp int, day date, fname text, lname text, levelname text, kind text, shift int, hrswork text,
+              normot text, offot text, holot text, actnorm text, actoff text, acthol text, ot_status text, extra int, actextra int, company int)
+LANGUAGE plpgsql AS $$
+#variable_conflict use_variable
+BEGIN
+    RETURN QUERY
+    SELECT p.ProcessedData_Id, e.Employee_Code_Id::text, e.Employee_Id, p.Date::date, e.Employee_FirstName::text, e.Employee_LastName::text,
+           o.LevelName::text, k.kind, p.Shift_Id, coalesce(p.HrsWork, '00:00')::text,
+           TA_Fn_HHMM(TA_Fn_Minutes(p.NormOT)), TA_Fn_HHMM(k.offm), TA_Fn_HHMM(k.holm),
+           coalesce(p.ActHrsOT, TA_Fn_HHMM(TA_Fn_Minutes(p.NormOT)))::text, coalesce(p.ActOffOT, TA_Fn_HHMM(k.offm))::text,
+           coalesce(p.ActHolOT, TA_Fn_HHMM(k.holm))::text, coalesce(p.OverTimeStatus, 'Pending')::text,
+           k.extra, TA_Fn_Minutes(CASE k.kind WHEN 'OffOT' THEN coalesce(p.ActOffOT, TA_Fn_HHMM(k.offm))
+                                              WHEN 'HolOT' THEN coalesce(p.ActHolOT, TA_Fn_HHMM(k.holm))
+                                              ELSE coalesce(p.ActHrsOT, p.NormOT) END),
+           TA_Fn_CompanyOfLevel(l.lv)
+    FROM TA_Tbl_ProcessedData p
+    JOIN TA_Tbl_Employee e ON e.Employee_Code_Id = p.Employee_Code_Id AND e.IsDeleted = 0
+    JOIN LATERAL (SELECT TA_Fn_LevelOfEmployee(e.Employee_Id) AS lv) l ON true
+    LEFT JOIN TA_Tbl_Org_Levels o ON o.LevelId = l.lv
+    JOIN LATERAL (SELECT CASE p.LeaveType WHEN 'WO' THEN 'OffOT' WHEN 'H' THEN 'HolOT' ELSE 'HrsOT' END AS kind,
+                         CASE WHEN p.LeaveType = 'WO' THEN TA_Fn_Minutes(coalesce(nullif(p.OffOT, '0'), p.HrsWork)) ELSE 0 END AS offm,
+                         CASE WHEN p.LeaveType = 'H' THEN TA_Fn_Minutes(coalesce(nullif(p.HolOT, '0'), p.HrsWork)) ELSE 0 END AS holm,
+                         CASE p.LeaveType WHEN 'WO' THEN TA_Fn_Minutes(coalesce(nullif(p.OffOT, '0'), p.HrsWork))
+                                          WHEN 'H' THEN TA_Fn_Minutes(coalesce(nullif(p.HolOT, '0'), p.HrsWork))
+                                          ELSE TA_Fn_Minutes(p.NormOT) END AS extra) k ON true
+    WHERE k.extra > 0
+      AND p.Date::date BETWEEN to_date(FromDate, 'MM/DD/YYYY') AND to_date(ToDate, 'MM/DD/YYYY')
+      AND (coalesce(Nodes, '') = '' OR l.lv::text = ANY (string_to_array(replace(Nodes, ' ', ''), ',')))
+      AND TA_Fn_VisibleEmployee(EmpAutoId, UserGroupName, e.Employee_Id)
+      AND (coalesce(EmployeeId, '') = '' OR lower(e.Employee_Code_Id) = lower(trim(EmployeeId)))
+      AND (coalesce(EmployeeName, '') = '' OR (coalesce(e.Employee_FirstName, '') || ' ' || coalesce(e.Employee_LastName, '')) ILIKE '%' || trim(EmployeeName) || '%')
+      AND (coalesce(CategoryId, 0) = 0 OR e.CategoryId = CategoryId)
+      AND (coalesce(TypeId, 0) = 0 OR e.TypeId = TypeId)
+      AND (coalesce(SwipeCard, '') = '' OR e.SwipeCardNo = trim(SwipeCard))
+      AND (coalesce(Status, 'All') IN ('All', '') OR coalesce(p.OverTimeStatus, 'Pending') = Status);
+END $$;
+
+CREATE OR REPLACE FUNCTION TA_SP_SelectOverTimeEmployee(EmpAutoId int, FromDate text, ToDate text, EmployeeId text, EmployeeName text, Nodes text,
+    CategoryId int, TypeId int, UserGroupName text, GradeLevel text, Status text, SwipeCard text, ParentLevelId int, SanctionType text)
+RETURNS TABLE("Process_Rec_ID" int, "ExtraTime_Id" int, "Employee_Id" int, "Employee_Code_Id" text, "date" text, "shift_id" int, "HrsWork" text,
+              "HrsOT" text, "OffOT" text, "HolOT" text, "ActHrsOT" text, "ActOffOT" text, "ActHolOT" text,
+              "SPEC_NormOT1" text, "Modified_Spec_NormOTHrs1" text, "SPEC_NormOT2" text, "Modified_Spec_NormOTHrs2" text,
+              "SPEC_OffOT1" text, "Modified_Spec_OffOTHrs1" text, "SPEC_OffOT2" text, "Modified_Spec_OffOTHrs2" text,
+              "SPEC_HOLOT1" text, "Modified_Spec_HolOTHrs1" text, "SPEC_HOLOT2" text, "Modified_Spec_HolOTHrs2" text,
+              "Employee_FirstName" text, "Level Name" text, "OTMins" int, "OverTimeStatus" text, "SelectedRecords" int,
+              "isRequestCompOff" int, "ExpiryDate" text)
+LANGUAGE plpgsql AS $$
+BEGIN
+    RETURN QUERY
+    SELECT d.id, coalesce(c.Compensation_Id, 0), d.emp, d.code, to_char(d.day, 'MM/DD/YYYY'), d.shift, d.hrswork, d.normot, d.offot, d.holot,
+           d.actnorm, d.actoff, d.acthol,
+           p.SPEC_NormOT1::text, coalesce(p.Modified_Spec_NormOTHrs1, p.SPEC_NormOT1)::text, p.SPEC_NormOT2::text, coalesce(p.Modified_Spec_NormOTHrs2, p.SPEC_NormOT2)::text,
+           p.SPEC_OffOT1::text, coalesce(p.Modified_Spec_OffOTHrs1, p.SPEC_OffOT1)::text, p.SPEC_OffOT2::text, coalesce(p.Modified_Spec_OffOTHrs2, p.SPEC_OffOT2)::text,
+           p.SPEC_HOLOT1::text, coalesce(p.Modified_Spec_HolOTHrs1, p.SPEC_HOLOT1)::text, p.SPEC_HOLOT2::text, coalesce(p.Modified_Spec_HolOTHrs2, p.SPEC_HOLOT2)::text,
+           d.fname, d.levelname, d.extra, d.ot_status, 0, CASE WHEN SanctionType = 'CompOff' THEN 1 ELSE 0 END, to_char(p.OTExpiryDate, 'MM/DD/YYYY')
+    FROM TA_Fn_OTDays(EmpAutoId, FromDate, ToDate, EmployeeId, EmployeeName, Nodes, CategoryId, TypeId, UserGroupName, Status, SwipeCard) d
+    JOIN TA_Tbl_ProcessedData p ON p.ProcessedData_Id = d.id
+    LEFT JOIN TA_Tbl_CompensationEntry c ON c.Process_RecID = d.id AND c.Comp_Status <> 'Rejected'
+    WHERE SanctionType <> 'CompOff' OR c.Compensation_Id IS NOT NULL
+    ORDER BY d.code, d.day;
+END $$;
+
+-- Sets the OT status of the days of the XML; with IsRequestCompOff 1 the rows are comp-off credits
+-- (ExtraTime_Id) whose status is set too.
+CREATE OR REPLACE FUNCTION TA_SP_UpdateEmployeeOTStatus(Status text, XmlData text, IsRequestCompOff int)
+RETURNS void LANGUAGE plpgsql AS $$
+#variable_conflict use_variable
+DECLARE
+    v_ids int[] := (SELECT array_agg(x::text::int) FROM unnest(xpath('//Process_Rec_ID/text()', XmlData::xml)) x);
+    v_credits int[] := (SELECT array_agg(x::text::int) FROM unnest(xpath('//ExtraTime_Id/text()', XmlData::xml)) x);
+BEGIN
+    UPDATE TA_Tbl_ProcessedData p SET OverTimeStatus = Status WHERE p.ProcessedData_Id = ANY (v_ids);
+    IF IsRequestCompOff = 1 THEN
+        UPDATE TA_Tbl_CompensationEntry c SET Comp_Status = Status WHERE c.Compensation_Id = ANY (v_credits) AND c.Availed_Days = 0;
+    END IF;
+END $$;
+
+CREATE OR REPLACE FUNCTION TA_SP_SelectOverTimeLeaveApplication(EmployeeId int)
+RETURNS TABLE("OTMinsLeaveApplication" int, "OtMinHrs" text) LANGUAGE plpgsql AS $$
+BEGIN
+    RETURN QUERY SELECT 0, NULL::text WHERE false;
+END $$;
+
+-- The import file's rows (Employee_Code_Id, date MM/dd/yyyy, ActHrsOT, ActOffOT, ActHolOT, the
+-- modified special OT hours, OverTimeStatus): each must name a processed day of a visible employee
+-- with HH:mm hours not above the day's OT; when all do they are written and a message comes back,
+-- else nothing is written and the rows in error come back.
+CREATE OR REPLACE FUNCTION TA_SP_UpdateOvertimeHours_Import(XmlData text, EmpAutoId bigint, UserGroupName text)
+RETURNS SETOF refcursor LANGUAGE plpgsql AS $$
+#variable_conflict use_variable
+DECLARE
+    c refcursor := 'import';
+    v_errors int;
+BEGIN
+    CREATE TEMP TABLE IF NOT EXISTS ot_import (n int, code text, day text, act text, actoff text, acthol text, status text, id int, err text) ON COMMIT DROP;
+    DELETE FROM ot_import;
+    INSERT INTO ot_import (n, code, day, act, actoff, acthol, status)
+    SELECT row_number() OVER (), x.code, x.day, x.act, x.actoff, x.acthol, x.status
+    FROM xmltable('//dtOvertime' PASSING xmlparse(document XmlData)
+                  COLUMNS code text PATH 'Employee_Code_Id', day text PATH 'date', act text PATH 'ActHrsOT', actoff text PATH 'ActOffOT',
+                          acthol text PATH 'ActHolOT', status text PATH 'OverTimeStatus') x;
+    UPDATE ot_import i SET id = p.ProcessedData_Id
+    FROM TA_Tbl_ProcessedData p JOIN TA_Tbl_Employee e ON e.Employee_Code_Id = p.Employee_Code_Id
+    WHERE p.Employee_Code_Id = trim(i.code) AND p.Date::date = to_date(trim(i.day), 'MM/DD/YYYY')
+      AND TA_Fn_VisibleEmployee(EmpAutoId::int, UserGroupName, e.Employee_Id);
+    UPDATE ot_import i SET err = CASE
+        WHEN i.id IS NULL THEN 'No processed day of this employee on this date'
+        WHEN coalesce(trim(i.act), '') !~ '^\d{2}:\d{2}$' OR coalesce(trim(i.actoff), '') !~ '^\d{2}:\d{2}$' OR coalesce(trim(i.acthol), '') !~ '^\d{2}:\d{2}$'
+            THEN 'OT hours must be HH:mm'
+        WHEN coalesce(trim(i.status), '') NOT IN ('Pending', 'Approved', 'Forwarded', 'Rejected') THEN 'Unknown status'
+        END;
+    UPDATE ot_import i SET err = 'Sanctioned OT is more than the OT worked'
+    FROM TA_Tbl_ProcessedData p
+    WHERE i.err IS NULL AND p.ProcessedData_Id = i.id
+      AND (TA_Fn_Minutes(i.act) > TA_Fn_Minutes(p.NormOT)
+           OR TA_Fn_Minutes(i.actoff) > CASE WHEN p.LeaveType = 'WO' THEN TA_Fn_Minutes(coalesce(nullif(p.OffOT, '0'), p.HrsWork)) ELSE 0 END
+           OR TA_Fn_Minutes(i.acthol) > CASE WHEN p.LeaveType = 'H' THEN TA_Fn_Minutes(coalesce(nullif(p.HolOT, '0'), p.HrsWork)) ELSE 0 END);
+    SELECT count(*) INTO v_errors FROM ot_import WHERE err IS NOT NULL;
+    IF v_errors > 0 THEN
+        OPEN c FOR SELECT i.n AS "Sl.no", e.Employee_Id AS "Employee_Id", i.code AS "Employee_Code_Id", i.day AS "date", i.err AS "ErrorText"
+                   FROM ot_import i LEFT JOIN TA_Tbl_Employee e ON e.Employee_Code_Id = trim(i.code) WHERE i.err IS NOT NULL ORDER BY i.n;
+    ELSE
+        UPDATE TA_Tbl_ProcessedData p SET ActHrsOT = trim(i.act), ActOffOT = trim(i.actoff), ActHolOT = trim(i.acthol), OverTimeStatus = trim(i.status),
+            OTModifiedBy = EmpAutoId
+        FROM ot_import i WHERE p.ProcessedData_Id = i.id;
+        OPEN c FOR SELECT 'Msg: ' || count(*) || ' rows imported' AS "Message" FROM ot_import;
+    END IF;
+    RETURN NEXT c;
+END $$;
+
+-- The processed days with extra hours, each with the hours sanctioned so far, the kind of OT
+-- (OTColumn), whether the day earns comp-off (the company's half-day hours reached) and the status
+-- an approval gives.
+CREATE OR REPLACE FUNCTION TA_SP_SelectCompOffAndOTEmployee(FromDate text, ToDate text, EmployeeId text, EmployeeName text, Nodes text,
+    CategoryId int, TypeId int, UserGroupName text, GradeLevel text, Status text, SwipeCard text, ParentLevelId int, EmpAutoId int)
+RETURNS TABLE("Process_Rec_ID" int, "date" text, "Employee_Code_Id" text, "Employee_FirstName" text, "Level Name" text, "HrsOT" text,
+              "ActHrsOT" text, "OTColumn" text, "OTChecked" boolean, "CompOffChecked" boolean, "CompOffEligible" boolean, "Status" text,
+              "OverTimeStatus" text)
+LANGUAGE plpgsql AS $$
+BEGIN
+    RETURN QUERY
+    SELECT d.id, to_char(d.day, 'MM/DD/YYYY'), d.code, trim(coalesce(d.fname, '') || ' ' || coalesce(d.lname, '')), d.levelname,
+           TA_Fn_HHMM(d.extra), TA_Fn_HHMM(d.actextra), d.kind, false, false,
+           coalesce(s.isRequestingforCompOff, 0) = 1 AND d.actextra > 0 AND d.actextra >= TA_Fn_Minutes(s.HalfDayCompOff),
+           'Approved'::text, d.ot_status
+    FROM TA_Fn_OTDays(EmpAutoId, FromDate, ToDate, EmployeeId, EmployeeName, Nodes, CategoryId, TypeId, UserGroupName, Status, SwipeCard) d
+    LEFT JOIN TA_Tbl_CompanyShiftSettings s ON s.CompanyId = d.company
+    ORDER BY d.code, d.day;
+END $$;
+
+-- Sanctions the days of the XML marked IsUpdated 'U': the status given; approved with comp-off, a
+-- comp-off credit (half or full day by the company's hours) of the hours sanctioned, which are then
+-- no longer paid as OT unless OT is chosen as well.
+CREATE OR REPLACE FUNCTION TA_SP_UpdateEmployeeCompOffOTStatus(XmlData text)
+RETURNS void LANGUAGE plpgsql AS $$
+#variable_conflict use_variable
+DECLARE
+    r record;
+    d record;
+    s record;
+    v_days numeric;
+BEGIN
+    FOR r IN SELECT x.id, x.ot = 'true' AS ot, x.co = 'true' AS co, x.status
+             FROM xmltable('//ColumnValues' PASSING xmlparse(document XmlData)
+                           COLUMNS id int PATH 'Process_Rec_ID', ot text PATH 'OTChecked', co text PATH 'CompOffChecked',
+                                   status text PATH 'Status', upd text PATH 'IsUpdated') x
+             WHERE x.upd = 'U'
+    LOOP
+        SELECT k.* INTO d FROM TA_Tbl_ProcessedData p,
+               TA_Fn_OTDays(0, to_char(p.Date, 'MM/DD/YYYY'), to_char(p.Date, 'MM/DD/YYYY'), p.Employee_Code_Id, '', '', 0, 0, 'SuperAdmin', 'All', '') k
+        WHERE p.ProcessedData_Id = r.id AND k.id = r.id;
+        IF NOT FOUND OR d.ot_status = 'Approved' THEN CONTINUE; END IF;
+        UPDATE TA_Tbl_ProcessedData p SET OverTimeStatus = r.status WHERE p.ProcessedData_Id = r.id;
+        IF r.status = 'Approved' AND r.co THEN
+            SELECT * INTO s FROM TA_Tbl_CompanyShiftSettings c WHERE c.CompanyId = d.company;
+            IF coalesce(s.isRequestingforCompOff, 0) = 1 AND d.actextra >= TA_Fn_Minutes(s.HalfDayCompOff) AND d.actextra > 0
+               AND NOT EXISTS (SELECT 1 FROM TA_Tbl_CompensationEntry c WHERE c.Employee_Id = d.emp AND c.CompensationDate = d.day AND c.Comp_Status <> 'Rejected') THEN
+                v_days := CASE WHEN TA_Fn_Minutes(s.FullDayCompOff) > 0 AND d.actextra >= TA_Fn_Minutes(s.FullDayCompOff) THEN 1 ELSE 0.5 END;
+                INSERT INTO TA_Tbl_CompensationEntry (Employee_Id, Process_RecID, CompensationDate, DayWorked, WorkedHours, ExtraMins, CompOffDays,
+                    ExpiryDate, OverTimeStatus, CompanyId, Reason, Comp_Status)
+                SELECT d.emp, d.id, d.day, CASE d.kind WHEN 'OffOT' THEN 'Weekly Off' WHEN 'HolOT' THEN 'Holiday' ELSE 'Week Day' END,
+                       TA_Fn_HHMM(d.actextra), d.actextra, v_days, d.day + nullif(s.CompensationValitityDays, 0), 'Approved', d.company,
+                       'OT sanctioned as comp-off', 'Approved';
+            END IF;
+            IF NOT r.ot THEN
+                UPDATE TA_Tbl_ProcessedData p SET ActHrsOT = CASE WHEN d.kind = 'HrsOT' THEN '00:00' ELSE p.ActHrsOT END,
+                    ActOffOT = CASE WHEN d.kind = 'OffOT' THEN '00:00' ELSE p.ActOffOT END,
+                    ActHolOT = CASE WHEN d.kind = 'HolOT' THEN '00:00' ELSE p.ActHolOT END
+                WHERE p.ProcessedData_Id = r.id;
+            END IF;
+        END IF;
+    END LOOP;
+END $$;
+
+-- Sets the sanctioned hours of the kind of OT named; more than the OT worked is refused.
+CREATE OR REPLACE FUNCTION TA_SP_UpdateOTHours(OTColumn text, UpdatedHours text, UpdatedMinutes int, ProcessRecId int)
+RETURNS void LANGUAGE plpgsql AS $$
+#variable_conflict use_variable
+DECLARE
+    d record;
+BEGIN
+    SELECT k.* INTO d FROM TA_Tbl_ProcessedData p,
+           TA_Fn_OTDays(0, to_char(p.Date, 'MM/DD/YYYY'), to_char(p.Date, 'MM/DD/YYYY'), p.Employee_Code_Id, '', '', 0, 0, 'SuperAdmin', 'All', '') k
+    WHERE p.ProcessedData_Id = ProcessRecId AND k.id = ProcessRecId;
+    IF NOT FOUND THEN RETURN; END IF;
+    IF d.ot_status = 'Approved' THEN RAISE EXCEPTION 'The OT of this day is already approved'; END IF;
+    IF TA_Fn_Minutes(UpdatedHours) > d.extra THEN RAISE EXCEPTION 'Sanctioned OT is more than the OT worked'; END IF;
+    UPDATE TA_Tbl_ProcessedData p SET ActHrsOT = CASE WHEN OTColumn = 'HrsOT' THEN UpdatedHours ELSE p.ActHrsOT END,
+        ActOffOT = CASE WHEN OTColumn = 'OffOT' THEN UpdatedHours ELSE p.ActOffOT END,
+        ActHolOT = CASE WHEN OTColumn = 'HolOT' THEN UpdatedHours ELSE p.ActHolOT END
+    WHERE p.ProcessedData_Id = ProcessRecId;
+END $$;
+
+CREATE OR REPLACE FUNCTION TA_SP_UpdateOvertimeHours(ProcessRecId int, ActHrsOT text, ActOffOT text, ActHolOT text, ModifiedSpecNormOT1 text,
+    ModifiedSpecNormOT2 text, ModifiedSpecOffOT1 text, ModifiedSpecOffOT2 text, ModifiedSpecHolOT1 text, ModifiedSpecHolOT2 text,
+    ModifiedBy bigint, ExpiryDate text)
+RETURNS void LANGUAGE plpgsql AS $$
+#variable_conflict use_variable
+BEGIN
+    UPDATE TA_Tbl_ProcessedData p SET ActHrsOT = ActHrsOT, ActOffOT = ActOffOT, ActHolOT = ActHolOT,
+        Modified_Spec_NormOTHrs1 = ModifiedSpecNormOT1, Modified_Spec_NormOTHrs2 = ModifiedSpecNormOT2,
+        Modified_Spec_OffOTHrs1 = ModifiedSpecOffOT1, Modified_Spec_OffOTHrs2 = ModifiedSpecOffOT2,
+        Modified_Spec_HolOTHrs1 = ModifiedSpecHolOT1, Modified_Spec_HolOTHrs2 = ModifiedSpecHolOT2,
+        OTExpiryDate = to_date(nullif(trim(ExpiryDate), ''), 'MM/DD/YYYY'), OTModifiedBy = ModifiedBy
+    WHERE p.ProcessedData_Id = ProcessRecId;
+END $$;

@@ -47,3 +47,23 @@ ALTER TABLE TA_Tbl_LeaveApplication ADD COLUMN IF NOT EXISTS Type varchar(30) NO
 ALTER TABLE TA_Tbl_LeaveApplication ADD COLUMN IF NOT EXISTS NumberOfDays numeric(6, 1) NOT NULL DEFAULT 0;
 ALTER TABLE TA_Tbl_LeaveApplication ADD COLUMN IF NOT EXISTS Status varchar(20) NOT NULL DEFAULT 'Pending';
 ALTER TABLE TA_Tbl_LeaveApplication ADD COLUMN IF NOT EXISTS YearSettings_Id int;
+-- The sanctioned OT of a processed day (OT sanction): Act* the hours sanctioned of each kind, the
+-- special OT columns with their modified hours, and the expiry date of approved OT.
+ALTER TABLE TA_Tbl_ProcessedData ADD COLUMN IF NOT EXISTS HrsOT varchar(10);
+ALTER TABLE TA_Tbl_ProcessedData ADD COLUMN IF NOT EXISTS ActHrsOT varchar(10);
+ALTER TABLE TA_Tbl_ProcessedData ADD COLUMN IF NOT EXISTS ActOffOT varchar(10);
+ALTER TABLE TA_Tbl_ProcessedData ADD COLUMN IF NOT EXISTS ActHolOT varchar(10);
+ALTER TABLE TA_Tbl_ProcessedData ADD COLUMN IF NOT EXISTS SPEC_NormOT1 varchar(10) NOT NULL DEFAULT '00:00';
+ALTER TABLE TA_Tbl_ProcessedData ADD COLUMN IF NOT EXISTS SPEC_NormOT2 varchar(10) NOT NULL DEFAULT '00:00';
+ALTER TABLE TA_Tbl_ProcessedData ADD COLUMN IF NOT EXISTS SPEC_OffOT1 varchar(10) NOT NULL DEFAULT '00:00';
+ALTER TABLE TA_Tbl_ProcessedData ADD COLUMN IF NOT EXISTS SPEC_OffOT2 varchar(10) NOT NULL DEFAULT '00:00';
+ALTER TABLE TA_Tbl_ProcessedData ADD COLUMN IF NOT EXISTS SPEC_HOLOT1 varchar(10) NOT NULL DEFAULT '00:00';
+ALTER TABLE TA_Tbl_ProcessedData ADD COLUMN IF NOT EXISTS SPEC_HOLOT2 varchar(10) NOT NULL DEFAULT '00:00';
+ALTER TABLE TA_Tbl_ProcessedData ADD COLUMN IF NOT EXISTS Modified_Spec_NormOTHrs1 varchar(10);
+ALTER TABLE TA_Tbl_ProcessedData ADD COLUMN IF NOT EXISTS Modified_Spec_NormOTHrs2 varchar(10);
+ALTER TABLE TA_Tbl_ProcessedData ADD COLUMN IF NOT EXISTS Modified_Spec_OffOTHrs1 varchar(10);
+ALTER TABLE TA_Tbl_ProcessedData ADD COLUMN IF NOT EXISTS Modified_Spec_OffOTHrs2 varchar(10);
+ALTER TABLE TA_Tbl_ProcessedData ADD COLUMN IF NOT EXISTS Modified_Spec_HolOTHrs1 varchar(10);
+ALTER TABLE TA_Tbl_ProcessedData ADD COLUMN IF NOT EXISTS Modified_Spec_HolOTHrs2 varchar(10);
+ALTER TABLE TA_Tbl_ProcessedData ADD COLUMN IF NOT EXISTS OTExpiryDate date;
+ALTER TABLE TA_Tbl_ProcessedData ADD COLUMN IF NOT EXISTS OTModifiedBy int;

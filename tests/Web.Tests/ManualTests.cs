@@ -286,4 +286,118 @@ public class ManualTests
         Assert.Contains("alert('Bonus Leave Quota should not be less than Bonus Leave Taken')", Alerts(SaveBonus(site, quotas, "1", "3")));
         Assert.Equal(5, Quota("MANB1"));
     }
+
+    const string OT = "Transactions/TA_UI_Transactions_OverTimeSanction.aspx";
+    static string OTPopup => $"Transactions/PopUp_EmployeeOTCompOffSanction.aspx?EmpId=&EmpName=Overtimer&EmpCategory=0&EmpType=0&FromDate={Uri.EscapeDataString(Day(10))}&ToDate={Uri.EscapeDataString(Day(0))}&SanctionType=OTCompOff&SwipeCard=&Status=Pending";
+
+    /// <summary>MANO1/MANO2's processed days back to pending OT with nothing sanctioned, and company 101's comp-off settings.</summary>
+    static void OTStart()
+    {
+        Settings(1);
+        Db.Execute("UPDATE TA_Tbl_ProcessedData SET OverTimeStatus = 'Pending', ActHrsOT = NULL, ActOffOT = NULL, ActHolOT = NULL WHERE Employee_Code_Id LIKE 'MANO%'");
+        Clear("MANO1", "MANO2");
+    }
+
+    /// <summary>The grid rows of the pop-up (name prefixes), in order: MANO1 weekly off, MANO1 working day, MANO2 holiday.</summary>
+    static List<string> OTRows(SiteClient site) =>
+        Regex.Matches(site.Text, @"name=""([^""]*)\$chkChecked""").Select(m => m.Groups[1].Value).ToList();
+
+    static string OTPost(SiteClient site, string target, Dictionary<string, string> fields, string argument = "")
+    {
+        fields["__EVENTTARGET"] = target;
+        fields["__EVENTARGUMENT"] = argument;
+        return site.PostBack(OTPopup, null, fields);
+    }
+
+    static object OTDay(string code, int daysAgo, string column) =>
+        Db.Scalar($"SELECT {column} FROM TA_Tbl_ProcessedData WHERE Employee_Code_Id = $1 AND Date::date = current_date - $2", code, daysAgo);
+
+    [PageFact(OT)]
+    public void T12_Overtime_is_sanctioned_as_paid_OT_or_as_comp_off_or_rejected()
+    {
+        OTStart();
+        using var site = SignIn();
+        site.Get("Masters/EmployeeRemote.aspx?ID=101"); // the level picker's choice of company 101
+        site.Get(OT);
+        Assert.Contains("PopUp_EmployeeOTCompOffSanction.aspx", site.Text);
+        site.Get(OTPopup);
+        var rows = OTRows(site);
+        Assert.Equal(3, rows.Count);
+        Assert.Contains("Otto Overtimer", site.Text);
+        Assert.Contains("Please Select any one record.", Alerts(OTPost(site, "btn_Approved", new())));
+
+        // The weekly off as comp-off only, the working day as paid OT.
+        Assert.Contains("alert('Saved Successfully')", Alerts(OTPost(site, "btn_Approved", new()
+        {
+            [rows[0] + "$chkChecked"] = "on", [rows[0] + "$chkCompOffSelection"] = "on",
+            [rows[1] + "$chkChecked"] = "on", [rows[1] + "$chkOTSelection"] = "on",
+        })));
+        Assert.Equal("Approved", OTDay("MANO1", 3, "OverTimeStatus"));
+        Assert.Equal("00:00", OTDay("MANO1", 3, "ActOffOT"));
+        Assert.Equal(1.0m, Credit("MANO1", 3, "CompOffDays"));
+        Assert.Equal("Approved", OTDay("MANO1", 2, "OverTimeStatus"));
+        Assert.Null(Credit("MANO1", 2, "Compensation_Id"));
+
+        site.Get(OTPopup);
+        rows = OTRows(site);
+        Assert.Single(rows);
+        OTPost(site, "btn_Reject", new() { [rows[0] + "$chkChecked"] = "on", [rows[0] + "$chkOTSelection"] = "on" });
+        Assert.Equal("Rejected", OTDay("MANO2", 4, "OverTimeStatus"));
+        Assert.Null(Credit("MANO2", 4, "Compensation_Id"));
+    }
+
+    [PageFact("Transactions/PopUp_EmployeeOTCompOffSanction.aspx")]
+    public void Sanctioned_hours_cannot_exceed_the_OT_worked_and_decide_the_comp_off_credit()
+    {
+        OTStart();
+        using var site = SignIn();
+        site.Get("Masters/EmployeeRemote.aspx?ID=101");
+        site.Get(OTPopup);
+        // The weekly off's 9 hours: 10 are refused, 5 are kept.
+        OTPost(site, "grv_EmployeeOverTimeDetails", new(), "Edit$0");
+        var hours = Regex.Match(site.Text, @"name=""([^""]*txtHoursOT)""").Groups[1].Value;
+        Assert.NotEqual("", hours);
+        Assert.Contains("alert('ActualOTHours')", Alerts(OTPost(site, "grv_EmployeeOverTimeDetails", new() { [hours] = "10:00" }, "Update$0")));
+        Assert.Null(OTDay("MANO1", 3, "ActOffOT"));
+        Assert.Contains("alert('Hours incorrect')", Alerts(OTPost(site, "grv_EmployeeOverTimeDetails", new() { [hours] = "5" }, "Update$0")));
+        OTPost(site, "grv_EmployeeOverTimeDetails", new() { [hours] = "05:00" }, "Update$0");
+        Assert.Equal("05:00", OTDay("MANO1", 3, "ActOffOT"));
+
+        // 5 sanctioned hours reach the half day (4 h) but not the full day (8 h): half a day of comp-off, paid OT kept too.
+        var rows = OTRows(site);
+        OTPost(site, "btn_Approved", new() { [rows[0] + "$chkChecked"] = "on", [rows[0] + "$chkCompOffSelection"] = "on", [rows[0] + "$chkOTSelection"] = "on" });
+        Assert.Equal(0.5m, Credit("MANO1", 3, "CompOffDays"));
+        Assert.Equal("05:00", OTDay("MANO1", 3, "ActOffOT"));
+        // An approved day is not sanctioned twice.
+        Db.Scalar("SELECT TA_SP_UpdateEmployeeCompOffOTStatus($1)::text", $"<NewDataSet><ColumnValues><Process_Rec_ID>{OTDay("MANO1", 3, "ProcessedData_Id")}</Process_Rec_ID><OTChecked>false</OTChecked><CompOffChecked>true</CompOffChecked><Status>Approved</Status><IsUpdated>U</IsUpdated></ColumnValues></NewDataSet>");
+        Assert.Equal(1L, Db.Scalar("SELECT count(*) FROM TA_Tbl_CompensationEntry c JOIN TA_Tbl_Employee e ON e.Employee_Id = c.Employee_Id WHERE e.Employee_Code_Id = 'MANO1'"));
+        Assert.Equal("05:00", OTDay("MANO1", 3, "ActOffOT"));
+    }
+
+    [PageFact(OT)]
+    public void Sanctioned_OT_hours_are_imported_from_a_file_only_when_every_row_is_valid()
+    {
+        OTStart();
+        using var site = SignIn();
+        string head = "Sl.no,Employee_Code_Id,Employee_FirstName,LevelName,date,HrsOT,ActHrsOT,OffOT,ActOffOT,HolOT,ActHolOT,SPEC_NormOT1,Modified_Spec_NormOTHrs1,SPEC_NormOT2,Modified_Spec_NormOTHrs2,SPEC_OffOT1,Modified_Spec_OffOTHrs1,SPEC_OffOT2,Modified_Spec_OffOTHrs2,SPEC_HOLOT1,Modified_Spec_HolOTHrs1,SPEC_HOLOT2,Modified_Spec_HolOTHrs2,OverTimeStatus";
+        string Row(int n, string code, int daysAgo, string act, string off, string hol) =>
+            $"{n},{code},x,Finance,{Day(daysAgo)},00:00,{act},00:00,{off},00:00,{hol},00:00,00:00,00:00,00:00,00:00,00:00,00:00,00:00,00:00,00:00,00:00,00:00,Approved";
+        string Upload(params string[] lines)
+        {
+            site.Get(OT);
+            return site.PostFile(OT, Body + "btn_Upload", Body + "fup_ShiftImport", "ot.csv",
+                System.Text.Encoding.ASCII.GetBytes(string.Join("\n", lines[0].StartsWith("Sl.no") ? lines : new[] { head }.Concat(lines))));
+        }
+        // MANO2 worked 5 holiday hours: 06:00 is refused, and with it the valid row of MANO1.
+        Assert.Contains("Overtime data is not imported Successfully", Upload(Row(1, "MANO1", 2, "02:30", "00:00", "00:00"), Row(2, "MANO2", 4, "00:00", "00:00", "06:00")));
+        Assert.Contains("Sanctioned OT is more than the OT worked", site.Text);
+        Assert.Null(OTDay("MANO1", 2, "ActHrsOT"));
+        Assert.Contains("alert('Overtime data imported successfully')", Alerts(Upload(Row(1, "MANO1", 2, "02:30", "00:00", "00:00"), Row(2, "MANO2", 4, "00:00", "00:00", "04:00"))));
+        Assert.Equal("02:30", OTDay("MANO1", 2, "ActHrsOT"));
+        Assert.Equal("04:00", OTDay("MANO2", 4, "ActHolOT"));
+        Assert.Equal("Approved", OTDay("MANO2", 4, "OverTimeStatus"));
+        // A file whose header has other columns is refused before any row is read.
+        Assert.DoesNotContain("imported", Upload("Sl.no,Employee_Code_Id,date", "1,MANO1," + Day(2)));
+        Assert.Equal("02:30", OTDay("MANO1", 2, "ActHrsOT"));
+    }
 }

@@ -76,3 +76,22 @@ INSERT INTO TA_Tbl_EmployeeLevel (EmployeeId, LevelId, EffectiveDate)
     SELECT e.Employee_Id, 102, DATE '2024-01-01' FROM TA_Tbl_Employee e WHERE e.Employee_Code_Id IN ('MANB1', 'MANB2');
 INSERT INTO TA_Tbl_ProcessedData (Employee_Code_Id, Date, LeaveType, IsProcessed)
     SELECT 'MANB1', y.FromDate + n, 'BL', 1 FROM TA_Tbl_YearSettings y, (VALUES (1), (2)) AS d(n) WHERE y.IsActive = 1;
+
+-- OT sanction (T12): the OT sanction page licensed, open to the SuperAdmin and Admin groups;
+-- MANO1 and MANO2 (Overtimer) of level 102 with processed days: MANO1 3 hours OT on a working day
+-- 2 days ago and 9 hours on a weekly off 3 days ago, MANO2 5 hours on a holiday 4 days ago.
+INSERT INTO TA_Tbl_Page (PageId, displayName, path, ParentId, OrderBy) VALUES
+    (97, 'Transaction_OverTime_Sanction', '../Transactions/TA_UI_Transactions_OverTimeSanction.aspx', 2, 14)
+ON CONFLICT (PageId) DO NOTHING;
+INSERT INTO TA_Tbl_UserRights (groupId, PageId, viewPrv, addPrv, modifyPrv, deletePrv)
+    SELECT g.groupId, 97, 1, 1, 1, 1 FROM TA_Tbl_Usergroup g WHERE g.groupName IN ('SuperAdmin', 'Admin')
+    ON CONFLICT DO NOTHING;
+INSERT INTO TA_Tbl_Employee (Employee_Code_Id, Employee_FirstName, Employee_LastName, EmailId, UserGroup_Id) VALUES
+    ('MANO1', 'Otto', 'Overtimer', 'mano1@localhost', 3),
+    ('MANO2', 'Olga', 'Overtimer', 'mano2@localhost', 3);
+INSERT INTO TA_Tbl_EmployeeLevel (EmployeeId, LevelId, EffectiveDate)
+    SELECT e.Employee_Id, 102, DATE '2024-01-01' FROM TA_Tbl_Employee e WHERE e.Employee_Code_Id IN ('MANO1', 'MANO2');
+INSERT INTO TA_Tbl_ProcessedData (Employee_Code_Id, Date, InTime, OutTime, HrsWork, LeaveType, NormOT, OffOT, HolOT) VALUES
+    ('MANO1', current_date - 2, '09:00', '20:00', '11:00', 'P', '03:00', '0', '0'),
+    ('MANO1', current_date - 3, '09:00', '18:00', '09:00', 'WO', '0', '09:00', '0'),
+    ('MANO2', current_date - 4, '10:00', '15:00', '05:00', 'H', '0', '0', '05:00');

@@ -32,7 +32,7 @@ public class Transactions_PopUp_EmployeeOTCompOffSanction : Base.BasePage, Syste
     protected LinkButton btn_Reject;
     protected HtmlGenericControl dvSanction;
     protected HtmlForm aspnetForm;
-    protected HtmlElement htmlEmpOTcomp;
+    protected HtmlGenericControl htmlEmpOTcomp;
 
     protected new System.Web.Profile.DefaultProfile Profile
     {
