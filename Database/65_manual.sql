@@ -668,3 +668,94 @@ BEGIN
         OTExpiryDate = to_date(nullif(trim(ExpiryDate), ''), 'MM/DD/YYYY'), OTModifiedBy = ModifiedBy
     WHERE p.ProcessedData_Id = ProcessRecId;
 END $$;
+
+-- Manual time entries, modify and view (T08): a changed entry keeps its status; its punches may
+-- not repeat another entry's of the employee; an approved entry sends its days back for processing.
+ALTER TABLE TA_Tbl_ManualEntry ADD COLUMN IF NOT EXISTS IsProcessed int NOT NULL DEFAULT 0;
+ALTER TABLE TA_Tbl_ManualEntry ADD COLUMN IF NOT EXISTS ModifiedBy int;
+ALTER TABLE TA_Tbl_ManualEntry ADD COLUMN IF NOT EXISTS ModifiedDate timestamp;
+
+CREATE OR REPLACE FUNCTION TA_SP_Select_PunchTypeDetailsByTerminalId(TerminalId int, PunchInOut text)
+RETURNS TABLE("PunchType" text, "PunchType_Value" text) LANGUAGE sql AS $$
+    SELECT n, n FROM (SELECT DISTINCT regexp_replace(p.PunchType, '([a-z])([A-Z])', '\1 \2') AS n
+                      FROM TA_Tbl_PunchType p WHERE p.Terminal_Id = $1 AND NOT p.IsDeleted) x
+    WHERE ($2 = 'I' AND x.n ILIKE '%In') OR ($2 = 'O' AND x.n ILIKE '%Out')
+    ORDER BY 1;
+$$;
+
+CREATE OR REPLACE FUNCTION TA_SP_SelectEntranceDetailsForManualTimeEntry()
+RETURNS TABLE("Entrance_Id" int, "Entrance_Name" text) LANGUAGE sql AS $$
+    SELECT e.Entrance_Id, e.Entrance_Name::text FROM TA_Tbl_Entrance e
+    WHERE NOT e.IsDeleted
+      AND EXISTS (SELECT 1 FROM TA_Tbl_EntranceTerminal t WHERE t.Entrance_Id = e.Entrance_Id AND t.InOut = 'In')
+      AND EXISTS (SELECT 1 FROM TA_Tbl_EntranceTerminal t WHERE t.Entrance_Id = e.Entrance_Id AND t.InOut = 'Out')
+    ORDER BY 2;
+$$;
+
+-- The terminals of an entrance (42_m006.sql's function, with the terminal's name that the manual
+-- entry pages show).
+DROP FUNCTION IF EXISTS TA_SP_SelectEntranceINOUTDetailsByIDview(int, text);
+CREATE OR REPLACE FUNCTION TA_SP_SelectEntranceINOUTDetailsByIDview(EntranceId int, InOutType text)
+RETURNS TABLE("Reader_Id" int, "Terminal_ReaderID" varchar, "Terminal_Name" varchar) LANGUAGE plpgsql AS $$
+BEGIN
+    RETURN QUERY
+    SELECT t.Terminal_Id, t.Terminal_ReaderID, t.Terminal_Name
+    FROM TA_Tbl_EntranceTerminal et JOIN TA_Tbl_Terminal t ON t.Terminal_Id = et.Terminal_Id
+    WHERE et.Entrance_Id = EntranceId AND et.InOut = InOutType
+    ORDER BY et.EntranceTerminal_Id;
+END $$;
+
+CREATE OR REPLACE FUNCTION TA_SP_GetEmployeeDateOfJoining(EmployeeCode text)
+RETURNS TABLE("DateOfJoining" text) LANGUAGE sql AS $$
+    SELECT to_char(e.DateOfJoining, 'MM/DD/YYYY') FROM TA_Tbl_Employee e WHERE e.Employee_Code_Id = $1;
+$$;
+
+CREATE OR REPLACE FUNCTION TA_SP_CheckProcessedManualEntry(ManualTimeEntryId int)
+RETURNS int LANGUAGE sql AS $$
+    SELECT count(*)::int FROM TA_Tbl_ManualEntry m WHERE m.ManualEntryId = $1 AND m.IsProcessed = 1;
+$$;
+
+CREATE OR REPLACE FUNCTION TA_SP_SelectMaxPayrollClosureDate()
+RETURNS TABLE("MaxDate" text) LANGUAGE sql AS $$
+    SELECT coalesce(to_char(max(c.MonthClosure_EndDate), 'MM/DD/YYYY'), '') FROM TA_Tbl_MonthClosure c;
+$$;
+
+-- Other entries of the employee (manual ones, EntryType 0, or on-duty ones, 1) with the same in or
+-- out punch (dates MM/dd/yyyy, times as typed).
+CREATE OR REPLACE FUNCTION TA_SP_CheckManualEntryUpdate(ManualTimeEntryId int, EmployeeId text, InDate text, InTime text, OutDate text,
+    OutTime text, EntryType int)
+RETURNS int LANGUAGE plpgsql AS $$
+#variable_conflict use_variable
+DECLARE
+    v_in timestamp := CASE WHEN coalesce(InDate, '') <> '' AND coalesce(InTime, '') <> '' THEN InDate::date + InTime::time END;
+    v_out timestamp := CASE WHEN coalesce(OutDate, '') <> '' AND coalesce(OutTime, '') <> '' THEN OutDate::date + OutTime::time END;
+BEGIN
+    RETURN (SELECT count(*) FROM TA_Tbl_ManualEntry m
+            WHERE m.EmployeeId = EmployeeId AND m.ManualEntryId <> ManualTimeEntryId AND m.EntryType = EntryType
+              AND coalesce(m.WorkFlowStatus, 'Pending') <> 'Rejected'
+              AND ((v_in IS NOT NULL AND coalesce(m.InDate, '') <> '' AND m.InDate::date + m.InTime::time = v_in)
+                OR (v_out IS NOT NULL AND coalesce(m.OutDate, '') <> '' AND m.OutDate::date + m.OutTime::time = v_out)))::int;
+END $$;
+
+CREATE OR REPLACE FUNCTION TA_SP_UpdateManualEntry(ManualTimeEntryId int, InDate text, InTime text, InPunchType text, OutDate text,
+    OutTime text, OutPunchType text, InTerminal int, OutTerminal int, Reason text, ModifiedBy int)
+RETURNS void LANGUAGE plpgsql AS $$
+#variable_conflict use_variable
+DECLARE
+    v_in timestamp := CASE WHEN coalesce(InDate, '') <> '' AND coalesce(InTime, '') <> '' THEN InDate::date + InTime::time END;
+    v_out timestamp := CASE WHEN coalesce(OutDate, '') <> '' AND coalesce(OutTime, '') <> '' THEN OutDate::date + OutTime::time END;
+BEGIN
+    UPDATE TA_Tbl_ManualEntry m SET PunchDate = coalesce(v_in, v_out)::date,
+        InDate = to_char(v_in, 'MM/DD/YYYY'), InTime = to_char(v_in, 'HH24:MI:SS'), InPunchType = CASE WHEN v_in IS NULL THEN NULL ELSE InPunchType END,
+        OutDate = to_char(v_out, 'MM/DD/YYYY'), OutTime = to_char(v_out, 'HH24:MI:SS'), OutPunchType = CASE WHEN v_out IS NULL THEN NULL ELSE OutPunchType END,
+        InTerminal = coalesce(InTerminal, 0), OutTerminal = coalesce(OutTerminal, 0), Reason = replace(Reason, '''''', ''''),
+        ModifiedBy = ModifiedBy, ModifiedDate = localtimestamp
+    WHERE m.ManualEntryId = ManualTimeEntryId;
+END $$;
+
+CREATE OR REPLACE FUNCTION TA_SP_ReprocessEmployeeData(FromDate timestamp, ToDate timestamp, EmployeeId text)
+RETURNS void LANGUAGE plpgsql AS $$
+BEGIN
+    UPDATE TA_Tbl_ProcessedData p SET IsProcessed = 0 WHERE p.Employee_Code_Id = $3 AND p.Date::date BETWEEN $1::date AND $2::date;
+    UPDATE TA_Tbl_ManualEntry m SET IsProcessed = 0 WHERE m.EmployeeId = $3 AND m.PunchDate BETWEEN $1::date AND $2::date;
+END $$;

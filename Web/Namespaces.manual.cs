@@ -1,6 +1,7 @@
-// Namespaces that the encashment pages import with "using" but whose types they do not use.
+// Namespaces that the encashment and manual-entry pages import with "using" but whose types they do not use.
 namespace BusinessLogicLayer { }
 namespace DevExpress.Data.Filtering { }
 namespace Encashment { }
 namespace Microsoft.VisualBasic.CompilerServices { }
 namespace Microsoft.Security.Application { }
+namespace UtilityLibrary { }

@@ -13,3 +13,14 @@ public partial class EmployeeEventData
         return objDataAccess.GetStoredProcCommand("TA_SP_Select_EmployeeDetailsNewbyId", param);
     }
 }
+
+public partial class EmployeeEventData
+{
+    /// <summary>The date of joining of the employee (code): DateOfJoining.</summary>
+    public DataSet GetEmployeeDateOfJoining(string employeeCode, string fromDate, string toDate, string mode)
+    {
+        Hashtable param = new Hashtable();
+        param.Add("@EmployeeCode", employeeCode);
+        return objDataAccess.GetStoredProcCommand("TA_SP_GetEmployeeDateOfJoining", param);
+    }
+}

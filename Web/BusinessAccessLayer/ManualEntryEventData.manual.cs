@@ -17,4 +17,76 @@ public partial class ManualEntryEventData
         DataSet ds = objDataAccess.GetStoredProcCommand("TA_SP_SelectEmployeeShiftDateDetails", param);
         return ds.Tables.Count > 0 ? ds.Tables[0] : null;
     }
+
+    /// <summary>1 when attendance processing has already used the manual entry, else 0.</summary>
+    public int CheckProcessedManualEntry(int manualTimeEntryId)
+    {
+        Hashtable param = new Hashtable();
+        param.Add("@ManualTimeEntryId", manualTimeEntryId);
+        return objDataAccess.ExecuteScaler("TA_SP_CheckProcessedManualEntry", param);
+    }
+
+    /// <summary>The last day of the latest month closure (MM/dd/yyyy), or "" when none.</summary>
+    public string SelectMaxPayrollClosureDate()
+    {
+        DataSet ds = objDataAccess.GetStoredProcCommand("TA_SP_SelectMaxPayrollClosureDate", new Hashtable());
+        return ds.Tables.Count > 0 && ds.Tables[0].Rows.Count > 0 ? Convert.ToString(ds.Tables[0].Rows[0][0]) : "";
+    }
+
+    /// <summary>How many other manual entries of the employee (code) have the in or out punch given (dates MM/dd/yyyy).</summary>
+    public int CheckManualEntryUpdate(int manualTimeEntryId, string employeeId, string inDate, string inTime, string outDate, string outTime)
+    {
+        Hashtable param = new Hashtable();
+        param.Add("@ManualTimeEntryId", manualTimeEntryId);
+        param.Add("@EmployeeId", employeeId);
+        param.Add("@InDate", inDate);
+        param.Add("@InTime", inTime);
+        param.Add("@OutDate", outDate);
+        param.Add("@OutTime", outTime);
+        param.Add("@EntryType", 0);
+        return objDataAccess.ExecuteScaler("TA_SP_CheckManualEntryUpdate", param);
+    }
+
+    /// <summary>As <see cref="CheckManualEntryUpdate"/>, among the employee's on-duty entries.</summary>
+    public int CheckManualODEntryUpdate(int manualTimeEntryId, string employeeId, string inDate, string inTime, string outDate, string outTime)
+    {
+        Hashtable param = new Hashtable();
+        param.Add("@ManualTimeEntryId", manualTimeEntryId);
+        param.Add("@EmployeeId", employeeId);
+        param.Add("@InDate", inDate);
+        param.Add("@InTime", inTime);
+        param.Add("@OutDate", outDate);
+        param.Add("@OutTime", outTime);
+        param.Add("@EntryType", 1);
+        return objDataAccess.ExecuteScaler("TA_SP_CheckManualEntryUpdate", param);
+    }
+
+    /// <summary>Changes a manual entry's punches (dates MM/dd/yyyy), punch types, terminals and reason.</summary>
+    public void UpdateManualEntry(int manualTimeEntryId, string employeeId, string entryDate, string inDate, string inTime, string inPunchType,
+        string outDate, string outTime, string outPunchType, int inTerminal, int outTerminal, string reason, string modifiedDate, int modifiedBy)
+    {
+        Hashtable param = new Hashtable();
+        param.Add("@ManualTimeEntryId", manualTimeEntryId);
+        param.Add("@InDate", inDate);
+        param.Add("@InTime", inTime);
+        param.Add("@InPunchType", inPunchType);
+        param.Add("@OutDate", outDate);
+        param.Add("@OutTime", outTime);
+        param.Add("@OutPunchType", outPunchType);
+        param.Add("@InTerminal", inTerminal);
+        param.Add("@OutTerminal", outTerminal);
+        param.Add("@Reason", reason);
+        param.Add("@ModifiedBy", modifiedBy);
+        objDataAccess.GetStoredProcCommand(param, "TA_SP_UpdateManualEntry");
+    }
+
+    /// <summary>Marks the employee's (code) processed days of the period for processing again.</summary>
+    public void ReprocessEmployeeData(DateTime fromDate, DateTime toDate, string employeeId)
+    {
+        Hashtable param = new Hashtable();
+        param.Add("@FromDate", fromDate);
+        param.Add("@ToDate", toDate);
+        param.Add("@EmployeeId", employeeId);
+        objDataAccess.GetStoredProcCommand(param, "TA_SP_ReprocessEmployeeData");
+    }
 }

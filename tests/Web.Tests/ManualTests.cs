@@ -400,4 +400,56 @@ public class ManualTests
         Assert.DoesNotContain("imported", Upload("Sl.no,Employee_Code_Id,date", "1,MANO1," + Day(2)));
         Assert.Equal("02:30", OTDay("MANO1", 2, "ActHrsOT"));
     }
+
+    const string Modify = "Transactions/TA_UI_Transactions_ManualTimeEntryModify.aspx", Listed = "location.replace('TA_UI_Transactions_ManualTimeEntry.aspx')";
+
+    static int MEntry(int daysAgo, string time, string reason) => Convert.ToInt32(Db.Scalar(
+        "INSERT INTO TA_Tbl_ManualEntry (EmployeeId, PunchDate, InDate, InTime, InPunchType, Reason, WorkFlowStatus) " +
+        "VALUES ('MANM1', current_date - $1, to_char(current_date - $1, 'MM/DD/YYYY'), $2, 'Shift In', $3, 'Pending') RETURNING ManualEntryId", daysAgo, time, reason));
+
+    static string ModifyEntry(SiteClient site, int id, string inDate, string inTime, string punchType = null)
+    {
+        site.Get(Modify + "?MID=" + id);
+        var f = new Dictionary<string, string> { [Body + "txt_InDate"] = inDate, [Body + "txt_ShiftIn"] = inTime, ["__EVENTTARGET"] = Body + "btn_Add", ["__EVENTARGUMENT"] = "" };
+        if (punchType != null) f[Body + "hdn_InPunchType"] = punchType;
+        return site.PostBack(Modify + "?MID=" + id, null, f);
+    }
+
+    static object MTime(int id) => Db.Scalar("SELECT InDate || ' ' || InTime FROM TA_Tbl_ManualEntry WHERE ManualEntryId = $1", id);
+
+    [PageFact(Modify)]
+    public void T08_A_manual_entry_is_modified_viewed_and_deleted_unless_it_clashes_or_has_no_shift()
+    {
+        Db.Execute("DELETE FROM TA_Tbl_ManualEntry WHERE EmployeeId = 'MANM1'");
+        int first = MEntry(3, "09:00:00", "T08M first"), second = MEntry(4, "09:00:00", "T08M second");
+        using var site = SignIn();
+        site.Get(Modify + "?MID=" + first);
+        Assert.Contains("T08M first", site.Text);
+        Assert.Contains("MAN gate", site.Text);
+        Assert.Contains("MAN in reader", site.Text);
+
+        Assert.Contains(Listed, ModifyEntry(site, first, Day(3), "08:30"));
+        Assert.Equal(Day(3) + " 08:30:00", MTime(first));
+        Assert.Contains(Listed, ModifyEntry(site, second, Day(5), "10:15"));
+        Assert.Equal(Day(5) + " 10:15:00", MTime(second));
+        Assert.Contains("alert('Select at least one punch type')", Alerts(ModifyEntry(site, first, Day(3), "08:45", "")));
+        // The same punch as the other entry, a day without a shift, a time in the future: refused.
+        Assert.DoesNotContain(Listed, ModifyEntry(site, first, Day(5), "10:15"));
+        Assert.DoesNotContain(Listed, ModifyEntry(site, first, Day(20), "08:00"));
+        Assert.DoesNotContain(Listed, ModifyEntry(site, first, Day(-1), "08:00"));
+        Assert.Equal(Day(3) + " 08:30:00", MTime(first));
+
+        const string view = "Transactions/Transaction_ManualTimeEntryView.aspx?MID=";
+        site.Get(view + first);
+        Assert.Contains("08:30:00", site.Text);
+        Assert.Contains("MAN", site.Text);
+        Db.Execute("UPDATE TA_Tbl_ManualEntry SET WorkFlowStatus = 'Approved' WHERE ManualEntryId = $1", second);
+        site.Get(view + second);
+        site.PostBack(view + second, null, new Dictionary<string, string> { ["__EVENTTARGET"] = "btn_Delete", ["__EVENTARGUMENT"] = "" });
+        Assert.Contains("alert('Approved Manual Time Entry Cannot be deleted')", Alerts(site.Text));
+        site.Get(view + first);
+        site.PostBack(view + first, null, new Dictionary<string, string> { ["__EVENTTARGET"] = "btn_Delete", ["__EVENTARGUMENT"] = "" });
+        Assert.Contains("alert('Manual time entry has been deleted successfully')", Alerts(site.Text));
+        Assert.Equal(1L, Db.Scalar("SELECT count(*) FROM TA_Tbl_ManualEntry WHERE EmployeeId = 'MANM1'"));
+    }
 }

@@ -95,3 +95,20 @@ INSERT INTO TA_Tbl_ProcessedData (Employee_Code_Id, Date, InTime, OutTime, HrsWo
     ('MANO1', current_date - 2, '09:00', '20:00', '11:00', 'P', '03:00', '0', '0'),
     ('MANO1', current_date - 3, '09:00', '18:00', '09:00', 'WO', '0', '09:00', '0'),
     ('MANO2', current_date - 4, '10:00', '15:00', '05:00', 'H', '0', '0', '05:00');
+
+-- Manual entries, modify and view (T08): MANM1 (Ivo Modman) of level 102 with shifts on the last
+-- ten days; the entrance "MAN gate" with an in and an out terminal and their punch types.
+INSERT INTO TA_Tbl_Employee (Employee_Code_Id, Employee_FirstName, Employee_LastName, EmailId, UserGroup_Id) VALUES
+    ('MANM1', 'Ivo', 'Modman', 'manm1@localhost', 3);
+INSERT INTO TA_Tbl_EmployeeLevel (EmployeeId, LevelId, EffectiveDate)
+    SELECT e.Employee_Id, 102, DATE '2024-01-01' FROM TA_Tbl_Employee e WHERE e.Employee_Code_Id = 'MANM1';
+INSERT INTO TA_Tbl_ShiftRoster (Employee_Code_Id, RosterDate, ShiftId)
+    SELECT 'MANM1', current_date - n, 1 FROM generate_series(0, 10) n;
+INSERT INTO TA_Tbl_Terminal (Terminal_ReaderID, Terminal_Name) VALUES ('MANIN', 'MAN in reader'), ('MANOUT', 'MAN out reader');
+INSERT INTO TA_Tbl_Entrance (Entrance_Name) VALUES ('MAN gate');
+INSERT INTO TA_Tbl_EntranceTerminal (Entrance_Id, Terminal_Id, InOut)
+    SELECT e.Entrance_Id, t.Terminal_Id, CASE t.Terminal_ReaderID WHEN 'MANIN' THEN 'In' ELSE 'Out' END
+    FROM TA_Tbl_Entrance e, TA_Tbl_Terminal t WHERE e.Entrance_Name = 'MAN gate' AND t.Terminal_ReaderID IN ('MANIN', 'MANOUT');
+INSERT INTO TA_Tbl_PunchType (Terminal_Id, PunchType, Value)
+    SELECT t.Terminal_Id, p.pt, p.pt FROM TA_Tbl_Terminal t, (VALUES ('ShiftIn'), ('BreakIn'), ('ShiftOut'), ('BreakOut')) p(pt)
+    WHERE t.Terminal_ReaderID IN ('MANIN', 'MANOUT');

@@ -13,8 +13,6 @@ using System.Web.UI.HtmlControls;
 using Base;
 using UtilityLibrary;
 using Common;
-using Configuration;
-using Application = Configuration.Application;
 
 
 public partial class Transactions_Transaction_ManualTimeEntryView : BasePage

@@ -1,0 +1,1 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="AjaxManualTimeEntry.aspx.cs" Inherits="Transactions_AjaxManualTimeEntry" %>
