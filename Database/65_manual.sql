@@ -759,3 +759,32 @@ BEGIN
     UPDATE TA_Tbl_ProcessedData p SET IsProcessed = 0 WHERE p.Employee_Code_Id = $3 AND p.Date::date BETWEEN $1::date AND $2::date;
     UPDATE TA_Tbl_ManualEntry m SET IsProcessed = 0 WHERE m.EmployeeId = $3 AND m.PunchDate BETWEEN $1::date AND $2::date;
 END $$;
+
+-- The manual entries of the export: 15 columns (the page numbers the rows in a 16th).
+CREATE OR REPLACE FUNCTION TA_SP_SelectManualTimeEntryExport(EmpAutoId int, EmployeeName text, EmployeeId text, FromDate text, ToDate text,
+    Nodes text, UserGroupName text, Status text)
+RETURNS TABLE("Employee_Code_Id" text, "Employee_Name" text, "LevelName" text, "EntryDate" text, "InDate" text, "InTime" text,
+              "InPunchType" text, "OutDate" text, "OutTime" text, "OutPunchType" text, "Reason" text, "Status" text, "Remarks" text,
+              "ApprovedBy" text, "ManualTimeEntry_Id" int)
+LANGUAGE plpgsql AS $$
+#variable_conflict use_variable
+BEGIN
+    RETURN QUERY
+    SELECT e.Employee_Code_Id::text, trim(coalesce(e.Employee_FirstName, '') || ' ' || coalesce(e.Employee_LastName, '')), o.LevelName::text,
+           to_char(m.PunchDate, 'MM/DD/YYYY'), m.InDate::text, m.InTime::text, m.InPunchType::text, m.OutDate::text, m.OutTime::text,
+           m.OutPunchType::text, m.Reason::text, coalesce(m.WorkFlowStatus, 'Pending')::text, m.Remarks::text,
+           nullif(trim(coalesce(a.Employee_FirstName, '') || ' ' || coalesce(a.Employee_LastName, '')), ''), m.ManualEntryId
+    FROM TA_Tbl_ManualEntry m
+    JOIN TA_Tbl_Employee e ON e.Employee_Code_Id = m.EmployeeId
+    JOIN LATERAL (SELECT TA_Fn_LevelOfEmployee(e.Employee_Id) AS lv) l ON true
+    LEFT JOIN TA_Tbl_Org_Levels o ON o.LevelId = l.lv
+    LEFT JOIN TA_Tbl_Employee a ON a.Employee_Id = nullif(m.ApprovedBy, 0)
+    WHERE TA_Fn_VisibleEmployee(EmpAutoId, UserGroupName, e.Employee_Id)
+      AND (coalesce(Nodes, '') = '' OR l.lv::text = ANY (string_to_array(replace(Nodes, ' ', ''), ',')))
+      AND (coalesce(EmployeeId, '') = '' OR lower(e.Employee_Code_Id) = lower(trim(EmployeeId)))
+      AND (coalesce(EmployeeName, '') = '' OR (coalesce(e.Employee_FirstName, '') || ' ' || coalesce(e.Employee_LastName, '')) ILIKE '%' || replace(EmployeeName, '''''', '''') || '%')
+      AND (coalesce(FromDate, '') = '' OR m.PunchDate >= to_date(FromDate, 'MM/DD/YYYY'))
+      AND (coalesce(ToDate, '') = '' OR m.PunchDate <= to_date(ToDate, 'MM/DD/YYYY'))
+      AND (coalesce(Status, 'All') = 'All' OR coalesce(m.WorkFlowStatus, 'Pending') = Status)
+    ORDER BY e.Employee_Code_Id, m.PunchDate, m.ManualEntryId;
+END $$;

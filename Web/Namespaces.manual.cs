@@ -5,3 +5,6 @@ namespace Encashment { }
 namespace Microsoft.VisualBasic.CompilerServices { }
 namespace Microsoft.Security.Application { }
 namespace UtilityLibrary { }
+namespace DevExpress.Web.Styles { }
+namespace DevExpress.XtraPrintingLinks { }
+namespace DevExpress.Data.Linq.Helpers { }

@@ -452,4 +452,31 @@ public class ManualTests
         Assert.Contains("alert('Manual time entry has been deleted successfully')", Alerts(site.Text));
         Assert.Equal(1L, Db.Scalar("SELECT count(*) FROM TA_Tbl_ManualEntry WHERE EmployeeId = 'MANM1'"));
     }
+
+    [PageFact("Transactions/TA_UI_Transactions_ManualEntryExport.aspx")]
+    public void T08_Manual_entries_are_exported_by_status_and_employee()
+    {
+        const string page = "Transactions/TA_UI_Transactions_ManualEntryExport.aspx";
+        Db.Execute("DELETE FROM TA_Tbl_ManualEntry WHERE EmployeeId = 'MANM1'");
+        int pending = MEntry(6, "07:45:00", "T08X pending"), approved = MEntry(7, "07:50:00", "T08X approved");
+        Db.Execute("UPDATE TA_Tbl_ManualEntry SET WorkFlowStatus = 'Approved' WHERE ManualEntryId = $1", approved);
+        using var site = SignIn();
+        string Export(string status, string employee)
+        {
+            site.Get(page);
+            return site.PostBack(page, null, new Dictionary<string, string>
+            {
+                [Body + "txtEmployeeId"] = employee, [Body + "ddlManualEntryStatus"] = status, [Body + "ddlExport"] = "csv",
+                ["__EVENTTARGET"] = Body + "btnExport", ["__EVENTARGUMENT"] = "",
+            });
+        }
+        var csv = Export("All", "MANM1");
+        Assert.Contains("T08X pending", csv);
+        Assert.Contains("T08X approved", csv);
+        Assert.DoesNotContain("<html", csv);
+        csv = Export("Approved", "MANM1");
+        Assert.Contains("T08X approved", csv);
+        Assert.DoesNotContain("T08X pending", csv);
+        Assert.Contains("alert('", Alerts(Export("Rejected", "MANM1")));
+    }
 }

@@ -116,3 +116,9 @@ INSERT INTO TA_Tbl_EntranceTerminal (Entrance_Id, Terminal_Id, InOut)
 INSERT INTO TA_Tbl_PunchType (Terminal_Id, PunchType, Value)
     SELECT t.Terminal_Id, p.pt, p.pt FROM TA_Tbl_Terminal t, (VALUES ('ShiftIn'), ('BreakIn'), ('ShiftOut'), ('BreakOut')) p(pt)
     WHERE t.Terminal_ReaderID IN ('MANIN', 'MANOUT');
+INSERT INTO TA_Tbl_Page (PageId, displayName, path, ParentId, OrderBy) VALUES
+    (221, 'Transaction_ManualTimeEntryExport', '../Transactions/TA_UI_Transactions_ManualEntryExport.aspx', 2, 6)
+ON CONFLICT (PageId) DO NOTHING;
+INSERT INTO TA_Tbl_UserRights (groupId, PageId, viewPrv, addPrv, modifyPrv, deletePrv)
+    SELECT g.groupId, 221, 1, 1, 1, 1 FROM TA_Tbl_Usergroup g WHERE g.groupName IN ('SuperAdmin', 'Admin')
+    ON CONFLICT DO NOTHING;
