@@ -788,3 +788,20 @@ BEGIN
       AND (coalesce(Status, 'All') = 'All' OR coalesce(m.WorkFlowStatus, 'Pending') = Status)
     ORDER BY e.Employee_Code_Id, m.PunchDate, m.ManualEntryId;
 END $$;
+
+-- Group manual entry (T08): the live employees rostered on a shift on a day, and employees by ids.
+CREATE OR REPLACE FUNCTION TA_SP_SelectEmployeeForGroupManual(Year int, Month int, Day int, ShiftId int)
+RETURNS TABLE("Employee_Id" int, "Employee_Code_Id" text, "EmployeeName" text) LANGUAGE sql AS $$
+    SELECT e.Employee_Id, e.Employee_Code_Id::text, trim(coalesce(e.Employee_FirstName, '') || ' ' || coalesce(e.Employee_LastName, ''))
+    FROM TA_Tbl_ShiftRoster r JOIN TA_Tbl_Employee e ON e.Employee_Code_Id = r.Employee_Code_Id AND e.IsDeleted = 0
+    WHERE r.RosterDate = make_date($1, $2, $3) AND r.ShiftId = $4
+    ORDER BY 2;
+$$;
+
+CREATE OR REPLACE FUNCTION TA_SP_SelectEmployeesByIds(EmployeeIds text)
+RETURNS TABLE("Employee_Id" int, "Employee_Code_Id" text, "EmployeeName" text) LANGUAGE sql AS $$
+    SELECT e.Employee_Id, e.Employee_Code_Id::text, trim(coalesce(e.Employee_FirstName, '') || ' ' || coalesce(e.Employee_LastName, ''))
+    FROM TA_Tbl_Employee e
+    WHERE e.Employee_Id::text = ANY (string_to_array(replace(coalesce($1, ''), ' ', ''), ','))
+    ORDER BY 2;
+$$;

@@ -89,4 +89,23 @@ public partial class ManualEntryEventData
         param.Add("@EmployeeId", employeeId);
         objDataAccess.GetStoredProcCommand(param, "TA_SP_ReprocessEmployeeData");
     }
+
+    /// <summary>The employees rostered on the shift on the day (year, month, day): Employee_Id, Employee_Code_Id, EmployeeName.</summary>
+    public DataSet SelectEmployeeForGroupManual(string year, string month, string day, int shiftId)
+    {
+        Hashtable param = new Hashtable();
+        param.Add("@Year", Convert.ToInt32(year));
+        param.Add("@Month", Convert.ToInt32(month));
+        param.Add("@Day", Convert.ToInt32(day));
+        param.Add("@ShiftId", shiftId);
+        return objDataAccess.GetStoredProcCommand("TA_SP_SelectEmployeeForGroupManual", param);
+    }
+
+    /// <summary>The employees of the comma-separated auto ids: Employee_Id, Employee_Code_Id, EmployeeName (a fourth column is the page's).</summary>
+    public DataSet SelectEmployeesByIds(string employeeIds)
+    {
+        Hashtable param = new Hashtable();
+        param.Add("@EmployeeIds", employeeIds ?? "");
+        return objDataAccess.GetStoredProcCommand("TA_SP_SelectEmployeesByIds", param);
+    }
 }

@@ -479,4 +479,19 @@ public class ManualTests
         Assert.DoesNotContain("T08X pending", csv);
         Assert.Contains("alert('", Alerts(Export("Rejected", "MANM1")));
     }
+
+    [PageFact("Transactions/PopUp_ManualGroupEntry.aspx")]
+    public void T08_The_group_entry_picker_lists_the_employees_of_a_shift_on_a_day()
+    {
+        const string page = "Transactions/PopUp_ManualGroupEntry.aspx";
+        using var site = SignIn();
+        site.Get(page);
+        string Go(string date) => site.PostBack(page, "butGo", new Dictionary<string, string> { ["txt_Date"] = date, ["ddlShift"] = "1" });
+        Assert.Contains("Ivo Modman", Go(Day(2)));
+        Assert.DoesNotContain("Ivo Modman", Go(Day(30)));
+        Assert.DoesNotContain("Ivo Modman", Go(Day(-2))); // a day to come lists nobody
+        Go(Day(2));
+        var id = Db.Scalar("SELECT Employee_Id::text FROM TA_Tbl_Employee WHERE Employee_Code_Id = 'MANM1'");
+        Assert.Contains("self.close()", site.PostBack(page, "btn_done1", new Dictionary<string, string> { ["txt_Date"] = Day(2), ["ddlShift"] = "1", ["hdnId"] = (string)id }));
+    }
 }
