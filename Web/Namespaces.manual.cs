@@ -1,4 +1,4 @@
-// Namespaces that the encashment and manual-entry pages import with "using" but whose types they do not use.
+// Namespaces that the encashment, manual-entry and approval pages import with "using" but whose types they do not use.
 namespace BusinessLogicLayer { }
 namespace DevExpress.Data.Filtering { }
 namespace Encashment { }
@@ -8,3 +8,4 @@ namespace UtilityLibrary { }
 namespace DevExpress.Web.Styles { }
 namespace DevExpress.XtraPrintingLinks { }
 namespace DevExpress.Data.Linq.Helpers { }
+namespace ManageApprovalSettings { }

@@ -494,4 +494,20 @@ public class ManualTests
         var id = Db.Scalar("SELECT Employee_Id::text FROM TA_Tbl_Employee WHERE Employee_Code_Id = 'MANM1'");
         Assert.Contains("self.close()", site.PostBack(page, "btn_done1", new Dictionary<string, string> { ["txt_Date"] = Day(2), ["ddlShift"] = "1", ["hdnId"] = (string)id }));
     }
+
+    [PageFact("Transactions/AjaxGetApprovalStatus.aspx")]
+    public void T10_The_approval_status_lookup_answers_by_the_chosen_companys_settings()
+    {
+        using var site = SignIn();
+        Assert.Equal(System.Net.HttpStatusCode.OK, site.Status);
+        site.Get("Transactions/TA_UI_Transactions_LateAbsentEarlyExitApproval.aspx");
+        Assert.Equal(System.Net.HttpStatusCode.OK, site.Status);
+        const string lookup = "Transactions/AjaxGetApprovalStatus.aspx?Module=LeaveSanction";
+        Assert.Equal("CompanyRequired", site.Ajax(lookup));
+        site.Get("Masters/EmployeeRemote.aspx?ID=102"); // the level picker's choice of Finance (company 101)
+        Settings(1);
+        Assert.Equal("ApprovalRequired", site.Ajax(lookup));
+        Settings(0);
+        Assert.Equal("ApprovalNotRequired", site.Ajax(lookup));
+    }
 }
