@@ -805,3 +805,121 @@ RETURNS TABLE("Employee_Id" int, "Employee_Code_Id" text, "EmployeeName" text) L
     WHERE e.Employee_Id::text = ANY (string_to_array(replace(coalesce($1, ''), ' ', ''), ','))
     ORDER BY 2;
 $$;
+
+-- Profile change approval (T10): 44_m019.sql's function with the approver's remarks, "A" (the
+-- request's values become the employee's) and "R", the request's status with the differences, and its
+-- proof path as a third table.
+ALTER TABLE TA_Tbl_MyProfile ADD COLUMN IF NOT EXISTS Remarks varchar(500);
+DROP FUNCTION IF EXISTS TA_SP_InsertUpdateMyProfileDetails(text, int, text, text, text, text, text, text, text, text, text, text, text, text, text, text, text, text, text, text, int, int, int, int, text, text, text);
+CREATE OR REPLACE FUNCTION TA_SP_InsertUpdateMyProfileDetails(
+    tag text DEFAULT NULL, Employee_Id int DEFAULT NULL, myprofileID text DEFAULT NULL, SwipeCardNo text DEFAULT NULL,
+    Employee_FirstName text DEFAULT NULL, Employee_MiddleName text DEFAULT NULL, Employee_LastName text DEFAULT NULL,
+    Father_name text DEFAULT NULL, Mother_name text DEFAULT NULL, DateofBirth text DEFAULT NULL,
+    DateofBirth_Record text DEFAULT NULL, Blood_Group text DEFAULT NULL, EmailId text DEFAULT NULL,
+    Personal_mailid text DEFAULT NULL, Contact_Address text DEFAULT NULL, Permanent_Address text DEFAULT NULL,
+    Phone_Number text DEFAULT NULL, Mobile_Number text DEFAULT NULL, Marital_status text DEFAULT NULL,
+    Nationality text DEFAULT NULL, Religion int DEFAULT NULL, Country int DEFAULT NULL, State int DEFAULT NULL,
+    City int DEFAULT NULL, District text DEFAULT NULL, Status text DEFAULT NULL, Path text DEFAULT NULL, Remarks text DEFAULT NULL)
+RETURNS SETOF refcursor LANGUAGE plpgsql AS $$
+#variable_conflict use_variable
+DECLARE c1 refcursor := 'c1'; c2 refcursor := 'c2'; c3 refcursor := 'c3'; req int;
+BEGIN
+    IF tag = 'I' THEN
+        INSERT INTO TA_Tbl_MyProfile (Employee_Id, SwipeCardNo, Employee_FirstName, Employee_MiddleName, Employee_LastName,
+            Father_name, Mother_name, DateofBirth, DateofBirth_Record, Blood_Group, EmailId, Personal_mailid,
+            Contact_Address, Permanent_Address, Phone_Number, Mobile_Number, Marital_status, Nationality, ReligionId,
+            Country, State, Native_Place, District, Status, Path)
+        VALUES (Employee_Id, SwipeCardNo, Employee_FirstName, Employee_MiddleName, Employee_LastName, Father_name,
+            Mother_name, m019_date(DateofBirth), m019_date(DateofBirth_Record), Blood_Group, EmailId, Personal_mailid,
+            Contact_Address, Permanent_Address, Phone_Number, Mobile_Number, Marital_status, Nationality,
+            nullif(Religion, 0), nullif(Country, 0), nullif(State, 0), nullif(City, 0), District,
+            coalesce(Status, 'Pending'), Path);
+        RETURN;
+    ELSIF tag = 'U' THEN
+        UPDATE TA_Tbl_MyProfile p SET SwipeCardNo = SwipeCardNo, Employee_FirstName = Employee_FirstName,
+            Employee_MiddleName = Employee_MiddleName, Employee_LastName = Employee_LastName, Father_name = Father_name,
+            Mother_name = Mother_name, DateofBirth = m019_date(DateofBirth), DateofBirth_Record = m019_date(DateofBirth_Record),
+            Blood_Group = Blood_Group, EmailId = EmailId, Personal_mailid = Personal_mailid,
+            Contact_Address = Contact_Address, Permanent_Address = Permanent_Address, Phone_Number = Phone_Number,
+            Mobile_Number = Mobile_Number, Marital_status = Marital_status, Nationality = Nationality,
+            ReligionId = nullif(Religion, 0), Country = nullif(Country, 0), State = nullif(State, 0),
+            Native_Place = nullif(City, 0), District = District, Status = coalesce(Status, 'Pending'),
+            Path = coalesce(nullif(Path, ''), p.Path), AddedDate = now()
+        WHERE p.myprofileID = myprofileID::int;
+        RETURN;
+    ELSIF tag = 'A' THEN
+        -- Approved: the pending request's values become the employee's.
+        UPDATE TA_Tbl_Employee e SET SwipeCardNo = p.SwipeCardNo, Employee_FirstName = p.Employee_FirstName,
+            Employee_MiddleName = p.Employee_MiddleName, Employee_LastName = p.Employee_LastName, Father_name = p.Father_name,
+            Mother_name = p.Mother_name, DateofBirth = p.DateofBirth, DateofBirth_Record = p.DateofBirth_Record,
+            Blood_Group = p.Blood_Group, EmailId = p.EmailId, Personal_mailid = p.Personal_mailid,
+            Contact_Address = p.Contact_Address, Permanent_Address = p.Permanent_Address, Phone_Number = p.Phone_Number,
+            Mobile_Number = p.Mobile_Number, Marital_status = p.Marital_status, Nationality = p.Nationality,
+            ReligionId = p.ReligionId, Country = p.Country, State = p.State, Native_Place = p.Native_Place, District = p.District
+        FROM TA_Tbl_MyProfile p
+        WHERE p.myprofileID = myprofileID::int AND p.Status = 'Pending' AND e.Employee_Id = p.Employee_Id;
+        UPDATE TA_Tbl_MyProfile p SET Status = 'Approved', Remarks = Remarks
+        WHERE p.myprofileID = myprofileID::int AND p.Status = 'Pending';
+        RETURN;
+    ELSIF tag = 'R' THEN
+        UPDATE TA_Tbl_MyProfile p SET Status = 'Rejected', Remarks = Remarks
+        WHERE p.myprofileID = myprofileID::int AND p.Status = 'Pending';
+        RETURN;
+    END IF;
+    SELECT max(p.myprofileID) INTO req FROM TA_Tbl_MyProfile p
+    WHERE p.myprofileID = nullif(myprofileID, '')::int
+       OR (p.Status = 'Pending' AND p.Employee_Id = Employee_Id);
+    OPEN c1 FOR
+    SELECT p.myprofileID AS "myprofileID", p.Employee_Id AS "Employee_Id", p.SwipeCardNo AS "SwipeCardNo",
+           p.Employee_FirstName AS "Employee_FirstName", p.Employee_MiddleName AS "Employee_MiddleName",
+           p.Employee_LastName AS "Employee_LastName", p.Father_name AS "Father_name", p.Mother_name AS "Mother_name",
+           to_char(p.DateofBirth, 'MM/DD/YYYY') AS "DateofBirth", to_char(p.DateofBirth_Record, 'MM/DD/YYYY') AS "DateofBirth_Record",
+           p.Blood_Group AS "Blood_Group", p.EmailId AS "EmailId", p.Personal_mailid AS "Personal_mailid",
+           p.Contact_Address AS "Contact_Address", p.Permanent_Address AS "Permanent_Address",
+           p.Phone_Number AS "Phone_Number", p.Mobile_Number AS "Mobile_Number", p.Marital_status AS "Marital_status",
+           p.Nationality AS "Nationality", p.ReligionId AS "ReligionId", p.Country AS "country", p.State AS "state",
+           p.Native_Place AS "Native_Place", p.District AS "District", p.Status AS "Status", p.Path AS "Path", p.Remarks AS "Remarks"
+    FROM TA_Tbl_MyProfile p WHERE p.myprofileID = req;
+    RETURN NEXT c1;
+    OPEN c2 FOR
+    SELECT CASE WHEN p.Employee_FirstName IS DISTINCT FROM e.Employee_FirstName THEN '1' ELSE '0' END AS "Employee_FirstName",
+           CASE WHEN p.Employee_MiddleName IS DISTINCT FROM e.Employee_MiddleName THEN '1' ELSE '0' END AS "Employee_MiddleName",
+           CASE WHEN p.Employee_LastName IS DISTINCT FROM e.Employee_LastName THEN '1' ELSE '0' END AS "Employee_LastName",
+           CASE WHEN p.Father_name IS DISTINCT FROM e.Father_name THEN '1' ELSE '0' END AS "Father_name",
+           CASE WHEN p.Mother_name IS DISTINCT FROM e.Mother_name THEN '1' ELSE '0' END AS "Mother_name",
+           CASE WHEN p.DateofBirth IS DISTINCT FROM e.DateofBirth THEN '1' ELSE '0' END AS "DateofBirth",
+           CASE WHEN p.DateofBirth_Record IS DISTINCT FROM e.DateofBirth_Record THEN '1' ELSE '0' END AS "DateofBirth_Record",
+           CASE WHEN p.Blood_Group IS DISTINCT FROM e.Blood_Group THEN '1' ELSE '0' END AS "Blood_Group",
+           CASE WHEN p.EmailId IS DISTINCT FROM e.EmailId THEN '1' ELSE '0' END AS "EmailId",
+           CASE WHEN p.Personal_mailid IS DISTINCT FROM e.Personal_mailid THEN '1' ELSE '0' END AS "Personal_mailid",
+           CASE WHEN p.Contact_Address IS DISTINCT FROM e.Contact_Address THEN '1' ELSE '0' END AS "Contact_Address",
+           CASE WHEN p.Permanent_Address IS DISTINCT FROM e.Permanent_Address THEN '1' ELSE '0' END AS "Permanent_Address",
+           CASE WHEN p.Phone_Number IS DISTINCT FROM e.Phone_Number THEN '1' ELSE '0' END AS "Phone_Number",
+           CASE WHEN p.Mobile_Number IS DISTINCT FROM e.Mobile_Number THEN '1' ELSE '0' END AS "Mobile_Number",
+           CASE WHEN p.Marital_status IS DISTINCT FROM e.Marital_status THEN '1' ELSE '0' END AS "Marital_status",
+           CASE WHEN p.Nationality IS DISTINCT FROM e.Nationality THEN '1' ELSE '0' END AS "Nationality",
+           CASE WHEN p.ReligionId IS DISTINCT FROM e.ReligionId THEN '1' ELSE '0' END AS "ReligionId",
+           CASE WHEN p.Country IS DISTINCT FROM e.Country THEN '1' ELSE '0' END AS "country",
+           CASE WHEN p.State IS DISTINCT FROM e.State THEN '1' ELSE '0' END AS "state",
+           CASE WHEN p.Native_Place IS DISTINCT FROM e.Native_Place THEN '1' ELSE '0' END AS "Native_Place",
+           CASE WHEN p.District IS DISTINCT FROM e.District THEN '1' ELSE '0' END AS "District",
+           CASE WHEN p.SwipeCardNo IS DISTINCT FROM e.SwipeCardNo THEN '1' ELSE '0' END AS "SwipeCardNo",
+           p.Status AS "Status"
+    FROM TA_Tbl_MyProfile p JOIN TA_Tbl_Employee e ON e.Employee_Id = p.Employee_Id WHERE p.myprofileID = req;
+    RETURN NEXT c2;
+    OPEN c3 FOR SELECT p.Path AS "isPath" FROM TA_Tbl_MyProfile p WHERE p.myprofileID = req;
+    RETURN NEXT c3;
+END $$;
+
+CREATE OR REPLACE FUNCTION TA_SP_GetEmployeeDetailsbyId(EmployeeId int)
+RETURNS TABLE("Employee_Id" int, "Employee_Code_Id" text, "Employee_FirstName" text, "Employee_LastName" text, "myprofileID" int)
+LANGUAGE sql AS $$
+    SELECT e.Employee_Id, e.Employee_Code_Id::text, e.Employee_FirstName::text, e.Employee_LastName::text,
+           (SELECT max(p.myprofileID) FROM TA_Tbl_MyProfile p WHERE p.Employee_Id = e.Employee_Id AND p.Status = 'Pending')
+    FROM TA_Tbl_Employee e WHERE e.Employee_Id = $1;
+$$;
+
+CREATE OR REPLACE FUNCTION TA_SP_GetReportingToSanctionAuthorityforID(EmployeeId int)
+RETURNS TABLE("Reporting_To" int, "Leave_Sanc_Authority" int) LANGUAGE sql AS $$
+    SELECT e.Reporting_To, e.Leave_Sanc_Authority FROM TA_Tbl_Employee e WHERE e.Employee_Id = $1;
+$$;

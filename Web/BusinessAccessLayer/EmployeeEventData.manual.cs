@@ -24,3 +24,14 @@ public partial class EmployeeEventData
         return objDataAccess.GetStoredProcCommand("TA_SP_GetEmployeeDateOfJoining", param);
     }
 }
+
+public partial class EmployeeEventData
+{
+    /// <summary>The employee (auto id) with the id of the profile change it has pending: myprofileID.</summary>
+    public DataSet GetEmployeeDetailsbyId(int employeeId)
+    {
+        Hashtable param = new Hashtable();
+        param.Add("@EmployeeId", employeeId);
+        return objDataAccess.GetStoredProcCommand("TA_SP_GetEmployeeDetailsbyId", param);
+    }
+}

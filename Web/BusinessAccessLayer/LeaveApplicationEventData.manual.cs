@@ -88,4 +88,12 @@ public partial class LeaveApplicationEventData
         param.Add("@LeaveTypeId", leaveTypeId);
         objDataAccess.GetStoredProcCommand(param, "TA_SP_updateYearclosureEncashment");
     }
+
+    /// <summary>The reporting manager and the leave sanction authority (auto ids) of the employee (auto id): Reporting_To, Leave_Sanc_Authority.</summary>
+    public DataSet GetReportingToSanctionAuthorityforID(int employeeId)
+    {
+        Hashtable param = new Hashtable();
+        param.Add("@EmployeeId", employeeId);
+        return objDataAccess.GetStoredProcCommand("TA_SP_GetReportingToSanctionAuthorityforID", param);
+    }
 }

@@ -96,6 +96,7 @@ public class ManualTests
         site.PostBack(List, null, new Dictionary<string, string> { [Body + "txtEmployeeId"] = "MAN02", ["__EVENTTARGET"] = delete, ["__EVENTARGUMENT"] = "" });
         Assert.Contains("Compoff Credit entry delete Successfully", Alerts(site.Text));
         Assert.Null(Credit("MAN02", 5, "Compensation_Id"));
+        Settings(0); // company 101's leave sanction back to its default
     }
 
     [PageFact(Add)]
@@ -121,7 +122,7 @@ public class ManualTests
     [PageFact("Transactions/TA_UI_Transactions_ManualCompensationEntry_Edit.aspx")]
     public void A_credit_is_modified_and_viewed_but_one_taken_as_leave_is_neither_changed_nor_deleted()
     {
-        Settings(1);
+        Settings(0);
         Clear("MAN01", "MAN02");
         using var site = SignIn();
         Save(site, "MAN01", Day(3), "T11 to change");
@@ -293,7 +294,7 @@ public class ManualTests
     /// <summary>MANO1/MANO2's processed days back to pending OT with nothing sanctioned, and company 101's comp-off settings.</summary>
     static void OTStart()
     {
-        Settings(1);
+        Settings(0);
         Db.Execute("UPDATE TA_Tbl_ProcessedData SET OverTimeStatus = 'Pending', ActHrsOT = NULL, ActOffOT = NULL, ActHolOT = NULL WHERE Employee_Code_Id LIKE 'MANO%'");
         Clear("MANO1", "MANO2");
     }
@@ -509,5 +510,40 @@ public class ManualTests
         Assert.Equal("ApprovalRequired", site.Ajax(lookup));
         Settings(0);
         Assert.Equal("ApprovalNotRequired", site.Ajax(lookup));
+    }
+
+    static int ProfileRequest(string phone) => Convert.ToInt32(Db.Scalar(
+        "INSERT INTO TA_Tbl_MyProfile (Employee_Id, Employee_FirstName, Employee_LastName, EmailId, Phone_Number, Status) " +
+        "SELECT e.Employee_Id, e.Employee_FirstName, e.Employee_LastName, e.EmailId, $1, 'Pending' FROM TA_Tbl_Employee e WHERE e.Employee_Code_Id = 'MANP1' RETURNING myprofileID", phone));
+
+    [PageFact("Masters/TA_UI_Transaction_MyProfileTrans.aspx")]
+    public void T10_A_profile_change_is_approved_into_the_employee_record_or_rejected()
+    {
+        Db.Execute("DELETE FROM TA_Tbl_MyProfile p USING TA_Tbl_Employee e WHERE e.Employee_Id = p.Employee_Id AND e.Employee_Code_Id = 'MANP1'");
+        Db.Execute("UPDATE TA_Tbl_Employee SET Phone_Number = '111' WHERE Employee_Code_Id = 'MANP1'");
+        var emp = Db.Scalar("SELECT Employee_Id::text FROM TA_Tbl_Employee WHERE Employee_Code_Id = 'MANP1'");
+        string page = $"Masters/TA_UI_Transaction_MyProfileTrans.aspx?Emp_Id={emp}&Status=Pending";
+        using var site = SignIn("admin", "admin@123"); // SuperAdmin: approve and reject are open to it
+        string Decide(string choice, string remarks)
+        {
+            site.Get(page);
+            var f = new Dictionary<string, string> { [Body + "txt_Remark"] = remarks, ["__EVENTTARGET"] = Body + "btn_Myprofile_Save", ["__EVENTARGUMENT"] = "" };
+            if (choice != null) f[Body + "Sanction"] = choice;
+            return site.PostBack(page, null, f);
+        }
+        int first = ProfileRequest("222");
+        site.Get(page);
+        Assert.True(site.Text.Contains("222"), site.Url + " " + Regex.Match(site.Text, @"(Exception|Error)[^<]{0,600}").Value);
+        Assert.Contains("Pia", site.Text);
+        Assert.DoesNotContain("Sanction Application Saved", Decide(null, "T10 no choice"));
+        Assert.Equal("Pending", Db.Scalar("SELECT Status FROM TA_Tbl_MyProfile WHERE myprofileID = $1", first));
+        Assert.Contains("alert('My Profile Sanction Application Saved')", Alerts(Decide("rbApproved", "T10 fine")));
+        Assert.Equal("222", Db.Scalar("SELECT Phone_Number FROM TA_Tbl_Employee WHERE Employee_Code_Id = 'MANP1'"));
+        Assert.Equal("Approved T10 fine", Db.Scalar("SELECT Status || ' ' || Remarks FROM TA_Tbl_MyProfile WHERE myprofileID = $1", first));
+
+        int second = ProfileRequest("333");
+        Assert.Contains("alert('My Profile Sanction Application Saved')", Alerts(Decide("rbRejected", "T10 wrong number")));
+        Assert.Equal("Rejected", Db.Scalar("SELECT Status FROM TA_Tbl_MyProfile WHERE myprofileID = $1", second));
+        Assert.Equal("222", Db.Scalar("SELECT Phone_Number FROM TA_Tbl_Employee WHERE Employee_Code_Id = 'MANP1'"));
     }
 }

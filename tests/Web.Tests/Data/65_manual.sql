@@ -122,3 +122,10 @@ ON CONFLICT (PageId) DO NOTHING;
 INSERT INTO TA_Tbl_UserRights (groupId, PageId, viewPrv, addPrv, modifyPrv, deletePrv)
     SELECT g.groupId, 221, 1, 1, 1, 1 FROM TA_Tbl_Usergroup g WHERE g.groupName IN ('SuperAdmin', 'Admin')
     ON CONFLICT DO NOTHING;
+
+-- Profile changes (T10): MANP1 (Pia Profiler) reports to E1002 (3), who is also its sanction authority.
+INSERT INTO TA_Tbl_Employee (Employee_Code_Id, Employee_FirstName, Employee_LastName, EmailId, UserGroup_Id, Reporting_To, Leave_Sanc_Authority) VALUES
+    ('MANP1', 'Pia', 'Profiler', 'manp1@localhost', 3, 3, 3);
+INSERT INTO TA_Tbl_EmployeeLevel (EmployeeId, LevelId, EffectiveDate)
+    SELECT e.Employee_Id, (SELECT LevelId FROM TA_Tbl_Org_Levels WHERE LevelName = 'MAN department'), DATE '2024-01-01'
+    FROM TA_Tbl_Employee e WHERE e.Employee_Code_Id = 'MANP1';
