@@ -25,45 +25,48 @@ CREATE TABLE IF NOT EXISTS TA_Tbl_CompensationEntry (
 );
 
 -- 'HH:MM' (or a number of hours) in minutes; empty is 0.
-CREATE OR REPLACE FUNCTION TA_Fn_Minutes(hhmm text) RETURNS int LANGUAGE sql IMMUTABLE AS $$
+CREATE OR REPLACE FUNCTION TA_Fn_ManMinutes(hhmm text) RETURNS int LANGUAGE sql IMMUTABLE AS $$
     SELECT CASE WHEN coalesce(trim(hhmm), '') = '' THEN 0
                 WHEN hhmm LIKE '%:%' THEN split_part(hhmm, ':', 1)::int * 60 + split_part(hhmm, ':', 2)::int
                 ELSE round(hhmm::numeric * 60)::int END;
 $$;
 
 -- The company (top organisation level) of a level.
-CREATE OR REPLACE FUNCTION TA_Fn_CompanyOfLevel(LevelId int) RETURNS int LANGUAGE sql AS $$
+CREATE OR REPLACE FUNCTION TA_Fn_ManCompany(LevelId int) RETURNS int LANGUAGE sql AS $$
     WITH RECURSIVE up AS (SELECT o.LevelId, o.ParentLevelId FROM TA_Tbl_Org_Levels o WHERE o.LevelId = $1
                           UNION SELECT o.LevelId, o.ParentLevelId FROM TA_Tbl_Org_Levels o JOIN up ON o.LevelId = up.ParentLevelId)
     SELECT up.LevelId FROM up WHERE coalesce(up.ParentLevelId, 0) = 0 LIMIT 1;
 $$;
 
 -- The latest level of an employee (auto id).
-CREATE OR REPLACE FUNCTION TA_Fn_LevelOfEmployee(EmployeeId int) RETURNS int LANGUAGE sql AS $$
+CREATE OR REPLACE FUNCTION TA_Fn_ManLevel(EmployeeId int) RETURNS int LANGUAGE sql AS $$
     SELECT el.LevelId FROM TA_Tbl_EmployeeLevel el WHERE el.EmployeeId = $1
     ORDER BY el.EffectiveDate DESC NULLS LAST, el.EmployeeLevelId DESC LIMIT 1;
 $$;
 
-CREATE OR REPLACE FUNCTION TA_SP_GetEmployeeDetails(EmployeeId int)
-RETURNS TABLE("Employee_Id" int, "Employee_FirstName" text, "Employee_LastName" text, "Employee_Code_Id" text, "EmailId" text,
-              "ReportingToEmailID" text, "ApprovalAuthorityEmailID" text, "LevelId" int, "levelName" text)
-LANGUAGE plpgsql AS $$
-BEGIN
-    RETURN QUERY
-    SELECT e.Employee_Id, e.Employee_FirstName::text, e.Employee_LastName::text, e.Employee_Code_Id::text, e.EmailId::text,
-           r.EmailId::text, a.EmailId::text, lv, o.LevelName::text
-    FROM TA_Tbl_Employee e
-    LEFT JOIN TA_Tbl_Employee r ON r.Employee_Id = e.Reporting_To
-    LEFT JOIN TA_Tbl_Employee a ON a.Employee_Id = e.Leave_Sanc_Authority
-    LEFT JOIN LATERAL (SELECT TA_Fn_LevelOfEmployee(e.Employee_Id) AS lv) l ON true
-    LEFT JOIN TA_Tbl_Org_Levels o ON o.LevelId = l.lv
-    WHERE e.Employee_Id = TA_SP_GetEmployeeDetails.EmployeeId;
-END $$;
-
-CREATE OR REPLACE FUNCTION TA_SP_Select_EmployeeDetailsNewbyId(EmployeeId int)
-RETURNS TABLE("Employee_Id" int, "Employee_FirstName" text, "Employee_LastName" text, "Employee_Code_Id" text)
+-- (The permission and calendar modules define this too; one shape with all their columns.)
+DROP FUNCTION IF EXISTS TA_SP_GetEmployeeDetails(int);
+CREATE FUNCTION TA_SP_GetEmployeeDetails(EmployeeId int)
+RETURNS TABLE("Employee_Id" int, "Employee_Code_id" text, "Employee_FirstName" text, "Employee_LastName" text, "EmailId" text,
+              "LevelId" int, "levelName" text, "Designation_Id" int, "ReportingToEmailID" text, "ApprovalAuthorityEmailID" text,
+              "DateOfJoining" text)
 LANGUAGE sql AS $$
-    SELECT e.Employee_Id, e.Employee_FirstName::text, e.Employee_LastName::text, e.Employee_Code_Id::text
+    SELECT e.Employee_Id, e.Employee_Code_Id::text, e.Employee_FirstName::text, e.Employee_LastName::text, e.EmailId::text,
+           coalesce(TA_Fn_ManLevel(e.Employee_Id), 0), coalesce(o.LevelName, '')::text, coalesce(e.Designation_Id, 0),
+           coalesce(r.EmailId, '')::text, coalesce(s.EmailId, '')::text, coalesce(to_char(e.DateOfJoining, 'MM/DD/YYYY'), '')
+    FROM TA_Tbl_Employee e
+    LEFT JOIN TA_Tbl_Org_Levels o ON o.LevelId = TA_Fn_ManLevel(e.Employee_Id)
+    LEFT JOIN TA_Tbl_Employee r ON r.Employee_Id = e.Reporting_To
+    LEFT JOIN TA_Tbl_Employee s ON s.Employee_Id = e.Leave_Sanc_Authority
+    WHERE e.Employee_Id = $1;
+$$;
+
+-- (The leave and permission modules define this too; one shape with all their columns.)
+DROP FUNCTION IF EXISTS TA_SP_Select_EmployeeDetailsNewbyId(int);
+CREATE FUNCTION TA_SP_Select_EmployeeDetailsNewbyId(EmployeeId int)
+RETURNS TABLE("Employee_Id" int, "Employee_Code_Id" text, "Employee_FirstName" text, "Employee_LastName" text, "EmailId" text)
+LANGUAGE sql AS $$
+    SELECT e.Employee_Id, e.Employee_Code_Id::text, e.Employee_FirstName::text, e.Employee_LastName::text, e.EmailId::text
     FROM TA_Tbl_Employee e WHERE e.Employee_Id = $1;
 $$;
 
@@ -88,9 +91,9 @@ BEGIN
     RETURN QUERY
     WITH day AS (
         SELECT p.*, e.Employee_Id AS emp, trim(coalesce(e.Employee_FirstName, '') || ' ' || coalesce(e.Employee_LastName, '')) AS ename,
-               TA_Fn_LevelOfEmployee(e.Employee_Id) AS lv,
+               TA_Fn_ManLevel(e.Employee_Id) AS lv,
                CASE p.LeaveType WHEN 'WO' THEN 'Weekly Off' WHEN 'H' THEN 'Holiday' ELSE 'Week Day' END AS daytype,
-               TA_Fn_Minutes(CASE p.LeaveType WHEN 'WO' THEN coalesce(nullif(p.OffOT, '0'), p.HrsWork)
+               TA_Fn_ManMinutes(CASE p.LeaveType WHEN 'WO' THEN coalesce(nullif(p.OffOT, '0'), p.HrsWork)
                                   WHEN 'H' THEN coalesce(nullif(p.HolOT, '0'), p.HrsWork) ELSE p.NormOT END) AS extra
         FROM TA_Tbl_ProcessedData p JOIN TA_Tbl_Employee e ON e.Employee_Code_Id = p.Employee_Code_Id AND e.IsDeleted = 0
         WHERE lower(p.Employee_Code_Id) = lower(trim(EmployeeCode)) AND p.Date::date = d)
@@ -98,15 +101,15 @@ BEGIN
            coalesce(day.NormOT, '00:00')::text, coalesce(nullif(day.OffOT, '0'), day.HrsWork, '00:00')::text,
            coalesce(nullif(day.HolOT, '0'), day.HrsWork, '00:00')::text,
            day.ProcessedData_Id, day.emp, o.LevelName::text, coalesce(day.OverTimeStatus, 'Pending')::text, c.comp, day.extra,
-           CASE WHEN day.extra > 0 AND day.extra >= TA_Fn_Minutes(s.FullDayCompOff) AND TA_Fn_Minutes(s.FullDayCompOff) > 0 THEN 'Full Day'
-                WHEN day.extra > 0 AND day.extra >= TA_Fn_Minutes(s.HalfDayCompOff) THEN 'Half Day'
+           CASE WHEN day.extra > 0 AND day.extra >= TA_Fn_ManMinutes(s.FullDayCompOff) AND TA_Fn_ManMinutes(s.FullDayCompOff) > 0 THEN 'Full Day'
+                WHEN day.extra > 0 AND day.extra >= TA_Fn_ManMinutes(s.HalfDayCompOff) THEN 'Half Day'
                 ELSE 'Not Reached' END,
            CASE WHEN EXISTS (SELECT 1 FROM TA_Tbl_EmpLeavePolicy lp WHERE lp.Employee_Id = day.emp
                                AND (lp.FromDate IS NULL OR lp.FromDate <= d) AND (lp.ToDate IS NULL OR lp.ToDate >= d))
                 THEN 'LeavePolicyAssigned' ELSE 'LeavePolicyNotAssign' END
     FROM day
     LEFT JOIN TA_Tbl_Org_Levels o ON o.LevelId = day.lv
-    LEFT JOIN LATERAL (SELECT TA_Fn_CompanyOfLevel(day.lv) AS comp) c ON true
+    LEFT JOIN LATERAL (SELECT TA_Fn_ManCompany(day.lv) AS comp) c ON true
     LEFT JOIN TA_Tbl_CompanyShiftSettings s ON s.CompanyId = c.comp
     ORDER BY day.ProcessedData_Id DESC LIMIT 1;
 END $$;
@@ -176,7 +179,7 @@ BEGIN
            to_char(c.CompensationDate, 'MM/DD/YYYY'), c.DayWorked::text, c.WorkedHours::text, c.Comp_Status::text, c.Reason::text, c.CompOffDays
     FROM TA_Tbl_CompensationEntry c
     JOIN TA_Tbl_Employee e ON e.Employee_Id = c.Employee_Id
-    LEFT JOIN TA_Tbl_Org_Levels o ON o.LevelId = TA_Fn_LevelOfEmployee(e.Employee_Id)
+    LEFT JOIN TA_Tbl_Org_Levels o ON o.LevelId = TA_Fn_ManLevel(e.Employee_Id)
     WHERE (CASE WHEN UserGroupName = 'Own' THEN e.Employee_Id = EmpAutoId ELSE TA_Fn_VisibleEmployee(EmpAutoId, UserGroupName, e.Employee_Id) END)
       AND (coalesce(EmployeeId, '') = '' OR lower(e.Employee_Code_Id) = lower(trim(EmployeeId)))
       AND (coalesce(EmployeeName, '') = '' OR (e.Employee_FirstName || ' ' || coalesce(e.Employee_LastName, '')) ILIKE '%' || trim(EmployeeName) || '%')
@@ -295,13 +298,13 @@ BEGIN
 END $$;
 
 -- The leave types of the employee's current leave policy that allow encashment.
-CREATE OR REPLACE FUNCTION TA_SP_SelectLeavetypeByEncashment(EmployeeId int)
+CREATE OR REPLACE FUNCTION TA_SP_SelectLeavetypeByEncashment(EmployeeId text)
 RETURNS TABLE("LeaveType_Id" int, "LeaveType" text) LANGUAGE sql AS $$
     SELECT DISTINCT t.LeaveType_Id, t.LeaveType::text
     FROM TA_Tbl_EmpLeavePolicy p
     JOIN TA_Tbl_LeavePolicyDetails d ON d.LeavePolicy_Id = p.Policy_Id AND d.Encashment
     JOIN TA_Tbl_LeaveType t ON t.LeaveType_Id = d.LeaveType_Id AND NOT t.IsDeleted
-    WHERE p.Employee_Id = $1 AND (p.FromDate IS NULL OR p.FromDate <= current_date) AND (p.ToDate IS NULL OR p.ToDate >= current_date)
+    WHERE p.Employee_Id = $1::int AND (p.FromDate IS NULL OR p.FromDate <= current_date) AND (p.ToDate IS NULL OR p.ToDate >= current_date)
     ORDER BY 2;
 $$;
 
@@ -350,7 +353,7 @@ BEGIN
     FROM TA_Tbl_Encashment n
     JOIN TA_Tbl_Employee e ON e.Employee_Id = n.Employee_Id
     LEFT JOIN TA_Tbl_LeaveType t ON t.LeaveType_Id = n.LeaveType_Id
-    LEFT JOIN TA_Tbl_Org_Levels o ON o.LevelId = TA_Fn_LevelOfEmployee(e.Employee_Id)
+    LEFT JOIN TA_Tbl_Org_Levels o ON o.LevelId = TA_Fn_ManLevel(e.Employee_Id)
     WHERE (CASE WHEN GroupName = 'Own' THEN e.Employee_Id = EmpAutoId ELSE TA_Fn_VisibleEmployee(EmpAutoId, GroupName, e.Employee_Id) END)
       AND (coalesce(EmployeeId, '') = '' OR lower(e.Employee_Code_Id) = lower(trim(EmployeeId)))
       AND (coalesce(EmployeeName, '') = '' OR (e.Employee_FirstName || ' ' || coalesce(e.Employee_LastName, '')) ILIKE '%' || trim(EmployeeName) || '%')
@@ -385,7 +388,7 @@ BEGIN
            o.LevelName::text, coalesce(b.BonusLeaveQuota, 0), 0, coalesce(b.BonusLeaveQuota, 0),
            to_char(coalesce(e.DateOfJoining, DATE '1900-01-01'), 'MM/DD/YYYY')
     FROM TA_Tbl_Employee e
-    JOIN LATERAL (SELECT TA_Fn_LevelOfEmployee(e.Employee_Id) AS lv) l ON true
+    JOIN LATERAL (SELECT TA_Fn_ManLevel(e.Employee_Id) AS lv) l ON true
     LEFT JOIN TA_Tbl_Org_Levels o ON o.LevelId = l.lv
     LEFT JOIN TA_Tbl_BonusLeave b ON b.Employee_Id = e.Employee_Id AND b.YearSettings_Id = YearSettingsId
     WHERE e.IsDeleted = 0 AND coalesce(e.Employee_Status, 'Active') = 'Active'
@@ -435,7 +438,7 @@ END $$;
 -- (the Act* hours set to 00:00 unless OT is also chosen), or rejected.
 
 -- 'HH:MM' of minutes.
-CREATE OR REPLACE FUNCTION TA_Fn_HHMM(Minutes int) RETURNS text LANGUAGE sql IMMUTABLE AS $$
+CREATE OR REPLACE FUNCTION TA_Fn_ManHHMM(Minutes int) RETURNS text LANGUAGE sql IMMUTABLE AS $$
     SELECT lpad(($1 / 60)::text, 2, '0') || ':' || lpad(($1 % 60)::text, 2, '0');
 $$;
 
@@ -450,23 +453,23 @@ BEGIN
     RETURN QUERY
     SELECT p.ProcessedData_Id, e.Employee_Code_Id::text, e.Employee_Id, p.Date::date, e.Employee_FirstName::text, e.Employee_LastName::text,
            o.LevelName::text, k.kind, p.Shift_Id, coalesce(p.HrsWork, '00:00')::text,
-           TA_Fn_HHMM(TA_Fn_Minutes(p.NormOT)), TA_Fn_HHMM(k.offm), TA_Fn_HHMM(k.holm),
-           coalesce(p.ActHrsOT, TA_Fn_HHMM(TA_Fn_Minutes(p.NormOT)))::text, coalesce(p.ActOffOT, TA_Fn_HHMM(k.offm))::text,
-           coalesce(p.ActHolOT, TA_Fn_HHMM(k.holm))::text, coalesce(p.OverTimeStatus, 'Pending')::text,
-           k.extra, TA_Fn_Minutes(CASE k.kind WHEN 'OffOT' THEN coalesce(p.ActOffOT, TA_Fn_HHMM(k.offm))
-                                              WHEN 'HolOT' THEN coalesce(p.ActHolOT, TA_Fn_HHMM(k.holm))
+           TA_Fn_ManHHMM(TA_Fn_ManMinutes(p.NormOT)), TA_Fn_ManHHMM(k.offm), TA_Fn_ManHHMM(k.holm),
+           coalesce(p.ActHrsOT, TA_Fn_ManHHMM(TA_Fn_ManMinutes(p.NormOT)))::text, coalesce(p.ActOffOT, TA_Fn_ManHHMM(k.offm))::text,
+           coalesce(p.ActHolOT, TA_Fn_ManHHMM(k.holm))::text, coalesce(p.OverTimeStatus, 'Pending')::text,
+           k.extra, TA_Fn_ManMinutes(CASE k.kind WHEN 'OffOT' THEN coalesce(p.ActOffOT, TA_Fn_ManHHMM(k.offm))
+                                              WHEN 'HolOT' THEN coalesce(p.ActHolOT, TA_Fn_ManHHMM(k.holm))
                                               ELSE coalesce(p.ActHrsOT, p.NormOT) END),
-           TA_Fn_CompanyOfLevel(l.lv)
+           TA_Fn_ManCompany(l.lv)
     FROM TA_Tbl_ProcessedData p
     JOIN TA_Tbl_Employee e ON e.Employee_Code_Id = p.Employee_Code_Id AND e.IsDeleted = 0
-    JOIN LATERAL (SELECT TA_Fn_LevelOfEmployee(e.Employee_Id) AS lv) l ON true
+    JOIN LATERAL (SELECT TA_Fn_ManLevel(e.Employee_Id) AS lv) l ON true
     LEFT JOIN TA_Tbl_Org_Levels o ON o.LevelId = l.lv
     JOIN LATERAL (SELECT CASE p.LeaveType WHEN 'WO' THEN 'OffOT' WHEN 'H' THEN 'HolOT' ELSE 'HrsOT' END AS kind,
-                         CASE WHEN p.LeaveType = 'WO' THEN TA_Fn_Minutes(coalesce(nullif(p.OffOT, '0'), p.HrsWork)) ELSE 0 END AS offm,
-                         CASE WHEN p.LeaveType = 'H' THEN TA_Fn_Minutes(coalesce(nullif(p.HolOT, '0'), p.HrsWork)) ELSE 0 END AS holm,
-                         CASE p.LeaveType WHEN 'WO' THEN TA_Fn_Minutes(coalesce(nullif(p.OffOT, '0'), p.HrsWork))
-                                          WHEN 'H' THEN TA_Fn_Minutes(coalesce(nullif(p.HolOT, '0'), p.HrsWork))
-                                          ELSE TA_Fn_Minutes(p.NormOT) END AS extra) k ON true
+                         CASE WHEN p.LeaveType = 'WO' THEN TA_Fn_ManMinutes(coalesce(nullif(p.OffOT, '0'), p.HrsWork)) ELSE 0 END AS offm,
+                         CASE WHEN p.LeaveType = 'H' THEN TA_Fn_ManMinutes(coalesce(nullif(p.HolOT, '0'), p.HrsWork)) ELSE 0 END AS holm,
+                         CASE p.LeaveType WHEN 'WO' THEN TA_Fn_ManMinutes(coalesce(nullif(p.OffOT, '0'), p.HrsWork))
+                                          WHEN 'H' THEN TA_Fn_ManMinutes(coalesce(nullif(p.HolOT, '0'), p.HrsWork))
+                                          ELSE TA_Fn_ManMinutes(p.NormOT) END AS extra) k ON true
     WHERE k.extra > 0
       AND p.Date::date BETWEEN to_date(FromDate, 'MM/DD/YYYY') AND to_date(ToDate, 'MM/DD/YYYY')
       AND (coalesce(Nodes, '') = '' OR l.lv::text = ANY (string_to_array(replace(Nodes, ' ', ''), ',')))
@@ -556,9 +559,9 @@ BEGIN
     UPDATE ot_import i SET err = 'Sanctioned OT is more than the OT worked'
     FROM TA_Tbl_ProcessedData p
     WHERE i.err IS NULL AND p.ProcessedData_Id = i.id
-      AND (TA_Fn_Minutes(i.act) > TA_Fn_Minutes(p.NormOT)
-           OR TA_Fn_Minutes(i.actoff) > CASE WHEN p.LeaveType = 'WO' THEN TA_Fn_Minutes(coalesce(nullif(p.OffOT, '0'), p.HrsWork)) ELSE 0 END
-           OR TA_Fn_Minutes(i.acthol) > CASE WHEN p.LeaveType = 'H' THEN TA_Fn_Minutes(coalesce(nullif(p.HolOT, '0'), p.HrsWork)) ELSE 0 END);
+      AND (TA_Fn_ManMinutes(i.act) > TA_Fn_ManMinutes(p.NormOT)
+           OR TA_Fn_ManMinutes(i.actoff) > CASE WHEN p.LeaveType = 'WO' THEN TA_Fn_ManMinutes(coalesce(nullif(p.OffOT, '0'), p.HrsWork)) ELSE 0 END
+           OR TA_Fn_ManMinutes(i.acthol) > CASE WHEN p.LeaveType = 'H' THEN TA_Fn_ManMinutes(coalesce(nullif(p.HolOT, '0'), p.HrsWork)) ELSE 0 END);
     SELECT count(*) INTO v_errors FROM ot_import WHERE err IS NOT NULL;
     IF v_errors > 0 THEN
         OPEN c FOR SELECT i.n AS "Sl.no", e.Employee_Id AS "Employee_Id", i.code AS "Employee_Code_Id", i.day AS "date", i.err AS "ErrorText"
@@ -584,8 +587,8 @@ LANGUAGE plpgsql AS $$
 BEGIN
     RETURN QUERY
     SELECT d.id, to_char(d.day, 'MM/DD/YYYY'), d.code, trim(coalesce(d.fname, '') || ' ' || coalesce(d.lname, '')), d.levelname,
-           TA_Fn_HHMM(d.extra), TA_Fn_HHMM(d.actextra), d.kind, false, false,
-           coalesce(s.isRequestingforCompOff, 0) = 1 AND d.actextra > 0 AND d.actextra >= TA_Fn_Minutes(s.HalfDayCompOff),
+           TA_Fn_ManHHMM(d.extra), TA_Fn_ManHHMM(d.actextra), d.kind, false, false,
+           coalesce(s.isRequestingforCompOff, 0) = 1 AND d.actextra > 0 AND d.actextra >= TA_Fn_ManMinutes(s.HalfDayCompOff),
            'Approved'::text, d.ot_status
     FROM TA_Fn_OTDays(EmpAutoId, FromDate, ToDate, EmployeeId, EmployeeName, Nodes, CategoryId, TypeId, UserGroupName, Status, SwipeCard) d
     LEFT JOIN TA_Tbl_CompanyShiftSettings s ON s.CompanyId = d.company
@@ -617,13 +620,13 @@ BEGIN
         UPDATE TA_Tbl_ProcessedData p SET OverTimeStatus = r.status WHERE p.ProcessedData_Id = r.id;
         IF r.status = 'Approved' AND r.co THEN
             SELECT * INTO s FROM TA_Tbl_CompanyShiftSettings c WHERE c.CompanyId = d.company;
-            IF coalesce(s.isRequestingforCompOff, 0) = 1 AND d.actextra >= TA_Fn_Minutes(s.HalfDayCompOff) AND d.actextra > 0
+            IF coalesce(s.isRequestingforCompOff, 0) = 1 AND d.actextra >= TA_Fn_ManMinutes(s.HalfDayCompOff) AND d.actextra > 0
                AND NOT EXISTS (SELECT 1 FROM TA_Tbl_CompensationEntry c WHERE c.Employee_Id = d.emp AND c.CompensationDate = d.day AND c.Comp_Status <> 'Rejected') THEN
-                v_days := CASE WHEN TA_Fn_Minutes(s.FullDayCompOff) > 0 AND d.actextra >= TA_Fn_Minutes(s.FullDayCompOff) THEN 1 ELSE 0.5 END;
+                v_days := CASE WHEN TA_Fn_ManMinutes(s.FullDayCompOff) > 0 AND d.actextra >= TA_Fn_ManMinutes(s.FullDayCompOff) THEN 1 ELSE 0.5 END;
                 INSERT INTO TA_Tbl_CompensationEntry (Employee_Id, Process_RecID, CompensationDate, DayWorked, WorkedHours, ExtraMins, CompOffDays,
                     ExpiryDate, OverTimeStatus, CompanyId, Reason, Comp_Status)
                 SELECT d.emp, d.id, d.day, CASE d.kind WHEN 'OffOT' THEN 'Weekly Off' WHEN 'HolOT' THEN 'Holiday' ELSE 'Week Day' END,
-                       TA_Fn_HHMM(d.actextra), d.actextra, v_days, d.day + nullif(s.CompensationValitityDays, 0), 'Approved', d.company,
+                       TA_Fn_ManHHMM(d.actextra), d.actextra, v_days, d.day + nullif(s.CompensationValitityDays, 0), 'Approved', d.company,
                        'OT sanctioned as comp-off', 'Approved';
             END IF;
             IF NOT r.ot THEN
@@ -648,7 +651,7 @@ BEGIN
     WHERE p.ProcessedData_Id = ProcessRecId AND k.id = ProcessRecId;
     IF NOT FOUND THEN RETURN; END IF;
     IF d.ot_status = 'Approved' THEN RAISE EXCEPTION 'The OT of this day is already approved'; END IF;
-    IF TA_Fn_Minutes(UpdatedHours) > d.extra THEN RAISE EXCEPTION 'Sanctioned OT is more than the OT worked'; END IF;
+    IF TA_Fn_ManMinutes(UpdatedHours) > d.extra THEN RAISE EXCEPTION 'Sanctioned OT is more than the OT worked'; END IF;
     UPDATE TA_Tbl_ProcessedData p SET ActHrsOT = CASE WHEN OTColumn = 'HrsOT' THEN UpdatedHours ELSE p.ActHrsOT END,
         ActOffOT = CASE WHEN OTColumn = 'OffOT' THEN UpdatedHours ELSE p.ActOffOT END,
         ActHolOT = CASE WHEN OTColumn = 'HolOT' THEN UpdatedHours ELSE p.ActHolOT END
@@ -675,12 +678,16 @@ ALTER TABLE TA_Tbl_ManualEntry ADD COLUMN IF NOT EXISTS IsProcessed int NOT NULL
 ALTER TABLE TA_Tbl_ManualEntry ADD COLUMN IF NOT EXISTS ModifiedBy int;
 ALTER TABLE TA_Tbl_ManualEntry ADD COLUMN IF NOT EXISTS ModifiedDate timestamp;
 
-CREATE OR REPLACE FUNCTION TA_SP_Select_PunchTypeDetailsByTerminalId(TerminalId int, PunchInOut text)
-RETURNS TABLE("PunchType" text, "PunchType_Value" text) LANGUAGE sql AS $$
-    SELECT n, n FROM (SELECT DISTINCT regexp_replace(p.PunchType, '([a-z])([A-Z])', '\1 \2') AS n
-                      FROM TA_Tbl_PunchType p WHERE p.Terminal_Id = $1 AND NOT p.IsDeleted) x
+-- The punch types of a terminal, in ("I") or out ("O"): PunchType as set up ("ShiftIn") and
+-- PunchType_Value as manual entries store it ("Shift In"). One function for every page that asks.
+DROP FUNCTION IF EXISTS TA_SP_Select_PunchTypeDetailsByTerminalId(int, text);
+CREATE FUNCTION TA_SP_Select_PunchTypeDetailsByTerminalId(TerminalId int, Direction text)
+RETURNS TABLE("PunchType_Id" int, "PunchType" text, "PunchType_Value" text) LANGUAGE sql AS $$
+    SELECT x.PunchType_Id, x.PunchType::text, x.n FROM (
+        SELECT p.PunchType_Id, p.PunchType, regexp_replace(p.PunchType, '([a-z])([A-Z])', '\1 \2') AS n
+        FROM TA_Tbl_PunchType p WHERE p.Terminal_Id = $1 AND NOT p.IsDeleted) x
     WHERE ($2 = 'I' AND x.n ILIKE '%In') OR ($2 = 'O' AND x.n ILIKE '%Out')
-    ORDER BY 1;
+    ORDER BY x.PunchType_Id;
 $$;
 
 CREATE OR REPLACE FUNCTION TA_SP_SelectEntranceDetailsForManualTimeEntry()
@@ -706,8 +713,8 @@ BEGIN
 END $$;
 
 CREATE OR REPLACE FUNCTION TA_SP_GetEmployeeDateOfJoining(EmployeeCode text)
-RETURNS TABLE("DateOfJoining" text) LANGUAGE sql AS $$
-    SELECT to_char(e.DateOfJoining, 'MM/DD/YYYY') FROM TA_Tbl_Employee e WHERE e.Employee_Code_Id = $1;
+RETURNS TABLE("Employee_Code_Id" text, "DateOfJoining" text) LANGUAGE sql AS $$
+    SELECT e.Employee_Code_Id::text, to_char(e.DateOfJoining, 'MM/DD/YYYY') FROM TA_Tbl_Employee e WHERE e.Employee_Code_Id = $1;
 $$;
 
 CREATE OR REPLACE FUNCTION TA_SP_CheckProcessedManualEntry(ManualTimeEntryId int)
@@ -776,7 +783,7 @@ BEGIN
            nullif(trim(coalesce(a.Employee_FirstName, '') || ' ' || coalesce(a.Employee_LastName, '')), ''), m.ManualEntryId
     FROM TA_Tbl_ManualEntry m
     JOIN TA_Tbl_Employee e ON e.Employee_Code_Id = m.EmployeeId
-    JOIN LATERAL (SELECT TA_Fn_LevelOfEmployee(e.Employee_Id) AS lv) l ON true
+    JOIN LATERAL (SELECT TA_Fn_ManLevel(e.Employee_Id) AS lv) l ON true
     LEFT JOIN TA_Tbl_Org_Levels o ON o.LevelId = l.lv
     LEFT JOIN TA_Tbl_Employee a ON a.Employee_Id = nullif(m.ApprovedBy, 0)
     WHERE TA_Fn_VisibleEmployee(EmpAutoId, UserGroupName, e.Employee_Id)

@@ -66,7 +66,7 @@ public partial class LeaveApplicationEventData
     public DataSet SelectLeavetypeByEncashment(string employeeId)
     {
         Hashtable param = new Hashtable();
-        param.Add("@EmployeeId", Convert.ToInt32(employeeId));
+        param.Add("@EmployeeId", employeeId);
         return objDataAccess.GetStoredProcCommand("TA_SP_SelectLeavetypeByEncashment", param);
     }
 

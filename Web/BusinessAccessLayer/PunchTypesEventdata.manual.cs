@@ -13,7 +13,7 @@ public partial class PunchTypesEventdata
     {
         Hashtable param = new Hashtable();
         param.Add("@TerminalId", terminalId);
-        param.Add("@PunchInOut", inOut);
+        param.Add("@Direction", inOut);
         return objDataAccess.GetStoredProcCommand("TA_SP_Select_PunchTypeDetailsByTerminalId", param);
     }
 }
