@@ -345,6 +345,13 @@ public class ManualTests
         OTPost(site, "btn_Reject", new() { [rows[0] + "$chkChecked"] = "on", [rows[0] + "$chkOTSelection"] = "on" });
         Assert.Equal("Rejected", OTDay("MANO2", 4, "OverTimeStatus"));
         Assert.Null(Credit("MANO2", 4, "Compensation_Id"));
+        // The OT-only pop-up lists nothing here: with rows it needs the licence's package id and leaves for the dashboard.
+        Db.Execute("UPDATE TA_Tbl_ApprovalSettings SET OTApproval = 1 WHERE CompanyId = 101");
+        string otOnly(string name) => $"Transactions/PopUp_EmployeeOTSanction.aspx?EmpId=&EmpName={name}&EmpCategory=0&EmpType=0&FromDate={Uri.EscapeDataString(Day(10))}&ToDate={Uri.EscapeDataString(Day(0))}&SanctionType=OverTime&SwipeCard=&Status=All";
+        site.Get(otOnly("Nobody"));
+        Assert.Contains("Norecordsfound", site.Text);
+        site.Get(otOnly("Overtimer"));
+        Assert.Contains("DashBoard.aspx", site.Url);
     }
 
     [PageFact("Transactions/PopUp_EmployeeOTCompOffSanction.aspx")]
