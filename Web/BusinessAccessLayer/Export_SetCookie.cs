@@ -1,13 +1,16 @@
+using System;
 using System.Web;
 
 /// <summary>
-/// Marks a finished export for the browser: a cookie named after the export with the signed-in
-/// employee's id, written with the export's response.
+/// Marks an export as sent: a cookie named by the export (ManualEntryExport) and the employee's
+/// auto id, which the page's script watches to end its waiting state.
 /// </summary>
-public class Export_SetCookie
+public partial class Export_SetCookie
 {
-    public void SetCookie(string employeeId, string exportName)
+    public void SetCookie(string employeeAutoId, string cookieValue)
     {
-        HttpContext.Current.Response.Cookies.Add(new HttpCookie(exportName, employeeId));
+        HttpCookie cookie = new HttpCookie(cookieValue + employeeAutoId, "1");
+        cookie.Path = "/";
+        HttpContext.Current.Response.Cookies.Add(cookie);
     }
 }
