@@ -11,11 +11,3 @@ ALTER TABLE TA_Tbl_LeaveApplication ADD COLUMN IF NOT EXISTS LeaveType_Id int;
 ALTER TABLE TA_Tbl_LeaveApplication ADD COLUMN IF NOT EXISTS LeaveApplication_LeaveRestrictedHoliday int;
 ALTER TABLE TA_Tbl_LeaveApplication ADD COLUMN IF NOT EXISTS IsDeleted int NOT NULL DEFAULT 0;
 
--- Processed attendance (data processing): a day to process again has IsProcessed 0.
-CREATE TABLE IF NOT EXISTS TA_Tbl_ProcessedData (
-    Employee_Code_Id varchar(50),
-    Date             timestamp,
-    Shift_Id         int,
-    IsProcessed      int NOT NULL DEFAULT 1
-);
-

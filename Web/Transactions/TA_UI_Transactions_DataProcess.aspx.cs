@@ -11,7 +11,7 @@ public partial class Transactions_TA_UI_Transactions_DataProcess : Base.BasePage
     public SqlDataAdapter sqlAdap1 = new SqlDataAdapter();
 
 
-    public string sqlConStr = ConfigurationManager.ConnectionStrings["DBConnection"].ToString();
+    public string sqlConStr = Cryptographys.Cryptography.GetDecryptedConnectionString();
     protected override void Page_Load(object sender, EventArgs e)
     {
         base.Page_Load(sender, e);

@@ -3,7 +3,7 @@ public partial class Transactions_TA_UI_Transaction_DataReprocessing
     protected global::System.Web.UI.WebControls.Label lbl_Header;
     protected global::System.Web.UI.WebControls.SiteMapPath site;
     protected global::System.Web.UI.WebControls.Label lblSelectEmployee;
-    protected global::System.Web.UI.HtmlControls.HtmlIframe iframePopup;
+    protected global::System.Web.UI.HtmlControls.HtmlGenericControl iframePopup;
     protected global::System.Web.UI.WebControls.HiddenField Hidden1;
     protected global::System.Web.UI.WebControls.Label lblLoading;
     protected global::System.Web.UI.WebControls.Panel pnlLoading;

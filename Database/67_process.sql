@@ -1,0 +1,327 @@
+-- Attendance processing (T20), discrepancies (T18): the daily attendance of each employee, built
+-- from the raw swipes that are not void, the approved manual entries, the allocated shift
+-- (TA_Vw_ShiftAllocation, -1 a weekly off, none = the "No Shift" shift 1), the holidays, approved
+-- leave and on-duty, and the company's shift settings (time window around the shift, OT round-off).
+-- A processed day with IsProcessed 0 is to be processed again; the days of a closed month (a
+-- TA_Tbl_MonthClosure of the employee's company) are kept as they are.
+
+SET check_function_bodies = off;
+
+-- ---------------------------------------------------------------------------------------------
+-- Tables
+-- ---------------------------------------------------------------------------------------------
+
+-- One row per employee and day. Times and hour figures are hh:mm text as the data-process page
+-- writes them ('0' for none); LeaveType is the day's status: P present, A absent, WO weekly off,
+-- H holiday, L leave, OD on duty.
+CREATE TABLE TA_Tbl_ProcessedData (
+    ProcessedData_Id serial PRIMARY KEY,
+    Employee_Code_Id varchar(50) NOT NULL,
+    Date             timestamp NOT NULL,
+    Shift_Id         int,
+    InTime           varchar(20),
+    OutTime          varchar(20),
+    HrsWork          varchar(10),
+    HrsOT            varchar(10),
+    NormOT           varchar(10),
+    OffOT            varchar(10),
+    HolOT            varchar(10),
+    EarlyOut         varchar(10),
+    LateIn           varchar(10),
+    LeaveType        varchar(10),
+    WorkHrs          varchar(20),
+    HrsLess          varchar(10),
+    HrsExtra         varchar(10),
+    IsProcessed      int NOT NULL DEFAULT 1,
+    ProcessedDate    timestamp NOT NULL DEFAULT now(),
+    UNIQUE (Employee_Code_Id, Date)
+);
+
+-- Paired in/out of a day, as the data-process page reads them.
+CREATE TABLE TA_Tbl_ClockDetails (
+    Clk_Id           serial PRIMARY KEY,
+    Clk_EmpId        varchar(50) NOT NULL,
+    Clk_InDate       date NOT NULL,
+    Clk_InTime       varchar(20),
+    Clk_OutTime      varchar(20),
+    Employee_Code_Id varchar(50),
+    ClockDate        date,
+    IsProcessed      int NOT NULL DEFAULT 1
+);
+
+-- The reprocessing requests (who, which period, when).
+CREATE TABLE TA_Tbl_DataReprocessAudit (
+    AuditId         serial PRIMARY KEY,
+    FromDate        date NOT NULL,
+    ToDate          date NOT NULL,
+    LoginEmployeeId int NOT NULL,
+    Employees       text,
+    AddedDate       timestamp NOT NULL DEFAULT now()
+);
+
+ALTER TABLE TA_Tbl_ManualEntry ADD COLUMN IF NOT EXISTS IsProcessed int NOT NULL DEFAULT 0;
+
+-- Leave (helper leave) and on-duty (helper permod): the approved rows are read by the code's
+-- column names.
+CREATE TABLE IF NOT EXISTS TA_Tbl_LeaveApplication (LeaveApplication_Id serial PRIMARY KEY);
+ALTER TABLE TA_Tbl_LeaveApplication ADD COLUMN IF NOT EXISTS Employee_Id int;
+ALTER TABLE TA_Tbl_LeaveApplication ADD COLUMN IF NOT EXISTS LeaveType_Id int;
+ALTER TABLE TA_Tbl_LeaveApplication ADD COLUMN IF NOT EXISTS Leave_FromDate date;
+ALTER TABLE TA_Tbl_LeaveApplication ADD COLUMN IF NOT EXISTS Leave_ToDate date;
+ALTER TABLE TA_Tbl_LeaveApplication ADD COLUMN IF NOT EXISTS Status varchar(20);
+ALTER TABLE TA_Tbl_LeaveApplication ADD COLUMN IF NOT EXISTS IsDeleted int NOT NULL DEFAULT 0;
+
+CREATE TABLE IF NOT EXISTS TA_Tbl_OnDuty (Onduty_Id serial PRIMARY KEY);
+ALTER TABLE TA_Tbl_OnDuty ADD COLUMN IF NOT EXISTS Employee_Id int;
+ALTER TABLE TA_Tbl_OnDuty ADD COLUMN IF NOT EXISTS Onduty_FromDate date;
+ALTER TABLE TA_Tbl_OnDuty ADD COLUMN IF NOT EXISTS Onduty_ToDate date;
+ALTER TABLE TA_Tbl_OnDuty ADD COLUMN IF NOT EXISTS Onduty_Status varchar(20);
+ALTER TABLE TA_Tbl_OnDuty ADD COLUMN IF NOT EXISTS IsDeleted int NOT NULL DEFAULT 0;
+
+-- ---------------------------------------------------------------------------------------------
+-- Processing
+-- ---------------------------------------------------------------------------------------------
+
+-- Minutes of a setting: hh:mm, or a plain number of minutes; 0 when empty.
+CREATE FUNCTION TA_Fn_Minutes(Value text)
+RETURNS int LANGUAGE sql IMMUTABLE AS $$
+    SELECT CASE WHEN coalesce(trim($1), '') = '' THEN 0
+                WHEN $1 LIKE '%:%' THEN (extract(epoch FROM trim($1)::interval) / 60)::int
+                ELSE trim($1)::numeric::int END;
+$$;
+
+-- Minutes as hh:mm; '0' for none.
+CREATE FUNCTION TA_Fn_HhMm(Minutes int)
+RETURNS text LANGUAGE sql IMMUTABLE AS $$
+    SELECT CASE WHEN coalesce($1, 0) <= 0 THEN '0' ELSE lpad(($1 / 60)::text, 2, '0') || ':' || lpad(($1 % 60)::text, 2, '0') END;
+$$;
+
+-- The company (top organisation entry) of an employee (auto id) on a day, and the employee's level.
+CREATE FUNCTION TA_Fn_EmployeeLevelOn(EmpId int, Day date)
+RETURNS int LANGUAGE sql STABLE AS $$
+    SELECT l.LevelId FROM TA_Tbl_EmployeeLevel l WHERE l.EmployeeId = $1
+    ORDER BY (coalesce(l.EffectiveDate, '1900-01-01') <= $2) DESC, l.EffectiveDate DESC NULLS LAST, l.EmployeeLevelId DESC LIMIT 1;
+$$;
+
+CREATE FUNCTION TA_Fn_LevelPath(LevelId int)
+RETURNS int[] LANGUAGE sql STABLE AS $$
+    WITH RECURSIVE up AS (SELECT o.LevelId, o.ParentLevelId, 0 AS n FROM TA_Tbl_Org_Levels o WHERE o.LevelId = $1
+                          UNION ALL
+                          SELECT o.LevelId, o.ParentLevelId, up.n + 1 FROM TA_Tbl_Org_Levels o JOIN up ON o.LevelId = up.ParentLevelId
+                          WHERE up.n < 20)
+    SELECT coalesce(array_agg(LevelId ORDER BY n), '{}') FROM up;
+$$;
+
+CREATE FUNCTION TA_Fn_EmployeeCompanyOn(EmpId int, Day date)
+RETURNS int LANGUAGE sql STABLE AS $$
+    SELECT p[array_length(p, 1)] FROM (SELECT TA_Fn_LevelPath(TA_Fn_EmployeeLevelOn($1, $2)) AS p) t;
+$$;
+
+-- True when the day lies in a closed month of the employee's company.
+CREATE FUNCTION TA_Fn_IsMonthClosed(EmpId int, Day date)
+RETURNS boolean LANGUAGE sql STABLE AS $$
+    SELECT EXISTS (SELECT 1 FROM TA_Tbl_MonthClosure m
+                   WHERE m.CompanyId = TA_Fn_EmployeeCompanyOn($1, $2) AND $2 BETWEEN m.MonthClosure_StartDate AND m.MonthClosure_EndDate);
+$$;
+
+-- Builds (or rebuilds) the processed day of one employee. Returns false for a day of a closed month.
+CREATE FUNCTION TA_Fn_ProcessDay(Code text, Day date)
+RETURNS boolean LANGUAGE plpgsql AS $$
+#variable_conflict use_variable
+DECLARE
+    e record; s record; cs record;
+    v_shift int; v_level int; v_company int; v_path int[];
+    v_start timestamp; v_end timestamp; v_from timestamp; v_to timestamp;
+    v_in timestamp; v_out timestamp; v_count int;
+    v_work int := 0; v_total int := 0; v_late int := 0; v_early int := 0; v_less int := 0; v_extra int := 0; v_ot int := 0;
+    v_status text; v_round text;
+BEGIN
+    SELECT * INTO e FROM TA_Tbl_Employee x WHERE x.Employee_Code_Id = Code;
+    IF NOT FOUND THEN RETURN false; END IF;
+    IF TA_Fn_IsMonthClosed(e.Employee_Id, Day) THEN RETURN false; END IF;
+    v_level := TA_Fn_EmployeeLevelOn(e.Employee_Id, Day);
+    v_path := TA_Fn_LevelPath(v_level);
+    v_company := v_path[array_length(v_path, 1)];
+    SELECT * INTO cs FROM TA_Tbl_CompanyShiftSettings c WHERE c.CompanyId = v_company;
+
+    v_shift := (SELECT a.ShiftId FROM TA_Vw_ShiftAllocation a WHERE a.EmployeeId = e.Employee_Id AND a.ShiftDate = Day LIMIT 1);
+    SELECT * INTO s FROM TA_Tbl_Shift x WHERE x.Shift_Id = coalesce(nullif(v_shift, -1), 1);
+
+    -- The punches of the shift day: from the hours before the shift start (company setting, 4 by
+    -- default) to the hours after its end (8 by default); a shift that ends before it starts ends
+    -- the next day. Without a shift (none, weekly off, No Shift) the calendar day.
+    IF coalesce(v_shift, 1) NOT IN (-1, 1) AND s.Shift_StartTime IS NOT NULL THEN
+        v_start := Day + s.Shift_StartTime::time;
+        v_end := Day + s.Shift_EndTime::time;
+        IF v_end <= v_start THEN v_end := v_end + interval '1 day'; END IF;
+        v_from := v_start - make_interval(mins => coalesce(nullif(TA_Fn_Minutes(cs.maxHoursBeforeShift), 0), 240));
+        v_to := v_end + make_interval(mins => coalesce(nullif(TA_Fn_Minutes(cs.maxHoursAfterShift), 0), 480));
+    ELSE
+        v_from := Day; v_to := Day + interval '1 day' - interval '1 second';
+    END IF;
+
+    SELECT min(t), max(t), count(*) INTO v_in, v_out, v_count FROM (
+        SELECT r.PunchDate + r.PunchTime AS t FROM TA_Tbl_RawData r
+        WHERE r.Employee_Code_Id = Code AND NOT r.IsVoid AND r.PunchDate BETWEEN Day - 1 AND Day + 1
+        UNION ALL
+        SELECT m.InDate::date + m.InTime::time FROM TA_Tbl_ManualEntry m
+        WHERE m.EmployeeId = Code AND m.WorkFlowStatus = 'Approved' AND coalesce(m.InDate, '') <> '' AND coalesce(m.InTime, '') <> ''
+        UNION ALL
+        SELECT m.OutDate::date + m.OutTime::time FROM TA_Tbl_ManualEntry m
+        WHERE m.EmployeeId = Code AND m.WorkFlowStatus = 'Approved' AND coalesce(m.OutDate, '') <> '' AND coalesce(m.OutTime, '') <> ''
+    ) p WHERE t BETWEEN v_from AND v_to;
+    IF v_count < 2 THEN v_out := NULL; END IF;       -- a single punch: in without out
+
+    IF v_out IS NOT NULL THEN
+        v_work := (extract(epoch FROM v_out - v_in) / 60)::int;
+    END IF;
+
+    -- The day's status.
+    IF EXISTS (SELECT 1 FROM TA_Tbl_Holiday h WHERE h.IsDeleted = 0 AND h.Holiday_Type = 'G' AND Day BETWEEN h.Holiday_FromDate AND h.Holiday_ToDate
+               AND (NOT EXISTS (SELECT 1 FROM TA_Tbl_Holiday_Levels hl WHERE hl.Holiday_Id = h.Holiday_Id)
+                    OR EXISTS (SELECT 1 FROM TA_Tbl_Holiday_Levels hl WHERE hl.Holiday_Id = h.Holiday_Id AND hl.LevelId = ANY (v_path)))) THEN
+        v_status := 'H';
+    ELSIF v_shift = -1 THEN
+        v_status := 'WO';
+    ELSIF v_in IS NOT NULL THEN
+        v_status := 'P';
+    ELSIF EXISTS (SELECT 1 FROM TA_Tbl_LeaveApplication l WHERE l.Employee_Id = e.Employee_Id AND l.IsDeleted = 0
+                  AND l.Status = 'Approved' AND Day BETWEEN l.Leave_FromDate AND l.Leave_ToDate) THEN
+        v_status := 'L';
+    ELSIF EXISTS (SELECT 1 FROM TA_Tbl_OnDuty o WHERE o.Employee_Id = e.Employee_Id AND o.IsDeleted = 0
+                  AND o.Onduty_Status = 'Approved' AND Day BETWEEN o.Onduty_FromDate AND o.Onduty_ToDate) THEN
+        v_status := 'OD';
+    ELSE
+        v_status := 'A';
+    END IF;
+
+    -- Late in, early out, hours short or extra and OT on a working day with a shift.
+    IF v_status = 'P' AND v_start IS NOT NULL THEN
+        v_total := TA_Fn_Minutes(s.Shift_TotalWorkingHours);
+        IF v_in > v_start AND extract(epoch FROM v_in - v_start) / 60 > TA_Fn_Minutes(s.Shift_GraceInTime) THEN
+            v_late := (extract(epoch FROM v_in - v_start) / 60)::int;
+        END IF;
+        IF v_out IS NOT NULL AND v_out < v_end AND extract(epoch FROM v_end - v_out) / 60 > TA_Fn_Minutes(s.Shift_GraceOutTime) THEN
+            v_early := (extract(epoch FROM v_end - v_out) / 60)::int;
+        END IF;
+        IF v_out IS NOT NULL THEN
+            v_less := greatest(v_total - v_work, 0);
+            v_extra := greatest(v_work - v_total, 0);
+            IF v_extra > 0 AND v_extra >= TA_Fn_Minutes(s.Shift_MinTimeOT) THEN
+                v_ot := v_extra;
+                IF TA_Fn_Minutes(s.Shift_MaxTimeOT) > 0 THEN v_ot := least(v_ot, TA_Fn_Minutes(s.Shift_MaxTimeOT)); END IF;
+                IF coalesce(cs.OTRoundoffEnable, 0) = 1 THEN
+                    SELECT r.RoundedAs INTO v_round FROM TA_Tbl_OTRoundoff r
+                    WHERE r.ShiftSettingId = cs.ShiftSettingId AND v_ot BETWEEN r.StartMinutes AND r.EndMinutes LIMIT 1;
+                    IF v_round IS NOT NULL THEN v_ot := TA_Fn_Minutes(v_round); END IF;
+                END IF;
+            END IF;
+        END IF;
+    END IF;
+
+    DELETE FROM TA_Tbl_ProcessedData p WHERE p.Employee_Code_Id = Code AND p.Date::date = Day;
+    INSERT INTO TA_Tbl_ProcessedData (Employee_Code_Id, Date, Shift_Id, InTime, OutTime, HrsWork, HrsOT, NormOT, OffOT, HolOT,
+        EarlyOut, LateIn, LeaveType, WorkHrs, HrsLess, HrsExtra, IsProcessed)
+    VALUES (Code, Day, coalesce(v_shift, 1), coalesce(to_char(v_in, 'HH24:MI'), '0'), coalesce(to_char(v_out, 'HH24:MI'), '0'),
+        TA_Fn_HhMm(v_work), TA_Fn_HhMm(v_ot), TA_Fn_HhMm(v_ot),
+        CASE WHEN v_status = 'WO' THEN TA_Fn_HhMm(v_work) ELSE '0' END,
+        CASE WHEN v_status = 'H' THEN TA_Fn_HhMm(v_work) ELSE '0' END,
+        TA_Fn_HhMm(v_early), TA_Fn_HhMm(v_late), v_status, coalesce(s.Shift_TotalWorkingHours, '0'),
+        TA_Fn_HhMm(v_less), TA_Fn_HhMm(v_extra), 1);
+
+    DELETE FROM TA_Tbl_ClockDetails c WHERE c.Clk_EmpId = Code AND c.Clk_InDate = Day;
+    IF v_in IS NOT NULL THEN
+        INSERT INTO TA_Tbl_ClockDetails (Clk_EmpId, Clk_InDate, Clk_InTime, Clk_OutTime, Employee_Code_Id, ClockDate)
+        VALUES (Code, Day, to_char(v_in, 'HH24:MI:SS'), to_char(v_out, 'HH24:MI:SS'), Code, Day);
+    END IF;
+    RETURN true;
+END $$;
+
+-- Processes what is pending in the period: the days marked (IsProcessed 0) and the days of swipes
+-- and approved manual entries not yet processed, of the employees given (codes; all when empty).
+-- Returns the number of days built.
+CREATE FUNCTION TA_Fn_ProcessPending(FromDate date, ToDate date, Codes text[])
+RETURNS int LANGUAGE plpgsql AS $$
+#variable_conflict use_variable
+DECLARE r record; n int := 0;
+BEGIN
+    FOR r IN
+        SELECT DISTINCT d.Code, d.Day FROM (
+            SELECT p.Employee_Code_Id AS Code, p.Date::date AS Day FROM TA_Tbl_ProcessedData p WHERE p.IsProcessed = 0
+            UNION SELECT r.Employee_Code_Id, r.PunchDate FROM TA_Tbl_RawData r WHERE r.IsProcessed = 0
+            UNION SELECT m.EmployeeId, m.PunchDate FROM TA_Tbl_ManualEntry m WHERE m.IsProcessed = 0 AND m.WorkFlowStatus = 'Approved'
+            UNION SELECT c.Clk_EmpId, c.Clk_InDate FROM TA_Tbl_ClockDetails c WHERE c.IsProcessed = 0
+        ) d JOIN TA_Tbl_Employee e ON e.Employee_Code_Id = d.Code AND e.IsDeleted = 0
+        WHERE d.Day BETWEEN FromDate AND ToDate AND (coalesce(array_length(Codes, 1), 0) = 0 OR d.Code = ANY (Codes))
+        ORDER BY d.Code, d.Day
+    LOOP
+        IF TA_Fn_ProcessDay(r.Code, r.Day) THEN
+            n := n + 1;
+            UPDATE TA_Tbl_RawData x SET IsProcessed = 1 WHERE x.Employee_Code_Id = r.Code AND x.PunchDate = r.Day;
+            UPDATE TA_Tbl_ManualEntry x SET IsProcessed = 1 WHERE x.EmployeeId = r.Code AND x.PunchDate = r.Day AND x.WorkFlowStatus = 'Approved';
+        END IF;
+    END LOOP;
+    RETURN n;
+END $$;
+
+-- Data reprocessing (T20): the picked employees' days were marked by the four reprocess steps;
+-- the request is logged and every day of the period of those employees is built again (days
+-- with nothing recorded become absent, weekly off, holiday, leave or on duty).
+CREATE FUNCTION TA_SP_DataReprocessAuditTrail(FromDate timestamp, ToDate timestamp, LoginEmployeeId int)
+RETURNS void LANGUAGE plpgsql AS $$
+#variable_conflict use_variable
+DECLARE v_codes text[]; c text; d date;
+BEGIN
+    v_codes := (SELECT array_agg(t.EmployeeId ORDER BY t.EmployeeId) FROM TA_Tbl_TempShiftAllocation t WHERE t.LoginEmployeeId = LoginEmployeeId);
+    INSERT INTO TA_Tbl_DataReprocessAudit (FromDate, ToDate, LoginEmployeeId, Employees)
+    VALUES (FromDate::date, ToDate::date, LoginEmployeeId, array_to_string(v_codes, ','));
+    FOREACH c IN ARRAY coalesce(v_codes, '{}') LOOP
+        FOR d IN SELECT g::date FROM generate_series(FromDate::date, ToDate::date, interval '1 day') g LOOP
+            IF TA_Fn_ProcessDay(c, d) THEN
+                UPDATE TA_Tbl_RawData x SET IsProcessed = 1 WHERE x.Employee_Code_Id = c AND x.PunchDate = d;
+                UPDATE TA_Tbl_ManualEntry x SET IsProcessed = 1 WHERE x.EmployeeId = c AND x.PunchDate = d AND x.WorkFlowStatus = 'Approved';
+            END IF;
+        END LOOP;
+    END LOOP;
+END $$;
+
+-- Non-processed data (T20) up to the day given: swipes of cards mapped to no employee, swipes
+-- of terminals not set up, employees with swipes but no shift allocated that day, and the
+-- swipes still waiting for processing per terminal.
+CREATE FUNCTION TA_SP_SelectNonProcessedData(FromDate text)
+RETURNS SETOF refcursor LANGUAGE plpgsql AS $$
+DECLARE
+    v_from date := coalesce(nullif(FromDate, '')::timestamp::date, current_date);
+    c1 refcursor := 'nonprocessed_emp'; c2 refcursor := 'nonprocessed_term';
+    c3 refcursor := 'nonprocessed_shift'; c4 refcursor := 'nonprocessed_punch';
+BEGIN
+    OPEN c1 FOR SELECT coalesce(r.Employee_Code_Id, r.CardNo)::text AS "Employee_Code_Id", r.CardNo::text AS "CardNo",
+                       to_char(r.PunchDate, 'MM/DD/YYYY') AS "PunchDate", to_char(r.PunchTime, 'HH24:MI:SS') AS "PunchTime",
+                       r.Terminal_Id AS "Terminal_Id"
+                FROM TA_Tbl_RawData r
+                WHERE r.PunchDate <= v_from AND NOT r.IsVoid
+                  AND NOT EXISTS (SELECT 1 FROM TA_Tbl_Employee e WHERE e.Employee_Code_Id = r.Employee_Code_Id AND e.IsDeleted = 0)
+                ORDER BY r.PunchDate, r.PunchTime;
+    RETURN NEXT c1;
+    OPEN c2 FOR SELECT r.Terminal_Id AS "Terminal_Id", count(*)::int AS "Punches",
+                       to_char(min(r.PunchDate), 'MM/DD/YYYY') AS "FromDate", to_char(max(r.PunchDate), 'MM/DD/YYYY') AS "ToDate"
+                FROM TA_Tbl_RawData r
+                WHERE r.PunchDate <= v_from AND r.Terminal_Id IS NOT NULL AND r.Source = 'Device'
+                  AND NOT EXISTS (SELECT 1 FROM TA_Tbl_Terminal t WHERE t.Terminal_Id = r.Terminal_Id)
+                GROUP BY r.Terminal_Id ORDER BY r.Terminal_Id;
+    RETURN NEXT c2;
+    OPEN c3 FOR SELECT e.Employee_Code_Id::text AS "Employee_Code_Id",
+                       trim(coalesce(e.Employee_FirstName, '') || ' ' || coalesce(e.Employee_LastName, '')) AS "Employee_Name",
+                       to_char(r.PunchDate, 'MM/DD/YYYY') AS "PunchDate"
+                FROM (SELECT DISTINCT x.Employee_Code_Id, x.PunchDate FROM TA_Tbl_RawData x WHERE x.PunchDate <= v_from AND NOT x.IsVoid) r
+                JOIN TA_Tbl_Employee e ON e.Employee_Code_Id = r.Employee_Code_Id AND e.IsDeleted = 0
+                WHERE NOT EXISTS (SELECT 1 FROM TA_Vw_ShiftAllocation a WHERE a.EmployeeId = e.Employee_Id AND a.ShiftDate = r.PunchDate)
+                ORDER BY 1, r.PunchDate;
+    RETURN NEXT c3;
+    OPEN c4 FOR SELECT r.Terminal_Id AS "Terminal_Id", coalesce(r.Employee_Code_Id, r.CardNo)::text AS "Employee_Code_Id",
+                       to_char(r.PunchDate, 'MM/DD/YYYY') AS "PunchDate", to_char(r.PunchTime, 'HH24:MI:SS') AS "PunchTime"
+                FROM TA_Tbl_RawData r
+                WHERE r.PunchDate <= v_from AND r.IsProcessed = 0 AND NOT r.IsVoid
+                ORDER BY r.Terminal_Id, r.PunchDate, r.PunchTime;
+    RETURN NEXT c4;
+END $$;

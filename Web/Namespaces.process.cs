@@ -1,0 +1,4 @@
+// Namespaces that the non-processed data page imports and that the DevExpress stand-in lacks.
+namespace DevExpress.Data.Filtering { }
+namespace DevExpress.Data.Linq { }
+namespace DevExpress.Data.Linq.Helpers { }

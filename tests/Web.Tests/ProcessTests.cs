@@ -1,0 +1,130 @@
+using System.Text.RegularExpressions;
+using Xunit;
+
+namespace Web.Tests;
+
+/// <summary>
+/// Attendance processing (T20) through the data reprocessing page as the administrator
+/// (SuperAdmin): PR001-PR003 of Data/67_process.sql are picked, their swipes of the week of
+/// 2026-11-02 (shift PRD 09:00-18:00, Sunday off, Friday a holiday) are processed, and each day's
+/// status and figures are read back from TA_Tbl_ProcessedData.
+/// </summary>
+public class ProcessTests
+{
+    const string P = "ctl00$BodyContentPH$";
+    const string Reprocess = "Transactions/TA_UI_Transaction_DataReprocessing.aspx";
+
+    static SiteClient Admin()
+    {
+        var site = new SiteClient();
+        site.Get("Index.aspx");
+        site.PostBack("Index.aspx", "btn_Enter", new Dictionary<string, string> { ["txt_UserName"] = "admin", ["txt_Password"] = "admin@123" });
+        return site;
+    }
+
+    /// <summary>Clears the employee's swipes, entries, leave, on-duty and processed days and the November 2026 closure, then adds the swipes ("yyyy-MM-dd HH:mm", a trailing " void" voids it).</summary>
+    static void Swipes(string code, params string[] swipes)
+    {
+        Db.Execute("DELETE FROM TA_Tbl_RawData WHERE Employee_Code_Id = $1", code);
+        Db.Execute("DELETE FROM TA_Tbl_ManualEntry WHERE EmployeeId = $1", code);
+        Db.Execute("DELETE FROM TA_Tbl_ProcessedData WHERE Employee_Code_Id = $1", code);
+        Db.Execute("DELETE FROM TA_Tbl_LeaveApplication WHERE Employee_Id = (SELECT Employee_Id FROM TA_Tbl_Employee WHERE Employee_Code_Id = $1)", code);
+        Db.Execute("DELETE FROM TA_Tbl_OnDuty WHERE Employee_Id = (SELECT Employee_Id FROM TA_Tbl_Employee WHERE Employee_Code_Id = $1)", code);
+        Db.Execute("DELETE FROM TA_Tbl_MonthClosure WHERE CompanyId = 101 AND MonthClosure_Year = 2026 AND MonthClosure_Month = 'November'");
+        foreach (var s in swipes)
+            Db.Execute("INSERT INTO TA_Tbl_RawData (Employee_Code_Id, CardNo, PunchDate, PunchTime, IsVoid) VALUES ($1, $1, $2::date, $3::time, $4)",
+                code, s.Substring(0, 10), s.Substring(11, 5), s.EndsWith("void"));
+    }
+
+    /// <summary>Picks the employees (the first by code, the others as the picker does; none: those picked stay) and reprocesses from..to (MM/dd/yyyy).</summary>
+    static string Run(SiteClient site, string from, string to, params string[] codes)
+    {
+        if (codes.Length > 0)
+            Assert.DoesNotContain("Invalid", site.Get("Transactions/EmpShiftSingle.aspx?EmployeeCodeID=" + codes[0]));
+        foreach (var code in codes.Skip(1))
+            site.Get($"System%20Settings/AjaxShiftAllocation.aspx?Mode=Insert&EmpId={Db.Scalar("SELECT Employee_Id FROM TA_Tbl_Employee WHERE Employee_Code_Id = $1", code)}");
+        if (codes.Length > 0)
+            Assert.Contains(">PR", site.Get(Reprocess));
+        return site.PostBack(Reprocess, null, new Dictionary<string, string>
+        {
+            ["__EVENTTARGET"] = P + "btn_Save", ["__EVENTARGUMENT"] = "", [P + "txt_StartDate"] = from, [P + "txt_ToDate"] = to,
+        });
+    }
+
+    /// <summary>Status|in|out|worked|late|early|OT|weekly-off OT|holiday OT of a processed day.</summary>
+    static string Day(string code, string day) => (string)Db.Scalar(
+        "SELECT concat_ws('|', LeaveType, InTime, OutTime, HrsWork, LateIn, EarlyOut, HrsOT, OffOT, HolOT) FROM TA_Tbl_ProcessedData " +
+        "WHERE Employee_Code_Id = $1 AND Date::date = $2::date", code, day);
+
+    [PageFact(Reprocess)]
+    public void T20_the_picked_employees_days_are_processed_and_the_rest_listed_as_non_processed()
+    {
+        Swipes("PR001", "2026-11-02 08:55", "2026-11-02 18:05", "2026-11-03 09:00", "2026-11-03 18:00");
+        Swipes("PR002", "2026-11-02 09:05", "2026-11-02 17:55");
+        Swipes("PR003", "2026-11-02 09:00");
+        Db.Execute("INSERT INTO TA_Tbl_RawData (Employee_Code_Id, CardNo, PunchDate, PunchTime) VALUES ('PRX99', 'PRX99', '2026-11-02', '09:00')");
+        using var site = Admin();
+
+        Assert.Contains("Schedule From cannot be Empty", Run(site, "", "11/03/2026", "PR001", "PR002"));
+        Assert.Equal(0L, Db.Scalar("SELECT count(*) FROM TA_Tbl_ProcessedData WHERE Employee_Code_Id IN ('PR001', 'PR002')"));
+
+        var page = Run(site, "11/02/2026", "11/03/2026");
+        Assert.Contains("location.replace('TA_UI_Transaction_DataReprocessing.aspx')", page);
+        Assert.Equal("P|08:55|18:05|09:10|0|0|0|0|0", Day("PR001", "2026-11-02"));
+        Assert.Equal("P|09:00|18:00|09:00|0|0|0|0|0", Day("PR001", "2026-11-03"));
+        Assert.Equal("P|09:05|17:55|08:50|0|0|0|0|0", Day("PR002", "2026-11-02"));
+        Assert.Equal("A|0|0|0|0|0|0|0|0", Day("PR002", "2026-11-03"));
+        Assert.Null(Day("PR003", "2026-11-02")); // not picked
+        Assert.Equal(0L, Db.Scalar("SELECT count(*) FROM TA_Tbl_TempShiftAllocation WHERE LoginEmployeeId = 1"));
+
+        var list = site.Get("Transactions/TA_UI_Transaction_NonProcessedData.aspx?Fromdate=11/30/2026");
+        Assert.Contains("PRX99", list);     // a card of no employee
+        Assert.Contains("PR003", list);     // swipes still to process
+        Assert.DoesNotContain("PR001", list);
+
+        const string Process = "Transactions/TA_UI_Transactions_DataProcess.aspx";
+        site.Get(Process);
+        // The data-process page reaches the database with the decrypted connection string.
+        Assert.DoesNotContain("initialization string", site.PostBack(Process, P + "btn_Submit", new Dictionary<string, string>()));
+    }
+
+    [PageFact(Reprocess)]
+    public void Processing_applies_late_early_absent_weekly_off_holiday_OT_manual_entries_void_swipes_leave_on_duty_and_closed_months()
+    {
+        Swipes("PR001",
+            "2026-11-02 09:25", "2026-11-02 17:30",                      // late 25, early 30 (grace 10)
+            "2026-11-03 09:08", "2026-11-03 18:45",                      // within grace, 45 min OT
+            "2026-11-04 08:00 void", "2026-11-04 09:00", "2026-11-04 18:10", // void swipe ignored; 10 min extra is no OT
+            "2026-11-06 10:00", "2026-11-06 14:00",                      // holiday worked
+            "2026-11-08 10:00", "2026-11-08 12:30");                     // weekly off worked
+        Db.Execute("INSERT INTO TA_Tbl_ManualEntry (EmployeeId, PunchDate, InDate, InTime, OutDate, OutTime, WorkFlowStatus) VALUES " +
+                   "('PR001', '2026-11-07', '11/07/2026', '09:00:00', '11/07/2026', '18:00:00', 'Approved'), " +
+                   "('PR001', '2026-11-05', '11/05/2026', '09:00:00', '11/05/2026', '18:00:00', 'Pending')");
+        Swipes("PR002");
+        int pr2 = (int)Db.Scalar("SELECT Employee_Id FROM TA_Tbl_Employee WHERE Employee_Code_Id = 'PR002'");
+        Db.Execute("INSERT INTO TA_Tbl_LeaveApplication (Employee_Id, Leave_FromDate, Leave_ToDate, Status) VALUES ($1, '2026-11-02', '2026-11-03', 'Approved'), ($1, '2026-11-04', '2026-11-04', 'Pending')", pr2);
+        Db.Execute("INSERT INTO TA_Tbl_OnDuty (Employee_Id, Onduty_FromDate, Onduty_ToDate, Onduty_Status) VALUES ($1, '2026-11-05', '2026-11-05', 'Approved')", pr2);
+        using var site = Admin();
+        Run(site, "11/02/2026", "11/08/2026", "PR001", "PR002");
+
+        Assert.Equal("P|09:25|17:30|08:05|00:25|00:30|0|0|0", Day("PR001", "2026-11-02"));
+        Assert.Equal("P|09:08|18:45|09:37|0|0|00:37|0|0", Day("PR001", "2026-11-03"));
+        Assert.Equal("P|09:00|18:10|09:10|0|0|0|0|0", Day("PR001", "2026-11-04"));
+        Assert.Equal("A|0|0|0|0|0|0|0|0", Day("PR001", "2026-11-05"));        // pending manual entry not used
+        Assert.Equal("H|10:00|14:00|04:00|0|0|0|0|04:00", Day("PR001", "2026-11-06"));
+        Assert.Equal("P|09:00|18:00|09:00|0|0|0|0|0", Day("PR001", "2026-11-07")); // approved manual entry
+        Assert.Equal("WO|10:00|12:30|02:30|0|0|0|02:30|0", Day("PR001", "2026-11-08"));
+        Assert.Equal("L|L|A|OD|H|A|WO", string.Join("|", new[] { 2, 3, 4, 5, 6, 7, 8 }.Select(d => Day("PR002", $"2026-11-0{d}").Split('|')[0])));
+
+        // Re-processing: voiding a swipe and adding one rebuild the day; a closed month is left as it was.
+        Db.Execute("UPDATE TA_Tbl_RawData SET IsVoid = true WHERE Employee_Code_Id = 'PR001' AND PunchDate = '2026-11-02' AND PunchTime = '09:25'");
+        Db.Execute("INSERT INTO TA_Tbl_RawData (Employee_Code_Id, CardNo, PunchDate, PunchTime) VALUES ('PR001', 'PR001', '2026-11-02', '09:01')");
+        Run(site, "11/02/2026", "11/02/2026", "PR001");
+        Assert.Equal("P|09:01|17:30|08:29|0|00:30|0|0|0", Day("PR001", "2026-11-02"));
+        Db.Execute("INSERT INTO TA_Tbl_MonthClosure (CompanyId, MonthClosure_Month, MonthClosure_Year, MonthClosure_StartDate, MonthClosure_EndDate) VALUES (101, 'November', 2026, '2026-11-01', '2026-11-30')");
+        Db.Execute("UPDATE TA_Tbl_RawData SET IsVoid = true WHERE Employee_Code_Id = 'PR001' AND PunchDate = '2026-11-02'");
+        Run(site, "11/02/2026", "11/02/2026", "PR001");
+        Assert.Equal("P|09:01|17:30|08:29|0|00:30|0|0|0", Day("PR001", "2026-11-02"));
+        Db.Execute("DELETE FROM TA_Tbl_MonthClosure WHERE CompanyId = 101 AND MonthClosure_Year = 2026 AND MonthClosure_Month = 'November'");
+    }
+}
