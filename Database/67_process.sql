@@ -170,9 +170,13 @@ BEGIN
         SELECT m.OutDate::date + m.OutTime::time FROM TA_Tbl_ManualEntry m
         WHERE m.EmployeeId = Code AND m.WorkFlowStatus = 'Approved' AND coalesce(m.OutDate, '') <> '' AND coalesce(m.OutTime, '') <> ''
     ) p WHERE t BETWEEN v_from AND v_to;
-    IF v_count < 2 THEN v_out := NULL; END IF;       -- a single punch: in without out
+    -- A single punch is the in punch, or the out punch when it lies in the second half of the shift.
+    IF v_count < 2 THEN
+        v_out := NULL;
+        IF v_start IS NOT NULL AND v_in > v_start + (v_end - v_start) / 2 THEN v_out := v_in; v_in := NULL; END IF;
+    END IF;
 
-    IF v_out IS NOT NULL THEN
+    IF v_in IS NOT NULL AND v_out IS NOT NULL THEN
         v_work := (extract(epoch FROM v_out - v_in) / 60)::int;
     END IF;
 
@@ -183,7 +187,7 @@ BEGIN
         v_status := 'H';
     ELSIF v_shift = -1 THEN
         v_status := 'WO';
-    ELSIF v_in IS NOT NULL THEN
+    ELSIF v_in IS NOT NULL OR v_out IS NOT NULL THEN
         v_status := 'P';
     ELSIF EXISTS (SELECT 1 FROM TA_Tbl_LeaveApplication l WHERE l.Employee_Id = e.Employee_Id AND l.IsDeleted = 0
                   AND l.Status = 'Approved' AND Day BETWEEN l.Leave_FromDate AND l.Leave_ToDate) THEN
@@ -198,13 +202,13 @@ BEGIN
     -- Late in, early out, hours short or extra and OT on a working day with a shift.
     IF v_status = 'P' AND v_start IS NOT NULL THEN
         v_total := TA_Fn_Minutes(s.Shift_TotalWorkingHours);
-        IF v_in > v_start AND extract(epoch FROM v_in - v_start) / 60 > TA_Fn_Minutes(s.Shift_GraceInTime) THEN
+        IF v_in IS NOT NULL AND v_in > v_start AND extract(epoch FROM v_in - v_start) / 60 > TA_Fn_Minutes(s.Shift_GraceInTime) THEN
             v_late := (extract(epoch FROM v_in - v_start) / 60)::int;
         END IF;
         IF v_out IS NOT NULL AND v_out < v_end AND extract(epoch FROM v_end - v_out) / 60 > TA_Fn_Minutes(s.Shift_GraceOutTime) THEN
             v_early := (extract(epoch FROM v_end - v_out) / 60)::int;
         END IF;
-        IF v_out IS NOT NULL THEN
+        IF v_in IS NOT NULL AND v_out IS NOT NULL THEN
             v_less := greatest(v_total - v_work, 0);
             v_extra := greatest(v_work - v_total, 0);
             IF v_extra > 0 AND v_extra >= TA_Fn_Minutes(s.Shift_MinTimeOT) THEN
@@ -230,7 +234,7 @@ BEGIN
         TA_Fn_HhMm(v_less), TA_Fn_HhMm(v_extra), 1);
 
     DELETE FROM TA_Tbl_ClockDetails c WHERE c.Clk_EmpId = Code AND c.Clk_InDate = Day;
-    IF v_in IS NOT NULL THEN
+    IF coalesce(v_in, v_out) IS NOT NULL THEN
         INSERT INTO TA_Tbl_ClockDetails (Clk_EmpId, Clk_InDate, Clk_InTime, Clk_OutTime, Employee_Code_Id, ClockDate)
         VALUES (Code, Day, to_char(v_in, 'HH24:MI:SS'), to_char(v_out, 'HH24:MI:SS'), Code, Day);
     END IF;
@@ -324,4 +328,222 @@ BEGIN
                 WHERE r.PunchDate <= v_from AND r.IsProcessed = 0 AND NOT r.IsVoid
                 ORDER BY r.Terminal_Id, r.PunchDate, r.PunchTime;
     RETURN NEXT c4;
+END $$;
+
+-- ---------------------------------------------------------------------------------------------
+-- Discrepancies (T18)
+-- ---------------------------------------------------------------------------------------------
+
+CREATE TABLE IF NOT EXISTS TA_Tbl_Permission (Permission_Id serial PRIMARY KEY);
+ALTER TABLE TA_Tbl_Permission ADD COLUMN IF NOT EXISTS Employee_Id int;
+ALTER TABLE TA_Tbl_Permission ADD COLUMN IF NOT EXISTS Permission_Date date;
+ALTER TABLE TA_Tbl_Permission ADD COLUMN IF NOT EXISTS Permission_FromTime varchar(20);
+ALTER TABLE TA_Tbl_Permission ADD COLUMN IF NOT EXISTS Permission_ToTime varchar(20);
+ALTER TABLE TA_Tbl_Permission ADD COLUMN IF NOT EXISTS Permission_Status varchar(20);
+ALTER TABLE TA_Tbl_Permission ADD COLUMN IF NOT EXISTS IsDeleted int NOT NULL DEFAULT 0;
+
+-- The punch type of a reader (terminal reader id; an absent day's row gives "reader,terminal id")
+-- of the kind given: the punch type of that name,
+-- else, for In or Out (or a name holding it), the reader's in or out punch type; '' when none.
+CREATE FUNCTION TA_Fn_ReaderPunchType(ReaderId text, PunchType text)
+RETURNS text LANGUAGE sql STABLE AS $$
+    SELECT coalesce((
+        SELECT p.PunchType::text FROM TA_Tbl_PunchType p JOIN TA_Tbl_Terminal t ON t.Terminal_Id = p.Terminal_Id
+        WHERE t.Terminal_ReaderID = split_part($1, ',', 1) AND NOT p.IsDeleted
+          AND (lower(p.PunchType) = lower($2)
+               OR (lower($2) LIKE '%out' AND lower(replace(p.PunchType, ' ', '')) IN ('out', 'shiftout'))
+               OR (lower($2) LIKE '%in' AND lower(replace(p.PunchType, ' ', '')) IN ('in', 'shiftin')))
+        ORDER BY lower(p.PunchType) = lower($2) DESC, p.PunchType_Id LIMIT 1), '');
+$$;
+
+CREATE FUNCTION TA_SP_CheckPunchTypeForDiscrepancy(ReaderId text, PunchType text)
+RETURNS TABLE("PunchType" text) LANGUAGE sql AS $$ SELECT TA_Fn_ReaderPunchType($1, $2); $$;
+
+-- The in or out punch types of a reader (for its drop-down): PunchType (value-name), PunchType_Id.
+CREATE FUNCTION TA_SP_LoadingPunchTypes(ReaderId text, Reader text)
+RETURNS TABLE("PunchType" text, "PunchType_Id" int) LANGUAGE sql AS $$
+    SELECT p.Value || '-' || p.PunchType, p.PunchType_Id FROM TA_Tbl_PunchType p JOIN TA_Tbl_Terminal t ON t.Terminal_Id = p.Terminal_Id
+    WHERE t.Terminal_ReaderID = $1 AND NOT p.IsDeleted
+      AND lower(replace(p.PunchType, ' ', '')) IN (CASE WHEN lower($2) = 'in' THEN 'in' ELSE 'out' END,
+                                                  CASE WHEN lower($2) = 'in' THEN 'shiftin' ELSE 'shiftout' END)
+    ORDER BY p.PunchType_Id;
+$$;
+
+-- The terminal of a reader id: Reader_Id (the terminal id).
+CREATE FUNCTION TA_SP_SelectMatchingDevice(ReaderId text, Reader text)
+RETURNS TABLE("Reader_Id" int) LANGUAGE sql AS $$
+    SELECT t.Terminal_Id FROM TA_Tbl_Terminal t WHERE t.Terminal_ReaderID = split_part($1, ',', 1) ORDER BY t.Terminal_Id LIMIT 1;
+$$;
+
+-- The shift of the employee (auto id) on a day (text date); -1 a weekly off, 1 none.
+CREATE FUNCTION TA_SP_GetShiftIdBeforeWeekOff(EmployeeId int, ShiftDate text)
+RETURNS int LANGUAGE sql AS $$
+    SELECT coalesce((SELECT a.ShiftId FROM TA_Vw_ShiftAllocation a WHERE a.EmployeeId = $1 AND a.ShiftDate = $2::timestamp::date LIMIT 1), 1);
+$$;
+
+CREATE FUNCTION TA_SP_GetShiftIdBeforeAfterWeekOff(EmployeeId int, FromDate timestamp, ToDate timestamp, Flag text)
+RETURNS TABLE("ShiftId" int) LANGUAGE sql AS $$
+    SELECT coalesce((SELECT a.ShiftId FROM TA_Vw_ShiftAllocation a WHERE a.EmployeeId = $1 AND a.ShiftDate = $2::date LIMIT 1), 1);
+$$;
+
+-- The shift of an employee (code) on a day: ShiftId, Shift_StartTime, Shift_EndTime.
+CREATE FUNCTION TA_SP_SelectShiftIdforOnduty(EmployeeCodeId text, Year text, Month text, Day text)
+RETURNS TABLE("ShiftId" int, "Shift_StartTime" text, "Shift_EndTime" text) LANGUAGE sql AS $$
+    SELECT a.ShiftId, s.Shift_StartTime::text, s.Shift_EndTime::text
+    FROM TA_Vw_ShiftAllocation a LEFT JOIN TA_Tbl_Shift s ON s.Shift_Id = a.ShiftId
+    WHERE a.Employee_Code_Id = $1 AND a.ShiftDate = make_date($2::int, $3::int, $4::int);
+$$;
+
+-- Manual entries of the employee (code) at that in (or, without one, out) date and time, to the
+-- minute; the dates are MM/dd/yyyy text, the times any time text. (Helper i3geo defines the same
+-- procedure for T28; either copy serves both.)
+CREATE OR REPLACE FUNCTION TA_SP_CheckManualEntry(EmployeeId text, InDate text, InTime text, OutDate text, OutTime text)
+RETURNS int LANGUAGE sql AS $$
+    SELECT count(*)::int FROM TA_Tbl_ManualEntry m
+    WHERE upper(m.EmployeeId) = upper($1)
+      AND ((coalesce($2, '') <> '' AND coalesce($3, '') <> '' AND coalesce(m.InDate, '') <> ''
+            AND date_trunc('minute', m.InDate::date + m.InTime::time) = date_trunc('minute', $2::date + $3::time))
+        OR (NOT (coalesce($2, '') <> '' AND coalesce($3, '') <> '') AND coalesce($4, '') <> '' AND coalesce($5, '') <> ''
+            AND coalesce(m.OutDate, '') <> ''
+            AND date_trunc('minute', m.OutDate::date + m.OutTime::time) = date_trunc('minute', $4::date + $5::time)));
+$$;
+
+-- Approved or pending permissions of the employee that cover that date and time.
+CREATE FUNCTION TA_SP_CheckPermissionForManualEntry(EmployeeId text, InDate text, InTime text, OutDate text, OutTime text)
+RETURNS int LANGUAGE sql AS $$
+    SELECT count(*)::int FROM TA_Tbl_Permission p JOIN TA_Tbl_Employee e ON e.Employee_Id = p.Employee_Id
+    WHERE e.Employee_Code_Id = $1 AND p.IsDeleted = 0 AND coalesce(p.Permission_Status, '') NOT IN ('Rejected', 'Cancelled')
+      AND ((coalesce($3, '') <> '' AND p.Permission_Date = $2::date AND $3::time >= p.Permission_FromTime::time AND $3::time < p.Permission_ToTime::time)
+        OR (coalesce($5, '') <> '' AND p.Permission_Date = $4::date AND $5::time > p.Permission_FromTime::time AND $5::time <= p.Permission_ToTime::time));
+$$;
+
+-- The discrepancies (days with an in punch and no out, "O", or an out punch and no in, "I") or
+-- the absent days ("A") of the processed attendance in the period, of the employees that match
+-- the filters under the organisation entry chosen. Each row carries the shift of the day, the
+-- punch that is there and its reader (an absent day: a reader with punch types, as "reader,terminal
+-- id"), and whether a manual entry not yet decided exists that day.
+CREATE FUNCTION TA_Fn_DiscrepancyRows(FromDate text, ToDate text, EmployeeId text, ShiftId int, EmployeeName text,
+    EmpCategory int, EmpType int, SwipeCard text, ParentLevelId int, Absent boolean)
+RETURNS TABLE("CLK_ID" int, "Employee_Code_Id" text, "EmployeeAutoId" int, "Employee_Name" text, "ClockDate" text,
+    "Shift_Id" int, "Shift_Name" text, "Shift_StartTime" text, "Shift_EndTime" text, "ShiftInDateTime" text,
+    "MaxHoursBeforeShift" text, "WeeklyOffStartHours" text, "InDate" text, "InTime" text, "InPunchType" text, "InReaderID" text,
+    "OutDate" text, "OutTime" text, "OutPunchType" text, "OutReaderID" text, "Reason" text, "DiscrepancyType" text,
+    "ManualEntryExists" text)
+LANGUAGE plpgsql AS $$
+#variable_conflict use_column
+BEGIN
+    RETURN QUERY
+    WITH d AS (
+        SELECT p.ProcessedData_Id, p.Date::date AS day, p.InTime AS pin, p.OutTime AS pout, e.Employee_Id, e.Employee_Code_Id AS code,
+               trim(coalesce(e.Employee_FirstName, '') || ' ' || coalesce(e.Employee_LastName, '')) AS ename,
+               coalesce(nullif(p.Shift_Id, -1), 1) AS sid, p.Shift_Id AS pshift,
+               CASE WHEN $10 THEN 'A' WHEN p.InTime = '0' THEN 'I' ELSE 'O' END AS dtype,
+               TA_Fn_EmployeeCompanyOn(e.Employee_Id, p.Date::date) AS company
+        FROM TA_Tbl_ProcessedData p JOIN TA_Tbl_Employee e ON e.Employee_Code_Id = p.Employee_Code_Id AND e.IsDeleted = 0
+        WHERE p.Date::date BETWEEN coalesce(nullif($1, '')::date, '1900-01-01') AND coalesce(nullif($2, '')::date, '2999-12-31')
+          AND CASE WHEN $10 THEN p.LeaveType = 'A' ELSE p.LeaveType IN ('P', 'WO', 'H') AND (p.InTime = '0') <> (p.OutTime = '0') END
+          AND (coalesce($3, '') = '' OR e.Employee_Code_Id ILIKE '%' || $3 || '%')
+          AND (coalesce($5, '') = '' OR (coalesce(e.Employee_FirstName, '') || ' ' || coalesce(e.Employee_LastName, '')) ILIKE '%' || $5 || '%')
+          AND (coalesce($4, 0) = 0 OR p.Shift_Id = $4)
+          AND (coalesce($6, 0) = 0 OR e.CategoryId = $6)
+          AND (coalesce($7, 0) = 0 OR e.TypeId = $7)
+          AND (coalesce($8, '') = '' OR e.SwipeCardNo = $8)
+          AND (coalesce($9, 0) = 0 OR $9 = ANY (TA_Fn_LevelPath(TA_Fn_EmployeeLevelOn(e.Employee_Id, p.Date::date))))
+    ), r AS (
+        SELECT d.*, s.Shift_Name AS sname, s.Shift_StartTime AS sstart, s.Shift_EndTime AS send,
+               coalesce(nullif(c.maxHoursBeforeShift, ''), '04:00') AS before, coalesce(nullif(c.WeeklyOffStartHours, ''), '04:00') AS woff,
+               x.pt, x.rid,
+               (SELECT t.Terminal_ReaderID || CASE WHEN d.dtype = 'A' THEN ',' || t.Terminal_Id ELSE '' END FROM TA_Tbl_Terminal t
+                WHERE EXISTS (SELECT 1 FROM TA_Tbl_PunchType p WHERE p.Terminal_Id = t.Terminal_Id AND NOT p.IsDeleted)
+                ORDER BY t.Terminal_Id LIMIT 1) AS anyreader
+        FROM d JOIN TA_Tbl_Shift s ON s.Shift_Id = d.sid
+        LEFT JOIN TA_Tbl_CompanyShiftSettings c ON c.CompanyId = d.company
+        LEFT JOIN LATERAL (SELECT rd.PunchType AS pt, t.Terminal_ReaderID AS rid FROM TA_Tbl_RawData rd
+                           LEFT JOIN TA_Tbl_Terminal t ON t.Terminal_Id = rd.Terminal_Id
+                           WHERE rd.Employee_Code_Id = d.code AND NOT rd.IsVoid AND rd.PunchDate BETWEEN d.day - 1 AND d.day + 1
+                             AND to_char(rd.PunchDate + rd.PunchTime, 'HH24:MI') = CASE WHEN d.dtype = 'I' THEN d.pout ELSE d.pin END
+                           ORDER BY abs(rd.PunchDate - d.day) LIMIT 1) x ON true
+    )
+    SELECT r.ProcessedData_Id::int, r.code::text, r.Employee_Id, r.ename, to_char(r.day, 'MM/DD/YYYY'),
+           r.pshift, r.sname::text, r.sstart::text, r.send::text,
+           to_char(r.day + coalesce(r.sstart, '12:00 AM')::time, 'MM/DD/YYYY HH12:MI AM'),
+           r.before::text, r.woff::text,
+           CASE WHEN r.dtype = 'I' THEN '' WHEN r.dtype = 'A' THEN to_char(r.day, 'MM/DD/YYYY') ELSE to_char(r.day, 'MM/DD/YYYY') END,
+           CASE WHEN r.dtype = 'I' THEN '' WHEN r.dtype = 'A' THEN r.sstart::text ELSE r.pin || ':00' END,
+           CASE WHEN r.dtype = 'O' THEN coalesce(r.pt, 'In') ELSE 'In' END::text,
+           coalesce(CASE WHEN r.dtype = 'O' THEN r.rid ELSE NULL END, r.anyreader)::text,
+           CASE WHEN r.dtype = 'O' THEN '' ELSE to_char(r.day, 'MM/DD/YYYY') END,
+           CASE WHEN r.dtype = 'O' THEN '' WHEN r.dtype = 'A' THEN r.send::text ELSE r.pout || ':00' END,
+           CASE WHEN r.dtype = 'I' THEN coalesce(r.pt, 'Out') ELSE 'Out' END::text,
+           coalesce(CASE WHEN r.dtype = 'I' THEN r.rid ELSE NULL END, r.anyreader)::text,
+           ''::text, r.dtype,
+           CASE WHEN EXISTS (SELECT 1 FROM TA_Tbl_ManualEntry m WHERE m.EmployeeId = r.code AND m.PunchDate = r.day
+                             AND coalesce(m.WorkFlowStatus, 'Pending') NOT IN ('Approved', 'Rejected')) THEN 'Yes' ELSE 'No' END
+    FROM r ORDER BY r.code, r.day;
+END $$;
+
+CREATE FUNCTION TA_SP_SelectDiscrepancyList(FromDate text, ToDate text, EmployeeId text, ShiftId int, EmployeeName text,
+    Status text, EmpCategory int, EmpType int, UserGroupName text, GradeLevel text, SwipeCard text, CompanyId int,
+    ParentLevelId int, EmpAutoId int)
+RETURNS SETOF refcursor LANGUAGE plpgsql AS $$
+DECLARE c refcursor := 'discrepancies';
+BEGIN
+    OPEN c FOR SELECT * FROM TA_Fn_DiscrepancyRows(FromDate, ToDate, EmployeeId, ShiftId, EmployeeName, EmpCategory, EmpType,
+                                                    SwipeCard, ParentLevelId, false);
+    RETURN NEXT c;
+END $$;
+
+CREATE FUNCTION TA_SP_SelectAbsentRecords(FromDate text, ToDate text, EmployeeId text, ShiftId int, EmployeeName text,
+    Status text, EmpCategory int, EmpType int, UserGroupName text, GradeLevel text, SwipeCard text, CompanyId int,
+    ParentLevelId int)
+RETURNS SETOF refcursor LANGUAGE plpgsql AS $$
+DECLARE c refcursor := 'absents';
+BEGIN
+    OPEN c FOR SELECT * FROM TA_Fn_DiscrepancyRows(FromDate, ToDate, EmployeeId, ShiftId, EmployeeName, EmpCategory, EmpType,
+                                                    SwipeCard, ParentLevelId, true);
+    RETURN NEXT c;
+END $$;
+
+-- The discrepancy of one employee (code) on a day, for the discrepancy pop-up.
+CREATE FUNCTION TA_SP_SelectDiscrepancyData(EmployeeId text, Date text)
+RETURNS SETOF refcursor LANGUAGE plpgsql AS $$
+DECLARE c refcursor := 'discrepancy';
+BEGIN
+    OPEN c FOR SELECT r."Employee_Code_Id", r."Employee_Name", r."ClockDate",
+                      r."Shift_StartTime" || ' - ' || r."Shift_EndTime" AS "ShiftTime",
+                      r."InDate", r."InTime", r."OutDate", r."OutTime", r."Reason", r."DiscrepancyType"
+               FROM TA_Fn_DiscrepancyRows(Date, Date, EmployeeId, 0, '', 0, 0, '', 0, false) r
+               WHERE r."Employee_Code_Id" = EmployeeId;
+    RETURN NEXT c;
+END $$;
+
+-- The corrected punches of a discrepancy as a manual entry (dates MM/dd/yyyy, times as the page
+-- sends them) with the status of the approval settings; the day is marked for processing again,
+-- and an approved entry is processed at once.
+CREATE FUNCTION TA_SP_InsertDiscrepancy(EmployeeCodeId text, InDate text, InTime text, InPunchType text, InReader int,
+    OutDate text, OutTime text, OutPunchType text, OutReader int, NightPunch int, Status text, Remarks text)
+RETURNS void LANGUAGE plpgsql AS $$
+#variable_conflict use_variable
+DECLARE
+    v_in timestamp := CASE WHEN coalesce(InDate, '') <> '' AND coalesce(InTime, '') <> '' THEN InDate::date + InTime::time END;
+    v_out timestamp := CASE WHEN coalesce(OutDate, '') <> '' AND coalesce(OutTime, '') <> '' THEN OutDate::date + OutTime::time END;
+    v_day date;
+BEGIN
+    v_day := coalesce(v_in, v_out)::date;
+    -- The shift day: the processed day the out punch of a night shift belongs to.
+    IF v_in IS NULL THEN
+        v_day := coalesce((SELECT p.Date::date FROM TA_Tbl_ProcessedData p WHERE p.Employee_Code_Id = EmployeeCodeId
+                           AND p.Date::date BETWEEN v_day - 1 AND v_day AND p.InTime <> '0' AND p.OutTime = '0'
+                           ORDER BY p.Date DESC LIMIT 1), v_day);
+    END IF;
+    INSERT INTO TA_Tbl_ManualEntry (EmployeeId, PunchDate, InDate, InTime, InPunchType, InTerminal, OutDate, OutTime,
+        OutPunchType, OutTerminal, Reason, WorkFlowStatus, WorkFlowDate, AddedBy, EntryType, YearSettingsId)
+    VALUES (EmployeeCodeId, v_day, to_char(v_in, 'MM/DD/YYYY'), to_char(v_in, 'HH24:MI:SS'), nullif(InPunchType, ''), coalesce(InReader, 0),
+        to_char(v_out, 'MM/DD/YYYY'), to_char(v_out, 'HH24:MI:SS'), nullif(OutPunchType, ''), coalesce(OutReader, 0),
+        Remarks, coalesce(nullif(Status, ''), 'Pending'), to_char(localtimestamp, 'MM/DD/YYYY HH24:MI:SS'), NightPunch, 1,
+        (SELECT y.YearSettings_Id FROM TA_Tbl_YearSettings y WHERE y.IsActive = 1 ORDER BY y.YearSettings_Id DESC LIMIT 1));
+    UPDATE TA_Tbl_ProcessedData p SET IsProcessed = 0 WHERE p.Employee_Code_Id = EmployeeCodeId AND p.Date::date = v_day;
+    IF Status = 'Approved' THEN
+        PERFORM TA_Fn_ProcessDay(EmployeeCodeId, v_day);
+    END IF;
 END $$;

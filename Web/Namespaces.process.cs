@@ -2,3 +2,6 @@
 namespace DevExpress.Data.Filtering { }
 namespace DevExpress.Data.Linq { }
 namespace DevExpress.Data.Linq.Helpers { }
+// Namespaces that the discrepancy list imports.
+namespace ES.PunchTypesMaster { }
+namespace ShiftDetails { }

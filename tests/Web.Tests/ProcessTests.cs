@@ -30,9 +30,9 @@ public class ProcessTests
         Db.Execute("DELETE FROM TA_Tbl_ProcessedData WHERE Employee_Code_Id = $1", code);
         Db.Execute("DELETE FROM TA_Tbl_LeaveApplication WHERE Employee_Id = (SELECT Employee_Id FROM TA_Tbl_Employee WHERE Employee_Code_Id = $1)", code);
         Db.Execute("DELETE FROM TA_Tbl_OnDuty WHERE Employee_Id = (SELECT Employee_Id FROM TA_Tbl_Employee WHERE Employee_Code_Id = $1)", code);
-        Db.Execute("DELETE FROM TA_Tbl_MonthClosure WHERE CompanyId = 101 AND MonthClosure_Year = 2026 AND MonthClosure_Month = 'November'");
+        Db.Execute("DELETE FROM TA_Tbl_MonthClosure WHERE CompanyId = 670 AND MonthClosure_Year = 2026 AND MonthClosure_Month = 'November'");
         foreach (var s in swipes)
-            Db.Execute("INSERT INTO TA_Tbl_RawData (Employee_Code_Id, CardNo, PunchDate, PunchTime, IsVoid) VALUES ($1, $1, $2::date, $3::time, $4)",
+            Db.Execute("INSERT INTO TA_Tbl_RawData (Employee_Code_Id, CardNo, PunchDate, PunchTime, IsVoid, Terminal_Id) VALUES ($1, $1, $2::date, $3::time, $4, 967)",
                 code, s.Substring(0, 10), s.Substring(11, 5), s.EndsWith("void"));
     }
 
@@ -121,10 +121,79 @@ public class ProcessTests
         Db.Execute("INSERT INTO TA_Tbl_RawData (Employee_Code_Id, CardNo, PunchDate, PunchTime) VALUES ('PR001', 'PR001', '2026-11-02', '09:01')");
         Run(site, "11/02/2026", "11/02/2026", "PR001");
         Assert.Equal("P|09:01|17:30|08:29|0|00:30|0|0|0", Day("PR001", "2026-11-02"));
-        Db.Execute("INSERT INTO TA_Tbl_MonthClosure (CompanyId, MonthClosure_Month, MonthClosure_Year, MonthClosure_StartDate, MonthClosure_EndDate) VALUES (101, 'November', 2026, '2026-11-01', '2026-11-30')");
+        Db.Execute("INSERT INTO TA_Tbl_MonthClosure (CompanyId, MonthClosure_Month, MonthClosure_Year, MonthClosure_StartDate, MonthClosure_EndDate) VALUES (670, 'November', 2026, '2026-11-01', '2026-11-30')");
         Db.Execute("UPDATE TA_Tbl_RawData SET IsVoid = true WHERE Employee_Code_Id = 'PR001' AND PunchDate = '2026-11-02'");
         Run(site, "11/02/2026", "11/02/2026", "PR001");
         Assert.Equal("P|09:01|17:30|08:29|0|00:30|0|0|0", Day("PR001", "2026-11-02"));
-        Db.Execute("DELETE FROM TA_Tbl_MonthClosure WHERE CompanyId = 101 AND MonthClosure_Year = 2026 AND MonthClosure_Month = 'November'");
+        Db.Execute("DELETE FROM TA_Tbl_MonthClosure WHERE CompanyId = 670 AND MonthClosure_Year = 2026 AND MonthClosure_Month = 'November'");
+    }
+
+    const string List = "Transactions/TA_UI_Transactions_DiscrepancyList.aspx";
+
+    /// <summary>Posts the discrepancy list back through a link button with the fields given (body ids).</summary>
+    static string Click(SiteClient site, string target, Dictionary<string, string> fields)
+    {
+        var form = fields.ToDictionary(f => f.Key.Contains('$') ? f.Key : P + f.Key, f => f.Value);
+        form["__EVENTTARGET"] = P + target;
+        form["__EVENTARGUMENT"] = "";
+        return site.PostBack(List, null, form);
+    }
+
+    /// <summary>The grid row (its field name prefix, e.g. ctl00$BodyContentPH$grd$ctl03$) of an employee's day.</summary>
+    static string Row(string html, string code, string day) =>
+        Regex.Split(html, "<tr").Where(r => r.Contains(">" + code + "<") && r.Contains(day))
+            .Select(r => Regex.Match(r, @"name=""([^""]*\$)deletethis""").Groups[1].Value).Single();
+
+    [PageFact(List)]
+    public void T18_missing_punches_and_absent_days_are_listed_and_their_corrected_times_processed()
+    {
+        Swipes("PR004", "2026-11-02 09:00", "2026-11-03 17:55");
+        Swipes("PR005");
+        using var site = Admin();
+        Run(site, "11/02/2026", "11/04/2026", "PR004", "PR005");
+        Assert.Equal("P|09:00|0|0|0|0|0|0|0", Day("PR004", "2026-11-02"));
+        Assert.Equal("P|0|17:55|0|0|0|0|0|0", Day("PR004", "2026-11-03")); // 5 minutes early: within grace
+        Assert.Contains(">09:00:00<", site.Get("Transactions/TA_UI_Transaction_Discrepancy.aspx?clkEmpId=PR004&clkDate=11/02/2026"));
+
+        var filter = new Dictionary<string, string>
+        {
+            ["txtFromDate"] = "11/02/2026", ["txtToDate"] = "11/04/2026", ["txtEmployeeId"] = "PR00", ["cbDiscrepancy"] = "on", ["cbAbsent"] = "on",
+        };
+        site.Get(List);
+        Assert.Contains("Please select at least one company", Click(site, "btn_View", filter));
+        site.Get("Masters/EmployeeRemote.aspx?ID=671");
+        site.Get(List);
+        var list = Click(site, "btn_View", filter);
+        string o = Row(list, "PR004", "11/02/2026"), i = Row(list, "PR004", "11/03/2026"), a = Row(list, "PR005", "11/04/2026");
+        Assert.Contains("Dan Discrepant", list);
+
+        // An in time earlier than the hours allowed before the shift (4) is refused.
+        Assert.Contains("Invalid In date and time for  EmpID  PR004", Click(site, "btnSave", new Dictionary<string, string>
+        {
+            [i + "deletethis"] = "on", [i + "txtInDate"] = "11/03/2026", [i + "txtInTime"] = "04:30 AM", [i + "txtReason"] = "PR too early",
+        }));
+        Assert.Equal(0L, Db.Scalar("SELECT count(*) FROM TA_Tbl_ManualEntry WHERE EmployeeId = 'PR004'"));
+
+        // The out time of the first day, the in time of the second, both of the absent day.
+        var save = new Dictionary<string, string>
+        {
+            [o + "deletethis"] = "on", [o + "txtOutDate"] = "11/02/2026", [o + "txtOutTime"] = "06:15 PM", [o + "txtReason"] = "PR forgot out",
+            [i + "deletethis"] = "on", [i + "txtInDate"] = "11/03/2026", [i + "txtInTime"] = "09:00 AM", [i + "txtReason"] = "PR forgot in",
+            [a + "deletethis"] = "on", [a + "txtInDate"] = "11/04/2026", [a + "txtInTime"] = "09:00 AM",
+            [a + "txtOutDate"] = "11/04/2026", [a + "txtOutTime"] = "06:00 PM", [a + "txtReason"] = "PR reader down",
+        };
+        Assert.Contains("location.replace('TA_UI_Transactions_DiscrepancyList.aspx')", Click(site, "btnSave", save));
+
+        Assert.Equal(3L, Db.Scalar("SELECT count(*) FROM TA_Tbl_ManualEntry WHERE EmployeeId IN ('PR004', 'PR005') AND WorkFlowStatus = 'Approved'"));
+        Assert.Equal("P|09:00|18:15|09:15|0|0|0|0|0", Day("PR004", "2026-11-02"));
+        Assert.Equal("P|09:00|17:55|08:55|0|0|0|0|0", Day("PR004", "2026-11-03"));
+        Assert.Equal("P|09:00|18:00|09:00|0|0|0|0|0", Day("PR005", "2026-11-04"));
+        site.Get(List);
+        list = Click(site, "btn_View", filter);
+        Assert.Equal(0, Regex.Split(list, "<tr").Count(r => r.Contains(">PR004<") && (r.Contains("11/02/2026") || r.Contains("11/03/2026"))));
+        Row(list, "PR004", "11/04/2026"); // still absent
+
+        Assert.Equal("Success", site.Get("Transactions/DiscrepancyRemote.aspx?inDate=11/02/2026&inTime=09:00&outDate=11/02/2026&outTime=18:00"));
+        Assert.StartsWith("InDate and Time is greater", site.Get("Transactions/DiscrepancyRemote.aspx?inDate=11/03/2026&inTime=09:00&outDate=11/02/2026&outTime=18:00"));
     }
 }

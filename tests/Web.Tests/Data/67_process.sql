@@ -1,26 +1,37 @@
--- Attendance processing test data (T20): the reprocessing and non-processed data pages among the
--- licensed pages with rights for SuperAdmin and Admin; a day shift PRD (09:00-18:00, 9 hours,
--- grace 10 minutes in and out, OT from 30 minutes) of Acme Industries (101); employees PR001-PR003
--- of its level 102 on that shift from Monday 2026-11-02 to Saturday 2026-11-07, with Sunday
+-- Attendance processing (T20) and discrepancy (T18) test data: the reprocessing, non-processed
+-- data and discrepancy pages among the licensed pages with rights for SuperAdmin and Admin; a
+-- company of its own, Process Works (670, manual entries need no approval) with its department
+-- Process Floor (671); a terminal PRT1 with shift in and out punch types; a day shift PRD
+-- (09:00-18:00, 9 hours, grace 10 minutes in and out, OT from 30 minutes); employees PR001-PR005
+-- of Process Floor on that shift from Monday 2026-11-02 to Saturday 2026-11-07, with Sunday
 -- 2026-11-08 a weekly off, and a global holiday on 2026-11-06. The tests add their own swipes.
 INSERT INTO TA_Tbl_Page (PageId, displayName, path, ParentId, OrderBy) VALUES
     (203, 'DataReprocessing', '../Transactions/TA_UI_Transaction_DataReprocessing.aspx', 2, 20),
-    (178, 'NonProcessedData', '../Transactions/TA_UI_Transaction_NonProcessedData.aspx', 2, 21)
+    (178, 'NonProcessedData', '../Transactions/TA_UI_Transaction_NonProcessedData.aspx', 2, 21),
+    (222, 'Discrepancy_Entry', '../Transactions/TA_UI_Transactions_DiscrepancyList.aspx', 2, 22)
 ON CONFLICT (PageId) DO NOTHING;
 INSERT INTO TA_Tbl_UserRights (groupId, PageId, viewPrv, addPrv, modifyPrv, deletePrv)
     SELECT g.groupId, p.PageId, 1, 1, 1, 1 FROM TA_Tbl_Usergroup g CROSS JOIN TA_Tbl_Page p
-    WHERE g.groupName IN ('SuperAdmin', 'Admin') AND p.PageId IN (203, 178)
+    WHERE g.groupName IN ('SuperAdmin', 'Admin') AND p.PageId IN (203, 178, 222)
     ON CONFLICT DO NOTHING;
+
+INSERT INTO TA_Tbl_Org_Levels (LevelId, LevelName, ParentLevelId, OrgLevelId) VALUES
+    (670, 'Process Works', 0, 1), (671, 'Process Floor', 670, 2);
+INSERT INTO TA_Tbl_ApprovalSettings (CompanyId, ManualEntry) VALUES (670, 0)
+    ON CONFLICT (CompanyId) DO UPDATE SET ManualEntry = 0;
+INSERT INTO TA_Tbl_Terminal (Terminal_Id, Terminal_ReaderID, Terminal_Name) VALUES (967, 'PRT1', 'PRT1');
+INSERT INTO TA_Tbl_PunchType (Terminal_Id, PunchType, Value) VALUES (967, 'ShiftIn', 'PRI'), (967, 'ShiftOut', 'PRO');
 
 INSERT INTO TA_Tbl_Shift (Level_Id, Shift_Name, Shift_ShortName, Shift_StartTime, Shift_EndTime, Shift_TotalWorkingHours,
     Shift_GraceInTime, Shift_GraceOutTime, Shift_MinTimeOT, CreatedBy)
-VALUES (101, 'Process Day', 'PRD', '09:00 AM', '06:00 PM', '09:00', '10', '10', '00:30', 'test');
+VALUES (670, 'Process Day', 'PRD', '09:00 AM', '06:00 PM', '09:00', '10', '10', '00:30', 'test');
 
 INSERT INTO TA_Tbl_Employee (Employee_Code_Id, Employee_FirstName, Employee_LastName, EmailId) VALUES
     ('PR001', 'Pia', 'Punctual', 'pr001@localhost'), ('PR002', 'Leo', 'Leave', 'pr002@localhost'),
-    ('PR003', 'Nia', 'Nightly', 'pr003@localhost');
+    ('PR003', 'Nia', 'Nightly', 'pr003@localhost'), ('PR004', 'Dan', 'Discrepant', 'pr004@localhost'),
+    ('PR005', 'Ava', 'Absent', 'pr005@localhost');
 INSERT INTO TA_Tbl_EmployeeLevel (EmployeeId, LevelId, EffectiveDate)
-    SELECT e.Employee_Id, 102, DATE '2024-01-01' FROM TA_Tbl_Employee e WHERE e.Employee_Code_Id LIKE 'PR00_';
+    SELECT e.Employee_Id, 671, DATE '2024-01-01' FROM TA_Tbl_Employee e WHERE e.Employee_Code_Id LIKE 'PR00_';
 INSERT INTO TA_Tbl_TemporaryShiftAllocation (EmployeeId, FromDate, ToDate, ShiftId)
     SELECT e.Employee_Id, DATE '2026-11-02', DATE '2026-11-07', s.Shift_Id
     FROM TA_Tbl_Employee e, TA_Tbl_Shift s WHERE e.Employee_Code_Id LIKE 'PR00_' AND s.Shift_ShortName = 'PRD';
