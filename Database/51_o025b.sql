@@ -374,9 +374,9 @@ $$;
 
 ------------------------------------------------------------------------------------------------
 -- O11 Payroll export. The month closures and their processed payroll belong to the month-closure
--- job (T21), which no branch has yet: these two tables are the minimal stand-in the export reads,
--- to be reconciled with T21's. Fields are exported by name; the fields a company renamed or chose
--- (System Settings/ExportData_FieldName.aspx) are kept in TA_Tbl_ExportCustomFields.
+-- job (T21, Database/67_process.sql computes and stores them); their one definition stays here,
+-- where the export first reads them. Fields are exported by name; the fields a company renamed or
+-- chose (System Settings/ExportData_FieldName.aspx) are kept in TA_Tbl_ExportCustomFields.
 ------------------------------------------------------------------------------------------------
 CREATE TABLE IF NOT EXISTS TA_Tbl_MonthClosure (
     MonthClosure_Id        serial PRIMARY KEY,
@@ -384,7 +384,12 @@ CREATE TABLE IF NOT EXISTS TA_Tbl_MonthClosure (
     MonthClosure_Month     varchar(20) NOT NULL,
     MonthClosure_Year      int NOT NULL,
     MonthClosure_StartDate date NOT NULL,
-    MonthClosure_EndDate   date NOT NULL
+    MonthClosure_EndDate   date NOT NULL,
+    MonthClosure_ClosingDate date,
+    YearSettings_Id        int,
+    ProcessFlag            int NOT NULL DEFAULT 0,   -- 1 once the payroll has been processed
+    CreatedBy              int,
+    CreatedDate            timestamp NOT NULL DEFAULT now()
 );
 
 CREATE TABLE IF NOT EXISTS TA_Tbl_PayrollProcess (
@@ -397,6 +402,16 @@ CREATE TABLE IF NOT EXISTS TA_Tbl_PayrollProcess (
     Holidays        numeric(5,1) NOT NULL DEFAULT 0,
     LateIns         int NOT NULL DEFAULT 0,
     OTHours         varchar(10) NOT NULL DEFAULT '00:00',
+    LOPDays         numeric(5,1) NOT NULL DEFAULT 0,
+    HoursWorked     varchar(10) NOT NULL DEFAULT '00:00',
+    ExtraHours      varchar(10) NOT NULL DEFAULT '00:00',
+    LessHours       varchar(10) NOT NULL DEFAULT '00:00',
+    NormalOT        varchar(10) NOT NULL DEFAULT '00:00',
+    WeeklyOffOT     varchar(10) NOT NULL DEFAULT '00:00',
+    HolidayOT       varchar(10) NOT NULL DEFAULT '00:00',
+    PermissionHours varchar(10) NOT NULL DEFAULT '00:00',
+    LateInHours     varchar(10) NOT NULL DEFAULT '00:00',
+    EarlyOutHours   varchar(10) NOT NULL DEFAULT '00:00',
     PRIMARY KEY (MonthClosure_Id, Employee_Id)
 );
 
@@ -432,12 +447,15 @@ BEGIN
     ORDER BY m.MonthClosure_StartDate DESC;
 END $$;
 
+-- One month closure, with its company (OrgLevel_Id, name) and closing date.
 CREATE OR REPLACE FUNCTION TA_SP_SelectMonthCloseDetailsByIDview(MonthClosureId int)
-RETURNS TABLE("MonthClosure_Month" varchar, "MonthClosure_Year" int, "MonthClosure_StartDate" date, "MonthClosure_EndDate" date)
+RETURNS TABLE("MonthClosure_Month" varchar, "MonthClosure_Year" int, "MonthClosure_StartDate" date, "MonthClosure_EndDate" date,
+              "OrgLevel_Id" int, "name" varchar, "MonthClosure_ClosingDate" date)
 LANGUAGE plpgsql AS $$
 BEGIN
-    RETURN QUERY SELECT m.MonthClosure_Month, m.MonthClosure_Year, m.MonthClosure_StartDate, m.MonthClosure_EndDate
-    FROM TA_Tbl_MonthClosure m WHERE m.MonthClosure_Id = MonthClosureId;
+    RETURN QUERY SELECT m.MonthClosure_Month, m.MonthClosure_Year, m.MonthClosure_StartDate, m.MonthClosure_EndDate,
+                        m.CompanyId, o.LevelName, coalesce(m.MonthClosure_ClosingDate, m.MonthClosure_EndDate)
+    FROM TA_Tbl_MonthClosure m LEFT JOIN TA_Tbl_Org_Levels o ON o.LevelId = m.CompanyId WHERE m.MonthClosure_Id = MonthClosureId;
 END $$;
 
 -- The exportable payroll fields, in their order.

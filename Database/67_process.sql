@@ -3,7 +3,8 @@
 -- (TA_Vw_ShiftAllocation, -1 a weekly off, none = the "No Shift" shift 1), the holidays, approved
 -- leave and on-duty, and the company's shift settings (time window around the shift, OT round-off).
 -- A processed day with IsProcessed 0 is to be processed again; the days of a closed month (a
--- TA_Tbl_MonthClosure of the employee's company) are kept as they are.
+-- processed TA_Tbl_MonthClosure of the employee's company) are kept as they are. Month closure
+-- (T21): the payroll figures of each employee of the company, summed from the processed days.
 
 SET check_function_bodies = off;
 
@@ -117,11 +118,13 @@ RETURNS int LANGUAGE sql STABLE AS $$
     SELECT p[array_length(p, 1)] FROM (SELECT TA_Fn_LevelPath(TA_Fn_EmployeeLevelOn($1, $2)) AS p) t;
 $$;
 
--- True when the day lies in a closed month of the employee's company.
+-- True when the day lies in a closed month of the employee's company (one whose payroll has
+-- been processed).
 CREATE FUNCTION TA_Fn_IsMonthClosed(EmpId int, Day date)
 RETURNS boolean LANGUAGE sql STABLE AS $$
     SELECT EXISTS (SELECT 1 FROM TA_Tbl_MonthClosure m
-                   WHERE m.CompanyId = TA_Fn_EmployeeCompanyOn($1, $2) AND $2 BETWEEN m.MonthClosure_StartDate AND m.MonthClosure_EndDate);
+                   WHERE m.CompanyId = TA_Fn_EmployeeCompanyOn($1, $2) AND m.ProcessFlag = 1
+                     AND $2 BETWEEN m.MonthClosure_StartDate AND m.MonthClosure_EndDate);
 $$;
 
 -- Builds (or rebuilds) the processed day of one employee. Returns false for a day of a closed month.
@@ -547,3 +550,223 @@ BEGIN
         PERFORM TA_Fn_ProcessDay(EmployeeCodeId, v_day);
     END IF;
 END $$;
+
+-- ---------------------------------------------------------------------------------------------
+-- Month closure (T21). TA_Tbl_MonthClosure and TA_Tbl_PayrollProcess are defined in 51_o025b.sql.
+-- ---------------------------------------------------------------------------------------------
+
+-- The payroll of the last preview of a closure (and the user who asked for it).
+CREATE TABLE TA_Tbl_TempPayrollProcess (LIKE TA_Tbl_PayrollProcess INCLUDING DEFAULTS);
+ALTER TABLE TA_Tbl_TempPayrollProcess ADD COLUMN UserId int NOT NULL DEFAULT 0;
+
+-- Minutes of hh:mm text ('0' or empty: 0).
+CREATE FUNCTION TA_Fn_HmMinutes(Value text)
+RETURNS int LANGUAGE sql IMMUTABLE AS $$
+    SELECT CASE WHEN coalesce($1, '') IN ('', '0') THEN 0 ELSE TA_Fn_Minutes($1) END;
+$$;
+
+-- hh:mm of minutes, '00:00' for none.
+CREATE FUNCTION TA_Fn_HhMm0(Minutes bigint)
+RETURNS text LANGUAGE sql IMMUTABLE AS $$
+    SELECT lpad((coalesce($1, 0) / 60)::text, 2, '0') || ':' || lpad((coalesce($1, 0) % 60)::text, 2, '0');
+$$;
+
+-- The employees of a company (their level on the day given lies under it).
+CREATE FUNCTION TA_Fn_CompanyEmployees(CompanyId int, Day date)
+RETURNS TABLE(Employee_Id int, Employee_Code_Id text) LANGUAGE sql STABLE AS $$
+    SELECT e.Employee_Id, e.Employee_Code_Id::text FROM TA_Tbl_Employee e
+    WHERE e.IsDeleted = 0 AND $1 = ANY (TA_Fn_LevelPath(TA_Fn_EmployeeLevelOn(e.Employee_Id, $2)));
+$$;
+
+-- The payroll figures of the employees of a closure (all when Codes is empty) from their processed
+-- days in the period: days present (on duty counts), absent, on leave, weekly off, holidays, loss
+-- of pay (absent days), late-ins; hours worked, extra, short, OT (normal, weekly off, holiday, all),
+-- approved permission hours, late-in and early-out hours.
+CREATE FUNCTION TA_Fn_MonthPayroll(MonthClosureId int, Codes text[])
+RETURNS TABLE(Employee_Id int, PresentDays numeric, AbsentDays numeric, LeaveDays numeric, WeekOffs numeric, Holidays numeric,
+    LateIns int, OTHours text, LOPDays numeric, HoursWorked text, ExtraHours text, LessHours text, NormalOT text, WeeklyOffOT text,
+    HolidayOT text, PermissionHours text, LateInHours text, EarlyOutHours text)
+LANGUAGE sql STABLE AS $$
+    SELECT e.Employee_Id,
+           count(*) FILTER (WHERE p.LeaveType IN ('P', 'OD'))::numeric, count(*) FILTER (WHERE p.LeaveType = 'A')::numeric,
+           count(*) FILTER (WHERE p.LeaveType = 'L')::numeric, count(*) FILTER (WHERE p.LeaveType = 'WO')::numeric,
+           count(*) FILTER (WHERE p.LeaveType = 'H')::numeric, count(*) FILTER (WHERE coalesce(p.LateIn, '0') <> '0')::int,
+           TA_Fn_HhMm0(sum(TA_Fn_HmMinutes(p.HrsOT) + TA_Fn_HmMinutes(p.OffOT) + TA_Fn_HmMinutes(p.HolOT))),
+           count(*) FILTER (WHERE p.LeaveType = 'A')::numeric,
+           TA_Fn_HhMm0(sum(TA_Fn_HmMinutes(p.HrsWork))), TA_Fn_HhMm0(sum(TA_Fn_HmMinutes(p.HrsExtra))),
+           TA_Fn_HhMm0(sum(TA_Fn_HmMinutes(p.HrsLess))), TA_Fn_HhMm0(sum(TA_Fn_HmMinutes(p.HrsOT))),
+           TA_Fn_HhMm0(sum(TA_Fn_HmMinutes(p.OffOT))), TA_Fn_HhMm0(sum(TA_Fn_HmMinutes(p.HolOT))),
+           TA_Fn_HhMm0((SELECT sum(extract(epoch FROM x.Permission_ToTime::time - x.Permission_FromTime::time) / 60)::bigint
+                        FROM TA_Tbl_Permission x WHERE x.Employee_Id = e.Employee_Id AND x.IsDeleted = 0 AND x.Permission_Status = 'Approved'
+                          AND x.Permission_Date BETWEEN m.MonthClosure_StartDate AND m.MonthClosure_EndDate)),
+           TA_Fn_HhMm0(sum(TA_Fn_HmMinutes(p.LateIn))), TA_Fn_HhMm0(sum(TA_Fn_HmMinutes(p.EarlyOut)))
+    FROM TA_Tbl_MonthClosure m
+    CROSS JOIN LATERAL TA_Fn_CompanyEmployees(m.CompanyId, m.MonthClosure_EndDate) e
+    LEFT JOIN TA_Tbl_ProcessedData p ON p.Employee_Code_Id = e.Employee_Code_Id
+         AND p.Date::date BETWEEN m.MonthClosure_StartDate AND m.MonthClosure_EndDate
+    WHERE m.MonthClosure_Id = $1 AND (coalesce(array_length($2, 1), 0) = 0 OR e.Employee_Code_Id = ANY ($2))
+    GROUP BY e.Employee_Id, m.MonthClosure_StartDate, m.MonthClosure_EndDate;
+$$;
+
+-- The month closures: MonthClosure_Id, LevelName (the company), MonthClosure_StartDate,
+-- MonthClosure_EndDate, MonthClosure_ClosingDate (MM/dd/yyyy), newest first.
+CREATE FUNCTION TA_SP_SelectMonthClosure()
+RETURNS TABLE("MonthClosure_Id" int, "LevelName" text, "MonthClosure_Month" text, "MonthClosure_Year" int,
+              "MonthClosure_StartDate" text, "MonthClosure_EndDate" text, "MonthClosure_ClosingDate" text)
+LANGUAGE sql AS $$
+    SELECT m.MonthClosure_Id, o.LevelName::text, m.MonthClosure_Month::text, m.MonthClosure_Year,
+           to_char(m.MonthClosure_StartDate, 'MM/DD/YYYY'), to_char(m.MonthClosure_EndDate, 'MM/DD/YYYY'),
+           to_char(coalesce(m.MonthClosure_ClosingDate, m.MonthClosure_EndDate), 'MM/DD/YYYY')
+    FROM TA_Tbl_MonthClosure m LEFT JOIN TA_Tbl_Org_Levels o ON o.LevelId = m.CompanyId
+    ORDER BY m.MonthClosure_StartDate DESC, m.MonthClosure_Id DESC;
+$$;
+
+-- Closures of the company whose period overlaps the one given (MM/dd/yyyy).
+CREATE FUNCTION TA_SP_CheckMonthClosure_Insert(CompanyId int, StartDate text, EndDate text)
+RETURNS int LANGUAGE sql AS $$
+    SELECT count(*)::int FROM TA_Tbl_MonthClosure m
+    WHERE m.CompanyId = $1 AND m.MonthClosure_StartDate <= $3::date AND m.MonthClosure_EndDate >= $2::date;
+$$;
+
+CREATE FUNCTION TA_SP_InsertMonthClosureDetails(CompanyId int, Month text, Year int, StartDate text, EndDate text,
+    ClosingDate text, CreatedBy int, CreatedDate text, YearSettingsId int)
+RETURNS void LANGUAGE sql AS $$
+    INSERT INTO TA_Tbl_MonthClosure (CompanyId, MonthClosure_Month, MonthClosure_Year, MonthClosure_StartDate, MonthClosure_EndDate,
+        MonthClosure_ClosingDate, YearSettings_Id, CreatedBy)
+    VALUES ($1, $2, $3, $4::date, $5::date, nullif($6, '')::date, $9, $7);
+$$;
+
+CREATE FUNCTION TA_SP_CheckMonthClosureProcessFlag(MonthClosureId int)
+RETURNS int LANGUAGE sql AS $$
+    SELECT coalesce((SELECT m.ProcessFlag FROM TA_Tbl_MonthClosure m WHERE m.MonthClosure_Id = $1), 0);
+$$;
+
+CREATE FUNCTION TA_SP_UpdateMonthClosureProcessFlag(MonthClosureId int)
+RETURNS void LANGUAGE sql AS $$
+    UPDATE TA_Tbl_MonthClosure SET ProcessFlag = 1 WHERE MonthClosure_Id = $1;
+$$;
+
+-- Deletes the closure and its payroll; its days can be processed again.
+CREATE FUNCTION TA_SP_DeleteMonthCloureDetails(MonthClosureId text, UserId int)
+RETURNS void LANGUAGE sql AS $$
+    DELETE FROM TA_Tbl_PayrollProcess WHERE MonthClosure_Id = $1::int;
+    DELETE FROM TA_Tbl_TempPayrollProcess WHERE MonthClosure_Id = $1::int;
+    DELETE FROM TA_Tbl_MonthClosure WHERE MonthClosure_Id = $1::int;
+$$;
+
+-- Before a re-process: the closure's payroll is dropped.
+CREATE FUNCTION TA_SP_DeletePayrollLeaveDetails(MonthClosureId int)
+RETURNS void LANGUAGE sql AS $$
+    DELETE FROM TA_Tbl_PayrollProcess WHERE MonthClosure_Id = $1;
+$$;
+
+-- The additional weekly offs of the employee's organisation entries: Addl_WeekOff_Day, Addl_WeekOff_Week.
+CREATE FUNCTION TA_SP_GetAdditionalWeekOff(EmployeeId text, Date text)
+RETURNS TABLE("Addl_WeekOff_Day" text, "Addl_WeekOff_Week" text) LANGUAGE sql AS $$
+    SELECT w.Addl_WeekOff_Day::text, w.Addl_WeekOff_Week::text
+    FROM TA_Tbl_Additional_WeeklyOff w JOIN TA_Tbl_AddlWeekOff_Levels l ON l.Addl_WeekOff_Id = w.Addl_WeeklyOff_Id
+    JOIN TA_Tbl_Employee e ON e.Employee_Code_Id = $1
+    WHERE w.IsDeleted = 0 AND l.LevelId = ANY (TA_Fn_LevelPath(TA_Fn_EmployeeLevelOn(e.Employee_Id, $2::timestamp::date)));
+$$;
+
+-- The discrepancies (missing in or out) of the company's employees in the period.
+CREATE FUNCTION TA_SP_GetDiscrepanciesForPayroll(StartDate text, EndDate text, Levels text, UserGroupName text, LevelId int)
+RETURNS TABLE("Employee_Code_Id" text, "Employee_Name" text, "ClockDate" text, "InTime" text, "OutTime" text, "DiscrepancyType" text)
+LANGUAGE sql AS $$
+    SELECT r."Employee_Code_Id", r."Employee_Name", r."ClockDate", r."InTime", r."OutTime", r."DiscrepancyType"
+    FROM TA_Fn_DiscrepancyRows($1, $2, '', 0, '', 0, 0, '', $5, false) r;
+$$;
+
+-- '' when every day of the period (up to today) of the company's employees is processed, else the
+-- message naming those with days to process. The employees list (XML of EmployeeId) limits it.
+CREATE FUNCTION TA_SP_ProcessDataCountEmployees(Levels text, StartDate timestamp, EndDate timestamp, Employees text,
+    UserGroupName text, LevelId int)
+RETURNS TABLE("Message" text) LANGUAGE sql AS $$
+    SELECT coalesce('Data is not processed for the employees ' || string_agg(DISTINCT e.Employee_Code_Id, ', '), '')
+    FROM TA_Fn_CompanyEmployees($6, $3::date) e
+    CROSS JOIN generate_series($2::date, least($3::date, current_date), interval '1 day') d
+    WHERE (cardinality(xpath('//EmployeeId/text()', coalesce(nullif($4, ''), '<r/>')::xml)) = 0
+           OR e.Employee_Code_Id IN (SELECT x::text FROM unnest(xpath('//EmployeeId/text()', $4::xml)) x))
+      AND NOT EXISTS (SELECT 1 FROM TA_Tbl_ProcessedData p WHERE p.Employee_Code_Id = e.Employee_Code_Id
+                      AND p.Date::date = d::date AND p.IsProcessed = 1);
+$$;
+
+-- Builds the payroll of the closure's employees: Process stores it (replacing theirs), Preview
+-- keeps it as the closure's preview. Returns the figures.
+CREATE FUNCTION TA_SP_Select_EmployeeDetailsForMonthClosure(EndDate text, Levels text, UserGroupName text, LevelId int,
+    MonthClosureId int, UserId int, IsProcessed int, Type text, Employees text, EmployeeId text, EmployeeName text)
+RETURNS SETOF refcursor LANGUAGE plpgsql AS $$
+#variable_conflict use_variable
+DECLARE
+    v_codes text[] := (SELECT array_agg(x::text) FROM unnest(xpath('//EmployeeId/text()', coalesce(nullif(Employees, ''), '<r/>')::xml)) x);
+    c refcursor := 'payroll';
+BEGIN
+    IF Type = 'Preview' THEN
+        DELETE FROM TA_Tbl_TempPayrollProcess t WHERE t.MonthClosure_Id = MonthClosureId;
+        INSERT INTO TA_Tbl_TempPayrollProcess (MonthClosure_Id, Employee_Id, PresentDays, AbsentDays, LeaveDays, WeekOffs, Holidays,
+            LateIns, OTHours, LOPDays, HoursWorked, ExtraHours, LessHours, NormalOT, WeeklyOffOT, HolidayOT, PermissionHours,
+            LateInHours, EarlyOutHours, UserId)
+        SELECT MonthClosureId, p.*, UserId FROM TA_Fn_MonthPayroll(MonthClosureId, v_codes) p;
+    ELSE
+        DELETE FROM TA_Tbl_PayrollProcess t WHERE t.MonthClosure_Id = MonthClosureId
+            AND (coalesce(array_length(v_codes, 1), 0) = 0
+                 OR t.Employee_Id IN (SELECT e.Employee_Id FROM TA_Tbl_Employee e WHERE e.Employee_Code_Id = ANY (v_codes)));
+        INSERT INTO TA_Tbl_PayrollProcess (MonthClosure_Id, Employee_Id, PresentDays, AbsentDays, LeaveDays, WeekOffs, Holidays,
+            LateIns, OTHours, LOPDays, HoursWorked, ExtraHours, LessHours, NormalOT, WeeklyOffOT, HolidayOT, PermissionHours,
+            LateInHours, EarlyOutHours)
+        SELECT MonthClosureId, p.* FROM TA_Fn_MonthPayroll(MonthClosureId, v_codes) p;
+    END IF;
+    OPEN c FOR SELECT * FROM TA_Fn_MonthPayroll(MonthClosureId, v_codes);
+    RETURN NEXT c;
+END $$;
+
+-- The payroll rows of a closure (or of its last preview) with the employee's code and name.
+CREATE FUNCTION TA_Fn_PayrollRows(MonthClosureId int, Preview boolean, UserId int)
+RETURNS TABLE("Employee_Code_Id" text, "Employee_Name" text, "PresentDays" numeric, "AbsentDays" numeric, "LeaveDays" numeric,
+    "WeekOffs" numeric, "LOPDays" numeric, "Holidays" numeric, "HoursWorked" text, "ExtraHours" text, "LessHours" text,
+    "NormalOT" text, "WeeklyOffOT" text, "HolidayOT" text, "PermissionHours" text, "LateInHours" text, "EarlyOutHours" text)
+LANGUAGE sql AS $$
+    SELECT e.Employee_Code_Id::text, trim(coalesce(e.Employee_FirstName, '') || ' ' || coalesce(e.Employee_LastName, '')),
+           p.PresentDays, p.AbsentDays, p.LeaveDays, p.WeekOffs, p.LOPDays, p.Holidays, p.HoursWorked::text, p.ExtraHours::text,
+           p.LessHours::text, p.NormalOT::text, p.WeeklyOffOT::text, p.HolidayOT::text, p.PermissionHours::text,
+           p.LateInHours::text, p.EarlyOutHours::text
+    FROM (SELECT x.MonthClosure_Id, x.Employee_Id, x.PresentDays, x.AbsentDays, x.LeaveDays, x.WeekOffs, x.LOPDays, x.Holidays,
+                 x.HoursWorked, x.ExtraHours, x.LessHours, x.NormalOT, x.WeeklyOffOT, x.HolidayOT, x.PermissionHours,
+                 x.LateInHours, x.EarlyOutHours FROM TA_Tbl_PayrollProcess x WHERE NOT $2
+          UNION ALL
+          SELECT x.MonthClosure_Id, x.Employee_Id, x.PresentDays, x.AbsentDays, x.LeaveDays, x.WeekOffs, x.LOPDays, x.Holidays,
+                 x.HoursWorked, x.ExtraHours, x.LessHours, x.NormalOT, x.WeeklyOffOT, x.HolidayOT, x.PermissionHours,
+                 x.LateInHours, x.EarlyOutHours FROM TA_Tbl_TempPayrollProcess x WHERE $2) p
+    JOIN TA_Tbl_Employee e ON e.Employee_Id = p.Employee_Id
+    WHERE p.MonthClosure_Id = $1 ORDER BY e.Employee_Code_Id;
+$$;
+
+CREATE FUNCTION TA_SP_SelectMonthClosureDetailsForModifyGrid(MonthClosureId int, LevelId int, StartDate text, EndDate text, ClosedDate text)
+RETURNS SETOF refcursor LANGUAGE plpgsql AS $$
+DECLARE c refcursor := 'payroll';
+BEGIN
+    OPEN c FOR SELECT * FROM TA_Fn_PayrollRows(MonthClosureId, false, 0);
+    RETURN NEXT c;
+END $$;
+
+-- The preview of a closure, filtered by employee code and name.
+CREATE FUNCTION TA_SP_SelectTempPayrollDetails(MonthClosureId int, EmployeeId text, EmployeeName text)
+RETURNS SETOF refcursor LANGUAGE plpgsql AS $$
+DECLARE c refcursor := 'preview';
+BEGIN
+    OPEN c FOR SELECT * FROM TA_Fn_PayrollRows(MonthClosureId, true, 0) r
+               WHERE (coalesce(EmployeeId, '') = '' OR r."Employee_Code_Id" ILIKE '%' || EmployeeId || '%')
+                 AND (coalesce(EmployeeName, '') = '' OR r."Employee_Name" ILIKE '%' || EmployeeName || '%');
+    RETURN NEXT c;
+END $$;
+
+-- The temporary and the permanent shift of an employee (code) on a day.
+CREATE FUNCTION TA_SP_SelectTemporaryShiftId(EmployeeId text, Year text, Month text, Day text)
+RETURNS TABLE("ShiftId" int) LANGUAGE sql AS $$
+    SELECT TA_Fn_TemporaryShiftOn(e.Employee_Id, make_date($2::int, $3::int, $4::int)) FROM TA_Tbl_Employee e WHERE e.Employee_Code_Id = $1;
+$$;
+
+CREATE FUNCTION TA_SP_SelectPermanentShiftId(EmployeeId text, Year text, Month text, Day text)
+RETURNS TABLE("ShiftId" int) LANGUAGE sql AS $$
+    SELECT TA_Fn_PermanentShiftOn(e.Employee_Id, make_date($2::int, $3::int, $4::int)) FROM TA_Tbl_Employee e WHERE e.Employee_Code_Id = $1;
+$$;

@@ -39,3 +39,19 @@ INSERT INTO TA_Tbl_TemporaryShiftAllocation (EmployeeId, FromDate, ToDate, Shift
     SELECT e.Employee_Id, DATE '2026-11-08', DATE '2026-11-08', -1 FROM TA_Tbl_Employee e WHERE e.Employee_Code_Id LIKE 'PR00_';
 INSERT INTO TA_Tbl_Holiday (Holiday_Type, Holiday_FromDate, Holiday_ToDate, Holiday_Description, CreatedBy)
     VALUES ('G', DATE '2026-11-06', DATE '2026-11-06', 'PR test holiday', 'test');
+
+-- Month closure (T21): the month-closure list among the licensed pages; the employees on PRD all
+-- October 2026, its Sundays weekly offs.
+INSERT INTO TA_Tbl_Page (PageId, displayName, path, ParentId, OrderBy) VALUES
+    (27, 'UserGroups_MonthClosure', '../Transactions/TA_UI_Transactions_MonthClosure.aspx', 2, 23)
+ON CONFLICT (PageId) DO NOTHING;
+INSERT INTO TA_Tbl_UserRights (groupId, PageId, viewPrv, addPrv, modifyPrv, deletePrv)
+    SELECT g.groupId, 27, 1, 1, 1, 1 FROM TA_Tbl_Usergroup g WHERE g.groupName IN ('SuperAdmin', 'Admin')
+    ON CONFLICT DO NOTHING;
+INSERT INTO TA_Tbl_TemporaryShiftAllocation (EmployeeId, FromDate, ToDate, ShiftId)
+    SELECT e.Employee_Id, DATE '2026-10-01', DATE '2026-10-31', s.Shift_Id
+    FROM TA_Tbl_Employee e, TA_Tbl_Shift s WHERE e.Employee_Code_Id LIKE 'PR00_' AND s.Shift_ShortName = 'PRD';
+INSERT INTO TA_Tbl_TemporaryShiftAllocation (EmployeeId, FromDate, ToDate, ShiftId)
+    SELECT e.Employee_Id, d, d, -1 FROM TA_Tbl_Employee e,
+           unnest(ARRAY[DATE '2026-10-04', DATE '2026-10-11', DATE '2026-10-18', DATE '2026-10-25']) d
+    WHERE e.Employee_Code_Id LIKE 'PR00_';

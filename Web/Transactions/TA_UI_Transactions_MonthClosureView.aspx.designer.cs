@@ -3,7 +3,7 @@ public partial class Transactions_TA_UI_Transactions_MonthClosureView
     protected global::System.Web.UI.WebControls.Label lbl_Header;
     protected global::System.Web.UI.WebControls.SiteMapPath site;
     protected global::System.Web.UI.WebControls.Label lbl_Mon_Individual_Reprocess;
-    protected global::System.Web.UI.HtmlControls.HtmlIframe iframePopup;
+    protected global::System.Web.UI.HtmlControls.HtmlGenericControl iframePopup;
     protected global::System.Web.UI.WebControls.Label lbl_LevelName1;
     protected global::System.Web.UI.WebControls.Label lbl_LevelId;
     protected global::System.Web.UI.WebControls.Label lbl_LevelName;

@@ -8,7 +8,6 @@ using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using System.Web.SessionState;
 using System.Web.Profile;
-using Configuration;
 using System.Data.SqlClient;
 using System.Resources;
 using System.Reflection;
