@@ -1,15 +1,12 @@
 using System;
 using System.Collections;
 using System.Data;
-using DataAccessLayer;
 
 /// <summary>
 /// Members of YearClosureEventdata that the employee pages call (the owner's file folds them in).
 /// </summary>
 public partial class YearClosureEventdata
 {
-    DataAccess objDataAccess = new DataAccess();
-
     /// <summary>Year closures done for the employee.</summary>
     public int CheckYearClosed(int empID)
     {

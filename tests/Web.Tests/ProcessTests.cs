@@ -126,6 +126,7 @@ public class ProcessTests
         Run(site, "11/02/2026", "11/02/2026", "PR001");
         Assert.Equal("P|09:01|17:30|08:29|0|00:30|0|0|0", Day("PR001", "2026-11-02"));
         Db.Execute("DELETE FROM TA_Tbl_MonthClosure WHERE CompanyId = 670 AND MonthClosure_Year = 2026 AND MonthClosure_Month = 'November'");
+        Db.Execute("DELETE FROM TA_Tbl_RawData WHERE Employee_Code_Id LIKE 'PR00_' AND IsVoid"); // T19's test counts every void swipe
     }
 
     const string List = "Transactions/TA_UI_Transactions_DiscrepancyList.aspx";
@@ -215,9 +216,9 @@ public class ProcessTests
         return site.PostBack(view, null, new Dictionary<string, string> { ["__EVENTTARGET"] = P + button, ["__EVENTARGUMENT"] = "" });
     }
 
-    /// <summary>Present|absent|leave|weekly off|holidays|late-ins|worked|OT of an employee's payroll in the October closure.</summary>
+    /// <summary>Present|absent and holidays (other tests declare October holidays)|leave|weekly off|late-ins|worked|OT of an employee's payroll in the October closure.</summary>
     static string Payroll(string code) => (string)Db.Scalar(
-        "SELECT concat_ws('|', p.PresentDays, p.AbsentDays, p.LeaveDays, p.WeekOffs, p.Holidays, p.LateIns, p.HoursWorked, p.OTHours) " +
+        "SELECT concat_ws('|', p.PresentDays, p.AbsentDays + p.Holidays, p.LeaveDays, p.WeekOffs, p.LateIns, p.HoursWorked, p.OTHours) " +
         "FROM TA_Tbl_PayrollProcess p JOIN TA_Tbl_MonthClosure m USING (MonthClosure_Id) JOIN TA_Tbl_Employee e USING (Employee_Id) " +
         "WHERE m.CompanyId = 670 AND m.MonthClosure_Month = 'October' AND e.Employee_Code_Id = $1", code);
 
@@ -228,9 +229,9 @@ public class ProcessTests
         Db.Execute("DELETE FROM TA_Tbl_MonthClosure WHERE CompanyId = 670 AND MonthClosure_Month = 'October'");
         Db.Execute("DELETE FROM TA_Tbl_RawData WHERE Employee_Code_Id LIKE 'PR00_' AND PunchDate BETWEEN '2026-10-01' AND '2026-10-31'");
         Db.Execute("DELETE FROM TA_Tbl_ProcessedData WHERE Employee_Code_Id LIKE 'PR00_' AND Date BETWEEN '2026-10-01' AND '2026-10-31'");
-        foreach (var (code, day, time) in new[] { ("PR001", "2026-10-05", "09:00"), ("PR001", "2026-10-05", "18:40"), ("PR001", "2026-10-06", "09:30"),
-                                                  ("PR001", "2026-10-06", "18:00"), ("PR001", "2026-10-11", "10:00"), ("PR001", "2026-10-11", "12:00"),
-                                                  ("PR002", "2026-10-07", "09:00") })
+        foreach (var (code, day, time) in new[] { ("PR001", "2026-10-13", "09:00"), ("PR001", "2026-10-13", "18:40"), ("PR001", "2026-10-14", "09:30"),
+                                                  ("PR001", "2026-10-14", "18:00"), ("PR001", "2026-10-18", "10:00"), ("PR001", "2026-10-18", "12:00"),
+                                                  ("PR002", "2026-10-15", "09:00") })
             Db.Execute("INSERT INTO TA_Tbl_RawData (Employee_Code_Id, CardNo, PunchDate, PunchTime, Terminal_Id) VALUES ($1, $1, $2::date, $3::time, 967)", code, day, time);
         using var site = Admin();
         Run(site, "10/01/2026", "10/31/2026", "PR001", "PR002", "PR003", "PR004", "PR005");
@@ -246,8 +247,8 @@ public class ProcessTests
         // PR002's day with an in punch only blocks the processing until it is mended.
         ViewClick(site, view, "btn_Save");
         Assert.Contains("PayrollProcessGrid.aspx", site.Url);
-        Db.Execute("INSERT INTO TA_Tbl_RawData (Employee_Code_Id, CardNo, PunchDate, PunchTime, Terminal_Id) VALUES ('PR002', 'PR002', '2026-10-07', '17:00', 967)");
-        Run(site, "10/07/2026", "10/07/2026", "PR002");
+        Db.Execute("INSERT INTO TA_Tbl_RawData (Employee_Code_Id, CardNo, PunchDate, PunchTime, Terminal_Id) VALUES ('PR002', 'PR002', '2026-10-15', '17:00', 967)");
+        Run(site, "10/15/2026", "10/15/2026", "PR002");
         ViewClick(site, view, "btnPreview");
         Assert.Contains("TA_UI_Transactions_MonthClosurePreview.aspx", site.Url);
         Assert.Contains(">20:10<", site.PostBack("Transactions/TA_UI_Transactions_MonthClosurePreview.aspx?MonthClose_Id=" + id, null,
@@ -257,17 +258,18 @@ public class ProcessTests
         Assert.Equal(1L, Db.Scalar("SELECT ProcessFlag::bigint FROM TA_Tbl_MonthClosure WHERE MonthClosure_Id = $1", id));
 
         // 27 working days, 4 Sundays off (PR001 worked one), PR001 late once; 9:40 + 8:30 + 2:00 worked, OT 0:40 + 2:00 (Sunday).
-        Assert.Equal("2.0|25.0|0.0|4.0|0.0|1|20:10|02:40", Payroll("PR001"));
-        Assert.Equal("1.0|26.0|0.0|4.0|0.0|0|08:00|00:00", Payroll("PR002"));
-        Assert.Equal("0.0|27.0|0.0|4.0|0.0|0|00:00|00:00", Payroll("PR005"));
+        Assert.Equal("2.0|25.0|0.0|4.0|1|20:10|02:40", Payroll("PR001"));
+        Assert.Equal("1.0|26.0|0.0|4.0|0|08:00|00:00", Payroll("PR002"));
+        Assert.Equal("0.0|27.0|0.0|4.0|0|00:00|00:00", Payroll("PR005"));
         Assert.Contains("20:10", ViewClick(site, view, "btn_View"));
 
         // The closed month's days are kept as processed.
-        Db.Execute("UPDATE TA_Tbl_RawData SET IsVoid = true WHERE Employee_Code_Id = 'PR001' AND PunchDate = '2026-10-05'");
-        Run(site, "10/05/2026", "10/05/2026", "PR001");
-        Assert.Equal("P|09:00|18:40|09:40|0|0|00:40|0|0", Day("PR001", "2026-10-05"));
+        Db.Execute("UPDATE TA_Tbl_RawData SET IsVoid = true WHERE Employee_Code_Id = 'PR001' AND PunchDate = '2026-10-13'");
+        Run(site, "10/13/2026", "10/13/2026", "PR001");
+        Assert.Equal("P|09:00|18:40|09:40|0|0|00:40|0|0", Day("PR001", "2026-10-13"));
 
         Assert.Contains("Month Closure Data has been deleted successfully", ViewClick(site, view, "btn_Delete"));
         Assert.Equal(0L, Db.Scalar("SELECT count(*) FROM TA_Tbl_PayrollProcess WHERE MonthClosure_Id = $1", id));
+        Db.Execute("DELETE FROM TA_Tbl_RawData WHERE Employee_Code_Id LIKE 'PR00_' AND IsVoid"); // T19's test counts every void swipe
     }
 }
