@@ -423,8 +423,8 @@ $$;
 -- The discrepancies (days with an in punch and no out, "O", or an out punch and no in, "I") or
 -- the absent days ("A") of the processed attendance in the period, of the employees that match
 -- the filters under the organisation entry chosen. Each row carries the shift of the day, the
--- punch that is there and its reader (an absent day: a reader with punch types, as "reader,terminal
--- id"), and whether a manual entry not yet decided exists that day.
+-- punch that is there and its reader (else a reader with in and out punch types, the employee's
+-- own first; an absent day's as "reader,terminal id"), and whether a manual entry not yet decided exists that day.
 CREATE FUNCTION TA_Fn_DiscrepancyRows(FromDate text, ToDate text, EmployeeId text, ShiftId int, EmployeeName text,
     EmpCategory int, EmpType int, SwipeCard text, ParentLevelId int, Absent boolean)
 RETURNS TABLE("CLK_ID" int, "Employee_Code_Id" text, "EmployeeAutoId" int, "Employee_Name" text, "ClockDate" text,
@@ -457,8 +457,9 @@ BEGIN
                coalesce(nullif(c.maxHoursBeforeShift, ''), '04:00') AS before, coalesce(nullif(c.WeeklyOffStartHours, ''), '04:00') AS woff,
                x.pt, x.rid,
                (SELECT t.Terminal_ReaderID || CASE WHEN d.dtype = 'A' THEN ',' || t.Terminal_Id ELSE '' END FROM TA_Tbl_Terminal t
-                WHERE EXISTS (SELECT 1 FROM TA_Tbl_PunchType p WHERE p.Terminal_Id = t.Terminal_Id AND NOT p.IsDeleted)
-                ORDER BY t.Terminal_Id LIMIT 1) AS anyreader
+                WHERE TA_Fn_ReaderPunchType(t.Terminal_ReaderID, 'In') <> '' AND TA_Fn_ReaderPunchType(t.Terminal_ReaderID, 'Out') <> ''
+                ORDER BY EXISTS (SELECT 1 FROM TA_Tbl_RawData rd WHERE rd.Employee_Code_Id = d.code AND rd.Terminal_Id = t.Terminal_Id) DESC,
+                         t.Terminal_Id LIMIT 1) AS anyreader
         FROM d JOIN TA_Tbl_Shift s ON s.Shift_Id = d.sid
         LEFT JOIN TA_Tbl_CompanyShiftSettings c ON c.CompanyId = d.company
         LEFT JOIN LATERAL (SELECT rd.PunchType AS pt, t.Terminal_ReaderID AS rid FROM TA_Tbl_RawData rd

@@ -183,7 +183,8 @@ public class ProcessTests
             [a + "deletethis"] = "on", [a + "txtInDate"] = "11/04/2026", [a + "txtInTime"] = "09:00 AM",
             [a + "txtOutDate"] = "11/04/2026", [a + "txtOutTime"] = "06:00 PM", [a + "txtReason"] = "PR reader down",
         };
-        Assert.Contains("location.replace('TA_UI_Transactions_DiscrepancyList.aspx')", Click(site, "btnSave", save));
+        var saved = Click(site, "btnSave", save);
+        Assert.True(saved.Contains("location.replace('TA_UI_Transactions_DiscrepancyList.aspx')"), string.Join(" ", Regex.Matches(saved, @"alert\('[^']*'\)").Select(m => m.Value)));
 
         Assert.Equal(3L, Db.Scalar("SELECT count(*) FROM TA_Tbl_ManualEntry WHERE EmployeeId IN ('PR004', 'PR005') AND WorkFlowStatus = 'Approved'"));
         Assert.Equal("P|09:00|18:15|09:15|0|0|0|0|0", Day("PR004", "2026-11-02"));
