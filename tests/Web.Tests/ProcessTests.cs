@@ -93,7 +93,7 @@ public class ProcessTests
     {
         Swipes("PR001",
             "2026-11-02 09:25", "2026-11-02 17:30",                      // late 25, early 30 (grace 10)
-            "2026-11-03 09:08", "2026-11-03 18:45",                      // within grace, 45 min OT
+            "2026-11-03 09:08", "2026-11-03 18:45",                      // within grace, 37 min OT rounded off to an hour
             "2026-11-04 08:00 void", "2026-11-04 09:00", "2026-11-04 18:10", // void swipe ignored; 10 min extra is no OT
             "2026-11-06 10:00", "2026-11-06 14:00",                      // holiday worked
             "2026-11-08 10:00", "2026-11-08 12:30");                     // weekly off worked
@@ -108,7 +108,7 @@ public class ProcessTests
         Run(site, "11/02/2026", "11/08/2026", "PR001", "PR002");
 
         Assert.Equal("P|09:25|17:30|08:05|00:25|00:30|0|0|0", Day("PR001", "2026-11-02"));
-        Assert.Equal("P|09:08|18:45|09:37|0|0|00:37|0|0", Day("PR001", "2026-11-03"));
+        Assert.Equal("P|09:08|18:45|09:37|0|0|01:00|0|0", Day("PR001", "2026-11-03"));
         Assert.Equal("P|09:00|18:10|09:10|0|0|0|0|0", Day("PR001", "2026-11-04"));
         Assert.Equal("A|0|0|0|0|0|0|0|0", Day("PR001", "2026-11-05"));        // pending manual entry not used
         Assert.Equal("H|10:00|14:00|04:00|0|0|0|0|04:00", Day("PR001", "2026-11-06"));

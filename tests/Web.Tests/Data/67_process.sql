@@ -19,6 +19,10 @@ INSERT INTO TA_Tbl_Org_Levels (LevelId, LevelName, ParentLevelId, OrgLevelId) VA
     (670, 'Process Works', 0, 1), (671, 'Process Floor', 670, 2);
 INSERT INTO TA_Tbl_ApprovalSettings (CompanyId, ManualEntry) VALUES (670, 0)
     ON CONFLICT (CompanyId) DO UPDATE SET ManualEntry = 0;
+-- Its shift settings round an OT of 36 to 38 minutes off to an hour.
+INSERT INTO TA_Tbl_CompanyShiftSettings (CompanyId, OTRoundoffEnable) VALUES (670, 1);
+INSERT INTO TA_Tbl_OTRoundoff (ShiftSettingId, StartTime, EndTime, StartMinutes, EndMinutes, RoundedAs)
+    SELECT ShiftSettingId, '00:36', '00:38', 36, 38, '01:00' FROM TA_Tbl_CompanyShiftSettings WHERE CompanyId = 670;
 INSERT INTO TA_Tbl_Terminal (Terminal_Id, Terminal_ReaderID, Terminal_Name) VALUES (967, 'PRT1', 'PRT1');
 INSERT INTO TA_Tbl_PunchType (Terminal_Id, PunchType, Value) VALUES (967, 'ShiftIn', 'PRI'), (967, 'ShiftOut', 'PRO');
 
