@@ -242,14 +242,18 @@ $$;
 
 CREATE OR REPLACE FUNCTION TA_SP_GetEmployeeDetailsForLeave(EmployeeId int)
 RETURNS TABLE("Employee_Id" int, "Employee_Code_Id" text, "Employee_FirstName" text, "Employee_LastName" text, "emailId" text,
-    "levelName" text, "levelID" int, "DateOfJoining" text, "CompOff_Eligible" int, "ESI_Eligible" int)
+    "levelName" text, "levelID" int, "DateOfJoining" text, "CompOff_Eligible" int, "ESI_Eligible" int,
+    "ReportingToEmailID" text, "ApprovalAuthorityEmailID" text)
 LANGUAGE plpgsql AS $$
 #variable_conflict use_variable
 BEGIN
     RETURN QUERY
     SELECT e.Employee_Id, e.Employee_Code_Id::text, e.Employee_FirstName::text, e.Employee_LastName::text, e.EmailId::text,
-           l.LevelName::text, l.LevelId, to_char(e.DateOfJoining, 'MM/DD/YYYY'), e.CompOff_Eligible, e.ESI_Eligible
+           l.LevelName::text, l.LevelId, to_char(e.DateOfJoining, 'MM/DD/YYYY'), e.CompOff_Eligible, e.ESI_Eligible,
+           coalesce(r.EmailId, '')::text, coalesce(s.EmailId, '')::text
     FROM TA_Tbl_Employee e
+    LEFT JOIN TA_Tbl_Employee r ON r.Employee_Id = e.Reporting_To
+    LEFT JOIN TA_Tbl_Employee s ON s.Employee_Id = e.Leave_Sanc_Authority
     LEFT JOIN LATERAL (SELECT o.LevelName, o.LevelId FROM TA_Tbl_EmployeeLevel el JOIN TA_Tbl_Org_Levels o ON o.LevelId = el.LevelId
                        WHERE el.EmployeeId = e.Employee_Id ORDER BY el.EffectiveDate DESC NULLS LAST LIMIT 1) l ON true
     WHERE e.Employee_Id = EmployeeId AND e.IsDeleted = 0;

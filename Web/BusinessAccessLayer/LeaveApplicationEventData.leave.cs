@@ -60,7 +60,7 @@ public partial class LeaveApplicationEventData
         return objDataAccess.GetStoredProcCommand("TA_SP_GetLeaveApplication_Id", new Hashtable());
     }
 
-    /// <summary>Name, code, level, mail, joining date and comp-off/ESI eligibility of an employee (auto id).</summary>
+    /// <summary>Name, code, level, mail, joining date, comp-off/ESI eligibility and the mails of the reporting manager and the sanction authority of an employee (auto id).</summary>
     public DataSet GetEmployeeDetails(int employeeId)
     {
         return objDataAccess.GetStoredProcCommand("TA_SP_GetEmployeeDetailsForLeave", P("@EmployeeId", employeeId));

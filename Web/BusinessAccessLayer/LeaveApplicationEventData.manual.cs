@@ -6,17 +6,6 @@ using DataAccessLayer;
 /// <summary>Comp-off credits (T11) and the employee details their mails need.</summary>
 public partial class LeaveApplicationEventData
 {
-    /// <summary>
-    /// The employee (auto id) with the mail addresses of the reporting manager and the sanction
-    /// authority: Employee_FirstName, Employee_LastName, Employee_Code_Id, EmailId,
-    /// ReportingToEmailID, ApprovalAuthorityEmailID, LevelId, levelName.
-    /// </summary>
-    public DataSet GetEmployeeDetails(int employeeId)
-    {
-        Hashtable param = new Hashtable();
-        param.Add("@EmployeeId", employeeId);
-        return objDataAccess.GetStoredProcCommand("TA_SP_GetEmployeeDetails", param);
-    }
 
     /// <summary>The comp-off credits the user may see, filtered by employee, swipe card and duty dates (MM/dd/yyyy).</summary>
     public DataSet SelectCompensationEntry(int empAutoId, string userGroupName, string employeeName, string employeeId, string swipeCard, string fromDate, string toDate)
@@ -60,14 +49,6 @@ public partial class LeaveApplicationEventData
         Hashtable param = new Hashtable();
         param.Add("@CompensationId", compensationId);
         return objDataAccess.GetStoredProcCommand("TA_SP_DeletedCompensationEntrybyID", param);
-    }
-
-    /// <summary>The leave types of the employee's (auto id) leave policy that may be encashed: LeaveType_Id, LeaveType.</summary>
-    public DataSet SelectLeavetypeByEncashment(string employeeId)
-    {
-        Hashtable param = new Hashtable();
-        param.Add("@EmployeeId", employeeId);
-        return objDataAccess.GetStoredProcCommand("TA_SP_SelectLeavetypeByEncashment", param);
     }
 
     /// <summary>The days of the leave type the employee (auto id) has left this year: RemainingNoOfLeaves.</summary>

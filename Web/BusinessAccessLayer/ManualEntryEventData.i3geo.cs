@@ -38,17 +38,4 @@ public partial class ManualEntryEventData
         objDataAccess.GetStoredProcCommand(param, "TA_SP_InsertGeoAttendanceManualEntry");
     }
 
-    /// <summary>
-    /// How many entries the employee (code) already has at the in (or out) date and time, to the minute.
-    /// </summary>
-    public int CheckManualEntry(string employeeId, string inDate, string inTime, string outDate, string outTime)
-    {
-        Hashtable param = new Hashtable();
-        param.Add("@EmployeeId", employeeId);
-        param.Add("@InDate", inDate);
-        param.Add("@InTime", inTime);
-        param.Add("@OutDate", outDate);
-        param.Add("@OutTime", outTime);
-        return objDataAccess.ExecuteScaler("TA_SP_CheckManualEntry", param);
-    }
 }
