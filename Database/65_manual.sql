@@ -678,13 +678,13 @@ ALTER TABLE TA_Tbl_ManualEntry ADD COLUMN IF NOT EXISTS IsProcessed int NOT NULL
 ALTER TABLE TA_Tbl_ManualEntry ADD COLUMN IF NOT EXISTS ModifiedBy int;
 ALTER TABLE TA_Tbl_ManualEntry ADD COLUMN IF NOT EXISTS ModifiedDate timestamp;
 
--- The punch types of a terminal, in ("I") or out ("O"): PunchType as set up ("ShiftIn") and
--- PunchType_Value as manual entries store it ("Shift In"). One function for every page that asks.
+-- The punch types of a terminal, in ("I") or out ("O"): PunchType and its Value. One function for
+-- every page that asks.
 DROP FUNCTION IF EXISTS TA_SP_Select_PunchTypeDetailsByTerminalId(int, text);
 CREATE FUNCTION TA_SP_Select_PunchTypeDetailsByTerminalId(TerminalId int, Direction text)
 RETURNS TABLE("PunchType_Id" int, "PunchType" text, "PunchType_Value" text) LANGUAGE sql AS $$
-    SELECT x.PunchType_Id, x.PunchType::text, x.n FROM (
-        SELECT p.PunchType_Id, p.PunchType, regexp_replace(p.PunchType, '([a-z])([A-Z])', '\1 \2') AS n
+    SELECT x.PunchType_Id, x.PunchType::text, x.Value::text FROM (
+        SELECT p.PunchType_Id, p.PunchType, p.Value, regexp_replace(p.PunchType, '([a-z])([A-Z])', '\1 \2') AS n
         FROM TA_Tbl_PunchType p WHERE p.Terminal_Id = $1 AND NOT p.IsDeleted) x
     WHERE ($2 = 'I' AND x.n ILIKE '%In') OR ($2 = 'O' AND x.n ILIKE '%Out')
     ORDER BY x.PunchType_Id;

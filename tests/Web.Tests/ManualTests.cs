@@ -412,8 +412,9 @@ public class ManualTests
     const string Modify = "Transactions/TA_UI_Transactions_ManualTimeEntryModify.aspx", Listed = "location.replace('TA_UI_Transactions_ManualTimeEntry.aspx')";
 
     static int MEntry(int daysAgo, string time, string reason) => Convert.ToInt32(Db.Scalar(
-        "INSERT INTO TA_Tbl_ManualEntry (EmployeeId, PunchDate, InDate, InTime, InPunchType, Reason, WorkFlowStatus) " +
-        "VALUES ('MANM1', current_date - $1, to_char(current_date - $1, 'MM/DD/YYYY'), $2, 'Shift In', $3, 'Pending') RETURNING ManualEntryId", daysAgo, time, reason));
+        "INSERT INTO TA_Tbl_ManualEntry (EmployeeId, PunchDate, InDate, InTime, InPunchType, Reason, WorkFlowStatus, InTerminal) " +
+        "SELECT 'MANM1', current_date - $1, to_char(current_date - $1, 'MM/DD/YYYY'), $2, 'Shift In', $3, 'Pending', Terminal_Id " +
+        "FROM TA_Tbl_Terminal WHERE Terminal_ReaderID = 'MANIN' RETURNING ManualEntryId", daysAgo, time, reason));
 
     static string ModifyEntry(SiteClient site, int id, string inDate, string inTime, string punchType = null)
     {
@@ -433,8 +434,7 @@ public class ManualTests
         using var site = SignIn();
         site.Get(Modify + "?MID=" + first);
         Assert.Contains("T08M first", site.Text);
-        Assert.Contains("MAN gate", site.Text);
-        Assert.Contains("MAN in reader", site.Text);
+        Assert.Contains(">MAN gate<", site.Text);
 
         Assert.Contains(Listed, ModifyEntry(site, first, Day(3), "08:30"));
         Assert.Equal(Day(3) + " 08:30:00", MTime(first));
