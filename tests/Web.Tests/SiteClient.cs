@@ -104,6 +104,9 @@ public sealed class SiteClient : IDisposable
 
     string Send(HttpRequestMessage request)
     {
+        // Browsers name the page a request comes from (Referer); pages that build mail links read it.
+        if (Response != null && request.Headers.Referrer == null)
+            request.Headers.Referrer = Response.RequestMessage.RequestUri;
         Response = http.Send(request);
         Text = Response.Content.ReadAsStringAsync().Result;
         return Text;

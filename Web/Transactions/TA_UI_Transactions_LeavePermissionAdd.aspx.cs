@@ -112,7 +112,7 @@ public partial class Transactions_TA_UI_Transactions_LeavePermissionAdd : Base.B
     protected AjaxControlToolkit.ModalPopupExtender popupProgress;
     protected UpdatePanel upLeave;
     protected Label BodyContentPH_lblSelectEmployee;
-    protected HtmlIframe iframePopup;
+    protected HtmlGenericControl iframePopup;
     protected Label lblEmpId;
     protected TextBox txt_EmployeeId;
     protected LinkButton btn_Search;

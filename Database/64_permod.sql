@@ -1,0 +1,286 @@
+-- Permissions (T04, T05) and on-duty requests (T06, T07): the requests, the monthly permission
+-- allowance of the employee's leave policy, the overlap checks and the approval chain
+-- (employee -> reporting person (Forwarded) -> sanction authority (Approved/Rejected)).
+-- Approved permissions and on-duty days are what attendance processing reads.
+
+ALTER TABLE TA_Tbl_Employee ADD COLUMN IF NOT EXISTS Mobile_Number varchar(50);
+ALTER TABLE TA_Tbl_Employee ADD COLUMN IF NOT EXISTS Designation_Id int;
+ALTER TABLE TA_Tbl_ApprovalSettings ADD COLUMN IF NOT EXISTS PermissionSanction int NOT NULL DEFAULT 0;
+
+-- A permission: hours away within a day, from Permission_FromTime to Permission_ToTime.
+CREATE TABLE IF NOT EXISTS TA_Tbl_Permission (
+    Permission_Id       serial PRIMARY KEY,
+    Employee_Id         int NOT NULL,
+    Permission_Date     timestamp NOT NULL,
+    PermissionType_Id   int NOT NULL DEFAULT 1,
+    Permission_FromTime timestamp NOT NULL,
+    Permission_ToTime   timestamp NOT NULL,
+    NoOfHours           varchar(10),
+    Reason              text,
+    CCTo                text,
+    Status              varchar(20) NOT NULL DEFAULT 'Pending',
+    Remarks             text,
+    UnPlanned           int NOT NULL DEFAULT 0,
+    YearSettings_Id     int,
+    AddedBy             int,
+    AddedDate           timestamp NOT NULL DEFAULT now(),
+    ApprovedBy          int,
+    ApprovedDate        timestamp,
+    IsDeleted           int NOT NULL DEFAULT 0
+);
+
+-- Minutes of an HH:MM text (empty = 0).
+CREATE OR REPLACE FUNCTION TA_Fn_HHMMToMinutes(Hhmm text)
+RETURNS int LANGUAGE sql IMMUTABLE AS $$
+    SELECT CASE WHEN coalesce(trim($1), '') = '' THEN 0
+                ELSE split_part(trim($1), ':', 1)::int * 60 + coalesce(nullif(split_part(trim($1), ':', 2), ''), '0')::int END;
+$$;
+
+CREATE OR REPLACE FUNCTION TA_Fn_MinutesToHHMM(Minutes int)
+RETURNS text LANGUAGE sql IMMUTABLE AS $$
+    SELECT lpad((coalesce($1, 0) / 60)::text, 2, '0') || ':' || lpad((coalesce($1, 0) % 60)::text, 2, '0');
+$$;
+
+-- The company (top level) of an employee (auto id).
+CREATE OR REPLACE FUNCTION TA_Fn_EmployeeCompanyId(EmpId int)
+RETURNS int LANGUAGE sql STABLE AS $$
+    SELECT c."LevelID" FROM TA_SP_GetOrgParentLevels(TA_Fn_EmployeeLevelId($1)) c LIMIT 1;
+$$;
+
+-- The year setting after the active one.
+CREATE OR REPLACE FUNCTION TA_SP_GetNextYearsetting()
+RETURNS TABLE("YearSettings_Id" int, "FromDate" timestamp, "ToDate" timestamp) LANGUAGE sql AS $$
+    SELECT n.YearSettings_Id, n.FromDate::timestamp, n.ToDate::timestamp
+    FROM TA_Tbl_YearSettings n
+    WHERE n.IsDeleted = 0
+      AND n.FromDate > (SELECT a.ToDate FROM TA_Tbl_YearSettings a WHERE a.IsActive = 1 AND a.IsDeleted = 0
+                        ORDER BY a.YearSettings_Id DESC LIMIT 1)
+    ORDER BY n.FromDate LIMIT 1;
+$$;
+
+CREATE OR REPLACE FUNCTION TA_SP_GetEmployeeDetails(EmployeeId int)
+RETURNS TABLE("Employee_Id" int, "Employee_Code_id" text, "Employee_FirstName" text, "Employee_LastName" text, "EmailId" text,
+              "LevelId" int, "levelName" text, "Designation_Id" int) LANGUAGE sql AS $$
+    SELECT e.Employee_Id, e.Employee_Code_Id::text, e.Employee_FirstName::text, e.Employee_LastName::text, e.EmailId::text,
+           coalesce(TA_Fn_EmployeeLevelId(e.Employee_Id), 0), coalesce(o.LevelName, '')::text, coalesce(e.Designation_Id, 0)
+    FROM TA_Tbl_Employee e
+    LEFT JOIN TA_Tbl_Org_Levels o ON o.LevelId = TA_Fn_EmployeeLevelId(e.Employee_Id)
+    WHERE e.Employee_Id = $1;
+$$;
+
+CREATE OR REPLACE FUNCTION TA_SP_Select_EmployeeDetailsNewbyId(EmployeeId int)
+RETURNS TABLE("Employee_FirstName" text, "Employee_LastName" text, "Employee_Code_Id" text, "EmailId" text) LANGUAGE sql AS $$
+    SELECT e.Employee_FirstName::text, e.Employee_LastName::text, e.Employee_Code_Id::text, e.EmailId::text
+    FROM TA_Tbl_Employee e WHERE e.Employee_Id = $1;
+$$;
+
+-- The leave policy in force for an employee (auto id) today.
+CREATE OR REPLACE FUNCTION TA_SP_GetMaxNoOfHours_ByLeavePolicy(EmployeeId int)
+RETURNS TABLE("LeavePolicy_Id" int, "Permission_MaxHrs_Month" text, "Permission_MaxInstances_Month" int,
+              "Permission_MaxHrs_Instance" text, "Permission_MinHrs_Instance" text,
+              "PermissionBeforeLeave" boolean, "PermissionAfterLeave" boolean) LANGUAGE sql AS $$
+    SELECT p.LeavePolicy_Id, coalesce(p.Permission_MaxHrs_Month, '')::text, p.Permission_MaxInstances_Month,
+           coalesce(p.Permission_MaxHrs_Instance, '')::text, coalesce(p.Permission_MinHrs_Instance, '')::text,
+           p.PermissionBeforeLeave, p.PermissionAfterLeave
+    FROM TA_Tbl_EmpLeavePolicy ep JOIN TA_Tbl_LeavePolicy p ON p.LeavePolicy_Id = ep.Policy_Id
+    WHERE ep.Employee_Id = $1 AND NOT p.IsDeleted
+      AND (ep.FromDate IS NULL OR ep.FromDate <= current_date) AND (ep.ToDate IS NULL OR ep.ToDate >= current_date)
+    ORDER BY ep.FromDate DESC NULLS LAST, ep.LeavePolicy_Id DESC LIMIT 1;
+$$;
+
+-- The permissions (not rejected, not deleted) of an employee in the month of the date.
+CREATE OR REPLACE FUNCTION TA_SP_GetHoursAlreadyTaken(EmployeeId int, PermissionDate timestamp)
+RETURNS TABLE("InstancesTaken" int, "HoursTakenInMinutes" text) LANGUAGE sql AS $$
+    SELECT count(*)::int, TA_Fn_MinutesToHHMM(coalesce(sum(TA_Fn_HHMMToMinutes(p.NoOfHours)), 0)::int)
+    FROM TA_Tbl_Permission p
+    WHERE p.Employee_Id = $1 AND p.IsDeleted = 0 AND p.Status <> 'Rejected'
+      AND date_trunc('month', p.Permission_Date) = date_trunc('month', $2);
+$$;
+
+-- The employee's (code) shift on a day: the roster, else the permanent allocation; 0 = none.
+CREATE OR REPLACE FUNCTION TA_SP_GetShiftID(EmployeeCodeId text, Year int, Month int, Day int)
+RETURNS TABLE("ShiftId" int) LANGUAGE plpgsql AS $$
+DECLARE v int;
+BEGIN
+    SELECT r.ShiftId INTO v FROM TA_Tbl_ShiftRoster r
+    WHERE r.Employee_Code_Id = EmployeeCodeId AND r.RosterDate = make_date(Year, Month, Day);
+    IF v IS NULL THEN
+        EXECUTE format('SELECT a.Day%sShift FROM TA_Tbl_PermanentShiftAllocation a JOIN TA_Tbl_Employee e ON e.Employee_Id = a.EmployeeId
+                        WHERE e.Employee_Code_Id = $1 AND a.Year = $2 AND a.Month = $3', Day)
+        INTO v USING EmployeeCodeId, Year, Month;
+    END IF;
+    RETURN QUERY SELECT coalesce(v, 0);
+END $$;
+
+-- A shift's times as hh:mm AM text.
+CREATE OR REPLACE FUNCTION TA_SP_GetShiftTime(ShiftId int)
+RETURNS TABLE("shift_StartTime" text, "shift_EndTime" text, "Shift_FirstHalf_StartTime" text, "Shift_FirstHalf_EndTime" text,
+              "Shift_SecondHalf_StartTime" text, "Shift_SecondHalf_EndTime" text) LANGUAGE sql AS $$
+    SELECT to_char(s.Shift_StartTime::time, 'HH12:MI AM'), to_char(s.Shift_EndTime::time, 'HH12:MI AM'),
+           to_char(nullif(s.Shift_FirstHalf_StartTime, '')::time, 'HH12:MI AM'), to_char(nullif(s.Shift_FirstHalf_EndTime, '')::time, 'HH12:MI AM'),
+           to_char(nullif(s.Shift_SecondHalf_StartTime, '')::time, 'HH12:MI AM'), to_char(nullif(s.Shift_SecondHalf_EndTime, '')::time, 'HH12:MI AM')
+    FROM TA_Tbl_Shift s WHERE s.Shift_Id = $1 AND nullif(s.Shift_StartTime, '') IS NOT NULL AND nullif(s.Shift_EndTime, '') IS NOT NULL;
+$$;
+
+-- Leave of the employee (auto id) that is not rejected: on the permission's day (PermissionOnLeave),
+-- on the day after it (PermissionBeforeLeave) or on the day before it (PermissionAfterLeave).
+-- The leave table belongs to the leave job; until it carries these columns nothing is found.
+CREATE OR REPLACE FUNCTION TA_SP_CheckPermissionBeforeAfterWithLeave(FromDate text, ToDate text, Mode text, EmployeeId int, ApplicationDate text)
+RETURNS TABLE("Leave_SessionFrom" text, "Leave_SessionTo" text) LANGUAGE plpgsql AS $$
+DECLARE d date := to_date(ApplicationDate, 'MM/DD/YYYY');
+BEGIN
+    d := d + CASE Mode WHEN 'PermissionBeforeLeave' THEN 1 WHEN 'PermissionAfterLeave' THEN -1 ELSE 0 END;
+    IF TA_Fn_HasColumns('TA_Tbl_LeaveApplication', 'Employee_Id', 'LeaveFrom_Date', 'LeaveTo_Date', 'LeaveSessionsFrom', 'LeaveSessionsTo', 'LeaveSanctionStatus') THEN
+        RETURN QUERY EXECUTE
+            'SELECT l.LeaveSessionsFrom::text, l.LeaveSessionsTo::text FROM TA_Tbl_LeaveApplication l
+             WHERE l.Employee_Id = $1 AND $2 BETWEEN l.LeaveFrom_Date::date AND l.LeaveTo_Date::date
+               AND coalesce(l.LeaveSanctionStatus, '''') <> ''Rejected'''
+        USING EmployeeId, d;
+    END IF;
+END $$;
+
+-- Live permissions of the employee whose time overlaps the one given (MM/dd/yyyy hh:mm AM).
+CREATE OR REPLACE FUNCTION TA_SP_CheckPermissionHours(EmployeeId int, ApplicationDate text, FromTime text, ToTime text)
+RETURNS TABLE("Count" int) LANGUAGE sql AS $$
+    SELECT count(*)::int FROM TA_Tbl_Permission p
+    WHERE p.Employee_Id = $1 AND p.IsDeleted = 0 AND p.Status <> 'Rejected'
+      AND p.Permission_FromTime < $4::timestamp AND p.Permission_ToTime > $3::timestamp;
+$$;
+
+-- The status a request starts with when the signed-in employee raises it for another.
+CREATE OR REPLACE FUNCTION TA_SP_GetApprovalStatus(LoginEmployeeId int, EmployeeId text, ReportsBasedOn boolean)
+RETURNS TABLE("Status" text) LANGUAGE sql AS $$
+    SELECT CASE WHEN e.Leave_Sanc_Authority = $1 THEN 'Approved' WHEN e.Reporting_To = $1 THEN 'Forwarded' ELSE 'Pending' END
+    FROM TA_Tbl_Employee e WHERE e.Employee_Id = nullif($2, '')::int
+    UNION ALL SELECT 'Pending' WHERE NOT EXISTS (SELECT 1 FROM TA_Tbl_Employee e WHERE e.Employee_Id = nullif($2, '')::int);
+$$;
+
+-- The status of a new request of a company's approval kind (the ApprovalSettings column given):
+-- no approval wanted = Approved; raised by the sanction authority = Approved, by the reporting
+-- person = Forwarded, else Pending.
+CREATE OR REPLACE FUNCTION TA_Fn_NewRequestStatus(EmpId int, AddedBy int, Kind text)
+RETURNS text LANGUAGE plpgsql AS $$
+DECLARE wanted int; e record;
+BEGIN
+    EXECUTE format('SELECT %I FROM TA_Tbl_ApprovalSettings WHERE CompanyId = $1', Kind) INTO wanted USING TA_Fn_EmployeeCompanyId(EmpId);
+    IF coalesce(wanted, 0) = 0 THEN RETURN 'Approved'; END IF;
+    SELECT x.Reporting_To, x.Leave_Sanc_Authority INTO e FROM TA_Tbl_Employee x WHERE x.Employee_Id = EmpId;
+    IF e.Leave_Sanc_Authority = AddedBy THEN RETURN 'Approved'; END IF;
+    IF e.Reporting_To = AddedBy AND AddedBy <> EmpId THEN RETURN 'Forwarded'; END IF;
+    RETURN 'Pending';
+END $$;
+
+CREATE OR REPLACE FUNCTION TA_SP_InsertPermissionHours(EmployeeId int, PermissionDate text, PermissionTypeId int, FromTime text, ToTime text,
+    Reason text, AddedBy text, YearSettingsId text, Status text, CCTo text, NoOfHours text)
+RETURNS TABLE("Permission_Id" int, "LevelId" int, "Status" text, "UnPlanned" int) LANGUAGE plpgsql AS $$
+DECLARE v_id int; v_status text; v_added int := nullif(AddedBy, '')::int;
+BEGIN
+    IF FromTime::timestamp >= ToTime::timestamp THEN
+        RAISE EXCEPTION 'The permission must end after it starts';
+    END IF;
+    v_status := coalesce(nullif(Status, ''), TA_Fn_NewRequestStatus(EmployeeId, v_added, 'PermissionSanction'));
+    INSERT INTO TA_Tbl_Permission (Employee_Id, Permission_Date, PermissionType_Id, Permission_FromTime, Permission_ToTime, NoOfHours,
+                                   Reason, CCTo, Status, UnPlanned, YearSettings_Id, AddedBy, ApprovedBy, ApprovedDate)
+    VALUES (EmployeeId, to_date(PermissionDate, 'MM/DD/YYYY'), PermissionTypeId, FromTime::timestamp, ToTime::timestamp, NoOfHours,
+            Reason, CCTo, v_status, CASE WHEN to_date(PermissionDate, 'MM/DD/YYYY') <= current_date THEN 1 ELSE 0 END,
+            nullif(YearSettingsId, '')::int, v_added,
+            CASE WHEN v_status = 'Approved' THEN v_added END, CASE WHEN v_status = 'Approved' THEN now() END)
+    RETURNING TA_Tbl_Permission.Permission_Id INTO v_id;
+    RETURN QUERY SELECT p.Permission_Id, coalesce(TA_Fn_EmployeeLevelId(p.Employee_Id), 0), p.Status::text, p.UnPlanned
+                 FROM TA_Tbl_Permission p WHERE p.Permission_Id = v_id;
+END $$;
+
+CREATE OR REPLACE FUNCTION TA_SP_GetPermissionByPermissionId(PermissionId int)
+RETURNS TABLE("emailId" text, "Mobile_Number" text, "Employee_FirstName" text, "Status" text) LANGUAGE sql AS $$
+    SELECT e.EmailId::text, e.Mobile_Number::text, e.Employee_FirstName::text, p.Status::text
+    FROM TA_Tbl_Permission p JOIN TA_Tbl_Employee e ON e.Employee_Id = p.Employee_Id WHERE p.Permission_Id = $1;
+$$;
+
+CREATE OR REPLACE FUNCTION TA_SP_SelectMailIdOfReportingTo(EmployeeId int)
+RETURNS TABLE("EmailId" text, "Employee_Id" int) LANGUAGE sql AS $$
+    SELECT r.EmailId::text, r.Employee_Id FROM TA_Tbl_Employee e JOIN TA_Tbl_Employee r ON r.Employee_Id = e.Reporting_To
+    WHERE e.Employee_Id = $1;
+$$;
+
+CREATE OR REPLACE FUNCTION TA_SP_SelectMailIdOfSanctionAuthority(EmployeeId int)
+RETURNS TABLE("EmailId" text, "Employee_Id" int) LANGUAGE sql AS $$
+    SELECT s.EmailId::text, s.Employee_Id FROM TA_Tbl_Employee e JOIN TA_Tbl_Employee s ON s.Employee_Id = e.Leave_Sanc_Authority
+    WHERE e.Employee_Id = $1;
+$$;
+
+-- The CC group of the company of a level and a designation: the mails of the employees of the
+-- user groups copied on the kind of mail, and the group's second-level flags.
+CREATE OR REPLACE FUNCTION TA_SP_GetCCEmailIds(LevelId int, DesignationId int, Kind text)
+RETURNS SETOF refcursor LANGUAGE plpgsql AS $$
+DECLARE c1 refcursor := 'cc_mails'; c2 refcursor := 'cc_group'; v_company int;
+BEGIN
+    SELECT c."LevelID" INTO v_company FROM TA_SP_GetOrgParentLevels(TA_SP_GetCCEmailIds.LevelId) c LIMIT 1;
+    OPEN c1 FOR SELECT DISTINCT e.EmailId::text AS "EmailId"
+        FROM TA_Tbl_CCGroup g JOIN TA_Tbl_CCGroup_UserGroup u ON u.CCGroupId = g.CCGroupId AND u.Kind = TA_SP_GetCCEmailIds.Kind
+        JOIN TA_Tbl_Employee e ON e.UserGroup_Id = u.UserGroupId AND e.IsDeleted = 0 AND coalesce(e.EmailId, '') <> ''
+        WHERE g.LevelID = v_company AND g.DesignationID = TA_SP_GetCCEmailIds.DesignationId;
+    RETURN NEXT c1;
+    OPEN c2 FOR SELECT (g.MailTo_SecondLevel_Planned = 1) AS "MailTo_SecondLevel_Planned",
+                       (g.MailTo_SecondLevel_UnPlanned = 1) AS "MailTo_SecondLevel_UnPlanned"
+        FROM TA_Tbl_CCGroup g WHERE g.LevelID = v_company AND g.DesignationID = TA_SP_GetCCEmailIds.DesignationId;
+    RETURN NEXT c2;
+END $$;
+
+-- SMS of requests (sent only when the WhatsApp/SMS module is licensed).
+CREATE OR REPLACE FUNCTION TA_SP_GetTemplateStauts(TemplateName text)
+RETURNS TABLE("Status" boolean, "ToEmployee" boolean) LANGUAGE sql AS $$
+    SELECT t.IsEnabled, t.ToEmployee FROM TA_Tbl_SMSTemplate t WHERE t.TemplateName = $1;
+$$;
+
+CREATE OR REPLACE FUNCTION TA_SP_GetReceiversDetails(TemplateName text, EmployeeCode text, EmployeeName text, Date text, LeaveType text, Status text)
+RETURNS SETOF refcursor LANGUAGE plpgsql AS $$
+DECLARE c1 refcursor := 'sms_message'; c2 refcursor := 'sms_receivers';
+BEGIN
+    OPEN c1 FOR SELECT replace(replace(replace(replace(coalesce(t.Message, ''), '[EmployeeId]', EmployeeCode), '[EmployeeName]', EmployeeName),
+                       '[Date]', Date), '[Status]', Status) AS "Message"
+        FROM TA_Tbl_SMSTemplate t WHERE t.TemplateName = $1;
+    RETURN NEXT c1;
+    OPEN c2 FOR SELECT trim(coalesce(r.Employee_FirstName, '') || ' ' || coalesce(r.Employee_LastName, '')) AS "Receivers",
+                       coalesce(r.Mobile_Number, '')::text AS "Mobile_Number", r.Employee_Code_Id::text AS "SwipeCardNo"
+        FROM TA_Tbl_Employee e JOIN TA_Tbl_Employee r ON r.Employee_Id IN (e.Reporting_To, e.Leave_Sanc_Authority)
+        WHERE e.Employee_Code_Id = EmployeeCode;
+    RETURN NEXT c2;
+END $$;
+
+CREATE OR REPLACE FUNCTION TA_SP_InsertSMSLogDetails(TemplateName text, Receivers text, EmployeeCode text, Status boolean, Message text, Reason text)
+RETURNS void LANGUAGE sql AS $$
+    INSERT INTO TA_Tbl_SMSLog (TemplateName, Receivers, Message, Status) VALUES ($1, $2, $5, CASE WHEN $4 THEN 1 ELSE 2 END);
+$$;
+
+-- The permission list: the employee's own, or every employee's, narrowed by name, code, card
+-- and a date range (MM/dd/yyyy, both or none).
+CREATE OR REPLACE FUNCTION TA_SP_SelectPermissionDetails(EmployeeName text, EmployeeCode text, SwipeCardNo text, FromDate text, ToDate text,
+    EmpAutoId int, AllEmployees boolean)
+RETURNS TABLE("Permission_Id" int, "Employee_Code_Id" text, "Employee_Name" text, "LevelName" text, "Permission_Date" timestamp,
+              "Permission_FromTime" timestamp, "Permission_ToTime" timestamp, "NoOfHours" text, "Status" text, "Reason" text, "Remarks" text)
+LANGUAGE sql AS $$
+    SELECT p.Permission_Id, e.Employee_Code_Id::text, trim(coalesce(e.Employee_FirstName, '') || ' ' || coalesce(e.Employee_LastName, '')),
+           coalesce(o.LevelName, '')::text, p.Permission_Date, p.Permission_FromTime, p.Permission_ToTime, p.NoOfHours::text,
+           p.Status::text, p.Reason, p.Remarks
+    FROM TA_Tbl_Permission p JOIN TA_Tbl_Employee e ON e.Employee_Id = p.Employee_Id
+    LEFT JOIN TA_Tbl_Org_Levels o ON o.LevelId = TA_Fn_EmployeeLevelId(e.Employee_Id)
+    WHERE p.IsDeleted = 0
+      AND (AllEmployees OR p.Employee_Id = EmpAutoId)
+      AND (coalesce(EmployeeName, '') = '' OR lower(coalesce(e.Employee_FirstName, '') || ' ' || coalesce(e.Employee_LastName, '')) LIKE '%' || lower(EmployeeName) || '%')
+      AND (coalesce(EmployeeCode, '') = '' OR lower(e.Employee_Code_Id) LIKE lower(EmployeeCode) || '%')
+      AND (coalesce(SwipeCardNo, '') = '' OR e.Employee_Code_Id = SwipeCardNo)
+      AND (coalesce(FromDate, '') = '' OR coalesce(ToDate, '') = ''
+           OR p.Permission_Date::date BETWEEN to_date(FromDate, 'MM/DD/YYYY') AND to_date(ToDate, 'MM/DD/YYYY'))
+    ORDER BY p.Permission_Date DESC, p.Permission_Id DESC;
+$$;
+
+-- The mail template of a new permission request (its text; the tags are the page's).
+INSERT INTO TA_Tbl_EmailScripts (ScriptType, ScriptText) VALUES
+    ('New Permission Form',
+     '<p><<PermissionForm>></p><table><tr><td><<lblEmployeeId>></td><td><<EmployeeId>></td></tr>'
+     '<tr><td><<lblEmployeeName>></td><td><<EmployeeName>></td></tr><tr><td><<lblDepartment>></td><td><<Department>></td></tr>'
+     '<tr><td><<lblApplicationDate>></td><td><<ApplicationDate>></td></tr><tr><td><<lblPermissionDate>></td><td><<PermissionDate>></td></tr>'
+     '<tr><td><<lblFromTime>></td><td><<FromTime>></td></tr><tr><td><<lblToTime>></td><td><<ToTime>></td></tr>'
+     '<tr><td><<lblNumberOfHoursApplied>></td><td><<NumberOfHoursApplied>></td></tr><tr><td><<lblStatus>></td><td><<Status>></td></tr>'
+     '<tr><td><<lblReason>></td><td><<Reason>></td></tr></table><p><<LinkData>></p>')
+ON CONFLICT (ScriptType) DO NOTHING;

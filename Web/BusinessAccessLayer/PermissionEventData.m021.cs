@@ -1,7 +1,0 @@
-/// <summary>
-/// Permission requests. The loan list creates one but calls no member of it; this declaration
-/// makes the class exist until its owner's file lands.
-/// </summary>
-public partial class PermissionEventData
-{
-}

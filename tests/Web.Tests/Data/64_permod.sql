@@ -1,0 +1,39 @@
+-- Test data of permissions and on-duty requests (T04-T07): the pages among the licensed pages
+-- (what a licence activation writes) with rights for SuperAdmin, Admin and the group PermodStaff;
+-- the company Permod Works (6400) whose permissions and on-duty entries go through approval; its
+-- department 6401 with P6401 (applies), who reports to P6402 and whose sanction authority is
+-- P6403 (all with password emp@1001), under a leave policy of 4 hours and 3 permissions a month,
+-- 30 minutes to 3 hours each.
+INSERT INTO TA_Tbl_Page (PageId, displayName, path, ParentId, OrderBy) VALUES
+    (23, 'Menu_Transactions_Permission', '../Transactions/TA_UI_Transactions_LeavePermission.aspx', 2, 7),
+    (25, 'Menu_Transactions_PermissionSanction', '../Transactions/TA_UI_Transactions_PermissionSanction.aspx', 2, 8),
+    (173, 'Menu_OnDuty', '../Transactions/TA_UI_Transactions_OnDutyList.aspx', 2, 9),
+    (174, 'Menu_OnDutySanction', '../Transactions/TA_UI_Transactions_OnDutySanction.aspx', 2, 10)
+ON CONFLICT (PageId) DO NOTHING;
+
+INSERT INTO TA_Tbl_Usergroup (groupId, groupName, hasSpecialRights, ReportsBasedOn, IndividualUsers) VALUES
+    (64, 'PermodStaff', 0, 'False', 1);
+
+INSERT INTO TA_Tbl_UserRights (groupId, PageId, viewPrv, addPrv, modifyPrv, deletePrv)
+    SELECT g.groupId, p.PageId, 1, 1, 1, 1 FROM TA_Tbl_Usergroup g CROSS JOIN TA_Tbl_Page p
+    WHERE g.groupName IN ('SuperAdmin', 'Admin', 'PermodStaff') AND p.PageId IN (23, 25, 173, 174)
+    ON CONFLICT DO NOTHING;
+
+INSERT INTO TA_Tbl_Org_Levels (LevelId, LevelName, ParentLevelId, OrgLevelId) VALUES
+    (6400, 'Permod Works', 0, 1), (6401, 'Permod Field', 6400, 2);
+INSERT INTO TA_Tbl_ApprovalSettings (CompanyId, PermissionSanction, ODEntry) VALUES (6400, 1, 1);
+
+INSERT INTO TA_Tbl_Employee (Employee_Id, Employee_Code_Id, Employee_FirstName, Employee_LastName, EmailId, UserGroup_Id, Password) VALUES
+    (6401, 'P6401', 'Pia', 'Applicant', 'p6401@localhost', 64, 'UKnXW1ei6YA/mjpGDUEmkg=='),
+    (6402, 'P6402', 'Paul', 'Lead', 'p6402@localhost', 64, 'UKnXW1ei6YA/mjpGDUEmkg=='),
+    (6403, 'P6403', 'Petra', 'Manager', 'p6403@localhost', 64, 'UKnXW1ei6YA/mjpGDUEmkg==');
+UPDATE TA_Tbl_Employee SET Reporting_To = 6402, Leave_Sanc_Authority = 6403 WHERE Employee_Id = 6401;
+INSERT INTO TA_Tbl_EmployeeLevel (EmployeeId, LevelId, EffectiveDate)
+    SELECT id, 6401, DATE '2024-01-01' FROM unnest(ARRAY[6401, 6402, 6403]) id;
+INSERT INTO TA_Tbl_EmployeeLingual (Employee_Id, Language_Id)
+    SELECT id, Language_Id FROM TA_Tbl_Language, unnest(ARRAY[6401, 6402, 6403]) id WHERE Resource_File_Name = 'resource_en';
+
+INSERT INTO TA_Tbl_LeavePolicy (LeavePolicy_Id, PolicyName, Permission_MaxHrs_Month, Permission_MaxInstances_Month,
+                                Permission_MaxHrs_Instance, Permission_MinHrs_Instance)
+    VALUES (6400, 'Permod policy', '04:00', 3, '03:00', '00:30');
+INSERT INTO TA_Tbl_EmpLeavePolicy (Employee_Id, Policy_Id, FromDate) VALUES (6401, 6400, DATE '2024-01-01');

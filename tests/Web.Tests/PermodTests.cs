@@ -1,0 +1,99 @@
+using System.Globalization;
+using System.Text.RegularExpressions;
+using Xunit;
+
+namespace Web.Tests;
+
+/// <summary>
+/// Permissions (T04, T05) and on-duty requests (T06, T07). P6401 of Data/64_permod.sql applies; he
+/// reports to P6402 and his sanction authority is P6403; his company approves both kinds.
+/// </summary>
+public class PermodTests
+{
+    const string Body = "ctl00$BodyContentPH$";
+    const string List = "Transactions/TA_UI_Transactions_LeavePermission.aspx", Add = "Transactions/TA_UI_Transactions_LeavePermissionAdd.aspx";
+
+    static SiteClient SignIn(string user = "P6401", string password = "emp@1001")
+    {
+        var site = new SiteClient();
+        site.Get("Index.aspx");
+        site.PostBack("Index.aspx", "btn_Enter", new Dictionary<string, string> { ["txt_UserName"] = user, ["txt_Password"] = password });
+        return site;
+    }
+
+    static string Alerts(string html) => string.Join(" ", Regex.Matches(html, @"alert\('[^']*'\)").Select(m => m.Value));
+
+    /// <summary>
+    /// The day the tests apply for: tomorrow, or today on the last day of the year (the page takes
+    /// no time already past and none beyond the active year).
+    /// </summary>
+    static DateTime Day => DateTime.Today.AddDays(1).Year == DateTime.Today.Year ? DateTime.Today.AddDays(1) : DateTime.Today;
+
+    static string D(DateTime d) => d.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture);
+
+    static string T(DateTime d, int hour, int minute = 0) => d.AddHours(hour).AddMinutes(minute).ToString("MM/dd/yyyy hh:mm:ss tt", CultureInfo.InvariantCulture);
+
+    /// <summary>
+    /// Applies for a permission as the page's script does: looks the employee up, asks the hours left
+    /// of the month, counts the hours, then saves.
+    /// </summary>
+    static string Apply(SiteClient site, string employee, DateTime day, int fromHour, int hours, string reason, bool askRemaining = true)
+    {
+        site.Get(Add);
+        string id = site.Ajax("Transactions/EmployeeName.aspx?EmpId=" + employee).Split(',')[1];
+        string remaining = askRemaining ? site.Ajax($"Transactions/NumberofRemainingHoursCount.aspx?EmpId={id}&permissionDate={D(day)}").Split(',')[0] : "";
+        string count = $"{hours:00}:00";
+        return site.PostBack(Add, Body + "btn_add", new Dictionary<string, string>
+        {
+            [Body + "txt_EmployeeId"] = employee, [Body + "hdnEmployeeId"] = id, [Body + "TxtPermissionDate"] = D(day),
+            [Body + "txt_StartTime"] = T(day, fromHour), [Body + "txt_EndTime"] = T(day, fromHour + hours),
+            [Body + "txt_NumberOfHours"] = count, [Body + "hdnNoOfHours"] = count, [Body + "hdnRemainNoOfHours"] = remaining,
+            [Body + "txtReason"] = reason, ["__EVENTTARGET"] = Body + "btn_add", ["__EVENTARGUMENT"] = "",
+        });
+    }
+
+    /// <summary>P6401 starts with no permission (his monthly allowance whole).</summary>
+    static void Clean() => Db.Execute("DELETE FROM TA_Tbl_Permission WHERE Employee_Id = 6401");
+
+    [PageFact(Add)]
+    public void T04_Permissions_are_applied_for_listed_and_await_approval()
+    {
+        Clean();
+        var day = Day;
+        using var site = SignIn();
+        site.Get(List);
+        Assert.Contains("btn_Add", site.Text);
+        site.PostBack(List, null, new Dictionary<string, string> { ["__EVENTTARGET"] = Body + "btn_Add", ["__EVENTARGUMENT"] = "" });
+        Assert.EndsWith("/Transactions/TA_UI_Transactions_LeavePermissionAdd.aspx", site.Url);
+
+        Assert.Contains("Permission Application saved successfully", Apply(site, "P6401", day, 9, 2, "T04a dentist"));
+        Assert.Contains("Permission Application saved successfully", Apply(site, "P6401", day, 14, 1, "T04a bank"));
+        Assert.Contains("alert('Available Hours could not be empty')", Alerts(Apply(site, "P6401", day, 16, 1, "T04a no hours", askRemaining: false)));
+        Assert.Equal("Pending 02:00,Pending 01:00", Db.Scalar("SELECT string_agg(Status || ' ' || NoOfHours, ',' ORDER BY Permission_Id) FROM TA_Tbl_Permission WHERE Reason LIKE 'T04a%'"));
+        Assert.Equal("01:00,04:00", site.Ajax($"Transactions/NumberofRemainingHoursCount.aspx?EmpId=6401&permissionDate={D(day)}"));
+
+        site.Get(List);
+        Assert.Contains("T04a dentist", site.Text);
+        Assert.Contains("T04a bank", site.Text);
+        Assert.Contains("Permission Application - ", File.ReadAllText(SmtpLog));
+    }
+
+    static string SmtpLog => Path.Combine(AppContext.BaseDirectory, "../../../../../.run/smtp.log");
+
+    [PageFact(Add)]
+    public void A_permission_is_refused_beyond_the_monthly_hours_and_instances_or_over_another()
+    {
+        Clean();
+        var day = Day;
+        using var site = SignIn();
+        Apply(site, "P6401", day, 9, 3, "T04b long");
+        // Overlaps the first.
+        Apply(site, "P6401", day, 11, 1, "T04b overlap");
+        // Over the 4 hours of the month: 1 hour left.
+        Apply(site, "P6401", day, 14, 2, "T04b too much");
+        Apply(site, "P6401", day, 14, 1, "T04b last hour");
+        // A fourth permission in the month would pass the 3 allowed; none is left anyway.
+        Assert.Equal("00:00", site.Ajax($"Transactions/NumberofRemainingHoursCount.aspx?EmpId=6401&permissionDate={D(day)}").Split(',')[0]);
+        Assert.Equal("T04b long,T04b last hour", Db.Scalar("SELECT string_agg(Reason, ',' ORDER BY Permission_Id) FROM TA_Tbl_Permission WHERE Reason LIKE 'T04b%'"));
+    }
+}
