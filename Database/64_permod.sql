@@ -191,9 +191,16 @@ BEGIN
 END $$;
 
 CREATE OR REPLACE FUNCTION TA_SP_GetPermissionByPermissionId(PermissionId int)
-RETURNS TABLE("emailId" text, "Mobile_Number" text, "Employee_FirstName" text, "Status" text) LANGUAGE sql AS $$
-    SELECT e.EmailId::text, e.Mobile_Number::text, e.Employee_FirstName::text, p.Status::text
-    FROM TA_Tbl_Permission p JOIN TA_Tbl_Employee e ON e.Employee_Id = p.Employee_Id WHERE p.Permission_Id = $1;
+RETURNS TABLE("Permission_Id" int, "Employee_Id" int, "Employee_Code_Id" text, "EmailId" text, "Mobile_Number" text,
+              "Employee_FirstName" text, "Employee_LastName" text, "name" text, "Permission_Date" timestamp,
+              "Permission_FromTime" timestamp, "Permission_ToTime" timestamp, "NoOfHours" text, "Permission_Status" text,
+              "Reason" text, "Remarks" text) LANGUAGE sql AS $$
+    SELECT p.Permission_Id, e.Employee_Id, e.Employee_Code_Id::text, e.EmailId::text, e.Mobile_Number::text, e.Employee_FirstName::text,
+           e.Employee_LastName::text, coalesce(o.LevelName, '')::text, p.Permission_Date, p.Permission_FromTime, p.Permission_ToTime,
+           p.NoOfHours::text, p.Status::text, p.Reason, p.Remarks
+    FROM TA_Tbl_Permission p JOIN TA_Tbl_Employee e ON e.Employee_Id = p.Employee_Id
+    LEFT JOIN TA_Tbl_Org_Levels o ON o.LevelId = TA_Fn_EmployeeLevelId(e.Employee_Id)
+    WHERE p.Permission_Id = $1;
 $$;
 
 CREATE OR REPLACE FUNCTION TA_SP_SelectMailIdOfReportingTo(EmployeeId int)
@@ -283,4 +290,122 @@ INSERT INTO TA_Tbl_EmailScripts (ScriptType, ScriptText) VALUES
      '<tr><td><<lblFromTime>></td><td><<FromTime>></td></tr><tr><td><<lblToTime>></td><td><<ToTime>></td></tr>'
      '<tr><td><<lblNumberOfHoursApplied>></td><td><<NumberOfHoursApplied>></td></tr><tr><td><<lblStatus>></td><td><<Status>></td></tr>'
      '<tr><td><<lblReason>></td><td><<Reason>></td></tr></table><p><<LinkData>></p>')
+ON CONFLICT (ScriptType) DO NOTHING;
+
+-- ---------------------------------------------------------------------------------------------
+-- Permission sanction (T05)
+-- ---------------------------------------------------------------------------------------------
+
+ALTER TABLE TA_Tbl_ApprovalSettings ADD COLUMN IF NOT EXISTS Approval int NOT NULL DEFAULT 0;
+
+-- The active year with its months and years too (the bulk sanction page builds its default range
+-- from them); a superset of the columns of 44_m019.sql.
+DROP FUNCTION IF EXISTS TA_SP_GetActiveYearSettings();
+CREATE FUNCTION TA_SP_GetActiveYearSettings()
+RETURNS TABLE("YearSettings_Id" int, "FromDate" text, "ToDate" text, "StartMonth" text, "StartYear" int, "EndMonth" text, "EndYear" int)
+LANGUAGE sql AS $$
+    SELECT y.YearSettings_Id, to_char(y.FromDate, 'MM/DD/YYYY'), to_char(y.ToDate, 'MM/DD/YYYY'),
+           y.StartMonth::text, y.StartYear, y.EndMonth::text, y.EndYear
+    FROM TA_Tbl_YearSettings y WHERE y.IsActive = 1 AND y.IsDeleted = 0 ORDER BY y.YearSettings_Id DESC LIMIT 1;
+$$;
+
+-- The permissions under the levels given (comma-separated ids, '' = all) with a status (NULL/'' = all) between two
+-- dates (MM/dd/yyyy or M/d/yyyy), narrowed by card, name and code; with Sanctioner the employee
+-- (auto id) whose turn it is: the reporting person for Pending (the sanction authority when the
+-- employee has none), the sanction authority for Forwarded.
+CREATE OR REPLACE FUNCTION TA_Fn_PermissionSanctionRows(EmpAutoId int, LevelId text, Status text, FromDate text, ToDate text,
+    SwipeCardNo text, EmployeeName text, EmployeeCode text, Everyone boolean)
+RETURNS TABLE("Permission_Id" int, "Employee_Id" int, "Employee_Code_Id" text, "Employee_Name" text, "name" text,
+              "Permission_AppliedDate" text, "Permission_Date" timestamp, "Permission_FromTime" timestamp, "Permission_ToTime" timestamp,
+              "NoOfHours" text, "Permission_Status" text, "Reason" text, "Remarks" text)
+LANGUAGE sql AS $$
+    SELECT p.Permission_Id, e.Employee_Id, e.Employee_Code_Id::text,
+           trim(coalesce(e.Employee_FirstName, '') || ' ' || coalesce(e.Employee_LastName, '')), coalesce(o.LevelName, '')::text,
+           to_char(p.AddedDate, 'MM/DD/YYYY'), p.Permission_Date, p.Permission_FromTime, p.Permission_ToTime, p.NoOfHours::text,
+           p.Status::text, p.Reason, p.Remarks
+    FROM TA_Tbl_Permission p JOIN TA_Tbl_Employee e ON e.Employee_Id = p.Employee_Id
+    LEFT JOIN TA_Tbl_Org_Levels o ON o.LevelId = TA_Fn_EmployeeLevelId(e.Employee_Id)
+    WHERE p.IsDeleted = 0
+      AND (coalesce($2, '') IN ('', '0') OR EXISTS (SELECT 1 FROM TA_SP_GetOrgParentLevels(TA_Fn_EmployeeLevelId(e.Employee_Id)) c
+                                                     WHERE c."LevelID"::text = ANY (string_to_array(replace($2, ' ', ''), ','))))
+      AND (coalesce($3, '') IN ('', 'All') OR p.Status = $3)
+      AND (coalesce($4, '') = '' OR p.Permission_Date::date >= $4::date)
+      AND (coalesce($5, '') = '' OR p.Permission_Date::date <= $5::date)
+      AND (coalesce($6, '') = '' OR e.Employee_Code_Id = $6)
+      AND (coalesce($7, '') = '' OR lower(coalesce(e.Employee_FirstName, '') || ' ' || coalesce(e.Employee_LastName, '')) LIKE '%' || lower($7) || '%')
+      AND (coalesce($8, '') = '' OR lower(e.Employee_Code_Id) LIKE lower($8) || '%')
+      AND ($9 OR (p.Status = 'Pending' AND $1 = coalesce(e.Reporting_To, e.Leave_Sanc_Authority))
+              OR (p.Status = 'Pending' AND $1 = e.Leave_Sanc_Authority)
+              OR (p.Status = 'Forwarded' AND $1 = e.Leave_Sanc_Authority)
+              OR (p.Status IN ('Approved', 'Rejected') AND p.ApprovedBy = $1))
+    ORDER BY p.Permission_Date, p.Permission_Id;
+$$;
+
+CREATE OR REPLACE FUNCTION TA_SP_GetPermissionSanctionDetails(EmpAutoId int, LevelId text, Status text, FromDate text, ToDate text,
+    SwipeCardNo text, EmployeeName text, EmployeeCode text)
+RETURNS SETOF refcursor LANGUAGE plpgsql AS $$
+DECLARE c refcursor := 'permission_sanction';
+BEGIN
+    OPEN c FOR SELECT * FROM TA_Fn_PermissionSanctionRows(EmpAutoId, LevelId, Status, FromDate, ToDate, SwipeCardNo, EmployeeName, EmployeeCode, false);
+    RETURN NEXT c;
+END $$;
+
+CREATE OR REPLACE FUNCTION TA_SP_GetPermissionSanctionDetailsForSuperAdmin(EmpAutoId int, LevelId text, Status text, FromDate text, ToDate text,
+    SwipeCardNo text, EmployeeName text, EmployeeCode text)
+RETURNS SETOF refcursor LANGUAGE plpgsql AS $$
+DECLARE c refcursor := 'permission_sanction_all';
+BEGIN
+    OPEN c FOR SELECT * FROM TA_Fn_PermissionSanctionRows(EmpAutoId, LevelId, Status, FromDate, ToDate, SwipeCardNo, EmployeeName, EmployeeCode, true);
+    RETURN NEXT c;
+END $$;
+
+CREATE OR REPLACE FUNCTION TA_SP_SelectReportingToSanctionAuthorityForPermission(PermissionId int)
+RETURNS TABLE("Reporting_To" int, "Leave_Sanc_Authority" int) LANGUAGE sql AS $$
+    SELECT e.Reporting_To, e.Leave_Sanc_Authority FROM TA_Tbl_Permission p JOIN TA_Tbl_Employee e ON e.Employee_Id = p.Employee_Id
+    WHERE p.Permission_Id = $1;
+$$;
+
+-- A sanction: the status and remarks, who decided and when. A rejected or approved permission
+-- that processing has already used stays as it is unless it is set back to pending.
+CREATE OR REPLACE FUNCTION TA_SP_UpdatePermissionSanction(PermissionId int, Status text, Remarks text, SanctionedBy int)
+RETURNS void LANGUAGE plpgsql AS $$
+BEGIN
+    IF Status NOT IN ('Pending', 'Forwarded', 'Approved', 'Rejected') THEN
+        RAISE EXCEPTION 'Unknown permission status %', Status;
+    END IF;
+    UPDATE TA_Tbl_Permission p
+    SET Status = TA_SP_UpdatePermissionSanction.Status,
+        Remarks = coalesce(nullif(TA_SP_UpdatePermissionSanction.Remarks, ''), p.Remarks),
+        ApprovedBy = SanctionedBy, ApprovedDate = now()
+    WHERE p.Permission_Id = TA_SP_UpdatePermissionSanction.PermissionId;
+END $$;
+
+-- Mails of requests that could not be sent.
+CREATE TABLE IF NOT EXISTS TA_Tbl_EmailTrigger (
+    EmailTriggerId serial PRIMARY KEY,
+    RequestId      int,
+    FromId         text,
+    ToId           text,
+    CCId           text,
+    BCCId          text,
+    Subject        text,
+    Body           text,
+    Module         varchar(50),
+    IsSent         int NOT NULL DEFAULT 0,
+    AddedDate      timestamp NOT NULL DEFAULT now()
+);
+
+CREATE OR REPLACE FUNCTION TA_SP_InsertLeaveApplicationDetailsInEmailTrigger(RequestId int, FromId text, ToId text, CCId text, Subject text,
+    Body text, BCCId text, Module text)
+RETURNS void LANGUAGE sql AS $$
+    INSERT INTO TA_Tbl_EmailTrigger (RequestId, FromId, ToId, CCId, Subject, Body, BCCId, Module) VALUES ($1, $2, $3, $4, $5, $6, $7, $8);
+$$;
+
+INSERT INTO TA_Tbl_EmailScripts (ScriptType, ScriptText) VALUES
+    ('Permission Application Sanction By Reporting to Person',
+     '<p><<lblPermissionSanction>></p><table><tr><td><<lblEmployeeId>></td><td><<EmployeeId>></td></tr>'
+     '<tr><td><<lblEmployeeName>></td><td><<EmployeeName>></td></tr><tr><td><<lblPermissionDate>></td><td><<PermissionDate>></td></tr>'
+     '<tr><td><<lblFromTime>></td><td><<FromTime>></td></tr><tr><td><<lblToTime>></td><td><<ToTime>></td></tr>'
+     '<tr><td><<lblNumberOfHoursApplied>></td><td><<NumberOfHoursApplied>></td></tr><tr><td><<lblStatus>></td><td><<Status>></td></tr>'
+     '<tr><td><<lblRemarks>></td><td><<Remarks>></td></tr></table><p><a href=<<LinkData>>><font face="Arial" size="2">Click here for approval</font></a></p>')
 ON CONFLICT (ScriptType) DO NOTHING;

@@ -20,3 +20,30 @@ public partial class LeaveApplicationEventData
         UpdateProcessedDataFlagWithOutEmployeeID(employeeId, fromDate, toDate, isProcessed);
     }
 }
+
+public partial class LeaveApplicationEventData
+{
+    /// <summary>The reporting person and sanction authority (auto ids) of a permission's employee: Reporting_To, Leave_Sanc_Authority.</summary>
+    public DataSet SelectReportingToSanctionAuthorityForPermission(int permissionId)
+    {
+        Hashtable param = new Hashtable();
+        param.Add("@PermissionId", permissionId);
+        return objDataAccess.GetStoredProcCommand("TA_SP_SelectReportingToSanctionAuthorityForPermission", param);
+    }
+
+    /// <summary>Keeps a mail of a request that could not be sent, to be sent again by the mail service.</summary>
+    public void InsertLeaveApplicationDetailsInEmailTrigger(int requestId, string fromId, string toId, string ccId, string subject, string body,
+        string bccId, string module)
+    {
+        Hashtable param = new Hashtable();
+        param.Add("@RequestId", requestId);
+        param.Add("@FromId", fromId);
+        param.Add("@ToId", toId);
+        param.Add("@CCId", ccId);
+        param.Add("@Subject", subject);
+        param.Add("@Body", body);
+        param.Add("@BCCId", bccId);
+        param.Add("@Module", module);
+        objDataAccess.GetStoredProcCommand(param, "TA_SP_InsertLeaveApplicationDetailsInEmailTrigger");
+    }
+}

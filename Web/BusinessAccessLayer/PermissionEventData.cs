@@ -103,7 +103,7 @@ public partial class PermissionEventData
         return objDataAccess.GetStoredProcCommand("TA_SP_InsertPermissionHours", param);
     }
 
-    /// <summary>The permission's employee: emailId, Mobile_Number, Employee_FirstName, Status.</summary>
+    /// <summary>A permission with its employee (EmailId, Mobile_Number, names, level name) and Permission_Status.</summary>
     public DataTable GetPermissionByPermissionId(int permissionId)
     {
         Hashtable param = new Hashtable();
@@ -143,5 +143,49 @@ public partial class PermissionEventData
         param.Add("@EmpAutoId", empAutoId);
         param.Add("@AllEmployees", allEmployees);
         return objDataAccess.GetStoredProcCommand("TA_SP_SelectPermissionDetails", param);
+    }
+    /// <summary>
+    /// The permissions the signed-in employee (auto id) may sanction: those of the employees he is
+    /// the reporting person of (Pending) or the sanction authority of (Forwarded, and Pending when
+    /// the employee has no other reporting person), in the company (level id; empty = all), with the
+    /// status given (null = all) between two dates (MM/dd/yyyy), narrowed by card, name and code.
+    /// </summary>
+    public DataTable GetPermissionSanctionDetails(int empAutoId, string levelId, string status, string fromDate, string toDate,
+        string swipeCardNo, string employeeName, string employeeCodeId, string userGroupName, int parentLevelId, int pageIndex, int pageSize)
+    {
+        return SanctionDetails("TA_SP_GetPermissionSanctionDetails", empAutoId, levelId, status, fromDate, toDate, swipeCardNo, employeeName, employeeCodeId);
+    }
+
+    /// <summary>As <see cref="GetPermissionSanctionDetails"/>, every employee's permissions (groups with all rights).</summary>
+    public DataTable GetPermissionSanctionDetailsForSuperAdmin(int empAutoId, string levelId, string status, string fromDate, string toDate,
+        string swipeCardNo, string employeeName, string employeeCodeId, string userGroupName, int parentLevelId, int pageIndex, int pageSize)
+    {
+        return SanctionDetails("TA_SP_GetPermissionSanctionDetailsForSuperAdmin", empAutoId, levelId, status, fromDate, toDate, swipeCardNo, employeeName, employeeCodeId);
+    }
+
+    DataTable SanctionDetails(string procedure, int empAutoId, string levelId, string status, string fromDate, string toDate,
+        string swipeCardNo, string employeeName, string employeeCodeId)
+    {
+        Hashtable param = new Hashtable();
+        param.Add("@EmpAutoId", empAutoId);
+        param.Add("@LevelId", levelId);
+        param.Add("@Status", status);
+        param.Add("@FromDate", fromDate);
+        param.Add("@ToDate", toDate);
+        param.Add("@SwipeCardNo", swipeCardNo);
+        param.Add("@EmployeeName", employeeName);
+        param.Add("@EmployeeCode", employeeCodeId);
+        return objDataAccess.GetStoredProcCommand(procedure, param).Tables[0];
+    }
+
+    /// <summary>Sets a permission's status and remarks as decided by the employee (auto id) given.</summary>
+    public void UpdatePermissionSanction(int permissionId, string status, string remarks, int sanctionedBy)
+    {
+        Hashtable param = new Hashtable();
+        param.Add("@PermissionId", permissionId);
+        param.Add("@Status", status);
+        param.Add("@Remarks", remarks);
+        param.Add("@SanctionedBy", sanctionedBy);
+        objDataAccess.GetStoredProcCommand(param, "TA_SP_UpdatePermissionSanction");
     }
 }

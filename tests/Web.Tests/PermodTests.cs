@@ -96,4 +96,53 @@ public class PermodTests
         Assert.Equal("00:00", site.Ajax($"Transactions/NumberofRemainingHoursCount.aspx?EmpId=6401&permissionDate={D(day)}").Split(',')[0]);
         Assert.Equal("T04b long,T04b last hour", Db.Scalar("SELECT string_agg(Reason, ',' ORDER BY Permission_Id) FROM TA_Tbl_Permission WHERE Reason LIKE 'T04b%'"));
     }
+    const string Sanction = "Transactions/TA_UI_Transactions_PermissionSanction.aspx";
+
+    static string PermissionStatus(int id) => (string)Db.Scalar("SELECT Status FROM TA_Tbl_Permission WHERE Permission_Id = $1", id);
+
+    static int PermissionId(string reason) => Convert.ToInt32(Db.Scalar("SELECT Permission_Id FROM TA_Tbl_Permission WHERE Reason = $1", reason));
+
+    /// <summary>Opens the bulk sanction list of company 6400 with the status given; returns its address.</summary>
+    static string OpenBulk(SiteClient site, string status)
+    {
+        site.Get("Masters/EmployeeRemote.aspx?ID=6400"); // the level picker's choice of company 6400
+        site.Get(Sanction);
+        site.PostBack(Sanction, null, new Dictionary<string, string>
+            { [Body + "ddlStatus"] = status, ["__EVENTTARGET"] = Body + "btn_View", ["__EVENTARGUMENT"] = "" });
+        Assert.EndsWith("/Transactions/TA_UI_Transactions_PermissionBulkSanction.aspx", site.Url);
+        return site.Response.RequestMessage.RequestUri.PathAndQuery.TrimStart('/');
+    }
+
+    static string Sanctions(SiteClient site, string bulk, params int[] ids) => site.PostBack(bulk, null, new Dictionary<string, string>
+        { [Body + "hdnSelectRow"] = string.Join(",", ids), ["__EVENTTARGET"] = Body + "btnSave", ["__EVENTARGUMENT"] = "" });
+
+    [PageFact(Sanction)]
+    public void T05_Permissions_are_forwarded_by_the_reporting_person_and_approved_by_the_sanction_authority()
+    {
+        Clean();
+        using (var applicant = SignIn())
+        {
+            Apply(applicant, "P6401", Day, 9, 1, "T05 school");
+            Apply(applicant, "P6401", Day, 11, 1, "T05 doctor");
+        }
+        int school = PermissionId("T05 school"), doctor = PermissionId("T05 doctor");
+
+        using var lead = SignIn("P6402");
+        var bulk = OpenBulk(lead, "Pending");
+        Assert.Contains("T05 school", lead.Text);
+        Assert.Contains("T05 doctor", lead.Text);
+        Assert.Contains("alert('Please select any one application')", Alerts(Sanctions(lead, bulk)));
+        Sanctions(lead, bulk, school);
+        Assert.Equal("Forwarded", PermissionStatus(school));
+        Assert.Equal("Pending", PermissionStatus(doctor));
+
+        using var manager = SignIn("P6403");
+        bulk = OpenBulk(manager, "Forwarded");
+        Assert.Contains("T05 school", manager.Text);
+        Assert.DoesNotContain("T05 doctor", manager.Text);
+        Sanctions(manager, bulk, school);
+        Assert.Equal("Approved", PermissionStatus(school));
+        Assert.Equal(6403, Db.Scalar("SELECT ApprovedBy FROM TA_Tbl_Permission WHERE Permission_Id = $1", school));
+        Assert.Contains("| P6401 - Pia | Permod Field", File.ReadAllText(SmtpLog)); // the sanction mails
+    }
 }

@@ -37,3 +37,6 @@ INSERT INTO TA_Tbl_LeavePolicy (LeavePolicy_Id, PolicyName, Permission_MaxHrs_Mo
                                 Permission_MaxHrs_Instance, Permission_MinHrs_Instance)
     VALUES (6400, 'Permod policy', '04:00', 3, '03:00', '00:30');
 INSERT INTO TA_Tbl_EmpLeavePolicy (Employee_Id, Policy_Id, FromDate) VALUES (6401, 6400, DATE '2024-01-01');
+UPDATE TA_Tbl_ApprovalSettings SET Approval = 1 WHERE CompanyId = 6400;
+INSERT INTO TA_Tbl_UserRights (groupId, PageId, viewPrv, addPrv, modifyPrv, deletePrv)
+    SELECT 64, p.PageId, 1, 1, 1, 1 FROM TA_Tbl_Page p WHERE p.PageId = 248 ON CONFLICT DO NOTHING;
