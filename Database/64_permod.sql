@@ -60,11 +60,15 @@ $$;
 
 CREATE OR REPLACE FUNCTION TA_SP_GetEmployeeDetails(EmployeeId int)
 RETURNS TABLE("Employee_Id" int, "Employee_Code_id" text, "Employee_FirstName" text, "Employee_LastName" text, "EmailId" text,
-              "LevelId" int, "levelName" text, "Designation_Id" int) LANGUAGE sql AS $$
+              "LevelId" int, "levelName" text, "Designation_Id" int, "ReportingToEmailID" text, "ApprovalAuthorityEmailID" text)
+LANGUAGE sql AS $$
     SELECT e.Employee_Id, e.Employee_Code_Id::text, e.Employee_FirstName::text, e.Employee_LastName::text, e.EmailId::text,
-           coalesce(TA_Fn_EmployeeLevelId(e.Employee_Id), 0), coalesce(o.LevelName, '')::text, coalesce(e.Designation_Id, 0)
+           coalesce(TA_Fn_EmployeeLevelId(e.Employee_Id), 0), coalesce(o.LevelName, '')::text, coalesce(e.Designation_Id, 0),
+           coalesce(r.EmailId, '')::text, coalesce(s.EmailId, '')::text
     FROM TA_Tbl_Employee e
     LEFT JOIN TA_Tbl_Org_Levels o ON o.LevelId = TA_Fn_EmployeeLevelId(e.Employee_Id)
+    LEFT JOIN TA_Tbl_Employee r ON r.Employee_Id = e.Reporting_To
+    LEFT JOIN TA_Tbl_Employee s ON s.Employee_Id = e.Leave_Sanc_Authority
     WHERE e.Employee_Id = $1;
 $$;
 
@@ -408,4 +412,192 @@ INSERT INTO TA_Tbl_EmailScripts (ScriptType, ScriptText) VALUES
      '<tr><td><<lblFromTime>></td><td><<FromTime>></td></tr><tr><td><<lblToTime>></td><td><<ToTime>></td></tr>'
      '<tr><td><<lblNumberOfHoursApplied>></td><td><<NumberOfHoursApplied>></td></tr><tr><td><<lblStatus>></td><td><<Status>></td></tr>'
      '<tr><td><<lblRemarks>></td><td><<Remarks>></td></tr></table><p><a href=<<LinkData>>><font face="Arial" size="2">Click here for approval</font></a></p>')
+ON CONFLICT (ScriptType) DO NOTHING;
+
+-- ---------------------------------------------------------------------------------------------
+-- On-duty requests (T06)
+-- ---------------------------------------------------------------------------------------------
+
+-- An on-duty request over a range of days; each day of it is an in/out punch pair in
+-- TA_Tbl_ManualEntry (EntryType 2, OnDutyId) with the request's status, which attendance
+-- processing reads once approved.
+CREATE TABLE IF NOT EXISTS TA_Tbl_OnDuty (
+    OnDutyId     serial PRIMARY KEY,
+    EmployeeId   varchar(50) NOT NULL,
+    EntryDate    timestamp NOT NULL DEFAULT now(),
+    DayType      int NOT NULL DEFAULT 1,
+    NoOfWeekOff  int NOT NULL DEFAULT 1,
+    FromDate     date NOT NULL,
+    FromTime     varchar(20),
+    ToDate       date NOT NULL,
+    ToTime       varchar(20),
+    SessionFrom  varchar(20),
+    SessionTo    varchar(20),
+    Reason       varchar(500),
+    Status       varchar(20) NOT NULL DEFAULT 'Pending',
+    Remarks      varchar(500),
+    AddedBy      int,
+    ApprovedBy   int,
+    ApprovedDate timestamp,
+    IsDeleted    int NOT NULL DEFAULT 0
+);
+
+ALTER TABLE TA_Tbl_ManualEntry ADD COLUMN IF NOT EXISTS OnDutyId int;
+ALTER TABLE TA_Tbl_ManualEntry ADD COLUMN IF NOT EXISTS ShiftId int;
+ALTER TABLE TA_Tbl_ManualEntry ADD COLUMN IF NOT EXISTS ShiftDate date;
+ALTER TABLE TA_Tbl_ManualEntry ADD COLUMN IF NOT EXISTS TimeLossType int NOT NULL DEFAULT 0;
+
+-- A day and time texts (M/d/yyyy, hh:mm:ss AM) as a timestamp.
+CREATE OR REPLACE FUNCTION TA_Fn_DayTime(Day text, Tm text)
+RETURNS timestamp LANGUAGE sql IMMUTABLE AS $$
+    SELECT CASE WHEN coalesce($1, '') = '' THEN NULL ELSE ($1 || ' ' || coalesce(nullif($2, ''), '00:00'))::timestamp END;
+$$;
+
+CREATE OR REPLACE FUNCTION TA_SP_InsertOnDutyEntryForTable(Mode text, OnDutyId int, EmployeeId text, EntryDate timestamp, DayType int,
+    NoOfWeekOff int, FromDate text, FromTime text, ToDate text, ToTime text, Reason text, Status text, AddedBy int,
+    SessionFrom text, SessionTo text)
+RETURNS TABLE("OnDutyId" int) LANGUAGE plpgsql AS $$
+DECLARE v_id int;
+BEGIN
+    IF to_date(ToDate, 'MM/DD/YYYY') < to_date(FromDate, 'MM/DD/YYYY') THEN
+        RAISE EXCEPTION 'The on-duty request must end on or after its first day';
+    END IF;
+    INSERT INTO TA_Tbl_OnDuty AS o (EmployeeId, EntryDate, DayType, NoOfWeekOff, FromDate, FromTime, ToDate, ToTime, SessionFrom, SessionTo,
+                                    Reason, Status, AddedBy, ApprovedBy, ApprovedDate)
+    VALUES ($3, coalesce($4, now()), coalesce($5, 1), coalesce($6, 1), to_date($7, 'MM/DD/YYYY'), $8, to_date($9, 'MM/DD/YYYY'), $10,
+            nullif($14, ''), nullif($15, ''), $11, coalesce(nullif($12, ''), 'Pending'), $13,
+            CASE WHEN $12 = 'Approved' THEN $13 END, CASE WHEN $12 = 'Approved' THEN now() END)
+    RETURNING o.OnDutyId INTO v_id;
+    RETURN QUERY SELECT v_id;
+END $$;
+
+-- One day of an on-duty request as a punch pair (entry type 2) with the request's status.
+CREATE OR REPLACE FUNCTION TA_SP_InsertOnDutyEntry(EmployeeId text, PunchDate timestamp, InDate text, InTime text, InPunchType text,
+    OutDate text, OutTime text, OutPunchType text, InTerminal int, OutTerminal int, Reason text, TimeLossType int, WorkFlowStatus text,
+    AddedBy int, YearSettingsId text, EntryType int, ShiftId text, ShiftDate text, OnDutyId int)
+RETURNS void LANGUAGE sql AS $$
+    INSERT INTO TA_Tbl_ManualEntry (EmployeeId, PunchDate, InDate, InTime, InPunchType, OutDate, OutTime, OutPunchType, InTerminal, OutTerminal,
+                                    Reason, ApprovedBy, WorkFlowStatus, WorkFlowDate, AddedBy, YearSettingsId, EntryType, OnDutyId, ShiftId,
+                                    ShiftDate, TimeLossType)
+    VALUES ($1, coalesce($18::date, $3::date), $3, $4, nullif($5, ''), $6, $7, nullif($8, ''), coalesce($9, 0), coalesce($10, 0), $11,
+            CASE WHEN $13 = 'Approved' THEN coalesce($14, 0) ELSE 0 END, coalesce(nullif($13, ''), 'Pending'), to_char(now(), 'MM/DD/YYYY'),
+            $14, nullif($15, '')::int, 2, nullif($19, 0), nullif($17, '')::int, $18::date, coalesce($12, 0));
+$$;
+
+-- The employee's (code) leave on a day (M/d/yyyy) that is not rejected. The leave table belongs to
+-- the leave job; until it carries these columns nothing is found.
+CREATE OR REPLACE FUNCTION TA_SP_CheckLeaveForOnDuty(Date text, EmployeeId text)
+RETURNS TABLE("Leave_SessionFrom" text, "Leave_SessionTo" text) LANGUAGE sql AS $$
+    SELECT l."Leave_SessionFrom", l."Leave_SessionTo"
+    FROM TA_Tbl_Employee e
+    CROSS JOIN LATERAL TA_SP_CheckPermissionBeforeAfterWithLeave('', '', 'PermissionOnLeave', e.Employee_Id, to_char($1::date, 'MM/DD/YYYY')) l
+    WHERE e.Employee_Code_Id = $2;
+$$;
+
+-- Live permissions of the employee (code) that overlap the time given.
+CREATE OR REPLACE FUNCTION TA_SP_CheckPermissionForOnDuty(EmployeeId text, InDate text, InTime text, OutDate text, OutTime text)
+RETURNS TABLE("Count" int) LANGUAGE sql AS $$
+    SELECT count(*)::int FROM TA_Tbl_Permission p JOIN TA_Tbl_Employee e ON e.Employee_Id = p.Employee_Id
+    WHERE e.Employee_Code_Id = $1 AND p.IsDeleted = 0 AND p.Status <> 'Rejected'
+      AND p.Permission_FromTime < TA_Fn_DayTime($4, $5) AND p.Permission_ToTime > TA_Fn_DayTime($2, $3);
+$$;
+
+-- Live on-duty days of the employee (code) that overlap the time given.
+CREATE OR REPLACE FUNCTION TA_SP_CheckManualODEntry(EmployeeId text, InDate text, InTime text, OutDate text, OutTime text)
+RETURNS TABLE("Count" int) LANGUAGE sql AS $$
+    SELECT count(*)::int FROM TA_Tbl_ManualEntry m
+    WHERE m.EmployeeId = $1 AND m.EntryType = 2 AND coalesce(m.WorkFlowStatus, '') <> 'Rejected'
+      AND TA_Fn_DayTime(m.InDate, m.InTime) < TA_Fn_DayTime($4, $5) AND TA_Fn_DayTime(m.OutDate, m.OutTime) > TA_Fn_DayTime($2, $3);
+$$;
+
+CREATE OR REPLACE FUNCTION TA_SP_CheckManualODEntryOnDay(EmployeeId text, Date text)
+RETURNS TABLE("Count" int) LANGUAGE sql AS $$
+    SELECT count(*)::int FROM TA_Tbl_ManualEntry m
+    WHERE m.EmployeeId = $1 AND m.EntryType = 2 AND coalesce(m.WorkFlowStatus, '') <> 'Rejected' AND m.PunchDate = $2::date;
+$$;
+
+-- The last day of the latest payroll closure; none until the closure job's table has it.
+CREATE OR REPLACE FUNCTION TA_SP_SelectMaxPayrollClosureDate()
+RETURNS TABLE("MaxDate" text) LANGUAGE plpgsql AS $$
+BEGIN
+    IF TA_Fn_HasColumns('TA_Tbl_PayrollClosure', 'ToDate') THEN
+        RETURN QUERY EXECUTE 'SELECT to_char(max(c.ToDate)::date, ''MM/DD/YYYY'') FROM TA_Tbl_PayrollClosure c HAVING max(c.ToDate) IS NOT NULL';
+    END IF;
+END $$;
+
+-- The employee's (code) rostered shift on a day with its times; no row when none.
+CREATE OR REPLACE FUNCTION TA_SP_SelectShiftIdforOnduty(EmployeeCodeId text, Year int, Month int, Day int)
+RETURNS TABLE("ShiftId" int, "Shift_StartTime" text, "Shift_EndTime" text, "Shift_FirstHalf_EndTime" text, "Shift_SecondHalf_StartTime" text)
+LANGUAGE sql AS $$
+    SELECT s.Shift_Id, s.Shift_StartTime::text, s.Shift_EndTime::text, s.Shift_FirstHalf_EndTime::text, s.Shift_SecondHalf_StartTime::text
+    FROM TA_SP_GetShiftID($1, $2, $3, $4) r JOIN TA_Tbl_Shift s ON s.Shift_Id = r."ShiftId";
+$$;
+
+-- The live employees of the codes given (comma-separated).
+CREATE OR REPLACE FUNCTION TA_SP_getEmployeeAutoId(EmployeeCode text)
+RETURNS TABLE("Employee_Id" int, "Employee_code_Id" text) LANGUAGE sql AS $$
+    SELECT e.Employee_Id, e.Employee_Code_Id::text FROM TA_Tbl_Employee e
+    WHERE e.IsDeleted = 0 AND e.Employee_Code_Id = ANY (string_to_array(replace(coalesce($1, ''), ' ', ''), ','))
+    ORDER BY e.Employee_Id;
+$$;
+
+CREATE OR REPLACE FUNCTION TA_SP_GetEmployeeDateOfJoining(EmployeeCode text)
+RETURNS TABLE("Employee_Code_Id" text, "DateOfJoining" text) LANGUAGE sql AS $$
+    SELECT e.Employee_Code_Id::text, to_char(e.DateOfJoining, 'MM/DD/YYYY') FROM TA_Tbl_Employee e WHERE e.Employee_Code_Id = $1;
+$$;
+
+-- Holidays on a day: global ones and those of the employee's (code) organisation.
+CREATE OR REPLACE FUNCTION TA_SP_CheckDateForHoliday(Date text, EmployeeId text)
+RETURNS TABLE("Holiday_Id" int, "Holiday_Description" text) LANGUAGE sql AS $$
+    SELECT h.Holiday_Id, h.Holiday_Description::text FROM TA_Tbl_Holiday h, TA_Tbl_Employee e
+    WHERE e.Employee_Code_Id = $2 AND h.IsDeleted = 0 AND $1::date BETWEEN h.Holiday_FromDate AND h.Holiday_ToDate
+      AND (h.Holiday_Type = 'G' OR EXISTS (SELECT 1 FROM TA_Tbl_Holiday_Levels hl WHERE hl.Holiday_Id = h.Holiday_Id
+               AND hl.LevelId IN (SELECT c."LevelID" FROM TA_SP_GetOrgParentLevels(TA_Fn_EmployeeLevelId(e.Employee_Id)) c)));
+$$;
+
+-- The additional weekly offs of the employee's (code) organisation.
+CREATE OR REPLACE FUNCTION TA_SP_GetAdditionalWeekOff(EmployeeId text, Date text)
+RETURNS TABLE("Addl_WeekOff_Day" text, "Addl_WeekOff_Week" text) LANGUAGE sql AS $$
+    SELECT DISTINCT w.Addl_WeekOff_Day::text, w.Addl_WeekOff_Week::text
+    FROM TA_Tbl_Additional_WeeklyOff w JOIN TA_Tbl_AddlWeekOff_Levels l ON l.Addl_WeekOff_Id = w.Addl_WeeklyOff_Id
+    JOIN TA_Tbl_Employee e ON e.Employee_Code_Id = $1
+    WHERE w.IsDeleted = 0 AND l.LevelId IN (SELECT c."LevelID" FROM TA_SP_GetOrgParentLevels(TA_Fn_EmployeeLevelId(e.Employee_Id)) c);
+$$;
+
+CREATE OR REPLACE FUNCTION TA_SP_SelectEntranceDetailsForManualTimeEntry()
+RETURNS TABLE("Entrance_Id" int, "Entrance_Name" text) LANGUAGE sql AS $$
+    SELECT en.Entrance_Id, en.Entrance_Name::text FROM TA_Tbl_Entrance en WHERE NOT en.IsDeleted ORDER BY en.Entrance_Name;
+$$;
+
+CREATE OR REPLACE FUNCTION TA_SP_Select_PunchTypeDetailsByTerminalId(TerminalId int, Direction text)
+RETURNS TABLE("PunchType_Id" int, "PunchType" text) LANGUAGE sql AS $$
+    SELECT p.PunchType_Id, p.PunchType::text FROM TA_Tbl_PunchType p
+    WHERE p.Terminal_Id = $1 AND NOT p.IsDeleted
+      AND (CASE WHEN $2 = 'I' THEN p.PunchType ILIKE '%In%' ELSE p.PunchType ILIKE '%Out%' END)
+    ORDER BY p.PunchType_Id;
+$$;
+
+-- The time zone of an employee's (code) level; with TimeZoneDesc too (the permission and on-duty
+-- pages put it in the session), a superset of the columns of 20_Menu.sql.
+DROP FUNCTION IF EXISTS TA_SP_GetUTCTimeZoneEmployeeCheck(text);
+CREATE FUNCTION TA_SP_GetUTCTimeZoneEmployeeCheck(EmployeeId text)
+RETURNS TABLE("TimezoneId" int, "TimeZoneName" text, "TimeZoneValue" text, "HoursToBeAdded" int, "MinToBeAdded" int, "TimeZoneDesc" text)
+LANGUAGE sql AS $$
+    SELECT t.TimezoneId, t.TimeZoneName::text, t.TimeZoneValue::text, t.HoursToBeAdded, t.MinToBeAdded,
+           t.TimeZoneName || ' (' || t.TimeZoneValue || ')'
+    FROM TA_Tbl_Employee e
+    JOIN LATERAL (SELECT el.LevelId FROM TA_Tbl_EmployeeLevel el WHERE el.EmployeeId = e.Employee_Id
+                  ORDER BY el.EffectiveDate DESC NULLS LAST, el.EmployeeLevelId DESC LIMIT 1) lv ON true
+    JOIN TA_Tbl_Org_Levels o ON o.LevelId = lv.LevelId
+    JOIN TA_Tbl_TimeZone t ON t.TimezoneId = o.TimezoneId
+    WHERE upper(e.Employee_Code_Id) = upper(EmployeeId);
+$$;
+
+INSERT INTO TA_Tbl_EmailScripts (ScriptType, ScriptText) VALUES
+    ('Onduty Application From',
+     '<p><<lblOndutyForm>></p><table><tr><td><<lblEmployeeID>></td><td><<EmployeeID>></td></tr>'
+     '<tr><td><<lblEmployeeName>></td><td><<EmployeeName>></td></tr><tr><td><<lbldepartment>></td><td><<department>></td></tr>'
+     '<tr><td><<lblApplicationDate>></td><td><<ApplicationDate>></td></tr><tr><td><<lblODDate>></td><td></td></tr>'
+     '<tr><td><<lblFromDate>></td><td><<FromDate>></td></tr><tr><td><<lblToDate>></td><td><<ToDate>></td></tr>'
+     '<tr><td><<lblStatus>></td><td><<Status>></td></tr><tr><td><<lblReason>></td><td><<Reason>></td></tr></table><p><<LinkData>></p>')
 ON CONFLICT (ScriptType) DO NOTHING;

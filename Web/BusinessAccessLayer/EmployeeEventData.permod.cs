@@ -11,3 +11,14 @@ public partial class EmployeeEventData
         return objDataAccess.GetStoredProcCommand("TA_SP_Select_EmployeeDetailsNewbyId", param);
     }
 }
+
+public partial class EmployeeEventData
+{
+    /// <summary>The live employee (code) with his DateOfJoining (MM/dd/yyyy, empty when not known).</summary>
+    public DataSet GetEmployeeDateOfJoining(string employeeCodeId, string fromDate, string toDate, string mode)
+    {
+        Hashtable param = new Hashtable();
+        param.Add("@EmployeeCode", employeeCodeId);
+        return objDataAccess.GetStoredProcCommand("TA_SP_GetEmployeeDateOfJoining", param);
+    }
+}

@@ -5,7 +5,7 @@ public partial class LeaveApplicationEventData
 {
     /// <summary>
     /// The employee (auto id) with the level the requests go to: Employee_Code_id, Employee_FirstName,
-    /// Employee_LastName, EmailId, LevelId, levelName, Designation_Id (0 = none).
+    /// Employee_LastName, EmailId, LevelId, levelName, Designation_Id (0 = none), ReportingToEmailID, ApprovalAuthorityEmailID.
     /// </summary>
     public DataSet GetEmployeeDetails(int employeeAutoId)
     {

@@ -9,3 +9,14 @@ public partial class cls_Common
         return objDataAccess.GetStoredProcCommand("TA_SP_GetNextYearsetting", new Hashtable());
     }
 }
+
+public partial class cls_Common
+{
+    /// <summary>The live employees of the codes given (comma-separated): Employee_Id, Employee_code_Id.</summary>
+    public DataSet getEmployeeAutoId(string employeeCodes)
+    {
+        Hashtable param = new Hashtable();
+        param.Add("@EmployeeCode", employeeCodes);
+        return objDataAccess.GetStoredProcCommand("TA_SP_getEmployeeAutoId", param);
+    }
+}

@@ -145,4 +145,40 @@ public class PermodTests
         Assert.Equal(6403, Db.Scalar("SELECT ApprovedBy FROM TA_Tbl_Permission WHERE Permission_Id = $1", school));
         Assert.Contains("| P6401 - Pia | Permod Field", File.ReadAllText(SmtpLog)); // the sanction mails
     }
+    const string OnDutyAdd = "Transactions/TA_UI_Transactions_OnDutyAdd.aspx";
+
+    /// <summary>Enters an on-duty day of P6401 from the hours given (12-hour texts), as the add page posts it.</summary>
+    static string OnDuty(SiteClient site, DateTime day, string from, string to, string reason)
+    {
+        site.Get(OnDutyAdd);
+        return site.PostBack(OnDutyAdd, null, new Dictionary<string, string>
+        {
+            [Body + "txt_EmployeeId"] = "P6401", [Body + "hdnEmployeeId"] = "6401", [Body + "txt_ShiftDate"] = day == default ? "" : D(day),
+            [Body + "txt_ShiftIn"] = from, [Body + "txt_ShiftOut"] = to, [Body + "txt_Reason"] = reason,
+            [Body + "SingleDay"] = "rbSingleDayYes", [Body + "WeeklyOff"] = "rbExcludingWeeklyOff",
+            ["__EVENTTARGET"] = Body + "btn_Add", ["__EVENTARGUMENT"] = "",
+        });
+    }
+
+    static void CleanOnDuty()
+    {
+        Db.Execute("DELETE FROM TA_Tbl_ManualEntry WHERE EmployeeId = 'P6401' AND EntryType = 2");
+        Db.Execute("DELETE FROM TA_Tbl_OnDuty WHERE EmployeeId = 'P6401'");
+    }
+
+    [PageFact(OnDutyAdd)]
+    public void T06_On_duty_days_are_entered_for_approval_and_a_second_one_over_them_is_refused()
+    {
+        CleanOnDuty();
+        Clean();
+        using var site = SignIn();
+        Assert.Contains("location.replace('TA_UI_Transactions_OnDutyList.aspx')", OnDuty(site, Day, "10:00 AM", "12:00 PM", "T06 client visit"));
+        Assert.Contains("location.replace('TA_UI_Transactions_OnDutyList.aspx')", OnDuty(site, Day, "02:00 PM", "05:00 PM", "T06 site audit"));
+        Assert.Contains("alert('Enter ShiftDate, InTime, OutTime and Reason')", OnDuty(site, default, "", "", ""));
+        Assert.Contains("Manual Entry already exists", OnDuty(site, Day, "11:00 AM", "03:00 PM", "T06 overlap"));
+        Assert.Equal("T06 client visit Pending,T06 site audit Pending",
+            Db.Scalar("SELECT string_agg(Reason || ' ' || Status, ',' ORDER BY OnDutyId) FROM TA_Tbl_OnDuty WHERE EmployeeId = 'P6401'"));
+        Assert.Equal(2L, Db.Scalar("SELECT count(*) FROM TA_Tbl_ManualEntry WHERE EmployeeId = 'P6401' AND EntryType = 2 AND WorkFlowStatus = 'Pending' AND ShiftId = 6400"));
+        Assert.Contains("| P6401 - Pia Applicant | Permod Field - Pending", File.ReadAllText(SmtpLog)); // the mail to the reporting person
+    }
 }

@@ -40,3 +40,15 @@ INSERT INTO TA_Tbl_EmpLeavePolicy (Employee_Id, Policy_Id, FromDate) VALUES (640
 UPDATE TA_Tbl_ApprovalSettings SET Approval = 1 WHERE CompanyId = 6400;
 INSERT INTO TA_Tbl_UserRights (groupId, PageId, viewPrv, addPrv, modifyPrv, deletePrv)
     SELECT 64, p.PageId, 1, 1, 1, 1 FROM TA_Tbl_Page p WHERE p.PageId = 248 ON CONFLICT DO NOTHING;
+
+-- A day shift of 9 to 6 (halves 9-1 and 2-6) rostered for P6401 on every day from a week ago to
+-- the end of the year.
+INSERT INTO TA_Tbl_Shift (Shift_Id, Level_Id, Shift_Name, Shift_ShortName, Shift_StartTime, Shift_EndTime, Shift_FirstHalf_StartTime,
+                          Shift_FirstHalf_EndTime, Shift_SecondHalf_StartTime, Shift_SecondHalf_EndTime, Shift_TotalWorkingHours, CreatedBy)
+    VALUES (6400, 6400, 'Permod day', 'PMD', '09:00 AM', '06:00 PM', '09:00 AM', '01:00 PM', '02:00 PM', '06:00 PM', '09:00', 'test');
+INSERT INTO TA_Tbl_ShiftRoster (Employee_Code_Id, RosterDate, ShiftId)
+    SELECT 'P6401', d::date, 6400 FROM generate_series(current_date - 7, date_trunc('year', current_date) + interval '1 year - 1 day', interval '1 day') d;
+
+-- Permod Field keeps UTC.
+INSERT INTO TA_Tbl_TimeZone (TimezoneId, TimeZoneName, TimeZoneValue, HoursToBeAdded, MinToBeAdded) VALUES (6400, 'UTC', '+00:00', 0, 0);
+UPDATE TA_Tbl_Org_Levels SET TimezoneId = 6400 WHERE LevelId = 6401;

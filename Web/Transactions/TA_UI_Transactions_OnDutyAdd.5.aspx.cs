@@ -100,13 +100,8 @@ public partial class Transactions_TA_UI_Transactions_OnDutyAdd : Base.BasePage, 
     CultureInfo ci = null;
     string gstrDateFormat;
 
-    private Cls_CheckUser objCheckUser = null;
-    DataSet ds_Checkuser;
 
-    private EmployeeEventData objEmployee;
 
-    private cls_Common objCommon;
-    private MonthClosureEventData objMonthClosure;
 
     #endregion
 

@@ -17,7 +17,7 @@ using System.Web.SessionState;
 
 
 
-public partial class Transactions_TA_UI_Transactions_OnDutyAdd : BusinessAccessLayer.Base.BasePage, System.Web.SessionState.IRequiresSessionState
+public partial class Transactions_TA_UI_Transactions_OnDutyAdd : Base.BasePage, System.Web.SessionState.IRequiresSessionState
 {
     #region
 

@@ -1,0 +1,11 @@
+using System.Collections;
+using System.Data;
+
+public partial class EntranceEventData
+{
+    /// <summary>The live entrances for manual and on-duty entries: Entrance_Id, Entrance_Name.</summary>
+    public DataSet SelectEntranceDetailsForManualTimeEntry()
+    {
+        return objDataAccess.GetStoredProcCommand("TA_SP_SelectEntranceDetailsForManualTimeEntry", new Hashtable());
+    }
+}
