@@ -601,3 +601,41 @@ INSERT INTO TA_Tbl_EmailScripts (ScriptType, ScriptText) VALUES
      '<tr><td><<lblFromDate>></td><td><<FromDate>></td></tr><tr><td><<lblToDate>></td><td><<ToDate>></td></tr>'
      '<tr><td><<lblStatus>></td><td><<Status>></td></tr><tr><td><<lblReason>></td><td><<Reason>></td></tr></table><p><<LinkData>></p>')
 ON CONFLICT (ScriptType) DO NOTHING;
+
+-- ---------------------------------------------------------------------------------------------
+-- On-duty sanction (T07)
+-- ---------------------------------------------------------------------------------------------
+
+-- The on-duty days (entry type 2) among the manual entries a sanctioner sees (61_t033.sql), with
+-- the statuses given (comma-separated; '' or All = any); in and out as "MM/dd/yyyy - hh:mm:ss AM",
+-- the four parts the approval page splits.
+CREATE OR REPLACE FUNCTION TA_SP_GetOnDutySanctionDetails(EmpAutoId int, LevelId text, Status text, EmployeeId text, EmployeeName text,
+    EmployeeCategory int, EmployeeType int, FromDate text, ToDate text, SwipeCard text, UserGroupName text, ParentLevelId int, AllEmployees int)
+RETURNS TABLE("ManualTimeEntry_Id" int, "name" text, "Employee_Code_Id" text, "Employee_FirstName" text,
+    "ManualTimeEntry_Date" text, "InDateTime" text, "OutDateTime" text, "ManualTimeEntry_Status" text,
+    "ManualTimeEntry_Reason" text, "SelectedRecords" int)
+LANGUAGE sql AS $$
+    SELECT s."ManualTimeEntry_Id", s."name", s."Employee_Code_Id", s."Employee_FirstName", s."ManualTimeEntry_Date",
+           coalesce(to_char(m.InDate::date, 'MM/DD/YYYY') || ' - ' || to_char(m.InTime::time, 'HH12:MI:SS AM'), ''),
+           coalesce(to_char(m.OutDate::date, 'MM/DD/YYYY') || ' - ' || to_char(m.OutTime::time, 'HH12:MI:SS AM'), ''),
+           s."ManualTimeEntry_Status", s."ManualTimeEntry_Reason", s."SelectedRecords"
+    FROM TA_SP_GetManualEntrySanctionDetails($1, $2, '', $4, $5, $6, $7, $8, $9, $10, $11, $12, $13) s
+    JOIN TA_Tbl_ManualEntry m ON m.ManualEntryId = s."ManualTimeEntry_Id" AND m.EntryType = 2
+    WHERE coalesce($3, '') IN ('', 'All') OR s."ManualTimeEntry_Status" = ANY (string_to_array(replace($3, ' ', ''), ','));
+$$;
+
+-- A decision on an on-duty day is the decision on its request too.
+CREATE OR REPLACE FUNCTION TA_Fn_OnDutyStatusFromDays()
+RETURNS trigger LANGUAGE plpgsql AS $$
+BEGIN
+    UPDATE TA_Tbl_OnDuty o SET Status = NEW.WorkFlowStatus,
+        ApprovedBy = CASE WHEN NEW.WorkFlowStatus IN ('Approved', 'Rejected') THEN nullif(NEW.ApprovedBy, 0) ELSE o.ApprovedBy END,
+        ApprovedDate = CASE WHEN NEW.WorkFlowStatus IN ('Approved', 'Rejected') THEN now() ELSE o.ApprovedDate END
+    WHERE o.OnDutyId = NEW.OnDutyId;
+    RETURN NEW;
+END $$;
+
+DROP TRIGGER IF EXISTS TA_Trg_OnDutyStatusFromDays ON TA_Tbl_ManualEntry;
+CREATE TRIGGER TA_Trg_OnDutyStatusFromDays AFTER UPDATE OF WorkFlowStatus ON TA_Tbl_ManualEntry
+    FOR EACH ROW WHEN (NEW.OnDutyId IS NOT NULL AND NEW.WorkFlowStatus IS DISTINCT FROM OLD.WorkFlowStatus)
+    EXECUTE FUNCTION TA_Fn_OnDutyStatusFromDays();

@@ -7,3 +7,4 @@ namespace TA_BusinessLogicLayer.Configuration
     /// <summary>The organisation levels under the name the on-duty page's save path uses.</summary>
     public class org_levelsEventData : global::org_levelsEventData { }
 }
+namespace ATS_Reports { }

@@ -138,4 +138,40 @@ public partial class ManualEntryEventData
         param.Add("@Date", date);
         return Convert.ToInt32(objDataAccess.GetStoredProcCommand("TA_SP_CheckManualODEntryOnDay", param).Tables[0].Rows[0][0]);
     }
+    /// <summary>
+    /// The on-duty days of every employee (groups with all rights) under the levels given, with the
+    /// statuses given (comma-separated; empty or All = any), by employee and day (MM/dd/yyyy).
+    /// </summary>
+    public DataTable GetOnDutyEntrySanctionDetailsForSuperAdmin(string levelId, string status, string employeeId, string employeeName,
+        int employeeCategory, int employeeType, string fromDate, string toDate, string swipeCard, string userGroupName, short parentLevelId)
+    {
+        return OnDutySanction(0, levelId, status, employeeId, employeeName, employeeCategory, employeeType, fromDate, toDate, swipeCard, userGroupName, parentLevelId, 1);
+    }
+
+    /// <summary>As <see cref="GetOnDutyEntrySanctionDetailsForSuperAdmin"/>, the days the employee (auto id) reports on or sanctions.</summary>
+    public DataTable GetOnDutySanctionDetails(int empAutoId, string levelId, string status, string employeeId, string employeeName,
+        int employeeCategory, int employeeType, string fromDate, string toDate, string swipeCard, string userGroupName, short parentLevelId)
+    {
+        return OnDutySanction(empAutoId, levelId, status, employeeId, employeeName, employeeCategory, employeeType, fromDate, toDate, swipeCard, userGroupName, parentLevelId, 0);
+    }
+
+    DataTable OnDutySanction(int empAutoId, string levelId, string status, string employeeId, string employeeName, int employeeCategory,
+        int employeeType, string fromDate, string toDate, string swipeCard, string userGroupName, short parentLevelId, int allEmployees)
+    {
+        Hashtable param = new Hashtable();
+        param.Add("@EmpAutoId", empAutoId);
+        param.Add("@LevelId", levelId);
+        param.Add("@Status", status);
+        param.Add("@EmployeeId", employeeId);
+        param.Add("@EmployeeName", employeeName);
+        param.Add("@EmployeeCategory", employeeCategory);
+        param.Add("@EmployeeType", employeeType);
+        param.Add("@FromDate", fromDate);
+        param.Add("@ToDate", toDate);
+        param.Add("@SwipeCard", swipeCard);
+        param.Add("@UserGroupName", userGroupName);
+        param.Add("@ParentLevelId", parentLevelId);
+        param.Add("@AllEmployees", allEmployees);
+        return objDataAccess.GetStoredProcCommand("TA_SP_GetOnDutySanctionDetails", param).Tables[0];
+    }
 }

@@ -181,4 +181,59 @@ public class PermodTests
         Assert.Equal(2L, Db.Scalar("SELECT count(*) FROM TA_Tbl_ManualEntry WHERE EmployeeId = 'P6401' AND EntryType = 2 AND WorkFlowStatus = 'Pending' AND ShiftId = 6400"));
         Assert.Contains("| P6401 - Pia Applicant | Permod Field - Pending", File.ReadAllText(SmtpLog)); // the mail to the reporting person
     }
+    const string OnDutyPopup = "Transactions/PopUpOnDutyEntryApproval.aspx";
+
+    static int OnDutyDay(string reason) => Convert.ToInt32(Db.Scalar("SELECT ManualEntryId FROM TA_Tbl_ManualEntry WHERE Reason = $1", reason));
+
+    static string OnDutyStatus(string reason) => (string)Db.Scalar("SELECT Status FROM TA_Tbl_OnDuty WHERE Reason = $1", reason);
+
+    /// <summary>Opens the on-duty approval list of company 6400 with the status given; returns its address.</summary>
+    static string OpenOnDutyApproval(SiteClient site, string status)
+    {
+        site.Get("Masters/EmployeeRemote.aspx?ID=6400");
+        var popup = $"{OnDutyPopup}?Status={status}&FromDate=&ToDate=&EmpId=&EmpName=&EmpCategory=0&EmpType=0&SwipeCard=";
+        site.Get(popup);
+        return popup;
+    }
+
+    /// <summary>Ticks the row of the on-duty day given and presses the status button given.</summary>
+    static string DecideOnDuty(SiteClient site, string popup, int id, string button)
+    {
+        var row = Regex.Match(site.Text, @"name=""([^""]*grv_Check)""[^>]*>(?:(?!</tr>).)*?>" + id + "</span>", RegexOptions.Singleline).Groups[1].Value;
+        Assert.NotEqual("", row);
+        site.PostBack(popup, null, new Dictionary<string, string> { [row] = "on", ["__EVENTTARGET"] = row, ["__EVENTARGUMENT"] = "" });
+        return site.PostBack(popup, button, new Dictionary<string, string> { ["txtRemarks"] = "T07 ok" });
+    }
+
+    [PageFact(OnDutyPopup)]
+    public void T07_On_duty_days_are_forwarded_approved_and_rejected_and_their_request_follows()
+    {
+        CleanOnDuty();
+        Clean();
+        using (var applicant = SignIn())
+        {
+            OnDuty(applicant, Day, "10:00 AM", "12:00 PM", "T07 visit");
+            OnDuty(applicant, Day, "02:00 PM", "05:00 PM", "T07 audit");
+        }
+        int visit = OnDutyDay("T07 visit"), audit = OnDutyDay("T07 audit");
+
+        using var lead = SignIn("P6402");
+        var popup = OpenOnDutyApproval(lead, "Pending");
+        Assert.Contains("T07 visit", lead.Text);
+        Assert.Contains("T07 audit", lead.Text);
+        Assert.Contains("alert('Please Select any one record.')", Alerts(lead.PostBack(popup, "btnApproved")));
+        Assert.Contains("alert('Saved Successfully')", Alerts(DecideOnDuty(lead, popup, visit, "btnForwarded")));
+        Assert.Equal("Forwarded", OnDutyStatus("T07 visit"));
+
+        using var manager = SignIn("P6403");
+        popup = OpenOnDutyApproval(manager, "Forwarded");
+        Assert.DoesNotContain("T07 audit", manager.Text);
+        DecideOnDuty(manager, popup, visit, "btnApproved");
+        Assert.Equal("Approved", OnDutyStatus("T07 visit"));
+        Assert.Equal("Approved", Db.Scalar("SELECT WorkFlowStatus FROM TA_Tbl_ManualEntry WHERE ManualEntryId = $1", visit));
+
+        popup = OpenOnDutyApproval(lead, "Pending");
+        DecideOnDuty(lead, popup, audit, "btnReject");
+        Assert.Equal("Rejected", OnDutyStatus("T07 audit"));
+    }
 }
