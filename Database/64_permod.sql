@@ -302,17 +302,6 @@ ON CONFLICT (ScriptType) DO NOTHING;
 
 ALTER TABLE TA_Tbl_ApprovalSettings ADD COLUMN IF NOT EXISTS Approval int NOT NULL DEFAULT 0;
 
--- The active year with its months and years too (the bulk sanction page builds its default range
--- from them); a superset of the columns of 44_m019.sql.
-DROP FUNCTION IF EXISTS TA_SP_GetActiveYearSettings();
-CREATE FUNCTION TA_SP_GetActiveYearSettings()
-RETURNS TABLE("YearSettings_Id" int, "FromDate" text, "ToDate" text, "StartMonth" text, "StartYear" int, "EndMonth" text, "EndYear" int)
-LANGUAGE sql AS $$
-    SELECT y.YearSettings_Id, to_char(y.FromDate, 'MM/DD/YYYY'), to_char(y.ToDate, 'MM/DD/YYYY'),
-           y.StartMonth::text, y.StartYear, y.EndMonth::text, y.EndYear
-    FROM TA_Tbl_YearSettings y WHERE y.IsActive = 1 AND y.IsDeleted = 0 ORDER BY y.YearSettings_Id DESC LIMIT 1;
-$$;
-
 -- The permissions under the levels given (comma-separated ids, '' = all) with a status (NULL/'' = all) between two
 -- dates (MM/dd/yyyy or M/d/yyyy), narrowed by card, name and code; with Sanctioner the employee
 -- (auto id) whose turn it is: the reporting person for Pending (the sanction authority when the
@@ -639,3 +628,43 @@ DROP TRIGGER IF EXISTS TA_Trg_OnDutyStatusFromDays ON TA_Tbl_ManualEntry;
 CREATE TRIGGER TA_Trg_OnDutyStatusFromDays AFTER UPDATE OF WorkFlowStatus ON TA_Tbl_ManualEntry
     FOR EACH ROW WHEN (NEW.OnDutyId IS NOT NULL AND NEW.WorkFlowStatus IS DISTINCT FROM OLD.WorkFlowStatus)
     EXECUTE FUNCTION TA_Fn_OnDutyStatusFromDays();
+
+-- ---------------------------------------------------------------------------------------------
+-- On-duty list (T06)
+-- ---------------------------------------------------------------------------------------------
+
+CREATE OR REPLACE FUNCTION TA_SP_SelectODEntryById(OnDutyId int)
+RETURNS TABLE("Onduty_Id" int, "Employee_Id" int, "Employee_Code_Id" text, "Onduty_EntryDate" text, "Onduty_FromDate" text,
+              "Onduty_FromTime" text, "Onduty_ToDate" text, "Onduty_ToTime" text, "Onduty_Reason" text, "Onduty_Status" text,
+              "Onduty_Remarks" text) LANGUAGE sql AS $$
+    SELECT o.OnDutyId, e.Employee_Id, o.EmployeeId::text, to_char(o.EntryDate, 'MM/DD/YYYY HH12:MI AM'), to_char(o.FromDate, 'MM/DD/YYYY'),
+           o.FromTime::text, to_char(o.ToDate, 'MM/DD/YYYY'), o.ToTime::text, o.Reason::text, o.Status::text, o.Remarks::text
+    FROM TA_Tbl_OnDuty o LEFT JOIN TA_Tbl_Employee e ON e.Employee_Code_Id = o.EmployeeId
+    WHERE o.OnDutyId = $1 AND o.IsDeleted = 0;
+$$;
+
+-- A request and its days go.
+CREATE OR REPLACE FUNCTION TA_SP_DeleteOndutyEntry(OnDutyId int, DeletedBy int)
+RETURNS void LANGUAGE sql AS $$
+    DELETE FROM TA_Tbl_ManualEntry m WHERE m.OnDutyId = $1 AND m.EntryType = 2;
+    DELETE FROM TA_Tbl_OnDuty o WHERE o.OnDutyId = $1;
+$$;
+
+-- The on-duty requests: the employee's own or every employee's, narrowed by name, code, card and
+-- days (MM/dd/yyyy, both or none).
+CREATE OR REPLACE FUNCTION TA_SP_SelectOnDutyEntries(EmployeeName text, EmployeeCode text, SwipeCardNo text, FromDate text, ToDate text,
+    EmpAutoId int, AllEmployees boolean)
+RETURNS TABLE("Onduty_Id" int, "Employee_Id" int, "Employee_Code_Id" text, "Employee_Name" text, "Onduty_EntryDate" text,
+              "Onduty_FromDate" text, "Onduty_FromTime" text, "Onduty_ToDate" text, "Onduty_ToTime" text, "Onduty_Status" text,
+              "Onduty_Reason" text) LANGUAGE sql AS $$
+    SELECT o.OnDutyId, e.Employee_Id, e.Employee_Code_Id::text, trim(coalesce(e.Employee_FirstName, '') || ' ' || coalesce(e.Employee_LastName, '')),
+           to_char(o.EntryDate, 'MM/DD/YYYY'), to_char(o.FromDate, 'MM/DD/YYYY'), o.FromTime::text, to_char(o.ToDate, 'MM/DD/YYYY'),
+           o.ToTime::text, o.Status::text, o.Reason::text
+    FROM TA_Tbl_OnDuty o JOIN TA_Tbl_Employee e ON e.Employee_Code_Id = o.EmployeeId
+    WHERE o.IsDeleted = 0 AND ($7 OR e.Employee_Id = $6)
+      AND (coalesce($1, '') = '' OR lower(coalesce(e.Employee_FirstName, '') || ' ' || coalesce(e.Employee_LastName, '')) LIKE '%' || lower($1) || '%')
+      AND (coalesce($2, '') = '' OR lower(e.Employee_Code_Id) LIKE lower($2) || '%')
+      AND (coalesce($3, '') = '' OR e.Employee_Code_Id = $3)
+      AND (coalesce($4, '') = '' OR coalesce($5, '') = '' OR (o.FromDate <= $5::date AND o.ToDate >= $4::date))
+    ORDER BY o.FromDate DESC, o.OnDutyId DESC;
+$$;

@@ -174,4 +174,41 @@ public partial class ManualEntryEventData
         param.Add("@AllEmployees", allEmployees);
         return objDataAccess.GetStoredProcCommand("TA_SP_GetOnDutySanctionDetails", param).Tables[0];
     }
+    /// <summary>
+    /// An on-duty request: Onduty_Id, Employee_Id (auto id), Employee_Code_Id, Onduty_EntryDate, Onduty_FromDate,
+    /// Onduty_FromTime, Onduty_ToDate, Onduty_ToTime, Onduty_Reason, Onduty_Status, Onduty_Remarks.
+    /// </summary>
+    public DataSet SelectODEntryById(int onDutyId)
+    {
+        Hashtable param = new Hashtable();
+        param.Add("@OnDutyId", onDutyId);
+        return objDataAccess.GetStoredProcCommand("TA_SP_SelectODEntryById", param);
+    }
+
+    /// <summary>Deletes an on-duty request and its days (by the employee, auto id, given).</summary>
+    public void DeleteOndutyEntry(int onDutyId, int deletedBy)
+    {
+        Hashtable param = new Hashtable();
+        param.Add("@OnDutyId", onDutyId);
+        param.Add("@DeletedBy", deletedBy);
+        objDataAccess.GetStoredProcCommand(param, "TA_SP_DeleteOndutyEntry");
+    }
+
+    /// <summary>
+    /// The on-duty list (the list page's grid): the signed-in employee's own requests (allEmployees
+    /// false) or every employee's, narrowed by name, code, card and a range of days (MM/dd/yyyy).
+    /// </summary>
+    public DataSet SelectOnDutyEntries(string employeeName, string employeeId, string swipeCardNo, string fromDate, string toDate,
+        int empAutoId, bool allEmployees)
+    {
+        Hashtable param = new Hashtable();
+        param.Add("@EmployeeName", employeeName);
+        param.Add("@EmployeeCode", employeeId);
+        param.Add("@SwipeCardNo", swipeCardNo);
+        param.Add("@FromDate", fromDate);
+        param.Add("@ToDate", toDate);
+        param.Add("@EmpAutoId", empAutoId);
+        param.Add("@AllEmployees", allEmployees);
+        return objDataAccess.GetStoredProcCommand("TA_SP_SelectOnDutyEntries", param);
+    }
 }

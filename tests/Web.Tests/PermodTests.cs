@@ -180,6 +180,15 @@ public class PermodTests
             Db.Scalar("SELECT string_agg(Reason || ' ' || Status, ',' ORDER BY OnDutyId) FROM TA_Tbl_OnDuty WHERE EmployeeId = 'P6401'"));
         Assert.Equal(2L, Db.Scalar("SELECT count(*) FROM TA_Tbl_ManualEntry WHERE EmployeeId = 'P6401' AND EntryType = 2 AND WorkFlowStatus = 'Pending' AND ShiftId = 6400"));
         Assert.Contains("| P6401 - Pia Applicant | Permod Field - Pending", File.ReadAllText(SmtpLog)); // the mail to the reporting person
+
+        const string list = "Transactions/TA_UI_Transactions_OnDutyList.aspx";
+        site.Get(list);
+        Assert.Contains("T06 client visit", site.Text);
+        Assert.Contains("T06 site audit", site.Text);
+        var delete = Regex.Match(site.Text, @"__doPostBack\(&#39;([^&]*btnDelete)&#39;").Groups[1].Value; // the newest request's
+        Assert.Contains("On Duty entry has been deleted successfully", site.PostBack(list, null, new Dictionary<string, string> { ["__EVENTTARGET"] = delete, ["__EVENTARGUMENT"] = "" }));
+        Assert.Equal("T06 client visit", Db.Scalar("SELECT string_agg(Reason, ',') FROM TA_Tbl_OnDuty WHERE EmployeeId = 'P6401'"));
+        Assert.Equal(1L, Db.Scalar("SELECT count(*) FROM TA_Tbl_ManualEntry WHERE EmployeeId = 'P6401' AND EntryType = 2"));
     }
     const string OnDutyPopup = "Transactions/PopUpOnDutyEntryApproval.aspx";
 

@@ -52,3 +52,9 @@ INSERT INTO TA_Tbl_ShiftRoster (Employee_Code_Id, RosterDate, ShiftId)
 -- Permod Field keeps UTC.
 INSERT INTO TA_Tbl_TimeZone (TimezoneId, TimeZoneName, TimeZoneValue, HoursToBeAdded, MinToBeAdded) VALUES (6400, 'UTC', '+00:00', 0, 0);
 UPDATE TA_Tbl_Org_Levels SET TimezoneId = 6400 WHERE LevelId = 6401;
+
+-- The serials go on after the ids given above (pages take the newest row as the highest id).
+SELECT setval(pg_get_serial_sequence(t, c), (SELECT max(v) FROM (VALUES (6403)) x(v)))
+FROM (VALUES ('ta_tbl_employee', 'employee_id'), ('ta_tbl_org_levels', 'levelid'), ('ta_tbl_shift', 'shift_id'),
+             ('ta_tbl_timezone', 'timezoneid'), ('ta_tbl_leavepolicy', 'leavepolicy_id')) s(t, c);
+SELECT setval(pg_get_serial_sequence('ta_tbl_usergroup', 'groupid'), greatest(64, (SELECT max(groupId) FROM TA_Tbl_Usergroup)));
