@@ -116,13 +116,19 @@ BEGIN
     RETURN QUERY SELECT coalesce(v, 0);
 END $$;
 
--- A shift's times as hh:mm AM text.
+-- A shift's times as hh:mm AM text, with its breaks and whether it runs round the clock.
 CREATE OR REPLACE FUNCTION TA_SP_GetShiftTime(ShiftId int)
 RETURNS TABLE("shift_StartTime" text, "shift_EndTime" text, "Shift_FirstHalf_StartTime" text, "Shift_FirstHalf_EndTime" text,
-              "Shift_SecondHalf_StartTime" text, "Shift_SecondHalf_EndTime" text) LANGUAGE sql AS $$
+              "Shift_SecondHalf_StartTime" text, "Shift_SecondHalf_EndTime" text,
+              "Shift_BreakStartTime1" text, "Shift_BreakEndTime1" text, "Shift_BreakStartTime2" text, "Shift_BreakEndTime2" text,
+              "Shift_BreakStartTime3" text, "Shift_BreakEndTime3" text, "24HrsShift" boolean) LANGUAGE sql AS $$
     SELECT to_char(s.Shift_StartTime::time, 'HH12:MI AM'), to_char(s.Shift_EndTime::time, 'HH12:MI AM'),
            to_char(nullif(s.Shift_FirstHalf_StartTime, '')::time, 'HH12:MI AM'), to_char(nullif(s.Shift_FirstHalf_EndTime, '')::time, 'HH12:MI AM'),
-           to_char(nullif(s.Shift_SecondHalf_StartTime, '')::time, 'HH12:MI AM'), to_char(nullif(s.Shift_SecondHalf_EndTime, '')::time, 'HH12:MI AM')
+           to_char(nullif(s.Shift_SecondHalf_StartTime, '')::time, 'HH12:MI AM'), to_char(nullif(s.Shift_SecondHalf_EndTime, '')::time, 'HH12:MI AM'),
+           to_char(nullif(s.Shift_BreakStartTime1, '')::time, 'HH12:MI AM'), to_char(nullif(s.Shift_BreakEndTime1, '')::time, 'HH12:MI AM'),
+           to_char(nullif(s.Shift_BreakStartTime2, '')::time, 'HH12:MI AM'), to_char(nullif(s.Shift_BreakEndTime2, '')::time, 'HH12:MI AM'),
+           to_char(nullif(s.Shift_BreakStartTime3, '')::time, 'HH12:MI AM'), to_char(nullif(s.Shift_BreakEndTime3, '')::time, 'HH12:MI AM'),
+           s.Is24HrsShift = 1
     FROM TA_Tbl_Shift s WHERE s.Shift_Id = $1 AND nullif(s.Shift_StartTime, '') IS NOT NULL AND nullif(s.Shift_EndTime, '') IS NOT NULL;
 $$;
 
@@ -668,3 +674,30 @@ RETURNS TABLE("Onduty_Id" int, "Employee_Id" int, "Employee_Code_Id" text, "Empl
       AND (coalesce($4, '') = '' OR coalesce($5, '') = '' OR (o.FromDate <= $5::date AND o.ToDate >= $4::date))
     ORDER BY o.FromDate DESC, o.OnDutyId DESC;
 $$;
+
+-- ---------------------------------------------------------------------------------------------
+-- Permission hours (T04)
+-- ---------------------------------------------------------------------------------------------
+
+CREATE OR REPLACE FUNCTION TA_SP_GetEmployeeCodeID(EmployeeId int)
+RETURNS TABLE("Employee_code_Id" text, "SwipeCardNo" text, "DateOfJoining" text) LANGUAGE sql AS $$
+    SELECT e.Employee_Code_Id::text, coalesce(e.CardNo, e.Employee_Code_Id)::text, coalesce(to_char(e.DateOfJoining, 'MM/DD/YYYY'), '')
+    FROM TA_Tbl_Employee e WHERE e.Employee_Id = $1;
+$$;
+
+-- The employee's (code) temporary shift on a day.
+CREATE OR REPLACE FUNCTION TA_SP_SelectTemporaryShiftId(EmployeeId text, Year int, Month int, Day int)
+RETURNS TABLE("ShiftId" int) LANGUAGE sql AS $$
+    SELECT t.ShiftId FROM TA_Tbl_TemporaryShiftAllocation t JOIN TA_Tbl_Employee e ON e.Employee_Id = t.EmployeeId
+    WHERE e.Employee_Code_Id = $1 AND make_date($2, $3, $4) BETWEEN t.FromDate AND t.ToDate
+    ORDER BY t.TemporaryShiftAllocationId DESC LIMIT 1;
+$$;
+
+-- The employee's (code) permanent shift on a day.
+CREATE OR REPLACE FUNCTION TA_SP_SelectPermanentShiftId(EmployeeId text, Year int, Month int, Day int)
+RETURNS TABLE("ShiftId" int) LANGUAGE plpgsql AS $$
+BEGIN
+    RETURN QUERY EXECUTE format('SELECT a.Day%sShift FROM TA_Tbl_PermanentShiftAllocation a JOIN TA_Tbl_Employee e ON e.Employee_Id = a.EmployeeId
+                                 WHERE e.Employee_Code_Id = $1 AND a.Year = $2 AND a.Month = $3 AND a.Day%sShift IS NOT NULL', Day, Day)
+    USING EmployeeId, Year, Month;
+END $$;

@@ -188,4 +188,11 @@ public partial class PermissionEventData
         param.Add("@SanctionedBy", sanctionedBy);
         objDataAccess.GetStoredProcCommand(param, "TA_SP_UpdatePermissionSanction");
     }
+    /// <summary>The employee (auto id): Employee_code_Id, SwipeCardNo, DateOfJoining (MM/dd/yyyy).</summary>
+    public DataSet GetEmployeeCodeID(int empAutoId)
+    {
+        Hashtable param = new Hashtable();
+        param.Add("@EmployeeId", empAutoId);
+        return objDataAccess.GetStoredProcCommand("TA_SP_GetEmployeeCodeID", param);
+    }
 }

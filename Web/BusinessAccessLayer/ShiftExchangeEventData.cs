@@ -6,7 +6,7 @@ using DataAccessLayer;
 /// <summary>
 /// Shift exchange data: the shift an employee works on a day.
 /// </summary>
-public class ShiftExchangeEventData
+public partial class ShiftExchangeEventData
 {
     DataAccess objDataAccess = new DataAccess();
 

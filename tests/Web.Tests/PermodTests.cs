@@ -35,14 +35,14 @@ public class PermodTests
 
     /// <summary>
     /// Applies for a permission as the page's script does: looks the employee up, asks the hours left
-    /// of the month, counts the hours, then saves.
+    /// of the month and the hours of the permission, then saves.
     /// </summary>
     static string Apply(SiteClient site, string employee, DateTime day, int fromHour, int hours, string reason, bool askRemaining = true)
     {
         site.Get(Add);
         string id = site.Ajax("Transactions/EmployeeName.aspx?EmpId=" + employee).Split(',')[1];
         string remaining = askRemaining ? site.Ajax($"Transactions/NumberofRemainingHoursCount.aspx?EmpId={id}&permissionDate={D(day)}").Split(',')[0] : "";
-        string count = $"{hours:00}:00";
+        string count = site.Ajax($"Transactions/NumberofHoursCount.aspx?FromTime={Uri.EscapeDataString(T(day, fromHour))}&EndTime={Uri.EscapeDataString(T(day, fromHour + hours))}&PermissionDate={D(day)}&EmpID={id}").Split(',')[0];
         return site.PostBack(Add, Body + "btn_add", new Dictionary<string, string>
         {
             [Body + "txt_EmployeeId"] = employee, [Body + "hdnEmployeeId"] = id, [Body + "TxtPermissionDate"] = D(day),

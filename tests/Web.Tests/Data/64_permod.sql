@@ -28,6 +28,7 @@ INSERT INTO TA_Tbl_Employee (Employee_Id, Employee_Code_Id, Employee_FirstName, 
     (6402, 'P6402', 'Paul', 'Lead', 'p6402@localhost', 64, 'UKnXW1ei6YA/mjpGDUEmkg=='),
     (6403, 'P6403', 'Petra', 'Manager', 'p6403@localhost', 64, 'UKnXW1ei6YA/mjpGDUEmkg==');
 UPDATE TA_Tbl_Employee SET Reporting_To = 6402, Leave_Sanc_Authority = 6403 WHERE Employee_Id = 6401;
+UPDATE TA_Tbl_Employee SET DateOfJoining = DATE '2024-01-01' WHERE Employee_Id IN (6401, 6402, 6403);
 INSERT INTO TA_Tbl_EmployeeLevel (EmployeeId, LevelId, EffectiveDate)
     SELECT id, 6401, DATE '2024-01-01' FROM unnest(ARRAY[6401, 6402, 6403]) id;
 INSERT INTO TA_Tbl_EmployeeLingual (Employee_Id, Language_Id)

@@ -1,0 +1,1 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="NumberofHoursCount.aspx.cs" Inherits="Transactions_NumberofHoursCount" %>
