@@ -165,11 +165,6 @@ BEGIN
     ORDER BY et.EntranceTerminal_Id;
 END $$;
 
-CREATE FUNCTION TA_SP_GetEmployeeDateOfJoining(EmployeeCode text, FromDate text, ToDate text, Mode text)
-RETURNS TABLE("DateOfJoining" timestamp) LANGUAGE sql AS $$
-    SELECT e.DateOfJoining::timestamp FROM TA_Tbl_Employee e WHERE upper(e.Employee_Code_Id) = upper($1) AND e.IsDeleted = 0;
-$$;
-
 -- A punch's date and time from the texts the pages store (dates MM/dd/yyyy or yyyy/MM/dd, with or
 -- without a time; times HH:mm[:ss], with or without AM/PM or a date); NULL when they say none.
 CREATE FUNCTION TA_Fn_PunchAt(PunchDate text, PunchTime text)
@@ -323,8 +318,3 @@ BEGIN
     WHERE s.Employee_Id = EmployeeId AND s.EntryDate = v_date AND s.IsSubmitted = 0;
 END $$;
 
-CREATE FUNCTION TA_SP_GetEmployeeDetails(EmployeeId int)
-RETURNS TABLE("Employee_Code_Id" text, "Employee_FirstName" text, "Employee_LastName" text, "EmailId" text) LANGUAGE sql AS $$
-    SELECT e.Employee_Code_Id::text, e.Employee_FirstName::text, e.Employee_LastName::text, e.EmailId::text
-    FROM TA_Tbl_Employee e WHERE e.Employee_Id = $1;
-$$;

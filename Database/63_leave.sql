@@ -243,14 +243,14 @@ $$;
 CREATE OR REPLACE FUNCTION TA_SP_GetEmployeeDetailsForLeave(EmployeeId int)
 RETURNS TABLE("Employee_Id" int, "Employee_Code_Id" text, "Employee_FirstName" text, "Employee_LastName" text, "emailId" text,
     "levelName" text, "levelID" int, "DateOfJoining" text, "CompOff_Eligible" int, "ESI_Eligible" int,
-    "ReportingToEmailID" text, "ApprovalAuthorityEmailID" text)
+    "ReportingToEmailID" text, "ApprovalAuthorityEmailID" text, "Designation_Id" int)
 LANGUAGE plpgsql AS $$
 #variable_conflict use_variable
 BEGIN
     RETURN QUERY
     SELECT e.Employee_Id, e.Employee_Code_Id::text, e.Employee_FirstName::text, e.Employee_LastName::text, e.EmailId::text,
            l.LevelName::text, l.LevelId, to_char(e.DateOfJoining, 'MM/DD/YYYY'), e.CompOff_Eligible, e.ESI_Eligible,
-           coalesce(r.EmailId, '')::text, coalesce(s.EmailId, '')::text
+           coalesce(r.EmailId, '')::text, coalesce(s.EmailId, '')::text, coalesce(e.Designation_Id, 0)
     FROM TA_Tbl_Employee e
     LEFT JOIN TA_Tbl_Employee r ON r.Employee_Id = e.Reporting_To
     LEFT JOIN TA_Tbl_Employee s ON s.Employee_Id = e.Leave_Sanc_Authority
@@ -442,53 +442,6 @@ BEGIN
     RETURN QUERY SELECT v_id, v_status,
         coalesce((SELECT el.LevelId FROM TA_Tbl_EmployeeLevel el WHERE el.EmployeeId = EmployeeId ORDER BY el.EffectiveDate DESC NULLS LAST LIMIT 1), 0);
 END $$;
-
--- Mail ids of the employee's reporting manager and sanction authority.
-CREATE OR REPLACE FUNCTION TA_SP_SelectMailIdOfReportingTo(EmployeeId int)
-RETURNS TABLE("EmailId" text, "Employee_Id" int) LANGUAGE sql AS $$
-    SELECT m.EmailId::text, m.Employee_Id FROM TA_Tbl_Employee e JOIN TA_Tbl_Employee m ON m.Employee_Id = e.Reporting_To
-    WHERE e.Employee_Id = EmployeeId;
-$$;
-
-CREATE OR REPLACE FUNCTION TA_SP_SelectMailIdOfSanctionAuthority(EmployeeId int)
-RETURNS TABLE("EmailId" text, "Employee_Id" int) LANGUAGE sql AS $$
-    SELECT m.EmailId::text, m.Employee_Id FROM TA_Tbl_Employee e JOIN TA_Tbl_Employee m ON m.Employee_Id = e.Leave_Sanc_Authority
-    WHERE e.Employee_Id = EmployeeId;
-$$;
-
--- Whether the employee's leave policy lets a permission stand before or after a leave.
-CREATE OR REPLACE FUNCTION TA_SP_GetMaxNoOfHours_ByLeavePolicy(EmployeeId int)
-RETURNS TABLE("PermissionBeforeLeave" boolean, "PermissionAfterLeave" boolean, "Permission_MaxHrs_Month" text,
-    "Permission_MaxInstances_Month" int, "Permission_MaxHrs_Instance" text, "Permission_MinHrs_Instance" text)
-LANGUAGE sql AS $$
-    SELECT l.PermissionBeforeLeave, l.PermissionAfterLeave, l.Permission_MaxHrs_Month::text, l.Permission_MaxInstances_Month,
-           l.Permission_MaxHrs_Instance::text, l.Permission_MinHrs_Instance::text
-    FROM TA_Tbl_EmpLeavePolicy p JOIN TA_Tbl_LeavePolicy l ON l.LeavePolicy_Id = p.Policy_Id
-    WHERE p.Employee_Id = EmployeeId AND (p.ToDate IS NULL OR p.ToDate >= current_date)
-    ORDER BY p.FromDate DESC NULLS LAST LIMIT 1;
-$$;
-
--- The shift allocated to the employee (code) on a day; 0 when none.
-CREATE OR REPLACE FUNCTION TA_SP_GetShiftID(EmployeeCodeId text, Year int, Month int, Day int)
-RETURNS TABLE("Shift_Id" int) LANGUAGE sql AS $$
-    SELECT coalesce((SELECT v.ShiftId FROM TA_Vw_ShiftAllocation v WHERE v.Employee_Code_Id = EmployeeCodeId
-                     AND v.ShiftDate = make_date(Year, Month, Day) LIMIT 1), 0);
-$$;
-
-CREATE OR REPLACE FUNCTION TA_SP_GetShiftTime(ShiftId int)
-RETURNS TABLE("shift_StartTime" text, "shift_EndTime" text, "Shift_FirstHalf_StartTime" text, "Shift_FirstHalf_EndTime" text,
-    "Shift_SecondHalf_StartTime" text, "Shift_SecondHalf_EndTime" text) LANGUAGE sql AS $$
-    SELECT s.Shift_StartTime::text, s.Shift_EndTime::text, s.Shift_FirstHalf_StartTime::text, s.Shift_FirstHalf_EndTime::text,
-           s.Shift_SecondHalf_StartTime::text, s.Shift_SecondHalf_EndTime::text
-    FROM TA_Tbl_Shift s WHERE s.Shift_Id = ShiftId;
-$$;
-
-CREATE OR REPLACE FUNCTION TA_SP_Select_EmployeeDetailsNewbyId(EmployeeId int)
-RETURNS TABLE("Employee_Id" int, "Employee_Code_Id" text, "Employee_FirstName" text, "Employee_LastName" text, "EmailId" text)
-LANGUAGE sql AS $$
-    SELECT e.Employee_Id, e.Employee_Code_Id::text, e.Employee_FirstName::text, e.Employee_LastName::text, e.EmailId::text
-    FROM TA_Tbl_Employee e WHERE e.Employee_Id = EmployeeId;
-$$;
 
 -- The leave year holding both dates; 'Apply Induvial records' when they fall in different years.
 CREATE OR REPLACE FUNCTION TA_SP_GetYearSettingsId(FromDate text, ToDate text)

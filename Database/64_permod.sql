@@ -58,26 +58,6 @@ RETURNS TABLE("YearSettings_Id" int, "FromDate" timestamp, "ToDate" timestamp) L
     ORDER BY n.FromDate LIMIT 1;
 $$;
 
-CREATE OR REPLACE FUNCTION TA_SP_GetEmployeeDetails(EmployeeId int)
-RETURNS TABLE("Employee_Id" int, "Employee_Code_id" text, "Employee_FirstName" text, "Employee_LastName" text, "EmailId" text,
-              "LevelId" int, "levelName" text, "Designation_Id" int, "ReportingToEmailID" text, "ApprovalAuthorityEmailID" text)
-LANGUAGE sql AS $$
-    SELECT e.Employee_Id, e.Employee_Code_Id::text, e.Employee_FirstName::text, e.Employee_LastName::text, e.EmailId::text,
-           coalesce(TA_Fn_EmployeeLevelId(e.Employee_Id), 0), coalesce(o.LevelName, '')::text, coalesce(e.Designation_Id, 0),
-           coalesce(r.EmailId, '')::text, coalesce(s.EmailId, '')::text
-    FROM TA_Tbl_Employee e
-    LEFT JOIN TA_Tbl_Org_Levels o ON o.LevelId = TA_Fn_EmployeeLevelId(e.Employee_Id)
-    LEFT JOIN TA_Tbl_Employee r ON r.Employee_Id = e.Reporting_To
-    LEFT JOIN TA_Tbl_Employee s ON s.Employee_Id = e.Leave_Sanc_Authority
-    WHERE e.Employee_Id = $1;
-$$;
-
-CREATE OR REPLACE FUNCTION TA_SP_Select_EmployeeDetailsNewbyId(EmployeeId int)
-RETURNS TABLE("Employee_FirstName" text, "Employee_LastName" text, "Employee_Code_Id" text, "EmailId" text) LANGUAGE sql AS $$
-    SELECT e.Employee_FirstName::text, e.Employee_LastName::text, e.Employee_Code_Id::text, e.EmailId::text
-    FROM TA_Tbl_Employee e WHERE e.Employee_Id = $1;
-$$;
-
 -- The leave policy in force for an employee (auto id) today.
 CREATE OR REPLACE FUNCTION TA_SP_GetMaxNoOfHours_ByLeavePolicy(EmployeeId int)
 RETURNS TABLE("LeavePolicy_Id" int, "Permission_MaxHrs_Month" text, "Permission_MaxInstances_Month" int,
@@ -157,14 +137,6 @@ RETURNS TABLE("Count" int) LANGUAGE sql AS $$
       AND p.Permission_FromTime < $4::timestamp AND p.Permission_ToTime > $3::timestamp;
 $$;
 
--- The status a request starts with when the signed-in employee raises it for another.
-CREATE OR REPLACE FUNCTION TA_SP_GetApprovalStatus(LoginEmployeeId int, EmployeeId text, ReportsBasedOn boolean)
-RETURNS TABLE("Status" text) LANGUAGE sql AS $$
-    SELECT CASE WHEN e.Leave_Sanc_Authority = $1 THEN 'Approved' WHEN e.Reporting_To = $1 THEN 'Forwarded' ELSE 'Pending' END
-    FROM TA_Tbl_Employee e WHERE e.Employee_Id = nullif($2, '')::int
-    UNION ALL SELECT 'Pending' WHERE NOT EXISTS (SELECT 1 FROM TA_Tbl_Employee e WHERE e.Employee_Id = nullif($2, '')::int);
-$$;
-
 -- The status of a new request of a company's approval kind (the ApprovalSettings column given):
 -- no approval wanted = Approved; raised by the sanction authority = Approved, by the reporting
 -- person = Forwarded, else Pending.
@@ -242,32 +214,6 @@ BEGIN
         FROM TA_Tbl_CCGroup g WHERE g.LevelID = v_company AND g.DesignationID = TA_SP_GetCCEmailIds.DesignationId;
     RETURN NEXT c2;
 END $$;
-
--- SMS of requests (sent only when the WhatsApp/SMS module is licensed).
-CREATE OR REPLACE FUNCTION TA_SP_GetTemplateStauts(TemplateName text)
-RETURNS TABLE("Status" boolean, "ToEmployee" boolean) LANGUAGE sql AS $$
-    SELECT t.IsEnabled, t.ToEmployee FROM TA_Tbl_SMSTemplate t WHERE t.TemplateName = $1;
-$$;
-
-CREATE OR REPLACE FUNCTION TA_SP_GetReceiversDetails(TemplateName text, EmployeeCode text, EmployeeName text, Date text, LeaveType text, Status text)
-RETURNS SETOF refcursor LANGUAGE plpgsql AS $$
-DECLARE c1 refcursor := 'sms_message'; c2 refcursor := 'sms_receivers';
-BEGIN
-    OPEN c1 FOR SELECT replace(replace(replace(replace(coalesce(t.Message, ''), '[EmployeeId]', EmployeeCode), '[EmployeeName]', EmployeeName),
-                       '[Date]', Date), '[Status]', Status) AS "Message"
-        FROM TA_Tbl_SMSTemplate t WHERE t.TemplateName = $1;
-    RETURN NEXT c1;
-    OPEN c2 FOR SELECT trim(coalesce(r.Employee_FirstName, '') || ' ' || coalesce(r.Employee_LastName, '')) AS "Receivers",
-                       coalesce(r.Mobile_Number, '')::text AS "Mobile_Number", r.Employee_Code_Id::text AS "SwipeCardNo"
-        FROM TA_Tbl_Employee e JOIN TA_Tbl_Employee r ON r.Employee_Id IN (e.Reporting_To, e.Leave_Sanc_Authority)
-        WHERE e.Employee_Code_Id = EmployeeCode;
-    RETURN NEXT c2;
-END $$;
-
-CREATE OR REPLACE FUNCTION TA_SP_InsertSMSLogDetails(TemplateName text, Receivers text, EmployeeCode text, Status boolean, Message text, Reason text)
-RETURNS void LANGUAGE sql AS $$
-    INSERT INTO TA_Tbl_SMSLog (TemplateName, Receivers, Message, Status) VALUES ($1, $2, $5, CASE WHEN $4 THEN 1 ELSE 2 END);
-$$;
 
 -- The permission list: the employee's own, or every employee's, narrowed by name, code, card
 -- and a date range (MM/dd/yyyy, both or none).
@@ -394,12 +340,6 @@ CREATE TABLE IF NOT EXISTS TA_Tbl_EmailTrigger (
     AddedDate      timestamp NOT NULL DEFAULT now()
 );
 
-CREATE OR REPLACE FUNCTION TA_SP_InsertLeaveApplicationDetailsInEmailTrigger(RequestId int, FromId text, ToId text, CCId text, Subject text,
-    Body text, BCCId text, Module text)
-RETURNS void LANGUAGE sql AS $$
-    INSERT INTO TA_Tbl_EmailTrigger (RequestId, FromId, ToId, CCId, Subject, Body, BCCId, Module) VALUES ($1, $2, $3, $4, $5, $6, $7, $8);
-$$;
-
 INSERT INTO TA_Tbl_EmailScripts (ScriptType, ScriptText) VALUES
     ('Permission Application Sanction By Reporting to Person',
      '<p><<lblPermissionSanction>></p><table><tr><td><<lblEmployeeId>></td><td><<EmployeeId>></td></tr>'
@@ -511,34 +451,12 @@ RETURNS TABLE("Count" int) LANGUAGE sql AS $$
     WHERE m.EmployeeId = $1 AND m.EntryType = 2 AND coalesce(m.WorkFlowStatus, '') <> 'Rejected' AND m.PunchDate = $2::date;
 $$;
 
--- The last day of the latest payroll closure; none until the closure job's table has it.
-CREATE OR REPLACE FUNCTION TA_SP_SelectMaxPayrollClosureDate()
-RETURNS TABLE("MaxDate" text) LANGUAGE plpgsql AS $$
-BEGIN
-    IF TA_Fn_HasColumns('TA_Tbl_PayrollClosure', 'ToDate') THEN
-        RETURN QUERY EXECUTE 'SELECT to_char(max(c.ToDate)::date, ''MM/DD/YYYY'') FROM TA_Tbl_PayrollClosure c HAVING max(c.ToDate) IS NOT NULL';
-    END IF;
-END $$;
-
--- The employee's (code) rostered shift on a day with its times; no row when none.
-CREATE OR REPLACE FUNCTION TA_SP_SelectShiftIdforOnduty(EmployeeCodeId text, Year int, Month int, Day int)
-RETURNS TABLE("ShiftId" int, "Shift_StartTime" text, "Shift_EndTime" text, "Shift_FirstHalf_EndTime" text, "Shift_SecondHalf_StartTime" text)
-LANGUAGE sql AS $$
-    SELECT s.Shift_Id, s.Shift_StartTime::text, s.Shift_EndTime::text, s.Shift_FirstHalf_EndTime::text, s.Shift_SecondHalf_StartTime::text
-    FROM TA_SP_GetShiftID($1, $2, $3, $4) r JOIN TA_Tbl_Shift s ON s.Shift_Id = r."ShiftId";
-$$;
-
 -- The live employees of the codes given (comma-separated).
 CREATE OR REPLACE FUNCTION TA_SP_getEmployeeAutoId(EmployeeCode text)
 RETURNS TABLE("Employee_Id" int, "Employee_code_Id" text) LANGUAGE sql AS $$
     SELECT e.Employee_Id, e.Employee_Code_Id::text FROM TA_Tbl_Employee e
     WHERE e.IsDeleted = 0 AND e.Employee_Code_Id = ANY (string_to_array(replace(coalesce($1, ''), ' ', ''), ','))
     ORDER BY e.Employee_Id;
-$$;
-
-CREATE OR REPLACE FUNCTION TA_SP_GetEmployeeDateOfJoining(EmployeeCode text)
-RETURNS TABLE("Employee_Code_Id" text, "DateOfJoining" text) LANGUAGE sql AS $$
-    SELECT e.Employee_Code_Id::text, to_char(e.DateOfJoining, 'MM/DD/YYYY') FROM TA_Tbl_Employee e WHERE e.Employee_Code_Id = $1;
 $$;
 
 -- Holidays on a day: global ones and those of the employee's (code) organisation.
@@ -548,28 +466,6 @@ RETURNS TABLE("Holiday_Id" int, "Holiday_Description" text) LANGUAGE sql AS $$
     WHERE e.Employee_Code_Id = $2 AND h.IsDeleted = 0 AND $1::date BETWEEN h.Holiday_FromDate AND h.Holiday_ToDate
       AND (h.Holiday_Type = 'G' OR EXISTS (SELECT 1 FROM TA_Tbl_Holiday_Levels hl WHERE hl.Holiday_Id = h.Holiday_Id
                AND hl.LevelId IN (SELECT c."LevelID" FROM TA_SP_GetOrgParentLevels(TA_Fn_EmployeeLevelId(e.Employee_Id)) c)));
-$$;
-
--- The additional weekly offs of the employee's (code) organisation.
-CREATE OR REPLACE FUNCTION TA_SP_GetAdditionalWeekOff(EmployeeId text, Date text)
-RETURNS TABLE("Addl_WeekOff_Day" text, "Addl_WeekOff_Week" text) LANGUAGE sql AS $$
-    SELECT DISTINCT w.Addl_WeekOff_Day::text, w.Addl_WeekOff_Week::text
-    FROM TA_Tbl_Additional_WeeklyOff w JOIN TA_Tbl_AddlWeekOff_Levels l ON l.Addl_WeekOff_Id = w.Addl_WeeklyOff_Id
-    JOIN TA_Tbl_Employee e ON e.Employee_Code_Id = $1
-    WHERE w.IsDeleted = 0 AND l.LevelId IN (SELECT c."LevelID" FROM TA_SP_GetOrgParentLevels(TA_Fn_EmployeeLevelId(e.Employee_Id)) c);
-$$;
-
-CREATE OR REPLACE FUNCTION TA_SP_SelectEntranceDetailsForManualTimeEntry()
-RETURNS TABLE("Entrance_Id" int, "Entrance_Name" text) LANGUAGE sql AS $$
-    SELECT en.Entrance_Id, en.Entrance_Name::text FROM TA_Tbl_Entrance en WHERE NOT en.IsDeleted ORDER BY en.Entrance_Name;
-$$;
-
-CREATE OR REPLACE FUNCTION TA_SP_Select_PunchTypeDetailsByTerminalId(TerminalId int, Direction text)
-RETURNS TABLE("PunchType_Id" int, "PunchType" text) LANGUAGE sql AS $$
-    SELECT p.PunchType_Id, p.PunchType::text FROM TA_Tbl_PunchType p
-    WHERE p.Terminal_Id = $1 AND NOT p.IsDeleted
-      AND (CASE WHEN $2 = 'I' THEN p.PunchType ILIKE '%In%' ELSE p.PunchType ILIKE '%Out%' END)
-    ORDER BY p.PunchType_Id;
 $$;
 
 -- The time zone of an employee's (code) level; with TimeZoneDesc too (the permission and on-duty
@@ -685,19 +581,3 @@ RETURNS TABLE("Employee_code_Id" text, "SwipeCardNo" text, "DateOfJoining" text)
     FROM TA_Tbl_Employee e WHERE e.Employee_Id = $1;
 $$;
 
--- The employee's (code) temporary shift on a day.
-CREATE OR REPLACE FUNCTION TA_SP_SelectTemporaryShiftId(EmployeeId text, Year int, Month int, Day int)
-RETURNS TABLE("ShiftId" int) LANGUAGE sql AS $$
-    SELECT t.ShiftId FROM TA_Tbl_TemporaryShiftAllocation t JOIN TA_Tbl_Employee e ON e.Employee_Id = t.EmployeeId
-    WHERE e.Employee_Code_Id = $1 AND make_date($2, $3, $4) BETWEEN t.FromDate AND t.ToDate
-    ORDER BY t.TemporaryShiftAllocationId DESC LIMIT 1;
-$$;
-
--- The employee's (code) permanent shift on a day.
-CREATE OR REPLACE FUNCTION TA_SP_SelectPermanentShiftId(EmployeeId text, Year int, Month int, Day int)
-RETURNS TABLE("ShiftId" int) LANGUAGE plpgsql AS $$
-BEGIN
-    RETURN QUERY EXECUTE format('SELECT a.Day%sShift FROM TA_Tbl_PermanentShiftAllocation a JOIN TA_Tbl_Employee e ON e.Employee_Id = a.EmployeeId
-                                 WHERE e.Employee_Code_Id = $1 AND a.Year = $2 AND a.Month = $3 AND a.Day%sShift IS NOT NULL', Day, Day)
-    USING EmployeeId, Year, Month;
-END $$;

@@ -92,24 +92,6 @@ public partial class ManualEntryEventData
         return Convert.ToInt32(objDataAccess.GetStoredProcCommand("TA_SP_CheckManualODEntry", param).Tables[0].Rows[0][0]);
     }
 
-    /// <summary>The last day of the latest payroll closure (MM/dd/yyyy); empty when none.</summary>
-    public string SelectMaxPayrollClosureDate()
-    {
-        DataSet ds = objDataAccess.GetStoredProcCommand("TA_SP_SelectMaxPayrollClosureDate", new Hashtable());
-        return ds.Tables.Count > 0 && ds.Tables[0].Rows.Count > 0 ? Convert.ToString(ds.Tables[0].Rows[0][0]) : string.Empty;
-    }
-
-    /// <summary>The employee's (code) shift on a day: ShiftId (-1 = none) and its times (hh:mm AM).</summary>
-    public DataSet SelectShiftIdforOnduty(string employeeCodeId, string year, string month, string day)
-    {
-        Hashtable param = new Hashtable();
-        param.Add("@EmployeeCodeId", employeeCodeId);
-        param.Add("@Year", year);
-        param.Add("@Month", month);
-        param.Add("@Day", day);
-        return objDataAccess.GetStoredProcCommand("TA_SP_SelectShiftIdforOnduty", param);
-    }
-
     /// <summary>The live employee with the code: Employee_Id.</summary>
     public DataSet getEmployeeAutoIdForImport(string employeeCodeId)
     {
