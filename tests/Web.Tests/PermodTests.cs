@@ -1,0 +1,184 @@
+using System.Globalization;
+using System.Text.RegularExpressions;
+using Xunit;
+
+namespace Web.Tests;
+
+/// <summary>
+/// Permissions (T04, T05) and on-duty requests (T06, T07). P6401 of Data/64_permod.sql applies; he
+/// reports to P6402 and his sanction authority is P6403; his company approves both kinds.
+/// </summary>
+public class PermodTests
+{
+    const string Body = "ctl00$BodyContentPH$";
+    const string List = "Transactions/TA_UI_Transactions_LeavePermission.aspx", Add = "Transactions/TA_UI_Transactions_LeavePermissionAdd.aspx";
+
+    static SiteClient SignIn(string user = "P6401", string password = "emp@1001")
+    {
+        var site = new SiteClient();
+        site.Get("Index.aspx");
+        site.PostBack("Index.aspx", "btn_Enter", new Dictionary<string, string> { ["txt_UserName"] = user, ["txt_Password"] = password });
+        return site;
+    }
+
+    static string Alerts(string html) => string.Join(" ", Regex.Matches(html, @"alert\('[^']*'\)").Select(m => m.Value));
+
+    /// <summary>
+    /// The day the tests apply for: tomorrow, or today on the last day of the year (the page takes
+    /// no time already past and none beyond the active year).
+    /// </summary>
+    static DateTime Day => DateTime.Today.AddDays(1).Year == DateTime.Today.Year ? DateTime.Today.AddDays(1) : DateTime.Today;
+
+    static string D(DateTime d) => d.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture);
+
+    static string T(DateTime d, int hour, int minute = 0) => d.AddHours(hour).AddMinutes(minute).ToString("MM/dd/yyyy hh:mm:ss tt", CultureInfo.InvariantCulture);
+
+    /// <summary>
+    /// Applies for a permission as the page's script does: looks the employee up, asks the hours left
+    /// of the month, counts the hours, then saves.
+    /// </summary>
+    static string Apply(SiteClient site, string employee, DateTime day, int fromHour, int hours, string reason, bool askRemaining = true)
+    {
+        site.Get(Add);
+        string id = site.Ajax("Transactions/EmployeeName.aspx?EmpId=" + employee).Split(',')[1];
+        string remaining = askRemaining ? site.Ajax($"Transactions/NumberofRemainingHoursCount.aspx?EmpId={id}&permissionDate={D(day)}").Split(',')[0] : "";
+        string count = $"{hours:00}:00";
+        return site.PostBack(Add, Body + "btn_add", new Dictionary<string, string>
+        {
+            [Body + "txt_EmployeeId"] = employee, [Body + "hdnEmployeeId"] = id, [Body + "TxtPermissionDate"] = D(day),
+            [Body + "txt_StartTime"] = T(day, fromHour), [Body + "txt_EndTime"] = T(day, fromHour + hours),
+            [Body + "txt_NumberOfHours"] = count, [Body + "hdnNoOfHours"] = count, [Body + "hdnRemainNoOfHours"] = remaining,
+            [Body + "txtReason"] = reason, ["__EVENTTARGET"] = Body + "btn_add", ["__EVENTARGUMENT"] = "",
+        });
+    }
+
+    /// <summary>P6401 starts with no permission (his monthly allowance whole).</summary>
+    static void Clean() => Db.Execute("DELETE FROM TA_Tbl_Permission WHERE Employee_Id = 6401");
+
+    [PageFact(Add)]
+    public void T04_Permissions_are_applied_for_listed_and_await_approval()
+    {
+        Clean();
+        var day = Day;
+        using var site = SignIn();
+        site.Get(List);
+        Assert.Contains("btn_Add", site.Text);
+        site.PostBack(List, null, new Dictionary<string, string> { ["__EVENTTARGET"] = Body + "btn_Add", ["__EVENTARGUMENT"] = "" });
+        Assert.EndsWith("/Transactions/TA_UI_Transactions_LeavePermissionAdd.aspx", site.Url);
+
+        Assert.Contains("Permission Application saved successfully", Apply(site, "P6401", day, 9, 2, "T04a dentist"));
+        Assert.Contains("Permission Application saved successfully", Apply(site, "P6401", day, 14, 1, "T04a bank"));
+        Assert.Contains("alert('Available Hours could not be empty')", Alerts(Apply(site, "P6401", day, 16, 1, "T04a no hours", askRemaining: false)));
+        Assert.Equal("Pending 02:00,Pending 01:00", Db.Scalar("SELECT string_agg(Status || ' ' || NoOfHours, ',' ORDER BY Permission_Id) FROM TA_Tbl_Permission WHERE Reason LIKE 'T04a%'"));
+        Assert.Equal("01:00,04:00", site.Ajax($"Transactions/NumberofRemainingHoursCount.aspx?EmpId=6401&permissionDate={D(day)}"));
+
+        site.Get(List);
+        Assert.Contains("T04a dentist", site.Text);
+        Assert.Contains("T04a bank", site.Text);
+        Assert.Contains("Permission Application - ", File.ReadAllText(SmtpLog));
+    }
+
+    static string SmtpLog => Path.Combine(AppContext.BaseDirectory, "../../../../../.run/smtp.log");
+
+    [PageFact(Add)]
+    public void A_permission_is_refused_beyond_the_monthly_hours_and_instances_or_over_another()
+    {
+        Clean();
+        var day = Day;
+        using var site = SignIn();
+        Apply(site, "P6401", day, 9, 3, "T04b long");
+        // Overlaps the first.
+        Apply(site, "P6401", day, 11, 1, "T04b overlap");
+        // Over the 4 hours of the month: 1 hour left.
+        Apply(site, "P6401", day, 14, 2, "T04b too much");
+        Apply(site, "P6401", day, 14, 1, "T04b last hour");
+        // A fourth permission in the month would pass the 3 allowed; none is left anyway.
+        Assert.Equal("00:00", site.Ajax($"Transactions/NumberofRemainingHoursCount.aspx?EmpId=6401&permissionDate={D(day)}").Split(',')[0]);
+        Assert.Equal("T04b long,T04b last hour", Db.Scalar("SELECT string_agg(Reason, ',' ORDER BY Permission_Id) FROM TA_Tbl_Permission WHERE Reason LIKE 'T04b%'"));
+    }
+    const string Sanction = "Transactions/TA_UI_Transactions_PermissionSanction.aspx";
+
+    static string PermissionStatus(int id) => (string)Db.Scalar("SELECT Status FROM TA_Tbl_Permission WHERE Permission_Id = $1", id);
+
+    static int PermissionId(string reason) => Convert.ToInt32(Db.Scalar("SELECT Permission_Id FROM TA_Tbl_Permission WHERE Reason = $1", reason));
+
+    /// <summary>Opens the bulk sanction list of company 6400 with the status given; returns its address.</summary>
+    static string OpenBulk(SiteClient site, string status)
+    {
+        site.Get("Masters/EmployeeRemote.aspx?ID=6400"); // the level picker's choice of company 6400
+        site.Get(Sanction);
+        site.PostBack(Sanction, null, new Dictionary<string, string>
+            { [Body + "ddlStatus"] = status, ["__EVENTTARGET"] = Body + "btn_View", ["__EVENTARGUMENT"] = "" });
+        Assert.EndsWith("/Transactions/TA_UI_Transactions_PermissionBulkSanction.aspx", site.Url);
+        return site.Response.RequestMessage.RequestUri.PathAndQuery.TrimStart('/');
+    }
+
+    static string Sanctions(SiteClient site, string bulk, params int[] ids) => site.PostBack(bulk, null, new Dictionary<string, string>
+        { [Body + "hdnSelectRow"] = string.Join(",", ids), ["__EVENTTARGET"] = Body + "btnSave", ["__EVENTARGUMENT"] = "" });
+
+    [PageFact(Sanction)]
+    public void T05_Permissions_are_forwarded_by_the_reporting_person_and_approved_by_the_sanction_authority()
+    {
+        Clean();
+        using (var applicant = SignIn())
+        {
+            Apply(applicant, "P6401", Day, 9, 1, "T05 school");
+            Apply(applicant, "P6401", Day, 11, 1, "T05 doctor");
+        }
+        int school = PermissionId("T05 school"), doctor = PermissionId("T05 doctor");
+
+        using var lead = SignIn("P6402");
+        var bulk = OpenBulk(lead, "Pending");
+        Assert.Contains("T05 school", lead.Text);
+        Assert.Contains("T05 doctor", lead.Text);
+        Assert.Contains("alert('Please select any one application')", Alerts(Sanctions(lead, bulk)));
+        Sanctions(lead, bulk, school);
+        Assert.Equal("Forwarded", PermissionStatus(school));
+        Assert.Equal("Pending", PermissionStatus(doctor));
+
+        using var manager = SignIn("P6403");
+        bulk = OpenBulk(manager, "Forwarded");
+        Assert.Contains("T05 school", manager.Text);
+        Assert.DoesNotContain("T05 doctor", manager.Text);
+        Sanctions(manager, bulk, school);
+        Assert.Equal("Approved", PermissionStatus(school));
+        Assert.Equal(6403, Db.Scalar("SELECT ApprovedBy FROM TA_Tbl_Permission WHERE Permission_Id = $1", school));
+        Assert.Contains("| P6401 - Pia | Permod Field", File.ReadAllText(SmtpLog)); // the sanction mails
+    }
+    const string OnDutyAdd = "Transactions/TA_UI_Transactions_OnDutyAdd.aspx";
+
+    /// <summary>Enters an on-duty day of P6401 from the hours given (12-hour texts), as the add page posts it.</summary>
+    static string OnDuty(SiteClient site, DateTime day, string from, string to, string reason)
+    {
+        site.Get(OnDutyAdd);
+        return site.PostBack(OnDutyAdd, null, new Dictionary<string, string>
+        {
+            [Body + "txt_EmployeeId"] = "P6401", [Body + "hdnEmployeeId"] = "6401", [Body + "txt_ShiftDate"] = day == default ? "" : D(day),
+            [Body + "txt_ShiftIn"] = from, [Body + "txt_ShiftOut"] = to, [Body + "txt_Reason"] = reason,
+            [Body + "SingleDay"] = "rbSingleDayYes", [Body + "WeeklyOff"] = "rbExcludingWeeklyOff",
+            ["__EVENTTARGET"] = Body + "btn_Add", ["__EVENTARGUMENT"] = "",
+        });
+    }
+
+    static void CleanOnDuty()
+    {
+        Db.Execute("DELETE FROM TA_Tbl_ManualEntry WHERE EmployeeId = 'P6401' AND EntryType = 2");
+        Db.Execute("DELETE FROM TA_Tbl_OnDuty WHERE EmployeeId = 'P6401'");
+    }
+
+    [PageFact(OnDutyAdd)]
+    public void T06_On_duty_days_are_entered_for_approval_and_a_second_one_over_them_is_refused()
+    {
+        CleanOnDuty();
+        Clean();
+        using var site = SignIn();
+        Assert.Contains("location.replace('TA_UI_Transactions_OnDutyList.aspx')", OnDuty(site, Day, "10:00 AM", "12:00 PM", "T06 client visit"));
+        Assert.Contains("location.replace('TA_UI_Transactions_OnDutyList.aspx')", OnDuty(site, Day, "02:00 PM", "05:00 PM", "T06 site audit"));
+        Assert.Contains("alert('Enter ShiftDate, InTime, OutTime and Reason')", OnDuty(site, default, "", "", ""));
+        Assert.Contains("Manual Entry already exists", OnDuty(site, Day, "11:00 AM", "03:00 PM", "T06 overlap"));
+        Assert.Equal("T06 client visit Pending,T06 site audit Pending",
+            Db.Scalar("SELECT string_agg(Reason || ' ' || Status, ',' ORDER BY OnDutyId) FROM TA_Tbl_OnDuty WHERE EmployeeId = 'P6401'"));
+        Assert.Equal(2L, Db.Scalar("SELECT count(*) FROM TA_Tbl_ManualEntry WHERE EmployeeId = 'P6401' AND EntryType = 2 AND WorkFlowStatus = 'Pending' AND ShiftId = 6400"));
+        Assert.Contains("| P6401 - Pia Applicant | Permod Field - Pending", File.ReadAllText(SmtpLog)); // the mail to the reporting person
+    }
+}
