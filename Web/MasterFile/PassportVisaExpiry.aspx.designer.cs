@@ -144,5 +144,5 @@ public partial class MasterFile_PassportVisaExpiry {
     /// Auto-generated field.
     /// To modify move field declaration from designer file to code-behind file.
     /// </remarks>
-    protected global::System.Web.UI.HtmlControls.HtmlElement htmlEmpLeavePop;
+    protected global::System.Web.UI.HtmlControls.HtmlGenericControl htmlEmpLeavePop;
 }

@@ -1,0 +1,1 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="GetNotification.aspx.cs" Inherits="MasterFile_GetNotification" %>

@@ -1,0 +1,359 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="MyCalendar.aspx.cs" Inherits="MyCalendar" MasterPageFile="~/App_Master/TimeCheck.master" %>
+<%@ Register Assembly="AjaxControlToolkit" Namespace="AjaxControlToolkit" TagPrefix="ajaxToolkit" %>
+<asp:Content ID="Content1" ContentPlaceHolderID="BodyContentPH" runat="server">
+    <script type="text/javascript">
+        // Events of the personal and team calendars: JSON arrays of {date, type, title, employee}.
+        function renderEvents(targetId, data) {
+            var el = document.getElementById(targetId); if (!el) return;
+            var list = []; try { list = JSON.parse(data || '[]'); } catch (e) { }
+            var html = '<table class="calendar-events"><tr><th>Date</th><th>Employee</th><th>Type</th><th>Title</th></tr>';
+            for (var i = 0; i < list.length; i++) {
+                var ev = list[i];
+                html += '<tr class="ev-' + ev.type + '" onclick="dayClick(\'' + ev.date + '\')"><td>' + ev.date + '</td><td>' + esc(ev.employee) + '</td><td>' + esc(ev.type) + '</td><td>' + esc(ev.title) + '</td></tr>';
+            }
+            el.innerHTML = html + '</table>';
+        }
+        function esc(s) { return String(s == null ? '' : s).replace(/&/g, '&amp;').replace(/</g, '&lt;').replace(/>/g, '&gt;'); }
+        function MyCalendarData(data) { renderEvents('calMine', data); }
+        function MyCalendarDataTeam(data) { renderEvents('calTeam', data); }
+        function show(id, on) { var e = document.getElementById(id); if (e) e.style.display = on ? '' : 'none'; }
+        function clickTeamcalendar() { show('calTeam', true); show('calMine', false); }
+        function clickUserMycalendar() { show('calTeam', false); show('calMine', true); }
+        function clickIndividualUser() { show('calMonth', true); }
+        function clickIndividualUsers() { show('calMonth', true); }
+        // The month of the date from GetMyCalendarData.aspx: 11 values a day, '#', then the month's totals.
+        function ajaxGetmyCalendar(date) {
+            var x = new XMLHttpRequest();
+            x.onreadystatechange = function () { if (x.readyState == 4 && x.status == 200) renderMonth(x.responseText); };
+            x.open('GET', 'GetMyCalendarData.aspx?ShiftDate=' + encodeURIComponent(date), true); x.send();
+        }
+        function ajaxGetmyCalendars(date) { ajaxGetmyCalendar(date); }
+        function renderMonth(text) {
+            var parts = text.split('#'), f = parts[0] ? parts[0].split(',') : [];
+            var html = '<table class="calendar-month"><tr><th>Date</th><th>Shift</th><th>In</th><th>Out</th><th>Hours</th><th>Status</th></tr>';
+            for (var i = 0; i + 10 < f.length; i += 11)
+                html += '<tr onclick="dayClick(\'' + f[i] + '\')"><td>' + esc(f[i]) + '</td><td>' + esc(f[i + 1]) + '</td><td>' + esc(f[i + 3]) + '</td><td>' + esc(f[i + 4]) + '</td><td>' + esc(f[i + 2]) + '</td><td>' + esc(f[i + 8]) + '</td></tr>';
+            html += '</table>';
+            if (parts.length > 1) { var t = parts[1].split(','); html += '<p>Present ' + t[0] + ', Absent ' + t[1] + ', Leave ' + t[2] + ', Holiday ' + t[3] + ', Weekly off ' + t[4] + ' (' + esc(t[6]) + ')</p>'; }
+            document.getElementById('calMonth').innerHTML = html;
+        }
+        // A day (yyyy-MM-dd) chosen in the calendar: its date goes into the leave and on-duty forms in the user's date format.
+        function dayClick(date) {
+            var p = date.split('-'), fmt = document.getElementById('<%= hdnDateFormat.ClientID %>').value || 'dd/MM/yyyy';
+            var d = fmt.replace('dd', p[2]).replace('MM', p[1]).replace('yyyy', p[0]);
+            document.getElementById('<%= TxtOnDuty.ClientID %>').value = d;
+            document.getElementById('<%= txtLeaveDate.ClientID %>').value = d;
+            document.getElementById('<%= hdnEmployeeId.ClientID %>').value = document.getElementById('<%= ddlUser.ClientID %>').value;
+            ManualTimeEntry();
+        }
+        function ManualTimeEntry() { show('<%= PH_OnDuty.ClientID %>', true); }
+    </script>
+    <div id="calMine"></div>
+    <div id="calTeam" style="display:none"></div>
+    <div id="calMonth"></div>
+    <asp:HiddenField ID="hdfStartTime" runat="server" />
+    <asp:HiddenField ID="hdfStartEnd" runat="server" />
+    <asp:HiddenField ID="hdnAllowMax" runat="server" Value="2" />
+    <asp:Label ID="lbl_Header" runat="server" />
+    <asp:SiteMapPath ID="site" runat="server" />
+    <asp:Label ID="lblLoading" runat="server" />
+    <asp:Panel ID="pnlLoading" runat="server"></asp:Panel>
+    <asp:Panel ID="pnlProgress" runat="server"></asp:Panel>
+    <asp:HiddenField ID="hdnProgress" runat="server" />
+    <ajaxToolkit:ModalPopupExtender ID="popupProgress" runat="server" TargetControlID="hdnProgress" PopupControlID="pnlProgress" />
+    <asp:UpdatePanel ID="upLeave" runat="server"><ContentTemplate></ContentTemplate></asp:UpdatePanel>
+    <asp:Label ID="lbl_Error" runat="server" />
+    <asp:Label ID="Label2" runat="server" />
+    <asp:Label ID="Label3" runat="server" />
+    <asp:TextBox ID="TextBox3" runat="server" />
+    <asp:Label ID="Label4" runat="server" />
+    <asp:HiddenField ID="HiddenField2" runat="server" />
+    <asp:Button ID="Button1" runat="server" OnClientClick="return false;" />
+    <asp:Label ID="lblDataView" runat="server" />
+    <asp:Label ID="lbl_Email" runat="server" />
+    <asp:TextBox ID="txtEmail" runat="server" />
+    <asp:Label ID="lblHit" runat="server" />
+    <asp:HiddenField ID="hdnImage" runat="server" />
+    <asp:Button ID="btnSendMail" runat="server" OnClick="btnSendMail_Click" />
+    <asp:Label ID="lblLeavePermission" runat="server" />
+    <asp:Label ID="lbl_Leave" runat="server" />
+    <asp:Label ID="lbl_Permission" runat="server" />
+    <asp:Label ID="lbl_OnDuty" runat="server" />
+    <asp:Label ID="lbl_Mandatory" runat="server" />
+    <asp:Label ID="lblMandat" runat="server" />
+    <asp:Button ID="btn_Leave_main" runat="server" OnClientClick="return false;" />
+    <asp:Button ID="btn_Permission_blur" runat="server" OnClientClick="return false;" />
+    <asp:Button ID="btn_OnDuty_blur" runat="server" OnClientClick="return false;" />
+    <asp:RadioButton ID="rbtnCurrentYear" runat="server" GroupName="LeaveYear" Checked="true" />
+    <asp:RadioButton ID="rbtnSuccessiveYear" runat="server" GroupName="LeaveYear" />
+    <asp:HiddenField ID="hdnDateFormat" runat="server" />
+    <asp:HiddenField ID="hdnSelectedEmployee" runat="server" />
+    <input type="hidden" id="txtToDate" runat="server" />
+    <input type="hidden" id="txtFromDate" runat="server" />
+    <asp:HiddenField ID="Hidden1" runat="server" />
+    <asp:Label ID="lblLeaveApplicationDate" runat="server" />
+    <asp:TextBox ID="txtLeaveDate" runat="server" />
+    <asp:Label ID="lblLeaveRestrictedHoliday" runat="server" />
+    <asp:DropDownList ID="ddl_Type" runat="server" />
+    <asp:Label ID="lblLeaveType" runat="server" />
+    <asp:DropDownList ID="ddl_LeaveType" runat="server" />
+    <asp:TextBox ID="txt_LeaveType" runat="server" />
+    <asp:Label ID="lblSession" runat="server" />
+    <asp:DropDownList ID="ddl_SessionFrom" runat="server" />
+    <asp:DropDownList ID="ddl_SessionTo" runat="server" />
+    <asp:Label ID="lblReason" runat="server" />
+    <asp:TextBox ID="txtReason" runat="server" />
+    <asp:Label ID="lblFileUpload" runat="server" />
+    <asp:FileUpload ID="FileUploadControl" runat="server" />
+    <asp:Label ID="lblFileUploadNotification" runat="server" />
+    <asp:HiddenField ID="hdLeaveSelectedText" runat="server" />
+    <asp:Label ID="lblDocProofName" runat="server" />
+    <asp:Label ID="lblDocProofNameVal" runat="server" />
+    <asp:Label ID="lblNumberofdaysapplied" runat="server" />
+    <asp:TextBox ID="txt_Numberofdays" runat="server" />
+    <asp:Image ID="Image1" runat="server" />
+    <div id="divLeaveProcess" runat="server"></div>
+    <asp:Label ID="lblRemainingNumberofLeave" runat="server" />
+    <asp:TextBox ID="txtRemainingNoOfLeave" runat="server" />
+    <asp:HiddenField ID="hdnisWFH" runat="server" />
+    <asp:CheckBox ID="chkBorrowLeave" runat="server" />
+    <div id="divBorrowLeave" runat="server"></div>
+    <input type="hidden" id="hdnEmployeeId" runat="server" />
+    <input type="hidden" id="hdnTxtLeaveTypeId" runat="server" />
+    <input type="hidden" id="hdnNumberofDaysApplied" runat="server" />
+    <input type="hidden" id="hdnApplicationYear" runat="server" />
+    <input type="hidden" id="hdnSuccessiveYear" runat="server" />
+    <input type="hidden" id="hdnFinalValue" runat="server" />
+    <input type="hidden" id="hdnSuccessiveDate" runat="server" />
+    <input type="hidden" id="hdnleaveRemaining" runat="server" />
+    <asp:HiddenField ID="Intervening" runat="server" />
+    <asp:HiddenField ID="hdnAvailedLeave" runat="server" />
+    <asp:HiddenField ID="hdnAvailedLOPLeave" runat="server" />
+    <asp:HiddenField ID="hdnFURequired" runat="server" />
+    <asp:HiddenField ID="PolicyExistsEmployees" runat="server" />
+    <asp:HiddenField ID="hdnDocName" runat="server" />
+    <asp:HiddenField ID="hdnLeaveApplicationID" runat="server" />
+    <asp:Label ID="Label1" runat="server" />
+    <asp:LinkButton ID="btnLeaveAdd" runat="server" OnClick="btnLeaveAdd_Click" />
+    <asp:HiddenField ID="HiddenField1" runat="server" />
+    <asp:LinkButton ID="btnCancel" runat="server" OnClick="btnCancel_Click" />
+    <asp:Label ID="Label5" runat="server" />
+    <asp:LinkButton ID="btnDelete" runat="server" OnClick="btnDelete_Click" />
+    <div id="PH_Leave" runat="server"></div>
+    <asp:Button ID="btn_Leave_blur1" runat="server" OnClientClick="return false;" />
+    <asp:Button ID="btn_Permission_main" runat="server" OnClientClick="return false;" />
+    <asp:Button ID="btn_OnDuty_blur1" runat="server" OnClientClick="return false;" />
+    <asp:Label ID="lbl_FromTime" runat="server" />
+    <asp:HiddenField ID="hdn_Permissiondt" runat="server" />
+    <asp:HiddenField ID="HiddenField4" runat="server" />
+    <asp:HiddenField ID="HiddenField5" runat="server" />
+    <asp:HiddenField ID="hdnNoOfHours" runat="server" />
+    <asp:TextBox ID="txt_StartTime" runat="server" />
+    <asp:Label ID="lbl_EndTime" runat="server" />
+    <asp:TextBox ID="txt_EndTime" runat="server" />
+    <asp:Label ID="lbl_RemainingNumberofHours" runat="server" />
+    <asp:Label ID="lblRemainNoOfHours" runat="server" />
+    <asp:Label ID="lbl_NumberofHoursapplied" runat="server" />
+    <asp:TextBox ID="txt_NumberOfHours" runat="server" />
+    <asp:LinkButton ID="btn_CalculateHrs" runat="server" OnClientClick="return false;" />
+    <asp:Label ID="lbl_Reason" runat="server" />
+    <asp:TextBox ID="TextBox1" runat="server" />
+    <asp:LinkButton ID="btn_Permission" runat="server" OnClientClick="return false;" />
+    <asp:HiddenField ID="hdf_orgLevel" runat="server" />
+    <asp:HiddenField ID="hdf_Levelalert" runat="server" />
+    <asp:ValidationSummary ID="ValidationSummary3" runat="server" />
+    <div id="PH_Permission" runat="server"></div>
+    <asp:HiddenField ID="Hidden2" runat="server" />
+    <asp:HiddenField ID="hiddenTime" runat="server" />
+    <asp:Button ID="btn_Leave_blur" runat="server" OnClientClick="return false;" />
+    <asp:Button ID="btn_Permission_blur1" runat="server" OnClientClick="return false;" />
+    <asp:Button ID="btn_OnDuty_main" runat="server" OnClientClick="return false;" />
+    <asp:Label ID="lbl_ManualTimeEntryDate" runat="server" />
+    <asp:TextBox ID="TxtOnDuty" runat="server" />
+    <asp:Label ID="lbl_InTime" runat="server" />
+    <asp:TextBox ID="txt_ShiftIn" runat="server" />
+    <asp:Button ID="btn_InTimeClear" runat="server" OnClientClick="return false;" />
+    <asp:RadioButton ID="rbtOnDutys" runat="server" GroupName="OnDutyType" Checked="true" />
+    <asp:RadioButton ID="rbSingleDayYes" runat="server" GroupName="SingleDay" Checked="true" />
+    <div id="tr_InTime" runat="server"></div>
+    <asp:Label ID="lbl_InPunchType" runat="server" />
+    <asp:DropDownList ID="ddlInPunchTypes" runat="server" />
+    <input type="hidden" id="hdn_InPunchType" runat="server" />
+    <asp:Label ID="lbl_OutPunchType" runat="server" />
+    <asp:DropDownList ID="ddlOutPunchTypes" runat="server" />
+    <input type="hidden" id="hdn_OutPunchType" runat="server" />
+    <asp:Label ID="lbl_InTerminal" runat="server" />
+    <asp:DropDownList ID="ddlInTerminals" runat="server" />
+    <input type="hidden" id="hdn_InTerminal" runat="server" />
+    <asp:Label ID="lbl_OutTerminal" runat="server" />
+    <asp:DropDownList ID="ddlOutTerminals" runat="server" />
+    <input type="hidden" id="hdn_OutTerminal" runat="server" />
+    <asp:Label ID="lbl_TypeOfManualEntry" runat="server" />
+    <asp:RadioButton ID="rbtSingle" runat="server" GroupName="EntryFor" Checked="true" />
+    <asp:RadioButton ID="rbtGroup" runat="server" GroupName="EntryFor" />
+    <asp:Label ID="lbl_OutTimes" runat="server" />
+    <asp:TextBox ID="txt_ShiftOut" runat="server" />
+    <asp:Button ID="btn_OutTimeClear" runat="server" OnClientClick="return false;" />
+    <div id="tr_OutTime" runat="server"></div>
+    <asp:Label ID="lbl_Reasons" runat="server" />
+    <asp:TextBox ID="txt_Reason" runat="server" />
+    <asp:LinkButton ID="Btn_OnDuty" runat="server" OnClick="Btn_OnDuty_Click" />
+    <asp:HiddenField ID="HiddenField11" runat="server" />
+    <asp:HiddenField ID="HiddenField12" runat="server" />
+    <asp:ValidationSummary ID="ValidationSummary1" runat="server" />
+    <asp:LinkButton ID="Btn_OnDutyDelete" runat="server" OnClick="Btn_OnDutyDelete_Click" />
+    <div id="PH_OnDuty" runat="server"></div>
+    <asp:Label ID="lblUser" runat="server" />
+    <asp:DropDownList ID="ddlUser" runat="server" AutoPostBack="true" OnSelectedIndexChanged="ddlUser_SelectedIndexChanged" />
+    <div id="divUserList" runat="server"></div>
+    <asp:Label ID="lblTeam" runat="server" />
+    <asp:Label ID="lbl_TotEmployee" runat="server" />
+    <li id="liTeamcalendar" runat="server"></li>
+    <asp:Label ID="lblIndividual" runat="server" />
+    <li id="liUserMycalendar" runat="server"></li>
+    <asp:Label ID="lblUserIndividual" runat="server" />
+    <li id="liUserMyCalenderIndividual" runat="server"></li>
+    <asp:Label ID="lblPresent" runat="server" />
+    <asp:Label ID="lblAbsent" runat="server" />
+    <asp:Label ID="lblLeave" runat="server" />
+    <asp:Label ID="lblHoliday" runat="server" />
+    <asp:Label ID="lblWeeklyOff" runat="server" />
+    <asp:Label ID="lblcombination" runat="server" />
+    <asp:Label ID="lblEHlegend" runat="server" />
+    <asp:Label ID="lblHw" runat="server" />
+    <asp:Label ID="lblEHrs" runat="server" />
+    <asp:LinkButton ID="btnMail" runat="server" OnClientClick="return false;" />
+    <asp:Label ID="lblUserName1" runat="server" />
+    <asp:Label ID="lbl_ShiftDate" runat="server" />
+    <asp:Label ID="txt_ShiftDate" runat="server" Text="Shift Date" />
+    <asp:Label ID="lbl_ShiftDetails" runat="server" />
+    <asp:Label ID="txt_ShiftDetails" runat="server" />
+    <asp:Label ID="lbl_ShiftDefineHrs" runat="server" />
+    <asp:Label ID="lbl_ShiftDefineHours" runat="server" />
+    <asp:Label ID="lbl_FirstIntime" runat="server" />
+    <asp:Label ID="txt_FirstIntime" runat="server" />
+    <asp:Label ID="lbl_LastOuttime" runat="server" />
+    <asp:Label ID="txt_LastOuttime" runat="server" />
+    <asp:Label ID="lbl_WorkHours" runat="server" />
+    <asp:Label ID="txt_WorkHours" runat="server" />
+    <asp:Label ID="lbl_LateHours" runat="server" />
+    <asp:Label ID="txt_LateHours" runat="server" />
+    <asp:Label ID="lbl_EarlyExitHours" runat="server" />
+    <asp:Label ID="txt_EarlyExitHours" runat="server" />
+    <asp:Label ID="lbl_Lunchhours" runat="server" />
+    <asp:Label ID="txt_Lunchhours" runat="server" />
+    <asp:Label ID="lbl_BrackHrs" runat="server" />
+    <asp:Label ID="txt_BrackHrs" runat="server" />
+    <asp:Label ID="lbl_Attendancedetails" runat="server" />
+    <asp:Label ID="txt_Attendancedetails" runat="server" />
+    <asp:Label ID="lblUserName2" runat="server" />
+    <asp:Label ID="lbl_Month" runat="server" />
+    <asp:Label ID="txt_MonthName" runat="server" />
+    <asp:Label ID="lbl_Present" runat="server" />
+    <asp:Label ID="txt_Present" runat="server" />
+    <asp:Label ID="lbl_AbsentDays" runat="server" />
+    <asp:Label ID="txt_AbsentDays" runat="server" />
+    <asp:Label ID="lblLeaveDays" runat="server" />
+    <asp:Label ID="txt_LeaveDays" runat="server" />
+    <asp:Label ID="lbl_Holidays" runat="server" />
+    <asp:Label ID="txt_Holidays" runat="server" />
+    <asp:Label ID="lbl_WeeklyOffDays" runat="server" />
+    <asp:Label ID="txt_WeeklyOffDays" runat="server" />
+    <asp:Label ID="lbl_MonthDaysCount" runat="server" />
+    <asp:Label ID="lblTotaldays" runat="server" />
+    <asp:Label ID="lbl_PresentEmployee" runat="server" />
+    <asp:Label ID="txt_PresentEmployee" runat="server" />
+    <asp:Label ID="lbl_AbsentEmployee" runat="server" />
+    <asp:Label ID="txt_AbsentEmployee" runat="server" />
+    <asp:Label ID="lbl_LeaveEmployee" runat="server" />
+    <asp:Label ID="txt_LeaveEmployee" runat="server" />
+    <asp:Label ID="lbl_Punctuality" runat="server" />
+    <asp:Label ID="txt_Punctuality" runat="server" />
+    <asp:Label ID="lbl_LateEntry" runat="server" />
+    <asp:Label ID="txt_LateEntry" runat="server" />
+    <asp:Label ID="lbl_TotalPresent" runat="server" />
+    <asp:Label ID="txt_TotalPresent" runat="server" />
+    <asp:Label ID="lbl_TotalAbsent" runat="server" />
+    <asp:Label ID="txt_TotalAbsent" runat="server" />
+    <asp:Label ID="lbl_TotalLeave" runat="server" />
+    <asp:Label ID="txt_TotalLeave" runat="server" />
+    <asp:HiddenField ID="lbldate" runat="server" />
+    <asp:RadioButton ID="rbtLeaveApplication" runat="server" GroupName="ApplyType" Checked="true" />
+    <asp:RadioButton ID="rbtPermissionApplication" runat="server" GroupName="ApplyType" />
+    <asp:RadioButton ID="rbtOnduty" runat="server" GroupName="ApplyType" />
+    <asp:Button ID="btnApply" runat="server" OnClick="btnApply_Click" />
+    <asp:Label ID="lblImportNote" runat="server" />
+    <asp:Label ID="lblnotes1" runat="server" />
+    <asp:RadioButtonList ID="rdbtnlist1" runat="server" />
+    <div id="tab1" runat="server"></div>
+    <asp:Label ID="lblteamPresent" runat="server" />
+    <asp:Label ID="lblteamAbsent" runat="server" />
+    <asp:Label ID="lblteamLeave" runat="server" />
+    <div id="tab2" runat="server"></div>
+    <asp:Label ID="lblPresents" runat="server" />
+    <asp:Label ID="lblAbsents" runat="server" />
+    <asp:Label ID="lblLeaves" runat="server" />
+    <asp:Label ID="lblHolidays" runat="server" />
+    <asp:Label ID="lblWeeklyOffs" runat="server" />
+    <asp:Label ID="lblcombinations" runat="server" />
+    <asp:Label ID="lblEHlegends" runat="server" />
+    <asp:Label ID="lblHws" runat="server" />
+    <asp:Label ID="lblEHrss" runat="server" />
+    <asp:Label ID="lblUserNames3" runat="server" />
+    <asp:Label ID="lbl_ShiftDates" runat="server" />
+    <asp:Label ID="txt_ShiftDates" runat="server" />
+    <asp:Label ID="lbl_ShiftDetailss" runat="server" />
+    <asp:Label ID="txt_ShiftDetailss" runat="server" />
+    <asp:Label ID="lbl_ShiftDefineHrss" runat="server" />
+    <asp:Label ID="lbl_ShiftDefineHourss" runat="server" />
+    <asp:Label ID="lbl_FirstIntimes" runat="server" />
+    <asp:Label ID="txt_FirstIntimes" runat="server" />
+    <asp:Label ID="lbl_LastOuttimes" runat="server" />
+    <asp:Label ID="txt_LastOuttimes" runat="server" />
+    <asp:Label ID="lbl_WorkHourss" runat="server" />
+    <asp:Label ID="txt_WorkHourss" runat="server" />
+    <asp:Label ID="lbl_LateHourss" runat="server" />
+    <asp:Label ID="txt_LateHourss" runat="server" />
+    <asp:Label ID="lbl_EarlyExitHourss" runat="server" />
+    <asp:Label ID="txt_EarlyExitHourss" runat="server" />
+    <asp:Label ID="lbl_Lunchhourss" runat="server" />
+    <asp:Label ID="txt_Lunchhourss" runat="server" />
+    <asp:Label ID="lbl_BrackHrss" runat="server" />
+    <asp:Label ID="txt_BrackHrss" runat="server" />
+    <asp:Label ID="lbl_Attendancedetailss" runat="server" />
+    <asp:Label ID="txt_Attendancedetailss" runat="server" />
+    <asp:Label ID="lblUserNames4" runat="server" />
+    <asp:Label ID="lbl_Months" runat="server" />
+    <asp:Label ID="txt_MonthNames" runat="server" />
+    <asp:Label ID="lbl_Presents" runat="server" />
+    <asp:Label ID="txt_Presents" runat="server" />
+    <asp:Label ID="lbl_AbsentDayss" runat="server" />
+    <asp:Label ID="txt_AbsentDayss" runat="server" />
+    <asp:Label ID="lblLeaveDayss" runat="server" />
+    <asp:Label ID="txt_LeaveDayss" runat="server" />
+    <asp:Label ID="lbl_Holidayss" runat="server" />
+    <asp:Label ID="txt_Holidayss" runat="server" />
+    <asp:Label ID="lbl_WeeklyOffDayss" runat="server" />
+    <asp:Label ID="txt_WeeklyOffDayss" runat="server" />
+    <asp:Label ID="lbl_MonthDaysCounts" runat="server" />
+    <asp:Label ID="lblTotaldayss" runat="server" />
+    <asp:Label ID="lbl_PresentEmployees" runat="server" />
+    <asp:Label ID="txt_PresentEmployees" runat="server" />
+    <asp:Label ID="lbl_AbsentEmployees" runat="server" />
+    <asp:Label ID="txt_AbsentEmployees" runat="server" />
+    <asp:Label ID="lbl_LeaveEmployees" runat="server" />
+    <asp:Label ID="txt_LeaveEmployees" runat="server" />
+    <asp:Label ID="lbl_Punctualitys" runat="server" />
+    <asp:Label ID="txt_Punctualitys" runat="server" />
+    <asp:Label ID="lbl_LateEntrys" runat="server" />
+    <asp:Label ID="txt_LateEntrys" runat="server" />
+    <asp:Label ID="lbl_TotalPresents" runat="server" />
+    <asp:Label ID="txt_TotalPresents" runat="server" />
+    <asp:Label ID="lbl_TotalAbsents" runat="server" />
+    <asp:Label ID="txt_TotalAbsents" runat="server" />
+    <asp:Label ID="lbl_TotalLeaves" runat="server" />
+    <asp:Label ID="txt_TotalLeaves" runat="server" />
+    <asp:Label ID="Label69" runat="server" />
+    <asp:Label ID="Label70" runat="server" />
+    <div id="tab3" runat="server"></div>
+</asp:Content>

@@ -1,0 +1,113 @@
+using System.Globalization;
+using System.Text.RegularExpressions;
+using Xunit;
+
+namespace Web.Tests;
+
+/// <summary>
+/// My calendar (D03) and notifications (D02). Data/71_calendar.sql: C7102 and C7104 report to
+/// C7101 (Admin), their sanction authority is C7103; C7102 has a shift over this month and the next,
+/// leave on the 4th (approved) and the 20th (pending); a company holiday on the 10th.
+/// </summary>
+public class CalendarTests
+{
+    const string Body = "ctl00$BodyContentPH$", Page = "MyCalendar.aspx";
+
+    static SiteClient SignIn(string user)
+    {
+        var site = new SiteClient();
+        site.Get("Index.aspx");
+        site.PostBack("Index.aspx", "btn_Enter", new Dictionary<string, string> { ["txt_UserName"] = user, ["txt_Password"] = "emp@1001" });
+        return site;
+    }
+
+    static DateTime Month => new DateTime(DateTime.Today.Year, DateTime.Today.Month, 1);
+    static string Iso(DateTime d) => d.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture);
+    static string Us(DateTime d) => d.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture);
+
+    /// <summary>The calendar's data of one day from the month feed: shift name and status.</summary>
+    static (string shift, string status) Day(string feed, DateTime d)
+    {
+        var f = feed.Split('#')[0].Split(',');
+        int i = Array.IndexOf(f, Iso(d));
+        Assert.True(i >= 0 && i % 11 == 0, "day " + Iso(d) + " in " + feed);
+        return (f[i + 1], f[i + 8]);
+    }
+
+    [PageFact(Page)]
+    public void D03_Month_feed_shows_leave_holiday_and_shift_for_two_employees_and_on_duty_is_applied_from_a_day()
+    {
+        Db.Execute("DELETE FROM TA_Tbl_OnDuty WHERE EmployeeId = 'C7102'");
+        Db.Execute("DELETE FROM TA_Tbl_ManualEntry WHERE EmployeeId = 'C7102'");
+        using var worker = SignIn("C7102");
+        worker.Get(Page);
+        var mine = Regex.Match(worker.Text, @"MyCalendarData\('(.*?)'\);").Groups[1].Value;
+        Assert.Contains("Calendar founders day", mine);
+        Assert.Contains("Calendar casual (Pending)", mine);
+        Assert.Contains("Calendar day", mine);
+
+        var feed = worker.Ajax("GetMyCalendarData.aspx?ShiftDate=" + Iso(Month));
+        Assert.Equal(("Calendar day", "Leave"), Day(feed, Month.AddDays(3)));
+        Assert.Equal(("Calendar day", "Holiday"), Day(feed, Month.AddDays(9)));
+        Assert.Equal("Calendar day", Day(feed, Month.AddDays(19)).shift);   // the pending leave is not a leave day yet
+        Assert.NotEqual("Leave", Day(feed, Month.AddDays(19)).status);
+        var totals = feed.Split('#')[1].Split(',');
+        Assert.Equal(("1", "1"), (totals[2], totals[3]));
+
+        using var lead = SignIn("C7101");
+        lead.Get(Page);
+        Assert.Contains("Cal Worker", Regex.Match(lead.Text, @"MyCalendarDataTeam\('(.*?)'\);").Groups[1].Value);
+        Assert.Contains(">Cal Worker</option>", lead.Text);
+        var leadFeed = lead.Ajax("GetMyCalendarData.aspx?ShiftDate=" + Iso(Month));
+        Assert.Equal(("", "Holiday"), Day(leadFeed, Month.AddDays(9)));
+        Assert.Equal(("", "WeeklyOff"), Day(leadFeed, Month.AddDays(3)));
+
+        // On-duty from a day cell: the day's date and the employee go into the form.
+        var day = DateTime.Today.AddDays(1);
+        while (day.Day is 4 or 10 or 20) day = day.AddDays(1);
+        var form = new Dictionary<string, string>
+        {
+            [Body + "TxtOnDuty"] = Us(day), [Body + "txt_ShiftIn"] = "10:00", [Body + "txt_ShiftOut"] = "12:00",
+            [Body + "txtReason"] = "cal visit", [Body + "txt_Reason"] = "cal visit", [Body + "hdnEmployeeId"] = "7102",
+        };
+        form["__EVENTTARGET"] = Body + "Btn_OnDuty";
+        var refused = worker.PostBack(Page, null, new Dictionary<string, string>(form) { [Body + "txtReason"] = "" });
+        Assert.Contains("alert('Enter InDate, Shift IN,Shift Out and Reason')", refused);
+        worker.PostBack(Page, null, form);
+        Assert.Equal("Pending", Db.Scalar("SELECT Status FROM TA_Tbl_OnDuty WHERE EmployeeId = 'C7102' AND FromDate = $1::date AND IsDeleted = 0", Iso(day)));
+        Assert.Contains("On duty", worker.Ajax("GetMyCalendarData.aspx?individualUser=1"));
+    }
+
+    [PageFact("MasterFile/GetNotification.aspx")]
+    public void D02_Pending_approvals_are_counted_for_their_turn_and_passport_expiry_is_listed_and_put_off()
+    {
+        Db.Execute("DELETE FROM TA_Tbl_OnDuty WHERE EmployeeId IN ('C7102', 'C7104')");
+        Db.Execute("DELETE FROM TA_Tbl_Permission WHERE Employee_Id = 7104");
+        Db.Execute("DELETE FROM TA_Tbl_LeaveApplication WHERE Employee_Id = 7104");
+        Db.Execute("INSERT INTO TA_Tbl_OnDuty (EmployeeId, FromDate, ToDate, Reason, Status) VALUES ('C7104', current_date, current_date, 'n1', 'Pending'), ('C7104', current_date + 1, current_date + 1, 'n2', 'Forwarded')");
+        Db.Execute("INSERT INTO TA_Tbl_Permission (Employee_Id, Permission_Date, Permission_FromTime, Permission_ToTime, Status) VALUES (7104, current_date, current_date + time '10:00', current_date + time '11:00', 'Pending')");
+        Db.Execute("INSERT INTO TA_Tbl_LeaveApplication (Employee_Id, LeaveType_Id, Leave_FromDate, Leave_ToDate, NumberOfDays, Status) VALUES (7104, 7100, current_date + 2, current_date + 2, 1, 'Forwarded')");
+        const string Feed = "MasterFile/GetNotification.aspx?IsFrom=Notification&pathname=MyCalendar.aspx";
+
+        using var lead = SignIn("C7101");   // reporting person: the pending leave of C7102, C7104's permission and on-duty
+        var text = lead.Ajax(Feed);
+        Assert.Equal(3, Regex.Matches(text, @"Status=Pending[^<]*<i[^>]*></i>\s*: 1</a>").Count);
+        Assert.DoesNotContain("Status=Forwarded", text);
+        Assert.EndsWith("~3", text);
+
+        using var head = SignIn("C7103");   // sanction authority: the forwarded leave and on-duty
+        text = head.Ajax(Feed);
+        Assert.Equal(2, Regex.Matches(text, @"Status=Forwarded[^<]*<i[^>]*></i>\s*: 1</a>").Count);
+        Assert.EndsWith("~2", text);
+        Assert.DoesNotContain("Status=", SignIn("C7102").Ajax(Feed));   // nothing waits for an applicant
+
+        Db.Execute("UPDATE TA_Tbl_Employee SET PassportRemindFrom = NULL, VisaRemindFrom = NULL WHERE Employee_Id = 7101");
+        Assert.Equal("1", lead.Ajax("MasterFile/PassportVisaExpiry.aspx"));
+        lead.Get("MasterFile/PassportVisaExpiry.aspx?IsFrom=0");
+        Assert.Contains("CP7101", lead.Text);
+        Assert.DoesNotContain("CV7101", lead.Text);   // 60 days away, reminders from 30 days before
+        lead.PostBack("MasterFile/PassportVisaExpiry.aspx?IsFrom=0", null, new Dictionary<string, string> { ["txtRemindme"] = "5", ["__EVENTTARGET"] = "btn_Add" });
+        Assert.Equal(5, Convert.ToInt32(Db.Scalar("SELECT PassportRemindFrom - current_date FROM TA_Tbl_Employee WHERE Employee_Id = 7101")));
+        Assert.Equal("0", lead.Ajax("MasterFile/PassportVisaExpiry.aspx"));
+    }
+}
