@@ -78,6 +78,27 @@ public class CalendarTests
         Assert.Contains("On duty", worker.Ajax("GetMyCalendarData.aspx?individualUser=1"));
     }
 
+    [PageFact(Page)]
+    public void D03_On_duty_of_a_day_is_deleted_with_its_punches_while_pending_and_kept_once_approved()
+    {
+        Db.Execute("DELETE FROM TA_Tbl_ManualEntry WHERE EmployeeId = 'C7104'");
+        Db.Execute("DELETE FROM TA_Tbl_OnDuty WHERE EmployeeId = 'C7104'");
+        var day = DateTime.Today.AddDays(2);
+        int pending = Convert.ToInt32(Db.Scalar("INSERT INTO TA_Tbl_OnDuty (EmployeeId, FromDate, ToDate, FromTime, ToTime, Reason, Status) VALUES ('C7104', $1::date, $1::date, '10:00', '11:00', 'p', 'Pending') RETURNING OnDutyId", Iso(day)));
+        Db.Execute("INSERT INTO TA_Tbl_ManualEntry (EmployeeId, PunchDate, InTime, OutTime, WorkFlowStatus, OnDutyId) VALUES ('C7104', $1::date, '10:00', '11:00', 'Pending', $2)", Iso(day), pending);
+        Db.Execute("INSERT INTO TA_Tbl_OnDuty (EmployeeId, FromDate, ToDate, FromTime, ToTime, Reason, Status) VALUES ('C7104', $1::date, $1::date, '10:00', '11:00', 'a', 'Approved')", Iso(day.AddDays(1)));
+
+        using var site = SignIn("C7104");
+        site.Get(Page);
+        string Delete(DateTime d) => site.PostBack(Page, null, new Dictionary<string, string>
+            { [Body + "TxtOnDuty"] = Us(d), [Body + "hdnEmployeeId"] = "7104", ["__EVENTTARGET"] = Body + "Btn_OnDutyDelete" });
+        Assert.Contains("alert('On Duty entry has been deleted successfully')", Delete(day));
+        Assert.Equal(1, Convert.ToInt32(Db.Scalar("SELECT IsDeleted FROM TA_Tbl_OnDuty WHERE OnDutyId = $1", pending)));
+        Assert.Equal(0L, Db.Scalar("SELECT count(*) FROM TA_Tbl_ManualEntry WHERE OnDutyId = $1", pending));
+        Assert.Contains("alert('')", Delete(day.AddDays(1)));   // the refusal's resource text is empty
+        Assert.Equal(0L, Db.Scalar("SELECT count(*) FROM TA_Tbl_OnDuty WHERE EmployeeId = 'C7104' AND Status = 'Approved' AND IsDeleted = 1"));
+    }
+
     [PageFact("MasterFile/GetNotification.aspx")]
     public void D02_Pending_approvals_are_counted_for_their_turn_and_passport_expiry_is_listed_and_put_off()
     {
