@@ -16,13 +16,6 @@ public partial class LeaveApplicationEventData
         return param;
     }
 
-    /// <summary>The applications for the list (ObjectDataSource): the employee's own, or all for SuperAdmin/special rights.</summary>
-    public DataSet SelectLeaveApplicationList(int empAutoId, string groupName, string employeeName, string employeeId, string swipeCardNo, string fromDate, string toDate)
-    {
-        return objDataAccess.GetStoredProcCommand("TA_SP_SelectLeaveApplicationList", P("@EmpAutoId", empAutoId, "@GroupName", groupName ?? "",
-            "@EmployeeName", employeeName ?? "", "@EmployeeId", employeeId ?? "", "@SwipeCardNo", swipeCardNo ?? "", "@FromDate", fromDate ?? "", "@ToDate", toDate ?? ""));
-    }
-
     public DataSet SelectLeaveApplication(int leaveApplicationId)
     {
         return objDataAccess.GetStoredProcCommand("TA_SP_SelectLeaveApplication", P("@LeaveApplicationId", leaveApplicationId));
