@@ -178,8 +178,8 @@ BEGIN
     ELSE
         OPEN c FOR SELECT p.Policy_Id AS "LeavePolicy_Id", p.Employee_Id AS "EmployeeId",
             (SELECT y."YearSettings_Id" FROM TA_SP_GetYearsetting() y LIMIT 1) AS "YearSettingId",
-            (SELECT count(*) > 0 FROM TA_Tbl_Employee x WHERE x.Employee_Id = v_emp AND x.IsDeleted = 0
-                AND EXISTS (SELECT 1 FROM TA_Tbl_Employee t WHERE v_emp IN (t.Reporting_To, t.Leave_Sanc_Authority))) AS "hasSpecialRights"
+            (SELECT g.hasSpecialRights FROM TA_Tbl_Usergroup g JOIN TA_Tbl_Employee x ON x.UserGroup_Id = g.groupId
+              WHERE x.Employee_Id = v_emp) AS "hasSpecialRights"
             FROM TA_Tbl_EmpLeavePolicy p WHERE p.Employee_Id = v_emp
              AND v_day BETWEEN coalesce(p.FromDate, v_day) AND coalesce(p.ToDate, v_day)
             ORDER BY p.LeavePolicy_Id DESC LIMIT 1;

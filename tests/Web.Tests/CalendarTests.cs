@@ -51,6 +51,7 @@ public class CalendarTests
         Assert.Equal(("Calendar day", "Holiday"), Day(feed, Month.AddDays(9)));
         Assert.Equal("Calendar day", Day(feed, Month.AddDays(19)).shift);   // the pending leave is not a leave day yet
         Assert.NotEqual("Leave", Day(feed, Month.AddDays(19)).status);
+        Assert.StartsWith("Leave,7100,", worker.Ajax("GetMyCalendarData.aspx?chkDateEvent=" + Iso(Month.AddDays(19))));   // the day's application
         var totals = feed.Split('#')[1].Split(',');
         Assert.Equal(("1", "1"), (totals[2], totals[3]));
 
