@@ -75,7 +75,7 @@ namespace CrystalDecisions.CrystalReports.Engine
     }
 
     /// <summary>One report table and the data set on it.</summary>
-    public class Table
+    public partial class Table
     {
         public string Name { get; internal set; }
 
