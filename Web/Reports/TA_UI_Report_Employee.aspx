@@ -51,6 +51,9 @@
             <asp:RadioButton ID="rbpreviousMonth" runat="server" GroupName="DateFilter" /></td></tr>
         <tr><td><asp:Label ID="lblFrom" runat="server" /></td><td><asp:TextBox ID="txtFromDate" runat="server" /></td>
             <td><asp:Label ID="lblTo" runat="server" /></td><td><asp:TextBox ID="txtToDate" runat="server" /></td></tr>
+        <tr><td colspan="4"><asp:CustomValidator ID="cvFromDate" runat="server" ControlToValidate="txtFromDate" OnServerValidate="ValidateFromDate" />
+            <asp:CustomValidator ID="cvToDate" runat="server" ControlToValidate="txtToDate" OnServerValidate="ValidateToDate" />
+            <asp:CustomValidator ID="cvCompareDate" runat="server" ControlToValidate="txtToDate" OnServerValidate="CompareDate" /></td></tr>
     </table>
     <asp:LinkButton ID="btn_View" runat="server" CommandName="View" OnClick="btn_View_Click" />
     <asp:LinkButton ID="btn_Export" runat="server" CommandName="Excel" OnClick="btn_View_Click" />

@@ -48,8 +48,8 @@ namespace CrystalDecisions.CrystalReports.Engine
     {
         public PrintOptions PrintOptions { get; } = new PrintOptions();
 
-        /// <summary>The report's name: the loaded file's name without folder and extension.</summary>
-        public string Name => string.IsNullOrEmpty(FileName) || Path.GetFileNameWithoutExtension(FileName) == "" ? null : Path.GetFileNameWithoutExtension(FileName);
+        /// <summary>The report's name: the loaded file's name without folder and extension (none for a folder).</summary>
+        public string Name => string.IsNullOrEmpty(FileName) || !Path.HasExtension(FileName) ? null : Path.GetFileNameWithoutExtension(FileName);
 
         /// <summary>The data tables bound to the report, in the order they were first named.</summary>
         public IEnumerable<KeyValuePair<string, DataTable>> DataTables => Database.Tables.All.Where(t => t.Data != null).Select(t => new KeyValuePair<string, DataTable>(t.Name, t.Data));

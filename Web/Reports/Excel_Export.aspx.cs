@@ -124,10 +124,11 @@ public partial class Reports_Excel_Export : Base.BasePage
         }
 
 
-        string att = "attachment; filename=" + filename + ".xls";
+        string att = "attachment; filename=" + filename + ".xlsx";
         Response.ClearContent();
         Response.AddHeader("content-disposition", att);
-        Response.ContentType = "application/vnd.ms-excel";
+        Response.ContentType = "application/vnd.openxmlformats-officedocument.spreadsheetml.sheet";
+        Response.Filter = new ExcelWorkbookFilter(Response.Filter, rptName);
         Response.Write(heading);
         DataTable dtEmp = new DataTable();
         if (colspan == 9)

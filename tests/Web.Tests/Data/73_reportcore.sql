@@ -1,0 +1,21 @@
+-- Reports foundation test data (R01, R13): the employee report among the licensed pages (what a
+-- licence activation writes) under the report menu's employee group, rights for the test groups,
+-- and three employees RC01-RC03 of level 102 with designations, genders and joining dates.
+INSERT INTO TA_Tbl_Page (PageId, displayName, path, ParentId, OrderBy, ParentIdForSubMenu) VALUES
+    (730, 'Menu_Employee_Reports', '', 3, 2, NULL),
+    (42, 'Report_Employee_Details', '../Reports/TA_UI_Report_Employee.aspx', 730, 1, 730)
+ON CONFLICT (PageId) DO NOTHING;
+INSERT INTO TA_Tbl_UserRights (groupId, PageId, viewPrv, addPrv, modifyPrv, deletePrv)
+    SELECT g.groupId, p.PageId, 1, 1, 1, 1 FROM TA_Tbl_Usergroup g CROSS JOIN TA_Tbl_Page p
+    WHERE g.groupName IN ('SuperAdmin', 'Admin') AND p.PageId IN (730, 42)
+    ON CONFLICT DO NOTHING;
+
+INSERT INTO TA_Tbl_Designation (TitleName) VALUES ('RC Analyst'), ('RC Welder');
+INSERT INTO TA_Tbl_Employee (Employee_Code_Id, Employee_FirstName, Employee_LastName, UserGroup_Id, Gender, DateOfJoining, Designation_Id, Employee_Status)
+    SELECT v.code, v.fn, v.ln, 3, v.g, v.doj::date, d.TitleId, v.st
+    FROM (VALUES ('RC01', 'Rhea', 'Castro', 'Female', '2024-02-10', 'RC Analyst', 'Active'),
+                 ('RC02', 'Rami', 'Cole', 'Male', '2024-03-15', 'RC Welder', 'Active'),
+                 ('RC03', 'Rosa', 'Crane', 'Female', '2023-06-01', 'RC Welder', 'InActive')) v(code, fn, ln, g, doj, t, st)
+    JOIN TA_Tbl_Designation d ON d.TitleName = v.t;
+INSERT INTO TA_Tbl_EmployeeLevel (EmployeeId, LevelId, EffectiveDate)
+    SELECT e.Employee_Id, 102, DATE '2024-01-01' FROM TA_Tbl_Employee e WHERE e.Employee_Code_Id LIKE 'RC0_';

@@ -1,0 +1,77 @@
+using System.Text.RegularExpressions;
+using Xunit;
+
+namespace Web.Tests;
+
+/// <summary>
+/// Reports foundation (R01 viewer, R13 employee report). E1002 (Admin) runs the reports;
+/// Data/73_reportcore.sql licenses the pages and adds employees RC01-RC03.
+/// </summary>
+public class ReportcoreTests
+{
+    const string Body = "ctl00$BodyContentPH$";
+    const string Employee = "Reports/TA_UI_Report_Employee.aspx";
+
+    static SiteClient SignIn()
+    {
+        var site = new SiteClient();
+        site.Get("Index.aspx");
+        site.PostBack("Index.aspx", "btn_Enter", new Dictionary<string, string> { ["txt_UserName"] = "E1002", ["txt_Password"] = "emp@1002" });
+        return site;
+    }
+
+    /// <summary>Runs a filter page's link button with the fields given (body ids) and returns the page.</summary>
+    static string Run(SiteClient site, string page, string button, Dictionary<string, string> fields)
+    {
+        site.Get(page);
+        var form = fields.ToDictionary(f => Body + f.Key, f => f.Value);
+        form["__EVENTTARGET"] = Body + button;
+        form["__EVENTARGUMENT"] = "";
+        return site.PostBack(page, null, form);
+    }
+
+    /// <summary>The viewer the page opened with window.open, fetched.</summary>
+    static string OpenViewer(SiteClient site, string html)
+    {
+        var url = Regex.Match(html, @"window\.open\('([^']*)'").Groups[1].Value;
+        Assert.StartsWith("TA_UI_Report_ReportViewer.aspx?", url);
+        return site.Get("Reports/" + url);
+    }
+
+    static string Day(int daysAgo) => DateTime.Today.AddDays(-daysAgo).ToString("MM/dd/yyyy", System.Globalization.CultureInfo.InvariantCulture);
+
+    [PageFact(Employee)]
+    public void R13_Employee_report_lists_the_employees_of_the_filters_in_the_viewer()
+    {
+        using var site = SignIn();
+        var page = Run(site, Employee, "btn_View", new() { ["txtEmployeeId"] = "RC0", ["ddlGender"] = "Female", ["ddlStatus"] = "All", ["txtToDate"] = Day(0) });
+        var viewer = OpenViewer(site, page);
+        Assert.Contains("EmployeeDetails", viewer);
+        Assert.Contains("RC01", viewer);
+        Assert.Contains("RC03", viewer);
+        Assert.DoesNotContain("RC02", viewer);
+        Assert.Equal(2L, Db.Scalar("SELECT count(*) FROM TA_Tbl_Employee WHERE Employee_Code_Id LIKE 'RC0_' AND Gender = 'Female'"));
+
+        viewer = OpenViewer(site, Run(site, Employee, "btn_View", new() { ["txtEmployeeId"] = "RC0", ["ddlStatus"] = "Active", ["txtFromDate"] = "03/01/2024", ["txtToDate"] = Day(0) }));
+        Assert.Contains("RC02", viewer);
+        Assert.DoesNotContain("RC01", viewer);
+        Assert.DoesNotContain("RC03", viewer);
+
+        // R01: the Excel export of the same filter is a real xlsx workbook with the rows.
+        Run(site, Employee, "btn_Export", new() { ["txtEmployeeId"] = "RC0", ["ddlGender"] = "Female", ["ddlStatus"] = "All", ["txtToDate"] = Day(0) });
+        Assert.EndsWith("/Reports/Excel_Export.aspx", site.Url);
+        var xlsx = site.Response.Content.ReadAsByteArrayAsync().Result;
+        using (var zip = new System.IO.Compression.ZipArchive(new MemoryStream(xlsx)))
+        {
+            var sheet = new StreamReader(zip.Entries.First(z => z.FullName.StartsWith("xl/worksheets/")).Open()).ReadToEnd()
+                + new StreamReader(zip.GetEntry("xl/sharedStrings.xml")?.Open() ?? Stream.Null).ReadToEnd();
+            Assert.Contains("RC01", sheet);
+            Assert.Contains("Rosa Crane", sheet);
+            Assert.DoesNotContain("RC02", sheet);
+        }
+
+        page = Run(site, Employee, "btn_View", new() { ["txtEmployeeId"] = "RC0", ["txtFromDate"] = Day(-5), ["txtToDate"] = Day(0) });
+        Assert.Contains("alert('Please select valid From date')", page);
+        Assert.DoesNotContain("window.open", page);
+    }
+}
