@@ -74,4 +74,29 @@ public class ReportcoreTests
         Assert.Contains("alert('Please select valid From date')", page);
         Assert.DoesNotContain("window.open", page);
     }
+
+    [PageFact("Reports/TA_UI_Report_AuditTrail.aspx")]
+    public void R15_Audit_trail_report_shows_the_log_of_the_period_and_operation()
+    {
+        Db.Execute("DELETE FROM TA_Tbl_AuditTrail_Log WHERE TableName = 'RC_Tbl_Test'");
+        Db.Execute("INSERT INTO TA_Tbl_AuditTrail_Log (TableName, FieldName, Action, OldValue, NewValue, LoggedDate) VALUES " +
+            "('RC_Tbl_Test', 'Name', 'I', NULL, 'rc-inserted', now() - interval '10 days'), ('RC_Tbl_Test', 'Name', 'U', 'rc-inserted', 'rc-updated', now() - interval '9 days'), " +
+            "('RC_Tbl_Test', 'Name', 'D', 'rc-old', NULL, now() - interval '40 days')");
+        using var site = SignIn();
+        const string Audit = "Reports/TA_UI_Report_AuditTrail.aspx";
+        var viewer = OpenViewer(site, Run(site, Audit, "btn_View", new() { ["txtFromDate"] = Day(15), ["txtToDate"] = Day(0), ["ddlOperation"] = "All" }));
+        Assert.Contains("AuditTrail", viewer);
+        Assert.Contains("rc-inserted", viewer);
+        Assert.Contains("rc-updated", viewer);
+        Assert.DoesNotContain("rc-old", viewer);
+
+        viewer = OpenViewer(site, Run(site, Audit, "btn_View", new() { ["txtFromDate"] = Day(15), ["txtToDate"] = Day(0), ["ddlOperation"] = "I" }));
+        Assert.Contains("rc-inserted", viewer);
+        Assert.DoesNotContain("rc-updated", viewer);
+        Assert.Equal(3L, Db.Scalar("SELECT count(*) FROM TA_Tbl_AuditTrail_Log WHERE TableName = 'RC_Tbl_Test'"));
+
+        var page = Run(site, Audit, "btn_View", new() { ["txtFromDate"] = "", ["txtToDate"] = Day(0) });
+        Assert.Contains("Please select From Date", page);
+        Assert.DoesNotContain("window.open", page);
+    }
 }

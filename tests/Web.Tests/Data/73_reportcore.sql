@@ -1,13 +1,15 @@
--- Reports foundation test data (R01, R13): the employee report among the licensed pages (what a
+-- Reports foundation test data (R01, R13, R15): the employee and audit trail reports among the licensed pages (what a
 -- licence activation writes) under the report menu's employee group, rights for the test groups,
 -- and three employees RC01-RC03 of level 102 with designations, genders and joining dates.
 INSERT INTO TA_Tbl_Page (PageId, displayName, path, ParentId, OrderBy, ParentIdForSubMenu) VALUES
     (730, 'Menu_Employee_Reports', '', 3, 2, NULL),
-    (42, 'Report_Employee_Details', '../Reports/TA_UI_Report_Employee.aspx', 730, 1, 730)
+    (42, 'Report_Employee_Details', '../Reports/TA_UI_Report_Employee.aspx', 730, 1, 730),
+    (731, 'Menu_Other_Reports', '', 3, 3, NULL),
+    (79, 'Report_Audit_Trail', '../Reports/TA_UI_Report_AuditTrail.aspx', 731, 1, 731)
 ON CONFLICT (PageId) DO NOTHING;
 INSERT INTO TA_Tbl_UserRights (groupId, PageId, viewPrv, addPrv, modifyPrv, deletePrv)
     SELECT g.groupId, p.PageId, 1, 1, 1, 1 FROM TA_Tbl_Usergroup g CROSS JOIN TA_Tbl_Page p
-    WHERE g.groupName IN ('SuperAdmin', 'Admin') AND p.PageId IN (730, 42)
+    WHERE g.groupName IN ('SuperAdmin', 'Admin') AND p.PageId IN (730, 42, 731, 79)
     ON CONFLICT DO NOTHING;
 
 INSERT INTO TA_Tbl_Designation (TitleName) VALUES ('RC Analyst'), ('RC Welder');
