@@ -28,7 +28,7 @@ namespace DevExpress.Web
     }
 
     [ParseChildren(true), PersistChildren(false)]
-    public class ASPxGridViewExporter : Control
+    public partial class ASPxGridViewExporter : Control
     {
         /// <summary>ID of the grid to export, found in the exporter's naming container.</summary>
         public string GridViewID { get; set; } = "";
