@@ -112,3 +112,24 @@ BEGIN
       AND (coalesce(Operation, '') IN ('', 'All', '0') OR a.Action = upper(left(Operation, 1)))
     ORDER BY a.LoggedDate, a.Log_Id;
 END $$;
+
+-- Document expiry report: the employees of the filters (as the employee report) whose passport or
+-- visa expires between the dates (empty = open), with the expiry dates.
+CREATE OR REPLACE FUNCTION TA_SP_SelectDocumentExpiry(FromDate text, ToDate text, EmpId text, Shift int, EmployeeName text,
+    Level text, EmployeeCategory int, EmployeeType int, UserGroupName text, GradeLevel text, SwipeCard text,
+    ParentLevelId int, Designation int, Gender text, EmpAutoId int)
+RETURNS TABLE("empAutoId" int, "Employee_Id" text, "EmpName" text, "Gender" text, "TitleName" text, "Passport_No" text,
+    "Passport_expiryDate" text, "Visa_No" text, "Visa_expiryDate" text)
+LANGUAGE plpgsql AS $$
+DECLARE v_from date := NULLIF(trim(FromDate), '')::date; v_to date := NULLIF(trim(ToDate), '')::date;
+BEGIN
+    RETURN QUERY
+    SELECT s."empAutoId", s."employee_id", s."empname", s."Gender", s."TitleName", s."Passport_No",
+           s."Passport_expirydate", s."Visa_No", s."Visa_expirydate"
+    FROM TA_SP_SelectEmployee('', '', EmpId, Shift, EmployeeName, Level, EmployeeCategory, EmployeeType, 'All', UserGroupName,
+                              GradeLevel, '', SwipeCard, ParentLevelId, Designation, TA_SP_SelectDocumentExpiry.Gender, EmpAutoId, 0) s
+    JOIN TA_Tbl_Employee e ON e.Employee_Id = s."empAutoId"
+    WHERE (e.Passport_expirydate IS NOT NULL AND (v_from IS NULL OR e.Passport_expirydate >= v_from) AND (v_to IS NULL OR e.Passport_expirydate <= v_to))
+       OR (e.Visa_expirydate IS NOT NULL AND (v_from IS NULL OR e.Visa_expirydate >= v_from) AND (v_to IS NULL OR e.Visa_expirydate <= v_to))
+    ORDER BY s."employee_id";
+END $$;

@@ -10,3 +10,8 @@ namespace BusinessAccessLayer.Masters.Settings { }
 namespace BusinessAccessLayer.Masters.Reports { }
 namespace BusinessAccessLayer.Masters.Transactions_Employee { }
 namespace BusinessAccessLayer.MultiLingual { }
+namespace BusinessEntity.GateApp { }
+namespace BusinessEntity.Masters { }
+namespace BusinessEntity.Reports { }
+namespace BusinessEntity.Payroll { }
+namespace TA_UI_Report.DataAccess { }

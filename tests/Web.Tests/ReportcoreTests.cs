@@ -98,5 +98,38 @@ public class ReportcoreTests
         var page = Run(site, Audit, "btn_View", new() { ["txtFromDate"] = "", ["txtToDate"] = Day(0) });
         Assert.Contains("Please select From Date", page);
         Assert.DoesNotContain("window.open", page);
+
+        // The organisation report opens the level tree: companies with their units under them.
+        Run(site, "Reports/TA_UI_Report_OrgSettings.aspx", "btn_View", new());
+        Assert.EndsWith("/Reports/Report_OrgSettings.aspx", site.Url);
+        Assert.Matches("Acme Industries(.|\\n)*Finance", site.Text);
+        // R01: the week/month date helper gives this month's first day and today ($-separated).
+        var today = DateTime.Today;
+        Assert.Matches(@"^\d\d/\d\d/\d{4}\$\d\d/\d\d/\d{4}$", site.Get("Reports/GetWeekMonthDate.aspx?Type=3").Trim());
+        Assert.Contains(today.Year.ToString(), site.Text);
+    }
+
+    [PageFact("Reports/TA_UI_Report_DocumentExpiry.aspx")]
+    public void R13_Document_expiry_and_employee_grid_reports_show_the_employees_of_their_filters()
+    {
+        using var site = SignIn();
+        site.Get("Landing.aspx");
+        const string Expiry = "Reports/TA_UI_Report_DocumentExpiry.aspx";
+        var viewer = OpenViewer(site, Run(site, Expiry, "btn_View", new() { ["txtEmployeeId"] = "RC0", ["txtFromDate"] = "05/01/2025", ["txtToDate"] = "05/31/2025" }));
+        Assert.Contains("DocumentExpiry", viewer);
+        Assert.Contains("P-RC01", viewer);
+        Assert.DoesNotContain("V-RC02", viewer);
+        viewer = OpenViewer(site, Run(site, Expiry, "btn_View", new() { ["txtEmployeeId"] = "RC0", ["txtFromDate"] = "05/01/2025", ["txtToDate"] = "12/31/2025" }));
+        Assert.Contains("P-RC01", viewer);
+        Assert.Contains("V-RC02", viewer);
+        Assert.Equal("2025-07-20", Db.Scalar("SELECT Visa_expirydate::text FROM TA_Tbl_Employee WHERE Employee_Code_Id = 'RC02'"));
+
+        const string Grid = "Reports/TA_UI_XGReportEmployeeDetail.aspx";
+        var page = Run(site, Grid, "btn_View", new() { ["txtEmployeeId"] = "RC0", ["ddlGender"] = "Male", ["ddlStatus"] = "All", ["txtFromDate"] = "01/01/2020", ["txtToDate"] = Day(0) });
+        Assert.Contains("Rami Cole", page);
+        Assert.DoesNotContain("Rhea Castro", page);
+        page = Run(site, Grid, "btn_View", new() { ["txtEmployeeId"] = "RC0", ["txtFromDate"] = Day(-3), ["txtToDate"] = Day(0) });
+        Assert.Contains("alert('Please select valid From date')", page);
+        Assert.DoesNotContain("Rami Cole", page);
     }
 }

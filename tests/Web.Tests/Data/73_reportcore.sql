@@ -4,12 +4,15 @@
 INSERT INTO TA_Tbl_Page (PageId, displayName, path, ParentId, OrderBy, ParentIdForSubMenu) VALUES
     (730, 'Menu_Employee_Reports', '', 3, 2, NULL),
     (42, 'Report_Employee_Details', '../Reports/TA_UI_Report_Employee.aspx', 730, 1, 730),
+    (43, 'Report_Document_Expiry', '../Reports/TA_UI_Report_DocumentExpiry.aspx', 730, 2, 730),
+    (232, 'Report_XtraGrid_EmployeeDetail', '../Reports/TA_UI_XGReportEmployeeDetail.aspx', 730, 3, 730),
     (731, 'Menu_Other_Reports', '', 3, 3, NULL),
-    (79, 'Report_Audit_Trail', '../Reports/TA_UI_Report_AuditTrail.aspx', 731, 1, 731)
+    (79, 'Report_Audit_Trail', '../Reports/TA_UI_Report_AuditTrail.aspx', 731, 1, 731),
+    (80, 'Organization_Report', '../Reports/TA_UI_Report_OrgSettings.aspx', 731, 2, 731)
 ON CONFLICT (PageId) DO NOTHING;
 INSERT INTO TA_Tbl_UserRights (groupId, PageId, viewPrv, addPrv, modifyPrv, deletePrv)
     SELECT g.groupId, p.PageId, 1, 1, 1, 1 FROM TA_Tbl_Usergroup g CROSS JOIN TA_Tbl_Page p
-    WHERE g.groupName IN ('SuperAdmin', 'Admin') AND p.PageId IN (730, 42, 731, 79)
+    WHERE g.groupName IN ('SuperAdmin', 'Admin') AND p.PageId IN (730, 42, 43, 232, 731, 79, 80)
     ON CONFLICT DO NOTHING;
 
 INSERT INTO TA_Tbl_Designation (TitleName) VALUES ('RC Analyst'), ('RC Welder');
@@ -21,3 +24,5 @@ INSERT INTO TA_Tbl_Employee (Employee_Code_Id, Employee_FirstName, Employee_Last
     JOIN TA_Tbl_Designation d ON d.TitleName = v.t;
 INSERT INTO TA_Tbl_EmployeeLevel (EmployeeId, LevelId, EffectiveDate)
     SELECT e.Employee_Id, 102, DATE '2024-01-01' FROM TA_Tbl_Employee e WHERE e.Employee_Code_Id LIKE 'RC0_';
+UPDATE TA_Tbl_Employee SET Passport_No = 'P-RC01', Passport_expirydate = DATE '2025-05-10' WHERE Employee_Code_Id = 'RC01';
+UPDATE TA_Tbl_Employee SET Visa_No = 'V-RC02', Visa_expirydate = DATE '2025-07-20' WHERE Employee_Code_Id = 'RC02';

@@ -43,7 +43,7 @@ public partial class Reports_GetEmailIds : System.Web.UI.Page, System.Web.Sessio
     protected global::System.Web.UI.WebControls.Button btn_Back;
     protected global::System.Web.UI.HtmlControls.HtmlGenericControl Grid;
     protected global::System.Web.UI.HtmlControls.HtmlForm aspnetForm;
-    protected global::System.Web.UI.HtmlControls.HtmlElement Report_htmlGetEmail;
+    protected global::System.Web.UI.HtmlControls.HtmlGenericControl Report_htmlGetEmail;
 
     Rpt_Common rptcommon = new Rpt_Common();
     EmployeeEventData objEmployeeEventData = new EmployeeEventData();

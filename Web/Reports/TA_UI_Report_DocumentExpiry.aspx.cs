@@ -18,6 +18,7 @@ using System.IO;
 using NPOI.HPSF;
 using NPOI.HSSF.UserModel;
 using NPOI.SS.UserModel;
+using BorderStyle = NPOI.SS.UserModel.BorderStyle;
 
 public partial class Reports_TA_UI_Report_DocumentExpiry : Base.BasePage
 {

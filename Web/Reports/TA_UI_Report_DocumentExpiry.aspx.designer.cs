@@ -1,0 +1,15 @@
+public partial class Reports_TA_UI_Report_DocumentExpiry
+{
+    protected global::System.Web.UI.WebControls.SiteMapPath site;
+    protected global::System.Web.UI.WebControls.HiddenField Hidden1;
+    protected global::System.Web.UI.WebControls.Label lblDocumentExpiryReport, lblFilter, lblEmployeeName, lblEmployeeId, lblEmpCategory, lblEmpType,
+        lblDesignation, lblGender, lblEmpSwipe, lblTimePeriod, lblDateFilter, lblFrom, lblTo;
+    protected global::UserControls_TA_uc_OrgLevelFilter_Updated_WithoutMandatory ucOrgLevelFilter;
+    protected global::System.Web.UI.HtmlControls.HtmlGenericControl divEmployeeDetails;
+    protected global::System.Web.UI.WebControls.PlaceHolder PlaceHolderPayRoll;
+    protected global::System.Web.UI.WebControls.TextBox txtEmployeeName, txtEmployeeId, txtSwipeCard, txtFromDate, txtToDate;
+    protected global::System.Web.UI.WebControls.DropDownList ddlEmpCatagory, ddlEmpType, ddlDesignation, ddlGender;
+    protected global::System.Web.UI.WebControls.RadioButton rbCustom, rbThisweek, rbThisMonth, rbpreviousweek, rbpreviousMonth;
+    protected global::System.Web.UI.WebControls.CustomValidator cvFromDate, cvToDate, cvCompareDate;
+    protected global::System.Web.UI.WebControls.LinkButton btn_View, btn_Export;
+}
