@@ -133,3 +133,36 @@ BEGIN
        OR (e.Visa_expirydate IS NOT NULL AND (v_from IS NULL OR e.Visa_expirydate >= v_from) AND (v_to IS NULL OR e.Visa_expirydate <= v_to))
     ORDER BY s."employee_id";
 END $$;
+
+-- Employee history report: the transfers (T026's TA_Tbl_EmployeeTransfer, not deleted) of the
+-- employees of the filters (as the employee report) that took effect between the dates (empty =
+-- open): from which unit to which, with the new designation, oldest first.
+CREATE OR REPLACE FUNCTION TA_SP_SelectEmployeeHistory(FromDate text, ToDate text, EmpId text, Shift int, EmployeeName text,
+    Level text, EmployeeCategory int, EmployeeType int, UserGroupName text, GradeLevel text, SwipeCard text,
+    ParentLevelId int, Designation int, Gender text, EmpAutoId int)
+RETURNS TABLE("Employee_Id" text, "EmpName" text, "TransferDate" text, "FromOrganization" text, "ToOrganization" text,
+    "FromDesignation" text, "ToDesignation" text)
+LANGUAGE plpgsql AS $$
+DECLARE v_from date := NULLIF(trim(FromDate), '')::date; v_to date := NULLIF(trim(ToDate), '')::date;
+BEGIN
+    RETURN QUERY
+    SELECT s."employee_id", s."empname", to_char(t.EmployeeTrans_fr_Date, 'DD/MM/YYYY'), t.OrganizationLevels::text,
+           t.NwOrganizationLevels::text, od.TitleName::text, coalesce(t.NwDsgton, nd.TitleName)::text
+    FROM TA_SP_SelectEmployee('', '', EmpId, Shift, EmployeeName, Level, EmployeeCategory, EmployeeType, 'All', UserGroupName,
+                              GradeLevel, '', SwipeCard, ParentLevelId, Designation, TA_SP_SelectEmployeeHistory.Gender, EmpAutoId, 0) s
+    JOIN TA_Tbl_EmployeeTransfer t ON t.Employeeid = s."empAutoId" AND t.IsDelete = 0
+    LEFT JOIN TA_Tbl_Designation od ON od.TitleId = t.OldDsgtonID
+    LEFT JOIN TA_Tbl_Designation nd ON nd.TitleId = t.NwDsgtonID
+    WHERE (v_from IS NULL OR t.EmployeeTrans_fr_Date >= v_from) AND (v_to IS NULL OR t.EmployeeTrans_fr_Date <= v_to)
+    ORDER BY s."employee_id", t.EmployeeTrans_fr_Date, t.EmployeeTransfer_Id;
+END $$;
+
+-- The same in the Arabic session (the names as stored).
+CREATE OR REPLACE FUNCTION TA_SP_SelectEmployeeHistory_Arabic(FromDate text, ToDate text, EmpId text, Shift int, EmployeeName text,
+    Level text, EmployeeCategory int, EmployeeType int, UserGroupName text, GradeLevel text, SwipeCard text,
+    ParentLevelId int, Designation int, Gender text, EmpAutoId int)
+RETURNS TABLE("Employee_Id" text, "EmpName" text, "TransferDate" text, "FromOrganization" text, "ToOrganization" text,
+    "FromDesignation" text, "ToDesignation" text)
+LANGUAGE sql AS $$
+    SELECT * FROM TA_SP_SelectEmployeeHistory($1, $2, $3, $4, $5, $6, $7, $8, $9, $10, $11, $12, $13, $14, $15)
+$$;

@@ -555,14 +555,14 @@ public partial class Reports_ReportViewer : BasePage, IRequiresSessionState
 
     public void LoadEmployeeHistoryReport()
     {
-        // Only the EN and AR resource names pick a query. Any other language leaves dsEmp as it
-        // was before this call.
-        if (Convert.ToString(Session["Session_ActiveLanguage"]) == "Resources.Resource_EN")
+        // Only the EN and AR resource names (any case: the English resources are resource_en) pick a
+        // query. Any other language leaves dsEmp as it was before this call.
+        if (string.Equals(Convert.ToString(Session["Session_ActiveLanguage"]), "Resources.Resource_EN", StringComparison.OrdinalIgnoreCase))
         {
             dsEmp = rptEmp.SelectEmployeeHistory(dtFrom, dtTo, empId, shft,
           employeeName, Level, EmployeeCategory, EmployeeType, Convert.ToString(Session["UserGroupName"]), GradeLevel, strSwipeCard, Convert.ToInt16(ParentLevelid), Convert.ToInt32(Designation), Gender, Convert.ToInt32(strEmpAutoId));
         }
-        else if (Convert.ToString(Session["Session_ActiveLanguage"]) == "Resources.Resource_AR")
+        else if (string.Equals(Convert.ToString(Session["Session_ActiveLanguage"]), "Resources.Resource_AR", StringComparison.OrdinalIgnoreCase))
         {
             dsEmp = rptEmp.SelectEmployeeHistory_Arabic(dtFrom, dtTo, empId, shft,
              employeeName, Level, EmployeeCategory, EmployeeType, Convert.ToString(Session["UserGroupName"]), GradeLevel, strSwipeCard, Convert.ToInt16(ParentLevelid), Convert.ToInt32(Designation), Gender, Convert.ToInt32(strEmpAutoId));

@@ -124,6 +124,18 @@ public class ReportcoreTests
         Assert.Contains("V-RC02", viewer);
         Assert.Equal("2025-07-20", Db.Scalar("SELECT Visa_expirydate::text FROM TA_Tbl_Employee WHERE Employee_Code_Id = 'RC02'"));
 
+        // Employee history: the transfers of the period.
+        Db.Execute("DELETE FROM TA_Tbl_EmployeeTransfer WHERE Employee_Code = 'RC01'");
+        Db.Execute("INSERT INTO TA_Tbl_EmployeeTransfer (Employeeid, Employee_Code, OrganizationLevels, NwOrganizationLevels, NwDsgton, NwLevelID, EmployeeTrans_fr_Date) " +
+            "SELECT Employee_Id, 'RC01', 'Acme Industries/Finance', 'Acme Industries/Production', 'RC Lead', 103, DATE '2025-03-01' FROM TA_Tbl_Employee WHERE Employee_Code_Id = 'RC01'");
+        const string History = "Reports/TA_UI_Report_EmployeeHistory.aspx";
+        viewer = OpenViewer(site, Run(site, History, "btn_View", new() { ["txtEmployeeId"] = "RC01", ["txtFromDate"] = "01/01/2025", ["txtToDate"] = Day(0) }));
+        Assert.Contains("Acme Industries/Production", viewer);
+        Assert.Contains("RC Lead", viewer);
+        viewer = OpenViewer(site, Run(site, History, "btn_View", new() { ["txtEmployeeId"] = "RC01", ["txtFromDate"] = "01/01/2024", ["txtToDate"] = "12/31/2024" }));
+        Assert.DoesNotContain("RC Lead", viewer);
+        Assert.Contains("window.close()", viewer);
+
         const string Grid = "Reports/TA_UI_XGReportEmployeeDetail.aspx";
         var page = Run(site, Grid, "btn_View", new() { ["txtEmployeeId"] = "RC0", ["ddlGender"] = "Male", ["ddlStatus"] = "All", ["txtFromDate"] = "01/01/2020", ["txtToDate"] = Day(0) });
         Assert.Contains("Rami Cole", page);

@@ -5,6 +5,7 @@ INSERT INTO TA_Tbl_Page (PageId, displayName, path, ParentId, OrderBy, ParentIdF
     (730, 'Menu_Employee_Reports', '', 3, 2, NULL),
     (42, 'Report_Employee_Details', '../Reports/TA_UI_Report_Employee.aspx', 730, 1, 730),
     (43, 'Report_Document_Expiry', '../Reports/TA_UI_Report_DocumentExpiry.aspx', 730, 2, 730),
+    (84, 'Report_Employee_History', '../Reports/TA_UI_Report_EmployeeHistory.aspx', 730, 4, 730),
     (232, 'Report_XtraGrid_EmployeeDetail', '../Reports/TA_UI_XGReportEmployeeDetail.aspx', 730, 3, 730),
     (731, 'Menu_Other_Reports', '', 3, 3, NULL),
     (79, 'Report_Audit_Trail', '../Reports/TA_UI_Report_AuditTrail.aspx', 731, 1, 731),
@@ -12,7 +13,7 @@ INSERT INTO TA_Tbl_Page (PageId, displayName, path, ParentId, OrderBy, ParentIdF
 ON CONFLICT (PageId) DO NOTHING;
 INSERT INTO TA_Tbl_UserRights (groupId, PageId, viewPrv, addPrv, modifyPrv, deletePrv)
     SELECT g.groupId, p.PageId, 1, 1, 1, 1 FROM TA_Tbl_Usergroup g CROSS JOIN TA_Tbl_Page p
-    WHERE g.groupName IN ('SuperAdmin', 'Admin') AND p.PageId IN (730, 42, 43, 232, 731, 79, 80)
+    WHERE g.groupName IN ('SuperAdmin', 'Admin') AND p.PageId IN (730, 42, 43, 84, 232, 731, 79, 80)
     ON CONFLICT DO NOTHING;
 
 INSERT INTO TA_Tbl_Designation (TitleName) VALUES ('RC Analyst'), ('RC Welder');
