@@ -166,3 +166,51 @@ RETURNS TABLE("Employee_Id" text, "EmpName" text, "TransferDate" text, "FromOrga
 LANGUAGE sql AS $$
     SELECT * FROM TA_SP_SelectEmployeeHistory($1, $2, $3, $4, $5, $6, $7, $8, $9, $10, $11, $12, $13, $14, $15)
 $$;
+
+-- T28's timesheet entries (defined by i3geo's file; the same here for the timesheet report).
+CREATE TABLE IF NOT EXISTS TA_Tbl_TimeSheetEntry (
+    ProjectTaskID   serial PRIMARY KEY,
+    Employee_Id     int NOT NULL,
+    EntryDate       date NOT NULL,
+    Project_Id      int NOT NULL,
+    TaskID          int NOT NULL,
+    TaskHours       varchar(20),
+    TaskDescription varchar(1000),
+    SpentHours      varchar(20),
+    SpentMinutes    int NOT NULL DEFAULT 0,
+    Status          varchar(20),
+    IsSubmitted     int NOT NULL DEFAULT 0,
+    SubmittedDate   timestamp,
+    CreatedDate     timestamp NOT NULL DEFAULT now(),
+    UNIQUE (Employee_Id, EntryDate, Project_Id, TaskID)
+);
+
+-- Timesheet report: the timesheet entries of the employees of the filters (as the employee report)
+-- between the dates, of the status (All = any; entries not submitted have none), with the project
+-- and task and the hours spent; the employee's total hours of the period on each row.
+CREATE OR REPLACE FUNCTION TA_SP_TimeSheetReport(FromDate text, ToDate text, EmployeeName text, Level text, EmpId text,
+    EmployeeCategory int, EmployeeType int, UserGroupName text, GradeLevel text, SwipeCard text, ParentLevelId int,
+    Designation int, Gender text, EmpAutoId int, ReportType int, Status text)
+RETURNS TABLE("Employee_Id" text, "EmpName" text, "EntryDate" text, "Project_Name" text, "TaskName" text,
+    "TaskDescription" text, "SpentHours" text, "Status" text, "TotalHours" text)
+LANGUAGE plpgsql AS $$
+DECLARE v_from date := NULLIF(trim(FromDate), '')::date; v_to date := NULLIF(trim(ToDate), '')::date;
+BEGIN
+    RETURN QUERY
+    WITH e AS (
+        SELECT t.*, s."employee_id" AS code, s."empname" AS ename
+        FROM TA_SP_SelectEmployee('', '', EmpId, 0, EmployeeName, Level, EmployeeCategory, EmployeeType, 'All', UserGroupName,
+                                  GradeLevel, '', SwipeCard, ParentLevelId, Designation, TA_SP_TimeSheetReport.Gender, EmpAutoId, 0) s
+        JOIN TA_Tbl_TimeSheetEntry t ON t.Employee_Id = s."empAutoId"
+        WHERE (v_from IS NULL OR t.EntryDate >= v_from) AND (v_to IS NULL OR t.EntryDate <= v_to)
+          AND (coalesce(TA_SP_TimeSheetReport.Status, '') IN ('', 'All') OR lower(coalesce(t.Status, '')) = lower(TA_SP_TimeSheetReport.Status))
+    )
+    SELECT e.code, e.ename, to_char(e.EntryDate, 'DD/MM/YYYY'), p.Project_Name::text, k.TaskName::text, e.TaskDescription::text,
+           e.SpentHours::text, coalesce(e.Status, '')::text,
+           (sum(e.SpentMinutes) OVER (PARTITION BY e.Employee_Id) / 60) || ':' ||
+               lpad((sum(e.SpentMinutes) OVER (PARTITION BY e.Employee_Id) % 60)::text, 2, '0')
+    FROM e
+    LEFT JOIN TA_Tbl_Project p ON p.Project_Id = e.Project_Id
+    LEFT JOIN TA_Tbl_ProjectTask k ON k.Project_Id = e.Project_Id AND k.TaskID = e.TaskID
+    ORDER BY e.code, e.EntryDate, p.Project_Name, k.TaskName;
+END $$;

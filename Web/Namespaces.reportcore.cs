@@ -15,3 +15,4 @@ namespace BusinessEntity.Masters { }
 namespace BusinessEntity.Reports { }
 namespace BusinessEntity.Payroll { }
 namespace TA_UI_Report.DataAccess { }
+namespace BusinessLogicLayer { }

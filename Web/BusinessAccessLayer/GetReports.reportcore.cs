@@ -1411,7 +1411,7 @@ public partial class GetReports
     }
 
     /// <summary>Procedure TA_SP_TimeSheetReport (report viewer).</summary>
-    public DataSet TimeSheetReport(string dtFrom, string dtTo, string employeeName, string level, string empId, int employeeCategory, int employeeType, string userGroupName, string gradeLevel, string swipeCard, int parentLevelid, int designation, string gender, int empAutoId, int p14, string status)
+    public DataSet TimeSheetReport(string dtFrom, string dtTo, string employeeName, string level, string empId, int employeeCategory, int employeeType, string userGroupName, string gradeLevel, string swipeCard, int parentLevelid, int designation, string gender, int empAutoId, int reportType, string status)
     {
         Hashtable param = new Hashtable();
         param.Add("@FromDate", dtFrom);
@@ -1428,7 +1428,7 @@ public partial class GetReports
         param.Add("@Designation", designation);
         param.Add("@Gender", gender);
         param.Add("@empAutoId", empAutoId);
-        param.Add("@p14", p14);
+        param.Add("@ReportType", reportType);
         param.Add("@Status", status);
         return objDataAccess.GetStoredProcCommand("TA_SP_TimeSheetReport", param);
     }

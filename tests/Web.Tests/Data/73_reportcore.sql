@@ -9,11 +9,12 @@ INSERT INTO TA_Tbl_Page (PageId, displayName, path, ParentId, OrderBy, ParentIdF
     (232, 'Report_XtraGrid_EmployeeDetail', '../Reports/TA_UI_XGReportEmployeeDetail.aspx', 730, 3, 730),
     (731, 'Menu_Other_Reports', '', 3, 3, NULL),
     (79, 'Report_Audit_Trail', '../Reports/TA_UI_Report_AuditTrail.aspx', 731, 1, 731),
+    (284, 'Report_TimeSheetReport_Header', '../Reports/TA_UI_Report_TimeSheet.aspx', 731, 3, 731),
     (80, 'Organization_Report', '../Reports/TA_UI_Report_OrgSettings.aspx', 731, 2, 731)
 ON CONFLICT (PageId) DO NOTHING;
 INSERT INTO TA_Tbl_UserRights (groupId, PageId, viewPrv, addPrv, modifyPrv, deletePrv)
     SELECT g.groupId, p.PageId, 1, 1, 1, 1 FROM TA_Tbl_Usergroup g CROSS JOIN TA_Tbl_Page p
-    WHERE g.groupName IN ('SuperAdmin', 'Admin') AND p.PageId IN (730, 42, 43, 84, 232, 731, 79, 80)
+    WHERE g.groupName IN ('SuperAdmin', 'Admin') AND p.PageId IN (730, 42, 43, 84, 232, 731, 79, 80, 284)
     ON CONFLICT DO NOTHING;
 
 INSERT INTO TA_Tbl_Designation (TitleName) VALUES ('RC Analyst'), ('RC Welder');
