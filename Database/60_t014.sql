@@ -353,22 +353,31 @@ RETURNS boolean LANGUAGE sql STABLE AS $$
 $$;
 
 -- A picked employee with leave (a leave day) or permission in the period: the resource key of
--- the refusal (ShiftDelete_Check_Leave); no row when none.
+-- the refusal (ShiftDelete_Check_Leave); no row when none. The re-allocation (mode SRA) passes
+-- its employees as XML (EmployeeAutoID elements) in place of the signed-in employee, the shift
+-- exchange (mode SEC) their ids comma-separated.
 CREATE FUNCTION TA_SP_CheckLeaveAndPermissionWhileDeleteEmpShift(LoginEmployeeId text, FromDate text, ToDate text, Mode text)
 RETURNS TABLE("Message" text) LANGUAGE plpgsql AS $$
-DECLARE found boolean := false;
+DECLARE found boolean := false; emps int[];
 BEGIN
+    IF Mode = 'SRA' THEN
+        emps := ARRAY(SELECT x::text::int FROM unnest(xpath('//EmployeeAutoID/text()', LoginEmployeeId::xml)) x);
+    ELSIF Mode = 'SEC' THEN
+        emps := string_to_array(replace(LoginEmployeeId, ' ', ''), ',')::int[];
+    ELSE
+        emps := ARRAY(SELECT t.EmpID FROM TA_Tbl_TempShiftAllocation t WHERE t.LoginEmployeeId = TA_SP_CheckLeaveAndPermissionWhileDeleteEmpShift.LoginEmployeeId::int);
+    END IF;
     IF TA_Fn_HasColumns('TA_Tbl_LeaveApplication', 'Employee_Id', 'LeaveApplication_LeaveApplicationDate', 'IsDeleted') THEN
-        EXECUTE 'SELECT EXISTS (SELECT 1 FROM TA_Tbl_LeaveApplication l JOIN TA_Tbl_TempShiftAllocation t ON t.EmpID = l.Employee_Id
-                 WHERE t.LoginEmployeeId = $1::int AND l.IsDeleted = 0
+        EXECUTE 'SELECT EXISTS (SELECT 1 FROM TA_Tbl_LeaveApplication l
+                 WHERE l.Employee_Id = ANY ($1) AND l.IsDeleted = 0
                    AND l.LeaveApplication_LeaveApplicationDate::date BETWEEN to_date($2, ''MM/DD/YYYY'') AND to_date($3, ''MM/DD/YYYY''))'
-        INTO found USING LoginEmployeeId, FromDate, ToDate;
+        INTO found USING emps, FromDate, ToDate;
     END IF;
     IF NOT found AND TA_Fn_HasColumns('TA_Tbl_Permission', 'Employee_Id', 'Permission_Date') THEN
-        EXECUTE 'SELECT EXISTS (SELECT 1 FROM TA_Tbl_Permission p JOIN TA_Tbl_TempShiftAllocation t ON t.EmpID = p.Employee_Id
-                 WHERE t.LoginEmployeeId = $1::int
+        EXECUTE 'SELECT EXISTS (SELECT 1 FROM TA_Tbl_Permission p
+                 WHERE p.Employee_Id = ANY ($1)
                    AND p.Permission_Date::date BETWEEN to_date($2, ''MM/DD/YYYY'') AND to_date($3, ''MM/DD/YYYY''))'
-        INTO found USING LoginEmployeeId, FromDate, ToDate;
+        INTO found USING emps, FromDate, ToDate;
     END IF;
     IF found THEN
         RETURN QUERY SELECT 'ShiftDelete_Check_Leave'::text;
@@ -406,7 +415,7 @@ END $$;
 
 -- The live employees of the levels given (comma-separated ids), narrowed by code, name,
 -- category, type and religion where given (0 = any); a group of individual users sees only the
--- signed-in employee.
+-- signed-in employee, also with no levels given (the self manual entry).
 -- A code or name not given arrives as no parameter at all.
 CREATE FUNCTION TA_SP_SelectEmployeeForShiftAlloc(LoginEmployeeId int DEFAULT NULL, LevelIds text DEFAULT NULL,
     UserGroupName text DEFAULT NULL, GradeLevel text DEFAULT NULL, EmployeeCode text DEFAULT NULL, LevelId int DEFAULT NULL,
@@ -416,7 +425,8 @@ RETURNS TABLE("Employee_Id" int, "Employee_Code_Id" text, "Employee Name" text) 
            trim(coalesce(e.Employee_FirstName, '') || ' ' || coalesce(e.Employee_LastName, ''))
     FROM TA_Tbl_Employee e
     WHERE e.IsDeleted = 0 AND e.Employee_Status = 'Active'
-      AND TA_Fn_EmployeeLevelId(e.Employee_Id)::text = ANY (string_to_array(replace(coalesce($2, ''), ' ', ''), ','))
+      AND (TA_Fn_EmployeeLevelId(e.Employee_Id)::text = ANY (string_to_array(replace(coalesce($2, ''), ' ', ''), ','))
+           OR (coalesce($2, '') = '' AND coalesce((SELECT g.IndividualUsers FROM TA_Tbl_Usergroup g WHERE g.groupName = $3 LIMIT 1), 0) = 1))
       AND (coalesce($5, '') = '' OR lower(e.Employee_Code_Id) LIKE lower($5) || '%')
       AND (coalesce($7, '') = '' OR lower(coalesce(e.Employee_FirstName, '') || ' ' || coalesce(e.Employee_LastName, '')) LIKE '%' || lower($7) || '%')
       AND (coalesce($8, 0) = 0 OR e.CategoryId = $8)

@@ -1174,28 +1174,6 @@ public partial class GetReports
         return objDataAccess.GetStoredProcCommand("TA_SP_SelectReportData", param);
     }
 
-    /// <summary>Procedure TA_SP_SelectShiftAllocationReport (report viewer).</summary>
-    public DataSet SelectShiftAllocationReport(string dtFrom, string dtTo, string employeeName, string level, string empId, int employeeCategory, int employeeType, string userGroupName, string gradeLevel, string swipeCard, int parentLevelid, int designation, string gender, int p13, long empAutoId)
-    {
-        Hashtable param = new Hashtable();
-        param.Add("@FromDate", dtFrom);
-        param.Add("@ToDate", dtTo);
-        param.Add("@EmployeeName", employeeName);
-        param.Add("@Level", level);
-        param.Add("@EmpId", empId);
-        param.Add("@EmployeeCategory", employeeCategory);
-        param.Add("@EmployeeType", employeeType);
-        param.Add("@UserGroupName", userGroupName);
-        param.Add("@GradeLevel", gradeLevel);
-        param.Add("@swipeCard", swipeCard);
-        param.Add("@ParentLevelId", parentLevelid);
-        param.Add("@Designation", designation);
-        param.Add("@Gender", gender);
-        param.Add("@p13", p13);
-        param.Add("@empAutoId", empAutoId);
-        return objDataAccess.GetStoredProcCommand("TA_SP_SelectShiftAllocationReport", param);
-    }
-
     /// <summary>Procedure TA_SP_SelectShiftAllocationReport_Solvimex (report viewer).</summary>
     public DataSet SelectShiftAllocationReport_Solvimex(string dtFrom, string dtTo, string employeeName, string level, string empId, int employeeCategory, int employeeType, string userGroupName, string gradeLevel, string swipeCard, int parentLevelid, int designation, string gender, int p13, long empAutoId)
     {
@@ -1240,28 +1218,6 @@ public partial class GetReports
         param.Add("@p4", p4);
         param.Add("@empAutoId", empAutoId);
         return objDataAccess.GetStoredProcCommand("TA_SP_SelectSummaryReport", param);
-    }
-
-    /// <summary>Procedure TA_SP_SelectTempShiftAllocationReport (report viewer).</summary>
-    public DataSet SelectTempShiftAllocationReport(string dtFrom, string dtTo, string employeeName, string levelId, string employeeId, int employeeCategory, int employeeType, string userGroupName, string gradeLevel, string swipeCard, int parentId, int designationId, string gender, int p13, long empAutoId)
-    {
-        Hashtable param = new Hashtable();
-        param.Add("@FromDate", dtFrom);
-        param.Add("@ToDate", dtTo);
-        param.Add("@EmployeeName", employeeName);
-        param.Add("@levelId", levelId);
-        param.Add("@EmployeeId", employeeId);
-        param.Add("@employeeCategory", employeeCategory);
-        param.Add("@employeeType", employeeType);
-        param.Add("@UserGroupName", userGroupName);
-        param.Add("@gradeLevel", gradeLevel);
-        param.Add("@swipeCard", swipeCard);
-        param.Add("@ParentId", parentId);
-        param.Add("@DesignationId", designationId);
-        param.Add("@Gender", gender);
-        param.Add("@p13", p13);
-        param.Add("@empAutoId", empAutoId);
-        return objDataAccess.GetStoredProcCommand("TA_SP_SelectTempShiftAllocationReport", param);
     }
 
     /// <summary>Procedure TA_SP_SelectTempShiftReport (report viewer).</summary>
