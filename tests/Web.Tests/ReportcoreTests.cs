@@ -47,6 +47,7 @@ public class ReportcoreTests
         var page = Run(site, Employee, "btn_View", new() { ["txtEmployeeId"] = "RC0", ["ddlGender"] = "Female", ["ddlStatus"] = "All", ["txtToDate"] = Day(0) });
         var viewer = OpenViewer(site, page);
         Assert.Contains("EmployeeDetails", viewer);
+        Assert.Contains("Page 1 of 1", viewer);
         Assert.Contains("RC01", viewer);
         Assert.Contains("RC03", viewer);
         Assert.DoesNotContain("RC02", viewer);
@@ -149,12 +150,11 @@ public class ReportcoreTests
     public void R15_Timesheet_report_shows_the_hours_of_the_period_and_status_with_totals()
     {
         Db.Execute("DELETE FROM TA_Tbl_TimeSheetEntry WHERE Employee_Id IN (SELECT Employee_Id FROM TA_Tbl_Employee WHERE Employee_Code_Id LIKE 'RC0_')");
-        Db.Execute("INSERT INTO TA_Tbl_Project (Project_Name) SELECT 'RC Bridge' WHERE NOT EXISTS (SELECT 1 FROM TA_Tbl_Project WHERE Project_Name = 'RC Bridge')");
         Db.Execute("INSERT INTO TA_Tbl_TimeSheetEntry (Employee_Id, EntryDate, Project_Id, TaskID, TaskDescription, SpentHours, SpentMinutes, Status) " +
             "SELECT e.Employee_Id, v.d::date, p.Project_Id, 1, v.descr, v.h, v.m, v.st FROM TA_Tbl_Employee e, TA_Tbl_Project p, " +
             "(VALUES ('RC01', '2025-04-02', 'rc pour deck', '2:30', 150, 'Approved'), ('RC01', '2025-04-03', 'rc cure deck', '1:45', 105, 'Pending'), " +
             "('RC02', '2025-04-02', 'rc weld rail', '4:00', 240, 'Approved'), ('RC02', '2025-05-20', 'rc paint rail', '3:00', 180, 'Approved')) v(c, d, descr, h, m, st) " +
-            "WHERE e.Employee_Code_Id = v.c AND p.Project_Name = 'RC Bridge'");
+            "WHERE e.Employee_Code_Id = v.c AND p.Project_Id = 4901");
         using var site = SignIn();
         const string Sheet = "Reports/TA_UI_Report_TimeSheet.aspx";
         var viewer = OpenViewer(site, Run(site, Sheet, "btn_View", new() { ["txtEmployeeId"] = "RC0", ["txtFromDate"] = "04/01/2025", ["txtToDate"] = "04/30/2025" }));
@@ -162,7 +162,7 @@ public class ReportcoreTests
         Assert.Contains("rc weld rail", viewer);
         Assert.DoesNotContain("rc paint rail", viewer);
         Assert.Contains("<td>4:15</td>", viewer);
-        Assert.Contains("RC Bridge", viewer);
+        Assert.Contains("GEO Survey", viewer);
 
         viewer = OpenViewer(site, Run(site, Sheet, "btn_View", new() { ["txtEmployeeId"] = "RC0", ["ddlManualEntryStatus"] = "3", ["txtFromDate"] = "04/01/2025", ["txtToDate"] = "05/31/2025" }));
         Assert.DoesNotContain("rc cure deck", viewer);

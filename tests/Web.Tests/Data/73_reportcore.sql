@@ -1,6 +1,6 @@
 -- Reports foundation test data (R01, R13, R15): the employee and audit trail reports among the licensed pages (what a
 -- licence activation writes) under the report menu's employee group, rights for the test groups,
--- and three employees RC01-RC03 of level 102 with designations, genders and joining dates.
+-- and three employees RC01-RC03 of level 102 with designations (of the shared data), genders and joining dates.
 INSERT INTO TA_Tbl_Page (PageId, displayName, path, ParentId, OrderBy, ParentIdForSubMenu) VALUES
     (730, 'Menu_Employee_Reports', '', 3, 2, NULL),
     (42, 'Report_Employee_Details', '../Reports/TA_UI_Report_Employee.aspx', 730, 1, 730),
@@ -17,13 +17,11 @@ INSERT INTO TA_Tbl_UserRights (groupId, PageId, viewPrv, addPrv, modifyPrv, dele
     WHERE g.groupName IN ('SuperAdmin', 'Admin') AND p.PageId IN (730, 42, 43, 84, 232, 731, 79, 80, 284)
     ON CONFLICT DO NOTHING;
 
-INSERT INTO TA_Tbl_Designation (TitleName) VALUES ('RC Analyst'), ('RC Welder');
 INSERT INTO TA_Tbl_Employee (Employee_Code_Id, Employee_FirstName, Employee_LastName, UserGroup_Id, Gender, DateOfJoining, Designation_Id, Employee_Status)
-    SELECT v.code, v.fn, v.ln, 3, v.g, v.doj::date, d.TitleId, v.st
-    FROM (VALUES ('RC01', 'Rhea', 'Castro', 'Female', '2024-02-10', 'RC Analyst', 'Active'),
-                 ('RC02', 'Rami', 'Cole', 'Male', '2024-03-15', 'RC Welder', 'Active'),
-                 ('RC03', 'Rosa', 'Crane', 'Female', '2023-06-01', 'RC Welder', 'InActive')) v(code, fn, ln, g, doj, t, st)
-    JOIN TA_Tbl_Designation d ON d.TitleName = v.t;
+    SELECT v.code, v.fn, v.ln, 3, v.g, v.doj::date, (SELECT min(d.TitleId) FROM TA_Tbl_Designation d WHERE d.TitleName = v.t), v.st
+    FROM (VALUES ('RC01', 'Rhea', 'Castro', 'Female', '2024-02-10', 'Accountant', 'Active'),
+                 ('RC02', 'Rami', 'Cole', 'Male', '2024-03-15', 'Storekeeper', 'Active'),
+                 ('RC03', 'Rosa', 'Crane', 'Female', '2023-06-01', 'Storekeeper', 'InActive')) v(code, fn, ln, g, doj, t, st);
 INSERT INTO TA_Tbl_EmployeeLevel (EmployeeId, LevelId, EffectiveDate)
     SELECT e.Employee_Id, 102, DATE '2024-01-01' FROM TA_Tbl_Employee e WHERE e.Employee_Code_Id LIKE 'RC0_';
 UPDATE TA_Tbl_Employee SET Passport_No = 'P-RC01', Passport_expirydate = DATE '2025-05-10' WHERE Employee_Code_Id = 'RC01';
