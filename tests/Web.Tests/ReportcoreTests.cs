@@ -1,0 +1,177 @@
+using System.Text.RegularExpressions;
+using Xunit;
+
+namespace Web.Tests;
+
+/// <summary>
+/// Reports foundation (R01 viewer, R13 employee report). E1002 (Admin) runs the reports;
+/// Data/73_reportcore.sql licenses the pages and adds employees RC01-RC03.
+/// </summary>
+public class ReportcoreTests
+{
+    const string Body = "ctl00$BodyContentPH$";
+    const string Employee = "Reports/TA_UI_Report_Employee.aspx";
+
+    static SiteClient SignIn()
+    {
+        var site = new SiteClient();
+        site.Get("Index.aspx");
+        site.PostBack("Index.aspx", "btn_Enter", new Dictionary<string, string> { ["txt_UserName"] = "E1002", ["txt_Password"] = "emp@1002" });
+        return site;
+    }
+
+    /// <summary>Runs a filter page's link button with the fields given (body ids) and returns the page.</summary>
+    static string Run(SiteClient site, string page, string button, Dictionary<string, string> fields)
+    {
+        site.Get(page);
+        var form = fields.ToDictionary(f => Body + f.Key, f => f.Value);
+        form["__EVENTTARGET"] = Body + button;
+        form["__EVENTARGUMENT"] = "";
+        return site.PostBack(page, null, form);
+    }
+
+    /// <summary>The viewer the page opened with window.open, fetched.</summary>
+    static string OpenViewer(SiteClient site, string html)
+    {
+        var url = Regex.Match(html, @"window\.open\('([^']*)'").Groups[1].Value;
+        Assert.StartsWith("TA_UI_Report_ReportViewer.aspx?", url);
+        return site.Get("Reports/" + url);
+    }
+
+    static string Day(int daysAgo) => DateTime.Today.AddDays(-daysAgo).ToString("MM/dd/yyyy", System.Globalization.CultureInfo.InvariantCulture);
+
+    [PageFact(Employee)]
+    public void R13_Employee_report_lists_the_employees_of_the_filters_in_the_viewer()
+    {
+        using var site = SignIn();
+        var page = Run(site, Employee, "btn_View", new() { ["txtEmployeeId"] = "RC0", ["ddlGender"] = "Female", ["ddlStatus"] = "All", ["txtToDate"] = Day(0) });
+        var viewer = OpenViewer(site, page);
+        Assert.Contains("EmployeeDetails", viewer);
+        Assert.Contains("Page 1 of 1", viewer);
+        Assert.Contains("RC01", viewer);
+        Assert.Contains("RC03", viewer);
+        Assert.DoesNotContain("RC02", viewer);
+        Assert.Equal(2L, Db.Scalar("SELECT count(*) FROM TA_Tbl_Employee WHERE Employee_Code_Id LIKE 'RC0_' AND Gender = 'Female'"));
+
+        viewer = OpenViewer(site, Run(site, Employee, "btn_View", new() { ["txtEmployeeId"] = "RC0", ["ddlStatus"] = "Active", ["txtFromDate"] = "03/01/2024", ["txtToDate"] = Day(0) }));
+        Assert.Contains("RC02", viewer);
+        Assert.DoesNotContain("RC01", viewer);
+        Assert.DoesNotContain("RC03", viewer);
+
+        // R01: the Excel export of the same filter is a real xlsx workbook with the rows.
+        Run(site, Employee, "btn_Export", new() { ["txtEmployeeId"] = "RC0", ["ddlGender"] = "Female", ["ddlStatus"] = "All", ["txtToDate"] = Day(0) });
+        Assert.EndsWith("/Reports/Excel_Export.aspx", site.Url);
+        var xlsx = site.Response.Content.ReadAsByteArrayAsync().Result;
+        using (var zip = new System.IO.Compression.ZipArchive(new MemoryStream(xlsx)))
+        {
+            var sheet = new StreamReader(zip.Entries.First(z => z.FullName.StartsWith("xl/worksheets/")).Open()).ReadToEnd()
+                + new StreamReader(zip.GetEntry("xl/sharedStrings.xml")?.Open() ?? Stream.Null).ReadToEnd();
+            Assert.Contains("RC01", sheet);
+            Assert.Contains("Rosa Crane", sheet);
+            Assert.DoesNotContain("RC02", sheet);
+        }
+
+        page = Run(site, Employee, "btn_View", new() { ["txtEmployeeId"] = "RC0", ["txtFromDate"] = Day(-5), ["txtToDate"] = Day(0) });
+        Assert.Contains("alert('Please select valid From date')", page);
+        Assert.DoesNotContain("window.open", page);
+    }
+
+    [PageFact("Reports/TA_UI_Report_AuditTrail.aspx")]
+    public void R15_Audit_trail_report_shows_the_log_of_the_period_and_operation()
+    {
+        Db.Execute("DELETE FROM TA_Tbl_AuditTrail_Log WHERE TableName = 'RC_Tbl_Test'");
+        Db.Execute("INSERT INTO TA_Tbl_AuditTrail_Log (TableName, FieldName, Action, OldValue, NewValue, LoggedDate) VALUES " +
+            "('RC_Tbl_Test', 'Name', 'I', NULL, 'rc-inserted', now() - interval '10 days'), ('RC_Tbl_Test', 'Name', 'U', 'rc-inserted', 'rc-updated', now() - interval '9 days'), " +
+            "('RC_Tbl_Test', 'Name', 'D', 'rc-old', NULL, now() - interval '40 days')");
+        using var site = SignIn();
+        const string Audit = "Reports/TA_UI_Report_AuditTrail.aspx";
+        var viewer = OpenViewer(site, Run(site, Audit, "btn_View", new() { ["txtFromDate"] = Day(15), ["txtToDate"] = Day(0), ["ddlOperation"] = "All" }));
+        Assert.Contains("AuditTrail", viewer);
+        Assert.Contains("rc-inserted", viewer);
+        Assert.Contains("rc-updated", viewer);
+        Assert.DoesNotContain("rc-old", viewer);
+
+        viewer = OpenViewer(site, Run(site, Audit, "btn_View", new() { ["txtFromDate"] = Day(15), ["txtToDate"] = Day(0), ["ddlOperation"] = "I" }));
+        Assert.Contains("rc-inserted", viewer);
+        Assert.DoesNotContain("rc-updated", viewer);
+        Assert.Equal(3L, Db.Scalar("SELECT count(*) FROM TA_Tbl_AuditTrail_Log WHERE TableName = 'RC_Tbl_Test'"));
+
+        var page = Run(site, Audit, "btn_View", new() { ["txtFromDate"] = "", ["txtToDate"] = Day(0) });
+        Assert.Contains("Please select From Date", page);
+        Assert.DoesNotContain("window.open", page);
+
+        // The organisation report opens the level tree: companies with their units under them.
+        Run(site, "Reports/TA_UI_Report_OrgSettings.aspx", "btn_View", new());
+        Assert.EndsWith("/Reports/Report_OrgSettings.aspx", site.Url);
+        Assert.Matches("Acme Industries(.|\\n)*Finance", site.Text);
+        // R01: the week/month date helper gives this month's first day and today ($-separated).
+        var today = DateTime.Today;
+        Assert.Matches(@"^\d\d/\d\d/\d{4}\$\d\d/\d\d/\d{4}$", site.Get("Reports/GetWeekMonthDate.aspx?Type=3").Trim());
+        Assert.Contains(today.Year.ToString(), site.Text);
+    }
+
+    [PageFact("Reports/TA_UI_Report_DocumentExpiry.aspx")]
+    public void R13_Document_expiry_and_employee_grid_reports_show_the_employees_of_their_filters()
+    {
+        using var site = SignIn();
+        site.Get("Landing.aspx");
+        const string Expiry = "Reports/TA_UI_Report_DocumentExpiry.aspx";
+        var viewer = OpenViewer(site, Run(site, Expiry, "btn_View", new() { ["txtEmployeeId"] = "RC0", ["txtFromDate"] = "05/01/2025", ["txtToDate"] = "05/31/2025" }));
+        Assert.Contains("DocumentExpiry", viewer);
+        Assert.Contains("P-RC01", viewer);
+        Assert.DoesNotContain("V-RC02", viewer);
+        viewer = OpenViewer(site, Run(site, Expiry, "btn_View", new() { ["txtEmployeeId"] = "RC0", ["txtFromDate"] = "05/01/2025", ["txtToDate"] = "12/31/2025" }));
+        Assert.Contains("P-RC01", viewer);
+        Assert.Contains("V-RC02", viewer);
+        Assert.Equal("2025-07-20", Db.Scalar("SELECT Visa_expirydate::text FROM TA_Tbl_Employee WHERE Employee_Code_Id = 'RC02'"));
+
+        // Employee history: the transfers of the period.
+        Db.Execute("DELETE FROM TA_Tbl_EmployeeTransfer WHERE Employee_Code = 'RC01'");
+        Db.Execute("INSERT INTO TA_Tbl_EmployeeTransfer (Employeeid, Employee_Code, OrganizationLevels, NwOrganizationLevels, NwDsgton, NwLevelID, EmployeeTrans_fr_Date) " +
+            "SELECT Employee_Id, 'RC01', 'Acme Industries/Finance', 'Acme Industries/Production', 'RC Lead', 103, DATE '2025-03-01' FROM TA_Tbl_Employee WHERE Employee_Code_Id = 'RC01'");
+        const string History = "Reports/TA_UI_Report_EmployeeHistory.aspx";
+        viewer = OpenViewer(site, Run(site, History, "btn_View", new() { ["txtEmployeeId"] = "RC01", ["txtFromDate"] = "01/01/2025", ["txtToDate"] = Day(0) }));
+        Assert.Contains("Acme Industries/Production", viewer);
+        Assert.Contains("RC Lead", viewer);
+        viewer = OpenViewer(site, Run(site, History, "btn_View", new() { ["txtEmployeeId"] = "RC01", ["txtFromDate"] = "01/01/2024", ["txtToDate"] = "12/31/2024" }));
+        Assert.DoesNotContain("RC Lead", viewer);
+        Assert.Contains("window.close()", viewer);
+
+        const string Grid = "Reports/TA_UI_XGReportEmployeeDetail.aspx";
+        var page = Run(site, Grid, "btn_View", new() { ["txtEmployeeId"] = "RC0", ["ddlGender"] = "Male", ["ddlStatus"] = "All", ["txtFromDate"] = "01/01/2020", ["txtToDate"] = Day(0) });
+        Assert.Contains("Rami Cole", page);
+        Assert.DoesNotContain("Rhea Castro", page);
+        page = Run(site, Grid, "btn_View", new() { ["txtEmployeeId"] = "RC0", ["txtFromDate"] = Day(-3), ["txtToDate"] = Day(0) });
+        Assert.Contains("alert('Please select valid From date')", page);
+        Assert.DoesNotContain("Rami Cole", page);
+    }
+
+    [PageFact("Reports/TA_UI_Report_TimeSheet.aspx")]
+    public void R15_Timesheet_report_shows_the_hours_of_the_period_and_status_with_totals()
+    {
+        Db.Execute("DELETE FROM TA_Tbl_TimeSheetEntry WHERE Employee_Id IN (SELECT Employee_Id FROM TA_Tbl_Employee WHERE Employee_Code_Id LIKE 'RC0_')");
+        Db.Execute("INSERT INTO TA_Tbl_TimeSheetEntry (Employee_Id, EntryDate, Project_Id, TaskID, TaskDescription, SpentHours, SpentMinutes, Status) " +
+            "SELECT e.Employee_Id, v.d::date, p.Project_Id, 1, v.descr, v.h, v.m, v.st FROM TA_Tbl_Employee e, TA_Tbl_Project p, " +
+            "(VALUES ('RC01', '2025-04-02', 'rc pour deck', '2:30', 150, 'Approved'), ('RC01', '2025-04-03', 'rc cure deck', '1:45', 105, 'Pending'), " +
+            "('RC02', '2025-04-02', 'rc weld rail', '4:00', 240, 'Approved'), ('RC02', '2025-05-20', 'rc paint rail', '3:00', 180, 'Approved')) v(c, d, descr, h, m, st) " +
+            "WHERE e.Employee_Code_Id = v.c AND p.Project_Id = 4901");
+        using var site = SignIn();
+        const string Sheet = "Reports/TA_UI_Report_TimeSheet.aspx";
+        var viewer = OpenViewer(site, Run(site, Sheet, "btn_View", new() { ["txtEmployeeId"] = "RC0", ["txtFromDate"] = "04/01/2025", ["txtToDate"] = "04/30/2025" }));
+        Assert.Contains("rc pour deck", viewer);
+        Assert.Contains("rc weld rail", viewer);
+        Assert.DoesNotContain("rc paint rail", viewer);
+        Assert.Contains("<td>4:15</td>", viewer);
+        Assert.Contains("GEO Survey", viewer);
+
+        viewer = OpenViewer(site, Run(site, Sheet, "btn_View", new() { ["txtEmployeeId"] = "RC0", ["ddlManualEntryStatus"] = "3", ["txtFromDate"] = "04/01/2025", ["txtToDate"] = "05/31/2025" }));
+        Assert.DoesNotContain("rc cure deck", viewer);
+        Assert.Contains("rc paint rail", viewer);
+        Assert.Contains("<td>7:00</td>", viewer);
+        Assert.Equal(4L, Db.Scalar("SELECT count(*) FROM TA_Tbl_TimeSheetEntry WHERE TaskDescription LIKE 'rc %'"));
+
+        var page = Run(site, Sheet, "btn_View", new() { ["txtEmployeeId"] = "RC0", ["txtFromDate"] = "", ["txtToDate"] = "04/30/2025" });
+        Assert.Contains("Please select From Date", page);
+        Assert.DoesNotContain("window.open", page);
+    }
+}
