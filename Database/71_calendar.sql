@@ -187,22 +187,6 @@ BEGIN
     RETURN NEXT c;
 END $$;
 
-CREATE OR REPLACE FUNCTION TA_SP_SelectODEntryById(OnDutyId int)
-RETURNS TABLE("Onduty_FromDate" text, "Onduty_FromTime" text, "Onduty_ToDate" text, "Onduty_ToTime" text, "Onduty_EntryDate" text,
-              "Onduty_Reason" text) LANGUAGE sql STABLE AS $$
-    SELECT to_char(o.FromDate, 'MM/DD/YYYY'), o.FromTime::text, to_char(o.ToDate, 'MM/DD/YYYY'), o.ToTime::text,
-           to_char(o.EntryDate, 'MM/DD/YYYY'), o.Reason::text
-    FROM TA_Tbl_OnDuty o WHERE o.OnDutyId = $1;
-$$;
-
--- Deletes an on-duty entry and the punches it made.
-CREATE OR REPLACE FUNCTION TA_SP_DeleteOndutyEntry(OnDutyId int, DeletedBy int)
-RETURNS void LANGUAGE plpgsql AS $$
-BEGIN
-    UPDATE TA_Tbl_OnDuty o SET IsDeleted = 1 WHERE o.OnDutyId = TA_SP_DeleteOndutyEntry.OnDutyId;
-    DELETE FROM TA_Tbl_ManualEntry m WHERE m.OnDutyId = TA_SP_DeleteOndutyEntry.OnDutyId;
-END $$;
-
 -- The approvals waiting for the employee: Pending ones of those who report to him (or whom he
 -- sanctions when they have no reporting person), Forwarded ones of those he sanctions; LevelID
 -- his own level.
@@ -254,20 +238,3 @@ BEGIN
     WHERE e.Employee_Id = EmpAutoId;
 END $$;
 
--- The employee details of 64_permod.sql with the date of joining, which the calendar's on-duty
--- and leave forms read as well.
-DROP FUNCTION IF EXISTS TA_SP_GetEmployeeDetails(int);
-CREATE FUNCTION TA_SP_GetEmployeeDetails(EmployeeId int)
-RETURNS TABLE("Employee_Id" int, "Employee_Code_id" text, "Employee_FirstName" text, "Employee_LastName" text, "EmailId" text,
-              "LevelId" int, "levelName" text, "Designation_Id" int, "ReportingToEmailID" text, "ApprovalAuthorityEmailID" text,
-              "DateOfJoining" text)
-LANGUAGE sql AS $$
-    SELECT e.Employee_Id, e.Employee_Code_Id::text, e.Employee_FirstName::text, e.Employee_LastName::text, e.EmailId::text,
-           coalesce(TA_Fn_EmployeeLevelId(e.Employee_Id), 0), coalesce(o.LevelName, '')::text, coalesce(e.Designation_Id, 0),
-           coalesce(r.EmailId, '')::text, coalesce(s.EmailId, '')::text, coalesce(to_char(e.DateOfJoining, 'MM/DD/YYYY'), '')
-    FROM TA_Tbl_Employee e
-    LEFT JOIN TA_Tbl_Org_Levels o ON o.LevelId = TA_Fn_EmployeeLevelId(e.Employee_Id)
-    LEFT JOIN TA_Tbl_Employee r ON r.Employee_Id = e.Reporting_To
-    LEFT JOIN TA_Tbl_Employee s ON s.Employee_Id = e.Leave_Sanc_Authority
-    WHERE e.Employee_Id = $1;
-$$;

@@ -23,12 +23,4 @@ public partial class EmployeeEventData
         return objDataAccess.GetStoredProcCommand("TA_SP_SelectUserandReporting", param);
     }
 
-    /// <summary>Copy of the leave helper's member (EmployeeEventData.leave.cs); drop it when that branch is merged.</summary>
-    public DataSet GetYearSettingsId(string fromDate, string toDate)
-    {
-        Hashtable param = new Hashtable();
-        param.Add("@FromDate", fromDate);
-        param.Add("@ToDate", toDate);
-        return objDataAccess.GetStoredProcCommand("TA_SP_GetYearSettingsId", param);
-    }
 }
