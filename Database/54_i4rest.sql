@@ -301,14 +301,14 @@ DECLARE
     v_allowed text[] := CASE WHEN SummaryType = 'S' THEN ARRAY['Employee_Code_Id', 'NoOfDays']
                              ELSE ARRAY['Employee_Code_Id', 'Leave_FromDate', 'Leave_Todate', 'LeaveType', 'NoOfDays', 'TransactionType'] END;
     v_cols text;
-    v_source text := 'SELECT a.LeaveApplication_Id, e.Employee_Code_Id, a.LeaveApplication_From, a.LeaveApplication_To,
-            t.LeaveType, a.LeaveApplication_NumberOfDaysApplied AS days, a.IsFTPUploaded
+    v_source text := 'SELECT a.LeaveApplication_Id, e.Employee_Code_Id, a.Leave_FromDate, a.Leave_ToDate,
+            t.LeaveType, a.NumberOfDays AS days, a.IsFTPUploaded
         FROM TA_Tbl_LeaveApplication a
         JOIN TA_Tbl_Employee e ON e.Employee_Id = a.Employee_Id
         LEFT JOIN TA_Tbl_LeaveType t ON t.LeaveType_Id = a.LeaveType_Id
         JOIN TA_Tbl_MonthClosure m ON m.MonthClosure_Id = $1
         WHERE a.IsDeleted = 0 AND e.IsDeleted = 0
-          AND a.LeaveApplication_From <= m.MonthClosure_EndDate AND a.LeaveApplication_To >= m.MonthClosure_StartDate
+          AND a.Leave_FromDate <= m.MonthClosure_EndDate AND a.Leave_ToDate >= m.MonthClosure_StartDate
           AND (SELECT l.LevelId FROM TA_Tbl_EmployeeLevel l WHERE l.EmployeeId = e.Employee_Id
                ORDER BY l.EffectiveDate DESC LIMIT 1) = ANY (o025a_below($2))';
 BEGIN
@@ -323,9 +323,9 @@ BEGIN
             USING MonthClosureId, CompanyId, FTPUpload;
     ELSE
         OPEN c1 FOR EXECUTE format('SELECT %s FROM (SELECT s.Employee_Code_Id AS "Employee_Code_Id",
-                to_char(s.LeaveApplication_From, ''MM/DD/YYYY'') AS "Leave_FromDate", to_char(s.LeaveApplication_To, ''MM/DD/YYYY'') AS "Leave_Todate",
+                to_char(s.Leave_FromDate, ''MM/DD/YYYY'') AS "Leave_FromDate", to_char(s.Leave_ToDate, ''MM/DD/YYYY'') AS "Leave_Todate",
                 s.LeaveType AS "LeaveType", s.days AS "NoOfDays", CASE WHEN s.IsFTPUploaded = 1 THEN ''Uploaded'' ELSE ''New'' END AS "TransactionType"
-            FROM (%s) s WHERE $3 <> ''1'' OR s.IsFTPUploaded = 0 ORDER BY s.Employee_Code_Id, s.LeaveApplication_From) v', v_cols, v_source)
+            FROM (%s) s WHERE $3 <> ''1'' OR s.IsFTPUploaded = 0 ORDER BY s.Employee_Code_Id, s.Leave_FromDate) v', v_cols, v_source)
             USING MonthClosureId, CompanyId, FTPUpload;
     END IF;
     RETURN NEXT c1;
@@ -384,12 +384,12 @@ BEGIN
     FOR r IN SELECT t.LeaveType_Id, t.LeaveType FROM TA_Tbl_LeaveType t
              WHERE EXISTS (SELECT 1 FROM TA_Tbl_LeaveApplication a JOIN i4rest_sync s ON s.Employee_Id = a.Employee_Id
                            WHERE a.LeaveType_Id = t.LeaveType_Id AND a.IsDeleted = 0
-                             AND a.LeaveApplication_From <= s.enddate AND a.LeaveApplication_To >= s.startdate)
+                             AND a.Leave_FromDate <= s.enddate AND a.Leave_ToDate >= s.startdate)
              ORDER BY t.LeaveType_Id LIMIT 10
     LOOP
-        v_leave := v_leave || format(', (SELECT coalesce(sum(least(a.LeaveApplication_To, s.enddate) - greatest(a.LeaveApplication_From, s.startdate) + 1), 0)
+        v_leave := v_leave || format(', (SELECT coalesce(sum(least(a.Leave_ToDate, s.enddate) - greatest(a.Leave_FromDate, s.startdate) + 1), 0)
             FROM TA_Tbl_LeaveApplication a WHERE a.Employee_Id = s.Employee_Id AND a.LeaveType_Id = %s AND a.IsDeleted = 0
-              AND a.LeaveApplication_From <= s.enddate AND a.LeaveApplication_To >= s.startdate) AS %I', r.LeaveType_Id, r.LeaveType);
+              AND a.Leave_FromDate <= s.enddate AND a.Leave_ToDate >= s.startdate) AS %I', r.LeaveType_Id, r.LeaveType);
     END LOOP;
 
     OPEN c FOR EXECUTE 'SELECT s.code AS "Employee Id", s.name AS "Employee Name", s.card AS "SwipeCardNo", s.gender AS "Gender",

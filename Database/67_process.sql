@@ -62,22 +62,9 @@ CREATE TABLE TA_Tbl_DataReprocessAudit (
 
 ALTER TABLE TA_Tbl_ManualEntry ADD COLUMN IF NOT EXISTS IsProcessed int NOT NULL DEFAULT 0;
 
--- Leave (helper leave) and on-duty (helper permod): the approved rows are read by the code's
--- column names.
-CREATE TABLE IF NOT EXISTS TA_Tbl_LeaveApplication (LeaveApplication_Id serial PRIMARY KEY);
-ALTER TABLE TA_Tbl_LeaveApplication ADD COLUMN IF NOT EXISTS Employee_Id int;
-ALTER TABLE TA_Tbl_LeaveApplication ADD COLUMN IF NOT EXISTS LeaveType_Id int;
-ALTER TABLE TA_Tbl_LeaveApplication ADD COLUMN IF NOT EXISTS Leave_FromDate date;
-ALTER TABLE TA_Tbl_LeaveApplication ADD COLUMN IF NOT EXISTS Leave_ToDate date;
-ALTER TABLE TA_Tbl_LeaveApplication ADD COLUMN IF NOT EXISTS Status varchar(20);
-ALTER TABLE TA_Tbl_LeaveApplication ADD COLUMN IF NOT EXISTS IsDeleted int NOT NULL DEFAULT 0;
-
-CREATE TABLE IF NOT EXISTS TA_Tbl_OnDuty (Onduty_Id serial PRIMARY KEY);
-ALTER TABLE TA_Tbl_OnDuty ADD COLUMN IF NOT EXISTS Employee_Id int;
-ALTER TABLE TA_Tbl_OnDuty ADD COLUMN IF NOT EXISTS Onduty_FromDate date;
-ALTER TABLE TA_Tbl_OnDuty ADD COLUMN IF NOT EXISTS Onduty_ToDate date;
-ALTER TABLE TA_Tbl_OnDuty ADD COLUMN IF NOT EXISTS Onduty_Status varchar(20);
-ALTER TABLE TA_Tbl_OnDuty ADD COLUMN IF NOT EXISTS IsDeleted int NOT NULL DEFAULT 0;
+-- Approved leave is read from the leave module's TA_Tbl_LeaveApplication (63_leave.sql), approved
+-- on-duty days from the manual entries of permod's on-duty requests (64_permod.sql: EntryType 2,
+-- OnDutyId of a TA_Tbl_OnDuty row), approved permissions from TA_Tbl_Permission (64_permod.sql).
 
 -- ---------------------------------------------------------------------------------------------
 -- Processing
@@ -135,7 +122,7 @@ DECLARE
     e record; s record; cs record;
     v_shift int; v_level int; v_company int; v_path int[];
     v_start timestamp; v_end timestamp; v_from timestamp; v_to timestamp;
-    v_in timestamp; v_out timestamp; v_count int;
+    v_in timestamp; v_out timestamp; v_count int; v_own int;
     v_work int := 0; v_total int := 0; v_late int := 0; v_early int := 0; v_less int := 0; v_extra int := 0; v_ot int := 0;
     v_status text; v_round text;
 BEGIN
@@ -163,14 +150,15 @@ BEGIN
         v_from := Day; v_to := Day + interval '1 day' - interval '1 second';
     END IF;
 
-    SELECT min(t), max(t), count(*) INTO v_in, v_out, v_count FROM (
-        SELECT r.PunchDate + r.PunchTime AS t FROM TA_Tbl_RawData r
+    -- The approved on-duty days (entry type 2) count as punches too; v_own counts the others.
+    SELECT min(t), max(t), count(*), count(*) FILTER (WHERE NOT od) INTO v_in, v_out, v_count, v_own FROM (
+        SELECT r.PunchDate + r.PunchTime AS t, false AS od FROM TA_Tbl_RawData r
         WHERE r.Employee_Code_Id = Code AND NOT r.IsVoid AND r.PunchDate BETWEEN Day - 1 AND Day + 1
         UNION ALL
-        SELECT m.InDate::date + m.InTime::time FROM TA_Tbl_ManualEntry m
+        SELECT m.InDate::date + m.InTime::time, m.EntryType = 2 FROM TA_Tbl_ManualEntry m
         WHERE m.EmployeeId = Code AND m.WorkFlowStatus = 'Approved' AND coalesce(m.InDate, '') <> '' AND coalesce(m.InTime, '') <> ''
         UNION ALL
-        SELECT m.OutDate::date + m.OutTime::time FROM TA_Tbl_ManualEntry m
+        SELECT m.OutDate::date + m.OutTime::time, m.EntryType = 2 FROM TA_Tbl_ManualEntry m
         WHERE m.EmployeeId = Code AND m.WorkFlowStatus = 'Approved' AND coalesce(m.OutDate, '') <> '' AND coalesce(m.OutTime, '') <> ''
     ) p WHERE t BETWEEN v_from AND v_to;
     -- A single punch is the in punch, or the out punch when it lies in the second half of the shift.
@@ -190,13 +178,14 @@ BEGIN
         v_status := 'H';
     ELSIF v_shift = -1 THEN
         v_status := 'WO';
-    ELSIF v_in IS NOT NULL OR v_out IS NOT NULL THEN
+    ELSIF v_own > 0 THEN
         v_status := 'P';
     ELSIF EXISTS (SELECT 1 FROM TA_Tbl_LeaveApplication l WHERE l.Employee_Id = e.Employee_Id AND l.IsDeleted = 0
                   AND l.Status = 'Approved' AND Day BETWEEN l.Leave_FromDate AND l.Leave_ToDate) THEN
         v_status := 'L';
-    ELSIF EXISTS (SELECT 1 FROM TA_Tbl_OnDuty o WHERE o.Employee_Id = e.Employee_Id AND o.IsDeleted = 0
-                  AND o.Onduty_Status = 'Approved' AND Day BETWEEN o.Onduty_FromDate AND o.Onduty_ToDate) THEN
+    ELSIF v_in IS NOT NULL OR v_out IS NOT NULL
+          OR EXISTS (SELECT 1 FROM TA_Tbl_ManualEntry m WHERE m.EmployeeId = Code AND m.EntryType = 2
+                     AND m.WorkFlowStatus = 'Approved' AND m.PunchDate = Day) THEN
         v_status := 'OD';
     ELSE
         v_status := 'A';
@@ -337,14 +326,6 @@ END $$;
 -- Discrepancies (T18)
 -- ---------------------------------------------------------------------------------------------
 
-CREATE TABLE IF NOT EXISTS TA_Tbl_Permission (Permission_Id serial PRIMARY KEY);
-ALTER TABLE TA_Tbl_Permission ADD COLUMN IF NOT EXISTS Employee_Id int;
-ALTER TABLE TA_Tbl_Permission ADD COLUMN IF NOT EXISTS Permission_Date date;
-ALTER TABLE TA_Tbl_Permission ADD COLUMN IF NOT EXISTS Permission_FromTime varchar(20);
-ALTER TABLE TA_Tbl_Permission ADD COLUMN IF NOT EXISTS Permission_ToTime varchar(20);
-ALTER TABLE TA_Tbl_Permission ADD COLUMN IF NOT EXISTS Permission_Status varchar(20);
-ALTER TABLE TA_Tbl_Permission ADD COLUMN IF NOT EXISTS IsDeleted int NOT NULL DEFAULT 0;
-
 -- The punch type of a reader (terminal reader id; an absent day's row gives "reader,terminal id")
 -- of the kind given: the punch type of that name,
 -- else, for In or Out (or a name holding it), the reader's in or out punch type; '' when none.
@@ -415,9 +396,9 @@ $$;
 CREATE FUNCTION TA_SP_CheckPermissionForManualEntry(EmployeeId text, InDate text, InTime text, OutDate text, OutTime text)
 RETURNS int LANGUAGE sql AS $$
     SELECT count(*)::int FROM TA_Tbl_Permission p JOIN TA_Tbl_Employee e ON e.Employee_Id = p.Employee_Id
-    WHERE e.Employee_Code_Id = $1 AND p.IsDeleted = 0 AND coalesce(p.Permission_Status, '') NOT IN ('Rejected', 'Cancelled')
-      AND ((coalesce($3, '') <> '' AND p.Permission_Date = $2::date AND $3::time >= p.Permission_FromTime::time AND $3::time < p.Permission_ToTime::time)
-        OR (coalesce($5, '') <> '' AND p.Permission_Date = $4::date AND $5::time > p.Permission_FromTime::time AND $5::time <= p.Permission_ToTime::time));
+    WHERE e.Employee_Code_Id = $1 AND p.IsDeleted = 0 AND coalesce(p.Status, '') NOT IN ('Rejected', 'Cancelled')
+      AND ((coalesce($3, '') <> '' AND p.Permission_Date::date = $2::date AND $3::time >= p.Permission_FromTime::time AND $3::time < p.Permission_ToTime::time)
+        OR (coalesce($5, '') <> '' AND p.Permission_Date::date = $4::date AND $5::time > p.Permission_FromTime::time AND $5::time <= p.Permission_ToTime::time));
 $$;
 
 -- The discrepancies (days with an in punch and no out, "O", or an out punch and no in, "I") or
@@ -597,9 +578,9 @@ LANGUAGE sql STABLE AS $$
            TA_Fn_HhMm0(sum(TA_Fn_HmMinutes(p.HrsWork))), TA_Fn_HhMm0(sum(TA_Fn_HmMinutes(p.HrsExtra))),
            TA_Fn_HhMm0(sum(TA_Fn_HmMinutes(p.HrsLess))), TA_Fn_HhMm0(sum(TA_Fn_HmMinutes(p.HrsOT))),
            TA_Fn_HhMm0(sum(TA_Fn_HmMinutes(p.OffOT))), TA_Fn_HhMm0(sum(TA_Fn_HmMinutes(p.HolOT))),
-           TA_Fn_HhMm0((SELECT sum(extract(epoch FROM x.Permission_ToTime::time - x.Permission_FromTime::time) / 60)::bigint
-                        FROM TA_Tbl_Permission x WHERE x.Employee_Id = e.Employee_Id AND x.IsDeleted = 0 AND x.Permission_Status = 'Approved'
-                          AND x.Permission_Date BETWEEN m.MonthClosure_StartDate AND m.MonthClosure_EndDate)),
+           TA_Fn_HhMm0((SELECT sum(extract(epoch FROM x.Permission_ToTime - x.Permission_FromTime) / 60)::bigint
+                        FROM TA_Tbl_Permission x WHERE x.Employee_Id = e.Employee_Id AND x.IsDeleted = 0 AND x.Status = 'Approved'
+                          AND x.Permission_Date::date BETWEEN m.MonthClosure_StartDate AND m.MonthClosure_EndDate)),
            TA_Fn_HhMm0(sum(TA_Fn_HmMinutes(p.LateIn))), TA_Fn_HhMm0(sum(TA_Fn_HmMinutes(p.EarlyOut)))
     FROM TA_Tbl_MonthClosure m
     CROSS JOIN LATERAL TA_Fn_CompanyEmployees(m.CompanyId, m.MonthClosure_EndDate) e

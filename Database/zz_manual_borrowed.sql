@@ -20,7 +20,7 @@ ALTER TABLE TA_Tbl_ProcessedData ADD COLUMN IF NOT EXISTS LeaveType varchar(10);
 ALTER TABLE TA_Tbl_ProcessedData ADD COLUMN IF NOT EXISTS OverTimeStatus varchar(20) NOT NULL DEFAULT 'Pending';
 
 -- Leave balances (leave module, year closure): the year-closure quota and the leave taken of each
--- leave type of an employee, and the leave applications still waiting.
+-- leave type of an employee (the applications are the leave module's, 63_leave.sql).
 CREATE TABLE IF NOT EXISTS TA_Tbl_YearClosure (
     YearClosure_Id  serial PRIMARY KEY,
     LevelID         int,
@@ -39,14 +39,6 @@ CREATE TABLE IF NOT EXISTS TA_Tbl_Emp_LeaveType (
     LeaveTaken        numeric(10, 2) NOT NULL DEFAULT 0,
     YearSettings_Id   int
 );
-CREATE TABLE IF NOT EXISTS TA_Tbl_LeaveApplication (LeaveApplication_Id serial PRIMARY KEY);
-ALTER TABLE TA_Tbl_LeaveApplication ADD COLUMN IF NOT EXISTS Employee_Id int;
-ALTER TABLE TA_Tbl_LeaveApplication ADD COLUMN IF NOT EXISTS LeaveType_Id int;
-ALTER TABLE TA_Tbl_LeaveApplication ADD COLUMN IF NOT EXISTS IsDeleted int NOT NULL DEFAULT 0;
-ALTER TABLE TA_Tbl_LeaveApplication ADD COLUMN IF NOT EXISTS Type varchar(30) NOT NULL DEFAULT 'Leave';
-ALTER TABLE TA_Tbl_LeaveApplication ADD COLUMN IF NOT EXISTS NumberOfDays numeric(6, 1) NOT NULL DEFAULT 0;
-ALTER TABLE TA_Tbl_LeaveApplication ADD COLUMN IF NOT EXISTS Status varchar(20) NOT NULL DEFAULT 'Pending';
-ALTER TABLE TA_Tbl_LeaveApplication ADD COLUMN IF NOT EXISTS YearSettings_Id int;
 -- The sanctioned OT of a processed day (OT sanction): Act* the hours sanctioned of each kind, the
 -- special OT columns with their modified hours, and the expiry date of approved OT.
 ALTER TABLE TA_Tbl_ProcessedData ADD COLUMN IF NOT EXISTS HrsOT varchar(10);

@@ -182,7 +182,7 @@ public class I4restTests
         // Per employee, with the fields chosen.
         Assert.Equal(new[] { "NoOfDays , Employee_Code_Id", "3.0,OL003" }, Lines(ExportLeave(site, "Leave", "Summarized", "NoOfDays,Employee_Code_Id")));
         // Applications already uploaded by FTP are marked so.
-        Db.Execute("UPDATE TA_Tbl_LeaveApplication SET IsFTPUploaded = 1 WHERE LeaveApplication_From = '2026-10-31'");
+        Db.Execute("UPDATE TA_Tbl_LeaveApplication SET IsFTPUploaded = 1 WHERE Leave_FromDate = '2026-10-31'");
         Assert.Equal("OL003,10/31/2026,11/01/2026,I4 Casual,1.0,Uploaded", Lines(ExportLeave(site, "Leave", "DailyData", ""))[2]);
 
         // The field names of the leave export, for renaming, in their window.

@@ -29,7 +29,7 @@ public class ProcessTests
         Db.Execute("DELETE FROM TA_Tbl_ManualEntry WHERE EmployeeId = $1", code);
         Db.Execute("DELETE FROM TA_Tbl_ProcessedData WHERE Employee_Code_Id = $1", code);
         Db.Execute("DELETE FROM TA_Tbl_LeaveApplication WHERE Employee_Id = (SELECT Employee_Id FROM TA_Tbl_Employee WHERE Employee_Code_Id = $1)", code);
-        Db.Execute("DELETE FROM TA_Tbl_OnDuty WHERE Employee_Id = (SELECT Employee_Id FROM TA_Tbl_Employee WHERE Employee_Code_Id = $1)", code);
+        Db.Execute("DELETE FROM TA_Tbl_OnDuty WHERE EmployeeId = $1", code);
         Db.Execute("DELETE FROM TA_Tbl_MonthClosure WHERE CompanyId = 670 AND MonthClosure_Year = 2026 AND MonthClosure_Month = 'November'");
         foreach (var s in swipes)
             Db.Execute("INSERT INTO TA_Tbl_RawData (Employee_Code_Id, CardNo, PunchDate, PunchTime, IsVoid, Terminal_Id) VALUES ($1, $1, $2::date, $3::time, $4, 967)",
@@ -103,7 +103,11 @@ public class ProcessTests
         Swipes("PR002");
         int pr2 = (int)Db.Scalar("SELECT Employee_Id FROM TA_Tbl_Employee WHERE Employee_Code_Id = 'PR002'");
         Db.Execute("INSERT INTO TA_Tbl_LeaveApplication (Employee_Id, Leave_FromDate, Leave_ToDate, Status) VALUES ($1, '2026-11-02', '2026-11-03', 'Approved'), ($1, '2026-11-04', '2026-11-04', 'Pending')", pr2);
-        Db.Execute("INSERT INTO TA_Tbl_OnDuty (Employee_Id, Onduty_FromDate, Onduty_ToDate, Onduty_Status) VALUES ($1, '2026-11-05', '2026-11-05', 'Approved')", pr2);
+        // On-duty requests as permod keeps them: the request and its day as a manual entry of type 2; the pending one is not used.
+        Db.Execute("WITH o AS (INSERT INTO TA_Tbl_OnDuty (EmployeeId, FromDate, ToDate, FromTime, ToTime, Status) VALUES " +
+                   "('PR002', '2026-11-05', '2026-11-05', '09:00', '18:00', 'Approved'), ('PR002', '2026-11-07', '2026-11-07', '09:00', '18:00', 'Pending') RETURNING *) " +
+                   "INSERT INTO TA_Tbl_ManualEntry (EmployeeId, PunchDate, InDate, InTime, OutDate, OutTime, WorkFlowStatus, EntryType, OnDutyId) " +
+                   "SELECT EmployeeId, FromDate, to_char(FromDate, 'MM/DD/YYYY'), '09:00:00', to_char(FromDate, 'MM/DD/YYYY'), '18:00:00', Status, 2, OnDutyId FROM o");
         using var site = Admin();
         Run(site, "11/02/2026", "11/08/2026", "PR001", "PR002");
 
@@ -115,6 +119,7 @@ public class ProcessTests
         Assert.Equal("P|09:00|18:00|09:00|0|0|0|0|0", Day("PR001", "2026-11-07")); // approved manual entry
         Assert.Equal("WO|10:00|12:30|02:30|0|0|0|02:30|0", Day("PR001", "2026-11-08"));
         Assert.Equal("L|L|A|OD|H|A|WO", string.Join("|", new[] { 2, 3, 4, 5, 6, 7, 8 }.Select(d => Day("PR002", $"2026-11-0{d}").Split('|')[0])));
+        Assert.Equal("OD|09:00|18:00|09:00|0|0|0|0|0", Day("PR002", "2026-11-05")); // the on-duty day's times are worked
 
         // Re-processing: voiding a swipe and adding one rebuild the day; a closed month is left as it was.
         Db.Execute("UPDATE TA_Tbl_RawData SET IsVoid = true WHERE Employee_Code_Id = 'PR001' AND PunchDate = '2026-11-02' AND PunchTime = '09:25'");

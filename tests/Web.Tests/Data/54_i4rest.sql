@@ -16,7 +16,7 @@ INSERT INTO TA_Tbl_AuditTrail_ColumnList (id, ColumnName, Description)
 INSERT INTO TA_Tbl_MonthClosure (MonthClosure_Id, CompanyId, MonthClosure_Month, MonthClosure_Year, MonthClosure_StartDate, MonthClosure_EndDate)
     VALUES (9401, 104, 'October', 2026, DATE '2026-10-01', DATE '2026-10-31');
 INSERT INTO TA_Tbl_LeaveType (LeaveType, LeaveDescription) VALUES ('I4 Casual', 'i4rest test leave');
-INSERT INTO TA_Tbl_LeaveApplication (Employee_Id, LeaveType_Id, LeaveApplication_From, LeaveApplication_To, LeaveApplication_NumberOfDaysApplied)
+INSERT INTO TA_Tbl_LeaveApplication (Employee_Id, LeaveType_Id, Leave_FromDate, Leave_ToDate, NumberOfDays)
     SELECT e.Employee_Id, t.LeaveType_Id, d.f, d.t, d.n
     FROM (VALUES (DATE '2026-10-06', DATE '2026-10-07', 2.0), (DATE '2026-10-31', DATE '2026-11-01', 1.0), (DATE '2026-09-10', DATE '2026-09-10', 1.0)) d(f, t, n)
     CROSS JOIN TA_Tbl_Employee e CROSS JOIN TA_Tbl_LeaveType t
