@@ -249,7 +249,7 @@ LANGUAGE plpgsql AS $$
 BEGIN
     RETURN QUERY
     SELECT e.Employee_Id, e.Employee_Code_Id::text, e.Employee_FirstName::text, e.Employee_LastName::text, e.EmailId::text,
-           l.LevelName::text, l.LevelId, to_char(e.DateOfJoining, 'MM/DD/YYYY'), e.CompOff_Eligible, e.ESI_Eligible,
+           coalesce(l.LevelName, '')::text, coalesce(l.LevelId, 0), to_char(e.DateOfJoining, 'MM/DD/YYYY'), e.CompOff_Eligible, e.ESI_Eligible,
            coalesce(r.EmailId, '')::text, coalesce(s.EmailId, '')::text, coalesce(e.Designation_Id, 0)
     FROM TA_Tbl_Employee e
     LEFT JOIN TA_Tbl_Employee r ON r.Employee_Id = e.Reporting_To

@@ -112,21 +112,17 @@ RETURNS TABLE("shift_StartTime" text, "shift_EndTime" text, "Shift_FirstHalf_Sta
     FROM TA_Tbl_Shift s WHERE s.Shift_Id = $1 AND nullif(s.Shift_StartTime, '') IS NOT NULL AND nullif(s.Shift_EndTime, '') IS NOT NULL;
 $$;
 
--- Leave of the employee (auto id) that is not rejected: on the permission's day (PermissionOnLeave),
+-- Live leave of the employee (auto id) that is not rejected: on the permission's day (PermissionOnLeave),
 -- on the day after it (PermissionBeforeLeave) or on the day before it (PermissionAfterLeave).
--- The leave table belongs to the leave job; until it carries these columns nothing is found.
 CREATE OR REPLACE FUNCTION TA_SP_CheckPermissionBeforeAfterWithLeave(FromDate text, ToDate text, Mode text, EmployeeId int, ApplicationDate text)
 RETURNS TABLE("Leave_SessionFrom" text, "Leave_SessionTo" text) LANGUAGE plpgsql AS $$
 DECLARE d date := to_date(ApplicationDate, 'MM/DD/YYYY');
 BEGIN
     d := d + CASE Mode WHEN 'PermissionBeforeLeave' THEN 1 WHEN 'PermissionAfterLeave' THEN -1 ELSE 0 END;
-    IF TA_Fn_HasColumns('TA_Tbl_LeaveApplication', 'Employee_Id', 'LeaveFrom_Date', 'LeaveTo_Date', 'LeaveSessionsFrom', 'LeaveSessionsTo', 'LeaveSanctionStatus') THEN
-        RETURN QUERY EXECUTE
-            'SELECT l.LeaveSessionsFrom::text, l.LeaveSessionsTo::text FROM TA_Tbl_LeaveApplication l
-             WHERE l.Employee_Id = $1 AND $2 BETWEEN l.LeaveFrom_Date::date AND l.LeaveTo_Date::date
-               AND coalesce(l.LeaveSanctionStatus, '''') <> ''Rejected'''
-        USING EmployeeId, d;
-    END IF;
+    RETURN QUERY
+    SELECT l.Leave_SessionFrom::text, l.Leave_SessionTo::text FROM TA_Tbl_LeaveApplication l
+    WHERE l.Employee_Id = $4 AND l.IsDeleted = 0 AND d BETWEEN l.Leave_FromDate AND l.Leave_ToDate
+      AND coalesce(l.Status, '') NOT IN ('Rejected', 'Cancelled');
 END $$;
 
 -- Live permissions of the employee whose time overlaps the one given (MM/dd/yyyy hh:mm AM).
@@ -419,8 +415,7 @@ RETURNS void LANGUAGE sql AS $$
             $14, nullif($15, '')::int, 2, nullif($19, 0), nullif($17, '')::int, $18::date, coalesce($12, 0));
 $$;
 
--- The employee's (code) leave on a day (M/d/yyyy) that is not rejected. The leave table belongs to
--- the leave job; until it carries these columns nothing is found.
+-- The employee's (code) leave on a day (M/d/yyyy) that is not rejected.
 CREATE OR REPLACE FUNCTION TA_SP_CheckLeaveForOnDuty(Date text, EmployeeId text)
 RETURNS TABLE("Leave_SessionFrom" text, "Leave_SessionTo" text) LANGUAGE sql AS $$
     SELECT l."Leave_SessionFrom", l."Leave_SessionTo"
@@ -545,11 +540,11 @@ RETURNS TABLE("Onduty_Id" int, "Employee_Id" int, "Employee_Code_Id" text, "Ondu
     WHERE o.OnDutyId = $1 AND o.IsDeleted = 0;
 $$;
 
--- A request and its days go.
+-- A request is marked deleted and the punches it made go.
 CREATE OR REPLACE FUNCTION TA_SP_DeleteOndutyEntry(OnDutyId int, DeletedBy int)
 RETURNS void LANGUAGE sql AS $$
-    DELETE FROM TA_Tbl_ManualEntry m WHERE m.OnDutyId = $1 AND m.EntryType = 2;
-    DELETE FROM TA_Tbl_OnDuty o WHERE o.OnDutyId = $1;
+    DELETE FROM TA_Tbl_ManualEntry m WHERE m.OnDutyId = $1;
+    UPDATE TA_Tbl_OnDuty o SET IsDeleted = 1 WHERE o.OnDutyId = $1;
 $$;
 
 -- The on-duty requests: the employee's own or every employee's, narrowed by name, code, card and

@@ -389,12 +389,18 @@ RETURNS TABLE("ShiftId" int) LANGUAGE sql AS $$
     SELECT coalesce((SELECT a.ShiftId FROM TA_Vw_ShiftAllocation a WHERE a.EmployeeId = $1 AND a.ShiftDate = $2::date LIMIT 1), 1);
 $$;
 
--- The shift of an employee (code) on a day: ShiftId, Shift_StartTime, Shift_EndTime.
+-- The shift of an employee (code) on a day, from the shift allocations (temporary over permanent),
+-- else from the roster; no row when none: ShiftId and the times the on-duty and calendar pages read.
 CREATE FUNCTION TA_SP_SelectShiftIdforOnduty(EmployeeCodeId text, Year text, Month text, Day text)
-RETURNS TABLE("ShiftId" int, "Shift_StartTime" text, "Shift_EndTime" text) LANGUAGE sql AS $$
-    SELECT a.ShiftId, s.Shift_StartTime::text, s.Shift_EndTime::text
-    FROM TA_Vw_ShiftAllocation a LEFT JOIN TA_Tbl_Shift s ON s.Shift_Id = a.ShiftId
-    WHERE a.Employee_Code_Id = $1 AND a.ShiftDate = make_date($2::int, $3::int, $4::int);
+RETURNS TABLE("ShiftId" int, "Shift_StartTime" text, "Shift_EndTime" text, "Shift_FirstHalf_EndTime" text,
+              "Shift_SecondHalf_StartTime" text) LANGUAGE sql AS $$
+    SELECT d.ShiftId, s.Shift_StartTime::text, s.Shift_EndTime::text, s.Shift_FirstHalf_EndTime::text, s.Shift_SecondHalf_StartTime::text
+    FROM (SELECT coalesce((SELECT a.ShiftId FROM TA_Vw_ShiftAllocation a
+                           WHERE a.Employee_Code_Id = $1 AND a.ShiftDate = make_date($2::int, $3::int, $4::int) LIMIT 1),
+                          (SELECT r.ShiftId FROM TA_Tbl_ShiftRoster r
+                           WHERE r.Employee_Code_Id = $1 AND r.RosterDate = make_date($2::int, $3::int, $4::int))) AS ShiftId) d
+    LEFT JOIN TA_Tbl_Shift s ON s.Shift_Id = d.ShiftId
+    WHERE d.ShiftId IS NOT NULL;
 $$;
 
 -- Manual entries of the employee (code) at that in (or, without one, out) date and time, to the

@@ -29,7 +29,10 @@ public partial class ManualEntryEventData
         return objDataAccess.ExecuteScaler("TA_SP_CheckPermissionForManualEntry", param);
     }
 
-    /// <summary>The shift of an employee (code) on a day: ShiftId, Shift_StartTime, Shift_EndTime.</summary>
+    /// <summary>
+    /// The shift of an employee (code) on a day (allocation, else roster): ShiftId, Shift_StartTime, Shift_EndTime,
+    /// Shift_FirstHalf_EndTime, Shift_SecondHalf_StartTime; no row when none.
+    /// </summary>
     public DataSet SelectShiftIdforOnduty(string employeeCodeId, string year, string month, string day)
     {
         Hashtable param = new Hashtable();

@@ -30,9 +30,13 @@ public class LeaveTests
 
     static long LeaveType => Convert.ToInt64(Db.Scalar("SELECT LeaveType_Id FROM TA_Tbl_LeaveType WHERE LeaveType = 'LV Casual'"));
 
-    /// <summary>Clears the employees' applications and balances, so that each test starts from the full 5 days.</summary>
+    /// <summary>
+    /// Clears the employees' applications and balances, so that each test starts from the full 5 days;
+    /// company 101's leave goes through sanction (other tests change its approval settings).
+    /// </summary>
     static void Reset(params string[] codes)
     {
+        Db.Execute("INSERT INTO TA_Tbl_ApprovalSettings (CompanyId, LeaveSanction) VALUES (101, 1) ON CONFLICT (CompanyId) DO UPDATE SET LeaveSanction = 1");
         foreach (var code in codes)
         {
             Db.Execute("DELETE FROM TA_Tbl_LeaveApplication WHERE Employee_Id = $1", Id(code));

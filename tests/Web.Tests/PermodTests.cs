@@ -187,7 +187,7 @@ public class PermodTests
         Assert.Contains("T06 site audit", site.Text);
         var delete = Regex.Match(site.Text, @"__doPostBack\(&#39;([^&]*btnDelete)&#39;").Groups[1].Value; // the newest request's
         Assert.Contains("On Duty entry has been deleted successfully", site.PostBack(list, null, new Dictionary<string, string> { ["__EVENTTARGET"] = delete, ["__EVENTARGUMENT"] = "" }));
-        Assert.Equal("T06 client visit", Db.Scalar("SELECT string_agg(Reason, ',') FROM TA_Tbl_OnDuty WHERE EmployeeId = 'P6401'"));
+        Assert.Equal("T06 client visit", Db.Scalar("SELECT string_agg(Reason, ',') FROM TA_Tbl_OnDuty WHERE EmployeeId = 'P6401' AND IsDeleted = 0"));
         Assert.Equal(1L, Db.Scalar("SELECT count(*) FROM TA_Tbl_ManualEntry WHERE EmployeeId = 'P6401' AND EntryType = 2"));
     }
     const string OnDutyPopup = "Transactions/PopUpOnDutyEntryApproval.aspx";
