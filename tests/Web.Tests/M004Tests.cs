@@ -41,6 +41,15 @@ public class M004Tests
         return Regex.Match(row, @"__doPostBack\(&#39;([^&]*\$" + link + ")&#39;").Groups[1].Value;
     }
 
+    /// <summary>The shift list as the user turns its pages (new shifts come last) until one shows the text.</summary>
+    static string ShiftListWith(SiteClient site, string text)
+    {
+        site.Get(ShiftList);
+        for (int page = 1; !site.Text.Contains(text) && site.Text.Contains($"PAGE|{page}&"); page++)
+            site.PostBack(ShiftList, null, new Dictionary<string, string> { ["__EVENTTARGET"] = P + "GridView1", ["__EVENTARGUMENT"] = $"PAGE|{page}" });
+        return site.Text;
+    }
+
     static object ShiftValue(string column, string name) => Db.Scalar($"SELECT {column} FROM TA_Tbl_Shift WHERE Shift_Name = $1", name);
 
     static Dictionary<string, string> Shift(string name, string shortName, string company, string inTime, string fhEnd, string shStart, string outTime, string total) => new()
@@ -69,17 +78,16 @@ public class M004Tests
         Assert.Equal("00:10", ShiftValue("Shift_GraceInTime", "Day Nine"));
         Assert.Equal("01:00 PM", ShiftValue("Shift_BreakStartTime1", "Day Nine"));
 
-        var list = site.Get(ShiftList);
-        Assert.Contains(">D9<", list);
-        Assert.Contains(">E6<", list);
-        Assert.Contains("09:00:00 AM TO 06:00:00 PM", list);
+        Assert.Contains("09:00:00 AM TO 06:00:00 PM", ShiftListWith(site, ">D9<"));
+        Assert.Contains(">D9<", site.Text);
+        Assert.Contains(">E6<", ShiftListWith(site, ">E6<"));
 
         int id = (int)ShiftValue("Shift_Id", "Day Nine");
         var view = site.Get("Masters/TA_UI_Master_ShiftView.aspx?ShiftId=" + id);
         Assert.Contains(">Acme Industries<", view);
         Assert.Contains(">09:00:00 AM TO 01:00:00 PM<", view);
 
-        site.Get(ShiftList);
+        ShiftListWith(site, ">D9<");
         Click(site, ShiftList, RowLink(site.Text, ">D9<", "btnEdit"));
         Assert.EndsWith("TA_UI_Master_ShiftModify.aspx", site.Url);
         Assert.Equal("Day Nine", site.Value(P + "txt_ShiftName"));
@@ -94,7 +102,7 @@ public class M004Tests
         Assert.Contains("Shift restored successfully", Alerts(site.PostBack("Masters/TA_UI_Master_ShiftView.aspx?ShiftId=" + id, "btn_Restore")));
         Assert.Equal(0, ShiftValue("Isdeleted", "Day Nine Long"));
 
-        site.Get(ShiftList);
+        ShiftListWith(site, ">E6<");
         Assert.Contains("Shift deleted successfully", Alerts(Click(site, ShiftList, RowLink(site.Text, ">E6<", "btnDelete"))));
         Assert.Null(ShiftValue("Shift_Id", "Early Six"));
         site.Get(ShiftList);
@@ -238,10 +246,15 @@ public class M004Tests
         Assert.Equal("Please Select Valid Year", AddHoliday(site, Holiday("Global Holiday", $"01/01/{Year + 1}", $"01/01/{Year + 1}", "Next year")));
         Assert.Equal("Organization details cannot be empty", AddHoliday(site, Holiday("Global Holiday", $"09/02/{Year}", $"09/02/{Year}", "No level", true)));
         Assert.Equal("Holiday saved successfully", AddHoliday(site, Holiday("Global Holiday", $"10/05/{Year}", $"10/06/{Year}", "Harvest")));
-        Assert.Equal("Holiday has been declared already", AddHoliday(site, Holiday("Global Holiday", $"10/06/{Year}", $"10/06/{Year}", "Harvest again", true), "Production"));
-        Assert.Equal("Selected Holiday Already Declared ..!!", AddHoliday(site, Holiday("Global Holiday", $"10/04/{Year}", $"10/05/{Year}", "Harvest eve")));
-        // The limit of the test data is 10 global days a year.
-        Assert.StartsWith("Selected Global Holiday Reaches Max Nos", AddHoliday(site, Holiday("Global Holiday", $"11/01/{Year}", $"11/12/{Year}", "Long break")));
+        // A global holiday counts for every organisation entry (other modules' days too): removed at the end.
+        try
+        {
+            Assert.Equal("Holiday has been declared already", AddHoliday(site, Holiday("Global Holiday", $"10/06/{Year}", $"10/06/{Year}", "Harvest again", true), "Production"));
+            Assert.Equal("Selected Holiday Already Declared ..!!", AddHoliday(site, Holiday("Global Holiday", $"10/04/{Year}", $"10/05/{Year}", "Harvest eve")));
+            // The limit of the test data is 10 global days a year.
+            Assert.StartsWith("Selected Global Holiday Reaches Max Nos", AddHoliday(site, Holiday("Global Holiday", $"11/01/{Year}", $"11/12/{Year}", "Long break")));
+        }
+        finally { Db.Execute("DELETE FROM TA_Tbl_Holiday WHERE Holiday_Description = 'Harvest'"); }
         Assert.Null(HolidayValue("Holiday_Id", "Long break"));
         Assert.Null(HolidayValue("Holiday_Id", "No type"));
     }

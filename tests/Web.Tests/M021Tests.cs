@@ -53,6 +53,8 @@ public class M021Tests
         const string view = "Masters/TA_UI_Master_groupView.aspx", add = "Masters/TA_UI_Master_groupAdd.aspx";
         site.Get(view);
         Assert.Equal(HttpStatusCode.OK, site.Status);
+        // The list pages by name; a group is found by the page's search.
+        Click(site, view, "btn_Search", new() { ["txt_GroupName"] = "Admin" });
         Assert.Contains("SuperAdmin", site.Text);
 
         Click(site, view, "btn_add");
@@ -69,6 +71,7 @@ public class M021Tests
         Assert.Contains("alert('Group name already exists')", site.Text);
 
         site.Get(view);
+        Click(site, view, "btn_Search", new() { ["txt_GroupName"] = "M23" });
         Assert.Contains("M23 Leads", site.Text);
         Assert.Contains("M23 Night", site.Text);
         Click(site, view, "btn_Search", new() { ["txt_GroupName"] = "Night" });
@@ -97,6 +100,8 @@ public class M021Tests
         Assert.Contains("User Group Deleted Successfully.", site.Text);
         Assert.Equal(1, Db.Scalar("SELECT IsDeleted FROM TA_Tbl_Usergroup WHERE groupId = $1", id));
         site.Get(view);
+        Click(site, view, "btn_Search", new() { ["txt_GroupName"] = "M23" });
+        Assert.Contains("M23 Leads", site.Text);
         Assert.DoesNotContain("M23 Night", site.Text);
     }
 

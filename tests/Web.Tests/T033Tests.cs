@@ -59,7 +59,9 @@ public class T033Tests
         Assert.Equal("Pending", Db.Scalar("SELECT WorkFlowStatus FROM TA_Tbl_ManualEntry WHERE EmployeeId = 'E1003' AND Reason = 'T08 forgot card'"));
         Assert.Equal("18:15:00", Db.Scalar("SELECT OutTime FROM TA_Tbl_ManualEntry WHERE EmployeeId = 'E1004' AND InTime IS NULL"));
 
+        // The list pages, newest first; the entries are found by the days of their punches.
         site.Get(List);
+        Click(site, List, "btn_Search", new() { ["txtStartDate"] = Day(3), ["txtEndDate"] = Day(2) });
         Assert.Contains("T08 forgot card", site.Text);
         Assert.Contains("T08 reader down", site.Text);
         Click(site, List, "btn_Search", new() { ["txtEmployeeId"] = "E1004" });

@@ -44,3 +44,10 @@ INSERT INTO TA_Tbl_LeaveType (LeaveType_Id, LeaveType) VALUES (7100, 'Calendar c
 INSERT INTO TA_Tbl_LeaveApplication (Employee_Id, LeaveType_Id, Leave_FromDate, Leave_ToDate, NumberOfDays, Reason, Status) VALUES
     (7102, 7100, date_trunc('month', current_date)::date + 3, date_trunc('month', current_date)::date + 3, 1, 'cal approved', 'Approved'),
     (7102, 7100, date_trunc('month', current_date)::date + 19, date_trunc('month', current_date)::date + 19, 1, 'cal pending', 'Pending');
+
+-- The serials go on after the ids given above (pages take the newest row as the highest id, e.g.
+-- the employee add page's TA_SP_select_MaxEmpID).
+SELECT setval(s, greatest(v, coalesce(pg_sequence_last_value(s::regclass), 0)))
+FROM (SELECT pg_get_serial_sequence(t, c), v FROM (VALUES ('ta_tbl_employee', 'employee_id', 7104), ('ta_tbl_org_levels', 'levelid', 7101),
+      ('ta_tbl_shift', 'shift_id', 7100), ('ta_tbl_timezone', 'timezoneid', 7100), ('ta_tbl_usergroup', 'groupid', 72),
+      ('ta_tbl_leavetype', 'leavetype_id', 7100)) x(t, c, v)) s(s, v);
