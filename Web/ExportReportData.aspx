@@ -1,0 +1,1 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="ExportReportData.aspx.cs" Inherits="ExportReportData" %>
