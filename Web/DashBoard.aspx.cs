@@ -596,8 +596,6 @@ public partial class DashBoard : Base.BasePage
         string fromdate = string.Empty;
         int EmployeeId = Convert.ToInt32(Session["EmpAutoID"]);
 
-        txtFrom.Text = string.Empty;
-
         if (txtFrom.Text != "")
         {
             string tmp = Convert.ToString(Session["MDateFormat"].ToString());
