@@ -7,12 +7,12 @@ INSERT INTO TA_Tbl_UserRights (groupId, PageId, viewPrv, addPrv, modifyPrv, dele
     SELECT g.groupId, 7401, 1, 0, 0, 0 FROM TA_Tbl_Usergroup g WHERE g.groupName IN ('SuperAdmin', 'Admin', 'Employee')
     ON CONFLICT DO NOTHING;
 
--- Attendance dashboard (D01): group DashEmp sees only its own data (individual users) and has the
+-- Attendance dashboard (D01): group ZDashIndividual sees only its own data (individual users) and has the
 -- dashboard (page 179) in its menu; DASH01 signs in with emp@1001's cipher. The processed day
 -- 03/05/2019: DASH01 present and late (and a punch not processed yet), DASH02 absent, DASH03 on
 -- leave (its application pending), E1001 present on time.
 INSERT INTO TA_Tbl_Usergroup (groupId, groupName, hasSpecialRights, ReportsBasedOn, IndividualUsers) VALUES
-    (741, 'DashEmp', 0, 'Self', 1);
+    (741, 'ZDashIndividual', 0, 'Self', 1);
 INSERT INTO TA_Tbl_UserRights (groupId, PageId, viewPrv, addPrv, modifyPrv, deletePrv) VALUES (741, 179, 1, 0, 0, 0)
     ON CONFLICT DO NOTHING;
 INSERT INTO TA_Tbl_Employee (Employee_Code_Id, Employee_FirstName, Employee_LastName, EmailId, UserGroup_Id, Password) VALUES
