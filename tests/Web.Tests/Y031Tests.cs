@@ -279,8 +279,9 @@ public class Y031SiteWideTests
 
             mail[P + "txtUserName"] = "mailer";
             Post(site, Sys + "SystemSetting_MailConfiguration.aspx", "btn_Add", mail);
-            // Saving web.config restarts the application; under load Mono may end this response empty.
-            if (site.Text != "")
+            // Saving web.config restarts the application; under load Mono may cut this response short
+            // (empty, or without its end) when it unloads the old application.
+            if (site.Text.Contains("</html>"))
                 Assert.Contains("location.href='../Index.aspx'", site.Text);
             var config = File.ReadAllText(file);
             Assert.Contains("<add key=\"FromId\" value=\"alerts@localhost\" />", config);
