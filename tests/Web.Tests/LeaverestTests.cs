@@ -1,0 +1,81 @@
+using System.Text.RegularExpressions;
+using Xunit;
+
+namespace Web.Tests;
+
+/// <summary>
+/// Leave application view and cancel (T01 leftovers): LR001 and LR002 (Data/69_leaverest.sql) hold
+/// "LV Casual" applications; the list's View link opens them, Delete cancels one.
+/// </summary>
+public class LeaverestTests
+{
+    const string View = "Transactions/TA_UI_Transactions_LeaveApplicationView.aspx";
+
+    static SiteClient SignIn(string user, string password)
+    {
+        var site = new SiteClient();
+        site.Get("Index.aspx");
+        site.PostBack("Index.aspx", "btn_Enter", new Dictionary<string, string> { ["txt_UserName"] = user, ["txt_Password"] = password });
+        return site;
+    }
+
+    static int Id(string code) => Convert.ToInt32(Db.Scalar("SELECT Employee_Id FROM TA_Tbl_Employee WHERE Employee_Code_Id = $1", code));
+
+    static int LeaveType => Convert.ToInt32(Db.Scalar("SELECT LeaveType_Id FROM TA_Tbl_LeaveType WHERE LeaveType = 'LV Casual'"));
+
+    /// <summary>A fresh application of the employee in the given status, counted in the balance as the sanction does.</summary>
+    static int Application(string code, string status, decimal days, string reason)
+    {
+        Db.Execute("INSERT INTO TA_Tbl_ApprovalSettings (CompanyId, LeaveSanction) VALUES (101, 1) ON CONFLICT (CompanyId) DO UPDATE SET LeaveSanction = 1");
+        Db.Execute("DELETE FROM TA_Tbl_LeaveApplication WHERE Employee_Id = $1", Id(code));
+        Db.Execute("DELETE FROM TA_Tbl_Emp_LeaveType WHERE Employee_Id = $1", Id(code));
+        int id = Convert.ToInt32(Db.Scalar(
+            "INSERT INTO TA_Tbl_LeaveApplication (Employee_Id, LeaveType_Id, Type, Leave_FromDate, Leave_ToDate, Leave_SessionFrom, Leave_SessionTo, " +
+            "NumberOfDays, Reason, Status, YearSettings_Id) VALUES ($1, $2, 'Leave', current_date + 3, current_date + 3 + $3::int, 'First half', 'Second half', $3, $4, " +
+            "$5, (SELECT YearSettings_Id FROM TA_Tbl_YearSettings WHERE IsActive = 1)) RETURNING LeaveApplication_Id", Id(code), LeaveType, days, reason, status));
+        Db.Execute("SELECT TA_Fn_LeaveReconcile($1, $2)", Id(code), LeaveType);
+        return id;
+    }
+
+    static object Taken(string code) => Db.Scalar("SELECT coalesce(sum(LeaveTaken), 0) FROM TA_Tbl_Emp_LeaveType WHERE Employee_Id = $1", Id(code));
+
+    static string Delete(SiteClient site, int id)
+    {
+        string page = $"{View}?LeaveApplication_Id={id}";
+        site.Get(page);
+        return site.PostBack(page, null, new Dictionary<string, string> { ["__EVENTTARGET"] = "btn_Delete", ["__EVENTARGUMENT"] = "" });
+    }
+
+    static int Deleted(int id) => Convert.ToInt32(Db.Scalar("SELECT IsDeleted FROM TA_Tbl_LeaveApplication WHERE LeaveApplication_Id = $1", id));
+
+    [PageFact(View)]
+    public void ViewShowsAndCancelsApplications()
+    {
+        int pending = Application("LR001", "Pending", 2, "LR dentist visit");
+        int approved = Application("LR002", "Approved", 1, "LR wedding");
+        Assert.Equal(1m, Convert.ToDecimal(Taken("LR002")));
+
+        var admin = SignIn("admin", "admin@123");
+        string html = admin.Get($"{View}?LeaveApplication_Id={pending}");
+        Assert.Contains("LR dentist visit", html);
+        Assert.Contains("LR001", html);
+        Assert.Contains("Rory Rest", html);
+        Assert.Contains("LR wedding", admin.Get($"{View}?LeaveApplication_Id={approved}"));
+
+        // The employee cancels the pending application; an approved one is refused to him.
+        var own = SignIn("LR001", "emp@1001");
+        Assert.Contains("location.replace('TA_UI_Transactions_LeaveApplication.aspx')", Delete(own, pending));
+        Assert.Equal(1, Deleted(pending));
+        var other = SignIn("LR002", "emp@1001");
+        string refused = Delete(other, approved);
+        Assert.DoesNotContain("location.replace", refused);
+        Assert.Contains("alert(", refused);
+        Assert.Equal(0, Deleted(approved));
+        Assert.Equal(1m, Convert.ToDecimal(Taken("LR002")));
+
+        // SuperAdmin cancels the approved application: its day goes back to the balance.
+        Assert.Contains("location.replace", Delete(admin, approved));
+        Assert.Equal(1, Deleted(approved));
+        Assert.Equal(0m, Convert.ToDecimal(Taken("LR002")));
+    }
+}
