@@ -23,3 +23,37 @@ BEGIN
         (SELECT o.LevelName::text FROM TA_Tbl_EmployeeLevel el JOIN TA_Tbl_Org_Levels o ON o.LevelId = el.LevelId
          WHERE el.EmployeeId = a.Employee_Id ORDER BY el.EffectiveDate DESC NULLS LAST LIMIT 1);
 END $$;
+
+-- The leave availed pop-up: the approved, live leave applications of the employee (by code) in the
+-- active year, oldest first; the page sums their days.
+CREATE OR REPLACE FUNCTION TA_SP_LoadEmployeeLeaveAvailed(EmployeeId text)
+RETURNS TABLE("LeaveType" text, "Leave_FromDate" text, "Leave_ToDate" text, "NumberOfDays" numeric)
+LANGUAGE plpgsql AS $$
+#variable_conflict use_variable
+BEGIN
+    RETURN QUERY
+    SELECT CASE WHEN a.Type = 'Leave' THEN coalesce(t.LeaveType::text, 'Leave') ELSE a.Type::text END,
+           to_char(a.Leave_FromDate, 'MM/DD/YYYY'), to_char(a.Leave_ToDate, 'MM/DD/YYYY'), a.NumberOfDays
+    FROM TA_Tbl_LeaveApplication a
+    JOIN TA_Tbl_Employee e ON e.Employee_Id = a.Employee_Id
+    LEFT JOIN TA_Tbl_LeaveType t ON t.LeaveType_Id = a.LeaveType_Id
+    WHERE e.Employee_Code_Id = EmployeeId AND a.IsDeleted = 0 AND a.Status = 'Approved' AND a.YearSettings_Id = TA_Fn_ActiveYear()
+    ORDER BY a.Leave_FromDate;
+END $$;
+
+-- The comp-off days the employee can still apply for up to ToDate (empty: today): the approved credits of
+-- the year (0: the active one) earned by then and not expired, less the live comp-off applications of the year.
+CREATE OR REPLACE FUNCTION TA_SP_GetCompOffDays(EmployeeId int, YearSettingsId int, ToDate text)
+RETURNS TABLE("CompOffDays" numeric) LANGUAGE plpgsql AS $$
+#variable_conflict use_variable
+DECLARE y record; d date := coalesce(to_date(nullif(trim(ToDate), ''), 'MM/DD/YYYY'), current_date);
+BEGIN
+    SELECT s.* INTO y FROM TA_Tbl_YearSettings s WHERE s.YearSettings_Id = coalesce(nullif(YearSettingsId, 0), TA_Fn_ActiveYear());
+    RETURN QUERY SELECT
+        coalesce((SELECT sum(c.CompOffDays) FROM TA_Tbl_CompensationEntry c
+                  WHERE c.Employee_Id = EmployeeId AND c.Comp_Status = 'Approved' AND c.CompensationDate BETWEEN y.FromDate AND y.ToDate
+                    AND c.CompensationDate <= d AND (c.ExpiryDate IS NULL OR c.ExpiryDate >= d)), 0)
+      - coalesce((SELECT sum(a.NumberOfDays) FROM TA_Tbl_LeaveApplication a
+                  WHERE a.Employee_Id = EmployeeId AND a.Type = 'Comp Off' AND a.IsDeleted = 0 AND a.Status <> 'Rejected'
+                    AND a.YearSettings_Id = y.YearSettings_Id), 0);
+END $$;

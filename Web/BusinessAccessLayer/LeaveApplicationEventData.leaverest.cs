@@ -1,7 +1,8 @@
 using System.Collections;
 using System.Data;
 
-/// <summary>Leave application view (T01): the leave figures of the application's employee for the print.</summary>
+/// <summary>Leave application view (T01): the leave figures of the application's employee for the print;
+/// the comp-off days an employee can still apply for.</summary>
 public partial class LeaveApplicationEventData
 {
     public DataSet GetPreviousLeaveApplicationDaysValues(long leaveApplicationId)
@@ -9,5 +10,14 @@ public partial class LeaveApplicationEventData
         Hashtable param = new Hashtable();
         param.Add("@LeaveApplicationId", leaveApplicationId);
         return objDataAccess.GetStoredProcCommand("TA_SP_GetPreviousLeaveApplicationDaysValues", param);
+    }
+
+    public DataSet GetCompOffDays(int employeeId, int yearSettingsId, string toDate)
+    {
+        Hashtable param = new Hashtable();
+        param.Add("@EmployeeId", employeeId);
+        param.Add("@YearSettingsId", yearSettingsId);
+        param.Add("@ToDate", toDate ?? "");
+        return objDataAccess.GetStoredProcCommand("TA_SP_GetCompOffDays", param);
     }
 }

@@ -78,4 +78,26 @@ public class LeaverestTests
         Assert.Equal(1, Deleted(approved));
         Assert.Equal(0m, Convert.ToDecimal(Taken("LR002")));
     }
+
+    /// <summary>The quota pop-ups: approved leave availed with its total; comp-off days left (approved, unexpired credits less applications).</summary>
+    [PageFact("Transactions/PopUp_LeaveAvailedQuota.aspx")]
+    public void QuotaPopUpsCountApprovedDays()
+    {
+        Application("LR001", "Approved", 2, "LR trip");
+        Db.Execute("INSERT INTO TA_Tbl_LeaveApplication (Employee_Id, LeaveType_Id, Type, Leave_FromDate, Leave_ToDate, Leave_SessionFrom, Leave_SessionTo, " +
+            "NumberOfDays, Reason, Status, YearSettings_Id) SELECT Employee_Id, LeaveType_Id, Type, Leave_FromDate + 10, Leave_ToDate + 10, Leave_SessionFrom, Leave_SessionTo, " +
+            "n, Reason, s, YearSettings_Id FROM TA_Tbl_LeaveApplication, (VALUES (1.5, 'Approved'), (1, 'Pending')) v(n, s) WHERE Employee_Id = $1", Id("LR001"));
+        var admin = SignIn("admin", "admin@123");
+        string html = admin.Get("Transactions/PopUp_LeaveAvailedQuota.aspx?EmployeeId=LR001");
+        Assert.Equal(2, Regex.Matches(html, "LV Casual").Count);
+        Assert.Matches("lblNumeberofDaysinYear\"[^>]*>3[.,]5<", html);
+
+        Db.Execute("DELETE FROM TA_Tbl_CompensationEntry WHERE Employee_Id = $1", Id("LR002"));
+        Db.Execute("INSERT INTO TA_Tbl_CompensationEntry (Employee_Id, CompensationDate, CompOffDays, Comp_Status, ExpiryDate) VALUES " +
+            "($1, current_date - 1, 1, 'Approved', NULL), ($1, current_date - 2, 0.5, 'Approved', current_date - 1), ($1, current_date - 3, 1, 'Pending', NULL)", Id("LR002"));
+        Application("LR002", "Pending", 0.5m, "LR comp off");
+        Db.Execute("UPDATE TA_Tbl_LeaveApplication SET Type = 'Comp Off', LeaveType_Id = NULL WHERE Employee_Id = $1", Id("LR002"));
+        string today = DateTime.Today.ToString("MM/dd/yyyy", System.Globalization.CultureInfo.InvariantCulture);
+        Assert.Contains("<CompOffDays>0.5", admin.Ajax($"Transactions/AjaxLeaveCompOff.aspx?leaveSource=CompOff&EmpId={Id("LR002")}&ApplicationYearsetting=0&ToDate={today}"));
+    }
 }

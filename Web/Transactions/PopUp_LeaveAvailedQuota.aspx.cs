@@ -115,7 +115,7 @@ public class Transactions_PopUp_LeaveAvailedQuota : global::Base.BasePage, Syste
     /// Auto-generated field.
     /// To modify move field declaration from designer file to code-behind file.
     /// </remarks>
-    protected global::System.Web.UI.HtmlControls.HtmlElement htmlLeaveQuota;
+    protected global::System.Web.UI.HtmlControls.HtmlGenericControl htmlLeaveQuota;
     
     /// <summary>
     /// Profile property.
