@@ -57,3 +57,32 @@ BEGIN
                   WHERE a.Employee_Id = EmployeeId AND a.Type = 'Comp Off' AND a.IsDeleted = 0 AND a.Status <> 'Rejected'
                     AND a.YearSettings_Id = y.YearSettings_Id), 0);
 END $$;
+
+-- Restricted holidays ('Y' holidays an employee may take by a leave application): the most of them
+-- a year allows (holiday settings' Yearly_Maxdays of the year, 0: the active one).
+CREATE OR REPLACE FUNCTION TA_SP_GetMaximumNoOfHolidays(YearSettingsId int)
+RETURNS TABLE("RetrictedHolidays" int) LANGUAGE sql AS $$
+    SELECT coalesce((SELECT s.Yearly_Maxdays FROM TA_Tbl_HolidaySettings s
+                     WHERE s.YearSettings_Id = coalesce(nullif($1, 0), TA_Fn_ActiveYear())), 0);
+$$;
+
+-- The restricted holidays of the year the employee has taken (a live application, not rejected) and the
+-- one asked about (HolidayId; -1: none), each with HolidaysTaken 1 when taken; NumberOfDays is the number taken.
+CREATE OR REPLACE FUNCTION TA_SP_GetNumberOfHolidaysTaken(EmployeeId int, HolidayId int, YearSettingsId int)
+RETURNS TABLE("holiday_Id" int, "Holiday_FromDate" text, "Holiday_ToDate" text, "HolidaysTaken" int, "NumberOfDays" int)
+LANGUAGE plpgsql AS $$
+#variable_conflict use_variable
+BEGIN
+    RETURN QUERY
+    WITH h AS (
+        SELECT x.Holiday_Id, x.Holiday_FromDate, x.Holiday_ToDate,
+               CASE WHEN EXISTS (SELECT 1 FROM TA_Tbl_LeaveApplication a WHERE a.Employee_Id = EmployeeId
+                                   AND a.LeaveApplication_LeaveRestrictedHoliday = x.Holiday_Id
+                                   AND a.IsDeleted = 0 AND a.Status <> 'Rejected') THEN 1 ELSE 0 END AS taken
+        FROM TA_Tbl_Holiday x
+        WHERE x.IsDeleted = 0 AND x.Holiday_Type = 'Y' AND x.YearSettings_Id = coalesce(nullif(YearSettingsId, 0), TA_Fn_ActiveYear()))
+    SELECT h.Holiday_Id, to_char(h.Holiday_FromDate, 'MM/DD/YYYY'), to_char(h.Holiday_ToDate, 'MM/DD/YYYY'), h.taken,
+           (SELECT sum(t.taken) FROM h t)::int
+    FROM h WHERE h.taken = 1 OR h.Holiday_Id = HolidayId
+    ORDER BY h.Holiday_FromDate;
+END $$;

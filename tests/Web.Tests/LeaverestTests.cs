@@ -100,4 +100,22 @@ public class LeaverestTests
         string today = DateTime.Today.ToString("MM/dd/yyyy", System.Globalization.CultureInfo.InvariantCulture);
         Assert.Contains("<CompOffDays>0.5", admin.Ajax($"Transactions/AjaxLeaveCompOff.aspx?leaveSource=CompOff&EmpId={Id("LR002")}&ApplicationYearsetting=0&ToDate={today}"));
     }
+
+    /// <summary>Restricted holidays left: the year's allowance less those the employee took, with the dates of the one picked; no employee: Fail.</summary>
+    [PageFact("Transactions/AjaxRemainingNoOfHolidays.aspx")]
+    public void RestrictedHolidaysLeft()
+    {
+        Db.Execute("DELETE FROM TA_Tbl_Holiday WHERE Holiday_Description LIKE 'LR %'");
+        int Holiday(int day, string name) => Convert.ToInt32(Db.Scalar("INSERT INTO TA_Tbl_Holiday (Holiday_Type, Holiday_FromDate, Holiday_ToDate, Holiday_Description, YearSettings_Id) " +
+            "VALUES ('Y', current_date + $1, current_date + $1, $2, (SELECT YearSettings_Id FROM TA_Tbl_YearSettings WHERE IsActive = 1)) RETURNING Holiday_Id", day, name));
+        int taken = Holiday(0, "LR festival"), picked = Holiday(1, "LR harvest");
+        int id = Application("LR002", "Approved", 1, "LR festival day");
+        Db.Execute("UPDATE TA_Tbl_LeaveApplication SET Type = 'Restricted Holiday', LeaveApplication_LeaveRestrictedHoliday = $1 WHERE LeaveApplication_Id = $2", taken, id);
+        int max = Convert.ToInt32(Db.Scalar("SELECT coalesce((SELECT Yearly_Maxdays FROM TA_Tbl_HolidaySettings WHERE YearSettings_Id = (SELECT YearSettings_Id FROM TA_Tbl_YearSettings WHERE IsActive = 1)), 0)"));
+        var admin = SignIn("admin", "admin@123");
+        string day = DateTime.Today.AddDays(1).ToString("MM/dd/yyyy", System.Globalization.CultureInfo.InvariantCulture);
+        Assert.Equal($"{max - 1},{day},{day}", admin.Ajax($"Transactions/AjaxRemainingNoOfHolidays.aspx?EmpId={Id("LR002")}&leaveTypeId={picked}&ApplicationYear=").Trim());
+        Assert.Equal("Fail", admin.Ajax($"Transactions/AjaxRemainingNoOfHolidays.aspx?EmpId=&leaveTypeId={picked}&ApplicationYear=").Trim());
+        Db.Execute("DELETE FROM TA_Tbl_Holiday WHERE Holiday_Description LIKE 'LR %'");
+    }
 }
