@@ -27,6 +27,12 @@ public class HostTests
     {
         using var site = new SiteClient();
         site.Get("No%20Such%20Folder/NoSuchPage.aspx");
+        // A web.config save by an earlier test restarts the application; nginx answers 502 meanwhile.
+        for (int i = 0; i < 30 && site.Status == HttpStatusCode.BadGateway; i++)
+        {
+            Thread.Sleep(1000);
+            site.Get("No%20Such%20Folder/NoSuchPage.aspx");
+        }
         Assert.Equal(HttpStatusCode.NotFound, site.Status);
         Assert.True(site.Response.Headers.Contains("X-AspNet-Version"));
     }

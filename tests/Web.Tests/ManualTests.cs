@@ -119,6 +119,11 @@ public class ManualTests
         Assert.Null(Credit("MAN01", 3, "Compensation_Id"));
     }
 
+    /// <summary>The postback target of the button of the list row that shows the text.</summary>
+    static string RowButton(string html, string text, string button) => Regex.Match(
+        Regex.Match(html, "<tr[^>]*>((?:(?!</tr>).)*" + text + ".*?)</tr>", RegexOptions.Singleline).Groups[1].Value,
+        @"__doPostBack\(&#39;([^&]*" + button + ")&#39;").Groups[1].Value;
+
     [PageFact("Transactions/TA_UI_Transactions_ManualCompensationEntry_Edit.aspx")]
     public void A_credit_is_modified_and_viewed_but_one_taken_as_leave_is_neither_changed_nor_deleted()
     {
@@ -131,14 +136,11 @@ public class ManualTests
         Db.Execute("UPDATE TA_Tbl_CompensationEntry SET Availed_Days = 0.5 WHERE Compensation_Id = $1", availed);
 
         site.Get(List);
-        var edit = Regex.Matches(site.Text, @"__doPostBack\(&#39;([^&]*EditLinkButton)&#39;").Select(m => m.Groups[1].Value).ToList();
-        var rows = Regex.Matches(site.Text, @"T11 (to change|availed)").Select(m => m.Value).ToList();
-        Assert.Equal(2, edit.Count);
-        site.PostBack(List, null, new Dictionary<string, string> { ["__EVENTTARGET"] = edit[rows.IndexOf("T11 availed")], ["__EVENTARGUMENT"] = "" });
+        Assert.Contains("T11 to change", site.Text);
+        site.PostBack(List, null, new Dictionary<string, string> { ["__EVENTTARGET"] = RowButton(site.Text, "T11 availed", "EditLinkButton"), ["__EVENTARGUMENT"] = "" });
         Assert.Contains("Comoff Entry is already Mapped with Leave", Alerts(site.Text));
         site.Get(List);
-        var del = Regex.Matches(site.Text, @"__doPostBack\(&#39;([^&]*btn_delete)&#39;").Select(m => m.Groups[1].Value).ToList();
-        site.PostBack(List, null, new Dictionary<string, string> { ["__EVENTTARGET"] = del[rows.IndexOf("T11 availed")], ["__EVENTARGUMENT"] = "" });
+        site.PostBack(List, null, new Dictionary<string, string> { ["__EVENTTARGET"] = RowButton(site.Text, "T11 availed", "btn_delete"), ["__EVENTARGUMENT"] = "" });
         Assert.Contains("Comoff Entry is already Mapped with Leave", Alerts(site.Text));
         Assert.NotNull(Credit("MAN02", 5, "Compensation_Id"));
 
