@@ -78,4 +78,25 @@ public class YearcloseTests
         site.PostBack(Modify, null, new Dictionary<string, string> { ["__EVENTTARGET"] = box.Replace("txt_Carry_PrevYear", "ctl00"), ["__EVENTARGUMENT"] = "", [box] = "0" });
         Assert.Equal("0.00/9.00", Row("SELECT Carry_PrevYear || '/' || Available_Leaves FROM TA_Tbl_YearClosure WHERE Employee_Id = @E AND ClosedDate IS NOT NULL", "YC001"));
     }
+    [PageFact(Add)]
+    public void A_year_with_leave_waiting_for_sanction_is_not_closed_and_a_closed_year_is_not_closed_again()
+    {
+        Prepare();
+        Db.Execute($"INSERT INTO TA_Tbl_LeaveApplication (Employee_Id, LeaveType_Id, Leave_FromDate, Leave_ToDate, NumberOfDays, Status) SELECT {Emp}, {Type}, ToDate, ToDate, 1, 'Pending' FROM TA_Tbl_YearSettings WHERE IsActive = 1", "YC002");
+        using var site = SignIn();
+        string next = Convert.ToString(Db.Scalar("SELECT YearSettings_Id FROM TA_Tbl_YearSettings WHERE FromDate = (SELECT ToDate + 1 FROM TA_Tbl_YearSettings WHERE IsActive = 1) AND IsDeleted = 0 ORDER BY 1 LIMIT 1"));
+        var close = new Dictionary<string, string> { [Body + "ddlCompany"] = "190", [Body + "ddl_SuccessiveYear"] = next };
+        site.Get(Add);
+        Assert.Contains("alert('Leave applications pending or forwarded: YC002')", site.PostBack(Add, Body + "btn_Save", close));
+        Assert.Equal(0L, Db.Scalar("SELECT count(*) FROM TA_Tbl_YearClosure WHERE LevelID = 190 AND IsClosed = 1"));
+
+        Db.Execute("UPDATE TA_Tbl_LeaveApplication SET Status = 'Rejected' WHERE Status = 'Pending' AND Employee_Id = " + Emp, "YC002");
+        site.Get(Add);
+        site.PostBack(Add, Body + "btn_Save", close);
+        Db.Execute($"UPDATE TA_Tbl_Emp_LeaveType SET PrevYearBalance = 99 WHERE YearSettings_Id = {next} AND Employee_Id = {Emp}", "YC002");
+        site.Get(Add);
+        site.PostBack(Add, Body + "btn_Save", close);
+        Assert.Equal(2L, Db.Scalar("SELECT count(*) FROM TA_Tbl_YearClosure WHERE LevelID = 190 AND IsClosed = 1"));
+        Assert.Equal("99.00", Db.Scalar($"SELECT PrevYearBalance::text FROM TA_Tbl_Emp_LeaveType WHERE YearSettings_Id = {next} AND Employee_Id = {Emp}", "YC002"));
+    }
 }
