@@ -531,10 +531,10 @@ CREATE TABLE TA_Tbl_ShiftRoaster (
 -- Pattern id 0 gives every pattern. Columns 3 to 33 are the days, as the pages read them.
 CREATE FUNCTION TA_SP_SelectPatternDetails(PatternId int)
 RETURNS TABLE("ShiftPattern_Id" int, "Pattern_Name" text, "Shift_days" int, "Day1_Shift" int, "Day2_Shift" int, "Day3_Shift" int, "Day4_Shift" int, "Day5_Shift" int, "Day6_Shift" int, "Day7_Shift" int, "Day8_Shift" int, "Day9_Shift" int, "Day10_Shift" int, "Day11_Shift" int, "Day12_Shift" int, "Day13_Shift" int, "Day14_Shift" int, "Day15_Shift" int, "Day16_Shift" int, "Day17_Shift" int, "Day18_Shift" int, "Day19_Shift" int, "Day20_Shift" int, "Day21_Shift" int, "Day22_Shift" int, "Day23_Shift" int, "Day24_Shift" int, "Day25_Shift" int, "Day26_Shift" int, "Day27_Shift" int, "Day28_Shift" int, "Day29_Shift" int, "Day30_Shift" int, "Day31_Shift" int,
-              "Level_Id" int, "Name" text, "IsDeleted" text)
+              "Level_Id" int, "Name" text, "IsDeleted" boolean, "AddedBy" text, "AddedDate" timestamp)
 LANGUAGE sql AS $$
     SELECT p.ShiftPattern_Id, p.Pattern_Name::text, p.Shift_days, p.Day1_Shift, p.Day2_Shift, p.Day3_Shift, p.Day4_Shift, p.Day5_Shift, p.Day6_Shift, p.Day7_Shift, p.Day8_Shift, p.Day9_Shift, p.Day10_Shift, p.Day11_Shift, p.Day12_Shift, p.Day13_Shift, p.Day14_Shift, p.Day15_Shift, p.Day16_Shift, p.Day17_Shift, p.Day18_Shift, p.Day19_Shift, p.Day20_Shift, p.Day21_Shift, p.Day22_Shift, p.Day23_Shift, p.Day24_Shift, p.Day25_Shift, p.Day26_Shift, p.Day27_Shift, p.Day28_Shift, p.Day29_Shift, p.Day30_Shift, p.Day31_Shift,
-           p.Level_Id, coalesce(o.LevelName, '')::text, CASE WHEN p.IsDeleted = 1 THEN 'True' ELSE 'False' END
+           p.Level_Id, coalesce(o.LevelName, '')::text, p.IsDeleted = 1, p.AddedBy::text, p.AddedDate
     FROM TA_Tbl_ShiftPattern p LEFT JOIN TA_Tbl_Org_Levels o ON o.LevelId = p.Level_Id
     WHERE TA_SP_SelectPatternDetails.PatternId = 0 OR p.ShiftPattern_Id = TA_SP_SelectPatternDetails.PatternId
     ORDER BY p.IsDeleted, p.Pattern_Name;

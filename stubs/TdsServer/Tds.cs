@@ -63,7 +63,7 @@ namespace TdsServer
         public void DoneToken(byte token, ushort status, ushort curCmd, long rows) { Byte(token); UShort(status); UShort(curCmd); Long(rows); }
 
         /// <summary>COLMETADATA and one ROW token per row.</summary>
-        public void ResultSet(IList<TdsColumn> cols, List<object[]> rows)
+        public void ResultSet(IList<TdsColumn> cols, List<object[]> rows, IList<string> browseTables = null)
         {
             foreach (var row in rows)
                 for (int i = 0; i < cols.Count; i++) cols[i].Measure(row[i]);
@@ -72,9 +72,23 @@ namespace TdsServer
             foreach (var c in cols)
             {
                 Int(0);          // user type
-                UShort(0x0001);  // nullable
+                UShort(c.Flags);
                 c.WriteTypeInfo(this);
                 BVarchar(c.Name);
+            }
+            if (browseTables != null)
+            {
+                // TABNAME (one-part names) and COLINFO (table number, status 0x08 key | 0x20 base name given)
+                Token(0xA4, () => { foreach (var t in browseTables) { Byte(1); UsVarchar(t); } });
+                Token(0xA5, () =>
+                {
+                    for (int i = 0; i < cols.Count; i++)
+                    {
+                        var (table, key, baseName) = cols[i].Browse;
+                        Byte(i + 1); Byte(table); Byte((key ? 0x08 : 0) | (baseName != null ? 0x20 : 0x04));
+                        if (baseName != null) BVarchar(baseName);
+                    }
+                });
             }
             foreach (var row in rows)
             {
@@ -109,6 +123,8 @@ namespace TdsServer
         enum Kind { Bit, Int, Decimal, Float, Date, Time, DateTime2, Guid, Text, Binary }
 
         public readonly string Name;
+        public ushort Flags = 0x0001;                        // nullable; with key info also updatable or identity
+        public (int table, bool key, string baseName) Browse; // with key info: table number (from 1), key, base column
         readonly Kind kind;
         readonly int size;           // Int/Float: bytes
         int maxChars, maxBytes, scale, intDigits;

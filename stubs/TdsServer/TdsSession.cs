@@ -155,7 +155,17 @@ namespace TdsServer
         {
             var r = new TdsReader(data);
             r.SkipAllHeaders();
-            bool failed = Execute(w, r.Rest(), new List<(string, byte, object)>(), TdsWriter.Done, false);
+            // SqlClient asks for a schema (SqlCommandBuilder, FillSchema) by wrapping the text in SET FMTONLY ON (columns
+            // only, no rows) and SET NO_BROWSETABLE ON (base tables, base columns and key flags): PostgreSQL knows
+            // neither, so they are taken out here and answered by the command behaviour.
+            var behavior = System.Data.CommandBehavior.Default;
+            string sql = SetOption.Replace(r.Rest(), m =>
+            {
+                if (m.Groups[2].Value.Equals("ON", StringComparison.OrdinalIgnoreCase))
+                    behavior |= m.Groups[1].Value.Length == 7 ? System.Data.CommandBehavior.SchemaOnly : System.Data.CommandBehavior.KeyInfo;
+                return "";
+            });
+            bool failed = Execute(w, sql, new List<(string, byte, object)>(), TdsWriter.Done, false, behavior);
             w.DoneToken(TdsWriter.Done, failed ? TdsWriter.DoneError : (ushort)0, 0, 0);
         }
 
@@ -176,7 +186,11 @@ namespace TdsServer
                 if (name.Equals("sp_executesql", StringComparison.OrdinalIgnoreCase))
                 {
                     // statement, declarations, then the values, which Npgsql binds to the @names of the text
-                    failed = Execute(w, (string)ps[0].value, ps.Skip(2).ToList(), TdsWriter.DoneInProc, false);
+                    // SqlCommandBuilder's UPDATE/INSERT/DELETE quote the names as [Name]: PostgreSQL takes them bare
+                    string text = (string)ps[0].value;
+                    if (Regex.IsMatch(text, @"^\s*(UPDATE|INSERT\s+INTO|DELETE\s+FROM)\s+\[", RegexOptions.IgnoreCase))
+                        text = Regex.Replace(text, @"\[([A-Za-z_][A-Za-z0-9_]*)\]", "$1");
+                    failed = Execute(w, text, ps.Skip(2).ToList(), TdsWriter.DoneInProc, false);
                 }
                 else
                 {
@@ -201,7 +215,8 @@ namespace TdsServer
         /// transaction so that refcursors it returns can be fetched, one result set per cursor; a void
         /// function writes no result set. Returns whether an error was written.
         /// </summary>
-        bool Execute(TdsWriter w, string sql, List<(string name, byte status, object value)> args, byte doneToken, bool procCall)
+        bool Execute(TdsWriter w, string sql, List<(string name, byte status, object value)> args, byte doneToken, bool procCall,
+            System.Data.CommandBehavior behavior = System.Data.CommandBehavior.Default)
         {
             bool ownTx = false;
             NpgsqlTransaction t = null;
@@ -224,7 +239,7 @@ namespace TdsServer
                         cmd.Parameters.Add(value == null ? new NpgsqlParameter(name, DBNull.Value)
                             : value is byte[] ? new NpgsqlParameter(name, NpgsqlDbType.Bytea) { Value = value }
                             : new NpgsqlParameter(name, NpgsqlDbType.Unknown) { Value = value });
-                    using (var reader = cmd.ExecuteReader())
+                    using (var reader = cmd.ExecuteReader(behavior))
                     {
                         do
                         {
@@ -236,7 +251,7 @@ namespace TdsServer
                                 while (reader.Read()) if (!reader.IsDBNull(0)) cursors.Add(reader.GetString(0));
                                 continue;
                             }
-                            WriteResult(w, reader, doneToken);
+                            WriteResult(w, reader, doneToken, (behavior & System.Data.CommandBehavior.KeyInfo) != 0);
                         } while (reader.NextResult());
                         // rows inserted, updated or deleted by the statements (SELECTs count none)
                         if (reader.RecordsAffected >= 0)
@@ -266,10 +281,24 @@ namespace TdsServer
             return true;
         }
 
-        static void WriteResult(TdsWriter w, NpgsqlDataReader reader, byte doneToken)
+        static void WriteResult(TdsWriter w, NpgsqlDataReader reader, byte doneToken, bool keyInfo = false)
         {
             var cols = Enumerable.Range(0, reader.FieldCount)
                 .Select(i => new TdsColumn(reader.GetName(i), reader.GetFieldType(i), reader.GetDataTypeName(i))).ToList();
+            List<string> tables = null;
+            if (keyInfo)
+            {
+                // browse information: each column's base table and column, whether it is (part of) the primary key,
+                // and whether it can be written (an identity/serial column is not)
+                var schema = reader.GetColumnSchema();
+                tables = schema.Where(c => !string.IsNullOrEmpty(c.BaseTableName)).Select(c => c.BaseTableName).Distinct().ToList();
+                for (int i = 0; i < cols.Count; i++)
+                {
+                    var c = schema[i];
+                    cols[i].Browse = (tables.IndexOf(c.BaseTableName ?? "") + 1, c.IsKey == true, c.BaseColumnName);
+                    cols[i].Flags = (ushort)(0x0001 | (c.BaseColumnName == null ? 0 : c.IsAutoIncrement == true ? 0x0010 : 0x0008));
+                }
+            }
             var rows = new List<object[]>();
             while (reader.Read())
             {
@@ -277,7 +306,7 @@ namespace TdsServer
                 for (int i = 0; i < row.Length; i++) row[i] = cols[i].Normalize(reader.GetValue(i));
                 rows.Add(row);
             }
-            w.ResultSet(cols, rows);
+            w.ResultSet(cols, rows, tables);
             w.DoneToken(doneToken, TdsWriter.DoneMore | TdsWriter.DoneCount, CmdSelect, rows.Count);
         }
 
@@ -320,6 +349,8 @@ namespace TdsServer
             string last = name.Split('.').Last().Trim('[', ']', '"');
             return Regex.IsMatch(last, "^[A-Za-z_][A-Za-z0-9_]*$") ? last : QuoteIdent(last.ToLowerInvariant());
         }
+
+        static readonly Regex SetOption = new Regex(@"\bSET\s+(FMTONLY|NO_BROWSETABLE)\s+(ON|OFF)\s*;?", RegexOptions.IgnoreCase);
 
         static string QuoteIdent(string s) => "\"" + s.Replace("\"", "\"\"") + "\"";
     }
