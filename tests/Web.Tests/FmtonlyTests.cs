@@ -30,7 +30,7 @@ public class FmtonlyTests
             site.Get(page);
             site.Ajax($"Masters/ShiftPatternServer.aspx?ddlno=2&newvalue={day2}");
             site.PostBack(page, null, new Dictionary<string, string> { ["__EVENTTARGET"] = Body + "btn_Modify", ["__EVENTARGUMENT"] = "", [Body + "ddl_NoDays"] = "2" });
-            Assert.Contains(id == alpha ? "alert('Shift Pattern saved successfully')" : "alert('')", site.Text);   // the refusal's text is empty
+            Assert.Contains(id == alpha ? "alert('Shift Pattern saved successfully')" : "alert('Select all the values for all the dates')", site.Text);
         }
         // Alpha is saved with its new second day; Beta, with a day left without a shift, is refused and keeps its row.
         Assert.Equal(Convert.ToInt32(night), Db.Scalar("SELECT Day2_Shift FROM TA_Tbl_ShiftPattern WHERE ShiftPattern_Id = $1", alpha));
