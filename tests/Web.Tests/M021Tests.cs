@@ -314,7 +314,8 @@ public class M021Tests
         Assert.Contains("M21N", site.Text);
 
         site.Get(list);
-        Post(site, list, Name(site.Text, "btnDelete"));
+        var row = Regex.Match(site.Text, "<tr[^>]*>((?:(?!</tr>).)*M10 Two.*?)</tr>", RegexOptions.Singleline).Groups[1].Value;
+        Post(site, list, Name(row, "btnDelete"));
         Assert.Contains("alert('Shift Pattern deleted successfully')", site.Text);
         Assert.Equal(1L, Db.Scalar("SELECT count(*) FROM TA_Tbl_ShiftPattern WHERE Pattern_Name LIKE 'M10%'"));
     }
