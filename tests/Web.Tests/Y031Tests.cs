@@ -56,7 +56,18 @@ public class Y031Tests
     /// <summary>Waits until the site answers again after a web.config change restarted it (Mono sees the change within seconds).</summary>
     internal static void AwaitRestart()
     {
+        // Mono logs "Change: web.config" when it sees the change; wait until no new one came for 3 s.
+        string log = Path.Combine(Path.GetDirectoryName(Path.GetDirectoryName(WebConfig())), ".run", "fastcgi.log");
+        int Changes() => File.Exists(log) ? Regex.Matches(File.ReadAllText(log), "Change: web.config").Count : 0;
         Thread.Sleep(5000);
+        for (int i = 0, seen = Changes(); i < 20; i++)
+        {
+            Thread.Sleep(3000);
+            int now = Changes();
+            if (now == seen)
+                break;
+            seen = now;
+        }
         using var site = new SiteClient();
         for (int i = 0; i < 60 && !site.Get("Index.aspx").Contains("btn_Enter"); i++)
             Thread.Sleep(1000);
@@ -278,11 +289,13 @@ public class Y031SiteWideTests
             Assert.Equal(0L, Db.Scalar("SELECT count(*) FROM TA_Tbl_MailConfiguration"));
 
             mail[P + "txtUserName"] = "mailer";
-            Post(site, Sys + "SystemSetting_MailConfiguration.aspx", "btn_Add", mail);
             // Saving web.config restarts the application; under load Mono may cut this response short
-            // (empty, or without its end) when it unloads the old application.
-            if (site.Text.Contains("</html>"))
-                Assert.Contains("location.href='../Index.aspx'", site.Text);
+            // (empty, without its end, or broken off) when it unloads the old application.
+            string saved;
+            try { saved = Post(site, Sys + "SystemSetting_MailConfiguration.aspx", "btn_Add", mail); }
+            catch (HttpRequestException) { saved = ""; }
+            if (saved.Contains("</html>"))
+                Assert.Contains("location.href='../Index.aspx'", saved);
             var config = File.ReadAllText(file);
             Assert.Contains("<add key=\"FromId\" value=\"alerts@localhost\" />", config);
             Assert.Contains("<add key=\"SMTPPort\" value=\"2526\" />", config);
