@@ -1,14 +1,7 @@
 -- BORROWED (helper manual: comp-off, OT sanction, encashment, bonus leave): the least of other
--- modules' tables that these jobs read, each created or widened only where no module file has
--- done so. Processed attendance (data processing): LeaveType is the day's status ('WO' weekly
--- off, 'H' holiday), NormOT/OffOT/HolOT the overtime by day type, OverTimeStatus its sanction.
-CREATE TABLE IF NOT EXISTS TA_Tbl_ProcessedData (
-    ProcessedData_Id serial PRIMARY KEY,
-    Employee_Code_Id varchar(50),
-    Date             timestamp,
-    Shift_Id         int,
-    IsProcessed      int NOT NULL DEFAULT 1
-);
+-- modules' tables that these jobs read, widened only where no module file has done so. Processed
+-- attendance (67_process.sql): LeaveType is the day's status ('WO' weekly off, 'H' holiday),
+-- NormOT/OffOT/HolOT the overtime by day type, OverTimeStatus its sanction.
 ALTER TABLE TA_Tbl_ProcessedData ADD COLUMN IF NOT EXISTS ProcessedData_Id serial;
 ALTER TABLE TA_Tbl_ProcessedData ADD COLUMN IF NOT EXISTS InTime varchar(20);
 ALTER TABLE TA_Tbl_ProcessedData ADD COLUMN IF NOT EXISTS OutTime varchar(20);
@@ -19,26 +12,6 @@ ALTER TABLE TA_Tbl_ProcessedData ADD COLUMN IF NOT EXISTS HolOT varchar(10);
 ALTER TABLE TA_Tbl_ProcessedData ADD COLUMN IF NOT EXISTS LeaveType varchar(10);
 ALTER TABLE TA_Tbl_ProcessedData ADD COLUMN IF NOT EXISTS OverTimeStatus varchar(20) NOT NULL DEFAULT 'Pending';
 
--- Leave balances (leave module, year closure): the year-closure quota and the leave taken of each
--- leave type of an employee (the applications are the leave module's, 63_leave.sql).
-CREATE TABLE IF NOT EXISTS TA_Tbl_YearClosure (
-    YearClosure_Id  serial PRIMARY KEY,
-    LevelID         int,
-    Employee_Id     int NOT NULL,
-    LeaveType_Id    int NOT NULL,
-    No_Of_Days      numeric(10, 2) NOT NULL DEFAULT 0,
-    YearSettings_Id int,
-    IsClosed        int NOT NULL DEFAULT 0,
-    AddedBy         int
-);
-CREATE TABLE IF NOT EXISTS TA_Tbl_Emp_LeaveType (
-    Emp_LeaveType_Id  serial PRIMARY KEY,
-    Employee_Id       int NOT NULL,
-    LeaveType_Id      int NOT NULL,
-    PrevYearBalance   numeric(10, 2) NOT NULL DEFAULT 0,
-    LeaveTaken        numeric(10, 2) NOT NULL DEFAULT 0,
-    YearSettings_Id   int
-);
 -- The sanctioned OT of a processed day (OT sanction): Act* the hours sanctioned of each kind, the
 -- special OT columns with their modified hours, and the expiry date of approved OT.
 ALTER TABLE TA_Tbl_ProcessedData ADD COLUMN IF NOT EXISTS HrsOT varchar(10);
