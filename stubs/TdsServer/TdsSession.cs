@@ -165,7 +165,7 @@ namespace TdsServer
                     behavior |= m.Groups[1].Value.Length == 7 ? System.Data.CommandBehavior.SchemaOnly : System.Data.CommandBehavior.KeyInfo;
                 return "";
             });
-            bool failed = Execute(w, sql, new List<(string, byte, object)>(), TdsWriter.Done, false, behavior);
+            bool failed = RunText(w, sql, new List<(string, byte, object)>(), TdsWriter.Done, behavior);
             w.DoneToken(TdsWriter.Done, failed ? TdsWriter.DoneError : (ushort)0, 0, 0);
         }
 
@@ -186,11 +186,8 @@ namespace TdsServer
                 if (name.Equals("sp_executesql", StringComparison.OrdinalIgnoreCase))
                 {
                     // statement, declarations, then the values, which Npgsql binds to the @names of the text
-                    // SqlCommandBuilder's UPDATE/INSERT/DELETE quote the names as [Name]: PostgreSQL takes them bare
                     string text = (string)ps[0].value;
-                    if (Regex.IsMatch(text, @"^\s*(UPDATE|INSERT\s+INTO|DELETE\s+FROM)\s+\[", RegexOptions.IgnoreCase))
-                        text = Regex.Replace(text, @"\[([A-Za-z_][A-Za-z0-9_]*)\]", "$1");
-                    failed = Execute(w, text, ps.Skip(2).ToList(), TdsWriter.DoneInProc, false);
+                    failed = RunText(w, text, ps.Skip(2).ToList(), TdsWriter.DoneInProc);
                 }
                 else
                 {
@@ -208,6 +205,30 @@ namespace TdsServer
             }
             w.ReturnStatus(0);
             w.DoneToken(TdsWriter.DoneProc, failed ? TdsWriter.DoneError : (ushort)0, 0, 0);
+        }
+
+        /// <summary>
+        /// Runs a page's SQL text: in PostgreSQL's words (TSql), and an IF [NOT] EXISTS (…) statement as its
+        /// condition, then the statement only when the condition holds.
+        /// </summary>
+        bool RunText(TdsWriter w, string sql, List<(string name, byte status, object value)> args, byte doneToken,
+            System.Data.CommandBehavior behavior = System.Data.CommandBehavior.Default)
+        {
+            sql = TSql.ToPostgres(sql);
+            if (!TSql.SplitIf(sql, out string condition, out bool negated, out string statement))
+                return Execute(w, sql, args, doneToken, false, behavior);
+            try
+            {
+                if (pg.State != System.Data.ConnectionState.Open) { pg.Dispose(); pg = dataSource.OpenConnection(); tx = null; }
+                using (var cmd = new NpgsqlCommand(condition, pg, tx))
+                {
+                    foreach (var (name, _, value) in args)
+                        cmd.Parameters.Add(new NpgsqlParameter(name, NpgsqlDbType.Unknown) { Value = value ?? DBNull.Value });
+                    if ((bool)cmd.ExecuteScalar() == negated) return false;
+                }
+            }
+            catch (Exception ex) { return Fail(w, ex); }
+            return Execute(w, statement, args, doneToken, false, behavior);
         }
 
         /// <summary>

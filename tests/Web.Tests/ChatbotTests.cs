@@ -74,4 +74,29 @@ public class ChatbotTests
         Assert.Equal(before + 2, Embeddings());
         Assert.Contains("No data.", Call(site, "UploadManual", new { fileName = "empty.pdf", fileData = Array.Empty<int>() }));
     }
+
+    [PageFact(Page)]
+    public void C01_Questions_run_as_SQL_on_the_processed_attendance_within_the_users_access()
+    {
+        using var site = SignIn();
+        site.Get(Page);
+        // the cached intent of Data/72_chatbot.sql: late on 10 December 2025, as a list
+        string late = Call(site, "HandleChat", new { message = "Who were late on 10 December 2025?" });
+        Assert.Contains("1 employee came late on 10-Dec-2025", late);
+        Assert.Contains("CB01", late);
+        Assert.DoesNotContain("CB02", late);
+        // intent from the AI stand-in: a count of the absent
+        Assert.Contains("1 employee were absent on 10-Dec-2025", Call(site, "HandleChat", new { message = "How many were absent on 10 December 2025?" }));
+        Assert.Contains("CB02", Call(site, "HandleChat", new { message = "Who worked overtime on 10 December 2025?" }));
+        Assert.Contains("Please type a question.", Call(site, "HandleChat", new { message = "" }));
+
+        // an employee sees only their own records
+        using var employee = new SiteClient();
+        employee.Get("Index.aspx");
+        employee.PostBack("Index.aspx", "btn_Enter", new Dictionary<string, string> { ["txt_UserName"] = "E1001", ["txt_Password"] = "emp@1001" });
+        employee.Get(Page);
+        string own = Call(employee, "HandleChat", new { message = "Who were late on 10 December 2025?" });
+        Assert.Contains("No employees found came late", own);
+        Assert.DoesNotContain("CB01", own);
+    }
 }
