@@ -1,5 +1,5 @@
 -- Devices, sync, landmarks, attendance policy, SMS alerts and e-mailed report schedules (m009).
--- Some tables come from later files (zz_m009_borrowed.sql), so bodies are checked when called.
+-- Some tables come from later files, so bodies are checked when called.
 SET check_function_bodies = off;
 
 -------------------------------------------------------------------------------------------------
@@ -854,3 +854,9 @@ RETURNS void LANGUAGE sql AS $$
     DELETE FROM TA_Tbl_GeoFencing f WHERE f.FencingId::text = ANY (string_to_array($1, ','))
       AND NOT EXISTS (SELECT 1 FROM TA_Tbl_GeoFencingEmployee e WHERE e.FencingId = f.FencingId);
 $$;
+
+-- Reader mappings (which terminal feeds which entrance): only the terminal they use.
+CREATE TABLE IF NOT EXISTS TA_Tbl_ReaderMapping (
+    ReaderMapping_Id serial PRIMARY KEY,
+    Terminal_Id      int NOT NULL
+);

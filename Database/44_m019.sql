@@ -1322,3 +1322,15 @@ CREATE OR REPLACE FUNCTION TA_SP_GetEmployeeInformation()
 RETURNS TABLE("Employee_Code_Id" varchar, "SwipeCardNo" varchar) LANGUAGE sql AS $$
     SELECT e.Employee_Code_Id, e.SwipeCardNo FROM TA_Tbl_Employee e;
 $$;
+
+-- The leave policy details given to each employee (max days a year and a month per leave type).
+CREATE TABLE IF NOT EXISTS TA_Tbl_EmpLeavePolicyDetails (
+    EmpLeavePolicyDetails_Id serial PRIMARY KEY,
+    Employee_Id              int NOT NULL,
+    LeavePolicy_Id           int NOT NULL,
+    Policy_Id                int NOT NULL,
+    LeaveType_Id             int NOT NULL,
+    MaxDays                  numeric(10, 2) NOT NULL DEFAULT 0,
+    MaxDays_month            numeric(10, 2) NOT NULL DEFAULT 0,
+    AddedBy                  int
+);

@@ -451,3 +451,13 @@ LANGUAGE sql AS $$
       AND ($1 = 'ToEmployee' OR EXISTS (SELECT 1 FROM TA_Tbl_Employee x WHERE x.Reporting_To = e.Employee_Id AND x.IsDeleted = 0))
     ORDER BY e.Employee_Code_Id;
 $$;
+
+-- The successive-day limit of leave per organisation entry.
+CREATE TABLE IF NOT EXISTS TA_Tbl_LeaveSuccessiveDays (
+    LevelId        int PRIMARY KEY,
+    SuccessiveDays int NOT NULL DEFAULT 0
+);
+CREATE OR REPLACE FUNCTION TA_SP_GetSuccessiveDaysCount(LevelId int)
+RETURNS int LANGUAGE sql AS $$
+    SELECT coalesce((SELECT s.SuccessiveDays FROM TA_Tbl_LeaveSuccessiveDays s WHERE s.LevelId = $1), 0);
+$$;
