@@ -51,7 +51,7 @@ public partial class Reports_TA_UI_Report_Absentes {
     /// Auto-generated field.
     /// To modify move field declaration from designer file to code-behind file.
     /// </remarks>
-    protected global::System.Web.UI.HtmlControls.HtmlIframe iframePopup;
+    protected global::System.Web.UI.HtmlControls.HtmlGenericControl iframePopup;
     
     /// <summary>
     /// lblFilter control.

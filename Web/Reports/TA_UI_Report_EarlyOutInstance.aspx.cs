@@ -449,8 +449,8 @@ public partial class Reports_TA_UI_Report_EarlyOutInstance : Base.BasePage
 
         lblTo.Text = rm.GetString("email_ToDate", ci);
         lblEmpSwipe.Text = rm.GetString("TerminalDataType_Card_No", ci);
-        reqFromDate.ErrorMessage = rm.GetString("Alert_PleaseselectToDate", ci);
-        reqToDate.ErrorMessage = rm.GetString("Alert_PleaseselectFromDate", ci);
+        reqFromDate.ErrorMessage = rm.GetString("Alert_PleaseselectFromDate", ci);
+        reqToDate.ErrorMessage = rm.GetString("Alert_PleaseselectToDate", ci);
         RequiredFieldValidator1.ErrorMessage = rm.GetString("Alert_SelectShift", ci);
         ddlEmpCatagory.Items[0].Text = rm.GetString("Select", ci);
         ddlEmpType.Items[0].Text = rm.GetString("Select", ci);

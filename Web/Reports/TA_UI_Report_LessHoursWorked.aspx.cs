@@ -15,6 +15,7 @@ using NPOI.HSSF.Util;
 using NPOI.POIFS.FileSystem;
 using NPOI.SS.UserModel;
 using NPOI.SS.Util;
+using BorderStyle = NPOI.SS.UserModel.BorderStyle;
 
 public partial class Reports_TA_UI_Report_LessHoursWorked : Base.BasePage,System.Web.SessionState.IRequiresSessionState
 {
