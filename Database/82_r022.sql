@@ -265,3 +265,51 @@ LANGUAGE sql AS $$
     WHERE (coalesce(ReportType, 2) = 2 AND p.tout IS NOT NULL) OR (ReportType = 4 AND p.tout IS NULL)
     ORDER BY p.Code, p.PunchDate, p.tin;
 $$;
+
+-- Early entries: in punches before the shift start by more than MinExceptkHours (hh:mm) when given.
+CREATE OR REPLACE FUNCTION TA_SP_SelectEarlyEntryReport(EmpId text, Level text, FromDate text, ToDate text, EmployeeName text,
+    Shift int, EmployeeCategory int, EmployeeType int, UserGroupName text, GradeLevel text, swipeCard text, ParentLevelId int,
+    Designation int, Gender text, p14 int, MinExceptkHours text, EmpAutoID bigint)
+RETURNS TABLE("Employee_Code_Id" text, "Employee_Name" text, "Department" text, "Date" text, "Shift" text,
+    "ShiftStartTime" text, "InTime" text, "EarlyBy" text)
+LANGUAGE sql AS $$
+    SELECT d.Code, d.EmpName, d.Department, to_char(d.Day, 'DD/MM/YYYY'), d.ShiftName, d.ShiftStart, d.InTime,
+           TA_Fn_HhMm(TA_Fn_Minutes(d.ShiftStart) - TA_Fn_Minutes(d.InTime))
+    FROM TA_Fn_ReportDays(FromDate, ToDate, EmpId, Shift, EmployeeName, Level, ParentLevelId, EmployeeCategory, EmployeeType,
+                          Designation, Gender, '', EmpAutoID) d
+    WHERE d.InTime IS NOT NULL AND d.ShiftStart <> ''
+      AND TA_Fn_Minutes(d.ShiftStart) - TA_Fn_Minutes(d.InTime) > TA_Fn_Minutes(MinExceptkHours)
+    ORDER BY d.Code, d.Day;
+$$;
+
+-- Late exits: out punches after the shift end by more than MinExceptkHours (hh:mm) when given.
+CREATE OR REPLACE FUNCTION TA_SP_SelectLateExit(FromDate text, ToDate text, EmpId text, Shift int, EmployeeName text, Level text,
+    EmployeeCategory int, EmployeeType int, UserGroupName text, GradeLevel text, swipeCard text, ParentLevelId int,
+    Designation int, Gender text, MinExceptkHours text, empAutoId bigint)
+RETURNS TABLE("Employee_Code_Id" text, "Employee_Name" text, "Department" text, "Date" text, "Shift" text,
+    "ShiftEndTime" text, "OutTime" text, "LateBy" text)
+LANGUAGE sql AS $$
+    SELECT d.Code, d.EmpName, d.Department, to_char(d.Day, 'DD/MM/YYYY'), d.ShiftName, d.ShiftEnd, d.OutTime,
+           TA_Fn_HhMm(TA_Fn_Minutes(d.OutTime) - TA_Fn_Minutes(d.ShiftEnd))
+    FROM TA_Fn_ReportDays(FromDate, ToDate, EmpId, Shift, EmployeeName, Level, ParentLevelId, EmployeeCategory, EmployeeType,
+                          Designation, Gender, '', empAutoId) d
+    WHERE d.OutTime IS NOT NULL AND d.ShiftEnd <> ''
+      AND TA_Fn_Minutes(d.OutTime) - TA_Fn_Minutes(d.ShiftEnd) > TA_Fn_Minutes(MinExceptkHours)
+    ORDER BY d.Code, d.Day;
+$$;
+
+-- All exceptions of the period: one row a day with a late in or an early out (beyond MinExceptkHours
+-- when given).
+CREATE OR REPLACE FUNCTION TA_SP_SelectExceptionReport(EmpId text, Level text, FromDate text, ToDate text, EmployeeName text,
+    Shift int, EmployeeCategory int, EmployeeType int, UserGroupName text, GradeLevel text, swipeCard text, ParentLevelId int,
+    Designation int, Gender text, MinExceptkHours text, empAutoId bigint)
+RETURNS TABLE("Employee_Code_Id" text, "Employee_Name" text, "Department" text, "Date" text, "Shift" text,
+    "InTime" text, "OutTime" text, "LateIn" text, "EarlyOut" text)
+LANGUAGE sql AS $$
+    SELECT d.Code, d.EmpName, d.Department, to_char(d.Day, 'DD/MM/YYYY'), d.ShiftName, coalesce(d.InTime, ''), coalesce(d.OutTime, ''),
+           TA_Fn_HhMm(d.LateMin), TA_Fn_HhMm(d.EarlyMin)
+    FROM TA_Fn_ReportDays(FromDate, ToDate, EmpId, Shift, EmployeeName, Level, ParentLevelId, EmployeeCategory, EmployeeType,
+                          Designation, Gender, '', empAutoId) d
+    WHERE greatest(d.LateMin, d.EarlyMin) > 0 AND greatest(d.LateMin, d.EarlyMin) > TA_Fn_Minutes(MinExceptkHours)
+    ORDER BY d.Code, d.Day;
+$$;

@@ -424,6 +424,8 @@ public partial class Reports_ReportViewer : Base.BasePage
 
 
 
+            dtHdr = dtSummaryData;
+            dtSource = dsEmp.Tables[0];
             Session["Ses_dtHdr_DetailedAttendanceSummary"] = dtSummaryData;
             Session["Ses_dtSource_DetailedAttendanceSummary"] = dsEmp.Tables[0];
             Session["Ses_rptFileName_DetailedAttendanceSummary"] = rptFileName;

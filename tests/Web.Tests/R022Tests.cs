@@ -75,9 +75,12 @@ public class R022Tests
         var xls = Run(site, "TA_UI_Report_DetailAttendanceSummary.aspx", "btn_Export", new() { ["txtEmpId"] = "R20" });
         Assert.Equal("1|R201|Rina Alder|Finance||3|2|0|0|0|0|1|1|22:50|0", Row(xls, "R201"));
         Assert.Equal("2|R202|Rafe Birch|Finance||3|1|1|0|0|0|2|0|19:10|0", Row(xls, "R202"));
+        var viewer = OpenViewer(site, Run(site, "TA_UI_Report_DetailAttendanceSummary.aspx", "btn_View", new() { ["txtEmpId"] = "R202" }));
+        Assert.Contains("R202|Rafe Birch|Finance||3|1|1|0|0|0|2|0|19:10|0", Row(viewer, "R202"));
+        Assert.DoesNotContain("R201", viewer);
 
         page = Run(site, "TA_UI_Report_GeneralMonthlyAttendance.aspx", "btn_View", new() { ["ddlGender"] = "Female" });
-        var viewer = OpenViewer(site, page);
+        viewer = OpenViewer(site, page);
         Assert.Contains("R201|Rina Alder|Finance|02:P 03:P 04:A 05:A 06:P|3|2|0|0|0|5|22:50", Row(viewer, "R201"));
         Assert.Contains("R203|Ruth Cedar|Production|02:A 03:P|1|1|0|0|0|2|05:55", Row(viewer, "R203"));
         Assert.DoesNotContain("R202", viewer);
@@ -130,6 +133,11 @@ public class R022Tests
             Assert.Contains("02:00", sheet);
             Assert.DoesNotContain("R202", sheet);
         }
+        // All exceptions in the viewer: a late in or an early out beyond 01:00.
+        var viewer = OpenViewer(admin, Run(admin, Late, "btn_View", new() { ["Group_Type"] = "rbtAll", ["txtMinExceptionHours"] = "01:00" }));
+        Assert.Contains("R202|Rafe Birch|Finance|06/06/2025|R22 Day|13:30|17:00|04:30|0", Row(viewer, "R202"));
+        Assert.Contains("R203|Ruth Cedar|Production|03/06/2025|R22 Day|09:05|15:00|0|02:00", Row(viewer, "R203"));
+        Assert.DoesNotContain("R201", viewer);
         page = Run(site, Late, "btn_Export", new() { ["Group_Type"] = "rbtlatein", ["txtMinExceptionHours"] = "05:00" });
         Assert.Contains("alert(", page);
         Assert.DoesNotContain("Excel_Export", site.Url);
