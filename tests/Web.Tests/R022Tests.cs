@@ -6,7 +6,7 @@ namespace Web.Tests;
 /// <summary>
 /// Attendance and exception reports of issue 6 (022): summary (R03), general and labour monthly (R04),
 /// movements (R05), late/early instances (R06), absentees and less hours worked (R07). E1002 (Admin) runs
-/// them; Data/82_r022.sql licenses the pages and adds shift R22 and employees R201-R203, whose processed
+/// them; Data/82_r022.sql licenses the pages and adds shift R22, departments R22 Works and R22 Yard and employees R201-R203, whose processed
 /// days of 2-6 June 2025 and swipes each test writes (Seed).
 /// </summary>
 public class R022Tests
@@ -73,22 +73,22 @@ public class R022Tests
         string page;
         // The summary's Excel export (an HTML table): days by status, late ins, early outs, hours.
         var xls = Run(site, "TA_UI_Report_DetailAttendanceSummary.aspx", "btn_Export", new() { ["txtEmpId"] = "R20" });
-        Assert.Equal("1|R201|Rina Alder|Finance||3|2|0|0|0|0|1|1|22:50|0", Row(xls, "R201"));
-        Assert.Equal("2|R202|Rafe Birch|Finance||3|1|1|0|0|0|2|0|19:10|0", Row(xls, "R202"));
+        Assert.Equal("1|R201|Rina Alder|R22 Works||3|2|0|0|0|0|1|1|22:50|0", Row(xls, "R201"));
+        Assert.Equal("2|R202|Rafe Birch|R22 Works||3|1|1|0|0|0|2|0|19:10|0", Row(xls, "R202"));
         var viewer = OpenViewer(site, Run(site, "TA_UI_Report_DetailAttendanceSummary.aspx", "btn_View", new() { ["txtEmpId"] = "R202" }));
-        Assert.Contains("R202|Rafe Birch|Finance||3|1|1|0|0|0|2|0|19:10|0", Row(viewer, "R202"));
+        Assert.Contains("R202|Rafe Birch|R22 Works||3|1|1|0|0|0|2|0|19:10|0", Row(viewer, "R202"));
         Assert.DoesNotContain("R201", viewer);
 
         page = Run(site, "TA_UI_Report_GeneralMonthlyAttendance.aspx", "btn_View", new() { ["ddlGender"] = "Female" });
         viewer = OpenViewer(site, page);
-        Assert.Contains("R201|Rina Alder|Finance|02:P 03:P 04:A 05:A 06:P|3|2|0|0|0|5|22:50", Row(viewer, "R201"));
-        Assert.Contains("R203|Ruth Cedar|Production|02:A 03:P|1|1|0|0|0|2|05:55", Row(viewer, "R203"));
+        Assert.Contains("R201|Rina Alder|R22 Works|02:P 03:P 04:A 05:A 06:P|3|2|0|0|0|5|22:50", Row(viewer, "R201"));
+        Assert.Contains("R203|Ruth Cedar|R22 Yard|02:A 03:P|1|1|0|0|0|2|05:55", Row(viewer, "R203"));
         Assert.DoesNotContain("R202", viewer);
 
         // Labour muster in the page's grid: with minimum work hours 7:30 the short days count as absent.
         const string Labour = "TA_UI_Report_LabourMonthlyAttendance.aspx";
         page = Run(site, Labour, "lnkbtnGrid", new() { ["txtEmployeeId"] = "R202", ["txtMinWorkHours"] = "07:30" });
-        Assert.Contains("R202|Rafe Birch|Finance|02/06/2025|09:20|17:00|07:40|P|2|19:10", Row(page, "02/06/2025"));
+        Assert.Contains("R202|Rafe Birch|R22 Works|02/06/2025|09:20|17:00|07:40|P|2|19:10", Row(page, "02/06/2025"));
         Assert.Contains("06/06/2025|13:30|17:00|03:30|A|2", Row(page, "06/06/2025"));
         page = Run(site, Labour, "lnkbtnGrid", new() { ["txtEmployeeId"] = "R202", ["txtMinWorkHours"] = "" });
         Assert.Contains("06/06/2025|13:30|17:00|03:30|P|3", Row(page, "06/06/2025"));
@@ -135,8 +135,8 @@ public class R022Tests
         }
         // All exceptions in the viewer: a late in or an early out beyond 01:00.
         var viewer = OpenViewer(admin, Run(admin, Late, "btn_View", new() { ["Group_Type"] = "rbtAll", ["txtMinExceptionHours"] = "01:00" }));
-        Assert.Contains("R202|Rafe Birch|Finance|06/06/2025|R22 Day|13:30|17:00|04:30|0", Row(viewer, "R202"));
-        Assert.Contains("R203|Ruth Cedar|Production|03/06/2025|R22 Day|09:05|15:00|0|02:00", Row(viewer, "R203"));
+        Assert.Contains("R202|Rafe Birch|R22 Works|06/06/2025|R22 Day|13:30|17:00|04:30|0", Row(viewer, "R202"));
+        Assert.Contains("R203|Ruth Cedar|R22 Yard|03/06/2025|R22 Day|09:05|15:00|0|02:00", Row(viewer, "R203"));
         Assert.DoesNotContain("R201", viewer);
         page = Run(site, Late, "btn_Export", new() { ["Group_Type"] = "rbtlatein", ["txtMinExceptionHours"] = "05:00" });
         Assert.Contains("alert(", page);
@@ -155,8 +155,8 @@ public class R022Tests
         const string Absent = "TA_UI_Report_Absentes.aspx";
         // Full days only (All): R201 two days, R202 one, R203 one.
         var viewer = OpenViewer(site, Run(site, Absent, "btn_View", new() { ["AbsentType"] = "rbtnAll" }));
-        Assert.Contains("R201|Rina Alder|Finance||Female|06/04/2025|R22 Day|Full Day|2", Row(viewer, "06/04/2025"));
-        Assert.Contains("R202|Rafe Birch|Finance||Male|06/03/2025|R22 Day|Full Day|1", Row(viewer, "R202"));
+        Assert.Contains("R201|Rina Alder|R22 Works||Female|06/04/2025|R22 Day|Full Day|2", Row(viewer, "06/04/2025"));
+        Assert.Contains("R202|Rafe Birch|R22 Works||Male|06/03/2025|R22 Day|Full Day|1", Row(viewer, "R202"));
         Assert.Contains("R203", viewer);
         // Any half: R202's day that began 4:30 late is a first-half absence.
         viewer = OpenViewer(site, Run(site, Absent, "btn_View", new() { ["AbsentType"] = "rbtnAnyone", ["txtEmployeeId"] = "R202" }));
@@ -169,11 +169,11 @@ public class R022Tests
 
         const string Less = "TA_UI_Report_LessHoursWorked.aspx";
         viewer = OpenViewer(site, Run(site, Less, "btn_View", new() { ["SummaryDetail"] = "rbtDetail", ["txtEmployeeId"] = "R201" }));
-        Assert.Contains("R201|Rina Alder|Finance|03/06/2025|R22 Day|08:00|07:20|00:40|1", Row(viewer, "03/06/2025"));
+        Assert.Contains("R201|Rina Alder|R22 Works|03/06/2025|R22 Day|08:00|07:20|00:40|1", Row(viewer, "03/06/2025"));
         Assert.Contains("06/06/2025|R22 Day|08:00|07:30|00:30", Row(viewer, "06/06/2025"));
         viewer = OpenViewer(site, Run(site, Less, "btn_View", new() { ["SummaryDetail"] = "rbtSummary" }));
-        Assert.Contains("R201|Rina Alder|Finance||||14:50|01:10|2", Row(viewer, "R201"));
-        Assert.Contains("R202|Rafe Birch|Finance||||11:10|04:50|2", Row(viewer, "R202"));
+        Assert.Contains("R201|Rina Alder|R22 Works||||14:50|01:10|2", Row(viewer, "R201"));
+        Assert.Contains("R202|Rafe Birch|R22 Works||||11:10|04:50|2", Row(viewer, "R202"));
 
         var page = Run(site, Absent, "btn_View", new() { ["txtFromDate"] = "" });
         Assert.Contains("Please select From Date", page);
@@ -190,8 +190,8 @@ public class R022Tests
         var select = Regex.Match(site.Text, "name=\"" + Regex.Escape(Body + "ddlreportType") + "\".*?</select>", RegexOptions.Singleline).Value;
         var types = Regex.Matches(select, "value=\"([^\"]*)\"").Select(m => System.Net.WebUtility.HtmlDecode(m.Groups[1].Value)).ToList();
         var viewer = OpenViewer(site, Run(site, Moves, "btn_View", new() { ["ddlreportType"] = types[0] }, get: false));
-        Assert.Contains("R201|Rina Alder|Finance|02/06/2025|12:30|Out|1", Row(viewer, "12:30"));
-        Assert.Contains("R202|Rafe Birch|Finance|03/06/2025|08:55|In|1", Row(viewer, "08:55"));
+        Assert.Contains("R201|Rina Alder|R22 Works|02/06/2025|12:30|Out|1", Row(viewer, "12:30"));
+        Assert.Contains("R202|Rafe Birch|R22 Works|03/06/2025|08:55|In|1", Row(viewer, "08:55"));
 
         viewer = OpenViewer(site, Run(site, Moves, "btn_View", new() { ["ddlreportType"] = types[1], ["txtEmployeeId"] = "R201" }));
         Assert.Contains("09:00", viewer);
@@ -199,7 +199,7 @@ public class R022Tests
         Assert.DoesNotContain("12:30", viewer);
 
         viewer = OpenViewer(site, Run(site, Moves, "btn_View", new() { ["ddlreportType"] = types[2] }));
-        Assert.Contains("R201|Rina Alder|Finance|02/06/2025|09:00|12:30|03:30", Row(viewer, "12:30"));
+        Assert.Contains("R201|Rina Alder|R22 Works|02/06/2025|09:00|12:30|03:30", Row(viewer, "12:30"));
         Assert.Contains("02/06/2025|13:10|17:00|03:50", Row(viewer, "13:10"));
         Assert.DoesNotContain("R202", viewer);
         Assert.Equal(6L, Db.Scalar("SELECT count(*) FROM TA_Tbl_RawData WHERE Employee_Code_Id LIKE 'R20_'"));

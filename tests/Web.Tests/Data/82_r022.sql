@@ -1,6 +1,7 @@
 -- Attendance and exception reports (issue 6, 022) test data: the report pages among the licensed pages (what a licence
 -- activation writes) under an attendance and an exception report group, rights for the test groups, a day shift
--- R22 (09:00-17:00, 8 hours) and employees R201-R203 of level 102 (R203 of another level for the filter).
+-- R22 (09:00-17:00, 8 hours), two departments of Acme Industries of their own (R22 Works, R22 Yard) and employees
+-- R201, R202 (R22 Works) and R203 (R22 Yard).
 -- Their processed days and swipes are written by the tests (R022Tests.Seed).
 INSERT INTO TA_Tbl_Page (PageId, displayName, path, ParentId, OrderBy, ParentIdForSubMenu) VALUES
     (820, 'Menu_Attendance_Reports', '', 3, 4, NULL),
@@ -19,13 +20,15 @@ INSERT INTO TA_Tbl_UserRights (groupId, PageId, viewPrv, addPrv, modifyPrv, dele
     WHERE g.groupName IN ('SuperAdmin', 'Admin') AND p.PageId IN (820, 264, 180, 263, 41, 821, 34, 37, 38, 127)
     ON CONFLICT DO NOTHING;
 
+INSERT INTO TA_Tbl_Org_Levels (LevelId, LevelName, ParentLevelId, OrgLevelId) VALUES (822, 'R22 Works', 101, 2), (823, 'R22 Yard', 101, 2);
+
 INSERT INTO TA_Tbl_Shift (Level_Id, Shift_Name, Shift_ShortName, Shift_StartTime, Shift_EndTime, Shift_TotalWorkingHours)
-    VALUES (102, 'R22 Day', 'R22', '09:00', '17:00', '08:00');
+    VALUES (822, 'R22 Day', 'R22', '09:00', '17:00', '08:00');
 
 INSERT INTO TA_Tbl_Employee (Employee_Code_Id, Employee_FirstName, Employee_LastName, UserGroup_Id, Gender, DateOfJoining, Employee_Status, CardNo)
     VALUES ('R201', 'Rina', 'Alder', 3, 'Female', DATE '2024-01-10', 'Active', 'C-R201'),
            ('R202', 'Rafe', 'Birch', 3, 'Male', DATE '2024-01-10', 'Active', 'C-R202'),
            ('R203', 'Ruth', 'Cedar', 3, 'Female', DATE '2024-01-10', 'Active', 'C-R203');
 INSERT INTO TA_Tbl_EmployeeLevel (EmployeeId, LevelId, EffectiveDate)
-    SELECT e.Employee_Id, CASE WHEN e.Employee_Code_Id = 'R203' THEN 103 ELSE 102 END, DATE '2024-01-01'
+    SELECT e.Employee_Id, CASE WHEN e.Employee_Code_Id = 'R203' THEN 823 ELSE 822 END, DATE '2024-01-01'
     FROM TA_Tbl_Employee e WHERE e.Employee_Code_Id LIKE 'R20_';
