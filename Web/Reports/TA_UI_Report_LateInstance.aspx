@@ -25,7 +25,7 @@
     <asp:Label ID="lblGender" runat="server" />
     <asp:Label ID="lblReportType" runat="server" />
     <asp:Label ID="lblShift" runat="server" />
-    <asp:RadioButton ID="rbtAll" runat="server" GroupName="Group_Type" Checked="true" />
+    <asp:RadioButton ID="rbtAll" runat="server" GroupName="Group_Type" />
     <asp:RadioButton ID="rbtEarlyEntry" runat="server" GroupName="Group_Type" />
     <asp:RadioButton ID="rbtEarlyExit" runat="server" GroupName="Group_Type" />
     <asp:RadioButton ID="rbtGraphReport" runat="server" GroupName="ReportKind" />
