@@ -353,7 +353,7 @@ public partial class Reports_TA_UI_Report_InOut : Base.BasePage
                     strEmpName = txtEmployeeName.Text.Replace("'", "''");
                     strEmpName = strEmpName.Replace(' ', '%');
                 }
-                Response.Redirect("TA_UI_Report_InOut_Grid.aspx?dtFrom=" + strFromdate + "&dtTo=" + strTodate + "&empid=" + strEmpId + "&shft=" + intShiftId + "&EmpName=" + strEmpName + "&EmpCategory=" + Convert.ToInt32(ddlEmpCatagory.SelectedValue) + "&EmpType=" + Convert.ToInt32(ddlEmpType.SelectedValue) + "&ParentLevelId=" + Convert.ToInt16(Session["parentLevelId"]).ToString() + "&UserGroupName=" + Convert.ToString(Session["UserGroupName"]) + "&GradeLevel=" + Convert.ToString(Session["GradeLevel"]) + "&SwipeCard=" + txtSwipeCard.Text.ToString().Trim().Replace("'", "''") + "&Gender=" + ddlGender.SelectedValue + "&Designation=" + Convert.ToInt32(ddlDesignation.SelectedValue));
+                Response.Redirect("TA_UI_Report_InOut_Grid.aspx?dtFrom=" + strFromdate + "&dtTo=" + strTodate + "&empid=" + strEmpId + "&shft=" + intShiftId + "&EmpName=" + strEmpName + "&EmpCategory=" + Convert.ToInt32(ddlEmpCatagory.SelectedValue) + "&EmpType=" + Convert.ToInt32(ddlEmpType.SelectedValue) + "&ParentLevelId=" + Convert.ToInt16(Session["parentLevelId"]).ToString() + "&UserGroupName=" + Convert.ToString(Session["UserGroupName"]) + "&GradeLevel=" + Convert.ToString(Session["GradeLevel"]) + "&SwipeCard=" + txtSwipeCard.Text.ToString().Trim().Replace("'", "''") + "&Gender=" + ddlGender.SelectedValue + "&Designation=" + Convert.ToInt32(ddlDesignation.SelectedValue), false);
             }
         }
         catch (Exception ex)

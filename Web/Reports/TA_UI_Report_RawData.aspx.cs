@@ -8,6 +8,7 @@ using System.Data;
 using BusinessAccessLayer;
 using NPOI.HSSF.UserModel;
 using NPOI.SS.UserModel;
+using BorderStyle = NPOI.SS.UserModel.BorderStyle;
 using NPOI.SS.Util;
 using System.Globalization;
 using System.Threading;

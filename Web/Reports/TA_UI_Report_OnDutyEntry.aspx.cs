@@ -13,6 +13,7 @@ using System.Threading;
 using System.Text;
 using NPOI.HSSF.UserModel;
 using NPOI.SS.UserModel;
+using BorderStyle = NPOI.SS.UserModel.BorderStyle;
 using NPOI.SS.Util;
 
 

@@ -5,6 +5,7 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using Common;
 using ESS;
+using Base;
 using System.Data;
 using System.Resources;
 using System.Reflection;

@@ -19,6 +19,7 @@ using NPOI.HPSF;
 using NPOI.POIFS.FileSystem;
 using NPOI.Util;
 using NPOI.SS.UserModel;
+using BorderStyle = NPOI.SS.UserModel.BorderStyle;
 public partial class Reports_TA_UI_Report_TotalDays : Base.BasePage
 {
 

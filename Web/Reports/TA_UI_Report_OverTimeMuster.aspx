@@ -1,0 +1,61 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="TA_UI_Report_OverTimeMuster.aspx.cs" Inherits="Reports_TA_UI_Report_OverTimeMuster" MasterPageFile="~/App_Master/TimeCheck.master" %>
+<%@ Register Assembly="DevExpress.Web" Namespace="DevExpress.Web" TagPrefix="dx" %>
+<%@ Register Src="~/UserControls/TA_uc_OrganizationLevels.ascx" TagName="OrgLevels" TagPrefix="uc" %>
+<asp:Content ID="Content1" ContentPlaceHolderID="BodyContentPH" runat="server">
+    <script type="text/javascript">
+        function MaxLengthh() { }
+        function SetAlertMessages() { }
+        function SetAlertCheckDate() { }
+    </script>
+    <asp:Label ID="lblReport" runat="server" />
+    <asp:SiteMapPath ID="site" runat="server" Visible="false" />
+    <div id="conHeader" runat="server"></div>
+    <asp:Label ID="lblFilter" runat="server" />
+    <asp:Label ID="Label1" runat="server" />
+    <asp:HiddenField ID="Hidden1" runat="server" />
+    <asp:HiddenField ID="hdnReportFilters" runat="server" />
+    <asp:HiddenField ID="hdnReportType1" runat="server" />
+    <asp:HiddenField ID="hdnCompanyId1" runat="server" />
+    <asp:Label ID="lblEmployeeName" runat="server" />
+    <asp:TextBox ID="txtEmployeeName" runat="server" />
+    <asp:Label ID="lblEmployeeId" runat="server" />
+    <asp:TextBox ID="txtEmployeeId" runat="server" />
+    <asp:Label ID="lblEmpCategory" runat="server" />
+    <asp:DropDownList ID="ddlEmpCatagory" runat="server" AppendDataBoundItems="true"><asp:ListItem Value="0">Select</asp:ListItem></asp:DropDownList>
+    <asp:Label ID="lblEmpType" runat="server" />
+    <asp:DropDownList ID="ddlEmpType" runat="server" AppendDataBoundItems="true"><asp:ListItem Value="0">Select</asp:ListItem></asp:DropDownList>
+    <asp:Label ID="lblDesignation" runat="server" />
+    <asp:DropDownList ID="ddlDesignation" runat="server" AppendDataBoundItems="true"><asp:ListItem Value="0">All</asp:ListItem></asp:DropDownList>
+    <asp:Label ID="lblGender" runat="server" />
+    <asp:DropDownList ID="ddlGender" runat="server" AppendDataBoundItems="true"><asp:ListItem Value="Both">Both</asp:ListItem><asp:ListItem Value="Male">Male</asp:ListItem><asp:ListItem Value="Female">Female</asp:ListItem></asp:DropDownList>
+    <div id="divEmployeeDetails" runat="server"></div>
+    <asp:Label ID="lblDateFilter" runat="server" />
+    <asp:RadioButton ID="rbCustom" runat="server" GroupName="DateFilter" Checked="true" />
+    <asp:RadioButton ID="rbpreviousweek" runat="server" GroupName="DateFilter" />
+    <asp:RadioButton ID="rbThisweek" runat="server" GroupName="DateFilter" />
+    <asp:RadioButton ID="rbpreviousMonth" runat="server" GroupName="DateFilter" />
+    <asp:RadioButton ID="rbThisMonth" runat="server" GroupName="DateFilter" />
+    <asp:Label ID="lblTimePeriod" runat="server" />
+    <asp:Label ID="lblFrom" runat="server" />
+    <asp:TextBox ID="txtFromDate" runat="server" />
+    <asp:RequiredFieldValidator ID="regFromDate" runat="server" ControlToValidate="txtFromDate" EnableClientScript="false" />
+    <asp:Label ID="lblTo" runat="server" />
+    <asp:TextBox ID="txtToDate" runat="server" />
+    <asp:RequiredFieldValidator ID="reqToDate" runat="server" ControlToValidate="txtToDate" EnableClientScript="false" />
+    <div id="divdateTime" runat="server"></div>
+    <uc:OrgLevels ID="ucOrganizationLevel" runat="server" />
+    <asp:PlaceHolder ID="PlaceHolderDetailedAttendance" runat="server"></asp:PlaceHolder>
+    <asp:UpdatePanel ID="upOrgLevel" runat="server"><ContentTemplate></ContentTemplate></asp:UpdatePanel>
+    <asp:LinkButton ID="lnkbtnGrid" runat="server" OnClick="lnkbtnGrid_Click" />
+    <div id="trView" runat="server"></div>
+    <asp:LinkButton ID="lnktbnexcel" runat="server" CommandName="Excel" OnClick="btnExport_Click" />
+    <asp:LinkButton ID="lnkbtnpdf" runat="server" CommandName="PDF" OnClick="btnExport_Click" />
+    <dx:ASPxGridView ID="gvData" runat="server"></dx:ASPxGridView>
+    <dx:ASPxGridViewExporter ID="ASPxGridViewExporter1" runat="server" />
+    <asp:UpdatePanel ID="UpdatePanel1" runat="server"><ContentTemplate></ContentTemplate></asp:UpdatePanel>
+    <asp:LinkButton ID="lnkbtnExportExcel1" runat="server" OnClick="lnkbtnExportExcel1_Click" />
+    <asp:LinkButton ID="lnkbtnExportpdf1" runat="server" />
+    <dx:ASPxGridView ID="gvDataDetailed" runat="server"></dx:ASPxGridView>
+    <dx:ASPxGridViewExporter ID="ASPxgve2" runat="server" />
+    <asp:UpdatePanel ID="UpdatePanel2" runat="server"><ContentTemplate></ContentTemplate></asp:UpdatePanel>
+</asp:Content>

@@ -1,0 +1,30 @@
+-- Reports of the 003 part (R04, R05, R08-R11, R14): the report pages among the licensed pages (what a licence
+-- activation writes) under a menu group of their own with rights for SuperAdmin and Admin; employees R301
+-- (female) and R302 (male) of Finance (102); a terminal R3T1 with the canteen occasions Lunch and Dinner;
+-- a leave type "R3 Casual". The tests add their own processed days, swipes and applications.
+INSERT INTO TA_Tbl_Page (PageId, displayName, path, ParentId, OrderBy, ParentIdForSubMenu) VALUES
+    (803, 'Menu_R003_Reports', '', 3, 8, NULL),
+    (183, 'Report_RawData', '../Reports/TA_UI_Report_RawData.aspx', 803, 1, 803),
+    (45, 'Report_TotalDays', '../Reports/TA_UI_Report_TotalDays.aspx', 803, 2, 803),
+    (175, 'Report_OnDutyEntry', '../Reports/TA_UI_Report_OnDutyEntry.aspx', 803, 3, 803),
+    (242, 'Report_LeaveApplication_Angler', '../Reports/TA_UI_Report_LeaveApplication_Angler.aspx', 803, 4, 803),
+    (271, 'Report_Canteen', '../Reports/TA_UI_Report_CanteenReport.aspx', 803, 5, 803),
+    (105, 'Report_EmployeeInOut', '../Reports/TA_UI_Report_EmployeeInOut.aspx', 803, 6, 803),
+    (309, 'Report_Deviation', '../Reports/TA_UI_Report_DeviationReport.aspx', 803, 7, 803),
+    (308, 'Report_OverTimeMuster', '../Reports/TA_UI_Report_OverTimeMuster.aspx', 803, 8, 803),
+    (322, 'Report_PayrollGrid', '../Reports/TA_UI_Report_PayrollGridReport.aspx', 803, 9, 803),
+    (320, 'Report_PayRoll', '../Reports/TA_UI_PayRoll_Report.aspx', 803, 10, 803)
+ON CONFLICT (PageId) DO NOTHING;
+INSERT INTO TA_Tbl_UserRights (groupId, PageId, viewPrv, addPrv, modifyPrv, deletePrv)
+    SELECT g.groupId, p.PageId, 1, 1, 1, 1 FROM TA_Tbl_Usergroup g CROSS JOIN TA_Tbl_Page p
+    WHERE g.groupName IN ('SuperAdmin', 'Admin') AND p.PageId IN (803, 183, 45, 175, 242, 271, 105, 309, 308, 322, 320, 115)
+    ON CONFLICT DO NOTHING;
+
+INSERT INTO TA_Tbl_Employee (Employee_Code_Id, Employee_FirstName, Employee_LastName, UserGroup_Id, Gender, DateOfJoining, Employee_Status, CardNo)
+VALUES ('R301', 'Rita', 'Thorne', 3, 'Female', DATE '2024-01-02', 'Active', 'C-R301'),
+       ('R302', 'Raj', 'Tandon', 3, 'Male', DATE '2024-01-02', 'Active', 'C-R302');
+INSERT INTO TA_Tbl_EmployeeLevel (EmployeeId, LevelId, EffectiveDate)
+    SELECT e.Employee_Id, 102, DATE '2024-01-01' FROM TA_Tbl_Employee e WHERE e.Employee_Code_Id IN ('R301', 'R302');
+INSERT INTO TA_Tbl_Terminal (Terminal_Id, Terminal_ReaderID, Terminal_Name) VALUES (983, 'R3T1', 'R3 Canteen'), (984, 'R3T2', 'R3 Gate');
+INSERT INTO TA_Tbl_PunchType (Terminal_Id, PunchType, Value) VALUES (983, 'Lunch', 'R3L'), (983, 'Dinner', 'R3D');
+INSERT INTO TA_Tbl_LeaveType (LeaveType) VALUES ('R3 Casual');

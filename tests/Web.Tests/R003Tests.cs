@@ -1,0 +1,175 @@
+using System.Text.RegularExpressions;
+using Xunit;
+
+namespace Web.Tests;
+
+/// <summary>
+/// Reports of the 003 part (R04, R05, R08-R11, R14), run by E1002 (Admin) for employees R301/R302
+/// (Data/80_r003.sql). Each test writes the processed days, swipes or applications it reads.
+/// </summary>
+public class R003Tests
+{
+    const string Body = "ctl00$BodyContentPH$";
+
+    static SiteClient SignIn()
+    {
+        var site = new SiteClient();
+        site.Get("Index.aspx");
+        site.PostBack("Index.aspx", "btn_Enter", new Dictionary<string, string> { ["txt_UserName"] = "E1002", ["txt_Password"] = "emp@1002" });
+        site.Get("Landing.aspx");   // as the browser goes on after sign-in: sets the report period's default start
+        return site;
+    }
+
+    static string Run(SiteClient site, string page, string button, Dictionary<string, string> fields)
+    {
+        site.Get(page);
+        var form = fields.ToDictionary(f => Body + f.Key, f => f.Value);
+        form["__EVENTTARGET"] = Body + button;
+        form["__EVENTARGUMENT"] = "";
+        return site.PostBack(page, null, form);
+    }
+
+    static string OpenViewer(SiteClient site, string html)
+    {
+        var url = Regex.Match(html, @"window\.open\('([^']*)'").Groups[1].Value.Replace("\\u0026", "&");
+        Assert.StartsWith("TA_UI_Report_ReportViewer.aspx?", url);
+        return site.Get("Reports/" + url);
+    }
+
+    static string Xlsx(SiteClient site)
+    {
+        using var zip = new System.IO.Compression.ZipArchive(new MemoryStream(site.Response.Content.ReadAsByteArrayAsync().Result));
+        return string.Concat(zip.Entries.Where(z => z.FullName.StartsWith("xl/")).Select(z => new StreamReader(z.Open()).ReadToEnd()));
+    }
+
+    static readonly Dictionary<string, string> Feb = new() { ["txtEmployeeId"] = "R30", ["txtFromDate"] = "02/01/2025", ["txtToDate"] = "02/28/2025" };
+    static Dictionary<string, string> With(params (string k, string v)[] extra)
+    {
+        var d = new Dictionary<string, string>(Feb);
+        foreach (var (k, v) in extra) d[k] = v;
+        return d;
+    }
+
+    /// <summary>Processed days for R301/R302: (code, day of Feb 2025, status, in, out, worked, OT).</summary>
+    static void Processed(params (string code, int day, string status, string inT, string outT, string work, string ot)[] rows)
+    {
+        Db.Execute("DELETE FROM TA_Tbl_ProcessedData WHERE Employee_Code_Id IN ('R301', 'R302')");
+        foreach (var r in rows)
+            Db.Execute($"INSERT INTO TA_Tbl_ProcessedData (Employee_Code_Id, Date, Shift_Id, InTime, OutTime, HrsWork, HrsOT, LeaveType, WorkHrs) " +
+                $"VALUES ('{r.code}', DATE '2025-02-{r.day:00}', (SELECT min(Shift_Id) FROM TA_Tbl_Shift), '{r.inT}', '{r.outT}', '{r.work}', '{r.ot}', '{r.status}', '{r.work}')");
+    }
+
+    [PageFact("Reports/TA_UI_Report_RawData.aspx")]
+    public void R05_Raw_data_and_canteen_reports_list_the_swipes_of_the_filters()
+    {
+        Db.Execute("DELETE FROM TA_Tbl_RawData WHERE Employee_Code_Id IN ('R301', 'R302')");
+        Db.Execute("INSERT INTO TA_Tbl_RawData (Employee_Code_Id, CardNo, PunchDate, PunchTime, PunchType, Terminal_Id, IsProcessed, IsVoid) VALUES " +
+            "('R301', 'C-R301', '2025-02-03', '08:55', '', 984, 1, false), ('R301', 'C-R301', '2025-02-03', '12:31', 'Lunch', 983, 1, false), " +
+            "('R302', 'C-R302', '2025-02-03', '12:47', 'Lunch', 983, 0, false), ('R302', 'C-R302', '2025-02-04', '19:40', 'Dinner', 983, 0, false), " +
+            "('R302', 'C-R302', '2025-02-04', '13:05', 'Lunch', 983, 0, true), ('R301', 'C-R301', '2025-03-03', '12:30', 'Lunch', 983, 0, false)");
+        using var site = SignIn();
+        const string Raw = "Reports/TA_UI_Report_RawData.aspx";
+        var viewer = OpenViewer(site, Run(site, Raw, "btn_View", With(("rblReportType", "0"), ("rblProcessType", "0"), ("ddlDeviceIds", "All"))));
+        Assert.Contains("08:55", viewer);
+        Assert.Contains("12:47", viewer);
+        Assert.Contains("19:40", viewer);
+        Assert.DoesNotContain("13:05", viewer);   // void
+        Assert.DoesNotContain("03/03/2025", viewer);
+        // Only the not yet processed swipes of the canteen terminal.
+        viewer = OpenViewer(site, Run(site, Raw, "btn_View", With(("rblReportType", "0"), ("rblProcessType", "2"), ("ddlDeviceIds", "R3T1"))));
+        Assert.Contains("12:47", viewer);
+        Assert.DoesNotContain("12:31", viewer);
+        Assert.DoesNotContain("08:55", viewer);
+        Assert.Equal(6L, Db.Scalar("SELECT count(*) FROM TA_Tbl_RawData WHERE Employee_Code_Id IN ('R301', 'R302')"));
+        var page = Run(site, Raw, "btn_View", With(("txtToDate", "")));
+        Assert.Contains("Please select To Date", page);
+        Assert.DoesNotContain("window.open", page);
+
+        // Canteen: the lunches of both employees, the dinner only with all occasions; the export has the rows.
+        const string Canteen = "Reports/TA_UI_Report_CanteenReport.aspx";
+        page = Run(site, Canteen, "btn_View", With(("ddlShift", "0"), ("ddlOccasionTypes", "0"), ("rbReportType", "0")));
+        Assert.Contains("ReportName=CanteenReport", page);
+        Run(site, Canteen, "btn_Export", With(("ddlShift", "0"), ("ddlOccasionTypes", "0"), ("rbReportType", "0")));
+        Assert.EndsWith("/Reports/Excel_Export.aspx", site.Url);
+        var sheet = Xlsx(site);
+        // The occasion summary (the report type's caption is an empty resource text): per day and occasion
+        // the employees and swipes, the void lunch and the March one left out.
+        Assert.Matches("(?s)>03/02/2025<.*>Lunch<.*>2<.*>04/02/2025<.*>Dinner<", sheet);
+        Assert.DoesNotContain("03/03/2025", sheet);
+        page = Run(site, Canteen, "btn_View", With(("ddlShift", "0"), ("ddlOccasionTypes", "0"), ("txtEmployeeId", "R309")));
+        Assert.DoesNotContain("window.open", page);
+
+        // In/out report: hands the filters on to its grid.
+        Run(site, "Reports/TA_UI_Report_InOut.aspx", "btn_View", With(("ddlShift", "0")));
+        Assert.Contains("TA_UI_Report_InOut_Grid.aspx?dtFrom=02/01/2025&dtTo=02/28/2025&empid=R30&shft=0", site.Response.RequestMessage!.RequestUri!.PathAndQuery);
+    }
+
+    [PageFact("Reports/TA_UI_Report_TotalDays.aspx")]
+    public void R04_Total_days_report_counts_the_days_worked_with_or_without_on_duty()
+    {
+        Processed(("R301", 3, "P", "09:00", "18:00", "9:00", "0"), ("R301", 4, "P", "09:00", "18:00", "9:00", "0"), ("R301", 5, "OD", "0", "0", "0", "0"),
+            ("R302", 3, "P", "09:00", "18:00", "9:00", "0"), ("R302", 4, "A", "0", "0", "0", "0"), ("R302", 5, "OD", "0", "0", "0", "0"));
+        using var site = SignIn();
+        const string Total = "Reports/TA_UI_Report_TotalDays.aspx";
+        var viewer = OpenViewer(site, Run(site, Total, "btn_View", With(("txtNoOfDays", "2"), ("rbtnIncludingOD", "rbtnIncludingOD"))));
+        Assert.Matches("R301</td><td>Rita Thorne</td>(<td>[^<]*</td>){2}<td>2</td><td>1</td><td>3</td>", viewer);
+        Assert.Matches("R302</td><td>Raj Tandon</td>(<td>[^<]*</td>){2}<td>1</td><td>1</td><td>2</td>", viewer);
+        viewer = OpenViewer(site, Run(site, Total, "btn_View", With(("txtNoOfDays", "2"), ("rbtnExcludingOD", "rbtnExcludingOD"))));
+        Assert.Matches("R301</td><td>Rita Thorne</td>(<td>[^<]*</td>){4}<td>2</td>", viewer);
+        Assert.DoesNotContain("R302", viewer);
+        Assert.Equal(2L, Db.Scalar("SELECT count(*) FROM TA_Tbl_ProcessedData WHERE Employee_Code_Id = 'R301' AND LeaveType = 'P'"));
+        var page = Run(site, Total, "btn_View", With(("txtFromDate", "")));
+        Assert.Contains("Please select From Date", page);
+        Assert.DoesNotContain("window.open", page);
+    }
+
+    [PageFact("Reports/TA_UI_Report_OnDutyEntry.aspx")]
+    public void R11_On_duty_entry_report_lists_the_requests_of_the_period_and_status()
+    {
+        Db.Execute("DELETE FROM TA_Tbl_OnDuty WHERE EmployeeId IN ('R301', 'R302')");
+        Db.Execute("INSERT INTO TA_Tbl_OnDuty (EmployeeId, FromDate, ToDate, Reason, Status, IsDeleted) VALUES " +
+            "('R301', '2025-02-10', '2025-02-12', 'r3 client visit', 'Approved', 0), ('R302', '2025-02-20', '2025-02-20', 'r3 site audit', 'Pending', 0), " +
+            "('R302', '2025-03-02', '2025-03-02', 'r3 march trip', 'Approved', 0), ('R301', '2025-02-14', '2025-02-14', 'r3 withdrawn', 'Approved', 1)");
+        using var site = SignIn();
+        const string OnDuty = "Reports/TA_UI_Report_OnDutyEntry.aspx";
+        var viewer = OpenViewer(site, Run(site, OnDuty, "btn_View", With(("ddlManualEntryStatus", "All"))));
+        Assert.Matches("r3 client visit", viewer);
+        Assert.Matches("<td>10/02/2025</td><td></td><td>12/02/2025</td><td></td><td>3</td>", viewer);
+        Assert.Contains("r3 site audit", viewer);
+        Assert.DoesNotContain("r3 march trip", viewer);
+        Assert.DoesNotContain("r3 withdrawn", viewer);
+        viewer = OpenViewer(site, Run(site, OnDuty, "btn_View", With(("ddlManualEntryStatus", "Pending"))));
+        Assert.Contains("r3 site audit", viewer);
+        Assert.DoesNotContain("r3 client visit", viewer);
+        Assert.Equal(4L, Db.Scalar("SELECT count(*) FROM TA_Tbl_OnDuty WHERE Reason LIKE 'r3 %'"));
+        var page = Run(site, OnDuty, "btn_View", With(("txtToDate", "")));
+        Assert.Contains("Please select To Date", page);
+        Assert.DoesNotContain("window.open", page);
+    }
+
+    [PageFact("Reports/TA_UI_Report_LeaveApplication_Angler.aspx")]
+    public void R10_Leave_report_Angler_lists_the_leave_of_the_statuses_and_the_unplanned_only_when_asked()
+    {
+        Db.Execute("DELETE FROM TA_Tbl_LeaveApplication WHERE Employee_Id IN (SELECT Employee_Id FROM TA_Tbl_Employee WHERE Employee_Code_Id IN ('R301', 'R302'))");
+        Db.Execute("INSERT INTO TA_Tbl_LeaveApplication (Employee_Id, LeaveType_Id, Leave_FromDate, Leave_ToDate, NumberOfDays, Reason, Status, LeaveApplication_LeaveApplicationDate) " +
+            "SELECT e.Employee_Id, (SELECT LeaveType_Id FROM TA_Tbl_LeaveType WHERE LeaveType = 'R3 Casual'), v.f::date, v.t::date, v.n, v.r, v.s, v.a::timestamp " +
+            "FROM TA_Tbl_Employee e JOIN (VALUES ('R301', '2025-02-10', '2025-02-11', 2, 'r3 wedding', 'Approved', '2025-01-20'), " +
+            "('R302', '2025-02-17', '2025-02-17', 1, 'r3 fever', 'Approved', '2025-02-18'), ('R302', '2025-02-24', '2025-02-24', 1, 'r3 errand', 'Pending', '2025-02-24')) " +
+            "v(c, f, t, n, r, s, a) ON v.c = e.Employee_Code_Id");
+        using var site = SignIn();
+        const string Leave = "Reports/TA_UI_Report_LeaveApplication_Angler.aspx";
+        var viewer = OpenViewer(site, Run(site, Leave, "btn_View", With(("ddlLeaveType", "All"), ("ddlLeaveStatus", "All"))));
+        Assert.Contains("r3 wedding", viewer);
+        Assert.Contains("r3 fever", viewer);
+        Assert.Contains("r3 errand", viewer);
+        viewer = OpenViewer(site, Run(site, Leave, "btn_View", With(("ddlLeaveType", "All"), ("ddlLeaveStatus", "Approved"), ("Planned", "rdoUnplanned"))));
+        Assert.Contains("<td>WOI</td>", viewer);
+        Assert.Contains("r3 fever", viewer);
+        Assert.DoesNotContain("r3 wedding", viewer);
+        Assert.DoesNotContain("r3 errand", viewer);
+        Assert.Equal(3L, Db.Scalar("SELECT count(*) FROM TA_Tbl_LeaveApplication WHERE Reason LIKE 'r3 %'"));
+        var page = Run(site, Leave, "btn_View", With(("txtFromDate", "")));
+        Assert.Contains("Please select From Date", page);
+        Assert.DoesNotContain("window.open", page);
+    }
+}
