@@ -168,3 +168,61 @@ BEGIN
                 FROM r003_canteen GROUP BY pdate, occasion ORDER BY pdate, occasion;
     RETURN NEXT c2;
 END $$;
+
+-- Deviation report: per employee of the filters and processed day worked (present or on duty) between
+-- the dates, the hours worked against the hours of the day's shift, where they differ (Deviation =
+-- worked - shift hours, hh:mm).
+CREATE OR REPLACE FUNCTION TA_SP_GetDeviationEmployeesDetails(EmpId text, EmployeeName text, Level text, EmployeeCategory text,
+    EmployeeType text, UserGroupName text, GradeLevel text, swipeCard text, ParentLevelId int, FromDate text, ToDate text,
+    Designation int, Gender text, empAutoId int, ReportType text)
+RETURNS TABLE("Employee_Code_Id" text, "EmployeeName" text, "Date" text, "Shift" text, "InTime" text, "OutTime" text,
+    "ShiftHours" text, "WorkedHours" text, "Deviation" text)
+LANGUAGE plpgsql AS $$
+BEGIN
+    RETURN QUERY
+    SELECT s."employee_id", s."empname", to_char(p.Date, 'DD/MM/YYYY'), sh.Shift_ShortName::text, p.InTime::text, p.OutTime::text,
+           TA_Fn_R003Hours(TA_Fn_R003Minutes(sh.Shift_TotalWorkingHours)), TA_Fn_R003Hours(TA_Fn_R003Minutes(p.HrsWork)),
+           TA_Fn_R003Hours(TA_Fn_R003Minutes(p.HrsWork) - TA_Fn_R003Minutes(sh.Shift_TotalWorkingHours))
+    FROM TA_SP_SelectEmployee('', '', EmpId, 0, EmployeeName, Level, NULLIF(EmployeeCategory, '')::int, NULLIF(EmployeeType, '')::int, 'All',
+                              UserGroupName, GradeLevel, '', swipeCard, ParentLevelId, Designation, TA_SP_GetDeviationEmployeesDetails.Gender, empAutoId, 0) s
+    JOIN TA_Tbl_ProcessedData p ON p.Employee_Code_Id = s."employee_id"
+    JOIN TA_Tbl_Shift sh ON sh.Shift_Id = p.Shift_Id
+    WHERE p.Date::date BETWEEN coalesce(NULLIF(trim(FromDate), '')::date, '-infinity') AND coalesce(NULLIF(trim(ToDate), '')::date, 'infinity')
+      AND p.LeaveType IN ('P', 'OD')
+      AND TA_Fn_R003Minutes(p.HrsWork) <> TA_Fn_R003Minutes(sh.Shift_TotalWorkingHours)
+    ORDER BY s."employee_id", p.Date;
+END $$;
+
+-- Overtime muster: per employee of the filters, the hours worked (Table) and the overtime (Table1) of
+-- each day of the period (D1 = the first day, up to 31 days; hh:mm, empty when not processed) with the
+-- period's total; Table2 is the caption row (Day, then dd/MM of each day).
+CREATE OR REPLACE FUNCTION TA_SP_GetEmployeesWorkHours_OvertimeDetails(EmpId text, EmployeeName text, Level text, EmployeeCategory text,
+    EmployeeType text, UserGroupName text, GradeLevel text, swipeCard text, ParentLevelId int, FromDate text, ToDate text,
+    Designation int, Gender text, empAutoId int)
+RETURNS SETOF refcursor LANGUAGE plpgsql AS $$
+DECLARE v_from date := NULLIF(trim(FromDate), '')::date; v_to date := NULLIF(trim(ToDate), '')::date;
+    c1 refcursor := 'ot_muster_work'; c2 refcursor := 'ot_muster_ot'; c3 refcursor := 'ot_muster_days';
+    v_cols text := ''; v_caps text := ''; v_sql text;
+BEGIN
+    DROP TABLE IF EXISTS r003_muster;
+    CREATE TEMP TABLE r003_muster AS
+    SELECT s."employee_id" AS code, s."empname" AS ename, (p.Date::date - v_from + 1) AS dn,
+           TA_Fn_R003Minutes(p.HrsWork) AS work, TA_Fn_R003Minutes(p.HrsOT) AS ot
+    FROM TA_SP_SelectEmployee('', '', EmpId, 0, EmployeeName, Level, NULLIF(EmployeeCategory, '')::int, NULLIF(EmployeeType, '')::int, 'All',
+                              UserGroupName, GradeLevel, '', swipeCard, ParentLevelId, Designation,
+                              TA_SP_GetEmployeesWorkHours_OvertimeDetails.Gender, empAutoId, 0) s
+    JOIN TA_Tbl_ProcessedData p ON p.Employee_Code_Id = s."employee_id"
+    WHERE p.Date::date BETWEEN v_from AND least(v_to, v_from + 30);
+    FOR i IN 1..31 LOOP
+        v_cols := v_cols || format(', coalesce(TA_Fn_R003Hours((sum(%%1$s) FILTER (WHERE dn = %s))::int), '''') AS "D%s"', i, i);
+        v_caps := v_caps || format(', %L::text AS "D%s"', CASE WHEN v_from + i - 1 <= v_to THEN to_char(v_from + i - 1, 'DD/MM') ELSE '' END, i);
+    END LOOP;
+    v_sql := 'SELECT code AS "Employee_Code_Id", ename AS "EmployeeName"' || v_cols || ', TA_Fn_R003Hours(sum(%1$s)::int) AS "Total" '
+          || 'FROM r003_muster GROUP BY code, ename ORDER BY code';
+    OPEN c1 FOR EXECUTE format(v_sql, 'work');
+    RETURN NEXT c1;
+    OPEN c2 FOR EXECUTE format(v_sql, 'ot');
+    RETURN NEXT c2;
+    OPEN c3 FOR EXECUTE 'SELECT ''Day''::text AS "Caption"' || v_caps;
+    RETURN NEXT c3;
+END $$;

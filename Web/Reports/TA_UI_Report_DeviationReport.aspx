@@ -6,7 +6,7 @@
         function SetAlertMessages() { }
         function SetAlertCheckDate() { }
     </script>
-    <dx:ASPxGridViewExporter ID="ASPxGridViewExporter1" runat="server" />
+    <dx:ASPxGridViewExporter ID="ASPxGridViewExporter1" runat="server" GridViewID="gvData" />
     <asp:HiddenField ID="Hidden1" runat="server" />
     <asp:PlaceHolder ID="PlaceHolderDetailedAttendance" runat="server"></asp:PlaceHolder>
     <div id="conHeader" runat="server"></div>
@@ -16,7 +16,7 @@
     <asp:DropDownList ID="ddlGender" runat="server" AppendDataBoundItems="true"><asp:ListItem Value="Both">Both</asp:ListItem><asp:ListItem Value="Male">Male</asp:ListItem><asp:ListItem Value="Female">Female</asp:ListItem></asp:DropDownList>
     <div id="divEmployeeDetails" runat="server"></div>
     <div id="divdateTime" runat="server"></div>
-    <dx:ASPxGridView ID="gvData" runat="server"></dx:ASPxGridView>
+    <dx:ASPxGridView ID="gvData" runat="server"><Columns><dx:GridViewDataTextColumn FieldName="Employee_Code_Id" Caption="Employee Code" /><dx:GridViewDataTextColumn FieldName="EmployeeName" Caption="Employee Name" /><dx:GridViewDataTextColumn FieldName="Date" Caption="Date" /><dx:GridViewDataTextColumn FieldName="Shift" Caption="Shift" /><dx:GridViewDataTextColumn FieldName="InTime" Caption="In" /><dx:GridViewDataTextColumn FieldName="OutTime" Caption="Out" /><dx:GridViewDataTextColumn FieldName="ShiftHours" Caption="Shift Hours" /><dx:GridViewDataTextColumn FieldName="WorkedHours" Caption="Worked Hours" /><dx:GridViewDataTextColumn FieldName="Deviation" Caption="Deviation" /></Columns></dx:ASPxGridView>
     <asp:Label ID="lblDateFilter" runat="server" />
     <asp:Label ID="lblDesignation" runat="server" />
     <asp:Label ID="lblEmpCategory" runat="server" />
@@ -30,8 +30,8 @@
     <asp:Label ID="lblTimePeriod" runat="server" />
     <asp:Label ID="lblTo" runat="server" />
     <asp:LinkButton ID="lnkbtnGrid" runat="server" OnClick="lnkbtnGrid_Click" />
-    <asp:LinkButton ID="lnkbtnpdf" runat="server" CommandName="PDF" OnClick="btnExport_Click" />
-    <asp:LinkButton ID="lnktbnexcel" runat="server" CommandName="Excel" OnClick="btnExport_Click" />
+    <asp:LinkButton ID="lnkbtnpdf" runat="server" CommandName="pdf" OnClick="btnExport_Click" />
+    <asp:LinkButton ID="lnktbnexcel" runat="server" CommandName="excel" OnClick="btnExport_Click" />
     <asp:RadioButton ID="rbCustom" runat="server" GroupName="DateFilter" Checked="true" />
     <asp:RadioButton ID="rbThisMonth" runat="server" GroupName="DateFilter" />
     <asp:RadioButton ID="rbThisweek" runat="server" GroupName="DateFilter" />

@@ -7,8 +7,8 @@
         function SetAlertMessages() { }
         function SetAlertCheckDate() { }
     </script>
-    <dx:ASPxGridViewExporter ID="ASPxGridViewExporter1" runat="server" />
-    <dx:ASPxGridViewExporter ID="ASPxgve2" runat="server" />
+    <dx:ASPxGridViewExporter ID="ASPxGridViewExporter1" runat="server" GridViewID="gvData" />
+    <dx:ASPxGridViewExporter ID="ASPxgve2" runat="server" GridViewID="gvDataDetailed" />
     <asp:HiddenField ID="Hidden1" runat="server" />
     <asp:PlaceHolder ID="PlaceHolderDetailedAttendance" runat="server"></asp:PlaceHolder>
     <asp:LinkButton ID="btnBack" runat="server" OnClick="btnBack_Click" />

@@ -29,6 +29,10 @@ public class R003Tests
         return site.PostBack(page, null, form);
     }
 
+    /// <summary>Presses a link button of the page last shown (its grids kept in view state).</summary>
+    static string Press(SiteClient site, string page, string button) =>
+        site.PostBack(page, null, new Dictionary<string, string> { ["__EVENTTARGET"] = Body + button, ["__EVENTARGUMENT"] = "" });
+
     static string OpenViewer(SiteClient site, string html)
     {
         var url = Regex.Match(html, @"window\.open\('([^']*)'").Groups[1].Value.Replace("\\u0026", "&");
@@ -56,7 +60,7 @@ public class R003Tests
         Db.Execute("DELETE FROM TA_Tbl_ProcessedData WHERE Employee_Code_Id IN ('R301', 'R302')");
         foreach (var r in rows)
             Db.Execute($"INSERT INTO TA_Tbl_ProcessedData (Employee_Code_Id, Date, Shift_Id, InTime, OutTime, HrsWork, HrsOT, LeaveType, WorkHrs) " +
-                $"VALUES ('{r.code}', DATE '2025-02-{r.day:00}', (SELECT min(Shift_Id) FROM TA_Tbl_Shift), '{r.inT}', '{r.outT}', '{r.work}', '{r.ot}', '{r.status}', '{r.work}')");
+                $"VALUES ('{r.code}', DATE '2025-02-{r.day:00}', (SELECT Shift_Id FROM TA_Tbl_Shift WHERE Shift_ShortName = 'R3D'), '{r.inT}', '{r.outT}', '{r.work}', '{r.ot}', '{r.status}', '{r.work}')");
     }
 
     [PageFact("Reports/TA_UI_Report_RawData.aspx")]
@@ -171,5 +175,45 @@ public class R003Tests
         var page = Run(site, Leave, "btn_View", With(("txtFromDate", "")));
         Assert.Contains("Please select From Date", page);
         Assert.DoesNotContain("window.open", page);
+    }
+
+    [PageFact("Reports/TA_UI_Report_DeviationReport.aspx")]
+    public void R08_Deviation_report_shows_the_days_worked_off_the_shift_hours()
+    {
+        Processed(("R301", 3, "P", "09:00", "18:00", "9:00", "0"), ("R301", 4, "P", "09:00", "16:30", "7:30", "0"),
+            ("R302", 3, "P", "08:45", "19:00", "10:15", "1:15"), ("R302", 4, "A", "0", "0", "0", "0"));
+        using var site = SignIn();
+        const string Deviation = "Reports/TA_UI_Report_DeviationReport.aspx";
+        var page = Run(site, Deviation, "lnkbtnGrid", Feb);
+        Assert.Matches("R301</td><td>Rita Thorne</td><td>04/02/2025</td><td>R3D</td><td>09:00</td><td>16:30</td><td>9:00</td><td>7:30</td><td>-1:30</td>", page);
+        Assert.Matches("R302</td><td>Raj Tandon</td><td>03/02/2025</td>(<td>[^<]*</td>){4}<td>10:15</td><td>1:15</td>", page);
+        Assert.DoesNotContain("<td>03/02/2025</td><td>R3D</td><td>09:00</td><td>18:00</td>", page);   // on the shift's hours
+        Assert.DoesNotContain("<td>0:00</td>", page);                                                   // the absent day
+        Assert.Equal(4L, Db.Scalar("SELECT count(*) FROM TA_Tbl_ProcessedData WHERE Employee_Code_Id IN ('R301', 'R302')"));
+        page = Run(site, Deviation, "lnkbtnGrid", With(("txtFromDate", "01/01/2025")));
+        Assert.Contains("Selected Date range should not exceed 31 Days", page);
+        Assert.DoesNotContain("Rita Thorne</td>", page);
+    }
+
+    [PageFact("Reports/TA_UI_Report_OverTimeMuster.aspx")]
+    public void R09_Overtime_muster_shows_each_days_hours_and_overtime_with_totals()
+    {
+        Processed(("R301", 3, "P", "09:00", "19:30", "10:30", "1:30"), ("R301", 4, "P", "09:00", "18:45", "9:45", "0:45"),
+            ("R302", 3, "P", "09:00", "18:00", "9:00", "0"), ("R302", 5, "P", "09:00", "20:00", "11:00", "2:00"));
+        using var site = SignIn();
+        const string Muster = "Reports/TA_UI_Report_OverTimeMuster.aspx";
+        var page = Run(site, Muster, "lnkbtnGrid", With(("txtFromDate", "02/03/2025"), ("txtToDate", "02/09/2025")));
+        // Work hours grid, then the overtime grid; the day columns are captioned with the dates.
+        Assert.Matches("(?s)R301</td><td>Rita Thorne</td><td>10:30</td><td>9:45</td><td></td>.*<td>20:15</td>.*R302</td><td>Raj Tandon</td><td>9:00</td><td></td><td>11:00</td>", page);
+        Assert.Matches("(?s)Over time Report.*R301</td><td>Rita Thorne</td><td>1:30</td><td>0:45</td><td></td>(<td></td>){28}<td>2:15</td>", page);
+        Assert.Contains("03/02", page);
+        Assert.Contains("09/02", page);
+        Press(site, Muster, "lnkbtnExportExcel1");
+        var sheet = Xlsx(site);
+        Assert.Contains("2:15", sheet);
+        Assert.Contains("Raj Tandon", sheet);
+        var page2 = Run(site, Muster, "lnkbtnGrid", With(("txtFromDate", "01/01/2025")));
+        Assert.Contains("Selected Date range should not exceed 31 Days", page2);
+        Assert.DoesNotContain("Rita Thorne</td>", page2);
     }
 }

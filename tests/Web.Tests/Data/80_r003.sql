@@ -28,3 +28,5 @@ INSERT INTO TA_Tbl_EmployeeLevel (EmployeeId, LevelId, EffectiveDate)
 INSERT INTO TA_Tbl_Terminal (Terminal_Id, Terminal_ReaderID, Terminal_Name) VALUES (983, 'R3T1', 'R3 Canteen'), (984, 'R3T2', 'R3 Gate');
 INSERT INTO TA_Tbl_PunchType (Terminal_Id, PunchType, Value) VALUES (983, 'Lunch', 'R3L'), (983, 'Dinner', 'R3D');
 INSERT INTO TA_Tbl_LeaveType (LeaveType) VALUES ('R3 Casual');
+INSERT INTO TA_Tbl_Shift (Level_Id, Shift_Name, Shift_ShortName, Shift_StartTime, Shift_EndTime, Shift_TotalWorkingHours, CreatedBy)
+VALUES (102, 'R3 Day', 'R3D', '09:00 AM', '06:00 PM', '09:00', 'test');
