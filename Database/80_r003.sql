@@ -226,3 +226,89 @@ BEGIN
     OPEN c3 FOR EXECUTE 'SELECT ''Day''::text AS "Caption"' || v_caps;
     RETURN NEXT c3;
 END $$;
+
+-- Muster roll (employee in/out report), summary: per employee of the filters the status of each day of the
+-- period (D1 = the first day, up to 31 days: P present, A absent, WO weekly off, H holiday, L leave, OD
+-- on duty; empty when not processed) with the days of each status, the hours worked and the overtime
+-- (Table); the caption row (Day, then dd/MM of each day) (Table1).
+DROP FUNCTION IF EXISTS TA_SP_SelectInOutEmployeeSummary(text, text, text, text, text, text, text, text, int, text, text, int, text, int);
+CREATE FUNCTION TA_SP_SelectInOutEmployeeSummary(strEmpId text, EmployeeName text, Level text, empCat text, EmpType text,
+    UserGroupName text, GradeLevel text, swipeCard text, ParentLevelId int, strfdate text, strtdate text, Designation int, Gender text,
+    empAutoId int)
+RETURNS SETOF refcursor LANGUAGE plpgsql AS $$
+DECLARE v_from date := NULLIF(trim(strfdate), '')::date; v_to date := NULLIF(trim(strtdate), '')::date;
+    c1 refcursor := 'muster_summary'; c2 refcursor := 'muster_summary_days'; v_cols text := '';
+BEGIN
+    PERFORM TA_Fn_R003Muster(strEmpId, EmployeeName, Level, empCat, EmpType, UserGroupName, GradeLevel, swipeCard, ParentLevelId, v_from, v_to,
+                             Designation, TA_SP_SelectInOutEmployeeSummary.Gender, empAutoId);
+    FOR i IN 1..31 LOOP
+        v_cols := v_cols || format(', coalesce(max(status) FILTER (WHERE dn = %s), '''') AS "D%s"', i, i);
+    END LOOP;
+    OPEN c1 FOR EXECUTE 'SELECT code AS "Employee_Code_Id", ename AS "EmployeeName"' || v_cols
+        || ', count(*) FILTER (WHERE status = ''P'')::int AS "Present", count(*) FILTER (WHERE status = ''A'')::int AS "Absent"'
+        || ', count(*) FILTER (WHERE status = ''WO'')::int AS "WeeklyOff", count(*) FILTER (WHERE status = ''H'')::int AS "Holiday"'
+        || ', count(*) FILTER (WHERE status = ''L'')::int AS "Leave", count(*) FILTER (WHERE status = ''OD'')::int AS "OnDuty"'
+        || ', TA_Fn_R003Hours(sum(work)::int) AS "WorkedHours", TA_Fn_R003Hours(sum(ot)::int) AS "OTHours"'
+        || ' FROM r003_musterroll GROUP BY code, ename ORDER BY code';
+    RETURN NEXT c1;
+    OPEN c2 FOR EXECUTE TA_Fn_R003Captions(v_from, v_to);
+    RETURN NEXT c2;
+END $$;
+
+-- Muster roll, details: per employee of the filters four rows (Row In, Out, Worked, OT) with the value of
+-- each day of the period (D1.. as the summary) and the total of the hours (Table); the caption row (Table1).
+DROP FUNCTION IF EXISTS TA_SP_SelectInOutEmployeeNew(text, text, text, text, text, text, text, text, int, text, text, int, text, int);
+CREATE FUNCTION TA_SP_SelectInOutEmployeeNew(strEmpId text, EmployeeName text, Level text, empCat text, EmpType text,
+    UserGroupName text, GradeLevel text, swipeCard text, ParentLevelId int, strfdate text, strtdate text, Designation int, Gender text,
+    empAutoId int)
+RETURNS SETOF refcursor LANGUAGE plpgsql AS $$
+DECLARE v_from date := NULLIF(trim(strfdate), '')::date; v_to date := NULLIF(trim(strtdate), '')::date;
+    c1 refcursor := 'muster_details'; c2 refcursor := 'muster_details_days'; v_sql text := ''; v_cols text;
+BEGIN
+    PERFORM TA_Fn_R003Muster(strEmpId, EmployeeName, Level, empCat, EmpType, UserGroupName, GradeLevel, swipeCard, ParentLevelId, v_from, v_to,
+                             Designation, TA_SP_SelectInOutEmployeeNew.Gender, empAutoId);
+    FOR r IN 1..4 LOOP
+        v_cols := '';
+        FOR i IN 1..31 LOOP
+            v_cols := v_cols || format(', coalesce(max(%s) FILTER (WHERE dn = %s), '''') AS "D%s"',
+                (ARRAY['intime', 'outtime', 'TA_Fn_R003Hours(work)', 'TA_Fn_R003Hours(ot)'])[r], i, i);
+        END LOOP;
+        v_sql := v_sql || CASE WHEN r > 1 THEN ' UNION ALL ' ELSE '' END
+            || format('SELECT code AS "Employee_Code_Id", ename AS "EmployeeName"%s, %L::text AS "Row", %s AS "Total", %s AS sortno '
+                      'FROM r003_musterroll GROUP BY code, ename', v_cols, (ARRAY['In', 'Out', 'Worked', 'OT'])[r],
+                      CASE r WHEN 3 THEN 'TA_Fn_R003Hours(sum(work)::int)' WHEN 4 THEN 'TA_Fn_R003Hours(sum(ot)::int)' ELSE '''''' END, r);
+    END LOOP;
+    OPEN c1 FOR EXECUTE 'SELECT * FROM (' || v_sql || ') x ORDER BY 1, sortno';
+    RETURN NEXT c1;
+    OPEN c2 FOR EXECUTE TA_Fn_R003Captions(v_from, v_to);
+    RETURN NEXT c2;
+END $$;
+
+-- The processed days of the muster roll's employees and period (up to 31 days) in r003_musterroll.
+CREATE OR REPLACE FUNCTION TA_Fn_R003Muster(strEmpId text, EmployeeName text, Level text, empCat text, EmpType text,
+    UserGroupName text, GradeLevel text, swipeCard text, ParentLevelId int, v_from date, v_to date, Designation int, Gender text,
+    empAutoId int)
+RETURNS void LANGUAGE plpgsql AS $$
+BEGIN
+    DROP TABLE IF EXISTS r003_musterroll;
+    CREATE TEMP TABLE r003_musterroll AS
+    SELECT s."employee_id" AS code, s."empname" AS ename, (p.Date::date - v_from + 1) AS dn, p.LeaveType::text AS status,
+           CASE WHEN coalesce(p.InTime, '0') = '0' THEN '' ELSE p.InTime::text END AS intime,
+           CASE WHEN coalesce(p.OutTime, '0') = '0' THEN '' ELSE p.OutTime::text END AS outtime,
+           TA_Fn_R003Minutes(p.HrsWork) AS work, TA_Fn_R003Minutes(p.HrsOT) AS ot
+    FROM TA_SP_SelectEmployee('', '', strEmpId, 0, EmployeeName, Level, NULLIF(empCat, '')::int, NULLIF(EmpType, '')::int, 'All', UserGroupName,
+                              GradeLevel, '', swipeCard, ParentLevelId, Designation, TA_Fn_R003Muster.Gender, empAutoId, 0) s
+    JOIN TA_Tbl_ProcessedData p ON p.Employee_Code_Id = s."employee_id"
+    WHERE p.Date::date BETWEEN v_from AND least(v_to, v_from + 30);
+END $$;
+
+-- The caption row of a day muster: Day, then dd/MM of each day of the period (D1..D31, empty past its end).
+CREATE OR REPLACE FUNCTION TA_Fn_R003Captions(v_from date, v_to date)
+RETURNS text LANGUAGE plpgsql AS $$
+DECLARE v_caps text := '';
+BEGIN
+    FOR i IN 1..31 LOOP
+        v_caps := v_caps || format(', %L::text AS "D%s"', CASE WHEN v_from + i - 1 <= v_to THEN to_char(v_from + i - 1, 'DD/MM') ELSE '' END, i);
+    END LOOP;
+    RETURN 'SELECT ''Day''::text AS "Caption"' || v_caps;
+END $$;

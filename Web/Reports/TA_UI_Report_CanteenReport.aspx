@@ -48,4 +48,7 @@
     <asp:TextBox ID="txtEmployeeName" runat="server" />
     <asp:TextBox ID="txtFromDate" runat="server" />
     <asp:TextBox ID="txtToDate" runat="server" />
+    <asp:CustomValidator ID="cvFromDate" runat="server" ControlToValidate="txtFromDate" OnServerValidate="ValidateFromDate" />
+    <asp:CustomValidator ID="cvToDate" runat="server" ControlToValidate="txtToDate" OnServerValidate="ValidateToDate" />
+    <asp:CustomValidator ID="cvCompareDate" runat="server" ControlToValidate="txtToDate" OnServerValidate="CompareDate" />
 </asp:Content>

@@ -67,4 +67,7 @@
     <asp:LinkButton ID="btnBack" runat="server" OnClick="btnBack_Click" />
     <asp:ValidationSummary ID="ValidationSummary2" runat="server" ShowMessageBox="true" ShowSummary="false" />
     <div id="trSave" runat="server"></div>
+    <asp:CustomValidator ID="cus_FromDate" runat="server" ControlToValidate="txtFromDate" OnServerValidate="ValidateFromDate" />
+    <asp:CustomValidator ID="cus_ToDate" runat="server" ControlToValidate="txtToDate" />
+    <asp:CustomValidator ID="cus_ComToDate" runat="server" ControlToValidate="txtToDate" OnServerValidate="CompareDate" />
 </asp:Content>

@@ -216,4 +216,30 @@ public class R003Tests
         Assert.Contains("Selected Date range should not exceed 31 Days", page2);
         Assert.DoesNotContain("Rita Thorne</td>", page2);
     }
+
+    [PageFact("Reports/TA_UI_Report_EmployeeInOut.aspx")]
+    public void R05_Muster_roll_counts_the_days_by_status_and_lists_each_days_in_and_out()
+    {
+        Processed(("R301", 3, "P", "09:00", "19:30", "10:30", "1:30"), ("R301", 4, "L", "0", "0", "0", "0"), ("R301", 9, "WO", "0", "0", "0", "0"),
+            ("R302", 3, "P", "09:10", "18:00", "8:50", "0"), ("R302", 4, "P", "09:00", "18:00", "9:00", "0"), ("R302", 5, "A", "0", "0", "0", "0"));
+        using var site = SignIn();
+        const string Muster = "Reports/TA_UI_Report_EmployeeInOut.aspx";
+        var page = Run(site, Muster, "lnkbtnGrid", With(("rbReportType", "0"), ("txtFromDate", "02/03/2025"), ("txtToDate", "02/09/2025")));
+        // Each day's status (from the 3rd), then the days present, absent, off, holiday, leave, on duty, the hours and overtime.
+        Assert.Matches("R301</td><td>Rita Thorne</td><td>P</td><td>L</td>(<td></td>){4}<td>WO</td>(<td></td>){24}<td>1</td><td>0</td><td>1</td><td>0</td><td>1</td><td>0</td><td>10:30</td><td>1:30</td>", page);
+        Assert.Matches("R302</td><td>Raj Tandon</td><td>P</td><td>P</td><td>A</td>(<td></td>){28}<td>2</td><td>1</td>(<td>0</td>){4}<td>17:50</td><td>0:00</td>", page);
+        Assert.Contains("09/02", page);
+        page = Run(site, Muster, "lnkbtnGrid", With(("rbReportType", "1"), ("txtFromDate", "02/04/2025"), ("txtToDate", "02/09/2025")));
+        Assert.Matches("R302</td><td>Raj Tandon</td><td>09:00</td>(<td></td>){30}<td>In</td>", page);
+        Assert.Matches("R302</td><td>Raj Tandon</td><td>9:00</td><td>0:00</td>(<td></td>){29}<td>Worked</td><td>9:00</td>", page);
+        Assert.DoesNotContain("09:10", page);
+        // The report window: the summary through the viewer.
+        var viewer = OpenViewer(site, Run(site, Muster, "btn_View", With(("rbReportType", "0"), ("txtFromDate", "02/03/2025"), ("txtToDate", "02/09/2025"))));
+        Assert.Contains("<td>17:50</td>", viewer);
+        Assert.Equal(6L, Db.Scalar("SELECT count(*) FROM TA_Tbl_ProcessedData WHERE Employee_Code_Id IN ('R301', 'R302')"));
+        var ahead = DateTime.Today.AddDays(3).ToString("MM/dd/yyyy", System.Globalization.CultureInfo.InvariantCulture);
+        page = Run(site, Muster, "btn_View", With(("rbReportType", "0"), ("txtFromDate", ahead), ("txtToDate", ahead)));
+        Assert.Contains("Enter valid From Date", page);
+        Assert.DoesNotContain("window.open", page);
+    }
 }
