@@ -312,3 +312,139 @@ BEGIN
     END LOOP;
     RETURN 'SELECT ''Day''::text AS "Caption"' || v_caps;
 END $$;
+
+-- Payroll grid report: per employee of the filters the payroll of the period (at most 31 days) from its
+-- processed days and the payroll masters: the days by status (loss of pay = the absent days), the
+-- overtime; the monthly salary (CostToCompany) of its basic salary (employee master) with the company's
+-- dearness, house rent (non-metro), medical and children's education allowances (payroll settings,
+-- per cent of the basic or an amount), earned in proportion to the days paid; deductions: provident
+-- fund (per cent of the earned basic) and ESI (per cent of the earned amount, ESI-eligible employees)
+-- of the PF/ESI policy of its company, category, type and gender; the monthly instalments of its loans
+-- running in the period; TDS of the tax policy's slab of the yearly earnings (with cess) and the
+-- professional tax of the slab of the month's earnings.
+CREATE OR REPLACE FUNCTION TA_SP_SelectEmployeePayrollReport(EmployeeId text, EmployeeName text, LevelID text, employeeCategory text,
+    employeeType text, UserGroupName text, "gradelevel " text, EmpSwipeCard text, ParentId int, Fromdate1 text, Todate1 text,
+    DesignationID int, "gender " text, EmpAutoID int)
+RETURNS TABLE("Employee_Code_Id" text, "EmployeeName" text, "Designation" text, "Gender" text, "Calender_Days" int, "Present_Days" int,
+    "Absent_Days" int, "Leave_Days" int, "Weekly_OFF_Days" int, "Holiday_Days" int, "LossofPay_Days" int, "TotalOTHrs" text,
+    "CostToCompany" bigint, "BasicSalary" bigint, "Dearness_Allowance" bigint, "HouseRent_Allowance" bigint, "Conveyance_Allowance" bigint,
+    "Medical_Allowance" bigint, "Children_Education_Allowance" bigint, "EarnedAmount" bigint, "OA" bigint, "ProvidentFund" bigint,
+    "ESI" bigint, "LoanCount" bigint, "LoanDueAmount" bigint, "Tds_PolicyId" int, "TDSAmount" bigint, "Professional_Tax" bigint,
+    "TotalDeduction" bigint, "TotalAdditions" bigint, "NetSalary" bigint)
+LANGUAGE plpgsql AS $$
+DECLARE v_from date := NULLIF(trim(Fromdate1), '')::date; v_to date := NULLIF(trim(Todate1), '')::date;
+BEGIN
+    v_to := least(v_to, v_from + 30);
+    RETURN QUERY
+    WITH emp AS (
+        SELECT s."empAutoId" AS id, s."employee_id" AS code, s."empname" AS ename, coalesce(s."TitleName", '') AS title, e.Gender AS sex,
+               e.CategoryId AS cat, e.TypeId AS typ, coalesce(e.ESI_Eligible, 0) AS esi_ok, round(coalesce(e.Basic_Salary, 0))::bigint AS basic,
+               TA_Fn_EmployeeCompanyId(s."empAutoId") AS company
+        FROM TA_SP_SelectEmployee('', '', EmployeeId, 0, EmployeeName, LevelID, NULLIF(employeeCategory, '')::int, NULLIF(employeeType, '')::int,
+                                  'All', UserGroupName, "gradelevel ", '', EmpSwipeCard, ParentId, DesignationID, "gender ", EmpAutoID, 0) s
+        JOIN TA_Tbl_Employee e ON e.Employee_Id = s."empAutoId"),
+    days AS (
+        SELECT emp.id, count(*) FILTER (WHERE p.LeaveType IN ('P', 'OD'))::int AS pd, count(*) FILTER (WHERE p.LeaveType = 'A')::int AS ad,
+               count(*) FILTER (WHERE p.LeaveType = 'L')::int AS ld, count(*) FILTER (WHERE p.LeaveType = 'WO')::int AS wod,
+               count(*) FILTER (WHERE p.LeaveType = 'H')::int AS hd, coalesce(sum(TA_Fn_R003Minutes(p.HrsOT)), 0)::int AS otm
+        FROM emp LEFT JOIN TA_Tbl_ProcessedData p ON p.Employee_Code_Id = emp.code AND p.Date::date BETWEEN v_from AND v_to
+        GROUP BY emp.id),
+    pay AS (
+        SELECT emp.*, d.*, (v_to - v_from + 1) AS cal,
+               round(emp.basic * coalesce(c.D_Allowance, 0) / 100)::bigint AS da, round(emp.basic * coalesce(c.HRA_NonMetro, 0) / 100)::bigint AS hra,
+               CASE WHEN c.isMedicalflag = 1 THEN coalesce(c.MedicalAmount, 0) ELSE round(emp.basic * coalesce(c.MedicalPercent, 0) / 100)::bigint END AS ma,
+               CASE WHEN c.isCEAflag = 1 THEN coalesce(c.CEAAmount, 0) ELSE round(emp.basic * coalesce(c.CEAPercentage, 0) / 100)::bigint END AS cea,
+               (SELECT pf FROM TA_Tbl_PFESIPolicy pf WHERE pf.IsDeleted = 0 AND pf.companyID IN (0, emp.company)
+                    AND pf.EmployeeCategory IN (0, coalesce(emp.cat, 0)) AND pf.EmployeeType IN (0, coalesce(emp.typ, 0))
+                    AND pf.Gender IN ('0', '', 'All', coalesce(emp.sex, ''))
+                ORDER BY pf.companyID DESC, pf.EmployeeCategory DESC, pf.EmployeeType DESC, pf.PFESI_Id LIMIT 1) AS pol,
+               (SELECT t.TaxPolicy_Id FROM TA_Tbl_TaxPolicy t WHERE t.IsDeleted = 0 AND t.companyID IN (0, emp.company)
+                    AND t.EmployeeCategory IN (0, coalesce(emp.cat, 0)) AND t.EmployeeType IN (0, coalesce(emp.typ, 0))
+                    AND t.Gender IN ('0', '', 'All', coalesce(emp.sex, ''))
+                ORDER BY t.companyID DESC, t.EmployeeCategory DESC, t.EmployeeType DESC, t.TaxPolicy_Id LIMIT 1) AS tax,
+               (SELECT count(*) FROM TA_Tbl_LoanDetails l WHERE l.Employee_Id = emp.id AND l.IsDeleted = 0 AND l.Loan_BalanceAmount > 0
+                    AND l.Deduction_StartMonth <= v_to) AS loans,
+               (SELECT coalesce(round(sum(least(l.Monthly_DeductAmount, l.Loan_BalanceAmount))), 0)::bigint FROM TA_Tbl_LoanDetails l
+                WHERE l.Employee_Id = emp.id AND l.IsDeleted = 0 AND l.Loan_BalanceAmount > 0 AND l.Deduction_StartMonth <= v_to) AS loandue
+        FROM emp JOIN days d ON d.id = emp.id LEFT JOIN TA_Tbl_PayrollConfigSetting c ON c.CompanyId = emp.company),
+    earn AS (
+        SELECT pay.*, (pay.basic + pay.da + pay.hra + pay.ma + pay.cea) AS ctc,
+               round((pay.basic + pay.da + pay.hra + pay.ma + pay.cea)::numeric * (pay.cal - pay.ad) / pay.cal)::bigint AS earned,
+               round(pay.basic::numeric * (pay.cal - pay.ad) / pay.cal)::bigint AS earnedbasic
+        FROM pay),
+    ded AS (
+        SELECT earn.*, round(earn.earnedbasic * coalesce((earn.pol).PF_Employee, 0) / 100)::bigint AS pf,
+               CASE WHEN earn.esi_ok = 1 THEN round(earn.earned * coalesce((earn.pol).ESI_Employee, 0) / 100)::bigint ELSE 0 END AS esi,
+               coalesce((SELECT round(earn.earned * s.Tds_Percentage / 100 * (1 + coalesce(s.Tds_CessPercentage, 0) / 100))::bigint
+                         FROM TA_Tbl_TaxPolicy_TDS s WHERE s.TaxPolicy_Id = earn.tax AND earn.earned * 12 BETWEEN s.Tds_RangeFrom AND s.Tds_RangeTo
+                         ORDER BY s.Tds_RangeFrom LIMIT 1), 0) AS tds,
+               coalesce((SELECT CASE WHEN s.Prof_IsPercentage = 1 THEN round(earn.earned * s.Prof_Amount / 100) ELSE round(s.Prof_Amount) END::bigint
+                         FROM TA_Tbl_TaxPolicy_Prof s WHERE s.TaxPolicy_Id = earn.tax AND earn.earned BETWEEN s.Prof_RangeFrom AND s.Prof_RangeTO
+                         ORDER BY s.Prof_RangeFrom LIMIT 1), 0) AS ptax
+        FROM earn)
+    SELECT ded.code, ded.ename, ded.title, coalesce(ded.sex, '')::text, ded.cal, ded.pd, ded.ad, ded.ld, ded.wod, ded.hd, ded.ad,
+           TA_Fn_R003Hours(ded.otm), ded.ctc, ded.basic, ded.da, ded.hra, 0::bigint, ded.ma, ded.cea, ded.earned, 0::bigint, ded.pf, ded.esi,
+           ded.loans, ded.loandue, coalesce(ded.tax, 0), ded.tds, ded.ptax,
+           ded.pf + ded.esi + ded.loandue + ded.tds + ded.ptax, ded.earned, ded.earned - (ded.pf + ded.esi + ded.loandue + ded.tds + ded.ptax)
+    FROM ded ORDER BY ded.code;
+END $$;
+
+-- The payslips saved from the payroll grid: one per employee, month (name) and year.
+CREATE TABLE IF NOT EXISTS TA_Tbl_PayslipReport (
+    Payslip_Id serial PRIMARY KEY, Employee_Code_Id varchar(50) NOT NULL, EmployeeName varchar(200), Designation varchar(200),
+    Gender varchar(20), PayslipMonth varchar(20) NOT NULL, PayslipYear varchar(4) NOT NULL, Calender_Days int, Present_Days int,
+    Absent_Days int, Leave_Days int, Weekly_OFF_Days int, Holiday_Days int, LossofPay_Days int, TotalOTHrs varchar(10),
+    CostToCompany bigint, BasicSalary bigint, Dearness_Allowance bigint, HouseRent_Allowance bigint, Conveyance_Allowance bigint,
+    Medical_Allowance bigint, Children_Education_Allowance bigint, EarnedAmount bigint, OA bigint, Tds_PolicyId int, ProvidentFund bigint,
+    ESI bigint, LoanCount bigint, LoanDueAmount bigint, TDSAmount bigint, Professional_Tax bigint, TotalDeduction bigint,
+    TotalAdditions bigint, NetSalary bigint, SavedDate timestamp NOT NULL DEFAULT now(),
+    CONSTRAINT ta_tbl_payslipreport_uq UNIQUE (Employee_Code_Id, PayslipMonth, PayslipYear));
+
+-- Payslips by tag: S the employee's payslip of the month (none = not saved yet); I saves it, U replaces it;
+-- both then return the payslips saved for that month, in the payroll grid's columns.
+CREATE OR REPLACE FUNCTION TA_SP_InsertPayslipReportData(tag text, EmployeeCodeID text, PayslipMonth text, year text,
+    EmployeeName text DEFAULT NULL, Designation text DEFAULT NULL, Gender text DEFAULT NULL, Calender_Days int DEFAULT 0, PD int DEFAULT 0,
+    AD int DEFAULT 0, LD int DEFAULT 0, WOD int DEFAULT 0, HD int DEFAULT 0, LOPD int DEFAULT 0, TotalOT text DEFAULT NULL,
+    CTC bigint DEFAULT 0, BasicSalary bigint DEFAULT 0, DA bigint DEFAULT 0, HRA bigint DEFAULT 0, EarnedAmount bigint DEFAULT 0,
+    CA bigint DEFAULT 0, MA bigint DEFAULT 0, CEA bigint DEFAULT 0, OA bigint DEFAULT 0, Tds_PolicyId int DEFAULT 0, PF bigint DEFAULT 0,
+    ESI bigint DEFAULT 0, LoanCount bigint DEFAULT 0, LoanDueAmount bigint DEFAULT 0, TDSAmount bigint DEFAULT 0,
+    Professional_Tax bigint DEFAULT 0, TotalDeduction bigint DEFAULT 0, TotalAddition bigint DEFAULT 0, NetSalary bigint DEFAULT 0)
+RETURNS TABLE("Employee_Code_Id" text, "EmployeeName" text, "Designation" text, "Gender" text, "Calender_Days" int, "Present_Days" int,
+    "Absent_Days" int, "Leave_Days" int, "Weekly_OFF_Days" int, "Holiday_Days" int, "LossofPay_Days" int, "TotalOTHrs" text,
+    "CostToCompany" bigint, "BasicSalary" bigint, "Dearness_Allowance" bigint, "HouseRent_Allowance" bigint, "Conveyance_Allowance" bigint,
+    "Medical_Allowance" bigint, "Children_Education_Allowance" bigint, "EarnedAmount" bigint, "OA" bigint, "ProvidentFund" bigint,
+    "ESI" bigint, "LoanCount" bigint, "LoanDueAmount" bigint, "Tds_PolicyId" int, "TDSAmount" bigint, "Professional_Tax" bigint,
+    "TotalDeduction" bigint, "TotalAdditions" bigint, "NetSalary" bigint)
+LANGUAGE plpgsql AS $$
+#variable_conflict use_variable
+BEGIN
+    IF tag IN ('I', 'U') THEN
+        INSERT INTO TA_Tbl_PayslipReport AS r (Employee_Code_Id, EmployeeName, Designation, Gender, PayslipMonth, PayslipYear, Calender_Days,
+            Present_Days, Absent_Days, Leave_Days, Weekly_OFF_Days, Holiday_Days, LossofPay_Days, TotalOTHrs, CostToCompany, BasicSalary,
+            Dearness_Allowance, HouseRent_Allowance, Conveyance_Allowance, Medical_Allowance, Children_Education_Allowance, EarnedAmount, OA,
+            Tds_PolicyId, ProvidentFund, ESI, LoanCount, LoanDueAmount, TDSAmount, Professional_Tax, TotalDeduction, TotalAdditions, NetSalary)
+        VALUES (EmployeeCodeID, EmployeeName, Designation, Gender, PayslipMonth, year, Calender_Days, PD, AD, LD, WOD, HD, LOPD, TotalOT, CTC,
+            BasicSalary, DA, HRA, CA, MA, CEA, EarnedAmount, OA, Tds_PolicyId, PF, ESI, LoanCount, LoanDueAmount, TDSAmount, Professional_Tax,
+            TotalDeduction, TotalAddition, NetSalary)
+        ON CONFLICT ON CONSTRAINT ta_tbl_payslipreport_uq DO UPDATE SET EmployeeName = EXCLUDED.EmployeeName,
+            Designation = EXCLUDED.Designation, Gender = EXCLUDED.Gender, Calender_Days = EXCLUDED.Calender_Days,
+            Present_Days = EXCLUDED.Present_Days, Absent_Days = EXCLUDED.Absent_Days, Leave_Days = EXCLUDED.Leave_Days,
+            Weekly_OFF_Days = EXCLUDED.Weekly_OFF_Days, Holiday_Days = EXCLUDED.Holiday_Days, LossofPay_Days = EXCLUDED.LossofPay_Days,
+            TotalOTHrs = EXCLUDED.TotalOTHrs, CostToCompany = EXCLUDED.CostToCompany, BasicSalary = EXCLUDED.BasicSalary,
+            Dearness_Allowance = EXCLUDED.Dearness_Allowance, HouseRent_Allowance = EXCLUDED.HouseRent_Allowance,
+            Conveyance_Allowance = EXCLUDED.Conveyance_Allowance, Medical_Allowance = EXCLUDED.Medical_Allowance,
+            Children_Education_Allowance = EXCLUDED.Children_Education_Allowance, EarnedAmount = EXCLUDED.EarnedAmount, OA = EXCLUDED.OA,
+            Tds_PolicyId = EXCLUDED.Tds_PolicyId, ProvidentFund = EXCLUDED.ProvidentFund, ESI = EXCLUDED.ESI, LoanCount = EXCLUDED.LoanCount,
+            LoanDueAmount = EXCLUDED.LoanDueAmount, TDSAmount = EXCLUDED.TDSAmount, Professional_Tax = EXCLUDED.Professional_Tax,
+            TotalDeduction = EXCLUDED.TotalDeduction, TotalAdditions = EXCLUDED.TotalAdditions, NetSalary = EXCLUDED.NetSalary, SavedDate = now();
+    END IF;
+    RETURN QUERY
+    SELECT r.Employee_Code_Id::text, r.EmployeeName::text, r.Designation::text, r.Gender::text, r.Calender_Days, r.Present_Days, r.Absent_Days,
+           r.Leave_Days, r.Weekly_OFF_Days, r.Holiday_Days, r.LossofPay_Days, r.TotalOTHrs::text, r.CostToCompany, r.BasicSalary,
+           r.Dearness_Allowance, r.HouseRent_Allowance, r.Conveyance_Allowance, r.Medical_Allowance, r.Children_Education_Allowance,
+           r.EarnedAmount, r.OA, r.ProvidentFund, r.ESI, r.LoanCount, r.LoanDueAmount, r.Tds_PolicyId, r.TDSAmount, r.Professional_Tax,
+           r.TotalDeduction, r.TotalAdditions, r.NetSalary
+    FROM TA_Tbl_PayslipReport r
+    WHERE r.PayslipMonth = PayslipMonth AND r.PayslipYear = year AND (tag <> 'S' OR r.Employee_Code_Id = EmployeeCodeID)
+    ORDER BY r.Employee_Code_Id;
+END $$;

@@ -242,4 +242,37 @@ public class R003Tests
         Assert.Contains("Enter valid From Date", page);
         Assert.DoesNotContain("window.open", page);
     }
+
+    [PageFact("Reports/TA_UI_Report_PayrollGridReport.aspx")]
+    public void R14_Payroll_grid_computes_the_earnings_and_deductions_of_the_days_paid_and_saves_the_payslips()
+    {
+        Processed(("R301", 3, "P", "09:00", "18:00", "9:00", "0"), ("R301", 4, "P", "09:00", "19:00", "10:00", "1:00"), ("R301", 5, "A", "0", "0", "0", "0"),
+            ("R301", 9, "WO", "0", "0", "0", "0"), ("R302", 3, "P", "09:00", "18:00", "9:00", "0"), ("R302", 4, "OD", "0", "0", "0", "0"), ("R302", 5, "L", "0", "0", "0", "0"));
+        // The company's allowances: DA 10 %, HRA 20 %, medical 1250 a month, no children's education allowance.
+        Db.Execute("INSERT INTO TA_Tbl_PayrollConfigSetting (CompanyId, D_Allowance, HRA_NonMetro, HRA_Metro, isMedicalflag, MedicalAmount, MedicalPercent, isCEAflag, CEAAmount, CEAPercentage) " +
+            "VALUES (101, 10, 20, 30, 1, 1250, 0, 0, 0, 0) ON CONFLICT (CompanyId) DO UPDATE SET D_Allowance = 10, HRA_NonMetro = 20, isMedicalflag = 1, MedicalAmount = 1250, isCEAflag = 0, CEAPercentage = 0");
+        Db.Execute("DELETE FROM TA_Tbl_LoanDetails WHERE Loan_Description = 'r3 loan'");
+        Db.Execute("DELETE FROM TA_Tbl_PayslipReport WHERE Employee_Code_Id IN ('R301', 'R302')");
+        Db.Execute("INSERT INTO TA_Tbl_LoanDetails (Employee_Id, Loan_Amount, Total_DeductionMonth, Deduction_StartMonth, Monthly_DeductAmount, Loan_Description, Loan_BalanceAmount) " +
+            "SELECT Employee_Id, 9000, 6, DATE '2025-01-01', 1500, 'r3 loan', 6000 FROM TA_Tbl_Employee WHERE Employee_Code_Id = 'R302'");
+        using var site = SignIn();
+        const string Grid = "Reports/TA_UI_Report_PayrollGridReport.aspx";
+        var page = Run(site, Grid, "lnkbtnGrid", Feb);
+        // R301: basic 30000 + DA 3000 + HRA 6000 + medical 1250 = 40250 for 28 days, one absent: earned 38813; PF 12 % of the
+        // earned basic 28929 = 3471, TDS 5.2 % = 2018, professional tax 200: deductions 5689, net 33124.
+        Assert.Matches("R301</td><td>Rita Thorne</td><td>28</td><td>2</td><td>1</td><td>0</td><td>1</td><td>1:00</td><td>40250</td><td>30000</td><td>3000</td><td>6000</td><td>1250</td><td>0</td><td>38813</td>" +
+            "(?s).*?<td>3471</td><td>0</td>.*?<td>2018</td><td>200</td>.*?5689.*?38813.*?<td>33124</td>", page);
+        // R302 (on duty paid, leave not a loss of pay, ESI eligible, a loan): 27250 earned; PF 2400, ESI 273, loan 1500, TDS 1417, tax 200.
+        Assert.Matches("R302</td><td>Raj Tandon</td><td>28</td><td>2</td><td>0</td><td>1</td><td>0</td>(?s).*?<td>27250</td>.*?<td>2400</td><td>273</td>.*?1500.*?<td>1417</td><td>200</td>.*?5790.*?<td>21460</td>", page);
+        Assert.Contains("alert('My Payslip posted successfully')", Press(site, Grid, "btnSave"));
+        Assert.Equal(21460L, Db.Scalar("SELECT NetSalary FROM TA_Tbl_PayslipReport WHERE Employee_Code_Id = 'R302' AND PayslipMonth = 'February' AND PayslipYear = '2025'"));
+        Assert.Equal(33124L, Db.Scalar("SELECT NetSalary FROM TA_Tbl_PayslipReport WHERE Employee_Code_Id = 'R301' AND PayslipMonth = 'February' AND PayslipYear = '2025'"));
+        page = Run(site, Grid, "btn_View", With(("txtFromDate", "")));
+        Assert.Contains("Please select From Date", page);
+        Assert.DoesNotContain("window.open", page);
+
+        // The payroll export report loads the period's muster (its code shows no grid rows).
+        Run(site, "Reports/TA_UI_PayRoll_Report.aspx", "lnkbtnGrid", With(("txtFromDate", "02/03/2025"), ("txtToDate", "02/09/2025")));
+        Assert.EndsWith("/Reports/TA_UI_PayRoll_Report.aspx", site.Url);
+    }
 }

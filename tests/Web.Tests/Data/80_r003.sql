@@ -1,6 +1,7 @@
 -- Reports of the 003 part (R04, R05, R08-R11, R14): the report pages among the licensed pages (what a licence
 -- activation writes) under a menu group of their own with rights for SuperAdmin and Admin; employees R301
--- (female) and R302 (male) of Finance (102); a terminal R3T1 with the canteen occasions Lunch and Dinner;
+-- (female) and R302 (male) of Finance (102) in a category of their own, R3 Staff, with basic salaries and the PF/ESI
+-- and tax policies of that category (the test sets the company's payroll allowances); a terminal R3T1 with the canteen occasions Lunch and Dinner;
 -- a leave type "R3 Casual". The tests add their own processed days, swipes and applications.
 INSERT INTO TA_Tbl_Page (PageId, displayName, path, ParentId, OrderBy, ParentIdForSubMenu) VALUES
     (803, 'Menu_R003_Reports', '', 3, 8, NULL),
@@ -20,11 +21,21 @@ INSERT INTO TA_Tbl_UserRights (groupId, PageId, viewPrv, addPrv, modifyPrv, dele
     WHERE g.groupName IN ('SuperAdmin', 'Admin') AND p.PageId IN (803, 183, 45, 175, 242, 271, 105, 309, 308, 322, 320, 115)
     ON CONFLICT DO NOTHING;
 
-INSERT INTO TA_Tbl_Employee (Employee_Code_Id, Employee_FirstName, Employee_LastName, UserGroup_Id, Gender, DateOfJoining, Employee_Status, CardNo)
-VALUES ('R301', 'Rita', 'Thorne', 3, 'Female', DATE '2024-01-02', 'Active', 'C-R301'),
-       ('R302', 'Raj', 'Tandon', 3, 'Male', DATE '2024-01-02', 'Active', 'C-R302');
+INSERT INTO TA_Tbl_EmployeeCategory (CategoryName) VALUES ('R3 Staff');
+INSERT INTO TA_Tbl_Employee (Employee_Code_Id, Employee_FirstName, Employee_LastName, UserGroup_Id, Gender, DateOfJoining, Employee_Status, CardNo,
+    Basic_Salary, ESI_Eligible, CategoryId)
+SELECT v.*, c.CategoryId FROM (VALUES ('R301', 'Rita', 'Thorne', 3, 'Female', DATE '2024-01-02', 'Active', 'C-R301', 30000, 0),
+       ('R302', 'Raj', 'Tandon', 3, 'Male', DATE '2024-01-02', 'Active', 'C-R302', 20000, 1)) v, TA_Tbl_EmployeeCategory c WHERE c.CategoryName = 'R3 Staff';
 INSERT INTO TA_Tbl_EmployeeLevel (EmployeeId, LevelId, EffectiveDate)
     SELECT e.Employee_Id, 102, DATE '2024-01-01' FROM TA_Tbl_Employee e WHERE e.Employee_Code_Id IN ('R301', 'R302');
+-- PF 12 %, ESI 1 %; TDS 5 % (cess 4 %) of yearly earnings from 300000, professional tax 200 on monthly earnings from 15000.
+INSERT INTO TA_Tbl_PFESIPolicy (PFESI_PolicyName, companyID, EmployeeCategory, PF_Employer, PF_Employee, ESI_Employer, ESI_Employee)
+    SELECT 'R3 PF', 101, CategoryId, 12, 12, 3, 1 FROM TA_Tbl_EmployeeCategory WHERE CategoryName = 'R3 Staff';
+INSERT INTO TA_Tbl_TaxPolicy (TaxPolicy_Id, TaxPolicyName, companyID, EmployeeCategory)
+    SELECT 683, 'R3 Tax', 101, CategoryId FROM TA_Tbl_EmployeeCategory WHERE CategoryName = 'R3 Staff';
+INSERT INTO TA_Tbl_TaxPolicy_TDS (TaxPolicy_Id, Tds_SlabNo, Tds_RangeFrom, Tds_RangeTo, Tds_Percentage, Tds_CessPercentage)
+VALUES (683, '1', 0, 299999, 0, 0), (683, '2', 300000, 99999999, 5, 4);
+INSERT INTO TA_Tbl_TaxPolicy_Prof (TaxPolicy_Id, Prof_SlabName, Prof_RangeFrom, Prof_RangeTO, Prof_Amount) VALUES (683, 'P1', 15000, 99999999, 200);
 INSERT INTO TA_Tbl_Terminal (Terminal_Id, Terminal_ReaderID, Terminal_Name) VALUES (983, 'R3T1', 'R3 Canteen'), (984, 'R3T2', 'R3 Gate');
 INSERT INTO TA_Tbl_PunchType (Terminal_Id, PunchType, Value) VALUES (983, 'Lunch', 'R3L'), (983, 'Dinner', 'R3D');
 INSERT INTO TA_Tbl_LeaveType (LeaveType) VALUES ('R3 Casual');
