@@ -448,3 +448,30 @@ BEGIN
     WHERE r.PayslipMonth = PayslipMonth AND r.PayslipYear = year AND (tag <> 'S' OR r.Employee_Code_Id = EmployeeCodeID)
     ORDER BY r.Employee_Code_Id;
 END $$;
+
+-- The saved filters of a mail schedule (its "@Name=value," list) as the report pages read them back
+-- (Table), and its report type (Table1).
+CREATE OR REPLACE FUNCTION TA_SP_GetEmailSchedulerFilterDetails(ScheduleId int)
+RETURNS SETOF refcursor LANGUAGE plpgsql AS $$
+DECLARE c1 refcursor := 'schedule_filters'; c2 refcursor := 'schedule_type';
+BEGIN
+    OPEN c1 FOR
+    WITH kv AS (
+        SELECT lower(trim(split_part(f, '=', 1))) AS k, trim(substr(f, position('=' IN f) + 1)) AS v
+        FROM TA_Tbl_EmailSchedule s, regexp_split_to_table(coalesce(s.Filters, ''), ',') f
+        WHERE s.ScheduleId = TA_SP_GetEmailSchedulerFilterDetails.ScheduleId AND position('=' IN f) > 0)
+    SELECT max(v) FILTER (WHERE k = '@employeename') AS "EmployeeName",
+           coalesce(max(v) FILTER (WHERE k IN ('@employeecategory', '@empcategory')), '0') AS "EmployeeCategory",
+           coalesce(max(v) FILTER (WHERE k IN ('@designationid', '@designation')), '0') AS "DesignationID",
+           max(v) FILTER (WHERE k IN ('@empid', '@employeeid')) AS "EmployeeID",
+           coalesce(max(v) FILTER (WHERE k = '@gender'), 'Both') AS "Gender",
+           coalesce(max(v) FILTER (WHERE k IN ('@employeetype', '@emptype')), '0') AS "EmployeeType",
+           coalesce(max(v) FILTER (WHERE k = '@deviceid'), 'All') AS "DeviceId",
+           coalesce(max(v) FILTER (WHERE k IN ('@parentid', '@parentlevelid')), '0') AS "ParentID",
+           coalesce(max(v) FILTER (WHERE k = '@processtype'), '0') AS "ProcessType",
+           coalesce(max(v) FILTER (WHERE k = '@status'), 'All') AS "Status"
+    FROM kv HAVING count(*) > 0;
+    RETURN NEXT c1;
+    OPEN c2 FOR SELECT s.ReportType::text AS "ReportType" FROM TA_Tbl_EmailSchedule s WHERE s.ScheduleId = TA_SP_GetEmailSchedulerFilterDetails.ScheduleId;
+    RETURN NEXT c2;
+END $$;
