@@ -10,13 +10,6 @@ BEGIN
     RETURN QUERY SELECT DISTINCT t.Terminal_ReaderID::text FROM TA_Tbl_Terminal t WHERE NOT t.IsDeleted ORDER BY 1;
 END $$;
 
--- The punch types (occasions) for the canteen report's occasion list.
-CREATE OR REPLACE FUNCTION TA_SP_SelectPunchTypeDetailsForMovementsEntry()
-RETURNS TABLE("PunchType" text, "DataValueField" text) LANGUAGE plpgsql AS $$
-BEGIN
-    RETURN QUERY SELECT DISTINCT p.PunchType::text, p.PunchType::text FROM TA_Tbl_PunchType p WHERE NOT p.IsDeleted ORDER BY 1;
-END $$;
-
 -- hh:mm text (as processing writes it; '0'/empty none) to minutes.
 CREATE OR REPLACE FUNCTION TA_Fn_R003Minutes(t text)
 RETURNS int LANGUAGE sql IMMUTABLE AS $$

@@ -205,7 +205,7 @@ LANGUAGE sql AS $$
     FROM d ORDER BY d.Code, d.Day;
 $$;
 
--- The punch types the movements report offers: each name once.
+-- The punch types the movements and canteen reports offer: each name once.
 CREATE OR REPLACE FUNCTION TA_SP_SelectPunchTypeDetailsForMovementsEntry()
 RETURNS TABLE("PunchType" text, "DataValueField" text) LANGUAGE sql AS $$
     SELECT DISTINCT p.PunchType::text, p.PunchType::text FROM TA_Tbl_PunchType p WHERE NOT p.IsDeleted ORDER BY 1;

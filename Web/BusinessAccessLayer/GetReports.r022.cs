@@ -5,13 +5,6 @@ using System.Data;
 /// <summary>Members of GetReports that the attendance and exception report filter pages (issue 6, 022) call.</summary>
 public partial class GetReports
 {
-    /// <summary>Procedure TA_SP_GetEmailSchedulerFilterDetails: the saved filters of an e-mail report schedule.</summary>
-    public DataSet GetEmailSchedulerFilterDetails(int scheduleId)
-    {
-        Hashtable param = new Hashtable();
-        param.Add("@ScheduleId", scheduleId);
-        return objDataAccess.GetStoredProcCommand("TA_SP_GetEmailSchedulerFilterDetails", param);
-    }
 
     /// <summary>Procedure TA_SP_GetWhatsAppSchedulerFilterDetails: the saved filters of a WhatsApp report schedule.</summary>
     public DataSet GetWhatsAppSchedulerFilterDetails(int whatsAppScheduleId)
