@@ -332,13 +332,6 @@ BEGIN
                      WHERE s.Employee_Code_Id = TA_SP_SelectShiftId.EmployeeId AND s.RosterDate = make_date(Year, Month, Day)), 0);
 END $$;
 
--- Whether web punches of a company go through approval: webClockInOut.
-CREATE FUNCTION TA_SP_SelectApprovalSettings(CompanyId int)
-RETURNS TABLE("webClockInOut" boolean)
-LANGUAGE sql AS $$
-    SELECT a.webClockInOut FROM TA_Tbl_ApprovalSettings a WHERE a.CompanyId = TA_SP_SelectApprovalSettings.CompanyId;
-$$;
-
 -- The reporting manager and leave sanction authority of an employee (code).
 CREATE FUNCTION TA_SP_GetReportingToSanctionAuthorityByCodeID(EmployeeCodeId text)
 RETURNS TABLE("Reporting_To" int, "Leave_Sanc_Authority" int)
@@ -410,15 +403,3 @@ BEGIN
         (extract(epoch FROM v_offset)::int / 3600), ((extract(epoch FROM v_offset)::int % 3600) / 60);
 END $$;
 
--- The time zone of the employee's (code) organisation level; no row when it has none.
-CREATE FUNCTION TA_SP_GetUTCTimeZoneEmployeeCheck(EmployeeId text)
-RETURNS TABLE("TimezoneId" int, "TimeZoneName" text, "TimeZoneValue" text, "HoursToBeAdded" int, "MinToBeAdded" int)
-LANGUAGE sql AS $$
-    SELECT t.TimezoneId, t.TimeZoneName::text, t.TimeZoneValue::text, t.HoursToBeAdded, t.MinToBeAdded
-    FROM TA_Tbl_Employee e
-    JOIN LATERAL (SELECT el.LevelId FROM TA_Tbl_EmployeeLevel el WHERE el.EmployeeId = e.Employee_Id
-                  ORDER BY el.EffectiveDate DESC NULLS LAST, el.EmployeeLevelId DESC LIMIT 1) lv ON true
-    JOIN TA_Tbl_Org_Levels o ON o.LevelId = lv.LevelId
-    JOIN TA_Tbl_TimeZone t ON t.TimezoneId = o.TimezoneId
-    WHERE upper(e.Employee_Code_Id) = upper(EmployeeId);
-$$;

@@ -495,12 +495,3 @@ BEGIN
     WHERE p.Date::date BETWEEN to_date(FromDate, 'MM/DD/YYYY') AND to_date(ToDate, 'MM/DD/YYYY');
 END $$;
 
--- The organisation entries of an additional weekly off, comma-separated: LevelId.
-CREATE FUNCTION TA_SP_SelectAdditionalWeekOffLevelRights(AddWeekOffId int)
-RETURNS TABLE("LevelId" text) LANGUAGE plpgsql AS $$
-BEGIN
-    RETURN QUERY
-    SELECT string_agg(l.LevelId::text, ',' ORDER BY l.LevelId) FROM TA_Tbl_AddlWeekOff_Levels l
-    WHERE l.Addl_WeekOff_Id = AddWeekOffId
-    HAVING count(*) > 0;
-END $$;

@@ -303,17 +303,6 @@ BEGIN
     ORDER BY e.Entrance_Name;
 END $$;
 
--- The In or Out terminals of an entrance: Reader_Id is the terminal id, Terminal_ReaderID its name.
-CREATE OR REPLACE FUNCTION TA_SP_SelectEntranceINOUTDetailsByIDview(EntranceId int, InOutType text)
-RETURNS TABLE("Reader_Id" int, "Terminal_ReaderID" varchar) LANGUAGE plpgsql AS $$
-BEGIN
-    RETURN QUERY
-    SELECT t.Terminal_Id, t.Terminal_ReaderID
-    FROM TA_Tbl_EntranceTerminal et JOIN TA_Tbl_Terminal t ON t.Terminal_Id = et.Terminal_Id
-    WHERE et.Entrance_Id = EntranceId AND et.InOut = InOutType
-    ORDER BY et.EntranceTerminal_Id;
-END $$;
-
 -- Number of active entrances of the organisation entry with this name.
 CREATE OR REPLACE FUNCTION TA_SP_CheckEntrance_Insert(EntranceName text, LevelId int)
 RETURNS int LANGUAGE sql AS $$
@@ -603,27 +592,6 @@ BEGIN
       AND (v_gender = 'All' OR l.Gender IN ('All', v_gender))
       AND (v_rel = 0 OR l.Religions IN (0, v_rel))
     ORDER BY l.LeaveType_Id;
-END $$;
-
--- The rules per leave type of a policy.
-CREATE OR REPLACE FUNCTION TA_SP_SelectLeavePolicyDetails(PolicyId int)
-RETURNS TABLE("LeaveType_Id" int, "LeaveType" varchar, "MaxDays_applicable" real, "MaxDays_Month" real,
-              "MaxDays_avail" real, "MinDays_avail" real, "Spells" int, "MaxDays_Acc" real, "LossOfPay" boolean,
-              "Max_LOP_Days" real, "Count_BeforeWeeklyOff" boolean, "Count_AfterWeeklyOff" boolean,
-              "Count_Intervening" boolean, "Borrow_FromNextYear" boolean, "Carry_ToNextYear" boolean,
-              "Encashment" boolean, "ApplicableAfterDays" real, "Calc_Factor" real, "MinWorkDays" real,
-              "WeekDays" boolean, "WeekOff" boolean, "Leave" boolean, "Holidays" boolean, "AvailServicePeriod" int,
-              "CountFactor" boolean)
-LANGUAGE plpgsql AS $$
-BEGIN
-    RETURN QUERY
-    SELECT d.LeaveType_Id, l.LeaveType, d.MaxDays_applicable, d.MaxDays_Month, d.MaxDays_avail, d.MinDays_avail,
-           d.Spells, d.MaxDays_Acc, d.LossOfPay, d.Max_LOP_Days, d.Count_BeforeWeeklyOff, d.Count_AfterWeeklyOff,
-           d.Count_Intervening, d.Borrow_FromNextYear, d.Carry_ToNextYear, d.Encashment, d.ApplicableAfterDays,
-           d.Calc_Factor, d.MinWorkDays, d.WeekDays, d.WeekOff, d.Leave, d.Holidays, d.AvailServicePeriod, l.CountFactor
-    FROM TA_Tbl_LeavePolicyDetails d JOIN TA_Tbl_LeaveType l ON l.LeaveType_Id = d.LeaveType_Id
-    WHERE d.LeavePolicy_Id = PolicyId
-    ORDER BY d.LeaveType_Id;
 END $$;
 
 -- Policies (one, or all for PolicyId 0) with their company and the ids (EmployeeCategory, ...)

@@ -696,12 +696,6 @@ BEGIN
     WHERE e.SwipeCardNo = SwipeCardNo;
 END $$;
 
--- Flexible timings are not set for any organisation entry here.
-CREATE OR REPLACE FUNCTION TA_SP_SelectFlexibleEmployeeDetails(ParentId int DEFAULT NULL)
-RETURNS int LANGUAGE sql AS $$
-    SELECT 0;
-$$;
-
 -- Punches read for the swipe card (none are kept by this module).
 CREATE OR REPLACE FUNCTION TA_SP_RawDataCountEmployee(SwipeCardNo text DEFAULT NULL)
 RETURNS int LANGUAGE sql AS $$
@@ -788,108 +782,9 @@ BEGIN
             WHERE f."Policy_Id" = PolicyID);
 END $$;
 
--- Year setting in force.
-CREATE OR REPLACE FUNCTION TA_SP_GetActiveYearSettings()
-RETURNS TABLE("YearSettings_Id" int, "FromDate" text, "ToDate" text) LANGUAGE sql AS $$
-    SELECT y.YearSettings_Id, to_char(y.FromDate, 'MM/DD/YYYY'), to_char(y.ToDate, 'MM/DD/YYYY')
-    FROM TA_Tbl_YearSettings y WHERE y.IsActive = 1 AND y.IsDeleted = 0 ORDER BY y.YearSettings_Id DESC LIMIT 1;
-$$;
-
 -- Profile requests (L05) ----------------------------------------------------------------------------
 
--- "I" a new pending request, "U" changes the pending one; "E" the pending request (by its id, or
--- the employee's) as two tables: its values, and "1" for each value that differs from the
--- employee's record.
-CREATE OR REPLACE FUNCTION TA_SP_InsertUpdateMyProfileDetails(
-    tag text DEFAULT NULL, Employee_Id int DEFAULT NULL, myprofileID text DEFAULT NULL, SwipeCardNo text DEFAULT NULL,
-    Employee_FirstName text DEFAULT NULL, Employee_MiddleName text DEFAULT NULL, Employee_LastName text DEFAULT NULL,
-    Father_name text DEFAULT NULL, Mother_name text DEFAULT NULL, DateofBirth text DEFAULT NULL,
-    DateofBirth_Record text DEFAULT NULL, Blood_Group text DEFAULT NULL, EmailId text DEFAULT NULL,
-    Personal_mailid text DEFAULT NULL, Contact_Address text DEFAULT NULL, Permanent_Address text DEFAULT NULL,
-    Phone_Number text DEFAULT NULL, Mobile_Number text DEFAULT NULL, Marital_status text DEFAULT NULL,
-    Nationality text DEFAULT NULL, Religion int DEFAULT NULL, Country int DEFAULT NULL, State int DEFAULT NULL,
-    City int DEFAULT NULL, District text DEFAULT NULL, Status text DEFAULT NULL, Path text DEFAULT NULL)
-RETURNS SETOF refcursor LANGUAGE plpgsql AS $$
-#variable_conflict use_variable
-DECLARE c1 refcursor := 'c1'; c2 refcursor := 'c2'; req int;
-BEGIN
-    IF tag = 'I' THEN
-        INSERT INTO TA_Tbl_MyProfile (Employee_Id, SwipeCardNo, Employee_FirstName, Employee_MiddleName, Employee_LastName,
-            Father_name, Mother_name, DateofBirth, DateofBirth_Record, Blood_Group, EmailId, Personal_mailid,
-            Contact_Address, Permanent_Address, Phone_Number, Mobile_Number, Marital_status, Nationality, ReligionId,
-            Country, State, Native_Place, District, Status, Path)
-        VALUES (Employee_Id, SwipeCardNo, Employee_FirstName, Employee_MiddleName, Employee_LastName, Father_name,
-            Mother_name, m019_date(DateofBirth), m019_date(DateofBirth_Record), Blood_Group, EmailId, Personal_mailid,
-            Contact_Address, Permanent_Address, Phone_Number, Mobile_Number, Marital_status, Nationality,
-            nullif(Religion, 0), nullif(Country, 0), nullif(State, 0), nullif(City, 0), District,
-            coalesce(Status, 'Pending'), Path);
-        RETURN;
-    ELSIF tag = 'U' THEN
-        UPDATE TA_Tbl_MyProfile p SET SwipeCardNo = SwipeCardNo, Employee_FirstName = Employee_FirstName,
-            Employee_MiddleName = Employee_MiddleName, Employee_LastName = Employee_LastName, Father_name = Father_name,
-            Mother_name = Mother_name, DateofBirth = m019_date(DateofBirth), DateofBirth_Record = m019_date(DateofBirth_Record),
-            Blood_Group = Blood_Group, EmailId = EmailId, Personal_mailid = Personal_mailid,
-            Contact_Address = Contact_Address, Permanent_Address = Permanent_Address, Phone_Number = Phone_Number,
-            Mobile_Number = Mobile_Number, Marital_status = Marital_status, Nationality = Nationality,
-            ReligionId = nullif(Religion, 0), Country = nullif(Country, 0), State = nullif(State, 0),
-            Native_Place = nullif(City, 0), District = District, Status = coalesce(Status, 'Pending'),
-            Path = coalesce(nullif(Path, ''), p.Path), AddedDate = now()
-        WHERE p.myprofileID = myprofileID::int;
-        RETURN;
-    END IF;
-    SELECT max(p.myprofileID) INTO req FROM TA_Tbl_MyProfile p
-    WHERE p.Status = 'Pending' AND (p.myprofileID = nullif(myprofileID, '')::int OR p.Employee_Id = Employee_Id);
-    OPEN c1 FOR
-    SELECT p.myprofileID AS "myprofileID", p.Employee_Id AS "Employee_Id", p.SwipeCardNo AS "SwipeCardNo",
-           p.Employee_FirstName AS "Employee_FirstName", p.Employee_MiddleName AS "Employee_MiddleName",
-           p.Employee_LastName AS "Employee_LastName", p.Father_name AS "Father_name", p.Mother_name AS "Mother_name",
-           to_char(p.DateofBirth, 'MM/DD/YYYY') AS "DateofBirth", to_char(p.DateofBirth_Record, 'MM/DD/YYYY') AS "DateofBirth_Record",
-           p.Blood_Group AS "Blood_Group", p.EmailId AS "EmailId", p.Personal_mailid AS "Personal_mailid",
-           p.Contact_Address AS "Contact_Address", p.Permanent_Address AS "Permanent_Address",
-           p.Phone_Number AS "Phone_Number", p.Mobile_Number AS "Mobile_Number", p.Marital_status AS "Marital_status",
-           p.Nationality AS "Nationality", p.ReligionId AS "ReligionId", p.Country AS "country", p.State AS "state",
-           p.Native_Place AS "Native_Place", p.District AS "District", p.Status AS "Status", p.Path AS "Path"
-    FROM TA_Tbl_MyProfile p WHERE p.myprofileID = req;
-    RETURN NEXT c1;
-    OPEN c2 FOR
-    SELECT CASE WHEN p.Employee_FirstName IS DISTINCT FROM e.Employee_FirstName THEN '1' ELSE '0' END AS "Employee_FirstName",
-           CASE WHEN p.Employee_MiddleName IS DISTINCT FROM e.Employee_MiddleName THEN '1' ELSE '0' END AS "Employee_MiddleName",
-           CASE WHEN p.Employee_LastName IS DISTINCT FROM e.Employee_LastName THEN '1' ELSE '0' END AS "Employee_LastName",
-           CASE WHEN p.Father_name IS DISTINCT FROM e.Father_name THEN '1' ELSE '0' END AS "Father_name",
-           CASE WHEN p.Mother_name IS DISTINCT FROM e.Mother_name THEN '1' ELSE '0' END AS "Mother_name",
-           CASE WHEN p.DateofBirth IS DISTINCT FROM e.DateofBirth THEN '1' ELSE '0' END AS "DateofBirth",
-           CASE WHEN p.DateofBirth_Record IS DISTINCT FROM e.DateofBirth_Record THEN '1' ELSE '0' END AS "DateofBirth_Record",
-           CASE WHEN p.Blood_Group IS DISTINCT FROM e.Blood_Group THEN '1' ELSE '0' END AS "Blood_Group",
-           CASE WHEN p.EmailId IS DISTINCT FROM e.EmailId THEN '1' ELSE '0' END AS "EmailId",
-           CASE WHEN p.Personal_mailid IS DISTINCT FROM e.Personal_mailid THEN '1' ELSE '0' END AS "Personal_mailid",
-           CASE WHEN p.Contact_Address IS DISTINCT FROM e.Contact_Address THEN '1' ELSE '0' END AS "Contact_Address",
-           CASE WHEN p.Permanent_Address IS DISTINCT FROM e.Permanent_Address THEN '1' ELSE '0' END AS "Permanent_Address",
-           CASE WHEN p.Phone_Number IS DISTINCT FROM e.Phone_Number THEN '1' ELSE '0' END AS "Phone_Number",
-           CASE WHEN p.Mobile_Number IS DISTINCT FROM e.Mobile_Number THEN '1' ELSE '0' END AS "Mobile_Number",
-           CASE WHEN p.Marital_status IS DISTINCT FROM e.Marital_status THEN '1' ELSE '0' END AS "Marital_status",
-           CASE WHEN p.Nationality IS DISTINCT FROM e.Nationality THEN '1' ELSE '0' END AS "Nationality",
-           CASE WHEN p.ReligionId IS DISTINCT FROM e.ReligionId THEN '1' ELSE '0' END AS "ReligionId",
-           CASE WHEN p.Country IS DISTINCT FROM e.Country THEN '1' ELSE '0' END AS "country",
-           CASE WHEN p.State IS DISTINCT FROM e.State THEN '1' ELSE '0' END AS "state",
-           CASE WHEN p.Native_Place IS DISTINCT FROM e.Native_Place THEN '1' ELSE '0' END AS "Native_Place",
-           CASE WHEN p.District IS DISTINCT FROM e.District THEN '1' ELSE '0' END AS "District",
-           CASE WHEN p.SwipeCardNo IS DISTINCT FROM e.SwipeCardNo THEN '1' ELSE '0' END AS "SwipeCardNo"
-    FROM TA_Tbl_MyProfile p JOIN TA_Tbl_Employee e ON e.Employee_Id = p.Employee_Id WHERE p.myprofileID = req;
-    RETURN NEXT c2;
-END $$;
-
 -- Conveyance policies, routes, entrances, attendance codes -------------------------------------------
-
--- "S" the conveyance policies of the level (all when none is chosen yet).
-CREATE OR REPLACE FUNCTION TA_SP_InsertandupdateConveyancePolicyDetails(tag text DEFAULT NULL, LevelID int DEFAULT 0)
-RETURNS TABLE("C_Id" int, "ConPolicyName" varchar, "conPolicyName" varchar, "HRA" int, "MedicalAlllowance" int)
-LANGUAGE plpgsql AS $$
-#variable_conflict use_variable
-BEGIN
-    RETURN QUERY SELECT c.C_Id, c.ConPolicyName, c.ConPolicyName, c.HRA, c.MedicalAlllowance FROM TA_Tbl_ConveyancePolicy c
-    WHERE c.IsDeleted = 0 AND (coalesce(LevelID, 0) = 0 OR c.LevelID IS NULL OR c.LevelID = LevelID)
-    ORDER BY c.ConPolicyName;
-END $$;
 
 CREATE OR REPLACE FUNCTION TA_SP_SelectTransportationRouteDetails(Route_Code text DEFAULT NULL)
 RETURNS TABLE("Id" int, "Route_Name" varchar) LANGUAGE plpgsql AS $$

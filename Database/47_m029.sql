@@ -4,36 +4,6 @@
 -- S05 shared lookups
 -------------------------------------------------------------------------------------------------
 
--- The live employee with this code that the signed-in user may see: within the level ids given
--- (comma-separated; all when empty) and under ParentLevelId when it is not 0.
-CREATE OR REPLACE FUNCTION TA_SP_SelectEmpName(EmpAutoId int, EmpCode text, UserGroupName text, GradeLevel text,
-    LevelIds text, ParentLevelId int, IsFrom text)
-RETURNS TABLE("Employee Name" text, "Employee_Id" int, "TitleName" text, "ReportingTo_Name" text,
-              "LeaveApproval_Name" text, "DepartmentName" text, "Employee_Code_Id" varchar, "EmployeeName" text)
-LANGUAGE plpgsql AS $$
-BEGIN
-    RETURN QUERY
-    SELECT (e.Employee_FirstName || coalesce(' ' || e.Employee_LastName, ''))::text, e.Employee_Id,
-           coalesce(d.TitleName, '')::text,
-           coalesce(r.Employee_FirstName || coalesce(' ' || r.Employee_LastName, ''), '')::text,
-           coalesce(a.Employee_FirstName || coalesce(' ' || a.Employee_LastName, ''), '')::text,
-           coalesce(o.LevelName, '')::text, e.Employee_Code_Id,
-           trim(coalesce(e.Employee_FirstName, '') || ' ' || coalesce(e.Employee_LastName, ''))
-    FROM TA_Tbl_Employee e
-    LEFT JOIN TA_Tbl_Designation d ON d.TitleId = e.Designation_Id
-    LEFT JOIN TA_Tbl_Employee r ON r.Employee_Id = e.Reporting_To
-    LEFT JOIN TA_Tbl_Employee a ON a.Employee_Id = e.Leave_Sanc_Authority
-    LEFT JOIN LATERAL (SELECT el.LevelId FROM TA_Tbl_EmployeeLevel el WHERE el.EmployeeId = e.Employee_Id
-                       ORDER BY el.EffectiveDate DESC NULLS LAST, el.EmployeeLevelId DESC LIMIT 1) lv ON true
-    LEFT JOIN TA_Tbl_Org_Levels o ON o.LevelId = lv.LevelId
-    WHERE lower(e.Employee_Code_Id) = lower(trim(EmpCode)) AND e.IsDeleted = 0
-      AND (coalesce(LevelIds, '') = '' OR lv.LevelId::text = ANY (string_to_array(replace(LevelIds, ' ', ''), ',')))
-      AND (coalesce(TA_SP_SelectEmpName.ParentLevelId, 0) = 0 OR lv.LevelId IN (
-            WITH RECURSIVE t AS (SELECT TA_SP_SelectEmpName.ParentLevelId AS id
-                                 UNION SELECT c.LevelId FROM TA_Tbl_Org_Levels c JOIN t ON c.ParentLevelId = t.id)
-            SELECT t.id FROM t));
-END $$;
-
 -- The organisation entry an employee belongs to (the latest), 0 when none.
 CREATE OR REPLACE FUNCTION TA_SP_GettingParentLevelidUsingEmpAutoID(EmployeeId int)
 RETURNS int LANGUAGE sql AS $$

@@ -153,18 +153,6 @@ BEGIN
     ORDER BY m.ManualEntryId DESC;
 END $$;
 
--- 42_m006.sql's in/out terminals of an entrance, with the terminal's name for the manual entry's lists.
-DROP FUNCTION IF EXISTS TA_SP_SelectEntranceINOUTDetailsByIDview(int, text);
-CREATE FUNCTION TA_SP_SelectEntranceINOUTDetailsByIDview(EntranceId int, InOutType text)
-RETURNS TABLE("Reader_Id" int, "Terminal_ReaderID" varchar, "Terminal_Name" varchar) LANGUAGE plpgsql AS $$
-BEGIN
-    RETURN QUERY
-    SELECT t.Terminal_Id, t.Terminal_ReaderID, t.Terminal_Name
-    FROM TA_Tbl_EntranceTerminal et JOIN TA_Tbl_Terminal t ON t.Terminal_Id = et.Terminal_Id
-    WHERE et.Entrance_Id = EntranceId AND et.InOut = InOutType
-    ORDER BY et.EntranceTerminal_Id;
-END $$;
-
 -- A punch's date and time from the texts the pages store (dates MM/dd/yyyy or yyyy/MM/dd, with or
 -- without a time; times HH:mm[:ss], with or without AM/PM or a date); NULL when they say none.
 CREATE FUNCTION TA_Fn_PunchAt(PunchDate text, PunchTime text)
@@ -176,21 +164,6 @@ BEGIN
     RETURN PunchDate::date + coalesce(nullif(trim(PunchTime), ''), '00:00')::time;
 EXCEPTION WHEN others THEN
     RETURN NULL;
-END $$;
-
--- How many entries the employee already has at the in date and time (or, with no in date, the out
--- ones), to the minute: a punch entered twice in a minute is the same punch.
-CREATE FUNCTION TA_SP_CheckManualEntry(EmployeeId text, InDate text, InTime text, OutDate text, OutTime text)
-RETURNS int LANGUAGE plpgsql AS $$
-#variable_conflict use_variable
-DECLARE
-    v_in timestamp := date_trunc('minute', TA_Fn_PunchAt(InDate, InTime));
-    v_out timestamp := date_trunc('minute', TA_Fn_PunchAt(OutDate, OutTime));
-BEGIN
-    RETURN (SELECT count(*) FROM TA_Tbl_ManualEntry m
-            WHERE upper(m.EmployeeId) = upper(EmployeeId)
-              AND ((v_in IS NOT NULL AND date_trunc('minute', TA_Fn_PunchAt(m.InDate, m.InTime)) = v_in)
-                OR (v_in IS NULL AND v_out IS NOT NULL AND date_trunc('minute', TA_Fn_PunchAt(m.OutDate, m.OutTime)) = v_out)))::int;
 END $$;
 
 -------------------------------------------------------------------------------------------------

@@ -5,20 +5,6 @@
 
 -- Year setting (O01) ------------------------------------------------------------------------------
 
--- The active year with its months and years, as the year-setting, holiday-setting and employee
--- pages read it; FromDate and ToDate as MM/DD/YYYY text. Replaces the narrower copy an employee
--- page's helper made, so that one function serves both.
-DROP FUNCTION IF EXISTS TA_SP_GetActiveYearSettings();
-CREATE FUNCTION TA_SP_GetActiveYearSettings()
-RETURNS TABLE("YearSettings_Id" int, "FromDate" text, "ToDate" text, "StartMonth" text, "StartYear" int,
-              "EndMonth" text, "EndYear" int, "YearSetting" text) LANGUAGE sql AS $$
-    SELECT y.YearSettings_Id, to_char(y.FromDate, 'MM/DD/YYYY'), to_char(y.ToDate, 'MM/DD/YYYY'),
-           y.StartMonth::text, y.StartYear, y.EndMonth::text, y.EndYear,
-           y.StartMonth || ' ' || y.StartYear || ' - ' || y.EndMonth || ' ' || y.EndYear
-    FROM TA_Tbl_YearSettings y WHERE y.IsActive = 1 AND y.IsDeleted = 0
-    ORDER BY y.YearSettings_Id DESC LIMIT 1;
-$$;
-
 -- Every live year, oldest first.
 CREATE FUNCTION TA_SP_GetYearsettings()
 RETURNS TABLE("YearSettings_Id" int, "YearSetting" text) LANGUAGE sql AS $$
@@ -586,18 +572,6 @@ RETURNS TABLE("StartTime" text, "EndTime" text, "RoundedAs" text) LANGUAGE sql A
     WHERE r.ShiftSettingId = TA_SP_GetOTRoundoffByShiftSettingId.ShiftSettingId ORDER BY r.StartMinutes;
 $$;
 
--- The settings of a company (no row when it has none), then RecordCount: its OT round-off ranges.
-CREATE FUNCTION TA_SP_GetShiftSettingsByComId(CompanyId int)
-RETURNS SETOF refcursor LANGUAGE plpgsql AS $$
-DECLARE c1 refcursor := 'c1'; c2 refcursor := 'c2';
-BEGIN
-    OPEN c1 FOR SELECT s.* FROM TA_Tbl_CompanyShiftSettings s WHERE s.CompanyId = TA_SP_GetShiftSettingsByComId.CompanyId;
-    RETURN NEXT c1;
-    OPEN c2 FOR SELECT count(r.OTRoundoffId)::int AS "RecordCount" FROM TA_Tbl_CompanyShiftSettings s
-        LEFT JOIN TA_Tbl_OTRoundoff r ON r.ShiftSettingId = s.ShiftSettingId WHERE s.CompanyId = TA_SP_GetShiftSettingsByComId.CompanyId;
-    RETURN NEXT c2;
-END $$;
-
 -- The week and month boundaries (TA_Tbl_ShiftSettings of 10_Login.sql) and the map key; 1 when saved.
 ALTER TABLE TA_Tbl_ShiftSettings ADD COLUMN IF NOT EXISTS MapKey varchar(200);
 
@@ -667,7 +641,6 @@ RETURNS TABLE("webClockInOut" boolean, "Pattern" int, "Roster" int, "OTApproval"
            a.Approval, a.ShiftRequisition
     FROM TA_Tbl_ApprovalSettings a WHERE a.CompanyId = TA_SP_SelectApprovalSettings.CompanyId;
 $$;
-
 
 -- The payroll allowances of a company.
 CREATE TABLE TA_Tbl_PayrollConfigSetting (

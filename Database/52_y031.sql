@@ -44,16 +44,6 @@ RETURNS boolean LANGUAGE sql AS $$
         SELECT 1 FROM TA_Tbl_EmployeeLevel x JOIN lv ON lv.LevelId = x.LevelId WHERE x.EmployeeId = $3);
 $$;
 
--- The active employees of the comma-separated level ids that the signed-in user may see.
-CREATE FUNCTION TA_SP_SelectEmployeeByNodes(EmployeeAutoId int, Nodes text, UserGroupName text, GradeLevel text, LevelId int)
-RETURNS TABLE("Employee_Code_Id" varchar, "EmployeeName" text) LANGUAGE sql AS $$
-    SELECT DISTINCT e.Employee_Code_Id, trim(coalesce(e.Employee_FirstName, '') || ' ' || coalesce(e.Employee_LastName, ''))
-    FROM TA_Tbl_Employee e JOIN TA_Tbl_EmployeeLevel l ON l.EmployeeId = e.Employee_Id
-    WHERE l.LevelId = ANY (string_to_array($2, ',')::int[]) AND e.IsDeleted = 0
-      AND coalesce(e.Employee_Status, 'Active') = 'Active' AND TA_Fn_VisibleEmployee($1, $3, e.Employee_Id)
-    ORDER BY 1;
-$$;
-
 -- Y03 language and date/time format -------------------------------------------------------------
 
 CREATE FUNCTION TA_SP_GetLanguageDetails()

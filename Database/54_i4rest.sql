@@ -181,11 +181,6 @@ RETURNS TABLE("id" int, "ColumnName" text, "Description" text) LANGUAGE sql AS $
     WHERE c.id = TA_SP_SelectAllColumnNames.id ORDER BY c.ColumnList_Id;
 $$;
 
-CREATE FUNCTION TA_SP_SelectAllAuditTableNames()
-RETURNS TABLE("TableID" int, "TableName" text, "Status" boolean) LANGUAGE sql AS $$
-    SELECT t.TableID, t.TableName::text, t.Status FROM TA_Tbl_AuditTrail_Tables t ORDER BY t.TableID;
-$$;
-
 CREATE FUNCTION TA_SP_SelectAllAuditColumnNames(TableID numeric)
 RETURNS TABLE("FieldID" int, "TableID" int, "FieldName" text, "InsertBit" boolean, "UpdateBit" boolean, "DeleteBit" boolean, "Status" boolean)
 LANGUAGE sql AS $$

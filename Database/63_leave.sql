@@ -1010,15 +1010,6 @@ RETURNS TABLE("Holiday_Id" int, "Holiday_Description" text, "Holiday_FromDate" t
     ORDER BY h.Holiday_FromDate;
 $$;
 
-CREATE OR REPLACE FUNCTION TA_SP_SelectLeavetypeByEncashment(EmployeeId text)
-RETURNS TABLE("LeaveType_Id" int, "LeaveType" text) LANGUAGE sql AS $$
-    SELECT DISTINCT t.LeaveType_Id, t.LeaveType::text
-    FROM TA_Tbl_EmpLeavePolicy p
-    JOIN TA_Tbl_LeavePolicyDetails d ON d.LeavePolicy_Id = p.Policy_Id AND d.Encashment
-    JOIN TA_Tbl_LeaveType t ON t.LeaveType_Id = d.LeaveType_Id AND NOT t.IsDeleted
-    WHERE p.Employee_Id = nullif($1, '')::int AND (p.ToDate IS NULL OR p.ToDate >= current_date);
-$$;
-
 -- Loss of pay and borrowing (AjaxRemainingNoOfLOPDays, AjaxRemainingNoOfBorrowLeaves) --------------
 
 -- The loss-of-pay days of the leave type the employee's policy allows a year (Max_LOP_Days; 0: no

@@ -760,13 +760,6 @@ BEGIN
     WHERE m.ManualEntryId = ManualTimeEntryId;
 END $$;
 
-CREATE OR REPLACE FUNCTION TA_SP_ReprocessEmployeeData(FromDate timestamp, ToDate timestamp, EmployeeId text)
-RETURNS void LANGUAGE plpgsql AS $$
-BEGIN
-    UPDATE TA_Tbl_ProcessedData p SET IsProcessed = 0 WHERE p.Employee_Code_Id = $3 AND p.Date::date BETWEEN $1::date AND $2::date;
-    UPDATE TA_Tbl_ManualEntry m SET IsProcessed = 0 WHERE m.EmployeeId = $3 AND m.PunchDate BETWEEN $1::date AND $2::date;
-END $$;
-
 -- The manual entries of the export: 15 columns (the page numbers the rows in a 16th).
 CREATE OR REPLACE FUNCTION TA_SP_SelectManualTimeEntryExport(EmpAutoId int, EmployeeName text, EmployeeId text, FromDate text, ToDate text,
     Nodes text, UserGroupName text, Status text)

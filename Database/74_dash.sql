@@ -65,22 +65,3 @@ BEGIN
     LIMIT 10;
 END $$;
 
--- The absentees (processed LeaveType A) of the days FromDate..ToDate (MM/dd/yyyy), for an employee
--- code ('' all), a shift (0 all) and a name part; the dashboard's Excel export of its Absent tile.
-CREATE OR REPLACE FUNCTION TA_SP_SelectAbsent(FromDate text, ToDate text, EmpId text, Shift int, EmployeeName text,
-    Level text, EmployeeCategory int, EmployeeType int, UserGroupName text, GradeLevel text, swipeCard text,
-    ParentLevelId int, Designation int, Gender text, absentType int, empAutoId bigint, p16 int, ContAbsentDays int)
-RETURNS TABLE("Employee_Code_Id" text, "Employee_Name" text, "Date" text, "Shift_Name" text)
-LANGUAGE plpgsql AS $$
-BEGIN
-    RETURN QUERY
-    SELECT d.Employee_Code_Id::text, trim(concat_ws(' ', e.Employee_FirstName, e.Employee_LastName)),
-           to_char(d.Date, 'MM/DD/YYYY'), s.Shift_Name::text
-    FROM TA_Tbl_ProcessedData d
-    JOIN TA_Tbl_Employee e ON e.Employee_Code_Id = d.Employee_Code_Id
-    LEFT JOIN TA_Tbl_Shift s ON s.Shift_Id = d.Shift_Id
-    WHERE d.LeaveType = 'A' AND d.Date::date BETWEEN $1::date AND $2::date
-      AND (coalesce($3, '') = '' OR d.Employee_Code_Id = $3) AND (coalesce($4, 0) = 0 OR d.Shift_Id = $4)
-      AND (coalesce($5, '') = '' OR concat_ws(' ', e.Employee_FirstName, e.Employee_LastName) ILIKE '%' || $5 || '%')
-    ORDER BY d.Date, d.Employee_Code_Id;
-END $$;

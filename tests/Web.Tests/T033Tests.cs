@@ -214,14 +214,14 @@ public class T033Tests
         Assert.NotEqual("", row);
         site.PostBack(swipes, null, new Dictionary<string, string> { [row] = "on", ["__EVENTTARGET"] = "btnVoid", ["__EVENTARGUMENT"] = "" });
         Assert.Contains("alert('Swipes flag updated successfully')", Alerts(site.Text));
-        Assert.Equal(id.ToString(), Db.Scalar("SELECT string_agg(Clk_ID::text, ',') FROM TA_Tbl_RawData WHERE IsVoid"));
+        Assert.Equal(id.ToString(), Db.Scalar("SELECT string_agg(Clk_ID::text, ',') FROM TA_Tbl_RawData WHERE IsVoid AND PunchDate::date = current_date - 1"));
 
         site.Get(swipes.Replace("VoidUnVoid=All", "VoidUnVoid=Void"));
         Assert.Equal(1, Regex.Matches(site.Text, @"name=""[^""]*deletethis""").Count);
         var all = Regex.Match(site.Text, @"name=""([^""]*checkall)""").Groups[1].Value;
         site.PostBack(swipes, null, new Dictionary<string, string> { [all] = "on", ["__EVENTTARGET"] = "btnUnVoid", ["__EVENTARGUMENT"] = "" });
         Assert.Contains("alert('Swipes flag updated successfully')", Alerts(site.Text));
-        Assert.Equal(0L, Db.Scalar("SELECT count(*) FROM TA_Tbl_RawData WHERE IsVoid"));
+        Assert.Equal(0L, Db.Scalar("SELECT count(*) FROM TA_Tbl_RawData WHERE IsVoid AND PunchDate::date = current_date - 1"));
         Assert.Equal(0, Db.Scalar("SELECT IsProcessed FROM TA_Tbl_RawData WHERE Clk_ID = $1", id));
     }
 

@@ -1,6 +1,6 @@
 -- Reports of the 003 part (R04, R05, R08-R11, R14): the report pages among the licensed pages (what a licence
 -- activation writes) under a menu group of their own with rights for SuperAdmin and Admin; employees R301
--- (female) and R302 (male) of Finance (102) in a category of their own, R3 Staff, with basic salaries and the PF/ESI
+-- (female) and R302 (male) of their own section (8030, under company 101) in a category of their own, R3 Staff, with basic salaries and the PF/ESI
 -- and tax policies of that category (the test sets the company's payroll allowances); a terminal R3T1 with the canteen occasions Lunch and Dinner;
 -- a leave type "R3 Casual". The tests add their own processed days, swipes and applications.
 INSERT INTO TA_Tbl_Page (PageId, displayName, path, ParentId, OrderBy, ParentIdForSubMenu) VALUES
@@ -26,8 +26,9 @@ INSERT INTO TA_Tbl_Employee (Employee_Code_Id, Employee_FirstName, Employee_Last
     Basic_Salary, ESI_Eligible, CategoryId)
 SELECT v.*, c.CategoryId FROM (VALUES ('R301', 'Rita', 'Thorne', 3, 'Female', DATE '2024-01-02', 'Active', 'C-R301', 30000, 0),
        ('R302', 'Raj', 'Tandon', 3, 'Male', DATE '2024-01-02', 'Active', 'C-R302', 20000, 1)) v, TA_Tbl_EmployeeCategory c WHERE c.CategoryName = 'R3 Staff';
+INSERT INTO TA_Tbl_Org_Levels (LevelId, LevelName, ParentLevelId, OrgLevelId) VALUES (8030, 'R3 Section', 101, 2);
 INSERT INTO TA_Tbl_EmployeeLevel (EmployeeId, LevelId, EffectiveDate)
-    SELECT e.Employee_Id, 102, DATE '2024-01-01' FROM TA_Tbl_Employee e WHERE e.Employee_Code_Id IN ('R301', 'R302');
+    SELECT e.Employee_Id, 8030, DATE '2024-01-01' FROM TA_Tbl_Employee e WHERE e.Employee_Code_Id IN ('R301', 'R302');
 -- PF 12 %, ESI 1 %; TDS 5 % (cess 4 %) of yearly earnings from 300000, professional tax 200 on monthly earnings from 15000.
 INSERT INTO TA_Tbl_PFESIPolicy (PFESI_PolicyName, companyID, EmployeeCategory, PF_Employer, PF_Employee, ESI_Employer, ESI_Employee)
     SELECT 'R3 PF', 101, CategoryId, 12, 12, 3, 1 FROM TA_Tbl_EmployeeCategory WHERE CategoryName = 'R3 Staff';
@@ -40,4 +41,4 @@ INSERT INTO TA_Tbl_Terminal (Terminal_Id, Terminal_ReaderID, Terminal_Name) VALU
 INSERT INTO TA_Tbl_PunchType (Terminal_Id, PunchType, Value) VALUES (983, 'Lunch', 'R3L'), (983, 'Dinner', 'R3D');
 INSERT INTO TA_Tbl_LeaveType (LeaveType) VALUES ('R3 Casual');
 INSERT INTO TA_Tbl_Shift (Level_Id, Shift_Name, Shift_ShortName, Shift_StartTime, Shift_EndTime, Shift_TotalWorkingHours, CreatedBy)
-VALUES (102, 'R3 Day', 'R3D', '09:00 AM', '06:00 PM', '09:00', 'test');
+VALUES (8030, 'R3 Day', 'R3D', '09:00 AM', '06:00 PM', '09:00', 'test');
