@@ -2650,7 +2650,6 @@ public partial class Transactions_TA_UI_Transaction_Sanctions : Base.BasePage
             DateTime lv_LeaveApplicationDate = Convert.ToDateTime(lbl_LeaveApplicationDate.Text);
             string lv_AppDate = lv_LeaveApplicationDate.ToString(Session["MDateFormat"].ToString());
             lbl_LeaveApplicationDate.Text = lv_AppDate;
-            e.Row.Cells[1].Controls.Add(lbl_LeaveApplicationDate);
 
             Label lbl_Duration = (Label)gdLeaveSanctionView.FindRowCellTemplateControl(e.VisibleIndex, null, "Label3");
             string[] strDurationArr = lbl_Duration.Text.Split(" - ".ToCharArray());
@@ -2659,7 +2658,6 @@ public partial class Transactions_TA_UI_Transaction_Sanctions : Base.BasePage
             DateTime lv_DateTo = Convert.ToDateTime(strDurationArr[3]);
             string todate = lv_DateTo.ToString(Session["MDateFormat"].ToString());
             lbl_Duration.Text = fromdate + " - " + todate;
-            e.Row.Cells[2].Controls.Add(lbl_Duration);
 
             Label lbl_Status = (Label)e.Row.Cells[1].FindControl("Label1");
             commonRowDataBound(lbl_Status);

@@ -1,0 +1,108 @@
+using System.Globalization;
+using System.Text.RegularExpressions;
+using Xunit;
+
+namespace Web.Tests;
+
+/// <summary>
+/// The approvals inbox (T10) and the bulk approval pages. X7501 and X7502 of Data/75_tinbox.sql
+/// report to X7503, who is also their sanction authority; their company 7500 asks approval of
+/// leave, permissions and on-duty requests.
+/// </summary>
+public class TinboxTests
+{
+    const string Body = "ctl00$BodyContentPH$";
+    const string Inbox = "Transactions/TA_UI_Transaction_Sanctions.aspx";
+
+    static SiteClient SignIn(string user = "X7503", string password = "emp@1001")
+    {
+        var site = new SiteClient();
+        site.Get("Index.aspx");
+        site.PostBack("Index.aspx", "btn_Enter", new Dictionary<string, string> { ["txt_UserName"] = user, ["txt_Password"] = password });
+        site.Get("Masters/EmployeeRemote.aspx?ID=7500"); // the level picker's choice of company 7500
+        return site;
+    }
+
+    static string Alerts(string html) => string.Join(" ", Regex.Matches(html, @"alert\('[^']*'\)").Select(m => m.Value));
+
+    static DateTime Day => DateTime.Today.AddDays(1).Month == DateTime.Today.Month ? DateTime.Today.AddDays(1) : DateTime.Today;
+
+    static string D(DateTime d) => d.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture);
+
+    /// <summary>
+    /// A pending leave day, permission hour and on-duty day (with its punch pair) for each of the
+    /// two applicants; their earlier requests go. Returns the ids by kind and employee.
+    /// </summary>
+    static Dictionary<string, int> Requests()
+    {
+        Db.Execute("DELETE FROM TA_Tbl_LeaveApplication WHERE Employee_Id IN (7501, 7502)");
+        Db.Execute("DELETE FROM TA_Tbl_Permission WHERE Employee_Id IN (7501, 7502)");
+        Db.Execute("DELETE FROM TA_Tbl_ManualEntry WHERE EmployeeId IN ('X7501', 'X7502')");
+        Db.Execute("DELETE FROM TA_Tbl_OnDuty WHERE EmployeeId IN ('X7501', 'X7502')");
+        var ids = new Dictionary<string, int>();
+        foreach (var e in new[] { 7501, 7502 })
+        {
+            ids["L" + e] = Convert.ToInt32(Db.Scalar(@"INSERT INTO TA_Tbl_LeaveApplication (Employee_Id, LeaveType_Id, Type, Leave_FromDate, Leave_ToDate,
+                    NumberOfDays, Reason, YearSettings_Id, Leave_SessionFrom, Leave_SessionTo)
+                SELECT $1, t.LeaveType_Id, 'Leave', $2::date, $2::date, 1, 'Tinbox leave', y.YearSettings_Id, 'Session1', 'Session2'
+                FROM TA_Tbl_LeaveType t, TA_Tbl_YearSettings y WHERE t.LeaveType = 'LV Casual' AND y.IsActive = 1 RETURNING LeaveApplication_Id", e, D(Day)));
+            ids["P" + e] = Convert.ToInt32(Db.Scalar(@"INSERT INTO TA_Tbl_Permission (Employee_Id, Permission_Date, Permission_FromTime, Permission_ToTime, NoOfHours, Reason)
+                VALUES ($1, $2::date, $2::date + time '10:00', $2::date + time '11:00', '01:00', 'Tinbox permission') RETURNING Permission_Id", e, D(Day)));
+            ids["O" + e] = Convert.ToInt32(Db.Scalar(@"INSERT INTO TA_Tbl_OnDuty (EmployeeId, FromDate, FromTime, ToDate, ToTime, Reason)
+                VALUES ('X' || $1, $2::date, '09:00 AM', $2::date, '06:00 PM', 'Tinbox visit') RETURNING OnDutyId", e, D(Day)));
+            Db.Execute(@"INSERT INTO TA_Tbl_ManualEntry (EmployeeId, PunchDate, InDate, InTime, OutDate, OutTime, WorkFlowStatus, EntryType, OnDutyId)
+                VALUES ('X' || $1, $2::date, to_char($2::date, 'MM/DD/YYYY'), '09:00 AM', to_char($2::date, 'MM/DD/YYYY'), '06:00 PM', 'Pending', 2, $3)", e, D(Day), ids["O" + e]);
+        }
+        return ids;
+    }
+
+    /// <summary>Shows the inbox's list of one kind of request with the status given.</summary>
+    static string View(SiteClient site, string kind, string status)
+    {
+        site.Get(Inbox);
+        return site.PostBack(Inbox, null, new Dictionary<string, string>
+        {
+            [Body + "SanctionType"] = kind, [Body + "ddlStatus"] = status,
+            ["__EVENTTARGET"] = Body + "btn_View", ["__EVENTARGUMENT"] = "",
+        });
+    }
+
+    static string Act(SiteClient site, string button, params int[] ids) => site.PostBack(Inbox, null, new Dictionary<string, string>
+        { [Body + "hdnSelectRow"] = string.Join(",", ids), ["__EVENTTARGET"] = Body + button, ["__EVENTARGUMENT"] = "" });
+
+    static string Status(string table, string key, int id) => (string)Db.Scalar($"SELECT Status::text FROM {table} WHERE {key} = $1", id);
+
+    [PageFact(Inbox)]
+    public void T10_The_inbox_lists_the_requests_of_both_employees_and_approves_and_rejects_them()
+    {
+        var ids = Requests();
+        using var site = SignIn();
+
+        var page = View(site, "rbPermission", "Pending");
+        Assert.Contains("X7501", page);
+        Assert.Contains("X7502", page);
+        Assert.Contains("alert('Please select any one application')", Alerts(Act(site, "btnSavePermission")));
+        Act(site, "btnSavePermission", ids["P7501"], ids["P7502"]);
+        Assert.Equal("Approved", Status("TA_Tbl_Permission", "Permission_Id", ids["P7501"]));
+        Assert.Equal("Approved", Status("TA_Tbl_Permission", "Permission_Id", ids["P7502"]));
+
+        page = View(site, "rbOnduty", "Pending");
+        Assert.Contains("X7501", page);
+        Assert.Contains("X7502", page);
+        Act(site, "btnSaveOnduty", ids["O7501"]);
+        Assert.Equal("Approved", Status("TA_Tbl_OnDuty", "OnDutyId", ids["O7501"]));
+        Assert.Equal("Approved", Db.Scalar("SELECT WorkFlowStatus FROM TA_Tbl_ManualEntry WHERE OnDutyId = $1", ids["O7501"]));
+        Assert.Equal("Pending", Status("TA_Tbl_OnDuty", "OnDutyId", ids["O7502"]));
+        page = View(site, "rbOnduty", "Pending");
+        Assert.DoesNotContain("X7501", page);
+        Assert.Contains("X7502", page);
+
+        page = View(site, "rbLeaveApplication", "Pending");
+        Assert.Contains("X7501", page);
+        Assert.Contains("X7502", page);
+        Act(site, "btnSaveLeaveSanction", ids["L7501"]);
+        Act(site, "btnReject", ids["L7502"]);
+        Assert.Equal("Forwarded", Status("TA_Tbl_LeaveApplication", "LeaveApplication_Id", ids["L7501"]));
+        Assert.Equal("Rejected", Status("TA_Tbl_LeaveApplication", "LeaveApplication_Id", ids["L7502"]));
+    }
+}
