@@ -236,7 +236,7 @@ public partial class Transactions_TA_UI_Transactions_LeaveSanctionViewForBulkApp
             EndMonth = Convert.ToString(dsYearSetting.Tables[0].Rows[0]["EndMonth"]);
             EndYear = Convert.ToString(dsYearSetting.Tables[0].Rows[0]["EndYear"]);
             vmonthValue = MonthValue(EndMonth);
-            endDate = Convert.ToString(vmonthValue) + "/" + "31" + "/" + EndYear;
+            endDate = Convert.ToString(vmonthValue) + "/" + DateTime.DaysInMonth(Convert.ToInt32(EndYear), vmonthValue) + "/" + EndYear;
 
             if (LevelId == "0")
             {
@@ -387,7 +387,7 @@ public partial class Transactions_TA_UI_Transactions_LeaveSanctionViewForBulkApp
     {
         if (Convert.ToString(Session["UserGroupName"]) == "SuperAdmin" || Convert.ToString(Session["HasSpecialRights"]) == "True")
         {
-            dtLeaveTransactionView = objLeaveApplicationEventData.GetLeaveSanctionDetailsForSuperAdmin(Convert.ToInt32(Session["EmpAutoID"]), LevelId, Convert.ToString(Session["LeaveSanctionStatus"]), From_Date, To_Date, strSwipeCardNo, strEmployeeName, strEmployeeCodeId, Convert.ToString(Session["UserGroupName"]), Convert.ToInt16(LevelId), 0, 0);
+            dtLeaveTransactionView = objLeaveApplicationEventData.GetLeaveSanctionDetailsForSuperAdmin(Convert.ToInt32(Session["EmpAutoID"]), LevelId, Convert.ToString(Session["LeaveSanctionStatus"]), From_Date, To_Date, strSwipeCardNo, strEmployeeName, strEmployeeCodeId, Convert.ToString(Session["UserGroupName"]), Convert.ToInt16(Session["parentLevelId"]), 0, 0);
             gdLeaveSanctionView.DataSource = dtLeaveTransactionView;
             ViewState["DataLeaveSanction"] = dtLeaveTransactionView;
             Session["TotalLeaveApplication_Id"] = dtLeaveTransactionView.Rows.Count;
@@ -401,7 +401,7 @@ public partial class Transactions_TA_UI_Transactions_LeaveSanctionViewForBulkApp
         }
         else
         {
-            dtLeaveTransactionView = objLeaveApplicationEventData.GetLeaveSanctionDetails(Convert.ToInt32(Session["EmpAutoId"]), LevelId, Convert.ToString(Session["LeaveSanctionStatus"]), Convert.ToDateTime(From_Date), Convert.ToDateTime(To_Date), strSwipeCardNo, strEmployeeName, strEmployeeCodeId, Convert.ToString(Session["UserGroupName"]), Convert.ToInt16(LevelId), 0, 0);
+            dtLeaveTransactionView = objLeaveApplicationEventData.GetLeaveSanctionDetails(Convert.ToInt32(Session["EmpAutoId"]), LevelId, Convert.ToString(Session["LeaveSanctionStatus"]), Convert.ToDateTime(From_Date), Convert.ToDateTime(To_Date), strSwipeCardNo, strEmployeeName, strEmployeeCodeId, Convert.ToString(Session["UserGroupName"]), Convert.ToInt16(Session["parentLevelId"]), 0, 0);
             gdLeaveSanctionView.DataSource = dtLeaveTransactionView;
             ViewState["DataLeaveSanction"] = dtLeaveTransactionView;
             Session["TotalLeaveApplication_Id"] = dtLeaveTransactionView.Rows.Count;
@@ -813,7 +813,7 @@ public partial class Transactions_TA_UI_Transactions_LeaveSanctionViewForBulkApp
 
                     if (Convert.ToInt32(ConfigurationManager.AppSettings.Get("isRequiredEmail")) == 1)
                     {
-                        SendMailToApplicant(Convert.ToInt32(Session["LevelId"]), LeaveApplication_Id, EmployeeEamilId, strEmailIdReportingTo, strEmailIdSanctionAuthority, EmployeeName, Status, "Ok", strLeaveApplicationDate, strNoOfDays, Convert.ToString(ViewState["LeaveType"]), Convert.ToString(dtSanctionView.Rows[0]["Leave_FromDate"]), Convert.ToString(dtSanctionView.Rows[0]["Leave_ToDate"]), Convert.ToString(dtSanctionView.Rows[0]["Leave_SessionFrom"]), Convert.ToString(dtSanctionView.Rows[0]["Leave_SessionTo"]));
+                        SendMailToApplicant(Convert.ToInt32(Session["parentLevelId"]), LeaveApplication_Id, EmployeeEamilId, strEmailIdReportingTo, strEmailIdSanctionAuthority, EmployeeName, Status, "Ok", strLeaveApplicationDate, strNoOfDays, Convert.ToString(ViewState["LeaveType"]), Convert.ToString(dtSanctionView.Rows[0]["Leave_FromDate"]), Convert.ToString(dtSanctionView.Rows[0]["Leave_ToDate"]), Convert.ToString(dtSanctionView.Rows[0]["Leave_SessionFrom"]), Convert.ToString(dtSanctionView.Rows[0]["Leave_SessionTo"]));
                     }
 
                     #region SMS send

@@ -36,6 +36,7 @@ public class TinboxTests
     static Dictionary<string, int> Requests()
     {
         Db.Execute("DELETE FROM TA_Tbl_LeaveApplication WHERE Employee_Id IN (7501, 7502)");
+        Db.Execute("DELETE FROM TA_Tbl_Emp_LeaveType WHERE Employee_Id IN (7501, 7502)");
         Db.Execute("DELETE FROM TA_Tbl_Permission WHERE Employee_Id IN (7501, 7502)");
         Db.Execute("DELETE FROM TA_Tbl_ManualEntry WHERE EmployeeId IN ('X7501', 'X7502')");
         Db.Execute("DELETE FROM TA_Tbl_OnDuty WHERE EmployeeId IN ('X7501', 'X7502')");
@@ -104,5 +105,43 @@ public class TinboxTests
         Act(site, "btnReject", ids["L7502"]);
         Assert.Equal("Forwarded", Status("TA_Tbl_LeaveApplication", "LeaveApplication_Id", ids["L7501"]));
         Assert.Equal("Rejected", Status("TA_Tbl_LeaveApplication", "LeaveApplication_Id", ids["L7502"]));
+    }
+
+    const string Bulk = "Transactions/TA_UI_Transactions_LeaveSanctionViewForBulkApproval.aspx";
+
+    static void Quota(int employee, int days) => Db.Execute(@"UPDATE TA_Tbl_YearClosure SET No_Of_Days = $2 WHERE Employee_Id = $1
+        AND LeaveType_Id = (SELECT LeaveType_Id FROM TA_Tbl_LeaveType WHERE LeaveType = 'LV Casual')", employee, days);
+
+    static string Taken(int employee) => Convert.ToString(Db.Scalar(@"SELECT b.Taken FROM TA_Tbl_LeaveType t, TA_Tbl_YearSettings y,
+        TA_Fn_LeaveBalance($1, t.LeaveType_Id, y.YearSettings_Id) b WHERE t.LeaveType = 'LV Casual' AND y.IsActive = 1", employee), CultureInfo.InvariantCulture);
+
+    [PageFact(Bulk)]
+    public void T03_Bulk_leave_approval_decides_the_ticked_applications_within_the_balance()
+    {
+        Quota(7501, 5);
+        Quota(7502, 5);
+        var ids = Requests();
+        using var site = SignIn();
+        string bulk = Bulk + "?LevelId=7500&Status=Pending&From_Date=&To_Date=&strSwipeCardNo=&strEmployeeName=&strEmployeeCodeId=";
+        var page = site.Get(bulk);
+        Assert.Contains("X7501", page);
+        Assert.Contains("X7502", page);
+        site.PostBack(bulk, null, new Dictionary<string, string>
+            { [Body + "hdnSelectRow"] = $"{ids["L7501"]},{ids["L7502"]}", ["__EVENTTARGET"] = Body + "btnSave", ["__EVENTARGUMENT"] = "" });
+        Assert.Equal("Approved", Status("TA_Tbl_LeaveApplication", "LeaveApplication_Id", ids["L7501"]));
+        Assert.Equal("Approved", Status("TA_Tbl_LeaveApplication", "LeaveApplication_Id", ids["L7502"]));
+        Assert.Equal("1.00", Taken(7501));
+        Assert.Equal("1.00", Taken(7502));
+        Assert.DoesNotContain("X7501", site.Get(bulk));
+
+        // X7502 has no day left: only X7501's new application is approved.
+        ids = Requests();
+        Quota(7502, 0);
+        page = site.Get(bulk);
+        site.PostBack(bulk, null, new Dictionary<string, string>
+            { [Body + "hdnSelectRow"] = $"{ids["L7501"]},{ids["L7502"]}", ["__EVENTTARGET"] = Body + "btnSave", ["__EVENTARGUMENT"] = "" });
+        Assert.Equal("Approved", Status("TA_Tbl_LeaveApplication", "LeaveApplication_Id", ids["L7501"]));
+        Assert.Equal("Pending", Status("TA_Tbl_LeaveApplication", "LeaveApplication_Id", ids["L7502"]));
+        Quota(7502, 5);
     }
 }
