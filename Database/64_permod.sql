@@ -533,9 +533,11 @@ CREATE TRIGGER TA_Trg_OnDutyStatusFromDays AFTER UPDATE OF WorkFlowStatus ON TA_
 CREATE OR REPLACE FUNCTION TA_SP_SelectODEntryById(OnDutyId int)
 RETURNS TABLE("Onduty_Id" int, "Employee_Id" int, "Employee_Code_Id" text, "Onduty_EntryDate" text, "Onduty_FromDate" text,
               "Onduty_FromTime" text, "Onduty_ToDate" text, "Onduty_ToTime" text, "Onduty_Reason" text, "Onduty_Status" text,
-              "Onduty_Remarks" text) LANGUAGE sql AS $$
+              "Onduty_Remarks" text, "Employee_Name" text, "Emailid" text, "LevelName" text) LANGUAGE sql AS $$
     SELECT o.OnDutyId, e.Employee_Id, o.EmployeeId::text, to_char(o.EntryDate, 'MM/DD/YYYY HH12:MI AM'), to_char(o.FromDate, 'MM/DD/YYYY'),
-           o.FromTime::text, to_char(o.ToDate, 'MM/DD/YYYY'), o.ToTime::text, o.Reason::text, o.Status::text, o.Remarks::text
+           o.FromTime::text, to_char(o.ToDate, 'MM/DD/YYYY'), o.ToTime::text, o.Reason::text, o.Status::text, o.Remarks::text,
+           trim(coalesce(e.Employee_FirstName, '') || ' ' || coalesce(e.Employee_LastName, '')), e.EmailId::text,
+           (SELECT l.LevelName::text FROM TA_Tbl_Org_Levels l WHERE l.LevelId = TA_Fn_EmployeeLevelId(e.Employee_Id))
     FROM TA_Tbl_OnDuty o LEFT JOIN TA_Tbl_Employee e ON e.Employee_Code_Id = o.EmployeeId
     WHERE o.OnDutyId = $1 AND o.IsDeleted = 0;
 $$;

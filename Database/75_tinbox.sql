@@ -6,7 +6,8 @@
 -- On-duty requests (TA_Tbl_OnDuty, 64_permod.sql) in the approval lists
 -- ---------------------------------------------------------------------------------------------
 
--- The on-duty requests touching the period (MM/dd/yyyy) with a status ('' or All = any), narrowed
+-- The on-duty requests touching the period (MM/dd/yyyy) with a status ('' or All = any; several
+-- comma-separated, quoted or not), narrowed
 -- by code, name, card and the levels given (comma-separated, with the levels under them; none:
 -- the parent level, 0: all). AllEmployees = 0 keeps those whose turn is with the approver
 -- (auto id): Pending ones of the employees reporting to it (or sanctioned by it when they report to
@@ -30,7 +31,7 @@ BEGIN
     FROM TA_Tbl_OnDuty o
     JOIN TA_Tbl_Employee e ON e.Employee_Code_Id = o.EmployeeId AND e.IsDeleted = 0
     WHERE o.IsDeleted = 0
-      AND (coalesce(Status, '') IN ('', 'All') OR o.Status = Status)
+      AND (coalesce(Status, '') IN ('', 'All') OR o.Status = ANY (string_to_array(replace(replace(Status, '''', ''), ' ', ''), ',')))
       AND (coalesce(FromDate, '') = '' OR o.ToDate >= FromDate::date)
       AND (coalesce(ToDate, '') = '' OR o.FromDate <= ToDate::date)
       AND (coalesce(EmployeeId, '') = '' OR e.Employee_Code_Id ILIKE '%' || EmployeeId || '%')
@@ -128,15 +129,16 @@ RETURNS TABLE("RecordsCount" int) LANGUAGE sql AS $$
     SELECT count(*)::int FROM TA_Tbl_Employee e WHERE e.Leave_Sanc_Authority = $1 AND e.IsDeleted = 0;
 $$;
 
--- On-duty: the reporting person forwards, the sanction authority approves.
+-- On-duty: an employee's (auto id) reporting person forwards, the sanction authority approves:
+-- whether it has one (first column) and who.
 CREATE OR REPLACE FUNCTION TA_SP_CheckODForwardingPerson(EmployeeId int)
-RETURNS TABLE("RecordsCount" int) LANGUAGE sql AS $$
-    SELECT * FROM TA_SP_CheckReportingPerson($1);
+RETURNS TABLE("HasReportingTo" int, "Reporting_to" int) LANGUAGE sql AS $$
+    SELECT (e.Reporting_To IS NOT NULL)::int, coalesce(e.Reporting_To, 0) FROM TA_Tbl_Employee e WHERE e.Employee_Id = $1;
 $$;
 
 CREATE OR REPLACE FUNCTION TA_SP_CheckODApprovalPerson(EmployeeId int)
-RETURNS TABLE("RecordsCount" int) LANGUAGE sql AS $$
-    SELECT * FROM TA_SP_CheckSanctioningPerson($1);
+RETURNS TABLE("HasSanctionAuthority" int, "Leave_Sanc_Authority" int) LANGUAGE sql AS $$
+    SELECT (e.Leave_Sanc_Authority IS NOT NULL)::int, coalesce(e.Leave_Sanc_Authority, 0) FROM TA_Tbl_Employee e WHERE e.Employee_Id = $1;
 $$;
 
 -- ---------------------------------------------------------------------------------------------

@@ -144,4 +144,47 @@ public class TinboxTests
         Assert.Equal("Pending", Status("TA_Tbl_LeaveApplication", "LeaveApplication_Id", ids["L7502"]));
         Quota(7502, 5);
     }
+
+    const string OnDutyFilter = "Transactions/TA_UI_Transactions_OnDutySanction.aspx";
+
+    /// <summary>Opens the on-duty bulk approval list from the filter page with the status ticked; returns its address.</summary>
+    static string OpenOnDuty(SiteClient site, string status)
+    {
+        site.Get(OnDutyFilter);
+        site.PostBack(OnDutyFilter, null, new Dictionary<string, string>
+            { [Body + "CB" + status] = "on", ["__EVENTTARGET"] = Body + "btn_View", ["__EVENTARGUMENT"] = "" });
+        Assert.Contains("/Transactions/TA_UI_Transactions_OnDutySanctionViewForBulkApproval.aspx", site.Url);
+        return site.Response.RequestMessage.RequestUri.PathAndQuery.TrimStart('/');
+    }
+
+    static string Decide(SiteClient site, string page, string button, string remarks, params int[] ids) => site.PostBack(page, null, new Dictionary<string, string>
+    {
+        [Body + "hdnSelectRow"] = string.Join(",", ids), [Body + "txtRemarks"] = remarks,
+        ["__EVENTTARGET"] = Body + button, ["__EVENTARGUMENT"] = "",
+    });
+
+    [PageFact(OnDutyFilter)]
+    public void T07_On_duty_requests_are_forwarded_then_approved_in_bulk_with_their_days()
+    {
+        var ids = Requests();
+        using var site = SignIn();
+        var bulk = OpenOnDuty(site, "Pending");
+        Assert.Contains("X7501", site.Text);
+        Assert.Contains("X7502", site.Text);
+        Assert.Contains("alert('Remarks is required')", Alerts(Decide(site, bulk, "btnForward", "", ids["O7501"], ids["O7502"])));
+        Assert.Equal("Pending", Status("TA_Tbl_OnDuty", "OnDutyId", ids["O7501"]));
+        Decide(site, bulk, "btnForward", "Seen", ids["O7501"], ids["O7502"]);
+        Assert.Equal("Forwarded", Status("TA_Tbl_OnDuty", "OnDutyId", ids["O7501"]));
+        Assert.Equal("Forwarded", Status("TA_Tbl_OnDuty", "OnDutyId", ids["O7502"]));
+
+        bulk = OpenOnDuty(site, "Forwarded");
+        Assert.Contains("X7502", site.Text);
+        Decide(site, bulk, "btnApprove", "Fine", ids["O7501"], ids["O7502"]);
+        Assert.Equal("Approved Approved", Db.Scalar("SELECT string_agg(o.Status || ' ' || m.WorkFlowStatus, ',') FROM TA_Tbl_OnDuty o JOIN TA_Tbl_ManualEntry m ON m.OnDutyId = o.OnDutyId WHERE o.OnDutyId = $1", ids["O7502"]));
+        Assert.Equal("Forwarded:Seen,Approved:Fine", Db.Scalar("SELECT string_agg(Status || ':' || Comments, ',' ORDER BY ConversationId) FROM TA_Tbl_OnDutyConversation WHERE OnDutyId = $1", ids["O7501"]));
+        // A decided request is not decided again.
+        Decide(site, bulk, "btnApprove", "Again", ids["O7501"]);
+        Assert.Equal(1, Convert.ToInt32(Db.Scalar("SELECT count(*) FROM TA_Tbl_OnDuty WHERE OnDutyId = $1 AND Status = 'Approved' AND Remarks = 'Fine'", ids["O7501"])));
+    }
 }
+
