@@ -122,6 +122,7 @@ public class TinboxTests
         Quota(7502, 5);
         var ids = Requests();
         using var site = SignIn();
+        // The address the filter pages (LeaveSanction_Angler) open for the pending applications of company 7500.
         string bulk = Bulk + "?LevelId=7500&Status=Pending&From_Date=&To_Date=&strSwipeCardNo=&strEmployeeName=&strEmployeeCodeId=";
         var page = site.Get(bulk);
         Assert.Contains("X7501", page);
