@@ -80,10 +80,13 @@ BEGIN
 END $$;
 
 -- The remarks given on permission and on-duty requests as they go through the approval.
+-- CommentsBy is the part the commenter plays (second layout: 1 reporting person, 2 sanction
+-- authority, 3 another approver; the inbox gives the commenter's id), Emp_Id who commented.
 CREATE TABLE IF NOT EXISTS TA_Tbl_PermissionConversation (
     ConversationId serial PRIMARY KEY,
     Permission_Id  int NOT NULL,
     Status         varchar(20),
+    CommentsBy     int,
     Emp_Id         int,
     Comments       varchar(1000),
     AddedBy        int,
@@ -101,8 +104,24 @@ CREATE TABLE IF NOT EXISTS TA_Tbl_OnDutyConversation (
 
 CREATE OR REPLACE FUNCTION TA_SP_UpdatePermissionApplicationConversation(PermissionId int, Status text, CommentsBy int, Remarks text, AddedBy int)
 RETURNS void LANGUAGE sql AS $$
-    INSERT INTO TA_Tbl_PermissionConversation (Permission_Id, Status, Emp_Id, Comments, AddedBy)
-    VALUES (PermissionId, Status, CommentsBy, Remarks, AddedBy);
+    INSERT INTO TA_Tbl_PermissionConversation (Permission_Id, Status, CommentsBy, Emp_Id, Comments, AddedBy)
+    VALUES (PermissionId, Status, CommentsBy, AddedBy, Remarks, AddedBy);
+$$;
+
+CREATE OR REPLACE FUNCTION TA_SP_GetPermissionConversation(PermissionId int)
+RETURNS TABLE("TimeStamp" timestamp, "CommentsBy" int, "Emp_Id" int, "Comments" text, "Status" text) LANGUAGE sql AS $$
+    SELECT c.TimeStamp, c.CommentsBy, c.Emp_Id, c.Comments::text, c.Status::text FROM TA_Tbl_PermissionConversation c
+    WHERE c.Permission_Id = $1 ORDER BY c.TimeStamp, c.ConversationId;
+$$;
+
+-- The reporting person and sanction authority of an employee (auto id) with their names.
+CREATE OR REPLACE FUNCTION TA_SP_GetApprovalAuthorityIds(EmployeeId int)
+RETURNS TABLE("Reporting_To" int, "ReportingToEmployee" text, "Leave_Sanc_Authority" int, "SanctioningEmployee" text) LANGUAGE sql AS $$
+    SELECT e.Reporting_To, trim(coalesce(r.Employee_FirstName, '') || ' ' || coalesce(r.Employee_LastName, '')),
+           e.Leave_Sanc_Authority, trim(coalesce(s.Employee_FirstName, '') || ' ' || coalesce(s.Employee_LastName, ''))
+    FROM TA_Tbl_Employee e LEFT JOIN TA_Tbl_Employee r ON r.Employee_Id = e.Reporting_To
+    LEFT JOIN TA_Tbl_Employee s ON s.Employee_Id = e.Leave_Sanc_Authority
+    WHERE e.Employee_Id = $1;
 $$;
 
 CREATE OR REPLACE FUNCTION TA_SP_UpdateOnDutyApplicationConversation(OnDutyId int, Status text, Remarks text, AddedBy int)

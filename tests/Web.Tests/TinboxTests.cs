@@ -187,5 +187,28 @@ public class TinboxTests
         Decide(site, bulk, "btnApprove", "Again", ids["O7501"]);
         Assert.Equal(1, Convert.ToInt32(Db.Scalar("SELECT count(*) FROM TA_Tbl_OnDuty WHERE OnDutyId = $1 AND Status = 'Approved' AND Remarks = 'Fine'", ids["O7501"])));
     }
+
+    const string PermissionFilter = "Transactions/TA_UI_Transactions_PermissionSanction_Angler.aspx";
+
+    [PageFact(PermissionFilter)]
+    public void T05_Second_layout_permissions_are_forwarded_then_approved_in_bulk()
+    {
+        var ids = Requests();
+        using var site = SignIn();
+        site.Get(PermissionFilter);
+        site.PostBack(PermissionFilter, null, new Dictionary<string, string>
+            { [Body + "CBPending"] = "on", ["__EVENTTARGET"] = Body + "btn_View", ["__EVENTARGUMENT"] = "" });
+        Assert.Contains("/Transactions/TA_UI_Transactions_PermissionBulkSanction_Angler.aspx", site.Url);
+        var bulk = site.Response.RequestMessage.RequestUri.PathAndQuery.TrimStart('/');
+        Assert.Contains("Tia Inbox", site.Text);
+        Assert.Contains("Tom Inbox", site.Text);
+        Assert.Contains("alert('Remarks is required')", Alerts(Decide(site, bulk, "btnApprove", "", ids["P7501"], ids["P7502"])));
+        Decide(site, bulk, "btnApprove", "Seen", ids["P7501"], ids["P7502"]);
+        Assert.Equal("Forwarded", Status("TA_Tbl_Permission", "Permission_Id", ids["P7501"]));
+        Decide(site, bulk, "btnApprove", "Fine", ids["P7501"]);
+        Assert.Equal("Approved", Status("TA_Tbl_Permission", "Permission_Id", ids["P7501"]));
+        Assert.Equal("Forwarded", Status("TA_Tbl_Permission", "Permission_Id", ids["P7502"]));
+        Assert.Equal("Forwarded:1:Seen,Approved:2:Fine", Db.Scalar("SELECT string_agg(Status || ':' || CommentsBy || ':' || Comments, ',' ORDER BY ConversationId) FROM TA_Tbl_PermissionConversation WHERE Permission_Id = $1", ids["P7501"]));
+    }
 }
 
