@@ -124,9 +124,14 @@ RETURNS TABLE("Reporting_To" int, "ReportingToEmployee" text, "Leave_Sanc_Author
     WHERE e.Employee_Id = $1;
 $$;
 
+-- A remark on an on-duty request; none for a final decision the request already holds from
+-- before (the decision itself was refused).
 CREATE OR REPLACE FUNCTION TA_SP_UpdateOnDutyApplicationConversation(OnDutyId int, Status text, Remarks text, AddedBy int)
 RETURNS void LANGUAGE sql AS $$
-    INSERT INTO TA_Tbl_OnDutyConversation (OnDutyId, Status, Emp_Id, Comments) VALUES (OnDutyId, Status, AddedBy, Remarks);
+    INSERT INTO TA_Tbl_OnDutyConversation (OnDutyId, Status, Emp_Id, Comments)
+    SELECT $1, $2, $4, $3
+    WHERE NOT ($2 IN ('Approved', 'Rejected')
+               AND EXISTS (SELECT 1 FROM TA_Tbl_OnDutyConversation c WHERE c.OnDutyId = $1 AND c.Status IN ('Approved', 'Rejected')));
 $$;
 
 CREATE OR REPLACE FUNCTION TA_SP_GetOndutyConversation(OnDutyId int)

@@ -186,6 +186,7 @@ public class TinboxTests
         // A decided request is not decided again.
         Decide(site, bulk, "btnApprove", "Again", ids["O7501"]);
         Assert.Equal(1, Convert.ToInt32(Db.Scalar("SELECT count(*) FROM TA_Tbl_OnDuty WHERE OnDutyId = $1 AND Status = 'Approved' AND Remarks = 'Fine'", ids["O7501"])));
+        Assert.Equal(2, Convert.ToInt32(Db.Scalar("SELECT count(*) FROM TA_Tbl_OnDutyConversation WHERE OnDutyId = $1", ids["O7501"])));
     }
 
     const string PermissionFilter = "Transactions/TA_UI_Transactions_PermissionSanction_Angler.aspx";
