@@ -172,10 +172,10 @@ CREATE OR REPLACE FUNCTION TA_SP_GetPermissionByPermissionId(PermissionId int)
 RETURNS TABLE("Permission_Id" int, "Employee_Id" int, "Employee_Code_Id" text, "EmailId" text, "Mobile_Number" text,
               "Employee_FirstName" text, "Employee_LastName" text, "name" text, "Permission_Date" timestamp,
               "Permission_FromTime" timestamp, "Permission_ToTime" timestamp, "NoOfHours" text, "Permission_Status" text,
-              "Reason" text, "Remarks" text) LANGUAGE sql AS $$
+              "Reason" text, "Remarks" text, "Permission_Reason" text) LANGUAGE sql AS $$
     SELECT p.Permission_Id, e.Employee_Id, e.Employee_Code_Id::text, e.EmailId::text, e.Mobile_Number::text, e.Employee_FirstName::text,
            e.Employee_LastName::text, coalesce(o.LevelName, '')::text, p.Permission_Date, p.Permission_FromTime, p.Permission_ToTime,
-           p.NoOfHours::text, p.Status::text, p.Reason, p.Remarks
+           p.NoOfHours::text, p.Status::text, p.Reason, p.Remarks, p.Reason
     FROM TA_Tbl_Permission p JOIN TA_Tbl_Employee e ON e.Employee_Id = p.Employee_Id
     LEFT JOIN TA_Tbl_Org_Levels o ON o.LevelId = TA_Fn_EmployeeLevelId(e.Employee_Id)
     WHERE p.Permission_Id = $1;
@@ -530,15 +530,29 @@ CREATE TRIGGER TA_Trg_OnDutyStatusFromDays AFTER UPDATE OF WorkFlowStatus ON TA_
 -- On-duty list (T06)
 -- ---------------------------------------------------------------------------------------------
 
+-- An on-duty request with its employee (name, e-mail, department), its type (DayType) and
+-- sessions; then its last remark (Comments, 76_tpermod2.sql's conversation).
 CREATE OR REPLACE FUNCTION TA_SP_SelectODEntryById(OnDutyId int)
-RETURNS TABLE("Onduty_Id" int, "Employee_Id" int, "Employee_Code_Id" text, "Onduty_EntryDate" text, "Onduty_FromDate" text,
-              "Onduty_FromTime" text, "Onduty_ToDate" text, "Onduty_ToTime" text, "Onduty_Reason" text, "Onduty_Status" text,
-              "Onduty_Remarks" text) LANGUAGE sql AS $$
-    SELECT o.OnDutyId, e.Employee_Id, o.EmployeeId::text, to_char(o.EntryDate, 'MM/DD/YYYY HH12:MI AM'), to_char(o.FromDate, 'MM/DD/YYYY'),
-           o.FromTime::text, to_char(o.ToDate, 'MM/DD/YYYY'), o.ToTime::text, o.Reason::text, o.Status::text, o.Remarks::text
+RETURNS SETOF refcursor LANGUAGE plpgsql AS $$
+#variable_conflict use_variable
+DECLARE c1 refcursor := 'onduty'; c2 refcursor := 'onduty_comments';
+BEGIN
+    OPEN c1 FOR
+    SELECT o.OnDutyId AS "Onduty_Id", e.Employee_Id AS "Employee_Id", o.EmployeeId::text AS "Employee_Code_Id",
+           to_char(o.EntryDate, 'MM/DD/YYYY HH12:MI AM') AS "Onduty_EntryDate", to_char(o.FromDate, 'MM/DD/YYYY') AS "Onduty_FromDate",
+           o.FromTime::text AS "Onduty_FromTime", to_char(o.ToDate, 'MM/DD/YYYY') AS "Onduty_ToDate", o.ToTime::text AS "Onduty_ToTime",
+           o.Reason::text AS "Onduty_Reason", o.Status::text AS "Onduty_Status", o.Remarks::text AS "Onduty_Remarks",
+           trim(coalesce(e.Employee_FirstName, '') || ' ' || coalesce(e.Employee_LastName, '')) AS "Employee_Name",
+           e.EmailId::text AS "Emailid", coalesce(l.LevelName, '')::text AS "LevelName", o.DayType AS "Onduty_Type",
+           o.SessionFrom::text AS "From_Session", o.SessionTo::text AS "To_Session"
     FROM TA_Tbl_OnDuty o LEFT JOIN TA_Tbl_Employee e ON e.Employee_Code_Id = o.EmployeeId
-    WHERE o.OnDutyId = $1 AND o.IsDeleted = 0;
-$$;
+    LEFT JOIN TA_Tbl_Org_Levels l ON l.LevelId = TA_Fn_EmployeeLevelId(e.Employee_Id)
+    WHERE o.OnDutyId = OnDutyId AND o.IsDeleted = 0;
+    RETURN NEXT c1;
+    OPEN c2 FOR SELECT c.Comments::text AS "Comments" FROM TA_Tbl_OnDutyConversation c WHERE c.OnDutyId = OnDutyId
+                ORDER BY c.TimeStamp DESC, c.ConversationId DESC LIMIT 1;
+    RETURN NEXT c2;
+END $$;
 
 -- A request is marked deleted and the punches it made go.
 CREATE OR REPLACE FUNCTION TA_SP_DeleteOndutyEntry(OnDutyId int, DeletedBy int)

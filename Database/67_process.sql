@@ -679,8 +679,11 @@ RETURNS TABLE("Message" text) LANGUAGE sql AS $$
                       AND p.Date::date = d::date AND p.IsProcessed = 1);
 $$;
 
--- Builds the payroll of the closure's employees: Process stores it (replacing theirs), Preview
--- keeps it as the closure's preview. Returns the figures.
+-- Builds the payroll of the closure's employees: Process stores it (replacing theirs), after
+-- building again the days of the period (up to today) of the employees named (the payroll
+-- reprocess pop-up's pick; days of a closed month stay as they are), Preview keeps it as the
+-- closure's preview. Returns the figures. BindGrid lists the company's employees on the end day
+-- (Employee_Code_Id, Employee_Name), narrowed by code and name, and changes nothing.
 CREATE FUNCTION TA_SP_Select_EmployeeDetailsForMonthClosure(EndDate text, Levels text, UserGroupName text, LevelId int,
     MonthClosureId int, UserId int, IsProcessed int, Type text, Employees text, EmployeeId text, EmployeeName text)
 RETURNS SETOF refcursor LANGUAGE plpgsql AS $$
@@ -688,7 +691,29 @@ RETURNS SETOF refcursor LANGUAGE plpgsql AS $$
 DECLARE
     v_codes text[] := (SELECT array_agg(x::text) FROM unnest(xpath('//EmployeeId/text()', coalesce(nullif(Employees, ''), '<r/>')::xml)) x);
     c refcursor := 'payroll';
+    m record; v_code text; v_day date;
 BEGIN
+    IF Type = 'BindGrid' THEN
+        OPEN c FOR SELECT e.Employee_Code_Id::text AS "Employee_Code_Id",
+                          trim(coalesce(e.Employee_FirstName, '') || ' ' || coalesce(e.Employee_LastName, '')) AS "Employee_Name"
+                   FROM TA_Fn_CompanyEmployees(LevelId, EndDate::timestamp::date) ce JOIN TA_Tbl_Employee e ON e.Employee_Id = ce.Employee_Id
+                   WHERE (coalesce(EmployeeId, '') = '' OR e.Employee_Code_Id ILIKE '%' || EmployeeId || '%')
+                     AND (coalesce(EmployeeName, '') = '' OR (coalesce(e.Employee_FirstName, '') || ' ' || coalesce(e.Employee_LastName, '')) ILIKE '%' || EmployeeName || '%')
+                   ORDER BY e.Employee_Code_Id;
+        RETURN NEXT c;
+        RETURN;
+    END IF;
+    IF Type = 'Process' AND coalesce(array_length(v_codes, 1), 0) > 0 THEN
+        SELECT * INTO m FROM TA_Tbl_MonthClosure x WHERE x.MonthClosure_Id = MonthClosureId;
+        FOREACH v_code IN ARRAY v_codes LOOP
+            FOR v_day IN SELECT g::date FROM generate_series(m.MonthClosure_StartDate, least(m.MonthClosure_EndDate, current_date), interval '1 day') g LOOP
+                IF TA_Fn_ProcessDay(v_code, v_day) THEN
+                    UPDATE TA_Tbl_RawData x SET IsProcessed = 1 WHERE x.Employee_Code_Id = v_code AND x.PunchDate = v_day;
+                    UPDATE TA_Tbl_ManualEntry x SET IsProcessed = 1 WHERE x.EmployeeId = v_code AND x.PunchDate = v_day AND x.WorkFlowStatus = 'Approved';
+                END IF;
+            END LOOP;
+        END LOOP;
+    END IF;
     IF Type = 'Preview' THEN
         DELETE FROM TA_Tbl_TempPayrollProcess t WHERE t.MonthClosure_Id = MonthClosureId;
         INSERT INTO TA_Tbl_TempPayrollProcess (MonthClosure_Id, Employee_Id, PresentDays, AbsentDays, LeaveDays, WeekOffs, Holidays,

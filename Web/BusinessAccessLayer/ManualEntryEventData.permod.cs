@@ -158,9 +158,10 @@ public partial class ManualEntryEventData
     }
     /// <summary>
     /// An on-duty request: Onduty_Id, Employee_Id (auto id), Employee_Code_Id, Onduty_EntryDate, Onduty_FromDate,
-    /// Onduty_FromTime, Onduty_ToDate, Onduty_ToTime, Onduty_Reason, Onduty_Status, Onduty_Remarks.
+    /// Onduty_FromTime, Onduty_ToDate, Onduty_ToTime, Onduty_Reason, Onduty_Status, Onduty_Remarks (and the
+    /// employee's name, e-mail and department, the request's type and sessions); then its last remark (Comments).
     /// </summary>
-    public DataSet SelectODEntryById(int onDutyId)
+    public DataSet SelectODEntryById(long onDutyId)
     {
         Hashtable param = new Hashtable();
         param.Add("@OnDutyId", onDutyId);
@@ -168,7 +169,7 @@ public partial class ManualEntryEventData
     }
 
     /// <summary>Deletes an on-duty request and its days (by the employee, auto id, given).</summary>
-    public void DeleteOndutyEntry(int onDutyId, int deletedBy)
+    public void DeleteOndutyEntry(long onDutyId, long deletedBy)
     {
         Hashtable param = new Hashtable();
         param.Add("@OnDutyId", onDutyId);

@@ -20,5 +20,5 @@ public partial class Transactions_PayrollReprocessPopup
     protected global::System.Web.UI.WebControls.LinkButton btn_Reprocess;
     protected global::System.Web.UI.WebControls.LinkButton btn_Back;
     protected global::System.Web.UI.HtmlControls.HtmlForm aspnetForm;
-    protected global::System.Web.UI.HtmlControls.HtmlElement htmlprocessPop;
+    protected global::System.Web.UI.HtmlControls.HtmlGenericControl htmlprocessPop;
 }

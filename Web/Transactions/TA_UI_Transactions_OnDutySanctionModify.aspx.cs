@@ -120,14 +120,14 @@ public partial class Transactions_TA_UI_Transactions_OnDutySanctionModify : Base
     {
         get
         {
-            return (System.Web.Profile.DefaultProfile)((Page)this).Context.Profile;
+            return (System.Web.Profile.DefaultProfile)this.Context.Profile;
         }
     }
     protected ASP.global_asax ApplicationInstance
     {
         get
         {
-            return (ASP.global_asax)((Page)this).Context.ApplicationInstance;
+            return (ASP.global_asax)this.Context.ApplicationInstance;
         }
     }
     #endregion

@@ -1122,7 +1122,7 @@ public partial class Transactions_PayrollReprocessPopup : Base.BasePage, System.
         {
             if(strAllListIds != string.Empty)
             {
-                Session["EmployeeIds"] = Session["EmployeeIds"] + ',' + strAllListIds;
+                Session["EmployeeIds"] = Session["EmployeeIds"] + "," + strAllListIds;
             }
         }
         // The grid is rebound from the session data set, not queried again.
@@ -1232,7 +1232,7 @@ public partial class Transactions_PayrollReprocessPopup : Base.BasePage, System.
                 {
                     if(str != "")
                     {
-                        Session["EmployeeIds"] = Session["EmployeeIds"] + ',' + str;
+                        Session["EmployeeIds"] = Session["EmployeeIds"] + "," + str;
                     }
                 }
             }
@@ -1289,7 +1289,7 @@ public partial class Transactions_PayrollReprocessPopup : Base.BasePage, System.
                     {
                         if(str != "")
                         {
-                            Session["EmployeeIds"] = Session["EmployeeIds"] + ',' + str;
+                            Session["EmployeeIds"] = Session["EmployeeIds"] + "," + str;
                         }
                     }  
 

@@ -1,0 +1,149 @@
+-- Permission and on-duty sanction view and modify pages (T05, T06, T07): the remarks given on a
+-- request as it goes through the approval, the on-duty requests a sanctioner sees, the decision on
+-- an on-duty request (its days follow and are processed again), the employee's approvers.
+
+-- Permission sanction (T05) ------------------------------------------------------------------------
+
+CREATE TABLE IF NOT EXISTS TA_Tbl_PermissionConversation (
+    ConversationId serial PRIMARY KEY,
+    Permission_Id  int NOT NULL,
+    Status         varchar(20),
+    Emp_Id         int,
+    Comments       varchar(1000),
+    AddedBy        int,
+    TimeStamp      timestamp NOT NULL DEFAULT localtimestamp
+);
+
+CREATE OR REPLACE FUNCTION TA_SP_GetPermissionConversation(PermissionId int)
+RETURNS TABLE("TimeStamp" timestamp, "Emp_Id" int, "Comments" text, "Status" text) LANGUAGE sql AS $$
+    SELECT c.TimeStamp, c.Emp_Id, c.Comments::text, c.Status::text FROM TA_Tbl_PermissionConversation c
+    WHERE c.Permission_Id = $1 ORDER BY c.TimeStamp, c.ConversationId;
+$$;
+
+-- A remark on a permission that is not deleted.
+CREATE OR REPLACE FUNCTION TA_SP_UpdatePermissionApplicationConversation(PermissionId int, Status text, CommentsBy int, Remarks text, AddedBy int)
+RETURNS void LANGUAGE plpgsql AS $$
+BEGIN
+    IF NOT EXISTS (SELECT 1 FROM TA_Tbl_Permission p WHERE p.Permission_Id = $1 AND p.IsDeleted = 0) THEN
+        RAISE EXCEPTION 'Permission does not exist';
+    END IF;
+    INSERT INTO TA_Tbl_PermissionConversation (Permission_Id, Status, Emp_Id, Comments, AddedBy) VALUES ($1, $2, $3, $4, $5);
+END $$;
+
+-- The employee's reporting person and sanction authority (auto ids) and their names.
+CREATE OR REPLACE FUNCTION TA_SP_GetApprovalAuthorityIds(EmployeeId int)
+RETURNS TABLE("Reporting_To" int, "ReportingToEmployee" text, "Leave_Sanc_Authority" int, "SanctioningEmployee" text) LANGUAGE sql AS $$
+    SELECT e.Reporting_To, trim(coalesce(r.Employee_FirstName, '') || ' ' || coalesce(r.Employee_LastName, '')),
+           e.Leave_Sanc_Authority, trim(coalesce(s.Employee_FirstName, '') || ' ' || coalesce(s.Employee_LastName, ''))
+    FROM TA_Tbl_Employee e LEFT JOIN TA_Tbl_Employee r ON r.Employee_Id = e.Reporting_To
+    LEFT JOIN TA_Tbl_Employee s ON s.Employee_Id = e.Leave_Sanc_Authority
+    WHERE e.Employee_Id = $1;
+$$;
+
+-- On-duty sanction (T07) ---------------------------------------------------------------------------
+
+CREATE TABLE IF NOT EXISTS TA_Tbl_OnDutyConversation (
+    ConversationId serial PRIMARY KEY,
+    OnDutyId       int NOT NULL,
+    Status         varchar(20),
+    Emp_Id         int,
+    Comments       varchar(1000),
+    TimeStamp      timestamp NOT NULL DEFAULT localtimestamp
+);
+
+-- The on-duty requests (not deleted) with the statuses given (comma-separated, quoted or not; ''
+-- or All = any), of the levels given (comma-separated; ''/0 = all), overlapping the days given
+-- (MM/dd/yyyy), narrowed by code, name and card; Everyone = false keeps those whose turn it is with
+-- the employee (auto id): the reporting person (the sanction authority when there is none) for
+-- Pending, the sanction authority for Pending and Forwarded, the decider for Approved/Rejected.
+CREATE OR REPLACE FUNCTION TA_Fn_OnDutySanctionRows(EmpAutoId int, LevelId text, Status text, EmployeeId text, EmployeeName text,
+    FromDate text, ToDate text, SwipeCard text, Everyone boolean)
+RETURNS TABLE("Onduty_Id" int, "Employee_Id" int, "Employee_Code_Id" text, "Employee_Name" text, "name" text, "Onduty_EntryDate" text,
+              "Onduty_FromDate" text, "Onduty_FromTime" text, "Onduty_ToDate" text, "Onduty_ToTime" text, "Onduty_Reason" text,
+              "Onduty_Status" text)
+LANGUAGE sql AS $$
+    SELECT o.OnDutyId, e.Employee_Id, e.Employee_Code_Id::text,
+           trim(coalesce(e.Employee_FirstName, '') || ' ' || coalesce(e.Employee_LastName, '')), coalesce(l.LevelName, '')::text,
+           to_char(o.EntryDate, 'MM/DD/YYYY'), to_char(o.FromDate, 'MM/DD/YYYY'), o.FromTime::text, to_char(o.ToDate, 'MM/DD/YYYY'),
+           o.ToTime::text, o.Reason::text, o.Status::text
+    FROM TA_Tbl_OnDuty o JOIN TA_Tbl_Employee e ON e.Employee_Code_Id = o.EmployeeId
+    LEFT JOIN TA_Tbl_Org_Levels l ON l.LevelId = TA_Fn_EmployeeLevelId(e.Employee_Id)
+    WHERE o.IsDeleted = 0
+      AND (coalesce($2, '') IN ('', '0') OR EXISTS (SELECT 1 FROM TA_SP_GetOrgParentLevels(TA_Fn_EmployeeLevelId(e.Employee_Id)) c
+                                                     WHERE c."LevelID"::text = ANY (string_to_array(replace($2, ' ', ''), ','))))
+      AND (coalesce($3, '') IN ('', 'All') OR o.Status = ANY (string_to_array(replace(replace($3, '''', ''), ' ', ''), ',')))
+      AND (coalesce($4, '') = '' OR e.Employee_Code_Id ILIKE '%' || $4 || '%')
+      AND (coalesce($5, '') = '' OR (coalesce(e.Employee_FirstName, '') || ' ' || coalesce(e.Employee_LastName, '')) ILIKE '%' || $5 || '%')
+      AND (coalesce($6, '') = '' OR o.ToDate >= $6::date)
+      AND (coalesce($7, '') = '' OR o.FromDate <= $7::date)
+      AND (coalesce($8, '') = '' OR coalesce(e.CardNo, e.Employee_Code_Id) = $8)
+      AND ($9 OR (o.Status = 'Pending' AND $1 IN (coalesce(e.Reporting_To, e.Leave_Sanc_Authority), e.Leave_Sanc_Authority))
+              OR (o.Status = 'Forwarded' AND $1 = e.Leave_Sanc_Authority)
+              OR (o.Status IN ('Approved', 'Rejected') AND o.ApprovedBy = $1))
+    ORDER BY o.FromDate, o.OnDutyId;
+$$;
+
+CREATE OR REPLACE FUNCTION TA_SP_GetOnDutyEntrySanctionForSuperAdmin(EmpAutoId int, LevelId text, Status text, EmployeeId text,
+    EmployeeName text, FromDate text, ToDate text, SwipeCard text)
+RETURNS SETOF refcursor LANGUAGE plpgsql AS $$
+DECLARE c refcursor := 'onduty_sanction_all';
+BEGIN
+    OPEN c FOR SELECT * FROM TA_Fn_OnDutySanctionRows(EmpAutoId, LevelId, Status, EmployeeId, EmployeeName, FromDate, ToDate, SwipeCard, true);
+    RETURN NEXT c;
+END $$;
+
+CREATE OR REPLACE FUNCTION TA_SP_GetOnDutySanctionForUser(EmpAutoId int, LevelId text, Status text, EmployeeId text,
+    EmployeeName text, FromDate text, ToDate text, SwipeCard text)
+RETURNS SETOF refcursor LANGUAGE plpgsql AS $$
+DECLARE c refcursor := 'onduty_sanction';
+BEGIN
+    OPEN c FOR SELECT * FROM TA_Fn_OnDutySanctionRows(EmpAutoId, LevelId, Status, EmployeeId, EmployeeName, FromDate, ToDate, SwipeCard, false);
+    RETURN NEXT c;
+END $$;
+
+CREATE OR REPLACE FUNCTION TA_SP_GetOndutyConversation(OnDutyId int)
+RETURNS TABLE("TimeStamp" timestamp, "Emp_Id" int, "Comments" text, "Status" text) LANGUAGE sql AS $$
+    SELECT c.TimeStamp, c.Emp_Id, c.Comments::text, c.Status::text FROM TA_Tbl_OnDutyConversation c
+    WHERE c.OnDutyId = $1 ORDER BY c.TimeStamp, c.ConversationId;
+$$;
+
+CREATE OR REPLACE FUNCTION TA_SP_UpdateOnDutyApplicationConversation(OnDutyId int, Status text, Remarks text, CommentsBy int)
+RETURNS void LANGUAGE sql AS $$
+    INSERT INTO TA_Tbl_OnDutyConversation (OnDutyId, Status, Emp_Id, Comments) VALUES ($1, $2, $4, $3);
+$$;
+
+-- A decision on an on-duty request: its days get the status, remarks and decider (the request
+-- follows them, 64_permod.sql's trigger) and are processed again when approved or no longer
+-- approved. Refused for a request deleted or unknown, an unknown status and the employee's own.
+CREATE OR REPLACE FUNCTION TA_SP_UpdateOndutyEntrySanction_Approvel(OnDutyId int, Status text, Remarks text, ApprovedBy int)
+RETURNS void LANGUAGE plpgsql AS $$
+#variable_conflict use_variable
+DECLARE o TA_Tbl_OnDuty; v_emp int; d record;
+BEGIN
+    SELECT * INTO o FROM TA_Tbl_OnDuty x WHERE x.OnDutyId = OnDutyId;
+    IF o.OnDutyId IS NULL OR o.IsDeleted = 1 THEN
+        RAISE EXCEPTION 'On duty entry does not exist';
+    END IF;
+    IF Status NOT IN ('Pending', 'Forwarded', 'Approved', 'Rejected', 'Resend', 'Reply') THEN
+        RAISE EXCEPTION 'Unknown on duty status %', Status;
+    END IF;
+    SELECT e.Employee_Id INTO v_emp FROM TA_Tbl_Employee e WHERE e.Employee_Code_Id = o.EmployeeId;
+    IF v_emp = ApprovedBy THEN
+        RAISE EXCEPTION 'An on duty entry cannot be sanctioned by its own employee';
+    END IF;
+    UPDATE TA_Tbl_ManualEntry m SET WorkFlowStatus = Status, Remarks = nullif(Remarks, ''),
+        ApprovedBy = CASE WHEN Status IN ('Approved', 'Rejected') THEN ApprovedBy ELSE m.ApprovedBy END,
+        WorkFlowDate = to_char(localtimestamp, 'MM/DD/YYYY HH24:MI:SS'), IsProcessed = 0
+    WHERE m.OnDutyId = OnDutyId AND m.EntryType = 2;
+    UPDATE TA_Tbl_OnDuty x SET Status = TA_SP_UpdateOndutyEntrySanction_Approvel.Status, Remarks = coalesce(nullif(Remarks, ''), x.Remarks),
+        ApprovedBy = CASE WHEN Status IN ('Approved', 'Rejected') THEN ApprovedBy ELSE x.ApprovedBy END,
+        ApprovedDate = CASE WHEN Status IN ('Approved', 'Rejected') THEN now() ELSE x.ApprovedDate END
+    WHERE x.OnDutyId = OnDutyId;
+    IF Status = 'Approved' OR o.Status = 'Approved' THEN
+        FOR d IN SELECT DISTINCT m.PunchDate FROM TA_Tbl_ManualEntry m WHERE m.OnDutyId = OnDutyId AND m.PunchDate <= current_date LOOP
+            IF TA_Fn_ProcessDay(o.EmployeeId, d.PunchDate) AND Status = 'Approved' THEN
+                UPDATE TA_Tbl_ManualEntry x SET IsProcessed = 1 WHERE x.OnDutyId = OnDutyId AND x.PunchDate = d.PunchDate;
+            END IF;
+        END LOOP;
+    END IF;
+END $$;
