@@ -172,10 +172,13 @@ CREATE OR REPLACE FUNCTION TA_SP_GetPermissionByPermissionId(PermissionId int)
 RETURNS TABLE("Permission_Id" int, "Employee_Id" int, "Employee_Code_Id" text, "EmailId" text, "Mobile_Number" text,
               "Employee_FirstName" text, "Employee_LastName" text, "name" text, "Permission_Date" timestamp,
               "Permission_FromTime" timestamp, "Permission_ToTime" timestamp, "NoOfHours" text, "Permission_Status" text,
-              "Reason" text, "Remarks" text, "Permission_Reason" text) LANGUAGE sql AS $$
+              "Reason" text, "Remarks" text, "Permission_Reason" text, "IsDeleted" text, "Emp_Id" int, "LevelId" int,
+              "DesignationId" int, "Permission_AppliedDate" timestamp, "Permission_Hours" text) LANGUAGE sql AS $$
     SELECT p.Permission_Id, e.Employee_Id, e.Employee_Code_Id::text, e.EmailId::text, e.Mobile_Number::text, e.Employee_FirstName::text,
            e.Employee_LastName::text, coalesce(o.LevelName, '')::text, p.Permission_Date, p.Permission_FromTime, p.Permission_ToTime,
-           p.NoOfHours::text, p.Status::text, p.Reason, p.Remarks, p.Reason
+           p.NoOfHours::text, p.Status::text, p.Reason, p.Remarks, p.Reason, CASE WHEN p.IsDeleted = 1 THEN 'True' ELSE 'False' END,
+           coalesce(p.AddedBy, e.Employee_Id), coalesce(TA_Fn_EmployeeLevelId(e.Employee_Id), 0), coalesce(e.Designation_Id, 0),
+           p.AddedDate, p.NoOfHours::text
     FROM TA_Tbl_Permission p JOIN TA_Tbl_Employee e ON e.Employee_Id = p.Employee_Id
     LEFT JOIN TA_Tbl_Org_Levels o ON o.LevelId = TA_Fn_EmployeeLevelId(e.Employee_Id)
     WHERE p.Permission_Id = $1;

@@ -48,6 +48,7 @@ public class Permod2Tests
         Assert.Contains("Quentin Second", lead.Text);
         string modify = $"Transactions/TA_UI_Transactions_PermissionSanctionModify.aspx?Permission_Id={first}&Status=Pending&LevelId=0";
         Assert.Contains($"TA_UI_Transactions_PermissionSanctionModify.aspx?Permission_Id={first}&amp;Status=Pending", lead.Text);
+        Assert.Contains("T05q bank", lead.Get(PermissionView.Replace("View.aspx", "View_Angler.aspx"))); // the Angler variant's list
         Assert.Contains("T05q dentist", lead.Get(modify));
         Assert.Contains("Please select any other option", Alerts(Decide(lead, modify, "rbPending", "no change")));
         Assert.Equal("Pending", Db.Scalar("SELECT Status FROM TA_Tbl_Permission WHERE Permission_Id = $1", first));

@@ -1,5 +1,5 @@
 -- Test data of the permission and on-duty sanction view/modify pages and the payroll reprocess
--- pop-up (T05, T06, T07, T21): the pages among the licensed pages with rights for the group
+-- pop-up (T05, T06, T07, T21) and their Angler variants: the pages among the licensed pages with rights for the group
 -- Tpermod2Staff; the company Tpermod2 Works (7600), whose requests go through approval, and its
 -- department 7601 with Q7601 and Q7602 (apply), who report to Q7603 and whose sanction authority
 -- is Q7604 (all with password emp@1001); a day shift of 9 to 6 rostered for Q7601 and Q7602 from
@@ -8,13 +8,15 @@ INSERT INTO TA_Tbl_Page (PageId, displayName, path, ParentId, OrderBy) VALUES
     (25, 'Menu_Transactions_PermissionSanction', '../Transactions/TA_UI_Transactions_PermissionSanction.aspx', 2, 8),
     (173, 'Menu_OnDuty', '../Transactions/TA_UI_Transactions_OnDutyList.aspx', 2, 9),
     (174, 'Menu_OnDutySanction', '../Transactions/TA_UI_Transactions_OnDutySanction.aspx', 2, 10),
-    (248, 'Menu_Leave_Transaction', '../Reports/TA_UI_Report_LeaveApplication.aspx', 35, 2)
+    (248, 'Menu_Leave_Transaction', '../Reports/TA_UI_Report_LeaveApplication.aspx', 35, 2),
+    (260, 'Menu_LeaveSanction_Angler', '../Transactions/TA_UI_Transactions_LeaveSanction_Angler.aspx', 2, 30),
+    (261, 'Menu_PermissionSanction_Angler', '../Transactions/TA_UI_Transactions_PermissionSanction_Angler.aspx', 2, 31)
 ON CONFLICT (PageId) DO NOTHING;
 
 INSERT INTO TA_Tbl_Usergroup (groupId, groupName, hasSpecialRights, ReportsBasedOn, IndividualUsers) VALUES
     (76, 'Tpermod2Staff', 0, 'False', 1);
 INSERT INTO TA_Tbl_UserRights (groupId, PageId, viewPrv, addPrv, modifyPrv, deletePrv)
-    SELECT 76, p.PageId, 1, 1, 1, 1 FROM TA_Tbl_Page p WHERE p.PageId IN (25, 173, 174, 248) ON CONFLICT DO NOTHING;
+    SELECT 76, p.PageId, 1, 1, 1, 1 FROM TA_Tbl_Page p WHERE p.PageId IN (25, 173, 174, 248, 260, 261) ON CONFLICT DO NOTHING;
 
 INSERT INTO TA_Tbl_Org_Levels (LevelId, LevelName, ParentLevelId, OrgLevelId) VALUES
     (7600, 'Tpermod2 Works', 0, 1), (7601, 'Tpermod2 Field', 7600, 2);
