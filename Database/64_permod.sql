@@ -125,12 +125,14 @@ BEGIN
       AND coalesce(l.Status, '') NOT IN ('Rejected', 'Cancelled');
 END $$;
 
--- Live permissions of the employee whose time overlaps the one given (MM/dd/yyyy hh:mm AM).
+-- Live permissions of the employee whose time overlaps the one given (MM/dd/yyyy hh:mm AM, or
+-- hh:mm AM on the application day, as the Nordanix variant sends it).
 CREATE OR REPLACE FUNCTION TA_SP_CheckPermissionHours(EmployeeId int, ApplicationDate text, FromTime text, ToTime text)
 RETURNS TABLE("Count" int) LANGUAGE sql AS $$
     SELECT count(*)::int FROM TA_Tbl_Permission p
     WHERE p.Employee_Id = $1 AND p.IsDeleted = 0 AND p.Status <> 'Rejected'
-      AND p.Permission_FromTime < $4::timestamp AND p.Permission_ToTime > $3::timestamp;
+      AND p.Permission_FromTime < CASE WHEN $4 LIKE '%/%' THEN $4::timestamp ELSE $2::date + $4::time END
+      AND p.Permission_ToTime > CASE WHEN $3 LIKE '%/%' THEN $3::timestamp ELSE $2::date + $3::time END;
 $$;
 
 -- The status of a new request of a company's approval kind (the ApprovalSettings column given):

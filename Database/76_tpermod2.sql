@@ -147,3 +147,61 @@ BEGIN
         END LOOP;
     END IF;
 END $$;
+
+-- Permission application of the Nordanix variant (T04) -------------------------------------------
+
+-- The earlier permissions of the month printed with a new permission application.
+CREATE TABLE IF NOT EXISTS TA_Tbl_PrevPermissionHours (
+    PrevPermissionHoursId serial PRIMARY KEY,
+    Permission_Id         int NOT NULL,
+    PrevPermission_Id     int NOT NULL,
+    Permission_Date       varchar(30),
+    Permission_FromTime   varchar(30),
+    Permission_ToTime     varchar(30),
+    No_Of_Hours           varchar(10),
+    Permission_Reason     text,
+    Permission_AppliedDate varchar(30),
+    UNIQUE (Permission_Id, PrevPermission_Id)
+);
+
+-- The employee's live permissions of the month of the day (MM/dd/yyyy), oldest first; then the
+-- month's allowance of his leave policy and the hours already taken.
+CREATE OR REPLACE FUNCTION TA_SP_SelectPrevPermissionDetails(EmployeeId text, PermissionDate text)
+RETURNS SETOF refcursor LANGUAGE plpgsql AS $$
+#variable_conflict use_variable
+DECLARE
+    v_emp int := nullif(EmployeeId, '')::int;
+    v_day date := to_date(PermissionDate, 'MM/DD/YYYY');
+    c1 refcursor := 'permissions'; c2 refcursor := 'allowance';
+BEGIN
+    OPEN c1 FOR
+    SELECT p.Permission_Id::text AS "Permission_Id", to_char(p.Permission_Date, 'MM/DD/YYYY') AS "Permission_Date",
+           to_char(p.Permission_FromTime, 'HH12:MI AM') AS "Permission_FromTime", to_char(p.Permission_ToTime, 'HH12:MI AM') AS "Permission_ToTime",
+           coalesce(p.Reason, '') AS "Permission_Reason", coalesce(p.NoOfHours, '')::text AS "No_Of_Hours",
+           to_char(p.AddedDate, 'MM/DD/YYYY') AS "Permission_AppliedDate"
+    FROM TA_Tbl_Permission p
+    WHERE p.Employee_Id = v_emp AND p.IsDeleted = 0 AND p.Status <> 'Rejected'
+      AND date_trunc('month', p.Permission_Date) = date_trunc('month', v_day)
+    ORDER BY p.Permission_Date, p.Permission_FromTime;
+    RETURN NEXT c1;
+    OPEN c2 FOR
+    SELECT coalesce((SELECT m."Permission_MaxHrs_Month" FROM TA_SP_GetMaxNoOfHours_ByLeavePolicy(v_emp) m LIMIT 1)::text, '') AS "Permission_MaxHrs_Month",
+           TA_Fn_MinutesToHHMM(coalesce((SELECT sum(TA_Fn_HHMMToMinutes(p.NoOfHours)) FROM TA_Tbl_Permission p
+                                         WHERE p.Employee_Id = v_emp AND p.IsDeleted = 0 AND p.Status <> 'Rejected'
+                                           AND date_trunc('month', p.Permission_Date) = date_trunc('month', v_day)), 0)::int) AS "HoursTaken";
+    RETURN NEXT c2;
+END $$;
+
+-- Refused for a permission (or an earlier one) that does not exist; kept once per pair.
+CREATE OR REPLACE FUNCTION TA_SP_InsertPrevPermissionHours(PermissionId int, PrevPermissionId int, PermissionDate text, FromTime text,
+    NoOfHours text, ToTime text, Reason text, AppliedDate text)
+RETURNS void LANGUAGE plpgsql AS $$
+BEGIN
+    IF NOT EXISTS (SELECT 1 FROM TA_Tbl_Permission p WHERE p.Permission_Id = $1)
+       OR NOT EXISTS (SELECT 1 FROM TA_Tbl_Permission p WHERE p.Permission_Id = $2) THEN
+        RAISE EXCEPTION 'Permission does not exist';
+    END IF;
+    INSERT INTO TA_Tbl_PrevPermissionHours (Permission_Id, PrevPermission_Id, Permission_Date, Permission_FromTime, No_Of_Hours,
+                                            Permission_ToTime, Permission_Reason, Permission_AppliedDate)
+    VALUES ($1, $2, $3, $4, $5, $6, $7, $8) ON CONFLICT (Permission_Id, PrevPermission_Id) DO NOTHING;
+END $$;

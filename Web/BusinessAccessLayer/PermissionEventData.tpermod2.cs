@@ -23,4 +23,34 @@ public partial class PermissionEventData
         param.Add("@AddedBy", addedBy);
         objDataAccess.GetStoredProcCommand(param, "TA_SP_UpdatePermissionApplicationConversation");
     }
+
+    /// <summary>
+    /// The employee's (auto id) permissions of the month of the day given (MM/dd/yyyy), for the
+    /// printed application: Permission_Id, Permission_Date, Permission_FromTime, Permission_ToTime,
+    /// Permission_Reason, No_Of_Hours, Permission_AppliedDate; then the month's allowance
+    /// (Permission_MaxHrs_Month, HoursTaken).
+    /// </summary>
+    public DataSet selectPermissionDetails(string employeeId, string permissionDate)
+    {
+        Hashtable param = new Hashtable();
+        param.Add("@EmployeeId", employeeId);
+        param.Add("@PermissionDate", permissionDate);
+        return objDataAccess.GetStoredProcCommand("TA_SP_SelectPrevPermissionDetails", param);
+    }
+
+    /// <summary>Keeps an earlier permission of the month with the new permission it was printed with.</summary>
+    public void InsertPrevPermissionHours(int permissionId, double prevPermissionId, string permissionDate, string fromTime, string noOfHours,
+        string toTime, string reason, string appliedDate)
+    {
+        Hashtable param = new Hashtable();
+        param.Add("@PermissionId", permissionId);
+        param.Add("@PrevPermissionId", (int)prevPermissionId);
+        param.Add("@PermissionDate", permissionDate);
+        param.Add("@FromTime", fromTime);
+        param.Add("@NoOfHours", noOfHours);
+        param.Add("@ToTime", toTime);
+        param.Add("@Reason", reason);
+        param.Add("@AppliedDate", appliedDate);
+        objDataAccess.GetStoredProcCommand(param, "TA_SP_InsertPrevPermissionHours");
+    }
 }

@@ -161,4 +161,34 @@ public class Permod2Tests
         Assert.Equal("A 0-0 0,P 09:00-18:30 09:30,A 0-0 0", Days("Q7601"));
         Assert.Equal("1.0|2.0|09:30", Payroll(7601));
     }
+
+    const string Nordanix = "Transactions/TA_UI_Transactions_PermissionAdd_Nordanix.aspx";
+
+    static string Hm(int hour) => DateTime.Today.AddHours(hour).ToString("hh:mm tt", CultureInfo.InvariantCulture);
+
+    [PageFact(Nordanix)]
+    public void T04_The_Nordanix_application_keeps_the_months_earlier_permissions_and_refuses_one_over_another()
+    {
+        Db.Execute("DELETE FROM TA_Tbl_PrevPermissionHours WHERE Permission_Id IN (SELECT Permission_Id FROM TA_Tbl_Permission WHERE Employee_Id = 7601)");
+        Db.Execute("DELETE FROM TA_Tbl_Permission WHERE Employee_Id = 7601");
+        int earlier = AddPermission(7601, "T04q earlier"); // 10 to 11
+        using var site = SignIn("Q7601");
+        string Save(int from, string reason)
+        {
+            site.Get(Nordanix);
+            Assert.Contains("T04q earlier", site.PageMethod(Nordanix + "/PermissionDetails", $"{{\"empid\":\"7601\",\"permissionDate\":\"{D(Day)}\"}}"));
+            return site.PostBack(Nordanix, null, new Dictionary<string, string>
+            {
+                [Body + "hdnEmployeeId"] = "7601", [Body + "TxtPermissionDate"] = D(Day),
+                [Body + "txt_StartTime"] = Hm(from), [Body + "txt_EndTime"] = Hm(from + 1), // times of the day, as this variant takes them
+                [Body + "txt_NumberOfHours"] = "01:00", [Body + "hdnNoOfHours"] = "01:00", [Body + "hdnRemainNoOfHours"] = "03:00",
+                [Body + "txtReason"] = reason, ["__EVENTTARGET"] = Body + "btn_add", ["__EVENTARGUMENT"] = "",
+            });
+        }
+        Assert.Contains("Do You want to print this application?", Save(14, "T04q bank"));
+        Assert.DoesNotContain("print this application", Save(10, "T04q over the earlier"));
+        Assert.Equal("T04q earlier Pending,T04q bank Pending", Db.Scalar("SELECT string_agg(Reason || ' ' || Status, ',' ORDER BY Permission_Id) FROM TA_Tbl_Permission WHERE Employee_Id = 7601"));
+        Assert.Equal($"{earlier} T04q earlier", Db.Scalar("SELECT string_agg(h.PrevPermission_Id || ' ' || h.Permission_Reason, ',') FROM TA_Tbl_PrevPermissionHours h " +
+            "JOIN TA_Tbl_Permission p ON p.Permission_Id = h.Permission_Id WHERE p.Reason = 'T04q bank'"));
+    }
 }

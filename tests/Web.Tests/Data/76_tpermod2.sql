@@ -5,6 +5,7 @@
 -- is Q7604 (all with password emp@1001); a day shift of 9 to 6 rostered for Q7601 and Q7602 from
 -- ten days ago to ten days ahead. The tests add their own requests and swipes.
 INSERT INTO TA_Tbl_Page (PageId, displayName, path, ParentId, OrderBy) VALUES
+    (23, 'Menu_Transactions_Permission', '../Transactions/TA_UI_Transactions_LeavePermission.aspx', 2, 7),
     (25, 'Menu_Transactions_PermissionSanction', '../Transactions/TA_UI_Transactions_PermissionSanction.aspx', 2, 8),
     (173, 'Menu_OnDuty', '../Transactions/TA_UI_Transactions_OnDutyList.aspx', 2, 9),
     (174, 'Menu_OnDutySanction', '../Transactions/TA_UI_Transactions_OnDutySanction.aspx', 2, 10),
@@ -16,7 +17,7 @@ ON CONFLICT (PageId) DO NOTHING;
 INSERT INTO TA_Tbl_Usergroup (groupId, groupName, hasSpecialRights, ReportsBasedOn, IndividualUsers) VALUES
     (76, 'Tpermod2Staff', 0, 'False', 1);
 INSERT INTO TA_Tbl_UserRights (groupId, PageId, viewPrv, addPrv, modifyPrv, deletePrv)
-    SELECT 76, p.PageId, 1, 1, 1, 1 FROM TA_Tbl_Page p WHERE p.PageId IN (25, 173, 174, 248, 260, 261) ON CONFLICT DO NOTHING;
+    SELECT 76, p.PageId, 1, 1, 1, 1 FROM TA_Tbl_Page p WHERE p.PageId IN (23, 25, 173, 174, 248, 260, 261) ON CONFLICT DO NOTHING;
 
 INSERT INTO TA_Tbl_Org_Levels (LevelId, LevelName, ParentLevelId, OrgLevelId) VALUES
     (7600, 'Tpermod2 Works', 0, 1), (7601, 'Tpermod2 Field', 7600, 2);
