@@ -205,3 +205,68 @@ BEGIN
                                             Permission_ToTime, Permission_Reason, Permission_AppliedDate)
     VALUES ($1, $2, $3, $4, $5, $6, $7, $8) ON CONFLICT (Permission_Id, PrevPermission_Id) DO NOTHING;
 END $$;
+
+-- Payroll reprocess pop-up's own day-by-day recalculation (its ReProcess method, which the
+-- pop-up's button does not call; the button rebuilds through 67_process.sql) ----------------------
+
+-- The employee's (code) processed days in the period (M/d/yyyy); Type P = all of them.
+CREATE OR REPLACE FUNCTION TA_SP_SelectUnProcessedData(Type text, EmployeeId text, FromDate text, ToDate text)
+RETURNS TABLE("Process_Rec_ID" int, "Employee_Code_Id" text, "SwipeCardNo" text, "Date" timestamp, "InTime" text, "OutTime" text,
+              "Attendance" text, "OT_Eligible" int) LANGUAGE sql AS $$
+    SELECT p.ProcessedData_Id, p.Employee_Code_Id::text, coalesce(e.SwipeCardNo, e.CardNo, e.Employee_Code_Id)::text, p.Date,
+           p.InTime::text, p.OutTime::text, p.LeaveType::text, coalesce(e.OT_Eligible, 0)
+    FROM TA_Tbl_ProcessedData p JOIN TA_Tbl_Employee e ON e.Employee_Code_Id = p.Employee_Code_Id
+    WHERE p.Employee_Code_Id = $2 AND p.Date::date BETWEEN $3::date AND $4::date
+      AND ($1 = 'P' OR p.IsProcessed = 0)
+    ORDER BY p.Date;
+$$;
+
+-- The in/out pairs of the card (code) on the day.
+CREATE OR REPLACE FUNCTION TA_SP_GetClockDetails(SwipeCardNo text, Date text)
+RETURNS TABLE("Clk_InDate" date, "Clk_InTime" text, "Clk_OutDate" date, "Clk_OutTime" text) LANGUAGE sql AS $$
+    SELECT c.Clk_InDate, c.Clk_InTime::text, coalesce(c.ClockDate, c.Clk_InDate), c.Clk_OutTime::text
+    FROM TA_Tbl_ClockDetails c JOIN TA_Tbl_Employee e ON e.Employee_Code_Id = c.Clk_EmpId
+    WHERE $1 IN (e.Employee_Code_Id, coalesce(e.SwipeCardNo, ''), coalesce(e.CardNo, '')) AND c.Clk_InDate = $2::date
+    ORDER BY c.Clk_InTime;
+$$;
+
+-- The approved permission of the card (code) on the day.
+CREATE OR REPLACE FUNCTION TA_SP_CheckPermission(SwipeCardNo text, Date text)
+RETURNS TABLE("Permission_FromTime" timestamp, "Permission_ToTime" timestamp) LANGUAGE sql AS $$
+    SELECT p.Permission_FromTime, p.Permission_ToTime FROM TA_Tbl_Permission p JOIN TA_Tbl_Employee e ON e.Employee_Id = p.Employee_Id
+    WHERE $1 IN (e.Employee_Code_Id, coalesce(e.SwipeCardNo, ''), coalesce(e.CardNo, '')) AND p.IsDeleted = 0
+      AND p.Status = 'Approved' AND p.Permission_Date::date = $2::date
+    ORDER BY p.Permission_FromTime;
+$$;
+
+-- The approved leave of the card (code) on the day: its first session.
+CREATE OR REPLACE FUNCTION TA_SP_CheckLeave(SwipeCardNo text, Date text)
+RETURNS TABLE("Leave_SessionFrom" text) LANGUAGE sql AS $$
+    SELECT l.Leave_SessionFrom::text FROM TA_Tbl_LeaveApplication l JOIN TA_Tbl_Employee e ON e.Employee_Id = l.Employee_Id
+    WHERE $1 IN (e.Employee_Code_Id, coalesce(e.SwipeCardNo, ''), coalesce(e.CardNo, '')) AND l.IsDeleted = 0
+      AND l.Status = 'Approved' AND $2::date BETWEEN l.Leave_FromDate AND l.Leave_ToDate;
+$$;
+
+-- The approved leave of the card (code) on the day: its type and kind.
+CREATE OR REPLACE FUNCTION TA_SP_CheckLeaveForDate(SwipeCardNo text, Date timestamp)
+RETURNS TABLE("LeaveType_id" int, "Type" text) LANGUAGE sql AS $$
+    SELECT l.LeaveType_Id, l.Type::text FROM TA_Tbl_LeaveApplication l JOIN TA_Tbl_Employee e ON e.Employee_Id = l.Employee_Id
+    WHERE $1 IN (e.Employee_Code_Id, coalesce(e.SwipeCardNo, ''), coalesce(e.CardNo, '')) AND l.IsDeleted = 0
+      AND l.Status = 'Approved' AND $2::date BETWEEN l.Leave_FromDate AND l.Leave_ToDate;
+$$;
+
+-- The figures worked out for a processed day (minutes as hh:mm texts as the page gives them).
+CREATE OR REPLACE FUNCTION TA_SP_UpdateProcessedData(InTime text, OutTime text, ShiftId int, WorkedHours text, InOT text, OutOT text,
+    WeekOffOT text, HolidayOT text, EarlyOut text, LateIn text, ProcessedTime text, MinOT text, MaxOT text, LateInMinutes real,
+    EarlyOutMinutes real, OTMinutes float8, ProcessRecId bigint)
+RETURNS void LANGUAGE sql AS $$
+    UPDATE TA_Tbl_ProcessedData p SET InTime = $1, OutTime = $2, Shift_Id = $3, HrsWork = $4, OffOT = $7, HolOT = $8,
+        EarlyOut = $9, LateIn = $10, HrsOT = TA_Fn_MinutesToHHMM($16::int), NormOT = TA_Fn_MinutesToHHMM($16::int),
+        IsProcessed = 1, ProcessedDate = now()
+    WHERE p.ProcessedData_Id = $17;
+$$;
+
+CREATE OR REPLACE FUNCTION TA_SP_UpdateAttendanceInProcessedData(ShiftId int, ProcessedTime text, Attendance text, ProcessRecId bigint)
+RETURNS void LANGUAGE sql AS $$
+    UPDATE TA_Tbl_ProcessedData p SET Shift_Id = $1, LeaveType = $3, IsProcessed = 1, ProcessedDate = now() WHERE p.ProcessedData_Id = $4;
+$$;
