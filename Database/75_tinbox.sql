@@ -48,37 +48,6 @@ BEGIN
     ORDER BY o.FromDate, e.Employee_Code_Id, o.OnDutyId;
 END $$;
 
--- A decision on an on-duty request: the request and its days (punch pairs of TA_Tbl_ManualEntry)
--- take the status; approved days are marked for reprocessing. Only a waiting request (Pending or
--- Forwarded) changes, unless the approver is SuperAdmin or has special rights.
-CREATE OR REPLACE FUNCTION TA_SP_UpdateOndutyEntrySanction_Approvel(OnDutyId int, Status text, Remarks text, ApprovedBy int)
-RETURNS void LANGUAGE plpgsql AS $$
-#variable_conflict use_variable
-DECLARE
-    o TA_Tbl_OnDuty;
-    v_special boolean := EXISTS (SELECT 1 FROM TA_Tbl_Employee e JOIN TA_Tbl_Usergroup g ON g.groupId = e.UserGroup_Id
-                                 WHERE e.Employee_Id = ApprovedBy AND (g.groupName = 'SuperAdmin' OR g.hasSpecialRights = 1));
-BEGIN
-    IF Status NOT IN ('Pending', 'Forwarded', 'Approved', 'Rejected') THEN
-        RAISE EXCEPTION 'Unknown on-duty status %', Status;
-    END IF;
-    SELECT * INTO o FROM TA_Tbl_OnDuty x WHERE x.OnDutyId = OnDutyId AND x.IsDeleted = 0;
-    IF o.OnDutyId IS NULL OR (o.Status NOT IN ('Pending', 'Forwarded') AND NOT v_special) THEN
-        RETURN;
-    END IF;
-    UPDATE TA_Tbl_OnDuty x SET Status = TA_SP_UpdateOndutyEntrySanction_Approvel.Status,
-        Remarks = coalesce(nullif(TA_SP_UpdateOndutyEntrySanction_Approvel.Remarks, ''), x.Remarks),
-        ApprovedBy = TA_SP_UpdateOndutyEntrySanction_Approvel.ApprovedBy, ApprovedDate = now()
-    WHERE x.OnDutyId = o.OnDutyId;
-    UPDATE TA_Tbl_ManualEntry m SET WorkFlowStatus = TA_SP_UpdateOndutyEntrySanction_Approvel.Status,
-        ApprovedBy = TA_SP_UpdateOndutyEntrySanction_Approvel.ApprovedBy, WorkFlowDate = to_char(localtimestamp, 'MM/DD/YYYY HH24:MI:SS')
-    WHERE m.OnDutyId = o.OnDutyId;
-    IF Status IN ('Approved', 'Rejected') THEN
-        UPDATE TA_Tbl_ProcessedData p SET IsProcessed = 0
-        WHERE p.Employee_Code_Id = o.EmployeeId AND p.Date::date BETWEEN o.FromDate AND o.ToDate;
-    END IF;
-END $$;
-
 -- The remarks given on permission and on-duty requests as they go through the approval.
 -- CommentsBy is the part the commenter plays (second layout: 1 reporting person, 2 sanction
 -- authority, 3 another approver; the inbox gives the commenter's id), Emp_Id who commented.
@@ -103,10 +72,14 @@ CREATE TABLE IF NOT EXISTS TA_Tbl_OnDutyConversation (
 );
 
 CREATE OR REPLACE FUNCTION TA_SP_UpdatePermissionApplicationConversation(PermissionId int, Status text, CommentsBy int, Remarks text, AddedBy int)
-RETURNS void LANGUAGE sql AS $$
+RETURNS void LANGUAGE plpgsql AS $$
+BEGIN
+    IF NOT EXISTS (SELECT 1 FROM TA_Tbl_Permission p WHERE p.Permission_Id = $1 AND p.IsDeleted = 0) THEN
+        RAISE EXCEPTION 'Permission does not exist';
+    END IF;
     INSERT INTO TA_Tbl_PermissionConversation (Permission_Id, Status, CommentsBy, Emp_Id, Comments, AddedBy)
-    VALUES (PermissionId, Status, CommentsBy, AddedBy, Remarks, AddedBy);
-$$;
+    VALUES ($1, $2, $3, $5, $4, $5);
+END $$;
 
 CREATE OR REPLACE FUNCTION TA_SP_GetPermissionConversation(PermissionId int)
 RETURNS TABLE("TimeStamp" timestamp, "CommentsBy" int, "Emp_Id" int, "Comments" text, "Status" text) LANGUAGE sql AS $$

@@ -72,9 +72,4 @@ public partial class ManualEntryEventData
         return objDataAccess.GetStoredProcCommand("TA_SP_GetOndutyConversation", param);
     }
 
-    /// <summary>As <see cref="SelectODEntryById(int)"/> for callers that keep the id as a long.</summary>
-    public DataSet SelectODEntryById(long onDutyId)
-    {
-        return SelectODEntryById((int)onDutyId);
-    }
 }
