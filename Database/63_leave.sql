@@ -243,14 +243,14 @@ $$;
 CREATE OR REPLACE FUNCTION TA_SP_GetEmployeeDetailsForLeave(EmployeeId int)
 RETURNS TABLE("Employee_Id" int, "Employee_Code_Id" text, "Employee_FirstName" text, "Employee_LastName" text, "emailId" text,
     "levelName" text, "levelID" int, "DateOfJoining" text, "CompOff_Eligible" int, "ESI_Eligible" int,
-    "ReportingToEmailID" text, "ApprovalAuthorityEmailID" text, "Designation_Id" int)
+    "ReportingToEmailID" text, "ApprovalAuthorityEmailID" text, "Designation_Id" int, "SwipeCardNo" text)
 LANGUAGE plpgsql AS $$
 #variable_conflict use_variable
 BEGIN
     RETURN QUERY
     SELECT e.Employee_Id, e.Employee_Code_Id::text, e.Employee_FirstName::text, e.Employee_LastName::text, e.EmailId::text,
            coalesce(l.LevelName, '')::text, coalesce(l.LevelId, 0), to_char(e.DateOfJoining, 'MM/DD/YYYY'), e.CompOff_Eligible, e.ESI_Eligible,
-           coalesce(r.EmailId, '')::text, coalesce(s.EmailId, '')::text, coalesce(e.Designation_Id, 0)
+           coalesce(r.EmailId, '')::text, coalesce(s.EmailId, '')::text, coalesce(e.Designation_Id, 0), coalesce(e.SwipeCardNo, '')::text
     FROM TA_Tbl_Employee e
     LEFT JOIN TA_Tbl_Employee r ON r.Employee_Id = e.Reporting_To
     LEFT JOIN TA_Tbl_Employee s ON s.Employee_Id = e.Leave_Sanc_Authority
@@ -358,13 +358,14 @@ $$;
 -- year's quota), MaxDays_Avail and MinDays_Avail (days in one application), Spells (applications a year).
 CREATE OR REPLACE FUNCTION TA_SP_GetLeavePolicyDetailsLeaveApplication(EmployeeId int, LeaveTypeId int, FromDate timestamp, ToDate timestamp)
 RETURNS TABLE("Eligible" numeric, "MaxDays_Avail" numeric, "MinDays_Avail" numeric, "Spells" int, "ApplicableAfterDays" numeric,
-    "LossOfPay" boolean, "Borrow_FromNextYear" boolean)
+    "LossOfPay" boolean, "Borrow_FromNextYear" boolean, "Count_AfterWeeklyOff" boolean, "Count_BeforeWeeklyOff" boolean, "Count_Intervening" boolean)
 LANGUAGE plpgsql AS $$
 #variable_conflict use_variable
 BEGIN
     RETURN QUERY
     SELECT (SELECT b.Quota FROM TA_Fn_LeaveBalance(EmployeeId, LeaveTypeId, TA_Fn_ActiveYear()) b),
-           d.MaxDays_avail::numeric, d.MinDays_avail::numeric, d.Spells, d.ApplicableAfterDays::numeric, d.LossOfPay, d.Borrow_FromNextYear
+           d.MaxDays_avail::numeric, d.MinDays_avail::numeric, d.Spells, d.ApplicableAfterDays::numeric, d.LossOfPay, d.Borrow_FromNextYear,
+           d.Count_AfterWeeklyOff, d.Count_BeforeWeeklyOff, d.Count_Intervening
     FROM TA_Tbl_EmpLeavePolicy p
     JOIN TA_Tbl_LeavePolicyDetails d ON d.LeavePolicy_Id = p.Policy_Id AND d.LeaveType_Id = LeaveTypeId
     WHERE p.Employee_Id = EmployeeId
@@ -518,11 +519,21 @@ BEGIN
 END $$;
 
 -- The balance left of the leave type (quota less days taken and days waiting) in the year.
+-- LeaveTypeId -1 (the quota pop-up): one row for each leave type of the employee's policy.
 CREATE OR REPLACE FUNCTION TA_SP_GetRemainingNumberOfLeavesForLeaveApplication(EmployeeId int, LeaveTypeId int, YearSettingsId int)
-RETURNS TABLE("RemainingNoOfLeaves" numeric(10, 2), "AvailedLeave" numeric(10, 2), "Quota" numeric(10, 2))
+RETURNS TABLE("RemainingNoOfLeaves" numeric(10, 2), "AvailedLeave" numeric(10, 2), "Quota" numeric(10, 2), "Leave Type" text)
 LANGUAGE sql AS $$
-    SELECT (b.Quota - b.Taken - b.Waiting)::numeric(10, 2), (b.Taken + b.Waiting)::numeric(10, 2), b.Quota::numeric(10, 2)
-    FROM TA_Fn_LeaveBalance(EmployeeId, LeaveTypeId, coalesce(nullif(YearSettingsId, 0), TA_Fn_ActiveYear())) b;
+    SELECT (b.Quota - b.Taken - b.Waiting)::numeric(10, 2), (b.Taken + b.Waiting)::numeric(10, 2), b.Quota::numeric(10, 2), ''::text
+    FROM TA_Fn_LeaveBalance(EmployeeId, LeaveTypeId, coalesce(nullif(YearSettingsId, 0), TA_Fn_ActiveYear())) b
+    WHERE LeaveTypeId <> -1
+    UNION ALL
+    SELECT (b.Quota - b.Taken - b.Waiting)::numeric(10, 2), (b.Taken + b.Waiting)::numeric(10, 2), b.Quota::numeric(10, 2), t.LeaveType::text
+    FROM (SELECT DISTINCT t.LeaveType_Id, t.LeaveType FROM TA_Tbl_EmpLeavePolicy p
+          JOIN TA_Tbl_LeavePolicyDetails d ON d.LeavePolicy_Id = p.Policy_Id AND NOT d.LossOfPay
+          JOIN TA_Tbl_LeaveType t ON t.LeaveType_Id = d.LeaveType_Id AND NOT t.IsDeleted
+          WHERE p.Employee_Id = EmployeeId AND (p.ToDate IS NULL OR p.ToDate >= current_date)) t,
+         TA_Fn_LeaveBalance(EmployeeId, t.LeaveType_Id, coalesce(nullif(YearSettingsId, 0), TA_Fn_ActiveYear())) b
+    WHERE LeaveTypeId = -1;
 $$;
 
 CREATE OR REPLACE FUNCTION TA_SP_CheckBorrowExists(EmployeeId int, LeaveTypeId int)

@@ -124,9 +124,9 @@ public class Transactions_TA_UI_Transactions_MultipleLeaveApplicationAdd : Base.
     protected System.Web.UI.WebControls.LinkButton btnCancel;
     protected System.Web.UI.HtmlControls.HtmlInputHidden hdnEmployeeId;
     protected System.Web.UI.WebControls.Label lblSelectEmployee;
-    protected System.Web.UI.HtmlControls.HtmlIframe iframeLeave;
+    protected System.Web.UI.HtmlControls.HtmlGenericControl iframeLeave;
     protected System.Web.UI.WebControls.Label Label1;
-    protected System.Web.UI.HtmlControls.HtmlIframe iframePopup;
+    protected System.Web.UI.HtmlControls.HtmlGenericControl iframePopup;
 
     protected override void Page_Load(Object sender, EventArgs e)
     {

@@ -1,0 +1,11 @@
+using System.Collections;
+using System.Data;
+
+public partial class cls_Common
+{
+    /// <summary>The leave year after the active one (FromDate, ToDate, YearSettings_Id); no row when none is set.</summary>
+    public DataSet GetNextYearsetting_Angler()
+    {
+        return objDataAccess.GetStoredProcCommand("TA_SP_GetNextYearsetting", new Hashtable());
+    }
+}
