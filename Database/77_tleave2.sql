@@ -331,7 +331,7 @@ BEGIN
                                  WHEN bool_or(a.Status = 'Forwarded') THEN 'Forwarded' ELSE 'Pending' END
                      FROM TA_Tbl_LeaveApplication a WHERE a.Master_Id = LeaveApplicationId AND a.IsDeleted = 0), 'Pending') INTO v_status;
     OPEN c1 FOR SELECT a.LeaveApplication_Id AS "LeaveApplication_Id", m.LeaveApplication_Id AS "Master_Id", m.Employee_Id AS "Employee_Id",
-        coalesce(m.AddedBy, m.Employee_Id) AS "Emp_Id", m.IntimationType::text AS "IntimationType", m.CCMail AS "CCMail", e.EmailId::text AS "emailId",
+        coalesce(m.AddedBy, m.Employee_Id) AS "Emp_Id", m.IntimationType::text AS "IntimationType", m.CCMail AS "CCMail", m.InformTo AS "InformTo", e.EmailId::text AS "emailId",
         coalesce(a.LeaveType_Id, 0) AS "LeaveType_Id", a.Leave_FromDate::timestamp AS "LeaveFrom", a.Leave_ToDate::timestamp AS "LeaveTo",
         a.Leave_SessionFrom::text AS "Leave_SessionFrom", a.Leave_SessionTo::text AS "Leave_SessionTo", a.NumberOfDays AS "NumberOfDays",
         a.Type::text AS "Type", CASE WHEN a.Type = 'Leave' THEN coalesce(t.LeaveType::text, 'Leave') WHEN a.Type = 'Comp Off' THEN 'Others' ELSE coalesce(t.LeaveType::text, a.Type::text) END AS "LeaveType",

@@ -32,9 +32,9 @@
     </div>
     <div id="divIntimationType" runat="server">
         <asp:Label ID="Label11" runat="server" />
-        <asp:RadioButton ID="rbtnP" runat="server" GroupName="Intimation" Text="Planned" Checked="true" />
-        <asp:RadioButton ID="rbtnUPWI" runat="server" GroupName="Intimation" Text="Unplanned with intimation" />
-        <asp:RadioButton ID="rbtnUPWOI" runat="server" GroupName="Intimation" Text="Unplanned without intimation" />
+        <asp:RadioButton ID="rbtnP" runat="server" GroupName="Intimation" Text="P" Checked="true" />
+        <asp:RadioButton ID="rbtnUPWI" runat="server" GroupName="Intimation" Text="UP-WI" />
+        <asp:RadioButton ID="rbtnUPWOI" runat="server" GroupName="Intimation" Text="UP-WOI" />
         <asp:ListBox ID="lstInformTo" runat="server" SelectionMode="Multiple" />
     </div>
     <asp:GridView ID="grdFYLeave" runat="server" />

@@ -9,9 +9,9 @@
     <asp:Label ID="lblEmployeeId" runat="server" /> <asp:Label ID="lblEmployeeIdData" runat="server" />
     <asp:Label ID="lblEmployeeName" runat="server" /> <asp:Label ID="lblEmployeeNameData" runat="server" />
     <div id="divIntimationType" runat="server">
-        <asp:RadioButton ID="rbtnP" runat="server" GroupName="Intimation" Text="Planned" Checked="true" />
-        <asp:RadioButton ID="rbtnUPWI" runat="server" GroupName="Intimation" Text="Unplanned with intimation" />
-        <asp:RadioButton ID="rbtnUPWOI" runat="server" GroupName="Intimation" Text="Unplanned without intimation" />
+        <asp:RadioButton ID="rbtnP" runat="server" GroupName="Intimation" Text="P" Checked="true" />
+        <asp:RadioButton ID="rbtnUPWI" runat="server" GroupName="Intimation" Text="UP-WI" />
+        <asp:RadioButton ID="rbtnUPWOI" runat="server" GroupName="Intimation" Text="UP-WOI" />
         <asp:ListBox ID="lstInformTo" runat="server" SelectionMode="Multiple" />
     </div>
     <asp:GridView ID="grdFYLeave" runat="server" />
@@ -34,11 +34,11 @@
                 <asp:TemplateField HeaderText="From">
                     <ItemTemplate><asp:TextBox ID="txtFromDate" runat="server" Text='<%# Eval("LeaveFrom") %>' /><div id="LeaveFromDivText" runat="server"></div></ItemTemplate>
                 </asp:TemplateField>
-                <asp:TemplateField HeaderText="Session"><ItemTemplate><asp:DropDownList ID="ddlSessionsFrom" runat="server" /></ItemTemplate></asp:TemplateField>
+                <asp:TemplateField HeaderText="Session"><ItemTemplate><asp:DropDownList ID="ddlSessionsFrom" runat="server"><asp:ListItem Value="1" Text="First Half" /><asp:ListItem Value="2" Text="Second Half" /></asp:DropDownList></ItemTemplate></asp:TemplateField>
                 <asp:TemplateField HeaderText="To">
                     <ItemTemplate><asp:TextBox ID="txtToDate" runat="server" Text='<%# Eval("LeaveTo") %>' /><div id="LeaveToDivText" runat="server"></div></ItemTemplate>
                 </asp:TemplateField>
-                <asp:TemplateField HeaderText="Session"><ItemTemplate><asp:DropDownList ID="ddlSessionsTo" runat="server" /></ItemTemplate></asp:TemplateField>
+                <asp:TemplateField HeaderText="Session"><ItemTemplate><asp:DropDownList ID="ddlSessionsTo" runat="server"><asp:ListItem Value="1" Text="First Half" /><asp:ListItem Value="2" Text="Second Half" /></asp:DropDownList></ItemTemplate></asp:TemplateField>
                 <asp:TemplateField HeaderText="Days"><ItemTemplate><asp:Label ID="lblNoOfLeaves" runat="server" /></ItemTemplate></asp:TemplateField>
                 <asp:TemplateField>
                     <ItemTemplate><asp:LinkButton ID="LinkButton1" runat="server" CommandName="Delete" CommandArgument='<%# Eval("SlNo") %>' Text="Remove" /></ItemTemplate>

@@ -1,0 +1,148 @@
+using System.Globalization;
+using System.Text.RegularExpressions;
+using Xunit;
+
+namespace Web.Tests;
+
+/// <summary>
+/// Multiple leave application (T01): T2E01 and T2E02 (Data/77_tleave2.sql) apply for their own leave,
+/// several rows in one application, "T2 Casual" giving each 4 days a year; the days count and quota
+/// answers the leave pages ask for; the shift exchange pop-up (T17).
+/// </summary>
+public class Tleave2Tests
+{
+    const string Body = "ctl00$BodyContentPH$", Grid = Body + "gvTestGrid$ctl{0:00}$";
+    const string Add = "Transactions/TA_UI_Transactions_MultipleLeaveApplicationAdd.aspx";
+    const string View = "Transactions/TA_UI_Transactions_MultipleLeaveApplicationView.aspx";
+
+    static SiteClient SignIn(string user, string password = "emp@1001")
+    {
+        var site = new SiteClient();
+        site.Get("Index.aspx");
+        site.PostBack("Index.aspx", "btn_Enter", new Dictionary<string, string> { ["txt_UserName"] = user, ["txt_Password"] = password });
+        return site;
+    }
+
+    static string Alerts(string html) => string.Join(" ", Regex.Matches(html, @"alert\('[^']*'\)").Select(m => m.Value));
+
+    static string Day(int fromToday) => DateTime.Today.AddDays(fromToday).ToString("MM/dd/yyyy", CultureInfo.InvariantCulture);
+
+    static int Id(string code) => Convert.ToInt32(Db.Scalar("SELECT Employee_Id FROM TA_Tbl_Employee WHERE Employee_Code_Id = $1", code));
+
+    static string LeaveType => Db.Scalar("SELECT LeaveType_Id FROM TA_Tbl_LeaveType WHERE LeaveType = 'T2 Casual'").ToString();
+
+    static void Reset(params string[] codes)
+    {
+        foreach (var code in codes)
+        {
+            Db.Execute("DELETE FROM TA_Tbl_LeaveApplication WHERE Employee_Id = $1", Id(code));
+            Db.Execute("DELETE FROM TA_Tbl_LeaveApplicationMaster WHERE Employee_Id = $1", Id(code));
+        }
+    }
+
+    /// <summary>The fields of grid row n (1 = first) as the browser posts them: a leave row of "T2 Casual", whole days.</summary>
+    static Dictionary<string, string> Row(int n, string from, string to, Dictionary<string, string> fields = null)
+    {
+        var g = string.Format(Grid, n + 1);
+        fields ??= new Dictionary<string, string>();
+        fields[g + "ddlLeaveCategory"] = "1";
+        fields[g + "ddlLeaveTypes"] = LeaveType;
+        fields[g + "txtFromDate"] = from;
+        fields[g + "txtToDate"] = to;
+        fields[g + "ddlSessionsFrom"] = "1";
+        fields[g + "ddlSessionsTo"] = "2";
+        return fields;
+    }
+
+    static Dictionary<string, string> Press(string button, Dictionary<string, string> fields)
+    {
+        fields["__EVENTTARGET"] = Body + button;
+        fields["__EVENTARGUMENT"] = "";
+        return fields;
+    }
+
+    /// <summary>Opens the add page, fills the first row, adds a second row ("New row" checks the first) and applies.</summary>
+    static string Apply(SiteClient site, string reason, (string From, string To) first, (string From, string To) second)
+    {
+        site.Get(Add);
+        var newRow = site.PostBack(Add, null, Press("btnNewRow", Row(1, first.From, first.To)));
+        if (Alerts(newRow) != "") return newRow;
+        var fields = Row(2, second.From, second.To, Row(1, first.From, first.To));
+        fields[Body + "txtReason"] = reason;
+        return site.PostBack(Add, null, Press("btnAdd", fields));
+    }
+
+    static object Master(string reason) => Db.Scalar("SELECT LeaveApplication_Id FROM TA_Tbl_LeaveApplicationMaster WHERE Reason = $1 AND IsDeleted = 0", reason);
+
+    [PageFact(Add)]
+    public void T01_Multiple_leave_is_applied_viewed_and_modified_and_the_balance_refuses_too_many_days()
+    {
+        Reset("T2E01", "T2E02");
+        using (var site = SignIn("T2E02"))
+        {
+            Assert.Contains("alert('Enter Reason')", Alerts(Apply(site, "", (Day(1), Day(1)), (Day(3), Day(3)))));
+            Assert.Contains("alert('Leave Application Saved')", Alerts(Apply(site, "T2 exam days", (Day(1), Day(1)), (Day(3), Day(4)))));
+        }
+        using var own = SignIn("T2E01");
+        Assert.Contains("alert('Leave Application Saved')", Alerts(Apply(own, "T2 family visit", (Day(1), Day(2)), (Day(5), Day(5)))));
+        Assert.Equal(3.0m, Db.Scalar("SELECT sum(NumberOfDays) FROM TA_Tbl_LeaveApplication WHERE Master_Id = $1 AND IsDeleted = 0", Master("T2 family visit")));
+        Assert.Equal(2L, Db.Scalar("SELECT count(*) FROM TA_Tbl_LeaveApplication WHERE Master_Id = $1 AND Employee_Id = $2 AND Status = 'Pending'", Master("T2 exam days"), Id("T2E02")));
+        Assert.Null(Master(""));
+
+        // One day of the 4 is left: two more days are refused, by the page and by the database.
+        Assert.Contains("T2 Casual Leave exceeds the remaining number of leaves", Alerts(Apply(own, "T2 too many", (Day(8), Day(9)), (Day(11), Day(11)))));
+        Assert.Null(Master("T2 too many"));
+        var err = Assert.ThrowsAny<Exception>(() => Db.Scalar("SELECT * FROM TA_SP_InsertLeaveApplication_Angler($1, $2, '', $3::int, '1', $4, $5, '1', '2', 2, 'T2 direct', 0, '', '', '', 'P', '', '')",
+            Master("T2 family visit"), Id("T2E01"), LeaveType, Day(8), Day(9)));
+        Assert.Contains("exceeds the remaining leave", err.Message);
+
+        // The view lists both rows; modify moves the second row a day on.
+        var id = Master("T2 family visit");
+        own.Get("Transactions/TA_UI_Transactions_LeaveApplication.aspx");
+        var view = own.Get($"{View}?LeaveApplication_Id={id}");
+        Assert.Contains(Day(1), view);
+        Assert.Contains(Day(5), view);
+        var modify = own.PostBack($"{View}?LeaveApplication_Id={id}", null, Press("btnModify", new Dictionary<string, string>()));
+        Assert.Contains("TA_UI_Transactions_MultipleLeaveApplicationModify.aspx", own.Url);
+        Assert.Contains(Day(5), modify);
+        var fields = Row(2, Day(6), Day(6), Row(1, Day(1), Day(2)));
+        fields[Body + "txtReason"] = "T2 family visit moved";
+        Assert.Contains("alert('Leave Application Saved')", Alerts(own.PostBack(own.Url + $"?leaveApplicationId={id}", null, Press("btnAdd", fields))));
+        Assert.Equal(true, Db.Scalar("SELECT max(Leave_FromDate) = current_date + 6 FROM TA_Tbl_LeaveApplication WHERE Master_Id = $1 AND IsDeleted = 0", id));
+        Assert.Equal(2L, Db.Scalar("SELECT count(*) FROM TA_Tbl_LeaveApplication WHERE Master_Id = $1 AND IsDeleted = 0", id));
+        Assert.Equal("T2 family visit moved", Db.Scalar("SELECT Reason FROM TA_Tbl_LeaveApplicationMaster WHERE LeaveApplication_Id = $1", id));
+    }
+
+    static string Days(SiteClient site, string code, string from, string to, string sessionFrom, string sessionTo) =>
+        site.Ajax($"Transactions/NumberofDaysCount.aspx?FromDate={from}&ToDate={to}&Fromsession={Uri.EscapeDataString(sessionFrom)}" +
+                  $"&Tosession={Uri.EscapeDataString(sessionTo)}&LeaveTypeId={LeaveType}&EmployeeId={Id(code)}&leavetypename=Leave&ApplicationYear=");
+
+    [PageFact("Transactions/NumberofDaysCount.aspx")]
+    public void Days_count_quota_and_the_shift_exchange_pick_answer_for_the_employee()
+    {
+        Reset("T2E02");
+        using var site = SignIn("admin", "admin@123");
+        Assert.StartsWith("2,", Days(site, "T2E02", Day(1), Day(2), "First half", "Second half"));
+        Assert.StartsWith("1.5,", Days(site, "T2E02", Day(1), Day(2), "Second half", "Second half"));
+        Assert.Equal("FromToDates", Days(site, "T2E02", Day(2), Day(1), "First half", "Second half"));
+        Assert.Equal("DateOfJoining", Days(site, "T2E03", Day(1), Day(2), "First half", "Second half"));
+
+        string Quota() => Regex.Replace(site.Get($"Transactions/PopUp_EmployeeLeaveQuota.aspx?EmpId={Id("T2E02")}&ApplicationYearsetting=" +
+            $"{Db.Scalar("SELECT YearSettings_Id FROM TA_Tbl_YearSettings WHERE IsActive = 1")}&ToDate={Day(1)}"), @"\s+", "");
+        Assert.Contains("<td>T2Casual</td><td>4.00</td>", Quota());
+        Db.Execute("INSERT INTO TA_Tbl_LeaveApplication (Employee_Id, LeaveType_Id, Type, Leave_FromDate, Leave_ToDate, NumberOfDays, Reason, Status, YearSettings_Id) " +
+                   "VALUES ($1, $2::int, 'Leave', current_date + 1, current_date + 1, 1, 'T2 quota', 'Pending', (SELECT YearSettings_Id FROM TA_Tbl_YearSettings WHERE IsActive = 1))",
+                   Id("T2E02"), LeaveType);
+        Assert.Contains("<td>T2Casual</td><td>3.00</td>", Quota());
+
+        // The shift exchange pop-up puts the employee picked in the signed-in user's list, and takes him out.
+        var admin = Id("admin");
+        Db.Execute("DELETE FROM TA_Tbl_TempShiftAllocation WHERE LoginEmployeeId = $1", admin);
+        site.Ajax($"Transactions/AjaxShiftExchangePopUp.aspx?EmpId={Id("T2E02")}&Mode=Insert");
+        site.Ajax($"Transactions/AjaxShiftExchangePopUp.aspx?EmpId={Id("T2E01")}&Mode=Insert");
+        Assert.Equal("T2E01,T2E02", Db.Scalar("SELECT string_agg(EmployeeId, ',' ORDER BY EmployeeId) FROM TA_Tbl_TempShiftAllocation WHERE LoginEmployeeId = $1", admin));
+        Assert.Equal("Theo Tleave", Db.Scalar("SELECT EmployeeName FROM TA_Tbl_TempShiftAllocation WHERE LoginEmployeeId = $1 AND EmpID = $2", admin, Id("T2E02")));
+        site.Ajax($"Transactions/AjaxShiftExchangePopUp.aspx?EmpId={Id("T2E01")}&Mode=Delete");
+        Assert.Equal("T2E02", Db.Scalar("SELECT string_agg(EmployeeId, ',') FROM TA_Tbl_TempShiftAllocation WHERE LoginEmployeeId = $1", admin));
+    }
+}
