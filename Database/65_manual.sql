@@ -64,9 +64,12 @@ $$;
 -- (The leave and permission modules define this too; one shape with all their columns.)
 DROP FUNCTION IF EXISTS TA_SP_Select_EmployeeDetailsNewbyId(int);
 CREATE FUNCTION TA_SP_Select_EmployeeDetailsNewbyId(EmployeeId int)
-RETURNS TABLE("Employee_Id" int, "Employee_Code_Id" text, "Employee_FirstName" text, "Employee_LastName" text, "EmailId" text)
+RETURNS TABLE("Employee_Id" int, "Employee_Code_Id" text, "Employee_FirstName" text, "Employee_LastName" text, "EmailId" text,
+    "LevelId" int, "DesignationId" int)
 LANGUAGE sql AS $$
-    SELECT e.Employee_Id, e.Employee_Code_Id::text, e.Employee_FirstName::text, e.Employee_LastName::text, e.EmailId::text
+    SELECT e.Employee_Id, e.Employee_Code_Id::text, e.Employee_FirstName::text, e.Employee_LastName::text, e.EmailId::text,
+           coalesce((SELECT el.LevelId FROM TA_Tbl_EmployeeLevel el WHERE el.EmployeeId = e.Employee_Id ORDER BY el.EffectiveDate DESC NULLS LAST LIMIT 1), 0),
+           coalesce(e.Designation_Id, 0)
     FROM TA_Tbl_Employee e WHERE e.Employee_Id = $1;
 $$;
 

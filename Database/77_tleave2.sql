@@ -407,8 +407,14 @@ $$;
 
 -- The reporting person and sanction authority of the employee.
 CREATE OR REPLACE FUNCTION TA_SP_GetApprovalAuthorityIds(EmployeeId int)
-RETURNS TABLE("Reporting_To" int, "Leave_Sanc_Authority" int) LANGUAGE sql AS $$
-    SELECT e.Reporting_To, e.Leave_Sanc_Authority FROM TA_Tbl_Employee e WHERE e.Employee_Id = $1;
+RETURNS TABLE("Reporting_To" int, "Leave_Sanc_Authority" int, "ReportingToEmployee" text, "SanctioningEmployee" text) LANGUAGE sql AS $$
+    SELECT e.Reporting_To, e.Leave_Sanc_Authority,
+           trim(coalesce(r.Employee_FirstName, '') || ' ' || coalesce(r.Employee_LastName, '')),
+           trim(coalesce(s.Employee_FirstName, '') || ' ' || coalesce(s.Employee_LastName, ''))
+    FROM TA_Tbl_Employee e
+    LEFT JOIN TA_Tbl_Employee r ON r.Employee_Id = e.Reporting_To
+    LEFT JOIN TA_Tbl_Employee s ON s.Employee_Id = e.Leave_Sanc_Authority
+    WHERE e.Employee_Id = $1;
 $$;
 
 -- The employee's restricted-holiday applications of the active year.
@@ -424,23 +430,29 @@ $$;
 -- Permission view and modify (T04)
 -- ---------------------------------------------------------------------------------------------
 
+-- A permission with its employee, level (department mail ids) and mail, as the view and modify pages read it.
 CREATE OR REPLACE FUNCTION TA_SP_SelectLeavePermissionByPermissionId(PermissionId int)
-RETURNS TABLE("Permission_Id" int, "Employee_Id" int, "Employee_Code_Id" text, "EmployeeName" text, "Employee_FirstName" text, "Employee_LastName" text,
-    "Permission_Type" int, "Permission_Date" timestamp, "Permission_ApplicationDate" timestamp, "Permission_FromTime" timestamp, "Permission_ToTime" timestamp,
-    "NoOfHours" text, "Reason" text, "Remarks" text, "Status" text, "CCTo" text, "YearSettings_Id" int, "AddedBy" int, "LevelName" text, "EmailId" text)
+RETURNS TABLE("Permission_Id" int, "Employee_Id" int, "Employee_Code_Id" text, "Employee_FirstName" text, "Employee_LastName" text,
+    "EmailId" text, "Mobile_Number" text, "SwipeCardNo" text, "LevelId" int, "name" text, "DesignationId" int, "ToMailIds" text, "CCMailIds" text,
+    "Permission_Type" int, "Permission_Date" timestamp, "Permission_AppliedDate" timestamp, "Permission_FromTime" timestamp, "Permission_ToTime" timestamp,
+    "Permission_Hours" text, "Permission_Reason" text, "Remarks" text, "Permission_Status" text, "CCMail" text, "UnPlanned" int, "YearSettings_Id" int)
 LANGUAGE sql AS $$
-    SELECT p.Permission_Id, p.Employee_Id, e.Employee_Code_Id::text, trim(coalesce(e.Employee_FirstName, '') || ' ' || coalesce(e.Employee_LastName, '')),
-           e.Employee_FirstName::text, e.Employee_LastName::text, p.PermissionType_Id, p.Permission_Date, p.AddedDate, p.Permission_FromTime, p.Permission_ToTime,
-           p.NoOfHours::text, p.Reason, p.Remarks, p.Status::text, p.CCTo, p.YearSettings_Id, p.AddedBy,
-           coalesce((SELECT o.LevelName::text FROM TA_Tbl_EmployeeLevel el JOIN TA_Tbl_Org_Levels o ON o.LevelId = el.LevelId
-                     WHERE el.EmployeeId = e.Employee_Id ORDER BY el.EffectiveDate DESC NULLS LAST LIMIT 1), ''), e.EmailId::text
+    SELECT p.Permission_Id, p.Employee_Id, e.Employee_Code_Id::text, e.Employee_FirstName::text, e.Employee_LastName::text,
+           e.EmailId::text, e.Mobile_Number::text, e.SwipeCardNo::text, coalesce(l.LevelId, 0), coalesce(l.LevelName, '')::text, coalesce(e.Designation_Id, 0),
+           coalesce(m.ToMailIds, '')::text, coalesce(m.CCMailIds, '')::text,
+           p.PermissionType_Id, p.Permission_Date, p.AddedDate, p.Permission_FromTime, p.Permission_ToTime,
+           coalesce(p.NoOfHours, '')::text, p.Reason, p.Remarks, p.Status::text, p.CCTo, p.UnPlanned, p.YearSettings_Id
     FROM TA_Tbl_Permission p JOIN TA_Tbl_Employee e ON e.Employee_Id = p.Employee_Id
+    LEFT JOIN LATERAL (SELECT o.LevelName, o.LevelId FROM TA_Tbl_EmployeeLevel el JOIN TA_Tbl_Org_Levels o ON o.LevelId = el.LevelId
+                       WHERE el.EmployeeId = e.Employee_Id ORDER BY el.EffectiveDate DESC NULLS LAST LIMIT 1) l ON true
+    LEFT JOIN TA_Tbl_DepartmentMailIds m ON m.LevelId = l.LevelId
     WHERE p.Permission_Id = $1 AND p.IsDeleted = 0;
 $$;
 
 CREATE OR REPLACE FUNCTION TA_SP_GetPermissionConversation(PermissionId int)
-RETURNS TABLE("TimeStamp" timestamp, "Emp_Id" int, "Comments" text, "Status" text, "CommentsBy" int) LANGUAGE sql AS $$
-    SELECT c.TimeStamp, c.Emp_Id, c.Comments, c.Status::text, c.AddedBy FROM TA_Tbl_PermissionConversation c
+RETURNS TABLE("TimeStamp" timestamp, "Emp_Id" int, "Comments" text, "Status" text, "CommentsBy" int, "EmailId" text) LANGUAGE sql AS $$
+    SELECT c.TimeStamp, c.Emp_Id, c.Comments, c.Status::text, c.AddedBy, (SELECT e.EmailId::text FROM TA_Tbl_Employee e WHERE e.Employee_Id = c.Emp_Id)
+    FROM TA_Tbl_PermissionConversation c
     WHERE c.Permission_Id = $1 ORDER BY c.TimeStamp, c.ConversationId;
 $$;
 
@@ -466,7 +478,7 @@ END $$;
 -- employee in the hours) and the monthly allowance of the policy; a resent one goes back to Pending.
 CREATE OR REPLACE FUNCTION TA_SP_EditPermissionApplication(PermissionId int, PermissionTypeId int, ApplicationDate text, FromDateTime text, ToDateTime text,
     Reason text, ModifiedBy text, LevelFlag text, ApprovalCC text, NoOfHours text, YearSettingsId text)
-RETURNS TABLE("Permission_Id" int, "Status" text) LANGUAGE plpgsql AS $$
+RETURNS TABLE("Permission_Id" int, "Status" text, "UnPlanned" int, "Reason" text, "LevelId" int) LANGUAGE plpgsql AS $$
 #variable_conflict use_variable
 DECLARE p TA_Tbl_Permission; v_from timestamp := FromDateTime::timestamp; v_to timestamp := ToDateTime::timestamp; v_max int; v_used int;
 BEGIN
@@ -495,7 +507,8 @@ BEGIN
         Permission_FromTime = v_from, Permission_ToTime = v_to, NoOfHours = TA_SP_EditPermissionApplication.NoOfHours, Reason = TA_SP_EditPermissionApplication.Reason,
         CCTo = ApprovalCC, Status = CASE WHEN LevelFlag = 'Reply' THEN 'Pending' ELSE x.Status END
     WHERE x.Permission_Id = PermissionId;
-    RETURN QUERY SELECT x.Permission_Id, x.Status::text FROM TA_Tbl_Permission x WHERE x.Permission_Id = PermissionId;
+    RETURN QUERY SELECT x.Permission_Id, x.Status::text, x.UnPlanned, x.Reason, TA_Fn_EmployeeLevelId(x.Employee_Id)
+    FROM TA_Tbl_Permission x WHERE x.Permission_Id = PermissionId;
 END $$;
 
 -- The permission for the print grid.
@@ -507,3 +520,25 @@ LANGUAGE sql AS $$
            p.NoOfHours::text, p.Reason, p.Status::text
     FROM TA_Tbl_Permission p JOIN TA_Tbl_Employee e ON e.Employee_Id = p.Employee_Id WHERE p.Permission_Id = $1::int;
 $$;
+
+-- ---------------------------------------------------------------------------------------------
+-- Manual entry import (T08)
+-- ---------------------------------------------------------------------------------------------
+
+-- One imported in/out entry of an employee (code), marked as imported (EntryType 1); an employee
+-- that does not exist is refused.
+CREATE OR REPLACE FUNCTION TA_SP_InsertManualEntryImport(EmployeeId text, PunchDate timestamp, InDate text, InTime text, InPunchType text,
+    OutDate text, OutTime text, OutPunchType text, InTerminal int, OutTerminal int, Reason text, TransactionId int, Status text,
+    AddedDate text, AddedBy int, YearSettingsId text, IsProcessed int, IsImport int)
+RETURNS void LANGUAGE plpgsql AS $$
+#variable_conflict use_variable
+BEGIN
+    IF NOT EXISTS (SELECT 1 FROM TA_Tbl_Employee e WHERE e.Employee_Code_Id = EmployeeId AND e.IsDeleted = 0) THEN
+        RAISE EXCEPTION 'Employee % does not exist', EmployeeId;
+    END IF;
+    INSERT INTO TA_Tbl_ManualEntry (EmployeeId, PunchDate, InDate, InTime, InPunchType, OutDate, OutTime, OutPunchType, InTerminal, OutTerminal,
+        Reason, ApprovedBy, WorkFlowStatus, WorkFlowDate, AddedBy, YearSettingsId, SpecialEntry, EntryType)
+    VALUES (EmployeeId, PunchDate::date, nullif(InDate, ''), nullif(InTime, ''), nullif(InPunchType, ''), nullif(OutDate, ''), nullif(OutTime, ''),
+        nullif(OutPunchType, ''), coalesce(InTerminal, 0), coalesce(OutTerminal, 0), Reason, coalesce(TransactionId, 0), Status, AddedDate, AddedBy,
+        nullif(YearSettingsId, '')::int, coalesce(IsProcessed, 0), coalesce(IsImport, 1));
+END $$;

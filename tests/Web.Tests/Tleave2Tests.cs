@@ -37,6 +37,7 @@ public class Tleave2Tests
         {
             Db.Execute("DELETE FROM TA_Tbl_LeaveApplication WHERE Employee_Id = $1", Id(code));
             Db.Execute("DELETE FROM TA_Tbl_LeaveApplicationMaster WHERE Employee_Id = $1", Id(code));
+            Db.Execute("DELETE FROM TA_Tbl_Permission WHERE Employee_Id = $1", Id(code)); // leave is not taken on a day with a permission
         }
     }
 
@@ -144,5 +145,57 @@ public class Tleave2Tests
         Assert.Equal("Theo Tleave", Db.Scalar("SELECT EmployeeName FROM TA_Tbl_TempShiftAllocation WHERE LoginEmployeeId = $1 AND EmpID = $2", admin, Id("T2E02")));
         site.Ajax($"Transactions/AjaxShiftExchangePopUp.aspx?EmpId={Id("T2E01")}&Mode=Delete");
         Assert.Equal("T2E02", Db.Scalar("SELECT string_agg(EmployeeId, ',') FROM TA_Tbl_TempShiftAllocation WHERE LoginEmployeeId = $1", admin));
+    }
+
+    const string PermissionView = "Transactions/TA_UI_Transactions_LeavePermissionView.aspx", PermissionModify = "Transactions/TA_UI_Transactions_LeavePermissionModify.aspx";
+
+    static int Permission(string code, int fromHour, int hours, string reason) => Convert.ToInt32(Db.Scalar(
+        "INSERT INTO TA_Tbl_Permission (Employee_Id, Permission_Date, Permission_FromTime, Permission_ToTime, NoOfHours, Reason, YearSettings_Id, AddedBy) " +
+        "VALUES ($1, current_date + 1, current_date + 1 + make_interval(hours => $2), current_date + 1 + make_interval(hours => $2 + $3), " +
+        "lpad($3::text, 2, '0') || ':00', $4, (SELECT YearSettings_Id FROM TA_Tbl_YearSettings WHERE IsActive = 1), $1) RETURNING Permission_Id",
+        Id(code), fromHour, hours, reason));
+
+    static string T(int hour) => DateTime.Today.AddDays(1).AddHours(hour).ToString("MM/dd/yyyy hh:mm:ss tt", CultureInfo.InvariantCulture);
+
+    [PageFact(PermissionModify)]
+    public void T04_A_permission_is_viewed_modified_and_cancelled_and_may_not_overlap_or_exceed_the_month()
+    {
+        Reset("T2E01");
+        int bank = Permission("T2E01", 10, 1, "T2 bank"), school = Permission("T2E01", 17, 1, "T2 school");
+        using var site = SignIn("T2E01");
+        site.Get("Transactions/TA_UI_Transactions_LeavePermission.aspx");
+        Assert.Contains("T2 bank", site.Get($"{PermissionView}?Permission_Id={bank}"));
+        site.Get("Transactions/TA_UI_Transactions_LeavePermission.aspx");
+        Assert.Contains("T2 bank", site.Get($"{PermissionModify}?Permission_Id={bank}"));
+        var saved = site.PostBack($"{PermissionModify}?Permission_Id={bank}", null, Press("btn_Modify", new Dictionary<string, string>
+        {
+            [Body + "txt_StartTime"] = T(14), [Body + "txt_EndTime"] = T(16), [Body + "txt_NumberOfHours"] = "02:00", [Body + "txtReason"] = "T2 bank moved",
+        }));
+        Assert.Contains("saved successfully", Alerts(saved));
+        Assert.Equal("14:00-16:00 02:00 T2 bank moved", Db.Scalar("SELECT to_char(Permission_FromTime, 'HH24:MI') || '-' || to_char(Permission_ToTime, 'HH24:MI') || ' ' || NoOfHours || ' ' || Reason FROM TA_Tbl_Permission WHERE Permission_Id = $1", bank));
+
+        // Another permission's hours, and more than the policy's 4 hours in the month, are refused.
+        string Edit(int from, int to, string hours) => Assert.ThrowsAny<Exception>(() => Db.Scalar(
+            "SELECT * FROM TA_SP_EditPermissionApplication($1, 1, '', $2, $3, 'T2 edit', '', 'Pending', '', $4, '')", bank, T(from), T(to), hours)).Message;
+        Assert.Contains("already applied for these hours", Edit(15, 18, "03:00"));
+        Assert.Contains("exceed the monthly allowance", Edit(9, 13, "04:00"));
+
+        site.Get($"{PermissionView}?Permission_Id={school}");
+        site.PostBack($"{PermissionView}?Permission_Id={school}", Body + "btn_Delete", new Dictionary<string, string> { [Body + "txtReasonForCancel"] = "T2 not needed" });
+        Assert.Equal(1, Db.Scalar("SELECT IsDeleted FROM TA_Tbl_Permission WHERE Permission_Id = $1", school));
+    }
+
+    [PageFact("Transactions/TA_UI_Transactions_ManualEntryImport.aspx")]
+    public void T08_Manual_entry_import_refuses_a_file_without_reason()
+    {
+        const string Import = "Transactions/TA_UI_Transactions_ManualEntryImport.aspx";
+        using var site = SignIn("admin", "admin@123");
+        Assert.Contains("btn_Upload", site.Get(Import));
+        var csv = System.Text.Encoding.UTF8.GetBytes("Si No,Employee_Id,In_Date,In_Time,In_Punch_Type,Out_Date,Out_Time,Out_Punch_Type,Reason\n" +
+            $"1,T2E01,{DateTime.Today:dd-MMM-yyyy},09:00,Shift In,{DateTime.Today:dd-MMM-yyyy},18:00,Shift Out,\n");
+        var page = site.PostFile(Import, null, Body + "fp_ManualEntryImport", "T2_import.csv", csv,
+            new Dictionary<string, string> { ["__EVENTTARGET"] = Body + "btn_Upload", ["__EVENTARGUMENT"] = "" });
+        Assert.Contains("alert('Please fill Reason for all Manual Time Entries !')", Alerts(page));
+        Assert.Equal(0L, Db.Scalar("SELECT count(*) FROM TA_Tbl_ManualEntry WHERE EmployeeId = 'T2E01' AND EntryType = 1"));
     }
 }

@@ -12,7 +12,8 @@ INSERT INTO TA_Tbl_EmployeeLevel (EmployeeId, LevelId, EffectiveDate)
     SELECT e.Employee_Id, 163, DATE '2020-01-01' FROM TA_Tbl_Employee e WHERE e.Employee_Code_Id LIKE 'T2E0%';
 
 INSERT INTO TA_Tbl_LeaveType (LeaveType, LeaveDescription) VALUES ('T2 Casual', 'Casual leave of the multiple leave tests');
-INSERT INTO TA_Tbl_LeavePolicy (PolicyName) VALUES ('T2 Policy');
+INSERT INTO TA_Tbl_LeavePolicy (PolicyName, Permission_MaxHrs_Month, Permission_MaxInstances_Month, Permission_MaxHrs_Instance, Permission_MinHrs_Instance)
+    VALUES ('T2 Policy', '04:00', 4, '03:00', '00:30');
 INSERT INTO TA_Tbl_LeavePolicyDetails (LeavePolicy_Id, LeaveType_Id, MaxDays_applicable, MaxDays_avail, MinDays_avail, Spells)
     SELECT p.LeavePolicy_Id, t.LeaveType_Id, 4, 4, 0, 0 FROM TA_Tbl_LeavePolicy p, TA_Tbl_LeaveType t
     WHERE p.PolicyName = 'T2 Policy' AND t.LeaveType = 'T2 Casual';
@@ -28,3 +29,7 @@ INSERT INTO TA_Tbl_ShiftRoster (Employee_Code_Id, RosterDate, ShiftId)
         generate_series(current_date - 7, date_trunc('year', current_date) + interval '1 year - 1 day', interval '1 day') d;
 -- Employees (group 3) may apply for their own leave (page 22).
 INSERT INTO TA_Tbl_UserRights (groupId, PageId, viewPrv, addPrv, modifyPrv, deletePrv) VALUES (3, 22, 1, 1, 1, 1) ON CONFLICT DO NOTHING;
+INSERT INTO TA_Tbl_UserRights (groupId, PageId, viewPrv, addPrv, modifyPrv, deletePrv) VALUES (3, 23, 1, 1, 1, 1) ON CONFLICT DO NOTHING;
+-- The manual entry import page checks the rights of page 220.
+INSERT INTO TA_Tbl_UserRights (groupId, PageId, viewPrv, addPrv, modifyPrv, deletePrv)
+    SELECT g.groupId, 220, 1, 1, 1, 1 FROM TA_Tbl_Usergroup g WHERE g.groupName = 'SuperAdmin' ON CONFLICT DO NOTHING;
