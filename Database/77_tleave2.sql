@@ -542,3 +542,30 @@ BEGIN
         nullif(OutPunchType, ''), coalesce(InTerminal, 0), coalesce(OutTerminal, 0), Reason, coalesce(TransactionId, 0), Status, AddedDate, AddedBy,
         nullif(YearSettingsId, '')::int, coalesce(IsProcessed, 0), coalesce(IsImport, 1));
 END $$;
+
+-- The admin leave list (T02): the rows of the multiple leave applications, newest first, with the
+-- application's id (rows of one application stand together); SuperAdmin sees all, others their own.
+CREATE OR REPLACE FUNCTION TA_SP_SelectLeaveApplicationAdminList(EmpAutoId int, GroupName text, EmployeeName text, EmployeeId text, SwipeCardNo text,
+    FromDate text, ToDate text)
+RETURNS TABLE("LeaveApplication_Id" int, "LeaveApplicationDate" timestamp, "EmployeeName" text, "Employee_Code_Id" text, "LevelName" text,
+    "Duration" text, "LeaveType" text, "NumberOfDays" numeric, "Status" text, "Remarks" text)
+LANGUAGE sql AS $$
+    SELECT m.LeaveApplication_Id, m.ApplicationDate, trim(coalesce(e.Employee_FirstName, '') || ' ' || coalesce(e.Employee_LastName, '')),
+           e.Employee_Code_Id::text,
+           coalesce((SELECT o.LevelName::text FROM TA_Tbl_EmployeeLevel el JOIN TA_Tbl_Org_Levels o ON o.LevelId = el.LevelId
+                     WHERE el.EmployeeId = e.Employee_Id ORDER BY el.EffectiveDate DESC NULLS LAST LIMIT 1), ''),
+           to_char(a.Leave_FromDate, 'MM/DD/YYYY') || ' - ' || to_char(a.Leave_ToDate, 'MM/DD/YYYY'),
+           CASE WHEN a.Type = 'Leave' THEN coalesce(t.LeaveType::text, 'Leave') ELSE a.Type::text END, a.NumberOfDays, a.Status::text, a.Remarks::text
+    FROM TA_Tbl_LeaveApplicationMaster m
+    JOIN TA_Tbl_Employee e ON e.Employee_Id = m.Employee_Id
+    JOIN TA_Tbl_LeaveApplication a ON a.Master_Id = m.LeaveApplication_Id AND a.IsDeleted = 0
+    LEFT JOIN TA_Tbl_LeaveType t ON t.LeaveType_Id = a.LeaveType_Id
+    WHERE m.IsDeleted = 0
+      AND ($2 = 'SuperAdmin' OR m.Employee_Id = $1 OR m.AddedBy = $1)
+      AND (coalesce($3, '') = '' OR (e.Employee_FirstName || ' ' || coalesce(e.Employee_LastName, '')) ILIKE '%' || $3 || '%')
+      AND (coalesce($4, '') = '' OR e.Employee_Code_Id ILIKE '%' || $4 || '%')
+      AND (coalesce($5, '') = '' OR e.SwipeCardNo ILIKE '%' || $5 || '%')
+      AND (coalesce($6, '') = '' OR a.Leave_ToDate >= $6::date)
+      AND (coalesce($7, '') = '' OR a.Leave_FromDate <= $7::date)
+    ORDER BY m.ApplicationDate DESC, m.LeaveApplication_Id DESC, a.Leave_FromDate;
+$$;

@@ -171,3 +171,18 @@ public partial class LeaveApplicationEventData_Angler
     public DataSet dsGetSaturdayWorkHrs(int employeeId)
     { return Sp("TA_SP_GetSaturdayWorkHrs", "@EmployeeId", employeeId); }
 }
+
+public partial class LeaveApplicationEventData_Angler
+{
+    /// <summary>
+    /// The admin leave list (its object data sources): the rows of the multiple leave applications, newest
+    /// first, each with its application's id; SuperAdmin sees all, others their own; filtered by name, code,
+    /// card and a period (MM/dd/yyyy) the leave touches.
+    /// </summary>
+    public DataSet SelectLeaveApplicationAdminList(int empAutoId, string groupName, string employeeName, string employeeId, string swipeCardNo,
+        string fromDate, string toDate)
+    {
+        return Sp("TA_SP_SelectLeaveApplicationAdminList", "@EmpAutoId", empAutoId, "@GroupName", groupName, "@EmployeeName", employeeName ?? "",
+            "@EmployeeId", employeeId ?? "", "@SwipeCardNo", swipeCardNo ?? "", "@FromDate", fromDate ?? "", "@ToDate", toDate ?? "");
+    }
+}

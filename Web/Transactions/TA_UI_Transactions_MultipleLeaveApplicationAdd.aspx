@@ -5,7 +5,7 @@
         function DisabledInformTo(disabled) { var l = document.getElementById('<%= lstInformTo.ClientID %>'); if (l) l.disabled = disabled; }
         function OpenWindowLeaveQuota() {
             window.open('PopUp_EmployeeLeaveQuota.aspx?EmpId=' + document.getElementById('<%= hdnEmployeeId.ClientID %>').value +
-                '&ApplicationYearsetting=' + document.getElementById('<%= hdnApplicationYear.ClientID %>').value, 'LeaveQuota', 'width=600,height=500');
+                '&ApplicationYearsetting=' + document.getElementById('<%= hdnApplicationYear.ClientID %>').value + '&ToDate=', 'LeaveQuota', 'width=600,height=500');
             return false;
         }
     </script>

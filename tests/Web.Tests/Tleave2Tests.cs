@@ -112,6 +112,15 @@ public class Tleave2Tests
         Assert.Equal(true, Db.Scalar("SELECT max(Leave_FromDate) = current_date + 6 FROM TA_Tbl_LeaveApplication WHERE Master_Id = $1 AND IsDeleted = 0", id));
         Assert.Equal(2L, Db.Scalar("SELECT count(*) FROM TA_Tbl_LeaveApplication WHERE Master_Id = $1 AND IsDeleted = 0", id));
         Assert.Equal("T2 family visit moved", Db.Scalar("SELECT Reason FROM TA_Tbl_LeaveApplicationMaster WHERE LeaveApplication_Id = $1", id));
+
+        // The admin leave list (T02) shows the rows of both employees' applications, and finds one by code.
+        using var admin = SignIn("admin", "admin@123");
+        var list = admin.Get("Transactions/TA_UI_Transactions_LeaveApplicationAdmin.aspx");
+        Assert.Contains("Theo Tleave", list);
+        Assert.Contains($"{Day(6)}</span>", list);
+        list = admin.PostBack("Transactions/TA_UI_Transactions_LeaveApplicationAdmin.aspx", Body + "btn_Search", new Dictionary<string, string> { [Body + "txtEmployeeId"] = "T2E01" });
+        Assert.Contains($"LeaveApplication_Id={id}", list);
+        Assert.DoesNotContain("Theo Tleave", list);
     }
 
     static string Days(SiteClient site, string code, string from, string to, string sessionFrom, string sessionTo) =>
