@@ -569,3 +569,11 @@ LANGUAGE sql AS $$
       AND (coalesce($7, '') = '' OR a.Leave_FromDate <= $7::date)
     ORDER BY m.ApplicationDate DESC, m.LeaveApplication_Id DESC, a.Leave_FromDate;
 $$;
+
+-- The conversation of a multiple leave application: who wrote (Emp_Id, the employee who added the
+-- line) and in which role (CommentsBy: the code the pages pass, 0 the applicant).
+CREATE OR REPLACE FUNCTION TA_SP_GetLeaveConversation_Angler(LeaveApplicationId int)
+RETURNS TABLE("TimeStamp" timestamp, "Emp_Id" int, "Comments" text, "Status" text, "CommentsBy" int) LANGUAGE sql AS $$
+    SELECT c.TimeStamp, coalesce(c.AddedBy, c.Emp_Id), c.Comments::text, c.Status::text, c.Emp_Id FROM TA_Tbl_LeaveConversation c
+    WHERE c.LeaveApplication_Id = $1 ORDER BY c.TimeStamp, c.ConversationId;
+$$;

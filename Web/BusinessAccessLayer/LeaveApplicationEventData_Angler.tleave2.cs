@@ -82,7 +82,7 @@ public partial class LeaveApplicationEventData_Angler
     { return Sp("TA_SP_GetLOPLeaveTypeDetails_Angler", "@EmployeeId", employeeId); }
 
     public DataSet GetLeaveConversation(int leaveApplicationId)
-    { return Sp("TA_SP_GetLeaveConversation", "@LeaveApplicationId", leaveApplicationId); }
+    { return Sp("TA_SP_GetLeaveConversation_Angler", "@LeaveApplicationId", leaveApplicationId); }
 
     public DataSet GetLeavePolicyDatesExists_Angler(int employeeId, string fromDate, string toDate)
     { return Sp("TA_SP_GetLeavePolicyDatesExists_Angler", "@EmployeeId", employeeId, "@FromDate", fromDate, "@ToDate", toDate); }
