@@ -354,10 +354,15 @@ BEGIN
     RETURN NEXT c2;
 END $$;
 
+-- The application's rows, cancelled ones too (IsDeleted), for the mail after a cancellation.
 CREATE OR REPLACE FUNCTION TA_SP_SelectLeaveApplicationWithCancellation(LeaveApplicationId int)
-RETURNS TABLE("LeaveApplication_Id" int, "LeaveFrom" timestamp, "LeaveTo" timestamp, "NumberOfDays" numeric, "Status" text, "IsDeleted" int) LANGUAGE sql AS $$
-    SELECT a.LeaveApplication_Id, a.Leave_FromDate::timestamp, a.Leave_ToDate::timestamp, a.NumberOfDays, a.Status::text, a.IsDeleted
-    FROM TA_Tbl_LeaveApplication a WHERE a.Master_Id = $1 ORDER BY a.Leave_FromDate;
+RETURNS TABLE("Leave Category" text, "Leave Type" text, "From" text, "To" text, "Number Of Days" numeric, "Status" text, "IsDeleted" boolean,
+    "LeaveFrom" timestamp, "LeaveTo" timestamp, "IntimationType" text) LANGUAGE sql AS $$
+    SELECT a.Type::text, CASE WHEN a.Type = 'Leave' THEN coalesce(t.LeaveType::text, 'Leave') ELSE coalesce(t.LeaveType::text, a.Type::text) END,
+           '', '', a.NumberOfDays, a.Status::text, a.IsDeleted = 1, a.Leave_FromDate::timestamp, a.Leave_ToDate::timestamp, m.IntimationType::text
+    FROM TA_Tbl_LeaveApplication a JOIN TA_Tbl_LeaveApplicationMaster m ON m.LeaveApplication_Id = a.Master_Id
+    LEFT JOIN TA_Tbl_LeaveType t ON t.LeaveType_Id = a.LeaveType_Id
+    WHERE a.Master_Id = $1 ORDER BY a.Leave_FromDate;
 $$;
 
 -- Cancels the whole application (Mode 'A') or its row of the dates and sessions (Mode 'I', the

@@ -121,6 +121,12 @@ public class Tleave2Tests
         list = admin.PostBack("Transactions/TA_UI_Transactions_LeaveApplicationAdmin.aspx", Body + "btn_Search", new Dictionary<string, string> { [Body + "txtEmployeeId"] = "T2E01" });
         Assert.Contains($"LeaveApplication_Id={id}", list);
         Assert.DoesNotContain("Theo Tleave", list);
+
+        // Cancelling the second row in the view leaves the first, and gives its day back.
+        own.Get($"{View}?LeaveApplication_Id={id}");
+        own.PostBack($"{View}?LeaveApplication_Id={id}", null, Press("grv_LeaveApplication$ctl03$lbCancel", new Dictionary<string, string>()));
+        Assert.Equal(true, Db.Scalar("SELECT bool_and(Leave_FromDate = current_date + 1) FROM TA_Tbl_LeaveApplication WHERE Master_Id = $1 AND IsDeleted = 0", id));
+        Assert.Equal(2.0m, Db.Scalar("SELECT \"Number Of Days\" FROM TA_SP_GetRemainingNumberOfLeaves_Angler($1, -1, 0, '')", Id("T2E01")));
     }
 
     static string Days(SiteClient site, string code, string from, string to, string sessionFrom, string sessionTo) =>
@@ -195,16 +201,25 @@ public class Tleave2Tests
     }
 
     [PageFact("Transactions/TA_UI_Transactions_ManualEntryImport.aspx")]
-    public void T08_Manual_entry_import_refuses_a_file_without_reason()
+    public void T08_Manual_entries_are_imported_from_a_file_and_a_file_without_reason_is_refused()
     {
         const string Import = "Transactions/TA_UI_Transactions_ManualEntryImport.aspx";
+        Db.Execute("DELETE FROM TA_Tbl_ManualEntry WHERE EmployeeId IN ('T2E01', 'T2E02')");
         using var site = SignIn("admin", "admin@123");
-        Assert.Contains("btn_Upload", site.Get(Import));
-        var csv = System.Text.Encoding.UTF8.GetBytes("Si No,Employee_Id,In_Date,In_Time,In_Punch_Type,Out_Date,Out_Time,Out_Punch_Type,Reason\n" +
-            $"1,T2E01,{DateTime.Today:dd-MMM-yyyy},09:00,Shift In,{DateTime.Today:dd-MMM-yyyy},18:00,Shift Out,\n");
-        var page = site.PostFile(Import, null, Body + "fp_ManualEntryImport", "T2_import.csv", csv,
-            new Dictionary<string, string> { ["__EVENTTARGET"] = Body + "btn_Upload", ["__EVENTARGUMENT"] = "" });
-        Assert.Contains("alert('Please fill Reason for all Manual Time Entries !')", Alerts(page));
-        Assert.Equal(0L, Db.Scalar("SELECT count(*) FROM TA_Tbl_ManualEntry WHERE EmployeeId = 'T2E01' AND EntryType = 1"));
+        string Upload(string reason)
+        {
+            string day = DateTime.Today.ToString("dd-MMM-yyyy", CultureInfo.InvariantCulture);
+            var csv = System.Text.Encoding.UTF8.GetBytes("Si No,Employee_Id,In_Date,In_Time,In_Punch_Type,Out_Date,Out_Time,Out_Punch_Type,Reason\n" +
+                $"1,T2E01,{day},09:00,Shift In,{day},18:00,Shift Out,{reason}\n2,T2E02,{day},10:00,Shift In,{day},19:00,Shift Out,{reason}\n");
+            Assert.Contains("btn_Upload", site.Get(Import));
+            return Alerts(site.PostFile(Import, null, Body + "fp_ManualEntryImport", "T2_import.csv", csv,
+                new Dictionary<string, string> { ["__EVENTTARGET"] = Body + "btn_Upload", ["__EVENTARGUMENT"] = "" }));
+        }
+        Assert.Contains("alert('Please fill Reason for all Manual Time Entries !')", Upload(""));
+        Assert.Equal(0L, Db.Scalar("SELECT count(*) FROM TA_Tbl_ManualEntry WHERE EmployeeId IN ('T2E01', 'T2E02')"));
+        Assert.Contains("imported Sucessfully", Upload("T2 forgot card"));
+        Assert.Equal("T2E01 09:00-18:00 Approved,T2E02 10:00-19:00 Approved", Db.Scalar(
+            "SELECT string_agg(EmployeeId || ' ' || InTime || '-' || OutTime || ' ' || WorkFlowStatus, ',' ORDER BY EmployeeId) FROM TA_Tbl_ManualEntry " +
+            "WHERE Reason = 'T2 forgot card' AND EntryType = 1 AND PunchDate = current_date"));
     }
 }
