@@ -72,18 +72,22 @@ CREATE TABLE IF NOT EXISTS TA_Tbl_OnDutyConversation (
 );
 
 CREATE OR REPLACE FUNCTION TA_SP_UpdatePermissionApplicationConversation(PermissionId int, Status text, CommentsBy int, Remarks text, AddedBy int)
-RETURNS void LANGUAGE plpgsql AS $$
+RETURNS int LANGUAGE plpgsql AS $$
+DECLARE v_id int;
 BEGIN
     IF NOT EXISTS (SELECT 1 FROM TA_Tbl_Permission p WHERE p.Permission_Id = $1 AND p.IsDeleted = 0) THEN
         RAISE EXCEPTION 'Permission does not exist';
     END IF;
     INSERT INTO TA_Tbl_PermissionConversation (Permission_Id, Status, CommentsBy, Emp_Id, Comments, AddedBy)
-    VALUES ($1, $2, $3, $5, $4, $5);
+    VALUES ($1, $2, $3, $5, $4, $5) RETURNING ConversationId INTO v_id;
+    RETURN v_id;
 END $$;
 
 CREATE OR REPLACE FUNCTION TA_SP_GetPermissionConversation(PermissionId int)
-RETURNS TABLE("TimeStamp" timestamp, "CommentsBy" int, "Emp_Id" int, "Comments" text, "Status" text) LANGUAGE sql AS $$
-    SELECT c.TimeStamp, c.CommentsBy, c.Emp_Id, c.Comments::text, c.Status::text FROM TA_Tbl_PermissionConversation c
+RETURNS TABLE("TimeStamp" timestamp, "CommentsBy" int, "Emp_Id" int, "Comments" text, "Status" text, "EmailId" text) LANGUAGE sql AS $$
+    SELECT c.TimeStamp, c.CommentsBy, c.Emp_Id, c.Comments::text, c.Status::text,
+           (SELECT e.EmailId::text FROM TA_Tbl_Employee e WHERE e.Employee_Id = c.Emp_Id)
+    FROM TA_Tbl_PermissionConversation c
     WHERE c.Permission_Id = $1 ORDER BY c.TimeStamp, c.ConversationId;
 $$;
 

@@ -5,17 +5,6 @@ using System.Data;
 /// <summary>Approvals inbox (T10) and on-duty bulk approval (T07): conversations and who may decide.</summary>
 public partial class PermissionEventData
 {
-    /// <summary>Keeps a decision on a permission with its remarks in the permission's conversation.</summary>
-    public void UpdatePermissionApplicationConversation(int permissionId, string status, int commentsBy, string remarks, int addedBy)
-    {
-        Hashtable param = new Hashtable();
-        param.Add("@PermissionId", permissionId);
-        param.Add("@Status", status);
-        param.Add("@CommentsBy", commentsBy);
-        param.Add("@Remarks", remarks ?? "");
-        param.Add("@AddedBy", addedBy);
-        objDataAccess.GetStoredProcCommand(param, "TA_SP_UpdatePermissionApplicationConversation");
-    }
 
     /// <summary>How many live employees have the employee (auto id) as their sanction authority (first column).</summary>
     public DataSet CheckSanctioningPerson(int employeeId)

@@ -89,4 +89,19 @@ public partial class PermissionEventData_Angler
         param.Add("@AddedBy", addedBy);
         objDataAccess.GetStoredProcCommand(param, "TA_SP_UpdatePermissionApplicationConversation");
     }
+
+    public DataSet SelectLeavePermissionByPermissionId(int permissionId)
+    {
+        Hashtable param = new Hashtable();
+        param.Add("@PermissionId", permissionId);
+        return objDataAccess.GetStoredProcCommand("TA_SP_SelectLeavePermissionByPermissionId", param);
+    }
+
+    public void Delete_PermissionApplication(int permissionId, int deletedBy)
+    {
+        Hashtable param = new Hashtable();
+        param.Add("@PermissionId", permissionId);
+        param.Add("@DeletedBy", deletedBy);
+        objDataAccess.GetStoredProcCommand(param, "TA_SP_Delete_PermissionApplication");
+    }
 }
