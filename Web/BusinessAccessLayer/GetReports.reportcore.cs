@@ -273,7 +273,7 @@ public partial class GetReports
     }
 
     /// <summary>Procedure TA_SP_SelectDetailAttend (report viewer).</summary>
-    public DataSet SelectDetailAttend(string dtFrom, string dtTo, string empId, string employeeName, string level, string userGroupName, string gradeLevel, string swipeCard, int parentLevelid, int designation, string gender, short employeeCategory, short employeeType, int empAutoId)
+    public DataSet SelectDetailAttend(string dtFrom, string dtTo, string empId, string employeeName, string level, string userGroupName, string gradeLevel, string swipeCard, int parentLevelid, int designation, string gender, int employeeCategory, int employeeType, int empAutoId)
     {
         Hashtable param = new Hashtable();
         param.Add("@FromDate", dtFrom);

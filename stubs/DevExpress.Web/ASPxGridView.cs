@@ -15,7 +15,7 @@ using DevExpress.Data;
 namespace DevExpress.Web
 {
     [ParseChildren(true), PersistChildren(false)]
-    public class ASPxGridView : DataBoundControl, INamingContainer, IPostBackEventHandler
+    public partial class ASPxGridView : DataBoundControl, INamingContainer, IPostBackEventHandler
     {
         static readonly object EventHtmlRowCreated = new object(), EventHtmlRowPrepared = new object(),
             EventHtmlDataCellPrepared = new object(), EventCustomCallback = new object(),

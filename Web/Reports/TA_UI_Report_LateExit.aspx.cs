@@ -14,8 +14,6 @@ using System.Resources;
 using System.Threading;
 using System.Globalization;
 using System.Text;
-using DevExpress.XtraReports.Design;
-using DevExpress.XtraReports.UI;
 
 
 public partial class Reports_TA_UI_Report_LateExit : Base.BasePage

@@ -13,6 +13,7 @@ using System.Globalization;
 using NPOI.HSSF.UserModel;
 using NPOI.HSSF.Util;
 using NPOI.SS.UserModel;
+using BorderStyle = NPOI.SS.UserModel.BorderStyle;
 using System.Data.SqlClient;
 using System.Data.Common;
 

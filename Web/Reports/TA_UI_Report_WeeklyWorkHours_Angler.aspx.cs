@@ -12,7 +12,6 @@ using System.Resources;
 using System.Globalization;
 using System.Data.OleDb;
 using System.Web.SessionState;
-using VizTimeHR.BusinessAccessLayer;
 
 /// <summary>
 /// Weekly work-hours report page. It validates a Monday-to-Saturday week and opens the report

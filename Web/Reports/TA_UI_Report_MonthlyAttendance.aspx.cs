@@ -16,6 +16,7 @@ using AjaxControlToolkit;
 using Base;
 using NPOI.HSSF.UserModel;
 using NPOI.SS.UserModel;
+using BorderStyle = NPOI.SS.UserModel.BorderStyle;
 using NPOI.SS.Util;
 
 public partial class Reports_TA_UI_Report_MonthlyAttendance : BasePage

@@ -1,0 +1,261 @@
+-- r035 reports: daily/detailed/monthly attendance (R03, R04), first-in difference and movements (R05), late exit and
+-- punctuality (R06), weekly work hours (R08), leave and permission reports (R10) and daily-wages deduction (R14),
+-- computed from processed attendance (TA_Tbl_ProcessedData), shifts, permissions, leave and the employee masters.
+
+-- The employees a report lists: code (part), name (part), organisation nodes (Level list, else ParentLevelId's
+-- subtree), category, type, designation, gender ('Both'/empty = any) and card (part), limited to the employees the
+-- requester (EmpAutoId) may report on. Empty/0 = any.
+CREATE OR REPLACE FUNCTION TA_Fn_R035Employees(EmpId text, EmployeeName text, Level text, ParentLevelId int,
+    EmployeeCategory int, EmployeeType int, Designation int, Gender text, SwipeCard text, EmpAutoId int)
+RETURNS TABLE(Employee_Id int, Code text, EmpName text, LevelName text, CategoryId int, TypeId int)
+LANGUAGE plpgsql AS $$
+#variable_conflict use_column
+DECLARE v_nodes int[];
+BEGIN
+    IF coalesce(trim(Level), '') <> '' THEN
+        v_nodes := string_to_array(regexp_replace(Level, '[^0-9,]', '', 'g'), ',')::int[];
+    ELSIF coalesce(ParentLevelId, 0) <> 0 THEN
+        v_nodes := string_to_array((SELECT n."Nodes" FROM TA_SP_GetNodes(ParentLevelId, '') n), ',')::int[];
+    END IF;
+    RETURN QUERY
+    SELECT e.Employee_Id, e.Employee_Code_Id::text,
+           trim(coalesce(e.Employee_FirstName, '') || ' ' || coalesce(e.Employee_LastName, '')),
+           l.LevelName::text, e.CategoryId, e.TypeId
+    FROM TA_Tbl_Employee e
+    LEFT JOIN TA_Tbl_Org_Levels l ON l.LevelId = TA_Fn_EmployeeLevel(e.Employee_Id)
+    WHERE e.IsDeleted = 0
+      AND e.Employee_Id IN (SELECT r.Employee_Id FROM TA_Fn_ReportEmployees(EmpAutoId) r)
+      AND (coalesce(EmpId, '') = '' OR e.Employee_Code_Id ILIKE '%' || trim(EmpId) || '%')
+      AND (coalesce(EmployeeName, '') = '' OR (coalesce(e.Employee_FirstName, '') || ' ' || coalesce(e.Employee_LastName, '')) ILIKE '%' || trim(EmployeeName) || '%')
+      AND (v_nodes IS NULL OR TA_Fn_EmployeeLevel(e.Employee_Id) = ANY (v_nodes))
+      AND (coalesce(EmployeeCategory, 0) = 0 OR e.CategoryId = EmployeeCategory)
+      AND (coalesce(EmployeeType, 0) = 0 OR e.TypeId = EmployeeType)
+      AND (coalesce(Designation, 0) = 0 OR e.Designation_Id = Designation)
+      AND (coalesce(TA_Fn_R035Employees.Gender, '') IN ('', 'Both') OR lower(e.Gender) = lower(TA_Fn_R035Employees.Gender))
+      AND (coalesce(SwipeCard, '') = '' OR e.CardNo ILIKE '%' || trim(SwipeCard) || '%');
+END $$;
+
+-- The processed days of those employees between the dates (inclusive), of one shift (0 = any): the day's shift with
+-- its start and end, in and out, worked hours, late-in, early-out and overtime (HH:MM or '0') and the status
+-- (P present, A absent, L leave, OD on duty, WO week off, H holiday).
+CREATE OR REPLACE FUNCTION TA_Fn_R035Days(FromDate text, ToDate text, EmpId text, EmployeeName text, Level text,
+    ParentLevelId int, EmployeeCategory int, EmployeeType int, Designation int, Gender text, SwipeCard text,
+    EmpAutoId int, Shift int)
+RETURNS TABLE(Employee_Id int, Code text, EmpName text, LevelName text, Day date, Shift_Id int, ShiftName text,
+    ShiftStart text, ShiftEnd text, InTime text, OutTime text, HrsWork text, LateIn text, EarlyOut text, HrsOT text, Status text)
+LANGUAGE plpgsql AS $$
+#variable_conflict use_column
+BEGIN
+    RETURN QUERY
+    SELECT e.Employee_Id, e.Code, e.EmpName, e.LevelName, p.Date::date, p.Shift_Id, s.Shift_Name::text,
+           s.Shift_StartTime::text, s.Shift_EndTime::text,
+           NULLIF(p.InTime, '0')::text, NULLIF(p.OutTime, '0')::text, coalesce(p.HrsWork, '0')::text,
+           coalesce(p.LateIn, '0')::text, coalesce(p.EarlyOut, '0')::text, coalesce(p.HrsOT, '0')::text, coalesce(p.LeaveType, 'A')::text
+    FROM TA_Fn_R035Employees(EmpId, EmployeeName, Level, ParentLevelId, EmployeeCategory, EmployeeType, Designation, Gender, SwipeCard, EmpAutoId) e
+    JOIN TA_Tbl_ProcessedData p ON p.Employee_Code_Id = e.Code
+    LEFT JOIN TA_Tbl_Shift s ON s.Shift_Id = p.Shift_Id
+    WHERE p.Date::date BETWEEN NULLIF(trim(FromDate), '')::date AND NULLIF(trim(ToDate), '')::date
+      AND (coalesce(Shift, 0) = 0 OR p.Shift_Id = Shift)
+    ORDER BY e.Code, p.Date;
+END $$;
+
+-- Minutes between a shift's clock time ('06:00 PM') and an HH:MM time, the later less the earlier (a time past
+-- midnight of a shift ending before it starts counts on the next day).
+CREATE OR REPLACE FUNCTION TA_Fn_R035Diff(Later text, Earlier text)
+RETURNS int LANGUAGE sql IMMUTABLE AS $$
+    SELECT CASE WHEN coalesce($1, '') = '' OR coalesce($2, '') = '' THEN 0
+                ELSE (extract(epoch FROM ($1::time - $2::time)) / 60)::int END;
+$$;
+
+-- Late exit report (R06): the processed days on which the employee went out after the shift's end by more than
+-- MinExceptkHours (HH:MM; empty = any minute), with the minutes as HH:MM.
+CREATE OR REPLACE FUNCTION TA_SP_SelectLateExit(FromDate text, ToDate text, EmpId text, Shift int, EmployeeName text,
+    Level text, EmployeeCategory int, EmployeeType int, UserGroupName text, GradeLevel text, swipeCard text,
+    ParentLevelId int, Designation int, Gender text, MinExceptkHours text, empAutoId int)
+RETURNS TABLE("Employee_Code_Id" text, "EmployeeName" text, "LevelName" text, "Date" text, "ShiftName" text,
+    "ShiftEndTime" text, "OutTime" text, "LateExit" text)
+LANGUAGE plpgsql AS $$
+BEGIN
+    RETURN QUERY
+    SELECT d.Code, d.EmpName, d.LevelName, to_char(d.Day, 'DD/MM/YYYY'), d.ShiftName, d.ShiftEnd, d.OutTime,
+           TA_Fn_HhMm(TA_Fn_R035Diff(d.OutTime, d.ShiftEnd))
+    FROM TA_Fn_R035Days(FromDate, ToDate, EmpId, EmployeeName, Level, ParentLevelId, EmployeeCategory, EmployeeType,
+                        Designation, Gender, swipeCard, empAutoId, Shift) d
+    WHERE d.OutTime IS NOT NULL AND d.ShiftEnd IS NOT NULL AND coalesce(d.Shift_Id, 1) <> 1
+      AND TA_Fn_R035Diff(d.OutTime, d.ShiftEnd) > TA_Fn_ManMinutes(NULLIF(trim(MinExceptkHours), ''))
+    ORDER BY d.Code, d.Day;
+END $$;
+
+-- Punctuality report (R06): per employee over the period, the days worked (present or on duty), the days late in,
+-- the days early out, the punctual days (neither) and the punctuality percentage of the days worked.
+CREATE OR REPLACE FUNCTION TA_SP_SelectPunctuality(FromDate text, ToDate text, EmpId text, Shift int, EmployeeName text,
+    Level text, EmployeeCategory int, EmployeeType int, UserGroupName text, GradeLevel text, swipeCard text,
+    ParentLevelId int, Designation int, Gender text, empAutoId int, p15 int)
+RETURNS TABLE("Employee_Code_Id" text, "EmployeeName" text, "LevelName" text, "WorkedDays" int, "LateInDays" int,
+    "EarlyOutDays" int, "PunctualDays" int, "Punctuality" numeric)
+LANGUAGE plpgsql AS $$
+BEGIN
+    RETURN QUERY
+    SELECT x.Code, x.EmpName, x.LevelName, x.worked, x.late, x.early, x.punctual,
+           CASE WHEN x.worked = 0 THEN 0 ELSE round(x.punctual * 100.0 / x.worked, 2) END
+    FROM (SELECT d.Code, d.EmpName, d.LevelName,
+                 count(*) FILTER (WHERE d.Status IN ('P', 'OD'))::int AS worked,
+                 count(*) FILTER (WHERE d.Status IN ('P', 'OD') AND TA_Fn_ManMinutes(d.LateIn) > 0)::int AS late,
+                 count(*) FILTER (WHERE d.Status IN ('P', 'OD') AND TA_Fn_ManMinutes(d.EarlyOut) > 0)::int AS early,
+                 count(*) FILTER (WHERE d.Status IN ('P', 'OD') AND TA_Fn_ManMinutes(d.LateIn) = 0 AND TA_Fn_ManMinutes(d.EarlyOut) = 0)::int AS punctual
+          FROM TA_Fn_R035Days(FromDate, ToDate, EmpId, EmployeeName, Level, ParentLevelId, EmployeeCategory, EmployeeType,
+                              Designation, Gender, swipeCard, empAutoId, Shift) d
+          GROUP BY d.Code, d.EmpName, d.LevelName) x
+    ORDER BY x.Code;
+END $$;
+
+-- Detailed attendance (R03): one row per processed day with the grid's grouping columns (Month, Employee Id,
+-- Shift Name).
+CREATE OR REPLACE FUNCTION TA_SP_SelectDetailAttend(FromDate text, ToDate text, EmpId text, EmployeeName text, Level text,
+    UserGroupName text, GradeLevel text, swipeCard text, ParentLevelId int, Designation int, Gender text,
+    EmployeeCategory int, EmployeeType int, empAutoId int)
+RETURNS TABLE("Employee Id" text, "Employee Name" text, "Department" text, "Month" text, "Date" text, "Shift Name" text,
+    "In Time" text, "Out Time" text, "Work Hours" text, "Late In" text, "Early Out" text, "OT" text, "Status" text)
+LANGUAGE plpgsql AS $$
+BEGIN
+    RETURN QUERY
+    SELECT d.Code, d.EmpName, d.LevelName, to_char(d.Day, 'Mon YYYY'), to_char(d.Day, 'DD/MM/YYYY'), d.ShiftName,
+           coalesce(d.InTime, ''), coalesce(d.OutTime, ''), d.HrsWork, d.LateIn, d.EarlyOut, d.HrsOT, d.Status
+    FROM TA_Fn_R035Days(FromDate, ToDate, EmpId, EmployeeName, Level, ParentLevelId, EmployeeCategory, EmployeeType,
+                        Designation, Gender, swipeCard, empAutoId, 0) d
+    ORDER BY d.Code, d.Day;
+END $$;
+
+-- The same days for the licensed (Angler) layout, whose caller passes no category or type.
+CREATE OR REPLACE FUNCTION TA_SP_SelectDetailAttend_Old(FromDate text, ToDate text, EmpId text, EmployeeName text, Level text,
+    UserGroupName text, GradeLevel text, swipeCard text, empAutoId int, Designation int, Gender text, ParentLevelId int, p12 int)
+RETURNS TABLE("Employee Id" text, "Employee Name" text, "Department" text, "Month" text, "Date" text, "Shift Name" text,
+    "In Time" text, "Out Time" text, "Work Hours" text, "Late In" text, "Early Out" text, "OT" text, "Status" text)
+LANGUAGE sql AS $$
+    SELECT * FROM TA_SP_SelectDetailAttend(FromDate, ToDate, EmpId, EmployeeName, Level, UserGroupName, GradeLevel,
+        swipeCard, ParentLevelId, Designation, Gender, 0, 0, empAutoId);
+$$;
+
+-- Monthly attendance (R04): per employee over the period, the days present, absent, on leave, on duty, week off
+-- and holiday, the days late in, the worked and overtime hours (HH:MM), and the days worked short of MinWorkHours.
+CREATE OR REPLACE FUNCTION TA_SP_SelectMonthlyAttendanceReport(Proc_TA_RptMonthlyAttendanceLabour text, MinWorkHours text,
+    FromDate text, ToDate text, EmployeeName text, Level text, EmpId text, EmployeeCategory int, EmployeeType int,
+    UserGroupName text, GradeLevel text, swipeCard text, ParentLevelId int, Designation int, Gender text, Shift int,
+    MonthlydataLoading int, empAutoId int, p18 int)
+RETURNS TABLE("Employee Id" text, "Employee Name" text, "Department" text, "Present" int, "Absent" int, "Leave" int,
+    "OnDuty" int, "WeekOff" int, "Holiday" int, "LateIn" int, "WorkHours" text, "OTHours" text, "LessThanMinHours" int)
+LANGUAGE plpgsql AS $$
+DECLARE v_min int := TA_Fn_ManMinutes(NULLIF(trim(MinWorkHours), ''));
+BEGIN
+    RETURN QUERY
+    SELECT d.Code, d.EmpName, d.LevelName,
+           count(*) FILTER (WHERE d.Status = 'P')::int, count(*) FILTER (WHERE d.Status = 'A')::int,
+           count(*) FILTER (WHERE d.Status = 'L')::int, count(*) FILTER (WHERE d.Status = 'OD')::int,
+           count(*) FILTER (WHERE d.Status = 'WO')::int, count(*) FILTER (WHERE d.Status = 'H')::int,
+           count(*) FILTER (WHERE TA_Fn_ManMinutes(d.LateIn) > 0)::int,
+           TA_Fn_HhMm(sum(TA_Fn_ManMinutes(d.HrsWork))::int), TA_Fn_HhMm(sum(TA_Fn_ManMinutes(d.HrsOT))::int),
+           count(*) FILTER (WHERE v_min > 0 AND d.Status = 'P' AND TA_Fn_ManMinutes(d.HrsWork) < v_min)::int
+    FROM TA_Fn_R035Days(FromDate, ToDate, EmpId, EmployeeName, Level, ParentLevelId, EmployeeCategory, EmployeeType,
+                        Designation, Gender, swipeCard, empAutoId, Shift) d
+    GROUP BY d.Code, d.EmpName, d.LevelName
+    ORDER BY d.Code;
+END $$;
+
+-- Leave policy not allocated (R10): the active employees of the filters who have no leave policy covering the
+-- period (an allocation whose dates, when given, overlap it).
+CREATE OR REPLACE FUNCTION TA_SP_LeavePolicyNotAllocationReport(FromDate text, ToDate text, EmployeeName text, Level text,
+    EmpId text, EmployeeCategory int, EmployeeType int, UserGroupName text, GradeLevel text, swipeCard text,
+    ParentLevelId int, Designation int, Gender text, empAutoId int)
+RETURNS TABLE("Employee_Code_Id" text, "EmployeeName" text, "LevelName" text, "DateOfJoining" text)
+LANGUAGE plpgsql AS $$
+DECLARE v_from date := NULLIF(trim(FromDate), '')::date; v_to date := NULLIF(trim(ToDate), '')::date;
+BEGIN
+    RETURN QUERY
+    SELECT e.Code, e.EmpName, e.LevelName, to_char(x.DateOfJoining, 'DD/MM/YYYY')
+    FROM TA_Fn_R035Employees(EmpId, EmployeeName, Level, ParentLevelId, EmployeeCategory, EmployeeType, Designation, Gender, swipeCard, empAutoId) e
+    JOIN TA_Tbl_Employee x ON x.Employee_Id = e.Employee_Id
+    WHERE lower(coalesce(x.Employee_Status, 'Active')) = 'active'
+      AND NOT EXISTS (SELECT 1 FROM TA_Tbl_EmpLeavePolicy p
+                      WHERE p.Employee_Id = e.Employee_Id
+                        AND (p.FromDate IS NULL OR v_to IS NULL OR p.FromDate <= v_to)
+                        AND (p.ToDate IS NULL OR v_from IS NULL OR p.ToDate >= v_from))
+    ORDER BY e.Code;
+END $$;
+
+-- Permission report (R10): the permissions of the filters' employees dated in the period, of a status ('All'/empty =
+-- any; Approved, Forwarded, Pending, Rejected), with the hours and the report's totals per employee.
+CREATE OR REPLACE FUNCTION TA_SP_SelectPermissionReport(FromDate text, ToDate text, EmployeeName text, Level text, EmpId text,
+    EmployeeCategory int, EmployeeType int, UserGroupName text, GradeLevel text, Status text, swipeCard text,
+    ParentLevelId int, Designation int, Gender text, empAutoId int)
+RETURNS TABLE("Employee_Code_Id" text, "EmployeeName" text, "LevelName" text, "PermissionDate" text, "FromTime" text,
+    "ToTime" text, "NoOfHours" text, "Reason" text, "Status" text, "TotalHours" text)
+LANGUAGE plpgsql AS $$
+BEGIN
+    RETURN QUERY
+    SELECT e.Code, e.EmpName, e.LevelName, to_char(p.Permission_Date, 'DD/MM/YYYY'), to_char(p.Permission_FromTime, 'HH24:MI'),
+           to_char(p.Permission_ToTime, 'HH24:MI'), TA_Fn_HhMm((extract(epoch FROM p.Permission_ToTime - p.Permission_FromTime) / 60)::int),
+           coalesce(p.Reason, ''), p.Status::text,
+           TA_Fn_HhMm((sum(extract(epoch FROM p.Permission_ToTime - p.Permission_FromTime) / 60) OVER (PARTITION BY e.Code))::int)
+    FROM TA_Fn_R035Employees(EmpId, EmployeeName, Level, ParentLevelId, EmployeeCategory, EmployeeType, Designation, Gender, swipeCard, empAutoId) e
+    JOIN TA_Tbl_Permission p ON p.Employee_Id = e.Employee_Id AND p.IsDeleted = 0
+    WHERE p.Permission_Date::date BETWEEN NULLIF(trim(FromDate), '')::date AND NULLIF(trim(ToDate), '')::date
+      AND (coalesce(TA_SP_SelectPermissionReport.Status, '') IN ('', 'All', '0')
+           OR lower(p.Status) LIKE lower(left(TA_SP_SelectPermissionReport.Status, 5)) || '%')
+    ORDER BY e.Code, p.Permission_Date;
+END $$;
+
+-- First-in punch difference (R05): the days whose first in-punch is more than strMaxDeviationHrs (HH:MM; empty =
+-- any minute) from the shift's start, early (-) or late (+).
+CREATE OR REPLACE FUNCTION TA_SP_GetFirstInPunchDifference(EmpId text, Level text, FromDate text, ToDate text, EmployeeName text,
+    EmployeeCategory int, EmployeeType int, UserGroupName text, GradeLevel text, empAutoId int, strMaxDeviationHrs text,
+    Replace text, ParentLevelId int)
+RETURNS TABLE("Employee_Code_Id" text, "EmployeeName" text, "LevelName" text, "Date" text, "ShiftName" text,
+    "ShiftStartTime" text, "FirstIn" text, "Difference" text)
+LANGUAGE plpgsql AS $$
+BEGIN
+    RETURN QUERY
+    SELECT d.Code, d.EmpName, d.LevelName, to_char(d.Day, 'DD/MM/YYYY'), d.ShiftName, d.ShiftStart, d.InTime,
+           CASE WHEN TA_Fn_R035Diff(d.InTime, d.ShiftStart) < 0 THEN '-' ELSE '+' END || TA_Fn_HhMm(abs(TA_Fn_R035Diff(d.InTime, d.ShiftStart)))
+    FROM TA_Fn_R035Days(FromDate, ToDate, EmpId, EmployeeName, Level, ParentLevelId, EmployeeCategory, EmployeeType,
+                        0, '', '', empAutoId, 0) d
+    WHERE d.InTime IS NOT NULL AND d.ShiftStart IS NOT NULL AND coalesce(d.Shift_Id, 1) <> 1
+      AND abs(TA_Fn_R035Diff(d.InTime, d.ShiftStart)) > TA_Fn_ManMinutes(NULLIF(trim(strMaxDeviationHrs), ''))
+    ORDER BY d.Code, d.Day;
+END $$;
+
+-- Weekly work hours (R08): per employee and week (Monday start) of the period, the days worked and the worked and
+-- overtime hours.
+CREATE OR REPLACE FUNCTION TA_SP_SelectWeeklyWorkHours(EmpId text, Level text, FromDate text, ToDate text, empName text,
+    EmployeeCategory int, EmployeeType int, UserGroupName text, GradeLevel text, swipeCard text, ParentLevelId int,
+    Shift int, Designation int, Gender text, empAutoId int)
+RETURNS TABLE("Employee_Code_Id" text, "EmployeeName" text, "LevelName" text, "WeekFrom" text, "WeekTo" text,
+    "WorkedDays" int, "WorkHours" text, "OTHours" text)
+LANGUAGE plpgsql AS $$
+BEGIN
+    RETURN QUERY
+    SELECT d.Code, d.EmpName, d.LevelName, to_char(date_trunc('week', d.Day), 'DD/MM/YYYY'),
+           to_char(date_trunc('week', d.Day) + interval '6 days', 'DD/MM/YYYY'),
+           count(*) FILTER (WHERE d.Status IN ('P', 'OD'))::int,
+           TA_Fn_HhMm(sum(TA_Fn_ManMinutes(d.HrsWork))::int), TA_Fn_HhMm(sum(TA_Fn_ManMinutes(d.HrsOT))::int)
+    FROM TA_Fn_R035Days(FromDate, ToDate, EmpId, empName, Level, ParentLevelId, EmployeeCategory, EmployeeType,
+                        Designation, Gender, swipeCard, empAutoId, Shift) d
+    GROUP BY d.Code, d.EmpName, d.LevelName, date_trunc('week', d.Day)
+    ORDER BY d.Code, date_trunc('week', d.Day);
+END $$;
+
+-- Employees who are someone's reporting person / leave sanctioning authority (the daily leave report's filters).
+CREATE OR REPLACE FUNCTION TA_SP_SelectReportingPerson_Angler()
+RETURNS TABLE("employee_id" int, "Name" text) LANGUAGE sql AS $$
+    SELECT e.Employee_Id, trim(coalesce(e.Employee_FirstName, '') || ' ' || coalesce(e.Employee_LastName, ''))
+    FROM TA_Tbl_Employee e
+    WHERE e.IsDeleted = 0 AND EXISTS (SELECT 1 FROM TA_Tbl_Employee r WHERE r.Reporting_To = e.Employee_Id AND r.IsDeleted = 0)
+    ORDER BY 2;
+$$;
+
+CREATE OR REPLACE FUNCTION TA_SP_SelectSanctioningPerson_Angler()
+RETURNS TABLE("employee_id" int, "Name" text) LANGUAGE sql AS $$
+    SELECT e.Employee_Id, trim(coalesce(e.Employee_FirstName, '') || ' ' || coalesce(e.Employee_LastName, ''))
+    FROM TA_Tbl_Employee e
+    WHERE e.IsDeleted = 0 AND EXISTS (SELECT 1 FROM TA_Tbl_Employee r WHERE r.Leave_Sanc_Authority = e.Employee_Id AND r.IsDeleted = 0)
+    ORDER BY 2;
+$$;

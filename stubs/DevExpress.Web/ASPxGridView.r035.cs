@@ -1,0 +1,31 @@
+// Stand-in for DevExpress.Web.ASPxGridView, more members (report pages' layouts): update batching,
+// clearing the sort, grouping (the stand-in shows no group rows; a grouped column orders the rows) and the search panel text.
+namespace DevExpress.Web
+{
+    public partial class ASPxGridView
+    {
+        public void BeginUpdate() { }
+        public void EndUpdate() { }
+        public void ExpandAll() { }
+
+        public void ClearSort()
+        {
+            ViewState["SortColumn"] = -1;
+            visible = null; rowsStale = true;
+        }
+
+        /// <summary>Groups by the column: the rows come in that column's order. Returns the column's group index.</summary>
+        public int GroupBy(GridViewColumn column)
+        {
+            int index = column == null ? -1 : columns.IndexOf(column);
+            if (index < 0) return -1;
+            ViewState["SortColumn"] = index;
+            ViewState["SortOrder"] = DevExpress.Data.ColumnSortOrder.Ascending;
+            visible = null; rowsStale = true;
+            return 0;
+        }
+
+        /// <summary>The search panel's text; the stand-in has no search panel, so only an empty text is honoured.</summary>
+        public string SearchPanelFilter { get => (string)ViewState["SearchPanelFilter"] ?? ""; set => ViewState["SearchPanelFilter"] = value; }
+    }
+}
