@@ -27,7 +27,7 @@
     <asp:Label ID="lblShift" runat="server" />
     <asp:Label ID="lblTimePeriod" runat="server" />
     <asp:Label ID="lblTo" runat="server" />
-    <asp:RadioButton ID="rbCustom" runat="server" GroupName="DateFilter" />
+    <asp:RadioButton ID="rbCustom" runat="server" GroupName="DateFilter" Checked="true" />
     <asp:RadioButtonList ID="rbReportType" runat="server"><asp:ListItem Value="0" Selected="true">0</asp:ListItem><asp:ListItem Value="1">1</asp:ListItem></asp:RadioButtonList>
     <asp:RadioButton ID="rbThisMonth" runat="server" GroupName="DateFilter" />
     <asp:RadioButton ID="rbThisweek" runat="server" GroupName="DateFilter" />

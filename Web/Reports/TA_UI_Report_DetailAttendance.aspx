@@ -38,12 +38,12 @@
     <asp:LinkButton ID="lnkbtnExpand" runat="server" />
     <asp:LinkButton ID="lnkbtnpdf" runat="server" />
     <asp:LinkButton ID="lnktbnexcel" runat="server" />
-    <asp:RadioButton ID="rbCustom" runat="server" GroupName="DateFilter" />
+    <asp:RadioButton ID="rbCustom" runat="server" GroupName="DateFilter" Checked="true" />
     <asp:RadioButton ID="rbThisMonth" runat="server" GroupName="DateFilter" />
     <asp:RadioButton ID="rbThisweek" runat="server" GroupName="DateFilter" />
     <asp:RadioButton ID="rbpreviousMonth" runat="server" GroupName="DateFilter" />
     <asp:RadioButton ID="rbpreviousweek" runat="server" GroupName="DateFilter" />
-    <asp:RadioButton ID="rbtNormalReport" runat="server" GroupName="DateFilter" />
+    <asp:RadioButton ID="rbtNormalReport" runat="server" GroupName="ReportView" Checked="true" />
     <asp:RequiredFieldValidator ID="reqFromDate" runat="server" ControlToValidate="txtFromDate" EnableClientScript="false" />
     <asp:RequiredFieldValidator ID="reqToDate" runat="server" ControlToValidate="txtToDate" EnableClientScript="false" />
     <asp:SiteMapPath ID="site" runat="server" Visible="false" />

@@ -48,7 +48,7 @@
     <asp:LinkButton ID="lnkbtnGrid" runat="server" OnClick="lnkbtnGrid_Click" />
     <asp:LinkButton ID="lnkbtnpdf" runat="server" />
     <asp:LinkButton ID="lnktbnexcel" runat="server" />
-    <asp:RadioButton ID="rbCustom" runat="server" GroupName="DateFilter" />
+    <asp:RadioButton ID="rbCustom" runat="server" GroupName="DateFilter" Checked="true" />
     <asp:RadioButtonList ID="rbReportType" runat="server" OnSelectedIndexChanged="rbReportType_SelectedIndexChanged" AutoPostBack="true"><asp:ListItem Value="0" Selected="true">0</asp:ListItem><asp:ListItem Value="1">1</asp:ListItem><asp:ListItem Value="2">2</asp:ListItem><asp:ListItem Value="3">3</asp:ListItem><asp:ListItem Value="4">4</asp:ListItem></asp:RadioButtonList>
     <asp:RadioButton ID="rbThisMonth" runat="server" GroupName="DateFilter" />
     <asp:RadioButton ID="rbThisweek" runat="server" GroupName="DateFilter" />

@@ -32,7 +32,7 @@
     <asp:Label ID="lblTimePeriod" runat="server" />
     <asp:Label ID="lblTo" runat="server" />
     <asp:Label ID="lbl_Filters" runat="server" />
-    <asp:RadioButton ID="rbCustom" runat="server" GroupName="DateFilter" />
+    <asp:RadioButton ID="rbCustom" runat="server" GroupName="DateFilter" Checked="true" />
     <asp:RadioButton ID="rbThisMonth" runat="server" GroupName="DateFilter" />
     <asp:RadioButton ID="rbThisweek" runat="server" GroupName="DateFilter" />
     <asp:RadioButton ID="rbpreviousMonth" runat="server" GroupName="DateFilter" />

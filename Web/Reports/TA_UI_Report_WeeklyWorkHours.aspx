@@ -27,13 +27,13 @@
     <asp:DropDownList ID="ddlGender" runat="server"><asp:ListItem Value="Both">Both</asp:ListItem><asp:ListItem Value="Male">Male</asp:ListItem><asp:ListItem Value="Female">Female</asp:ListItem></asp:DropDownList>
     <div id="divEmployeeDetails" runat="server"></div>
     <asp:Label ID="lblReportType" runat="server" />
-    <asp:RadioButton ID="rbtnSummaryReport" runat="server" GroupName="DateFilter" />
-    <asp:RadioButton ID="rbtnDetailedReport" runat="server" GroupName="DateFilter" />
+    <asp:RadioButton ID="rbtnSummaryReport" runat="server" GroupName="ReportView" />
+    <asp:RadioButton ID="rbtnDetailedReport" runat="server" GroupName="ReportView" />
     <asp:Label ID="lblShift" runat="server" />
     <asp:DropDownList ID="ddlShift" runat="server" AppendDataBoundItems="true"></asp:DropDownList>
     <asp:RequiredFieldValidator ID="RequiredFieldValidator1" runat="server" ControlToValidate="ddlShift" EnableClientScript="false" />
     <asp:Label ID="lblDateFilter" runat="server" />
-    <asp:RadioButton ID="rbCustom" runat="server" GroupName="DateFilter" />
+    <asp:RadioButton ID="rbCustom" runat="server" GroupName="DateFilter" Checked="true" />
     <asp:RadioButton ID="rbpreviousweek" runat="server" GroupName="DateFilter" />
     <asp:RadioButton ID="rbThisweek" runat="server" GroupName="DateFilter" />
     <asp:RadioButton ID="rbpreviousMonth" runat="server" GroupName="DateFilter" />
@@ -49,8 +49,8 @@
     <asp:RequiredFieldValidator ID="reqToDate" runat="server" ControlToValidate="txtToDate" EnableClientScript="false" />
     <div id="divdateTime" runat="server"></div>
     <asp:PlaceHolder ID="PlaceHolderCumulative" runat="server" />
-    <asp:RadioButton ID="rbtNormalReport" runat="server" GroupName="DateFilter" />
-    <asp:RadioButton ID="rbtGraphReport" runat="server" GroupName="DateFilter" />
+    <asp:RadioButton ID="rbtNormalReport" runat="server" GroupName="ReportView" Checked="true" />
+    <asp:RadioButton ID="rbtGraphReport" runat="server" GroupName="ReportView" />
     <asp:LinkButton ID="btn_View" runat="server" OnClick="btn_View_Click" />
     <asp:LinkButton ID="btn_Export" runat="server" OnClick="btn_Export_Click" />
     <asp:ValidationSummary ID="ValidationSummary1" runat="server" />

@@ -29,13 +29,13 @@
     <asp:Label ID="lblTo" runat="server" />
     <asp:Label ID="lblToTime" runat="server" />
     <dx:ASPxGridView ID="movementsentryASPxGridView1" runat="server" OnCustomColumnSort="movementsentryASPxGridView1_CustomColumnSort" />
-    <asp:RadioButton ID="rbCustom" runat="server" GroupName="DateFilter" />
+    <asp:RadioButton ID="rbCustom" runat="server" GroupName="DateFilter" Checked="true" />
     <asp:RadioButton ID="rbThisMonth" runat="server" GroupName="DateFilter" />
     <asp:RadioButton ID="rbThisweek" runat="server" GroupName="DateFilter" />
     <asp:RadioButton ID="rbpreviousMonth" runat="server" GroupName="DateFilter" />
     <asp:RadioButton ID="rbpreviousweek" runat="server" GroupName="DateFilter" />
-    <asp:RadioButton ID="rbtnLandscape" runat="server" GroupName="DateFilter" />
-    <asp:RadioButton ID="rbtnPortrait" runat="server" GroupName="DateFilter" />
+    <asp:RadioButton ID="rbtnLandscape" runat="server" GroupName="ReportView" />
+    <asp:RadioButton ID="rbtnPortrait" runat="server" GroupName="ReportView" Checked="true" />
     <asp:SiteMapPath ID="site" runat="server" Visible="false" />
     <asp:TextBox ID="txtEmployeeId" runat="server" />
     <asp:TextBox ID="txtEmployeeName" runat="server" />
