@@ -259,3 +259,30 @@ RETURNS TABLE("employee_id" int, "Name" text) LANGUAGE sql AS $$
     WHERE e.IsDeleted = 0 AND EXISTS (SELECT 1 FROM TA_Tbl_Employee r WHERE r.Leave_Sanc_Authority = e.Employee_Id AND r.IsDeleted = 0)
     ORDER BY 2;
 $$;
+
+-- Daily attendance (R03): the filters' employees on one day, with the day's shift, in and out, worked hours, late-in,
+-- early-out and status ('Not Processed' when the day has no processed row).
+CREATE OR REPLACE FUNCTION Proc_TA_RptDailyAttendance(Level text, FromDate text, EmployeeName text, EmpId text,
+    EmployeeCategory int, EmployeeType int, UserGroupName text, GradeLevel text, ParentLevelId int, Designation int,
+    Gender text, Shift int, empAutoId int, Location int)
+RETURNS TABLE("Employee Id" text, "Employee Name" text, "Department" text, "Date" text, "Shift Name" text,
+    "In Time" text, "Out Time" text, "Work Hours" text, "Late In" text, "Early Out" text, "Status" text)
+LANGUAGE plpgsql AS $$
+DECLARE v_day date := NULLIF(trim(FromDate), '')::date;
+BEGIN
+    RETURN QUERY
+    SELECT e.Code, e.EmpName, e.LevelName, to_char(v_day, 'DD/MM/YYYY'), coalesce(s.Shift_Name, '')::text,
+           coalesce(NULLIF(p.InTime, '0'), '')::text, coalesce(NULLIF(p.OutTime, '0'), '')::text, coalesce(p.HrsWork, '0')::text,
+           coalesce(p.LateIn, '0')::text, coalesce(p.EarlyOut, '0')::text, coalesce(p.LeaveType, 'Not Processed')::text
+    FROM TA_Fn_R035Employees(EmpId, EmployeeName, Level, ParentLevelId, EmployeeCategory, EmployeeType, Designation, Gender, '', empAutoId) e
+    LEFT JOIN TA_Tbl_ProcessedData p ON p.Employee_Code_Id = e.Code AND p.Date::date = v_day
+    LEFT JOIN TA_Tbl_Shift s ON s.Shift_Id = p.Shift_Id
+    WHERE coalesce(Shift, 0) = 0 OR p.Shift_Id = Shift
+    ORDER BY e.Code;
+END $$;
+
+-- The report header's period when a report has one date only (the daily attendance report passes no to-date).
+CREATE OR REPLACE FUNCTION TA_SP_GetDateMonth(FromDate text)
+RETURNS TABLE("FromDate" text, "ToDate" text) LANGUAGE sql AS $$
+    SELECT * FROM TA_SP_GetDateMonth(FromDate, NULL::text);
+$$;

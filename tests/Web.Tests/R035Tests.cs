@@ -9,6 +9,7 @@ namespace Web.Tests;
 /// </summary>
 public class R035Tests
 {
+    static int dbg; //DBG
     const string Body = "ctl00$BodyContentPH$";
     static readonly Dictionary<string, string> March = new() { ["txtEmployeeId"] = "R50", ["txtFromDate"] = "03/01/2025", ["txtToDate"] = "03/31/2025" };
 
@@ -35,9 +36,10 @@ public class R035Tests
     /// <summary>The viewer the page opened with window.open, fetched.</summary>
     static string OpenViewer(SiteClient site, string html)
     {
+        File.WriteAllText("/tmp/r035/dbg_" + (++dbg) + ".html", html); //DBG
         var url = Regex.Match(html, @"window\.open\('([^']*)'").Groups[1].Value;
         Assert.StartsWith("TA_UI_Report_ReportViewer.aspx?", url);
-        return site.Get("Reports/" + Regex.Unescape(url));
+        var v = site.Get("Reports/" + Regex.Unescape(url)); File.WriteAllText("/tmp/r035/dbg_" + (++dbg) + "v.html", v); return v; //DBG
     }
 
     [PageFact("Reports/TA_UI_Report_LateExit.aspx")]
@@ -63,6 +65,81 @@ public class R035Tests
         // Punctuality: days worked, late, early out and the punctual share.
         viewer = OpenViewer(site, Run(site, "TA_UI_Report_Punctuality.aspx", "btn_View", new() { ["rbtNormalReport"] = "rbtNormalReport" }));
         Assert.Matches("R501(.|\\n)*Rita Sol(.|\\n)*50(\\.00)?<", viewer);
-        Assert.Matches("R502(.|\\n)*66\\.67", viewer);
+        Assert.Matches("R502(.|\\n)*75(\\.00)?<", viewer);
+    }
+
+    [PageFact("Reports/TA_UI_Report_DetailAttendance.aspx")]
+    public void R03_Detailed_and_daily_attendance_reports_show_each_processed_day()
+    {
+        using var site = SignIn();
+        var viewer = OpenViewer(site, Run(site, "TA_UI_Report_DetailAttendance.aspx", "btn_View", new() { ["txtEmpId"] = "R501" }));
+        Assert.Matches("R501(.|\\n)*03/03/2025(.|\\n)*09:00(.|\\n)*17:45(.|\\n)*08:45", viewer);
+        Assert.Matches("04/03/2025(.|\\n)*00:20", viewer);
+        Assert.Matches("05/03/2025(.|\\n)*>A<", viewer);
+        Assert.DoesNotContain("R502", viewer);
+        Assert.Equal(4L, Db.Scalar("SELECT count(*) FROM TA_Tbl_ProcessedData WHERE Employee_Code_Id = 'R501'"));
+
+        // Daily attendance: both employees on one day.
+        viewer = OpenViewer(site, Run(site, "TA_UI_Report_DailyAttendance.aspx", "btn_View", new() { ["txtFromDate"] = "03/04/2025" }));
+        Assert.Matches("R501(.|\\n)*09:20(.|\\n)*00:20", viewer);
+        Assert.Matches("R502(.|\\n)*17:10", viewer);
+
+        var page = Run(site, "TA_UI_Report_DetailAttendance.aspx", "btn_View", new() { ["txtFromDate"] = DateTime.Today.AddDays(3).ToString("MM/dd/yyyy", System.Globalization.CultureInfo.InvariantCulture) });
+        Assert.Contains("Enter valid From Date", page);
+        Assert.DoesNotContain("window.open", page);
+    }
+
+    [PageFact("Reports/TA_UI_Report_MonthlyAttendance.aspx")]
+    public void R04_Monthly_attendance_report_counts_the_days_and_hours_of_each_employee()
+    {
+        using var site = SignIn();
+        var viewer = OpenViewer(site, Run(site, "TA_UI_Report_MonthlyAttendance.aspx", "btn_View", new() { ["txtMinWorkHours"] = "08:00" }));
+        // R501: present 2, absent 1, leave 1, late once, 16:25 worked, 00:45 overtime, one day short of 8 hours.
+        Assert.Matches("R501(.|\\n)*>2<(.|\\n)*>1<(.|\\n)*>1<(.|\\n)*16:25(.|\\n)*00:45", viewer);
+        // R502: present 4, a week off, 32:50 worked.
+        Assert.Matches("R502(.|\\n)*>4<(.|\\n)*32:50(.|\\n)*01:40", viewer);
+        Assert.Equal(4L, Db.Scalar("SELECT count(*) FROM TA_Tbl_ProcessedData WHERE Employee_Code_Id = 'R502' AND LeaveType = 'P'"));
+
+        var page = Run(site, "TA_UI_Report_MonthlyAttendance.aspx", "btn_View", new() { ["txtFromDate"] = "03/31/2025", ["txtToDate"] = "03/01/2025" });
+        Assert.Contains("Select valid date compare with Fromdate", page);
+        Assert.DoesNotContain("window.open", page);
+    }
+
+    [PageFact("Reports/TA_UI_Report_FirstInPunchDifference.aspx")]
+    public void R05_R08_First_in_difference_and_weekly_work_hours()
+    {
+        using var site = SignIn();
+        var viewer = OpenViewer(site, Run(site, "TA_UI_Report_FirstInPunchDifference.aspx", "btn_View", new() { ["txtDeviationHrs"] = "00:05" }));
+        Assert.Matches("R501(.|\\n)*04/03/2025(.|\\n)*09:20(.|\\n)*\\+00:20", viewer);
+        Assert.Matches("R502(.|\\n)*03/03/2025(.|\\n)*08:50(.|\\n)*-00:10", viewer);
+        Assert.DoesNotContain("10/03/2025", viewer);     // R502 came in on time
+        viewer = OpenViewer(site, Run(site, "TA_UI_Report_FirstInPunchDifference.aspx", "btn_View", new() { ["txtDeviationHrs"] = "00:15" }));
+        Assert.DoesNotContain("R502", viewer);
+
+        // Weekly work hours: R502's two weeks apart.
+        viewer = OpenViewer(site, Run(site, "TA_UI_Report_WeeklyWorkHours.aspx", "btn_View"));
+        Assert.Matches("R501(.|\\n)*03/03/2025(.|\\n)*09/03/2025(.|\\n)*16:25", viewer);
+        Assert.Matches("R502(.|\\n)*03/03/2025(.|\\n)*24:50(.|\\n)*10/03/2025(.|\\n)*08:00", viewer);
+    }
+
+    [PageFact("Reports/TA_UI_Report_Permission.aspx")]
+    public void R10_Permission_and_leave_policy_not_allocated_reports()
+    {
+        using var site = SignIn();
+        var viewer = OpenViewer(site, Run(site, "TA_UI_Report_Permission.aspx", "btn_View", new() { ["ddlStatus"] = "Approved" }));
+        Assert.Matches("R501(.|\\n)*R5 bank visit(.|\\n)*01:30(.|\\n)*02:30", viewer);
+        Assert.Contains("R5 school", viewer);
+        Assert.DoesNotContain("R5 clinic", viewer);
+        viewer = OpenViewer(site, Run(site, "TA_UI_Report_Permission.aspx", "btn_View", new() { ["ddlStatus"] = "All" }));
+        Assert.Contains("R5 clinic", viewer);
+        Assert.Equal(3L, Db.Scalar("SELECT count(*) FROM TA_Tbl_Permission WHERE Reason LIKE 'R5 %'"));
+
+        viewer = OpenViewer(site, Run(site, "TA_UI_Report_LeavePolicyNotAllocated.aspx", "btn_View"));
+        Assert.Contains("R502", viewer);
+        Assert.DoesNotContain("R501", viewer);            // R501 has a policy for 2025
+
+        var page = Run(site, "TA_UI_Report_Permission.aspx", "btn_View", new() { ["txtFromDate"] = "03/31/2025", ["txtToDate"] = "03/01/2025" });
+        Assert.Contains("Select valid date compare with Fromdate", page);
+        Assert.DoesNotContain("window.open", page);
     }
 }

@@ -42,7 +42,8 @@ INSERT INTO TA_Tbl_ProcessedData (Employee_Code_Id, Date, Shift_Id, InTime, OutT
                  ('R502', '2025-03-03', '08:50', '18:30', '09:40', '01:30', '0', '0', 'P'),
                  ('R502', '2025-03-04', '09:00', '17:10', '08:10', '00:10', '0', '0', 'P'),
                  ('R502', '2025-03-05', '09:00', '16:00', '07:00', '0', '01:00', '0', 'P'),
-                 ('R502', '2025-03-09', '0', '0', '0', '0', '0', '0', 'WO')) v(code, d, i, o, w, ot, eo, li, st);
+                 ('R502', '2025-03-09', '0', '0', '0', '0', '0', '0', 'WO'),
+                 ('R502', '2025-03-10', '09:00', '17:00', '08:00', '0', '0', '0', 'P')) v(code, d, i, o, w, ot, eo, li, st);
 INSERT INTO TA_Tbl_Permission (Employee_Id, Permission_Date, Permission_FromTime, Permission_ToTime, NoOfHours, Reason, Status)
     SELECT e.Employee_Id, v.d::timestamp, (v.d || ' ' || v.f)::timestamp, (v.d || ' ' || v.t)::timestamp, v.h, v.r, v.st
     FROM (VALUES ('R501', '2025-03-10', '10:00', '11:30', '01:30', 'R5 bank visit', 'Approved'),
