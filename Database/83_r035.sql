@@ -223,24 +223,32 @@ BEGIN
     ORDER BY d.Code, d.Day;
 END $$;
 
--- Weekly work hours (R08): per employee and week (Monday start) of the period, the days worked and the worked and
--- overtime hours.
+-- Weekly work hours (R08): the processed days of the period (first result) and, per employee and week (Monday
+-- start), the days worked and the worked and overtime hours (second result, the report's summary).
 CREATE OR REPLACE FUNCTION TA_SP_SelectWeeklyWorkHours(EmpId text, Level text, FromDate text, ToDate text, empName text,
     EmployeeCategory int, EmployeeType int, UserGroupName text, GradeLevel text, swipeCard text, ParentLevelId int,
     Shift int, Designation int, Gender text, empAutoId int)
-RETURNS TABLE("Employee_Code_Id" text, "EmployeeName" text, "LevelName" text, "WeekFrom" text, "WeekTo" text,
-    "WorkedDays" int, "WorkHours" text, "OTHours" text)
-LANGUAGE plpgsql AS $$
+RETURNS SETOF refcursor LANGUAGE plpgsql AS $$
+DECLARE c1 refcursor := 'weekly_days'; c2 refcursor := 'weekly_weeks';
 BEGIN
-    RETURN QUERY
-    SELECT d.Code, d.EmpName, d.LevelName, to_char(date_trunc('week', d.Day), 'DD/MM/YYYY'),
-           to_char(date_trunc('week', d.Day) + interval '6 days', 'DD/MM/YYYY'),
-           count(*) FILTER (WHERE d.Status IN ('P', 'OD'))::int,
-           TA_Fn_HhMm(sum(TA_Fn_ManMinutes(d.HrsWork))::int), TA_Fn_HhMm(sum(TA_Fn_ManMinutes(d.HrsOT))::int)
-    FROM TA_Fn_R035Days(FromDate, ToDate, EmpId, empName, Level, ParentLevelId, EmployeeCategory, EmployeeType,
-                        Designation, Gender, swipeCard, empAutoId, Shift) d
-    GROUP BY d.Code, d.EmpName, d.LevelName, date_trunc('week', d.Day)
-    ORDER BY d.Code, date_trunc('week', d.Day);
+    OPEN c1 FOR SELECT d.Code AS "Employee_Code_Id", d.EmpName AS "EmployeeName", to_char(d.Day, 'DD/MM/YYYY') AS "Date",
+                       coalesce(d.InTime, '') AS "InTime", coalesce(d.OutTime, '') AS "OutTime", d.HrsWork AS "WorkHours",
+                       d.HrsOT AS "OTHours", d.Status AS "Status"
+        FROM TA_Fn_R035Days(FromDate, ToDate, EmpId, empName, Level, ParentLevelId, EmployeeCategory, EmployeeType,
+                                          Designation, Gender, swipeCard, empAutoId, Shift) d
+        ORDER BY d.Code, d.Day;
+    RETURN NEXT c1;
+    OPEN c2 FOR SELECT d.Code AS "Employee_Code_Id", d.EmpName AS "EmployeeName", d.LevelName AS "LevelName",
+                       to_char(date_trunc('week', d.Day), 'DD/MM/YYYY') AS "WeekFrom",
+                       to_char(date_trunc('week', d.Day) + interval '6 days', 'DD/MM/YYYY') AS "WeekTo",
+                       count(*) FILTER (WHERE d.Status IN ('P', 'OD'))::int AS "WorkedDays",
+                       TA_Fn_HhMm(sum(TA_Fn_ManMinutes(d.HrsWork))::int) AS "WorkHours",
+                       TA_Fn_HhMm(sum(TA_Fn_ManMinutes(d.HrsOT))::int) AS "OTHours"
+        FROM TA_Fn_R035Days(FromDate, ToDate, EmpId, empName, Level, ParentLevelId, EmployeeCategory, EmployeeType,
+                                          Designation, Gender, swipeCard, empAutoId, Shift) d
+        GROUP BY d.Code, d.EmpName, d.LevelName, date_trunc('week', d.Day)
+        ORDER BY d.Code, date_trunc('week', d.Day);
+    RETURN NEXT c2;
 END $$;
 
 -- Employees who are someone's reporting person / leave sanctioning authority (the daily leave report's filters).

@@ -9,9 +9,10 @@ namespace Web.Tests;
 /// </summary>
 public class R035Tests
 {
-    static int dbg; //DBG
     const string Body = "ctl00$BodyContentPH$";
     static readonly Dictionary<string, string> March = new() { ["txtEmployeeId"] = "R50", ["txtFromDate"] = "03/01/2025", ["txtToDate"] = "03/31/2025" };
+
+    static readonly string Future = DateTime.Today.AddDays(3).ToString("MM/dd/yyyy", System.Globalization.CultureInfo.InvariantCulture);
 
     static SiteClient SignIn()
     {
@@ -36,10 +37,9 @@ public class R035Tests
     /// <summary>The viewer the page opened with window.open, fetched.</summary>
     static string OpenViewer(SiteClient site, string html)
     {
-        File.WriteAllText("/tmp/r035/dbg_" + (++dbg) + ".html", html); //DBG
         var url = Regex.Match(html, @"window\.open\('([^']*)'").Groups[1].Value;
         Assert.StartsWith("TA_UI_Report_ReportViewer.aspx?", url);
-        var v = site.Get("Reports/" + Regex.Unescape(url)); File.WriteAllText("/tmp/r035/dbg_" + (++dbg) + "v.html", v); return v; //DBG
+        return site.Get("Reports/" + Regex.Unescape(url));
     }
 
     [PageFact("Reports/TA_UI_Report_LateExit.aspx")]
@@ -84,7 +84,7 @@ public class R035Tests
         Assert.Matches("R501(.|\\n)*09:20(.|\\n)*00:20", viewer);
         Assert.Matches("R502(.|\\n)*17:10", viewer);
 
-        var page = Run(site, "TA_UI_Report_DetailAttendance.aspx", "btn_View", new() { ["txtFromDate"] = DateTime.Today.AddDays(3).ToString("MM/dd/yyyy", System.Globalization.CultureInfo.InvariantCulture) });
+        var page = Run(site, "TA_UI_Report_DetailAttendance.aspx", "btn_View", new() { ["txtFromDate"] = Future });
         Assert.Contains("Enter valid From Date", page);
         Assert.DoesNotContain("window.open", page);
     }
@@ -100,8 +100,8 @@ public class R035Tests
         Assert.Matches("R502(.|\\n)*>4<(.|\\n)*32:50(.|\\n)*01:40", viewer);
         Assert.Equal(4L, Db.Scalar("SELECT count(*) FROM TA_Tbl_ProcessedData WHERE Employee_Code_Id = 'R502' AND LeaveType = 'P'"));
 
-        var page = Run(site, "TA_UI_Report_MonthlyAttendance.aspx", "btn_View", new() { ["txtFromDate"] = "03/31/2025", ["txtToDate"] = "03/01/2025" });
-        Assert.Contains("Select valid date compare with Fromdate", page);
+        var page = Run(site, "TA_UI_Report_MonthlyAttendance.aspx", "btn_View", new() { ["txtFromDate"] = Future });
+        Assert.Contains("Enter valid From Date", page);
         Assert.DoesNotContain("window.open", page);
     }
 
@@ -117,7 +117,10 @@ public class R035Tests
         Assert.DoesNotContain("R502", viewer);
 
         // Weekly work hours: R502's two weeks apart.
-        viewer = OpenViewer(site, Run(site, "TA_UI_Report_WeeklyWorkHours.aspx", "btn_View"));
+        var page = Run(site, "TA_UI_Report_WeeklyWorkHours.aspx", "btn_View");
+        Assert.Contains("alert('Select Monday in From Date')", page);     // 1 March 2025 is a Saturday
+        Assert.DoesNotContain("window.open", page);
+        viewer = OpenViewer(site, Run(site, "TA_UI_Report_WeeklyWorkHours.aspx", "btn_View", new() { ["txtFromDate"] = "03/03/2025", ["txtToDate"] = "03/15/2025" }));
         Assert.Matches("R501(.|\\n)*03/03/2025(.|\\n)*09/03/2025(.|\\n)*16:25", viewer);
         Assert.Matches("R502(.|\\n)*03/03/2025(.|\\n)*24:50(.|\\n)*10/03/2025(.|\\n)*08:00", viewer);
     }
@@ -127,7 +130,7 @@ public class R035Tests
     {
         using var site = SignIn();
         var viewer = OpenViewer(site, Run(site, "TA_UI_Report_Permission.aspx", "btn_View", new() { ["ddlStatus"] = "Approved" }));
-        Assert.Matches("R501(.|\\n)*R5 bank visit(.|\\n)*01:30(.|\\n)*02:30", viewer);
+        Assert.Matches("R501(.|\\n)*01:30(.|\\n)*R5 bank visit(.|\\n)*02:30", viewer);
         Assert.Contains("R5 school", viewer);
         Assert.DoesNotContain("R5 clinic", viewer);
         viewer = OpenViewer(site, Run(site, "TA_UI_Report_Permission.aspx", "btn_View", new() { ["ddlStatus"] = "All" }));
@@ -138,8 +141,8 @@ public class R035Tests
         Assert.Contains("R502", viewer);
         Assert.DoesNotContain("R501", viewer);            // R501 has a policy for 2025
 
-        var page = Run(site, "TA_UI_Report_Permission.aspx", "btn_View", new() { ["txtFromDate"] = "03/31/2025", ["txtToDate"] = "03/01/2025" });
-        Assert.Contains("Select valid date compare with Fromdate", page);
+        var page = Run(site, "TA_UI_Report_Permission.aspx", "btn_View", new() { ["txtFromDate"] = Future });
+        Assert.Contains("Enter valid From Date", page);
         Assert.DoesNotContain("window.open", page);
     }
 }
