@@ -294,3 +294,53 @@ CREATE OR REPLACE FUNCTION TA_SP_GetDateMonth(FromDate text)
 RETURNS TABLE("FromDate" text, "ToDate" text) LANGUAGE sql AS $$
     SELECT * FROM TA_SP_GetDateMonth(FromDate, NULL::text);
 $$;
+
+-- The days a deduction configuration (TA_Tbl_NoDaysDeduction row of the kind) takes for a number of minutes: the
+-- days of the first range (start and end minutes, inclusive) holding them, else 0.
+CREATE OR REPLACE FUNCTION TA_Fn_R035DeductionDays(Kind text, Minutes int)
+RETURNS numeric LANGUAGE sql STABLE AS $$
+    SELECT coalesce((SELECT r.days FROM TA_Tbl_NoDaysDeduction d,
+        LATERAL (VALUES (1, d.StartTime1, d.EndTime1, d.Day1), (2, d.StartTime2, d.EndTime2, d.Day2), (3, d.StartTime3, d.EndTime3, d.Day3),
+                        (4, d.StartTime4, d.EndTime4, d.Day4), (5, d.StartTime5, d.EndTime5, d.Day5), (6, d.StartTime6, d.EndTime6, d.Day6)) r(n, s, e, days)
+        WHERE d.ConfigType = Kind AND r.s IS NOT NULL AND r.e IS NOT NULL AND Minutes BETWEEN r.s AND r.e
+        ORDER BY r.n LIMIT 1), 0);
+$$;
+
+-- Daily wages deduction (R14): per processed day of the period (first result), the days deducted for coming in late
+-- (the late entry ranges, on the late-in minutes), for short work (the work hours ranges, on the worked minutes of a
+-- present day) and for an absence (one day); the second result has each employee's totals (the summary layout).
+CREATE OR REPLACE FUNCTION TA_SP_GetDailyWagesDetails(FromDate text, ToDate text, EmployeeName text, Level text, EmpId text,
+    EmployeeCategory int, EmployeeType int, UserGroupName text, GradeLevel text, ParentLevelId int, Designation int,
+    Gender text, Shift int, empAutoId int, num int)
+RETURNS SETOF refcursor LANGUAGE plpgsql AS $$
+DECLARE c1 refcursor := 'wages_days'; c2 refcursor := 'wages_totals';
+BEGIN
+    OPEN c1 FOR SELECT x.Code AS "Employee_Code_Id", x.EmpName AS "EmployeeName", to_char(x.Day, 'DD/MM/YYYY') AS "Date",
+                       x.Status AS "Status", x.LateIn AS "LateIn", x.HrsWork AS "WorkHours", x.late_d AS "LateDeduction",
+                       x.work_d AS "WorkHoursDeduction", x.absent_d AS "AbsentDeduction", x.late_d + x.work_d + x.absent_d AS "TotalDeduction"
+        FROM TA_Fn_R035WageDays(FromDate, ToDate, EmployeeName, Level, EmpId, EmployeeCategory, EmployeeType, ParentLevelId,
+                                Designation, Gender, Shift, empAutoId) x
+        ORDER BY x.Code, x.Day;
+    RETURN NEXT c1;
+    OPEN c2 FOR SELECT x.Code AS "Employee_Code_Id", x.EmpName AS "EmployeeName",
+                       TA_Fn_HhMm(sum(TA_Fn_ManMinutes(x.HrsWork))::int) AS "WorkHours", sum(x.late_d) AS "LateDeduction",
+                       sum(x.work_d) AS "WorkHoursDeduction", sum(x.absent_d) AS "AbsentDeduction",
+                       sum(x.late_d + x.work_d + x.absent_d) AS "TotalDeduction"
+        FROM TA_Fn_R035WageDays(FromDate, ToDate, EmployeeName, Level, EmpId, EmployeeCategory, EmployeeType, ParentLevelId,
+                                Designation, Gender, Shift, empAutoId) x
+        GROUP BY x.Code, x.EmpName ORDER BY x.Code;
+    RETURN NEXT c2;
+END $$;
+
+-- The processed days of the daily wages report with each day's deductions.
+CREATE OR REPLACE FUNCTION TA_Fn_R035WageDays(FromDate text, ToDate text, EmployeeName text, Level text, EmpId text,
+    EmployeeCategory int, EmployeeType int, ParentLevelId int, Designation int, Gender text, Shift int, empAutoId int)
+RETURNS TABLE(Code text, EmpName text, Day date, Status text, LateIn text, HrsWork text, late_d numeric, work_d numeric, absent_d numeric)
+LANGUAGE sql STABLE AS $$
+    SELECT d.Code, d.EmpName, d.Day, d.Status, d.LateIn, d.HrsWork,
+           CASE WHEN d.Status = 'P' THEN TA_Fn_R035DeductionDays('LateEntry', TA_Fn_ManMinutes(d.LateIn)) ELSE 0 END,
+           CASE WHEN d.Status = 'P' THEN TA_Fn_R035DeductionDays('WorkHours', TA_Fn_ManMinutes(d.HrsWork)) ELSE 0 END,
+           CASE WHEN d.Status = 'A' THEN 1::numeric ELSE 0 END
+    FROM TA_Fn_R035Days(FromDate, ToDate, EmpId, EmployeeName, Level, ParentLevelId, EmployeeCategory, EmployeeType,
+                        Designation, Gender, '', empAutoId, Shift) d;
+$$;

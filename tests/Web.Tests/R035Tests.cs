@@ -145,4 +145,39 @@ public class R035Tests
         Assert.Contains("Enter valid From Date", page);
         Assert.DoesNotContain("window.open", page);
     }
+
+    [PageFact("Reports/TA_UI_Report_DailyWagesDeduction.aspx")]
+    public void R14_Daily_wages_deduction_takes_the_late_entry_and_work_hour_bands_and_absences()
+    {
+        // Late 1-30 minutes: a quarter day, 31-120: half; worked up to 7 hours: half a day.
+        Db.Execute("DELETE FROM TA_Tbl_NoDaysDeduction");
+        Db.Execute("INSERT INTO TA_Tbl_NoDaysDeduction (ConfigType, StartTime1, EndTime1, Day1, StartTime2, EndTime2, Day2) VALUES " +
+            "('LateEntry', 1, 30, 0.25, 31, 120, 0.5), ('WorkHours', 0, 420, 0.5, NULL, NULL, NULL)");
+        try
+        {
+            using var site = SignIn();
+            string Sheet(Dictionary<string, string> fields)
+            {
+                Run(site, "TA_UI_Report_DailyWagesDeduction.aspx", "btn_Export", fields);
+                Assert.EndsWith("/Reports/Excel_Export.aspx", site.Url);
+                using var zip = new System.IO.Compression.ZipArchive(new MemoryStream(site.Response.Content.ReadAsByteArrayAsync().Result));
+                return string.Concat(zip.Entries.Where(z => z.FullName.StartsWith("xl/worksheets/") || z.FullName == "xl/sharedStrings.xml")
+                    .Select(z => new StreamReader(z.Open()).ReadToEnd()));
+            }
+            var sheet = Sheet(new() { ["rbReportType"] = "1" });
+            // Totals: R501 a quarter day late (4 March) and one absence, R502 half a day short (5 March).
+            Assert.Matches("R501(.|\\n)*1\\.25", sheet);
+            Assert.Matches("R502(.|\\n)*0\\.50", sheet);
+            Assert.Equal("A", Db.Scalar("SELECT LeaveType FROM TA_Tbl_ProcessedData WHERE Employee_Code_Id = 'R501' AND Date = '2025-03-05'"));
+            sheet = Sheet(new() { ["rbReportType"] = "0", ["txtEmployeeId"] = "R501" });
+            Assert.Contains("04/03/2025", sheet);
+            Assert.Contains("0.25", sheet);
+            Assert.DoesNotContain("R502", sheet);
+
+            var page = Run(site, "TA_UI_Report_DailyWagesDeduction.aspx", "btn_View", new() { ["txtFromDate"] = Future });
+            Assert.Contains("Enter valid From Date", page);
+            Assert.DoesNotContain("window.open", page);
+        }
+        finally { Db.Execute("DELETE FROM TA_Tbl_NoDaysDeduction"); }
+    }
 }
