@@ -344,3 +344,53 @@ LANGUAGE sql STABLE AS $$
     FROM TA_Fn_R035Days(FromDate, ToDate, EmpId, EmployeeName, Level, ParentLevelId, EmployeeCategory, EmployeeType,
                         Designation, Gender, '', empAutoId, Shift) d;
 $$;
+
+-- The employees of the daily leave/permission report: of the organisation nodes (Level list, else ParentLevelId's
+-- subtree), those the requester (EmpId, 0 = any) may report on, reporting to / sanctioned by the person chosen (0 = any).
+CREATE OR REPLACE FUNCTION TA_Fn_R035DailyEmployees(Level text, EmpId int, ReportingTo int, SanctioningAuthority int, ParentLevelId int)
+RETURNS TABLE(Employee_Id int, Code text, EmpName text) LANGUAGE sql STABLE AS $$
+    SELECT e.Employee_Id, e.Code, e.EmpName
+    FROM TA_Fn_R035Employees('', '', Level, ParentLevelId, 0, 0, 0, '', '', EmpId) e
+    JOIN TA_Tbl_Employee x ON x.Employee_Id = e.Employee_Id
+    WHERE (coalesce(ReportingTo, 0) = 0 OR x.Reporting_To = ReportingTo)
+      AND (coalesce(SanctioningAuthority, 0) = 0 OR x.Leave_Sanc_Authority = SanctioningAuthority);
+$$;
+
+-- Daily leave report (R10): the leave applications (not deleted, rejected or cancelled) covering the day, planned
+-- (Status P: applied before the leave began) or unplanned (U: applied on or after its first day).
+CREATE OR REPLACE FUNCTION TA_SP_SelectLeavePermissionDailyReport_Leaves_Angler(FromDate text, Level text, Status text, EmpId int,
+    ReportingTo int, SanctioningAuthority int, ParentLevelId int, UserGroupName text)
+RETURNS TABLE("Employee_Code_Id" text, "EmployeeName" text, "LeaveType" text, "FromDate" text, "ToDate" text,
+    "NumberOfDays" numeric, "Status" text, "Reason" text)
+LANGUAGE plpgsql AS $$
+DECLARE v_day date := NULLIF(trim(FromDate), '')::date;
+BEGIN
+    RETURN QUERY
+    SELECT e.Code, e.EmpName, coalesce(t.LeaveType, '')::text, to_char(a.Leave_FromDate, 'DD/MM/YYYY'), to_char(a.Leave_ToDate, 'DD/MM/YYYY'),
+           a.NumberOfDays, a.Status::text, coalesce(a.Reason, '')::text
+    FROM TA_Fn_R035DailyEmployees(Level, EmpId, ReportingTo, SanctioningAuthority, ParentLevelId) e
+    JOIN TA_Tbl_LeaveApplication a ON a.Employee_Id = e.Employee_Id
+    LEFT JOIN TA_Tbl_LeaveType t ON t.LeaveType_Id = a.LeaveType_Id
+    WHERE a.IsDeleted = 0 AND a.Status NOT IN ('Rejected', 'Cancelled')
+      AND v_day BETWEEN a.Leave_FromDate AND a.Leave_ToDate
+      AND ((TA_SP_SelectLeavePermissionDailyReport_Leaves_Angler.Status = 'P') = (a.LeaveApplication_LeaveApplicationDate::date < a.Leave_FromDate))
+    ORDER BY e.Code;
+END $$;
+
+-- Daily permission report (R10): the permissions (not deleted or rejected) of the day, planned (P) or unplanned (U).
+CREATE OR REPLACE FUNCTION TA_SP_SelectLeavePermissionDailyReport_Permission_Angler(FromDate text, Level text, Status text, EmpId int,
+    ReportingTo int, SanctioningAuthority int, ParentLevelId int, UserGroupName text)
+RETURNS TABLE("Employee_Code_Id" text, "EmployeeName" text, "FromTime" text, "ToTime" text, "NoOfHours" text,
+    "Status" text, "Reason" text)
+LANGUAGE plpgsql AS $$
+DECLARE v_day date := NULLIF(trim(FromDate), '')::date;
+BEGIN
+    RETURN QUERY
+    SELECT e.Code, e.EmpName, to_char(p.Permission_FromTime, 'HH24:MI'), to_char(p.Permission_ToTime, 'HH24:MI'),
+           TA_Fn_HhMm((extract(epoch FROM p.Permission_ToTime - p.Permission_FromTime) / 60)::int), p.Status::text, coalesce(p.Reason, '')
+    FROM TA_Fn_R035DailyEmployees(Level, EmpId, ReportingTo, SanctioningAuthority, ParentLevelId) e
+    JOIN TA_Tbl_Permission p ON p.Employee_Id = e.Employee_Id
+    WHERE p.IsDeleted = 0 AND p.Status NOT IN ('Rejected', 'Cancelled') AND p.Permission_Date::date = v_day
+      AND ((TA_SP_SelectLeavePermissionDailyReport_Permission_Angler.Status = 'U') = (p.UnPlanned = 1))
+    ORDER BY e.Code, p.Permission_FromTime;
+END $$;

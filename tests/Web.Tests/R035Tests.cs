@@ -180,4 +180,17 @@ public class R035Tests
         }
         finally { Db.Execute("DELETE FROM TA_Tbl_NoDaysDeduction"); }
     }
+
+    [PageFact("Reports/TA_UI_LeavePermissionDailyReport.aspx")]
+    public void R10_Daily_leave_and_permission_report_opens_the_grid_only_for_a_day_with_permissions_or_leave()
+    {
+        using var site = SignIn();
+        Run(site, "TA_UI_LeavePermissionDailyReport.aspx", "btn_View", new() { ["txtFromDate"] = "03/10/2025" });
+        Assert.EndsWith("/Reports/TA_UI_LeavePermissionDailyReportGrid.aspx", site.Url);
+        Assert.Contains("dtfrom=03/10/2025", site.Response.RequestMessage.RequestUri.Query.ToLowerInvariant());
+        Assert.Equal(1L, Db.Scalar("SELECT count(*) FROM TA_Tbl_Permission WHERE Reason = 'R5 bank visit' AND Permission_Date = '2025-03-10'"));
+
+        var page = Run(site, "TA_UI_LeavePermissionDailyReport.aspx", "btn_View", new() { ["txtFromDate"] = "03/20/2025" });
+        Assert.Contains("alert('There is no record ')", page);
+    }
 }
