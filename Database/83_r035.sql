@@ -394,3 +394,25 @@ BEGIN
       AND ((TA_SP_SelectLeavePermissionDailyReport_Permission_Angler.Status = 'U') = (p.UnPlanned = 1))
     ORDER BY e.Code, p.Permission_FromTime;
 END $$;
+
+-- Movements entry (R05): the swipes (not void) of the filters' employees from the from-date's in-time to the to-date's
+-- out-time, of one shift on the day's processed row (0 = any), in time order.
+CREATE OR REPLACE FUNCTION TA_SP_SelectMovementsEntryReport(EmpId text, Level text, FromDate text, ToDate text, EmployeeName text,
+    Shift int, EmployeeCategory int, EmployeeType int, UserGroupName text, GradeLevel text, swipeCard text, ParentLevelId int,
+    Designation int, Gender text, InTime text, OutTime text, empAutoId int)
+RETURNS TABLE("Employee Id" text, "Employee Name" text, "Department" text, "Punch Date" text, "Punch Time" text,
+    "Punch Type" text, "Terminal" int)
+LANGUAGE plpgsql AS $$
+DECLARE v_from timestamp := NULLIF(trim(FromDate), '')::date + coalesce(NULLIF(trim(InTime), ''), '00:00')::time;
+        v_to timestamp := NULLIF(trim(ToDate), '')::date + coalesce(NULLIF(trim(OutTime), ''), '23:59:59')::time;
+BEGIN
+    RETURN QUERY
+    SELECT e.Code, e.EmpName, e.LevelName, to_char(r.PunchDate, 'DD/MM/YYYY'), to_char(r.PunchTime, 'HH24:MI:SS'),
+           coalesce(r.PunchType, '')::text, r.Terminal_Id
+    FROM TA_Fn_R035Employees(EmpId, EmployeeName, Level, ParentLevelId, EmployeeCategory, EmployeeType, Designation, Gender, swipeCard, empAutoId) e
+    JOIN TA_Tbl_RawData r ON r.Employee_Code_Id = e.Code AND NOT r.IsVoid
+    WHERE r.PunchDate + r.PunchTime BETWEEN v_from AND v_to
+      AND (coalesce(Shift, 0) = 0 OR EXISTS (SELECT 1 FROM TA_Tbl_ProcessedData p WHERE p.Employee_Code_Id = e.Code
+                                              AND p.Date::date = r.PunchDate AND p.Shift_Id = Shift))
+    ORDER BY e.Code, r.PunchDate, r.PunchTime;
+END $$;

@@ -28,7 +28,17 @@
     <asp:Label ID="lblTimePeriod" runat="server" />
     <asp:Label ID="lblTo" runat="server" />
     <asp:Label ID="lblToTime" runat="server" />
-    <dx:ASPxGridView ID="movementsentryASPxGridView1" runat="server" OnCustomColumnSort="movementsentryASPxGridView1_CustomColumnSort" />
+    <dx:ASPxGridView ID="movementsentryASPxGridView1" runat="server" OnCustomColumnSort="movementsentryASPxGridView1_CustomColumnSort">
+        <Columns>
+            <dx:GridViewDataTextColumn FieldName="Employee Id" Caption="Employee Id" />
+            <dx:GridViewDataTextColumn FieldName="Employee Name" Caption="Employee Name" />
+            <dx:GridViewDataTextColumn FieldName="Department" Caption="Department" />
+            <dx:GridViewDataTextColumn FieldName="Punch Date" Caption="Punch Date" />
+            <dx:GridViewDataTextColumn FieldName="Punch Time" Caption="Punch Time" />
+            <dx:GridViewDataTextColumn FieldName="Punch Type" Caption="Punch Type" />
+            <dx:GridViewDataTextColumn FieldName="Terminal" Caption="Terminal" />
+        </Columns>
+    </dx:ASPxGridView>
     <asp:RadioButton ID="rbCustom" runat="server" GroupName="DateFilter" Checked="true" />
     <asp:RadioButton ID="rbThisMonth" runat="server" GroupName="DateFilter" />
     <asp:RadioButton ID="rbThisweek" runat="server" GroupName="DateFilter" />

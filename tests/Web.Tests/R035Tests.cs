@@ -193,4 +193,19 @@ public class R035Tests
         var page = Run(site, "TA_UI_LeavePermissionDailyReport.aspx", "btn_View", new() { ["txtFromDate"] = "03/20/2025" });
         Assert.Contains("alert('There is no record ')", page);
     }
+
+    [PageFact("Reports/TA_UI_XGReportMovementsEntry.aspx")]
+    public void R05_Movements_entry_grid_lists_the_swipes_between_the_times()
+    {
+        using var site = SignIn();
+        var page = Run(site, "TA_UI_XGReportMovementsEntry.aspx", "btn_View", new() { ["txtFromDate"] = "03/03/2025", ["txtToDate"] = "03/03/2025", ["txtFromTime"] = "12:00 PM", ["txtToTime"] = "11:59 PM" });
+        Assert.Matches("R501(.|\\n)*13:05:00(.|\\n)*13:40:00(.|\\n)*17:45:00", page);
+        Assert.DoesNotContain("09:00:00", page);           // before the from-time
+        Assert.DoesNotContain("15:00:00", page);           // a void swipe
+        Assert.Equal(5L, Db.Scalar("SELECT count(*) FROM TA_Tbl_RawData WHERE Employee_Code_Id = 'R501' AND PunchDate = '2025-03-03'"));
+
+        page = Run(site, "TA_UI_XGReportMovementsEntry.aspx", "btn_View", new() { ["txtFromDate"] = "03/03/2025", ["txtToDate"] = "03/03/2025", ["txtFromTime"] = "05:00 PM", ["txtToTime"] = "09:00 AM" });
+        Assert.Contains("From time should be greater then to time", page);
+        Assert.DoesNotContain("13:05:00", page);
+    }
 }

@@ -52,3 +52,7 @@ INSERT INTO TA_Tbl_Permission (Employee_Id, Permission_Date, Permission_FromTime
     JOIN TA_Tbl_Employee e ON e.Employee_Code_Id = v.code;
 INSERT INTO TA_Tbl_EmpLeavePolicy (Employee_Id, Policy_Id, FromDate, ToDate)
     SELECT e.Employee_Id, 1, DATE '2025-01-01', DATE '2025-12-31' FROM TA_Tbl_Employee e WHERE e.Employee_Code_Id = 'R501';
+INSERT INTO TA_Tbl_RawData (Employee_Code_Id, PunchDate, PunchTime, PunchType, Terminal_Id, IsVoid)
+    VALUES ('R501', DATE '2025-03-03', TIME '09:00', 'IN', 1, false), ('R501', DATE '2025-03-03', TIME '13:05', 'OUT', 1, false),
+           ('R501', DATE '2025-03-03', TIME '13:40', 'IN', 1, false), ('R501', DATE '2025-03-03', TIME '17:45', 'OUT', 1, false),
+           ('R501', DATE '2025-03-03', TIME '15:00', 'OUT', 1, true), ('R502', DATE '2025-03-04', TIME '09:00', 'IN', 2, false);
