@@ -416,3 +416,12 @@ BEGIN
                                               AND p.Date::date = r.PunchDate AND p.Shift_Id = Shift))
     ORDER BY e.Code, r.PunchDate, r.PunchTime;
 END $$;
+
+-- Weekly work hours, Angler layout (R08): the same days and week totals as the standard report.
+CREATE OR REPLACE FUNCTION TA_SP_SelectWeeklyWorkHours_Angler(EmpId text, Level text, FromDate text, ToDate text, empName text,
+    EmployeeCategory int, EmployeeType int, UserGroupName text, GradeLevel text, swipeCard text, empAutoId int,
+    ParentLevelId int, Shift int)
+RETURNS SETOF refcursor LANGUAGE sql AS $$
+    SELECT * FROM TA_SP_SelectWeeklyWorkHours(EmpId, Level, FromDate, ToDate, empName, EmployeeCategory, EmployeeType,
+        UserGroupName, GradeLevel, swipeCard, ParentLevelId, Shift, 0, 'Both', empAutoId);
+$$;

@@ -28,7 +28,7 @@
     <asp:RequiredFieldValidator ID="RequiredFieldValidator1" runat="server" ControlToValidate="ddlShift" EnableClientScript="false" />
     <asp:Label ID="lblReportType" runat="server" />
     <asp:RadioButton ID="rbtnSummaryReport" runat="server" GroupName="ReportView" />
-    <asp:RadioButton ID="rbtnDetailedReport" runat="server" GroupName="ReportView" />
+    <asp:RadioButton ID="rbtnDetailedReport" runat="server" GroupName="ReportView" Checked="true" />
     <asp:Label ID="lblEmpSwipe" runat="server" />
     <asp:TextBox ID="txtSwipeCard" runat="server" />
     <asp:PlaceHolder ID="PlaceHolderLateEntry" runat="server" />

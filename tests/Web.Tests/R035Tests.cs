@@ -123,6 +123,10 @@ public class R035Tests
         viewer = OpenViewer(site, Run(site, "TA_UI_Report_WeeklyWorkHours.aspx", "btn_View", new() { ["txtFromDate"] = "03/03/2025", ["txtToDate"] = "03/15/2025" }));
         Assert.Matches("R501(.|\\n)*03/03/2025(.|\\n)*09/03/2025(.|\\n)*16:25", viewer);
         Assert.Matches("R502(.|\\n)*03/03/2025(.|\\n)*24:50(.|\\n)*10/03/2025(.|\\n)*08:00", viewer);
+        // The Angler layout takes one week (Monday to Saturday).
+        viewer = OpenViewer(site, Run(site, "TA_UI_Report_WeeklyWorkHours_Angler.aspx", "btn_View", new() { ["txtFromDate"] = "03/03/2025", ["txtToDate"] = "03/08/2025", ["txtEmployeeId"] = "R502" }));
+        Assert.Matches("R502(.|\\n)*03/03/2025(.|\\n)*24:50", viewer);
+        Assert.DoesNotContain("R501", viewer);
     }
 
     [PageFact("Reports/TA_UI_Report_Permission.aspx")]
