@@ -425,3 +425,84 @@ RETURNS SETOF refcursor LANGUAGE sql AS $$
     SELECT * FROM TA_SP_SelectWeeklyWorkHours(EmpId, Level, FromDate, ToDate, empName, EmployeeCategory, EmployeeType,
         UserGroupName, GradeLevel, swipeCard, ParentLevelId, Shift, 0, 'Both', empAutoId);
 $$;
+
+-- Leave analysis notes (R10): dated notes kept with the leave analysis report.
+CREATE TABLE IF NOT EXISTS TA_Tbl_LeaveAnalysisNotes_Angler (
+    RowId        serial PRIMARY KEY,
+    EntryDate    date NOT NULL,
+    Notes        text NOT NULL DEFAULT '',
+    CreatedBy    int,
+    CreatedDate  timestamp NOT NULL DEFAULT now(),
+    ModifiedBy   int,
+    ModifiedDate timestamp,
+    IsDeleted    int NOT NULL DEFAULT 0
+);
+
+CREATE OR REPLACE FUNCTION TA_SP_InsertLeaveAnalysisNotes_Angler(Notes text, EntryDate text, CreatedBy int)
+RETURNS void LANGUAGE sql AS $$
+    INSERT INTO TA_Tbl_LeaveAnalysisNotes_Angler (EntryDate, Notes, CreatedBy) VALUES (EntryDate::date, coalesce(Notes, ''), CreatedBy);
+$$;
+
+-- Mode D deletes the note (kept, marked deleted); any other mode changes its text (and date when given).
+CREATE OR REPLACE FUNCTION TA_SP_UpdateLeaveAnalysisNotes_Angler(Mode text, RowId int, Notes text, ModifiedBy int, EntryDate text)
+RETURNS void LANGUAGE plpgsql AS $$
+BEGIN
+    IF Mode = 'D' THEN
+        UPDATE TA_Tbl_LeaveAnalysisNotes_Angler n SET IsDeleted = 1, ModifiedBy = TA_SP_UpdateLeaveAnalysisNotes_Angler.ModifiedBy, ModifiedDate = now()
+        WHERE n.RowId = TA_SP_UpdateLeaveAnalysisNotes_Angler.RowId;
+    ELSE
+        UPDATE TA_Tbl_LeaveAnalysisNotes_Angler n SET Notes = coalesce(TA_SP_UpdateLeaveAnalysisNotes_Angler.Notes, ''),
+            EntryDate = coalesce(NULLIF(trim(TA_SP_UpdateLeaveAnalysisNotes_Angler.EntryDate), '')::date, n.EntryDate),
+            ModifiedBy = TA_SP_UpdateLeaveAnalysisNotes_Angler.ModifiedBy, ModifiedDate = now()
+        WHERE n.RowId = TA_SP_UpdateLeaveAnalysisNotes_Angler.RowId;
+    END IF;
+END $$;
+
+-- The notes of the month of a day (M/d/yyyy), by date.
+CREATE OR REPLACE FUNCTION TA_SP_SelectLeaveAnalysisNotes_Angler(Date text)
+RETURNS TABLE("RowId" int, "EntryDate" timestamp, "Notes" text) LANGUAGE sql AS $$
+    SELECT n.RowId, n.EntryDate::timestamp, n.Notes FROM TA_Tbl_LeaveAnalysisNotes_Angler n
+    WHERE n.IsDeleted = 0 AND date_trunc('month', n.EntryDate) = date_trunc('month', $1::date)
+    ORDER BY n.EntryDate, n.RowId;
+$$;
+
+-- Leave analysis (R10): per employee over the period, the leave taken planned (applied before it began), unplanned
+-- with intimation (applied on or after its first day) and unplanned without intimation (absent days), each kind
+-- counted only when its flag is given (Planned, WI, WOI; none given = all). Dates as the report lays them out:
+-- leave "dd/MM/yyyy (type)" or "dd/MM/yyyy to dd/MM/yyyy (type)", permissions "dd/MM/yyyy hh:mm-hh:mm", absences "dd/MM/yyyy".
+CREATE OR REPLACE FUNCTION TA_SP_SelectLeaveAnalysis(FromDate text, ToDate text, EmpId text, EmployeeName text, Level text,
+    UserGroupName text, GradeLevel text, strLeavePlanned text, strLeaveWI text, strLeaveWOI text, empAutoId int)
+RETURNS TABLE("Employee_Code_Id" text, "EmployeeName" text, "LevelName" text, "PlannedDays" numeric, "UnPlannedWIDays" numeric,
+    "UnPlannedWOIDays" int, "LeaveDate" text, "PermiDate" text, "AbsentDate" text)
+LANGUAGE plpgsql AS $$
+DECLARE v_from date := NULLIF(trim(FromDate), '')::date;
+        v_to date := coalesce(NULLIF(trim(ToDate), '')::date, NULLIF(trim(FromDate), '')::date);
+        v_all boolean := coalesce(strLeavePlanned, '') = '' AND coalesce(strLeaveWI, '') = '' AND coalesce(strLeaveWOI, '') = '';
+BEGIN
+    RETURN QUERY
+    WITH e AS (SELECT * FROM TA_Fn_R035Employees(EmpId, EmployeeName, Level, 0, 0, 0, 0, '', '', empAutoId)),
+    lv AS (SELECT a.Employee_Id, a.Leave_FromDate, a.Leave_ToDate, a.NumberOfDays, coalesce(t.LeaveType, '')::text AS lt,
+                  (a.LeaveApplication_LeaveApplicationDate::date < a.Leave_FromDate) AS planned
+           FROM TA_Tbl_LeaveApplication a LEFT JOIN TA_Tbl_LeaveType t ON t.LeaveType_Id = a.LeaveType_Id
+           WHERE a.IsDeleted = 0 AND a.Status NOT IN ('Rejected', 'Cancelled')
+             AND a.Leave_FromDate <= v_to AND a.Leave_ToDate >= v_from),
+    lk AS (SELECT * FROM lv WHERE (planned AND (v_all OR strLeavePlanned = 'Planned')) OR (NOT planned AND (v_all OR strLeaveWI = 'WI'))),
+    ab AS (SELECT x.Employee_Id, p.Date::date AS d FROM e x JOIN TA_Tbl_ProcessedData p ON p.Employee_Code_Id = x.Code
+           WHERE p.LeaveType = 'A' AND p.Date::date BETWEEN v_from AND v_to AND (v_all OR strLeaveWOI = 'WOI')),
+    pm AS (SELECT p.Employee_Id, p.Permission_FromTime, p.Permission_ToTime FROM TA_Tbl_Permission p
+           WHERE p.IsDeleted = 0 AND p.Status NOT IN ('Rejected', 'Cancelled') AND p.Permission_Date::date BETWEEN v_from AND v_to)
+    SELECT x.Code, x.EmpName, x.LevelName,
+           coalesce((SELECT sum(l.NumberOfDays) FROM lk l WHERE l.Employee_Id = x.Employee_Id AND l.planned), 0),
+           coalesce((SELECT sum(l.NumberOfDays) FROM lk l WHERE l.Employee_Id = x.Employee_Id AND NOT l.planned), 0),
+           (SELECT count(*)::int FROM ab WHERE ab.Employee_Id = x.Employee_Id),
+           (SELECT string_agg(to_char(l.Leave_FromDate, 'DD/MM/YYYY') || CASE WHEN l.Leave_ToDate > l.Leave_FromDate
+                    THEN ' to ' || to_char(l.Leave_ToDate, 'DD/MM/YYYY') ELSE '' END || ' (' || l.lt || ')', ', ' ORDER BY l.Leave_FromDate)
+            FROM lk l WHERE l.Employee_Id = x.Employee_Id),
+           (SELECT string_agg(to_char(p.Permission_FromTime, 'DD/MM/YYYY HH24:MI') || '-' || to_char(p.Permission_ToTime, 'HH24:MI'), ', ' ORDER BY p.Permission_FromTime)
+            FROM pm p WHERE p.Employee_Id = x.Employee_Id),
+           (SELECT string_agg(to_char(ab.d, 'DD/MM/YYYY'), ', ' ORDER BY ab.d) FROM ab WHERE ab.Employee_Id = x.Employee_Id)
+    FROM e x
+    WHERE EXISTS (SELECT 1 FROM lk l WHERE l.Employee_Id = x.Employee_Id) OR EXISTS (SELECT 1 FROM ab WHERE ab.Employee_Id = x.Employee_Id)
+       OR EXISTS (SELECT 1 FROM pm WHERE pm.Employee_Id = x.Employee_Id)
+    ORDER BY x.Code;
+END $$;

@@ -161,4 +161,12 @@ public partial class GetReports
         param.Add("@empAutoId", empAutoId);
         return objDataAccess.GetStoredProcCommand("TA_SP_SelectMovementsEntryReport", param);
     }
+
+    /// <summary>Procedure TA_SP_SelectLeaveAnalysisNotes_Angler: the notes of the day's month (the leave analysis page's notes grid).</summary>
+    public DataSet SelectLeaveAnalysisNotes_Angler(string date)
+    {
+        Hashtable param = new Hashtable();
+        param.Add("@Date", date);
+        return objDataAccess.GetStoredProcCommand("TA_SP_SelectLeaveAnalysisNotes_Angler", param);
+    }
 }

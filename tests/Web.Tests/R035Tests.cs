@@ -212,4 +212,32 @@ public class R035Tests
         Assert.Contains("From time should be greater then to time", page);
         Assert.DoesNotContain("13:05:00", page);
     }
+
+    [PageFact("Reports/TA_UI_Report_LeaveAnalysis.aspx")]
+    public void R10_Leave_analysis_splits_planned_unplanned_and_absent_days_and_keeps_notes()
+    {
+        Db.Execute("DELETE FROM TA_Tbl_LeaveAnalysisNotes_Angler WHERE Notes LIKE 'R5 %'");
+        using var site = SignIn();
+        const string Page = "TA_UI_Report_LeaveAnalysis.aspx";
+        var viewer = OpenViewer(site, Run(site, Page, "btn_View"));
+        // R501: planned leave on 6 March (applied on 1 March), absent on 5 March, two permissions; R502 applied on the day.
+        Assert.Matches("R501(.|\\n)*>1\\.0<(.|\\n)*>0\\.0<(.|\\n)*>1<(.|\\n)*06\\((.|\\n)*05/03/2025", viewer);
+        Assert.Matches("R502(.|\\n)*>0\\.0<(.|\\n)*>2\\.0<(.|\\n)*12-13\\(", viewer);
+
+        Run(site, Page, "btnSave", new() { ["txtEntryDate"] = "03/05/2025", ["txtRemarks"] = "R5 audit week" });
+        Assert.Contains("Notes Saved Successfully", site.Text);
+        Assert.Equal(1L, Db.Scalar("SELECT count(*) FROM TA_Tbl_LeaveAnalysisNotes_Angler WHERE Notes = 'R5 audit week' AND EntryDate = '2025-03-05' AND IsDeleted = 0"));
+        // The notes grid shows the month picked; its delete marks the note deleted.
+        var page = Run(site, Page, "ddlMonth", new() { ["ddlMonth"] = "3", ["ddlYear"] = "2025" });
+        Assert.Contains("R5 audit week", page);
+        var target = Regex.Match(page, @"__doPostBack\(&#39;([^&]*lnkDelete)&#39;").Groups[1].Value;
+        site.PostBack("Reports/" + Page, null, new Dictionary<string, string> { ["__EVENTTARGET"] = target, ["__EVENTARGUMENT"] = "" });
+        Assert.Contains("Notes Deleted Successfully", site.Text);
+        Assert.Equal(1L, Db.Scalar("SELECT count(*) FROM TA_Tbl_LeaveAnalysisNotes_Angler WHERE Notes = 'R5 audit week' AND IsDeleted = 1"));
+
+        // A from-date ahead of today is refused (this page's validator shows no message).
+        page = Run(site, Page, "btn_View", new() { ["txtFromDate"] = Future });
+        Assert.DoesNotContain("window.open", page);
+    }
 }
+

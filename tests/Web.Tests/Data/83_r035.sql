@@ -56,3 +56,7 @@ INSERT INTO TA_Tbl_RawData (Employee_Code_Id, PunchDate, PunchTime, PunchType, T
     VALUES ('R501', DATE '2025-03-03', TIME '09:00', 'IN', 1, false), ('R501', DATE '2025-03-03', TIME '13:05', 'OUT', 1, false),
            ('R501', DATE '2025-03-03', TIME '13:40', 'IN', 1, false), ('R501', DATE '2025-03-03', TIME '17:45', 'OUT', 1, false),
            ('R501', DATE '2025-03-03', TIME '15:00', 'OUT', 1, true), ('R502', DATE '2025-03-04', TIME '09:00', 'IN', 2, false);
+INSERT INTO TA_Tbl_LeaveApplication (Employee_Id, LeaveType_Id, Leave_FromDate, Leave_ToDate, NumberOfDays, Status, LeaveApplication_LeaveApplicationDate, Reason)
+    SELECT e.Employee_Id, (SELECT min(t.LeaveType_Id) FROM TA_Tbl_LeaveType t), v.f::date, v.t::date, v.n, 'Approved', v.a::timestamp, 'R5 leave'
+    FROM (VALUES ('R501', '2025-03-06', '2025-03-06', 1, '2025-03-01'), ('R502', '2025-03-12', '2025-03-13', 2, '2025-03-12')) v(code, f, t, n, a)
+    JOIN TA_Tbl_Employee e ON e.Employee_Code_Id = v.code;
