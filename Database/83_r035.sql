@@ -506,3 +506,26 @@ BEGIN
        OR EXISTS (SELECT 1 FROM pm WHERE pm.Employee_Id = x.Employee_Id)
     ORDER BY x.Code;
 END $$;
+
+-- Monthly attendance for the 161 package's layout: the same counts as the standard monthly report.
+CREATE OR REPLACE FUNCTION TA_SP_SelectMonthlyAttendance_Ardlysis(MinWorkHours text, FromDate text, ToDate text, EmployeeName text,
+    Level text, EmpId text, EmployeeCategory int, EmployeeType int, UserGroupName text, GradeLevel text, swipeCard text,
+    ParentLevelId int, Designation int, Gender text, Shift int, MonthlydataLoading int, empAutoId int)
+RETURNS TABLE("Employee Id" text, "Employee Name" text, "Department" text, "Present" int, "Absent" int, "Leave" int,
+    "OnDuty" int, "WeekOff" int, "Holiday" int, "LateIn" int, "WorkHours" text, "OTHours" text, "LessThanMinHours" int)
+LANGUAGE sql AS $$
+    SELECT * FROM TA_SP_SelectMonthlyAttendanceReport('', MinWorkHours, FromDate, ToDate, EmployeeName, Level, EmpId,
+        EmployeeCategory, EmployeeType, UserGroupName, GradeLevel, swipeCard, ParentLevelId, Designation, Gender, Shift,
+        MonthlydataLoading, empAutoId, 0);
+$$;
+
+-- Detailed attendance for the XML (Tally) export: the same processed days as the detailed report.
+CREATE OR REPLACE FUNCTION TA_SP_DetailAttendanceforExportTally(FromDate text, ToDate text, EmpId text, EmployeeName text, Level text,
+    UserGroupName text, GradeLevel text, swipeCard text, ParentLevelId int, Designation int, Gender text,
+    EmployeeCategory int, EmployeeType int, empAutoId int)
+RETURNS TABLE("Employee Id" text, "Employee Name" text, "Department" text, "Month" text, "Date" text, "Shift Name" text,
+    "In Time" text, "Out Time" text, "Work Hours" text, "Late In" text, "Early Out" text, "OT" text, "Status" text)
+LANGUAGE sql AS $$
+    SELECT * FROM TA_SP_SelectDetailAttend(FromDate, ToDate, EmpId, EmployeeName, Level, UserGroupName, GradeLevel,
+        swipeCard, ParentLevelId, Designation, Gender, EmployeeCategory, EmployeeType, empAutoId);
+$$;

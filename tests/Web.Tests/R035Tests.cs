@@ -201,16 +201,25 @@ public class R035Tests
     [PageFact("Reports/TA_UI_XGReportMovementsEntry.aspx")]
     public void R05_Movements_entry_grid_lists_the_swipes_between_the_times()
     {
-        using var site = SignIn();
-        var page = Run(site, "TA_UI_XGReportMovementsEntry.aspx", "btn_View", new() { ["txtFromDate"] = "03/03/2025", ["txtToDate"] = "03/03/2025", ["txtFromTime"] = "12:00 PM", ["txtToTime"] = "11:59 PM" });
-        Assert.Matches("R501(.|\\n)*13:05:00(.|\\n)*13:40:00(.|\\n)*17:45:00", page);
-        Assert.DoesNotContain("09:00:00", page);           // before the from-time
-        Assert.DoesNotContain("15:00:00", page);           // a void swipe
-        Assert.Equal(5L, Db.Scalar("SELECT count(*) FROM TA_Tbl_RawData WHERE Employee_Code_Id = 'R501' AND PunchDate = '2025-03-03'"));
+        // Swipes of 3 March (one void); removed again so that the swipe lists of other tests stay as they are.
+        Db.Execute("DELETE FROM TA_Tbl_RawData WHERE Employee_Code_Id LIKE 'R50_'");
+        Db.Execute("INSERT INTO TA_Tbl_RawData (Employee_Code_Id, PunchDate, PunchTime, PunchType, Terminal_Id, IsVoid) VALUES " +
+            "('R501', '2025-03-03', '09:00', 'IN', 1, false), ('R501', '2025-03-03', '13:05', 'OUT', 1, false), ('R501', '2025-03-03', '13:40', 'IN', 1, false), " +
+            "('R501', '2025-03-03', '17:45', 'OUT', 1, false), ('R501', '2025-03-03', '15:00', 'OUT', 1, true), ('R502', '2025-03-04', '09:00', 'IN', 2, false)");
+        try
+        {
+            using var site = SignIn();
+            var page = Run(site, "TA_UI_XGReportMovementsEntry.aspx", "btn_View", new() { ["txtFromDate"] = "03/03/2025", ["txtToDate"] = "03/03/2025", ["txtFromTime"] = "12:00 PM", ["txtToTime"] = "11:59 PM" });
+            Assert.Matches("R501(.|\\n)*13:05:00(.|\\n)*13:40:00(.|\\n)*17:45:00", page);
+            Assert.DoesNotContain("09:00:00", page);           // before the from-time
+            Assert.DoesNotContain("15:00:00", page);           // a void swipe
+            Assert.Equal(5L, Db.Scalar("SELECT count(*) FROM TA_Tbl_RawData WHERE Employee_Code_Id = 'R501' AND PunchDate = '2025-03-03'"));
 
-        page = Run(site, "TA_UI_XGReportMovementsEntry.aspx", "btn_View", new() { ["txtFromDate"] = "03/03/2025", ["txtToDate"] = "03/03/2025", ["txtFromTime"] = "05:00 PM", ["txtToTime"] = "09:00 AM" });
-        Assert.Contains("From time should be greater then to time", page);
-        Assert.DoesNotContain("13:05:00", page);
+            page = Run(site, "TA_UI_XGReportMovementsEntry.aspx", "btn_View", new() { ["txtFromDate"] = "03/03/2025", ["txtToDate"] = "03/03/2025", ["txtFromTime"] = "05:00 PM", ["txtToTime"] = "09:00 AM" });
+            Assert.Contains("From time should be greater then to time", page);
+            Assert.DoesNotContain("13:05:00", page);
+        }
+        finally { Db.Execute("DELETE FROM TA_Tbl_RawData WHERE Employee_Code_Id LIKE 'R50_'"); }
     }
 
     [PageFact("Reports/TA_UI_Report_LeaveAnalysis.aspx")]

@@ -1,7 +1,7 @@
 -- r035 report pages (R03 daily/detailed/monthly attendance, R05 first-in difference and movements, R06 late exit and
 -- punctuality, R08 weekly work hours, R10 leave/permission reports, R14 daily wages deduction) among the licensed pages
 -- (what a licence activation writes) under two report sub-menus, rights for the test groups, and employees R501-R502 of
--- level 102 with processed attendance of March 2025.
+-- their own section (8350) of Acme with processed attendance of March 2025.
 INSERT INTO TA_Tbl_Page (PageId, displayName, path, ParentId, OrderBy, ParentIdForSubMenu) VALUES
     (8301, 'Menu_Attendance_Reports', '', 3, 8, NULL),
     (30, 'Report_Detailed_Attendance', '../Reports/TA_UI_Report_DetailAttendance.aspx', 8301, 1, 8301),
@@ -27,10 +27,11 @@ INSERT INTO TA_Tbl_Employee (Employee_Code_Id, Employee_FirstName, Employee_Last
     SELECT v.code, v.fn, v.ln, 3, v.g, v.doj::date, (SELECT min(d.TitleId) FROM TA_Tbl_Designation d WHERE d.TitleName = v.t), 'Active'
     FROM (VALUES ('R501', 'Rita', 'Sol', 'Female', '2024-01-10', 'Accountant'),
                  ('R502', 'Raul', 'Sand', 'Male', '2024-02-15', 'Storekeeper')) v(code, fn, ln, g, doj, t);
+INSERT INTO TA_Tbl_Org_Levels (LevelId, LevelName, ParentLevelId, OrgLevelId) VALUES (8350, 'R5 Section', 101, 2);
 INSERT INTO TA_Tbl_EmployeeLevel (EmployeeId, LevelId, EffectiveDate)
-    SELECT e.Employee_Id, 102, DATE '2024-01-01' FROM TA_Tbl_Employee e WHERE e.Employee_Code_Id LIKE 'R50_';
+    SELECT e.Employee_Id, 8350, DATE '2024-01-01' FROM TA_Tbl_Employee e WHERE e.Employee_Code_Id LIKE 'R50_';
 INSERT INTO TA_Tbl_Shift (Level_Id, Shift_Name, Shift_ShortName, Shift_StartTime, Shift_EndTime, Shift_TotalWorkingHours)
-    VALUES (102, 'R5 Day', 'R5D', '09:00 AM', '05:00 PM', '08:00');
+    VALUES (8350, 'R5 Day', 'R5D', '09:00 AM', '05:00 PM', '08:00');
 -- Processed days of March 2025 (as TA_Fn_ProcessDay writes them).
 INSERT INTO TA_Tbl_ProcessedData (Employee_Code_Id, Date, Shift_Id, InTime, OutTime, HrsWork, HrsOT, EarlyOut, LateIn, LeaveType)
     SELECT v.code, v.d::timestamp, CASE WHEN v.st IN ('P', 'OD') THEN (SELECT s.Shift_Id FROM TA_Tbl_Shift s WHERE s.Shift_ShortName = 'R5D') ELSE 1 END,
@@ -52,10 +53,6 @@ INSERT INTO TA_Tbl_Permission (Employee_Id, Permission_Date, Permission_FromTime
     JOIN TA_Tbl_Employee e ON e.Employee_Code_Id = v.code;
 INSERT INTO TA_Tbl_EmpLeavePolicy (Employee_Id, Policy_Id, FromDate, ToDate)
     SELECT e.Employee_Id, 1, DATE '2025-01-01', DATE '2025-12-31' FROM TA_Tbl_Employee e WHERE e.Employee_Code_Id = 'R501';
-INSERT INTO TA_Tbl_RawData (Employee_Code_Id, PunchDate, PunchTime, PunchType, Terminal_Id, IsVoid)
-    VALUES ('R501', DATE '2025-03-03', TIME '09:00', 'IN', 1, false), ('R501', DATE '2025-03-03', TIME '13:05', 'OUT', 1, false),
-           ('R501', DATE '2025-03-03', TIME '13:40', 'IN', 1, false), ('R501', DATE '2025-03-03', TIME '17:45', 'OUT', 1, false),
-           ('R501', DATE '2025-03-03', TIME '15:00', 'OUT', 1, true), ('R502', DATE '2025-03-04', TIME '09:00', 'IN', 2, false);
 INSERT INTO TA_Tbl_LeaveApplication (Employee_Id, LeaveType_Id, Leave_FromDate, Leave_ToDate, NumberOfDays, Status, LeaveApplication_LeaveApplicationDate, Reason)
     SELECT e.Employee_Id, (SELECT min(t.LeaveType_Id) FROM TA_Tbl_LeaveType t), v.f::date, v.t::date, v.n, 'Approved', v.a::timestamp, 'R5 leave'
     FROM (VALUES ('R501', '2025-03-06', '2025-03-06', 1, '2025-03-01'), ('R502', '2025-03-12', '2025-03-13', 2, '2025-03-12')) v(code, f, t, n, a)
