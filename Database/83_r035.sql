@@ -268,8 +268,9 @@ RETURNS TABLE("employee_id" int, "Name" text) LANGUAGE sql AS $$
     ORDER BY 2;
 $$;
 
--- Daily attendance (R03): the filters' employees on one day, with the day's shift, in and out, worked hours, late-in,
--- early-out and status ('Not Processed' when the day has no processed row).
+-- Daily attendance (R03): the filters' employees on one day (of a work location allocated for the day; 0 = any), with
+-- the day's shift, in and out, worked hours, late-in, early-out and status ('Not Processed' when the day has no
+-- processed row).
 CREATE OR REPLACE FUNCTION Proc_TA_RptDailyAttendance(Level text, FromDate text, EmployeeName text, EmpId text,
     EmployeeCategory int, EmployeeType int, UserGroupName text, GradeLevel text, ParentLevelId int, Designation int,
     Gender text, Shift int, empAutoId int, Location int)
@@ -285,7 +286,9 @@ BEGIN
     FROM TA_Fn_R035Employees(EmpId, EmployeeName, Level, ParentLevelId, EmployeeCategory, EmployeeType, Designation, Gender, '', empAutoId) e
     LEFT JOIN TA_Tbl_ProcessedData p ON p.Employee_Code_Id = e.Code AND p.Date::date = v_day
     LEFT JOIN TA_Tbl_Shift s ON s.Shift_Id = p.Shift_Id
-    WHERE coalesce(Shift, 0) = 0 OR p.Shift_Id = Shift
+    WHERE (coalesce(Shift, 0) = 0 OR p.Shift_Id = Shift)
+      AND (coalesce(Location, 0) = 0 OR EXISTS (SELECT 1 FROM TA_Tbl_ShiftAllocationLocation sl
+                                               WHERE sl.EmployeeId = e.Employee_Id AND sl.ShiftDate = v_day AND sl.LocationId = Location))
     ORDER BY e.Code;
 END $$;
 
