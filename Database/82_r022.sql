@@ -185,7 +185,7 @@ $$;
 -- Monthly attendance (the labour muster; the procedure's name comes as a parameter): one row a day with
 -- in, out and worked hours; with MinWorkHours (hh:mm) a present day worked short of it counts as
 -- absent ("A"). "PresentDays" and "TotalHours" are the employee's totals over the period.
-CREATE OR REPLACE FUNCTION TA_SP_SelectMonthlyAttendanceReport(Proc_TA_RptMonthlyAttendanceLabour text, MinWorkHours text,
+CREATE OR REPLACE FUNCTION TA_Fn_MonthlyAttendanceLabourRows(Proc_TA_RptMonthlyAttendanceLabour text, MinWorkHours text,
     FromDate text, ToDate text, EmployeeName text, Level text, EmpId text, EmployeeCategory int, EmployeeType int,
     UserGroupName text, GradeLevel text, swipeCard text, ParentLevelId int, Designation int, Gender text, Shift int,
     MonthlydataLoading int, empAutoId bigint, p18 int)
@@ -212,7 +212,7 @@ RETURNS TABLE("PunchType" text, "DataValueField" text) LANGUAGE sql AS $$
 $$;
 
 -- The swipes of the filtered employees between FromDate FromTime and ToDate ToTime (of PunchType unless
--- 'All'): ReportType 0 every swipe, 1 the first and the last of each day, 3 the days with a single
+-- 'All' or '0'): ReportType 0 every swipe, 1 the first and the last of each day, 3 the days with a single
 -- swipe (no matching punch).
 CREATE OR REPLACE FUNCTION TA_SP_SelectMovementsEntryReport(EmpId text, Level text, FromDate text, ToDate text, EmployeeName text,
     Shift int, EmployeeCategory int, EmployeeType int, UserGroupName text, GradeLevel text, swipeCard text, ParentLevelId int,
@@ -229,7 +229,7 @@ LANGUAGE sql AS $$
         JOIN TA_Tbl_RawData r ON r.Employee_Code_Id = f.Code AND NOT r.IsVoid
         WHERE r.PunchDate + r.PunchTime BETWEEN NULLIF(trim(FromDate), '')::date + coalesce(NULLIF(trim(FromTime), ''), '00:00')::time
                                             AND NULLIF(trim(ToDate), '')::date + coalesce(NULLIF(trim(ToTime), ''), '23:59:59')::time
-          AND (coalesce(TA_SP_SelectMovementsEntryReport.PunchType, '') IN ('', 'All') OR r.PunchType = TA_SP_SelectMovementsEntryReport.PunchType)
+          AND (coalesce(TA_SP_SelectMovementsEntryReport.PunchType, '') IN ('', 'All', '0') OR r.PunchType = TA_SP_SelectMovementsEntryReport.PunchType)
     )
     SELECT r.Code, r.EmpName, r.Department, to_char(r.PunchDate, 'DD/MM/YYYY'), to_char(r.PunchTime, 'HH24:MI'), r.PType,
            coalesce(r.Terminal_Id::text, '')
@@ -279,22 +279,6 @@ LANGUAGE sql AS $$
                           Designation, Gender, '', EmpAutoID) d
     WHERE d.InTime IS NOT NULL AND d.ShiftStart <> ''
       AND TA_Fn_Minutes(d.ShiftStart) - TA_Fn_Minutes(d.InTime) > TA_Fn_Minutes(MinExceptkHours)
-    ORDER BY d.Code, d.Day;
-$$;
-
--- Late exits: out punches after the shift end by more than MinExceptkHours (hh:mm) when given.
-CREATE OR REPLACE FUNCTION TA_SP_SelectLateExit(FromDate text, ToDate text, EmpId text, Shift int, EmployeeName text, Level text,
-    EmployeeCategory int, EmployeeType int, UserGroupName text, GradeLevel text, swipeCard text, ParentLevelId int,
-    Designation int, Gender text, MinExceptkHours text, empAutoId bigint)
-RETURNS TABLE("Employee_Code_Id" text, "Employee_Name" text, "Department" text, "Date" text, "Shift" text,
-    "ShiftEndTime" text, "OutTime" text, "LateBy" text)
-LANGUAGE sql AS $$
-    SELECT d.Code, d.EmpName, d.Department, to_char(d.Day, 'DD/MM/YYYY'), d.ShiftName, d.ShiftEnd, d.OutTime,
-           TA_Fn_HhMm(TA_Fn_Minutes(d.OutTime) - TA_Fn_Minutes(d.ShiftEnd))
-    FROM TA_Fn_ReportDays(FromDate, ToDate, EmpId, Shift, EmployeeName, Level, ParentLevelId, EmployeeCategory, EmployeeType,
-                          Designation, Gender, '', empAutoId) d
-    WHERE d.OutTime IS NOT NULL AND d.ShiftEnd <> ''
-      AND TA_Fn_Minutes(d.OutTime) - TA_Fn_Minutes(d.ShiftEnd) > TA_Fn_Minutes(MinExceptkHours)
     ORDER BY d.Code, d.Day;
 $$;
 
