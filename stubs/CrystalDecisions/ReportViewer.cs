@@ -126,7 +126,9 @@ namespace CrystalDecisions.Web
             {
                 var doc = ReportSource as ReportDocument;
                 if (doc == null) return null;
-                return doc.DataTables.Where(t => !HeaderTables.Contains(t.Key.ToLowerInvariant())).Select(t => t.Value).FirstOrDefault();
+                // The first data table with rows (a layout may fill its first table with an empty header).
+                var data = doc.DataTables.Where(t => !HeaderTables.Contains(t.Key.ToLowerInvariant())).Select(t => t.Value).ToList();
+                return data.FirstOrDefault(t => t.Rows.Count > 0) ?? data.FirstOrDefault();
             }
         }
 

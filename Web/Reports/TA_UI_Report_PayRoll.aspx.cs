@@ -9,9 +9,6 @@ using System.Globalization;
 using System.Resources;
 using System.Threading;
 using System.Web.UI.HtmlControls;
-using BusinessLayer;
-using Business.Security;
-using Business.Helper;
 
 public partial class Reports_TA_UI_Report_PayRoll : Base.BasePage
 {

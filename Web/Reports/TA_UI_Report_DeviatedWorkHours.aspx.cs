@@ -219,13 +219,13 @@ public partial class Reports_TA_UI_Report_DeviatedWorkHours : Base.BasePage
                     int iRowinc = 0;
                     IRow Row = sheet1.CreateRow(iRowinc);
                     HSSFFont headerFont = (HSSFFont)workbook.CreateFont();
-                    headerFont.Boldweight = (short)FontBoldWeight.BOLD;
+                    headerFont.Boldweight = (short)FontBoldWeight.Bold;
                     headerFont.Color = 25;
                     HSSFCellStyle cellStyle = (HSSFCellStyle)workbook.CreateCellStyle();
-                    cellStyle.BorderTop = NPOI.SS.UserModel.BorderStyle.THIN;
-                    cellStyle.BorderBottom = NPOI.SS.UserModel.BorderStyle.THIN;
-                    cellStyle.BorderLeft = NPOI.SS.UserModel.BorderStyle.THIN;
-                    cellStyle.BorderRight = NPOI.SS.UserModel.BorderStyle.THIN;
+                    cellStyle.BorderTop = NPOI.SS.UserModel.BorderStyle.Thin;
+                    cellStyle.BorderBottom = NPOI.SS.UserModel.BorderStyle.Thin;
+                    cellStyle.BorderLeft = NPOI.SS.UserModel.BorderStyle.Thin;
+                    cellStyle.BorderRight = NPOI.SS.UserModel.BorderStyle.Thin;
                     cellStyle.SetFont(headerFont);
                     Row.CreateCell(0).SetCellValue("Sl.No");
                     Row.CreateCell(1).SetCellValue("Emp.No");

@@ -1,0 +1,400 @@
+-- Reports of 017_part (R03-R06, R08-R11, R14): attendance, overtime, leave, year closure, manual
+-- entry, discrepancy, payroll and in/out reports computed from the processed attendance
+-- (TA_Tbl_ProcessedData, 67_process.sql), manual entries, leave applications and the closures.
+-- Dates come as MM/dd/yyyy text (empty = open); times and hours as hh:mm text.
+
+-- The employees of a report's filters (as the employee report, 73_reportcore.sql): auto id, code,
+-- name, designation, level name and gender.
+CREATE OR REPLACE FUNCTION TA_Fn_R017Emps(EmpId text, EmployeeName text, Level text, EmployeeCategory int, EmployeeType int,
+    UserGroupName text, GradeLevel text, SwipeCard text, ParentLevelId int, Designation int, Gender text, EmpAutoId int)
+RETURNS TABLE(emp int, code text, name text, title text, levelname text, sex text) LANGUAGE sql STABLE AS $$
+    SELECT s."empAutoId", s."employee_id", s."empname", s."TitleName", s."name", s."Gender"
+    FROM TA_SP_SelectEmployee('', '', $1, 0, $2, replace(coalesce($3, ''), '~', ','), $4, $5, 'All', $6, $7, '', $8, $9, $10, $11, $12, 0) s
+$$;
+
+-- A report date: MM/dd/yyyy (or ISO) text; NULL when empty.
+CREATE OR REPLACE FUNCTION TA_Fn_R017Date(Value text) RETURNS date LANGUAGE sql IMMUTABLE AS $$
+    SELECT CASE WHEN coalesce(trim($1), '') = '' THEN NULL
+                WHEN $1 ~ '^\d{1,2}/\d{1,2}/\d{4}' THEN to_date(left(trim($1), 10), 'MM/DD/YYYY')
+                ELSE left(trim($1), 10)::date END
+$$;
+
+-- The processed days of the filtered employees in the period (inclusive; open ends).
+CREATE OR REPLACE FUNCTION TA_Fn_R017Days(FromDate text, ToDate text, EmpId text, EmployeeName text, Level text, EmployeeCategory int,
+    EmployeeType int, UserGroupName text, GradeLevel text, SwipeCard text, ParentLevelId int, Designation int, Gender text, EmpAutoId int)
+RETURNS TABLE(emp int, code text, name text, title text, levelname text, sex text, day date, shift int, intime text, outtime text,
+    hrswork text, normot text, offot text, holot text, hrsot text, lateIn text, earlyout text, hrsless text, hrsextra text, status text, otstatus text)
+LANGUAGE plpgsql STABLE AS $$
+BEGIN
+    RETURN QUERY
+    SELECT f.emp, f.code, f.name, f.title, f.levelname, f.sex, p.Date::date, p.Shift_Id, coalesce(p.InTime, '')::text, coalesce(p.OutTime, '')::text,
+           coalesce(p.HrsWork, '0')::text, coalesce(p.NormOT, '0')::text, coalesce(p.OffOT, '0')::text, coalesce(p.HolOT, '0')::text,
+           coalesce(p.HrsOT, '0')::text, coalesce(p.LateIn, '0')::text, coalesce(p.EarlyOut, '0')::text, coalesce(p.HrsLess, '0')::text,
+           coalesce(p.HrsExtra, '0')::text, coalesce(p.LeaveType, '')::text, coalesce(p.OverTimeStatus, 'Pending')::text
+    FROM TA_Fn_R017Emps(EmpId, EmployeeName, Level, EmployeeCategory, EmployeeType, UserGroupName, GradeLevel, SwipeCard,
+                        ParentLevelId, Designation, Gender, EmpAutoId) f
+    JOIN TA_Tbl_ProcessedData p ON p.Employee_Code_Id = f.code
+    WHERE (TA_Fn_R017Date(FromDate) IS NULL OR p.Date::date >= TA_Fn_R017Date(FromDate))
+      AND (TA_Fn_R017Date(ToDate) IS NULL OR p.Date::date <= TA_Fn_R017Date(ToDate));
+END $$;
+
+-- ---------------------------------------------------------------------------------------------
+-- R09 overtime
+-- ---------------------------------------------------------------------------------------------
+
+-- Overtime report: the processed days with overtime (normal, weekly-off and holiday OT; the day's
+-- OT hours when none is split) of the filtered employees and shift in the period, whose OT
+-- sanction status is Status ('All'/empty = any; unsanctioned OT is Pending). With SanctionType
+-- CompOff: the comp-off credits earned in the period, by their status. Each day's total OT.
+CREATE OR REPLACE FUNCTION TA_SP_SelectOverTime(FromDate text, ToDate text, EmpId text, Shift int, EmployeeName text, Level text,
+    EmployeeCategory int, EmployeeType int, UserGroupName text, GradeLevel text, Status text, swipeCard text, ParentLevelId int,
+    Designation int, Gender text, SanctionType text, empAutoId int)
+RETURNS TABLE("Employee_Id" text, "EmpName" text, "LevelName" text, "Date" text, "InTime" text, "OutTime" text, "HrsWork" text,
+    "NormOT" text, "OffOT" text, "HolOT" text, "TotalOT" text, "Status" text)
+LANGUAGE plpgsql AS $$
+#variable_conflict use_variable
+BEGIN
+    IF coalesce(SanctionType, '') = 'CompOff' THEN
+        RETURN QUERY
+        SELECT f.code, f.name, f.levelname, to_char(c.CompensationDate, 'DD/MM/YYYY'), coalesce(c.InTime, '')::text, coalesce(c.OutTime, '')::text,
+               coalesce(c.WorkedHours, '0')::text, '0'::text, '0'::text, '0'::text, TA_Fn_HhMm(c.ExtraMins), c.Comp_Status::text
+        FROM TA_Fn_R017Emps(EmpId, EmployeeName, Level, EmployeeCategory, EmployeeType, UserGroupName, GradeLevel, swipeCard,
+                            ParentLevelId, Designation, Gender, empAutoId) f
+        JOIN TA_Tbl_CompensationEntry c ON c.Employee_Id = f.emp
+        WHERE (TA_Fn_R017Date(FromDate) IS NULL OR c.CompensationDate >= TA_Fn_R017Date(FromDate))
+          AND (TA_Fn_R017Date(ToDate) IS NULL OR c.CompensationDate <= TA_Fn_R017Date(ToDate))
+          AND (coalesce(Status, '') IN ('', 'All') OR c.Comp_Status = Status)
+        ORDER BY f.code, c.CompensationDate;
+        RETURN;
+    END IF;
+    RETURN QUERY
+    SELECT d.code, d.name, d.levelname, to_char(d.day, 'DD/MM/YYYY'), d.intime, d.outtime, d.hrswork, d.normot, d.offot, d.holot,
+           TA_Fn_HhMm(CASE WHEN TA_Fn_Minutes(d.normot) + TA_Fn_Minutes(d.offot) + TA_Fn_Minutes(d.holot) > 0
+                           THEN TA_Fn_Minutes(d.normot) + TA_Fn_Minutes(d.offot) + TA_Fn_Minutes(d.holot)
+                           ELSE TA_Fn_Minutes(d.hrsot) END),
+           d.otstatus
+    FROM TA_Fn_R017Days(FromDate, ToDate, EmpId, EmployeeName, Level, EmployeeCategory, EmployeeType, UserGroupName, GradeLevel,
+                        swipeCard, ParentLevelId, Designation, Gender, empAutoId) d
+    WHERE TA_Fn_Minutes(d.normot) + TA_Fn_Minutes(d.offot) + TA_Fn_Minutes(d.holot) + TA_Fn_Minutes(d.hrsot) > 0
+      AND (coalesce(Shift, 0) = 0 OR d.shift = Shift)
+      AND (coalesce(Status, '') IN ('', 'All') OR d.otstatus = Status)
+    ORDER BY d.code, d.day;
+END $$;
+
+-- OT and comp-off together: the overtime days, and with them the comp-off days credited for them.
+CREATE OR REPLACE FUNCTION TA_SP_SelectOverTimeCompOff(FromDate text, ToDate text, EmpId text, Shift int, EmployeeName text, Level text,
+    EmployeeCategory int, EmployeeType int, UserGroupName text, GradeLevel text, Status text, swipeCard text, ParentLevelId int,
+    Designation int, Gender text, empAutoId int)
+RETURNS TABLE("Employee_Id" text, "EmpName" text, "LevelName" text, "Date" text, "InTime" text, "OutTime" text, "HrsWork" text,
+    "NormOT" text, "OffOT" text, "HolOT" text, "TotalOT" text, "Status" text, "CompOffDays" numeric)
+LANGUAGE plpgsql AS $$
+BEGIN
+    RETURN QUERY
+    SELECT o.*, coalesce((SELECT sum(c.CompOffDays) FROM TA_Tbl_CompensationEntry c JOIN TA_Tbl_Employee e ON e.Employee_Id = c.Employee_Id
+                          WHERE e.Employee_Code_Id = o."Employee_Id" AND to_char(c.CompensationDate, 'DD/MM/YYYY') = o."Date"), 0)
+    FROM TA_SP_SelectOverTime(FromDate, ToDate, EmpId, Shift, EmployeeName, Level, EmployeeCategory, EmployeeType, UserGroupName,
+                              GradeLevel, Status, swipeCard, ParentLevelId, Designation, Gender, 'OverTime', empAutoId) o;
+END $$;
+
+-- ---------------------------------------------------------------------------------------------
+-- R11 manual entries and discrepancies
+-- ---------------------------------------------------------------------------------------------
+
+-- Manual time entry report: the manual punches (not on-duty) of the filtered employees dated in the
+-- period, with their workflow status (Status 'All'/empty = any).
+CREATE OR REPLACE FUNCTION TA_SP_SelectManualTimeEntryReport(EmployeeName text, EmpId text, FromDate text, ToDate text, Level text,
+    EmployeeCategory int, EmployeeType int, UserGroupName text, GradeLevel text, Status text, swipeCard text, ParentLevelId int,
+    Designation int, Gender text, empAutoId int)
+RETURNS TABLE("Employee_Id" text, "EmpName" text, "LevelName" text, "PunchDate" text, "InTime" text, "OutTime" text, "Reason" text, "Status" text)
+LANGUAGE plpgsql AS $$
+#variable_conflict use_variable
+BEGIN
+    RETURN QUERY
+    SELECT f.code, f.name, f.levelname, to_char(m.PunchDate, 'DD/MM/YYYY'), coalesce(m.InTime, '')::text, coalesce(m.OutTime, '')::text,
+           coalesce(m.Reason, '')::text, coalesce(m.WorkFlowStatus, 'Pending')::text
+    FROM TA_Fn_R017Emps(EmpId, EmployeeName, Level, EmployeeCategory, EmployeeType, UserGroupName, GradeLevel, swipeCard,
+                        ParentLevelId, Designation, Gender, empAutoId) f
+    JOIN TA_Tbl_ManualEntry m ON m.EmployeeId IN (f.code, f.emp::text)
+    WHERE m.EntryType = 0
+      AND (TA_Fn_R017Date(FromDate) IS NULL OR m.PunchDate >= TA_Fn_R017Date(FromDate))
+      AND (TA_Fn_R017Date(ToDate) IS NULL OR m.PunchDate <= TA_Fn_R017Date(ToDate))
+      AND (coalesce(Status, '') IN ('', 'All') OR coalesce(m.WorkFlowStatus, 'Pending') = Status)
+    ORDER BY f.code, m.PunchDate, m.ManualEntryId;
+END $$;
+
+-- Discrepancy report: the processed days of the period (and shift) on which the employee has an in
+-- punch without an out punch or an out punch without an in punch.
+CREATE OR REPLACE FUNCTION TA_SP_SelectDiscrepancy(FromDate text, ToDate text, EmpId text, Shift int, EmployeeName text, Level text,
+    EmployeeCategory int, EmployeeType int, UserGroupName text, GradeLevel text, swipeCard text, ParentLevelId int, Designation int,
+    Gender text, empAutoId int, p15 int)
+RETURNS TABLE("Employee_Id" text, "EmpName" text, "LevelName" text, "Date" text, "InTime" text, "OutTime" text, "Discrepancy" text)
+LANGUAGE plpgsql AS $$
+#variable_conflict use_variable
+BEGIN
+    RETURN QUERY
+    SELECT d.code, d.name, d.levelname, to_char(d.day, 'DD/MM/YYYY'), d.intime, d.outtime,
+           CASE WHEN d.intime IN ('', '0') THEN 'In punch missing' ELSE 'Out punch missing' END
+    FROM TA_Fn_R017Days(FromDate, ToDate, EmpId, EmployeeName, Level, EmployeeCategory, EmployeeType, UserGroupName, GradeLevel,
+                        swipeCard, ParentLevelId, Designation, Gender, empAutoId) d
+    WHERE (d.intime IN ('', '0')) <> (d.outtime IN ('', '0'))
+      AND (coalesce(Shift, 0) = 0 OR d.shift = Shift)
+    ORDER BY d.code, d.day;
+END $$;
+
+-- ---------------------------------------------------------------------------------------------
+-- R10 leave and year closure
+-- ---------------------------------------------------------------------------------------------
+
+-- Leave report: the live leave applications of the filtered employees overlapping the period, of the
+-- leave type (0/empty = any) and status ('All'/empty = any).
+CREATE OR REPLACE FUNCTION TA_SP_SelectLeave(FromDate text, ToDate text, EmpId text, Shift int, EmployeeName text, Level text,
+    LeaveType text, Status text, EmployeeCategory int, EmployeeType int, UserGroupName text, GradeLevel text, swipeCard text,
+    ParentLevelId int, Designation int, Gender text, empAutoId int)
+RETURNS TABLE("Employee_Id" text, "EmpName" text, "LevelName" text, "LeaveType" text, "FromDate" text, "ToDate" text,
+    "NumberOfDays" numeric, "Reason" text, "Status" text)
+LANGUAGE plpgsql AS $$
+#variable_conflict use_variable
+BEGIN
+    RETURN QUERY
+    SELECT f.code, f.name, f.levelname, t.LeaveType::text, to_char(a.Leave_FromDate, 'DD/MM/YYYY'), to_char(a.Leave_ToDate, 'DD/MM/YYYY'),
+           a.NumberOfDays, coalesce(a.Reason, '')::text, a.Status::text
+    FROM TA_Fn_R017Emps(EmpId, EmployeeName, Level, EmployeeCategory, EmployeeType, UserGroupName, GradeLevel, swipeCard,
+                        ParentLevelId, Designation, Gender, empAutoId) f
+    JOIN TA_Tbl_LeaveApplication a ON a.Employee_Id = f.emp AND a.IsDeleted = 0
+    LEFT JOIN TA_Tbl_LeaveType t ON t.LeaveType_Id = a.LeaveType_Id
+    WHERE (TA_Fn_R017Date(ToDate) IS NULL OR a.Leave_FromDate <= TA_Fn_R017Date(ToDate))
+      AND (TA_Fn_R017Date(FromDate) IS NULL OR a.Leave_ToDate >= TA_Fn_R017Date(FromDate))
+      AND (coalesce(LeaveType, '') IN ('', '0', 'All') OR a.LeaveType_Id::text = LeaveType)
+      AND (coalesce(Status, '') IN ('', 'All') OR a.Status = Status)
+    ORDER BY f.code, a.Leave_FromDate;
+END $$;
+
+-- Leave summary: per employee and leave type, the applications and days of the leave report.
+CREATE OR REPLACE FUNCTION TA_SP_SelectLeaveSummary(FromDate text, ToDate text, EmpId text, Shift int, EmployeeName text,
+    LeaveType text, Status text, EmployeeCategory int, EmployeeType int, UserGroupName text, GradeLevel text, swipeCard text,
+    ParentLevelId int, Designation int, Gender text, empAutoId int, YrSettingID int)
+RETURNS TABLE("Employee_Id" text, "EmpName" text, "LeaveType" text, "Applications" bigint, "TotalDays" numeric)
+LANGUAGE plpgsql AS $$
+BEGIN
+    RETURN QUERY
+    SELECT l."Employee_Id", l."EmpName", l."LeaveType", count(*), sum(l."NumberOfDays")
+    FROM TA_SP_SelectLeave(FromDate, ToDate, EmpId, Shift, EmployeeName, '', LeaveType, Status, EmployeeCategory, EmployeeType,
+                           UserGroupName, GradeLevel, swipeCard, ParentLevelId, Designation, Gender, empAutoId) l
+    GROUP BY l."Employee_Id", l."EmpName", l."LeaveType"
+    ORDER BY 1, 3;
+END $$;
+
+-- Every year of the year settings, newest first (YearSettings_Id, YearSetting).
+CREATE OR REPLACE FUNCTION TA_SP_GetAllYearSettings()
+RETURNS TABLE("YearSettings_Id" int, "YearSetting" text) LANGUAGE sql AS $$
+    SELECT y.YearSettings_Id, y.StartMonth || ' ' || y.StartYear || ' - ' || y.EndMonth || ' ' || y.EndYear
+    FROM TA_Tbl_YearSettings y WHERE y.IsDeleted = 0 ORDER BY y.FromDate DESC
+$$;
+
+-- The active year's dates for the leave report (MM/dd/yyyy).
+CREATE OR REPLACE FUNCTION TA_SP_GetYearsettingForLeaveReport()
+RETURNS TABLE("YearSettingFromDate" text, "YearSettingToDate" text) LANGUAGE sql AS $$
+    SELECT to_char(y.FromDate, 'MM/DD/YYYY'), to_char(y.ToDate, 'MM/DD/YYYY')
+    FROM TA_Tbl_YearSettings y WHERE y.IsActive = 1 AND y.IsDeleted = 0 ORDER BY y.FromDate DESC LIMIT 1
+$$;
+
+-- Year closure report: the closed leave balances of the year (YearSettingsId) of the filtered employees.
+CREATE OR REPLACE FUNCTION TA_SP_SelectYearClosureReport(Level text, EmployeeName text, YearSettingsId text, EmpId text, EmployeeCategory int,
+    EmployeeType int, UserGroupName text, GradeLevel text, swipeCard text, ParentLevelId int, Designation int, Gender text, empAutoId int)
+RETURNS TABLE("Employee_Id" text, "EmpName" text, "LevelName" text, "LeaveType" text, "CarryPrevYear" numeric, "CurrentQuota" numeric,
+    "LeaveTaken" numeric, "Encashment" numeric, "ClosingBalance" numeric, "ClosedYear" text)
+LANGUAGE plpgsql AS $$
+#variable_conflict use_variable
+BEGIN
+    RETURN QUERY
+    SELECT f.code, f.name, f.levelname, t.LeaveType::text, coalesce(c.Carry_PrevYear, 0), coalesce(c.Current_Quota, 0),
+           coalesce(c.Leave_Taken, 0), coalesce(c.Encashment, 0), c.No_Of_Days, coalesce(c.ClosedYear, '')::text
+    FROM TA_Fn_R017Emps(EmpId, EmployeeName, Level, EmployeeCategory, EmployeeType, UserGroupName, GradeLevel, swipeCard,
+                        ParentLevelId, Designation, Gender, empAutoId) f
+    JOIN TA_Tbl_YearClosure c ON c.Employee_Id = f.emp AND c.IsClosed = 1
+    LEFT JOIN TA_Tbl_LeaveType t ON t.LeaveType_Id = c.LeaveType_Id
+    WHERE coalesce(YearSettingsId, '') IN ('', '0', '-Select-') OR c.YearSettings_Id::text = YearSettingsId
+    ORDER BY f.code, t.LeaveType;
+END $$;
+
+-- ---------------------------------------------------------------------------------------------
+-- R04 day counts
+-- ---------------------------------------------------------------------------------------------
+
+-- Total working days: per filtered employee, the processed days of the period by status (present and
+-- on duty, absent, leave, weekly off, holiday), the working days (days that are not weekly offs or
+-- holidays) and the days worked (present, on duty and leave, which counts as worked).
+CREATE OR REPLACE FUNCTION TA_SP_SelectCountfactorWorkingdays(EmployeeName text, EmpId text, FromDate text, ToDate text, Level text,
+    EmployeeCategory int, EmployeeType int, UserGroupName text, GradeLevel text, swipeCard text, ParentLevelId int, Designation int,
+    Gender text, empAutoId int)
+RETURNS TABLE("Employee_Id" text, "EmpName" text, "LevelName" text, "Present" bigint, "Absent" bigint, "Leave" bigint, "WeeklyOff" bigint,
+    "Holiday" bigint, "WorkingDays" bigint, "WorkedDays" bigint)
+LANGUAGE plpgsql AS $$
+BEGIN
+    RETURN QUERY
+    SELECT d.code, d.name, d.levelname,
+           count(*) FILTER (WHERE d.status IN ('P', 'OD')), count(*) FILTER (WHERE d.status = 'A'),
+           count(*) FILTER (WHERE d.status = 'L'), count(*) FILTER (WHERE d.status = 'WO'), count(*) FILTER (WHERE d.status = 'H'),
+           count(*) FILTER (WHERE d.status NOT IN ('WO', 'H')), count(*) FILTER (WHERE d.status IN ('P', 'OD', 'L'))
+    FROM TA_Fn_R017Days(FromDate, ToDate, EmpId, EmployeeName, Level, EmployeeCategory, EmployeeType, UserGroupName, GradeLevel,
+                        swipeCard, ParentLevelId, Designation, Gender, empAutoId) d
+    GROUP BY d.code, d.name, d.levelname
+    ORDER BY d.code;
+END $$;
+
+-- Worked days with deviations: per day of the period, the hours worked and the short or extra hours.
+CREATE OR REPLACE FUNCTION TA_SP_SelectWorkedDaysDetailsWithDeviationsExport_Angler(EmpId text, Level text, FromDate text, ToDate text,
+    EmployeeName text, EmployeeCategory int, EmployeeType int, UserGroupName text, GradeLevel text, SwipeCard text, EmpAutoId int,
+    Designation int, ParentLevelId int, Gender text)
+RETURNS TABLE("Employee_Id" text, "EmpName" text, "Date" text, "Status" text, "InTime" text, "OutTime" text, "HrsWork" text,
+    "LessHours" text, "ExtraHours" text)
+LANGUAGE plpgsql AS $$
+BEGIN
+    RETURN QUERY
+    SELECT d.code, d.name, to_char(d.day, 'DD/MM/YYYY'), d.status, d.intime, d.outtime, d.hrswork, d.hrsless, d.hrsextra
+    FROM TA_Fn_R017Days(FromDate, ToDate, EmpId, EmployeeName, Level, EmployeeCategory, EmployeeType, UserGroupName, GradeLevel,
+                        SwipeCard, ParentLevelId, Designation, Gender, EmpAutoId) d
+    WHERE d.status IN ('P', 'OD')
+    ORDER BY d.code, d.day;
+END $$;
+
+CREATE OR REPLACE FUNCTION TA_SP_SelectWorkedDaysDetailsWithDeviations_Angler(EmpId text, Level text, FromDate text, ToDate text,
+    EmployeeName text, EmployeeCategory int, EmployeeType int, UserGroupName text, GradeLevel text, swipeCard text, empAutoId int,
+    Designation int, ParentLevelId int, Gender text)
+RETURNS TABLE("Employee_Id" text, "EmpName" text, "Date" text, "Status" text, "InTime" text, "OutTime" text, "HrsWork" text,
+    "LessHours" text, "ExtraHours" text)
+LANGUAGE sql AS $$
+    SELECT * FROM TA_SP_SelectWorkedDaysDetailsWithDeviationsExport_Angler($1, $2, $3, $4, $5, $6, $7, $8, $9, $10, $11, $12, $13, $14)
+$$;
+
+-- Daily summary: per organisation level, the processed day's employees by status (of the shift;
+-- 0 = any), with the total (ReportCount counts the employees of the day).
+CREATE OR REPLACE FUNCTION TA_SP_SelectSummaryReport(FromDate text, UserGroupName text, ParentLevelId int, Shift int, p4 int, empAutoId int)
+RETURNS TABLE("LevelName" text, "Total" bigint, "Present" bigint, "Absent" bigint, "Leave" bigint, "OnDuty" bigint, "WeeklyOff" bigint,
+    "Holiday" bigint, "LateIn" bigint)
+LANGUAGE plpgsql AS $$
+#variable_conflict use_variable
+BEGIN
+    RETURN QUERY
+    SELECT coalesce(d.levelname, ''), count(*), count(*) FILTER (WHERE d.status = 'P'), count(*) FILTER (WHERE d.status = 'A'),
+           count(*) FILTER (WHERE d.status = 'L'), count(*) FILTER (WHERE d.status = 'OD'), count(*) FILTER (WHERE d.status = 'WO'),
+           count(*) FILTER (WHERE d.status = 'H'), count(*) FILTER (WHERE TA_Fn_Minutes(d.lateIn) > 0)
+    FROM TA_Fn_R017Days(FromDate, FromDate, '', '', '', 0, 0, UserGroupName, '', '', ParentLevelId, 0, 'Both', empAutoId) d
+    WHERE coalesce(Shift, 0) = 0 OR d.shift = Shift
+    GROUP BY d.levelname
+    ORDER BY 1;
+END $$;
+
+CREATE OR REPLACE FUNCTION TA_SP_SelectSummaryReportCount(FromDate text, UserGroupName text, ParentLevelId int)
+RETURNS TABLE("ReportCount" bigint) LANGUAGE sql AS $$
+    SELECT coalesce(sum(s."Total"), 0)::bigint FROM TA_SP_SelectSummaryReport($1, $2, $3, 0, 0, 0) s
+$$;
+
+-- ---------------------------------------------------------------------------------------------
+-- R14 payroll
+-- ---------------------------------------------------------------------------------------------
+
+-- The processed (payroll done) month closures: MonthClosure_Id, Duration.
+CREATE OR REPLACE FUNCTION TA_SP_SelectPayrollDurtaion()
+RETURNS TABLE("MonthClosure_Id" int, "Duration" text) LANGUAGE sql AS $$
+    SELECT m.MonthClosure_Id, to_char(m.MonthClosure_StartDate, 'DD/MM/YYYY') || ' - ' || to_char(m.MonthClosure_EndDate, 'DD/MM/YYYY')
+    FROM TA_Tbl_MonthClosure m WHERE m.ProcessFlag = 1 ORDER BY m.MonthClosure_StartDate DESC, m.MonthClosure_Id
+$$;
+
+-- Payroll report: the payroll figures of the month closure of the filtered employees.
+CREATE OR REPLACE FUNCTION TA_SP_SelectPayrollReport(Level text, EmployeeName text, MonthClosureId text, EmpId text, EmployeeCategory int,
+    EmployeeType int, UserGroupName text, GradeLevel text, swipeCard text, ParentLevelId int, Designation int, Gender text, empAutoId int)
+RETURNS TABLE("Employee_Id" text, "EmpName" text, "LevelName" text, "PresentDays" numeric, "AbsentDays" numeric, "LeaveDays" numeric,
+    "WeekOffs" numeric, "Holidays" numeric, "LOPDays" numeric, "LateIns" int, "HoursWorked" text, "OTHours" text)
+LANGUAGE plpgsql AS $$
+BEGIN
+    RETURN QUERY
+    SELECT f.code, f.name, f.levelname, p.PresentDays, p.AbsentDays, p.LeaveDays, p.WeekOffs, p.Holidays, p.LOPDays, p.LateIns,
+           p.HoursWorked::text, p.OTHours::text
+    FROM TA_Fn_R017Emps(EmpId, EmployeeName, Level, EmployeeCategory, EmployeeType, UserGroupName, GradeLevel, swipeCard,
+                        ParentLevelId, Designation, Gender, empAutoId) f
+    JOIN TA_Tbl_PayrollProcess p ON p.Employee_Id = f.emp AND p.MonthClosure_Id::text = trim(MonthClosureId)
+    ORDER BY f.code;
+END $$;
+
+-- ---------------------------------------------------------------------------------------------
+-- R05, R03, R08, R06: in/out, attendance grid, deviation, early entry
+-- ---------------------------------------------------------------------------------------------
+
+-- In/out details: the first in and last out of each processed day of the period (and shift).
+CREATE OR REPLACE FUNCTION TA_SP_EmployeeInOutDetails(EmpId text, FromDate text, ToDate text, EmployeeName text, Shift int,
+    EmployeeCategory int, EmployeeType int, UserGroupName text, GradeLevel text, swipeCard text, ParentLevelId int, Designation int,
+    Gender text, empAutoId int)
+RETURNS TABLE("Employee_Id" text, "EmpName" text, "TitleName" text, "LevelName" text, "Date" timestamp, "InTime" text, "OutTime" text, "Gender" text)
+LANGUAGE plpgsql AS $$
+#variable_conflict use_variable
+BEGIN
+    RETURN QUERY
+    SELECT d.code, d.name, d.title, d.levelname, d.day::timestamp, d.intime, d.outtime, d.sex
+    FROM TA_Fn_R017Days(FromDate, ToDate, EmpId, EmployeeName, '', EmployeeCategory, EmployeeType, UserGroupName, GradeLevel,
+                        swipeCard, ParentLevelId, Designation, Gender, empAutoId) d
+    WHERE (coalesce(Shift, 0) = 0 OR d.shift = Shift) AND NOT (d.intime IN ('', '0') AND d.outtime IN ('', '0'))
+    ORDER BY d.code, d.day;
+END $$;
+
+-- Detailed attendance (grid): every processed day of the period with its status and hours. EmpId here
+-- is the card number / employee code typed in the grid's filter.
+CREATE OR REPLACE FUNCTION TA_SP_SelectDetailAttend_Old(FromDate text, ToDate text, EmpId text, EmployeeName text, Level text,
+    UserGroupName text, GradeLevel text, swipeCard text, empAutoId int, Designation int, Gender text, ParentLevelId int, p12 int)
+RETURNS TABLE("Employee_Id" text, "EmpName" text, "LevelName" text, "Date" text, "Status" text, "InTime" text, "OutTime" text,
+    "HrsWork" text, "LateIn" text, "EarlyOut" text, "OT" text)
+LANGUAGE plpgsql AS $$
+BEGIN
+    RETURN QUERY
+    SELECT d.code, d.name, d.levelname, to_char(d.day, 'DD/MM/YYYY'), d.status, d.intime, d.outtime, d.hrswork, d.lateIn, d.earlyout,
+           TA_Fn_HhMm(TA_Fn_Minutes(d.normot) + TA_Fn_Minutes(d.offot) + TA_Fn_Minutes(d.holot))
+    FROM TA_Fn_R017Days(FromDate, ToDate, EmpId, EmployeeName, Level, 0, 0, UserGroupName, GradeLevel, swipeCard, ParentLevelId,
+                        Designation, Gender, 0) d
+    ORDER BY d.code, d.day;
+END $$;
+
+-- Deviated work hours: per employee, the days worked in the period with the hours worked, short
+-- and extra; reportType 1 lists only the days that deviate (short or extra hours).
+CREATE OR REPLACE FUNCTION TA_SP_SelectMonthlyDeviationHrs(EmpId text, Level text, FromDate text, ToDate text, empName text,
+    EmployeeCategory int, EmployeeType int, UserGroupName text, GradeLevel text, swipeCard text, empAutoId int, reportType int, ParentLevelId int)
+RETURNS TABLE("Employee_Id" text, "EmpName" text, "Date" text, "HrsWork" text, "LessHours" text, "ExtraHours" text, "Deviation" text)
+LANGUAGE plpgsql AS $$
+#variable_conflict use_variable
+BEGIN
+    RETURN QUERY
+    SELECT d.code, d.name, to_char(d.day, 'DD/MM/YYYY'), d.hrswork, d.hrsless, d.hrsextra,
+           CASE WHEN TA_Fn_Minutes(d.hrsextra) >= TA_Fn_Minutes(d.hrsless) THEN TA_Fn_HhMm(TA_Fn_Minutes(d.hrsextra) - TA_Fn_Minutes(d.hrsless))
+                ELSE '-' || TA_Fn_HhMm(TA_Fn_Minutes(d.hrsless) - TA_Fn_Minutes(d.hrsextra)) END
+    FROM TA_Fn_R017Days(FromDate, ToDate, EmpId, empName, Level, EmployeeCategory, EmployeeType, UserGroupName, GradeLevel, swipeCard,
+                        ParentLevelId, 0, 'Both', empAutoId) d
+    WHERE d.status IN ('P', 'OD')
+      AND (coalesce(reportType, 0) <> 1 OR TA_Fn_Minutes(d.hrsless) + TA_Fn_Minutes(d.hrsextra) > 0)
+    ORDER BY d.code, d.day;
+END $$;
+
+-- Early entry: the days the employee came in before the shift start by more than MinExceptkHours
+-- (hh:mm; empty = any), with how early.
+CREATE OR REPLACE FUNCTION TA_SP_SelectEarlyEntryReport(EmpId text, Level text, FromDate text, ToDate text, EmployeeName text, Shift int,
+    EmployeeCategory int, EmployeeType int, UserGroupName text, GradeLevel text, swipeCard text, ParentLevelId int, Designation int,
+    Gender text, p14 int, MinExceptkHours text, EmpAutoID int)
+RETURNS TABLE("Employee_Id" text, "EmpName" text, "LevelName" text, "Date" text, "ShiftName" text, "ShiftStart" text, "InTime" text, "EarlyBy" text)
+LANGUAGE plpgsql AS $$
+#variable_conflict use_variable
+BEGIN
+    RETURN QUERY
+    SELECT d.code, d.name, d.levelname, to_char(d.day, 'DD/MM/YYYY'), s.Shift_Name::text, s.Shift_StartTime::text, d.intime,
+           TA_Fn_HhMm((extract(epoch FROM s.Shift_StartTime::time - d.intime::time) / 60)::int)
+    FROM TA_Fn_R017Days(FromDate, ToDate, EmpId, EmployeeName, Level, EmployeeCategory, EmployeeType, UserGroupName, GradeLevel,
+                        swipeCard, ParentLevelId, Designation, Gender, EmpAutoID) d
+    JOIN TA_Tbl_Shift s ON s.Shift_Id = d.shift
+    WHERE d.intime NOT IN ('', '0') AND coalesce(s.Shift_StartTime, '') <> ''
+      AND extract(epoch FROM s.Shift_StartTime::time - d.intime::time) / 60 > TA_Fn_Minutes(MinExceptkHours)
+      AND (coalesce(Shift, 0) = 0 OR d.shift = Shift)
+    ORDER BY d.code, d.day;
+END $$;
+
+-- The lowest organisation level id (minID), for report headers without a chosen level.
+CREATE OR REPLACE FUNCTION TA_SP_getMinLevel()
+RETURNS TABLE("minID" int) LANGUAGE sql AS $$
+    SELECT min(l.LevelId) FROM TA_Tbl_Org_Levels l WHERE l.IsDeleted = 0
+$$;

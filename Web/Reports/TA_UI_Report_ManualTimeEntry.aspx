@@ -1,0 +1,69 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="TA_UI_Report_ManualTimeEntry.aspx.cs" Inherits="Reports_TA_UI_Report_ManualTimeEntry" MasterPageFile="~/App_Master/TimeCheck.master" %>
+<%@ Register Assembly="AjaxControlToolkit" Namespace="AjaxControlToolkit" TagPrefix="ajax" %>
+<asp:Content ID="Content1" ContentPlaceHolderID="BodyContentPH" runat="server">
+    <script type="text/javascript">
+        function MaxLengthh() { }
+        function SetAlertMessages() { }
+        function SetAlertCheckDate() { }
+    </script>
+    <asp:Label ID="lblManualTimeEntry" runat="server" />
+    <asp:HiddenField ID="Hidden1" runat="server" />
+    <asp:HiddenField ID="Hidden2" runat="server" />
+    <asp:HiddenField ID="hdnReportFilters" runat="server" />
+    <asp:HiddenField ID="hdnReportType1" runat="server" />
+    <asp:HiddenField ID="hdnCompanyId1" runat="server" />
+    <asp:SiteMapPath ID="site" runat="server" Visible="false" />
+    <div id="conHeader" runat="server"></div>
+    <asp:Label ID="lblFilter" runat="server" />
+    <asp:Label ID="Label1" runat="server" />
+    <asp:Label ID="lblEmpSwipe" runat="server" />
+    <asp:TextBox ID="txtSwipeCard" runat="server" />
+    <ajax:AutoCompleteExtender ID="acSwipeCardNo" runat="server" TargetControlID="txtEmployeeName" />
+    <asp:Label ID="lblEmpCategory" runat="server" />
+    <asp:DropDownList ID="ddlEmpCatagory" runat="server" AppendDataBoundItems="true"><asp:ListItem Value="0">Select</asp:ListItem></asp:DropDownList>
+    <asp:Label ID="lblEmpType" runat="server" />
+    <asp:DropDownList ID="ddlEmpType" runat="server" AppendDataBoundItems="true"><asp:ListItem Value="0">Select</asp:ListItem></asp:DropDownList>
+    <asp:Label ID="lblDesignation" runat="server" />
+    <asp:DropDownList ID="ddlDesignation" runat="server" AppendDataBoundItems="true"><asp:ListItem Value="0">All</asp:ListItem></asp:DropDownList>
+    <asp:Label ID="lblGender" runat="server" />
+    <asp:DropDownList ID="ddlGender" runat="server" ><asp:ListItem Value="Both">Both</asp:ListItem><asp:ListItem Value="Male">Male</asp:ListItem><asp:ListItem Value="Female">Female</asp:ListItem></asp:DropDownList>
+    <div id="divEmployeeDetails" runat="server">
+    <asp:PlaceHolder ID="PlaceHolderManualEntry" runat="server">
+    <asp:Label ID="lblEmployeeName" runat="server" />
+    <asp:TextBox ID="txtEmployeeName" runat="server" />
+    <asp:Label ID="lblEmployeeId" runat="server" />
+    <asp:TextBox ID="txtEmployeeId" runat="server" />
+    </asp:PlaceHolder>
+    </div>
+    <asp:Label ID="lblStatus" runat="server" />
+    <asp:DropDownList ID="ddlManualEntryStatus" runat="server" ><asp:ListItem Value="All">All</asp:ListItem><asp:ListItem Value="Approved">Approved</asp:ListItem><asp:ListItem Value="Forwarded">Forwarded</asp:ListItem><asp:ListItem Value="Pending">Pending</asp:ListItem><asp:ListItem Value="Rejected">Rejected</asp:ListItem></asp:DropDownList>
+    <div id="strlblStatus" runat="server"></div>
+    <asp:Label ID="lblDateFilter" runat="server" />
+    <asp:RadioButton ID="rbCustom" runat="server" GroupName="DateFilter" Checked="true" />
+    <asp:RadioButton ID="rbpreviousweek" runat="server" GroupName="DateFilter" />
+    <asp:RadioButton ID="rbThisweek" runat="server" GroupName="DateFilter" />
+    <asp:RadioButton ID="rbpreviousMonth" runat="server" GroupName="DateFilter" />
+    <asp:RadioButton ID="rbThisMonth" runat="server" GroupName="DateFilter" />
+    <asp:Label ID="lblTimePeriod" runat="server" />
+    <asp:Label ID="lblFrom" runat="server" />
+    <asp:TextBox ID="txtFromDate" runat="server" />
+    <asp:RequiredFieldValidator ID="reqFromDate" runat="server" ControlToValidate="txtFromDate" Enabled="false" />
+    <asp:CustomValidator ID="cus_FromDate" runat="server" ControlToValidate="txtFromDate" ValidateEmptyText="true" OnServerValidate="ValidateFromDate" />
+    <asp:Label ID="lblTo" runat="server" />
+    <asp:TextBox ID="txtToDate" runat="server" />
+    <asp:RequiredFieldValidator ID="reqToDate" runat="server" ControlToValidate="txtToDate" Enabled="false" />
+    <asp:CustomValidator ID="cus_ToDate" runat="server" ControlToValidate="txtToDate" ValidateEmptyText="true" OnServerValidate="ValidateToDate" />
+    <asp:CustomValidator ID="cus_ComToDate" runat="server" ControlToValidate="txtToDate" ValidateEmptyText="true" OnServerValidate="CompareDate" />
+    <div id="divdateTime" runat="server"></div>
+    <asp:UpdatePanel ID="upOrgLevel" runat="server"><ContentTemplate></ContentTemplate></asp:UpdatePanel>
+    <asp:LinkButton ID="btn_View" runat="server" Text="btn_View" OnClick="btn_View_Click" />
+    <asp:LinkButton ID="btn_Export" runat="server" Text="btn_Export" OnClick="btn_Export_Click" />
+    <div id="trView" runat="server"></div>
+    <asp:HiddenField ID="HiddenField1" runat="server" />
+    <asp:HiddenField ID="HiddenField2" runat="server" />
+    <asp:HiddenField ID="HiddenField3" runat="server" />
+    <asp:LinkButton ID="btnSave" runat="server" Text="btnSave" OnClick="btnSave_Click" />
+    <asp:LinkButton ID="btnBack" runat="server" Text="btnBack" OnClick="btnBack_Click" />
+    <asp:ValidationSummary ID="ValidationSummary1" runat="server" />
+    <div id="trSave" runat="server"></div>
+</asp:Content>

@@ -1,0 +1,46 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="TA_UI_XGReportAttendance.aspx.cs" Inherits="Reports_TA_UI_XGReportAttendance" MasterPageFile="~/App_Master/TimeCheck.master" %>
+<%@ Register Assembly="DevExpress.Web" Namespace="DevExpress.Web" TagPrefix="dx" %>
+<asp:Content ID="Content1" ContentPlaceHolderID="BodyContentPH" runat="server">
+    <script type="text/javascript">
+        function MaxLengthh() { }
+        function SetAlertMessages() { }
+        function SetAlertCheckDate() { }
+    </script>
+    <asp:LinkButton ID="butBack" runat="server" Text="butBack" OnClick="butBack_Click" />
+    <asp:Label ID="lblDateFilter" runat="server" />
+    <asp:RadioButton ID="rbCustom" runat="server" GroupName="DateFilter" Checked="true" />
+    <asp:RadioButton ID="rbpreviousMonth" runat="server" GroupName="DateFilter" />
+    <asp:RadioButton ID="rbpreviousweek" runat="server" GroupName="DateFilter" />
+    <asp:RadioButton ID="rbThisMonth" runat="server" GroupName="DateFilter" />
+    <asp:RadioButton ID="rbThisweek" runat="server" GroupName="DateFilter" />
+    <dx:ASPxGridViewExporter ID="ASPxGridViewExporter1" runat="server" />
+    <asp:RadioButton ID="rbtnLandscape" runat="server" GroupName="Orient" />
+    <asp:TextBox ID="txtFromDate" runat="server" />
+    <asp:DropDownList ID="ddlDesignation" runat="server" AppendDataBoundItems="true"><asp:ListItem Value="0">All</asp:ListItem></asp:DropDownList>
+    <asp:TextBox ID="txtToDate" runat="server" />
+    <asp:TextBox ID="txtEmpId" runat="server" />
+    <asp:TextBox ID="txtEmployeeName" runat="server" />
+    <asp:DropDownList ID="ddlGender" runat="server" ><asp:ListItem Value="Both">Both</asp:ListItem><asp:ListItem Value="Male">Male</asp:ListItem><asp:ListItem Value="Female">Female</asp:ListItem></asp:DropDownList>
+    <dx:ASPxGridView ID="attendanceASPxGridView" runat="server" />
+    <asp:LinkButton ID="btnExportToResponse" runat="server" Text="btnExportToResponse" OnClick="btnExportToResponse_Click" />
+    <asp:LinkButton ID="btnExportToExcel" runat="server" Text="btnExportToExcel" OnClick="btnExportToExcel_Click" />
+    <asp:HiddenField ID="Hidden1" runat="server" />
+    <asp:SiteMapPath ID="site" runat="server" Visible="false" />
+    <asp:Label ID="lblEmployeeDetailsReport" runat="server" />
+    <asp:Label ID="lblEmpSwipe" runat="server" />
+    <asp:Label ID="lblEmployeeName" runat="server" />
+    <asp:Label ID="lblEmployeeId" runat="server" />
+    <asp:Label ID="lblDesignation" runat="server" />
+    <asp:Label ID="lblGender" runat="server" />
+    <asp:Label ID="lblTimePeriod" runat="server" />
+    <asp:Label ID="lblFrom" runat="server" />
+    <asp:Label ID="lblTo" runat="server" />
+    <asp:Label ID="lblFilter" runat="server" />
+    <asp:LinkButton ID="btn_View" runat="server" Text="btn_View" OnClick="btn_View_Click" />
+    <asp:Label ID="lblExportPrinting" runat="server" />
+    <asp:RadioButton ID="rbtnPortrait" runat="server" GroupName="Orient" Checked="true" />
+    <asp:LinkButton ID="btnCustWindow" runat="server" Text="btnCustWindow" />
+    <asp:CustomValidator ID="cvFromDate" runat="server" ControlToValidate="txtFromDate" ValidateEmptyText="true" OnServerValidate="ValidateFromDate" />
+    <asp:CustomValidator ID="cvToDate" runat="server" ControlToValidate="txtToDate" ValidateEmptyText="true" OnServerValidate="ValidateToDate" />
+    <asp:CustomValidator ID="cvCompareDate" runat="server" ControlToValidate="txtToDate" ValidateEmptyText="true" OnServerValidate="CompareDate" />
+</asp:Content>
