@@ -267,9 +267,9 @@ LANGUAGE sql AS $$
     SELECT * FROM TA_SP_SelectWorkedDaysDetailsWithDeviationsExport_Angler($1, $2, $3, $4, $5, $6, $7, $8, $9, $10, $11, $12, $13, $14)
 $$;
 
--- Daily summary: per organisation level, the processed day's employees by status (of the shift;
--- 0 = any), with the total (ReportCount counts the employees of the day).
-CREATE OR REPLACE FUNCTION TA_SP_SelectSummaryReport(FromDate text, UserGroupName text, ParentLevelId int, Shift int, p4 int, empAutoId int)
+-- Daily summary: per organisation level, the processed day's employees of the shift (0 = any) by
+-- status, with the total; ReportCount counts the employees of the day (any shift).
+CREATE OR REPLACE FUNCTION TA_Fn_R017Summary(FromDate text, UserGroupName text, ParentLevelId int, Shift int, empAutoId int)
 RETURNS TABLE("LevelName" text, "Total" bigint, "Present" bigint, "Absent" bigint, "Leave" bigint, "OnDuty" bigint, "WeeklyOff" bigint,
     "Holiday" bigint, "LateIn" bigint)
 LANGUAGE plpgsql AS $$
@@ -285,9 +285,26 @@ BEGIN
     ORDER BY 1;
 END $$;
 
+-- The summary report's two tables: the level summary of the shift, and the day's employees per shift.
+CREATE OR REPLACE FUNCTION TA_SP_SelectSummaryReport(FromDate text, UserGroupName text, ParentLevelId int, Shift int, p4 int, empAutoId int)
+RETURNS SETOF refcursor LANGUAGE plpgsql AS $$
+DECLARE
+    c1 refcursor := 'r017_summary';
+    c2 refcursor := 'r017_summary_shift';
+BEGIN
+    OPEN c1 FOR SELECT * FROM TA_Fn_R017Summary(FromDate, UserGroupName, ParentLevelId, Shift, empAutoId);
+    RETURN NEXT c1;
+    OPEN c2 FOR SELECT coalesce(s.Shift_Name, '')::text AS "ShiftName", count(*) AS "Total",
+                       count(*) FILTER (WHERE d.status IN ('P', 'OD')) AS "Present", count(*) FILTER (WHERE d.status = 'A') AS "Absent"
+        FROM TA_Fn_R017Days(FromDate, FromDate, '', '', '', 0, 0, UserGroupName, '', '', ParentLevelId, 0, 'Both', empAutoId) d
+        LEFT JOIN TA_Tbl_Shift s ON s.Shift_Id = d.shift
+        GROUP BY s.Shift_Name ORDER BY 1;
+    RETURN NEXT c2;
+END $$;
+
 CREATE OR REPLACE FUNCTION TA_SP_SelectSummaryReportCount(FromDate text, UserGroupName text, ParentLevelId int)
 RETURNS TABLE("ReportCount" bigint) LANGUAGE sql AS $$
-    SELECT coalesce(sum(s."Total"), 0)::bigint FROM TA_SP_SelectSummaryReport($1, $2, $3, 0, 0, 0) s
+    SELECT coalesce(sum(s."Total"), 0)::bigint FROM TA_Fn_R017Summary($1, $2, $3, 0, 0) s
 $$;
 
 -- ---------------------------------------------------------------------------------------------
@@ -397,4 +414,10 @@ END $$;
 CREATE OR REPLACE FUNCTION TA_SP_getMinLevel()
 RETURNS TABLE("minID" int) LANGUAGE sql AS $$
     SELECT min(l.LevelId) FROM TA_Tbl_Org_Levels l WHERE l.IsDeleted = 0
+$$;
+
+-- The report period header for a one-day report (the summary gives only its day).
+CREATE OR REPLACE FUNCTION TA_SP_GetDateMonth(FromDate text)
+RETURNS TABLE("FromDate" text, "ToDate" text) LANGUAGE sql AS $$
+    SELECT * FROM TA_SP_GetDateMonth($1, '')
 $$;

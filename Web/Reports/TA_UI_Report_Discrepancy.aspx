@@ -38,8 +38,8 @@
     <asp:Label ID="lblTimePeriod" runat="server" />
     <asp:Label ID="lblFrom" runat="server" />
     <asp:Label ID="lblTo" runat="server" />
-    <asp:RequiredFieldValidator ID="reqFromDate" runat="server" ControlToValidate="txtFromDate" Enabled="false" />
-    <asp:RequiredFieldValidator ID="reqToDate" runat="server" ControlToValidate="txtToDate" Enabled="false" />
+    <asp:RequiredFieldValidator ID="reqFromDate" runat="server" ControlToValidate="txtFromDate" EnableClientScript="false" />
+    <asp:RequiredFieldValidator ID="reqToDate" runat="server" ControlToValidate="txtToDate" EnableClientScript="false" />
     <asp:Label ID="lblShift" runat="server" />
     <asp:Label ID="lblDesignation" runat="server" />
     <asp:Label ID="lblGender" runat="server" />

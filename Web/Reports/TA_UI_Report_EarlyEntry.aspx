@@ -10,7 +10,7 @@
     <asp:SiteMapPath ID="site" runat="server" Visible="false" />
     <asp:Label ID="lblShift" runat="server" />
     <asp:DropDownList ID="ddlShift" runat="server" />
-    <asp:RequiredFieldValidator ID="RequiredFieldValidator1" runat="server" ControlToValidate="txtToDate" Enabled="false" />
+    <asp:RequiredFieldValidator ID="RequiredFieldValidator1" runat="server" ControlToValidate="ddlShift" EnableClientScript="false" />
     <asp:Label ID="lblEmpSwipe" runat="server" />
     <asp:TextBox ID="txtSwipeCard" runat="server" />
     <ajax:AutoCompleteExtender ID="acSwipeCardNo" runat="server" TargetControlID="txtEmployeeName" />
@@ -38,11 +38,11 @@
     <asp:Label ID="lblTimePeriod" runat="server" />
     <asp:Label ID="lblFrom" runat="server" />
     <asp:TextBox ID="txtFromDate" runat="server" />
-    <asp:RequiredFieldValidator ID="reqFromDate" runat="server" ControlToValidate="txtFromDate" Enabled="false" />
+    <asp:RequiredFieldValidator ID="reqFromDate" runat="server" ControlToValidate="txtFromDate" EnableClientScript="false" />
     <asp:CustomValidator ID="cus_FromDate" runat="server" ControlToValidate="txtFromDate" ValidateEmptyText="true" OnServerValidate="ValidateFromDate" />
     <asp:Label ID="lblTo" runat="server" />
     <asp:TextBox ID="txtToDate" runat="server" />
-    <asp:RequiredFieldValidator ID="reqToDate" runat="server" ControlToValidate="txtToDate" Enabled="false" />
+    <asp:RequiredFieldValidator ID="reqToDate" runat="server" ControlToValidate="txtToDate" EnableClientScript="false" />
     <asp:CustomValidator ID="cus_ToDate" runat="server" ControlToValidate="txtToDate" ValidateEmptyText="true" OnServerValidate="ValidateToDate" />
     <asp:CustomValidator ID="cus_ComToDate" runat="server" ControlToValidate="txtToDate" ValidateEmptyText="true" OnServerValidate="CompareDate" />
     <div id="divdateTime" runat="server"></div>

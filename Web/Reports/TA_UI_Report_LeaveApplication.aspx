@@ -46,8 +46,8 @@
     <asp:Label ID="lblTo" runat="server" />
     <asp:Label ID="lblLeaveType" runat="server" />
     <asp:Label ID="lblLeaveReport" runat="server" />
-    <asp:RequiredFieldValidator ID="reqFromDate" runat="server" ControlToValidate="txtFromDate" Enabled="false" />
-    <asp:RequiredFieldValidator ID="reqToDate" runat="server" ControlToValidate="txtToDate" Enabled="false" />
+    <asp:RequiredFieldValidator ID="reqFromDate" runat="server" ControlToValidate="txtFromDate" EnableClientScript="false" />
+    <asp:RequiredFieldValidator ID="reqToDate" runat="server" ControlToValidate="txtToDate" EnableClientScript="false" />
     <asp:Label ID="lblDesignation" runat="server" />
     <asp:Label ID="lblGender" runat="server" />
     <asp:Label ID="lblReportType" runat="server" />

@@ -47,11 +47,11 @@
     <asp:Label ID="lblTimePeriod" runat="server" />
     <asp:Label ID="lblFrom" runat="server" />
     <asp:TextBox ID="txtFromDate" runat="server" />
-    <asp:RequiredFieldValidator ID="reqFromDate" runat="server" ControlToValidate="txtFromDate" Enabled="false" />
+    <asp:RequiredFieldValidator ID="reqFromDate" runat="server" ControlToValidate="txtFromDate" EnableClientScript="false" />
     <asp:CustomValidator ID="cus_FromDate" runat="server" ControlToValidate="txtFromDate" ValidateEmptyText="true" OnServerValidate="ValidateFromDate" />
     <asp:Label ID="lblTo" runat="server" />
     <asp:TextBox ID="txtToDate" runat="server" />
-    <asp:RequiredFieldValidator ID="reqToDate" runat="server" ControlToValidate="txtToDate" Enabled="false" />
+    <asp:RequiredFieldValidator ID="reqToDate" runat="server" ControlToValidate="txtToDate" EnableClientScript="false" />
     <asp:CustomValidator ID="cus_ToDate" runat="server" ControlToValidate="txtToDate" ValidateEmptyText="true" OnServerValidate="ValidateToDate" />
     <asp:CustomValidator ID="cus_ComToDate" runat="server" ControlToValidate="txtToDate" ValidateEmptyText="true" OnServerValidate="CompareDate" />
     <div id="divdateTime" runat="server"></div>

@@ -41,7 +41,7 @@
     <asp:Label ID="lblTimePeriod" runat="server" />
     <asp:Label ID="lblFrom" runat="server" />
     <asp:Label ID="lblTo" runat="server" />
-    <asp:RequiredFieldValidator ID="reqToDate" runat="server" ControlToValidate="txtToDate" Enabled="false" />
+    <asp:RequiredFieldValidator ID="reqToDate" runat="server" ControlToValidate="txtToDate" EnableClientScript="false" />
     <asp:Label ID="lblDesignation" runat="server" />
     <asp:Label ID="lblGender" runat="server" />
     <asp:Label ID="lblFilter" runat="server" />

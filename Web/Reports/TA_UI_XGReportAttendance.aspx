@@ -13,7 +13,7 @@
     <asp:RadioButton ID="rbpreviousweek" runat="server" GroupName="DateFilter" />
     <asp:RadioButton ID="rbThisMonth" runat="server" GroupName="DateFilter" />
     <asp:RadioButton ID="rbThisweek" runat="server" GroupName="DateFilter" />
-    <dx:ASPxGridViewExporter ID="ASPxGridViewExporter1" runat="server" />
+    <dx:ASPxGridViewExporter ID="ASPxGridViewExporter1" runat="server" GridViewID="attendanceASPxGridView" />
     <asp:RadioButton ID="rbtnLandscape" runat="server" GroupName="Orient" />
     <asp:TextBox ID="txtFromDate" runat="server" />
     <asp:DropDownList ID="ddlDesignation" runat="server" AppendDataBoundItems="true"><asp:ListItem Value="0">All</asp:ListItem></asp:DropDownList>
@@ -21,7 +21,7 @@
     <asp:TextBox ID="txtEmpId" runat="server" />
     <asp:TextBox ID="txtEmployeeName" runat="server" />
     <asp:DropDownList ID="ddlGender" runat="server" ><asp:ListItem Value="Both">Both</asp:ListItem><asp:ListItem Value="Male">Male</asp:ListItem><asp:ListItem Value="Female">Female</asp:ListItem></asp:DropDownList>
-    <dx:ASPxGridView ID="attendanceASPxGridView" runat="server" />
+    <dx:ASPxGridView ID="attendanceASPxGridView" runat="server"><Columns><dx:GridViewDataTextColumn FieldName="Employee_Id" Caption="Employee_Id" /><dx:GridViewDataTextColumn FieldName="EmpName" Caption="EmpName" /><dx:GridViewDataTextColumn FieldName="LevelName" Caption="LevelName" /><dx:GridViewDataTextColumn FieldName="Date" Caption="Date" /><dx:GridViewDataTextColumn FieldName="Status" Caption="Status" /><dx:GridViewDataTextColumn FieldName="InTime" Caption="InTime" /><dx:GridViewDataTextColumn FieldName="OutTime" Caption="OutTime" /><dx:GridViewDataTextColumn FieldName="HrsWork" Caption="HrsWork" /><dx:GridViewDataTextColumn FieldName="LateIn" Caption="LateIn" /><dx:GridViewDataTextColumn FieldName="EarlyOut" Caption="EarlyOut" /><dx:GridViewDataTextColumn FieldName="OT" Caption="OT" /></Columns></dx:ASPxGridView>
     <asp:LinkButton ID="btnExportToResponse" runat="server" Text="btnExportToResponse" OnClick="btnExportToResponse_Click" />
     <asp:LinkButton ID="btnExportToExcel" runat="server" Text="btnExportToExcel" OnClick="btnExportToExcel_Click" />
     <asp:HiddenField ID="Hidden1" runat="server" />

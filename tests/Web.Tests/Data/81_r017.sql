@@ -44,3 +44,25 @@ INSERT INTO TA_Tbl_ProcessedData (Employee_Code_Id, Date, Shift_Id, InTime, OutT
                  ('R702', '2025-03-05', '', '', '0', '0', '0', '0', '0', '0', 'H', 'Pending'),
                  ('R702', '2025-03-06', '', '17:00', '0', '0', '0', '0', '0', '0', 'P', 'Pending'))
          v(code, d, i, o, w, n, off, late, less, extra, st, ot);
+
+-- Manual entries, leave applications, a closed year's balances and a processed month closure of R701/R702.
+INSERT INTO TA_Tbl_ManualEntry (EmployeeId, PunchDate, InTime, OutTime, Reason, WorkFlowStatus)
+    VALUES ('R701', DATE '2025-03-04', NULL, '18:10', 'r7 forgot out', 'Approved'),
+           ('R702', DATE '2025-03-06', '09:00', NULL, 'r7 forgot in', 'Pending'),
+           ('R702', DATE '2025-04-02', '09:00', NULL, 'r7 april', 'Approved');
+INSERT INTO TA_Tbl_LeaveApplication (Employee_Id, LeaveType_Id, Leave_FromDate, Leave_ToDate, NumberOfDays, Reason, Status)
+    SELECT e.Employee_Id, 3, v.f::date, v.t::date, v.n, v.r, v.s
+    FROM (VALUES ('R701', '2025-03-05', '2025-03-05', 1.0, 'r7 fever', 'Approved'),
+                 ('R702', '2025-03-10', '2025-03-12', 3.0, 'r7 trip', 'Pending'),
+                 ('R701', '2025-05-01', '2025-05-02', 2.0, 'r7 may', 'Approved')) v(code, f, t, n, r, s)
+    JOIN TA_Tbl_Employee e ON e.Employee_Code_Id = v.code;
+INSERT INTO TA_Tbl_YearClosure (LevelID, Employee_Id, LeaveType_Id, No_Of_Days, YearSettings_Id, IsClosed, Carry_PrevYear, Current_Quota, Leave_Taken, Encashment, ClosedYear)
+    SELECT 102, e.Employee_Id, 3, v.bal, 1, v.closed, 2, 12, v.taken, 0, 'r7 2026'
+    FROM (VALUES ('R701', 9.0, 5.0, 1), ('R702', 13.5, 0.5, 1), ('R703', 14.0, 0.0, 0)) v(code, bal, taken, closed)
+    JOIN TA_Tbl_Employee e ON e.Employee_Code_Id = v.code;
+INSERT INTO TA_Tbl_MonthClosure (CompanyId, MonthClosure_Month, MonthClosure_Year, MonthClosure_StartDate, MonthClosure_EndDate, ProcessFlag)
+    VALUES (101, 'R7March', 2025, DATE '2025-03-01', DATE '2025-03-31', 1);
+INSERT INTO TA_Tbl_PayrollProcess (MonthClosure_Id, Employee_Id, PresentDays, AbsentDays, LeaveDays, WeekOffs, Holidays, LateIns, OTHours, HoursWorked)
+    SELECT (SELECT max(MonthClosure_Id) FROM TA_Tbl_MonthClosure WHERE MonthClosure_Month = 'R7March'), e.Employee_Id, v.p, v.a, v.l, v.w, v.h, v.late, v.ot, v.hw
+    FROM (VALUES ('R701', 20.0, 1.0, 1.0, 8.0, 1.0, 0, '05:00', '170:00'), ('R702', 21.5, 0.5, 0.0, 8.0, 1.0, 3, '00:30', '172:30')) v(code, p, a, l, w, h, late, ot, hw)
+    JOIN TA_Tbl_Employee e ON e.Employee_Code_Id = v.code;
