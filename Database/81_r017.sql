@@ -421,3 +421,80 @@ CREATE OR REPLACE FUNCTION TA_SP_GetDateMonth(FromDate text)
 RETURNS TABLE("FromDate" text, "ToDate" text) LANGUAGE sql AS $$
     SELECT * FROM TA_SP_GetDateMonth($1, '')
 $$;
+
+-- ---------------------------------------------------------------------------------------------
+-- R06 late-in / absent / early-exit reason by e-mail (Reports/TA_UI_Report_LateInGrid.aspx)
+-- ---------------------------------------------------------------------------------------------
+
+-- The notifications of a processed day that asks the employee for a reason: a late entry (LateIn), an
+-- absence (status A) or an early exit (EarlyOut); the reason given and its status (Pending while with the
+-- first approver, Forwarded once with the second).
+CREATE TABLE IF NOT EXISTS TA_Tbl_ReasonEmailTrigger (
+    EmailtriggetID serial PRIMARY KEY,
+    Employee_Id    int NOT NULL,
+    ShiftDate      date NOT NULL,
+    ReportName     varchar(20) NOT NULL,
+    Reason         varchar(1000),
+    Status         varchar(20),
+    UNIQUE (Employee_Id, ShiftDate, ReportName)
+);
+
+INSERT INTO TA_Tbl_EmailScripts (ScriptType, ScriptText) VALUES
+    ('Late IN Reason Approval',
+     '<div dir="<<ltr_rtl>>"><p><<lblEmailNotificationapplicationform>></p><table><tr><td><<lblemployeeid>></td><td><<employeeid>></td></tr>'
+     '<tr><td><<lblemployeename>></td><td><<employeename>></td></tr><tr><td><<lblDepartmentname>></td><td><<departmentname>></td></tr>'
+     '<tr><td><<lblShiftdate>></td><td><<Shiftdate>></td></tr><tr><td><<lblPunchtime>></td><td><<punchtime>></td></tr>'
+     '<tr><td><<lblhours>></td><td><<hours>></td></tr><tr><td><<lblReason>></td><td><<Reason>></td></tr></table><p><<LinkData>></p></div>')
+ON CONFLICT (ScriptType) DO NOTHING;
+
+-- The employee's (code) notification of the day (FromDate) of the kind ReportName (LateEntry, Absent,
+-- EarlyExit; or Status LateEntryApproval, AbsentApproval, EarlyExitApproval): recorded on the first
+-- request when the processed day has it, with the day's figures.
+CREATE OR REPLACE FUNCTION TA_SP_SelectAbsentForEmailNotification(EmpId text, FromDate text, ReportName text, Status text)
+RETURNS TABLE("EmailtriggetID" int, "EmployeeID" int, "Employee_Code_Id" text, "Employee_Name" text, "ShiftDate" timestamp,
+    "AbsentFN" text, "AbsentAN" text, "EarlyExit" text, "EarlyExitHrs" text, "LateEntry" text, "LateHrs" text, "Reason" text, "Status" text)
+LANGUAGE plpgsql AS $$
+#variable_conflict use_variable
+DECLARE v_kind text; v_day date := TA_Fn_R017Date(FromDate); v_emp int;
+BEGIN
+    v_kind := replace(coalesce(NULLIF(ReportName, ''), Status, ''), 'Approval', '');
+    SELECT e.Employee_Id INTO v_emp FROM TA_Tbl_Employee e WHERE lower(e.Employee_Code_Id) = lower(trim(EmpId)) AND e.IsDeleted = 0;
+    INSERT INTO TA_Tbl_ReasonEmailTrigger (Employee_Id, ShiftDate, ReportName, Status)
+    SELECT v_emp, v_day, v_kind, 'Pending' FROM TA_Tbl_ProcessedData p
+    WHERE lower(p.Employee_Code_Id) = lower(trim(EmpId)) AND p.Date::date = v_day
+      AND CASE v_kind WHEN 'LateEntry' THEN TA_Fn_Minutes(p.LateIn) > 0 WHEN 'Absent' THEN p.LeaveType = 'A'
+                      WHEN 'EarlyExit' THEN TA_Fn_Minutes(p.EarlyOut) > 0 ELSE false END
+    ON CONFLICT ON CONSTRAINT ta_tbl_reasonemailtrigger_employee_id_shiftdate_reportname_key DO NOTHING;
+    RETURN QUERY
+    SELECT t.EmailtriggetID, e.Employee_Id, e.Employee_Code_Id::text,
+           trim(coalesce(e.Employee_FirstName, '') || ' ' || coalesce(e.Employee_LastName, '')), t.ShiftDate::timestamp,
+           CASE WHEN p.LeaveType = 'A' THEN 'A' ELSE '' END, CASE WHEN p.LeaveType = 'A' THEN 'A' ELSE '' END,
+           coalesce(p.OutTime, '')::text, coalesce(p.EarlyOut, '')::text, coalesce(p.InTime, '')::text, coalesce(p.LateIn, '')::text,
+           coalesce(t.Reason, '')::text, t.Status::text
+    FROM TA_Tbl_ReasonEmailTrigger t
+    JOIN TA_Tbl_Employee e ON e.Employee_Id = t.Employee_Id
+    LEFT JOIN TA_Tbl_ProcessedData p ON p.Employee_Code_Id = e.Employee_Code_Id AND p.Date::date = t.ShiftDate
+    WHERE t.Employee_Id = v_emp AND t.ShiftDate = v_day AND t.ReportName = v_kind;
+END $$;
+
+-- The mail addresses for an employee's (code) reason: the employee, its first approver (reporting
+-- to), its second approver (leave sanction authority, else the first) and, in the fourth row, its
+-- department (organisation level); EmployeeCodes the approvers' codes.
+CREATE OR REPLACE FUNCTION TA_SP_SelectTriggerEmail(EmpId text)
+RETURNS TABLE("EmployeeEmail" text, "EmployeeCodes" text) LANGUAGE plpgsql AS $$
+DECLARE e TA_Tbl_Employee%ROWTYPE; a1 TA_Tbl_Employee%ROWTYPE; a2 TA_Tbl_Employee%ROWTYPE;
+BEGIN
+    SELECT * INTO e FROM TA_Tbl_Employee x WHERE lower(x.Employee_Code_Id) = lower(trim(EmpId)) AND x.IsDeleted = 0;
+    SELECT * INTO a1 FROM TA_Tbl_Employee x WHERE x.Employee_Id = e.Reporting_To;
+    SELECT * INTO a2 FROM TA_Tbl_Employee x WHERE x.Employee_Id = coalesce(NULLIF(e.Leave_Sanc_Authority, 0), e.Reporting_To);
+    RETURN QUERY VALUES (e.EmailId::text, e.Employee_Code_Id::text), (a1.EmailId::text, a1.Employee_Code_Id::text),
+        (a2.EmailId::text, a2.Employee_Code_Id::text),
+        ((SELECT l.LevelName::text FROM TA_Tbl_Org_Levels l WHERE l.LevelId = TA_Fn_EmployeeLevel(e.Employee_Id)), ''::text);
+END $$;
+
+-- Stores the reason of a notification with its status.
+CREATE OR REPLACE FUNCTION TA_SP_ReasonEntry_LateInEmailUpdate(EmailTriggerId int, Reason text, Status text)
+RETURNS void LANGUAGE plpgsql AS $$
+BEGIN
+    UPDATE TA_Tbl_ReasonEmailTrigger t SET Reason = $2, Status = $3 WHERE t.EmailtriggetID = $1;
+END $$;

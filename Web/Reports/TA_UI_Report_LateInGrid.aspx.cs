@@ -600,7 +600,8 @@ public partial class Reports_TA_UI_Report_LateInGrid : Base.BasePage
     {
         DataTable dsScript = new DataTable();
         string strScriptText = "";
-        MailMessage email = new MailMessage();
+        // Mono starts a MailMessage with a null Body where .NET starts it empty; the body lines below read it first.
+        MailMessage email = new MailMessage { Body = "" };
         dsScript = objLeaveApplicationEventData.GetEmailScripts("Late IN Reason Approval");
         strScriptText = System.Convert.ToString(dsScript.Rows[0]["ScriptText"]);
 

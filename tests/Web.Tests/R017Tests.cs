@@ -176,4 +176,38 @@ public class R017Tests
         Assert.Equal("R701 20.0 05:00,R702 21.5 00:30", Db.Scalar("SELECT string_agg(\"Employee_Id\" || ' ' || \"PresentDays\" || ' ' || \"OTHours\", ',' ORDER BY 1) " +
             "FROM TA_SP_SelectPayrollReport('', '', $1, 'R70', 0, 0, 'Admin', '', '', 0, 0, 'Both', 0)", id));
     }
+    static string MailLog()
+    {
+        var dir = new DirectoryInfo(AppContext.BaseDirectory);
+        while (dir != null && !File.Exists(Path.Combine(dir.FullName, "Web", "Web.csproj"))) dir = dir.Parent;
+        var log = Path.Combine(dir!.FullName, ".run", "smtp.log");
+        return File.Exists(log) ? File.ReadAllText(log) : "";
+    }
+
+    [PageFact("Reports/TA_UI_Report_LateInGrid.aspx")]
+    public void R06_Late_entry_reason_from_the_mail_link_is_stored_and_mailed_to_the_first_approver()
+    {
+        Db.Execute("DELETE FROM TA_Tbl_ReasonEmailTrigger t USING TA_Tbl_Employee e WHERE e.Employee_Id = t.Employee_Id AND e.Employee_Code_Id = 'R702'");
+        using var site = new SiteClient();
+        // The mail's link opens the sign-in page with the employee, report and day; signing in keeps them.
+        const string Link = "Index.aspx?EmpID=R702&ReportName=LateEntry&From=03/03/2025&To=03/03/2025";
+        site.Get(Link);
+        site.PostBack(Link, "btn_Enter", new Dictionary<string, string> { ["txt_UserName"] = "E1002", ["txt_Password"] = "emp@1002" });
+        const string Page = "Reports/TA_UI_Report_LateInGrid.aspx";
+        var page = Regex.Replace(site.Get(Page), @"<[^>]+>|\s+", " ");
+        Assert.Matches(@"R702 +Rita Seven +03/03/2025 +09:05 +00:05", page);
+        Assert.Equal("Pending", Db.Scalar("SELECT t.Status FROM TA_Tbl_ReasonEmailTrigger t JOIN TA_Tbl_Employee e ON e.Employee_Id = t.Employee_Id WHERE e.Employee_Code_Id = 'R702' AND t.ReportName = 'LateEntry'"));
+
+        page = site.PostBack(Page, null, new Dictionary<string, string> { ["__EVENTTARGET"] = Body + "Btn_Late_save", ["__EVENTARGUMENT"] = "", [Body + "TxtReason"] = "" });
+        Assert.Contains("alert(' Enter the Reason')", page);
+        Assert.Null(Db.Scalar("SELECT t.Reason FROM TA_Tbl_ReasonEmailTrigger t JOIN TA_Tbl_Employee e ON e.Employee_Id = t.Employee_Id WHERE e.Employee_Code_Id = 'R702'"));
+
+        site.PostBack(Page, null, new Dictionary<string, string> { ["__EVENTTARGET"] = Body + "Btn_Late_save", ["__EVENTARGUMENT"] = "", [Body + "TxtReason"] = "r7 bus was late" });
+        Assert.EndsWith("/DashBoard.aspx", site.Url);
+        // The two approvers differ, so the reason stays Pending with the first approver (R701), who gets the mail.
+        Assert.Equal("r7 bus was late Pending", Db.Scalar("SELECT t.Reason || ' ' || t.Status FROM TA_Tbl_ReasonEmailTrigger t JOIN TA_Tbl_Employee e ON e.Employee_Id = t.Employee_Id WHERE e.Employee_Code_Id = 'R702'"));
+        var mail = MailLog();
+        Assert.Contains("Late Entry Reason -Pending  | 03/Mar/2025 | R702 - Rita Seven", mail);
+        Assert.Contains("r701@r7.example", mail);
+    }
 }

@@ -66,3 +66,8 @@ INSERT INTO TA_Tbl_PayrollProcess (MonthClosure_Id, Employee_Id, PresentDays, Ab
     SELECT (SELECT max(MonthClosure_Id) FROM TA_Tbl_MonthClosure WHERE MonthClosure_Month = 'R7March'), e.Employee_Id, v.p, v.a, v.l, v.w, v.h, v.late, v.ot, v.hw
     FROM (VALUES ('R701', 20.0, 1.0, 1.0, 8.0, 1.0, 0, '05:00', '170:00'), ('R702', 21.5, 0.5, 0.0, 8.0, 1.0, 3, '00:30', '172:30')) v(code, p, a, l, w, h, late, ot, hw)
     JOIN TA_Tbl_Employee e ON e.Employee_Code_Id = v.code;
+
+-- Mail addresses and approvers of R702 (first approver R701, second R703) for the late-in reason mail.
+UPDATE TA_Tbl_Employee SET EmailId = lower(Employee_Code_Id) || '@r7.example' WHERE Employee_Code_Id LIKE 'R70_';
+UPDATE TA_Tbl_Employee SET Reporting_To = (SELECT Employee_Id FROM TA_Tbl_Employee WHERE Employee_Code_Id = 'R701'),
+    Leave_Sanc_Authority = (SELECT Employee_Id FROM TA_Tbl_Employee WHERE Employee_Code_Id = 'R703') WHERE Employee_Code_Id = 'R702';
