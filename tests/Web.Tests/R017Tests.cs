@@ -51,9 +51,9 @@ public class R017Tests
         using var site = SignIn();
         const string Page = "TA_UI_Report_OverTime.aspx";
         var viewer = Viewer(site, Run(site, Page, Filter()));
-        Assert.Contains(Row("R701", "Ravi Seven", "Finance", "03/03/2025", "08:30", "18:00", "09:30", "01:00", "0", "0", "01:00", "Approved"), viewer);
+        Assert.Contains(Row("R701", "Ravi Seven", "Logistics", "03/03/2025", "08:30", "18:00", "09:30", "01:00", "0", "0", "01:00", "Approved"), viewer);
         Assert.Contains(Row("08/03/2025", "10:00", "14:00", "04:00", "0", "04:00", "0", "04:00", "Pending"), viewer);
-        Assert.Contains(Row("R702", "Rita Seven", "Finance", "04/03/2025", "07:45", "17:30", "09:45", "00:30", "0", "0", "00:30", "Rejected"), viewer);
+        Assert.Contains(Row("R702", "Rita Seven", "Logistics", "04/03/2025", "07:45", "17:30", "09:45", "00:30", "0", "0", "00:30", "Rejected"), viewer);
         Assert.DoesNotContain("03/03/2025</td><td>09:05", viewer);   // R702's day without OT
 
         viewer = Viewer(site, Run(site, Page, new(Filter()) { ["ddlOTStatus"] = "Approved" }));
@@ -61,6 +61,10 @@ public class R017Tests
         Assert.DoesNotContain("Pending", viewer);
         Assert.DoesNotContain("R702", viewer);
         Assert.Equal(3L, Db.Scalar("SELECT count(*) FROM TA_SP_SelectOverTime('03/01/2025', '03/31/2025', 'R70', 0, '', '', 0, 0, 'Admin', '', 'All', '', 0, 0, 'Both', 'OverTime', 0)"));
+        // Comp-off: the credits earned in the period instead of the OT days.
+        viewer = Viewer(site, Run(site, Page, new(Filter()) { ["OT"] = "rbtnCompoff" }));
+        Assert.Contains(Row("R701", "Ravi Seven", "Logistics", "08/03/2025", "10:00", "14:00", "04:00", "0", "0", "0", "04:00", "Approved"), viewer);
+        Assert.DoesNotContain("03/03/2025", viewer);
 
         var page = Run(site, Page, Filter(from: ""));
         Assert.Contains("Please select From Date", page);
@@ -72,8 +76,8 @@ public class R017Tests
     {
         using var site = SignIn();
         var viewer = Viewer(site, Run(site, "TA_UI_Report_ManualTimeEntry.aspx", Filter()));
-        Assert.Contains(Row("R701", "Ravi Seven", "Finance", "04/03/2025", "", "18:10", "r7 forgot out", "Approved"), viewer);
-        Assert.Contains(Row("R702", "Rita Seven", "Finance", "06/03/2025", "09:00", "", "r7 forgot in", "Pending"), viewer);
+        Assert.Contains(Row("R701", "Ravi Seven", "Logistics", "04/03/2025", "", "18:10", "r7 forgot out", "Approved"), viewer);
+        Assert.Contains(Row("R702", "Rita Seven", "Logistics", "06/03/2025", "09:00", "", "r7 forgot in", "Pending"), viewer);
         Assert.DoesNotContain("r7 april", viewer);
         viewer = Viewer(site, Run(site, "TA_UI_Report_ManualTimeEntry.aspx", new(Filter()) { ["ddlManualEntryStatus"] = "Pending" }));
         Assert.Contains("r7 forgot in", viewer);
@@ -81,8 +85,8 @@ public class R017Tests
         Assert.Equal(3L, Db.Scalar("SELECT count(*) FROM TA_Tbl_ManualEntry WHERE Reason LIKE 'r7 %'"));
 
         viewer = Viewer(site, Run(site, "TA_UI_Report_Discrepancy.aspx", Filter()));
-        Assert.Contains(Row("R701", "Ravi Seven", "Finance", "04/03/2025", "09:00", "", "Out punch missing"), viewer);
-        Assert.Contains(Row("R702", "Rita Seven", "Finance", "06/03/2025", "", "17:00", "In punch missing"), viewer);
+        Assert.Contains(Row("R701", "Ravi Seven", "Logistics", "04/03/2025", "09:00", "", "Out punch missing"), viewer);
+        Assert.Contains(Row("R702", "Rita Seven", "Logistics", "06/03/2025", "", "17:00", "In punch missing"), viewer);
         Assert.DoesNotContain("03/03/2025", viewer);
 
         var page = Run(site, "TA_UI_Report_Discrepancy.aspx", Filter(to: ""));
@@ -95,16 +99,19 @@ public class R017Tests
     {
         using var site = SignIn();
         var viewer = Viewer(site, Run(site, "TA_UI_Report_LeaveApplication.aspx", Filter()));
-        Assert.Contains(Row("R701", "Ravi Seven", "Finance", "LV Casual", "05/03/2025", "05/03/2025", "1.0", "r7 fever", "Approved"), viewer);
-        Assert.Contains(Row("R702", "Rita Seven", "Finance", "LV Casual", "10/03/2025", "12/03/2025", "3.0", "r7 trip", "Pending"), viewer);
+        Assert.Contains(Row("R701", "Ravi Seven", "Logistics", "LV Casual", "05/03/2025", "05/03/2025", "1.0", "r7 fever", "Approved"), viewer);
+        Assert.Contains(Row("R702", "Rita Seven", "Logistics", "LV Casual", "10/03/2025", "12/03/2025", "3.0", "r7 trip", "Pending"), viewer);
         Assert.DoesNotContain("r7 may", viewer);
+        viewer = Viewer(site, Run(site, "TA_UI_Report_LeaveApplication.aspx", Filter("03/11/2025", "03/11/2025")));   // overlaps the trip only
+        Assert.Contains("r7 trip", viewer);
+        Assert.DoesNotContain("r7 fever", viewer);
         viewer = Viewer(site, Run(site, "TA_UI_Report_LeaveApplication.aspx", new(Filter()) { ["ddlLeaveStatus"] = "Approved" }));
         Assert.Contains("r7 fever", viewer);
         Assert.DoesNotContain("r7 trip", viewer);
 
         viewer = Viewer(site, Run(site, "TA_UI_Report_YearClosure.aspx", new() { ["txtEmployeeId"] = "R70", ["ddlYear"] = "1" }));
-        Assert.Contains(Row("R701", "Ravi Seven", "Finance", "LV Casual", "2.00", "12.00", "5.00", "0.00", "9.00", "r7 2026"), viewer);
-        Assert.Contains(Row("R702", "Rita Seven", "Finance", "LV Casual", "2.00", "12.00", "0.50", "0.00", "13.50", "r7 2026"), viewer);
+        Assert.Contains(Row("R701", "Ravi Seven", "Logistics", "LV Casual", "2.00", "12.00", "5.00", "0.00", "9.00", "r7 2026"), viewer);
+        Assert.Contains(Row("R702", "Rita Seven", "Logistics", "LV Casual", "2.00", "12.00", "0.50", "0.00", "13.50", "r7 2026"), viewer);
         Assert.DoesNotContain("R703", viewer);   // its balance is not closed
         Assert.Equal(3L, Db.Scalar("SELECT count(*) FROM TA_Tbl_YearClosure c JOIN TA_Tbl_Employee e ON e.Employee_Id = c.Employee_Id WHERE e.Employee_Code_Id LIKE 'R70_'"));
 
@@ -119,12 +126,12 @@ public class R017Tests
         using var site = SignIn();
         var viewer = Viewer(site, Run(site, "TA_UI_Report_TotalWorkingDays.aspx", Filter()));
         // Present, absent, leave, weekly off, holiday, working days, days worked.
-        Assert.Contains(Row("R701", "Ravi Seven", "Finance", "2", "1", "1", "1", "0", "4", "3"), viewer);
-        Assert.Contains(Row("R702", "Rita Seven", "Finance", "3", "0", "0", "0", "1", "3", "3"), viewer);
+        Assert.Contains(Row("R701", "Ravi Seven", "Logistics", "2", "1", "1", "1", "0", "4", "3"), viewer);
+        Assert.Contains(Row("R702", "Rita Seven", "Logistics", "3", "0", "0", "0", "1", "3", "3"), viewer);
 
         var shift = Db.Scalar("SELECT max(Shift_Id) FROM TA_Tbl_Shift WHERE Shift_ShortName = 'R7D'").ToString();
         viewer = Viewer(site, Run(site, "TA_UI_Report_Summary.aspx", new() { ["txtFromDate"] = "03/03/2025", ["ddlShift"] = shift }));
-        Assert.Contains(Row("Finance", "2", "2", "0", "0", "0", "0", "0", "1"), viewer);   // both present, R702 late
+        Assert.Contains(Row("Logistics", "2", "2", "0", "0", "0", "0", "0", "1"), viewer);   // both present, R702 late
 
         var page = Run(site, "TA_UI_Report_WorkedDays.aspx", Filter("03/04/2025", "03/08/2025"));
         Assert.Contains("alert('Select Monday in From Date')", page);
@@ -141,16 +148,16 @@ public class R017Tests
     {
         using var site = SignIn();
         var page = Regex.Replace(Run(site, "TA_UI_XGReportAttendance.aspx", new() { ["txtEmpId"] = "R70", ["txtFromDate"] = March, ["txtToDate"] = MarchEnd }), @"\s+", " ");
-        Assert.Contains(Row("R701", "Ravi Seven", "Finance", "08/03/2025", "WO", "10:00", "14:00", "04:00", "0", "0", "04:00"), page);
-        Assert.Contains(Row("R702", "Rita Seven", "Finance", "05/03/2025", "H", "", "", "0", "0", "0", "0"), page);
+        Assert.Contains(Row("R701", "Ravi Seven", "Logistics", "08/03/2025", "WO", "10:00", "14:00", "04:00", "0", "0", "04:00"), page);
+        Assert.Contains(Row("R702", "Rita Seven", "Logistics", "05/03/2025", "H", "", "", "0", "0", "0", "0"), page);
 
         page = Regex.Replace(site.Get("Reports/TA_UI_Report_InOut_Grid.aspx?dtFrom=03/01/2025&dtTo=03/31/2025&empid=R702&EmpName=&ParentLevelId=0&EmpCategory=0&EmpType=0&UserGroupName=Admin&GradeLevel=&SwipeCard=&Gender=Both&Designation=0&shft=0"), @"<[^>]+>|&nbsp;|\s+", " ");
-        Assert.Matches(@"R702 +Rita Seven +Finance +03/04/2025 +07:45 +17:30", page);
+        Assert.Matches(@"R702 +Rita Seven +Logistics +03/04/2025 +07:45 +17:30", page);
         Assert.DoesNotContain("R701", page);
 
         var viewer = Viewer(site, Run(site, "TA_UI_Report_EarlyEntry.aspx", Filter()));
-        Assert.Contains(Row("R701", "Ravi Seven", "Finance", "03/03/2025", "R7 Day", "09:00 AM", "08:30", "00:30"), viewer);
-        Assert.Contains(Row("R702", "Rita Seven", "Finance", "04/03/2025", "R7 Day", "09:00 AM", "07:45", "01:15"), viewer);
+        Assert.Contains(Row("R701", "Ravi Seven", "Logistics", "03/03/2025", "R7 Day", "09:00 AM", "08:30", "00:30"), viewer);
+        Assert.Contains(Row("R702", "Rita Seven", "Logistics", "04/03/2025", "R7 Day", "09:00 AM", "07:45", "01:15"), viewer);
         Assert.DoesNotContain("09:05", viewer);   // late, not early
 
         viewer = Viewer(site, Run(site, "TA_UI_Report_DeviatedWorkHours.aspx", Filter("03/03/2025", "03/08/2025")));

@@ -1,6 +1,6 @@
 -- Reports of 017_part test data (R03-R06, R08-R11, R14): the report pages among the licensed pages (what a licence
 -- activation writes) under an attendance report menu group, rights for the test groups, and employees R701-R703
--- of level 102.
+-- of level 105 (Logistics).
 INSERT INTO TA_Tbl_Page (PageId, displayName, path, ParentId, OrderBy, ParentIdForSubMenu) VALUES
     (810, 'Menu_Attendance_Reports', '', 3, 4, NULL),
     (92, 'Report_ManualTimeEntry', '../Reports/TA_UI_Report_ManualTimeEntry.aspx', 810, 1, 810),
@@ -26,7 +26,7 @@ INSERT INTO TA_Tbl_Employee (Employee_Code_Id, Employee_FirstName, Employee_Last
     SELECT v.code, v.fn, v.ln, 3, v.g, DATE '2024-01-01', 'Active'
     FROM (VALUES ('R701', 'Ravi', 'Seven', 'Male'), ('R702', 'Rita', 'Seven', 'Female'), ('R703', 'Ron', 'Seven', 'Male')) v(code, fn, ln, g);
 INSERT INTO TA_Tbl_EmployeeLevel (EmployeeId, LevelId, EffectiveDate)
-    SELECT e.Employee_Id, 102, DATE '2024-01-01' FROM TA_Tbl_Employee e WHERE e.Employee_Code_Id LIKE 'R70_';
+    SELECT e.Employee_Id, 105, DATE '2024-01-01' FROM TA_Tbl_Employee e WHERE e.Employee_Code_Id LIKE 'R70_';
 
 -- A day shift of 09:00 and processed days of March 2025: R701 with OT (normal approved, weekly-off
 -- pending), a missing out punch, leave and absence; R702 late, early with rejected OT, a holiday and a
@@ -57,11 +57,11 @@ INSERT INTO TA_Tbl_LeaveApplication (Employee_Id, LeaveType_Id, Leave_FromDate, 
                  ('R701', '2025-05-01', '2025-05-02', 2.0, 'r7 may', 'Approved')) v(code, f, t, n, r, s)
     JOIN TA_Tbl_Employee e ON e.Employee_Code_Id = v.code;
 INSERT INTO TA_Tbl_YearClosure (LevelID, Employee_Id, LeaveType_Id, No_Of_Days, YearSettings_Id, IsClosed, Carry_PrevYear, Current_Quota, Leave_Taken, Encashment, ClosedYear)
-    SELECT 102, e.Employee_Id, 3, v.bal, 1, v.closed, 2, 12, v.taken, 0, 'r7 2026'
+    SELECT 105, e.Employee_Id, 3, v.bal, 1, v.closed, 2, 12, v.taken, 0, 'r7 2026'
     FROM (VALUES ('R701', 9.0, 5.0, 1), ('R702', 13.5, 0.5, 1), ('R703', 14.0, 0.0, 0)) v(code, bal, taken, closed)
     JOIN TA_Tbl_Employee e ON e.Employee_Code_Id = v.code;
 INSERT INTO TA_Tbl_MonthClosure (CompanyId, MonthClosure_Month, MonthClosure_Year, MonthClosure_StartDate, MonthClosure_EndDate, ProcessFlag)
-    VALUES (101, 'R7March', 2025, DATE '2025-03-01', DATE '2025-03-31', 1);
+    VALUES (104, 'R7March', 2025, DATE '2025-03-01', DATE '2025-03-31', 1);
 INSERT INTO TA_Tbl_PayrollProcess (MonthClosure_Id, Employee_Id, PresentDays, AbsentDays, LeaveDays, WeekOffs, Holidays, LateIns, OTHours, HoursWorked)
     SELECT (SELECT max(MonthClosure_Id) FROM TA_Tbl_MonthClosure WHERE MonthClosure_Month = 'R7March'), e.Employee_Id, v.p, v.a, v.l, v.w, v.h, v.late, v.ot, v.hw
     FROM (VALUES ('R701', 20.0, 1.0, 1.0, 8.0, 1.0, 0, '05:00', '170:00'), ('R702', 21.5, 0.5, 0.0, 8.0, 1.0, 3, '00:30', '172:30')) v(code, p, a, l, w, h, late, ot, hw)
@@ -71,3 +71,7 @@ INSERT INTO TA_Tbl_PayrollProcess (MonthClosure_Id, Employee_Id, PresentDays, Ab
 UPDATE TA_Tbl_Employee SET EmailId = lower(Employee_Code_Id) || '@r7.example' WHERE Employee_Code_Id LIKE 'R70_';
 UPDATE TA_Tbl_Employee SET Reporting_To = (SELECT Employee_Id FROM TA_Tbl_Employee WHERE Employee_Code_Id = 'R701'),
     Leave_Sanc_Authority = (SELECT Employee_Id FROM TA_Tbl_Employee WHERE Employee_Code_Id = 'R703') WHERE Employee_Code_Id = 'R702';
+
+-- R701's comp-off credit for the weekly off worked on 8 March 2025.
+INSERT INTO TA_Tbl_CompensationEntry (Employee_Id, CompensationDate, DayWorked, InTime, OutTime, WorkedHours, ExtraMins, CompOffDays, Comp_Status)
+    SELECT e.Employee_Id, DATE '2025-03-08', 'WO', '10:00', '14:00', '04:00', 240, 0.5, 'Approved' FROM TA_Tbl_Employee e WHERE e.Employee_Code_Id = 'R701';
