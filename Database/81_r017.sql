@@ -221,25 +221,39 @@ END $$;
 -- R04 day counts
 -- ---------------------------------------------------------------------------------------------
 
--- Total working days: per filtered employee, the processed days of the period by status (present and
--- on duty, absent, leave, weekly off, holiday), the working days (days that are not weekly offs or
--- holidays) and the days worked (present, on duty and leave, which counts as worked).
-CREATE OR REPLACE FUNCTION TA_SP_SelectCountfactorWorkingdays(EmployeeName text, EmpId text, FromDate text, ToDate text, Level text,
+-- Total working days (count factor): per filtered employee, the processed days of the period that
+-- are weekdays (not weekly offs or holidays), its weekly offs and holidays, and for each leave type
+-- that counts as worked (CountFactor) the approved leave days of it in the period; the total working
+-- days are the days worked (present, on duty) and those leave days. An employee without such leave
+-- has one row with no leave type.
+DROP FUNCTION IF EXISTS TA_SP_SelectCountfactorWorkingdays(text, text, text, text, text, int, int, text, text, text, int, int, text, int);
+CREATE FUNCTION TA_SP_SelectCountfactorWorkingdays(EmployeeName text, EmpId text, FromDate text, ToDate text, Level text,
     EmployeeCategory int, EmployeeType int, UserGroupName text, GradeLevel text, swipeCard text, ParentLevelId int, Designation int,
     Gender text, empAutoId int)
-RETURNS TABLE("Employee_Id" text, "EmpName" text, "LevelName" text, "Present" bigint, "Absent" bigint, "Leave" bigint, "WeeklyOff" bigint,
-    "Holiday" bigint, "WorkingDays" bigint, "WorkedDays" bigint)
+RETURNS TABLE("Employee_Code_Id" text, "UserName" text, "name" text, "LeaveType" text, "Weekday" bigint, "WeeklyOff" bigint,
+    "Holiday" bigint, "Leave" bigint, "TotalWorkingDays" bigint)
 LANGUAGE plpgsql AS $$
 BEGIN
     RETURN QUERY
-    SELECT d.code, d.name, d.levelname,
-           count(*) FILTER (WHERE d.status IN ('P', 'OD')), count(*) FILTER (WHERE d.status = 'A'),
-           count(*) FILTER (WHERE d.status = 'L'), count(*) FILTER (WHERE d.status = 'WO'), count(*) FILTER (WHERE d.status = 'H'),
-           count(*) FILTER (WHERE d.status NOT IN ('WO', 'H')), count(*) FILTER (WHERE d.status IN ('P', 'OD', 'L'))
-    FROM TA_Fn_R017Days(FromDate, ToDate, EmpId, EmployeeName, Level, EmployeeCategory, EmployeeType, UserGroupName, GradeLevel,
-                        swipeCard, ParentLevelId, Designation, Gender, empAutoId) d
-    GROUP BY d.code, d.name, d.levelname
-    ORDER BY d.code;
+    WITH days AS (
+        SELECT d.emp, d.code, d.name, d.levelname,
+               count(*) FILTER (WHERE d.status NOT IN ('WO', 'H')) AS wd, count(*) FILTER (WHERE d.status = 'WO') AS wo,
+               count(*) FILTER (WHERE d.status = 'H') AS hd, count(*) FILTER (WHERE d.status IN ('P', 'OD')) AS worked
+        FROM TA_Fn_R017Days(FromDate, ToDate, EmpId, EmployeeName, Level, EmployeeCategory, EmployeeType, UserGroupName, GradeLevel,
+                            swipeCard, ParentLevelId, Designation, Gender, empAutoId) d
+        GROUP BY d.emp, d.code, d.name, d.levelname),
+    lv AS (
+        SELECT a.Employee_Id AS emp, t.LeaveType::text AS ltype, count(DISTINCT g.day) AS n
+        FROM TA_Tbl_LeaveApplication a
+        JOIN TA_Tbl_LeaveType t ON t.LeaveType_Id = a.LeaveType_Id AND t.CountFactor
+        CROSS JOIN LATERAL generate_series(greatest(a.Leave_FromDate, coalesce(TA_Fn_R017Date(FromDate), a.Leave_FromDate)),
+                                           least(a.Leave_ToDate, coalesce(TA_Fn_R017Date(ToDate), a.Leave_ToDate)), interval '1 day') g(day)
+        WHERE a.IsDeleted = 0 AND a.Status = 'Approved'
+        GROUP BY a.Employee_Id, t.LeaveType)
+    SELECT x.code, x.name, x.levelname, coalesce(l.ltype, ''), x.wd, x.wo, x.hd, coalesce(l.n, 0),
+           x.worked + coalesce((SELECT sum(l2.n) FROM lv l2 WHERE l2.emp = x.emp), 0)::bigint
+    FROM days x LEFT JOIN lv l ON l.emp = x.emp
+    ORDER BY x.code, 4;
 END $$;
 
 -- Worked days with deviations: per day of the period, the hours worked and the short or extra hours.

@@ -99,7 +99,7 @@ public class R017Tests
     {
         using var site = SignIn();
         var viewer = Viewer(site, Run(site, "TA_UI_Report_LeaveApplication.aspx", Filter()));
-        Assert.Contains(Row("R701", "Ravi Seven", "Logistics", "LV Casual", "05/03/2025", "05/03/2025", "1.0", "r7 fever", "Approved"), viewer);
+        Assert.Contains(Row("R701", "Ravi Seven", "Logistics", "R7 Duty Leave", "05/03/2025", "05/03/2025", "1.0", "r7 fever", "Approved"), viewer);
         Assert.Contains(Row("R702", "Rita Seven", "Logistics", "LV Casual", "10/03/2025", "12/03/2025", "3.0", "r7 trip", "Pending"), viewer);
         Assert.DoesNotContain("r7 may", viewer);
         viewer = Viewer(site, Run(site, "TA_UI_Report_LeaveApplication.aspx", Filter("03/11/2025", "03/11/2025")));   // overlaps the trip only
@@ -125,9 +125,12 @@ public class R017Tests
     {
         using var site = SignIn();
         var viewer = Viewer(site, Run(site, "TA_UI_Report_TotalWorkingDays.aspx", Filter()));
-        // Present, absent, leave, weekly off, holiday, working days, days worked.
-        Assert.Contains(Row("R701", "Ravi Seven", "Logistics", "2", "1", "1", "1", "0", "4", "3"), viewer);
-        Assert.Contains(Row("R702", "Rita Seven", "Logistics", "3", "0", "0", "0", "1", "3", "3"), viewer);
+        // Weekdays, weekly offs, holidays, days of the leave that counts as worked, and the total working days.
+        Assert.Contains(Row("R701", "Ravi Seven", "Logistics", "R7 Duty Leave", "4", "1", "0", "1", "3"), viewer);
+        Assert.Contains(Row("R702", "Rita Seven", "Logistics", "", "3", "0", "1", "0", "3"), viewer);
+        Run(site, "TA_UI_Report_TotalWorkingDays.aspx", Filter(), "btn_Export");   // the same rows as an Excel sheet
+        Assert.Equal("application/vnd.ms-excel", site.Response.Content.Headers.ContentType?.MediaType);
+        Assert.Contains("R7 Duty Leave", System.Text.Encoding.Latin1.GetString(site.Response.Content.ReadAsByteArrayAsync().Result));
 
         var shift = Db.Scalar("SELECT max(Shift_Id) FROM TA_Tbl_Shift WHERE Shift_ShortName = 'R7D'").ToString();
         viewer = Viewer(site, Run(site, "TA_UI_Report_Summary.aspx", new() { ["txtFromDate"] = "03/03/2025", ["ddlShift"] = shift }));

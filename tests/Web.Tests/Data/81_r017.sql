@@ -75,3 +75,8 @@ UPDATE TA_Tbl_Employee SET Reporting_To = (SELECT Employee_Id FROM TA_Tbl_Employ
 -- R701's comp-off credit for the weekly off worked on 8 March 2025.
 INSERT INTO TA_Tbl_CompensationEntry (Employee_Id, CompensationDate, DayWorked, InTime, OutTime, WorkedHours, ExtraMins, CompOffDays, Comp_Status)
     SELECT e.Employee_Id, DATE '2025-03-08', 'WO', '10:00', '14:00', '04:00', 240, 0.5, 'Approved' FROM TA_Tbl_Employee e WHERE e.Employee_Code_Id = 'R701';
+
+-- A leave type that counts as worked (count factor), taken by R701 on 5 March 2025.
+INSERT INTO TA_Tbl_LeaveType (LeaveType, LeaveDescription, CountFactor) VALUES ('R7 Duty Leave', 'r7', true);
+UPDATE TA_Tbl_LeaveApplication SET LeaveType_Id = (SELECT max(LeaveType_Id) FROM TA_Tbl_LeaveType WHERE LeaveType = 'R7 Duty Leave')
+    WHERE Reason = 'r7 fever';
