@@ -146,42 +146,64 @@ END $$;
 -- ---------------------------------------------------------------------------------------------
 
 -- Leave report: the live leave applications of the filtered employees overlapping the period, of the
--- leave type (0/empty = any) and status ('All'/empty = any).
-CREATE OR REPLACE FUNCTION TA_SP_SelectLeave(FromDate text, ToDate text, EmpId text, Shift int, EmployeeName text, Level text,
-    LeaveType text, Status text, EmployeeCategory int, EmployeeType int, UserGroupName text, GradeLevel text, swipeCard text,
-    ParentLevelId int, Designation int, Gender text, empAutoId int)
-RETURNS TABLE("Employee_Id" text, "EmpName" text, "LevelName" text, "LeaveType" text, "FromDate" text, "ToDate" text,
-    "NumberOfDays" numeric, "Reason" text, "Status" text)
+-- leave type (0/empty = any) and status ('All'/empty = any), with their sessions and days (display the
+-- days as shown); the columns the page's Excel export reads.
+DROP FUNCTION IF EXISTS TA_SP_SelectLeaveSummary(text, text, text, int, text, text, text, int, int, text, text, text, int, int, text, int, int);
+DROP FUNCTION IF EXISTS TA_SP_SelectLeave(text, text, text, int, text, text, text, text, int, int, text, text, text, int, int, text, int);
+CREATE OR REPLACE FUNCTION TA_Fn_R017Leave(p_from text, p_to text, p_emp text, p_name text, p_level text, p_type text, p_status text,
+    p_cat int, p_etype int, p_group text, p_grade text, p_card text, p_parent int, p_desig int, p_gender text, p_auto int)
+RETURNS TABLE(code text, ename text, title text, sex text, dfrom text, dto text, sfrom text, sto text, shown text, ltype text,
+    lstatus text, reason text, days numeric, emp int, ltypeid int)
 LANGUAGE plpgsql AS $$
-#variable_conflict use_variable
 BEGIN
     RETURN QUERY
-    SELECT f.code, f.name, f.levelname, t.LeaveType::text, to_char(a.Leave_FromDate, 'DD/MM/YYYY'), to_char(a.Leave_ToDate, 'DD/MM/YYYY'),
-           a.NumberOfDays, coalesce(a.Reason, '')::text, a.Status::text
-    FROM TA_Fn_R017Emps(EmpId, EmployeeName, Level, EmployeeCategory, EmployeeType, UserGroupName, GradeLevel, swipeCard,
-                        ParentLevelId, Designation, Gender, empAutoId) f
+    SELECT f.code, f.name, coalesce(f.title, ''), coalesce(f.sex, ''), to_char(a.Leave_FromDate, 'DD/MM/YYYY'), to_char(a.Leave_ToDate, 'DD/MM/YYYY'),
+           coalesce(a.Leave_SessionFrom, '')::text, coalesce(a.Leave_SessionTo, '')::text, a.NumberOfDays::text, t.LeaveType::text,
+           a.Status::text, coalesce(a.Reason, '')::text, a.NumberOfDays, f.emp, a.LeaveType_Id
+    FROM TA_Fn_R017Emps(p_emp, p_name, p_level, p_cat, p_etype, p_group, p_grade, p_card, p_parent, p_desig, p_gender, p_auto) f
     JOIN TA_Tbl_LeaveApplication a ON a.Employee_Id = f.emp AND a.IsDeleted = 0
     LEFT JOIN TA_Tbl_LeaveType t ON t.LeaveType_Id = a.LeaveType_Id
-    WHERE (TA_Fn_R017Date(ToDate) IS NULL OR a.Leave_FromDate <= TA_Fn_R017Date(ToDate))
-      AND (TA_Fn_R017Date(FromDate) IS NULL OR a.Leave_ToDate >= TA_Fn_R017Date(FromDate))
-      AND (coalesce(LeaveType, '') IN ('', '0', 'All') OR a.LeaveType_Id::text = LeaveType)
-      AND (coalesce(Status, '') IN ('', 'All') OR a.Status = Status)
+    WHERE (TA_Fn_R017Date(p_to) IS NULL OR a.Leave_FromDate <= TA_Fn_R017Date(p_to))
+      AND (TA_Fn_R017Date(p_from) IS NULL OR a.Leave_ToDate >= TA_Fn_R017Date(p_from))
+      AND (coalesce(p_type, '') IN ('', '0', 'All') OR a.LeaveType_Id::text = p_type)
+      AND (coalesce(p_status, '') IN ('', 'All') OR a.Status = p_status)
     ORDER BY f.code, a.Leave_FromDate;
 END $$;
 
--- Leave summary: per employee and leave type, the applications and days of the leave report.
-CREATE OR REPLACE FUNCTION TA_SP_SelectLeaveSummary(FromDate text, ToDate text, EmpId text, Shift int, EmployeeName text,
+CREATE FUNCTION TA_SP_SelectLeave(FromDate text, ToDate text, EmpId text, Shift int, EmployeeName text, Level text,
+    LeaveType text, Status text, EmployeeCategory int, EmployeeType int, UserGroupName text, GradeLevel text, swipeCard text,
+    ParentLevelId int, Designation int, Gender text, empAutoId int)
+RETURNS SETOF refcursor LANGUAGE plpgsql AS $$
+DECLARE c1 refcursor := 'r017_leave';
+BEGIN
+    OPEN c1 FOR SELECT l.code AS "Employee_Id", l.ename AS "empname", l.title AS "Titlename", l.sex AS "Gender", l.dfrom AS "fromDate",
+                       l.dto AS "toDate", l.sfrom AS "Leave_SessionFrom", l.sto AS "Leave_SessionTo", l.shown AS "display",
+                       l.ltype AS "leavetype", l.lstatus AS "Status", l.reason AS "Reason", l.days AS "NumberOfDays"
+        FROM TA_Fn_R017Leave(FromDate, ToDate, EmpId, EmployeeName, Level, LeaveType, Status, EmployeeCategory, EmployeeType,
+                             UserGroupName, GradeLevel, swipeCard, ParentLevelId, Designation, Gender, empAutoId) l;
+    RETURN NEXT c1;
+END $$;
+
+-- Leave summary: per filtered employee and leave type of the period's applications, the year's
+-- quota (TA_Fn_LeaveBalance, of YrSettingID, 0 = the active year), the period's days approved and in
+-- progress (pending or forwarded), and the quota left after the days taken.
+CREATE FUNCTION TA_SP_SelectLeaveSummary(FromDate text, ToDate text, EmpId text, Shift int, EmployeeName text,
     LeaveType text, Status text, EmployeeCategory int, EmployeeType int, UserGroupName text, GradeLevel text, swipeCard text,
     ParentLevelId int, Designation int, Gender text, empAutoId int, YrSettingID int)
-RETURNS TABLE("Employee_Id" text, "EmpName" text, "LeaveType" text, "Applications" bigint, "TotalDays" numeric)
+RETURNS TABLE("Employee_Code_Id" text, "Employee_Name" text, "Designation" text, "PolicyName" text, "LeaveType_Name" text,
+    "Leave_Days" numeric, "Leave_Days_Availed_Approved" numeric, "Leave_Days_Availed_InProgress" numeric, "Leave_Days_Remaining" numeric)
 LANGUAGE plpgsql AS $$
 BEGIN
     RETURN QUERY
-    SELECT l."Employee_Id", l."EmpName", l."LeaveType", count(*), sum(l."NumberOfDays")
-    FROM TA_SP_SelectLeave(FromDate, ToDate, EmpId, Shift, EmployeeName, '', LeaveType, Status, EmployeeCategory, EmployeeType,
-                           UserGroupName, GradeLevel, swipeCard, ParentLevelId, Designation, Gender, empAutoId) l
-    GROUP BY l."Employee_Id", l."EmpName", l."LeaveType"
-    ORDER BY 1, 3;
+    SELECT l.code, l.ename, l.title, ''::text, l.ltype, max(q.Quota),
+           coalesce(sum(l.days) FILTER (WHERE l.lstatus = 'Approved'), 0),
+           coalesce(sum(l.days) FILTER (WHERE l.lstatus IN ('Pending', 'Forwarded')), 0),
+           max(q.Quota - q.Taken)
+    FROM TA_Fn_R017Leave(FromDate, ToDate, EmpId, EmployeeName, '', LeaveType, Status, EmployeeCategory, EmployeeType,
+                         UserGroupName, GradeLevel, swipeCard, ParentLevelId, Designation, Gender, empAutoId) l
+    CROSS JOIN LATERAL TA_Fn_LeaveBalance(l.emp, l.ltypeid, coalesce(NULLIF(YrSettingID, 0), TA_Fn_ActiveYear())) q
+    GROUP BY l.code, l.ename, l.title, l.ltype
+    ORDER BY 1, 5;
 END $$;
 
 -- Every year of the year settings, newest first (YearSettings_Id, YearSetting).

@@ -99,8 +99,8 @@ public class R017Tests
     {
         using var site = SignIn();
         var viewer = Viewer(site, Run(site, "TA_UI_Report_LeaveApplication.aspx", Filter()));
-        Assert.Contains(Row("R701", "Ravi Seven", "Logistics", "R7 Duty Leave", "05/03/2025", "05/03/2025", "1.0", "r7 fever", "Approved"), viewer);
-        Assert.Contains(Row("R702", "Rita Seven", "Logistics", "LV Casual", "10/03/2025", "12/03/2025", "3.0", "r7 trip", "Pending"), viewer);
+        Assert.Contains(Row("R701", "Ravi Seven", "", "Male", "05/03/2025", "05/03/2025", "", "", "1.0", "R7 Duty Leave", "Approved", "r7 fever", "1.0"), viewer);
+        Assert.Contains(Row("R702", "Rita Seven", "", "Female", "10/03/2025", "12/03/2025", "", "", "3.0", "LV Casual", "Pending", "r7 trip", "3.0"), viewer);
         Assert.DoesNotContain("r7 may", viewer);
         viewer = Viewer(site, Run(site, "TA_UI_Report_LeaveApplication.aspx", Filter("03/11/2025", "03/11/2025")));   // overlaps the trip only
         Assert.Contains("r7 trip", viewer);
