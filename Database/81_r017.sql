@@ -303,18 +303,24 @@ LANGUAGE sql AS $$
     SELECT * FROM TA_SP_SelectWorkedDaysDetailsWithDeviationsExport_Angler($1, $2, $3, $4, $5, $6, $7, $8, $9, $10, $11, $12, $13, $14)
 $$;
 
--- Daily summary: per organisation level, the processed day's employees of the shift (0 = any) by
--- status, with the total; ReportCount counts the employees of the day (any shift).
-CREATE OR REPLACE FUNCTION TA_Fn_R017Summary(FromDate text, UserGroupName text, ParentLevelId int, Shift int, empAutoId int)
-RETURNS TABLE("LevelName" text, "Total" bigint, "Present" bigint, "Absent" bigint, "Leave" bigint, "OnDuty" bigint, "WeeklyOff" bigint,
-    "Holiday" bigint, "LateIn" bigint)
+-- Daily summary: per organisation level, the processed day's employees of the shift (0 = any) present,
+-- absent, on leave and on loss of pay (absent, as month closure counts it) in the first and second
+-- session (a day's status holds for both), with the total; the columns the page's Excel export reads.
+DROP FUNCTION IF EXISTS TA_SP_SelectSummaryReportCount(text, text, int);
+DROP FUNCTION IF EXISTS TA_SP_SelectSummaryReport(text, text, int, int, int, int);
+DROP FUNCTION IF EXISTS TA_Fn_R017Summary(text, text, int, int, int);
+CREATE FUNCTION TA_Fn_R017Summary(FromDate text, UserGroupName text, ParentLevelId int, Shift int, empAutoId int)
+RETURNS TABLE("OrgLevel" text, "PresentFS" bigint, "PresentSS" bigint, "AbsentFS" bigint, "AbsentSS" bigint, "LeaveFS" bigint,
+    "LeaveSS" bigint, "LOPFS" bigint, "LOPSS" bigint, "TotalEmployees" bigint)
 LANGUAGE plpgsql AS $$
 #variable_conflict use_variable
 BEGIN
     RETURN QUERY
-    SELECT coalesce(d.levelname, ''), count(*), count(*) FILTER (WHERE d.status = 'P'), count(*) FILTER (WHERE d.status = 'A'),
-           count(*) FILTER (WHERE d.status = 'L'), count(*) FILTER (WHERE d.status = 'OD'), count(*) FILTER (WHERE d.status = 'WO'),
-           count(*) FILTER (WHERE d.status = 'H'), count(*) FILTER (WHERE TA_Fn_Minutes(d.lateIn) > 0)
+    SELECT coalesce(d.levelname, ''),
+           count(*) FILTER (WHERE d.status IN ('P', 'OD')), count(*) FILTER (WHERE d.status IN ('P', 'OD')),
+           count(*) FILTER (WHERE d.status = 'A'), count(*) FILTER (WHERE d.status = 'A'),
+           count(*) FILTER (WHERE d.status = 'L'), count(*) FILTER (WHERE d.status = 'L'),
+           count(*) FILTER (WHERE d.status = 'A'), count(*) FILTER (WHERE d.status = 'A'), count(*)
     FROM TA_Fn_R017Days(FromDate, FromDate, '', '', '', 0, 0, UserGroupName, '', '', ParentLevelId, 0, 'Both', empAutoId) d
     WHERE coalesce(Shift, 0) = 0 OR d.shift = Shift
     GROUP BY d.levelname
@@ -322,7 +328,7 @@ BEGIN
 END $$;
 
 -- The summary report's two tables: the level summary of the shift, and the day's employees per shift.
-CREATE OR REPLACE FUNCTION TA_SP_SelectSummaryReport(FromDate text, UserGroupName text, ParentLevelId int, Shift int, p4 int, empAutoId int)
+CREATE FUNCTION TA_SP_SelectSummaryReport(FromDate text, UserGroupName text, ParentLevelId int, Shift int, p4 int, empAutoId int)
 RETURNS SETOF refcursor LANGUAGE plpgsql AS $$
 DECLARE
     c1 refcursor := 'r017_summary';
@@ -330,7 +336,7 @@ DECLARE
 BEGIN
     OPEN c1 FOR SELECT * FROM TA_Fn_R017Summary(FromDate, UserGroupName, ParentLevelId, Shift, empAutoId);
     RETURN NEXT c1;
-    OPEN c2 FOR SELECT coalesce(s.Shift_Name, '')::text AS "ShiftName", count(*) AS "Total",
+    OPEN c2 FOR SELECT coalesce(s.Shift_Name, '')::text AS "Shift_Name", count(*) AS "TotalEmployees",
                        count(*) FILTER (WHERE d.status IN ('P', 'OD')) AS "Present", count(*) FILTER (WHERE d.status = 'A') AS "Absent"
         FROM TA_Fn_R017Days(FromDate, FromDate, '', '', '', 0, 0, UserGroupName, '', '', ParentLevelId, 0, 'Both', empAutoId) d
         LEFT JOIN TA_Tbl_Shift s ON s.Shift_Id = d.shift
@@ -338,9 +344,9 @@ BEGIN
     RETURN NEXT c2;
 END $$;
 
-CREATE OR REPLACE FUNCTION TA_SP_SelectSummaryReportCount(FromDate text, UserGroupName text, ParentLevelId int)
+CREATE FUNCTION TA_SP_SelectSummaryReportCount(FromDate text, UserGroupName text, ParentLevelId int)
 RETURNS TABLE("ReportCount" bigint) LANGUAGE sql AS $$
-    SELECT coalesce(sum(s."Total"), 0)::bigint FROM TA_Fn_R017Summary($1, $2, $3, 0, 0) s
+    SELECT coalesce(sum(s."TotalEmployees"), 0)::bigint FROM TA_Fn_R017Summary($1, $2, $3, 0, 0) s
 $$;
 
 -- ---------------------------------------------------------------------------------------------

@@ -134,7 +134,7 @@ public class R017Tests
 
         var shift = Db.Scalar("SELECT max(Shift_Id) FROM TA_Tbl_Shift WHERE Shift_ShortName = 'R7D'").ToString();
         viewer = Viewer(site, Run(site, "TA_UI_Report_Summary.aspx", new() { ["txtFromDate"] = "03/03/2025", ["ddlShift"] = shift }));
-        Assert.Contains(Row("Logistics", "2", "2", "0", "0", "0", "0", "0", "1"), viewer);   // both present, R702 late
+        Assert.Contains(Row("Logistics", "2", "2", "0", "0", "0", "0", "0", "0", "2"), viewer);   // both present in both sessions
 
         var page = Run(site, "TA_UI_Report_WorkedDays.aspx", Filter("03/04/2025", "03/08/2025"));
         Assert.Contains("alert('Select Monday in From Date')", page);
