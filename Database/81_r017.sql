@@ -123,22 +123,29 @@ BEGIN
 END $$;
 
 -- Discrepancy report: the processed days of the period (and shift) on which the employee has an in
--- punch without an out punch or an out punch without an in punch.
-CREATE OR REPLACE FUNCTION TA_SP_SelectDiscrepancy(FromDate text, ToDate text, EmpId text, Shift int, EmployeeName text, Level text,
+-- punch without an out punch or an out punch without an in punch ('0' or empty is none, as the
+-- processing writes it), with the columns the page's export renames (clk_*, ClockDate, Level Name).
+DROP FUNCTION IF EXISTS TA_SP_SelectDiscrepancy(text, text, text, int, text, text, int, int, text, text, text, int, int, text, int, int);
+CREATE FUNCTION TA_SP_SelectDiscrepancy(FromDate text, ToDate text, EmpId text, Shift int, EmployeeName text, Level text,
     EmployeeCategory int, EmployeeType int, UserGroupName text, GradeLevel text, swipeCard text, ParentLevelId int, Designation int,
     Gender text, empAutoId int, p15 int)
-RETURNS TABLE("Employee_Id" text, "EmpName" text, "LevelName" text, "Date" text, "InTime" text, "OutTime" text, "Discrepancy" text)
-LANGUAGE plpgsql AS $$
+RETURNS SETOF refcursor LANGUAGE plpgsql AS $$
 #variable_conflict use_variable
+DECLARE c1 refcursor := 'r017_discrepancy';
 BEGIN
-    RETURN QUERY
-    SELECT d.code, d.name, d.levelname, to_char(d.day, 'DD/MM/YYYY'), d.intime, d.outtime,
-           CASE WHEN d.intime IN ('', '0') THEN 'In punch missing' ELSE 'Out punch missing' END
+    OPEN c1 FOR
+    SELECT p.ProcessedData_Id AS "clk_id", d.code AS "clk_EmpId", d.name AS "empName", d.levelname AS "Level Name", coalesce(d.title, '') AS "Designation",
+           coalesce(d.sex, '') AS "Gender", to_char(d.day, 'DD/MM/YYYY') AS "ClockDate", s.Shift_Name::text AS "Shift_Name",
+           d.intime AS "clk_InTime", d.outtime AS "clk_OutTime",
+           CASE WHEN d.intime IN ('', '0') THEN 'In punch missing' ELSE 'Out punch missing' END AS "Discrepancy"
     FROM TA_Fn_R017Days(FromDate, ToDate, EmpId, EmployeeName, Level, EmployeeCategory, EmployeeType, UserGroupName, GradeLevel,
                         swipeCard, ParentLevelId, Designation, Gender, empAutoId) d
-    WHERE (d.intime IN ('', '0')) <> (d.outtime IN ('', '0'))
+    JOIN TA_Tbl_ProcessedData p ON p.Employee_Code_Id = d.code AND p.Date::date = d.day
+    LEFT JOIN TA_Tbl_Shift s ON s.Shift_Id = d.shift
+    WHERE (d.intime IN ('', '0')) <> (d.outtime IN ('', '0')) AND d.status IN ('P', 'WO', 'H')
       AND (coalesce(Shift, 0) = 0 OR d.shift = Shift)
     ORDER BY d.code, d.day;
+    RETURN NEXT c1;
 END $$;
 
 -- ---------------------------------------------------------------------------------------------

@@ -85,8 +85,8 @@ public class R017Tests
         Assert.Equal(3L, Db.Scalar("SELECT count(*) FROM TA_Tbl_ManualEntry WHERE Reason LIKE 'r7 %'"));
 
         viewer = Viewer(site, Run(site, "TA_UI_Report_Discrepancy.aspx", Filter()));
-        Assert.Contains(Row("R701", "Ravi Seven", "Logistics", "04/03/2025", "09:00", "", "Out punch missing"), viewer);
-        Assert.Contains(Row("R702", "Rita Seven", "Logistics", "06/03/2025", "", "17:00", "In punch missing"), viewer);
+        Assert.Contains(Row("R701", "Ravi Seven", "Logistics", "", "Male", "04/03/2025", "R7 Day", "09:00", "", "Out punch missing"), viewer);
+        Assert.Contains(Row("R702", "Rita Seven", "Logistics", "", "Female", "06/03/2025", "R7 Day", "", "17:00", "In punch missing"), viewer);
         Assert.DoesNotContain("03/03/2025", viewer);
 
         var page = Run(site, "TA_UI_Report_Discrepancy.aspx", Filter(to: ""));
