@@ -44,56 +44,92 @@ END $$;
 
 -- Overtime report: the processed days with overtime (normal, weekly-off and holiday OT; the day's
 -- OT hours when none is split) of the filtered employees and shift in the period, whose OT
--- sanction status is Status ('All'/empty = any; unsanctioned OT is Pending). With SanctionType
+-- sanction status is p_status ('All'/empty = any; unsanctioned OT is Pending). With sanction type
 -- CompOff: the comp-off credits earned in the period, by their status. Each day's total OT.
-CREATE OR REPLACE FUNCTION TA_SP_SelectOverTime(FromDate text, ToDate text, EmpId text, Shift int, EmployeeName text, Level text,
-    EmployeeCategory int, EmployeeType int, UserGroupName text, GradeLevel text, Status text, swipeCard text, ParentLevelId int,
-    Designation int, Gender text, SanctionType text, empAutoId int)
-RETURNS TABLE("Employee_Id" text, "EmpName" text, "LevelName" text, "Date" text, "InTime" text, "OutTime" text, "HrsWork" text,
-    "NormOT" text, "OffOT" text, "HolOT" text, "TotalOT" text, "Status" text)
+DROP FUNCTION IF EXISTS TA_SP_SelectOverTimeCompOff(text, text, text, int, text, text, int, int, text, text, text, text, int, int, text, int);
+DROP FUNCTION IF EXISTS TA_SP_SelectOverTime(text, text, text, int, text, text, int, int, text, text, text, text, int, int, text, text, int);
+DROP FUNCTION IF EXISTS TA_Fn_R017OT(text, text, text, int, text, text, int, int, text, text, text, text, int, int, text, text, int);
+CREATE FUNCTION TA_Fn_R017OT(p_from text, p_to text, p_emp text, p_shift int, p_name text, p_level text, p_cat int, p_etype int,
+    p_group text, p_grade text, p_status text, p_card text, p_parent int, p_desig int, p_gender text, p_sanction text, p_auto int)
+RETURNS TABLE(code text, ename text, levelname text, sex text, shiftname text, day date, intime text, outtime text, hrswork text,
+    normot text, offot text, holot text, totalot text, otstatus text, compoff numeric, actnorm text, actoff text, acthol text, expiry text)
 LANGUAGE plpgsql AS $$
-#variable_conflict use_variable
 BEGIN
-    IF coalesce(SanctionType, '') = 'CompOff' THEN
+    IF coalesce(p_sanction, '') = 'CompOff' THEN
         RETURN QUERY
-        SELECT f.code, f.name, f.levelname, to_char(c.CompensationDate, 'DD/MM/YYYY'), coalesce(c.InTime, '')::text, coalesce(c.OutTime, '')::text,
-               coalesce(c.WorkedHours, '0')::text, '0'::text, '0'::text, '0'::text, TA_Fn_HhMm(c.ExtraMins), c.Comp_Status::text
-        FROM TA_Fn_R017Emps(EmpId, EmployeeName, Level, EmployeeCategory, EmployeeType, UserGroupName, GradeLevel, swipeCard,
-                            ParentLevelId, Designation, Gender, empAutoId) f
+        SELECT f.code, f.name, f.levelname, coalesce(f.sex, ''), ''::text, c.CompensationDate, coalesce(c.InTime, '')::text,
+               coalesce(c.OutTime, '')::text, coalesce(c.WorkedHours, '0')::text, '0'::text, '0'::text, '0'::text, TA_Fn_HhMm(c.ExtraMins),
+               c.Comp_Status::text, c.CompOffDays, '0'::text, '0'::text, '0'::text, coalesce(to_char(c.ExpiryDate, 'DD/MM/YYYY'), '')
+        FROM TA_Fn_R017Emps(p_emp, p_name, p_level, p_cat, p_etype, p_group, p_grade, p_card, p_parent, p_desig, p_gender, p_auto) f
         JOIN TA_Tbl_CompensationEntry c ON c.Employee_Id = f.emp
-        WHERE (TA_Fn_R017Date(FromDate) IS NULL OR c.CompensationDate >= TA_Fn_R017Date(FromDate))
-          AND (TA_Fn_R017Date(ToDate) IS NULL OR c.CompensationDate <= TA_Fn_R017Date(ToDate))
-          AND (coalesce(Status, '') IN ('', 'All') OR c.Comp_Status = Status)
+        WHERE (TA_Fn_R017Date(p_from) IS NULL OR c.CompensationDate >= TA_Fn_R017Date(p_from))
+          AND (TA_Fn_R017Date(p_to) IS NULL OR c.CompensationDate <= TA_Fn_R017Date(p_to))
+          AND (coalesce(p_status, '') IN ('', 'All') OR c.Comp_Status = p_status)
         ORDER BY f.code, c.CompensationDate;
         RETURN;
     END IF;
     RETURN QUERY
-    SELECT d.code, d.name, d.levelname, to_char(d.day, 'DD/MM/YYYY'), d.intime, d.outtime, d.hrswork, d.normot, d.offot, d.holot,
+    SELECT d.code, d.name, d.levelname, coalesce(d.sex, ''), coalesce(s.Shift_Name, '')::text, d.day, d.intime, d.outtime, d.hrswork,
+           d.normot, d.offot, d.holot,
            TA_Fn_HhMm(CASE WHEN TA_Fn_Minutes(d.normot) + TA_Fn_Minutes(d.offot) + TA_Fn_Minutes(d.holot) > 0
                            THEN TA_Fn_Minutes(d.normot) + TA_Fn_Minutes(d.offot) + TA_Fn_Minutes(d.holot)
                            ELSE TA_Fn_Minutes(d.hrsot) END),
-           d.otstatus
-    FROM TA_Fn_R017Days(FromDate, ToDate, EmpId, EmployeeName, Level, EmployeeCategory, EmployeeType, UserGroupName, GradeLevel,
-                        swipeCard, ParentLevelId, Designation, Gender, empAutoId) d
+           d.otstatus,
+           coalesce((SELECT sum(c.CompOffDays) FROM TA_Tbl_CompensationEntry c WHERE c.Employee_Id = d.emp AND c.CompensationDate = d.day), 0),
+           coalesce(p.ActHrsOT, d.normot)::text, coalesce(p.ActOffOT, d.offot)::text, coalesce(p.ActHolOT, d.holot)::text, ''::text
+    FROM TA_Fn_R017Days(p_from, p_to, p_emp, p_name, p_level, p_cat, p_etype, p_group, p_grade, p_card, p_parent, p_desig, p_gender, p_auto) d
+    JOIN TA_Tbl_ProcessedData p ON p.Employee_Code_Id = d.code AND p.Date::date = d.day
+    LEFT JOIN TA_Tbl_Shift s ON s.Shift_Id = d.shift
     WHERE TA_Fn_Minutes(d.normot) + TA_Fn_Minutes(d.offot) + TA_Fn_Minutes(d.holot) + TA_Fn_Minutes(d.hrsot) > 0
-      AND (coalesce(Shift, 0) = 0 OR d.shift = Shift)
-      AND (coalesce(Status, '') IN ('', 'All') OR d.otstatus = Status)
+      AND (coalesce(p_shift, 0) = 0 OR d.shift = p_shift)
+      AND (coalesce(p_status, '') IN ('', 'All') OR d.otstatus = p_status)
     ORDER BY d.code, d.day;
 END $$;
 
--- OT and comp-off together: the overtime days, and with them the comp-off days credited for them.
-CREATE OR REPLACE FUNCTION TA_SP_SelectOverTimeCompOff(FromDate text, ToDate text, EmpId text, Shift int, EmployeeName text, Level text,
+-- The report's rows with the columns its Excel export reads (HrsOT the normal OT of the day).
+CREATE FUNCTION TA_SP_SelectOverTime(FromDate text, ToDate text, EmpId text, Shift int, EmployeeName text, Level text,
+    EmployeeCategory int, EmployeeType int, UserGroupName text, GradeLevel text, Status text, swipeCard text, ParentLevelId int,
+    Designation int, Gender text, SanctionType text, empAutoId int)
+RETURNS SETOF refcursor LANGUAGE plpgsql AS $$
+DECLARE c1 refcursor := 'r017_overtime';
+BEGIN
+    OPEN c1 FOR
+    SELECT o.code AS "Employee_Code_Id", o.ename AS "Employee_FirstName", o.levelname AS "LevelName", o.sex AS "Gender",
+           o.shiftname AS "ShiftName", to_char(o.day, 'DD/MM/YYYY') AS "Date", o.intime AS "InTime", o.outtime AS "OutTime",
+           o.hrswork AS "HrsWork", o.normot AS "HrsOT", o.offot AS "OffOT", o.holot AS "HolOT", o.totalot AS "TotalOT",
+           o.otstatus AS "OverTimeStatus",
+           TA_Fn_Minutes(o.normot) AS "NormOTMins", TA_Fn_Minutes(o.offot) AS "WeekOffOTMins", TA_Fn_Minutes(o.holot) AS "HolidayOTMins",
+           o.actnorm AS "ActHrsOT", o.actoff AS "ActOffOT", o.acthol AS "ActHolOT", TA_Fn_Minutes(o.actnorm) AS "ActNormOTMins",
+           TA_Fn_Minutes(o.actoff) AS "ActWeekOffOTMins", TA_Fn_Minutes(o.acthol) AS "ActHolidayOTMins",
+           TA_Fn_HhMm(TA_Fn_Minutes(o.normot) + TA_Fn_Minutes(o.offot) + TA_Fn_Minutes(o.holot)
+                      - TA_Fn_Minutes(o.actnorm) - TA_Fn_Minutes(o.actoff) - TA_Fn_Minutes(o.acthol)) AS "RejectOTHours",
+           o.expiry AS "Expiry Date"
+    FROM TA_Fn_R017OT(FromDate, ToDate, EmpId, Shift, EmployeeName, Level, EmployeeCategory, EmployeeType, UserGroupName, GradeLevel,
+                      Status, swipeCard, ParentLevelId, Designation, Gender, SanctionType, empAutoId) o;
+    RETURN NEXT c1;
+END $$;
+
+-- OT and comp-off together: the overtime days with the comp-off days credited for them.
+CREATE FUNCTION TA_SP_SelectOverTimeCompOff(FromDate text, ToDate text, EmpId text, Shift int, EmployeeName text, Level text,
     EmployeeCategory int, EmployeeType int, UserGroupName text, GradeLevel text, Status text, swipeCard text, ParentLevelId int,
     Designation int, Gender text, empAutoId int)
-RETURNS TABLE("Employee_Id" text, "EmpName" text, "LevelName" text, "Date" text, "InTime" text, "OutTime" text, "HrsWork" text,
-    "NormOT" text, "OffOT" text, "HolOT" text, "TotalOT" text, "Status" text, "CompOffDays" numeric)
-LANGUAGE plpgsql AS $$
+RETURNS SETOF refcursor LANGUAGE plpgsql AS $$
+DECLARE c1 refcursor := 'r017_otcompoff';
 BEGIN
-    RETURN QUERY
-    SELECT o.*, coalesce((SELECT sum(c.CompOffDays) FROM TA_Tbl_CompensationEntry c JOIN TA_Tbl_Employee e ON e.Employee_Id = c.Employee_Id
-                          WHERE e.Employee_Code_Id = o."Employee_Id" AND to_char(c.CompensationDate, 'DD/MM/YYYY') = o."Date"), 0)
-    FROM TA_SP_SelectOverTime(FromDate, ToDate, EmpId, Shift, EmployeeName, Level, EmployeeCategory, EmployeeType, UserGroupName,
-                              GradeLevel, Status, swipeCard, ParentLevelId, Designation, Gender, 'OverTime', empAutoId) o;
+    OPEN c1 FOR
+    SELECT o.code AS "Employee_Code_Id", o.ename AS "Employee_FirstName", o.levelname AS "LevelName", o.sex AS "Gender",
+           o.shiftname AS "ShiftName", to_char(o.day, 'DD/MM/YYYY') AS "Date", o.intime AS "InTime", o.outtime AS "OutTime",
+           o.hrswork AS "HrsWork", o.normot AS "HrsOT", o.offot AS "OffOT", o.holot AS "HolOT", o.totalot AS "TotalOT",
+           o.otstatus AS "OverTimeStatus", o.compoff AS "CompOffDays",
+           TA_Fn_Minutes(o.normot) AS "NormOTMins", TA_Fn_Minutes(o.offot) AS "WeekOffOTMins", TA_Fn_Minutes(o.holot) AS "HolidayOTMins",
+           o.actnorm AS "ActHrsOT", o.actoff AS "ActOffOT", o.acthol AS "ActHolOT", TA_Fn_Minutes(o.actnorm) AS "ActNormOTMins",
+           TA_Fn_Minutes(o.actoff) AS "ActWeekOffOTMins", TA_Fn_Minutes(o.acthol) AS "ActHolidayOTMins",
+           TA_Fn_HhMm(TA_Fn_Minutes(o.normot) + TA_Fn_Minutes(o.offot) + TA_Fn_Minutes(o.holot)
+                      - TA_Fn_Minutes(o.actnorm) - TA_Fn_Minutes(o.actoff) - TA_Fn_Minutes(o.acthol)) AS "RejectOTHours",
+           o.expiry AS "Expiry Date"
+    FROM TA_Fn_R017OT(FromDate, ToDate, EmpId, Shift, EmployeeName, Level, EmployeeCategory, EmployeeType, UserGroupName, GradeLevel,
+                      Status, swipeCard, ParentLevelId, Designation, Gender, 'OverTime', empAutoId) o;
+    RETURN NEXT c1;
 END $$;
 
 -- ---------------------------------------------------------------------------------------------

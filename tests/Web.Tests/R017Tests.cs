@@ -51,19 +51,19 @@ public class R017Tests
         using var site = SignIn();
         const string Page = "TA_UI_Report_OverTime.aspx";
         var viewer = Viewer(site, Run(site, Page, Filter()));
-        Assert.Contains(Row("R701", "Ravi Seven", "Logistics", "03/03/2025", "08:30", "18:00", "09:30", "01:00", "0", "0", "01:00", "Approved"), viewer);
+        Assert.Contains(Row("R701", "Ravi Seven", "Logistics", "Male", "R7 Day", "03/03/2025", "08:30", "18:00", "09:30", "01:00", "0", "0", "01:00", "Approved"), viewer);
         Assert.Contains(Row("08/03/2025", "10:00", "14:00", "04:00", "0", "04:00", "0", "04:00", "Pending"), viewer);
-        Assert.Contains(Row("R702", "Rita Seven", "Logistics", "04/03/2025", "07:45", "17:30", "09:45", "00:30", "0", "0", "00:30", "Rejected"), viewer);
+        Assert.Contains(Row("R702", "Rita Seven", "Logistics", "Female", "R7 Day", "04/03/2025", "07:45", "17:30", "09:45", "00:30", "0", "0", "00:30", "Rejected"), viewer);
         Assert.DoesNotContain("03/03/2025</td><td>09:05", viewer);   // R702's day without OT
 
         viewer = Viewer(site, Run(site, Page, new(Filter()) { ["ddlOTStatus"] = "Approved" }));
         Assert.Contains("Approved", viewer);
         Assert.DoesNotContain("Pending", viewer);
         Assert.DoesNotContain("R702", viewer);
-        Assert.Equal(3L, Db.Scalar("SELECT count(*) FROM TA_SP_SelectOverTime('03/01/2025', '03/31/2025', 'R70', 0, '', '', 0, 0, 'Admin', '', 'All', '', 0, 0, 'Both', 'OverTime', 0)"));
+        Assert.Equal(3L, Db.Scalar("SELECT count(*) FROM TA_Fn_R017OT('03/01/2025', '03/31/2025', 'R70', 0, '', '', 0, 0, 'Admin', '', 'All', '', 0, 0, 'Both', 'OverTime', 0)"));
         // Comp-off: the credits earned in the period instead of the OT days.
         viewer = Viewer(site, Run(site, Page, new(Filter()) { ["OT"] = "rbtnCompoff" }));
-        Assert.Contains(Row("R701", "Ravi Seven", "Logistics", "08/03/2025", "10:00", "14:00", "04:00", "0", "0", "0", "04:00", "Approved"), viewer);
+        Assert.Contains(Row("R701", "Ravi Seven", "Logistics", "Male", "", "08/03/2025", "10:00", "14:00", "04:00", "0", "0", "0", "04:00", "Approved"), viewer);
         Assert.DoesNotContain("03/03/2025", viewer);
 
         var page = Run(site, Page, Filter(from: ""));
