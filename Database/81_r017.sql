@@ -137,17 +137,26 @@ END $$;
 -- ---------------------------------------------------------------------------------------------
 
 -- Manual time entry report: the manual punches (not on-duty) of the filtered employees dated in the
--- period, with their workflow status (Status 'All'/empty = any).
-CREATE OR REPLACE FUNCTION TA_SP_SelectManualTimeEntryReport(EmployeeName text, EmpId text, FromDate text, ToDate text, Level text,
+-- period, with who entered them, when, whether they mend a discrepancy of the processed day, and their
+-- workflow status (Status 'All'/empty = any); the columns the page's Excel layout reads.
+DROP FUNCTION IF EXISTS TA_SP_SelectManualTimeEntryReport(text, text, text, text, text, int, int, text, text, text, text, int, int, text, int);
+CREATE FUNCTION TA_SP_SelectManualTimeEntryReport(EmployeeName text, EmpId text, FromDate text, ToDate text, Level text,
     EmployeeCategory int, EmployeeType int, UserGroupName text, GradeLevel text, Status text, swipeCard text, ParentLevelId int,
     Designation int, Gender text, empAutoId int)
-RETURNS TABLE("Employee_Id" text, "EmpName" text, "LevelName" text, "PunchDate" text, "InTime" text, "OutTime" text, "Reason" text, "Status" text)
-LANGUAGE plpgsql AS $$
+RETURNS SETOF refcursor LANGUAGE plpgsql AS $$
 #variable_conflict use_variable
+DECLARE c1 refcursor := 'r017_manualentry';
 BEGIN
-    RETURN QUERY
-    SELECT f.code, f.name, f.levelname, to_char(m.PunchDate, 'DD/MM/YYYY'), coalesce(m.InTime, '')::text, coalesce(m.OutTime, '')::text,
-           coalesce(m.Reason, '')::text, coalesce(m.WorkFlowStatus, 'Pending')::text
+    OPEN c1 FOR
+    SELECT f.code AS "ManualTimeEntry_Employee_Id", f.name AS "Employee_Name", f.levelname AS "name", coalesce(f.sex, '') AS "Gender",
+           to_char(m.PunchDate, 'DD/MM/YYYY') AS "ManualTimeEntry_InDate", coalesce(m.InTime, '')::text AS "ManualTimeEntry_InTime",
+           coalesce(m.OutTime, '')::text AS "ManualTimeEntry_OutTime", coalesce(m.Reason, '')::text AS "ManualTimeEntry_Reason",
+           coalesce(m.WorkFlowStatus, 'Pending')::text AS "ManualTimeEntry_Status",
+           CASE WHEN coalesce(m.OutTime, '') <> '' THEN to_char(coalesce(TA_Fn_R017Date(NULLIF(m.OutDate, '')), m.PunchDate), 'DD/MM/YYYY') ELSE '' END AS "ManualTimeEntry_OutDate",
+           coalesce((SELECT a.Employee_Code_Id FROM TA_Tbl_Employee a WHERE a.Employee_Id = m.AddedBy), '')::text AS "Created_By",
+           to_char(m.AddedDate, 'DD/MM/YYYY HH24:MI') AS "Created_DateTime",
+           CASE WHEN EXISTS (SELECT 1 FROM TA_Tbl_ProcessedData p WHERE p.Employee_Code_Id = f.code AND p.Date::date = m.PunchDate
+                             AND (coalesce(p.InTime, '') IN ('', '0')) <> (coalesce(p.OutTime, '') IN ('', '0'))) THEN 'Yes' ELSE 'No' END AS "IsDiscrepancyEntry"
     FROM TA_Fn_R017Emps(EmpId, EmployeeName, Level, EmployeeCategory, EmployeeType, UserGroupName, GradeLevel, swipeCard,
                         ParentLevelId, Designation, Gender, empAutoId) f
     JOIN TA_Tbl_ManualEntry m ON m.EmployeeId IN (f.code, f.emp::text)
@@ -156,6 +165,7 @@ BEGIN
       AND (TA_Fn_R017Date(ToDate) IS NULL OR m.PunchDate <= TA_Fn_R017Date(ToDate))
       AND (coalesce(Status, '') IN ('', 'All') OR coalesce(m.WorkFlowStatus, 'Pending') = Status)
     ORDER BY f.code, m.PunchDate, m.ManualEntryId;
+    RETURN NEXT c1;
 END $$;
 
 -- Discrepancy report: the processed days of the period (and shift) on which the employee has an in

@@ -76,8 +76,8 @@ public class R017Tests
     {
         using var site = SignIn();
         var viewer = Viewer(site, Run(site, "TA_UI_Report_ManualTimeEntry.aspx", Filter()));
-        Assert.Contains(Row("R701", "Ravi Seven", "Logistics", "04/03/2025", "", "18:10", "r7 forgot out", "Approved"), viewer);
-        Assert.Contains(Row("R702", "Rita Seven", "Logistics", "06/03/2025", "09:00", "", "r7 forgot in", "Pending"), viewer);
+        Assert.Contains(Row("R701", "Ravi Seven", "Logistics", "Male", "04/03/2025", "", "18:10", "r7 forgot out", "Approved", "04/03/2025"), viewer);
+        Assert.Contains(Row("R702", "Rita Seven", "Logistics", "Female", "06/03/2025", "09:00", "", "r7 forgot in", "Pending", ""), viewer);
         Assert.DoesNotContain("r7 april", viewer);
         viewer = Viewer(site, Run(site, "TA_UI_Report_ManualTimeEntry.aspx", new(Filter()) { ["ddlManualEntryStatus"] = "Pending" }));
         Assert.Contains("r7 forgot in", viewer);
