@@ -124,13 +124,17 @@ public class R017Tests
     public void R04_Working_days_summary_and_worked_days_count_the_processed_days()
     {
         using var site = SignIn();
-        var viewer = Viewer(site, Run(site, "TA_UI_Report_TotalWorkingDays.aspx", Filter()));
+        Db.Execute("UPDATE TA_Tbl_LeaveType SET CountFactor = true WHERE LeaveType = 'R7 Duty Leave'");
+        string viewer;
+        try { viewer = Viewer(site, Run(site, "TA_UI_Report_TotalWorkingDays.aspx", Filter())); }
+        finally { Db.Execute("UPDATE TA_Tbl_LeaveType SET CountFactor = false WHERE LeaveType = 'R7 Duty Leave'"); }
         // Weekdays, weekly offs, holidays, days of the leave that counts as worked, and the total working days.
         Assert.Contains(Row("R701", "Ravi Seven", "Logistics", "R7 Duty Leave", "4", "1", "0", "1", "3"), viewer);
         Assert.Contains(Row("R702", "Rita Seven", "Logistics", "", "3", "0", "1", "0", "3"), viewer);
-        Run(site, "TA_UI_Report_TotalWorkingDays.aspx", Filter(), "btn_Export");   // the same rows as an Excel sheet
+        Run(site, "TA_UI_Report_TotalWorkingDays.aspx", Filter(), "btn_Export");   // the same rows as an Excel sheet (no leave counts now)
         Assert.Equal("application/vnd.ms-excel", site.Response.Content.Headers.ContentType?.MediaType);
-        Assert.Contains("R7 Duty Leave", System.Text.Encoding.Latin1.GetString(site.Response.Content.ReadAsByteArrayAsync().Result));
+        Assert.Contains("Rita Seven", System.Text.Encoding.Latin1.GetString(site.Response.Content.ReadAsByteArrayAsync().Result));
+        Assert.DoesNotContain("R7 Duty Leave", System.Text.Encoding.Latin1.GetString(site.Response.Content.ReadAsByteArrayAsync().Result));
 
         var shift = Db.Scalar("SELECT max(Shift_Id) FROM TA_Tbl_Shift WHERE Shift_ShortName = 'R7D'").ToString();
         viewer = Viewer(site, Run(site, "TA_UI_Report_Summary.aspx", new() { ["txtFromDate"] = "03/03/2025", ["ddlShift"] = shift }));

@@ -76,7 +76,7 @@ UPDATE TA_Tbl_Employee SET Reporting_To = (SELECT Employee_Id FROM TA_Tbl_Employ
 INSERT INTO TA_Tbl_CompensationEntry (Employee_Id, CompensationDate, DayWorked, InTime, OutTime, WorkedHours, ExtraMins, CompOffDays, Comp_Status)
     SELECT e.Employee_Id, DATE '2025-03-08', 'WO', '10:00', '14:00', '04:00', 240, 0.5, 'Approved' FROM TA_Tbl_Employee e WHERE e.Employee_Code_Id = 'R701';
 
--- A leave type that counts as worked (count factor), taken by R701 on 5 March 2025.
-INSERT INTO TA_Tbl_LeaveType (LeaveType, LeaveDescription, CountFactor) VALUES ('R7 Duty Leave', 'r7', true);
+-- A leave type taken by R701 on 5 March 2025 (the R04 test makes it count as worked while it runs: only one type may).
+INSERT INTO TA_Tbl_LeaveType (LeaveType, LeaveDescription, CountFactor) VALUES ('R7 Duty Leave', 'r7', false);
 UPDATE TA_Tbl_LeaveApplication SET LeaveType_Id = (SELECT max(LeaveType_Id) FROM TA_Tbl_LeaveType WHERE LeaveType = 'R7 Duty Leave')
     WHERE Reason = 'r7 fever';
