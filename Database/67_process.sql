@@ -70,10 +70,12 @@ ALTER TABLE TA_Tbl_ManualEntry ADD COLUMN IF NOT EXISTS IsProcessed int NOT NULL
 -- Processing
 -- ---------------------------------------------------------------------------------------------
 
--- Minutes of a setting: hh:mm, or a plain number of minutes; 0 when empty.
+-- Minutes of a setting: hh:mm, a time of day with AM/PM (minutes since midnight), or a plain number of
+-- minutes; 0 when empty.
 CREATE FUNCTION TA_Fn_Minutes(Value text)
 RETURNS int LANGUAGE sql IMMUTABLE AS $$
     SELECT CASE WHEN coalesce(trim($1), '') = '' THEN 0
+                WHEN $1 ~* '[ap]m\s*$' THEN (extract(epoch FROM trim($1)::time) / 60)::int
                 WHEN $1 LIKE '%:%' THEN (extract(epoch FROM trim($1)::interval) / 60)::int
                 ELSE trim($1)::numeric::int END;
 $$;
