@@ -6,7 +6,6 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Text;
 using System.Resources;
-using System.Resources.Tools;
 using System.Threading;
 using System.Globalization;
 

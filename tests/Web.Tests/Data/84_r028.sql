@@ -1,0 +1,39 @@
+-- Reports of issue 6 (r028) test data: the late punctuality, total hours list, daily deviation,
+-- overtime with amount, employee schedule and early exit grid reports among the licensed pages
+-- with rights for SuperAdmin and Admin; employees R801 and R802 of level 102 on shift R028 Day
+-- (09:00-18:00, 9 working hours) with processed days 2025-10-06..08; a page for the absent report
+-- that the M32 schedule preview runs.
+INSERT INTO TA_Tbl_Page (PageId, displayName, path, ParentId, OrderBy) VALUES
+    (39, 'Report_Late_Punctuality_Graph', '../Reports/TA_UI_GReport_LatePunctuality.aspx', 3, 40),
+    (74, 'Report_TotalHoursList', '../Reports/TA_UI_Report_TotalHoursList.aspx', 3, 41),
+    (163, 'Report_DailyDeviation', '../Reports/TA_UI_Report_DailyDeviation.aspx', 3, 42),
+    (36, 'Report_OverTimeWithAmount', '../Reports/TA_UI_Report_OverTimeWithAmount.aspx', 3, 43),
+    (8401, 'Report_Absent', '../Reports/TA_UI_Report_Absentes.aspx', 3, 44)
+ON CONFLICT (PageId) DO NOTHING;
+INSERT INTO TA_Tbl_UserRights (groupId, PageId, viewPrv, addPrv, modifyPrv, deletePrv)
+    SELECT g.groupId, p.PageId, 1, 1, 1, 1 FROM TA_Tbl_Usergroup g CROSS JOIN TA_Tbl_Page p
+    WHERE g.groupName IN ('SuperAdmin', 'Admin') AND p.PageId IN (39, 74, 163, 36, 8401)
+    ON CONFLICT DO NOTHING;
+
+INSERT INTO TA_Tbl_Shift (Level_Id, Shift_Name, Shift_ShortName, Shift_StartTime, Shift_EndTime, Shift_TotalWorkingHours, CreatedBy)
+VALUES (102, 'R028 Day', 'R28', '09:00 AM', '06:00 PM', '09:00', 'test');
+INSERT INTO TA_Tbl_Employee (Employee_Code_Id, Employee_FirstName, Employee_LastName, UserGroup_Id, Gender, Basic_Salary)
+VALUES ('R801', 'Rita', 'Rowe', 3, 'Female', 27000), ('R802', 'Ravi', 'Reed', 3, 'Male', 36000);
+INSERT INTO TA_Tbl_EmployeeLevel (EmployeeId, LevelId, EffectiveDate)
+    SELECT e.Employee_Id, 102, DATE '2024-01-01' FROM TA_Tbl_Employee e WHERE e.Employee_Code_Id IN ('R801', 'R802');
+INSERT INTO TA_Tbl_TemporaryShiftAllocation (EmployeeId, FromDate, ToDate, ShiftId)
+    SELECT e.Employee_Id, DATE '2025-10-06', v.t, s.Shift_Id
+    FROM (VALUES ('R801', DATE '2025-10-08'), ('R802', DATE '2025-10-07')) v(code, t)
+    JOIN TA_Tbl_Employee e ON e.Employee_Code_Id = v.code CROSS JOIN TA_Tbl_Shift s WHERE s.Shift_Name = 'R028 Day';
+
+-- R801: on time; late 20 minutes and gone 1:30 early; 2 hours approved overtime. R802: 5 minutes
+-- late and 15 minutes early; absent; 1 hour overtime pending.
+INSERT INTO TA_Tbl_ProcessedData (Employee_Code_Id, Date, Shift_Id, InTime, OutTime, HrsWork, NormOT, OffOT, HolOT, EarlyOut, LateIn, LeaveType, OverTimeStatus)
+    SELECT v.code, v.d::timestamp, s.Shift_Id, v.i, v.o, v.w, v.ot, '0', '0', v.eo, v.li, v.lt, v.st
+    FROM (VALUES ('R801', '2025-10-06', '09:00', '18:00', '09:00', '0', '0', '0', 'P', 'Pending'),
+                 ('R801', '2025-10-07', '09:20', '16:30', '07:10', '0', '01:30', '00:20', 'P', 'Pending'),
+                 ('R801', '2025-10-08', '09:00', '20:00', '11:00', '02:00', '0', '0', 'P', 'Approved'),
+                 ('R802', '2025-10-06', '09:05', '17:45', '08:40', '0', '00:15', '00:05', 'P', 'Pending'),
+                 ('R802', '2025-10-07', '0', '0', '0', '0', '0', '0', 'A', 'Pending'),
+                 ('R802', '2025-10-08', '09:00', '19:00', '10:00', '01:00', '0', '0', 'P', 'Pending')) v(code, d, i, o, w, ot, eo, li, lt, st)
+    CROSS JOIN TA_Tbl_Shift s WHERE s.Shift_Name = 'R028 Day';
