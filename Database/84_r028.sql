@@ -271,3 +271,70 @@ BEGIN
     END IF;
     RETURN NEXT c;
 END $$;
+
+-- ---------------------------------------------------------------------------------------------
+-- R10 daily leave and permission report (grid)
+-- ---------------------------------------------------------------------------------------------
+
+-- The employees of a daily report: of the organisation nodes (Level, else ParentLevelId's
+-- subtree), that the requester may see, reporting to ReportingTo and sanctioned by
+-- SanctioningAuthority (0 = any).
+CREATE OR REPLACE FUNCTION TA_Fn_DailyReportEmployees(Level text, EmpAutoId bigint, ReportingTo bigint,
+    SanctioningAuthority bigint, ParentLevelId int)
+RETURNS TABLE(Emp_Id int, Emp_Code text, Emp_Name text, Lvl_Name text)
+LANGUAGE plpgsql AS $$
+#variable_conflict use_variable
+BEGIN
+    RETURN QUERY
+    SELECT f.Emp_Id, f.Emp_Code, f.Emp_Name, f.Lvl_Name
+    FROM TA_Fn_ReportEmployeeFilter('', '', Level, ParentLevelId, 0, 0, 0, '', '', EmpAutoId) f
+    JOIN TA_Tbl_Employee e ON e.Employee_Id = f.Emp_Id
+    WHERE (coalesce(ReportingTo, 0) = 0 OR e.Reporting_To = ReportingTo)
+      AND (coalesce(SanctioningAuthority, 0) = 0 OR e.Leave_Sanc_Authority = SanctioningAuthority);
+END $$;
+
+-- The leave (not deleted, not rejected or cancelled) taken on a day: planned (PlanType P, applied
+-- before its first day) or unplanned (U, applied on or after it).
+CREATE OR REPLACE FUNCTION TA_SP_SelectLeavePermissionDailyReport_Leaves_Angler(FromDate text, Level text, PlanType text,
+    EmpAutoId bigint, ReportingTo bigint, SanctioningAuthority bigint, ParentLevelId int, UserGroupName text)
+RETURNS TABLE("Employee_Code_Id" text, "Employee_Name" text, "LevelName" text, "Leave_FromDate" text, "Leave_ToDate" text,
+    "LeaveType" text, "NumberOfDays" numeric, "Status" text, "Reason" text)
+LANGUAGE plpgsql AS $$
+DECLARE v_day date := NULLIF(trim(FromDate), '')::date;
+BEGIN
+    RETURN QUERY
+    SELECT f.Emp_Code, f.Emp_Name, f.Lvl_Name, to_char(a.Leave_FromDate, 'MM/DD/YYYY'), to_char(a.Leave_ToDate, 'MM/DD/YYYY'),
+           t.LeaveType::text, a.NumberOfDays, a.Status::text, a.Reason::text
+    FROM TA_Fn_DailyReportEmployees(Level, EmpAutoId, ReportingTo, SanctioningAuthority, ParentLevelId) f
+    JOIN TA_Tbl_LeaveApplication a ON a.Employee_Id = f.Emp_Id
+    LEFT JOIN TA_Tbl_LeaveType t ON t.LeaveType_Id = a.LeaveType_Id
+    WHERE a.IsDeleted = 0 AND a.Status NOT IN ('Rejected', 'Cancelled')
+      AND v_day BETWEEN a.Leave_FromDate AND a.Leave_ToDate
+      AND (a.LeaveApplication_LeaveApplicationDate::date >= a.Leave_FromDate) = (PlanType = 'U')
+    ORDER BY f.Emp_Code;
+END $$;
+
+-- The permissions (not deleted, not rejected or cancelled) of a day: planned (P) or unplanned (U).
+CREATE OR REPLACE FUNCTION TA_SP_SelectLeavePermissionDailyReport_Permission_Angler(FromDate text, Level text, PlanType text,
+    EmpAutoId bigint, ReportingTo bigint, SanctioningAuthority bigint, ParentLevelId int, UserGroupName text)
+RETURNS TABLE("Employee_Code_Id" text, "Employee_Name" text, "LevelName" text, "Permission_Date" text, "FromTime" text,
+    "ToTime" text, "NoOfHours" text, "Status" text)
+LANGUAGE plpgsql AS $$
+DECLARE v_day date := NULLIF(trim(FromDate), '')::date;
+BEGIN
+    RETURN QUERY
+    SELECT f.Emp_Code, f.Emp_Name, f.Lvl_Name, to_char(p.Permission_Date, 'MM/DD/YYYY'), to_char(p.Permission_FromTime, 'HH24:MI'),
+           to_char(p.Permission_ToTime, 'HH24:MI'), p.NoOfHours::text, p.Status::text
+    FROM TA_Fn_DailyReportEmployees(Level, EmpAutoId, ReportingTo, SanctioningAuthority, ParentLevelId) f
+    JOIN TA_Tbl_Permission p ON p.Employee_Id = f.Emp_Id
+    WHERE p.IsDeleted = 0 AND p.Status NOT IN ('Rejected', 'Cancelled')
+      AND p.Permission_Date::date = v_day
+      AND (p.UnPlanned = 1) = (PlanType = 'U')
+    ORDER BY f.Emp_Code, p.Permission_FromTime;
+END $$;
+
+-- The daily report's company identification: its name.
+CREATE OR REPLACE FUNCTION TA_SP_getHeader1_Angler(CompanyId int)
+RETURNS TABLE("CompanyId" int, "CompanyName" varchar) LANGUAGE sql AS $$
+    SELECT l.LevelId, l.LevelName FROM TA_Tbl_Org_Levels l WHERE l.LevelId = $1;
+$$;

@@ -40,4 +40,44 @@ public partial class GetReports
         param.Add("@Gender", gender);
         return objDataAccess.GetStoredProcCommand("TA_SP_SelectTotalHrsList_Angler", param);
     }
+
+    /// <summary>Procedure TA_SP_SelectLeavePermissionDailyReport_Leaves_Angler (daily leave and permission report).</summary>
+    public DataSet SelectLeavePermissionDailyReport_Leaves_Angler(string fromDate, string level, string type, long empAutoId, long reportingTo,
+        long sanctioningAuthority, int parentLevelId, string userGroupName)
+    {
+        Hashtable param = new Hashtable();
+        param.Add("@FromDate", fromDate);
+        param.Add("@Level", level);
+        param.Add("@PlanType", type);
+        param.Add("@EmpAutoId", empAutoId);
+        param.Add("@ReportingTo", reportingTo);
+        param.Add("@SanctioningAuthority", sanctioningAuthority);
+        param.Add("@ParentLevelId", parentLevelId);
+        param.Add("@UserGroupName", userGroupName);
+        return objDataAccess.GetStoredProcCommand("TA_SP_SelectLeavePermissionDailyReport_Leaves_Angler", param);
+    }
+
+    /// <summary>Procedure TA_SP_SelectLeavePermissionDailyReport_Permission_Angler (daily leave and permission report).</summary>
+    public DataSet SelectLeavePermissionDailyReport_Permission_Angler(string fromDate, string level, string type, long empAutoId, long reportingTo,
+        long sanctioningAuthority, int parentLevelId, string userGroupName)
+    {
+        Hashtable param = new Hashtable();
+        param.Add("@FromDate", fromDate);
+        param.Add("@Level", level);
+        param.Add("@PlanType", type);
+        param.Add("@EmpAutoId", empAutoId);
+        param.Add("@ReportingTo", reportingTo);
+        param.Add("@SanctioningAuthority", sanctioningAuthority);
+        param.Add("@ParentLevelId", parentLevelId);
+        param.Add("@UserGroupName", userGroupName);
+        return objDataAccess.GetStoredProcCommand("TA_SP_SelectLeavePermissionDailyReport_Permission_Angler", param);
+    }
+
+    /// <summary>Procedure TA_SP_getHeader1_Angler: the daily report's company identification.</summary>
+    public DataSet getHeader1_Angler(int companyId)
+    {
+        Hashtable param = new Hashtable();
+        param.Add("@CompanyId", companyId);
+        return objDataAccess.GetStoredProcCommand("TA_SP_getHeader1_Angler", param);
+    }
 }

@@ -122,6 +122,25 @@ public class R028Tests
         Assert.DoesNotContain("window.open", page);
     }
 
+    [PageFact("Reports/TA_UI_LeavePermissionDailyReportGrid.aspx")]
+    public void R10_Daily_leave_and_permission_grid_lists_the_day_planned_and_unplanned()
+    {
+        using var site = SignIn();
+        const string Grid = "Reports/TA_UI_LeavePermissionDailyReportGrid.aspx?dtFrom=10/07/2025&Level=&ParentLevelId=8400";
+        var page = site.Get(Grid);
+        Assert.Matches(@">Leave<(.|\n)*R801(.|\n)*10/07/2025(.|\n)*10/08/2025(.|\n)*r028 wedding(.|\n)*UnPlanned Leave(.|\n)*R802(.|\n)*r028 fever", page);
+        Assert.Matches(@">Permission<(.|\n)*R801(.|\n)*10:00:00 AM(.|\n)*UnPlanned Permission(.|\n)*R802(.|\n)*03:00:00 PM", page);
+        Assert.DoesNotContain("r028 refused", page);
+        Assert.Equal(1L, Db.Scalar("SELECT count(*) FROM TA_Tbl_LeaveApplication a JOIN TA_Tbl_Employee e ON e.Employee_Id = a.Employee_Id WHERE e.Employee_Code_Id = 'R802' AND a.Status = 'Rejected'"));
+        Assert.Equal("r028to@localhost", site.Value(Body + "txtApprovalTO"));
+        Assert.DoesNotContain("R801", site.Get("Reports/TA_UI_LeavePermissionDailyReportGrid.aspx?dtFrom=10/09/2025&Level=&ParentLevelId=8400"));
+
+        // Mailing it stops in Mono (SmtpClient.UseDefaultCredentials is not supported); without addresses it is refused.
+        site.Get(Grid);
+        site.PostBack(Grid, Body + "Button1", new Dictionary<string, string> { [Body + "txtApprovalTO"] = "", [Body + "txtApprovalCC"] = "" });
+        Assert.Contains("There is no Email id configured for the selected level", site.Text);
+    }
+
     [PageFact("Masters/TA_UI_WhatsAPPScheduleList.aspx")]
     public void M32_Schedule_preview_exports_the_schedule_report_rows()
     {

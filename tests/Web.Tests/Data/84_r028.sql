@@ -37,3 +37,19 @@ INSERT INTO TA_Tbl_ProcessedData (Employee_Code_Id, Date, Shift_Id, InTime, OutT
                  ('R802', '2025-10-07', '0', '0', '0', '0', '0', '0', 'A', 'Pending'),
                  ('R802', '2025-10-08', '09:00', '19:00', '10:00', '01:00', '0', '0', 'P', 'Pending')) v(code, d, i, o, w, ot, eo, li, lt, st)
     CROSS JOIN TA_Tbl_Shift s WHERE s.Shift_Name = 'R028 Day';
+
+-- The daily leave and permission report: a company R028 Works (8400) with its daily report's
+-- mail addresses; R801's planned leave and planned permission and R802's unplanned leave and
+-- permission on 2025-10-07, and R802's rejected planned leave of that day.
+INSERT INTO TA_Tbl_Org_Levels (LevelId, LevelName, ParentLevelId, OrgLevelId) VALUES (8400, 'R028 Works', 0, 1);
+INSERT INTO TA_Tbl_LeaveSettings (CompanyId, ToMail_DailyReport, CCMail_DailyReport) VALUES (8400, 'r028to@localhost', 'r028cc@localhost');
+INSERT INTO TA_Tbl_LeaveApplication (Employee_Id, LeaveType_Id, LeaveApplication_LeaveApplicationDate, Leave_FromDate, Leave_ToDate, NumberOfDays, Reason, Status)
+    SELECT e.Employee_Id, (SELECT min(LeaveType_Id) FROM TA_Tbl_LeaveType), v.applied::timestamp, v.f::date, v.t::date, v.n, v.r, v.st
+    FROM (VALUES ('R801', '2025-10-01', '2025-10-07', '2025-10-08', 2, 'r028 wedding', 'Approved'),
+                 ('R802', '2025-10-08', '2025-10-07', '2025-10-07', 1, 'r028 fever', 'Pending'),
+                 ('R802', '2025-10-02', '2025-10-07', '2025-10-07', 1, 'r028 refused', 'Rejected')) v(code, applied, f, t, n, r, st)
+    JOIN TA_Tbl_Employee e ON e.Employee_Code_Id = v.code;
+INSERT INTO TA_Tbl_Permission (Employee_Id, Permission_Date, Permission_FromTime, Permission_ToTime, NoOfHours, Status, UnPlanned)
+    SELECT e.Employee_Id, DATE '2025-10-07', v.f::timestamp, v.t::timestamp, '01:00', v.st, v.u
+    FROM (VALUES ('R801', '2025-10-07 10:00', '2025-10-07 11:00', 'Approved', 0), ('R802', '2025-10-07 15:00', '2025-10-07 16:00', 'Pending', 1)) v(code, f, t, st, u)
+    JOIN TA_Tbl_Employee e ON e.Employee_Code_Id = v.code;
