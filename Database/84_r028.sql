@@ -338,3 +338,86 @@ CREATE OR REPLACE FUNCTION TA_SP_getHeader1_Angler(CompanyId int)
 RETURNS TABLE("CompanyId" int, "CompanyName" varchar) LANGUAGE sql AS $$
     SELECT l.LevelId, l.LevelName FROM TA_Tbl_Org_Levels l WHERE l.LevelId = $1;
 $$;
+
+-- ---------------------------------------------------------------------------------------------
+-- R12 shift report: the shift of each employee on a day (permanent allocation, temporary over
+-- it, the rest "not allocated"), and the nearest shift of each first punch of a day
+-- ---------------------------------------------------------------------------------------------
+
+-- The active employees of the filters, with their level, designation, gender and whether they
+-- are left out of reports (Report_Exclude).
+CREATE OR REPLACE FUNCTION TA_SP_SelectEmployeeShiftNotAlloc(p0 text, ToShortDateString text, EmpId text, p3 int,
+    EmployeeName text, Level text, EmployeeCategory int, EmployeeType int, Active text, UserGroupName text, GradeLevel text,
+    swipeCard text, ParentLevelId int, Designation int, Gender text, empAutoId bigint)
+RETURNS TABLE("empAutoId" int, "Employee_Id" text, "empname" text, "name" text, "TitleName" text, "Gender" text,
+    "Report_Exclude" boolean)
+LANGUAGE plpgsql AS $$
+BEGIN
+    RETURN QUERY
+    SELECT f.Emp_Id, f.Emp_Code, f.Emp_Name, f.Lvl_Name, f.Title_Name, f.Emp_Gender, coalesce(e.Report_Exclude, 0) <> 0
+    FROM TA_Fn_ReportEmployeeFilter(EmpId, EmployeeName, Level, ParentLevelId, EmployeeCategory, EmployeeType, Designation,
+                                    Gender, swipeCard, empAutoId) f
+    JOIN TA_Tbl_Employee e ON e.Employee_Id = f.Emp_Id
+    WHERE coalesce(Active, '') = '' OR lower(coalesce(e.Employee_Status, 'Active')) = lower(Active)
+    ORDER BY f.Emp_Code;
+END $$;
+
+-- Whether an employee's permanent allocation of the month has a shift on the day column
+-- (Day<n>Shift): 1, else 0.
+CREATE OR REPLACE FUNCTION TA_SP_SelectShiftNotAllocatedEmployees(strShiftClm text, empAutoId int, Year int, Month int)
+RETURNS TABLE("Count" int) LANGUAGE sql AS $$
+    SELECT count(*)::int FROM TA_Tbl_PermanentShiftAllocation p
+    WHERE p.EmployeeId = $2 AND p.Year = $3 AND p.Month = $4
+      AND coalesce((to_jsonb(p) ->> lower($1))::int, 0) <> 0;
+$$;
+
+-- The shift rows of the shift report (ShiftId -1 weekly off) from an allocation source.
+CREATE OR REPLACE FUNCTION TA_Fn_ShiftReportRows(FromDate text, Level text, EmpId text, EmployeeName text, EmployeeCategory int,
+    EmployeeType int, swipeCard text, ParentLevelId int, Designation int, Gender text, Shift int, empAutoId bigint, IsTemp boolean)
+RETURNS TABLE("ShiftId" int, "EmployeeId" int, "Employee_Code_Id" text, "Shift_ShortName" text, "empname" text, "name" text,
+    "TitleName" text, "Gender" text)
+LANGUAGE plpgsql AS $$
+DECLARE v_day date := NULLIF(trim(FromDate), '')::date;
+BEGIN
+    RETURN QUERY
+    SELECT x.sid, f.Emp_Id, f.Emp_Code, CASE WHEN x.sid = -1 THEN 'Off' ELSE s.Shift_ShortName::text END,
+           f.Emp_Name, f.Lvl_Name, f.Title_Name, f.Emp_Gender
+    FROM TA_Fn_ReportEmployeeFilter(EmpId, EmployeeName, Level, ParentLevelId, EmployeeCategory, EmployeeType, Designation,
+                                    Gender, swipeCard, empAutoId) f
+    CROSS JOIN LATERAL (SELECT CASE WHEN IsTemp THEN TA_Fn_TemporaryShiftOn(f.Emp_Id, v_day)
+                                    ELSE TA_Fn_PermanentShiftOn(f.Emp_Id, v_day) END AS sid) x
+    LEFT JOIN TA_Tbl_Shift s ON s.Shift_Id = x.sid
+    WHERE x.sid IS NOT NULL AND (coalesce(Shift, 0) = 0 OR x.sid = Shift)
+    ORDER BY f.Emp_Code;
+END $$;
+
+-- The permanent shift of each employee of the filters on the day.
+CREATE OR REPLACE FUNCTION TA_SP_SelectPermanentShiftReport(FromDate text, Level text, EmpId text, EmployeeName text,
+    EmployeeCategory int, EmployeeType int, UserGroupName text, GradeLevel text, swipeCard text, ParentLevelId int,
+    Designation int, Gender text, Shift int, empAutoId bigint)
+RETURNS TABLE("ShiftId" int, "EmployeeId" int, "Employee_Code_Id" text, "Shift_ShortName" text, "empname" text, "name" text,
+    "TitleName" text, "Gender" text)
+LANGUAGE sql AS $$
+    SELECT * FROM TA_Fn_ShiftReportRows($1, $2, $3, $4, $5, $6, $9, $10, $11, $12, $13, $14, false);
+$$;
+
+-- The temporary shift of each employee of the filters on the day.
+CREATE OR REPLACE FUNCTION TA_SP_SelectTempShiftReport(FromDate text, Level text, EmpId text, EmployeeName text,
+    EmployeeCategory int, EmployeeType int, UserGroupName text, GradeLevel text, swipeCard text, ParentLevelId int,
+    Designation int, Gender text, Shift int, empAutoId bigint)
+RETURNS TABLE("ShiftId" int, "EmployeeId" int, "Employee_Code_Id" text, "Shift_ShortName" text, "empname" text, "name" text,
+    "TitleName" text, "Gender" text)
+LANGUAGE sql AS $$
+    SELECT * FROM TA_Fn_ShiftReportRows($1, $2, $3, $4, $5, $6, $9, $10, $11, $12, $13, $14, true);
+$$;
+
+-- The nearest shift of the first punch of one day (the shift allocation's nearest shift,
+-- 66_shift.sql, for that day alone).
+CREATE OR REPLACE FUNCTION TA_SP_GetNearestShiftDetails(FromDate text, EmployeeId text, Shift int, EmployeeName text,
+    EmployeeCategory int, EmployeeType int, UserGroupName text, GradeLevel text, ParentId int, DesignationId int, Gender text,
+    EmpAutoId bigint)
+RETURNS TABLE("AutoID" int, "Employee_Code_Id" text, "EmployeeName" text, "ShiftDate" text, "ASIT" text, "SST" text, "NMS" text,
+    "EmployeeAutoID" int, "Format" text, "CompanyId" int, "ShiftID" int)
+LANGUAGE sql AS $$
+    SELECT * FROM TA_SP_GetNearestShiftDetails_ShiftAllocation($1, $2, $3, $4, $5, $6, $7, $8, $9, $10, $11, $12, $1);
+$$;

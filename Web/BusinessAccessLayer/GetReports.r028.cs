@@ -80,4 +80,24 @@ public partial class GetReports
         param.Add("@CompanyId", companyId);
         return objDataAccess.GetStoredProcCommand("TA_SP_getHeader1_Angler", param);
     }
+
+    /// <summary>Procedure TA_SP_GetNearestShiftDetails: the nearest shift of each employee's first punch of a day (shift report).</summary>
+    public DataSet GetNearestShiftDetails(string fromDate, string employeeId, int shift, string employeeName, int employeeCategory, int employeeType,
+        string userGroupName, string gradeLevel, int parentId, int designationId, string gender, long empAutoId)
+    {
+        Hashtable param = new Hashtable();
+        param.Add("@FromDate", fromDate);
+        param.Add("@EmployeeId", employeeId);
+        param.Add("@Shift", shift);
+        param.Add("@EmployeeName", employeeName);
+        param.Add("@EmployeeCategory", employeeCategory);
+        param.Add("@EmployeeType", employeeType);
+        param.Add("@UserGroupName", userGroupName);
+        param.Add("@GradeLevel", gradeLevel);
+        param.Add("@ParentId", parentId);
+        param.Add("@DesignationId", designationId);
+        param.Add("@Gender", gender);
+        param.Add("@EmpAutoId", empAutoId);
+        return objDataAccess.GetStoredProcCommand("TA_SP_GetNearestShiftDetails", param);
+    }
 }

@@ -115,9 +115,29 @@ public class R028Tests
         const string Schedule = "Reports/TA_UI_Report_EmployeeSchedule.aspx";
         page = Run(site, Schedule, new() { ["txtEmployeeName"] = "Rita Rowe", ["txtFromDate"] = "10/01/2025", ["txtToDate"] = "10/31/2025" });
         Assert.Contains("window.open('TA_UI_Report_ReportViewer.aspx')", page);
-        Assert.Equal("R801 06/10/2025 R028 Day;R801 07/10/2025 R028 Day;R801 08/10/2025 R028 Day;R802 06/10/2025 R028 Day;R802 07/10/2025 R028 Day",
+        Assert.Equal("R801 06/10/2025 R028 Day;R801 07/10/2025 R028 Day;R801 08/10/2025 R028 Day;R801 09/10/2025 R028 Day;R802 06/10/2025 R028 Day;R802 07/10/2025 R028 Day",
             Db.Scalar("SELECT string_agg(concat_ws(' ', \"Employee_Code_Id\", \"Date\", \"Shift_Name\"), ';') FROM TA_SP_SelectEmpSchedule('10/01/2025', '10/31/2025', '', 1, 'R', 0) WHERE \"Employee_Code_Id\" LIKE 'R80_'"));
         page = Run(site, Schedule, new() { ["txtEmployeeName"] = "Rita", ["txtFromDate"] = "", ["txtToDate"] = "10/31/2025" });
+        Assert.Contains("Please select From Date", page);
+        Assert.DoesNotContain("window.open", page);
+    }
+
+    [PageFact("Reports/TA_UI_Report_Shift.aspx")]
+    public void R12_Shift_report_shows_each_employee_shift_of_the_day_temporary_over_permanent()
+    {
+        using var site = SignIn();
+        const string Page = "Reports/TA_UI_Report_Shift.aspx";
+        // 9 October: R801's permanent shift, R802 without one.
+        var viewer = OpenViewer(site, Run(site, Page, new() { ["txtEmployeeId"] = "R80", ["txtFromDate"] = "10/09/2025" }));
+        Assert.Matches(@"R801(.|\n)*R28", viewer);
+        Assert.Matches(@"R802(.|\n)*Not Allocated", viewer);
+        // 7 October: both on their temporary shift.
+        viewer = OpenViewer(site, Run(site, Page, new() { ["txtEmployeeId"] = "R80", ["txtFromDate"] = "10/07/2025" }));
+        Assert.Matches(@"R801(.|\n)*R28(.|\n)*R802(.|\n)*R28", viewer);
+        Assert.DoesNotContain("Not Allocated", viewer);
+        Assert.Equal(1, Db.Scalar("SELECT \"Count\" FROM TA_SP_SelectShiftNotAllocatedEmployees('Day9Shift', (SELECT Employee_Id FROM TA_Tbl_Employee WHERE Employee_Code_Id = 'R801'), 2025, 10)"));
+
+        var page = Run(site, Page, new() { ["txtEmployeeId"] = "R80", ["txtFromDate"] = "" });
         Assert.Contains("Please select From Date", page);
         Assert.DoesNotContain("window.open", page);
     }

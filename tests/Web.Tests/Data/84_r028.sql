@@ -8,11 +8,12 @@ INSERT INTO TA_Tbl_Page (PageId, displayName, path, ParentId, OrderBy) VALUES
     (74, 'Report_TotalHoursList', '../Reports/TA_UI_Report_TotalHoursList.aspx', 3, 41),
     (163, 'Report_DailyDeviation', '../Reports/TA_UI_Report_DailyDeviation.aspx', 3, 42),
     (36, 'Report_OverTimeWithAmount', '../Reports/TA_UI_Report_OverTimeWithAmount.aspx', 3, 43),
-    (8401, 'Report_Absent', '../Reports/TA_UI_Report_Absentes.aspx', 3, 44)
+    (8401, 'Report_Absent', '../Reports/TA_UI_Report_Absentes.aspx', 3, 44),
+    (44, 'Menu_Reports_Shift', '../Reports/TA_UI_Report_Shift.aspx', 3, 45)
 ON CONFLICT (PageId) DO NOTHING;
 INSERT INTO TA_Tbl_UserRights (groupId, PageId, viewPrv, addPrv, modifyPrv, deletePrv)
     SELECT g.groupId, p.PageId, 1, 1, 1, 1 FROM TA_Tbl_Usergroup g CROSS JOIN TA_Tbl_Page p
-    WHERE g.groupName IN ('SuperAdmin', 'Admin') AND p.PageId IN (39, 74, 163, 36, 8401)
+    WHERE g.groupName IN ('SuperAdmin', 'Admin') AND p.PageId IN (39, 74, 163, 36, 8401, 44)
     ON CONFLICT DO NOTHING;
 
 INSERT INTO TA_Tbl_Shift (Level_Id, Shift_Name, Shift_ShortName, Shift_StartTime, Shift_EndTime, Shift_TotalWorkingHours, CreatedBy)
@@ -53,3 +54,9 @@ INSERT INTO TA_Tbl_Permission (Employee_Id, Permission_Date, Permission_FromTime
     SELECT e.Employee_Id, DATE '2025-10-07', v.f::timestamp, v.t::timestamp, '01:00', v.st, v.u
     FROM (VALUES ('R801', '2025-10-07 10:00', '2025-10-07 11:00', 'Approved', 0), ('R802', '2025-10-07 15:00', '2025-10-07 16:00', 'Pending', 1)) v(code, f, t, st, u)
     JOIN TA_Tbl_Employee e ON e.Employee_Code_Id = v.code;
+
+-- The shift report: R801's permanent allocation of October 2025 has shift R028 Day on the 9th
+-- and a weekly off on the 10th; R802 has no allocation after the 7th.
+INSERT INTO TA_Tbl_PermanentShiftAllocation (EmployeeId, Year, Month, Day9Shift, Day10Shift)
+    SELECT e.Employee_Id, 2025, 10, s.Shift_Id, -1 FROM TA_Tbl_Employee e CROSS JOIN TA_Tbl_Shift s
+    WHERE e.Employee_Code_Id = 'R801' AND s.Shift_Name = 'R028 Day';

@@ -1,7 +1,4 @@
 using DevExpress.Web;
-using DevExpress.Web.Export;
-using DevExpress.Web.Internal;
-using DevExpress.Web.Office;
 using System;
 using System.Data;
 using System.Linq;
@@ -33,10 +30,8 @@ using System.Timers;
 using System.Diagnostics.Eventing.Reader;
 using System.Net.Mail;
 using System.Data.Odbc;
-using Microsoft.Ajax.Utilities;
 using ASP;
 using Base;
-using SmartAdminMvc.AlertMessage;
 using NPOI.SS.UserModel;
 using NPOI.HSSF.UserModel;
 using NPOI.SS.Util;
