@@ -1,8 +1,8 @@
 -- Reports of issue 6 (r028) test data: the late punctuality, total hours list, daily deviation,
--- overtime with amount, employee schedule and early exit grid reports among the licensed pages
--- with rights for SuperAdmin and Admin; employees R801 and R802 of level 102 on shift R028 Day
--- (09:00-18:00, 9 working hours) with processed days 2025-10-06..08; a page for the absent report
--- that the M32 schedule preview runs.
+-- overtime with amount, shift and early exit grid reports among the licensed pages with rights for
+-- SuperAdmin and Admin; employees R801 and R802 of a department R028 Floor (8410) of company 101
+-- on shift R028 Day (09:00-18:00, 9 working hours) with processed days 2025-10-06..08; a company
+-- R028 Works (8400); a page for the absent report that the M32 schedule preview runs.
 INSERT INTO TA_Tbl_Page (PageId, displayName, path, ParentId, OrderBy) VALUES
     (39, 'Report_Late_Punctuality_Graph', '../Reports/TA_UI_GReport_LatePunctuality.aspx', 3, 40),
     (74, 'Report_TotalHoursList', '../Reports/TA_UI_Report_TotalHoursList.aspx', 3, 41),
@@ -16,12 +16,13 @@ INSERT INTO TA_Tbl_UserRights (groupId, PageId, viewPrv, addPrv, modifyPrv, dele
     WHERE g.groupName IN ('SuperAdmin', 'Admin') AND p.PageId IN (39, 74, 163, 36, 8401, 44)
     ON CONFLICT DO NOTHING;
 
+INSERT INTO TA_Tbl_Org_Levels (LevelId, LevelName, ParentLevelId, OrgLevelId) VALUES (8400, 'R028 Works', 0, 1), (8410, 'R028 Floor', 101, 2);
 INSERT INTO TA_Tbl_Shift (Level_Id, Shift_Name, Shift_ShortName, Shift_StartTime, Shift_EndTime, Shift_TotalWorkingHours, CreatedBy)
-VALUES (102, 'R028 Day', 'R28', '09:00 AM', '06:00 PM', '09:00', 'test');
+VALUES (8400, 'R028 Day', 'R28', '09:00 AM', '06:00 PM', '09:00', 'test');
 INSERT INTO TA_Tbl_Employee (Employee_Code_Id, Employee_FirstName, Employee_LastName, UserGroup_Id, Gender, Basic_Salary)
 VALUES ('R801', 'Rita', 'Rowe', 3, 'Female', 27000), ('R802', 'Ravi', 'Reed', 3, 'Male', 36000);
 INSERT INTO TA_Tbl_EmployeeLevel (EmployeeId, LevelId, EffectiveDate)
-    SELECT e.Employee_Id, 102, DATE '2024-01-01' FROM TA_Tbl_Employee e WHERE e.Employee_Code_Id IN ('R801', 'R802');
+    SELECT e.Employee_Id, 8410, DATE '2024-01-01' FROM TA_Tbl_Employee e WHERE e.Employee_Code_Id IN ('R801', 'R802');
 INSERT INTO TA_Tbl_TemporaryShiftAllocation (EmployeeId, FromDate, ToDate, ShiftId)
     SELECT e.Employee_Id, DATE '2025-10-06', v.t, s.Shift_Id
     FROM (VALUES ('R801', DATE '2025-10-08'), ('R802', DATE '2025-10-07')) v(code, t)
@@ -39,10 +40,8 @@ INSERT INTO TA_Tbl_ProcessedData (Employee_Code_Id, Date, Shift_Id, InTime, OutT
                  ('R802', '2025-10-08', '09:00', '19:00', '10:00', '01:00', '0', '0', 'P', 'Pending')) v(code, d, i, o, w, ot, eo, li, lt, st)
     CROSS JOIN TA_Tbl_Shift s WHERE s.Shift_Name = 'R028 Day';
 
--- The daily leave and permission report: a company R028 Works (8400) with its daily report's
--- mail addresses; R801's planned leave and planned permission and R802's unplanned leave and
+-- The daily leave and permission report: company R028 Works' daily report mail addresses; R801's planned leave and planned permission and R802's unplanned leave and
 -- permission on 2025-10-07, and R802's rejected planned leave of that day.
-INSERT INTO TA_Tbl_Org_Levels (LevelId, LevelName, ParentLevelId, OrgLevelId) VALUES (8400, 'R028 Works', 0, 1);
 INSERT INTO TA_Tbl_LeaveSettings (CompanyId, ToMail_DailyReport, CCMail_DailyReport) VALUES (8400, 'r028to@localhost', 'r028cc@localhost');
 INSERT INTO TA_Tbl_LeaveApplication (Employee_Id, LeaveType_Id, LeaveApplication_LeaveApplicationDate, Leave_FromDate, Leave_ToDate, NumberOfDays, Reason, Status)
     SELECT e.Employee_Id, (SELECT min(LeaveType_Id) FROM TA_Tbl_LeaveType), v.applied::timestamp, v.f::date, v.t::date, v.n, v.r, v.st
