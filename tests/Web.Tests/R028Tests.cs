@@ -173,20 +173,29 @@ public class R028Tests
             "VALUES ($1, 'R028 absent', $1, 'Report_Absent', 'Daily', 1, 'PDF', 102, '1', '@fromDat= Duration_From ,@ToDat= Duration_To ,@empId=,@shift=0,@EmployeeName=R,@LevelID=0,@EmployeeCategory=0,@EmployeeType=0,@UserGroupName=Admin,@GradeLevel=,@EmpSwipeCard=,@ParentId=0,@DesignationID=0,@Gender=Both,@session=0,@EmpAutoId=0,@ContinueAbsentDays=,@ExportType=0')", Id);
         Db.Execute("DELETE FROM TA_Tbl_ProcessedData WHERE Employee_Code_Id IN ('R801', 'R802') AND Date = current_date");
         Db.Execute("INSERT INTO TA_Tbl_ProcessedData (Employee_Code_Id, Date, InTime, OutTime, HrsWork, LeaveType) VALUES ('R801', current_date, '0', '0', '0', 'A'), ('R802', current_date, '09:00', '18:00', '09:00', 'P')");
-
-        using var site = SignIn();
-        const string L = "Masters/TA_UI_WhatsAPPScheduleList.aspx";
-        var list = site.Get(L);
-        var row = list.Substring(list.IndexOf("R028 absent"));
-        var target = Regex.Match(row, @"__doPostBack\(&#39;([^&]*lbPreview)&#39;|__doPostBack\('([^']*lbPreview)'");
-        Assert.True(target.Success);
-        var page = site.PostBack(L, null, new Dictionary<string, string> { ["__EVENTTARGET"] = target.Groups[1].Value + target.Groups[2].Value, ["__EVENTARGUMENT"] = "" });
-        // The preview exports the report's rows to Masters/EmailReports and opens the file.
-        var url = Regex.Match(page, @"window\.open\('[^']*/(Masters/EmailReports/Report_Absent\.pdf)'").Groups[1].Value;
-        Assert.NotEmpty(url);
-        var report = site.Get(url);
-        Assert.Contains("R801", report);
-        Assert.DoesNotContain("R802", report);
-        Assert.Equal("Report_Absent", Db.Scalar("SELECT \"displayName\" FROM TA_SP_SelectEmailScheduleBasedOnId($1)", Id));
+        try
+        {
+            using var site = SignIn();
+            const string L = "Masters/TA_UI_WhatsAPPScheduleList.aspx";
+            var list = site.Get(L);
+            var row = list.Substring(list.IndexOf("R028 absent"));
+            var target = Regex.Match(row, @"__doPostBack\(&#39;([^&]*lbPreview)&#39;|__doPostBack\('([^']*lbPreview)'");
+            Assert.True(target.Success);
+            var page = site.PostBack(L, null, new Dictionary<string, string> { ["__EVENTTARGET"] = target.Groups[1].Value + target.Groups[2].Value, ["__EVENTARGUMENT"] = "" });
+            // The preview exports the report's rows to Masters/EmailReports and opens the file.
+            var url = Regex.Match(page, @"window\.open\('[^']*/(Masters/EmailReports/Report_Absent\.pdf)'").Groups[1].Value;
+            Assert.NotEmpty(url);
+            var report = site.Get(url);
+            Assert.Contains("R801", report);
+            Assert.DoesNotContain("R802", report);
+            Assert.Equal("Report_Absent", Db.Scalar("SELECT \"displayName\" FROM TA_SP_SelectEmailScheduleBasedOnId($1)", Id));
+        }
+        finally
+        {
+            // Other tests count the e-mail schedules and today's attendance: these rows do not stay.
+            Db.Execute("DELETE FROM TA_Tbl_EmailSchedule WHERE ScheduleId = $1", Id);
+            Db.Execute("DELETE FROM TA_Tbl_WhatsAppSchedule WHERE ScheduleId = $1", Id);
+            Db.Execute("DELETE FROM TA_Tbl_ProcessedData WHERE Employee_Code_Id IN ('R801', 'R802') AND Date = current_date");
+        }
     }
 }
