@@ -1,7 +1,9 @@
--- Reports of issue 6 (R06 late punctuality and early exit grid, R08 total hours list and daily
--- deviation, R09 overtime with amount, R12 employee schedule) computed from the processed
--- attendance (TA_Tbl_ProcessedData, 67_process.sql), the shift allocation and the employee
--- masters; and the schedule preview of M32 (a schedule's stored filters run as its report).
+-- Reports of issue 6 (R06 late punctuality, R08 total hours list and daily deviation, R09
+-- overtime with amount, R10 daily leave and permission grid, R12 employee schedule and shift
+-- report) computed from the processed attendance (TA_Tbl_ProcessedData, 67_process.sql), leave,
+-- permissions, the shift allocation and the employee masters (the R06 early exit grid reads
+-- 82_r022.sql's TA_SP_SelectEarlyOutReportNew); and the schedule preview of M32 (a schedule's
+-- stored filters run as its report).
 
 -- The employees a report lists for its filters (empty/0/'Both'/'All' = any): code part, name
 -- part (words joined by % or spaces), organisation nodes (Level, else ParentLevelId's subtree),
@@ -40,7 +42,7 @@ BEGIN
 END $$;
 
 -- hh:mm of a number of minutes.
-CREATE OR REPLACE FUNCTION TA_Fn_HoursText(Minutes int)
+CREATE OR REPLACE FUNCTION TA_Fn_MinutesText(Minutes int)
 RETURNS text LANGUAGE sql IMMUTABLE AS $$
     SELECT to_char(coalesce($1, 0) / 60, 'FM00') || ':' || to_char(coalesce($1, 0) % 60, 'FM00');
 $$;
@@ -62,9 +64,9 @@ LANGUAGE plpgsql AS $$
 BEGIN
     RETURN QUERY
     SELECT f.Emp_Code, f.Emp_Name, f.Lvl_Name, to_char(p.Date, 'DD/MM/YYYY'), s.Shift_Name::text,
-           p.InTime::text, p.OutTime::text, TA_Fn_HoursText(TA_Fn_Minutes(p.HrsWork)),
-           TA_Fn_HoursText(TA_Fn_Minutes(s.Shift_TotalWorkingHours)),
-           TA_Fn_HoursText(TA_Fn_Minutes(s.Shift_TotalWorkingHours) - TA_Fn_Minutes(p.HrsWork))
+           p.InTime::text, p.OutTime::text, TA_Fn_MinutesText(TA_Fn_Minutes(p.HrsWork)),
+           TA_Fn_MinutesText(TA_Fn_Minutes(s.Shift_TotalWorkingHours)),
+           TA_Fn_MinutesText(TA_Fn_Minutes(s.Shift_TotalWorkingHours) - TA_Fn_Minutes(p.HrsWork))
     FROM TA_Fn_ReportEmployeeFilter(EmpId, EmployeeName, Level, ParentLevelId, EmployeeCategory, EmployeeType,
                                     Designation, Gender, swipeCard, empAutoId) f
     JOIN TA_Tbl_ProcessedData p ON p.Employee_Code_Id = f.Emp_Code
@@ -86,7 +88,7 @@ RETURNS TABLE("Employee_Code_Id" text, "Employee_Name" text, "LevelName" text, "
 LANGUAGE plpgsql AS $$
 BEGIN
     RETURN QUERY
-    SELECT x.code, x.name, x.lvl, to_char(x.day, 'DD/MM/YYYY'), x.shift, TA_Fn_HoursText(x.ot), x.status, x.rate,
+    SELECT x.code, x.name, x.lvl, to_char(x.day, 'DD/MM/YYYY'), x.shift, TA_Fn_MinutesText(x.ot), x.status, x.rate,
            round(x.rate * x.ot / 60.0, 2)
     FROM (SELECT f.Emp_Code AS code, f.Emp_Name AS name, f.Lvl_Name AS lvl, p.Date AS day,
                  s.Shift_Name::text AS shift, coalesce(p.OverTimeStatus, 'Pending')::text AS status,
@@ -112,32 +114,10 @@ LANGUAGE plpgsql AS $$
 BEGIN
     RETURN QUERY
     SELECT d."Employee_Code_Id", d."Employee_Name",
-           TA_Fn_HoursText(sum(TA_Fn_Minutes(d."OverTime"))::int), sum(d."Amount")
+           TA_Fn_MinutesText(sum(TA_Fn_Minutes(d."OverTime"))::int), sum(d."Amount")
     FROM TA_SP_SelectOverTimewithAmountDetails('1900-01-01', '9999-12-31', '', 0, '', '', 0, 0, '', '', 'All', '', 0, 0, '', 0, 0) d
     GROUP BY d."Employee_Code_Id", d."Employee_Name"
     ORDER BY 1;
-END $$;
-
--- R06 early exit: the worked days of the period on which an employee left before the shift's
--- end (EarlyOut) by more than MinExceptHours (hh:mm or minutes).
-CREATE OR REPLACE FUNCTION TA_SP_SelectEarlyOutReportNew(FromDate text, ToDate text, EmpId text, Shift int,
-    EmployeeName text, Level text, EmployeeCategory int, EmployeeType int, UserGroupName text, GradeLevel text,
-    swipeCard text, ParentLevelId int, Designation int, Gender text, p14 int, minExceptkHours text, empAutoId bigint)
-RETURNS TABLE("Employee_Code_Id" text, "Employee_Name" text, "LevelName" text, "TitleName" text, "Gender" text,
-    "Date" text, "OutTime" text, "EarlyBy" text, "Reason" text)
-LANGUAGE plpgsql AS $$
-BEGIN
-    RETURN QUERY
-    SELECT f.Emp_Code, f.Emp_Name, f.Lvl_Name, f.Title_Name, f.Emp_Gender, to_char(p.Date, 'DD/MM/YYYY'),
-           p.OutTime::text, TA_Fn_HoursText(TA_Fn_Minutes(p.EarlyOut)), ''::text
-    FROM TA_Fn_ReportEmployeeFilter(EmpId, EmployeeName, Level, ParentLevelId, EmployeeCategory, EmployeeType,
-                                    Designation, Gender, swipeCard, empAutoId) f
-    JOIN TA_Tbl_ProcessedData p ON p.Employee_Code_Id = f.Emp_Code
-    WHERE p.Date::date BETWEEN NULLIF(trim(FromDate), '')::date AND NULLIF(trim(ToDate), '')::date
-      AND (coalesce(Shift, 0) = 0 OR p.Shift_Id = Shift)
-      AND TA_Fn_Minutes(p.EarlyOut) > 0
-      AND TA_Fn_Minutes(p.EarlyOut) > TA_Fn_Minutes(minExceptkHours)
-    ORDER BY f.Emp_Code, p.Date;
 END $$;
 
 -- R06 late punctuality graph: per employee the worked days of the period, the days late (LateIn)
@@ -153,7 +133,7 @@ BEGIN
     SELECT f.Emp_Code, f.Emp_Name, count(*)::int,
            count(*) FILTER (WHERE TA_Fn_Minutes(p.LateIn) > 0)::int,
            count(*) FILTER (WHERE TA_Fn_Minutes(p.LateIn) = 0)::int,
-           TA_Fn_HoursText(sum(TA_Fn_Minutes(p.LateIn))::int),
+           TA_Fn_MinutesText(sum(TA_Fn_Minutes(p.LateIn))::int),
            round(100.0 * count(*) FILTER (WHERE TA_Fn_Minutes(p.LateIn) = 0) / count(*), 2)
     FROM TA_Fn_ReportEmployeeFilter(EmpId, EmployeeName, Level, 0, EmployeeCategory, EmployeeType, 0, '', swipeCard, empAutoId) f
     JOIN TA_Tbl_ProcessedData p ON p.Employee_Code_Id = f.Emp_Code
@@ -174,8 +154,8 @@ RETURNS TABLE("Employee_Code_Id" text, "Employee_Name" text, "WorkedDays" int, "
 LANGUAGE plpgsql AS $$
 BEGIN
     RETURN QUERY
-    SELECT f.Emp_Code, f.Emp_Name, count(*)::int, TA_Fn_HoursText(sum(TA_Fn_Minutes(p.HrsWork))::int),
-           TA_Fn_HoursText(sum(TA_Fn_Minutes(p.LateIn))::int),
+    SELECT f.Emp_Code, f.Emp_Name, count(*)::int, TA_Fn_MinutesText(sum(TA_Fn_Minutes(p.HrsWork))::int),
+           TA_Fn_MinutesText(sum(TA_Fn_Minutes(p.LateIn))::int),
            count(*) FILTER (WHERE TA_Fn_Minutes(p.HrsWork) < TA_Fn_Minutes(MinWorkHours))::int
     FROM TA_Fn_ReportEmployeeFilter(EmpId, EmployeeName, Level, ParentLevelId, EmployeeCategory, EmployeeType,
                                     Designation, Gender, '', empAutoId) f

@@ -10,7 +10,7 @@
         <Columns>
             <dx:GridViewDataTextColumn FieldName="Employee_Code_Id" />
             <dx:GridViewDataTextColumn FieldName="Employee_Name" />
-            <dx:GridViewDataTextColumn FieldName="LevelName" />
+            <dx:GridViewDataTextColumn FieldName="Department" />
             <dx:GridViewDataTextColumn FieldName="TitleName" />
             <dx:GridViewDataTextColumn FieldName="Gender" />
             <dx:GridViewDataTextColumn FieldName="Date" />
