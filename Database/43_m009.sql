@@ -669,21 +669,6 @@ RETURNS void LANGUAGE sql AS $$
     DELETE FROM TA_Tbl_EmailScheduleEmployee e WHERE e.ScheduleId = $1;
 $$;
 
-CREATE FUNCTION TA_SP_SelectEmailScheduleBasedOnId(ScheduleId int)
-RETURNS TABLE("ScheduleName" varchar, "Authentication" int, "ReportId" int, "FileType" varchar, "Frequency" varchar,
-              "EmailSendType" int, "Subject" varchar, "EmailContent" text, "ToEmailList" text, "CCEmailList" text,
-              "Filters" text, "ReportType" varchar, "CompanyId" int, "ToWhom" int, "Reminder_afterDays" int,
-              "TimeToSend" varchar, "TimeSendOption" int, "DateToSend" int, "DateFrom" int, "DateTo" int,
-              "DayToSend" varchar, "DayFrom" varchar, "DayTo" varchar)
-LANGUAGE sql AS $$
-    SELECT s.ScheduleName, s.Authentication, s.ReportId, s.FileType, s.Frequency, s.EmailSendType, s.Subject, s.EmailContent,
-           (SELECT string_agg(m.EmailId, ';') FROM TA_Tbl_EmailScheduleMailIds m WHERE m.ScheduleId = s.ScheduleId AND m.MailType = 'To'),
-           (SELECT string_agg(m.EmailId, ';') FROM TA_Tbl_EmailScheduleMailIds m WHERE m.ScheduleId = s.ScheduleId AND m.MailType = 'CC'),
-           s.Filters, s.ReportType, s.CompanyId, s.ToWhom, s.Reminder_afterDays, s.TimeToSend, s.TimeSendOption,
-           s.DateToSend, s.DateFrom, s.DateTo, s.DayToSend, s.DayFrom, s.DayTo
-    FROM TA_Tbl_EmailSchedule s WHERE s.ScheduleId = $1;
-$$;
-
 -- The range a schedule reports today: 1 daily (yesterday), 2 weekly (the previous week from
 -- DayFrom to DayTo, day names), 3 monthly (the previous month from day Prev_DateFrom to day
 -- Prev_DateTo, cut at its last day). Dates as dd/MM/yyyy.

@@ -468,12 +468,6 @@ BEGIN
     ORDER BY d.code, d.day;
 END $$;
 
--- The lowest organisation level id (minID), for report headers without a chosen level.
-CREATE OR REPLACE FUNCTION TA_SP_getMinLevel()
-RETURNS TABLE("minID" int) LANGUAGE sql AS $$
-    SELECT min(l.LevelId) FROM TA_Tbl_Org_Levels l WHERE l.IsDeleted = 0
-$$;
-
 -- ---------------------------------------------------------------------------------------------
 -- R06 late-in / absent / early-exit reason by e-mail (Reports/TA_UI_Report_LateInGrid.aspx)
 -- ---------------------------------------------------------------------------------------------

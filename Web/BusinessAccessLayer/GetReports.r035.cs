@@ -105,32 +105,6 @@ public partial class GetReports
         objDataAccess.GetStoredProcCommand(param, "TA_SP_UpdateLeaveAnalysisNotes_Angler");
     }
 
-    Hashtable DailyLeavePermissionParams(string dtFrom, string level, string status, long empId, long reportingTo, long sanctioningAuthority, int parentLevelid, string userGroupName)
-    {
-        Hashtable param = new Hashtable();
-        param.Add("@FromDate", dtFrom);
-        param.Add("@Level", level);
-        param.Add("@Status", status);
-        param.Add("@EmpId", empId);
-        param.Add("@ReportingTo", reportingTo);
-        param.Add("@SanctioningAuthority", sanctioningAuthority);
-        param.Add("@ParentLevelId", parentLevelid);
-        param.Add("@UserGroupName", userGroupName);
-        return param;
-    }
-
-    /// <summary>Procedure TA_SP_SelectLeavePermissionDailyReport_Leaves_Angler: the day's leave (P planned / U unplanned).</summary>
-    public DataSet SelectLeavePermissionDailyReport_Leaves_Angler(string dtFrom, string level, string status, long empId, long reportingTo, long sanctioningAuthority, int parentLevelid, string userGroupName)
-    {
-        return objDataAccess.GetStoredProcCommand("TA_SP_SelectLeavePermissionDailyReport_Leaves_Angler", DailyLeavePermissionParams(dtFrom, level, status, empId, reportingTo, sanctioningAuthority, parentLevelid, userGroupName));
-    }
-
-    /// <summary>Procedure TA_SP_SelectLeavePermissionDailyReport_Permission_Angler: the day's permissions.</summary>
-    public DataSet SelectLeavePermissionDailyReport_Permission_Angler(string dtFrom, string level, string status, long empId, long reportingTo, long sanctioningAuthority, int parentLevelid, string userGroupName)
-    {
-        return objDataAccess.GetStoredProcCommand("TA_SP_SelectLeavePermissionDailyReport_Permission_Angler", DailyLeavePermissionParams(dtFrom, level, status, empId, reportingTo, sanctioningAuthority, parentLevelid, userGroupName));
-    }
-
     /// <summary>Procedure TA_SP_SelectLeaveAnalysisNotes_Angler: the notes of the day's month (the leave analysis page's notes grid).</summary>
     public DataSet SelectLeaveAnalysisNotes_Angler(string date)
     {

@@ -189,6 +189,9 @@ public class R035Tests
     public void R10_Daily_leave_and_permission_report_opens_the_grid_only_for_a_day_with_permissions_or_leave()
     {
         using var site = SignIn();
+        site.Get("Masters/EmployeeRemote.aspx?ID=8350"); // the level picker's choice of the R5 section
+        // the grid reads the daily report's mail addresses from the company's leave settings
+        Db.Execute("INSERT INTO TA_Tbl_LeaveSettings (CompanyId) SELECT 101 WHERE NOT EXISTS (SELECT 1 FROM TA_Tbl_LeaveSettings WHERE CompanyId = 101)");
         Run(site, "TA_UI_LeavePermissionDailyReport.aspx", "btn_View", new() { ["txtFromDate"] = "03/10/2025" });
         Assert.EndsWith("/Reports/TA_UI_LeavePermissionDailyReportGrid.aspx", site.Url);
         Assert.Contains("dtfrom=03/10/2025", site.Response.RequestMessage.RequestUri.Query.ToLowerInvariant());
