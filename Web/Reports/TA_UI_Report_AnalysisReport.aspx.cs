@@ -65,7 +65,7 @@ public partial class Reports_TA_UI_Report_AnalysisReport : Base.BasePage
             }
 
             Session["isDashBoard"] = "No";
-            objCommon.menu("Exception Reports", SchVal: "329");
+            objCommon.menu("Exception Reports", "329");
             LoadStrings(ci);
             string strValidation = String.Empty;
 
@@ -278,7 +278,6 @@ public partial class Reports_TA_UI_Report_AnalysisReport : Base.BasePage
         string values = "";
         string dValues = "";
         string strValues = "";
-        LblHdnLeave.Value = "";
         int rowcountdata = ds.Tables[0].Rows.Count;
         int Colcountdata = 1;
         int Rowcount = ds.Tables[0].Rows.Count;
@@ -299,7 +298,6 @@ public partial class Reports_TA_UI_Report_AnalysisReport : Base.BasePage
                     strValues = strValues + ds.Tables[1].Rows[i]["name"].ToString() + ",";
                 }
 
-                Colcountdata++;
                 // Daily>>
             }
             else if (rbtn_Monthly.Checked == true)
@@ -362,7 +360,6 @@ public partial class Reports_TA_UI_Report_AnalysisReport : Base.BasePage
         string values = "";
         string dValues = "";
         string strValues = "";
-        LblHdnLeave.Value = "";
         int rowcountdata = ds.Tables[0].Rows.Count;
         int Colcountdata = ds.Tables[1].Rows.Count;
 
@@ -2062,7 +2059,6 @@ public partial class Reports_TA_UI_Report_AnalysisReport : Base.BasePage
         string values = "";
         string dValues = "";
         string strValues = "";
-        LblHdnLeave.Value = "";
         int rowcountdata = ds.Tables[0].Rows.Count;
         int Colcountdata = 1;
         int Rowcount = ds.Tables[0].Rows.Count;
@@ -2083,7 +2079,6 @@ public partial class Reports_TA_UI_Report_AnalysisReport : Base.BasePage
                     strValues = strValues + ds.Tables[1].Rows[i]["name"].ToString() + ",";
                 }
 
-                Colcountdata++;
 
             }
             else if (rbtn_Monthly.Checked == true)
@@ -2216,7 +2211,6 @@ public partial class Reports_TA_UI_Report_AnalysisReport : Base.BasePage
         string values = "";
         string dValues = "";
         string strValues = "";
-        LblHdnLeave.Value = "";
         int rowcountdata = ds.Tables[0].Rows.Count;
         int Colcountdata = ds.Tables[1].Rows.Count;
 

@@ -1,0 +1,94 @@
+using System.Text.RegularExpressions;
+using Xunit;
+
+namespace Web.Tests;
+
+/// <summary>
+/// Analysis report (D04). Data/85_charts.sql holds departments CH Alpha (CH01, CH02) and CH Beta
+/// (CH03-CH05) of CH Company, shift CHS from 09:00 and processed days of the current year.
+/// </summary>
+public class ChartsTests
+{
+    const string Body = "ctl00$BodyContentPH$", Page = "Reports/TA_UI_Report_AnalysisReport.aspx";
+    static readonly int Year = DateTime.Today.Year;
+
+    static SiteClient SignIn(string user, string password)
+    {
+        var site = new SiteClient();
+        site.Get("Index.aspx");
+        site.PostBack("Index.aspx", "btn_Enter", new Dictionary<string, string> { ["txt_UserName"] = user, ["txt_Password"] = password });
+        return site;
+    }
+
+    static string Hidden(SiteClient site, string id) => site.Value(Body + id) ?? "";
+
+    /// <summary>The figure the hidden field list gives the department (names in HdnDepartmentName).</summary>
+    static string Of(SiteClient site, string values, string department)
+    {
+        var names = Hidden(site, "HdnDepartmentName").Split(',');
+        return Hidden(site, values).Split(',')[Array.IndexOf(names, department)];
+    }
+
+    static string Post(SiteClient site, string button, Dictionary<string, string> fields) =>
+        site.PostBack(Page, Body + button, fields.ToDictionary(f => Body + f.Key, f => f.Value));
+
+    [PageFact(Page)]
+    public void D04_Departments_and_check_in_buckets_of_the_processed_days()
+    {
+        using var site = SignIn("admin", "admin@123");
+        site.Get(Page);
+        string day = "12-Jan-" + Year, company = "8500";
+
+        // Present per department on the day, and present share of January (present / processed days).
+        Post(site, "btnAttendanceSearch", new() { ["txtAttednaceFromDt"] = day, ["ddlCompany"] = company });
+        Assert.Equal("2", Of(site, "HdnDepartmentDaily", "CH Alpha"));
+        Assert.Equal("1", Of(site, "HdnDepartmentDaily", "CH Beta"));
+        Post(site, "btnAttendanceSearch", new() { ["txtAttednaceFromDt"] = "Jan-" + Year, ["AttType"] = "rbtn_Monthly", ["ddlCompany"] = company });
+        Assert.Equal("75.00", Of(site, "HdnDeparmentMonth", "CH Alpha"));
+        Assert.Equal("66.67", Of(site, "HdnDeparmentMonth", "CH Beta"));
+
+        // Absent share of the company's departments: the day, then its month.
+        Post(site, "btnAbsentSearch", new() { ["txtAbsentFromDt"] = day, ["ddlAbsentCompany"] = company });
+        Assert.Equal("0.00", Of(site, "HdnDepartmentDaily", "CH Alpha"));
+        Assert.Equal("33.33", Of(site, "HdnDepartmentDaily", "CH Beta"));
+        Post(site, "btnAbsentSearch", new() { ["txtAbsentFromDt"] = day, ["ddlAbsentCompany"] = company, ["AbsType"] = "rbtnMonthly1" });
+        Assert.Equal("16.67", Of(site, "HdnDepartmentDaily", "CH Beta"));
+        Assert.Equal(2L, Db.Scalar($"SELECT count(*) FROM TA_Tbl_ProcessedData WHERE Employee_Code_Id IN ('CH01', 'CH02') AND Date = '{Year}-01-12' AND LeaveType = 'P'"));
+
+        // Check-in buckets of shift CHS on the day in steps of 2 and of 1 hour.
+        var shift = Db.Scalar("SELECT Shift_Id FROM TA_Tbl_Shift WHERE Shift_ShortName = 'CHS'").ToString();
+        foreach (var (hours, expected) in new[] { ("2", "1 2 0 0 1 11:00"), ("1", "1 1 1 0 1 10:00") })
+        {
+            Post(site, "btnShiftChart", new() { ["ddlShiftName"] = shift, ["txtlateandEarly"] = day, ["ddlShiftHours"] = hours });
+            Assert.Equal(expected, string.Join(" ", new[] { "HdnBefore", "HdnBetween1", "HdnBetween2", "hdnLateBeyondlimit", "HdnLeaveEmployees", "HdnCheckINCountBetween1" }
+                .Select(h => Hidden(site, h))));
+        }
+
+        // A check-in chart without a date is refused.
+        var html = Post(site, "btnShiftChart", new() { ["ddlShiftName"] = shift, ["txtlateandEarly"] = "", ["ddlShiftHours"] = "1" });
+        Assert.Contains("alert('Select the Date')", html);
+        Assert.Equal("", Hidden(site, "HdnBefore"));
+    }
+
+    [PageFact(Page)]
+    public void D04_Employee_year_per_month_with_prediction_and_month_detail()
+    {
+        using var site = SignIn("CH01", "emp@1001");
+        var html = site.Get(Page);
+        // Leave 1/0/2 in January..March, then the average of those months (1) predicted for April on.
+        Assert.Equal("1,0,2" + string.Concat(Enumerable.Repeat(",1", 9)), Hidden(site, "LblHdnLeave"));
+        Assert.Equal("0,1,1" + string.Concat(Enumerable.Repeat(",1", 9)), Hidden(site, "HdnAbsent"));
+        Assert.Equal("0,1,0" + string.Concat(Enumerable.Repeat(",0", 9)), Hidden(site, "HdnLate"));
+        Assert.Equal("0,1,0" + string.Concat(Enumerable.Repeat(",0", 9)), Hidden(site, "HdnEarlyExit"));
+        // The year grid: one row per month (present, absent, leave, late in, early exit).
+        Assert.Matches($@"Feb-{Year}</td><td>2</td><td>1</td><td>0</td><td>1</td><td>1</td>", Regex.Replace(html, @"\s+", ""));
+
+        // The February row opens the month's days that were not plain present on time.
+        html = site.PostBack(Page, null, new Dictionary<string, string> { ["__EVENTTARGET"] = Body + "grv_AnalysisYear", ["__EVENTARGUMENT"] = "Select$1" });
+        var grid = Regex.Match(html, "id=\"ctl00_BodyContentPH_grv_EmployeesLeaveDetail\".*?</table>", RegexOptions.Singleline).Value;
+        Assert.Contains($"04/02/{Year}</td><td>09:20</td><td>18:00</td><td>Late In", grid);
+        Assert.Contains($"05/02/{Year}</td><td>09:00</td><td>17:30</td><td>Early Exit", grid);
+        Assert.Contains($"03/02/{Year}</td><td>0</td><td>0</td><td>Absent", grid);
+        Assert.Equal(3, Regex.Matches(grid, "CH01").Count);
+    }
+}
