@@ -238,3 +238,70 @@ BEGIN
           FROM TA_Tbl_ProcessedData d
           WHERE d.Shift_Id = ShiftId AND d.Date::date BETWEEN FromDate::date AND ToDate::date) x;
 END $$;
+
+-- Graphical view (R02): the report procedures its feed (GetGraphicalReportData.aspx) calls answer in a
+-- graph mode too (absentees p16 = 2; late in, early out, early entry p15/p14 = 0; the report pages pass
+-- other values): one row with the series "date:count,..." of the report's rows per day, in date order
+-- (the absentees with a trailing comma, which the feed cuts, and a second table with their number of
+-- employees). The report rows themselves come from the functions of 82_r022.sql, renamed here and
+-- wrapped unchanged.
+
+ALTER FUNCTION TA_SP_SelectAbsent(text, text, text, int, text, text, int, int, text, text, text, int, int, text, int, bigint, int, int) RENAME TO TA_Fn_SelectAbsentRows;
+CREATE FUNCTION TA_SP_SelectAbsent(FromDate text, ToDate text, EmpId text, Shift int, EmployeeName text, Level text, EmployeeCategory int, EmployeeType int, UserGroupName text, GradeLevel text, swipeCard text, ParentLevelId int, Designation int, Gender text, absentType int, empAutoId bigint, p16 int, ContAbsentDays int)
+RETURNS SETOF refcursor LANGUAGE plpgsql AS $$
+DECLARE c1 refcursor; c2 refcursor;
+BEGIN
+    IF p16 = 2 THEN
+        OPEN c1 FOR SELECT coalesce(string_agg(g.d || ':' || g.n, ',' ORDER BY g.k) || ',', '') AS "Series"
+            FROM (SELECT a."Date" AS d, to_date(a."Date", 'MM/DD/YYYY') AS k, count(*) AS n FROM TA_Fn_SelectAbsentRows($1, $2, $3, $4, $5, $6, $7, $8, $9, $10, $11, $12, $13, $14, $15, $16, $17, $18) a GROUP BY a."Date") g;
+        RETURN NEXT c1;
+        OPEN c2 FOR SELECT count(DISTINCT a."Employee_Code_Id")::int AS "Absentees" FROM TA_Fn_SelectAbsentRows($1, $2, $3, $4, $5, $6, $7, $8, $9, $10, $11, $12, $13, $14, $15, $16, $17, $18) a;
+        RETURN NEXT c2;
+        RETURN;
+    ELSE
+        OPEN c1 FOR SELECT * FROM TA_Fn_SelectAbsentRows($1, $2, $3, $4, $5, $6, $7, $8, $9, $10, $11, $12, $13, $14, $15, $16, $17, $18);
+    END IF;
+    RETURN NEXT c1;
+END $$;
+
+ALTER FUNCTION TA_SP_SelectLateInstanceReport(text, text, text, text, text, int, int, int, text, text, text, int, int, text, bigint, int, text) RENAME TO TA_Fn_SelectLateInstanceRows;
+CREATE FUNCTION TA_SP_SelectLateInstanceReport(EmpId text, Level text, FromDate text, ToDate text, EmployeeName text, Shift int, EmployeeCategory int, EmployeeType int, UserGroupName text, GradeLevel text, swipeCard text, ParentLevelId int, Designation int, Gender text, empAutoId bigint, p15 int, MinExceptkHours text)
+RETURNS SETOF refcursor LANGUAGE plpgsql AS $$
+DECLARE c1 refcursor;
+BEGIN
+    IF p15 = 0 THEN
+        OPEN c1 FOR SELECT coalesce(string_agg(g.d || ':' || g.n, ',' ORDER BY g.k), '') AS "Series"
+            FROM (SELECT a."Date" AS d, to_date(a."Date", 'DD/MM/YYYY') AS k, count(*) AS n FROM TA_Fn_SelectLateInstanceRows($1, $2, $3, $4, $5, $6, $7, $8, $9, $10, $11, $12, $13, $14, $15, $16, $17) a GROUP BY a."Date") g;
+    ELSE
+        OPEN c1 FOR SELECT * FROM TA_Fn_SelectLateInstanceRows($1, $2, $3, $4, $5, $6, $7, $8, $9, $10, $11, $12, $13, $14, $15, $16, $17);
+    END IF;
+    RETURN NEXT c1;
+END $$;
+
+ALTER FUNCTION TA_SP_SelectEarlyOutReportNew(text, text, text, int, text, text, int, int, text, text, text, int, int, text, int, text, bigint) RENAME TO TA_Fn_SelectEarlyOutRows;
+CREATE FUNCTION TA_SP_SelectEarlyOutReportNew(FromDate text, ToDate text, EmpId text, Shift int, EmployeeName text, Level text, EmployeeCategory int, EmployeeType int, UserGroupName text, GradeLevel text, swipeCard text, ParentLevelId int, Designation int, Gender text, p14 int, MinExceptkHours text, empAutoId bigint)
+RETURNS SETOF refcursor LANGUAGE plpgsql AS $$
+DECLARE c1 refcursor;
+BEGIN
+    IF p14 = 0 THEN
+        OPEN c1 FOR SELECT coalesce(string_agg(g.d || ':' || g.n, ',' ORDER BY g.k), '') AS "Series"
+            FROM (SELECT a."Date" AS d, to_date(a."Date", 'DD/MM/YYYY') AS k, count(*) AS n FROM TA_Fn_SelectEarlyOutRows($1, $2, $3, $4, $5, $6, $7, $8, $9, $10, $11, $12, $13, $14, $15, $16, $17) a GROUP BY a."Date") g;
+    ELSE
+        OPEN c1 FOR SELECT * FROM TA_Fn_SelectEarlyOutRows($1, $2, $3, $4, $5, $6, $7, $8, $9, $10, $11, $12, $13, $14, $15, $16, $17);
+    END IF;
+    RETURN NEXT c1;
+END $$;
+
+ALTER FUNCTION TA_SP_SelectEarlyEntryReport(text, text, text, text, text, int, int, int, text, text, text, int, int, text, int, text, bigint) RENAME TO TA_Fn_SelectEarlyEntryRows;
+CREATE FUNCTION TA_SP_SelectEarlyEntryReport(EmpId text, Level text, FromDate text, ToDate text, EmployeeName text, Shift int, EmployeeCategory int, EmployeeType int, UserGroupName text, GradeLevel text, swipeCard text, ParentLevelId int, Designation int, Gender text, p14 int, MinExceptkHours text, EmpAutoID bigint)
+RETURNS SETOF refcursor LANGUAGE plpgsql AS $$
+DECLARE c1 refcursor;
+BEGIN
+    IF p14 = 0 THEN
+        OPEN c1 FOR SELECT coalesce(string_agg(g.d || ':' || g.n, ',' ORDER BY g.k), '') AS "Series"
+            FROM (SELECT a."Date" AS d, to_date(a."Date", 'DD/MM/YYYY') AS k, count(*) AS n FROM TA_Fn_SelectEarlyEntryRows($1, $2, $3, $4, $5, $6, $7, $8, $9, $10, $11, $12, $13, $14, $15, $16, $17) a GROUP BY a."Date") g;
+    ELSE
+        OPEN c1 FOR SELECT * FROM TA_Fn_SelectEarlyEntryRows($1, $2, $3, $4, $5, $6, $7, $8, $9, $10, $11, $12, $13, $14, $15, $16, $17);
+    END IF;
+    RETURN NEXT c1;
+END $$;

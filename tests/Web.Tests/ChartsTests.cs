@@ -91,4 +91,24 @@ public class ChartsTests
         Assert.Contains($"03/02/{Year}</td><td>0</td><td>0</td><td>Absent", grid);
         Assert.Equal(3, Regex.Matches(grid, "CH01").Count);
     }
+
+    [PageFact("Reports/TA_UI_Report_Graphical_View.aspx")]
+    public void R02_Graphical_view_gets_the_report_series_per_day()
+    {
+        using var site = SignIn("admin", "admin@123");
+        string period = $"dtFrom=01/11/{Year}&dtTo=02/28/{Year}&EmpName=&empid=CH0&GradeLevel=&Gender=Both";
+        var html = site.Get("Reports/TA_UI_Report_Graphical_View.aspx?ReportName=LateEntry&" + period);
+        Assert.Contains("ajaxGetGraphicalReport('LateEntry','01/11/" + Year, html);
+        Assert.Contains("Cloumn Chart", html);
+
+        string Feed(string report) => site.Ajax($"Reports/GetGraphicalReportData.aspx?ReportName={report}&absentType=3&" + period);
+        Assert.Equal($"12/01/{Year}:2,04/02/{Year}:1", Feed("LateEntry"));
+        Assert.Equal($"05/02/{Year}:1", Feed("EarlyExit"));
+        // The absentees' series (full days) and their number of employees.
+        Assert.Equal($"01/12/{Year}:1,02/03/{Year}:1~2", Feed("Absentees"));
+        Assert.Equal(3L, Db.Scalar($"SELECT count(*) FROM TA_Tbl_ProcessedData WHERE Employee_Code_Id LIKE 'CH0_' AND LateIn <> '0' AND Date < '{Year}-03-01'"));
+
+        // A period without absentees: an empty answer (the page then shows that there is no record).
+        Assert.Equal("", site.Ajax($"Reports/GetGraphicalReportData.aspx?ReportName=Absentees&absentType=3&dtFrom=01/11/{Year}&dtTo=01/11/{Year}&EmpName=&empid=CH0&GradeLevel=&Gender=Both"));
+    }
 }

@@ -11,7 +11,6 @@ using BusinessAccessLayer;
 using System.Threading;
 using System.Resources;
 using System.Globalization;
-using Permission=BusinessAccessLayer.Permission;
 using System.Net.Mail;
 using System.Collections.Generic;
 using clsInventory;
@@ -22,7 +21,7 @@ public partial class Reports_GetGraphicalReportData : Base.BasePage
     #region Variables Declaration
 
   
-    cls_Common objCommon = new BusinessAccessLayer.cls_Common();
+    cls_Common objCommon = new cls_Common();
     CrystalDecisions.CrystalReports.Engine.ReportDocument rptDoc = new CrystalDecisions.CrystalReports.Engine.ReportDocument();    
     GetReports rptEmp = new GetReports();
     HeaderInformation hdrTable = new HeaderInformation();

@@ -1,0 +1,3 @@
+public partial class Reports_GetGraphicalReportData
+{
+}
