@@ -234,14 +234,14 @@ DECLARE c refcursor := 'reportdata';
         v_to text := TA_Fn_FilterValue(Filters, 'ToDat');
 BEGIN
     IF ReportName = 'Report_Absent' THEN
-        OPEN c FOR SELECT * FROM TA_SP_SelectAbsent(v_from, v_to, replace(TA_Fn_FilterValue(f, 'empId'), '~', ','),
+        OPEN c FOR SELECT * FROM TA_Fn_SelectAbsentRows(v_from, v_to, replace(TA_Fn_FilterValue(f, 'empId'), '~', ','),
             TA_Fn_FilterInt(f, 'shift'), TA_Fn_FilterValue(f, 'EmployeeName'), '', TA_Fn_FilterInt(f, 'EmployeeCategory'),
             TA_Fn_FilterInt(f, 'EmployeeType'), TA_Fn_FilterValue(f, 'UserGroupName'), TA_Fn_FilterValue(f, 'GradeLevel'),
             TA_Fn_FilterValue(f, 'EmpSwipeCard'), TA_Fn_FilterInt(f, 'ParentId'), TA_Fn_FilterInt(f, 'DesignationID'),
             TA_Fn_FilterValue(f, 'Gender'), TA_Fn_FilterInt(f, 'session'), TA_Fn_FilterInt(f, 'EmpAutoId'), 0,
             TA_Fn_FilterInt(f, 'ContinueAbsentDays'));
     ELSIF ReportName = 'Report_Early_Exit' THEN
-        OPEN c FOR SELECT * FROM TA_SP_SelectEarlyOutReportNew(v_from, v_to, TA_Fn_FilterValue(f, 'empId'),
+        OPEN c FOR SELECT * FROM TA_Fn_SelectEarlyOutRows(v_from, v_to, TA_Fn_FilterValue(f, 'empId'),
             TA_Fn_FilterInt(f, 'shift'), TA_Fn_FilterValue(f, 'EmployeeName'), '', TA_Fn_FilterInt(f, 'EmployeeCategory'),
             TA_Fn_FilterInt(f, 'EmployeeType'), TA_Fn_FilterValue(f, 'UserGroupName'), TA_Fn_FilterValue(f, 'GradeLevel'),
             TA_Fn_FilterValue(f, 'EmpSwipeCard'), TA_Fn_FilterInt(f, 'ParentId'), TA_Fn_FilterInt(f, 'DesignationID'),
