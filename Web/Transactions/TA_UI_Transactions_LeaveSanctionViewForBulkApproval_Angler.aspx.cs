@@ -21,7 +21,6 @@ using System.Data.Sql;
 using System.Text;
 using System.Net.Mime;
 using System.Reflection;
-using Business_Objects;
 using DevExpress.Web;
 using System.Drawing;
 using System.Collections.Generic;
@@ -36,7 +35,7 @@ public class Transactions_TA_UI_Transactions_LeaveSanctionViewForBulkApproval_An
     protected HiddenField hdnLeaveApplicationId;
     protected HtmlGenericControl divMandatory;
     protected Label lblSelectEmployee;
-    protected HtmlIframe iframePopup;
+    protected HtmlGenericControl iframePopup;
     protected HiddenField hdnSelectRow;
     protected HiddenField hdnGetAllid;
     protected ASPxGridView gdLeaveSanctionView;
@@ -1158,7 +1157,7 @@ public class Transactions_TA_UI_Transactions_LeaveSanctionViewForBulkApproval_An
     {
         if (Session["UserGroupName"].ToString() == "SuperAdmin" || Session["HasSpecialRights"].ToString() == "True")
         {
-            dtLeaveTransactionView = objLeaveApplicationEventData.GetLeaveSanctionDetailsForSuperAdmin(LevelId, Session["LeaveSanctionStatus"].ToString(), From_Date, To_Date, strSwipeCardNo, strEmployeeName, strEmployeeCodeId, Session["UserGroupName"].ToString(), Convert.ToInt16(LevelId));
+            dtLeaveTransactionView = objLeaveApplicationEventData.GetLeaveSanctionDetailsForSuperAdmin(LevelId, Session["LeaveSanctionStatus"].ToString(), From_Date, To_Date, strSwipeCardNo, strEmployeeName, strEmployeeCodeId, Session["UserGroupName"].ToString(), Convert.ToInt16(Session["parentLevelId"]));
             gdLeaveSanctionView.DataSource = dtLeaveTransactionView;
             this.ViewState["DataLeaveSanction"] = dtLeaveTransactionView;
             Session["TotalLeaveApplication_Id"] = dtLeaveTransactionView.Rows.Count;
@@ -1172,7 +1171,7 @@ public class Transactions_TA_UI_Transactions_LeaveSanctionViewForBulkApproval_An
 
         else
         {
-            dtLeaveTransactionView = objLeaveApplicationEventData.GetLeaveSanctionDetails(Convert.ToInt32(Session["EmpAutoId"]), Convert.ToString(LevelId), Convert.ToString(Session["LeaveSanctionStatus"]), From_Date, To_Date, strSwipeCardNo, strEmployeeName, strEmployeeCodeId, Convert.ToString(Session["UserGroupName"]), Convert.ToInt32(LevelId));
+            dtLeaveTransactionView = objLeaveApplicationEventData.GetLeaveSanctionDetails(Convert.ToInt32(Session["EmpAutoId"]), Convert.ToString(LevelId), Convert.ToString(Session["LeaveSanctionStatus"]), From_Date, To_Date, strSwipeCardNo, strEmployeeName, strEmployeeCodeId, Convert.ToString(Session["UserGroupName"]), Convert.ToInt32(Session["parentLevelId"]));
             gdLeaveSanctionView.DataSource = dtLeaveTransactionView;
             this.ViewState["DataLeaveSanction"] = dtLeaveTransactionView;
             Session["TotalLeaveApplication_Id"] = dtLeaveTransactionView.Rows.Count;

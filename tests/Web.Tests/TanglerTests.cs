@@ -1,0 +1,92 @@
+using System.Globalization;
+using System.Text.RegularExpressions;
+using Xunit;
+
+namespace Web.Tests;
+
+/// <summary>
+/// The second-layout bulk leave approval and sanction modify (T03). TG8601 and TG8602 of
+/// Data/86_tangler.sql report to TG8603, who is also their sanction authority (department 8601).
+/// </summary>
+public class TanglerTests
+{
+    const string Body = "ctl00$BodyContentPH$";
+    const string Bulk = "Transactions/TA_UI_Transactions_LeaveSanctionViewForBulkApproval_Angler.aspx";
+    const string List = Bulk + "?LevelId=8600&Status={0}&From_Date=&To_Date=&strSwipeCardNo=&strEmployeeName=&strEmployeeCodeId=";
+    const string Modify = "Transactions/TA_UI_Transactions_LeaveSanctionModify_Angler.aspx";
+
+    static SiteClient SignIn()
+    {
+        var site = new SiteClient();
+        site.Get("Index.aspx");
+        site.PostBack("Index.aspx", "btn_Enter", new Dictionary<string, string> { ["txt_UserName"] = "TG8603", ["txt_Password"] = "emp@1001" });
+        site.Get("Masters/EmployeeRemote.aspx?ID=8600"); // the level picker's choice of company 8600
+        return site;
+    }
+
+    static string Alerts(string html) => string.Join(" ", Regex.Matches(html, @"alert\('[^']*'\)").Select(m => m.Value));
+
+    static DateTime Day => DateTime.Today.AddDays(1).Month == DateTime.Today.Month ? DateTime.Today.AddDays(1) : DateTime.Today;
+
+    static string Status(int id) => (string)Db.Scalar("SELECT Status::text FROM TA_Tbl_LeaveApplication WHERE LeaveApplication_Id = $1", id);
+
+    static decimal Taken(int employee) => Convert.ToDecimal(Db.Scalar(@"SELECT b.Taken FROM TA_Tbl_LeaveType t, TA_Tbl_YearSettings y,
+        TA_Fn_LeaveBalance($1, t.LeaveType_Id, y.YearSettings_Id) b WHERE t.LeaveType = 'LV Casual' AND y.IsActive = 1", employee));
+
+    /// <summary>A pending "LV Casual" day of each applicant (quota 5 days); their earlier ones go.</summary>
+    static int[] Requests()
+    {
+        Db.Execute("DELETE FROM TA_Tbl_LeaveApplication WHERE Employee_Id IN (8601, 8602)");
+        Db.Execute("DELETE FROM TA_Tbl_Emp_LeaveType WHERE Employee_Id IN (8601, 8602)");
+        Db.Execute(@"UPDATE TA_Tbl_YearClosure SET No_Of_Days = 5 WHERE Employee_Id IN (8601, 8602)");
+        return new[] { 8601, 8602 }.Select(e => Convert.ToInt32(Db.Scalar(@"INSERT INTO TA_Tbl_LeaveApplication (Employee_Id, LeaveType_Id, Type,
+                Leave_FromDate, Leave_ToDate, NumberOfDays, Reason, YearSettings_Id, Leave_SessionFrom, Leave_SessionTo)
+            SELECT $1, t.LeaveType_Id, 'Leave', $2::date, $2::date, 1, 'Tangler leave', y.YearSettings_Id, 'Session1', 'Session2'
+            FROM TA_Tbl_LeaveType t, TA_Tbl_YearSettings y WHERE t.LeaveType = 'LV Casual' AND y.IsActive = 1 RETURNING LeaveApplication_Id",
+            e, Day.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture)))).ToArray();
+    }
+
+    static string Approve(SiteClient site, string status, string remarks, params int[] ids) => site.PostBack(string.Format(List, status), null,
+        new Dictionary<string, string> { [Body + "hdnSelectRow"] = string.Join(",", ids), [Body + "txtRemarks"] = remarks, ["__EVENTTARGET"] = Body + "btnApprove", ["__EVENTARGUMENT"] = "" });
+
+    [PageFact(Bulk)]
+    public void T03_Second_layout_bulk_approval_forwards_then_approves_the_ticked_leave()
+    {
+        var ids = Requests();
+        using var site = SignIn();
+        var page = site.Get(string.Format(List, "Pending"));
+        Assert.Contains("TG8601", page);
+        Assert.Contains("TG8602", page);
+        Assert.Contains("alert('Remarks is required')", Alerts(Approve(site, "Pending", "", ids)));
+        Assert.Equal("Pending", Status(ids[0]));
+
+        Assert.Contains("alert('Leave Application saved", Alerts(Approve(site, "Pending", "Seen", ids)));
+        Assert.Equal("Forwarded", Status(ids[0]));
+        Assert.Equal("Forwarded", Status(ids[1]));
+        Assert.DoesNotContain("TG8601", site.Get(string.Format(List, "Pending")));
+
+        using var again = SignIn(); // the list's status stays in the session
+        Assert.Contains("TG8602", again.Get(string.Format(List, "Forwarded")));
+        Approve(again, "Forwarded", "Fine", ids[0]);
+        Assert.Equal("Approved", Status(ids[0]));
+        Assert.Equal("Forwarded", Status(ids[1]));
+        Assert.Equal(1m, Taken(8601));
+        Assert.Equal(0m, Taken(8602));
+        Assert.Equal("Forwarded:Seen,Approved:Fine", Db.Scalar("SELECT string_agg(Status || ':' || Comments, ',' ORDER BY ConversationId) FROM TA_Tbl_LeaveConversation WHERE LeaveApplication_Id = $1", ids[0]));
+    }
+
+    /// <summary>
+    /// The modify page stops on the licence's edition (Session["Edition"], set only by a licence
+    /// the stand-in refuses) before it shows or decides anything.
+    /// </summary>
+    [PageFact(Modify)]
+    public void T03_Second_layout_sanction_modify_stops_on_the_licence_edition()
+    {
+        var ids = Requests();
+        using var site = SignIn();
+        var page = site.Get(Modify + "?LeaveApplication_Id=" + ids[0]);
+        Assert.Contains("NullReferenceException", page);
+        Assert.Contains("LeaveSanctionModify_Angler.Page_Load", page);
+        Assert.Equal("Pending", Status(ids[0]));
+    }
+}
