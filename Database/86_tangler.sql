@@ -54,3 +54,25 @@ RETURNS void LANGUAGE sql AS $$
     INSERT INTO TA_Tbl_LeavePrivateNotes (LeaveApplication_Id, Status, NotesBy, Notes, AddedBy, ToMailIds, CcMailIds)
     VALUES ($1, $2, $3, $4, $5, $6, $7);
 $$;
+
+-- The mail of a decision of the second layout (one month, or a leave across two months).
+INSERT INTO TA_Tbl_EmailScripts (ScriptType, ScriptText) VALUES
+    ('Forwarded Leave Application Sanction',
+     '<div><p><<lblLeaveApplicationForm>></p><table><tr><td><<lblEmployeeId>></td><td><<EmployeeId>></td></tr>'
+     '<tr><td><<lblEmployeeName>></td><td><<EmployeeName>></td></tr><tr><td><<lblDepartment>></td><td><<Department>></td></tr>'
+     '<tr><td><<lblApplicationDate>></td><td><<ApplicationDate>></td></tr><tr><td><<lblLeaveType>></td><td><<LeaveType>></td></tr>'
+     '<tr><td><<lblNumberDaysApplied>></td><td><<NumberDaysApplied>></td></tr><tr><td><<lblNoOfLeaveAvailedMonth>></td><td><<NoOfLeaveAvailedMonth>></td></tr>'
+     '<tr><td><<lblStatus>></td><td><<Status>></td></tr><tr><td><<lblReason>></td><td><<Reason>></td></tr></table>'
+     '<<divMailLeaveThread>><<divLeaveThread>><<divMailThread>>'
+     '<font face="Arial" size="2"><a href="<<LinkData>>">Click here for approval</a></font></div>'),
+    ('Forwarded CrossDate Leave Application Sanction',
+     '<div><p><<lblLeaveApplicationForm>></p><table><tr><td><<lblEmployeeId>></td><td><<EmployeeId>></td></tr>'
+     '<tr><td><<lblEmployeeName>></td><td><<EmployeeName>></td></tr><tr><td><<lblDepartment>></td><td><<Department>></td></tr>'
+     '<tr><td><<lblApplicationDate>></td><td><<ApplicationDate>></td></tr><tr><td><<lblLeaveType>></td><td><<LeaveType>></td></tr>'
+     '<tr><td><<lblNumberDaysApplied>></td><td><<NumberDaysApplied>></td></tr>'
+     '<tr><td><<lblNoOfLeaveAvailedinFirstMonth>></td><td><<NoOfLeaveAvailedInFirstMonth>></td></tr>'
+     '<tr><td><<lblNoOfLeaveAvailedinsecondMonth>></td><td><<NoOfLeaveAvailedinsecondMonth>></td></tr>'
+     '<tr><td><<lblStatus>></td><td><<Status>></td></tr><tr><td><<lblReason>></td><td><<Reason>></td></tr></table>'
+     '<<divMailLeaveThread>><<divLeaveThread>><<divMailThread>>'
+     '<font face="Arial" size="2"><a href="<<LinkData>>">Click here for approval</a></font></div>')
+ON CONFLICT (ScriptType) DO NOTHING;

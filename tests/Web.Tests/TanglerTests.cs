@@ -24,6 +24,14 @@ public class TanglerTests
         return site;
     }
 
+    static string Mails()
+    {
+        var dir = new DirectoryInfo(AppContext.BaseDirectory);
+        while (dir != null && !File.Exists(Path.Combine(dir.FullName, "Web", "Web.csproj"))) dir = dir.Parent;
+        var log = Path.Combine(dir!.FullName, ".run", "smtp.log");
+        return File.Exists(log) ? File.ReadAllText(log) : "";
+    }
+
     static string Alerts(string html) => string.Join(" ", Regex.Matches(html, @"alert\('[^']*'\)").Select(m => m.Value));
 
     static DateTime Day => DateTime.Today.AddDays(1).Month == DateTime.Today.Month ? DateTime.Today.AddDays(1) : DateTime.Today;
@@ -71,6 +79,13 @@ public class TanglerTests
         Assert.Equal("Approved", Status(ids[0]));
         Assert.Equal("Forwarded", Status(ids[1]));
         Assert.Equal(1m, Taken(8601));
+        Assert.Equal(0m, Taken(8602));
+        Assert.Contains("Una - TG8601 | Leave  - Approved", Mails());
+
+        // Vic's quota is used up meanwhile: the approval beyond the balance is refused.
+        Db.Execute("UPDATE TA_Tbl_YearClosure SET No_Of_Days = 0 WHERE Employee_Id = 8602");
+        Approve(again, "Forwarded", "Late", ids[1]);
+        Assert.Equal("Forwarded", Status(ids[1]));
         Assert.Equal(0m, Taken(8602));
         Assert.Equal("Forwarded:Seen,Approved:Fine", Db.Scalar("SELECT string_agg(Status || ':' || Comments, ',' ORDER BY ConversationId) FROM TA_Tbl_LeaveConversation WHERE LeaveApplication_Id = $1", ids[0]));
     }
