@@ -15,11 +15,11 @@ public class TanglerTests
     const string List = Bulk + "?LevelId=8600&Status={0}&From_Date=&To_Date=&strSwipeCardNo=&strEmployeeName=&strEmployeeCodeId=";
     const string Modify = "Transactions/TA_UI_Transactions_LeaveSanctionModify_Angler.aspx";
 
-    static SiteClient SignIn()
+    static SiteClient SignIn(string user = "TG8603")
     {
         var site = new SiteClient();
         site.Get("Index.aspx");
-        site.PostBack("Index.aspx", "btn_Enter", new Dictionary<string, string> { ["txt_UserName"] = "TG8603", ["txt_Password"] = "emp@1001" });
+        site.PostBack("Index.aspx", "btn_Enter", new Dictionary<string, string> { ["txt_UserName"] = user, ["txt_Password"] = "emp@1001" });
         site.Get("Masters/EmployeeRemote.aspx?ID=8600"); // the level picker's choice of company 8600
         return site;
     }
@@ -42,25 +42,27 @@ public class TanglerTests
         TA_Fn_LeaveBalance($1, t.LeaveType_Id, y.YearSettings_Id) b WHERE t.LeaveType = 'LV Casual' AND y.IsActive = 1", employee));
 
     /// <summary>A pending "LV Casual" day of each applicant (quota 5 days); their earlier ones go.</summary>
-    static int[] Requests()
+    static int[] Requests(params int[] employees)
     {
-        Db.Execute("DELETE FROM TA_Tbl_LeaveApplication WHERE Employee_Id IN (8601, 8602)");
-        Db.Execute("DELETE FROM TA_Tbl_Emp_LeaveType WHERE Employee_Id IN (8601, 8602)");
-        Db.Execute(@"UPDATE TA_Tbl_YearClosure SET No_Of_Days = 5 WHERE Employee_Id IN (8601, 8602)");
-        return new[] { 8601, 8602 }.Select(e => Convert.ToInt32(Db.Scalar(@"INSERT INTO TA_Tbl_LeaveApplication (Employee_Id, LeaveType_Id, Type,
+        Db.Execute("DELETE FROM TA_Tbl_LeaveApplication WHERE Employee_Id = ANY($1)", employees);
+        Db.Execute("DELETE FROM TA_Tbl_Emp_LeaveType WHERE Employee_Id = ANY($1)", employees);
+        Db.Execute(@"UPDATE TA_Tbl_YearClosure SET No_Of_Days = 5 WHERE Employee_Id = ANY($1)", employees);
+        return employees.Select(e => Convert.ToInt32(Db.Scalar(@"INSERT INTO TA_Tbl_LeaveApplication (Employee_Id, LeaveType_Id, Type,
                 Leave_FromDate, Leave_ToDate, NumberOfDays, Reason, YearSettings_Id, Leave_SessionFrom, Leave_SessionTo)
             SELECT $1, t.LeaveType_Id, 'Leave', $2::date, $2::date, 1, 'Tangler leave', y.YearSettings_Id, 'Session1', 'Session2'
             FROM TA_Tbl_LeaveType t, TA_Tbl_YearSettings y WHERE t.LeaveType = 'LV Casual' AND y.IsActive = 1 RETURNING LeaveApplication_Id",
             e, Day.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture)))).ToArray();
     }
 
-    static string Approve(SiteClient site, string status, string remarks, params int[] ids) => site.PostBack(string.Format(List, status), null,
-        new Dictionary<string, string> { [Body + "hdnSelectRow"] = string.Join(",", ids), [Body + "txtRemarks"] = remarks, ["__EVENTTARGET"] = Body + "btnApprove", ["__EVENTARGUMENT"] = "" });
+    static string Approve(SiteClient site, string status, string remarks, params int[] ids) => Press(site, "btnApprove", status, remarks, ids);
+
+    static string Press(SiteClient site, string button, string status, string remarks, params int[] ids) => site.PostBack(string.Format(List, status), null,
+        new Dictionary<string, string> { [Body + "hdnSelectRow"] = string.Join(",", ids), [Body + "txtRemarks"] = remarks, ["__EVENTTARGET"] = Body + button, ["__EVENTARGUMENT"] = "" });
 
     [PageFact(Bulk)]
     public void T03_Second_layout_bulk_approval_forwards_then_approves_the_ticked_leave()
     {
-        var ids = Requests();
+        var ids = Requests(8601, 8602);
         using var site = SignIn();
         var page = site.Get(string.Format(List, "Pending"));
         Assert.Contains("TG8601", page);
@@ -90,6 +92,20 @@ public class TanglerTests
         Assert.Equal("Forwarded:Seen,Approved:Fine", Db.Scalar("SELECT string_agg(Status || ':' || Comments, ',' ORDER BY ConversationId) FROM TA_Tbl_LeaveConversation WHERE LeaveApplication_Id = $1", ids[0]));
     }
 
+    [PageFact(Bulk)]
+    public void T03_Second_layout_reporting_person_forwards_to_the_sanction_authority()
+    {
+        var id = Requests(8605)[0];
+        using var site = SignIn("TG8604");
+        Assert.Contains("TG8605", site.Get(string.Format(List, "Pending")));
+        Assert.Contains("alert('Remarks is required')", Alerts(Press(site, "btnForward", "Pending", "", id)));
+        Press(site, "btnForward", "Pending", "Checked", id);
+        Assert.Equal("Forwarded", Status(id));
+        Assert.Equal("Forwarded:Checked", Db.Scalar("SELECT string_agg(Status || ':' || Comments, ',') FROM TA_Tbl_LeaveConversation WHERE LeaveApplication_Id = $1", id));
+        using var sanction = SignIn();
+        Assert.Contains("TG8605", sanction.Get(string.Format(List, "Forwarded")));
+    }
+
     /// <summary>
     /// The modify page stops on the licence's edition (Session["Edition"], set only by a licence
     /// the stand-in refuses) before it shows or decides anything.
@@ -97,7 +113,7 @@ public class TanglerTests
     [PageFact(Modify)]
     public void T03_Second_layout_sanction_modify_stops_on_the_licence_edition()
     {
-        var ids = Requests();
+        var ids = Requests(8601, 8602);
         using var site = SignIn();
         var page = site.Get(Modify + "?LeaveApplication_Id=" + ids[0]);
         Assert.Contains("NullReferenceException", page);
