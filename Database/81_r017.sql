@@ -170,7 +170,8 @@ END $$;
 
 -- Discrepancy report: the processed days of the period (and shift) on which the employee has an in
 -- punch without an out punch or an out punch without an in punch ('0' or empty is none, as the
--- processing writes it), with the columns the page's export renames (clk_*, ClockDate, Level Name).
+-- processing writes it), with the columns the page's export renames (clk_*, ClockDate, Level Name);
+-- p15 = 0 (the graphical view's feed) gives the graph mode, the report pages pass 1.
 DROP FUNCTION IF EXISTS TA_SP_SelectDiscrepancy(text, text, text, int, text, text, int, int, text, text, text, int, int, text, int, int);
 CREATE FUNCTION TA_SP_SelectDiscrepancy(FromDate text, ToDate text, EmpId text, Shift int, EmployeeName text, Level text,
     EmployeeCategory int, EmployeeType int, UserGroupName text, GradeLevel text, swipeCard text, ParentLevelId int, Designation int,
@@ -179,6 +180,18 @@ RETURNS SETOF refcursor LANGUAGE plpgsql AS $$
 #variable_conflict use_variable
 DECLARE c1 refcursor := 'r017_discrepancy';
 BEGIN
+    IF p15 = 0 THEN
+        -- Graph mode (the graphical view's feed): one row, the series "DD/MM/YYYY:discrepancies,..." in date order.
+        OPEN c1 FOR SELECT coalesce(string_agg(to_char(g.day, 'DD/MM/YYYY') || ':' || g.n, ',' ORDER BY g.day), '') AS "Series"
+            FROM (SELECT d.day, count(*) AS n
+                  FROM TA_Fn_R017Days(FromDate, ToDate, EmpId, EmployeeName, Level, EmployeeCategory, EmployeeType, UserGroupName, GradeLevel,
+                                      swipeCard, ParentLevelId, Designation, Gender, empAutoId) d
+                  WHERE (d.intime IN ('', '0')) <> (d.outtime IN ('', '0')) AND d.status IN ('P', 'WO', 'H')
+                    AND (coalesce(Shift, 0) = 0 OR d.shift = Shift)
+                  GROUP BY d.day) g;
+        RETURN NEXT c1;
+        RETURN;
+    END IF;
     OPEN c1 FOR
     SELECT p.ProcessedData_Id AS "clk_id", d.code AS "clk_EmpId", d.name AS "empName", d.levelname AS "Level Name", coalesce(d.title, '') AS "Designation",
            coalesce(d.sex, '') AS "Gender", to_char(d.day, 'DD/MM/YYYY') AS "ClockDate", s.Shift_Name::text AS "Shift_Name",
@@ -380,13 +393,22 @@ BEGIN
     ORDER BY 1;
 END $$;
 
--- The summary report's two tables: the level summary of the shift, and the day's employees per shift.
+-- The summary report's two tables: the level summary of the shift, and the day's employees per shift
+-- (p4 = 0, the graphical view's feed: the graph mode above; the report pages pass 1).
 CREATE FUNCTION TA_SP_SelectSummaryReport(FromDate text, UserGroupName text, ParentLevelId int, Shift int, p4 int, empAutoId int)
 RETURNS SETOF refcursor LANGUAGE plpgsql AS $$
 DECLARE
     c1 refcursor := 'r017_summary';
     c2 refcursor := 'r017_summary_shift';
 BEGIN
+    IF p4 = 0 THEN
+        -- Graph mode (the graphical view's feed): one row, the day's series "Present:n,Absent:n,Leave:n" of the shift.
+        OPEN c1 FOR SELECT 'Present:' || coalesce(sum(s."PresentFS"), 0) || ',Absent:' || coalesce(sum(s."AbsentFS"), 0)
+                           || ',Leave:' || coalesce(sum(s."LeaveFS"), 0) AS "Series"
+            FROM TA_Fn_R017Summary(FromDate, UserGroupName, ParentLevelId, Shift, empAutoId) s HAVING count(*) > 0;
+        RETURN NEXT c1;
+        RETURN;
+    END IF;
     OPEN c1 FOR SELECT * FROM TA_Fn_R017Summary(FromDate, UserGroupName, ParentLevelId, Shift, empAutoId);
     RETURN NEXT c1;
     OPEN c2 FOR SELECT coalesce(s.Shift_Name, '')::text AS "Shift_Name", count(*) AS "TotalEmployees",

@@ -88,7 +88,10 @@ END $$;
 
 -- Punctuality report (R06): per employee over the period, the days worked (present or on duty), the days late in,
 -- the days early out, the punctual days (neither) and the punctuality percentage of the days worked.
-CREATE OR REPLACE FUNCTION TA_SP_SelectPunctuality(FromDate text, ToDate text, EmpId text, Shift int, EmployeeName text,
+-- TA_SP_SelectPunctuality below returns these rows (the report pages pass p15 = 1) or, for p15 = 0 (the
+-- graphical view's feed), one row with the series "DD/MM/YYYY:punctual days,..." of the period in date order.
+DROP FUNCTION IF EXISTS TA_SP_SelectPunctuality(text, text, text, int, text, text, int, int, text, text, text, int, int, text, int, int);
+CREATE OR REPLACE FUNCTION TA_Fn_PunctualityRows(FromDate text, ToDate text, EmpId text, Shift int, EmployeeName text,
     Level text, EmployeeCategory int, EmployeeType int, UserGroupName text, GradeLevel text, swipeCard text,
     ParentLevelId int, Designation int, Gender text, empAutoId int, p15 int)
 RETURNS TABLE("Employee_Code_Id" text, "EmployeeName" text, "LevelName" text, "WorkedDays" int, "LateInDays" int,
@@ -107,6 +110,24 @@ BEGIN
                               Designation, Gender, swipeCard, empAutoId, Shift) d
           GROUP BY d.Code, d.EmpName, d.LevelName) x
     ORDER BY x.Code;
+END $$;
+
+CREATE FUNCTION TA_SP_SelectPunctuality(FromDate text, ToDate text, EmpId text, Shift int, EmployeeName text,
+    Level text, EmployeeCategory int, EmployeeType int, UserGroupName text, GradeLevel text, swipeCard text,
+    ParentLevelId int, Designation int, Gender text, empAutoId int, p15 int)
+RETURNS SETOF refcursor LANGUAGE plpgsql AS $$
+DECLARE c1 refcursor;
+BEGIN
+    IF p15 = 0 THEN
+        OPEN c1 FOR SELECT coalesce(string_agg(to_char(g.Day, 'DD/MM/YYYY') || ':' || g.n, ',' ORDER BY g.Day), '') AS "Series"
+            FROM (SELECT d.Day, count(*) FILTER (WHERE TA_Fn_ManMinutes(d.LateIn) = 0 AND TA_Fn_ManMinutes(d.EarlyOut) = 0) AS n
+                  FROM TA_Fn_R035Days(FromDate, ToDate, EmpId, EmployeeName, Level, ParentLevelId, EmployeeCategory, EmployeeType,
+                                      Designation, Gender, swipeCard, empAutoId, Shift) d
+                  WHERE d.Status IN ('P', 'OD') GROUP BY d.Day) g;
+    ELSE
+        OPEN c1 FOR SELECT * FROM TA_Fn_PunctualityRows($1, $2, $3, $4, $5, $6, $7, $8, $9, $10, $11, $12, $13, $14, $15, $16);
+    END IF;
+    RETURN NEXT c1;
 END $$;
 
 -- Detailed attendance (R03): one row per processed day with the grid's grouping columns (Month, Employee Id,

@@ -391,6 +391,24 @@ LANGUAGE sql AS $$
     SELECT * FROM TA_Fn_ShiftReportRows($1, $2, $3, $4, $5, $6, $9, $10, $11, $12, $13, $14, true);
 $$;
 
+-- Shift not allocated: each day of the period (one day when ToDate is empty) on which an employee of the
+-- filters has neither a permanent nor a temporary shift.
+CREATE OR REPLACE FUNCTION TA_SP_SelectNotAllocationReport(FromDate text, ToDate text, EmployeeName text, Level text, EmpId text,
+    EmployeeCategory int, EmployeeType int, UserGroupName text, GradeLevel text, swipeCard text, ParentLevelId int,
+    Designation int, Gender text, empAutoId bigint)
+RETURNS TABLE("Employee_Code_Id" text, "empname" text, "name" text, "TitleName" text, "Gender" text, "Date" text)
+LANGUAGE plpgsql AS $$
+DECLARE v_from date := NULLIF(trim(FromDate), '')::date; v_to date := coalesce(NULLIF(trim(ToDate), '')::date, NULLIF(trim(FromDate), '')::date);
+BEGIN
+    RETURN QUERY
+    SELECT f.Emp_Code, f.Emp_Name, f.Lvl_Name, f.Title_Name, f.Emp_Gender, to_char(g.d, 'DD/MM/YYYY')
+    FROM TA_Fn_ReportEmployeeFilter(EmpId, EmployeeName, Level, ParentLevelId, EmployeeCategory, EmployeeType, Designation,
+                                    Gender, swipeCard, empAutoId) f
+    CROSS JOIN generate_series(v_from, v_to, interval '1 day') g(d)
+    WHERE TA_Fn_PermanentShiftOn(f.Emp_Id, g.d::date) IS NULL AND TA_Fn_TemporaryShiftOn(f.Emp_Id, g.d::date) IS NULL
+    ORDER BY f.Emp_Code, g.d;
+END $$;
+
 -- The nearest shift of the first punch of one day (the shift allocation's nearest shift,
 -- 66_shift.sql, for that day alone).
 CREATE OR REPLACE FUNCTION TA_SP_GetNearestShiftDetails(FromDate text, EmployeeId text, Shift int, EmployeeName text,

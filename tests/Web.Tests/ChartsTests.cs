@@ -111,4 +111,27 @@ public class ChartsTests
         // A period without absentees: an empty answer (the page then shows that there is no record).
         Assert.Equal("", site.Ajax($"Reports/GetGraphicalReportData.aspx?ReportName=Absentees&absentType=3&dtFrom=01/11/{Year}&dtTo=01/11/{Year}&EmpName=&empid=CH0&GradeLevel=&Gender=Both"));
     }
+
+    [PageFact("Reports/TA_UI_Report_Graphical_View.aspx")]
+    public void R02_Graphical_view_of_discrepancy_punctuality_and_summary()
+    {
+        // Last year's 20/21 November: CH02 only in, CH03 only out; then CH02 out early, CH03 on time, CH04 absent, CH05 on leave.
+        int y = Year - 1;
+        Db.Execute($"DELETE FROM TA_Tbl_ProcessedData WHERE Date::date IN ('{y}-11-20', '{y}-11-21')");
+        Db.Execute($@"INSERT INTO TA_Tbl_ProcessedData (Employee_Code_Id, Date, InTime, OutTime, LateIn, EarlyOut, LeaveType) VALUES
+            ('CH02', '{y}-11-20', '09:00', '0', '0', '0', 'P'), ('CH03', '{y}-11-20', '0', '18:00', '0', '0', 'P'),
+            ('CH02', '{y}-11-21', '09:00', '17:30', '0', '00:30', 'P'), ('CH03', '{y}-11-21', '09:00', '18:00', '0', '0', 'P'),
+            ('CH04', '{y}-11-21', '0', '0', '0', '0', 'A'), ('CH05', '{y}-11-21', '0', '0', '0', '0', 'L')");
+        using var site = SignIn("admin", "admin@123");
+        string Feed(string report, int from, int to) => site.Ajax($"Reports/GetGraphicalReportData.aspx?ReportName={report}&dtFrom=11/{from}/{y}&dtTo=11/{to}/{y}&EmpName=&empid=CH0&GradeLevel=&Gender=Both");
+        Assert.Equal($"20/11/{y}:2", Feed("Discrepancy", 20, 21));
+        Assert.Equal($"20/11/{y}:2,21/11/{y}:1", Feed("Report_Punctuality", 20, 21));
+        // The summary is of the day (dtFrom): everybody's statuses.
+        Assert.Equal("Present:2,Absent:1,Leave:1", Feed("SummaryReport", 21, 21));
+        Assert.Equal("", Feed("Report_Discrepancy", 21, 21));
+        // Shift not allocated: the feed answers with its page (no series), from the days without a shift.
+        Assert.Contains("id=\"form1\"", Feed("EmployeeShiftAllocation", 20, 21));
+        Assert.Equal(2L, Db.Scalar($"SELECT count(*) FROM TA_SP_SelectNotAllocationReport('11/20/{y}', '11/21/{y}', '', '', 'CH05', 0, 0, '', '', '', 0, 0, 'Both', 0)"));
+        Assert.Equal(2L, Db.Scalar($"SELECT count(*) FROM TA_Tbl_ProcessedData WHERE Date::date = '{y}-11-20' AND (InTime = '0') <> (OutTime = '0')"));
+    }
 }
