@@ -124,6 +124,8 @@ public class Permod2Tests
         DateTime from = DateTime.Today.AddDays(-3), day = DateTime.Today.AddDays(-2), to = DateTime.Today.AddDays(-1);
         int id = Convert.ToInt32(Db.Scalar("INSERT INTO TA_Tbl_MonthClosure (CompanyId, MonthClosure_Month, MonthClosure_Year, MonthClosure_StartDate, " +
             "MonthClosure_EndDate) VALUES (7600, 'Tpermod2', 2026, $1::date, $2::date) RETURNING MonthClosure_Id", from, to));
+        // The closure ends yesterday; left behind, it would shut the last days to other tests' entries.
+        try {
         foreach (var (code, time) in new[] { ("Q7601", "09:00"), ("Q7601", "17:30"), ("Q7602", "09:00"), ("Q7602", "18:00") })
             Db.Execute("INSERT INTO TA_Tbl_RawData (Employee_Code_Id, CardNo, PunchDate, PunchTime) VALUES ($1, $1, $2::date, $3::time)", code, day, time);
         string popup = $"{Popup}?MonthCloseID={id}&LevelId=7600&FromDate={D(from)}&ToDate={D(to)}";
@@ -160,6 +162,12 @@ public class Permod2Tests
         Reprocess(site);
         Assert.Equal("A 0-0 0,P 09:00-18:30 09:30,A 0-0 0", Days("Q7601"));
         Assert.Equal("1.0|2.0|09:30", Payroll(7601));
+        }
+        finally
+        {
+            Db.Execute("DELETE FROM TA_Tbl_PayrollProcess WHERE MonthClosure_Id = $1", id);
+            Db.Execute("DELETE FROM TA_Tbl_MonthClosure WHERE MonthClosure_Id = $1", id);
+        }
     }
 
     const string Nordanix = "Transactions/TA_UI_Transactions_PermissionAdd_Nordanix.aspx";

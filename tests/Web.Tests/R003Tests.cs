@@ -255,6 +255,8 @@ public class R003Tests
         Db.Execute("DELETE FROM TA_Tbl_PayslipReport WHERE Employee_Code_Id IN ('R301', 'R302')");
         Db.Execute("INSERT INTO TA_Tbl_LoanDetails (Employee_Id, Loan_Amount, Total_DeductionMonth, Deduction_StartMonth, Monthly_DeductAmount, Loan_Description, Loan_BalanceAmount) " +
             "SELECT Employee_Id, 9000, 6, DATE '2025-01-01', 1500, 'r3 loan', 6000 FROM TA_Tbl_Employee WHERE Employee_Code_Id = 'R302'");
+        // Removed afterwards: the loan pages' test counts every loan.
+        try {
         using var site = SignIn();
         const string Grid = "Reports/TA_UI_Report_PayrollGridReport.aspx";
         var page = Run(site, Grid, "lnkbtnGrid", Feb);
@@ -274,5 +276,7 @@ public class R003Tests
         // The payroll export report loads the period's muster (its code shows no grid rows).
         Run(site, "Reports/TA_UI_PayRoll_Report.aspx", "lnkbtnGrid", With(("txtFromDate", "02/03/2025"), ("txtToDate", "02/09/2025")));
         Assert.EndsWith("/Reports/TA_UI_PayRoll_Report.aspx", site.Url);
+        }
+        finally { Db.Execute("DELETE FROM TA_Tbl_LoanDetails WHERE Loan_Description = 'r3 loan'"); }
     }
 }
