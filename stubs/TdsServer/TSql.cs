@@ -25,10 +25,9 @@ namespace TdsServer
                 return DatePartUnit.Replace(code, m => m.Groups[1].Value + "('" + m.Groups[2].Value.ToLowerInvariant() + "',");
             });
             // TOP n: the LIMIT goes where the SELECT's own statement ends (its closing parenthesis, a ; or the end)
-            for (Match m = Top.Match(Masked(sql)); m.Success; m = Top.Match(Masked(sql)))
+            for (string masked = Masked(sql); Top.Match(masked) is Match m && m.Success; masked = Masked(sql))
             {
                 string n = m.Groups[3].Success ? m.Groups[3].Value : m.Groups[4].Value;
-                string masked = Masked(sql);
                 int end = m.Index + m.Length, depth = 0;
                 while (end < masked.Length && !(depth == 0 && (masked[end] == ')' || masked[end] == ';')))
                 {

@@ -219,11 +219,10 @@ namespace TdsServer
                 return Execute(w, sql, args, doneToken, false, behavior);
             try
             {
-                if (pg.State != System.Data.ConnectionState.Open) { pg.Dispose(); pg = dataSource.OpenConnection(); tx = null; }
+                EnsureOpen();
                 using (var cmd = new NpgsqlCommand(condition, pg, tx))
                 {
-                    foreach (var (name, _, value) in args)
-                        cmd.Parameters.Add(new NpgsqlParameter(name, NpgsqlDbType.Unknown) { Value = value ?? DBNull.Value });
+                    Bind(cmd, args);
                     if ((bool)cmd.ExecuteScalar() == negated) return false;
                 }
             }
@@ -243,23 +242,13 @@ namespace TdsServer
             NpgsqlTransaction t = null;
             try
             {
-                if (pg.State != System.Data.ConnectionState.Open)
-                {
-                    pg.Dispose();
-                    pg = dataSource.OpenConnection();
-                    tx = null;
-                }
+                EnsureOpen();
                 ownTx = procCall && tx == null;
                 t = ownTx ? pg.BeginTransaction() : tx;
                 var cursors = new List<string>();
                 using (var cmd = new NpgsqlCommand(sql, pg, t))
                 {
-                    // values go as untyped text so that PostgreSQL picks the types; binary as bytea. Named ones
-                    // bind to @names in the text, unnamed ones to $1, $2, ...
-                    foreach (var (name, _, value) in args)
-                        cmd.Parameters.Add(value == null ? new NpgsqlParameter(name, DBNull.Value)
-                            : value is byte[] ? new NpgsqlParameter(name, NpgsqlDbType.Bytea) { Value = value }
-                            : new NpgsqlParameter(name, NpgsqlDbType.Unknown) { Value = value });
+                    Bind(cmd, args);
                     using (var reader = cmd.ExecuteReader(behavior))
                     {
                         do
@@ -292,6 +281,27 @@ namespace TdsServer
                     try { t?.Rollback(); } catch (Exception) { }
                 return Fail(w, ex);
             }
+        }
+
+        /// <summary>Opens PostgreSQL again when the connection was lost (its transaction with it).</summary>
+        void EnsureOpen()
+        {
+            if (pg.State == System.Data.ConnectionState.Open) return;
+            pg.Dispose();
+            pg = dataSource.OpenConnection();
+            tx = null;
+        }
+
+        /// <summary>
+        /// The values go as untyped text so that PostgreSQL picks the types; binary as bytea. Named ones
+        /// bind to @names in the text, unnamed ones to $1, $2, ...
+        /// </summary>
+        static void Bind(NpgsqlCommand cmd, List<(string name, byte status, object value)> args)
+        {
+            foreach (var (name, _, value) in args)
+                cmd.Parameters.Add(value == null ? new NpgsqlParameter(name, DBNull.Value)
+                    : value is byte[] ? new NpgsqlParameter(name, NpgsqlDbType.Bytea) { Value = value }
+                    : new NpgsqlParameter(name, NpgsqlDbType.Unknown) { Value = value });
         }
 
         bool Fail(TdsWriter w, Exception ex)
