@@ -329,8 +329,7 @@ BEGIN
     RETURN NEXT c2;
 END $$;
 
--- Marks the applications of the XML as uploaded (TA_Tbl_LeaveApplication.IsFTPUploaded, added in
--- zz_i4rest_borrowed.sql after the table).
+-- Marks the applications of the XML as uploaded (TA_Tbl_LeaveApplication.IsFTPUploaded, 63_leave.sql).
 CREATE FUNCTION TA_SP_UpdateFlagFTPUpload(ApplicationsXml text)
 RETURNS void LANGUAGE plpgsql AS $$
 BEGIN

@@ -31,6 +31,8 @@ ALTER TABLE TA_Tbl_LeaveApplication ADD COLUMN IF NOT EXISTS ApprovedDate timest
 ALTER TABLE TA_Tbl_LeaveApplication ADD COLUMN IF NOT EXISTS DeletedBy int;
 -- 1 while the application's days stand in the employee's leave taken (TA_Tbl_Emp_LeaveType).
 ALTER TABLE TA_Tbl_LeaveApplication ADD COLUMN IF NOT EXISTS IsCounted int NOT NULL DEFAULT 0;
+-- 1 once the Oracle export's FTP upload has sent the application (54_i4rest.sql).
+ALTER TABLE TA_Tbl_LeaveApplication ADD COLUMN IF NOT EXISTS IsFTPUploaded int NOT NULL DEFAULT 0;
 
 -- The medical certificate (or other proof) uploaded with an application.
 CREATE TABLE IF NOT EXISTS TA_Tbl_LeaveApplicationFiles (

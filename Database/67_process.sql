@@ -35,6 +35,26 @@ CREATE TABLE TA_Tbl_ProcessedData (
     HrsExtra         varchar(10),
     IsProcessed      int NOT NULL DEFAULT 1,
     ProcessedDate    timestamp NOT NULL DEFAULT now(),
+    -- The OT sanction (65_manual.sql): its status, Act* the hours sanctioned of each kind, the special
+    -- OT columns with their modified hours, the expiry date of approved OT and who modified it.
+    OverTimeStatus   varchar(20) NOT NULL DEFAULT 'Pending',
+    ActHrsOT         varchar(10),
+    ActOffOT         varchar(10),
+    ActHolOT         varchar(10),
+    SPEC_NormOT1     varchar(10) NOT NULL DEFAULT '00:00',
+    SPEC_NormOT2     varchar(10) NOT NULL DEFAULT '00:00',
+    SPEC_OffOT1      varchar(10) NOT NULL DEFAULT '00:00',
+    SPEC_OffOT2      varchar(10) NOT NULL DEFAULT '00:00',
+    SPEC_HOLOT1      varchar(10) NOT NULL DEFAULT '00:00',
+    SPEC_HOLOT2      varchar(10) NOT NULL DEFAULT '00:00',
+    Modified_Spec_NormOTHrs1 varchar(10),
+    Modified_Spec_NormOTHrs2 varchar(10),
+    Modified_Spec_OffOTHrs1  varchar(10),
+    Modified_Spec_OffOTHrs2  varchar(10),
+    Modified_Spec_HolOTHrs1  varchar(10),
+    Modified_Spec_HolOTHrs2  varchar(10),
+    OTExpiryDate     date,
+    OTModifiedBy     int,
     UNIQUE (Employee_Code_Id, Date)
 );
 
