@@ -76,6 +76,43 @@ public class ReportcoreTests
         Assert.DoesNotContain("window.open", page);
     }
 
+    /// <summary>
+    /// S04: the employee report's organisation filter (TA_uc_OrgLevelFilter_Updated_WithoutMandatory) as its
+    /// script drives it: the companies, the picked company's departments, the picked department (kept in the
+    /// session by the lookup page) limiting the report; "Select" gives the choice back to the company.
+    /// </summary>
+    [PageFact(Employee)]
+    public void S04_Organisation_filter_offers_the_company_s_departments_and_limits_the_report_to_the_one_picked()
+    {
+        const string Org = "Masters/TA_UI_Master_getOrg.aspx?level=";
+        using var site = SignIn();
+        site.Get(Employee);
+        Assert.Contains("chckLevel1_getOrg(0,0,", site.Text);
+        Assert.Contains("<name>Acme Industries</name>", site.Ajax(Org + "0"));
+        var units = site.Ajax(Org + "101");
+        Assert.Contains("<name>Finance</name>", units);
+        Assert.Contains("<name>Production</name>", units);
+        Assert.DoesNotContain("<name>Logistics</name>", units);
+        site.Ajax(Org + "103");
+        var form = new Dictionary<string, string> { ["__EVENTTARGET"] = Body + "btn_View", ["__EVENTARGUMENT"] = "",
+            [Body + "txtEmployeeId"] = "OL00", [Body + "ddlStatus"] = "All", [Body + "txtToDate"] = "" };
+        var viewer = OpenViewer(site, site.PostBack(Employee, null, form));
+        Assert.Contains("OL002", viewer);
+        Assert.DoesNotContain("OL001", viewer);
+        Assert.DoesNotContain("OL003", viewer);
+        Assert.Equal("OL002", Db.Scalar("SELECT e.Employee_Code_Id FROM TA_Tbl_Employee e JOIN TA_Tbl_EmployeeLevel l ON l.EmployeeId = e.Employee_Id " +
+            "WHERE l.LevelId = 103 AND e.Employee_Code_Id LIKE 'OL00_'"));
+
+        site.Get(Employee);
+        site.Ajax(Org + "101");
+        site.Ajax(Org + "103");
+        site.Ajax(Org + "Select&ses=101");
+        viewer = OpenViewer(site, site.PostBack(Employee, null, form));
+        Assert.Contains("OL001", viewer);
+        Assert.Contains("OL002", viewer);
+        Assert.DoesNotContain("OL003", viewer);
+    }
+
     [PageFact("Reports/TA_UI_Report_AuditTrail.aspx")]
     public void R15_Audit_trail_report_shows_the_log_of_the_period_and_operation()
     {
