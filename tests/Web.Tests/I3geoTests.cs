@@ -31,8 +31,6 @@ public class I3geoTests
         return site.PostBack(page, null, form);
     }
 
-    static string Alerts(string html) => string.Join(" ", Regex.Matches(html, @"alert\('[^']*'\)").Select(m => m.Value));
-
     static string Named(string html, string end) => Regex.Match(html, @"name=""([^""]*\$" + Regex.Escape(end) + @")""").Groups[1].Value;
 
     static string Day(int daysAhead) => DateTime.Today.AddDays(daysAhead).ToString("MM/dd/yyyy", System.Globalization.CultureInfo.InvariantCulture);

@@ -31,12 +31,6 @@ public class I3termTests
     }
 
     /// <summary>The postback target of a grid row's link button (the row that shows the text).</summary>
-    static string RowLink(string html, string rowText, string button)
-    {
-        int at = html.IndexOf(rowText, StringComparison.Ordinal);
-        return Regex.Match(html[at..], @"__doPostBack\(&#39;([^&]*\$" + button + @")&#39;|__doPostBack\('([^']*\$" + button + @")'").Groups.Cast<Group>().Skip(1).First(g => g.Success).Value;
-    }
-
     static Dictionary<string, string> DelimiterForm(string name, string source) => new()
     {
         [P + "txtRawDataFormat"] = name, [P + "ddlFileType"] = "Delimiter", [P + "ddlBrandType"] = "1",
@@ -64,7 +58,7 @@ public class I3termTests
         Assert.Equal("i3_swipes", site.Value(P + "txtTableName"));
 
         // Edit: the list sends the encrypted id to the modify page, which fills the form.
-        site.PostBack(List, null, new Dictionary<string, string> { ["__EVENTTARGET"] = RowLink(site.Get(List), "I3 Postgres", "btnEdit"), ["__EVENTARGUMENT"] = "" });
+        site.PostBack(List, null, new Dictionary<string, string> { ["__EVENTTARGET"] = RowButton(site.Get(List), "I3 Postgres", "$btnEdit"), ["__EVENTARGUMENT"] = "" });
         Assert.Contains("TA_UI_Master_TerminalDatatypeModify.aspx", site.Url);
         Assert.Equal("reader", site.Value(P + "txtRDBMSReaderNo"));
         Assert.Equal("punched", site.Value(P + "txtRDBMSDateTime"));

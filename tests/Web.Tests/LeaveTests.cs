@@ -22,8 +22,6 @@ public class LeaveTests
         return site;
     }
 
-    static string Alerts(string html) => string.Join(" ", Regex.Matches(html, @"alert\('[^']*'\)").Select(m => m.Value));
-
     static string Day(int fromToday) => DateTime.Today.AddDays(fromToday).ToString("MM/dd/yyyy", CultureInfo.InvariantCulture);
 
     static long Id(string code) => Convert.ToInt64(Db.Scalar("SELECT Employee_Id FROM TA_Tbl_Employee WHERE Employee_Code_Id = $1", code));
@@ -194,8 +192,7 @@ public class LeaveTests
 
         using var admin = SignIn("admin", "admin@123");
         admin.Get(List);
-        string row = Regex.Match(admin.Text, @"<tr[^>]*>(?:(?!</tr>).)*T03 long trip(?:(?!</tr>).)*</tr>", RegexOptions.Singleline).Value;
-        string button = Regex.Match(row, @"__doPostBack\(&#39;([^&]*btn_delete)&#39;").Groups[1].Value;
+        string button = RowButton(admin.Text, "T03 long trip", "btn_delete");
         Assert.NotEqual("", button);
         admin.PostBack(List, null, new Dictionary<string, string> { ["__EVENTTARGET"] = button, ["__EVENTARGUMENT"] = "" });
         Assert.Contains("Leave Application deleted successfully", admin.Text);

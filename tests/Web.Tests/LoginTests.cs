@@ -19,8 +19,6 @@ public class LoginTests
         return site;
     }
 
-    static string Alerts(string html) => string.Join(" ", Regex.Matches(html, @"alert\('[^']*'\)").Select(m => m.Value));
-
     [PageFact("Landing.aspx")]
     public void L01_sign_in_fills_the_session_behind_the_licence_gate()
     {

@@ -23,8 +23,6 @@ public class M004Tests
         return site;
     }
 
-    static string Alerts(string html) => string.Join(" ", Regex.Matches(html, @"alert\('([^']*)'\)").Select(m => m.Groups[1].Value));
-
     /// <summary>Posts a link button (__doPostBack) of the last page with the fields given.</summary>
     static string Click(SiteClient site, string page, string target, Dictionary<string, string> fields = null)
     {
@@ -32,13 +30,6 @@ public class M004Tests
         fields["__EVENTTARGET"] = target;
         fields["__EVENTARGUMENT"] = "";
         return site.PostBack(page, null, fields);
-    }
-
-    /// <summary>The __doPostBack target of the grid link (Edit or Delete) in the row showing the text.</summary>
-    static string RowLink(string html, string rowText, string link)
-    {
-        var row = Regex.Matches(html, @"<tr id=""[^""]*DXDataRow\d+"">.*?</tr>", RegexOptions.Singleline).Select(m => m.Value).First(r => r.Contains(rowText));
-        return Regex.Match(row, @"__doPostBack\(&#39;([^&]*\$" + link + ")&#39;").Groups[1].Value;
     }
 
     /// <summary>The shift list as the user turns its pages (new shifts come last) until one shows the text.</summary>
@@ -66,7 +57,7 @@ public class M004Tests
     static string AddShift(SiteClient site, Dictionary<string, string> fields)
     {
         site.Get(ShiftAdd);
-        return Alerts(Click(site, ShiftAdd, P + "btn_Add", fields));
+        return AlertTexts(Click(site, ShiftAdd, P + "btn_Add", fields));
     }
 
     [PageFact("Masters/TA_UI_Master_ShiftDetails.aspx")]
@@ -88,25 +79,25 @@ public class M004Tests
         Assert.Contains(">09:00:00 AM TO 01:00:00 PM<", view);
 
         ShiftListWith(site, ">D9<");
-        Click(site, ShiftList, RowLink(site.Text, ">D9<", "btnEdit"));
+        Click(site, ShiftList, RowButton(site.Text, ">D9<", "$btnEdit"));
         Assert.EndsWith("TA_UI_Master_ShiftModify.aspx", site.Url);
         Assert.Equal("Day Nine", site.Value(P + "txt_ShiftName"));
-        Assert.Equal("Shift saved successfully", Alerts(Click(site, "Masters/TA_UI_Master_ShiftModify.aspx?SID=" + id, P + "btn_Save",
+        Assert.Equal("Shift saved successfully", AlertTexts(Click(site, "Masters/TA_UI_Master_ShiftModify.aspx?SID=" + id, P + "btn_Save",
             new() { [P + "ddlCompany"] = "101", [P + "ddlEmpCatagory"] = "0", [P + "txt_ShiftName"] = "Day Nine Long", [P + "txt_GraceShiftIn"] = "00:15" })));
         Assert.Equal("00:15", ShiftValue("Shift_GraceInTime", "Day Nine Long"));
 
         site.Get("Masters/TA_UI_Master_ShiftView.aspx?ShiftId=" + id);
-        Assert.Contains("Shift deleted successfully", Alerts(site.PostBack("Masters/TA_UI_Master_ShiftView.aspx?ShiftId=" + id, "btn_Delete")));
+        Assert.Contains("Shift deleted successfully", AlertTexts(site.PostBack("Masters/TA_UI_Master_ShiftView.aspx?ShiftId=" + id, "btn_Delete")));
         Assert.Equal(1, ShiftValue("Isdeleted", "Day Nine Long"));
         site.Get("Masters/TA_UI_Master_ShiftView.aspx?ShiftId=" + id);
-        Assert.Contains("Shift restored successfully", Alerts(site.PostBack("Masters/TA_UI_Master_ShiftView.aspx?ShiftId=" + id, "btn_Restore")));
+        Assert.Contains("Shift restored successfully", AlertTexts(site.PostBack("Masters/TA_UI_Master_ShiftView.aspx?ShiftId=" + id, "btn_Restore")));
         Assert.Equal(0, ShiftValue("Isdeleted", "Day Nine Long"));
 
         ShiftListWith(site, ">E6<");
-        Assert.Contains("Shift deleted successfully", Alerts(Click(site, ShiftList, RowLink(site.Text, ">E6<", "btnDelete"))));
+        Assert.Contains("Shift deleted successfully", AlertTexts(Click(site, ShiftList, RowButton(site.Text, ">E6<", "$btnDelete"))));
         Assert.Null(ShiftValue("Shift_Id", "Early Six"));
         site.Get(ShiftList);
-        Assert.Contains("Shift deleted successfully", Alerts(Click(site, ShiftList, P + "btn_PermanentDelete", new() { [P + "hdnSelectRow"] = id.ToString() })));
+        Assert.Contains("Shift deleted successfully", AlertTexts(Click(site, ShiftList, P + "btn_PermanentDelete", new() { [P + "hdnSelectRow"] = id.ToString() })));
         Assert.Null(ShiftValue("Shift_Id", "Day Nine Long"));
     }
 
@@ -133,7 +124,7 @@ public class M004Tests
         site.Get("Masters/TA_UI_Master_ShiftView.aspx?ShiftId=" + id);
         Assert.Contains("disabled", Regex.Match(site.Text, @"<input[^>]*name=""btn_Delete""[^>]*>").Value);
         site.Get(ShiftList);
-        Assert.StartsWith("Shift cannot be deleted", Alerts(Click(site, ShiftList, P + "btn_PermanentDelete", new() { [P + "hdnSelectRow"] = id.ToString() })));
+        Assert.StartsWith("Shift cannot be deleted", AlertTexts(Click(site, ShiftList, P + "btn_PermanentDelete", new() { [P + "hdnSelectRow"] = id.ToString() })));
         Assert.Equal(0, ShiftValue("Isdeleted", "Late Two"));
     }
 
@@ -149,7 +140,7 @@ public class M004Tests
         Assert.Equal("", AddShift(site, second));
         Assert.Contains("Default Shift Already Defined For This Company", site.Text);
         second[P + "DefaultShiftCount"] = "true";
-        Assert.Equal("Shift saved successfully", Alerts(Click(site, ShiftAdd, P + "btn_Add", second)));
+        Assert.Equal("Shift saved successfully", AlertTexts(Click(site, ShiftAdd, P + "btn_Add", second)));
         Assert.Equal(0, ShiftValue("DefaultShift", "Default Old"));
         Assert.Equal(1, ShiftValue("DefaultShift", "Default New"));
 
@@ -192,7 +183,7 @@ public class M004Tests
     {
         site.Get(HolidayAdd);
         foreach (var level in levels) fields[LevelBox(site.Text, level)] = "on";
-        return Alerts(site.PostBack(HolidayAdd, P + "btn_save", fields));
+        return AlertTexts(site.PostBack(HolidayAdd, P + "btn_save", fields));
     }
 
     static object HolidayValue(string column, string description) => Db.Scalar($"SELECT {column} FROM TA_Tbl_Holiday WHERE Holiday_Description = $1", description);
@@ -212,11 +203,11 @@ public class M004Tests
         Assert.Contains(">Finance<", list);
         Assert.Contains(">Assumption<", list);
 
-        Click(site, HolidayList, RowLink(list, ">Carnival<", "btnEdit"));
+        Click(site, HolidayList, RowButton(list, ">Carnival<", "$btnEdit"));
         Assert.EndsWith("TA_UI_Master_HolidayModify.aspx", site.Url);
         Assert.Equal($"02/16/{Year}", site.Value(P + "txt_HFromDate"));
         Assert.Contains("checked", Regex.Match(site.Text, @"<input[^>]*" + LevelBox(site.Text, "Finance") + @"""[^>]*>").Value);
-        Assert.Equal("Holiday modified successfully", Alerts(site.PostBack("Masters/TA_UI_Master_HolidayModify.aspx?Holiday_Id=" + id, P + "btn_modify", new Dictionary<string, string>
+        Assert.Equal("Holiday modified successfully", AlertTexts(site.PostBack("Masters/TA_UI_Master_HolidayModify.aspx?Holiday_Id=" + id, P + "btn_modify", new Dictionary<string, string>
         {
             [P + "ddl_Holidaytype"] = "Global Holiday", [P + "txt_HToDate"] = $"02/18/{Year}", [P + "txt_HDescription"] = "Carnival days",
             [LevelBox(site.Text, "Finance")] = "on", [LevelBox(site.Text, "Production")] = "on",
@@ -229,10 +220,10 @@ public class M004Tests
         Assert.Equal("List of Holidays.xlsx", site.Response.Content.Headers.ContentDisposition.FileName.Trim('"'));
 
         site.Get(HolidayList);
-        Assert.Equal("Holiday deleted successfully", Alerts(Click(site, HolidayList, RowLink(site.Text, ">Assumption<", "btnDelete"))));
+        Assert.Equal("Holiday deleted successfully", AlertTexts(Click(site, HolidayList, RowButton(site.Text, ">Assumption<", "$btnDelete"))));
         Assert.Null(HolidayValue("Holiday_Id", "Assumption"));
         site.Get(HolidayList);
-        Assert.Equal("Holiday deleted successfully", Alerts(Click(site, HolidayList, P + "btn_PermanentDelete", new() { [P + "hdnSelectRow"] = id.ToString() })));
+        Assert.Equal("Holiday deleted successfully", AlertTexts(Click(site, HolidayList, P + "btn_PermanentDelete", new() { [P + "hdnSelectRow"] = id.ToString() })));
         Assert.Null(HolidayValue("Holiday_Id", "Carnival days"));
         Assert.Equal(0L, Db.Scalar("SELECT count(*) FROM TA_Tbl_Holiday_Levels WHERE Holiday_Id = $1", id));
     }

@@ -29,16 +29,6 @@ public class M006Tests
         return site.PostBack(page, null, form);
     }
 
-    static string Alerts(string html) => string.Join(" ", Regex.Matches(html, @"alert\('[^']*'\)").Select(m => m.Value));
-
-    /// <summary>The unique id of the row link (EditLinkButton, btnDelete) of the grid row whose text holds the value.</summary>
-    static string RowLink(string html, string value, string link)
-    {
-        var row = Regex.Matches(html, "<tr id=\"[^\"]*DXDataRow\\d+\">(.*?)</tr>", RegexOptions.Singleline)
-            .Select(m => m.Groups[1].Value).First(r => r.Contains(">" + value + "<"));
-        return Regex.Match(row, @"__doPostBack\(&#39;([^&]*\$" + link + @")&#39;").Groups[1].Value;
-    }
-
     static object Row(string sql, params object[] args) => Db.Scalar(sql, args);
 
     [PageFact("Masters/TA_UI_MasterLeaveTypeList.aspx")]
@@ -61,7 +51,7 @@ public class M006Tests
         Assert.Contains(">M13 Maternity<", list);
         var id = Convert.ToInt32(Row("SELECT LeaveType_Id FROM TA_Tbl_LeaveType WHERE LeaveType = 'M13 Maternity'"));
 
-        Click(site, "Masters/TA_UI_MasterLeaveTypeList.aspx", RowLink(list, "M13 Maternity", "EditLinkButton"));
+        Click(site, "Masters/TA_UI_MasterLeaveTypeList.aspx", RowButton(list, ">M13 Maternity<", "$EditLinkButton"));
         Assert.EndsWith("TA_UI_MasterLeaveTypeModify.aspx", site.Url);
         Assert.Equal("M13 Maternity", site.Value(P + "txt_LeaveType"));
         Click(site, "Masters/TA_UI_MasterLeaveTypeModify.aspx?LeaveId=" + id, P + "btn_save", (P + "txt_LeaveType", "M13 Maternity Paid"),
@@ -81,7 +71,7 @@ public class M006Tests
         Assert.Equal(false, Row("SELECT IsDeleted FROM TA_Tbl_LeaveType WHERE LeaveType_Id = $1", id));
 
         list = site.Get("Masters/TA_UI_MasterLeaveTypeList.aspx");
-        Click(site, "Masters/TA_UI_MasterLeaveTypeList.aspx", RowLink(list, "M13 Maternity Paid", "btnDelete"));
+        Click(site, "Masters/TA_UI_MasterLeaveTypeList.aspx", RowButton(list, ">M13 Maternity Paid<", "$btnDelete"));
         Assert.Equal(0L, Row("SELECT count(*) FROM TA_Tbl_LeaveType WHERE LeaveType_Id = $1", id));
     }
 
@@ -100,7 +90,7 @@ public class M006Tests
         Assert.Equal(0L, Row("SELECT count(*) FROM TA_Tbl_LeaveType WHERE LeaveType = 'M13 Second Factor'"));
 
         var list = site.Get("Masters/TA_UI_MasterLeaveTypeList.aspx");
-        Click(site, "Masters/TA_UI_MasterLeaveTypeList.aspx", RowLink(list, "M13 Applied", "btnDelete"));
+        Click(site, "Masters/TA_UI_MasterLeaveTypeList.aspx", RowButton(list, ">M13 Applied<", "$btnDelete"));
         Assert.Contains("Cannot Delete this Record. It is Already mapped", site.Text);
         Click(site, "Masters/TA_UI_MasterLeaveTypeList.aspx", P + "btn_PermanentDelete", (P + "hdnSelectRow", applied.ToString()));
         Assert.Equal(1L, Row("SELECT count(*) FROM TA_Tbl_LeaveType WHERE LeaveType_Id = $1", applied));
@@ -125,7 +115,7 @@ public class M006Tests
 
         var list = site.Get("Masters/TA_UI_Master_AttandanceCode.aspx");
         Assert.Contains(">M15P<", list);
-        Click(site, "Masters/TA_UI_Master_AttandanceCode.aspx", RowLink(list, "M15P", "EditLinkButton"));
+        Click(site, "Masters/TA_UI_Master_AttandanceCode.aspx", RowButton(list, ">M15P<", "$EditLinkButton"));
         Assert.Equal("M15P", site.Value(P + "txt_AttandanceCode"));
         var id = Convert.ToInt32(Row("SELECT AttandanceID FROM TA_Tbl_AttandanceCode WHERE AttandanceCode = 'M15P'"));
         Click(site, "Masters/TA_UI_Master_AttandanceCodeModify.aspx?Id=" + id, P + "btn_add", (P + "txt_AttandanceCode", "M15L"),
@@ -135,7 +125,7 @@ public class M006Tests
 
         list = site.Get("Masters/TA_UI_Master_AttandanceCode.aspx");
         Assert.Contains(">Beta Trading<", list);
-        Click(site, "Masters/TA_UI_Master_AttandanceCode.aspx", RowLink(list, "M15L", "btnDelete"));
+        Click(site, "Masters/TA_UI_Master_AttandanceCode.aspx", RowButton(list, ">M15L<", "$btnDelete"));
         Assert.Contains("Attandance Code deleted successfully", Alerts(site.Text));
         Assert.Equal(0L, Row("SELECT count(*) FROM TA_Tbl_AttandanceCode WHERE AttandanceID = $1", id));
     }
@@ -158,7 +148,7 @@ public class M006Tests
 
         var list = site.Get("Masters/TA_UI_Master_OverTimeType.aspx");
         Assert.Contains(">M16 Weekday<", list);
-        Click(site, "Masters/TA_UI_Master_OverTimeType.aspx", RowLink(list, "M16 Weekend", "EditLinkButton"));
+        Click(site, "Masters/TA_UI_Master_OverTimeType.aspx", RowButton(list, ">M16 Weekend<", "$EditLinkButton"));
         var id = Convert.ToInt32(Row("SELECT OtTypeID FROM TA_Tbl_OtType WHERE OtType = 'M16 Weekend'"));
         Click(site, "Masters/TA_UI_Master_OverTimeTypeModify.aspx?Id=" + id, P + "btn_add", (P + "txt_OverTimeType", "M16 Holiday"),
             (P + "ddlOt", "Holiday"), (P + "ddlCompany", "101"));
@@ -206,7 +196,7 @@ public class M006Tests
         Assert.Contains("<b>DOOR-2</b>", view);
 
         site.Get("Masters/TA_UI_Master_Entrance.aspx");
-        Click(site, "Masters/TA_UI_Master_Entrance.aspx", RowLink(list, "M20 North", "EditLinkButton"));
+        Click(site, "Masters/TA_UI_Master_Entrance.aspx", RowButton(list, ">M20 North<", "$EditLinkButton"));
         Assert.Equal("M20 North", site.Value(P + "txt_EntranceName"));
         const string level = P + "Ta_uc_OrganizationLevels_Modify1$1";
         var modify = "Masters/TA_UI_Master_EntranceModify.aspx?Entrance_Id=" + id;
@@ -234,7 +224,7 @@ public class M006Tests
         site.Get("Masters/TA_UI_Master_EntranceView.aspx?Entrance_Id=" + id);
         Assert.Matches("name=\"btn_delete\"[^>]*disabled", site.Text);
         site.Get("Masters/TA_UI_Master_Entrance.aspx");
-        Click(site, "Masters/TA_UI_Master_Entrance.aspx", RowLink(site.Text, "M20 Used", "btnDelete"));
+        Click(site, "Masters/TA_UI_Master_Entrance.aspx", RowButton(site.Text, ">M20 Used<", "$btnDelete"));
         Assert.Equal(1L, Row("SELECT count(*) FROM TA_Tbl_Entrance WHERE Entrance_Id = $1", id));
     }
 
@@ -275,7 +265,7 @@ public class M006Tests
         var list = site.Get("Masters/TA_UI_Master_PunchTypes_List.aspx");
         Assert.Contains(">M21-8<", list);
         var id = Convert.ToInt32(Row("SELECT PunchType_Id FROM TA_Tbl_PunchType WHERE Value = 'M21-8'"));
-        Click(site, "Masters/TA_UI_Master_PunchTypes_List.aspx", RowLink(list, "M21-8", "EditLinkButton"));
+        Click(site, "Masters/TA_UI_Master_PunchTypes_List.aspx", RowButton(list, ">M21-8<", "$EditLinkButton"));
         Assert.Equal("M21-8", site.Value(P + "txt_Value"));
         Click(site, "Masters/TA_UI_Master_PunchTypes_Modify.aspx?PunchType_Id=" + id, P + "btn_add", (P + "ddl_TerminalId", "903"),
             (P + "ddl_PunchTypes", "LunchOut"), (P + "txt_Value", "M21-9"));
@@ -289,7 +279,7 @@ public class M006Tests
         Click(site, view, "btn_Restore");
         Assert.Equal(false, Row("SELECT IsDeleted FROM TA_Tbl_PunchType WHERE PunchType_Id = $1", id));
         list = site.Get("Masters/TA_UI_Master_PunchTypes_List.aspx");
-        Click(site, "Masters/TA_UI_Master_PunchTypes_List.aspx", RowLink(list, "M21-9", "btnDelete"));
+        Click(site, "Masters/TA_UI_Master_PunchTypes_List.aspx", RowButton(list, ">M21-9<", "$btnDelete"));
         Assert.Equal(0L, Row("SELECT count(*) FROM TA_Tbl_PunchType WHERE PunchType_Id = $1", id));
     }
 
@@ -299,7 +289,7 @@ public class M006Tests
         using var site = SignIn();
         Db.Execute("INSERT INTO TA_Tbl_PunchType (Terminal_Id, PunchType, Value) VALUES (904, 'In', 'M21-USED')");
         var list = site.Get("Masters/TA_UI_Master_PunchTypes_List.aspx");
-        Click(site, "Masters/TA_UI_Master_PunchTypes_List.aspx", RowLink(list, "M21-USED", "btnDelete"));
+        Click(site, "Masters/TA_UI_Master_PunchTypes_List.aspx", RowButton(list, ">M21-USED<", "$btnDelete"));
         Assert.Contains("Punch Type cannot be deleted", Alerts(site.Text));
         Assert.Equal(1L, Row("SELECT count(*) FROM TA_Tbl_PunchType WHERE Value = 'M21-USED'"));
 
@@ -369,7 +359,7 @@ public class M006Tests
         Assert.Contains("M14 Casual", view);
 
         site.Get("Masters/TA_UI_MasterLeavePolicyList.aspx");
-        Click(site, "Masters/TA_UI_MasterLeavePolicyList.aspx", RowLink(list, "M14 Staff", "EditLinkButton"));
+        Click(site, "Masters/TA_UI_MasterLeavePolicyList.aspx", RowButton(list, ">M14 Staff<", "$EditLinkButton"));
         Assert.Equal("M14 Staff", site.Value(P + "txt_PolicyName"));
         var sick = PolicyRow(site.Text, "M14 Sick");
         Click(site, "Masters/TA_UI_MasterLeavePolicyModify.aspx?Policy_Id=" + id, P + "btn_save", (P + "txt_PolicyName", "M14 Staff A"),
@@ -379,7 +369,7 @@ public class M006Tests
         Assert.Equal("M14 Sick 9", Row("SELECT string_agg(l.LeaveType || ' ' || d.MaxDays_applicable, ',') FROM TA_Tbl_LeavePolicyDetails d JOIN TA_Tbl_LeaveType l ON l.LeaveType_Id = d.LeaveType_Id WHERE d.LeavePolicy_Id = $1", id));
 
         list = site.Get("Masters/TA_UI_MasterLeavePolicyList.aspx");
-        Click(site, "Masters/TA_UI_MasterLeavePolicyList.aspx", RowLink(list, "M14 Staff A", "btnDelete"));
+        Click(site, "Masters/TA_UI_MasterLeavePolicyList.aspx", RowButton(list, ">M14 Staff A<", "$btnDelete"));
         Assert.Contains("Leave policy deleted successfully", site.Text);
         Assert.Equal(0L, Row("SELECT count(*) FROM TA_Tbl_LeavePolicyDetails WHERE LeavePolicy_Id = $1", id));
     }
@@ -395,7 +385,7 @@ public class M006Tests
         var id = Convert.ToInt32(Row("SELECT LeavePolicy_Id FROM TA_Tbl_LeavePolicy WHERE PolicyName = 'M14 Given'"));
         Db.Execute("INSERT INTO TA_Tbl_Designation (TitleName, LeavePolicyId) VALUES ('M14 Clerk', $1)", id);
         var list = site.Get("Masters/TA_UI_MasterLeavePolicyList.aspx");
-        Click(site, "Masters/TA_UI_MasterLeavePolicyList.aspx", RowLink(list, "M14 Given", "btnDelete"));
+        Click(site, "Masters/TA_UI_MasterLeavePolicyList.aspx", RowButton(list, ">M14 Given<", "$btnDelete"));
         Assert.Contains("Leave policy cannot be deleted", site.Text);
         Assert.Equal(1L, Row("SELECT count(*) FROM TA_Tbl_LeavePolicy WHERE LeavePolicy_Id = $1", id));
     }

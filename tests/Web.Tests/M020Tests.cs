@@ -31,8 +31,7 @@ public class M020Tests
     static string ClickRow(SiteClient site, string list, string text, string button)
     {
         site.Get(list);
-        var row = Regex.Match(site.Text, "<tr[^>]*>((?:(?!</tr>).)*>" + Regex.Escape(text) + "<.*?)</tr>", RegexOptions.Singleline).Groups[1].Value;
-        var target = Regex.Match(row, "__doPostBack\\(&#39;([^&]*\\$" + button + ")&#39;").Groups[1].Value;
+        var target = RowButton(site.Text, ">" + text + "<", "$" + button);
         Assert.NotEqual("", target);
         return site.PostBack(list, null, new Dictionary<string, string> { ["__EVENTTARGET"] = target, ["__EVENTARGUMENT"] = "" });
     }

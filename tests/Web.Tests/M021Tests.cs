@@ -42,8 +42,6 @@ public class M021Tests
         return site.PostBack(page, null, fields);
     }
 
-    static string Alerts(string html) => string.Join(" ", Regex.Matches(html, @"alert\('[^']*'\)").Select(m => m.Value));
-
     static int GroupId(string name) => Convert.ToInt32(Db.Scalar("SELECT groupId FROM TA_Tbl_Usergroup WHERE groupName = $1 AND IsDeleted = 0", name));
 
     [PageFact("Masters/TA_UI_Master_groupView.aspx")]

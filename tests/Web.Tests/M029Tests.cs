@@ -22,20 +22,12 @@ public class M029Tests
         return site;
     }
 
-    static string Alerts(string html) => string.Join(" ", Regex.Matches(html, @"alert\('([^']*)'\)").Select(m => m.Groups[1].Value));
-
     static string Click(SiteClient site, string page, string target, Dictionary<string, string> fields = null)
     {
         fields ??= new Dictionary<string, string>();
         fields["__EVENTTARGET"] = target;
         fields["__EVENTARGUMENT"] = "";
         return site.PostBack(page, null, fields);
-    }
-
-    static string RowLink(string html, string rowText, string link)
-    {
-        var row = Regex.Matches(html, @"<tr id=""[^""]*DXDataRow\d+"">.*?</tr>", RegexOptions.Singleline).Select(m => m.Value).First(r => r.Contains(rowText));
-        return Regex.Match(row, @"__doPostBack\(&#39;([^&]*\$" + link + ")&#39;").Groups[1].Value;
     }
 
     [Fact]
@@ -93,7 +85,7 @@ public class M029Tests
         foreach (var (name, amount) in new[] { ("Bus fare M28", "1500"), ("Cab fare M28", "2500") })
         {
             site.Get(CaAdd);
-            Assert.Contains("Conveyance Allowance saved successfully", Alerts(Click(site, CaAdd, P + "btn_save", Policy(name, "3000", amount))));
+            Assert.Contains("Conveyance Allowance saved successfully", AlertTexts(Click(site, CaAdd, P + "btn_save", Policy(name, "3000", amount))));
         }
         var list = site.Get(CaList);
         Assert.Contains("Bus fare M28", list);
@@ -106,15 +98,15 @@ public class M029Tests
         Assert.Contains(">2500<", view);
 
         list = site.Get(CaList);
-        Click(site, CaList, RowLink(list, "Cab fare M28", "btnEdit"));
+        Click(site, CaList, RowButton(list, "Cab fare M28", "$btnEdit"));
         Assert.Equal($"/Masters/TA_UI_Master_ConveyanceAllowanceEdit.aspx", site.Url);
         Assert.Equal("Cab fare M28", site.Value(P + "txt_PolicyName"));
         var edit = $"Masters/TA_UI_Master_ConveyanceAllowanceEdit.aspx?C_Id={id}";
-        Assert.Contains("modified successfully", Alerts(Click(site, edit, P + "btn_save", Policy("Cab fare M28", "4000", "2750"))));
+        Assert.Contains("modified successfully", AlertTexts(Click(site, edit, P + "btn_save", Policy("Cab fare M28", "4000", "2750"))));
         Assert.Equal(2750L, Db.Scalar("SELECT conAmount FROM TA_Tbl_ConveyancePolicy WHERE C_Id = $1", id));
 
         list = site.Get(CaList);
-        Assert.Contains("Deleted successfully", Alerts(Click(site, CaList, RowLink(list, "Bus fare M28", "btnDelete"))));
+        Assert.Contains("Deleted successfully", AlertTexts(Click(site, CaList, RowButton(list, "Bus fare M28", "$btnDelete"))));
         Assert.Equal(1, Db.Scalar("SELECT IsDeleted FROM TA_Tbl_ConveyancePolicy WHERE ConPolicyName = 'Bus fare M28'"));
     }
 
@@ -125,14 +117,14 @@ public class M029Tests
         site.Get(CaAdd);
         Click(site, CaAdd, P + "btn_save", Policy("Walk M28", "100", "50"));
         site.Get(CaAdd);
-        Assert.Contains("Policy name already exists", Alerts(Click(site, CaAdd, P + "btn_save", Policy("walk m28", "100", "60"))));
+        Assert.Contains("Policy name already exists", AlertTexts(Click(site, CaAdd, P + "btn_save", Policy("walk m28", "100", "60"))));
         Assert.Equal(1L, Db.Scalar("SELECT count(*) FROM TA_Tbl_ConveyancePolicy WHERE lower(ConPolicyName) = 'walk m28'"));
 
         var id = Db.Scalar("SELECT C_Id FROM TA_Tbl_ConveyancePolicy WHERE ConPolicyName = 'Walk M28'");
         var list = site.Get(CaList);
-        Click(site, CaList, RowLink(list, "Walk M28", "btnDelete"));
+        Click(site, CaList, RowButton(list, "Walk M28", "$btnDelete"));
         site.Get(CaList);
-        Assert.Contains("Record Sucessfully Deleted", Alerts(Click(site, CaList, P + "btn_PermanentDelete", new() { [P + "hdnSelectRow"] = id.ToString() })));
+        Assert.Contains("Record Sucessfully Deleted", AlertTexts(Click(site, CaList, P + "btn_PermanentDelete", new() { [P + "hdnSelectRow"] = id.ToString() })));
         Assert.Equal(0L, Db.Scalar("SELECT count(*) FROM TA_Tbl_ConveyancePolicy WHERE ConPolicyName = 'Walk M28'"));
     }
 
@@ -142,7 +134,7 @@ public class M029Tests
     static string AddVehicle(SiteClient site, string no, string desc)
     {
         site.Get(VehAdd);
-        return Alerts(site.PostBack(VehAdd, P + "btn_save", new Dictionary<string, string> { [P + "txtVehicleNo"] = no, [P + "txtVehicleDesc"] = desc }));
+        return AlertTexts(site.PostBack(VehAdd, P + "btn_save", new Dictionary<string, string> { [P + "txtVehicleNo"] = no, [P + "txtVehicleDesc"] = desc }));
     }
 
     /// <summary>
@@ -156,7 +148,7 @@ public class M029Tests
         if (level != 0) site.Get($"Masters/TA_UI_Master_getOrg.aspx?level={level}");
         if (backTo >= 0) site.Get($"Masters/TA_UI_Master_getOrg.aspx?level=Select&ses={backTo}");
         typeof(SiteClient).GetProperty("Text").SetValue(site, form);
-        return Alerts(site.PostBack(RouteAdd, P + "btn_save", new Dictionary<string, string> { [P + "ddl_VehicleNo"] = vehicleId.ToString(), [P + "txtRouteName"] = name, [P + "txtRouteDesc"] = "via " + name }));
+        return AlertTexts(site.PostBack(RouteAdd, P + "btn_save", new Dictionary<string, string> { [P + "ddl_VehicleNo"] = vehicleId.ToString(), [P + "txtRouteName"] = name, [P + "txtRouteDesc"] = "via " + name }));
     }
 
     [Fact]
@@ -204,12 +196,12 @@ public class M029Tests
 
         // A vehicle that a route uses, and a route that an employee rides, are kept.
         Assert.Contains(Db.Scalar("SELECT VehicleNo FROM TA_Tbl_TransportationVehicle WHERE VehicleId = $1", v1).ToString(), site.Get(VehList));
-        Assert.Contains("Vehicle cannot be deleted", Alerts(Click(site, VehList, RowLink(site.Text, "KA01-M29", "btnDelete"))));
+        Assert.Contains("Vehicle cannot be deleted", AlertTexts(Click(site, VehList, RowButton(site.Text, "KA01-M29", "$btnDelete"))));
         Assert.Equal(1L, Db.Scalar("SELECT count(*) FROM TA_Tbl_TransportationVehicle WHERE VehicleId = $1", v1));
         Db.Execute("UPDATE TA_Tbl_Employee SET Bus_Id = $1 WHERE Employee_Code_Id = 'E2901'", r1);
         Assert.Contains("Meena Iyer", site.Get($"Transactions/ManualEntryEmployeePopup.aspx?RouteId={r1}&InDate=01/01/2026"));
         site.Get(RouteList);
-        Assert.Contains("Route cannot be deleted", Alerts(Click(site, RouteList, RowLink(site.Text, "North M29", "btnDelete"))));
+        Assert.Contains("Route cannot be deleted", AlertTexts(Click(site, RouteList, RowButton(site.Text, "North M29", "$btnDelete"))));
         Assert.Equal(1L, Db.Scalar("SELECT count(*) FROM TA_Tbl_TransportationRoute WHERE Id = $1", r1));
         Db.Execute("UPDATE TA_Tbl_Employee SET Bus_Id = NULL WHERE Employee_Code_Id = 'E2901'");
 
@@ -221,7 +213,7 @@ public class M029Tests
         site.PostBack($"Masters/TA_UI_MasterTransportationRouteView.aspx?RouteId={r1}", "btn_Restore");
         Assert.Equal(0, Db.Scalar("SELECT IsDeleted FROM TA_Tbl_TransportationRoute WHERE Id = $1", r1));
         site.Get(RouteList);
-        Click(site, RouteList, RowLink(site.Text, "South M29", "btnDelete"));
+        Click(site, RouteList, RowButton(site.Text, "South M29", "$btnDelete"));
         Assert.Equal(0L, Db.Scalar("SELECT count(*) FROM TA_Tbl_TransportationRoute WHERE Route_Name = 'South M29'"));
     }
 
@@ -245,7 +237,7 @@ public class M029Tests
         Assert.NotEmpty(box);
         Click(site, WaAdd, box, new() { [box] = "on" });
         var fields = new Dictionary<string, string> { [P + "txtScheduleName"] = "Leave digest M32", [P + "ddlReportName"] = "248" };
-        Assert.Contains("Time", Alerts(site.PostBack(WaAdd, P + "btnSave", fields)), StringComparison.OrdinalIgnoreCase);
+        Assert.Contains("Time", AlertTexts(site.PostBack(WaAdd, P + "btnSave", fields)), StringComparison.OrdinalIgnoreCase);
         fields[P + "txtTimeToSendEmp"] = "09:30";
         site.PostBack(WaAdd, P + "btnSave", fields);
         Assert.Contains("TA_UI_WhatsAppScheduleList.aspx", site.Text);

@@ -22,8 +22,6 @@ public class ManualTests
 
     static string Day(int daysAgo) => DateTime.Today.AddDays(-daysAgo).ToString("MM/dd/yyyy", System.Globalization.CultureInfo.InvariantCulture);
 
-    static string Alerts(string html) => string.Join(" ", Regex.Matches(html, @"alert\('[^']*'\)").Select(m => m.Value));
-
     /// <summary>Company 101 lets employees request comp-off (half day 4 h, full day 8 h, 30 days valid); approval as given.</summary>
     static void Settings(int leaveSanction)
     {
@@ -120,10 +118,6 @@ public class ManualTests
     }
 
     /// <summary>The postback target of the button of the list row that shows the text.</summary>
-    static string RowButton(string html, string text, string button) => Regex.Match(
-        Regex.Match(html, "<tr[^>]*>((?:(?!</tr>).)*" + text + ".*?)</tr>", RegexOptions.Singleline).Groups[1].Value,
-        @"__doPostBack\(&#39;([^&]*" + button + ")&#39;").Groups[1].Value;
-
     [PageFact("Transactions/TA_UI_Transactions_ManualCompensationEntry_Edit.aspx")]
     public void A_credit_is_modified_and_viewed_but_one_taken_as_leave_is_neither_changed_nor_deleted()
     {

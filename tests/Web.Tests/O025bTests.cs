@@ -35,8 +35,6 @@ public class O025bTests
         return site.PostBack(page, null, form);
     }
 
-    static string Alerts(string html) => string.Join(" ", Regex.Matches(html, @"alert\('[^']*'\)").Select(m => m.Value));
-
     static string Day(int offset) => DateTime.Today.AddDays(offset).ToString("MM/dd/yyyy");
 
     static (string, string)[] News(string title, int from, int to) => new[] {

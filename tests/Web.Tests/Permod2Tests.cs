@@ -21,8 +21,6 @@ public class Permod2Tests
         return site;
     }
 
-    static string Alerts(string html) => string.Join(" ", Regex.Matches(html, @"alert\('[^']*'\)").Select(m => m.Value));
-
     static DateTime Day => DateTime.Today.AddDays(1);
 
     static int AddPermission(int employee, string reason) => Convert.ToInt32(Db.Scalar(

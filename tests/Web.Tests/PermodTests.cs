@@ -21,8 +21,6 @@ public class PermodTests
         return site;
     }
 
-    static string Alerts(string html) => string.Join(" ", Regex.Matches(html, @"alert\('[^']*'\)").Select(m => m.Value));
-
     /// <summary>
     /// The day the tests apply for: tomorrow, or today on the last day of the year (the page takes
     /// no time already past and none beyond the active year).

@@ -23,8 +23,6 @@ public class ShiftTests
         return site;
     }
 
-    static string Alerts(string html) => string.Join(" ", Regex.Matches(html, @"alert\('([^']*)'\)").Select(m => m.Groups[1].Value));
-
     static int EmpId(string code) => (int)Db.Scalar("SELECT Employee_Id FROM TA_Tbl_Employee WHERE Employee_Code_Id = $1", code);
     static int ShiftId(string name) => (int)Db.Scalar("SELECT Shift_Id FROM TA_Tbl_Shift WHERE Shift_ShortName = $1", name);
 
@@ -64,7 +62,7 @@ public class ShiftTests
         using var site = Admin();
         Clear(3, "SH001", "SH002");
         var page = Import(site, Row("SH001", 3, "AD", "AD", "AX"), Row("SH002", 3, "AN", "", "AD"));
-        Assert.Equal("Import Successed", Alerts(page));
+        Assert.Equal("Import Successed", AlertTexts(page));
         var day = new DateTime(Year, 3, 1);
         Assert.Equal("AD", ShiftOn("SH001", day));
         Assert.Equal("AX", ShiftOn("SH001", day.AddDays(2)));
@@ -72,7 +70,7 @@ public class ShiftTests
         Assert.Null(ShiftOn("SH002", day.AddDays(1)));
 
         page = Import(site, Row("SH001", 3, "ZZ", "AX"));
-        Assert.Equal("Import not Successed", Alerts(page));
+        Assert.Equal("Import not Successed", AlertTexts(page));
         Assert.Contains("Unknown shift ZZ", page);
         Assert.Equal("AD", ShiftOn("SH001", day));
     }
@@ -95,7 +93,7 @@ public class ShiftTests
     {
         using var site = Admin();
         Clear(5, "SH001");
-        Assert.Equal("Import Successed", Alerts(Import(site, Row("SH001", 5, "AD", "AD", "AD", "AD"))));
+        Assert.Equal("Import Successed", AlertTexts(Import(site, Row("SH001", 5, "AD", "AD", "AD", "AD"))));
 
         var page = View(site, "SH001", new DateTime(Year, 5, 1), new DateTime(Year, 5, 31));
         Assert.Contains(">SH001<", page);
@@ -124,7 +122,7 @@ public class ShiftTests
         using var site = Admin();
         Clear(7, "SH002");
         Db.Execute("DELETE FROM TA_Tbl_TemporaryShiftAllocation WHERE EmployeeId = $1", EmpId("SH002"));
-        Assert.Equal("Import Successed", Alerts(Import(site, Row("SH002", 7, "AD", "AD", "AD"))));
+        Assert.Equal("Import Successed", AlertTexts(Import(site, Row("SH002", 7, "AD", "AD", "AD"))));
         Db.Execute("INSERT INTO TA_Tbl_TemporaryShiftAllocation (EmployeeId, FromDate, ToDate, ShiftId) VALUES ($1, $2, $2, $3)",
             EmpId("SH002"), new DateTime(Year, 7, 2), ShiftId("AX"));
 
@@ -161,7 +159,7 @@ public class ShiftTests
         var fields = new Dictionary<string, string> { ["__EVENTTARGET"] = P + "btnSave", ["__EVENTARGUMENT"] = "", [P + "ddlShiftToBeChanged"] = ShiftId(target).ToString() };
         if (tick)
             fields[Regex.Match(list, @"name=""([^""]*chkSelect)""").Groups[1].Value] = "on";
-        return Alerts(site.PostBack(Page, null, fields));
+        return AlertTexts(site.PostBack(Page, null, fields));
     }
 
     [PageFact("Transactions/TA_UI_Transactions_ShiftReAllocation.aspx")]
@@ -169,7 +167,7 @@ public class ShiftTests
     {
         using var site = Admin();
         Clear(6, "SH002");
-        Assert.Equal("Import Successed", Alerts(Import(site, Row("SH002", 6, "AX", "AX", "AD", "AX"))));
+        Assert.Equal("Import Successed", AlertTexts(Import(site, Row("SH002", 6, "AX", "AX", "AD", "AX"))));
         var day = new DateTime(Year, 6, 1);
 
         Assert.Equal("Please Select any one record.", Reallocate(site, "SH002", day.AddDays(1), day.AddDays(3), "AX", "AD", tick: false));
@@ -188,7 +186,7 @@ public class ShiftTests
         using var site = Admin();
         int next = Year + 1;
         Clear(next, 1, "SH003");
-        Assert.Equal("Import Successed", Alerts(Import(site, Row("SH003", next, 1, "AD", "AX"))));
+        Assert.Equal("Import Successed", AlertTexts(Import(site, Row("SH003", next, 1, "AD", "AX"))));
         var day = new DateTime(next, 1, 1);
         Assert.Equal($"Shift overlap exists for SH003 on 01/02/{next}", Reallocate(site, "SH003", day, day, "AD", "AN"));
         Assert.Equal("AD", ShiftOn("SH003", day));
@@ -215,7 +213,7 @@ public class ShiftTests
         foreach (Match row in Regex.Matches(list, @"<tr.*?</tr>", RegexOptions.Singleline))
             if (codes.Any(c => row.Value.Contains(">" + c + "<")))
                 fields[Regex.Match(row.Value, @"name=""([^""]*deletethis)""").Groups[1].Value] = "on";
-        return Alerts(site.PostBack(popup, null, fields));
+        return AlertTexts(site.PostBack(popup, null, fields));
     }
 
     /// <summary>Shift requisitions of Acme Industries go through approval (other tests change the settings).</summary>
@@ -272,7 +270,7 @@ public class ShiftTests
         site.Get(Page);
         site.Get(Picker);
         var go = new Dictionary<string, string> { ["__EVENTTARGET"] = "butGo", ["__EVENTARGUMENT"] = "" };
-        Assert.Equal("Select all organization levels", Alerts(site.PostBack(Picker, null, go)));
+        Assert.Equal("Select all organization levels", AlertTexts(site.PostBack(Picker, null, go)));
 
         // The employees are picked in the pop-up, then the month's days are asked for.
         site.Get("Masters/EmployeeRemote.aspx?ID=101");
@@ -300,7 +298,7 @@ public class ShiftTests
             ["__EVENTTARGET"] = P + "btn_Save", ["__EVENTARGUMENT"] = "",
             [days1[0]] = ShiftId("AX").ToString(), [days1[2]] = ShiftId("AN").ToString(), [days2[1]] = ShiftId("AD").ToString(),
         });
-        Assert.Equal("Shift Requisition Saved Successfully", Alerts(page).Replace("x.responseText", "").Trim());
+        Assert.Equal("Shift Requisition Saved Successfully", AlertTexts(page).Replace("x.responseText", "").Trim());
         Assert.Equal(2L, Db.Scalar("SELECT count(*) FROM TA_Tbl_ShiftRequisition WHERE RequisitionDate = $1 AND Status = 'Pending' " +
             "AND EmployeeID IN ($2, $3) AND coalesce(Day1, Day2) IS NOT NULL", month, EmpId("SH001"), EmpId("SH002")));
         Assert.Null(ShiftOn("SH001", month));
@@ -335,14 +333,14 @@ public class ShiftTests
         var day = new DateTime(Year, 10, 5);
         Clear(10, "SH001", "SH002", "SH003");
         Db.Execute("DELETE FROM TA_Tbl_TemporaryShiftAllocation WHERE EmployeeId = ANY ($1)", new[] { EmpId("SH001"), EmpId("SH002"), EmpId("SH003") });
-        Assert.Equal("Import Successed", Alerts(Import(site, Row("SH001", 10, "AD", "AD", "AD", "AD", "AD", "AD"),
+        Assert.Equal("Import Successed", AlertTexts(Import(site, Row("SH001", 10, "AD", "AD", "AD", "AD", "AD", "AD"),
             Row("SH002", 10, "AX", "AX", "AX", "AX", "AX", "AX"), Row("SH003", 10, "AD", "AD", "AD", "AN", "AD", "AD"))));
         site.Get("Masters/EmployeeRemote.aspx?ID=101");
         Assert.Equal("AX", site.Ajax($"Transactions/AjaxShiftExchange.aspx?EmpId=SH002&EDate={day:MM/dd/yyyy}"));
         Assert.Contains(",~,Sam Shifter", site.Ajax("Transactions/EmpName_ShiftExchange.aspx?EmpId=SH001"));
 
-        Assert.Equal("Select Company", Alerts(Exchange(site, "0", day, "SH001", "SH002")));
-        Assert.StartsWith("Shift Exchanged successfully", Alerts(Exchange(site, "101", day, "SH001", "SH002")));
+        Assert.Equal("Select Company", AlertTexts(Exchange(site, "0", day, "SH001", "SH002")));
+        Assert.StartsWith("Shift Exchanged successfully", AlertTexts(Exchange(site, "101", day, "SH001", "SH002")));
         Assert.Equal("AX", ShiftOn("SH001", day));
         Assert.Equal("AD", ShiftOn("SH002", day));
         Assert.Equal("AD", ShiftOn("SH001", day.AddDays(-1)));
@@ -417,12 +415,12 @@ public class ShiftTests
         string Shifts(string code) => (string)Db.Scalar("SELECT concat_ws(',', s1.Shift_ShortName, s2.Shift_ShortName) FROM TA_Tbl_AutoShiftConfiguration a " +
             "LEFT JOIN TA_Tbl_Shift s1 ON s1.Shift_Id = a.ShiftId1 LEFT JOIN TA_Tbl_Shift s2 ON s2.Shift_Id = a.ShiftId2 WHERE a.EmployeeId = $1", EmpId(code));
 
-        Assert.Equal("Auto Shift data imported successfully", Alerts(Upload("SH001,Sam,AD,AX,,,", $"SH002,Sue,{ShiftId("AN")},,,,")));
+        Assert.Equal("Auto Shift data imported successfully", AlertTexts(Upload("SH001,Sam,AD,AX,,,", $"SH002,Sue,{ShiftId("AN")},,,,")));
         Assert.Equal("AD,AX", Shifts("SH001"));
         Assert.Equal("AN", Shifts("SH002"));
 
         var page = Upload("SH001,Sam,ZZ,,,,");
-        Assert.StartsWith("Auto Shift is not imported Successfully", Alerts(page));
+        Assert.StartsWith("Auto Shift is not imported Successfully", AlertTexts(page));
         Assert.Contains("Unknown shift ZZ", page);
         Assert.Equal("AD,AX", Shifts("SH001"));
     }

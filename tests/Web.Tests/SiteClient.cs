@@ -1,7 +1,23 @@
+global using static Web.Tests.Html;
 using System.Net;
 using System.Text.RegularExpressions;
 
 namespace Web.Tests;
+
+/// <summary>Reading a rendered page as the tests need it.</summary>
+public static class Html
+{
+    /// <summary>The page's alert('...') calls, as written, space-separated.</summary>
+    public static string Alerts(string html) => string.Join(" ", Regex.Matches(html, @"alert\('[^']*'\)").Select(m => m.Value));
+
+    /// <summary>The texts of the page's alert('...') calls, space-separated.</summary>
+    public static string AlertTexts(string html) => string.Join(" ", Regex.Matches(html, @"alert\('([^']*)'\)").Select(m => m.Groups[1].Value));
+
+    /// <summary>The __doPostBack target of the link button whose id ends with <paramref name="button"/> in the first table row showing <paramref name="text"/>.</summary>
+    public static string RowButton(string html, string text, string button) => Regex.Match(
+        Regex.Match(html, "<tr[^>]*>((?:(?!</tr>).)*" + Regex.Escape(text) + ".*?)</tr>", RegexOptions.Singleline).Groups[1].Value,
+        @"__doPostBack\((?:&#39;|')([^&']*" + Regex.Escape(button) + ")(?:&#39;|')").Groups[1].Value;
+}
 
 /// <summary>
 /// Drives the running site as a browser would: keeps cookies (the session), follows redirects,

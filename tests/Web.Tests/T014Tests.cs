@@ -23,8 +23,6 @@ public class T014Tests
         return site;
     }
 
-    static string Alerts(string html) => string.Join(" ", Regex.Matches(html, @"alert\('([^']*)'\)").Select(m => m.Groups[1].Value));
-
     static int Id(string table, string key, string column, string value) => (int)Db.Scalar($"SELECT {key} FROM {table} WHERE {column} = $1", value);
 
     /// <summary>Picks the employees (the first by code, the others through the picker) and opens the add page.</summary>
@@ -75,7 +73,7 @@ public class T014Tests
         Assert.Contains(">AD<", page);
 
         var mon = Monday(3);
-        Assert.Equal("Shift Allocated successfully", Alerts(Save(site, "AD", mon, mon.AddDays(6), 6)));
+        Assert.Equal("Shift Allocated successfully", AlertTexts(Save(site, "AD", mon, mon.AddDays(6), 6)));
         foreach (var code in new[] { "OL001", "OL002" })
         {
             Assert.Equal("AD", ShiftOn(code, mon));
@@ -130,19 +128,19 @@ public class T014Tests
         var mon = Monday(5);
         Db.Execute("DELETE FROM TA_Tbl_PermanentShiftAllocation WHERE Year = $1 AND Month = 5", Year);
         Pick(site, "OL001");
-        Assert.Equal("Shift Allocated successfully", Alerts(Save(site, "AN", mon, mon)));
+        Assert.Equal("Shift Allocated successfully", AlertTexts(Save(site, "AN", mon, mon)));
 
         // OL001 works nights until 06:00 on Tuesday; an early shift from 05:00 that Tuesday overlaps.
         Pick(site, "OL001", "OL002");
         Assert.Equal("Shift Allocated successfully except Employee(s) with shift over lapping OL001",
-            Alerts(Save(site, "AX", mon.AddDays(1), mon.AddDays(2))));
+            AlertTexts(Save(site, "AX", mon.AddDays(1), mon.AddDays(2))));
         Assert.Equal("AN", ShiftOn("OL001", mon));
         Assert.Null(ShiftOn("OL001", mon.AddDays(1)));
         Assert.Equal("AX", ShiftOn("OL002", mon.AddDays(1)));
 
         // A day shift does not overlap it.
         Pick(site, "OL001");
-        Assert.Equal("Shift Allocated successfully", Alerts(Save(site, "AD", mon.AddDays(1), mon.AddDays(1))));
+        Assert.Equal("Shift Allocated successfully", AlertTexts(Save(site, "AD", mon.AddDays(1), mon.AddDays(1))));
         Assert.Equal("AD", ShiftOn("OL001", mon.AddDays(1)));
     }
 
@@ -152,7 +150,7 @@ public class T014Tests
         using var site = Admin();
         Pick(site, "OL001");
         var before = new DateTime(Year - 1, 12, 1);
-        Assert.Equal("New Shift allocation is not allowed for Previous year setting", Alerts(Save(site, "AD", before, before.AddDays(3))));
+        Assert.Equal("New Shift allocation is not allowed for Previous year setting", AlertTexts(Save(site, "AD", before, before.AddDays(3))));
         Assert.Null(ShiftOn("OL001", before));
     }
 
@@ -172,7 +170,7 @@ public class T014Tests
         using var site = Admin();
         var mon = Monday(6);
         Pick(site, "OL001", "OL002");
-        Assert.Equal("Shift Allocated successfully", Alerts(Save(site, "AD", mon, mon.AddDays(4))));
+        Assert.Equal("Shift Allocated successfully", AlertTexts(Save(site, "AD", mon, mon.AddDays(4))));
 
         Assert.DoesNotContain("Invalid", site.Get("Transactions/EmpShiftSingle.aspx?EmployeeCodeID=OL001"));
         Assert.Contains(">Fiona Finance<", site.Get(Delete));
@@ -181,7 +179,7 @@ public class T014Tests
 
         fields[P + "txt_StartDate"] = mon.AddDays(2).ToString("MM/dd/yyyy");
         fields[P + "txt_ToDate"] = mon.AddDays(3).ToString("MM/dd/yyyy");
-        Assert.Equal("Shift allocation has been deleted successfully", Alerts(site.PostBack(Delete, null, fields)));
+        Assert.Equal("Shift allocation has been deleted successfully", AlertTexts(site.PostBack(Delete, null, fields)));
         Assert.Equal("AD", ShiftOn("OL001", mon.AddDays(1)));
         Assert.Null(ShiftOn("OL001", mon.AddDays(2)));
         Assert.Null(ShiftOn("OL001", mon.AddDays(3)));

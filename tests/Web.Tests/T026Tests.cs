@@ -55,8 +55,7 @@ public class T026Tests
         Assert.Contains(">03/09/2026 - 12/31/2026<", list);
         Assert.Contains(">Operator<", list);
 
-        var row = Regex.Match(list, "<tr[^>]*>((?:(?!</tr>).)*>TR002<.*?)</tr>", RegexOptions.Singleline).Groups[1].Value;
-        var target = Regex.Match(row, "__doPostBack\\(&#39;([^&]*\\$btnDelete)&#39;").Groups[1].Value;
+        var target = RowButton(list, ">TR002<", "$btnDelete");
         site.PostBack(List, null, new Dictionary<string, string> { ["__EVENTTARGET"] = target, ["__EVENTARGUMENT"] = "" });
         Assert.Equal(103, LevelOf("TR002"));
         Assert.DoesNotContain(">TR002<", site.Get(List));

@@ -32,8 +32,6 @@ public class TanglerTests
         return File.Exists(log) ? File.ReadAllText(log) : "";
     }
 
-    static string Alerts(string html) => string.Join(" ", Regex.Matches(html, @"alert\('[^']*'\)").Select(m => m.Value));
-
     static DateTime Day => DateTime.Today.AddDays(1).Month == DateTime.Today.Month ? DateTime.Today.AddDays(1) : DateTime.Today;
 
     static string Status(int id) => (string)Db.Scalar("SELECT Status::text FROM TA_Tbl_LeaveApplication WHERE LeaveApplication_Id = $1", id);

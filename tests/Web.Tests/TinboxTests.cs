@@ -23,8 +23,6 @@ public class TinboxTests
         return site;
     }
 
-    static string Alerts(string html) => string.Join(" ", Regex.Matches(html, @"alert\('[^']*'\)").Select(m => m.Value));
-
     static DateTime Day => DateTime.Today.AddDays(1).Month == DateTime.Today.Month ? DateTime.Today.AddDays(1) : DateTime.Today;
 
     static string D(DateTime d) => d.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture);
