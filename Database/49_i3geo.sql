@@ -1,6 +1,6 @@
 -- Geofence allocation (M33), geo attendance and the self manual entry (T29), timesheets (T28).
 -- Procedures other modules define too (entrances and punch types for a manual entry, leave checks,
--- approvers' mail ids) are in zz_i3geo_borrowed.sql, made there only where no module made them.
+-- approvers' mail ids) come from those modules' files.
 
 -------------------------------------------------------------------------------------------------
 -- M33 geofence allocation
