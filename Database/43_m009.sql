@@ -702,21 +702,6 @@ BEGIN
     RETURN QUERY SELECT to_char(v_from, 'DD/MM/YYYY'), to_char(v_to, 'DD/MM/YYYY'), Frequency;
 END $$;
 
--- The employees the group sees that have an e-mail address.
-CREATE FUNCTION TA_SP_SelectEmployeeEmailId(ParentLevelId text, EmployeeCode text, EmployeeName text, UserGroupName text,
-                                            GradeLevel text)
-RETURNS TABLE("Employee_Code_Id" varchar, "EmployeeName" text, "Designation" varchar, "EmailId" varchar, "Employee_Id" int)
-LANGUAGE sql AS $$
-    SELECT e.Employee_Code_Id, trim(coalesce(e.Employee_FirstName, '') || ' ' || coalesce(e.Employee_LastName, '')),
-           d.TitleName, e.EmailId, e.Employee_Id
-    FROM TA_Tbl_Employee e
-    LEFT JOIN TA_Tbl_Designation d ON d.TitleId = e.Designation_Id
-    WHERE e.IsDeleted = 0 AND coalesce(e.EmailId, '') <> ''
-      AND e.Employee_Code_Id ILIKE coalesce($2, '') || '%'
-      AND (e.Employee_FirstName || ' ' || coalesce(e.Employee_LastName, '')) ILIKE '%' || coalesce($3, '') || '%'
-    ORDER BY e.Employee_Code_Id;
-$$;
-
 CREATE FUNCTION TA_SP_GetEmployeeEmailIds(EmployeeCodes text)
 RETURNS TABLE("Email" text)
 LANGUAGE sql AS $$

@@ -724,15 +724,32 @@ ALTER TABLE TA_Tbl_Levels
     ADD COLUMN IF NOT EXISTS Email       varchar(200),
     ADD COLUMN IF NOT EXISTS WebAddress  varchar(200);
 
-CREATE OR REPLACE FUNCTION TA_SP_selectLevelDetails(OrgLevelId int, UserGroupName text, LevelRights text, ParentLevelId int)
-RETURNS TABLE("levelName" varchar, "ParentId" int, "description" varchar, "city" varchar, "state" varchar, "country" varchar,
-              "zip" varchar, "phone1" varchar, "phone2" varchar, "fax1" varchar, "fax2" varchar, "email" varchar, "webAddress" varchar)
+-- OrgLevelId given: that level definition with its parent (0 at the top) and contact details (M20);
+-- LevelId given: the child level of that definition (O25); neither: every live organisation entry
+-- (TA_Tbl_Org_Levels; M21 level rights, the organisation trees), parent 0 at the top. Each row gives
+-- its id and name twice (LevelId/id, levelName/Name), as the pages read one or the other.
+CREATE OR REPLACE FUNCTION TA_SP_selectLevelDetails(OrgLevelId int DEFAULT NULL, UserGroupName text DEFAULT NULL,
+    LevelRights text DEFAULT NULL, ParentLevelId int DEFAULT NULL, LevelId int DEFAULT NULL)
+RETURNS TABLE("LevelId" int, "id" int, "levelName" text, "Name" text, "ParentId" int, "description" varchar, "city" varchar,
+              "state" varchar, "country" varchar, "zip" varchar, "phone1" varchar, "phone2" varchar, "fax1" varchar, "fax2" varchar,
+              "email" varchar, "webAddress" varchar)
 LANGUAGE plpgsql AS $$
 BEGIN
-    RETURN QUERY
-    SELECT l.LevelName, l.ParentId, l.Description, l.City, l.State, l.Country, l.Zip, l.Phone1, l.Phone2, l.Fax1, l.Fax2,
-           l.Email, l.WebAddress
-    FROM TA_Tbl_Levels l WHERE l.LevelId = OrgLevelId AND l.IsDeleted = 0;
+    IF TA_SP_selectLevelDetails.OrgLevelId IS NOT NULL OR TA_SP_selectLevelDetails.LevelId IS NOT NULL THEN
+        RETURN QUERY
+        SELECT l.LevelId, l.LevelId, l.LevelName::text, l.LevelName::text, l.ParentId, l.Description, l.City, l.State, l.Country,
+               l.Zip, l.Phone1, l.Phone2, l.Fax1, l.Fax2, l.Email, l.WebAddress
+        FROM TA_Tbl_Levels l
+        WHERE l.IsDeleted = 0 AND CASE WHEN TA_SP_selectLevelDetails.OrgLevelId IS NOT NULL THEN l.LevelId = TA_SP_selectLevelDetails.OrgLevelId
+                                       ELSE l.ParentId = TA_SP_selectLevelDetails.LevelId END
+        ORDER BY l.LevelId;
+    ELSE
+        RETURN QUERY
+        SELECT o.LevelId, o.LevelId, o.LevelName::text, o.LevelName::text, coalesce(o.ParentLevelId, 0), NULL::varchar, NULL::varchar,
+               NULL::varchar, NULL::varchar, NULL::varchar, NULL::varchar, NULL::varchar, NULL::varchar, NULL::varchar, NULL::varchar,
+               NULL::varchar
+        FROM TA_Tbl_Org_Levels o WHERE o.IsDeleted = 0 ORDER BY o.LevelId;
+    END IF;
 END $$;
 
 CREATE OR REPLACE FUNCTION TA_SP_ModifyLevel(OrgLevelId int, LevelName text, Description text, City text, State text, Country text,

@@ -674,16 +674,6 @@ BEGIN
 END $$;
 
 -- ---------------------------------------------------------------------------------------------
--- Level rights (M23): the organisation tree
--- ---------------------------------------------------------------------------------------------
-
-CREATE FUNCTION TA_SP_SelectLevelDetails()
-RETURNS TABLE("id" int, "Name" text, "parentid" int) LANGUAGE sql AS $$
-    SELECT o.LevelId, o.LevelName::text, coalesce(o.ParentLevelId, 0)
-    FROM TA_Tbl_Org_Levels o WHERE o.IsDeleted = 0 ORDER BY o.LevelId;
-$$;
-
--- ---------------------------------------------------------------------------------------------
 -- Tax policies (M27): a policy per company (category, type, gender: 0 = all) with its TDS and
 -- professional-tax slabs
 -- ---------------------------------------------------------------------------------------------

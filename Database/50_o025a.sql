@@ -181,13 +181,6 @@ RETURNS TABLE("LevelId" int, "LevelName" text, "ParentId" int) LANGUAGE sql AS $
     SELECT c.LevelId, c.LevelName::text, c.ParentId FROM chain c ORDER BY c.depth, c.LevelId;
 $$;
 
--- The child level of a definition.
-CREATE FUNCTION TA_SP_selectLevelDetails(LevelId int)
-RETURNS TABLE("LevelId" int, "levelName" text, "ParentId" int) LANGUAGE sql AS $$
-    SELECT l.LevelId, l.LevelName::text, l.ParentId FROM TA_Tbl_Levels l
-    WHERE l.IsDeleted = 0 AND l.ParentId = TA_SP_selectLevelDetails.LevelId ORDER BY l.LevelId;
-$$;
-
 -- A level under ParentId, unless a live level of that name exists: recCount is how many do.
 CREATE FUNCTION TA_SP_insertNewLevel(LevelName text, ParentId int, CreatedBy text)
 RETURNS TABLE("recCount" int) LANGUAGE plpgsql AS $$

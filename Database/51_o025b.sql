@@ -353,9 +353,8 @@ RETURNS void LANGUAGE sql AS $$
     WHERE e.Employee_Id IN (SELECT (x::text)::int FROM unnest(xpath('//empAutoID/text()', EmployeesXml::xml)) x);
 $$;
 
--- The e-mail picker of the company leave settings (O06) reads Employee_Id and "Employee Name" besides
--- m009's columns (43_m009.sql): same rows, two more columns.
-DROP FUNCTION TA_SP_SelectEmployeeEmailId(text, text, text, text, text);
+-- The employees the group sees that have an e-mail address, for the e-mail pickers (the company leave
+-- settings' one, O06, reads Employee_Id and "Employee Name").
 CREATE FUNCTION TA_SP_SelectEmployeeEmailId(ParentLevelId text, EmployeeCode text, EmployeeName text, UserGroupName text,
                                             GradeLevel text)
 RETURNS TABLE("Employee_Code_Id" varchar, "EmployeeName" text, "Designation" varchar, "EmailId" varchar,
@@ -438,13 +437,16 @@ CREATE TABLE TA_Tbl_ExportCustomFormat (
     PRIMARY KEY (OptionType, DailyOrSummarized, CompanyId)
 );
 
-CREATE OR REPLACE FUNCTION TA_SP_SelectPayrollDurtaion(CompanyId int)
+-- The month closures of a company (the export pages), or with no company (the payroll report, R14)
+-- the processed (payroll done) ones of every company: MonthClosure_Id, Duration.
+CREATE OR REPLACE FUNCTION TA_SP_SelectPayrollDurtaion(CompanyId int DEFAULT NULL)
 RETURNS TABLE("MonthClosure_Id" int, "Duration" text) LANGUAGE plpgsql AS $$
 BEGIN
     RETURN QUERY SELECT m.MonthClosure_Id, m.MonthClosure_Month || ' ' || m.MonthClosure_Year || ' ('
                         || to_char(m.MonthClosure_StartDate, 'MM/DD/YYYY') || ' - ' || to_char(m.MonthClosure_EndDate, 'MM/DD/YYYY') || ')'
-    FROM TA_Tbl_MonthClosure m WHERE m.CompanyId = TA_SP_SelectPayrollDurtaion.CompanyId
-    ORDER BY m.MonthClosure_StartDate DESC;
+    FROM TA_Tbl_MonthClosure m
+    WHERE coalesce(m.CompanyId = TA_SP_SelectPayrollDurtaion.CompanyId, m.ProcessFlag = 1)
+    ORDER BY m.MonthClosure_StartDate DESC, m.MonthClosure_Id;
 END $$;
 
 -- One month closure, with its company (OrgLevel_Id, name) and closing date.

@@ -1,8 +1,9 @@
 -- Reports foundation (R01, R13, R15): the report viewer's date header and the employee master
 -- report computed from the employee masters.
 
--- The report period as shown in a report header: from and to date as dd/MM/yyyy (empty when not given).
-CREATE OR REPLACE FUNCTION TA_SP_GetDateMonth(FromDate text, ToDate text)
+-- The report period as shown in a report header: from and to date as dd/MM/yyyy (empty when not given;
+-- the daily attendance report passes no to-date).
+CREATE OR REPLACE FUNCTION TA_SP_GetDateMonth(FromDate text, ToDate text DEFAULT NULL)
 RETURNS TABLE("FromDate" text, "ToDate" text) LANGUAGE plpgsql AS $$
 BEGIN
     RETURN QUERY SELECT coalesce(to_char(NULLIF(trim(FromDate), '')::date, 'DD/MM/YYYY'), ''),

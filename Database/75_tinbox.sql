@@ -11,10 +11,10 @@
 -- by code, name, card and the levels given (comma-separated, with the levels under them; none:
 -- the parent level, 0: all). AllEmployees = 0 keeps those whose turn is with the approver
 -- (auto id): Pending ones of the employees reporting to it (or sanctioned by it when they report to
--- no one), Forwarded ones of those it sanctions, and those it decided.
+-- no one), Forwarded ones of those it sanctions, and those it decided. "name" is the employee's level.
 CREATE OR REPLACE FUNCTION TA_SP_GetOnDutySanctionForUser(EmpAutoId int, LevelId text, Status text, EmployeeId text, EmployeeName text,
     EmployeeCategory int, EmployeeType int, FromDate text, ToDate text, SwipeCard text, ParentLevelId int, AllEmployees int)
-RETURNS TABLE("Onduty_Id" int, "Employee_Id" int, "Employee_Code_Id" text, "Employee_Name" text, "Onduty_EntryDate" text,
+RETURNS TABLE("Onduty_Id" int, "Employee_Id" int, "Employee_Code_Id" text, "Employee_Name" text, "name" text, "Onduty_EntryDate" text,
               "Onduty_FromDate" text, "Onduty_FromTime" text, "Onduty_ToDate" text, "Onduty_ToTime" text, "Onduty_Status" text,
               "Onduty_Reason" text)
 LANGUAGE plpgsql AS $$
@@ -25,11 +25,12 @@ DECLARE v_levels int[] := coalesce(CASE WHEN coalesce(replace(LevelId, ' ', ''),
 BEGIN
     RETURN QUERY
     SELECT o.OnDutyId, e.Employee_Id, e.Employee_Code_Id::text,
-           trim(coalesce(e.Employee_FirstName, '') || ' ' || coalesce(e.Employee_LastName, '')),
+           trim(coalesce(e.Employee_FirstName, '') || ' ' || coalesce(e.Employee_LastName, '')), coalesce(lv.LevelName, '')::text,
            to_char(o.EntryDate, 'MM/DD/YYYY'), to_char(o.FromDate, 'MM/DD/YYYY'), coalesce(o.FromTime, '')::text,
            to_char(o.ToDate, 'MM/DD/YYYY'), coalesce(o.ToTime, '')::text, o.Status::text, o.Reason::text
     FROM TA_Tbl_OnDuty o
     JOIN TA_Tbl_Employee e ON e.Employee_Code_Id = o.EmployeeId AND e.IsDeleted = 0
+    LEFT JOIN TA_Tbl_Org_Levels lv ON lv.LevelId = TA_Fn_EmployeeLevelId(e.Employee_Id)
     WHERE o.IsDeleted = 0
       AND (coalesce(Status, '') IN ('', 'All') OR o.Status = ANY (string_to_array(replace(replace(Status, '''', ''), ' ', ''), ',')))
       AND (coalesce(FromDate, '') = '' OR o.ToDate >= FromDate::date)

@@ -1,62 +1,12 @@
 -- Permission and on-duty sanction view and modify pages (T05, T06, T07): the remarks given on a
--- request as it goes through the approval, the on-duty requests a sanctioner sees, the decision on
--- an on-duty request (its days follow and are processed again), the employee's approvers.
+-- request as it goes through the approval, the decision on an on-duty request (its days follow and
+-- are processed again; the requests a sanctioner sees: 75_tinbox.sql), the employee's approvers.
 
 -- Permission sanction (T05) ------------------------------------------------------------------------
 
 
 -- On-duty sanction (T07) ---------------------------------------------------------------------------
 
-
--- The on-duty requests (not deleted) with the statuses given (comma-separated, quoted or not; ''
--- or All = any), of the levels given (comma-separated; ''/0 = all), overlapping the days given
--- (MM/dd/yyyy), narrowed by code, name and card; Everyone = false keeps those whose turn it is with
--- the employee (auto id): the reporting person (the sanction authority when there is none) for
--- Pending, the sanction authority for Pending and Forwarded, the decider for Approved/Rejected.
-CREATE OR REPLACE FUNCTION TA_Fn_OnDutySanctionRows(EmpAutoId int, LevelId text, Status text, EmployeeId text, EmployeeName text,
-    FromDate text, ToDate text, SwipeCard text, Everyone boolean)
-RETURNS TABLE("Onduty_Id" int, "Employee_Id" int, "Employee_Code_Id" text, "Employee_Name" text, "name" text, "Onduty_EntryDate" text,
-              "Onduty_FromDate" text, "Onduty_FromTime" text, "Onduty_ToDate" text, "Onduty_ToTime" text, "Onduty_Reason" text,
-              "Onduty_Status" text)
-LANGUAGE sql AS $$
-    SELECT o.OnDutyId, e.Employee_Id, e.Employee_Code_Id::text,
-           trim(coalesce(e.Employee_FirstName, '') || ' ' || coalesce(e.Employee_LastName, '')), coalesce(l.LevelName, '')::text,
-           to_char(o.EntryDate, 'MM/DD/YYYY'), to_char(o.FromDate, 'MM/DD/YYYY'), o.FromTime::text, to_char(o.ToDate, 'MM/DD/YYYY'),
-           o.ToTime::text, o.Reason::text, o.Status::text
-    FROM TA_Tbl_OnDuty o JOIN TA_Tbl_Employee e ON e.Employee_Code_Id = o.EmployeeId
-    LEFT JOIN TA_Tbl_Org_Levels l ON l.LevelId = TA_Fn_EmployeeLevelId(e.Employee_Id)
-    WHERE o.IsDeleted = 0
-      AND (coalesce($2, '') IN ('', '0') OR EXISTS (SELECT 1 FROM TA_SP_GetOrgParentLevels(TA_Fn_EmployeeLevelId(e.Employee_Id)) c
-                                                     WHERE c."LevelID"::text = ANY (string_to_array(replace($2, ' ', ''), ','))))
-      AND (coalesce($3, '') IN ('', 'All') OR o.Status = ANY (string_to_array(replace(replace($3, '''', ''), ' ', ''), ',')))
-      AND (coalesce($4, '') = '' OR e.Employee_Code_Id ILIKE '%' || $4 || '%')
-      AND (coalesce($5, '') = '' OR (coalesce(e.Employee_FirstName, '') || ' ' || coalesce(e.Employee_LastName, '')) ILIKE '%' || $5 || '%')
-      AND (coalesce($6, '') = '' OR o.ToDate >= $6::date)
-      AND (coalesce($7, '') = '' OR o.FromDate <= $7::date)
-      AND (coalesce($8, '') = '' OR coalesce(e.CardNo, e.Employee_Code_Id) = $8)
-      AND ($9 OR (o.Status = 'Pending' AND $1 IN (coalesce(e.Reporting_To, e.Leave_Sanc_Authority), e.Leave_Sanc_Authority))
-              OR (o.Status = 'Forwarded' AND $1 = e.Leave_Sanc_Authority)
-              OR (o.Status IN ('Approved', 'Rejected') AND o.ApprovedBy = $1))
-    ORDER BY o.FromDate, o.OnDutyId;
-$$;
-
-CREATE OR REPLACE FUNCTION TA_SP_GetOnDutyEntrySanctionForSuperAdmin(EmpAutoId int, LevelId text, Status text, EmployeeId text,
-    EmployeeName text, FromDate text, ToDate text, SwipeCard text)
-RETURNS SETOF refcursor LANGUAGE plpgsql AS $$
-DECLARE c refcursor := 'onduty_sanction_all';
-BEGIN
-    OPEN c FOR SELECT * FROM TA_Fn_OnDutySanctionRows(EmpAutoId, LevelId, Status, EmployeeId, EmployeeName, FromDate, ToDate, SwipeCard, true);
-    RETURN NEXT c;
-END $$;
-
-CREATE OR REPLACE FUNCTION TA_SP_GetOnDutySanctionForUser(EmpAutoId int, LevelId text, Status text, EmployeeId text,
-    EmployeeName text, FromDate text, ToDate text, SwipeCard text)
-RETURNS SETOF refcursor LANGUAGE plpgsql AS $$
-DECLARE c refcursor := 'onduty_sanction';
-BEGIN
-    OPEN c FOR SELECT * FROM TA_Fn_OnDutySanctionRows(EmpAutoId, LevelId, Status, EmployeeId, EmployeeName, FromDate, ToDate, SwipeCard, false);
-    RETURN NEXT c;
-END $$;
 
 -- A decision on an on-duty request: its days get the status, remarks and decider (the request
 -- follows them, 64_permod.sql's trigger) and are processed again when approved or no longer

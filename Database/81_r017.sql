@@ -428,13 +428,6 @@ $$;
 -- R14 payroll
 -- ---------------------------------------------------------------------------------------------
 
--- The processed (payroll done) month closures: MonthClosure_Id, Duration.
-CREATE OR REPLACE FUNCTION TA_SP_SelectPayrollDurtaion()
-RETURNS TABLE("MonthClosure_Id" int, "Duration" text) LANGUAGE sql AS $$
-    SELECT m.MonthClosure_Id, to_char(m.MonthClosure_StartDate, 'DD/MM/YYYY') || ' - ' || to_char(m.MonthClosure_EndDate, 'DD/MM/YYYY')
-    FROM TA_Tbl_MonthClosure m WHERE m.ProcessFlag = 1 ORDER BY m.MonthClosure_StartDate DESC, m.MonthClosure_Id
-$$;
-
 -- Payroll report: the payroll figures of the month closure of the filtered employees.
 CREATE OR REPLACE FUNCTION TA_SP_SelectPayrollReport(Level text, EmployeeName text, MonthClosureId text, EmpId text, EmployeeCategory int,
     EmployeeType int, UserGroupName text, GradeLevel text, swipeCard text, ParentLevelId int, Designation int, Gender text, empAutoId int)

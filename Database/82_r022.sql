@@ -1,6 +1,8 @@
 -- Attendance and exception reports (issue 6, 022: R03 summary, R04 general/labour monthly, R05 movements,
 -- R06 late/early instances, R07 absentees and less hours worked), computed from the processed days
--- (TA_Tbl_ProcessedData, written by TA_Fn_ProcessDay) and the swipes (TA_Tbl_RawData).
+-- (TA_Tbl_ProcessedData, written by TA_Fn_ProcessDay) and the swipes (TA_Tbl_RawData). The rows of the
+-- late-in, early-out, early-entry and absentee reports are the TA_Fn_*Rows functions here; their
+-- procedures (85_charts.sql) return them, or their graph series.
 
 -- The employees a report lists: code (contained in EmpId, or one of its comma-separated codes), name,
 -- organisation nodes (Level, else ParentLevelId's subtree), category, type, designation, gender
@@ -63,7 +65,7 @@ BEGIN
 END $$;
 
 -- Late instances (late in beyond the shift's grace, and beyond MinExceptkHours (hh:mm) when given).
-CREATE OR REPLACE FUNCTION TA_SP_SelectLateInstanceReport(EmpId text, Level text, FromDate text, ToDate text, EmployeeName text,
+CREATE OR REPLACE FUNCTION TA_Fn_SelectLateInstanceRows(EmpId text, Level text, FromDate text, ToDate text, EmployeeName text,
     Shift int, EmployeeCategory int, EmployeeType int, UserGroupName text, GradeLevel text, swipeCard text, ParentLevelId int,
     Designation int, Gender text, empAutoId bigint, p15 int, MinExceptkHours text)
 RETURNS TABLE("Employee_Code_Id" text, "Employee_Name" text, "Department" text, "Date" text, "Shift" text,
@@ -77,7 +79,7 @@ LANGUAGE sql AS $$
 $$;
 
 -- Early-out instances (left before the shift end beyond the grace, and beyond MinExceptkHours when given).
-CREATE OR REPLACE FUNCTION TA_SP_SelectEarlyOutReportNew(FromDate text, ToDate text, EmpId text, Shift int, EmployeeName text,
+CREATE OR REPLACE FUNCTION TA_Fn_SelectEarlyOutRows(FromDate text, ToDate text, EmpId text, Shift int, EmployeeName text,
     Level text, EmployeeCategory int, EmployeeType int, UserGroupName text, GradeLevel text, swipeCard text, ParentLevelId int,
     Designation int, Gender text, p14 int, MinExceptkHours text, empAutoId bigint)
 RETURNS TABLE("Employee_Code_Id" text, "Employee_Name" text, "Department" text, "Date" text, "Shift" text,
@@ -115,10 +117,9 @@ $$;
 -- Absentees: the absent days of the period. absentType 3 (all) full days only; 1 (first half) and 2
 -- (second half) also the present days whose late in (1) or early out (2) covers half the shift or
 -- more; 0 (any one) either. ContAbsentDays > 0 keeps only runs of at least that many absent days
--- in a row; "AbsentDays" is the employee's count of listed days. Replaces the dashboard's version
--- (74_dash.sql, absentType 3) with the union of its columns (date MM/DD/YYYY as there).
-DROP FUNCTION IF EXISTS TA_SP_SelectAbsent(text, text, text, int, text, text, int, int, text, text, text, int, int, text, int, bigint, int, int);
-CREATE FUNCTION TA_SP_SelectAbsent(FromDate text, ToDate text, EmpId text, Shift int, EmployeeName text, Level text,
+-- in a row; "AbsentDays" is the employee's count of listed days. The columns include the dashboard's
+-- (74_dash.sql, absentType 3; date MM/DD/YYYY).
+CREATE FUNCTION TA_Fn_SelectAbsentRows(FromDate text, ToDate text, EmpId text, Shift int, EmployeeName text, Level text,
     EmployeeCategory int, EmployeeType int, UserGroupName text, GradeLevel text, swipeCard text, ParentLevelId int,
     Designation int, Gender text, absentType int, empAutoId bigint, p16 int, ContAbsentDays int)
 RETURNS TABLE("Employee_Code_Id" text, "Employee_Name" text, "Name" text, "Designation" text, "Gender" text, "Date" text,
@@ -267,7 +268,7 @@ LANGUAGE sql AS $$
 $$;
 
 -- Early entries: in punches before the shift start by more than MinExceptkHours (hh:mm) when given.
-CREATE OR REPLACE FUNCTION TA_SP_SelectEarlyEntryReport(EmpId text, Level text, FromDate text, ToDate text, EmployeeName text,
+CREATE OR REPLACE FUNCTION TA_Fn_SelectEarlyEntryRows(EmpId text, Level text, FromDate text, ToDate text, EmployeeName text,
     Shift int, EmployeeCategory int, EmployeeType int, UserGroupName text, GradeLevel text, swipeCard text, ParentLevelId int,
     Designation int, Gender text, p14 int, MinExceptkHours text, EmpAutoID bigint)
 RETURNS TABLE("Employee_Code_Id" text, "Employee_Name" text, "Department" text, "Date" text, "Shift" text,

@@ -330,12 +330,6 @@ BEGIN
     ORDER BY e.Code;
 END $$;
 
--- The report header's period when a report has one date only (the daily attendance report passes no to-date).
-CREATE OR REPLACE FUNCTION TA_SP_GetDateMonth(FromDate text)
-RETURNS TABLE("FromDate" text, "ToDate" text) LANGUAGE sql AS $$
-    SELECT * FROM TA_SP_GetDateMonth(FromDate, NULL::text);
-$$;
-
 -- The days a deduction configuration (TA_Tbl_NoDaysDeduction row of the kind) takes for a number of minutes: the
 -- days of the first range (start and end minutes, inclusive) holding them, else 0.
 CREATE OR REPLACE FUNCTION TA_Fn_R035DeductionDays(Kind text, Minutes int)

@@ -2,7 +2,7 @@
 -- overtime with amount, R10 daily leave and permission grid, R12 employee schedule and shift
 -- report) computed from the processed attendance (TA_Tbl_ProcessedData, 67_process.sql), leave,
 -- permissions, the shift allocation and the employee masters (the R06 early exit grid reads
--- 82_r022.sql's TA_SP_SelectEarlyOutReportNew); and the schedule preview of M32 (a schedule's
+-- TA_SP_SelectEarlyOutReportNew, 82_r022.sql's rows); and the schedule preview of M32 (a schedule's
 -- stored filters run as its report).
 
 -- The employees a report lists for its filters (empty/0/'Both'/'All' = any): code part, name

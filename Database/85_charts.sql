@@ -243,10 +243,9 @@ END $$;
 -- graph mode too (absentees p16 = 2; late in, early out, early entry p15/p14 = 0; the report pages pass
 -- other values): one row with the series "date:count,..." of the report's rows per day, in date order
 -- (the absentees with a trailing comma, which the feed cuts, and a second table with their number of
--- employees). The report rows themselves come from the functions of 82_r022.sql, renamed here and
--- wrapped unchanged.
+-- employees). The report rows themselves come from the TA_Fn_*Rows functions of 82_r022.sql, wrapped
+-- unchanged.
 
-ALTER FUNCTION TA_SP_SelectAbsent(text, text, text, int, text, text, int, int, text, text, text, int, int, text, int, bigint, int, int) RENAME TO TA_Fn_SelectAbsentRows;
 CREATE FUNCTION TA_SP_SelectAbsent(FromDate text, ToDate text, EmpId text, Shift int, EmployeeName text, Level text, EmployeeCategory int, EmployeeType int, UserGroupName text, GradeLevel text, swipeCard text, ParentLevelId int, Designation int, Gender text, absentType int, empAutoId bigint, p16 int, ContAbsentDays int)
 RETURNS SETOF refcursor LANGUAGE plpgsql AS $$
 DECLARE c1 refcursor; c2 refcursor;
@@ -264,7 +263,6 @@ BEGIN
     RETURN NEXT c1;
 END $$;
 
-ALTER FUNCTION TA_SP_SelectLateInstanceReport(text, text, text, text, text, int, int, int, text, text, text, int, int, text, bigint, int, text) RENAME TO TA_Fn_SelectLateInstanceRows;
 CREATE FUNCTION TA_SP_SelectLateInstanceReport(EmpId text, Level text, FromDate text, ToDate text, EmployeeName text, Shift int, EmployeeCategory int, EmployeeType int, UserGroupName text, GradeLevel text, swipeCard text, ParentLevelId int, Designation int, Gender text, empAutoId bigint, p15 int, MinExceptkHours text)
 RETURNS SETOF refcursor LANGUAGE plpgsql AS $$
 DECLARE c1 refcursor;
@@ -278,7 +276,6 @@ BEGIN
     RETURN NEXT c1;
 END $$;
 
-ALTER FUNCTION TA_SP_SelectEarlyOutReportNew(text, text, text, int, text, text, int, int, text, text, text, int, int, text, int, text, bigint) RENAME TO TA_Fn_SelectEarlyOutRows;
 CREATE FUNCTION TA_SP_SelectEarlyOutReportNew(FromDate text, ToDate text, EmpId text, Shift int, EmployeeName text, Level text, EmployeeCategory int, EmployeeType int, UserGroupName text, GradeLevel text, swipeCard text, ParentLevelId int, Designation int, Gender text, p14 int, MinExceptkHours text, empAutoId bigint)
 RETURNS SETOF refcursor LANGUAGE plpgsql AS $$
 DECLARE c1 refcursor;
@@ -292,7 +289,6 @@ BEGIN
     RETURN NEXT c1;
 END $$;
 
-ALTER FUNCTION TA_SP_SelectEarlyEntryReport(text, text, text, text, text, int, int, int, text, text, text, int, int, text, int, text, bigint) RENAME TO TA_Fn_SelectEarlyEntryRows;
 CREATE FUNCTION TA_SP_SelectEarlyEntryReport(EmpId text, Level text, FromDate text, ToDate text, EmployeeName text, Shift int, EmployeeCategory int, EmployeeType int, UserGroupName text, GradeLevel text, swipeCard text, ParentLevelId int, Designation int, Gender text, p14 int, MinExceptkHours text, EmpAutoID bigint)
 RETURNS SETOF refcursor LANGUAGE plpgsql AS $$
 DECLARE c1 refcursor;

@@ -1,4 +1,3 @@
-using System.Collections;
 using System.Data;
 
 public partial class cls_Common
@@ -6,6 +5,6 @@ public partial class cls_Common
     /// <summary>The leave year after the active one (FromDate, ToDate, YearSettings_Id); no row when none is set.</summary>
     public DataSet GetNextYearsetting_Angler()
     {
-        return objDataAccess.GetStoredProcCommand("TA_SP_GetNextYearsetting", new Hashtable());
+        return GetNextYearsetting();
     }
 }

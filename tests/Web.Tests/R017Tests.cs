@@ -183,7 +183,7 @@ public class R017Tests
         using var site = SignIn();
         var page = site.Get("Reports/TA_UI_Report_PayRoll.aspx");
         var id = Db.Scalar("SELECT max(MonthClosure_Id) FROM TA_Tbl_MonthClosure WHERE MonthClosure_Month = 'R7March'").ToString();
-        Assert.Matches("<option value=\"" + id + "\"[^>]*>01/03/2025 - 31/03/2025</option>", page);
+        Assert.Matches("<option value=\"" + id + "\"[^>]*>R7March 2025 \\(03/01/2025 - 03/31/2025\\)</option>", page);
         page = Run(site, "TA_UI_Report_PayRoll.aspx", new() { ["txtEmployeeId"] = "R70", ["ddlDuration"] = id });
         Assert.Contains("MonthClosureId=" + id, page.Replace("\\u0026", "&"));
         // The viewer's payroll layout comes from the licence's package, which is not had here; the figures it reads:
