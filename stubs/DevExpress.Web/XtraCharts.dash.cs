@@ -19,9 +19,9 @@ namespace DevExpress.XtraCharts
     public class PieDrawOptions : DrawOptions { public FillStyle2D FillStyle { get; } = new FillStyle2D(); }
     public class Pie3DDrawOptions : DrawOptions { public FillStyle3D FillStyle { get; } = new FillStyle3D(); }
 
-    public class SeriesLabelBase { }
+    public partial class SeriesLabelBase { }
     public class PieSeriesLabel : SeriesLabelBase { public PieSeriesLabelPosition Position { get; set; } }
-    public class SeriesPoint { public object Argument { get; set; } }
+    public partial class SeriesPoint { public object Argument { get; set; } }
     public class ExplodedSeriesPointCollection
     {
         public System.Collections.Generic.List<SeriesPoint> Points { get; } = new System.Collections.Generic.List<SeriesPoint>();
@@ -29,7 +29,7 @@ namespace DevExpress.XtraCharts
     }
     public class SeriesViewBase { }
     public class PieSeriesViewBase : SeriesViewBase { public ExplodedSeriesPointCollection ExplodedPoints { get; } = new ExplodedSeriesPointCollection(); }
-    public class Series { public SeriesLabelBase Label { get; set; } public SeriesViewBase View { get; set; } }
+    public partial class Series { public SeriesLabelBase Label { get; set; } public SeriesViewBase View { get; set; } }
 
     public class CustomDrawSeriesPointEventArgs : EventArgs
     {
