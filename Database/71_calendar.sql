@@ -28,7 +28,7 @@ $$;
 -- The employee (auto id, or code) the calendar names.
 CREATE OR REPLACE FUNCTION TA_Fn_CalendarEmployee(emp text) RETURNS int LANGUAGE sql STABLE AS $$
     SELECT e.Employee_Id FROM TA_Tbl_Employee e
-    WHERE e.Employee_Code_Id = emp OR (emp ~ '^\d+$' AND e.Employee_Id = emp::int AND NOT EXISTS
+    WHERE e.Employee_Code_Id = emp OR (e.Employee_Id = CASE WHEN emp ~ '^\d+$' THEN emp::int END AND NOT EXISTS
           (SELECT 1 FROM TA_Tbl_Employee c WHERE c.Employee_Code_Id = emp))
     ORDER BY e.Employee_Id LIMIT 1;
 $$;

@@ -1,4 +1,5 @@
 global using static Web.Tests.Html;
+using System.Diagnostics;
 using System.Net;
 using System.Text.RegularExpressions;
 
@@ -41,6 +42,9 @@ public sealed class SiteClient : IDisposable
 
     /// <summary>The text of the last page.</summary>
     public string Text { get; private set; } = "";
+
+    /// <summary>How long one request of <see cref="Get"/> and the posts may take before it is given up.</summary>
+    public TimeSpan RequestTimeout { get; set; } = TimeSpan.FromMinutes(5);
 
     public string Get(string path) => Send(new HttpRequestMessage(HttpMethod.Get, path));
 
@@ -130,7 +134,8 @@ public sealed class SiteClient : IDisposable
         // Browsers name the page a request comes from (Referer); pages that build mail links read it.
         if (Response != null && request.Headers.Referrer == null)
             request.Headers.Referrer = Response.RequestMessage.RequestUri;
-        Response = http.Send(request);
+        using var timeout = new CancellationTokenSource(RequestTimeout);
+        Response = http.Send(request, timeout.Token);
         Text = Response.Content.ReadAsStringAsync().Result;
         return Text;
     }
@@ -162,4 +167,50 @@ public sealed class SiteClient : IDisposable
         Input.Matches(html).Select(m => m.Value).Where(t => Attr(t, "name") == name).Select(t => Attr(t, "value")).FirstOrDefault();
 
     public void Dispose() => http.Dispose();
+
+    /// <summary>
+    /// Runs <paramref name="change"/>, which rewrites web.config (the test itself, or a page it posts to),
+    /// and waits until the restarted site answers. Mono logs "Change: ...web.config" (a few lines a write)
+    /// when it sees the change, then unloads the application; a request that reaches it while it unloads
+    /// may never be answered. So nothing is sent until the log has been quiet for 5 s; then each probe has
+    /// a short timeout and is retried, until the site has answered three times in a row with no further
+    /// change. A response of <paramref name="change"/> cut short or timed out by the unload is ignored.
+    /// </summary>
+    public static void AwaitRestart(Action change)
+    {
+        var dir = new DirectoryInfo(AppContext.BaseDirectory);
+        while (!File.Exists(Path.Combine(dir.FullName, "Web", "Web.csproj")))
+            dir = dir.Parent;
+        string log = Path.Combine(dir.FullName, ".run", "fastcgi.log");
+        string Log() => File.Exists(log) ? File.ReadAllText(log) : "";
+        int Changes() => Regex.Matches(Log(), @"Change: \S*web\.config").Count;
+
+        int before = Changes(), seen = before;
+        try { change(); }
+        catch (Exception e) when (e is HttpRequestException or OperationCanceledException) { }
+        var waited = Stopwatch.StartNew();
+        for (var quiet = Stopwatch.StartNew(); quiet.Elapsed < TimeSpan.FromSeconds(5) || seen == before && waited.Elapsed < TimeSpan.FromSeconds(30); )
+        {
+            Thread.Sleep(500);
+            int now = Changes();
+            if (now != seen)
+                quiet.Restart();
+            seen = now;
+        }
+
+        using var probe = new HttpClient { BaseAddress = new Uri("http://127.0.0.1:8080/"), Timeout = TimeSpan.FromSeconds(20) };
+        for (int answered = 0; answered < 3; Thread.Sleep(1000))
+        {
+            if (Log().Contains("Native Crash Reporting"))
+                throw new InvalidOperationException("fastcgi-mono-server4 crashed (see .run/fastcgi.log) after web.config changed");
+            if (waited.Elapsed > TimeSpan.FromMinutes(4))
+                throw new TimeoutException("The site did not answer after web.config changed");
+            bool ok;
+            try { ok = probe.GetStringAsync("Index.aspx").Result.Contains("btn_Enter"); }
+            catch (AggregateException) { ok = false; }
+            int now = Changes();
+            answered = ok && now == seen ? answered + 1 : 0;
+            seen = now;
+        }
+    }
 }

@@ -53,26 +53,6 @@ public class Y031Tests
         return Path.Combine(dir.FullName, "Web", "web.config");
     }
 
-    /// <summary>Waits until the site answers again after a web.config change restarted it (Mono sees the change within seconds).</summary>
-    internal static void AwaitRestart()
-    {
-        // Mono logs "Change: web.config" when it sees the change; wait until no new one came for 3 s.
-        string log = Path.Combine(Path.GetDirectoryName(Path.GetDirectoryName(WebConfig())), ".run", "fastcgi.log");
-        int Changes() => File.Exists(log) ? Regex.Matches(File.ReadAllText(log), "Change: web.config").Count : 0;
-        Thread.Sleep(5000);
-        for (int i = 0, seen = Changes(); i < 20; i++)
-        {
-            Thread.Sleep(3000);
-            int now = Changes();
-            if (now == seen)
-                break;
-            seen = now;
-        }
-        using var site = new SiteClient();
-        for (int i = 0; i < 60 && !site.Get("Index.aspx").Contains("btn_Enter"); i++)
-            Thread.Sleep(1000);
-    }
-
     [PageFact("System Settings/System_ChangePassword.aspx")]
     public void Y01_change_own_password_needs_the_old_one()
     {
@@ -250,7 +230,13 @@ public class Y031SiteWideTests
     static string Alerts(string html) => Y031Tests.Alerts(html);
     static string Post(SiteClient site, string page, string button, Dictionary<string, string> fields = null) => Y031Tests.Post(site, page, button, fields);
     static string WebConfig() => Y031Tests.WebConfig();
-    static void AwaitRestart() => Y031Tests.AwaitRestart();
+
+    /// <summary>Puts web.config back as it was, if it was changed, and waits for the restarted site.</summary>
+    static void Restore(string file, string before)
+    {
+        if (File.ReadAllText(file) != before)
+            SiteClient.AwaitRestart(() => File.WriteAllText(file, before));
+    }
 
     [PageFact("System Settings/System_DateTimeFormat.aspx")]
     public void Y03_the_date_and_time_format_is_saved_and_shown()
@@ -290,10 +276,10 @@ public class Y031SiteWideTests
 
             mail[P + "txtUserName"] = "mailer";
             // Saving web.config restarts the application; under load Mono may cut this response short
-            // (empty, without its end, or broken off) when it unloads the old application.
-            string saved;
-            try { saved = Post(site, Sys + "SystemSetting_MailConfiguration.aspx", "btn_Add", mail); }
-            catch (HttpRequestException) { saved = ""; }
+            // (empty, without its end, broken off or never sent) when it unloads the old application.
+            string saved = "";
+            site.RequestTimeout = TimeSpan.FromSeconds(60);
+            SiteClient.AwaitRestart(() => saved = Post(site, Sys + "SystemSetting_MailConfiguration.aspx", "btn_Add", mail));
             if (saved.Contains("</html>"))
                 Assert.Contains("location.href='../Index.aspx'", saved);
             var config = File.ReadAllText(file);
@@ -305,8 +291,7 @@ public class Y031SiteWideTests
         }
         finally
         {
-            File.WriteAllText(file, before);
-            AwaitRestart();
+            Restore(file, before);
         }
     }
 
@@ -327,8 +312,7 @@ public class Y031SiteWideTests
         string file = WebConfig(), before = File.ReadAllText(file);
         try
         {
-            File.WriteAllText(file, Regex.Replace(before, "(name=\"DBConnection\" connectionString=\")[^\"]*", "${1}not-configured"));
-            AwaitRestart();
+            SiteClient.AwaitRestart(() => File.WriteAllText(file, Regex.Replace(before, "(name=\"DBConnection\" connectionString=\")[^\"]*", "${1}not-configured")));
             using var site = new SiteClient();
             site.Get("TA_UI_Database_Configuration.aspx");
             Assert.Equal("/TA_UI_Database_Configuration.aspx", site.Url);
@@ -338,8 +322,7 @@ public class Y031SiteWideTests
         }
         finally
         {
-            File.WriteAllText(file, before);
-            AwaitRestart();
+            Restore(file, before);
         }
     }
 }
