@@ -87,7 +87,7 @@ public class I4restTests
 
         // No organisation entry ticked: refused with the page's message.
         AddTempWeekday(site, $"10/07/{y}", "04:00 PM", "I4D", "No level", level: false);
-        Assert.Equal("Organization details cannot be empty", Y031Tests.Alerts(site.Text));
+        Assert.Equal("Organization details cannot be empty", AlertTexts(site.Text));
         Assert.Equal(0L, TempWeekdays($"10/07/{y}", "No level"));
     });
 
@@ -133,7 +133,7 @@ public class I4restTests
         // First configuration: the price table ticked (all its fields on every event), the notes not.
         site.Get(Audit);
         Click(site, Audit, "btnSave", new() { [Row(site.Text, "I4 price page") + "chkListTable"] = "on" }, fresh: false);
-        Assert.Equal("Audit Trail has been configured", Y031Tests.Alerts(site.Text));
+        Assert.Equal("Audit Trail has been configured", AlertTexts(site.Text));
         Assert.Equal("Code:111 Price:111 Note:000", Db.Scalar("SELECT string_agg(f.FieldName || ':' || f.InsertBit::int || f.UpdateBit::int || f.DeleteBit::int, ' ' ORDER BY t.TableID, f.FieldName) " +
             "FROM TA_Tbl_AuditTrail_Fields f JOIN TA_Tbl_AuditTrail_Tables t USING (TableID) WHERE t.TableName LIKE 'I4%'"));
         Db.Execute("INSERT INTO I4_Prices (Code, Price) VALUES ('A1', 9.5); UPDATE I4_Prices SET Price = 10 WHERE Code = 'A1'; DELETE FROM I4_Prices WHERE Code = 'A1'; INSERT INTO I4_Notes (Note) VALUES ('n1')");
@@ -145,7 +145,7 @@ public class I4restTests
         Assert.Contains("<td>I4_Notes</td>", site.Text);
         var note = Row(site.Text, "Note");
         Click(site, Audit, "btnSave", new() { [note + "ChkTabletruefalse"] = "on", [note + "chkListInsertFields"] = "on" }, fresh: false);
-        Assert.StartsWith("Audit Trail has been configured", Y031Tests.Alerts(site.Text));
+        Assert.StartsWith("Audit Trail has been configured", AlertTexts(site.Text));
         Db.Execute("INSERT INTO I4_Notes (Note) VALUES ('n2'); UPDATE I4_Notes SET Note = 'n3' WHERE Note = 'n2'");
         Assert.Equal("I:note:->n2", AuditLog("i4_notes"));
     }
@@ -190,7 +190,7 @@ public class I4restTests
 
         // The payroll option without chosen fields is refused.
         ExportLeave(site, "All", "Summarized", "");
-        Assert.Equal("Select fields from the field list", Y031Tests.Alerts(site.Text));
+        Assert.Equal("Select fields from the field list", AlertTexts(site.Text));
     }
 
     [PageFact("Transactions/TA_UI_Transactions_Attendance_OracleExport.aspx")]
@@ -262,7 +262,7 @@ public class I4restTests
                 Click(site, page, "btn_View", new(month), fresh: false);
                 Assert.Contains("<td>OL003</td><td>Lena Logistics</td><td>20.0</td><td>1.0</td><td>8.0</td>", site.Text);
                 Click(site, page, "btn_Export", new(month), fresh: false);
-                Assert.Equal("Sync. to Oracle has been completed successfully", Y031Tests.Alerts(site.Text));
+                Assert.Equal("Sync. to Oracle has been completed successfully", AlertTexts(site.Text));
             }
             // Sent twice, the month is there once: OL003's figures, the leave days within October
             // (two, and one of an application running into November) and the year chosen.

@@ -22,7 +22,6 @@ public class Y031Tests
         return site;
     }
 
-    internal static string Alerts(string html) => string.Join(" ", Regex.Matches(html, @"alert\('([^']*)'\)").Select(m => m.Groups[1].Value));
 
     static object Password(string code) => Db.Scalar("SELECT Password FROM TA_Tbl_Employee WHERE Employee_Code_Id = $1", code);
 
@@ -59,11 +58,11 @@ public class Y031Tests
         using var site = SignIn("Y1100", "y@1100");
         var before = Password("Y1100");
         Post(site, Sys + "System_ChangePassword.aspx", "btn_Add", new() { [P + "txt_OldPassword"] = "wrong", [P + "txt_NewPassword"] = "new@1100", [P + "txt_ConfirmPassword"] = "new@1100" });
-        Assert.Equal("Incorrect password", Alerts(site.Text));
+        Assert.Equal("Incorrect password", AlertTexts(site.Text));
         Assert.Equal(before, Password("Y1100"));
 
         Post(site, Sys + "System_ChangePassword.aspx", "btn_Add", new() { [P + "txt_OldPassword"] = "y@1100", [P + "txt_NewPassword"] = "new@1100", [P + "txt_ConfirmPassword"] = "new@1100" });
-        Assert.Equal("The password was changed successfully.", Alerts(site.Text));
+        Assert.Equal("The password was changed successfully.", AlertTexts(site.Text));
         Assert.Equal("HZZ86tH7KRD2XoxK+JpzDQ==", Password("Y1100"));
     }
 
@@ -72,7 +71,7 @@ public class Y031Tests
     {
         using var site = SignIn("admin", "admin@123");
         Post(site, Sys + "System_ResetPassword.aspx", "btn_Reset1", new() { [P + "txt_EmployeeId"] = "nobody" });
-        Assert.Equal("Invalid employee Code", Alerts(site.Text));
+        Assert.Equal("Invalid employee Code", AlertTexts(site.Text));
 
         Post(site, Sys + "System_ResetPassword.aspx", "btn_Reset1", new() { [P + "txt_EmployeeId"] = "Y1101" });
         Assert.NotEqual("R63Nm+89SWcNmRvgxksplQ==", Password("Y1101"));
@@ -126,7 +125,7 @@ public class Y031Tests
         byte[] gif = Convert.FromBase64String("R0lGODlhAQABAIAAAAAAAP///yH5BAEAAAAALAAAAAABAAEAAAIBRAA7");
         using var site = SignIn("admin", "admin@123");
         Post(site, Sys + "System_Branding.aspx", "btn_Save", null, new() { [P + "fp_Upload"] = ("logo.txt", gif) });
-        Assert.Equal("Please select Gif/JPEG/JPG/BMP files.", Alerts(site.Text));
+        Assert.Equal("Please select Gif/JPEG/JPG/BMP files.", AlertTexts(site.Text));
         Assert.Equal(0L, Db.Scalar("SELECT count(*) FROM TA_Tbl_Branding"));
 
         Post(site, Sys + "System_Branding.aspx", "btn_Save", null, new() { [P + "fp_Upload"] = ("logo.gif", gif) });
@@ -172,24 +171,24 @@ public class Y031Tests
         var oracle = new Dictionary<string, string> { [P + "txthostName"] = "", [P + "txtPort"] = "1", [P + "txtServiceName"] = "timecheck",
             [P + "txtUserName"] = "postgres", [P + "txtPwd"] = "postgres" };
         Post(site, Page, "btn_save", oracle);
-        Assert.Equal("Enter Hostname", Alerts(site.Text));
+        Assert.Equal("Enter Hostname", AlertTexts(site.Text));
         Assert.Equal(0L, Db.Scalar("SELECT count(*) FROM TA_Tbl_OracleDbDetails"));
 
         oracle[P + "txthostName"] = "127.0.0.1";
         Post(site, Page, "btn_save", oracle);
-        Assert.Equal("Oracle Database Configuration is saved successfully", Alerts(site.Text));
+        Assert.Equal("Oracle Database Configuration is saved successfully", AlertTexts(site.Text));
         Post(site, Page, "btnTest", oracle);
         Assert.DoesNotContain("Connected Successfully", site.Text);
 
         oracle[P + "txtPort"] = "55432";
         oracle[P + "txtPwd"] = "";
         Post(site, Page, "btn_save", oracle);
-        Assert.Equal("Oracle Database Configuration is saved successfully", Alerts(site.Text));
+        Assert.Equal("Oracle Database Configuration is saved successfully", AlertTexts(site.Text));
         Assert.Equal("127.0.0.1 55432 timecheck postgres postgres", Db.Scalar("SELECT HostName || ' ' || Port || ' ' || ServiceName || ' ' || UserName || ' ' || Pwd FROM TA_Tbl_OracleDbDetails"));
         Assert.Equal("55432", site.Value(P + "txtPort"));
 
         Post(site, Page, "btnTest", oracle);
-        Assert.Equal("Connected Successfully", Alerts(site.Text));
+        Assert.Equal("Connected Successfully", AlertTexts(site.Text));
     }
 
     [PageFact("Transactions/ExportData_FTPConfigurationForORCL.aspx")]
@@ -199,7 +198,7 @@ public class Y031Tests
         using var site = SignIn("admin", "admin@123");
         site.Get(Page);
         site.PostBack(Page, "btnSave", new Dictionary<string, string> { ["txtAddress"] = "not an address", ["txtUserName"] = "erp", ["txtPassword"] = "ftp@1", ["txtPort"] = "21" });
-        Assert.Equal("Incorrect Configuration", Alerts(site.Text));
+        Assert.Equal("Incorrect Configuration", AlertTexts(site.Text));
         Assert.Equal(0L, Db.Scalar("SELECT count(*) FROM TA_Tbl_FTPConfiguration"));
 
         foreach (var address in new[] { "ftp://127.0.0.1/exports", "ftp://127.0.0.1/erp" })
@@ -227,7 +226,6 @@ public class Y031SiteWideTests
 {
     const string P = Y031Tests.P, Sys = Y031Tests.Sys;
     static SiteClient SignIn(string user, string password) => Y031Tests.SignIn(user, password);
-    static string Alerts(string html) => Y031Tests.Alerts(html);
     static string Post(SiteClient site, string page, string button, Dictionary<string, string> fields = null) => Y031Tests.Post(site, page, button, fields);
     static string WebConfig() => Y031Tests.WebConfig();
 
