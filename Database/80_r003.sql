@@ -24,16 +24,19 @@ RETURNS text LANGUAGE sql IMMUTABLE AS $$
 $$;
 
 -- Raw data report: the swipes (not void) of the employees of the filters between the dates, of all
--- (ProcessType 0), processed (1) or not yet processed (2) swipes, of one terminal (DeviceId, 'All' = any).
+-- (ProcessType 0), processed (1) or not yet processed (2) swipes, of one terminal (DeviceId, 'All' = any);
+-- the Excel export's terminal name, status (Process) and remedy (Resolution, 'Processed' when none).
 CREATE OR REPLACE FUNCTION TA_SP_RawData(Fromdate text, Todate text, EmpId text, EmployeeName text, UserGroupName text,
     ParentLevelId int, EmployeeCategory int, EmployeeType int, Designation int, Gender text, ProcessType int, empAutoId int, DeviceId text)
 RETURNS TABLE("Employee_Code_Id" text, "EmployeeName" text, "LevelName" text, "CardNo" text, "PunchDate" text, "PunchTime" text,
-    "PunchType" text, "DeviceId" text, "Source" text)
+    "PunchType" text, "DeviceId" text, "Source" text, "Terminal_Name" text, "Process" text, "Resolution" text)
 LANGUAGE plpgsql AS $$
 BEGIN
     RETURN QUERY
     SELECT s."employee_id", s."empname", s."name", r.CardNo::text, to_char(r.PunchDate, 'DD/MM/YYYY'), to_char(r.PunchTime, 'HH24:MI'),
-           r.PunchType::text, t.Terminal_ReaderID::text, r.Source::text
+           r.PunchType::text, t.Terminal_ReaderID::text, r.Source::text, t.Terminal_Name::text,
+           CASE WHEN r.IsProcessed = 1 THEN 'Processed' ELSE 'Not Processed' END,
+           CASE WHEN r.IsProcessed = 1 THEN 'Processed' ELSE 'Reprocess the day' END
     FROM TA_SP_SelectEmployee('', '', EmpId, 0, EmployeeName, '', EmployeeCategory, EmployeeType, 'All', UserGroupName, '', '', '',
                               ParentLevelId, Designation, TA_SP_RawData.Gender, empAutoId, 0) s
     JOIN TA_Tbl_RawData r ON r.Employee_Code_Id = s."employee_id"
@@ -380,6 +383,26 @@ BEGIN
            ded.loans, ded.loandue, coalesce(ded.tax, 0), ded.tds, ded.ptax,
            ded.pf + ded.esi + ded.loandue + ded.tds + ded.ptax, ded.earned, ded.earned - (ded.pf + ded.esi + ded.loandue + ded.tds + ded.ptax)
     FROM ded ORDER BY ded.code;
+END $$;
+
+-- Payslip report (the payroll grid's viewer): the employees of the filters (code, or card or code in
+-- swipeCard, as TA_Fn_ReportFilterEmployees) (Table) and their payroll of the period as the payroll grid
+-- computes it (Table1, which the report shows).
+CREATE OR REPLACE FUNCTION TA_SP_SelectPayslipReport(FromDate text, ToDate text, EmployeeName text, Level text, EmpId text,
+    EmployeeCategory int, EmployeeType int, UserGroupName text, GradeLevel text, swipeCard text, ParentLevelId int, Designation int,
+    Gender text, Shift int, empAutoId int)
+RETURNS SETOF refcursor LANGUAGE plpgsql AS $$
+DECLARE c1 refcursor; c2 refcursor;
+BEGIN
+    OPEN c1 FOR SELECT f.Code AS "Employee_Code_Id", f.EmpName AS "EmployeeName", f.Department AS "Department", f.DesignationName AS "Designation"
+        FROM TA_Fn_ReportFilterEmployees(EmpId, EmployeeName, Level, ParentLevelId, EmployeeCategory, EmployeeType, Designation, Gender, swipeCard, empAutoId) f
+        ORDER BY f.Code;
+    RETURN NEXT c1;
+    OPEN c2 FOR SELECT p.* FROM TA_SP_SelectEmployeePayrollReport(EmpId, EmployeeName, Level, EmployeeCategory::text, EmployeeType::text, UserGroupName,
+            GradeLevel, '', ParentLevelId, FromDate, ToDate, Designation, Gender, empAutoId) p
+        WHERE p."Employee_Code_Id" IN (SELECT f.Code FROM TA_Fn_ReportFilterEmployees(EmpId, EmployeeName, Level, ParentLevelId, EmployeeCategory,
+            EmployeeType, Designation, Gender, swipeCard, empAutoId) f);
+    RETURN NEXT c2;
 END $$;
 
 -- The payslips saved from the payroll grid: one per employee, month (name) and year.

@@ -321,6 +321,10 @@ public partial class Reports_ReportViewer : Base.BasePage
        rptview.ID = ReportName;
         switch (ReportName)
         {
+            case null: // the late punctuality and employee schedule pages hand their report over in the session
+                dtHdr = (DataTable)Session["Hdr"]; dtSource = (DataTable)Session["Source"]; rptFileName = Convert.ToString(Session["Path"]);
+                LoadReport(System.IO.Path.GetFileNameWithoutExtension(rptFileName));
+                break;
             case "PayrollDetail":
                 if (!IsPostBack)
                 {

@@ -697,9 +697,11 @@ public partial class Reports_ReportViewer : Base.BasePage
             }
             else if (reportName == "LabourMonthlyAttendance")
             {
-                // For LabourMonthlyAttendance outside the dashboard, no query runs here. dsEmp
-                // keeps whatever it held before.
                 Session["MonthlyAttendanceVertical"] = null;
+                dsEmp = rptEmp.SelectMonthlyAttendanceReport("Proc_TA_RptMonthlyAttendanceLabour",MinWorkHours, dtFrom, dtTo, employeeName, Level, empId,
+                                                  EmployeeCategory, EmployeeType, System.Convert.ToString(Session["UserGroupName"])
+                                                 , GradeLevel, strSwipeCard, Convert.ToInt16(ParentLevelid), Convert.ToInt32(Designation), Gender, shft, MonthlydataLoading,
+                                                  Convert.ToInt64(strEmpAutoId), 0);
             }
             else if (reportName == "MonthlyAttendanceBreakHours")
             {

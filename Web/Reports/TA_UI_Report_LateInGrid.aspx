@@ -9,7 +9,7 @@
     <asp:LinkButton ID="lnkbtnpdf" runat="server" OnClick="btnExport_Click" />
     <asp:LinkButton ID="btnCustWindow" runat="server" OnClientClick="return false;" />
     <asp:LinkButton ID="btnBack" runat="server" OnClientClick="history.back(); return false;" />
-    <dx:ASPxGridView ID="grv_LateIn" runat="server" OnHtmlRowCreated="grv_LateIn_HtmlRowCreated"><Columns><dx:GridViewDataTextColumn FieldName="Employee_Id" /><dx:GridViewDataTextColumn FieldName="EmpName" /><dx:GridViewDataTextColumn FieldName="LevelName" /><dx:GridViewDataTextColumn FieldName="TitleName" /><dx:GridViewDataTextColumn FieldName="Gender" /><dx:GridViewDataTextColumn FieldName="Date" /><dx:GridViewDataTextColumn FieldName="InTime" /><dx:GridViewDataTextColumn FieldName="LateBy" /><dx:GridViewDataTextColumn FieldName="Reason" /></Columns></dx:ASPxGridView>
+    <dx:ASPxGridView ID="grv_LateIn" runat="server" OnHtmlRowCreated="grv_LateIn_HtmlRowCreated"><Columns><dx:GridViewDataTextColumn FieldName="Employee_Code_Id" /><dx:GridViewDataTextColumn FieldName="Employee_Name" /><dx:GridViewDataTextColumn FieldName="Department" /><dx:GridViewDataTextColumn FieldName="TitleName" /><dx:GridViewDataTextColumn FieldName="Gender" /><dx:GridViewDataTextColumn FieldName="Date" /><dx:GridViewDataTextColumn FieldName="InTime" /><dx:GridViewDataTextColumn FieldName="LateBy" /><dx:GridViewDataTextColumn FieldName="Reason" /></Columns></dx:ASPxGridView>
     <dx:ASPxGridViewExporter ID="ASPxGridViewExporter1" runat="server" GridViewID="grv_LateIn" />
     <asp:UpdatePanel ID="UpdatePanel1" runat="server" UpdateMode="Conditional"><ContentTemplate>
         <asp:GridView ID="GrvAbsents" runat="server" AutoGenerateColumns="false"><Columns>

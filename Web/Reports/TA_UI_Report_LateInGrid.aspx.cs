@@ -280,6 +280,8 @@ public partial class Reports_TA_UI_Report_LateInGrid : Base.BasePage
         }
         else
         {
+            grv_LateIn.DataSource = rptEmp.SelectLateInstanceReport(EmpID, levelID, from, to, Empname, shiftID, employeeCategory, employeeType, userGroupName, gradeLevel, strSwipeCard, Convert.ToInt32(ParentLevelid), Convert.ToInt32(Designation), Gender, EmpAutoID, 1, System.Convert.ToString(Request.QueryString["MinExceptHours"]));
+            grv_LateIn.DataBind();
             Grv_LateIn_Email.Visible = false;
             GrvEarlyExitEmail.Visible = false;
             GrvAbsents.Visible = false;

@@ -534,7 +534,7 @@ public partial class Reports_TA_UI_Report_RawData : Base.BasePage
         if (Convert.ToString(rblReportType.SelectedValue) == "1")
             str = "Raw Data Report Recent Punches ";
         else
-            str = "Raw Data Report Detailed Punches";
+            str = "Raw Data Detailed Punches";
             //======== To get the time format
             string TimeFormat=string.Empty;
         string strITimeFormt=Convert.ToString(Session["ITimeFormat"]);

@@ -355,7 +355,7 @@ public partial class Reports_TA_UI_Report_TotalHoursList : System.Web.UI.Page
                 {
                     sRptType = "DetailedReport";
                 }
-                String strRptName = "TotalLateHoursList";
+                String strRptName = "WeeklyWorkHours";
 
                 string strRedirect = "";
 

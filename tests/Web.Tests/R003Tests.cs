@@ -85,6 +85,13 @@ public class R003Tests
         Assert.DoesNotContain("12:31", viewer);
         Assert.DoesNotContain("08:55", viewer);
         Assert.Equal(6L, Db.Scalar("SELECT count(*) FROM TA_Tbl_RawData WHERE Employee_Code_Id IN ('R301', 'R302')"));
+        // The Excel export (xls) of both layouts names each swipe's terminal, status and remedy.
+        foreach (var type in new[] { "0", "1" })
+        {
+            Run(site, Raw, "btn_Export", With(("rblReportType", type), ("rblProcessType", "0"), ("ddlDeviceIds", "All")));
+            Assert.Equal("application/vnd.ms-excel", site.Response.Content.Headers.ContentType?.MediaType);
+            Assert.Matches("R3 Gate(.|\n)*Processed(.|\n)*R3 Canteen(.|\n)*Not Processed", System.Text.Encoding.Latin1.GetString(site.Response.Content.ReadAsByteArrayAsync().Result));
+        }
         var page = Run(site, Raw, "btn_View", With(("txtToDate", "")));
         Assert.Contains("Please select To Date", page);
         Assert.DoesNotContain("window.open", page);
@@ -269,6 +276,8 @@ public class R003Tests
         Assert.Contains("alert('My Payslip posted successfully')", Press(site, Grid, "btnSave"));
         Assert.Equal(21460L, Db.Scalar("SELECT NetSalary FROM TA_Tbl_PayslipReport WHERE Employee_Code_Id = 'R302' AND PayslipMonth = 'February' AND PayslipYear = '2025'"));
         Assert.Equal(33124L, Db.Scalar("SELECT NetSalary FROM TA_Tbl_PayslipReport WHERE Employee_Code_Id = 'R301' AND PayslipMonth = 'February' AND PayslipYear = '2025'"));
+        // The payslips of the period in the viewer.
+        Assert.Matches("R301(.|\n)*Rita Thorne(.|\n)*33124(.|\n)*R302(.|\n)*Raj Tandon(.|\n)*21460", OpenViewer(site, Run(site, Grid, "btn_View", Feb)));
         page = Run(site, Grid, "btn_View", With(("txtFromDate", "")));
         Assert.Contains("Please select From Date", page);
         Assert.DoesNotContain("window.open", page);

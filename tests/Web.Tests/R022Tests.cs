@@ -147,6 +147,28 @@ public class R022Tests
         Assert.DoesNotContain("window.open", page);
     }
 
+    [PageFact("Reports/TA_UI_Report_LateInGrid.aspx")]
+    public void R04_R06_Labour_muster_viewer_and_late_in_grid_show_the_days_of_the_filters()
+    {
+        Seed();
+        using var site = SignIn();
+        // The labour muster's viewer runs its own query with the filters handed over.
+        var viewer = OpenViewer(site, Run(site, "TA_UI_Report_LabourMonthlyAttendance.aspx", "btn_View", new() { ["txtEmployeeId"] = "R202" }));
+        Assert.Contains("R202|Rafe Birch|R22 Works|02/06/2025|09:20|17:00|07:40|P", Row(viewer, "02/06/2025"));
+        Assert.DoesNotContain("R201", viewer);
+        // Late instances open the late-in grid with the days late.
+        Run(site, "TA_UI_Report_LateInstance.aspx", "btn_View", new() { ["Group_Type"] = "rbtlatein" });
+        Assert.EndsWith("/Reports/TA_UI_Report_LateInGrid.aspx", site.Url);
+        Assert.Contains("R201|Rina Alder|R22 Works|||03/06/2025|09:40|00:40", Row(site.Text, "03/06/2025"));
+        Assert.Contains("R202|Rafe Birch|R22 Works|||02/06/2025|09:20|00:20", Row(site.Text, "02/06/2025"));
+        Run(site, "TA_UI_Report_LateInstance.aspx", "btn_View", new() { ["Group_Type"] = "rbtlatein", ["txtMinExceptionHours"] = "00:30" });
+        Assert.Contains("R201", site.Text);
+        Assert.DoesNotContain("02/06/2025", site.Text);
+        var page = Run(site, "TA_UI_Report_LateInstance.aspx", "btn_View", new() { ["txtFromDate"] = "" });
+        Assert.Contains("Please select From Date", page);
+        Assert.EndsWith("/Reports/TA_UI_Report_LateInstance.aspx", site.Url);
+    }
+
     [PageFact("Reports/TA_UI_Report_Absentes.aspx")]
     public void R07_Absentees_and_less_hours_worked_follow_their_rules()
     {

@@ -95,6 +95,8 @@ public class R028Tests
         const string Late = "Reports/TA_UI_GReport_LatePunctuality.aspx";
         var page = Run(site, Late, new() { ["txtEmployeeId"] = "R80", ["txtFromDate"] = "10/06/2025", ["txtToDate"] = "10/08/2025" });
         Assert.Contains("window.open('TA_UI_Report_ReportViewer.aspx')", page);
+        // The page hands its rows over in the session, which the viewer opened without a report name shows.
+        Assert.Matches(@"R801(.|\n)*66.67(.|\n)*R802(.|\n)*50.00", site.Get("Reports/TA_UI_Report_ReportViewer.aspx"));
         Assert.Equal("R801 3 1 00:20 66.67;R802 2 1 00:05 50.00", Db.Scalar("SELECT string_agg(concat_ws(' ', \"Employee_Code_Id\", \"PresentDays\", \"LateDays\", \"LateHours\", \"Punctuality\"), ';') " +
             "FROM TA_SP_Select_Graph_Late_PunctualityReport('R80', '', '10/06/2025', '10/08/2025', '', 0, 0, 0, '', '', '', 0)"));
         page = Run(site, Late, new() { ["txtEmployeeId"] = "R80", ["txtFromDate"] = "10/01/2025", ["txtToDate"] = "10/05/2025" });
@@ -106,7 +108,8 @@ public class R028Tests
     {
         using var site = SignIn();
         var page = Run(site, "Reports/TA_UI_Report_TotalHoursList.aspx", new() { ["txtEmpId"] = "R80", ["txtMinWorkHours"] = "09:00", ["txtFromDate"] = "10/06/2025", ["txtToDate"] = "10/08/2025" });
-        Assert.Contains("ReportName=TotalLateHoursList", page);
+        // Its viewer is the cumulative work hours report of the same filters.
+        Assert.Matches(@"R801(.|\n)*06/10/2025(.|\n)*27:10(.|\n)*R802(.|\n)*18:40", OpenViewer(site, page));
         Assert.Equal("R801 3 27:10 00:20 1;R802 2 18:40 00:05 1", Db.Scalar("SELECT string_agg(concat_ws(' ', \"Employee_Code_Id\", \"WorkedDays\", \"TotalHours\", \"LateHours\", \"ShortDays\"), ';') " +
             "FROM TA_SP_SelectTotalHrsList_Angler('09:00', '10/06/2025', '10/08/2025', 'R80', '', '', 0, 0, '', '', 0, '0', 0, 0, 'Both')"));
         page = Run(site, "Reports/TA_UI_Report_TotalHoursList.aspx", new() { ["txtEmpId"] = "R80", ["txtFromDate"] = "10/01/2025", ["txtToDate"] = "10/05/2025" });
@@ -115,6 +118,8 @@ public class R028Tests
         const string Schedule = "Reports/TA_UI_Report_EmployeeSchedule.aspx";
         page = Run(site, Schedule, new() { ["txtEmployeeName"] = "Rita Rowe", ["txtFromDate"] = "10/01/2025", ["txtToDate"] = "10/31/2025" });
         Assert.Contains("window.open('TA_UI_Report_ReportViewer.aspx')", page);
+        Assert.Matches(@"R801(.|\n)*06/10/2025(.|\n)*R028 Day(.|\n)*09/10/2025", site.Get("Reports/TA_UI_Report_ReportViewer.aspx"));
+        Assert.DoesNotContain("R802", site.Text);
         Assert.Equal("R801 06/10/2025 R028 Day;R801 07/10/2025 R028 Day;R801 08/10/2025 R028 Day;R801 09/10/2025 R028 Day;R802 06/10/2025 R028 Day;R802 07/10/2025 R028 Day",
             Db.Scalar("SELECT string_agg(concat_ws(' ', \"Employee_Code_Id\", \"Date\", \"Shift_Name\"), ';') FROM TA_SP_SelectEmpSchedule('10/01/2025', '10/31/2025', '', 1, 'R', 0) WHERE \"Employee_Code_Id\" LIKE 'R80_'"));
         page = Run(site, Schedule, new() { ["txtEmployeeName"] = "Rita", ["txtFromDate"] = "", ["txtToDate"] = "10/31/2025" });

@@ -105,6 +105,34 @@ public class R035Tests
         Assert.DoesNotContain("window.open", page);
     }
 
+    [PageFact("Reports/TA_UI_Report_LessHoursWorked.aspx")]
+    public void R07_R08_R09_Less_hours_deviated_hours_and_overtime_with_amount_read_the_hours_short_extra_and_OT()
+    {
+        // The hours short and extra and the normal OT are those processing writes (Data/88_reports16.sql).
+        using var site = SignIn();
+        site.Get("Landing.aspx");   // as the browser goes on after sign-in
+        var viewer = OpenViewer(site, Run(site, "TA_UI_Report_LessHoursWorked.aspx", "btn_View", new() { ["SummaryDetail"] = "rbtDetail" }));
+        Assert.Matches("R501(.|\n)*04/03/2025(.|\n)*07:40(.|\n)*00:20(.|\n)*R502(.|\n)*05/03/2025(.|\n)*07:00(.|\n)*01:00", viewer);
+        Assert.DoesNotContain("03/03/2025", viewer);
+        viewer = OpenViewer(site, Run(site, "TA_UI_Report_DeviatedWorkHours.aspx", "btn_View", new() { ["txtFromDate"] = "03/03/2025", ["txtToDate"] = "03/08/2025" }));
+        Assert.Matches("R501(.|\n)*03/03/2025(.|\n)*08:45(.|\n)*00:45(.|\n)*04/03/2025(.|\n)*07:40(.|\n)*-00:20", viewer);
+        viewer = OpenViewer(site, Run(site, "TA_UI_Report_OverTimeWithAmount.aspx", "btn_View", new() { ["ddlOTStatus"] = "All" }));
+        Assert.Matches("R501(.|\n)*03/03/2025(.|\n)*00:45(.|\n)*R502(.|\n)*03/03/2025(.|\n)*01:30", viewer);
+        var page = Run(site, "TA_UI_Report_DeviatedWorkHours.aspx", "btn_View");
+        Assert.Contains("alert('Select Monday in From Date')", page);
+        Assert.DoesNotContain("window.open", page);
+
+        // R701 (absent on 6 March) is of Beta Trading: the absentees of that company, not the user's own one shown first.
+        const string Absent = "Reports/TA_UI_Report_Absentes.aspx";
+        var march = new Dictionary<string, string> { [Body + "txtEmployeeId"] = "R70", [Body + "txtFromDate"] = "03/01/2025", [Body + "txtToDate"] = "03/31/2025", ["__EVENTTARGET"] = Body + "btn_View", ["__EVENTARGUMENT"] = "" };
+        site.Get(Absent);
+        Assert.Contains("alert(", site.PostBack(Absent, null, march));
+        site.PostBack(Absent, null, new Dictionary<string, string> { [Body + "ucOrganizationLevel$1"] = "104", ["__EVENTTARGET"] = Body + "ucOrganizationLevel$1", ["__EVENTARGUMENT"] = "" });
+        march[Body + "ucOrganizationLevel$1"] = "104";
+        viewer = OpenViewer(site, site.PostBack(Absent, null, march));
+        Assert.Matches("R701(.|\n)*03/06/2025(.|\n)*Full Day", viewer);
+    }
+
     [PageFact("Reports/TA_UI_Report_FirstInPunchDifference.aspx")]
     public void R05_R08_First_in_difference_and_weekly_work_hours()
     {
