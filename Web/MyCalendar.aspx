@@ -1,4 +1,5 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="MyCalendar.aspx.cs" Inherits="MyCalendar" MasterPageFile="~/App_Master/TimeCheck.master" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="MyCalendar.aspx.cs" Inherits="MyCalendar" MasterPageFile="~/App_Master/TimeCheck.master" EnableEventValidation="false" %>
+<%-- Event validation is off: the script fills the leave types in from Transactions/AjaxLeaveOptions.aspx, as the leave page does. --%>
 <%@ Register Assembly="AjaxControlToolkit" Namespace="AjaxControlToolkit" TagPrefix="ajaxToolkit" %>
 <asp:Content ID="Content1" ContentPlaceHolderID="BodyContentPH" runat="server">
     <script type="text/javascript">
@@ -43,10 +44,44 @@
             var d = fmt.replace('dd', p[2]).replace('MM', p[1]).replace('yyyy', p[0]);
             document.getElementById('<%= TxtOnDuty.ClientID %>').value = d;
             document.getElementById('<%= txtLeaveDate.ClientID %>').value = d;
+            document.getElementById('<%= txtFromDate.ClientID %>').value = d;
+            document.getElementById('<%= txtToDate.ClientID %>').value = d;
             document.getElementById('<%= hdnEmployeeId.ClientID %>').value = document.getElementById('<%= ddlUser.ClientID %>').value;
             ManualTimeEntry();
         }
         function ManualTimeEntry() { show('<%= PH_OnDuty.ClientID %>', true); }
+        // The leave form of the day, as the leave page fills it: the leave types from AjaxLeaveOptions.aspx,
+        // the balance of the type chosen from AjaxRemainingNoOfLeaves.aspx, and the number of days.
+        function byId(id) { return document.getElementById(id); }
+        function ajaxText(url) { var x = new XMLHttpRequest(); x.open('GET', url, false); x.send(null); return x.responseText; }
+        function tagValue(xml, tag) { var m = new RegExp('<' + tag + '>([^<]*)</' + tag + '>').exec(xml); return m ? m[1] : ''; }
+        function LeaveTypeChanged() {
+            var ddl = byId('<%= ddl_LeaveType.ClientID %>');
+            byId('<%= hdnTxtLeaveTypeId.ClientID %>').value = ddl.value;
+            var page = byId('<%= ddl_Type.ClientID %>').value == 'LOP' ? 'AjaxRemainingNoOfLOPDays.aspx'
+                : (byId('<%= chkBorrowLeave.ClientID %>').checked ? 'AjaxRemainingNoOfBorrowLeaves.aspx' : 'AjaxRemainingNoOfLeaves.aspx');
+            var r = ajaxText('Transactions/' + page + '?EmpId=' + byId('<%= hdnEmployeeId.ClientID %>').value + '&leaveTypeId=' + ddl.value +
+                '&LeaveFromDate=' + encodeURIComponent(byId('<%= txtFromDate.ClientID %>').value) + '&LeaveToDate=' + encodeURIComponent(byId('<%= txtToDate.ClientID %>').value) +
+                '&ApplicationYear=' + byId('<%= hdnApplicationYear.ClientID %>').value);
+            var left = tagValue(r, 'RemainingNoOfLeaves');
+            byId('<%= txtRemainingNoOfLeave.ClientID %>').value = left;
+            byId('<%= hdnleaveRemaining.ClientID %>').value = left;
+            byId('<%= hdnAvailedLeave.ClientID %>').value = tagValue(r, 'AvailedLeave') || '0';
+        }
+        function TypeChanged() {
+            var ddl = byId('<%= ddl_LeaveType.ClientID %>');
+            var r = ajaxText('Transactions/AjaxLeaveOptions.aspx?leaveSource=' + encodeURIComponent(byId('<%= ddl_Type.ClientID %>').value) +
+                '&EmpId=' + byId('<%= hdnEmployeeId.ClientID %>').value + '&LeaveFromDate=' + encodeURIComponent(byId('<%= txtFromDate.ClientID %>').value) +
+                '&LeaveToDate=' + encodeURIComponent(byId('<%= txtToDate.ClientID %>').value) + '&ApplicationYearsetting=' + byId('<%= hdnApplicationYear.ClientID %>').value);
+            ddl.length = 1;
+            var rows = r.split('<Details>');
+            for (var i = 1; i < rows.length; i++) {
+                var id = tagValue(rows[i], 'LeaveType_Id') || tagValue(rows[i], 'Holiday_Id');
+                var text = tagValue(rows[i], 'LeaveType') || tagValue(rows[i], 'Holiday_Description');
+                if (id) ddl.options[ddl.options.length] = new Option(text, id);
+            }
+        }
+        function DaysChanged() { byId('<%= hdnNumberofDaysApplied.ClientID %>').value = byId('<%= txt_Numberofdays.ClientID %>').value; }
     </script>
     <div id="calMine"></div>
     <div id="calTeam" style="display:none"></div>
@@ -94,13 +129,17 @@
     <asp:Label ID="lblLeaveApplicationDate" runat="server" />
     <asp:TextBox ID="txtLeaveDate" runat="server" />
     <asp:Label ID="lblLeaveRestrictedHoliday" runat="server" />
-    <asp:DropDownList ID="ddl_Type" runat="server" />
+    <asp:DropDownList ID="ddl_Type" runat="server" onchange="TypeChanged()">
+        <asp:ListItem Value="0" Text="Select" /><asp:ListItem Value="Leave" Text="Leave" /><asp:ListItem Value="Restricted Holiday" Text="Restricted Holiday" />
+        <asp:ListItem Value="Comp Off" Text="Comp Off" /><asp:ListItem Value="LOP" Text="LOP" /></asp:DropDownList>
     <asp:Label ID="lblLeaveType" runat="server" />
-    <asp:DropDownList ID="ddl_LeaveType" runat="server" />
+    <asp:DropDownList ID="ddl_LeaveType" runat="server" onchange="LeaveTypeChanged()"><asp:ListItem Value="-Select-" Text="Select" /></asp:DropDownList>
     <asp:TextBox ID="txt_LeaveType" runat="server" />
     <asp:Label ID="lblSession" runat="server" />
-    <asp:DropDownList ID="ddl_SessionFrom" runat="server" />
-    <asp:DropDownList ID="ddl_SessionTo" runat="server" />
+    <asp:DropDownList ID="ddl_SessionFrom" runat="server">
+        <asp:ListItem Value="0" Text="Select" /><asp:ListItem Value="First half" Text="First half" /><asp:ListItem Value="Second half" Text="Second half" /></asp:DropDownList>
+    <asp:DropDownList ID="ddl_SessionTo" runat="server">
+        <asp:ListItem Value="0" Text="Select" /><asp:ListItem Value="First half" Text="First half" /><asp:ListItem Value="Second half" Text="Second half" /></asp:DropDownList>
     <asp:Label ID="lblReason" runat="server" />
     <asp:TextBox ID="txtReason" runat="server" />
     <asp:Label ID="lblFileUpload" runat="server" />
@@ -110,7 +149,7 @@
     <asp:Label ID="lblDocProofName" runat="server" />
     <asp:Label ID="lblDocProofNameVal" runat="server" />
     <asp:Label ID="lblNumberofdaysapplied" runat="server" />
-    <asp:TextBox ID="txt_Numberofdays" runat="server" />
+    <asp:TextBox ID="txt_Numberofdays" runat="server" onchange="DaysChanged()" />
     <asp:Image ID="Image1" runat="server" />
     <div id="divLeaveProcess" runat="server"></div>
     <asp:Label ID="lblRemainingNumberofLeave" runat="server" />
@@ -121,7 +160,7 @@
     <input type="hidden" id="hdnEmployeeId" runat="server" />
     <input type="hidden" id="hdnTxtLeaveTypeId" runat="server" />
     <input type="hidden" id="hdnNumberofDaysApplied" runat="server" />
-    <input type="hidden" id="hdnApplicationYear" runat="server" />
+    <input type="hidden" id="hdnApplicationYear" runat="server" value="0" />
     <input type="hidden" id="hdnSuccessiveYear" runat="server" />
     <input type="hidden" id="hdnFinalValue" runat="server" />
     <input type="hidden" id="hdnSuccessiveDate" runat="server" />

@@ -169,6 +169,14 @@ public partial class MasterFile_PassportVisaExpiry : System.Web.UI.Page
             e.Row.ToolTip = "Click to select this row.";
         }
     }
+    // Each row's click posts back "Select$n" (RowDataBound); event validation accepts only the arguments
+    // registered while the page renders.
+    protected override void Render(HtmlTextWriter writer)
+    {
+        foreach (GridViewRow gr in grvPassVisa.Rows)
+            ClientScript.RegisterForEventValidation(grvPassVisa.UniqueID, "Select$" + gr.RowIndex);
+        base.Render(writer);
+    }
     protected void grvPassVisa_SelectedIndexChanged(object sender, EventArgs e)
     {
         foreach (GridViewRow gr in grvPassVisa.Rows)

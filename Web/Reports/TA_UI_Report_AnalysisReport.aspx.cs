@@ -2045,16 +2045,16 @@ public partial class Reports_TA_UI_Report_AnalysisReport : Base.BasePage
 
 
         DataSet ds = new DataSet();
-        int companyId = ddlCompany.SelectedIndex;
+        int companyId = Convert.ToInt32(ddlCompany.SelectedValue);
         if (txtAttednaceFromDt.Text != "")
         {
-            ds = objClas.SelectDepartmentwiseChart(0, 0, txtAttednaceFromDt.Text, txtAttednaceFromDt.Text);
+            ds = objClas.SelectDepartmentwiseChart(0, companyId, txtAttednaceFromDt.Text, txtAttednaceFromDt.Text);
         }
         else
         {
             DateTime dt = DateTime.Now;
             string nav = dt.ToString("dd/MM/yyyy");
-            ds = objClas.SelectDepartmentwiseChart(0, 0, nav, nav);
+            ds = objClas.SelectDepartmentwiseChart(0, companyId, nav, nav);
         }
         string values = "";
         string dValues = "";

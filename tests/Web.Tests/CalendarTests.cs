@@ -100,6 +100,49 @@ public class CalendarTests
         Assert.Equal(0L, Db.Scalar("SELECT count(*) FROM TA_Tbl_OnDuty WHERE EmployeeId = 'C7104' AND Status = 'Approved' AND IsDeleted = 1"));
     }
 
+    [PageFact(Page)]
+    public void D03_Leave_is_applied_from_two_calendar_days_and_a_day_without_leave_type_or_taken_again_is_refused()
+    {
+        // LVMGR of Data/63_leave.sql picks LV001 in his calendar: "LV Casual" 5 days a year, leave through sanction (company 101).
+        var id = Db.Scalar("SELECT Employee_Id FROM TA_Tbl_Employee WHERE Employee_Code_Id = 'LV001'").ToString();
+        Db.Execute("INSERT INTO TA_Tbl_ApprovalSettings (CompanyId, LeaveSanction) VALUES (101, 1) ON CONFLICT (CompanyId) DO UPDATE SET LeaveSanction = 1");
+        Db.Execute("DELETE FROM TA_Tbl_LeaveApplication WHERE Employee_Id = $1::int", id);
+        Db.Execute("DELETE FROM TA_Tbl_Emp_LeaveType WHERE Employee_Id = $1::int", id);
+        using var site = SignIn("LVMGR");
+
+        // The employee picked, a day chosen (dayClick), the leave types of the day and the balance of the type chosen, as the page's script asks them.
+        string Apply(DateTime day, string type, string reason)
+        {
+            site.Get(Page);
+            Assert.Contains(">LOP</option>", site.Text);
+            site.PostBack(Page, null, new Dictionary<string, string> { [Body + "ddlUser"] = id, ["__EVENTTARGET"] = Body + "ddlUser", ["__EVENTARGUMENT"] = "" });
+            string d = Us(day), typeId = "-Select-", left = "";
+            if (type == "Leave")
+            {
+                typeId = Regex.Match(site.Ajax($"Transactions/AjaxLeaveOptions.aspx?leaveSource=Leave&EmpId={id}&LeaveFromDate={d}&LeaveToDate={d}&ApplicationYearsetting=0"),
+                    "<LeaveType_Id>([^<]*)</LeaveType_Id>\\s*<LeaveType>LV Casual<").Groups[1].Value;
+                left = Regex.Match(site.Ajax($"Transactions/AjaxRemainingNoOfLeaves.aspx?EmpId={id}&leaveTypeId={typeId}&LeaveFromDate={d}&LeaveToDate={d}&ApplicationYear=0"),
+                    "<RemainingNoOfLeaves>([^<]*)<").Groups[1].Value;
+            }
+            return site.PostBack(Page, null, new Dictionary<string, string>
+            {
+                [Body + "txtLeaveDate"] = d, [Body + "txtFromDate"] = d, [Body + "txtToDate"] = d, [Body + "hdnEmployeeId"] = id, [Body + "ddlUser"] = id,
+                [Body + "ddl_Type"] = type, [Body + "ddl_LeaveType"] = typeId, [Body + "hdnTxtLeaveTypeId"] = type == "Leave" ? typeId : "",
+                [Body + "hdnleaveRemaining"] = left, [Body + "hdnAvailedLeave"] = "0", [Body + "ddl_SessionFrom"] = "First half", [Body + "ddl_SessionTo"] = "Second half",
+                [Body + "txt_Numberofdays"] = "1", [Body + "hdnNumberofDaysApplied"] = "1", [Body + "txtReason"] = reason,
+                ["__EVENTTARGET"] = Body + "btnLeaveAdd", ["__EVENTARGUMENT"] = "",
+            });
+        }
+        var day = DateTime.Today.AddDays(7);
+        Assert.Contains("alert('Leave Application saved successfully')", Apply(day, "Leave", "D03 first"));
+        Assert.Contains("alert('Leave Application saved successfully')", Apply(day.AddDays(1), "Leave", "D03 second"));
+        Assert.Matches(@"alert\('[^']*'\)", Apply(day.AddDays(2), "0", "D03 no type"));
+        Assert.Matches(@"alert\('[^']*'\)", Apply(day, "Leave", "D03 again"));   // the day is taken
+        Assert.Equal("/MyCalendar.aspx", site.Url);
+        Assert.Equal("D03 first,D03 second", Db.Scalar("SELECT string_agg(Reason, ',' ORDER BY Leave_FromDate) FROM TA_Tbl_LeaveApplication WHERE Employee_Id = $1::int", id));
+        Assert.Equal("Forwarded", Db.Scalar("SELECT min(Status) FROM TA_Tbl_LeaveApplication WHERE Employee_Id = $1::int", id));
+    }
+
     [PageFact("MasterFile/GetNotification.aspx")]
     public void D02_Pending_approvals_are_counted_for_their_turn_and_passport_expiry_is_listed_and_put_off()
     {
@@ -123,7 +166,7 @@ public class CalendarTests
         Assert.EndsWith("~2", text);
         Assert.DoesNotContain("Status=", SignIn("C7102").Ajax(Feed));   // nothing waits for an applicant
 
-        Db.Execute("UPDATE TA_Tbl_Employee SET PassportRemindFrom = NULL, VisaRemindFrom = NULL WHERE Employee_Id = 7101");
+        Db.Execute("UPDATE TA_Tbl_Employee SET PassportRemindFrom = NULL, VisaRemindFrom = NULL, Visa_expirydate = current_date + 60 WHERE Employee_Id = 7101");
         Assert.Equal("1", lead.Ajax("MasterFile/PassportVisaExpiry.aspx"));
         lead.Get("MasterFile/PassportVisaExpiry.aspx?IsFrom=0");
         Assert.Contains("CP7101", lead.Text);
@@ -131,5 +174,30 @@ public class CalendarTests
         lead.PostBack("MasterFile/PassportVisaExpiry.aspx?IsFrom=0", null, new Dictionary<string, string> { ["txtRemindme"] = "5", ["__EVENTTARGET"] = "btn_Add" });
         Assert.Equal(5, Convert.ToInt32(Db.Scalar("SELECT PassportRemindFrom - current_date FROM TA_Tbl_Employee WHERE Employee_Id = 7101")));
         Assert.Equal("0", lead.Ajax("MasterFile/PassportVisaExpiry.aspx"));
+    }
+
+    [PageFact("MasterFile/PassportVisaExpiry.aspx")]
+    public void D02_The_master_shows_the_bell_whose_link_opens_the_sanction_list_and_the_expiry_pop_up_whose_rows_are_picked()
+    {
+        Db.Execute("UPDATE TA_Tbl_Employee SET PassportRemindFrom = NULL, VisaRemindFrom = NULL, Visa_expirydate = current_date + 25 WHERE Employee_Id = 7101");
+        using var lead = SignIn("C7101");   // the pending leave of C7102 waits for him; his passport and visa expire soon
+        var html = lead.Get(Page);
+
+        // The master's script asks the feed for this page; its pending leave link opens the sanction list.
+        var feed = lead.Ajax(Regex.Match(html, @"masterGet\('/([^']*GetNotification\.aspx[^']*)'").Groups[1].Value + Page);
+        lead.Get(Regex.Match(feed, "href='(Transactions/TA_UI_Transactions_LeaveSanctionView_Angler.aspx[^']*Status=Pending[^']*)'").Groups[1].Value);
+        Assert.Equal(System.Net.HttpStatusCode.OK, lead.Status);
+        Assert.Contains(">Cal Worker<", lead.Text);
+
+        // It opens the pop-up while there is something to show: the second row is picked and put off.
+        Assert.Equal("1", lead.Ajax("MasterFile/PassportVisaExpiry.aspx"));
+        var popup = Regex.Match(html, @"f\.src = '/([^']*)'").Groups[1].Value;
+        lead.Get(popup);
+        lead.PostBack(popup, null, new Dictionary<string, string> { ["__EVENTTARGET"] = "grvPassVisa", ["__EVENTARGUMENT"] = "Select$1" });
+        Assert.Contains("CV7101", Regex.Match(lead.Text, "<tr[^>]*#A1DCF2.*?</tr>", RegexOptions.Singleline | RegexOptions.IgnoreCase).Value);
+        lead.PostBack(popup, null, new Dictionary<string, string> { ["txtRemindme"] = "", ["__EVENTTARGET"] = "btn_Add" });   // no days: nothing put off
+        Assert.Equal(0L, Db.Scalar("SELECT count(*) FROM TA_Tbl_Employee WHERE Employee_Id = 7101 AND VisaRemindFrom IS NOT NULL"));
+        lead.PostBack(popup, null, new Dictionary<string, string> { ["txtRemindme"] = "5", ["__EVENTTARGET"] = "btn_Add" });
+        Assert.Equal(5, Convert.ToInt32(Db.Scalar("SELECT VisaRemindFrom - current_date FROM TA_Tbl_Employee WHERE Employee_Id = 7101")));
     }
 }

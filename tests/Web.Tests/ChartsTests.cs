@@ -43,6 +43,8 @@ public class ChartsTests
         Post(site, "btnAttendanceSearch", new() { ["txtAttednaceFromDt"] = day, ["ddlCompany"] = company });
         Assert.Equal("2", Of(site, "HdnDepartmentDaily", "CH Alpha"));
         Assert.Equal("1", Of(site, "HdnDepartmentDaily", "CH Beta"));
+        Post(site, "btnAttendanceSearch", new() { ["txtAttednaceFromDt"] = day, ["ddlCompany"] = "101" });   // another company: none of CH Company's
+        Assert.DoesNotContain("CH Alpha", Hidden(site, "HdnDepartmentName"));
         Post(site, "btnAttendanceSearch", new() { ["txtAttednaceFromDt"] = "Jan-" + Year, ["AttType"] = "rbtn_Monthly", ["ddlCompany"] = company });
         Assert.Equal("75.00", Of(site, "HdnDeparmentMonth", "CH Alpha"));
         Assert.Equal("66.67", Of(site, "HdnDeparmentMonth", "CH Beta"));

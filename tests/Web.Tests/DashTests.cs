@@ -71,6 +71,21 @@ public class DashTests
         Assert.Matches(@"alert\('[^']*'\)", html);
     }
 
+    [PageFact("Transactions/TA_UI_Transactions_LeaveSanctionView_Angler.aspx")]
+    public void D01_Pending_leave_tile_opens_the_sanction_list_it_links_to()
+    {
+        Db.Execute("UPDATE TA_Tbl_Employee SET Reporting_To = (SELECT Employee_Id FROM TA_Tbl_Employee WHERE Employee_Code_Id = 'E1002') WHERE Employee_Code_Id = 'DASH03'");
+        using var site = SignIn("E1002", "emp@1002");   // the reporting person of DASH03, whose leave of the day waits
+        Search(site, "03/05/2019");
+        site.PostBack(Dash, null, new Dictionary<string, string>
+        {
+            [Body + "txtFrom"] = "03/05/2019", [Body + "ddlShift"] = "0", ["__EVENTTARGET"] = Body + "btnLeavePending", ["__EVENTARGUMENT"] = "",
+        });
+        Assert.EndsWith("/Transactions/TA_UI_Transactions_LeaveSanctionView_Angler.aspx", site.Url);
+        Assert.Equal(System.Net.HttpStatusCode.OK, site.Status);
+        Assert.Contains(">Dora Ashton<", site.Text);
+    }
+
     [PageFact(Dash)]
     public void D01_Individual_user_sees_only_his_own_day()
     {

@@ -2,15 +2,18 @@
 -- with rights for all groups; the company Calendar Co (7100) whose on-duty entries go through
 -- approval; in its department 7101 C7102 and C7104 (group CalendarStaff) report to C7101 (CalendarLeads), whose
 -- sanction authority is C7103 (passwords emp@1001). A day shift rostered for C7102 over this
--- month and the next, a company holiday on the 10th, leave on the 4th (approved) and 20th.
+-- month and the next, a company holiday on the 10th, leave on the 4th (approved) and 20th. The leave
+-- approvers of 63_leave.sql may open the calendar too.
 INSERT INTO TA_Tbl_Page (PageId, displayName, path, ParentId, OrderBy) VALUES
     (246, 'MyCalendar', '../MyCalendar.aspx', 179, 1)
 ON CONFLICT (PageId) DO NOTHING;
 INSERT INTO TA_Tbl_Usergroup (groupId, groupName, hasSpecialRights, ReportsBasedOn, IndividualUsers) VALUES
     (71, 'CalendarStaff', 0, 'False', 1), (72, 'CalendarLeads', 0, 'False', 0);
 INSERT INTO TA_Tbl_UserRights (groupId, PageId, viewPrv, addPrv, modifyPrv, deletePrv)
-    SELECT g.groupId, 246, 1, 1, 1, 1 FROM TA_Tbl_Usergroup g WHERE g.groupName IN ('SuperAdmin', 'Admin', 'Employee', 'CalendarStaff', 'CalendarLeads')
+    SELECT g.groupId, 246, 1, 1, 1, 1 FROM TA_Tbl_Usergroup g WHERE g.groupName IN ('SuperAdmin', 'Admin', 'Employee', 'CalendarStaff', 'CalendarLeads', 'LeaveApprover')
     ON CONFLICT DO NOTHING;
+-- The leads open the second-layout leave sanction list (page 260) from the notifications.
+INSERT INTO TA_Tbl_UserRights (groupId, PageId, viewPrv, addPrv, modifyPrv, deletePrv) VALUES (72, 260, 1, 1, 1, 1) ON CONFLICT DO NOTHING;
 
 INSERT INTO TA_Tbl_Org_Levels (LevelId, LevelName, ParentLevelId, OrgLevelId) VALUES
     (7100, 'Calendar Co', 0, 1), (7101, 'Calendar Dept', 7100, 2);

@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="TA_UI_Transactions_View_Angler.aspx.cs" Inherits="Transactions_TA_UI_Transactions_View_Angler" MasterPageFile="~/App_Master/TimeCheck.master" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="TA_UI_Transactions_LeaveSanctionView_Angler.aspx.cs" Inherits="Transactions_TA_UI_Transactions_View_Angler" MasterPageFile="~/App_Master/TimeCheck.master" %>
 <%@ Register Assembly="DevExpress.Web" Namespace="DevExpress.Web" TagPrefix="dx" %>
 <asp:Content ID="Content1" ContentPlaceHolderID="BodyContentPH" runat="server">
     <h3><asp:Label ID="lbl_Header" runat="server" /></h3>

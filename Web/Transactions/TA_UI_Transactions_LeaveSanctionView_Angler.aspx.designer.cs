@@ -1,5 +1,5 @@
 //------------------------------------------------------------------------------
-// Controls of TA_UI_Transactions_View_Angler.aspx (declared in its markup).
+// Controls of TA_UI_Transactions_LeaveSanctionView_Angler.aspx (declared in its markup).
 //------------------------------------------------------------------------------
 
 public partial class Transactions_TA_UI_Transactions_View_Angler
