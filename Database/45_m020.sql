@@ -533,6 +533,12 @@ BEGIN
               AND g.GradeId <> TA_SP_CheckGradeName_Updates.GradeId)::int;
 END $$;
 
+CREATE OR REPLACE FUNCTION TA_SP_InsertGrade(GradeName text, GradeLevel int, EmpId int)
+RETURNS void LANGUAGE plpgsql AS $$
+BEGIN
+    INSERT INTO TA_Tbl_Grade (GradeName, GradeLevel, ModifiedBy) VALUES (btrim(TA_SP_InsertGrade.GradeName), TA_SP_InsertGrade.GradeLevel, EmpId);
+END $$;
+
 CREATE OR REPLACE FUNCTION TA_SP_UpdateGrade(GradeId int, GradeName text, GradeLevel int, EmpId int)
 RETURNS void LANGUAGE plpgsql AS $$
 BEGIN

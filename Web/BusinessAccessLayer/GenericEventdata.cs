@@ -241,6 +241,16 @@ public partial class GenericEventdata
         return objDataAccess.ExecuteScaler("TA_SP_CheckGradeName_Updates", param);
     }
 
+    /// <summary>Adds a grade.</summary>
+    public void InsertGrade(string gradeName, int gradeLevel, int empId)
+    {
+        Hashtable param = new Hashtable();
+        param.Add("@GradeName", gradeName);
+        param.Add("@GradeLevel", gradeLevel);
+        param.Add("@EmpId", empId);
+        objDataAccess.GetStoredProcCommand(param, "TA_SP_InsertGrade");
+    }
+
     /// <summary>Modifies a grade.</summary>
     public void UpdateGrade(int gradeId, string gradeName, int gradeLevel, int empId)
     {

@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="TA_UI_Master_CityModify.aspx.cs" Inherits="Masters_TA_UI_Master_CityModify" MasterPageFile="~/App_Master/TimeCheck.master" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="TA_UI_Master_CityModify.aspx.cs" Inherits="Masters_TA_UI_Master_CityModify" EnableEventValidation="false" MasterPageFile="~/App_Master/TimeCheck.master" %>
 <asp:Content ID="Content1" ContentPlaceHolderID="BodyContentPH" runat="server">
     <script type="text/javascript" src="TA_MasterList.js"></script>
     <asp:SiteMapPath ID="site" runat="server" Visible="false" />

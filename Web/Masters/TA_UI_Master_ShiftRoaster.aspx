@@ -34,7 +34,7 @@
                 <DataItemTemplate><a href='TA_UI_Master_ShiftRoasterView.aspx?RoasterId=<%# Eval("ShiftRoaster_Id") %>&amp;Nodays=<%# Eval("NumberOfPatterns") %>'>View</a></DataItemTemplate>
             </dx:GridViewDataColumn>
             <dx:GridViewDataColumn Caption="Edit">
-                <DataItemTemplate><asp:LinkButton ID="btnEdit" runat="server" CommandName='<%# Eval("ShiftRoaster_Id") %>' OnClick="EditLinkButton_Click" Text="Edit" /></DataItemTemplate>
+                <DataItemTemplate><asp:LinkButton ID="btnEdit" runat="server" CommandName='<%# Eval("ShiftRoaster_Id") %>' CommandArgument='<%# Eval("NumberOfPatterns") %>' OnClick="EditLinkButton_Click" Text="Edit" /></DataItemTemplate>
             </dx:GridViewDataColumn>
             <dx:GridViewDataColumn Caption="Delete">
                 <DataItemTemplate><asp:LinkButton ID="btnDelete" runat="server" CommandName='<%# Eval("ShiftRoaster_Id") %>' OnClick="btn_delete_Click_1" OnClientClick="return confirm('Delete?');" Text="Delete" /></DataItemTemplate>

@@ -323,11 +323,11 @@ public partial class Masters_TA_UI_Master_ShiftRoasterView : Base.BasePage
             lbl_Patterns.Text = Convert.ToString(ds_ShiftRoaster.Tables[0].Rows[0]["NumberOfPatterns"]);
             if (Convert.ToString(ds_ShiftRoaster.Tables[0].Rows[0]["IsDeleted"]) != string.Empty)
             {
-                string _sIsdeleted = Convert.ToString(ds_ShiftRoaster.Tables[0].Rows[0]["IsDeleted"]).Contains("1") ? rm.GetString("Grid_True", ci) : rm.GetString("Grid_False", ci);
+                string _sIsdeleted = Convert.ToString(ds_ShiftRoaster.Tables[0].Rows[0]["IsDeleted"]).Contains("True") ? rm.GetString("Grid_True", ci) : rm.GetString("Grid_False", ci);
 
                 lblDeletedData.Text = _sIsdeleted;
-                btn_Delete.Visible = Convert.ToString(ds_ShiftRoaster.Tables[0].Rows[0]["IsDeleted"]).Contains("0");
-                btn_Restore.Visible = Convert.ToString(ds_ShiftRoaster.Tables[0].Rows[0]["IsDeleted"]).Contains("1");
+                btn_Delete.Visible = Convert.ToString(ds_ShiftRoaster.Tables[0].Rows[0]["IsDeleted"]).Contains("False");
+                btn_Restore.Visible = Convert.ToString(ds_ShiftRoaster.Tables[0].Rows[0]["IsDeleted"]).Contains("True");
             }
 
             int p = 0;

@@ -219,15 +219,23 @@ public class M020Tests
         Submit(site, "Masters/TA_UI_Master_StateAdd.aspx", "btn_add", ("ddl_Country", country), ("txt_StateName", "Agder M08"));
         Assert.Contains(">Agder M08<", site.Get("Masters/TA_UI_Master_StateList.aspx"));
         var state = Db.Scalar("SELECT ID FROM TA_Tbl_State WHERE Title = 'Viken M08'").ToString();
-        Submit(site, "Masters/TA_UI_Master_CityAdd.aspx", "btn_add", ("ddl_Country", country), ("hdf_state", state), ("txt_CityName", "Drammen M08"));
-        Submit(site, "Masters/TA_UI_Master_CityAdd.aspx", "btn_add", ("ddl_Country", country), ("hdf_state", state), ("txt_CityName", "Asker M08"));
+        var agder = Db.Scalar("SELECT ID FROM TA_Tbl_State WHERE Title = 'Agder M08'").ToString();
+        // The page's script fills ddl_State from the lookup and copies the choice to hdf_state; the browser posts both.
+        Submit(site, "Masters/TA_UI_Master_CityAdd.aspx", "btn_add", ("ddl_Country", country), ("ddl_State", state), ("hdf_state", state), ("txt_CityName", "Drammen M08"));
+        Assert.Equal("City saved successfully", Alert(site));
+        Submit(site, "Masters/TA_UI_Master_CityAdd.aspx", "btn_add", ("ddl_Country", country), ("ddl_State", state), ("hdf_state", state), ("txt_CityName", "Asker M08"));
+        Submit(site, "Masters/TA_UI_Master_CityAdd.aspx", "btn_add", ("ddl_Country", country), ("ddl_State", state), ("hdf_state", state), ("txt_CityName", "asker m08"));
+        Assert.Equal("Selected City Already Declared ..!!", Alert(site));
         site.Get("Masters/TA_UI_Master_CityList.aspx");
         Assert.Matches(">Asker M08</td><td>Viken M08</td><td>Norway M08<", site.Text);
         var city = Db.Scalar("SELECT ID FROM TA_Tbl_City WHERE Title = 'Asker M08'").ToString();
         site.Get("Masters/TA_UI_Master_CityModify.aspx?ID=" + city);
-        site.PostBack("Masters/TA_UI_Master_CityModify.aspx?ID=" + city, P + "btn_add", new Dictionary<string, string> { [P + "txt_CityName"] = "Baerum M08" });
+        site.PostBack("Masters/TA_UI_Master_CityModify.aspx?ID=" + city, P + "btn_add", new Dictionary<string, string> {
+            [P + "ddl_Country"] = country, [P + "ddl_State"] = agder, [P + "hdf_state"] = agder, [P + "txt_CityName"] = "Baerum M08" });
+        Assert.Equal("City modified successfully", Alert(site));
         site.Get("Masters/TA_UI_Master_CityView.aspx?ID=" + city);
         Assert.Contains(">Baerum M08<", site.Text);
+        Assert.Contains(">Agder M08<", site.Text);
 
         // An entry still in use (the country of its states, the state of its cities) is not deleted.
         site.Get("Masters/TA_UI_Master_StateView.aspx?ID=" + state);
@@ -280,6 +288,23 @@ public class M020Tests
         Db.Execute("UPDATE TA_Tbl_Employee SET GradeId = NULL WHERE Employee_Code_Id = 'M020B'");
         ClickRow(site, "Masters/TA_UI_Master_GradeList.aspx", "Lead M06", "btnDelete");
         Assert.Equal(0L, Count("SELECT count(*) FROM TA_Tbl_Grade WHERE GradeId = $1", a));
+    }
+
+    [PageFact("Masters/TA_UI_Master_GradeAdd.aspx")]
+    public void M06_Grades_are_added_from_the_list_and_a_name_in_use_is_refused()
+    {
+        Db.Execute("INSERT INTO TA_Tbl_Grade (GradeName, GradeLevel) VALUES ('Chief M06', 1)");
+        using var site = SignIn();
+        site.Get("Masters/TA_UI_Master_GradeList.aspx");
+        site.PostBack("Masters/TA_UI_Master_GradeList.aspx", P + "btn_add");
+        Assert.Equal("/Masters/TA_UI_Master_GradeAdd.aspx", site.Url);
+        Submit(site, "Masters/TA_UI_Master_GradeAdd.aspx", "btn_add", ("txt_GradeName", "Clerk M06"), ("ddl_Grade", "7"));
+        Assert.Equal("Grade saved successfully", Alert(site));
+        Submit(site, "Masters/TA_UI_Master_GradeAdd.aspx", "btn_add", ("txt_GradeName", "Intern M06"), ("ddl_Grade", "9"));
+        Submit(site, "Masters/TA_UI_Master_GradeAdd.aspx", "btn_add", ("txt_GradeName", "chief m06"), ("ddl_Grade", "2"));
+        Assert.Equal("Selected Grade Already Declared ..!!", Alert(site));
+        Assert.Equal("Chief M06:1 Clerk M06:7 Intern M06:9", Db.Scalar("SELECT string_agg(GradeName || ':' || GradeLevel, ' ' ORDER BY GradeLevel) FROM TA_Tbl_Grade WHERE GradeName ILIKE '% M06' AND GradeLevel IN (1, 7, 9)"));
+        Assert.Contains(">Intern M06<", site.Get("Masters/TA_UI_Master_GradeList.aspx"));
     }
 
     // ---------------------------------------------------------------- L06 placeholders

@@ -405,8 +405,11 @@ public class M021Tests
         site.Get($"Masters/TA_UI_Master_ShiftRoasterView.aspx?RoasterId={id}&Nodays=2");
         Assert.Contains("M11 Late", site.Text);
 
+        // The list's Edit opens the roster's modify page.
+        site.Get(list);
+        Post(site, list, Name(Regex.Match(site.Text, "M11 Rotation<.*?</tr>", RegexOptions.Singleline).Value, "btnEdit"));
         var modify = $"Masters/TA_UI_Master_ShiftRoasterModify.aspx?Id={id}&Nodays=2&companyId=101";
-        site.Get(modify);
+        Assert.Equal("/" + modify, site.Url + site.Response.RequestMessage.RequestUri.Query);
         Assert.Equal("M11 Rotation", site.Value(Body + "txt_RoasterName"));
         site.Get($"Masters/ShiftRoasterServer.aspx?ddlno=2&newvalue={early}");
         site.Get(modify);
@@ -419,6 +422,16 @@ public class M021Tests
         var row = Regex.Match(site.Text, "M11 Early.*?</tr>", RegexOptions.Singleline).Value;
         Assert.Contains("btnEdit", row);
         Assert.Equal("", Name(row, "btnDelete"));
+
+        // The view offers Delete for a live roster and, to SuperAdmin, Restore for a deleted one.
+        var view = $"Masters/TA_UI_Master_ShiftRoasterView.aspx?RoasterId={id}&Nodays=2";
+        Assert.Equal("", Name(site.Get(view), "btn_Restore"));
+        Post(site, view, "btn_Delete");
+        Assert.Contains("Shift Roster deleted successfully", site.Text);
+        Assert.Equal("", Name(site.Get(view), "btn_Delete"));
+        Post(site, view, "btn_Restore");
+        Assert.Contains("Shift roster restored successfully", site.Text);
+        Assert.Equal(0, Convert.ToInt32(Db.Scalar("SELECT IsDeleted FROM TA_Tbl_ShiftRoaster WHERE ShiftRoaster_Id = $1", id)));
 
         site.Get(list);
         Post(site, list, Name(site.Text, "btnDelete"));
