@@ -334,10 +334,10 @@ LANGUAGE sql AS $$
       AND el.LevelId IN (SELECT TA_Fn_IdList(Nodes))
       AND (COALESCE(EmployeeCode, '') = '' OR e.Employee_Code_Id ILIKE '%' || EmployeeCode || '%')
       AND (COALESCE(EmployeeName, '') = '' OR (e.Employee_FirstName || ' ' || COALESCE(e.Employee_LastName, '')) ILIKE '%' || EmployeeName || '%')
-      AND (COALESCE(CategoryId, 0) = 0 OR e.CategoryId = CategoryId)
-      AND (COALESCE(TypeId, 0) = 0 OR e.TypeId = TypeId)
+      AND (COALESCE($6, 0) = 0 OR e.CategoryId = $6)
+      AND (COALESCE($7, 0) = 0 OR e.TypeId = $7)
       AND (FlexiFlag = 3 OR e.IsFlexible = FlexiFlag)
-      AND (COALESCE(IsFlexible, 0) = 0 OR (IsFlexible = 1 AND e.IsFlexible = 0) OR (IsFlexible = 2 AND e.IsFlexible = 1))
+      AND (COALESCE($11, 0) = 0 OR ($11 = 1 AND e.IsFlexible = 0) OR ($11 = 2 AND e.IsFlexible = 1))
     ORDER BY e.Employee_Code_Id;
 $$;
 
@@ -354,7 +354,8 @@ RETURNS void LANGUAGE sql AS $$
 $$;
 
 -- The employees the group sees that have an e-mail address, for the e-mail pickers (the company leave
--- settings' one, O06, reads Employee_Id and "Employee Name").
+-- settings' one, O06, reads Employee_Id and "Employee Name"). ParentLevelId: the entries chosen (comma-separated), whose staff
+-- and their sub-entries' are listed; none or "0" (no company in the session) lists all.
 CREATE FUNCTION TA_SP_SelectEmployeeEmailId(ParentLevelId text, EmployeeCode text, EmployeeName text, UserGroupName text,
                                             GradeLevel text)
 RETURNS TABLE("Employee_Code_Id" varchar, "EmployeeName" text, "Designation" varchar, "EmailId" varchar,
@@ -366,6 +367,9 @@ LANGUAGE sql AS $$
     FROM TA_Tbl_Employee e
     LEFT JOIN TA_Tbl_Designation d ON d.TitleId = e.Designation_Id
     WHERE e.IsDeleted = 0 AND coalesce(e.EmailId, '') <> ''
+      AND (coalesce($1, '') IN ('', '0') OR (SELECT l.LevelId FROM TA_Tbl_EmployeeLevel l WHERE l.EmployeeId = e.Employee_Id
+                                             ORDER BY l.EffectiveDate DESC LIMIT 1)
+                                            IN (SELECT TA_Fn_IdList(n."Nodes") FROM TA_Fn_IdList($1) p(id), TA_SP_GetNodes(p.id, '') n))
       AND e.Employee_Code_Id ILIKE coalesce($2, '') || '%'
       AND (e.Employee_FirstName || ' ' || coalesce(e.Employee_LastName, '')) ILIKE '%' || coalesce($3, '') || '%'
     ORDER BY e.Employee_Code_Id;

@@ -396,7 +396,7 @@ public partial class Organization_Settings_Organization_TemporaryWeekday : Base.
         try
         {
             strFromdate = txtWeekFromDate.Text;
-            strTodate = txtWeekFromDate.Text;
+            strTodate = txtWeekToDate.Text;
             // Entered dates are converted from the session's date format before they are parsed.
             gstrDateFormat = Convert.ToString(Session["MDateFormat"]);
             strTodate = objcls_Common.DateConvertion(gstrDateFormat, strTodate);
@@ -510,7 +510,7 @@ public partial class Organization_Settings_Organization_TemporaryWeekday : Base.
                 String gFromDate = "";
                 gFromDate = objcls_Common.DateConvertion(gstrDateFormat, txtWeekFromDate.Text);
                 String gToDate = "";
-                gToDate = objcls_Common.DateConvertion(gstrDateFormat, txtWeekFromDate.Text);
+                gToDate = objcls_Common.DateConvertion(gstrDateFormat, txtWeekToDate.Text);
                 DataSet ObjDTEventyear = new DataSet();
                 DateTime ObjComFDate;
                 ObjComFDate = new DateTime();

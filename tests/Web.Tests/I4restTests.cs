@@ -34,10 +34,10 @@ public class I4restTests
         Regex.Match(html, @"name=""([^""]*tvLevel_cs_[0-9_]+)"" type=""checkbox""[^>]*/><a[^>]*>" + level + "<").Groups[1].Value;
 
     /// <summary>Ticks Production, loads the shifts for the closing time, ticks the shift given and saves.</summary>
-    static string AddTempWeekday(SiteClient site, string date, string closing, string shift, string reason, bool level = true)
+    static string AddTempWeekday(SiteClient site, string date, string closing, string shift, string reason, bool level = true, string to = null)
     {
         site.Get(TempAdd);
-        var fields = new Dictionary<string, string> { [P + "txtWeekFromDate"] = date, [P + "txtWeekToDate"] = date, [P + "txt_closingtime"] = closing, [P + "txt_Reason"] = reason };
+        var fields = new Dictionary<string, string> { [P + "txtWeekFromDate"] = date, [P + "txtWeekToDate"] = to ?? date, [P + "txt_closingtime"] = closing, [P + "txt_Reason"] = reason };
         if (level) fields[LevelBox(site.Text, "Production")] = "on";
         Click(site, TempAdd, "btnLoadShift", new(fields), fresh: false);
         var box = Regex.Match(site.Text, @"name=""([^""]*cklstShift\$\d+)"" /><label[^>]*>" + shift + "<");
@@ -84,6 +84,12 @@ public class I4restTests
         var list = site.Get(Org + "Organization_Tempweekdaylist.aspx");
         Assert.Contains($">10/05/{y}<", list);
         Assert.Contains("Night audit", list);
+
+        // A span of days keeps its to-date; one that ends before it starts is refused.
+        Assert.Contains("location.replace", AddTempWeekday(site, $"10/17/{y}", "04:00 PM", "I4D", "Two days", to: $"10/18/{y}"));
+        Assert.Equal($"{y}-10-17 {y}-10-18", Db.Scalar("SELECT TempWeekDate || ' ' || TempWeekToDate FROM TA_Tbl_TemporaryWeekday WHERE Reason = 'Two days'"));
+        Assert.DoesNotContain("location.replace", AddTempWeekday(site, $"10/21/{y}", "04:00 PM", "I4D", "Backwards", to: $"10/20/{y}"));
+        Assert.Equal(0L, TempWeekdays($"10/21/{y}", "Backwards"));
 
         // No organisation entry ticked: refused with the page's message.
         AddTempWeekday(site, $"10/07/{y}", "04:00 PM", "I4D", "No level", level: false);

@@ -160,8 +160,15 @@ public class O025bTests
         // The e-mail picker of the approval CC: a company's employees with an address, the ticked ones handed to the page.
         const string picker = Org + "GetEmailIdsPopup.aspx", levels = "TA_uc_OrganizationLevels1$1";
         site.Get(picker);
+        Click(site, picker, levels, (levels, "104"));
+        Click(site, picker, "btn_Go", (levels, "104"));
+        Assert.Contains(">OL003<", site.Text);
+        Assert.DoesNotContain(">E1003<", site.Text);
+        site.Get(picker);
         Click(site, picker, levels, (levels, "101"));
         Click(site, picker, "btn_Go", (levels, "101"));
+        Assert.Contains(">E1003<", site.Text);
+        Assert.DoesNotContain(">OL003<", site.Text);
         var pick = Regex.Match(site.Text, "name=\"([^\"]*deletethis)\"").Groups[1].Value;
         Click(site, picker, "btn_Ok", (pick, "on"));
         Assert.Matches(@"txtApprovalCC'\)\.value='[^']+@", site.Text);
@@ -232,10 +239,15 @@ public class O025bTests
         Click(site, page, P + "btn_View", (level, "104"), (P + "Flexi", "rdby2n"));
         Assert.Contains("Flexible hours not set to the  Company", site.Text);
 
-        site.Get(page);
-        Click(site, page, level, (level, "101"));
-        Click(site, page, P + "btn_View", (level, "101"), (P + "Flexi", "rdby2n"));
-        var popup = Org + Regex.Match(site.Text, @"src = '(Organization_EmployeeFlexiPopup\.aspx\?[^']*)'").Groups[1].Value;
+        // The popup of Acme Industries' employees to mark flexible (rdby2n) or to unmark (rdbn2y).
+        string Popup(string flexi)
+        {
+            site.Get(page);
+            Click(site, page, level, (level, "101"));
+            Click(site, page, P + "btn_View", (level, "101"), (P + "Flexi", flexi));
+            return Org + Regex.Match(site.Text, @"src = '(Organization_EmployeeFlexiPopup\.aspx\?[^']*)'").Groups[1].Value;
+        }
+        var popup = Popup("rdby2n");
         var list = site.Get(popup);
         Assert.Contains(">OL001<", list);
         Assert.Contains(">OL002<", list);
@@ -250,6 +262,14 @@ public class O025bTests
         // Asked for the employees to make flexible again, the popup leaves out the one already flexible.
         Assert.DoesNotContain(">OL001<", site.Get(popup));
         Assert.Equal("True", site.Get("Masters/EmployeeFlexibleTimings.aspx?ID=102").Trim());
+
+        // Asked for the flexible ones to unmark, the popup lists OL001 alone, and unmarks it.
+        list = site.Get(popup = Popup("rdbn2y"));
+        Assert.Contains(">OL001<", list);
+        Assert.DoesNotContain(">OL002<", list);
+        box = Regex.Match(list, "name=\"([^\"]*deletethis)\"").Groups[1].Value;
+        site.PostBack(popup, null, new Dictionary<string, string> { ["__EVENTTARGET"] = "btnNonFlexi", ["__EVENTARGUMENT"] = "", [box] = "on" });
+        Assert.Equal(0, Db.Scalar("SELECT IsFlexible FROM TA_Tbl_Employee WHERE Employee_Code_Id = 'OL001'"));
         Assert.Equal("False", site.Get("Masters/EmployeeFlexibleTimings.aspx?ID=105").Trim());
     }
 
