@@ -46,7 +46,10 @@ public partial class ImportData
         { "Grade", "Grade" }, { "GradeNo", "GradeNo" },
         { "Employee_Type", "Employee_Type" }, { "EmployeeType", "Employee_Type" },
         { "Employee_Category", "Employee_Category" }, { "EmployeeCategory", "Employee_Category" },
-        { "BasicSalary", "BasicSalary" }
+        { "BasicSalary", "BasicSalary" },
+        { "QualificationonJoiningTime", "Qualification_joiningtime" }, { "QualificationDuringEmployement", "Qualification_Employement" },
+        { "CompOffEligible", "CompOff_Eligible" }, { "OTEligible", "OT_Eligible" }, { "ReportExclude", "Report_Exclude" },
+        { "EmployeeStatus", "Employee_Status" }, { "GradeName", "Grade" }
     };
 
     /// <summary>

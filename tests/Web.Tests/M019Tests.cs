@@ -224,6 +224,16 @@ public class M019Tests
         site.Get(page);
         Assert.Contains("Employee ID E1001 already exists", site.Text);
 
+        // The template of the simple import: its columns and the organisation levels, as CSV; filled in, it imports.
+        site.Get(page);
+        var template = site.PostBack(page, P + "btnTemplate").Split(Environment.NewLine)[0];
+        Assert.Equal(" Sl#No , *Emp_FirstName , *Card_Number , *Employee_ID(LoginID) , *DateOfJoining , *Designation , *Company , *Department ", template);
+        site.Get(page);
+        var csv = System.Text.Encoding.ASCII.GetBytes(template + "\n1,Lena,K3004,I3004,18-Jan-2024,Operator,Acme Industries,Production\n2,Mats,K3005,I3005,19-Jan-2024,Accountant,Acme Industries,Finance\n");
+        site.PostMultipart(page, P + "btn_Upload", null, new Dictionary<string, (string, byte[])> { [P + "fp_ImportFilePath"] = ("filled.csv", csv) });
+        Assert.Contains("File Uploaded and Data are imported Sucessfully", Alerts(site.Text));
+        Assert.Equal("I3004:103 I3005:102", Db.Scalar("SELECT string_agg(e.Employee_Code_Id || ':' || l.LevelId, ' ' ORDER BY 1) FROM TA_Tbl_Employee e JOIN TA_Tbl_EmployeeLevel l ON l.EmployeeId = e.Employee_Id WHERE e.Employee_Code_Id IN ('I3004', 'I3005')"));
+
         // No file chosen: the page's message (Alert_Youhavenotspecifiedafile, empty in the resources), nothing written.
         var employees = Db.Scalar("SELECT count(*) FROM TA_Tbl_Employee");
         site.PostMultipart(page, P + "btn_Upload");

@@ -204,10 +204,14 @@ public class Tleave2Tests
         const string Import = "Transactions/TA_UI_Transactions_ManualEntryImport.aspx";
         Db.Execute("DELETE FROM TA_Tbl_ManualEntry WHERE EmployeeId IN ('T2E01', 'T2E02')");
         using var site = SignIn("admin", "admin@123");
+        // The template is the header row of the import, filled in below.
+        site.Get(Import);
+        var template = site.PostBack(Import, null, new Dictionary<string, string> { ["__EVENTTARGET"] = Body + "btnTemplate", ["__EVENTARGUMENT"] = "" }).TrimEnd();
+        Assert.Equal("Si.No,Employee_Id,In_Date,In_Time,In_Punch_Type,Out_Date,Out_Time,Out_Punch_Type,Reason", template);
         string Upload(string reason)
         {
             string day = DateTime.Today.ToString("dd-MMM-yyyy", CultureInfo.InvariantCulture);
-            var csv = System.Text.Encoding.UTF8.GetBytes("Si No,Employee_Id,In_Date,In_Time,In_Punch_Type,Out_Date,Out_Time,Out_Punch_Type,Reason\n" +
+            var csv = System.Text.Encoding.UTF8.GetBytes(template + "\n" +
                 $"1,T2E01,{day},09:00,Shift In,{day},18:00,Shift Out,{reason}\n2,T2E02,{day},10:00,Shift In,{day},19:00,Shift Out,{reason}\n");
             Assert.Contains("btn_Upload", site.Get(Import));
             return Alerts(site.PostFile(Import, null, Body + "fp_ManualEntryImport", "T2_import.csv", csv,
