@@ -137,7 +137,7 @@ public partial class ImportData
 
     /// <summary>
     /// The rows of the review grid as XML: mode 1 keeps the uploaded rows waiting for review,
-    /// mode 0 writes the reviewed rows (by their Id) as employees.
+    /// mode 0 writes the rows as employees (the reviewed ones by their Id; the rows of an uploaded CSV sheet have none).
     /// </summary>
     public void InsertGridMasterData(string xml, string edition, int mode)
     {
@@ -155,7 +155,7 @@ public partial class ImportData
             }
             else
             {
-                objDataAccess.GetStoredProcCommand(RowParameters(row, Convert.ToString(row["Id"])), "TA_SP_ImportEmployeeRow");
+                objDataAccess.GetStoredProcCommand(RowParameters(row, row.Table.Columns.Contains("Id") ? Convert.ToString(row["Id"]) : null), "TA_SP_ImportEmployeeRow");
             }
         }
     }

@@ -240,4 +240,22 @@ public class M019Tests
         Assert.Contains("alert('')", site.Text);
         Assert.Equal(employees, Db.Scalar("SELECT count(*) FROM TA_Tbl_Employee"));
     }
+
+    [PageFact("System Settings/ImportEmployee.aspx")]
+    public void M02_The_advanced_template_filled_in_imports_its_rows()
+    {
+        using var site = SignIn();
+        var page = "System%20Settings/ImportEmployee.aspx";
+        site.Get(page);
+        var lines = site.PostBack(page, P + "btnTemplate", new Dictionary<string, string> { [P + "rblType"] = "1" }).Split(Environment.NewLine);
+        Assert.EndsWith(" *Designation , *EmployeeType , *EmployeeCategory , BasicSalary , *Company , *Department ", lines[0]);
+        // Its sample row with an employee's own code, card, designation, type, category and department.
+        var row = lines[1].Split(',');
+        (row[23], row[24], row[33], row[34], row[35], row[38]) = ("ADV01", "KADV01", "Operator", "Staff", "Permanent", "Production");
+        site.Get(page);
+        site.PostMultipart(page, P + "btn_Upload", new Dictionary<string, string> { [P + "rblType"] = "1" },
+            new Dictionary<string, (string, byte[])> { [P + "fp_ImportFilePath"] = ("advanced.csv", System.Text.Encoding.ASCII.GetBytes(lines[0] + "\n" + string.Join(",", row) + "\n")) });
+        Assert.Contains("File Uploaded and Data are imported Sucessfully", Alerts(site.Text));
+        Assert.Equal("Jane KADV01 103", Db.Scalar("SELECT e.Employee_FirstName || ' ' || e.SwipeCardNo || ' ' || l.LevelId FROM TA_Tbl_Employee e JOIN TA_Tbl_EmployeeLevel l ON l.EmployeeId = e.Employee_Id WHERE e.Employee_Code_Id = 'ADV01'"));
+    }
 }
