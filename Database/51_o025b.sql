@@ -354,8 +354,8 @@ RETURNS void LANGUAGE sql AS $$
 $$;
 
 -- The employees the group sees that have an e-mail address, for the e-mail pickers (the company leave
--- settings' one, O06, reads Employee_Id and "Employee Name"). ParentLevelId: the entries chosen (comma-separated), whose staff
--- and their sub-entries' are listed; none or "0" (no company in the session) lists all.
+-- settings' one, O06, reads Employee_Id and "Employee Name"). ParentLevelId holds the entries chosen
+-- (comma-separated): their staff and their sub-entries' are listed; none or "0" (no company) lists all.
 CREATE FUNCTION TA_SP_SelectEmployeeEmailId(ParentLevelId text, EmployeeCode text, EmployeeName text, UserGroupName text,
                                             GradeLevel text)
 RETURNS TABLE("Employee_Code_Id" varchar, "EmployeeName" text, "Designation" varchar, "EmailId" varchar,
