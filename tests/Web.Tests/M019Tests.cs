@@ -224,10 +224,38 @@ public class M019Tests
         site.Get(page);
         Assert.Contains("Employee ID E1001 already exists", site.Text);
 
+        // The template of the simple import: its columns and the organisation levels, as CSV; filled in, it imports.
+        site.Get(page);
+        var template = site.PostBack(page, P + "btnTemplate").Split(Environment.NewLine)[0];
+        Assert.Equal(" Sl#No , *Emp_FirstName , *Card_Number , *Employee_ID(LoginID) , *DateOfJoining , *Designation , *Company , *Department ", template);
+        site.Get(page);
+        var csv = System.Text.Encoding.ASCII.GetBytes(template + "\n1,Lena,K3004,I3004,18-Jan-2024,Operator,Acme Industries,Production\n2,Mats,K3005,I3005,19-Jan-2024,Accountant,Acme Industries,Finance\n");
+        site.PostMultipart(page, P + "btn_Upload", null, new Dictionary<string, (string, byte[])> { [P + "fp_ImportFilePath"] = ("filled.csv", csv) });
+        Assert.Contains("File Uploaded and Data are imported Sucessfully", Alerts(site.Text));
+        Assert.Equal("I3004:103 I3005:102", Db.Scalar("SELECT string_agg(e.Employee_Code_Id || ':' || l.LevelId, ' ' ORDER BY 1) FROM TA_Tbl_Employee e JOIN TA_Tbl_EmployeeLevel l ON l.EmployeeId = e.Employee_Id WHERE e.Employee_Code_Id IN ('I3004', 'I3005')"));
+
         // No file chosen: the page's message (Alert_Youhavenotspecifiedafile, empty in the resources), nothing written.
         var employees = Db.Scalar("SELECT count(*) FROM TA_Tbl_Employee");
         site.PostMultipart(page, P + "btn_Upload");
         Assert.Contains("alert('')", site.Text);
         Assert.Equal(employees, Db.Scalar("SELECT count(*) FROM TA_Tbl_Employee"));
+    }
+
+    [PageFact("System Settings/ImportEmployee.aspx")]
+    public void M02_The_advanced_template_filled_in_imports_its_rows()
+    {
+        using var site = SignIn();
+        var page = "System%20Settings/ImportEmployee.aspx";
+        site.Get(page);
+        var lines = site.PostBack(page, P + "btnTemplate", new Dictionary<string, string> { [P + "rblType"] = "1" }).Split(Environment.NewLine);
+        Assert.EndsWith(" *Designation , *EmployeeType , *EmployeeCategory , BasicSalary , *Company , *Department ", lines[0]);
+        // Its sample row with an employee's own code, card, designation, type, category and department.
+        var row = lines[1].Split(',');
+        (row[23], row[24], row[33], row[34], row[35], row[38]) = ("ADV01", "KADV01", "Operator", "Staff", "Permanent", "Production");
+        site.Get(page);
+        site.PostMultipart(page, P + "btn_Upload", new Dictionary<string, string> { [P + "rblType"] = "1" },
+            new Dictionary<string, (string, byte[])> { [P + "fp_ImportFilePath"] = ("advanced.csv", System.Text.Encoding.ASCII.GetBytes(lines[0] + "\n" + string.Join(",", row) + "\n")) });
+        Assert.Contains("File Uploaded and Data are imported Sucessfully", Alerts(site.Text));
+        Assert.Equal("Jane KADV01 103", Db.Scalar("SELECT e.Employee_FirstName || ' ' || e.SwipeCardNo || ' ' || l.LevelId FROM TA_Tbl_Employee e JOIN TA_Tbl_EmployeeLevel l ON l.EmployeeId = e.Employee_Id WHERE e.Employee_Code_Id = 'ADV01'"));
     }
 }
