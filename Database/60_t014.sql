@@ -156,6 +156,7 @@ $$;
 
 -- A live employee by code whom the signed-in user's group may allocate to: groups of individual
 -- users only themselves; groups with level rights the employees under those levels; others all.
+-- parentLevelID is the employee's company (the pages look up its settings with it).
 CREATE FUNCTION TA_SP_GetEmployeeUsingCode(EmployeeCode text, UserGroupName text, LoginEmployeeId int)
 RETURNS TABLE("Employee_ID" int, "Employee_Code_Id" text, "EmployeeName" text, "parentLevelID" int)
 LANGUAGE sql AS $$
@@ -168,7 +169,7 @@ LANGUAGE sql AS $$
         SELECT LevelId FROM sub)
     SELECT e.Employee_Id, e.Employee_Code_Id::text,
            trim(coalesce(e.Employee_FirstName, '') || ' ' || coalesce(e.Employee_LastName, '')),
-           coalesce(TA_Fn_EmployeeLevelId(e.Employee_Id), 0)
+           coalesce((SELECT c."LevelID" FROM TA_SP_GetOrgParentLevels(TA_Fn_EmployeeLevelId(e.Employee_Id)) c LIMIT 1), 0)
     FROM TA_Tbl_Employee e
     WHERE lower(e.Employee_Code_Id) = lower(trim($1)) AND e.IsDeleted = 0 AND e.Employee_Status = 'Active'
       AND (CASE WHEN coalesce((SELECT IndividualUsers FROM g), 0) = 1 THEN e.Employee_Id = $3

@@ -287,8 +287,9 @@ LANGUAGE sql AS $$
     ORDER BY p.Permission_Date, p.Permission_Id;
 $$;
 
-CREATE OR REPLACE FUNCTION TA_SP_GetPermissionSanctionDetails(EmpAutoId int, LevelId text, Status text, FromDate text, ToDate text,
-    SwipeCardNo text, EmployeeName text, EmployeeCode text)
+-- The bulk page leaves Status out for All.
+CREATE OR REPLACE FUNCTION TA_SP_GetPermissionSanctionDetails(EmpAutoId int, LevelId text, Status text = NULL, FromDate text = NULL, ToDate text = NULL,
+    SwipeCardNo text = NULL, EmployeeName text = NULL, EmployeeCode text = NULL)
 RETURNS SETOF refcursor LANGUAGE plpgsql AS $$
 DECLARE c refcursor := 'permission_sanction';
 BEGIN
@@ -296,8 +297,8 @@ BEGIN
     RETURN NEXT c;
 END $$;
 
-CREATE OR REPLACE FUNCTION TA_SP_GetPermissionSanctionDetailsForSuperAdmin(EmpAutoId int, LevelId text, Status text, FromDate text, ToDate text,
-    SwipeCardNo text, EmployeeName text, EmployeeCode text)
+CREATE OR REPLACE FUNCTION TA_SP_GetPermissionSanctionDetailsForSuperAdmin(EmpAutoId int, LevelId text, Status text = NULL, FromDate text = NULL, ToDate text = NULL,
+    SwipeCardNo text = NULL, EmployeeName text = NULL, EmployeeCode text = NULL)
 RETURNS SETOF refcursor LANGUAGE plpgsql AS $$
 DECLARE c refcursor := 'permission_sanction_all';
 BEGIN

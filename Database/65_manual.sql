@@ -810,8 +810,8 @@ RETURNS TABLE("Employee_Id" int, "Employee_Code_Id" text, "EmployeeName" text) L
 $$;
 
 -- Profile change approval (T10): 44_m019.sql's function with the approver's remarks, "A" (the
--- request's values become the employee's) and "R", the request's status with the differences, and its
--- proof path as a third table.
+-- request's values become the employee's) and "R", "SS" the inbox's list, the request's status with the
+-- differences, and its proof path as a third table.
 ALTER TABLE TA_Tbl_MyProfile ADD COLUMN IF NOT EXISTS Remarks varchar(500);
 DROP FUNCTION IF EXISTS TA_SP_InsertUpdateMyProfileDetails(text, int, text, text, text, text, text, text, text, text, text, text, text, text, text, text, text, text, text, text, int, int, int, int, text, text, text);
 CREATE OR REPLACE FUNCTION TA_SP_InsertUpdateMyProfileDetails(
@@ -822,7 +822,10 @@ CREATE OR REPLACE FUNCTION TA_SP_InsertUpdateMyProfileDetails(
     Personal_mailid text DEFAULT NULL, Contact_Address text DEFAULT NULL, Permanent_Address text DEFAULT NULL,
     Phone_Number text DEFAULT NULL, Mobile_Number text DEFAULT NULL, Marital_status text DEFAULT NULL,
     Nationality text DEFAULT NULL, Religion int DEFAULT NULL, Country int DEFAULT NULL, State int DEFAULT NULL,
-    City int DEFAULT NULL, District text DEFAULT NULL, Status text DEFAULT NULL, Path text DEFAULT NULL, Remarks text DEFAULT NULL)
+    City int DEFAULT NULL, District text DEFAULT NULL, Status text DEFAULT NULL, Path text DEFAULT NULL, Remarks text DEFAULT NULL,
+    login_EmployeeID int DEFAULT NULL, LevelId text DEFAULT NULL, EmployeeId text DEFAULT NULL, EmployeeName text DEFAULT NULL,
+    EmpCategory text DEFAULT NULL, EmpType text DEFAULT NULL, FromDate text DEFAULT NULL, ToDate text DEFAULT NULL,
+    UserGroupName text DEFAULT NULL, ParentID text DEFAULT NULL)
 RETURNS SETOF refcursor LANGUAGE plpgsql AS $$
 #variable_conflict use_variable
 DECLARE c1 refcursor := 'c1'; c2 refcursor := 'c2'; c3 refcursor := 'c3'; req int;
@@ -867,6 +870,27 @@ BEGIN
     ELSIF tag = 'R' THEN
         UPDATE TA_Tbl_MyProfile p SET Status = 'Rejected', Remarks = Remarks
         WHERE p.myprofileID = myprofileID::int AND p.Status = 'Pending';
+        RETURN;
+    ELSIF tag = 'SS' THEN
+        -- The inbox: the requests of the employees under the chosen company whom the user reports on
+        -- or sanctions (SuperAdmin all), with the status, code, name, category, type and dates asked.
+        OPEN c1 FOR
+        SELECT p.myprofileID AS "myprofileID", e.Employee_Id AS "Employee_Id", e.Employee_Code_Id::text AS "Employee_Code_Id",
+               trim(coalesce(e.Employee_FirstName, '') || ' ' || coalesce(e.Employee_LastName, '')) AS "Employee_FirstName",
+               p.Status::text AS "Status", to_char(p.AddedDate, 'MM/DD/YYYY') AS "AddedDate"
+        FROM TA_Tbl_MyProfile p JOIN TA_Tbl_Employee e ON e.Employee_Id = p.Employee_Id
+        WHERE (UserGroupName = 'SuperAdmin' OR login_EmployeeID IN (e.Reporting_To, e.Leave_Sanc_Authority))
+          AND (coalesce(nullif(LevelId, ''), ParentID, '0') = '0' OR EXISTS (SELECT 1 FROM TA_SP_GetOrgParentLevels(TA_Fn_EmployeeLevelId(e.Employee_Id)) c
+                                                                      WHERE c."LevelID"::text = coalesce(nullif(LevelId, ''), ParentID)))
+          AND (coalesce(Status, '') IN ('', 'All') OR p.Status = Status)
+          AND (coalesce(EmployeeId, '') = '' OR lower(e.Employee_Code_Id) = lower(EmployeeId))
+          AND (coalesce(EmployeeName, '') = '' OR (coalesce(e.Employee_FirstName, '') || ' ' || coalesce(e.Employee_LastName, '')) ILIKE '%' || replace(EmployeeName, '''''', '''') || '%')
+          AND (coalesce(EmpCategory, '') IN ('', '0') OR e.CategoryId::text = EmpCategory)
+          AND (coalesce(EmpType, '') IN ('', '0') OR e.TypeId::text = EmpType)
+          AND (coalesce(FromDate, '') = '' OR p.AddedDate::date >= FromDate::date)
+          AND (coalesce(ToDate, '') = '' OR p.AddedDate::date <= ToDate::date)
+        ORDER BY e.Employee_Code_Id, p.myprofileID;
+        RETURN NEXT c1;
         RETURN;
     END IF;
     SELECT max(p.myprofileID) INTO req FROM TA_Tbl_MyProfile p

@@ -59,7 +59,7 @@ public partial class ShiftAllocationEvendata
 
     /// <summary>
     /// A live employee by code, if the group may allocate to him: Employee_ID, Employee_Code_Id,
-    /// EmployeeName, parentLevelID (his organisation level).
+    /// EmployeeName, parentLevelID (his company).
     /// </summary>
     public DataSet GetEmployeeUsingCode(string employeeCode, string userGroupName, int loginEmployeeId)
     {

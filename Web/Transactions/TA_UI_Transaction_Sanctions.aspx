@@ -178,7 +178,9 @@
     <div id="divMyProfile" runat="server">
         <dx:ASPxGridView ID="gdMyProfileSanctionView" runat="server">
             <Columns>
-                <dx:GridViewDataTextColumn FieldName="Employee_Code_Id" />
+                <dx:GridViewDataTextColumn FieldName="Employee_Code_Id">
+                    <DataItemTemplate><a href='../Masters/TA_UI_Transaction_MyProfileTrans.aspx?Emp_Id=<%# Eval("Employee_Id") %>&amp;Status=<%# Eval("Status") %>'><%# Eval("Employee_Code_Id") %></a></DataItemTemplate>
+                </dx:GridViewDataTextColumn>
                 <dx:GridViewDataTextColumn FieldName="Employee_FirstName" />
                 <dx:GridViewDataTextColumn FieldName="Status" />
             </Columns>

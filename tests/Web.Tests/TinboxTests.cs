@@ -105,6 +105,23 @@ public class TinboxTests
         Assert.Equal("Rejected", Status("TA_Tbl_LeaveApplication", "LeaveApplication_Id", ids["L7502"]));
     }
 
+    [PageFact(Inbox)]
+    public void T10_The_inbox_lists_the_profile_changes_the_approver_sanctions_and_opens_one()
+    {
+        Db.Execute("DELETE FROM TA_Tbl_MyProfile WHERE Employee_Id IN (7501, 7502, 7503)");
+        Db.Execute("INSERT INTO TA_Tbl_MyProfile (Employee_Id, Employee_FirstName, Employee_LastName, Phone_Number, Status) " +
+            "VALUES (7501, 'Tia', 'Inbox', '5550101', 'Pending'), (7502, 'Tom', 'Inbox', '5550102', 'Pending'), (7503, 'Ada', 'Approver', '5550103', 'Pending')");
+        using var site = SignIn();
+        var page = View(site, "rbtnMyProfile", "Pending");
+        Assert.Contains(">X7501</a>", page);
+        Assert.Contains(">X7502</a>", page);
+        Assert.DoesNotContain(">X7503</a>", page); // not his own
+        Assert.DoesNotContain(">X7501</a>", View(site, "rbtnMyProfile", "Approved"));
+
+        site.Get(Regex.Match(page, @"href='\.\./(Masters/TA_UI_Transaction_MyProfileTrans\.aspx\?Emp_Id=7502[^']*)'").Groups[1].Value.Replace("&amp;", "&"));
+        Assert.Contains("5550102", site.Text);
+    }
+
     const string Bulk = "Transactions/TA_UI_Transactions_LeaveSanctionViewForBulkApproval.aspx";
 
     static void Quota(int employee, int days) => Db.Execute(@"UPDATE TA_Tbl_YearClosure SET No_Of_Days = $2 WHERE Employee_Id = $1
