@@ -143,6 +143,27 @@ public class PermodTests
         Assert.Equal(6403, Db.Scalar("SELECT ApprovedBy FROM TA_Tbl_Permission WHERE Permission_Id = $1", school));
         Assert.Contains("| P6401 - Pia | Permod Field", File.ReadAllText(SmtpLog)); // the sanction mails
     }
+    [PageFact("Transactions/TA_UI_Transactions_PermissionBulkSanction.aspx")]
+    public void T05_The_bulk_list_shows_all_statuses_or_the_one_given()
+    {
+        Clean();
+        foreach (var status in new[] { "Approved", "Rejected", "Pending" })
+            Db.Execute("INSERT INTO TA_Tbl_Permission (Employee_Id, Permission_Date, Permission_FromTime, Permission_ToTime, NoOfHours, Reason, Status, ApprovedBy) " +
+                "VALUES (6401, $1::date, $1::date + time '10:00', $1::date + time '11:00', '01:00', 'T05 ' || $2, $2, 6403)", D(Day), status);
+        string List(string user, string status)
+        {
+            using var site = SignIn(user, user == "admin" ? "admin@123" : "emp@1001");
+            return site.Get("Transactions/TA_UI_Transactions_PermissionBulkSanction.aspx?LevelId=6400&Status=" + status + "&From_Date=&To_Date=&strSwipeCardNo=&strEmployeeName=&strEmployeeCodeId=");
+        }
+        var all = List("P6403", "All"); // the page leaves the status out
+        Assert.Contains("T05 Approved", all);
+        Assert.Contains("T05 Rejected", all);
+        Assert.Contains("T05 Pending", all);
+        var rejected = List("admin", "Rejected");
+        Assert.Contains("T05 Rejected", rejected);
+        Assert.DoesNotContain("T05 Approved", rejected);
+        Assert.DoesNotContain("T05 Approved", List("P6402", "Approved")); // decided by another
+    }
     const string OnDutyAdd = "Transactions/TA_UI_Transactions_OnDutyAdd.aspx";
 
     /// <summary>Enters an on-duty day of P6401 from the hours given (12-hour texts), as the add page posts it.</summary>

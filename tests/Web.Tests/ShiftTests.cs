@@ -315,6 +315,26 @@ public class ShiftTests
     }
 
     /// <summary>Saves an exchange of the day between the two employees in the company given.</summary>
+    [PageFact("Transactions/TA_UI_Transaction_ShiftRequisitionAdd.aspx")]
+    public void T15_a_requisition_for_an_employee_picked_by_code_follows_his_companys_settings()
+    {
+        const string Page = "Transactions/TA_UI_Transaction_ShiftRequisitionAdd.aspx";
+        var month = new DateTime(Year, 10, 1);
+        Db.Execute("DELETE FROM TA_Tbl_ShiftRequisition WHERE RequisitionDate = $1", month);
+        ApprovalRequired();
+        using var site = Admin();
+        site.Get(Page);
+        Assert.Equal("Invalid EmployeeCode", site.Ajax("Transactions/EmpShiftSingle.aspx?EmployeeCodeID=SH009"));
+        Assert.DoesNotContain("Invalid", site.Ajax("Transactions/EmpShiftSingle.aspx?EmployeeCodeID=SH003"));
+        var page = site.Get(Page);
+        var option = Regex.Match(page, $@"<option value=""(\d+)"">Oct-{Year}<").Groups[1].Value;
+        page = site.PostBack(Page, null, new Dictionary<string, string> { ["__EVENTTARGET"] = P + "ddl_Month", ["__EVENTARGUMENT"] = "", [P + "ddl_Month"] = option });
+        var day2 = Regex.Matches(page, @"<select name=""([^""]*ddlShiftShortName\d*)""").Select(m => m.Groups[1].Value).ElementAt(1);
+        page = site.PostBack(Page, null, new Dictionary<string, string> { ["__EVENTTARGET"] = P + "btn_Save", ["__EVENTARGUMENT"] = "", [day2] = ShiftId("AD").ToString() });
+        Assert.Equal("Shift Requisition Saved Successfully", AlertTexts(page).Replace("x.responseText", "").Trim());
+        Assert.Equal("Pending", Db.Scalar("SELECT Status FROM TA_Tbl_ShiftRequisition WHERE RequisitionDate = $1 AND EmployeeID = $2 AND Day2 IS NOT NULL", month, EmpId("SH003")));
+    }
+
     static string Exchange(SiteClient site, string company, DateTime day, string code1, string code2)
     {
         const string Page = "Transactions/TA_UI_Transaction_ShiftExchange.aspx";
