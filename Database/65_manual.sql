@@ -485,29 +485,40 @@ BEGIN
       AND (coalesce(Status, 'All') IN ('All', '') OR coalesce(p.OverTimeStatus, 'Pending') = Status);
 END $$;
 
+-- The OT days in the columns of the Excel export (the import's: code, name, level, day, the OT of
+-- each kind with the hours sanctioned, the special OT with its modified hours, the status), then the
+-- page's own; and the company's special OT as a second table: the special overtime starts its shifts
+-- have. No allowance is kept, so none is hidden.
 CREATE OR REPLACE FUNCTION TA_SP_SelectOverTimeEmployee(EmpAutoId int, FromDate text, ToDate text, EmployeeId text, EmployeeName text, Nodes text,
     CategoryId int, TypeId int, UserGroupName text, GradeLevel text, Status text, SwipeCard text, ParentLevelId int, SanctionType text)
-RETURNS TABLE("Process_Rec_ID" int, "ExtraTime_Id" int, "Employee_Id" int, "Employee_Code_Id" text, "date" text, "shift_id" int, "HrsWork" text,
-              "HrsOT" text, "OffOT" text, "HolOT" text, "ActHrsOT" text, "ActOffOT" text, "ActHolOT" text,
-              "SPEC_NormOT1" text, "Modified_Spec_NormOTHrs1" text, "SPEC_NormOT2" text, "Modified_Spec_NormOTHrs2" text,
-              "SPEC_OffOT1" text, "Modified_Spec_OffOTHrs1" text, "SPEC_OffOT2" text, "Modified_Spec_OffOTHrs2" text,
-              "SPEC_HOLOT1" text, "Modified_Spec_HolOTHrs1" text, "SPEC_HOLOT2" text, "Modified_Spec_HolOTHrs2" text,
-              "Employee_FirstName" text, "Level Name" text, "OTMins" int, "OverTimeStatus" text, "SelectedRecords" int,
-              "isRequestCompOff" int, "ExpiryDate" text)
-LANGUAGE plpgsql AS $$
+RETURNS SETOF refcursor LANGUAGE plpgsql AS $$
+DECLARE c1 refcursor := 'ot_days'; c2 refcursor := 'ot_special';
 BEGIN
-    RETURN QUERY
-    SELECT d.id, coalesce(c.Compensation_Id, 0), d.emp, d.code, to_char(d.day, 'MM/DD/YYYY'), d.shift, d.hrswork, d.normot, d.offot, d.holot,
-           d.actnorm, d.actoff, d.acthol,
-           p.SPEC_NormOT1::text, coalesce(p.Modified_Spec_NormOTHrs1, p.SPEC_NormOT1)::text, p.SPEC_NormOT2::text, coalesce(p.Modified_Spec_NormOTHrs2, p.SPEC_NormOT2)::text,
-           p.SPEC_OffOT1::text, coalesce(p.Modified_Spec_OffOTHrs1, p.SPEC_OffOT1)::text, p.SPEC_OffOT2::text, coalesce(p.Modified_Spec_OffOTHrs2, p.SPEC_OffOT2)::text,
-           p.SPEC_HOLOT1::text, coalesce(p.Modified_Spec_HolOTHrs1, p.SPEC_HOLOT1)::text, p.SPEC_HOLOT2::text, coalesce(p.Modified_Spec_HolOTHrs2, p.SPEC_HOLOT2)::text,
-           d.fname, d.levelname, d.extra, d.ot_status, 0, CASE WHEN SanctionType = 'CompOff' THEN 1 ELSE 0 END, to_char(p.OTExpiryDate, 'MM/DD/YYYY')
+    OPEN c1 FOR
+    SELECT d.code AS "Employee_Code_Id", d.fname AS "Employee_FirstName", d.levelname AS "Level Name", to_char(d.day, 'MM/DD/YYYY') AS "date",
+           d.normot AS "HrsOT", d.actnorm AS "ActHrsOT", d.offot AS "OffOT", d.actoff AS "ActOffOT", d.holot AS "HolOT", d.acthol AS "ActHolOT",
+           p.SPEC_NormOT1::text AS "SPEC_NormOT1", coalesce(p.Modified_Spec_NormOTHrs1, p.SPEC_NormOT1)::text AS "Modified_Spec_NormOTHrs1",
+           p.SPEC_NormOT2::text AS "SPEC_NormOT2", coalesce(p.Modified_Spec_NormOTHrs2, p.SPEC_NormOT2)::text AS "Modified_Spec_NormOTHrs2",
+           p.SPEC_OffOT1::text AS "SPEC_OffOT1", coalesce(p.Modified_Spec_OffOTHrs1, p.SPEC_OffOT1)::text AS "Modified_Spec_OffOTHrs1",
+           p.SPEC_OffOT2::text AS "SPEC_OffOT2", coalesce(p.Modified_Spec_OffOTHrs2, p.SPEC_OffOT2)::text AS "Modified_Spec_OffOTHrs2",
+           p.SPEC_HOLOT1::text AS "SPEC_HOLOT1", coalesce(p.Modified_Spec_HolOTHrs1, p.SPEC_HOLOT1)::text AS "Modified_Spec_HolOTHrs1",
+           p.SPEC_HOLOT2::text AS "SPEC_HOLOT2", coalesce(p.Modified_Spec_HolOTHrs2, p.SPEC_HOLOT2)::text AS "Modified_Spec_HolOTHrs2",
+           d.ot_status AS "OverTimeStatus", d.id AS "Process_Rec_ID", coalesce(c.Compensation_Id, 0) AS "ExtraTime_Id", d.emp AS "Employee_Id",
+           d.shift AS "shift_id", d.hrswork AS "HrsWork", d.extra AS "OTMins", 0 AS "SelectedRecords",
+           CASE WHEN SanctionType = 'CompOff' THEN 1 ELSE 0 END AS "isRequestCompOff", to_char(p.OTExpiryDate, 'MM/DD/YYYY') AS "ExpiryDate"
     FROM TA_Fn_OTDays(EmpAutoId, FromDate, ToDate, EmployeeId, EmployeeName, Nodes, CategoryId, TypeId, UserGroupName, Status, SwipeCard) d
     JOIN TA_Tbl_ProcessedData p ON p.ProcessedData_Id = d.id
     LEFT JOIN TA_Tbl_CompensationEntry c ON c.Process_RecID = d.id AND c.Comp_Status <> 'Rejected'
     WHERE SanctionType <> 'CompOff' OR c.Compensation_Id IS NOT NULL
     ORDER BY d.code, d.day;
+    RETURN NEXT c1;
+    OPEN c2 FOR
+    SELECT f.s1 AS "isShownSpecialOT", f.s2 AS "NormalSPOT2", f.s1 AS "OffSPOT1", f.s2 AS "OffSPOT2", f.s1 AS "HolidaySPOT1", f.s2 AS "HolidaySPOT2",
+           1 AS "ShiftAllow", 1 AS "FoodAllow", 1 AS "MealAllow", 1 AS "SHAllow"
+    FROM (SELECT (count(*) FILTER (WHERE coalesce(nullif(trim(s.specialOvertime_start1), ''), '00:00') <> '00:00') > 0)::int AS s1,
+                 (count(*) FILTER (WHERE coalesce(nullif(trim(s.specialOvertime_start2), ''), '00:00') <> '00:00') > 0)::int AS s2
+          FROM TA_Tbl_Shift s WHERE s.Level_Id = TA_Fn_ManCompany(ParentLevelId) AND s.Isdeleted = 0) f;
+    RETURN NEXT c2;
 END $$;
 
 -- Sets the OT status of the days of the XML; with IsRequestCompOff 1 the rows are comp-off credits

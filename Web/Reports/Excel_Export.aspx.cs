@@ -515,7 +515,7 @@ public partial class Reports_Excel_Export : Base.BasePage
                         default:
                             break;
                     }
-                    Response.Write("<td class='xl70'>" + dr[i].ToString() + "</td>");
+                    Response.Write((i == 0 ? "<td height='20' class='xl70' style='height: 16.00pt;' x:num>" + cnt + "</td>" : "") + "<td class='xl70'>" + dr[i].ToString() + "</td>");
                     continue;
                 }
                 if (dtExcelData.Columns[i].ColumnName == "EMPLOYEE_ID")

@@ -310,6 +310,30 @@ public class ManualTests
         Db.Scalar($"SELECT {column} FROM TA_Tbl_ProcessedData WHERE Employee_Code_Id = $1 AND Date::date = current_date - $2", code, daysAgo);
 
     [PageFact(OT)]
+    public void T12_The_OT_days_are_exported_in_their_columns()
+    {
+        OTStart();
+        using var site = SignIn();
+        site.Get("Masters/EmployeeRemote.aspx?ID=101");
+        string Export(string name)
+        {
+            site.Get(OT);
+            return site.PostBack(OT, null, new Dictionary<string, string> { [Body + "txtEmployeeName"] = name, [Body + "txtFromDate"] = Day(10),
+                [Body + "txtToDate"] = Day(0), ["__EVENTTARGET"] = Body + "lnkbtnExport", ["__EVENTARGUMENT"] = "" });
+        }
+        Export("Nobody");
+        Assert.EndsWith("/" + OT, site.Url); // no record: no export
+        Export("Overtimer");
+        Assert.EndsWith("/Reports/Excel_Export.aspx", site.Url);
+        using var zip = new System.IO.Compression.ZipArchive(new MemoryStream(site.Response.Content.ReadAsByteArrayAsync().Result));
+        var sheet = string.Concat(zip.Entries.Where(z => z.FullName.StartsWith("xl/")).Select(z => new StreamReader(z.Open()).ReadToEnd()));
+        Assert.Matches("(?s)>Sl.No.<.*>Employee ID<.*>ActOffOT<.*>MANO1<.*>09:00<.*>MANO2<.*>05:00<", sheet);
+        Assert.DoesNotContain("SPEC_NormOT1", sheet); // the company's shifts have no special OT
+        var cells = Regex.Matches(sheet, "<row.*?</row>").Select(r => Regex.Matches(r.Value, "<c ").Count).ToList();
+        Assert.Equal(new[] { 20, 20, 20, 20 }, cells); // the heading and the three days, column under column
+    }
+
+    [PageFact(OT)]
     public void T12_Overtime_is_sanctioned_as_paid_OT_or_as_comp_off_or_rejected()
     {
         OTStart();
