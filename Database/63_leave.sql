@@ -545,14 +545,15 @@ RETURNS TABLE("Borrow" text) LANGUAGE sql AS $$
                                AND (p.ToDate IS NULL OR p.ToDate >= current_date)) THEN 'True' ELSE 'False' END;
 $$;
 
--- Mail templates of leave applications; <<...>> marks the values the pages put in.
+-- Mail templates of leave applications; <<...>> marks the values the pages put in (the single
+-- application page reads the marks in lower case, the multiple one as written).
 INSERT INTO TA_Tbl_EmailScripts (ScriptType, ScriptText) VALUES
     ('New Leave Application Form',
-     '<div dir="<<ltr_rtl>>"><p><<lblleaveapplicationform>></p><table><tr><td><<lblemployeeid>></td><td><<employeeid>></td></tr>'
-     '<tr><td><<lblemployeename>></td><td><<employeename>></td></tr><tr><td><<lblapplicationdate>></td><td><<applicationdate>></td></tr>'
-     '<tr><td><<lblleavetype>></td><td><<leavetype>></td></tr><tr><td><<lblnumberdaysapplied>></td><td><<numberdaysapplied>></td></tr>'
-     '<tr><td><<lblfromdate>></td><td><<fromdate>> <<fromsession>></td></tr><tr><td><<lbltodate>></td><td><<todate>> <<tosession>></td></tr>'
-     '<tr><td><<lblreason>></td><td><<reason>></td></tr></table>'
+     '<div dir="<<ltr_rtl>>"><p><<lblLeaveApplicationForm>></p><table><tr><td><<lblEmployeeId>></td><td><<EmployeeId>></td></tr>'
+     '<tr><td><<lblEmployeeName>></td><td><<EmployeeName>></td></tr><tr><td><<lblApplicationDate>></td><td><<ApplicationDate>></td></tr>'
+     '<tr><td><<lblNumberDaysApplied>></td><td><<NumberDaysApplied>></td></tr>'
+     '<tr><td><<lblFromDate>></td><td><<FromDate>> <<FromSession>></td></tr><tr><td><<lblToDate>></td><td><<ToDate>> <<ToSession>></td></tr>'
+     '<tr><td><<lblReason>></td><td><<Reason>></td></tr></table>'
      '<a href=<<LinkData>>><font face="Arial" size="2">Click here for approval</font></a></div>')
 ON CONFLICT (ScriptType) DO NOTHING;
 

@@ -236,11 +236,12 @@ RETURNS TABLE("Permission_Id" int, "Permission_Date" timestamp) LANGUAGE sql AS 
     ORDER BY p.Permission_Date LIMIT 1;
 $$;
 
--- The employee's live leave days next to the period (the day before DatePre .. the day after DateNext).
+-- The employee's live leave days next to the period (the day before DatePre .. the day after DateNext):
+-- the application (master) of each, its days, category and leave type, as the pages sum them.
 CREATE OR REPLACE FUNCTION TA_SP_RecursionLeaveDays(EmployeeId int, DatePre timestamp, DateNext timestamp)
-RETURNS TABLE("LeaveApplication_Id" int, "Leave_FromDate" timestamp, "Leave_ToDate" timestamp, "NumberOfDays" numeric, "Type" text) LANGUAGE sql AS $$
-    SELECT a.LeaveApplication_Id, a.Leave_FromDate::timestamp, a.Leave_ToDate::timestamp, a.NumberOfDays, a.Type::text
-    FROM TA_Tbl_LeaveApplication a
+RETURNS TABLE("LeaveApplicationId" int, "Leave_FromDate" timestamp, "Leave_ToDate" timestamp, "NoOfDays" numeric, "Type" text, "LeaveType" text) LANGUAGE sql AS $$
+    SELECT coalesce(a.Master_Id, 0), a.Leave_FromDate::timestamp, a.Leave_ToDate::timestamp, a.NumberOfDays, a.Type::text, coalesce(t.LeaveType, '')::text
+    FROM TA_Tbl_LeaveApplication a LEFT JOIN TA_Tbl_LeaveType t ON t.LeaveType_Id = a.LeaveType_Id
     WHERE a.Employee_Id = $1 AND a.IsDeleted = 0 AND a.Status <> 'Rejected' AND a.Type <> 'LOP'
       AND (a.Leave_ToDate = $2::date OR a.Leave_FromDate = $3::date)
     ORDER BY a.Leave_FromDate;

@@ -13,7 +13,16 @@
         function hidedivBorrow() { }
         function hidedivLeaveProcess() { }
         function OpenWindowLeaveQuota() { }
-        function EmpName() { }
+        // Employee code typed (admin layout): the employee of that code among those the user may apply for.
+        function EmpName() {
+            var code = byId('<%= txt_EmployeeId.ClientID %>');
+            var rows = code ? ajaxText('AjaxEmployeeForLeaveApplication.aspx').split('<Details>') : [];
+            for (var i = 1; i < rows.length; i++)
+                if (tagValue(rows[i], 'Employee_Code_Id').toLowerCase() == code.value.toLowerCase()) {
+                    byId('<%= hdnEmployeeId.ClientID %>').value = tagValue(rows[i], 'Employee_Id');
+                    byId('<%= txt_Name.ClientID %>').value = tagValue(rows[i], 'Employee_Name');
+                }
+        }
         function byId(id) { return document.getElementById(id); }
         function ajaxText(url) { var x = new XMLHttpRequest(); x.open('GET', url, false); x.send(null); return x.responseText; }
         function tagValue(xml, tag) { var m = new RegExp('<' + tag + '>([^<]*)</' + tag + '>').exec(xml); return m ? m[1] : ''; }
@@ -27,7 +36,8 @@
             var r = ajaxText(page + '?EmpId=' + byId('<%= hdnEmployeeId.ClientID %>').value + '&leaveTypeId=' + ddl.value +
                 '&LeaveFromDate=' + encodeURIComponent(byId('<%= txtFromDate.ClientID %>').value) + '&LeaveToDate=' + encodeURIComponent(byId('<%= txtToDate.ClientID %>').value) +
                 '&ApplicationYear=' + byId('<%= hdnApplicationYear.ClientID %>').value);
-            var left = tagValue(r, 'RemainingNoOfLeaves');
+            // None left (BorrowNotExist, or BorrowExist when next year's days may be borrowed): the balance is 0.
+            var left = /^Borrow/.test(r) ? '0' : tagValue(r, 'RemainingNoOfLeaves');
             byId('<%= txtRemainingNoOfLeave.ClientID %>').value = left;
             byId('<%= hdnleaveRemaining.ClientID %>').value = left;
             byId('<%= hdnAvailedLeave.ClientID %>').value = tagValue(r, 'AvailedLeave') || '0';

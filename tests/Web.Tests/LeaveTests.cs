@@ -102,6 +102,41 @@ public class LeaveTests
         Assert.Contains("T01 dentist", site.Text);
     }
 
+    /// <summary>
+    /// An Employee-group user (own layout: the session's IndividualUsers reads "True", ReportsBasedOn
+    /// a boolean) applies for himself, the form carrying his id; with none left the balance page answers
+    /// BorrowNotExist, which the script takes as 0 days, and the page refuses.
+    /// </summary>
+    [PageFact(Add)]
+    public void T01_An_employee_applies_for_his_own_leave_until_none_is_left()
+    {
+        Reset("LV001");
+        using var site = SignIn("LV001");
+        string Own(string from, string to, string days, string reason)
+        {
+            site.Get(Add);
+            Assert.Equal(Id("LV001").ToString(), site.Value(Body + "hdnEmployeeId"));
+            var answer = site.Ajax($"Transactions/AjaxRemainingNoOfLeaves.aspx?EmpId={Id("LV001")}&leaveTypeId={LeaveType}&LeaveFromDate={from}&LeaveToDate={to}&ApplicationYear=");
+            var left = answer.StartsWith("Borrow") ? "0" : Regex.Match(answer, "<RemainingNoOfLeaves>([^<]*)<").Groups[1].Value;
+            return site.PostBack(Add, null, new Dictionary<string, string>
+            {
+                [Body + "txtFromDate"] = from, [Body + "txtToDate"] = to, [Body + "ddl_Type"] = "Leave", [Body + "ddl_SessionFrom"] = "First half",
+                [Body + "ddl_SessionTo"] = "Second half", [Body + "txtReason"] = reason, [Body + "hdnTxtLeaveTypeId"] = LeaveType.ToString(),
+                [Body + "hdnNumberofDaysApplied"] = days, [Body + "txt_Numberofdays"] = days, [Body + "hdnleaveRemaining"] = left,
+                [Body + "hdnAvailedLeave"] = "0", ["__EVENTTARGET"] = Body + "btnAdd", ["__EVENTARGUMENT"] = "",
+            });
+        }
+        Assert.Contains("saved successfully", Own(Day(1), Day(3), "3", "T01 own trip"));
+        Assert.Contains("saved successfully", Own(Day(6), Day(7), "2", "T01 own course"));
+        Assert.Equal("BorrowNotExist", site.Ajax($"Transactions/AjaxRemainingNoOfLeaves.aspx?EmpId={Id("LV001")}&leaveTypeId={LeaveType}&LeaveFromDate={Day(9)}&LeaveToDate={Day(9)}&ApplicationYear="));
+        Assert.DoesNotContain("saved successfully", Own(Day(9), Day(9), "1", "T01 own extra"));
+        Assert.EndsWith("/" + Add, site.Url);
+        Assert.Equal(2L, Db.Scalar("SELECT count(*) FROM TA_Tbl_LeaveApplication WHERE Employee_Id = $1 AND IsDeleted = 0", Id("LV001")));
+        var mail = Mails().Split('\n').Last(l => l.Contains("T01 own trip")); // the body, filled in
+        Assert.Contains("<td>LV001</td>", mail);
+        Assert.DoesNotContain("<<", mail);
+    }
+
     [PageFact(Add)]
     public void Half_days_overlaps_the_balance_and_the_loss_of_pay_limit_decide_whether_leave_is_taken()
     {

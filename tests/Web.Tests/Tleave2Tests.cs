@@ -127,6 +127,34 @@ public class Tleave2Tests
         Assert.Equal(2.0m, Db.Scalar("SELECT \"Number Of Days\" FROM TA_SP_GetRemainingNumberOfLeaves_Angler($1, -1, 0, '')", Id("T2E01")));
     }
 
+    [PageFact(Add)]
+    public void T01_Leave_next_to_an_existing_leave_counts_its_days_and_is_mailed_filled_in()
+    {
+        Reset("T2E02");
+        using var site = SignIn("T2E02");
+        Assert.Contains("alert('Leave Application Saved')", Alerts(Apply(site, "T2 first days", (Day(1), Day(2)), (Day(4), Day(4)))));
+        string One(string reason, string day)
+        {
+            site.Get(Add);
+            var fields = Row(1, day, day);
+            fields[Body + "txtReason"] = reason;
+            return site.PostBack(Add, null, Press("btnAdd", fields));
+        }
+        // The day between them joins leave of three days on end: refused; the day after the single day is taken.
+        Assert.Contains("Leave cannot be applied more than 2days continuously", Alerts(One("T2 third day", Day(3))));
+        Assert.Contains("alert('Leave Application Saved')", Alerts(One("T2 next day", Day(5))));
+        Assert.Equal(0L, Db.Scalar("SELECT count(*) FROM TA_Tbl_LeaveApplication WHERE Employee_Id = $1 AND Leave_FromDate = current_date + 3", Id("T2E02")));
+        Assert.Equal(4.0m, Db.Scalar("SELECT sum(NumberOfDays) FROM TA_Tbl_LeaveApplication WHERE Employee_Id = $1 AND IsDeleted = 0", Id("T2E02")));
+
+        var dir = new DirectoryInfo(AppContext.BaseDirectory);
+        while (!File.Exists(Path.Combine(dir.FullName, "Web", "Web.csproj"))) dir = dir.Parent;
+        var log = File.ReadAllText(Path.Combine(dir.FullName, ".run", "smtp.log")).Replace("='\nb'", ""); // quoted-printable lines joined
+        var end = log.LastIndexOf("T2 next day");
+        var mail = log[log.LastIndexOf("<div", end)..end]; // the body, filled in
+        Assert.Contains(">T2E02<", mail);
+        Assert.DoesNotContain("<<", mail);
+    }
+
     static string Days(SiteClient site, string code, string from, string to, string sessionFrom, string sessionTo) =>
         site.Ajax($"Transactions/NumberofDaysCount.aspx?FromDate={from}&ToDate={to}&Fromsession={Uri.EscapeDataString(sessionFrom)}" +
                   $"&Tosession={Uri.EscapeDataString(sessionTo)}&LeaveTypeId={LeaveType}&EmployeeId={Id(code)}&leavetypename=Leave&ApplicationYear=");
