@@ -2,6 +2,16 @@
 <asp:Content ID="Content1" ContentPlaceHolderID="BodyContentPH" runat="server">
     <script type="text/javascript">
         function getOrg() { }
+        function MaxLengthh() { }
+        function SetAlertMessages() { }
+        function SetAlertCheckDate() { }
+        // Save: refused, as the transfer procedure refuses it, without the date it begins or to the unit
+        // the picked employee is in (the page keeps it in the session).
+        function checkTransfer() {
+            if (document.getElementById('<%= TextBox9.ClientID %>').value == '') { alert('Enter the date the transfer begins'); return false; }
+            if (document.getElementById('<%= hdndepart.ClientID %>').value == '<%= Session["LevelId"] %>') { alert('The employee is already in this unit'); return false; }
+            return true;
+        }
         function pickUnit(s) { document.getElementById('<%= hdndepart.ClientID %>').value = s.value; document.getElementById('<%= HdnDepartName.ClientID %>').value = s.options[s.selectedIndex].text; }
     </script>
     <asp:SiteMapPath ID="site" runat="server" Visible="false" />
@@ -35,6 +45,6 @@
         <tr><td>Transfer To</td><td><asp:TextBox ID="TextBox1" runat="server" /></td></tr>
     </table>
     <asp:Label ID="lbl_IndicatesMandatoryFields" runat="server" />
-    <asp:LinkButton ID="btn_Save" runat="server" OnClick="btn_Save_Click" />
+    <asp:LinkButton ID="btn_Save" runat="server" OnClick="btn_Save_Click" OnClientClick="return checkTransfer();" />
     <asp:LinkButton ID="btn_Back" runat="server" OnClick="btn_Back_Click" />
 </asp:Content>

@@ -66,6 +66,13 @@ public class T026Tests
     public void T25_a_transfer_without_its_date_or_to_the_same_unit_is_refused()
     {
         using var site = Admin();
+        // The page's script refuses the save in the browser: no date, or the picked employee's own unit (105).
+        site.Get(Add);
+        var page = site.PostBack(Add, null, new Dictionary<string, string> { ["__EVENTTARGET"] = P + "txt_EmployeeId", ["__EVENTARGUMENT"] = "", [P + "txt_EmployeeId"] = "TR003" });
+        Assert.Contains("return checkTransfer();", page);
+        Assert.Contains("TextBox9').value == '') { alert('Enter the date the transfer begins')", page);
+        Assert.Contains("hdndepart').value == '105') { alert('The employee is already in this unit')", page);
+        // Posted without it, the procedure refuses both.
         Assert.Contains("Enter the date the transfer begins", Transfer(site, "TR003", 105, ""));
         Assert.Contains("The employee is already in this unit", Transfer(site, "TR003", 105, "03/02/2026"));
         Assert.Equal(0, Scalar("SELECT count(*) FROM TA_Tbl_EmployeeTransfer WHERE Employee_Code = 'TR003'"));
