@@ -96,7 +96,7 @@ public class CalendarTests
         Assert.Contains("alert('On Duty entry has been deleted successfully')", Delete(day));
         Assert.Equal(1, Convert.ToInt32(Db.Scalar("SELECT IsDeleted FROM TA_Tbl_OnDuty WHERE OnDutyId = $1", pending)));
         Assert.Equal(0L, Db.Scalar("SELECT count(*) FROM TA_Tbl_ManualEntry WHERE OnDutyId = $1", pending));
-        Assert.Contains("alert('')", Delete(day.AddDays(1)));   // the refusal's resource text is empty
+        Assert.Contains("alert('Approved On Duty Entry Cannot be Deleted')", Delete(day.AddDays(1)));
         Assert.Equal(0L, Db.Scalar("SELECT count(*) FROM TA_Tbl_OnDuty WHERE EmployeeId = 'C7104' AND Status = 'Approved' AND IsDeleted = 1"));
     }
 
@@ -113,13 +113,13 @@ public class CalendarTests
 
         using var lead = SignIn("C7101");   // reporting person: the pending leave of C7102, C7104's permission and on-duty
         var text = lead.Ajax(Feed);
-        Assert.Equal(3, Regex.Matches(text, @"Status=Pending[^<]*<i[^>]*></i>\s*: 1</a>").Count);
+        Assert.Equal(3, Regex.Matches(text, @"Status=Pending[^<]*<i[^>]*></i>\s*Pending : 1</a>").Count);
         Assert.DoesNotContain("Status=Forwarded", text);
         Assert.EndsWith("~3", text);
 
         using var head = SignIn("C7103");   // sanction authority: the forwarded leave and on-duty
         text = head.Ajax(Feed);
-        Assert.Equal(2, Regex.Matches(text, @"Status=Forwarded[^<]*<i[^>]*></i>\s*: 1</a>").Count);
+        Assert.Equal(2, Regex.Matches(text, @"Status=Forwarded[^<]*<i[^>]*></i>\s*Forwarded : 1</a>").Count);
         Assert.EndsWith("~2", text);
         Assert.DoesNotContain("Status=", SignIn("C7102").Ajax(Feed));   // nothing waits for an applicant
 

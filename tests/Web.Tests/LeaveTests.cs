@@ -221,7 +221,7 @@ public class LeaveTests
             header + $"1,LV001,{Day(1)},{Day(2)},LV Casual,2,T02 conference\r\n2,LV002,{Day(1)},{Day(1)},LV Casual,1,T02 moving\r\n")));
         Assert.Equal("Approved", Db.Scalar("SELECT Status FROM TA_Tbl_LeaveApplication WHERE Reason = 'T02 conference'"));
         Assert.Equal(1m, Db.Scalar("SELECT LeaveTaken FROM TA_Tbl_Emp_LeaveType WHERE Employee_Id = $1", Id("LV002")));
-        Assert.Contains("alert('')", Alerts(Upload(site, null)));
+        Assert.Contains("alert('You have not specified a file')", Alerts(Upload(site, null)));
 
         string refused = Upload(site, header + $"1,LV002,{Day(3)},{Day(3)},LV Casual,1,T02 fine row\r\n2,NOBODY,{Day(3)},{Day(3)},LV Casual,1,T02 nobody\r\n" +
             $"3,LV001,{Day(2)},{Day(3)},LV Casual,2,T02 overlap\r\n4,LV002,{Day(5)},{Day(9)},LV Casual,5,T02 too long\r\n");

@@ -142,8 +142,7 @@ public class M019Tests
         AddEmployee(site, "M2001", "Olga", "C2001", new() { [P + "ddlEmpCatagory"] = "0" });
         Assert.Contains("Please select employee category", Alerts(site.Text));
         AddEmployee(site, "SA019", "Olga", "C2001");
-        // Alert_EmployeeIDalreadyexists is empty in the resources.
-        Assert.True(site.Text.Contains("ShowOffical('');"), site.Url + " " + Regex.Match(site.Text, @"System\.\w+Exception[^<]{0,400}").Value);
+        Assert.True(site.Text.Contains("ShowOffical('Employee ID already exists');"), site.Url + " " + Regex.Match(site.Text, @"System\.\w+Exception[^<]{0,400}").Value);
         Assert.Equal(0L, Db.Scalar("SELECT count(*) FROM TA_Tbl_Employee WHERE Employee_FirstName = 'Olga' AND Employee_Code_Id <> 'O025B'"));
     }
 
@@ -224,10 +223,10 @@ public class M019Tests
         site.Get(page);
         Assert.Contains("Employee ID E1001 already exists", site.Text);
 
-        // No file chosen: the page's message (Alert_Youhavenotspecifiedafile, empty in the resources), nothing written.
+        // No file chosen: the page's message, nothing written.
         var employees = Db.Scalar("SELECT count(*) FROM TA_Tbl_Employee");
         site.PostMultipart(page, P + "btn_Upload");
-        Assert.Contains("alert('')", site.Text);
+        Assert.Contains("alert('You have not specified a file')", site.Text);
         Assert.Equal(employees, Db.Scalar("SELECT count(*) FROM TA_Tbl_Employee"));
     }
 }

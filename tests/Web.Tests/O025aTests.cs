@@ -90,10 +90,10 @@ public class O025aTests
         int y = DateTime.Today.Year;
         long before = (long)Db.Scalar("SELECT count(*) FROM TA_Tbl_YearSettings");
         // Overlaps the active (current) year.
-        Assert.Contains("alert('');", SaveYear(site, 6, y, 5, y + 1));
+        Assert.Contains("alert('Year Already Exists');", SaveYear(site, 6, y, 5, y + 1));
         // Start year after end year; and start month after end month in one year.
-        Assert.Contains("alert('');", SaveYear(site, 1, y + 3, 12, y + 2));
-        Assert.Contains("alert('');", SaveYear(site, 12, y + 3, 1, y + 3));
+        Assert.Contains("alert('Start Year should not be greater than End Year');", SaveYear(site, 1, y + 3, 12, y + 2));
+        Assert.Contains("alert('Start Month should not be greater than End Month');", SaveYear(site, 12, y + 3, 1, y + 3));
         Assert.Equal(before, (long)Db.Scalar("SELECT count(*) FROM TA_Tbl_YearSettings"));
     }
 

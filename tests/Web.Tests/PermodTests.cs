@@ -142,6 +142,13 @@ public class PermodTests
         Assert.Equal("Approved", PermissionStatus(school));
         Assert.Equal(6403, Db.Scalar("SELECT ApprovedBy FROM TA_Tbl_Permission WHERE Permission_Id = $1", school));
         Assert.Contains("| P6401 - Pia | Permod Field", File.ReadAllText(SmtpLog)); // the sanction mails
+
+        // "All" and "Approved" are not sent to the bulk page (the page compares the status texts): the view lists them.
+        manager.Get(Sanction);
+        manager.PostBack(Sanction, null, new Dictionary<string, string> { [Body + "ddlStatus"] = "All", ["__EVENTTARGET"] = Body + "btn_View", ["__EVENTARGUMENT"] = "" });
+        Assert.EndsWith("/Transactions/TA_UI_Transactions_PermissionSanctionView.aspx", manager.Url);
+        Assert.Contains("T05 school", manager.Text);
+        Assert.Contains("T05 doctor", manager.Text);
     }
     const string OnDutyAdd = "Transactions/TA_UI_Transactions_OnDutyAdd.aspx";
 

@@ -92,10 +92,10 @@ public class ShiftTests
     public void T13_the_allocated_month_is_viewed_and_a_day_is_modified_unless_it_overlaps_the_next()
     {
         using var site = Admin();
-        Clear(5, "SH001");
-        Assert.Equal("Import Successed", AlertTexts(Import(site, Row("SH001", 5, "AD", "AD", "AD", "AD"))));
+        Clear(2, "SH001");
+        Assert.Equal("Import Successed", AlertTexts(Import(site, Row("SH001", 2, "AD", "AD", "AD", "AD"))));
 
-        var page = View(site, "SH001", new DateTime(Year, 5, 1), new DateTime(Year, 5, 31));
+        var page = View(site, "SH001", new DateTime(Year, 2, 1), new DateTime(Year, 2, 28));
         Assert.Contains(">SH001<", page);
         Assert.Contains(">AD<", page);
 
@@ -109,9 +109,9 @@ public class ShiftTests
             ["__EVENTTARGET"] = "grv_Shift", ["__EVENTARGUMENT"] = "Update$0",
             [Ddl(1)] = ShiftId("AN").ToString(), [Ddl(2)] = ShiftId("AX").ToString(), [Ddl(3)] = ShiftId("AX").ToString(), [Ddl(4)] = ShiftId("AD").ToString(),
         });
-        Assert.Equal("AD", ShiftOn("SH001", new DateTime(Year, 5, 1)));
-        Assert.Equal("AX", ShiftOn("SH001", new DateTime(Year, 5, 2)));
-        Assert.Equal("AX", ShiftOn("SH001", new DateTime(Year, 5, 3)));
+        Assert.Equal("AD", ShiftOn("SH001", new DateTime(Year, 2, 1)));
+        Assert.Equal("AX", ShiftOn("SH001", new DateTime(Year, 2, 2)));
+        Assert.Equal("AX", ShiftOn("SH001", new DateTime(Year, 2, 3)));
         Assert.Contains(">AX<", page);
     }
 
