@@ -96,7 +96,7 @@ public class R003Tests
         Run(site, Canteen, "btn_Export", With(("ddlShift", "0"), ("ddlOccasionTypes", "0"), ("rbReportType", "0")));
         Assert.EndsWith("/Reports/Excel_Export.aspx", site.Url);
         var sheet = Xlsx(site);
-        // The occasion summary (the report type's caption is an empty resource text): per day and occasion
+        // The occasion summary: per day and occasion
         // the employees and swipes, the void lunch and the March one left out.
         Assert.Matches("(?s)>03/02/2025<.*>Lunch<.*>2<.*>04/02/2025<.*>Dinner<", sheet);
         Assert.DoesNotContain("03/03/2025", sheet);
