@@ -142,8 +142,7 @@ public class M019Tests
         AddEmployee(site, "M2001", "Olga", "C2001", new() { [P + "ddlEmpCatagory"] = "0" });
         Assert.Contains("Please select employee category", Alerts(site.Text));
         AddEmployee(site, "SA019", "Olga", "C2001");
-        // Alert_EmployeeIDalreadyexists is empty in the resources.
-        Assert.True(site.Text.Contains("ShowOffical('');"), site.Url + " " + Regex.Match(site.Text, @"System\.\w+Exception[^<]{0,400}").Value);
+        Assert.True(site.Text.Contains("ShowOffical('Employee ID already exists');"), site.Url + " " + Regex.Match(site.Text, @"System\.\w+Exception[^<]{0,400}").Value);
         Assert.Equal(0L, Db.Scalar("SELECT count(*) FROM TA_Tbl_Employee WHERE Employee_FirstName = 'Olga' AND Employee_Code_Id <> 'O025B'"));
     }
 
@@ -234,10 +233,10 @@ public class M019Tests
         Assert.Contains("File Uploaded and Data are imported Sucessfully", Alerts(site.Text));
         Assert.Equal("I3004:103 I3005:102", Db.Scalar("SELECT string_agg(e.Employee_Code_Id || ':' || l.LevelId, ' ' ORDER BY 1) FROM TA_Tbl_Employee e JOIN TA_Tbl_EmployeeLevel l ON l.EmployeeId = e.Employee_Id WHERE e.Employee_Code_Id IN ('I3004', 'I3005')"));
 
-        // No file chosen: the page's message (Alert_Youhavenotspecifiedafile, empty in the resources), nothing written.
+        // No file chosen: the page's message, nothing written.
         var employees = Db.Scalar("SELECT count(*) FROM TA_Tbl_Employee");
         site.PostMultipart(page, P + "btn_Upload");
-        Assert.Contains("alert('')", site.Text);
+        Assert.Contains("alert('You have not specified a file')", site.Text);
         Assert.Equal(employees, Db.Scalar("SELECT count(*) FROM TA_Tbl_Employee"));
     }
 
