@@ -105,6 +105,14 @@ INSERT INTO TA_Tbl_Language (Language_Name, Resource_File_Name, IsActive) VALUES
 INSERT INTO TA_Tbl_DateandTimeFormat (DateFormat, TimeFormat) VALUES ('MM/dd/yyyy', 'hh:mm:ss tt');
 INSERT INTO TA_Tbl_ShiftSettings VALUES (1, 7, 1, 31);
 
+-- The Super Admin that exists before anything is configured (employee 1 of group SuperAdmin): admin /
+-- admin@123, the password stored as Index hashes it (Base64 of MD5).
+INSERT INTO TA_Tbl_Usergroup (groupId, groupName, hasSpecialRights, ReportsBasedOn) VALUES (1, 'SuperAdmin', 1, 'False');
+INSERT INTO TA_Tbl_Employee (Employee_Id, Employee_Code_Id, Employee_FirstName, Employee_LastName, EmailId, UserGroup_Id, Password)
+    VALUES (1, 'admin', 'System', 'Administrator', 'admin@localhost', 1, '5uBhg4hWv0fh3nMHGfsmCQ==');
+SELECT setval(pg_get_serial_sequence('ta_tbl_usergroup', 'groupid'), 1);
+SELECT setval(pg_get_serial_sequence('ta_tbl_employee', 'employee_id'), 1);
+
 -- The employee columns sign-in reads.
 CREATE FUNCTION TA_SP_UserAuthenticate(Password text, UserName text)
 RETURNS TABLE("Employee_Id" int, "EmployeeName" text, "Photo" bytea, "Employee_Code_Id" text,
@@ -138,20 +146,20 @@ BEGIN
 END $$;
 
 CREATE FUNCTION TA_SP_SelectGroupName(UserGroupId int)
-RETURNS TABLE("groupName" text, "hasSpecialRights" int, "ReportsBasedOn" text, "IndividualUsers" int)
+RETURNS TABLE("groupName" text, "hasSpecialRights" boolean, "ReportsBasedOn" text, "IndividualUsers" boolean)
 LANGUAGE plpgsql AS $$
 BEGIN
     RETURN QUERY
-    SELECT g.groupName::text, g.hasSpecialRights, g.ReportsBasedOn::text, g.IndividualUsers
+    SELECT g.groupName::text, g.hasSpecialRights = 1, g.ReportsBasedOn::text, g.IndividualUsers = 1
     FROM TA_Tbl_Usergroup g WHERE g.groupId = UserGroupId;
 END $$;
 
 CREATE FUNCTION TA_SP_GetEmployeeGroupName(EmployeeId int)
-RETURNS TABLE("GroupName" text, "hasSpecialRights" int, "ReportsBasedOn" text, "IndividualUsers" int)
+RETURNS TABLE("GroupName" text, "hasSpecialRights" boolean, "ReportsBasedOn" text, "IndividualUsers" boolean)
 LANGUAGE plpgsql AS $$
 BEGIN
     RETURN QUERY
-    SELECT g.groupName::text, g.hasSpecialRights, g.ReportsBasedOn::text, g.IndividualUsers
+    SELECT g.groupName::text, g.hasSpecialRights = 1, g.ReportsBasedOn::text, g.IndividualUsers = 1
     FROM TA_Tbl_Employee e JOIN TA_Tbl_Usergroup g ON g.groupId = e.UserGroup_Id
     WHERE e.Employee_Id = EmployeeId;
 END $$;
@@ -266,7 +274,8 @@ BEGIN
     RETURN n;
 END $$;
 
--- A level and all levels below it, kept to the given comma-separated ids when there are any.
+-- A level and all levels below it, kept to the given comma-separated ids when there are any ('0',
+-- which Landing sets for a group without level rights, keeps all, as the empty text does).
 CREATE FUNCTION TA_SP_GetNodes(ParentLevelId int, LevelIds text)
 RETURNS TABLE("Nodes" text)
 LANGUAGE plpgsql AS $$
@@ -282,7 +291,7 @@ BEGIN
     )
     SELECT COALESCE(string_agg(t.LevelId::text, ',' ORDER BY t.LevelId), '')
     FROM tree t
-    WHERE COALESCE(TA_SP_GetNodes.LevelIds, '') = ''
+    WHERE COALESCE(NULLIF(TA_SP_GetNodes.LevelIds, '0'), '') = ''
        OR t.LevelId::text = ANY (string_to_array(replace(TA_SP_GetNodes.LevelIds, ' ', ''), ','));
 END $$;
 

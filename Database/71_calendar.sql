@@ -178,7 +178,7 @@ BEGIN
     ELSE
         OPEN c FOR SELECT p.Policy_Id AS "LeavePolicy_Id", p.Employee_Id AS "EmployeeId",
             (SELECT y."YearSettings_Id" FROM TA_SP_GetYearsetting() y LIMIT 1) AS "YearSettingId",
-            (SELECT g.hasSpecialRights FROM TA_Tbl_Usergroup g JOIN TA_Tbl_Employee x ON x.UserGroup_Id = g.groupId
+            (SELECT g.hasSpecialRights = 1 FROM TA_Tbl_Usergroup g JOIN TA_Tbl_Employee x ON x.UserGroup_Id = g.groupId
               WHERE x.Employee_Id = v_emp) AS "hasSpecialRights"
             FROM TA_Tbl_EmpLeavePolicy p WHERE p.Employee_Id = v_emp
              AND v_day BETWEEN coalesce(p.FromDate, v_day) AND coalesce(p.ToDate, v_day)

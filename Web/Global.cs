@@ -1,4 +1,7 @@
+using System.Collections.Specialized;
+using System.Reflection;
 using System.Threading;
+using System.Web;
 
 /// <summary>
 /// The application class that Global.asax's compiled type (ASP.global_asax) derives from. Its
@@ -17,6 +20,22 @@ public class Global : System.Web.HttpApplication
     public override void Init()
     {
         base.Init();
+        // Mono writes a page's own path into __PREVIOUSPAGE URL-encoded (Uri.AbsolutePath) but
+        // compares the posted value with the decoded Request.FilePath, so a postback from a folder
+        // with a space ("System Settings") is taken for a cross-page post and loses its events.
+        // The posted value is decoded (in the read-only form) before any page reads it.
+        PreRequestHandlerExecute += delegate
+        {
+            HttpRequest request = Context.Request;
+            string previousPage = request.HttpMethod == "POST" ? request.Form["__PREVIOUSPAGE"] : null;
+            if (previousPage != null && previousPage != request.FilePath && HttpUtility.UrlDecode(previousPage) == request.FilePath)
+            {
+                PropertyInfo readOnly = typeof(NameObjectCollectionBase).GetProperty("IsReadOnly", BindingFlags.Instance | BindingFlags.NonPublic);
+                readOnly.SetValue(request.Form, false, null);
+                request.Form["__PREVIOUSPAGE"] = request.FilePath;
+                readOnly.SetValue(request.Form, true, null);
+            }
+        };
         PostRequestHandlerExecute += delegate
         {
             try

@@ -31,24 +31,6 @@ namespace Base
             }
         }
 
-        /// <summary>
-        /// Mono writes the page's own path into __PREVIOUSPAGE URL-encoded (Uri.AbsolutePath) but
-        /// compares it with the decoded Request.FilePath, so a postback with validation from a
-        /// folder with a space ("Organization Settings") is taken for a cross-page post and loses
-        /// its events. The posted value is decoded before that comparison.
-        /// </summary>
-        protected override System.Collections.Specialized.NameValueCollection DeterminePostBackMode()
-        {
-            System.Collections.Specialized.NameValueCollection values = base.DeterminePostBackMode();
-            string previousPage = values == null ? null : values["__PREVIOUSPAGE"];
-            if (previousPage != null && previousPage != Request.FilePath && HttpUtility.UrlDecode(previousPage) == Request.FilePath)
-            {
-                values = new System.Collections.Specialized.NameValueCollection(values);
-                values["__PREVIOUSPAGE"] = Request.FilePath;
-            }
-            return values;
-        }
-
         protected void Message(string message)
         {
             RegisterScript("alert('" + Clean(message) + "');");

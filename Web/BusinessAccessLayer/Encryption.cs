@@ -8,8 +8,9 @@ namespace Common
     /// <summary>
     /// The licence encryption: DES over UTF-8 text, Base64 outside, with the first eight characters
     /// of the caller's key and a fixed IV, so the same text and key always give the same result.
-    /// Unlike Cryptographys.Cryptography, a failure is not hidden: a key shorter than eight
-    /// characters, or text that was not encrypted with the key, throws.
+    /// Unlike Cryptographys.Cryptography, a failure is not hidden: for a text other than the empty
+    /// one (which stays empty), a key shorter than eight characters, or text that was not encrypted
+    /// with the key, throws.
     /// </summary>
     public class Encryption
     {
@@ -17,6 +18,7 @@ namespace Common
 
         public static string Encrypt(string stringToEncrypt, string sEncryptionKey)
         {
+            if (stringToEncrypt == "") return "";
             byte[] bytesKey = Encoding.UTF8.GetBytes(sEncryptionKey.Substring(0, 8));
             DESCryptoServiceProvider cryptoProvider = new DESCryptoServiceProvider();
             byte[] inputByteArray = Encoding.UTF8.GetBytes(stringToEncrypt);
@@ -29,6 +31,7 @@ namespace Common
 
         public static string Decrypt(string stringToDecrypt, string sEncryptionKey)
         {
+            if (stringToDecrypt == "") return "";
             byte[] bytesKey = Encoding.UTF8.GetBytes(sEncryptionKey.Substring(0, 8));
             DESCryptoServiceProvider cryptoProvider = new DESCryptoServiceProvider();
             byte[] inputByteArray = Convert.FromBase64String(stringToDecrypt);

@@ -181,9 +181,9 @@ public class Error_Page_TA_Page_Template_Error : System.Web.UI.MasterPage
             HttpContext.Current.Cache.Remove("ActiveYearSetting");
             HttpContext.Current.Cache.Insert("ActiveYearSetting", "", null, DateTime.MaxValue, expires,
             System.Web.Caching.CacheItemPriority.NotRemovable, null);
-            // MDateFormat must be in session here or this line throws. This branch also stores a
-            // string, while the other branch stores a DateTime.
-            Session["SearchFromDate"] = Convert.ToDateTime(System.DateTime.Now.ToShortDateString()).ToString(Session["MDateFormat"].ToString());
+            // Before sign-in MDateFormat is not in session yet: the date then takes the general
+            // format. This branch also stores a string, while the other branch stores a DateTime.
+            Session["SearchFromDate"] = Convert.ToDateTime(System.DateTime.Now.ToShortDateString()).ToString(Convert.ToString(Session["MDateFormat"]));
         }
 
     }

@@ -17,6 +17,8 @@ public partial class UserControls_TA_uc_Footer : System.Web.UI.UserControl
     protected void Page_Load(object sender, EventArgs e)
     {
         string language = Convert.ToString(Session["Session_ActiveLanguage"]);
+        // Before sign-in (the error page) the session has no language yet: Index's default one.
+        if (language == "") language = Convert.ToString(ConfigurationManager.AppSettings["DefaultLanguage"]);
         ResourceManager rm = new ResourceManager(language, Assembly.Load("App_GlobalResources"));
         CultureInfo ci = Thread.CurrentThread.CurrentCulture;
 

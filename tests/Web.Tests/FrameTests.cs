@@ -89,6 +89,17 @@ public class FrameTests
         Assert.Contains(">" + WebUtility.HtmlEncode(logged) + "<", site.Text);
     }
 
+    /// <summary>Before sign-in the session has no language (the footer) nor date format (the error master).</summary>
+    [PageFact("Error Page/ErrorPage.aspx")]
+    public void H02_An_error_before_sign_in_ends_on_the_error_page_too()
+    {
+        using var site = new SiteClient();
+        site.Get("Index.aspx");
+        site.PostBack("Index.aspx", null, new Dictionary<string, string> { ["__VIEWSTATE"] = "tampered!" });
+        Assert.Equal("/Error%20Page/ErrorPage.aspx", site.Url);
+        Assert.Contains("Base-64", site.Text);
+    }
+
     [PageFact("Landing.aspx")]
     public void S03_Module_landing_pages_show_their_left_navigation()
     {

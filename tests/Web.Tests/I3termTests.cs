@@ -6,7 +6,7 @@ namespace Web.Tests;
 /// <summary>
 /// Terminal data types (M18) and the WhatsApp schedule list (M32). Pages from Data/48_i3term.sql;
 /// admin is SuperAdmin. Saving a data type encrypts its connection string with an empty key
-/// (Encryption.Encrypt(…, "")), which throws: the add and modify pages save nothing here.
+/// (Encryption.Encrypt(…, "")): a file type (no connection string) saves, a database type's throws.
 /// </summary>
 public class I3termTests
 {
@@ -77,7 +77,7 @@ public class I3termTests
     }
 
     [PageFact(Add)]
-    public void M18_Add_checks_folders_and_names_then_stops_at_the_keyless_encryption()
+    public void M18_Add_checks_folders_and_names_and_saves_a_file_type()
     {
         NewType("I3 Postgres", "PostgreSQL", "Server =127.0.0.1;", "t");
         Db.Execute("DELETE FROM TA_Tbl_TerminalDatatype WHERE Raw_Data_Format = 'I3 Text'");
@@ -94,8 +94,8 @@ public class I3termTests
 
         site.Get(Add);
         site.PostBack(Add, P + "btnSave", DelimiterForm("I3 Text", "/tmp"));
-        Assert.Contains("ArgumentOutOfRange", site.Text);
-        Assert.Equal(0L, Db.Scalar("SELECT count(*) FROM TA_Tbl_TerminalDatatype WHERE Raw_Data_Format = 'I3 Text'"));
+        Assert.DoesNotContain("ArgumentOutOfRange", site.Text);
+        Assert.Equal(1L, Db.Scalar("SELECT count(*) FROM TA_Tbl_TerminalDatatype WHERE Raw_Data_Format = 'I3 Text'"));
     }
 
     [PageFact("Masters/TA_UI_Master_TerminalDatatypeView.aspx")]

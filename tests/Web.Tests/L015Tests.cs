@@ -139,11 +139,8 @@ public class L015Tests
             Assert.Contains($"href=\"{page}.aspx\"", admin.Text);
 
         admin.Get("System%20Settings/SystemSetting_LicenseRequest.aspx");
-        // Mono renders __PREVIOUSPAGE URL-encoded ("System%20Settings") and then takes the post for a
-        // cross-page post; BasePage decodes it, this page (System.Web.UI.Page) can't: post it decoded.
-        var fields = Request(Body, "Y07 Works");
-        fields["__PREVIOUSPAGE"] = "/System Settings/SystemSetting_LicenseRequest.aspx";
-        admin.PostBack("System%20Settings/SystemSetting_LicenseRequest.aspx", null, fields);
+        // __PREVIOUSPAGE goes back as rendered (URL-encoded), as a browser posts it.
+        admin.PostBack("System%20Settings/SystemSetting_LicenseRequest.aspx", null, Request(Body, "Y07 Works"));
         AssertRequestFile(admin, "Y07 Works");
     }
 

@@ -77,6 +77,18 @@ public class LoginTests
         Assert.Contains("Employee ID not found", site.Text);
     }
 
+    /// <summary>Each licensed page of the test data has a menu entry of its own (no repeated page id).</summary>
+    [PageFact("Landing.aspx")]
+    public void L01_the_menu_reaches_the_pages_that_shared_an_id()
+    {
+        using var site = SignIn("admin", "admin@123");
+        site.Get("Landing.aspx");
+        foreach (var page in new[] { "Masters/TA_UI_Master_Employee", "Masters/Landmarks", "Masters/FolderConfiguration", "Masters/SMS_Configuration",
+            "System Settings/System_MultiLingual", "Reports/TA_UI_Report_DailyAttendance", "Reports/TA_UI_Report_ManualTimeEntry",
+            "Reports/TA_UI_Report_LateInstance", "Reports/TA_UI_Report_Shift", "Reports/TA_UI_Report_EmployeeSchedule", "Reports/TA_UI_Report_InOut" })
+            Assert.Contains($"href='../{page}.aspx'", site.Text);
+    }
+
     [PageFact("GetWindows_Login.aspx")]
     public void Domain_sign_in_without_domain_settings_goes_to_the_sign_in_page()
     {

@@ -63,22 +63,26 @@ public class M019Tests
     [PageFact(Add)]
     public void M01_Employees_are_added_listed_viewed_modified_deleted_and_restored()
     {
-        // The save copies the swipe card to every raw-data source, whose stored connection strings
-        // decrypt only with the product's key (Encryption with ""); with none configured it goes on.
-        Db.Execute("CREATE TABLE m019_sources AS SELECT * FROM TA_Tbl_TerminalDatatype WHERE FileType IS NOT NULL; DELETE FROM TA_Tbl_TerminalDatatype WHERE FileType IS NOT NULL");
+        // The save copies the swipe card to every raw-data source: file types (no connection string)
+        // go on; a stored connection string decrypts only with the product's key (Encryption with ""),
+        // so those other tests add are set aside.
+        Db.Execute("CREATE TABLE m019_sources AS SELECT * FROM TA_Tbl_TerminalDatatype WHERE coalesce(ConnectionString, '') <> ''; " +
+            "DELETE FROM TA_Tbl_TerminalDatatype WHERE coalesce(ConnectionString, '') <> ''");
         try { AddListViewModifyDelete(); }
         finally { Db.Execute("INSERT INTO TA_Tbl_TerminalDatatype SELECT * FROM m019_sources; DROP TABLE m019_sources"); }
     }
 
     static void AddListViewModifyDelete()
     {
+        Assert.NotEqual(0L, Db.Scalar("SELECT count(*) FROM TA_Tbl_TerminalDatatype WHERE FileType IS NOT NULL"));
         using var site = SignIn();
         AddEmployee(site, "M1001", "Maria", "C1001",
             new() { [P + "txt_SpouseNo"] = "1", [P + "hid_Spouse"] = "Eva,03/04/1990" },
             new() { [P + "fup_Photo"] = ("me.gif", Gif) });
         AddEmployee(site, "M1002", "Nils", "C1002");
-        // Saved. The page then copies the card to the raw-data sources (updateBioAdmin); one whose
-        // connection string can't be decrypted sends it to the error page, so the rows are checked.
+        // Saved; the page then copies the card to the raw-data sources (updateBioAdmin), whose file
+        // types (Data/43_m009.sql) have no connection string to decrypt.
+        Assert.DoesNotContain("ErrorPage", site.Url);
         int maria = EmployeeId("M1001"), nils = EmployeeId("M1002");
         Assert.Equal(102, Convert.ToInt32(Db.Scalar("SELECT LevelId FROM TA_Tbl_EmployeeLevel WHERE EmployeeId = $1", maria)));
         Assert.Equal("Active", Db.Scalar("SELECT Employee_Status FROM TA_Tbl_Employee WHERE Employee_Id = $1", nils));
@@ -106,6 +110,7 @@ public class M019Tests
         {
             [P + "txt_LastName"] = "Larsen", [P + "hdf_orgLevel"] = "102", ["__EVENTTARGET"] = P + "ImageButton3",
         });
+        Assert.DoesNotContain("ErrorPage", site.Url);
         Assert.Equal("Larsen", Db.Scalar("SELECT Employee_LastName FROM TA_Tbl_Employee WHERE Employee_Id = $1", nils));
 
         // Delete from the view, restore, then delete for good (SuperAdmin).

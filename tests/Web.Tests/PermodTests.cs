@@ -78,6 +78,24 @@ public class PermodTests
 
     static string SmtpLog => Path.Combine(AppContext.BaseDirectory, "../../../../../.run/smtp.log");
 
+    /// <summary>The group flag IndividualUsers reads "True": the page gives the employee form, with his own id.</summary>
+    [PageFact(Add)]
+    public void T04_An_individual_user_applies_for_himself()
+    {
+        Clean();
+        Db.Execute("UPDATE TA_Tbl_Usergroup SET IndividualUsers = 1 WHERE groupId = 64");
+        try
+        {
+            using var site = SignIn();
+            site.Get(Add);
+            Assert.Equal("6401", site.Value(Body + "hdnEmployeeId"));
+            Assert.Null(site.Value(Body + "txt_EmployeeId"));
+            Assert.Contains("Permission Application saved successfully", Apply(site, "P6401", Day, 9, 1, "T04c own"));
+            Assert.Equal(6401, Db.Scalar("SELECT Employee_Id FROM TA_Tbl_Permission WHERE Reason = 'T04c own'"));
+        }
+        finally { Db.Execute("UPDATE TA_Tbl_Usergroup SET IndividualUsers = 0 WHERE groupId = 64"); }
+    }
+
     [PageFact(Add)]
     public void A_permission_is_refused_beyond_the_monthly_hours_and_instances_or_over_another()
     {

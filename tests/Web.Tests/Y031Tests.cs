@@ -96,6 +96,18 @@ public class Y031Tests
         Assert.DoesNotContain("btn_done1", site.Text);
     }
 
+    /// <summary>Landing sets LevelRights "0" for a group without level rights: no restriction.</summary>
+    [PageFact("System Settings/Resetpassword_Popup.aspx")]
+    public void Y02_the_employee_pick_up_lists_the_levels_employees_after_Landing()
+    {
+        using var site = SignIn("admin", "admin@123");
+        site.Get("Landing.aspx");
+        site.Ajax("Masters/TA_UI_Master_getOrg.aspx?level=101");
+        site.Get(Sys + "Resetpassword_Popup.aspx?Txt=x");
+        site.PostBack(Sys + "Resetpassword_Popup.aspx?Txt=x", null, new Dictionary<string, string> { ["__EVENTTARGET"] = "butGo", ["__EVENTARGUMENT"] = "" });
+        Assert.Contains(">LV001<", site.Text);
+    }
+
     [PageFact("System Settings/System_MultiLingual.aspx")]
     public void Y03_switching_the_language_changes_the_page_texts()
     {

@@ -16,8 +16,8 @@ INSERT INTO TA_Tbl_Org_Levels (LevelId, LevelName, ParentLevelId, OrgLevelId) VA
     (105, 'Logistics', 104, 2);
 SELECT setval(pg_get_serial_sequence('ta_tbl_org_levels', 'levelid'), 105);
 
-INSERT INTO TA_Tbl_Usergroup (groupName, hasSpecialRights, IndividualUsers) VALUES
-    ('OrgLevelFinance', 0, 0);
+INSERT INTO TA_Tbl_Usergroup (groupName, hasSpecialRights, ReportsBasedOn, IndividualUsers) VALUES
+    ('OrgLevelFinance', 0, 'False', 0);
 INSERT INTO TA_Tbl_LevelRights (GroupId, LevelId, emp_id)
 SELECT groupId, 102, 'test' FROM TA_Tbl_Usergroup WHERE groupName = 'OrgLevelFinance';
 

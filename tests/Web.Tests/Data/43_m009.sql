@@ -15,11 +15,11 @@ INSERT INTO TA_Tbl_Page (PageId, displayName, path, ParentId, OrderBy) VALUES
     (177, 'Masters_EmailConfiguration', '../Masters/TA_UI_EmailSchedule.aspx', 5, 33),
     (248, 'Menu_Leave_Transaction', '../Reports/TA_UI_Report_LeaveApplication.aspx', 35, 2),
     (249, 'Menu_Permission_Transaction', '../Reports/TA_UI_Report_Permission.aspx', 35, 3),
-    (18, 'Menu_Geofencing', '', 1, 40),
-    (286, 'Menu_Landmarks', '../Masters/Landmarks.aspx', 18, 1);
+    (4318, 'Menu_Geofencing', '', 1, 40),
+    (286, 'Menu_Landmarks', '../Masters/Landmarks.aspx', 4318, 1);
 INSERT INTO TA_Tbl_UserRights (groupId, PageId, viewPrv, addPrv, modifyPrv, deletePrv)
     SELECT g.groupId, p.PageId, 1, 1, 1, 1 FROM TA_Tbl_Usergroup g CROSS JOIN TA_Tbl_Page p
-    WHERE g.groupName IN ('SuperAdmin', 'Admin') AND p.PageId IN (224, 10, 275, 307, 185, 266, 267, 270, 243, 244, 245, 177, 248, 249, 18, 286);
+    WHERE g.groupName IN ('SuperAdmin', 'Admin') AND p.PageId IN (224, 10, 275, 307, 185, 266, 267, 270, 243, 244, 245, 177, 248, 249, 4318, 286);
 
 INSERT INTO TA_Tbl_TerminalDatatype (Raw_Data_Format, FileType) VALUES ('Text 1', 'Text'), ('Access 1', 'MDB');
 INSERT INTO TA_Tbl_Designation (TitleName) VALUES ('Operator');

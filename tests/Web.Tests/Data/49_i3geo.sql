@@ -11,7 +11,7 @@ INSERT INTO TA_Tbl_Page (PageId, displayName, path, ParentId, OrderBy) VALUES
     (26, 'UserGroups_ManualTimeEntry', '../Transactions/TA_UI_Transactions_ManualTimeEntry.aspx', 2, 4)
 ON CONFLICT (PageId) DO NOTHING;
 
-INSERT INTO TA_Tbl_Usergroup (groupName, hasSpecialRights, ReportsBasedOn, IndividualUsers) VALUES ('GeoSelf', 0, 'Self', 1);
+INSERT INTO TA_Tbl_Usergroup (groupName, hasSpecialRights, ReportsBasedOn, IndividualUsers) VALUES ('GeoSelf', 0, 'True', 1);
 INSERT INTO TA_Tbl_UserRights (groupId, PageId, viewPrv, addPrv, modifyPrv, deletePrv)
     SELECT g.groupId, p.PageId, 1, 1, 1, 1 FROM TA_Tbl_Usergroup g
     CROSS JOIN (VALUES (325), (326), (285), (26)) p(PageId)

@@ -1,11 +1,12 @@
 -- Test data of the organization settings of o025b: their licensed pages (what a licence activation
--- writes) with rights for SuperAdmin and Admin; 243 and 75 are shared with other pages.
+-- writes) with rights for SuperAdmin and Admin; the folder configuration checks the rights of 243
+-- (the SMS gateway's id) under an id of its own.
 INSERT INTO TA_Tbl_Page (PageId, displayName, path, ParentId, OrderBy, ParentIdForSubMenu) VALUES
     (53, 'UserGroups_NewsEvents', '../Organization Settings/Organization_NewsView.aspx', 4, 20, NULL),
     (72, 'Org_Login_List', '../Organization Settings/LoginList.aspx', 4, 21, NULL),
-    (243, 'Folder_Configuration', '../Masters/FolderConfiguration.aspx', 5, 20, NULL),
+    (5124, 'Folder_Configuration', '../Masters/FolderConfiguration.aspx', 5, 20, NULL),
     (330, 'SystemSettings_APIMaster', '../Masters/TA_UI_Master_APIList.aspx', 5, 21, NULL),
-    (75, 'Menu_Language', '', 5, 22, NULL),
+    (5175, 'Menu_Language', '', 5, 22, NULL),
     (240, 'Leave_Settings', '../Organization Settings/Organization_LeaveSettings.aspx', 4, 22, NULL),
     (110, 'OrganisationSettings_ApprovalSettings', '../Organization Settings/Organization_ApprovalSettings.aspx', 4, 23, NULL),
     (115, 'CC_Mail_Group', '../Organization Settings/Organization_CCMailGroup.aspx', 240, 1, 240),
@@ -15,7 +16,7 @@ ON CONFLICT (PageId) DO NOTHING;
 
 INSERT INTO TA_Tbl_UserRights (groupId, PageId, viewPrv, addPrv, modifyPrv, deletePrv)
     SELECT g.groupId, p.PageId, 1, 1, 1, 1 FROM TA_Tbl_Usergroup g CROSS JOIN TA_Tbl_Page p
-    WHERE g.groupName IN ('SuperAdmin', 'Admin') AND p.PageId IN (53, 72, 243, 330, 75, 240, 110, 115, 103, 66)
+    WHERE g.groupName IN ('SuperAdmin', 'Admin') AND p.PageId IN (53, 72, 243, 5124, 330, 75, 5175, 240, 110, 115, 103, 66)
 ON CONFLICT DO NOTHING;
 
 -- An Admin of these tests' own (password emp@1002), apart from the sign-in tests' users.

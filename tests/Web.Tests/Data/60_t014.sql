@@ -15,7 +15,7 @@ INSERT INTO TA_Tbl_Shift (Level_Id, Shift_Name, Shift_ShortName, Shift_StartTime
 -- The picker test's user T014A / t014@123 (password Base64 of MD5, as Index hashes it) in a group
 -- with special rights whose level rights cover Finance (102), with rights on the shift pages; and
 -- a second Finance employee, T014B, beside OL001.
-INSERT INTO TA_Tbl_Usergroup (groupName, hasSpecialRights, ReportsBasedOn, IndividualUsers) VALUES ('T014Allocator', 1, 'All', 0);
+INSERT INTO TA_Tbl_Usergroup (groupName, hasSpecialRights, ReportsBasedOn, IndividualUsers) VALUES ('T014Allocator', 1, 'False', 0);
 INSERT INTO TA_Tbl_LevelRights (GroupId, LevelId, emp_id) SELECT groupId, 102, 'test' FROM TA_Tbl_Usergroup WHERE groupName = 'T014Allocator';
 INSERT INTO TA_Tbl_UserRights (groupId, PageId, viewPrv, addPrv, modifyPrv, deletePrv)
     SELECT groupId, 28, 1, 1, 1, 1 FROM TA_Tbl_Usergroup WHERE groupName = 'T014Allocator';

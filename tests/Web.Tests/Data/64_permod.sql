@@ -11,8 +11,9 @@ INSERT INTO TA_Tbl_Page (PageId, displayName, path, ParentId, OrderBy) VALUES
     (174, 'Menu_OnDutySanction', '../Transactions/TA_UI_Transactions_OnDutySanction.aspx', 2, 10)
 ON CONFLICT (PageId) DO NOTHING;
 
+-- Not individual users: the lead and the manager of the group see the requests of others.
 INSERT INTO TA_Tbl_Usergroup (groupId, groupName, hasSpecialRights, ReportsBasedOn, IndividualUsers) VALUES
-    (64, 'PermodStaff', 0, 'False', 1);
+    (64, 'PermodStaff', 0, 'False', 0);
 
 INSERT INTO TA_Tbl_UserRights (groupId, PageId, viewPrv, addPrv, modifyPrv, deletePrv)
     SELECT g.groupId, p.PageId, 1, 1, 1, 1 FROM TA_Tbl_Usergroup g CROSS JOIN TA_Tbl_Page p

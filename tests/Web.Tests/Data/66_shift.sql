@@ -36,7 +36,7 @@ INSERT INTO TA_Tbl_ApprovalSettings (CompanyId, ShiftRequisition) VALUES (101, 1
 
 -- The requisition test's user SHPLAN / t014@123 (password Base64 of MD5, as Index hashes it) of
 -- Shift Desk, in a group with special rights whose level rights cover Shift Desk.
-INSERT INTO TA_Tbl_Usergroup (groupName, hasSpecialRights, ReportsBasedOn, IndividualUsers) VALUES ('ShiftPlanner', 1, 'All', 0);
+INSERT INTO TA_Tbl_Usergroup (groupName, hasSpecialRights, ReportsBasedOn, IndividualUsers) VALUES ('ShiftPlanner', 1, 'False', 0);
 INSERT INTO TA_Tbl_LevelRights (GroupId, LevelId, emp_id)
     SELECT g.groupId, l.LevelId, 'test' FROM TA_Tbl_Usergroup g, TA_Tbl_Org_Levels l WHERE g.groupName = 'ShiftPlanner' AND l.LevelName = 'Shift Desk';
 INSERT INTO TA_Tbl_UserRights (groupId, PageId, viewPrv, addPrv, modifyPrv, deletePrv)

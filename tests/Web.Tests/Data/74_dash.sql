@@ -12,7 +12,7 @@ INSERT INTO TA_Tbl_UserRights (groupId, PageId, viewPrv, addPrv, modifyPrv, dele
 -- 03/05/2019: DASH01 present and late (and a punch not processed yet), DASH02 absent, DASH03 on
 -- leave (its application pending), E1001 present on time.
 INSERT INTO TA_Tbl_Usergroup (groupId, groupName, hasSpecialRights, ReportsBasedOn, IndividualUsers) VALUES
-    (741, 'ZDashIndividual', 0, 'Self', 1);
+    (741, 'ZDashIndividual', 0, 'True', 1);
 INSERT INTO TA_Tbl_UserRights (groupId, PageId, viewPrv, addPrv, modifyPrv, deletePrv) VALUES (741, 179, 1, 0, 0, 0)
     ON CONFLICT DO NOTHING;
 INSERT INTO TA_Tbl_Employee (Employee_Code_Id, Employee_FirstName, Employee_LastName, EmailId, UserGroup_Id, Password) VALUES

@@ -14,11 +14,12 @@ INSERT INTO TA_Tbl_Page (PageId, displayName, path, ParentId, OrderBy, ParentIdF
     (309, 'Report_Deviation', '../Reports/TA_UI_Report_DeviationReport.aspx', 803, 7, 803),
     (308, 'Report_OverTimeMuster', '../Reports/TA_UI_Report_OverTimeMuster.aspx', 803, 8, 803),
     (322, 'Report_PayrollGrid', '../Reports/TA_UI_Report_PayrollGridReport.aspx', 803, 9, 803),
-    (320, 'Report_PayRoll', '../Reports/TA_UI_PayRoll_Report.aspx', 803, 10, 803)
+    (320, 'Report_PayRoll', '../Reports/TA_UI_PayRoll_Report.aspx', 803, 10, 803),
+    (8031, 'Report_InOut', '../Reports/TA_UI_Report_InOut.aspx', 803, 11, 803)
 ON CONFLICT (PageId) DO NOTHING;
 INSERT INTO TA_Tbl_UserRights (groupId, PageId, viewPrv, addPrv, modifyPrv, deletePrv)
     SELECT g.groupId, p.PageId, 1, 1, 1, 1 FROM TA_Tbl_Usergroup g CROSS JOIN TA_Tbl_Page p
-    WHERE g.groupName IN ('SuperAdmin', 'Admin') AND p.PageId IN (803, 183, 45, 175, 242, 271, 105, 309, 308, 322, 320, 115)
+    WHERE g.groupName IN ('SuperAdmin', 'Admin') AND p.PageId IN (803, 183, 45, 175, 242, 271, 105, 309, 308, 322, 320, 8031, 115)
     ON CONFLICT DO NOTHING;
 
 INSERT INTO TA_Tbl_EmployeeCategory (CategoryName) VALUES ('R3 Staff');

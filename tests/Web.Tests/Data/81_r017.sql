@@ -3,7 +3,7 @@
 -- of level 105 (Logistics).
 INSERT INTO TA_Tbl_Page (PageId, displayName, path, ParentId, OrderBy, ParentIdForSubMenu) VALUES
     (810, 'Menu_Attendance_Reports', '', 3, 4, NULL),
-    (92, 'Report_ManualTimeEntry', '../Reports/TA_UI_Report_ManualTimeEntry.aspx', 810, 1, 810),
+    (8192, 'Report_ManualTimeEntry', '../Reports/TA_UI_Report_ManualTimeEntry.aspx', 810, 1, 810),
     (118, 'Report_Summary', '../Reports/TA_UI_Report_Summary.aspx', 810, 2, 810),
     (36, 'Report_OverTime', '../Reports/TA_UI_Report_OverTime.aspx', 810, 3, 810),
     (171, 'Report_TotalWorkingDays', '../Reports/TA_UI_Report_TotalWorkingDays.aspx', 810, 4, 810),
@@ -19,7 +19,7 @@ INSERT INTO TA_Tbl_Page (PageId, displayName, path, ParentId, OrderBy, ParentIdF
 ON CONFLICT (PageId) DO NOTHING;
 INSERT INTO TA_Tbl_UserRights (groupId, PageId, viewPrv, addPrv, modifyPrv, deletePrv)
     SELECT g.groupId, p.PageId, 1, 1, 1, 1 FROM TA_Tbl_Usergroup g CROSS JOIN TA_Tbl_Page p
-    WHERE g.groupName IN ('SuperAdmin', 'Admin') AND p.PageId IN (810, 92, 118, 36, 171, 184, 71, 33, 161, 130, 35, 70, 37, 233)
+    WHERE g.groupName IN ('SuperAdmin', 'Admin') AND p.PageId IN (810, 92, 8192, 118, 36, 171, 184, 71, 33, 161, 130, 35, 70, 37, 233)
     ON CONFLICT DO NOTHING;
 
 INSERT INTO TA_Tbl_Employee (Employee_Code_Id, Employee_FirstName, Employee_LastName, UserGroup_Id, Gender, DateOfJoining, Employee_Status)

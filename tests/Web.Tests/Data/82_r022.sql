@@ -11,13 +11,13 @@ INSERT INTO TA_Tbl_Page (PageId, displayName, path, ParentId, OrderBy, ParentIdF
     (41, 'Report_MovementsEntry', '../Reports/TA_UI_Report_MovementsEntry.aspx', 820, 4, 820),
     (821, 'Menu_Exception_Reports', '', 3, 5, NULL),
     (34, 'Report_Absentees', '../Reports/TA_UI_Report_Absentes.aspx', 821, 1, 821),
-    (37, 'Report_LateInstance', '../Reports/TA_UI_Report_LateInstance.aspx', 821, 2, 821),
+    (8237, 'Report_LateInstance', '../Reports/TA_UI_Report_LateInstance.aspx', 821, 2, 821),
     (38, 'Report_EarlyOutInstance', '../Reports/TA_UI_Report_EarlyOutInstance.aspx', 821, 3, 821),
     (127, 'Report_LessHoursWorked', '../Reports/TA_UI_Report_LessHoursWorked.aspx', 821, 4, 821)
 ON CONFLICT (PageId) DO NOTHING;
 INSERT INTO TA_Tbl_UserRights (groupId, PageId, viewPrv, addPrv, modifyPrv, deletePrv)
     SELECT g.groupId, p.PageId, 1, 1, 1, 1 FROM TA_Tbl_Usergroup g CROSS JOIN TA_Tbl_Page p
-    WHERE g.groupName IN ('SuperAdmin', 'Admin') AND p.PageId IN (820, 264, 180, 263, 41, 821, 34, 37, 38, 127)
+    WHERE g.groupName IN ('SuperAdmin', 'Admin') AND p.PageId IN (820, 264, 180, 263, 41, 821, 34, 37, 8237, 38, 127)
     ON CONFLICT DO NOTHING;
 
 INSERT INTO TA_Tbl_Org_Levels (LevelId, LevelName, ParentLevelId, OrgLevelId) VALUES (822, 'R22 Works', 101, 2), (823, 'R22 Yard', 101, 2);

@@ -12,6 +12,7 @@ INSERT INTO TA_Tbl_Page (PageId, displayName, path, ParentId, OrderBy, ParentIdF
     (234, 'Report_XtraGrid_MovementsEntry', '../Reports/TA_UI_XGReportMovementsEntry.aspx', 8301, 6, 8301),
     (160, 'Report_WeeklyWorkHours', '../Reports/TA_UI_Report_WeeklyWorkHours.aspx', 8301, 7, 8301),
     (268, 'Report_DailyWagesDeduction', '../Reports/TA_UI_Report_DailyWagesDeduction.aspx', 8301, 8, 8301),
+    (8303, 'DailyAttendanceReport', '../Reports/TA_UI_Report_DailyAttendance.aspx', 8301, 9, 8301),
     (8302, 'Menu_Leave_Reports', '', 3, 9, NULL),
     (89, 'Report_Permission', '../Reports/TA_UI_Report_Permission.aspx', 8302, 1, 8302),
     (117, 'Report_LeavePolicyNotAllocated', '../Reports/TA_UI_Report_LeavePolicyNotAllocated.aspx', 8302, 2, 8302),
@@ -20,7 +21,7 @@ INSERT INTO TA_Tbl_Page (PageId, displayName, path, ParentId, OrderBy, ParentIdF
 ON CONFLICT (PageId) DO NOTHING;
 INSERT INTO TA_Tbl_UserRights (groupId, PageId, viewPrv, addPrv, modifyPrv, deletePrv)
     SELECT g.groupId, p.PageId, 1, 1, 1, 1 FROM TA_Tbl_Usergroup g CROSS JOIN TA_Tbl_Page p
-    WHERE g.groupName IN ('SuperAdmin', 'Admin') AND p.PageId IN (8301, 30, 40, 65, 39, 176, 234, 160, 268, 8302, 89, 117, 82, 44, 266)
+    WHERE g.groupName IN ('SuperAdmin', 'Admin') AND p.PageId IN (8301, 30, 40, 65, 39, 176, 234, 160, 268, 8303, 8302, 89, 117, 82, 44, 266)
     ON CONFLICT DO NOTHING;
 
 INSERT INTO TA_Tbl_Employee (Employee_Code_Id, Employee_FirstName, Employee_LastName, UserGroup_Id, Gender, DateOfJoining, Designation_Id, Employee_Status)

@@ -9,11 +9,12 @@ INSERT INTO TA_Tbl_Page (PageId, displayName, path, ParentId, OrderBy) VALUES
     (163, 'Report_DailyDeviation', '../Reports/TA_UI_Report_DailyDeviation.aspx', 3, 42),
     (36, 'Report_OverTimeWithAmount', '../Reports/TA_UI_Report_OverTimeWithAmount.aspx', 3, 43),
     (8401, 'Report_Absent', '../Reports/TA_UI_Report_Absentes.aspx', 3, 44),
-    (44, 'Menu_Reports_Shift', '../Reports/TA_UI_Report_Shift.aspx', 3, 45)
+    (8444, 'Menu_Reports_Shift', '../Reports/TA_UI_Report_Shift.aspx', 3, 45),
+    (8402, 'Report_EmployeeSchedule', '../Reports/TA_UI_Report_EmployeeSchedule.aspx', 3, 46)
 ON CONFLICT (PageId) DO NOTHING;
 INSERT INTO TA_Tbl_UserRights (groupId, PageId, viewPrv, addPrv, modifyPrv, deletePrv)
     SELECT g.groupId, p.PageId, 1, 1, 1, 1 FROM TA_Tbl_Usergroup g CROSS JOIN TA_Tbl_Page p
-    WHERE g.groupName IN ('SuperAdmin', 'Admin') AND p.PageId IN (39, 74, 163, 36, 8401, 44)
+    WHERE g.groupName IN ('SuperAdmin', 'Admin') AND p.PageId IN (39, 74, 163, 36, 8401, 44, 8444, 8402)
     ON CONFLICT DO NOTHING;
 
 INSERT INTO TA_Tbl_Org_Levels (LevelId, LevelName, ParentLevelId, OrgLevelId) VALUES (8400, 'R028 Works', 0, 1), (8410, 'R028 Floor', 101, 2);

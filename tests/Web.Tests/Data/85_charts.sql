@@ -12,7 +12,7 @@ INSERT INTO TA_Tbl_UserRights (groupId, PageId, viewPrv, addPrv, modifyPrv, dele
 
 INSERT INTO TA_Tbl_Org_Levels (LevelId, LevelName, ParentLevelId, OrgLevelId) VALUES
     (8500, 'CH Company', 0, 1), (8501, 'CH Alpha', 8500, 2), (8502, 'CH Beta', 8500, 2);
-INSERT INTO TA_Tbl_Usergroup (groupId, groupName, hasSpecialRights, ReportsBasedOn, IndividualUsers) VALUES (851, 'ZCharts', 1, 'Self', 0);
+INSERT INTO TA_Tbl_Usergroup (groupId, groupName, hasSpecialRights, ReportsBasedOn, IndividualUsers) VALUES (851, 'ZCharts', 1, 'True', 0);
 INSERT INTO TA_Tbl_UserRights (groupId, PageId, viewPrv, addPrv, modifyPrv, deletePrv) VALUES (851, 8501, 1, 0, 0, 0), (851, 179, 1, 0, 0, 0);
 INSERT INTO TA_Tbl_Shift (Level_Id, Shift_Name, Shift_ShortName, Shift_StartTime, Shift_EndTime) VALUES
     (8500, 'Charts Day', 'CHS', '09:00', '18:00');
