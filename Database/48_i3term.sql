@@ -82,13 +82,16 @@ CREATE TABLE IF NOT EXISTS TA_Tbl_TerminalDatatype (
     ModifiedDate                          timestamp
 );
 
--- The data types; deleted ones only for SuperAdmin.
+-- The data types; deleted ones only for SuperAdmin. The employee pages copy a card into each
+-- source's table through its card column (updateBioAdmin).
 DROP FUNCTION IF EXISTS TA_SP_Select_TerminalDatatype(text);
 CREATE OR REPLACE FUNCTION TA_SP_Select_TerminalDatatype(Param1 text)
 RETURNS TABLE("TerminalDatatype_ID" int, "Raw_Data_Format" varchar, "FileType" varchar, "BrandId" int,
-              "ConnectionString" varchar, "IsDeleted" boolean)
+              "ConnectionString" varchar, "IsDeleted" boolean, "TableName" varchar, "RDBMS_MDB_Flag" varchar,
+              "RDBMS_CardNo" varchar, "MDB_CardNo" varchar)
 LANGUAGE sql AS $$
-    SELECT d.TerminalDatatype_ID, d.Raw_Data_Format, d.FileType, d.BrandId, d.ConnectionString, d.IsDeleted
+    SELECT d.TerminalDatatype_ID, d.Raw_Data_Format, d.FileType, d.BrandId, d.ConnectionString, d.IsDeleted,
+           d.TableName, d.RDBMS_MDB_Flag, d.RDBMS_CardNo, d.MDB_CardNo
     FROM TA_Tbl_TerminalDatatype d
     WHERE NOT d.IsDeleted OR Param1 = 'SuperAdmin'
     ORDER BY d.TerminalDatatype_ID;

@@ -41,13 +41,16 @@ public class PermodTests
         string id = site.Ajax("Transactions/EmployeeName.aspx?EmpId=" + employee).Split(',')[1];
         string remaining = askRemaining ? site.Ajax($"Transactions/NumberofRemainingHoursCount.aspx?EmpId={id}&permissionDate={D(day)}").Split(',')[0] : "";
         string count = site.Ajax($"Transactions/NumberofHoursCount.aspx?FromTime={Uri.EscapeDataString(T(day, fromHour))}&EndTime={Uri.EscapeDataString(T(day, fromHour + hours))}&PermissionDate={D(day)}&EmpID={id}").Split(',')[0];
-        return site.PostBack(Add, Body + "btn_add", new Dictionary<string, string>
+        var form = new Dictionary<string, string>
         {
             [Body + "txt_EmployeeId"] = employee, [Body + "hdnEmployeeId"] = id, [Body + "TxtPermissionDate"] = D(day),
             [Body + "txt_StartTime"] = T(day, fromHour), [Body + "txt_EndTime"] = T(day, fromHour + hours),
             [Body + "txt_NumberOfHours"] = count, [Body + "hdnNoOfHours"] = count, [Body + "hdnRemainNoOfHours"] = remaining,
             [Body + "txtReason"] = reason, ["__EVENTTARGET"] = Body + "btn_add", ["__EVENTARGUMENT"] = "",
-        });
+        };
+        if (site.Value(Body + "txt_EmployeeId") == null)   // an individual user's form has no employee box
+            form.Remove(Body + "txt_EmployeeId");
+        return site.PostBack(Add, Body + "btn_add", form);
     }
 
     /// <summary>P6401 starts with no permission (his monthly allowance whole).</summary>
@@ -88,7 +91,7 @@ public class PermodTests
         {
             using var site = SignIn();
             site.Get(Add);
-            Assert.Equal("6401", site.Value(Body + "hdnEmployeeId"));
+            Assert.Equal("P6401", site.Value(Body + "hdnEmployeeId"));
             Assert.Null(site.Value(Body + "txt_EmployeeId"));
             Assert.Contains("Permission Application saved successfully", Apply(site, "P6401", Day, 9, 1, "T04c own"));
             Assert.Equal(6401, Db.Scalar("SELECT Employee_Id FROM TA_Tbl_Permission WHERE Reason = 'T04c own'"));
