@@ -1,3 +1,4 @@
+using System.Globalization;
 using System.Text.RegularExpressions;
 using Xunit;
 
@@ -94,11 +95,13 @@ public class T033Tests
 
     static string Status(int id) => (string)Db.Scalar("SELECT WorkFlowStatus FROM TA_Tbl_ManualEntry WHERE ManualEntryId = $1", id);
 
-    /// <summary>Opens the approval list of company 101 from the sanction page, with the status given.</summary>
+    /// <summary>Opens the approval list of company 101 from the sanction page, with the status given, for the past ten days.</summary>
     static string OpenApproval(SiteClient site, string status = "All")
     {
         site.Get(Sanction);
-        site.PostBack(Sanction, Body + "btn_Show", new Dictionary<string, string> { [Body + "ddlCompany"] = "101", [Body + "ddlStatus"] = status });
+        site.PostBack(Sanction, Body + "btn_Show", new Dictionary<string, string> { [Body + "ddlCompany"] = "101", [Body + "ddlStatus"] = status,
+            [Body + "txtFromDate"] = DateTime.Today.AddDays(-10).ToString("MM/dd/yyyy", CultureInfo.InvariantCulture),
+            [Body + "txtToDate"] = DateTime.Today.AddDays(-1).ToString("MM/dd/yyyy", CultureInfo.InvariantCulture) });
         Assert.Contains("/Transactions/PopUpManualTimeEntryApproval.aspx", site.Url);
         return site.Response.RequestMessage.RequestUri.PathAndQuery.TrimStart('/');
     }

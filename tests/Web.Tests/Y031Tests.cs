@@ -26,17 +26,14 @@ public class Y031Tests
     static object Password(string code) => Db.Scalar("SELECT Password FROM TA_Tbl_Employee WHERE Employee_Code_Id = $1", code);
 
     /// <summary>
-    /// Opens the page and posts it back with the button. Mono renders __PREVIOUSPAGE with the space
-    /// of "System Settings" escaped and then takes the post for a cross-page one (no click event);
-    /// the field goes back unescaped, as Mono compares it (reported to the lead as a host issue).
+    /// Opens the page and posts it back with the button, __PREVIOUSPAGE as rendered (the space of
+    /// "System Settings" escaped), as a browser does.
     /// </summary>
     internal static string Post(SiteClient site, string page, string button, Dictionary<string, string> fields = null,
         Dictionary<string, (string, byte[])> files = null)
     {
         site.Get(page);
         fields ??= new();
-        if (site.Value("__PREVIOUSPAGE") is string previous)
-            fields["__PREVIOUSPAGE"] = Uri.UnescapeDataString(previous);
         if (files == null)
             return site.PostBack(page, button == null ? null : P + button, fields);
         var (field, (name, content)) = files.First();
