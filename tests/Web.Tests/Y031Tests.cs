@@ -26,17 +26,14 @@ public class Y031Tests
     static object Password(string code) => Db.Scalar("SELECT Password FROM TA_Tbl_Employee WHERE Employee_Code_Id = $1", code);
 
     /// <summary>
-    /// Opens the page and posts it back with the button. Mono renders __PREVIOUSPAGE with the space
-    /// of "System Settings" escaped and then takes the post for a cross-page one (no click event);
-    /// the field goes back unescaped, as Mono compares it (reported to the lead as a host issue).
+    /// Opens the page and posts it back with the button, __PREVIOUSPAGE as rendered (the space of
+    /// "System Settings" escaped), as a browser does.
     /// </summary>
     internal static string Post(SiteClient site, string page, string button, Dictionary<string, string> fields = null,
         Dictionary<string, (string, byte[])> files = null)
     {
         site.Get(page);
         fields ??= new();
-        if (site.Value("__PREVIOUSPAGE") is string previous)
-            fields["__PREVIOUSPAGE"] = Uri.UnescapeDataString(previous);
         if (files == null)
             return site.PostBack(page, button == null ? null : P + button, fields);
         var (field, (name, content)) = files.First();
@@ -94,6 +91,18 @@ public class Y031Tests
         site.PostBack(Sys + "Resetpassword_Popup.aspx?Txt=x", null, new Dictionary<string, string> { ["__EVENTTARGET"] = "butGo", ["__EVENTARGUMENT"] = "" });
         Assert.DoesNotContain("DataRow", site.Text);
         Assert.DoesNotContain("btn_done1", site.Text);
+    }
+
+    /// <summary>Landing sets LevelRights "0" for a group without level rights: no restriction.</summary>
+    [PageFact("System Settings/Resetpassword_Popup.aspx")]
+    public void Y02_the_employee_pick_up_lists_the_levels_employees_after_Landing()
+    {
+        using var site = SignIn("admin", "admin@123");
+        site.Get("Landing.aspx");
+        site.Ajax("Masters/TA_UI_Master_getOrg.aspx?level=101");
+        site.Get(Sys + "Resetpassword_Popup.aspx?Txt=x");
+        site.PostBack(Sys + "Resetpassword_Popup.aspx?Txt=x", null, new Dictionary<string, string> { ["__EVENTTARGET"] = "butGo", ["__EVENTARGUMENT"] = "" });
+        Assert.Contains(">LV001<", site.Text);
     }
 
     [PageFact("System Settings/System_MultiLingual.aspx")]
