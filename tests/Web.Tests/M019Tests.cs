@@ -237,6 +237,7 @@ public class M019Tests
         site.PostMultipart(page, P + "btn_Upload", null, new Dictionary<string, (string, byte[])> { [P + "fp_ImportFilePath"] = ("filled.csv", csv) });
         Assert.Contains("File Uploaded and Data are imported Sucessfully", Alerts(site.Text));
         Assert.Equal("I3004:103 I3005:102", Db.Scalar("SELECT string_agg(e.Employee_Code_Id || ':' || l.LevelId, ' ' ORDER BY 1) FROM TA_Tbl_Employee e JOIN TA_Tbl_EmployeeLevel l ON l.EmployeeId = e.Employee_Id WHERE e.Employee_Code_Id IN ('I3004', 'I3005')"));
+        Db.Execute("UPDATE TA_Tbl_Employee SET IsDeleted = 1 WHERE Employee_Code_Id IN ('I3004', 'I3005')"); // off the other tests' lists of Finance
 
         // No file chosen: the page's message, nothing written.
         var employees = Db.Scalar("SELECT count(*) FROM TA_Tbl_Employee");
