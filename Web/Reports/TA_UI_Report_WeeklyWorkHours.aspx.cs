@@ -814,7 +814,7 @@ namespace ASP {
         protected void ExportExcel(System.Data.DataSet dsEmp, System.Data.DataTable dtLevelName) {
             // Create a Excel WorkBook
             NPOI.HSSF.UserModel.HSSFWorkbook workbook = new NPOI.HSSF.UserModel.HSSFWorkbook();
-            NPOI.SS.UserModel.ISheet worksheet = workbook.CreateSheet("Cumulative Minimum Work Week Hours Report");
+            NPOI.SS.UserModel.ISheet worksheet = workbook.CreateSheet("Cumulative Min Work Week Hours");
             int iRow = 0;
             NPOI.SS.UserModel.IRow headerRow = worksheet.CreateRow(iRow);
             NPOI.HSSF.UserModel.HSSFFont fontHeader = ((NPOI.HSSF.UserModel.HSSFFont)(workbook.CreateFont()));
