@@ -84,6 +84,7 @@ public class DashTests
         Assert.EndsWith("/Transactions/TA_UI_Transactions_LeaveSanctionView_Angler.aspx", site.Url);
         Assert.Equal(System.Net.HttpStatusCode.OK, site.Status);
         Assert.Contains(">Dora Ashton<", site.Text);
+        Db.Execute("UPDATE TA_Tbl_Employee SET Reporting_To = NULL WHERE Employee_Code_Id = 'DASH03'");
     }
 
     [PageFact(Dash)]

@@ -319,7 +319,8 @@ public class ShiftTests
     public void T15_a_requisition_for_an_employee_picked_by_code_follows_his_companys_settings()
     {
         const string Page = "Transactions/TA_UI_Transaction_ShiftRequisitionAdd.aspx";
-        var month = new DateTime(Year, 10, 1);
+        var month = new DateTime(Year, 12, 1); // a month no other test allocates
+        Clear(12, "SH003");
         Db.Execute("DELETE FROM TA_Tbl_ShiftRequisition WHERE RequisitionDate = $1", month);
         ApprovalRequired();
         using var site = Admin();
@@ -327,7 +328,7 @@ public class ShiftTests
         Assert.Equal("Invalid EmployeeCode", site.Ajax("Transactions/EmpShiftSingle.aspx?EmployeeCodeID=SH009"));
         Assert.DoesNotContain("Invalid", site.Ajax("Transactions/EmpShiftSingle.aspx?EmployeeCodeID=SH003"));
         var page = site.Get(Page);
-        var option = Regex.Match(page, $@"<option value=""(\d+)"">Oct-{Year}<").Groups[1].Value;
+        var option = Regex.Match(page, $@"<option value=""(\d+)"">Dec-{Year}<").Groups[1].Value;
         page = site.PostBack(Page, null, new Dictionary<string, string> { ["__EVENTTARGET"] = P + "ddl_Month", ["__EVENTARGUMENT"] = "", [P + "ddl_Month"] = option });
         var day2 = Regex.Matches(page, @"<select name=""([^""]*ddlShiftShortName\d*)""").Select(m => m.Groups[1].Value).ElementAt(1);
         page = site.PostBack(Page, null, new Dictionary<string, string> { ["__EVENTTARGET"] = P + "btn_Save", ["__EVENTARGUMENT"] = "", [day2] = ShiftId("AD").ToString() });
