@@ -348,7 +348,8 @@ LANGUAGE sql AS $$
     WHERE upper(e.Employee_Code_Id) = upper(EmployeeId) AND e.IsDeleted = 0;
 $$;
 
--- Records one manual or web punch.
+-- Records one manual or web punch. A time given with its date (the web clock-in's "MM/dd/yyyy
+-- HH:mm:ss") keeps its time of day only, as the other punches store InTime and OutTime.
 CREATE FUNCTION TA_SP_InsertManualEntry(EmployeeId text, PunchDate timestamp, InDate text, InTime text,
     InPunchType text, OutDate text, OutTime text, OutPunchType text, InTerminal int, OutTerminal int,
     Reason text, ApprovedBy int, WorkFlowStatus text, WorkFlowDate text, AddedBy int,
@@ -357,8 +358,8 @@ RETURNS void LANGUAGE sql AS $$
     INSERT INTO TA_Tbl_ManualEntry (EmployeeId, PunchDate, InDate, InTime, InPunchType, OutDate, OutTime,
         OutPunchType, InTerminal, OutTerminal, Reason, ApprovedBy, WorkFlowStatus, WorkFlowDate, AddedBy,
         YearSettingsId, SpecialEntry, EntryType)
-    VALUES (EmployeeId, PunchDate::date, nullif(InDate, ''), nullif(InTime, ''), nullif(InPunchType, ''),
-        nullif(OutDate, ''), nullif(OutTime, ''), nullif(OutPunchType, ''), InTerminal, OutTerminal, Reason,
+    VALUES (EmployeeId, PunchDate::date, nullif(InDate, ''), nullif(regexp_replace(InTime, '^[^ :]+ ', ''), ''), nullif(InPunchType, ''),
+        nullif(OutDate, ''), nullif(regexp_replace(OutTime, '^[^ :]+ ', ''), ''), nullif(OutPunchType, ''), InTerminal, OutTerminal, Reason,
         ApprovedBy, WorkFlowStatus, WorkFlowDate, AddedBy, nullif(YearSettingsId, '')::int, SpecialEntry, EntryType);
 $$;
 

@@ -1,4 +1,3 @@
-using System.Globalization;
 using System.Text.RegularExpressions;
 using Xunit;
 
@@ -95,13 +94,11 @@ public class T033Tests
 
     static string Status(int id) => (string)Db.Scalar("SELECT WorkFlowStatus FROM TA_Tbl_ManualEntry WHERE ManualEntryId = $1", id);
 
-    /// <summary>Opens the approval list of company 101 from the sanction page, with the status given, for the past ten days.</summary>
+    /// <summary>Opens the approval list of company 101 from the sanction page, with the status given.</summary>
     static string OpenApproval(SiteClient site, string status = "All")
     {
         site.Get(Sanction);
-        site.PostBack(Sanction, Body + "btn_Show", new Dictionary<string, string> { [Body + "ddlCompany"] = "101", [Body + "ddlStatus"] = status,
-            [Body + "txtFromDate"] = DateTime.Today.AddDays(-10).ToString("MM/dd/yyyy", CultureInfo.InvariantCulture),
-            [Body + "txtToDate"] = DateTime.Today.AddDays(-1).ToString("MM/dd/yyyy", CultureInfo.InvariantCulture) });
+        site.PostBack(Sanction, Body + "btn_Show", new Dictionary<string, string> { [Body + "ddlCompany"] = "101", [Body + "ddlStatus"] = status });
         Assert.Contains("/Transactions/PopUpManualTimeEntryApproval.aspx", site.Url);
         return site.Response.RequestMessage.RequestUri.PathAndQuery.TrimStart('/');
     }
@@ -171,6 +168,7 @@ public class T033Tests
     public void T29_The_web_clock_in_records_in_break_and_out_punches_of_today()
     {
         const string page = "Masters/MapClockIn.aspx";
+        Db.Execute("DELETE FROM TA_Tbl_ManualEntry WHERE EmployeeId = '18000000'");
         // Company 101's web punches need no approval (the approval-settings test saves that company too).
         Db.Execute("UPDATE TA_Tbl_ApprovalSettings SET webClockInOut = false WHERE CompanyId = 101");
         using var site = SignIn("18000000", "emp@1001");
@@ -191,6 +189,35 @@ public class T033Tests
         using var other = SignIn("E1001", "emp@1001");
         other.Get(page);
         Assert.DoesNotContain("lnkbtnClockIn", other.Text);
+    }
+
+    [PageFact("Masters/MapClockIn.aspx")]
+    public void T29_Web_clock_in_punches_awaiting_approval_are_listed_and_approved_by_a_special_rights_approver()
+    {
+        const string page = "Masters/MapClockIn.aspx";
+        Db.Execute("DELETE FROM TA_Tbl_ManualEntry WHERE EmployeeId = '18000000'");
+        Db.Execute("UPDATE TA_Tbl_ApprovalSettings SET webClockInOut = true WHERE CompanyId = 101");
+        using (var puncher = SignIn("18000000", "emp@1001"))
+            foreach (var button in new[] { "lnkbtnClockIn", "lnkbtnBreakOut" })
+            {
+                puncher.Get(page);
+                Click(puncher, page, button);
+            }
+        const string punch = "SELECT ManualEntryId FROM TA_Tbl_ManualEntry WHERE EmployeeId = '18000000' AND PunchDate = current_date AND ";
+        int clockIn = Convert.ToInt32(Db.Scalar(punch + "InPunchType = 'In' AND InTime ~ '^[0-9:]+$'"));
+        int breakOut = Convert.ToInt32(Db.Scalar(punch + "OutPunchType = 'Break Out' AND OutTime ~ '^[0-9:]+$'"));
+
+        // E1002's group has special rights: the list holds every entry of the company, today's web punches too.
+        using var site = SignIn();
+        var popup = OpenApproval(site, "Forwarded");
+        Assert.Contains("Web In from", site.Text);
+        Assert.Contains("Web Break Out from", site.Text);
+        site.PostBack(popup, null, new Dictionary<string, string> { ["__EVENTTARGET"] = "btnApproved", ["__EVENTARGUMENT"] = "" });
+        Assert.Contains("alert('Please Select any one record.')", Alerts(site.Text));
+        Assert.Contains("alert('Saved Successfully')", Alerts(Decide(site, popup, clockIn, "btnApproved", "web ok")));
+        popup = OpenApproval(site, "Forwarded");
+        Assert.Contains("alert('Saved Successfully')", Alerts(Decide(site, popup, breakOut, "btnApproved")));
+        Assert.Equal("Approved Approved", Status(clockIn) + " " + Status(breakOut));
     }
 
     [PageFact("Transactions/TA_UI_Transactions_SwipesHandlingList.aspx")]
