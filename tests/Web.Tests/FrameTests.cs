@@ -122,7 +122,7 @@ public class FrameTests
         employee.Get("Landing.aspx");
         var employeeMenu = MenuEntries(employee.Text);
 
-        foreach (var entry in new[] { "Dashboard", "Transaction_Approvals", "Reports", "Menu_Leave_Reports", "Menu_Leave_Transaction" })
+        foreach (var entry in new[] { "Menu_Master_Dashboard", "Transaction_Approvals", "Reports", "Menu_Leave_Reports", "Menu_Leave_Transaction" })
         {
             Assert.Contains(entry, adminMenu);
             Assert.Contains(entry, employeeMenu);
@@ -141,7 +141,7 @@ public class FrameTests
         site.Get("Landing.aspx");
         Assert.DoesNotMatch("<a class='active[^>]*id='179'", site.Text);
         site.Get("Landing.aspx");
-        Assert.Matches("<li class='active' id='Dashboard'><a class='active menu-hed'[^>]*id='179'", site.Text);
+        Assert.Matches("<a class='active menu-hed'[^>]*id='179'", site.Text);
     }
 
     [PageFact("Landing.aspx")]

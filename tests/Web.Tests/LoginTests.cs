@@ -77,7 +77,7 @@ public class LoginTests
         Assert.Contains("Employee ID not found", site.Text);
     }
 
-    /// <summary>Each licensed page of the test data has a menu entry of its own (no repeated page id).</summary>
+    /// <summary>Each licensed page of the test data has a menu entry of its own (no repeated page id), with a label.</summary>
     [PageFact("Landing.aspx")]
     public void L01_the_menu_reaches_the_pages_that_shared_an_id()
     {
@@ -85,8 +85,16 @@ public class LoginTests
         site.Get("Landing.aspx");
         foreach (var page in new[] { "Masters/TA_UI_Master_Employee", "Masters/Landmarks", "Masters/FolderConfiguration", "Masters/SMS_Configuration",
             "System Settings/System_MultiLingual", "Reports/TA_UI_Report_DailyAttendance", "Reports/TA_UI_Report_ManualTimeEntry",
-            "Reports/TA_UI_Report_LateInstance", "Reports/TA_UI_Report_Shift", "Reports/TA_UI_Report_EmployeeSchedule", "Reports/TA_UI_Report_InOut" })
+            "Reports/TA_UI_Report_LateInstance", "Reports/TA_UI_Report_Shift", "Reports/TA_UI_Report_EmployeeSchedule", "Reports/TA_UI_Report_InOut",
+            "Transactions/TA_UI_Transactions_ManualTimeEntry", "Transactions/TA_UI_Transactions_LeaveApplication", "Transactions/TA_UI_Transaction_Sanctions",
+            "Transactions/TA_UI_Transactions_BonusLeaveList", "Transactions/TA_UI_Transactions_ManualEntryExport", "Masters/MapClockIn",
+            "Masters/TA_UI_Master_PenaltyConfiguration", "Reports/TA_UI_Report_OverTimeWithAmount", "Reports/TA_UI_GReport_LatePunctuality" })
             Assert.Contains($"href='../{page}.aspx'", site.Text);
+        Assert.Contains("href='../Reports/TA_UI_Report_LeaveApplication.aspx' id='8135'", site.Text);
+        var menu = Regex.Match(site.Text, "<aside id=\"sidebar\">(.*?)</aside>", RegexOptions.Singleline).Groups[1].Value;
+        var anchors = Regex.Matches(menu, "<a\\s[^>]*>(.*?)</a>", RegexOptions.Singleline);
+        Assert.True(anchors.Count > 150);
+        Assert.Empty(anchors.Where(a => Regex.Replace(a.Groups[1].Value, "<[^>]*>", "").Trim() == "").Select(a => a.Value));
     }
 
     [PageFact("GetWindows_Login.aspx")]

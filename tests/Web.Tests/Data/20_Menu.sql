@@ -2,7 +2,7 @@
 -- activation would write), the rights of the test groups of 10_Login.sql on them, an active year
 -- and a current news item.
 INSERT INTO TA_Tbl_Page (PageId, displayName, path, ParentId, OrderBy, ParentIdForSubMenu) VALUES
-    (179, 'Dashboard', '../DashBoard.aspx', 0, 1, NULL),
+    (179, 'Menu_Master_Dashboard', '../DashBoard.aspx', 0, 1, NULL),
     (1, 'Employee_Management', '../Masters/MasterLandingPage.aspx', 0, 2, NULL),
     (21, 'Privilege_Management', '../Masters/TA_UI_Master_groupView.aspx', 1, 1, NULL),
     (2, 'Transaction_Approvals', '../Transactions/TransactionLandingPage.aspx', 0, 3, NULL),

@@ -2,12 +2,12 @@
 -- their licensed pages (what a licence activation writes) with rights for SuperAdmin and Admin,
 -- religions, and terminals (the last one already punched on, through a manual entry).
 INSERT INTO TA_Tbl_Page (PageId, displayName, path, ParentId, OrderBy, ParentIdForSubMenu) VALUES
-    (195, 'Leave_Types', '../Masters/TA_UI_MasterLeaveTypeList.aspx', 1, 20, NULL),
-    (99, 'Attendance_Code', '../Masters/TA_UI_Master_AttandanceCode.aspx', 1, 21, NULL),
+    (195, 'Menu_LeaveType', '../Masters/TA_UI_MasterLeaveTypeList.aspx', 1, 20, NULL),
+    (99, 'Master_AttandanceCode', '../Masters/TA_UI_Master_AttandanceCode.aspx', 1, 21, NULL),
     (100, 'OverTime_Type', '../Masters/TA_UI_Master_OverTimeType.aspx', 1, 22, NULL),
-    (15, 'Entrance', '../Masters/TA_UI_Master_Entrance.aspx', 1, 23, NULL),
-    (68, 'Punch_Types', '../Masters/TA_UI_Master_PunchTypes_List.aspx', 1, 24, NULL),
-    (196, 'Leave_Policies', '../Masters/TA_UI_MasterLeavePolicyList.aspx', 1, 25, NULL);
+    (15, 'Master_Entrance', '../Masters/TA_UI_Master_Entrance.aspx', 1, 23, NULL),
+    (68, 'Master_Punch', '../Masters/TA_UI_Master_PunchTypes_List.aspx', 1, 24, NULL),
+    (196, 'Menu_LeavePolicy', '../Masters/TA_UI_MasterLeavePolicyList.aspx', 1, 25, NULL);
 
 INSERT INTO TA_Tbl_UserRights (groupId, PageId, viewPrv, addPrv, modifyPrv, deletePrv)
     SELECT g.groupId, p.PageId, 1, 1, 1, 1 FROM TA_Tbl_Usergroup g CROSS JOIN TA_Tbl_Page p

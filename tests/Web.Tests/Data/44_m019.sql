@@ -2,8 +2,8 @@
 -- (what a licence activation would write), countries, states, cities and religions for the
 -- employee form. Other modules' test data may already hold the employee page; it stays as it is.
 INSERT INTO TA_Tbl_Page (PageId, displayName, path, ParentId, OrderBy, ParentIdForSubMenu) VALUES
-    (18, 'Menu_Employee', '../Masters/TA_UI_Master_Employee.aspx', 1, 2, NULL),
-    (104, 'Menu_ImportEmployee', '../System Settings/ImportEmployee.aspx', 5, 1, NULL)
+    (18, 'Master_Employee', '../Masters/TA_UI_Master_Employee.aspx', 1, 2, NULL),
+    (104, 'Import_Data', '../System Settings/ImportEmployee.aspx', 5, 1, NULL)
 ON CONFLICT (PageId) DO NOTHING;
 
 INSERT INTO TA_Tbl_UserRights (groupId, PageId, viewPrv, addPrv, modifyPrv, deletePrv)

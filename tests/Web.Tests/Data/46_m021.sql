@@ -1,15 +1,15 @@
 -- Test data of the m021 masters: their pages among the licensed pages (what a licence activation
 -- writes) and the rights of the Admin and SuperAdmin test groups on them.
 INSERT INTO TA_Tbl_Page (PageId, displayName, path, ParentId, OrderBy) VALUES
-    (228, 'Edit_UserGroup', '../Masters/TA_UI_Master_groupEdit.aspx', -1, 0),
+    (228, 'Masters_UserGroups_EditGroups', '../Masters/TA_UI_Master_groupEdit.aspx', -1, 0),
     (283, 'ProjectMaster', '../Masters/TA_UI_Master_ProjectList.aspx', 5, 1),
-    (273, 'Project_Delete', '', -1, 0),
+    (273, 'ProjectMaster', '', -1, 0),
     (318, 'HeaderPF_ESIPolicy', '../Masters/TA_UI_Master_PF_ESIEntryList.aspx', 5, 2),
-    (26, 'PFESI_View', '', -1, 0),
+    (26, 'Menu_PFESIEntry', '', -1, 0),
     (316, 'Master_LoanEntry', '../Masters/TA_UI_Master_LoanEntryList.aspx', 5, 3),
-    (317, 'Loan_Modify', '', -1, 0),
+    (317, 'Menu_LoanEntry', '', -1, 0),
     (20, 'Masters_ShiftPattern', '../Masters/TA_UI_Master_ShiftPattern.aspx', 1, 5),
-    (315, 'Tax_Policy', '../Masters/TA_UI_Master_TaxPolicy.aspx', 5, 4),
+    (315, 'Masters_TaxPolicy', '../Masters/TA_UI_Master_TaxPolicy.aspx', 5, 4),
     (69, 'Masters_ShiftRoster', '../Masters/TA_UI_Master_ShiftRoaster.aspx', 1, 6)
 ON CONFLICT (PageId) DO NOTHING;
 

@@ -3,8 +3,8 @@
 -- activation writes), full rights for SuperAdmin and Admin, a designation and a reporting person for the employee-name lookup, states and cities.
 INSERT INTO TA_Tbl_Page (PageId, displayName, path, ParentId, OrderBy) VALUES
     (319, 'Conveyance_policy', '../Masters/TA_UI_Master_ConveyanceAllowanceList.aspx', 5, 5),
-    (317, 'Loan_Modify', '', -1, 0),
-    (26, 'PFESI_View', '', -1, 0),
+    (317, 'Menu_LoanEntry', '', -1, 0),
+    (26, 'Menu_PFESIEntry', '', -1, 0),
     (12, 'Masters_Transportation_Transportatipn', '../Masters/TA_UI_MasterTransportationMappingMain.aspx', 4, 5),
     (230, 'Masters_Transportation_Vehicle_Master', '../Masters/TA_UI_MasterTransportationVehicleList.aspx', 12, 1),
     (231, 'Masters_Transportation_Route_Master', '../Masters/TA_UI_MasterTransportationRouteList.aspx', 12, 2)

@@ -5,16 +5,16 @@
 -- authority, GEO01 with a shift today; two geofences over four landmarks; an entrance with an in and
 -- an out terminal and their punch types; a project with two tasks; the work-from-home leave type.
 INSERT INTO TA_Tbl_Page (PageId, displayName, path, ParentId, OrderBy) VALUES
-    (325, 'Menu_GeoFencingAllocation', '../Masters/TA_Master_UI_GeoFencingAllocation.aspx', 1, 10),
-    (326, 'Menu_GeoAttendance', '../Masters/TA_UI_Master_GeoAttendance.aspx', 1, 11),
-    (285, 'Menu_TimeSheetEntry', '../Masters/TA_UI_TimeSheetEntry.aspx', 2, 12),
-    (26, 'UserGroups_ManualTimeEntry', '../Transactions/TA_UI_Transactions_ManualTimeEntry.aspx', 2, 4)
+    (325, 'GEOFencing', '../Masters/TA_Master_UI_GeoFencingAllocation.aspx', 1, 10),
+    (326, 'Geo_Attendance', '../Masters/TA_UI_Master_GeoAttendance.aspx', 1, 11),
+    (285, 'TimeSheet', '../Masters/TA_UI_TimeSheetEntry.aspx', 2, 12),
+    (4926, 'UserGroups_ManualTimeEntry', '../Transactions/TA_UI_Transactions_ManualTimeEntry.aspx', 2, 4)
 ON CONFLICT (PageId) DO NOTHING;
 
 INSERT INTO TA_Tbl_Usergroup (groupName, hasSpecialRights, ReportsBasedOn, IndividualUsers) VALUES ('GeoSelf', 0, 'True', 1);
 INSERT INTO TA_Tbl_UserRights (groupId, PageId, viewPrv, addPrv, modifyPrv, deletePrv)
     SELECT g.groupId, p.PageId, 1, 1, 1, 1 FROM TA_Tbl_Usergroup g
-    CROSS JOIN (VALUES (325), (326), (285), (26)) p(PageId)
+    CROSS JOIN (VALUES (325), (326), (285), (26), (4926)) p(PageId)
     WHERE g.groupName IN ('SuperAdmin', 'GeoSelf')
     ON CONFLICT DO NOTHING;
 

@@ -3,11 +3,11 @@
 -- settings (51) pages among the licensed pages under Organization Settings (what a licence
 -- activation would write), full rights for SuperAdmin and Admin, none for Employee.
 INSERT INTO TA_Tbl_Page (PageId, displayName, path, ParentId, OrderBy) VALUES
-    (50, 'Menu_OrganizationSettings_YearSetting', '../Organization Settings/Organization_YearSetting.aspx', 4, 1),
+    (50, 'Org_Year_Setting', '../Organization Settings/Organization_YearSetting.aspx', 4, 1),
     (52, 'Menu_OrganizationSettings_HolidaySetting', '../Organization Settings/Organization_HolidaySetting.aspx', 4, 2),
-    (47, 'Menu_OrganizationSettings_Levels', '../Organization Settings/Organization_Levels.aspx', 4, 3),
-    (49, 'Menu_OrganizationSettings_AdditionalWeeklyOff', '../Organization Settings/Organization_AddlWeekoff.aspx', 4, 4),
-    (48, 'Menu_OrganizationSettings_TemporaryWeekday', '../Organization Settings/Organization_Tempweekdaylist.aspx', 4, 5),
+    (47, 'Menu_OrganizationSettings_LevelSetting', '../Organization Settings/Organization_Levels.aspx', 4, 3),
+    (49, 'Org_Additional_Weeklyoff', '../Organization Settings/Organization_AddlWeekoff.aspx', 4, 4),
+    (48, 'Org_Temporary_Weekday', '../Organization Settings/Organization_Tempweekdaylist.aspx', 4, 5),
     (51, 'Menu_OrganizationSettings_ShiftSetting', '../Organization Settings/Organization_ShiftSetting.aspx', 4, 6);
 
 INSERT INTO TA_Tbl_UserRights (groupId, PageId, viewPrv, addPrv, modifyPrv, deletePrv)

@@ -4,14 +4,14 @@
 INSERT INTO TA_Tbl_Page (PageId, displayName, path, ParentId, OrderBy, ParentIdForSubMenu) VALUES
     (53, 'UserGroups_NewsEvents', '../Organization Settings/Organization_NewsView.aspx', 4, 20, NULL),
     (72, 'Org_Login_List', '../Organization Settings/LoginList.aspx', 4, 21, NULL),
-    (5124, 'Folder_Configuration', '../Masters/FolderConfiguration.aspx', 5, 20, NULL),
+    (5124, 'SystemSettings_Exportdata', '../Masters/FolderConfiguration.aspx', 5, 20, NULL),
     (330, 'SystemSettings_APIMaster', '../Masters/TA_UI_Master_APIList.aspx', 5, 21, NULL),
-    (5175, 'Menu_Language', '', 5, 22, NULL),
-    (240, 'Leave_Settings', '../Organization Settings/Organization_LeaveSettings.aspx', 4, 22, NULL),
+    (5175, 'SystemSettings_MultiLingual_Language', '', 5, 22, NULL),
+    (240, 'Org_LeaveSettings', '../Organization Settings/Organization_LeaveSettings.aspx', 4, 22, NULL),
     (110, 'OrganisationSettings_ApprovalSettings', '../Organization Settings/Organization_ApprovalSettings.aspx', 4, 23, NULL),
-    (115, 'CC_Mail_Group', '../Organization Settings/Organization_CCMailGroup.aspx', 240, 1, 240),
+    (115, 'Menu_Leave_Settings_CC_Mail', '../Organization Settings/Organization_CCMailGroup.aspx', 240, 1, 240),
     (103, 'Flexi_Heading', '../Organization Settings/Organization_EmployeeFlexiEligible.aspx', 4, 24, NULL),
-    (66, 'ExportData_Header', '../Organization Settings/Organization_ExportData.aspx', 4, 25, NULL)
+    (66, 'Menu_ExportData', '../Organization Settings/Organization_ExportData.aspx', 4, 25, NULL)
 ON CONFLICT (PageId) DO NOTHING;
 
 INSERT INTO TA_Tbl_UserRights (groupId, PageId, viewPrv, addPrv, modifyPrv, deletePrv)

@@ -2,14 +2,14 @@
 -- under Configuration (what a licence activation would write), full rights for SuperAdmin and
 -- Admin; the Employee group may only change its own password.
 INSERT INTO TA_Tbl_Page (PageId, displayName, path, ParentId, OrderBy) VALUES
-    (54, 'Menu_SystemSettings_ChangePassword', '../System Settings/System_ChangePassword.aspx', 5, 1),
-    (55, 'Menu_SystemSettings_ResetPassword', '../System Settings/System_ResetPassword.aspx', 5, 2),
-    (75, 'Menu_SystemSettings_MultiLingual', '../System Settings/System_MultiLingual.aspx', 5, 3),
+    (54, 'SystemSettings_ChangePassword_ChangePassword', '../System Settings/System_ChangePassword.aspx', 5, 1),
+    (55, 'SystemSettings_ResetPassword_ResetPassword', '../System Settings/System_ResetPassword.aspx', 5, 2),
+    (75, 'SystemSettings_MultiLingualSelection', '../System Settings/System_MultiLingual.aspx', 5, 3),
     (67, 'Menu_SystemSettings_DateandTimeFormat', '../System Settings/System_DateTimeFormat.aspx', 5, 4),
     (77, 'System_Branding_Title', '../System Settings/System_Branding.aspx', 5, 5),
     (106, 'System_MailConfiguration', '../System Settings/SystemSetting_MailConfiguration.aspx', 5, 6),
     (109, 'System_DatabaseInformation', '../System Settings/SystemSetting_DatabaseInformation.aspx', 5, 7),
-    (78, 'Menu_SystemSettings_AuditTrail', '../System Settings/System_AuditTrail.aspx', 5, 8)
+    (78, 'Report_Audit_Trail', '../System Settings/System_AuditTrail.aspx', 5, 8)
 ON CONFLICT DO NOTHING;
 
 INSERT INTO TA_Tbl_UserRights (groupId, PageId, viewPrv, addPrv, modifyPrv, deletePrv)
@@ -31,6 +31,6 @@ SELECT setval(pg_get_serial_sequence('ta_tbl_employee', 'employee_id'), (SELECT 
 
 -- The Oracle database configuration page (Y09) among the licensed pages under Employee Management.
 INSERT INTO TA_Tbl_Page (PageId, displayName, path, ParentId, OrderBy) VALUES
-    (310, 'Oracle Database Configuration', '../Masters/TA_UI_OrclConfig.aspx', 1, 40);
+    (310, 'OracleConfiguration', '../Masters/TA_UI_OrclConfig.aspx', 1, 40);
 INSERT INTO TA_Tbl_UserRights (groupId, PageId, viewPrv, addPrv, modifyPrv, deletePrv)
     SELECT g.groupId, 310, 1, 1, 1, 1 FROM TA_Tbl_Usergroup g WHERE g.groupName IN ('SuperAdmin', 'Admin');

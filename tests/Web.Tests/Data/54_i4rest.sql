@@ -30,7 +30,7 @@ INSERT INTO TA_Tbl_RawData (Employee_Code_Id, PunchDate, PunchTime) VALUES
 -- the "Oracle" database the ODP.NET stand-in reaches, orcl_i4, with the ERP's attendance table
 -- and its procedure that clears a month before it is sent again.
 INSERT INTO TA_Tbl_Page (PageId, displayName, path, ParentId, OrderBy) VALUES
-    (311, 'Oracle Synchronization', '../Reports/TA_UI_DetailedAttendanceSync.aspx', 1, 41);
+    (311, 'OracleSynchornization', '../Reports/TA_UI_DetailedAttendanceSync.aspx', 1, 41);
 INSERT INTO TA_Tbl_UserRights (groupId, PageId, viewPrv, addPrv, modifyPrv, deletePrv)
     SELECT g.groupId, 311, 1, 1, 1, 1 FROM TA_Tbl_Usergroup g WHERE g.groupName IN ('SuperAdmin', 'Admin');
 INSERT INTO TA_Tbl_PayrollProcess (MonthClosure_Id, Employee_Id, PresentDays, AbsentDays, LeaveDays, WeekOffs, Holidays, LateIns, OTHours)

@@ -4,14 +4,14 @@
 -- approval; E1003 and E1004 work in its level 102 and report to E1002, whose sanction authority is
 -- admin.
 INSERT INTO TA_Tbl_Page (PageId, displayName, path, ParentId, OrderBy) VALUES
-    (26, 'UserGroups_ManualTimeEntry', '../Transactions/TA_UI_Transactions_ManualTimeEntry.aspx', 2, 4),
+    (4926, 'UserGroups_ManualTimeEntry', '../Transactions/TA_UI_Transactions_ManualTimeEntry.aspx', 2, 4),
     (98, 'UserGroups_ManualTimeEntrySanction', '../Transactions/TA_UI_Transactions_ManualTimeEntrySanction.aspx', 2, 5),
-    (228, 'Edit_UserGroup', '../Masters/TA_UI_Master_groupEdit.aspx', -1, 0)
+    (228, 'Masters_UserGroups_EditGroups', '../Masters/TA_UI_Master_groupEdit.aspx', -1, 0)
 ON CONFLICT (PageId) DO NOTHING;
 
 INSERT INTO TA_Tbl_UserRights (groupId, PageId, viewPrv, addPrv, modifyPrv, deletePrv)
     SELECT g.groupId, p.PageId, 1, 1, 1, 1 FROM TA_Tbl_Usergroup g CROSS JOIN TA_Tbl_Page p
-    WHERE g.groupName IN ('SuperAdmin', 'Admin') AND p.PageId IN (26, 98)
+    WHERE g.groupName IN ('SuperAdmin', 'Admin') AND p.PageId IN (26, 4926, 98)
     ON CONFLICT DO NOTHING;
 
 INSERT INTO TA_Tbl_ApprovalSettings (CompanyId, ManualEntry) VALUES (101, 1)

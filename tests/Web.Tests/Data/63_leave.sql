@@ -5,9 +5,9 @@
 -- company 101, which asks leave sanction; leave type "LV Casual" of policy "LV Policy" with 5 days a year, at most 3
 -- in one application. (Group policy data at the end.)
 INSERT INTO TA_Tbl_Page (PageId, displayName, path, ParentId, OrderBy) VALUES
-    (221, 'Transactions_LeaveApplication', '../Transactions/TA_UI_Transactions_LeaveApplication.aspx', 2, 7),
+    (6322, 'Transactions_LeaveApplication', '../Transactions/TA_UI_Transactions_LeaveApplication.aspx', 2, 7),
     (24, 'Menu_Transactions_LeaveSanction', '../Transactions/TA_UI_Transactions_LeaveSanction.aspx', 2, 8),
-    (220, 'Transactions_LeaveImport', '../Transactions/TA_UI_Transactions_LeaveImport.aspx', -1, 0),
+    (220, 'Import_Data', '../Transactions/TA_UI_Transactions_LeaveImport.aspx', -1, 0),
     (108, 'Transaction_LeavePolicyAllocation_Header', '../Transactions/TA_UI_Transactions_GroupLeavePolicy.aspx', 2, 9)
 ON CONFLICT (PageId) DO NOTHING;
 
@@ -18,7 +18,7 @@ INSERT INTO TA_Tbl_Usergroup (groupName, hasSpecialRights, ReportsBasedOn, Indiv
 
 INSERT INTO TA_Tbl_UserRights (groupId, PageId, viewPrv, addPrv, modifyPrv, deletePrv)
     SELECT g.groupId, p.PageId, 1, 1, 1, 1 FROM TA_Tbl_Usergroup g CROSS JOIN TA_Tbl_Page p
-    WHERE g.groupName IN ('SuperAdmin', 'Admin', 'LeaveApprover') AND p.PageId IN (22, 24, 108, 221, 248)
+    WHERE g.groupName IN ('SuperAdmin', 'Admin', 'LeaveApprover') AND p.PageId IN (22, 24, 108, 6322, 248)
     ON CONFLICT DO NOTHING;
 
 INSERT INTO TA_Tbl_Employee (Employee_Code_Id, Employee_FirstName, Employee_LastName, EmailId, UserGroup_Id, Password, DateOfJoining)

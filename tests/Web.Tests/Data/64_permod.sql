@@ -6,9 +6,9 @@
 -- 30 minutes to 3 hours each.
 INSERT INTO TA_Tbl_Page (PageId, displayName, path, ParentId, OrderBy) VALUES
     (23, 'Menu_Transactions_Permission', '../Transactions/TA_UI_Transactions_LeavePermission.aspx', 2, 7),
-    (25, 'Menu_Transactions_PermissionSanction', '../Transactions/TA_UI_Transactions_PermissionSanction.aspx', 2, 8),
+    (25, 'Transaction_Permission_Sanction', '../Transactions/TA_UI_Transactions_PermissionSanction.aspx', 2, 8),
     (173, 'Menu_OnDuty', '../Transactions/TA_UI_Transactions_OnDutyList.aspx', 2, 9),
-    (174, 'Menu_OnDutySanction', '../Transactions/TA_UI_Transactions_OnDutySanction.aspx', 2, 10)
+    (174, 'Transaction_OnDuty_Approval', '../Transactions/TA_UI_Transactions_OnDutySanction.aspx', 2, 10)
 ON CONFLICT (PageId) DO NOTHING;
 
 -- Not individual users: the lead and the manager of the group see the requests of others.

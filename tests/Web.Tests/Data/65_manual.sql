@@ -65,13 +65,13 @@ INSERT INTO TA_Tbl_LeaveApplication (Employee_Id, LeaveType_Id, Type, NumberOfDa
 -- Bonus leave (T24): the bonus leave pages licensed and open to the SuperAdmin and Admin groups;
 -- MANB1 and MANB2 (Bonusman) of the department 'MAN department' (company 101), MANB1 with two days of bonus leave processed this year.
 INSERT INTO TA_Tbl_Page (PageId, displayName, path, ParentId, OrderBy) VALUES
-    (95, 'Transaction_BonusLeave', '../Transactions/TA_UI_Transactions_BonusLeaveList.aspx', 2, 13),
+    (6595, 'Transaction_BonusLeave', '../Transactions/TA_UI_Transactions_BonusLeaveList.aspx', 2, 13),
     (96, 'Transaction_BonusLeave_Title', '../Transactions/TA_UI_Transactions_BonusLeaveAllocation.aspx', -1, 0),
     (92, 'Transaction_BonusLeave_Approval', '../Transactions/TA_UI_Transactions_BonusLeaveApproval.aspx', -1, 0)
 ON CONFLICT (PageId) DO NOTHING;
 INSERT INTO TA_Tbl_UserRights (groupId, PageId, viewPrv, addPrv, modifyPrv, deletePrv)
     SELECT g.groupId, p.PageId, 1, 1, 1, 1 FROM TA_Tbl_Usergroup g CROSS JOIN TA_Tbl_Page p
-    WHERE g.groupName IN ('SuperAdmin', 'Admin') AND p.PageId IN (95, 96, 92)
+    WHERE g.groupName IN ('SuperAdmin', 'Admin') AND p.PageId IN (6595, 96, 92)
     ON CONFLICT DO NOTHING;
 INSERT INTO TA_Tbl_Employee (Employee_Code_Id, Employee_FirstName, Employee_LastName, EmailId, UserGroup_Id) VALUES
     ('MANB1', 'Ada', 'Bonusman', 'manb1@localhost', 3),

@@ -57,7 +57,7 @@ INSERT INTO TA_Tbl_UserRights (groupId, PageId, viewPrv, addPrv, modifyPrv, dele
 
 -- Auto-shift import (T13): the rights on its page (267, the id the page checks).
 INSERT INTO TA_Tbl_Page (PageId, displayName, path, ParentId, OrderBy) VALUES
-    (267, 'Import_AutoShift', '../Transactions/TA_UI_Transaction_AutoShiftImport.aspx', -1, 0)
+    (267, 'AutoShiftConfigurationImport', '../Transactions/TA_UI_Transaction_AutoShiftImport.aspx', -1, 0)
 ON CONFLICT (PageId) DO NOTHING;
 INSERT INTO TA_Tbl_UserRights (groupId, PageId, viewPrv, addPrv, modifyPrv, deletePrv)
     SELECT g.groupId, 267, 1, 1, 1, 1 FROM TA_Tbl_Usergroup g WHERE g.groupName IN ('SuperAdmin', 'Admin')

@@ -5,7 +5,7 @@
 -- month and the next, a company holiday on the 10th, leave on the 4th (approved) and 20th. The leave
 -- approvers of 63_leave.sql may open the calendar too.
 INSERT INTO TA_Tbl_Page (PageId, displayName, path, ParentId, OrderBy) VALUES
-    (246, 'MyCalendar', '../MyCalendar.aspx', 179, 1)
+    (246, 'Menu_Master_MyCalendar', '../MyCalendar.aspx', 179, 1)
 ON CONFLICT (PageId) DO NOTHING;
 INSERT INTO TA_Tbl_Usergroup (groupId, groupName, hasSpecialRights, ReportsBasedOn, IndividualUsers) VALUES
     (71, 'CalendarStaff', 0, 'False', 1), (72, 'CalendarLeads', 0, 'False', 0);

@@ -2,12 +2,12 @@
 -- licence activation writes) under the report menu's employee group, rights for the test groups,
 -- and three employees RC01-RC03 of level 102 with designations (of the shared data), genders and joining dates.
 INSERT INTO TA_Tbl_Page (PageId, displayName, path, ParentId, OrderBy, ParentIdForSubMenu) VALUES
-    (730, 'Menu_Employee_Reports', '', 3, 2, NULL),
+    (730, 'Master_Employee', '', 3, 2, NULL),
     (42, 'Report_Employee_Details', '../Reports/TA_UI_Report_Employee.aspx', 730, 1, 730),
     (43, 'Report_Document_Expiry', '../Reports/TA_UI_Report_DocumentExpiry.aspx', 730, 2, 730),
-    (84, 'Report_Employee_History', '../Reports/TA_UI_Report_EmployeeHistory.aspx', 730, 4, 730),
+    (84, 'Report_EmployeeHistory', '../Reports/TA_UI_Report_EmployeeHistory.aspx', 730, 4, 730),
     (232, 'Report_XtraGrid_EmployeeDetail', '../Reports/TA_UI_XGReportEmployeeDetail.aspx', 730, 3, 730),
-    (731, 'Menu_Other_Reports', '', 3, 3, NULL),
+    (731, 'Employee_Others', '', 3, 3, NULL),
     (79, 'Report_Audit_Trail', '../Reports/TA_UI_Report_AuditTrail.aspx', 731, 1, 731),
     (284, 'Report_TimeSheetReport_Header', '../Reports/TA_UI_Report_TimeSheet.aspx', 731, 3, 731),
     (80, 'Organization_Report', '../Reports/TA_UI_Report_OrgSettings.aspx', 731, 2, 731)

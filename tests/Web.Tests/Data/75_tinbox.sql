@@ -4,16 +4,16 @@
 -- (Tia and Tom, applicants) report to X7503 (Ada, approver, also their sanction authority); all
 -- with password emp@1001. X7501 and X7502 hold 5 days a year of "LV Casual" (63_leave data).
 INSERT INTO TA_Tbl_Page (PageId, displayName, path, ParentId, OrderBy) VALUES
-    (248, 'Transaction_Approvals', '../Transactions/TA_UI_Transaction_Sanctions.aspx', 2, 11),
+    (7548, 'Transaction_Approvals', '../Transactions/TA_UI_Transaction_Sanctions.aspx', 2, 11),
     (260, 'Menu_Transactions_LeaveSanction', '../Transactions/TA_UI_Transactions_LeaveSanction_Angler.aspx', -1, 0),
-    (261, 'Menu_Transactions_PermissionSanction', '../Transactions/TA_UI_Transactions_PermissionSanction_Angler.aspx', -1, 0)
+    (261, 'Transaction_Permission_Sanction', '../Transactions/TA_UI_Transactions_PermissionSanction_Angler.aspx', -1, 0)
 ON CONFLICT (PageId) DO NOTHING;
 
 INSERT INTO TA_Tbl_Usergroup (groupName, hasSpecialRights, ReportsBasedOn, IndividualUsers) VALUES ('TinboxApprover', 0, 'False', 0);
 
 INSERT INTO TA_Tbl_UserRights (groupId, PageId, viewPrv, addPrv, modifyPrv, deletePrv)
     SELECT g.groupId, p.PageId, 1, 1, 1, 1 FROM TA_Tbl_Usergroup g CROSS JOIN TA_Tbl_Page p
-    WHERE g.groupName IN ('SuperAdmin', 'Admin', 'TinboxApprover') AND p.PageId IN (24, 174, 248, 260, 261)
+    WHERE g.groupName IN ('SuperAdmin', 'Admin', 'TinboxApprover') AND p.PageId IN (24, 174, 248, 7548, 260, 261)
     ON CONFLICT DO NOTHING;
 
 INSERT INTO TA_Tbl_Org_Levels (LevelId, LevelName, ParentLevelId, OrgLevelId) VALUES

@@ -6,12 +6,12 @@
 -- ten days ago to ten days ahead. The tests add their own requests and swipes.
 INSERT INTO TA_Tbl_Page (PageId, displayName, path, ParentId, OrderBy) VALUES
     (23, 'Menu_Transactions_Permission', '../Transactions/TA_UI_Transactions_LeavePermission.aspx', 2, 7),
-    (25, 'Menu_Transactions_PermissionSanction', '../Transactions/TA_UI_Transactions_PermissionSanction.aspx', 2, 8),
+    (25, 'Transaction_Permission_Sanction', '../Transactions/TA_UI_Transactions_PermissionSanction.aspx', 2, 8),
     (173, 'Menu_OnDuty', '../Transactions/TA_UI_Transactions_OnDutyList.aspx', 2, 9),
-    (174, 'Menu_OnDutySanction', '../Transactions/TA_UI_Transactions_OnDutySanction.aspx', 2, 10),
+    (174, 'Transaction_OnDuty_Approval', '../Transactions/TA_UI_Transactions_OnDutySanction.aspx', 2, 10),
     (248, 'Menu_Leave_Transaction', '../Reports/TA_UI_Report_LeaveApplication.aspx', 35, 2),
-    (260, 'Menu_LeaveSanction_Angler', '../Transactions/TA_UI_Transactions_LeaveSanction_Angler.aspx', 2, 30),
-    (261, 'Menu_PermissionSanction_Angler', '../Transactions/TA_UI_Transactions_PermissionSanction_Angler.aspx', 2, 31)
+    (260, 'Menu_Transactions_LeaveSanction', '../Transactions/TA_UI_Transactions_LeaveSanction_Angler.aspx', 2, 30),
+    (261, 'Transaction_Permission_Sanction', '../Transactions/TA_UI_Transactions_PermissionSanction_Angler.aspx', 2, 31)
 ON CONFLICT (PageId) DO NOTHING;
 
 INSERT INTO TA_Tbl_Usergroup (groupId, groupName, hasSpecialRights, ReportsBasedOn, IndividualUsers) VALUES

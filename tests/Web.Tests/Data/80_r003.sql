@@ -4,18 +4,18 @@
 -- and tax policies of that category (the test sets the company's payroll allowances); a terminal R3T1 with the canteen occasions Lunch and Dinner;
 -- a leave type "R3 Casual". The tests add their own processed days, swipes and applications.
 INSERT INTO TA_Tbl_Page (PageId, displayName, path, ParentId, OrderBy, ParentIdForSubMenu) VALUES
-    (803, 'Menu_R003_Reports', '', 3, 8, NULL),
+    (803, 'Menu_Reports_Reports', '', 3, 8, NULL),
     (183, 'Report_RawData', '../Reports/TA_UI_Report_RawData.aspx', 803, 1, 803),
-    (45, 'Report_TotalDays', '../Reports/TA_UI_Report_TotalDays.aspx', 803, 2, 803),
+    (45, 'Report_Total_Days', '../Reports/TA_UI_Report_TotalDays.aspx', 803, 2, 803),
     (175, 'Report_OnDutyEntry', '../Reports/TA_UI_Report_OnDutyEntry.aspx', 803, 3, 803),
-    (242, 'Report_LeaveApplication_Angler', '../Reports/TA_UI_Report_LeaveApplication_Angler.aspx', 803, 4, 803),
+    (242, 'Report_Leave', '../Reports/TA_UI_Report_LeaveApplication_Angler.aspx', 803, 4, 803),
     (271, 'Report_Canteen', '../Reports/TA_UI_Report_CanteenReport.aspx', 803, 5, 803),
     (105, 'Report_EmployeeInOut', '../Reports/TA_UI_Report_EmployeeInOut.aspx', 803, 6, 803),
-    (309, 'Report_Deviation', '../Reports/TA_UI_Report_DeviationReport.aspx', 803, 7, 803),
-    (308, 'Report_OverTimeMuster', '../Reports/TA_UI_Report_OverTimeMuster.aspx', 803, 8, 803),
-    (322, 'Report_PayrollGrid', '../Reports/TA_UI_Report_PayrollGridReport.aspx', 803, 9, 803),
-    (320, 'Report_PayRoll', '../Reports/TA_UI_PayRoll_Report.aspx', 803, 10, 803),
-    (8031, 'Report_InOut', '../Reports/TA_UI_Report_InOut.aspx', 803, 11, 803)
+    (309, 'DeviationReport', '../Reports/TA_UI_Report_DeviationReport.aspx', 803, 7, 803),
+    (308, 'Overtime_musterroll', '../Reports/TA_UI_Report_OverTimeMuster.aspx', 803, 8, 803),
+    (322, 'PayrollDetailReport', '../Reports/TA_UI_Report_PayrollGridReport.aspx', 803, 9, 803),
+    (320, 'Payroll_Report', '../Reports/TA_UI_PayRoll_Report.aspx', 803, 10, 803),
+    (8031, 'Report_EmployeeInOut', '../Reports/TA_UI_Report_InOut.aspx', 803, 11, 803)
 ON CONFLICT (PageId) DO NOTHING;
 INSERT INTO TA_Tbl_UserRights (groupId, PageId, viewPrv, addPrv, modifyPrv, deletePrv)
     SELECT g.groupId, p.PageId, 1, 1, 1, 1 FROM TA_Tbl_Usergroup g CROSS JOIN TA_Tbl_Page p

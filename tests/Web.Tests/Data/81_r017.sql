@@ -2,24 +2,24 @@
 -- activation writes) under an attendance report menu group, rights for the test groups, and employees R701-R703
 -- of level 105 (Logistics).
 INSERT INTO TA_Tbl_Page (PageId, displayName, path, ParentId, OrderBy, ParentIdForSubMenu) VALUES
-    (810, 'Menu_Attendance_Reports', '', 3, 4, NULL),
+    (810, 'Menu_Report_Attendace', '', 3, 4, NULL),
     (8192, 'Report_ManualTimeEntry', '../Reports/TA_UI_Report_ManualTimeEntry.aspx', 810, 1, 810),
-    (118, 'Report_Summary', '../Reports/TA_UI_Report_Summary.aspx', 810, 2, 810),
-    (36, 'Report_OverTime', '../Reports/TA_UI_Report_OverTime.aspx', 810, 3, 810),
-    (171, 'Report_TotalWorkingDays', '../Reports/TA_UI_Report_TotalWorkingDays.aspx', 810, 4, 810),
-    (184, 'Report_WorkedDays', '../Reports/TA_UI_Report_WorkedDays.aspx', 810, 5, 810),
-    (71, 'Report_PayRoll', '../Reports/TA_UI_Report_PayRoll.aspx', 810, 6, 810),
+    (118, 'Report_SummaryReport', '../Reports/TA_UI_Report_Summary.aspx', 810, 2, 810),
+    (36, 'Report_Overtime', '../Reports/TA_UI_Report_OverTime.aspx', 810, 3, 810),
+    (171, 'Report_CountFactor_WorkingDays', '../Reports/TA_UI_Report_TotalWorkingDays.aspx', 810, 4, 810),
+    (184, 'Menu_Reports_WorkedDays', '../Reports/TA_UI_Report_WorkedDays.aspx', 810, 5, 810),
+    (71, 'Report_Payroll', '../Reports/TA_UI_Report_PayRoll.aspx', 810, 6, 810),
     (33, 'Report_Discrepancy', '../Reports/TA_UI_Report_Discrepancy.aspx', 810, 7, 810),
     (161, 'Report_DeviatedWorkHours', '../Reports/TA_UI_Report_DeviatedWorkHours.aspx', 810, 8, 810),
     (130, 'Report_EarlyEntry', '../Reports/TA_UI_Report_EarlyEntry.aspx', 810, 9, 810),
-    (35, 'Report_LeaveApplication', '../Reports/TA_UI_Report_LeaveApplication.aspx', 810, 10, 810),
-    (70, 'Report_YearClosure', '../Reports/TA_UI_Report_YearClosure.aspx', 810, 11, 810),
-    (37, 'Report_LateInGrid', '../Reports/TA_UI_Report_LateInGrid.aspx', 810, 12, 810),
+    (8135, 'Report_Leave', '../Reports/TA_UI_Report_LeaveApplication.aspx', 810, 10, 810),
+    (70, 'Report_Year_Closure', '../Reports/TA_UI_Report_YearClosure.aspx', 810, 11, 810),
+    (37, 'Report_Late_Entry', '../Reports/TA_UI_Report_LateInGrid.aspx', 810, 12, 810),
     (233, 'Report_XtraGrid_Attendance', '../Reports/TA_UI_XGReportAttendance.aspx', 810, 13, 810)
 ON CONFLICT (PageId) DO NOTHING;
 INSERT INTO TA_Tbl_UserRights (groupId, PageId, viewPrv, addPrv, modifyPrv, deletePrv)
     SELECT g.groupId, p.PageId, 1, 1, 1, 1 FROM TA_Tbl_Usergroup g CROSS JOIN TA_Tbl_Page p
-    WHERE g.groupName IN ('SuperAdmin', 'Admin') AND p.PageId IN (810, 92, 8192, 118, 36, 171, 184, 71, 33, 161, 130, 35, 70, 37, 233)
+    WHERE g.groupName IN ('SuperAdmin', 'Admin') AND p.PageId IN (810, 92, 8192, 118, 36, 171, 184, 71, 33, 161, 130, 35, 8135, 70, 37, 233)
     ON CONFLICT DO NOTHING;
 
 INSERT INTO TA_Tbl_Employee (Employee_Code_Id, Employee_FirstName, Employee_LastName, UserGroup_Id, Gender, DateOfJoining, Employee_Status)

@@ -4,15 +4,15 @@
 -- R201, R202 (R22 Works) and R203 (R22 Yard).
 -- Their processed days and swipes are written by the tests (R022Tests.Seed).
 INSERT INTO TA_Tbl_Page (PageId, displayName, path, ParentId, OrderBy, ParentIdForSubMenu) VALUES
-    (820, 'Menu_Attendance_Reports', '', 3, 4, NULL),
-    (264, 'Report_DetailAttendanceSummary', '../Reports/TA_UI_Report_DetailAttendanceSummary.aspx', 820, 1, 820),
-    (180, 'Report_GeneralMonthlyAttendance', '../Reports/TA_UI_Report_GeneralMonthlyAttendance.aspx', 820, 2, 820),
+    (820, 'Menu_Report_Attendace', '', 3, 4, NULL),
+    (264, 'Report_Detailed_Attendance', '../Reports/TA_UI_Report_DetailAttendanceSummary.aspx', 820, 1, 820),
+    (180, 'Report_GeneralMonthly_Attendance', '../Reports/TA_UI_Report_GeneralMonthlyAttendance.aspx', 820, 2, 820),
     (263, 'Report_LabourMonthlyAttendance', '../Reports/TA_UI_Report_LabourMonthlyAttendance.aspx', 820, 3, 820),
-    (41, 'Report_MovementsEntry', '../Reports/TA_UI_Report_MovementsEntry.aspx', 820, 4, 820),
-    (821, 'Menu_Exception_Reports', '', 3, 5, NULL),
-    (34, 'Report_Absentees', '../Reports/TA_UI_Report_Absentes.aspx', 821, 1, 821),
-    (8237, 'Report_LateInstance', '../Reports/TA_UI_Report_LateInstance.aspx', 821, 2, 821),
-    (38, 'Report_EarlyOutInstance', '../Reports/TA_UI_Report_EarlyOutInstance.aspx', 821, 3, 821),
+    (41, 'Report_All_Swipes', '../Reports/TA_UI_Report_MovementsEntry.aspx', 820, 4, 820),
+    (821, 'Dashboard_ExcData', '', 3, 5, NULL),
+    (34, 'Report_Absent', '../Reports/TA_UI_Report_Absentes.aspx', 821, 1, 821),
+    (8237, 'Reports_LateEntry_LateINstanceReport', '../Reports/TA_UI_Report_LateInstance.aspx', 821, 2, 821),
+    (38, 'Report_Early_Exit', '../Reports/TA_UI_Report_EarlyOutInstance.aspx', 821, 3, 821),
     (127, 'Report_LessHoursWorked', '../Reports/TA_UI_Report_LessHoursWorked.aspx', 821, 4, 821)
 ON CONFLICT (PageId) DO NOTHING;
 INSERT INTO TA_Tbl_UserRights (groupId, PageId, viewPrv, addPrv, modifyPrv, deletePrv)

@@ -3,21 +3,21 @@
 -- (what a licence activation writes) under two report sub-menus, rights for the test groups, and employees R501-R502 of
 -- their own section (8350) of Acme with processed attendance of March 2025.
 INSERT INTO TA_Tbl_Page (PageId, displayName, path, ParentId, OrderBy, ParentIdForSubMenu) VALUES
-    (8301, 'Menu_Attendance_Reports', '', 3, 8, NULL),
+    (8301, 'Menu_Report_Attendace', '', 3, 8, NULL),
     (30, 'Report_Detailed_Attendance', '../Reports/TA_UI_Report_DetailAttendance.aspx', 8301, 1, 8301),
     (40, 'Report_Monthly_Attendance', '../Reports/TA_UI_Report_MonthlyAttendance.aspx', 8301, 2, 8301),
     (65, 'Report_Late_Exit', '../Reports/TA_UI_Report_LateExit.aspx', 8301, 3, 8301),
     (39, 'Report_Punctuality', '../Reports/TA_UI_Report_Punctuality.aspx', 8301, 4, 8301),
     (176, 'Report_FirstInPunchDifference', '../Reports/TA_UI_Report_FirstInPunchDifference.aspx', 8301, 5, 8301),
-    (234, 'Report_XtraGrid_MovementsEntry', '../Reports/TA_UI_XGReportMovementsEntry.aspx', 8301, 6, 8301),
+    (234, 'Report_XtraGrid_AllSwipes', '../Reports/TA_UI_XGReportMovementsEntry.aspx', 8301, 6, 8301),
     (160, 'Report_WeeklyWorkHours', '../Reports/TA_UI_Report_WeeklyWorkHours.aspx', 8301, 7, 8301),
-    (268, 'Report_DailyWagesDeduction', '../Reports/TA_UI_Report_DailyWagesDeduction.aspx', 8301, 8, 8301),
+    (268, 'DailyWagesDeduction', '../Reports/TA_UI_Report_DailyWagesDeduction.aspx', 8301, 8, 8301),
     (8303, 'DailyAttendanceReport', '../Reports/TA_UI_Report_DailyAttendance.aspx', 8301, 9, 8301),
     (8302, 'Menu_Leave_Reports', '', 3, 9, NULL),
     (89, 'Report_Permission', '../Reports/TA_UI_Report_Permission.aspx', 8302, 1, 8302),
     (117, 'Report_LeavePolicyNotAllocated', '../Reports/TA_UI_Report_LeavePolicyNotAllocated.aspx', 8302, 2, 8302),
     (82, 'Report_LeaveAnalysis', '../Reports/TA_UI_Report_LeaveAnalysis.aspx', 8302, 3, 8302),
-    (44, 'Report_LeavePermissionDaily', '../Reports/TA_UI_LeavePermissionDailyReport.aspx', 8302, 4, 8302)
+    (44, 'Leave_Permission_Management', '../Reports/TA_UI_LeavePermissionDailyReport.aspx', 8302, 4, 8302)
 ON CONFLICT (PageId) DO NOTHING;
 INSERT INTO TA_Tbl_UserRights (groupId, PageId, viewPrv, addPrv, modifyPrv, deletePrv)
     SELECT g.groupId, p.PageId, 1, 1, 1, 1 FROM TA_Tbl_Usergroup g CROSS JOIN TA_Tbl_Page p

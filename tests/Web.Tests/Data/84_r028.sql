@@ -4,17 +4,17 @@
 -- on shift R028 Day (09:00-18:00, 9 working hours) with processed days 2025-10-06..08; a company
 -- R028 Works (8400); a page for the absent report that the M32 schedule preview runs.
 INSERT INTO TA_Tbl_Page (PageId, displayName, path, ParentId, OrderBy) VALUES
-    (39, 'Report_Late_Punctuality_Graph', '../Reports/TA_UI_GReport_LatePunctuality.aspx', 3, 40),
-    (74, 'Report_TotalHoursList', '../Reports/TA_UI_Report_TotalHoursList.aspx', 3, 41),
+    (8439, 'Reports_Punctuality_PunctualityReport', '../Reports/TA_UI_GReport_LatePunctuality.aspx', 3, 40),
+    (74, 'ShiftTiming_TotalWorkingHours', '../Reports/TA_UI_Report_TotalHoursList.aspx', 3, 41),
     (163, 'Report_DailyDeviation', '../Reports/TA_UI_Report_DailyDeviation.aspx', 3, 42),
-    (36, 'Report_OverTimeWithAmount', '../Reports/TA_UI_Report_OverTimeWithAmount.aspx', 3, 43),
+    (8436, 'Over_TimeWithAmount', '../Reports/TA_UI_Report_OverTimeWithAmount.aspx', 3, 43),
     (8401, 'Report_Absent', '../Reports/TA_UI_Report_Absentes.aspx', 3, 44),
     (8444, 'Menu_Reports_Shift', '../Reports/TA_UI_Report_Shift.aspx', 3, 45),
-    (8402, 'Report_EmployeeSchedule', '../Reports/TA_UI_Report_EmployeeSchedule.aspx', 3, 46)
+    (8402, 'UserGroups_EmployeeSchedule', '../Reports/TA_UI_Report_EmployeeSchedule.aspx', 3, 46)
 ON CONFLICT (PageId) DO NOTHING;
 INSERT INTO TA_Tbl_UserRights (groupId, PageId, viewPrv, addPrv, modifyPrv, deletePrv)
     SELECT g.groupId, p.PageId, 1, 1, 1, 1 FROM TA_Tbl_Usergroup g CROSS JOIN TA_Tbl_Page p
-    WHERE g.groupName IN ('SuperAdmin', 'Admin') AND p.PageId IN (39, 74, 163, 36, 8401, 44, 8444, 8402)
+    WHERE g.groupName IN ('SuperAdmin', 'Admin') AND p.PageId IN (39, 8439, 74, 163, 36, 8436, 8401, 44, 8444, 8402)
     ON CONFLICT DO NOTHING;
 
 INSERT INTO TA_Tbl_Org_Levels (LevelId, LevelName, ParentLevelId, OrgLevelId) VALUES (8400, 'R028 Works', 0, 1), (8410, 'R028 Floor', 101, 2);

@@ -4,7 +4,7 @@
 -- the page's company lists need) and the dashboard in its menu (which shows the page's year part). Processed
 -- days of the current year: 12/13 January for all five, and CH01's February and March.
 INSERT INTO TA_Tbl_Page (PageId, displayName, path, ParentId, OrderBy) VALUES
-    (8501, 'Analysis_Report', '../Reports/TA_UI_Report_AnalysisReport.aspx', 0, 41)
+    (8501, 'Report_Analysis_Report', '../Reports/TA_UI_Report_AnalysisReport.aspx', 0, 41)
 ON CONFLICT (PageId) DO NOTHING;
 INSERT INTO TA_Tbl_UserRights (groupId, PageId, viewPrv, addPrv, modifyPrv, deletePrv)
     SELECT g.groupId, 8501, 1, 0, 0, 0 FROM TA_Tbl_Usergroup g WHERE g.groupName IN ('SuperAdmin', 'Admin', 'Employee')
