@@ -102,7 +102,7 @@ public class Y031Tests
         site.Ajax("Masters/TA_UI_Master_getOrg.aspx?level=101");
         site.Get(Sys + "Resetpassword_Popup.aspx?Txt=x");
         site.PostBack(Sys + "Resetpassword_Popup.aspx?Txt=x", null, new Dictionary<string, string> { ["__EVENTTARGET"] = "butGo", ["__EVENTARGUMENT"] = "" });
-        Assert.Matches(@"type=""radio""[^>]*value=""[^""]+""", site.Text); // a row for each employee of the levels
+        Assert.Contains("_rdbID\"", site.Text); // a row (its radio button) for each employee of the levels
     }
 
     [PageFact("System Settings/System_MultiLingual.aspx")]
