@@ -88,7 +88,8 @@ public class LoginTests
             "Reports/TA_UI_Report_LateInstance", "Reports/TA_UI_Report_Shift", "Reports/TA_UI_Report_EmployeeSchedule", "Reports/TA_UI_Report_InOut",
             "Transactions/TA_UI_Transactions_ManualTimeEntry", "Transactions/TA_UI_Transactions_LeaveApplication", "Transactions/TA_UI_Transaction_Sanctions",
             "Transactions/TA_UI_Transactions_BonusLeaveList", "Transactions/TA_UI_Transactions_ManualEntryExport", "Masters/MapClockIn",
-            "Masters/TA_UI_Master_PenaltyConfiguration", "Reports/TA_UI_Report_OverTimeWithAmount", "Reports/TA_UI_GReport_LatePunctuality" })
+            "Masters/TA_UI_Master_PenaltyConfiguration", "Reports/TA_UI_Report_OverTimeWithAmount", "Reports/TA_UI_GReport_LatePunctuality",
+            "Transactions/TA_UI_Transactions_LeaveSanction_Angler", "Transactions/TA_UI_Transactions_PermissionSanction_Angler" })
             Assert.Contains($"href='../{page}.aspx'", site.Text);
         Assert.Contains("href='../Reports/TA_UI_Report_LeaveApplication.aspx' id='8135'", site.Text);
         var menu = Regex.Match(site.Text, "<aside id=\"sidebar\">(.*?)</aside>", RegexOptions.Singleline).Groups[1].Value;

@@ -5,8 +5,8 @@
 -- with password emp@1001. X7501 and X7502 hold 5 days a year of "LV Casual" (63_leave data).
 INSERT INTO TA_Tbl_Page (PageId, displayName, path, ParentId, OrderBy) VALUES
     (7548, 'Transaction_Approvals', '../Transactions/TA_UI_Transaction_Sanctions.aspx', 2, 11),
-    (260, 'Menu_Transactions_LeaveSanction', '../Transactions/TA_UI_Transactions_LeaveSanction_Angler.aspx', -1, 0),
-    (261, 'Transaction_Permission_Sanction', '../Transactions/TA_UI_Transactions_PermissionSanction_Angler.aspx', -1, 0)
+    (260, 'Menu_Transactions_LeaveSanction', '../Transactions/TA_UI_Transactions_LeaveSanction_Angler.aspx', 2, 30),
+    (261, 'Transaction_Permission_Sanction', '../Transactions/TA_UI_Transactions_PermissionSanction_Angler.aspx', 2, 31)
 ON CONFLICT (PageId) DO NOTHING;
 
 INSERT INTO TA_Tbl_Usergroup (groupName, hasSpecialRights, ReportsBasedOn, IndividualUsers) VALUES ('TinboxApprover', 0, 'False', 0);
