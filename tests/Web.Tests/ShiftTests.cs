@@ -321,7 +321,7 @@ public class ShiftTests
         const string Page = "Transactions/TA_UI_Transaction_ShiftRequisitionAdd.aspx";
         var month = new DateTime(Year, 12, 1); // a month no other test allocates
         Clear(12, "SH003");
-        Db.Execute("DELETE FROM TA_Tbl_TempShiftAllocation WHERE LoginEmployeeId = 1"); // the administrator's picks of other tests
+        Db.Execute("DELETE FROM TA_Tbl_TempShiftAllocation"); // the requisition grid lists every user's picks: none of other tests'
         Db.Execute("DELETE FROM TA_Tbl_ShiftRequisition WHERE RequisitionDate = $1", month);
         ApprovalRequired();
         using var site = Admin();
