@@ -50,39 +50,10 @@
             ManualTimeEntry();
         }
         function ManualTimeEntry() { show('<%= PH_OnDuty.ClientID %>', true); }
-        // The leave form of the day, as the leave page fills it: the leave types from AjaxLeaveOptions.aspx,
-        // the balance of the type chosen from AjaxRemainingNoOfLeaves.aspx, and the number of days.
-        function byId(id) { return document.getElementById(id); }
-        function ajaxText(url) { var x = new XMLHttpRequest(); x.open('GET', url, false); x.send(null); return x.responseText; }
-        function tagValue(xml, tag) { var m = new RegExp('<' + tag + '>([^<]*)</' + tag + '>').exec(xml); return m ? m[1] : ''; }
-        function LeaveTypeChanged() {
-            var ddl = byId('<%= ddl_LeaveType.ClientID %>');
-            byId('<%= hdnTxtLeaveTypeId.ClientID %>').value = ddl.value;
-            var page = byId('<%= ddl_Type.ClientID %>').value == 'LOP' ? 'AjaxRemainingNoOfLOPDays.aspx'
-                : (byId('<%= chkBorrowLeave.ClientID %>').checked ? 'AjaxRemainingNoOfBorrowLeaves.aspx' : 'AjaxRemainingNoOfLeaves.aspx');
-            var r = ajaxText('Transactions/' + page + '?EmpId=' + byId('<%= hdnEmployeeId.ClientID %>').value + '&leaveTypeId=' + ddl.value +
-                '&LeaveFromDate=' + encodeURIComponent(byId('<%= txtFromDate.ClientID %>').value) + '&LeaveToDate=' + encodeURIComponent(byId('<%= txtToDate.ClientID %>').value) +
-                '&ApplicationYear=' + byId('<%= hdnApplicationYear.ClientID %>').value);
-            var left = tagValue(r, 'RemainingNoOfLeaves');
-            byId('<%= txtRemainingNoOfLeave.ClientID %>').value = left;
-            byId('<%= hdnleaveRemaining.ClientID %>').value = left;
-            byId('<%= hdnAvailedLeave.ClientID %>').value = tagValue(r, 'AvailedLeave') || '0';
-        }
-        function TypeChanged() {
-            var ddl = byId('<%= ddl_LeaveType.ClientID %>');
-            var r = ajaxText('Transactions/AjaxLeaveOptions.aspx?leaveSource=' + encodeURIComponent(byId('<%= ddl_Type.ClientID %>').value) +
-                '&EmpId=' + byId('<%= hdnEmployeeId.ClientID %>').value + '&LeaveFromDate=' + encodeURIComponent(byId('<%= txtFromDate.ClientID %>').value) +
-                '&LeaveToDate=' + encodeURIComponent(byId('<%= txtToDate.ClientID %>').value) + '&ApplicationYearsetting=' + byId('<%= hdnApplicationYear.ClientID %>').value);
-            ddl.length = 1;
-            var rows = r.split('<Details>');
-            for (var i = 1; i < rows.length; i++) {
-                var id = tagValue(rows[i], 'LeaveType_Id') || tagValue(rows[i], 'Holiday_Id');
-                var text = tagValue(rows[i], 'LeaveType') || tagValue(rows[i], 'Holiday_Description');
-                if (id) ddl.options[ddl.options.length] = new Option(text, id);
-            }
-        }
-        function DaysChanged() { byId('<%= hdnNumberofDaysApplied.ClientID %>').value = byId('<%= txt_Numberofdays.ClientID %>').value; }
+        // The leave form of the day, as the leave page fills it (LeaveForm.js).
+        var leaveForm = { ids: '<%= ddl_LeaveType.ClientID.Replace("ddl_LeaveType", "") %>', pages: '<%= ResolveUrl("~/Transactions/") %>' };
     </script>
+    <script type="text/javascript" src="<%= ResolveUrl("~/Transactions/LeaveForm.js") %>"></script>
     <div id="calMine"></div>
     <div id="calTeam" style="display:none"></div>
     <div id="calMonth"></div>

@@ -23,41 +23,9 @@
                     byId('<%= txt_Name.ClientID %>').value = tagValue(rows[i], 'Employee_Name');
                 }
         }
-        function byId(id) { return document.getElementById(id); }
-        function ajaxText(url) { var x = new XMLHttpRequest(); x.open('GET', url, false); x.send(null); return x.responseText; }
-        function tagValue(xml, tag) { var m = new RegExp('<' + tag + '>([^<]*)</' + tag + '>').exec(xml); return m ? m[1] : ''; }
-        // Leave type chosen: its id, and the balance the AJAX page gives for the employee.
-        function LeaveTypeChanged() {
-            var ddl = byId('<%= ddl_LeaveType.ClientID %>');
-            byId('<%= hdnTxtLeaveTypeId.ClientID %>').value = ddl.value;
-            // The balance of the leave type, the loss-of-pay days left, or what may be borrowed from next year.
-            var page = byId('<%= ddl_Type.ClientID %>').value == 'LOP' ? 'AjaxRemainingNoOfLOPDays.aspx'
-                : (byId('<%= chkBorrowLeave.ClientID %>').checked ? 'AjaxRemainingNoOfBorrowLeaves.aspx' : 'AjaxRemainingNoOfLeaves.aspx');
-            var r = ajaxText(page + '?EmpId=' + byId('<%= hdnEmployeeId.ClientID %>').value + '&leaveTypeId=' + ddl.value +
-                '&LeaveFromDate=' + encodeURIComponent(byId('<%= txtFromDate.ClientID %>').value) + '&LeaveToDate=' + encodeURIComponent(byId('<%= txtToDate.ClientID %>').value) +
-                '&ApplicationYear=' + byId('<%= hdnApplicationYear.ClientID %>').value);
-            // None left (BorrowNotExist, or BorrowExist when next year's days may be borrowed): the balance is 0.
-            var left = /^Borrow/.test(r) ? '0' : tagValue(r, 'RemainingNoOfLeaves');
-            byId('<%= txtRemainingNoOfLeave.ClientID %>').value = left;
-            byId('<%= hdnleaveRemaining.ClientID %>').value = left;
-            byId('<%= hdnAvailedLeave.ClientID %>').value = tagValue(r, 'AvailedLeave') || '0';
-        }
-        // Leave, LOP or restricted holiday chosen: the choices the employee's policy gives over the dates.
-        function TypeChanged() {
-            var ddl = byId('<%= ddl_LeaveType.ClientID %>');
-            var r = ajaxText('AjaxLeaveOptions.aspx?leaveSource=' + encodeURIComponent(byId('<%= ddl_Type.ClientID %>').value) +
-                '&EmpId=' + byId('<%= hdnEmployeeId.ClientID %>').value + '&LeaveFromDate=' + encodeURIComponent(byId('<%= txtFromDate.ClientID %>').value) +
-                '&LeaveToDate=' + encodeURIComponent(byId('<%= txtToDate.ClientID %>').value) + '&ApplicationYearsetting=' + byId('<%= hdnApplicationYear.ClientID %>').value);
-            ddl.length = 1;
-            var rows = r.split('<Details>');
-            for (var i = 1; i < rows.length; i++) {
-                var id = tagValue(rows[i], 'LeaveType_Id') || tagValue(rows[i], 'Holiday_Id');
-                var text = tagValue(rows[i], 'LeaveType') || tagValue(rows[i], 'Holiday_Description');
-                if (id) ddl.options[ddl.options.length] = new Option(text, id);
-            }
-        }
-        function DaysChanged() { byId('<%= hdnNumberofDaysApplied.ClientID %>').value = byId('<%= txt_Numberofdays.ClientID %>').value; }
+        var leaveForm = { ids: '<%= ddl_LeaveType.ClientID.Replace("ddl_LeaveType", "") %>', pages: '<%= ResolveUrl("~/Transactions/") %>' };
     </script>
+    <script type="text/javascript" src="<%= ResolveUrl("~/Transactions/LeaveForm.js") %>"></script>
     <h3><asp:Label ID="lbl_HeaderLeaveApplication" runat="server" /></h3>
     <asp:SiteMapPath ID="site" runat="server" />
     <div id="previewhead" runat="server"><asp:Label ID="lblpreview" runat="server" /></div>
