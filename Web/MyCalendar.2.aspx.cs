@@ -202,7 +202,7 @@ public partial class MyCalendar : Base.BasePage, System.Web.SessionState.IRequir
                         break;
                 }
 
-                strEmailBody = System.Text.RegularExpressions.Regex.Replace(Convert.ToString(EmailScripts.Rows[0]["ScriptText"]), "<<(?!LinkData>>)\\w+>>", m => m.Value.ToLowerInvariant());
+                strEmailBody = cls_Common.LowerCaseMarks(Convert.ToString(EmailScripts.Rows[0]["ScriptText"]));
                 MyMailMessage.From = new MailAddress(ConfigurationManager.AppSettings.Get("FromId"));
                 strFromAddress = Convert.ToString(ConfigurationManager.AppSettings.Get("FromId"));
                 MyMailMessage.To.Add(new MailAddress(ToMailId));

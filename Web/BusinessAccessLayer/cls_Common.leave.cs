@@ -1,4 +1,5 @@
 using System.Data;
+using System.Text.RegularExpressions;
 
 /// <summary>The year look-up of leave applications (T01).</summary>
 public partial class cls_Common
@@ -7,5 +8,14 @@ public partial class cls_Common
     public DataSet GetSuccessiveYearsetting()
     {
         return objDataAccess.ExecuteDataSet("TA_SP_GetSuccessiveYearsetting");
+    }
+
+    /// <summary>
+    /// The new-leave mail template with its marks in lower case, as the single leave pages replace them
+    /// (the multiple leave pages replace them as the template writes them); <<LinkData>> stays as written.
+    /// </summary>
+    public static string LowerCaseMarks(string template)
+    {
+        return Regex.Replace(template, "<<(?!LinkData>>)\\w+>>", m => m.Value.ToLowerInvariant());
     }
 }

@@ -815,7 +815,7 @@ public partial class Transactions_TA_UI_Transactions_LeaveApplication : Base.Bas
                         break;
                 }
 
-                script = System.Text.RegularExpressions.Regex.Replace(Convert.ToString(dt_Emailscript.Rows[0]["ScriptText"]), "<<(?!LinkData>>)\\w+>>", m => m.Value.ToLowerInvariant());
+                script = cls_Common.LowerCaseMarks(Convert.ToString(dt_Emailscript.Rows[0]["ScriptText"]));
 
                 message.From = new MailAddress(System.Configuration.ConfigurationManager.AppSettings.Get("FromId"));
                 strEmailFrom = System.Configuration.ConfigurationManager.AppSettings.Get("FromId");

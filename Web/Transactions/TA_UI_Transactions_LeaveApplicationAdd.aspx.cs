@@ -1331,7 +1331,7 @@ public partial class Transactions_TA_UI_Transactions_LeaveApplicationAdd : Base.
                         break;
                 }
 
-                sb_MailBody = Regex.Replace(Convert.ToString(dt.Rows[0]["ScriptText"]), "<<(?!LinkData>>)\\w+>>", m => m.Value.ToLowerInvariant());
+                sb_MailBody = cls_Common.LowerCaseMarks(Convert.ToString(dt.Rows[0]["ScriptText"]));
 
                 message.From = new MailAddress(ConfigurationManager.AppSettings.Get("FromId"));
                MailBodyContent = Convert.ToString(ConfigurationManager.AppSettings.Get("FromId"));
