@@ -968,6 +968,12 @@ BEGIN
     RETURN m019_date(value);
 END $$;
 
+-- A flag column of the sheet (0/1, True/False, Yes/No) as 0 or 1.
+CREATE OR REPLACE FUNCTION m019_importflag(value text)
+RETURNS int LANGUAGE sql IMMUTABLE AS $$
+    SELECT CASE WHEN upper(btrim(coalesce(value, ''))) IN ('1', 'TRUE', 'YES') THEN 1 ELSE 0 END;
+$$;
+
 -- Writes one row of the sheet as an employee, or keeps it waiting for review with the reason
 -- (a row that already waits, given by Id, gets the reason or leaves the queue once written).
 CREATE OR REPLACE FUNCTION TA_SP_ImportEmployeeRow(
@@ -1067,7 +1073,7 @@ BEGIN
         Permanent_Address, Phone_Number, Mobile_Number, Gender, Marital_status, Nationality, ReligionId,
         Personal_mailid, Passport_No, Passport_expirydate, Visa_No, Visa_expirydate, SwipeCardNo, DateOfJoining,
         Qual_JoiningTime, Qual_Employment, Designation_Id, CategoryId, TypeId, Basic_Salary, UserName, UserGroup_Id,
-        Employee_Status)
+        Employee_Status, CompOff_Eligible, OT_Eligible, Report_Exclude, Hostel)
     VALUES (btrim(Employee_Code), encode(digest_md5(btrim(Employee_Code)), 'base64'), btrim(Emp_FirstName),
         Emp_MiddleName, Emp_LastName, Father_Name, Mother_Name, m019_importdate(DateOfBirth),
         m019_importdate(DateOfBirth_Record), Blood_Group, Email_Id, Contact_Address, Permanent_Address, Phone_Number,
@@ -1079,7 +1085,8 @@ BEGIN
         (SELECT t.TypeId FROM TA_Tbl_EmployeeType t WHERE upper(t.TypeName) = upper(btrim(Employee_Type)) AND t.IsDeleted = 0),
         nullif(btrim(BasicSalary), '')::double precision, btrim(Employee_Code),
         (SELECT g.groupId FROM TA_Tbl_Usergroup g WHERE g.groupName = 'Employee'),
-        CASE WHEN upper(coalesce(Employee_Status, 'Active')) IN ('INACTIVE', '0', 'FALSE') THEN 'InActive' ELSE 'Active' END)
+        CASE WHEN upper(coalesce(Employee_Status, 'Active')) IN ('INACTIVE', '0', 'FALSE') THEN 'InActive' ELSE 'Active' END,
+        m019_importflag(CompOff_Eligible), m019_importflag(OT_Eligible), m019_importflag(Report_Exclude), m019_importflag(Hostel) = 1)
     RETURNING Employee_Id INTO empId;
     INSERT INTO TA_Tbl_EmployeeLevel (EmployeeId, LevelId, EffectiveDate) VALUES (empId, levelId, joined);
     IF Id IS NOT NULL THEN
@@ -1144,7 +1151,7 @@ BEGIN
     VALUES (Emp_FirstName, Emp_MiddleName, Emp_LastName, Father_Name, Mother_Name, DateOfBirth, DateOfBirth_Record, Blood_Group, Email_Id, Contact_Address, Permanent_Address, Phone_Number, Mobile_Number, Gender, Marital_Status, Nationality, Religion, Personal_EmailID, Passport_No, Passport_ExpiryDate, Visa_No, Visa_ExpiryDate, Employee_Code, Card_Number, DateOfJoining, Qualification_joiningtime, Qualification_Employement, CompOff_Eligible, OT_Eligible, Report_Exclude, Employee_Status, IsDeleted, Hostel, Designation, Grade, GradeNo, Employee_Type, Employee_Category, BasicSalary, Level1, Level2, Level3, Level4, Level5, Level6, Level7, Level8, Level9, Level10);
 END $$;
 
--- What was corrected in the review grid.
+-- What was corrected in the review grid (the grid has no card number: the stored one stays when none is given).
 CREATE OR REPLACE FUNCTION TA_SP_EditImportErrorData(
     Id text DEFAULT NULL,
     Emp_FirstName text DEFAULT NULL,
@@ -1199,7 +1206,7 @@ CREATE OR REPLACE FUNCTION TA_SP_EditImportErrorData(
 RETURNS void LANGUAGE plpgsql AS $$
 #variable_conflict use_variable
 BEGIN
-    UPDATE TA_Tbl_ImportEmployee i SET Emp_FirstName = Emp_FirstName, Emp_MiddleName = Emp_MiddleName, Emp_LastName = Emp_LastName, Father_Name = Father_Name, Mother_Name = Mother_Name, DateOfBirth = DateOfBirth, DateOfBirth_Record = DateOfBirth_Record, Blood_Group = Blood_Group, Email_Id = Email_Id, Contact_Address = Contact_Address, Permanent_Address = Permanent_Address, Phone_Number = Phone_Number, Mobile_Number = Mobile_Number, Gender = Gender, Marital_Status = Marital_Status, Nationality = Nationality, Religion = Religion, Personal_EmailID = Personal_EmailID, Passport_No = Passport_No, Passport_ExpiryDate = Passport_ExpiryDate, Visa_No = Visa_No, Visa_ExpiryDate = Visa_ExpiryDate, Employee_Code = Employee_Code, Card_Number = Card_Number, DateOfJoining = DateOfJoining, Qualification_joiningtime = Qualification_joiningtime, Qualification_Employement = Qualification_Employement, CompOff_Eligible = CompOff_Eligible, OT_Eligible = OT_Eligible, Report_Exclude = Report_Exclude, Employee_Status = Employee_Status, IsDeleted = IsDeleted, Hostel = Hostel, Designation = Designation, Grade = Grade, GradeNo = GradeNo, Employee_Type = Employee_Type, Employee_Category = Employee_Category, BasicSalary = BasicSalary, Level1 = Level1, Level2 = Level2, Level3 = Level3, Level4 = Level4, Level5 = Level5, Level6 = Level6, Level7 = Level7, Level8 = Level8, Level9 = Level9, Level10 = Level10
+    UPDATE TA_Tbl_ImportEmployee i SET Emp_FirstName = Emp_FirstName, Emp_MiddleName = Emp_MiddleName, Emp_LastName = Emp_LastName, Father_Name = Father_Name, Mother_Name = Mother_Name, DateOfBirth = DateOfBirth, DateOfBirth_Record = DateOfBirth_Record, Blood_Group = Blood_Group, Email_Id = Email_Id, Contact_Address = Contact_Address, Permanent_Address = Permanent_Address, Phone_Number = Phone_Number, Mobile_Number = Mobile_Number, Gender = Gender, Marital_Status = Marital_Status, Nationality = Nationality, Religion = Religion, Personal_EmailID = Personal_EmailID, Passport_No = Passport_No, Passport_ExpiryDate = Passport_ExpiryDate, Visa_No = Visa_No, Visa_ExpiryDate = Visa_ExpiryDate, Employee_Code = Employee_Code, Card_Number = coalesce(Card_Number, i.Card_Number), DateOfJoining = DateOfJoining, Qualification_joiningtime = Qualification_joiningtime, Qualification_Employement = Qualification_Employement, CompOff_Eligible = CompOff_Eligible, OT_Eligible = OT_Eligible, Report_Exclude = Report_Exclude, Employee_Status = Employee_Status, IsDeleted = IsDeleted, Hostel = Hostel, Designation = Designation, Grade = Grade, GradeNo = GradeNo, Employee_Type = Employee_Type, Employee_Category = Employee_Category, BasicSalary = BasicSalary, Level1 = Level1, Level2 = Level2, Level3 = Level3, Level4 = Level4, Level5 = Level5, Level6 = Level6, Level7 = Level7, Level8 = Level8, Level9 = Level9, Level10 = Level10
     WHERE i.Id = Id::int;
 END $$;
 

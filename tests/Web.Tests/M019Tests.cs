@@ -227,6 +227,10 @@ public class M019Tests
         Assert.Equal("Employee ID E1001 already exists", Db.Scalar("SELECT ErrorText FROM TA_Tbl_ImportEmployee WHERE Employee_Code = 'E1001'"));
         site.Get(page);
         Assert.Contains("Employee ID E1001 already exists", site.Text);
+        // Corrected in the review grid (the grid has no card number), the row is imported with the card it came with.
+        var code = Regex.Match(site.Text, "name=\"([^\"]*txt_Employee_Code)\"").Groups[1].Value; // the grid's one row
+        site.PostMultipart(page, P + "btn_UploadGrid", new Dictionary<string, string> { [code] = "I3003" });
+        Assert.Equal("K3003", Db.Scalar("SELECT SwipeCardNo FROM TA_Tbl_Employee WHERE Employee_Code_Id = 'I3003'"));
 
         // The template of the simple import: its columns and the organisation levels, as CSV; filled in, it imports.
         site.Get(page);
@@ -257,10 +261,12 @@ public class M019Tests
         // Its sample row with an employee's own code, card, designation, type, category and department.
         var row = lines[1].Split(',');
         (row[23], row[24], row[33], row[34], row[35], row[38]) = ("ADV01", "KADV01", "Operator", "Staff", "Permanent", "Production");
+        (row[28], row[29], row[30], row[32]) = ("1", "0", "1", "1"); // CompOffEligible, OTEligible, ReportExclude, Hostel
         site.Get(page);
         site.PostMultipart(page, P + "btn_Upload", new Dictionary<string, string> { [P + "rblType"] = "1" },
             new Dictionary<string, (string, byte[])> { [P + "fp_ImportFilePath"] = ("advanced.csv", System.Text.Encoding.ASCII.GetBytes(lines[0] + "\n" + string.Join(",", row) + "\n")) });
         Assert.Contains("File Uploaded and Data are imported Sucessfully", Alerts(site.Text));
         Assert.Equal("Jane KADV01 103", Db.Scalar("SELECT e.Employee_FirstName || ' ' || e.SwipeCardNo || ' ' || l.LevelId FROM TA_Tbl_Employee e JOIN TA_Tbl_EmployeeLevel l ON l.EmployeeId = e.Employee_Id WHERE e.Employee_Code_Id = 'ADV01'"));
+        Assert.Equal("1 0 1 true", Db.Scalar("SELECT CompOff_Eligible || ' ' || OT_Eligible || ' ' || Report_Exclude || ' ' || Hostel FROM TA_Tbl_Employee WHERE Employee_Code_Id = 'ADV01'"));
     }
 }
