@@ -647,7 +647,7 @@ public partial class Masters_TA_UI_Master_SyncEmployee_Device : Base.BasePage
 
             gv_CMITechExistEmployee.Style.Add("display", "block");
             gv_CMITechExistEmployee.Visible = true;
-            gv_CMITechExistEmployee.DataSource = dsCMITechEmployeeInfo;
+            gv_CMITechExistEmployee.DataSource = dsCMITechEmployeeInfo.Tables[1];
             gv_CMITechExistEmployee.DataBind();
 
             // Keeps the last staged data set in view state under this key for later postbacks.

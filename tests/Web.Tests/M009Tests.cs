@@ -128,7 +128,7 @@ public class M009Tests
     {
         using var device = new HttpClient { BaseAddress = new Uri("http://127.0.0.1:8091/") };
         device.DeleteAsync("users").Wait();
-        device.PostAsync("users", new StringContent("u-1\tNadia\tKarim\tIR901\nu-2\tPaul\tOkafor\tIR902\n")).Wait();
+        device.PostAsync("users", new StringContent("u-1\tNadia\tKarim\tIR901\nu-2\tPaul\tOkafor\tIR902\nu-3\tSven\tDahl\tE1001\n")).Wait();
         using var site = SignIn();
         Db.Execute("INSERT INTO TA_Tbl_Terminal (Terminal_ReaderID, Terminal_Name, TerminalDatatype_ID) VALUES ('IR1', '127.0.0.1', 1) ON CONFLICT DO NOTHING");
         const string page = "Masters/TA_UI_Master_SyncEmployee_Device.aspx";
@@ -139,6 +139,10 @@ public class M009Tests
         });
         Assert.Contains("Nadia Karim", site.Text);
         Assert.Contains("IR902", site.Text);
+        // The existing employees' grid lists the users read that are employees already, not the new ones.
+        var existing = Regex.Match(site.Text, "id=\"ctl00_BodyContentPH_gv_CMITechExistEmployee\".*?</table>", RegexOptions.Singleline).Value;
+        Assert.Contains("E1001", existing);
+        Assert.DoesNotContain("IR902", existing);
 
         var check = Regex.Match(site.Text, "name=\"([^\"]*chkSelect)\"[^>]*>\\s*<span[^>]*>IR901<").Groups[1].Value;
         site.PostBack(page, null, new Dictionary<string, string>
