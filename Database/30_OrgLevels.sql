@@ -152,7 +152,8 @@ END $$;
 
 -- The organisation entry a filter starts from: the chosen entry (ParentLevelId) when the group
 -- sees it, otherwise the deepest entry the group's rights leave no choice about (from the top,
--- as long as exactly one entry is visible below). NULL when there is none.
+-- as long as exactly one entry is visible below); the top entry of lowest id when several are visible
+-- at the top (a user who sees several companies). NULL when none is visible.
 CREATE OR REPLACE FUNCTION TA_SP_SelectMaxUserLevel(LevelRights text, UserGroupName text, ParentLevelId int)
 RETURNS TABLE("MaxLevel" int) LANGUAGE plpgsql AS $$
 DECLARE
@@ -176,7 +177,7 @@ BEGIN
         EXIT WHEN n <> 1;
         cur_id := next_id;
     END LOOP;
-    RETURN QUERY SELECT NULLIF(cur_id, 0);
+    RETURN QUERY SELECT COALESCE(NULLIF(cur_id, 0), next_id);
 END $$;
 
 -- Whether a user group is one of individual (self-service) users: its IndividualUsers flag.

@@ -99,6 +99,8 @@ public class Y031Tests
     {
         using var site = SignIn("admin", "admin@123");
         site.Get("Landing.aspx");
+        site.Get(Sys + "Resetpassword_Popup.aspx?Txt=x");
+        Assert.Matches(@"var orgArray=new Array\( \d+", site.Text); // its level lists start from a company for a user of several
         site.Ajax("Masters/TA_UI_Master_getOrg.aspx?level=101");
         site.Get(Sys + "Resetpassword_Popup.aspx?Txt=x");
         site.PostBack(Sys + "Resetpassword_Popup.aspx?Txt=x", null, new Dictionary<string, string> { ["__EVENTTARGET"] = "butGo", ["__EVENTARGUMENT"] = "" });
