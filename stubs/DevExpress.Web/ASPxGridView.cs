@@ -285,7 +285,7 @@ namespace DevExpress.Web
             {
                 DataRow dataRow = table.Rows[ShownRows[vi]];
                 object key = KeyOf(dataRow);
-                var row = new TableRow { ID = "DXDataRow" + vi };
+                var row = new DataRowControl { ID = "DXDataRow" + vi };
                 htmlTable.Rows.Add(row);
                 builtRows[vi] = row;
                 var prepared = new List<KeyValuePair<GridViewDataColumn, TableCell>>();   // cells are prepared once the whole row is built
@@ -311,6 +311,10 @@ namespace DevExpress.Web
                 RaiseRow(EventHtmlRowCreated, GridViewRowType.Data, row, vi, key);
             }
         }
+
+        /// <summary>A data row is a naming container of its own: controls that a page moves from a row's templates
+        /// into its cells (and finds there by ID) stay apart from the other rows' controls of the same ID.</summary>
+        sealed class DataRowControl : TableRow, INamingContainer { }
 
         void RaiseRow(object eventKey, GridViewRowType type, TableRow row, int vi, object key)
         {

@@ -74,8 +74,10 @@ public class DashTests
     [PageFact("Transactions/TA_UI_Transactions_LeaveSanctionView_Angler.aspx")]
     public void D01_Pending_leave_tile_opens_the_sanction_list_it_links_to()
     {
-        Db.Execute("UPDATE TA_Tbl_Employee SET Reporting_To = (SELECT Employee_Id FROM TA_Tbl_Employee WHERE Employee_Code_Id = 'E1002') WHERE Employee_Code_Id = 'DASH03'");
-        using var site = SignIn("E1002", "emp@1002");   // the reporting person of DASH03, whose leave of the day waits
+        Db.Execute("UPDATE TA_Tbl_Employee SET Reporting_To = (SELECT Employee_Id FROM TA_Tbl_Employee WHERE Employee_Code_Id = 'E1002') WHERE Employee_Code_Id IN ('DASH02', 'DASH03')");
+        Db.Execute("DELETE FROM TA_Tbl_LeaveApplication WHERE Reason = 'D01 second'");
+        Db.Execute("INSERT INTO TA_Tbl_LeaveApplication (Employee_Id, Leave_FromDate, Leave_ToDate, Status, Reason) SELECT Employee_Id, DATE '2019-03-05', DATE '2019-03-05', 'Pending', 'D01 second' FROM TA_Tbl_Employee WHERE Employee_Code_Id = 'DASH02'");
+        using var site = SignIn("E1002", "emp@1002");   // the reporting person of DASH02 and DASH03, whose leave of the day waits
         Search(site, "03/05/2019");
         site.PostBack(Dash, null, new Dictionary<string, string>
         {
@@ -84,7 +86,9 @@ public class DashTests
         Assert.EndsWith("/Transactions/TA_UI_Transactions_LeaveSanctionView_Angler.aspx", site.Url);
         Assert.Equal(System.Net.HttpStatusCode.OK, site.Status);
         Assert.Contains(">Dora Ashton<", site.Text);
-        Db.Execute("UPDATE TA_Tbl_Employee SET Reporting_To = NULL WHERE Employee_Code_Id = 'DASH03'");
+        Assert.Contains(">Dirk Ashby<", site.Text);   // each row's labels apart from the other's
+        Db.Execute("DELETE FROM TA_Tbl_LeaveApplication WHERE Reason = 'D01 second'");
+        Db.Execute("UPDATE TA_Tbl_Employee SET Reporting_To = NULL WHERE Employee_Code_Id IN ('DASH02', 'DASH03')");
     }
 
     [PageFact(Dash)]
