@@ -264,11 +264,12 @@ LANGUAGE sql AS $$
                 THEN 0 ELSE 1 END;
 $$;
 
--- Current active news of one banner: NewsPosition is "LeftNewsEvent" or "RightNewsEvent".
+-- Current active news of one banner: NewsPosition is "LeftNewsEvent" or "RightNewsEvent". The id comes
+-- first: the master's news list reads it as the first column.
 CREATE FUNCTION TA_SP_GetNewsBanner(NewsPosition text)
-RETURNS TABLE("NewsEventTitle" text, "NewsEventDescription" text)
+RETURNS TABLE("NewsEventId" int, "NewsEventTitle" text, "NewsEventDescription" text)
 LANGUAGE sql AS $$
-    SELECT n.NewsEventTitle::text, n.NewsEventDescription
+    SELECT n.NewsEventId, n.NewsEventTitle::text, n.NewsEventDescription
     FROM TA_Tbl_NewsEvent n
     WHERE n.IsDeleted = 0 AND n.NewsEventActive = 1
       AND CASE NewsPosition WHEN 'LeftNewsEvent' THEN n.LeftNewsEvent = 1

@@ -180,7 +180,9 @@ public class CalendarTests
     public void D02_The_master_shows_the_bell_whose_link_opens_the_sanction_list_and_the_expiry_pop_up_whose_rows_are_picked()
     {
         Db.Execute("UPDATE TA_Tbl_Employee SET PassportRemindFrom = NULL, VisaRemindFrom = NULL, Visa_expirydate = current_date + 25 WHERE Employee_Id = 7101");
-        using var lead = SignIn("C7101");   // the pending leave of C7102 waits for him; his passport and visa expire soon
+        Db.Execute("DELETE FROM TA_Tbl_LeaveApplication WHERE Employee_Id = 7104");
+        Db.Execute("INSERT INTO TA_Tbl_LeaveApplication (Employee_Id, LeaveType_Id, Leave_FromDate, Leave_ToDate, NumberOfDays, Reason, Status) VALUES (7104, 7100, date_trunc('month', current_date)::date + 19, date_trunc('month', current_date)::date + 19, 1, 'D02 second', 'Pending')");
+        using var lead = SignIn("C7101");   // the pending leaves of C7102 and C7104 wait for him; his passport and visa expire soon
         var html = lead.Get(Page);
 
         // The master's script asks the feed for this page; its pending leave link opens the sanction list.
@@ -188,6 +190,8 @@ public class CalendarTests
         lead.Get(Regex.Match(feed, "href='(Transactions/TA_UI_Transactions_LeaveSanctionView_Angler.aspx[^']*Status=Pending[^']*)'").Groups[1].Value);
         Assert.Equal(System.Net.HttpStatusCode.OK, lead.Status);
         Assert.Contains(">Cal Worker<", lead.Text);
+        Assert.Contains(">Cody Second<", lead.Text);
+        Db.Execute("DELETE FROM TA_Tbl_LeaveApplication WHERE Employee_Id = 7104");
 
         // It opens the pop-up while there is something to show: the second row is picked and put off.
         Assert.Equal("1", lead.Ajax("MasterFile/PassportVisaExpiry.aspx"));
@@ -199,5 +203,17 @@ public class CalendarTests
         Assert.Equal(0L, Db.Scalar("SELECT count(*) FROM TA_Tbl_Employee WHERE Employee_Id = 7101 AND VisaRemindFrom IS NOT NULL"));
         lead.PostBack(popup, null, new Dictionary<string, string> { ["txtRemindme"] = "5", ["__EVENTTARGET"] = "btn_Add" });
         Assert.Equal(5, Convert.ToInt32(Db.Scalar("SELECT VisaRemindFrom - current_date FROM TA_Tbl_Employee WHERE Employee_Id = 7101")));
+    }
+
+    [PageFact("MasterFile/GetNotification.aspx")]
+    public void D02_The_master_lists_the_news_whose_item_shows_its_text()
+    {
+        using var site = SignIn("C7101");
+        var html = site.Get(Page);
+        var feed = site.Ajax(Regex.Match(html, @"masterGet\('/([^']*GetNotification\.aspx\?IsFrom=News)'").Groups[1].Value);
+        Assert.Matches(@"~\d+$", feed);
+        var id = Regex.Match(feed, @"ajaxGetNewsContent\('(\d+)'\);""><i[^>]*></i> Canteen open<").Groups[1].Value;
+        Assert.NotEmpty(id);
+        Assert.Contains("The canteen opens at eight.", site.Ajax(Regex.Match(html, @"masterGet\('/([^']*IsFrom=NewsContent&NewsID=)'").Groups[1].Value + id));
     }
 }
