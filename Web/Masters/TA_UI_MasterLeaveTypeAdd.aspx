@@ -17,6 +17,7 @@
     <asp:Label ID="lbl_Man" runat="server" />
     <asp:RequiredFieldValidator ID="Req_LeaveType" runat="server" ControlToValidate="txt_LeaveType" Display="None" />
     <asp:RequiredFieldValidator ID="RequiredFieldValidator1" runat="server" ControlToValidate="txt_LeaveDesc" Display="None" />
+    <asp:ValidationSummary ID="ValidationSummary1" runat="server" ShowMessageBox="true" ShowSummary="false" />
     <asp:Button ID="btn_cancel" runat="server" OnClick="btn_cancel_Click" />
     <asp:Label ID="lblCountFactor" runat="server" />
     <asp:Label ID="lblGender" runat="server" />

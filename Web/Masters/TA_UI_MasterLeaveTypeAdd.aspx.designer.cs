@@ -23,6 +23,7 @@ public partial class Master_TA_UI_MasterLeaveTypeAdd
     protected global::System.Web.UI.WebControls.Label lbl_Man;
     protected global::System.Web.UI.WebControls.RequiredFieldValidator Req_LeaveType;
     protected global::System.Web.UI.WebControls.RequiredFieldValidator RequiredFieldValidator1;
+    protected global::System.Web.UI.WebControls.ValidationSummary ValidationSummary1;
     protected global::System.Web.UI.WebControls.Button btn_cancel;
     protected global::System.Web.UI.WebControls.Label lblCountFactor;
     protected global::System.Web.UI.WebControls.Label lblGender;

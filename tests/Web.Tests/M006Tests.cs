@@ -35,6 +35,7 @@ public class M006Tests
     public void M13_Leave_types_are_added_listed_viewed_modified_deleted_and_restored()
     {
         using var site = SignIn();
+        Assert.Contains("ValidationSummary1.showmessagebox = \"True\"", site.Get("Masters/TA_UI_MasterLeaveTypeAdd.aspx"));   // an empty name's message shows
         foreach (var (name, gender) in new[] { ("M13 Annual", "All"), ("M13 Maternity", "Female") })
         {
             site.Get("Masters/TA_UI_MasterLeaveTypeAdd.aspx");
