@@ -326,7 +326,7 @@ public partial class Masters_TA_UI_Master_TerminalDatatype : BasePage
 
         LinkButton thisLink = sender as LinkButton;
         int iBookID = System.Convert.ToInt32(thisLink.CommandName);
-        Response.Redirect("TA_UI_Master_TerminalDatatypeModify.aspx?TerminalDatatype_ID=" + Cryptography.Encrypt(Convert.ToString(iBookID), "ENCRYPTION_KEY_PLACEHOLDER"));
+        Response.Redirect("TA_UI_Master_TerminalDatatypeModify.aspx?TerminalDatatype_ID=" + Server.UrlEncode(Cryptography.Encrypt(Convert.ToString(iBookID), "ENCRYPTION_KEY_PLACEHOLDER")));
 
 
     }

@@ -819,7 +819,7 @@ public class Masters_TA_UI_Master_TerminalDatatypeView : Base.BasePage
     //For Redirecting To modify Page
     protected void btnModify_Click(object sender, EventArgs e)
     {
-        Response.Redirect("TA_UI_Master_TerminalDatatypeModify.aspx?TerminalDatatype_ID=" + Cryptographys.Cryptography.Encrypt(Convert.ToString(gintTerminalDatatypeID), "ENCRYPTION_KEY_PLACEHOLDER"));
+        Response.Redirect("TA_UI_Master_TerminalDatatypeModify.aspx?TerminalDatatype_ID=" + Server.UrlEncode(Cryptographys.Cryptography.Encrypt(Convert.ToString(gintTerminalDatatypeID), "ENCRYPTION_KEY_PLACEHOLDER")));
     }
 
     /// <summary>

@@ -42,6 +42,10 @@ public class I3termTests
     {
         int pg = NewType("I3 Postgres", "PostgreSQL", "Server =127.0.0.1;Database=timecheck;Uid=postgres;Pwd=postgres;", "i3_punches");
         int sql = NewType("I3 SqlServer", "RDBMS", "Provider=SQLOLEDB.1;Data Source=127.0.0.1,14330;Initial Catalog=timecheck;User Id=sa;pwd=x;", "i3_swipes");
+        // Ids whose encrypted form holds a '+' (1804: 2Aw+q6RFdQc=, 1816: J26+xQdohU4=), which the links must encode.
+        Db.Execute("UPDATE TA_Tbl_TerminalDatatype SET TerminalDatatype_ID = 1804 WHERE TerminalDatatype_ID = $1", pg);
+        Db.Execute("UPDATE TA_Tbl_TerminalDatatype SET TerminalDatatype_ID = 1816 WHERE TerminalDatatype_ID = $1", sql);
+        (pg, sql) = (1804, 1816);
         using var site = SignIn();
         site.Get(List);
         Assert.Contains("I3 Postgres", site.Text);
