@@ -3,6 +3,9 @@
     <script type="text/javascript">
         function SetAlertMessages() { }
         function MaxLengthh() { }
+        function SetAuthentication() { }
+        function EnableDisableToAndCC() { }
+        function SetFrequency() { }
         function openURL(url) { var f = document.getElementById('<%= iframeReport.ClientID %>'); f.src = url; f.style.display = 'block'; }
     </script>
     <h3><asp:Label ID="lbl_EmailSchedule" runat="server" /></h3>
@@ -40,7 +43,7 @@
     <div id="MonthData" runat="server"><asp:Label ID="Label3" runat="server" /> <asp:Label ID="Label4" runat="server" /> </div>
     <div id="divTowhom" runat="server">
         <asp:Label ID="lblSelectEmployee" runat="server" /> <asp:Label ID="Label1" runat="server" />
-        <asp:RadioButton ID="rbtnEmployee" runat="server" GroupName="ToWhom" AutoPostBack="true" OnCheckedChanged="rbtnEmployee_CheckedChanged" />
+        <asp:RadioButton ID="rbtnEmployee" runat="server" GroupName="ToWhom" Checked="true" AutoPostBack="true" OnCheckedChanged="rbtnEmployee_CheckedChanged" />
         <asp:RadioButton ID="rbtnReportingTo" runat="server" GroupName="ToWhom" AutoPostBack="true" OnCheckedChanged="rbtnReportingTo_CheckedChanged" />
     </div>
     <div id="divAfterDays" runat="server" style="display:none"><asp:CheckBox ID="chkboxReporting" runat="server" /> <asp:Label ID="lblAfter" runat="server" />

@@ -231,8 +231,7 @@ public class M029Tests
         Db.Execute("DELETE FROM TA_Tbl_WhatsAppSchedule WHERE ScheduleName LIKE '%M32'");
         site.Get(WaAdd);
         Assert.Contains("value=\"248\"", site.Text);
-        Click(site, WaAdd, P + "rbtnEmployee", new() { [P + "ToWhom"] = "rbtnEmployee" });
-        Assert.Contains("+15550102901", site.Text);
+        Assert.Contains("+15550102901", site.Text);   // a fresh page sends to the employees picked (the option checked)
         var box = Regex.Match(site.Text, @"name=""([^""]*deletethis)""[^>]*>(?:(?!<tr).)*?E2901", RegexOptions.Singleline).Groups[1].Value;
         Assert.NotEmpty(box);
         Click(site, WaAdd, box, new() { [box] = "on" });
