@@ -147,7 +147,7 @@ public class M004Tests
         site.Get(ShiftList);
         var found = site.PostBack(ShiftList, P + "btnSearch", new Dictionary<string, string> { [P + "txtSearchShort"] = "DFN" });
         Assert.DoesNotContain("GridView1_DXMainTable", found);
-        Assert.Single(Regex.Matches(found, "GridView3_DXDataRow"));
+        Assert.Single(Regex.Matches(found, "GridView3_DXDataRow\\d+\""));
         Assert.Contains(">DFN<", found);
     }
 
