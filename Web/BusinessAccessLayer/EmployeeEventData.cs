@@ -107,7 +107,7 @@ public partial class EmployeeEventData
     }
 
     /// <summary>The employees the group sees with an e-mail address: Employee_Code_Id, EmployeeName, Designation, EmailId.</summary>
-    public DataSet SelectEmployeeEmailId(string parentLevelId, string employeeCode, string employeeName, string userGroupName, string gradeLevel)
+    public DataSet SelectEmployeeEmailId(string parentLevelId, string employeeName, string employeeCode, string userGroupName, string gradeLevel)
     {
         Hashtable param = new Hashtable();
         param.Add("@ParentLevelId", parentLevelId);

@@ -113,6 +113,29 @@ public class ReportcoreTests
         Assert.DoesNotContain("OL003", viewer);
     }
 
+    /// <summary>R01: the report e-mail picker finds the company's employees by the code typed in Employee Id and by name.</summary>
+    [PageFact("Reports/GetEmailIds.aspx")]
+    public void R01_Report_email_picker_finds_employees_by_code_and_by_name()
+    {
+        const string Picker = "Reports/GetEmailIds.aspx?MailType=TO";
+        using var site = SignIn();
+        string Go(string name, string code)
+        {
+            site.Ajax("Masters/TA_UI_Master_getOrg.aspx?level=101");   // the company picked in the organisation filter
+            return site.PostBack(Picker, null, new Dictionary<string, string> { ["__EVENTTARGET"] = "btn_Go", ["__EVENTARGUMENT"] = "",
+                ["txtEmployeeName"] = name, ["txtEmployeeCode"] = code });
+        }
+        site.Get(Picker);
+        var page = Go("", "OL00");
+        Assert.Contains("ol001@example.com", page);
+        Assert.Contains("ol002@example.com", page);
+        Assert.DoesNotContain("ol003@example.com", page);   // another company's
+        page = Go("Lena", "");
+        Assert.Contains("e1003@localhost", page);
+        Assert.DoesNotContain("ol001@example.com", page);
+        Assert.Contains("There is no records", Go("", "ZZ9"));
+    }
+
     [PageFact("Reports/TA_UI_Report_AuditTrail.aspx")]
     public void R15_Audit_trail_report_shows_the_log_of_the_period_and_operation()
     {
