@@ -5,8 +5,8 @@
     <asp:HiddenField ID="hdnLink" runat="server" />
     <h3><asp:Label ID="lblLateEntry" runat="server" /></h3>
     <asp:LinkButton ID="btn_View" runat="server" OnClick="btn_View_Click" />
-    <asp:LinkButton ID="lnktbnexcel" runat="server" OnClick="btnExport_Click" />
-    <asp:LinkButton ID="lnkbtnpdf" runat="server" OnClick="btnExport_Click" />
+    <asp:LinkButton ID="lnktbnexcel" runat="server" Text="Excel" CommandName="excel" OnClick="btnExport_Click" />
+    <asp:LinkButton ID="lnkbtnpdf" runat="server" Text="PDF" CommandName="pdf" OnClick="btnExport_Click" />
     <asp:LinkButton ID="btnCustWindow" runat="server" OnClientClick="return false;" />
     <asp:LinkButton ID="btnBack" runat="server" OnClientClick="history.back(); return false;" />
     <dx:ASPxGridView ID="grv_LateIn" runat="server" OnHtmlRowCreated="grv_LateIn_HtmlRowCreated"><Columns><dx:GridViewDataTextColumn FieldName="Employee_Code_Id" /><dx:GridViewDataTextColumn FieldName="Employee_Name" /><dx:GridViewDataTextColumn FieldName="Department" /><dx:GridViewDataTextColumn FieldName="TitleName" /><dx:GridViewDataTextColumn FieldName="Gender" /><dx:GridViewDataTextColumn FieldName="Date" /><dx:GridViewDataTextColumn FieldName="InTime" /><dx:GridViewDataTextColumn FieldName="LateBy" /><dx:GridViewDataTextColumn FieldName="Reason" /></Columns></dx:ASPxGridView>

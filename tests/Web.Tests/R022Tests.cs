@@ -156,11 +156,22 @@ public class R022Tests
         var viewer = OpenViewer(site, Run(site, "TA_UI_Report_LabourMonthlyAttendance.aspx", "btn_View", new() { ["txtEmployeeId"] = "R202" }));
         Assert.Contains("R202|Rafe Birch|R22 Works|02/06/2025|09:20|17:00|07:40|P", Row(viewer, "02/06/2025"));
         Assert.DoesNotContain("R201", viewer);
-        // Late instances open the late-in grid with the days late.
+        // The menu's Late Entry (page 37) opens the late instances, which open the late-in grid with the days late.
+        var menu = Regex.Match(site.Get("Landing.aspx"), "href='\\.\\./([^']*)' id='37'").Groups[1].Value;
+        Assert.Equal("Reports/TA_UI_Report_LateInstance.aspx", menu);
         Run(site, "TA_UI_Report_LateInstance.aspx", "btn_View", new() { ["Group_Type"] = "rbtlatein" });
         Assert.EndsWith("/Reports/TA_UI_Report_LateInGrid.aspx", site.Url);
         Assert.Contains("R201|Rina Alder|R22 Works|||03/06/2025|09:40|00:40", Row(site.Text, "03/06/2025"));
         Assert.Contains("R202|Rafe Birch|R22 Works|||02/06/2025|09:20|00:20", Row(site.Text, "02/06/2025"));
+        // Its Excel and PDF links export the rows.
+        Assert.Matches("lnktbnexcel[^>]*>Excel</a>(.|\n)*lnkbtnpdf[^>]*>PDF</a>", site.Text);
+        var grid = site.Response.RequestMessage.RequestUri.PathAndQuery;
+        site.PostBack(grid, null, new Dictionary<string, string> { ["__EVENTTARGET"] = Body + "lnktbnexcel", ["__EVENTARGUMENT"] = "" });
+        using (var zip = new System.IO.Compression.ZipArchive(new MemoryStream(site.Response.Content.ReadAsByteArrayAsync().Result)))
+            Assert.Contains("Rafe Birch", new StreamReader(zip.GetEntry("xl/sharedStrings.xml").Open()).ReadToEnd());
+        site.Get(grid);
+        site.PostBack(grid, null, new Dictionary<string, string> { ["__EVENTTARGET"] = Body + "lnkbtnpdf", ["__EVENTARGUMENT"] = "" });
+        Assert.Equal("application/pdf", site.Response.Content.Headers.ContentType?.MediaType);
         Run(site, "TA_UI_Report_LateInstance.aspx", "btn_View", new() { ["Group_Type"] = "rbtlatein", ["txtMinExceptionHours"] = "00:30" });
         Assert.Contains("R201", site.Text);
         Assert.DoesNotContain("02/06/2025", site.Text);

@@ -14,7 +14,7 @@ INSERT INTO TA_Tbl_Page (PageId, displayName, path, ParentId, OrderBy, ParentIdF
     (130, 'Report_EarlyEntry', '../Reports/TA_UI_Report_EarlyEntry.aspx', 810, 9, 810),
     (8135, 'Report_Leave', '../Reports/TA_UI_Report_LeaveApplication.aspx', 810, 10, 810),
     (70, 'Report_Year_Closure', '../Reports/TA_UI_Report_YearClosure.aspx', 810, 11, 810),
-    (37, 'Report_Late_Entry', '../Reports/TA_UI_Report_LateInGrid.aspx', 810, 12, 810),
+    (37, 'Report_Late_Entry', '../Reports/TA_UI_Report_LateInstance.aspx', 810, 12, 810),
     (233, 'Report_XtraGrid_Attendance', '../Reports/TA_UI_XGReportAttendance.aspx', 810, 13, 810)
 ON CONFLICT (PageId) DO NOTHING;
 INSERT INTO TA_Tbl_UserRights (groupId, PageId, viewPrv, addPrv, modifyPrv, deletePrv)
