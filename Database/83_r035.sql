@@ -261,17 +261,31 @@ BEGIN
     ORDER BY d.Code, d.Day;
 END $$;
 
--- Weekly work hours (R08): the processed days of the period (first result) and, per employee and week (Monday
--- start), the days worked and the worked and overtime hours (second result, the report's summary).
+-- The minimum weekly work hours of an employee's category (Monday to Saturday, kept HH:MM) as the category page reads
+-- them (':' for '.', so 44:30 is 44.3), one decimal; 0 without a category or hours.
+CREATE OR REPLACE FUNCTION TA_Fn_R035WeekHours(EmployeeId int)
+RETURNS numeric LANGUAGE sql STABLE AS $$
+    SELECT coalesce((SELECT round(replace(c.MonToSat_WorkHrs, ':', '.')::numeric, 1) FROM TA_Tbl_Employee e
+                     JOIN TA_Tbl_EmployeeCategory c ON c.CategoryId = e.CategoryId
+                     WHERE e.Employee_Id = $1 AND coalesce(c.MonToSat_WorkHrs, '') <> ''), 0.0);
+$$;
+
+-- Weekly work hours (R08): the processed days of the period (first result: each day's in, out, late-in, early-out and
+-- worked hours, also in minutes, and its week) and, per employee and week (Monday start), the days worked and the worked
+-- and overtime hours (second result, the report's summary), with the category, its minimum weekly hours and the minutes
+-- to deduct for the week's holidays and leave (the category's daily hours, kept HH:MM, for each such day).
 CREATE OR REPLACE FUNCTION TA_SP_SelectWeeklyWorkHours(EmpId text, Level text, FromDate text, ToDate text, empName text,
     EmployeeCategory int, EmployeeType int, UserGroupName text, GradeLevel text, swipeCard text, ParentLevelId int,
     Shift int, Designation int, Gender text, empAutoId int)
 RETURNS SETOF refcursor LANGUAGE plpgsql AS $$
 DECLARE c1 refcursor := 'weekly_days'; c2 refcursor := 'weekly_weeks';
 BEGIN
-    OPEN c1 FOR SELECT d.Code AS "Employee_Code_Id", d.EmpName AS "EmployeeName", to_char(d.Day, 'DD/MM/YYYY') AS "Date",
+    OPEN c1 FOR SELECT d.Code AS "Employee_Code_Id", d.EmpName AS "EmployeeName", d.Day AS "Date",
                        coalesce(d.InTime, '') AS "InTime", coalesce(d.OutTime, '') AS "OutTime", d.HrsWork AS "WorkHours",
-                       d.HrsOT AS "OTHours", d.Status AS "Status"
+                       d.HrsOT AS "OTHours", d.Status AS "Status", to_char(d.Day, 'FMDay') AS "Day", d.LateIn AS "LateIn",
+                       d.EarlyOut AS "EarlyExit", d.HrsWork AS "WorkingHours", TA_Fn_ManMinutes(d.LateIn) AS "LateInMins",
+                       TA_Fn_ManMinutes(d.EarlyOut) AS "EarlyOutMins", TA_Fn_ManMinutes(d.HrsWork) AS "TotalMinsWorked",
+                       to_char(date_trunc('week', d.Day), 'YYYYMMDD') AS "weekOrder", TA_Fn_R035WeekHours(d.Employee_Id) AS "DefinedWorkHours"
         FROM TA_Fn_R035Days(FromDate, ToDate, EmpId, empName, Level, ParentLevelId, EmployeeCategory, EmployeeType,
                                           Designation, Gender, swipeCard, empAutoId, Shift) d
         ORDER BY d.Code, d.Day;
@@ -281,10 +295,15 @@ BEGIN
                        to_char(date_trunc('week', d.Day) + interval '6 days', 'DD/MM/YYYY') AS "WeekTo",
                        count(*) FILTER (WHERE d.Status IN ('P', 'OD'))::int AS "WorkedDays",
                        TA_Fn_HhMm(sum(TA_Fn_ManMinutes(d.HrsWork))::int) AS "WorkHours",
-                       TA_Fn_HhMm(sum(TA_Fn_ManMinutes(d.HrsOT))::int) AS "OTHours"
+                       TA_Fn_HhMm(sum(TA_Fn_ManMinutes(d.HrsOT))::int) AS "OTHours",
+                       min(c.CategoryName)::text AS "CategoryName", TA_Fn_R035WeekHours(d.Employee_Id) AS "DefinedWorkHours",
+                       (count(*) FILTER (WHERE d.Status IN ('H', 'L')) * TA_Fn_ManMinutes(min(c.WeekDay_WorkHrs)))::int AS "HoursToDeduct",
+                       TA_Fn_HhMm(sum(TA_Fn_ManMinutes(d.HrsWork))::int) AS "ActualWorkHours"
         FROM TA_Fn_R035Days(FromDate, ToDate, EmpId, empName, Level, ParentLevelId, EmployeeCategory, EmployeeType,
                                           Designation, Gender, swipeCard, empAutoId, Shift) d
-        GROUP BY d.Code, d.EmpName, d.LevelName, date_trunc('week', d.Day)
+        LEFT JOIN TA_Tbl_Employee x ON x.Employee_Id = d.Employee_Id
+        LEFT JOIN TA_Tbl_EmployeeCategory c ON c.CategoryId = x.CategoryId
+        GROUP BY d.Code, d.EmpName, d.LevelName, d.Employee_Id, date_trunc('week', d.Day)
         ORDER BY d.Code, date_trunc('week', d.Day);
     RETURN NEXT c2;
 END $$;

@@ -157,6 +157,32 @@ public class R035Tests
         Assert.DoesNotContain("R501", viewer);
     }
 
+    /// <summary>
+    /// R08: the weekly work hours Excel export (xls), summary and detailed: R501's category (44:30 hours a week, 8 a day)
+    /// with the leave of 6 March to deduct, and the days of each week with their late-in, early-out and worked hours.
+    /// </summary>
+    [PageFact("Reports/TA_UI_Report_WeeklyWorkHours.aspx")]
+    public void R08_Weekly_work_hours_export_has_the_category_hours_leave_and_days()
+    {
+        using var site = SignIn();
+        List<string> Rows(string layout)
+        {
+            Run(site, "TA_UI_Report_WeeklyWorkHours.aspx", "btn_Export", new() { ["txtFromDate"] = "03/03/2025", ["txtToDate"] = "03/15/2025", ["ReportView"] = layout });
+            Assert.Equal("application/vnd.ms-excel", site.Response.Content.Headers.ContentType?.MediaType);
+            var sheet = new NPOI.HSSF.UserModel.HSSFWorkbook(new MemoryStream(site.Response.Content.ReadAsByteArrayAsync().Result)).GetSheetAt(0);
+            return Enumerable.Range(0, sheet.LastRowNum + 1).Select(i => sheet.GetRow(i) == null ? ""
+                : string.Join("|", sheet.GetRow(i).Cells.Select(c => c.ToString()))).ToList();
+        }
+        var rows = Rows("rbtnSummaryReport");
+        Assert.Contains("1|R501|Rita Sol|R5 Staff|44.30|08:00|16:25", rows);
+        Assert.Contains("2|R502|Raul Sand||0.00|00:00|24:50", rows);
+        Assert.Contains("|R502|Raul Sand||0.00|00:00|08:00", rows);     // its second week
+        rows = Rows("rbtnDetailedReport");
+        Assert.Contains("1|R501||Rita Sol||R5 Staff||08:00||16:25|", rows);
+        Assert.Contains("|2|03/04/2025|Tuesday|09:20|17:00|00:20|0|07:40", rows);
+        Assert.Contains("|Cumulative Work Hours Per Week : |||44.3|Total Hours :|00:20|00:00|16:25", rows);
+    }
+
     [PageFact("Reports/TA_UI_Report_Permission.aspx")]
     public void R10_Permission_and_leave_policy_not_allocated_reports()
     {

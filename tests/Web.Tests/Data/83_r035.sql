@@ -29,6 +29,10 @@ INSERT INTO TA_Tbl_Employee (Employee_Code_Id, Employee_FirstName, Employee_Last
     FROM (VALUES ('R501', 'Rita', 'Sol', 'Female', '2024-01-10', 'Accountant'),
                  ('R502', 'Raul', 'Sand', 'Male', '2024-02-15', 'Storekeeper')) v(code, fn, ln, g, doj, t);
 INSERT INTO TA_Tbl_Org_Levels (LevelId, LevelName, ParentLevelId, OrgLevelId) VALUES (8350, 'R5 Section', 101, 2);
+-- R501's category: 44:30 hours a week at least, 8 hours a day.
+INSERT INTO TA_Tbl_EmployeeCategory (CategoryName, MonToSat_WorkHrs, WeekDay_WorkHrs) VALUES ('R5 Staff', '44:30', '08:00');
+UPDATE TA_Tbl_Employee SET CategoryId = (SELECT max(c.CategoryId) FROM TA_Tbl_EmployeeCategory c WHERE c.CategoryName = 'R5 Staff')
+    WHERE Employee_Code_Id = 'R501';
 INSERT INTO TA_Tbl_EmployeeLevel (EmployeeId, LevelId, EffectiveDate)
     SELECT e.Employee_Id, 8350, DATE '2024-01-01' FROM TA_Tbl_Employee e WHERE e.Employee_Code_Id LIKE 'R50_';
 INSERT INTO TA_Tbl_Shift (Level_Id, Shift_Name, Shift_ShortName, Shift_StartTime, Shift_EndTime, Shift_TotalWorkingHours)
