@@ -232,6 +232,10 @@ public class R035Tests
             Assert.Contains("0.25", sheet);
             Assert.DoesNotContain("R502", sheet);
 
+            // The viewer finds its (blank) summary layout file and shows the days with their deductions.
+            var viewer = OpenViewer(site, Run(site, "TA_UI_Report_DailyWagesDeduction.aspx", "btn_View", new() { ["rbReportType"] = "1" }));
+            Assert.Contains("RptDailyWagesWelronix_Summary", viewer);
+            Assert.Matches("R501(.|\\n)*04/03/2025(.|\\n)*0\\.25", viewer);
             var page = Run(site, "TA_UI_Report_DailyWagesDeduction.aspx", "btn_View", new() { ["txtFromDate"] = Future });
             Assert.Contains("Enter valid From Date", page);
             Assert.DoesNotContain("window.open", page);
