@@ -2,7 +2,6 @@
 <asp:Content ID="Content1" ContentPlaceHolderID="BodyContentPH" runat="server">
     <script type="text/javascript">
         function MaxLengthh() { } function SetAlertMessages() { } function SetAlertCheckDate() { }
-        if (!window.$) { window.$ = function () { return { tab: function () { } }; }; }
     </script>
     <asp:HiddenField ID="Hidden1" runat="server" /><asp:HiddenField ID="hdAttendance" runat="server" /><asp:HiddenField ID="hdApproval" runat="server" /><asp:HiddenField ID="hdException" runat="server" />
     <h3><asp:Label ID="lbl_DashHeader" runat="server" /></h3><asp:Label ID="lblDemo" runat="server" /> <asp:Label ID="TimeOfPrice" runat="server" />

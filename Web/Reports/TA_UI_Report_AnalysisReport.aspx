@@ -4,12 +4,6 @@
         function MaxLengthh() { }
         function SetAlertMessages() { }
         function SetAlertCheckDate() { }
-        if (typeof window.$ === 'undefined') {
-            window.$ = function (a) {
-                if (typeof a === 'function') { window.addEventListener('load', a); return; }
-                return { tab: function () { } };
-            };
-        }
         function hv(id) { var e = document.getElementById('ctl00_BodyContentPH_' + id); return e ? e.value : ''; }
         // Plain SVG bars: one bar per value, its label under it.
         function drawBars(target, values, names, color) {

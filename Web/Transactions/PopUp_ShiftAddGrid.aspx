@@ -4,6 +4,7 @@
 <html id="htmlSelectEmpPop" runat="server">
 <head runat="server">
     <title>Select employee</title>
+    <script type="text/javascript" src="../plugins/jquery/jquery.min.js"></script>
     <link id="stylebootstrap" runat="server" rel="stylesheet" type="text/css" />
     <link id="stylefontawesome" runat="server" rel="stylesheet" type="text/css" />
     <link id="styleAdminLTE" runat="server" rel="stylesheet" type="text/css" />
