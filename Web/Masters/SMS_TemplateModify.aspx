@@ -2,7 +2,7 @@
 <asp:Content ID="Content1" ContentPlaceHolderID="BodyContentPH" runat="server">
     <script type="text/javascript">
         function SetAlertMessages() { }
-        function navi(url) { var f = document.getElementById('frmReceivers'); f.src = url; document.getElementById('divReceivers').style.display = 'block'; return false; }
+        function navi(url) { var f = document.getElementById('frmReceivers'); f.src = url; $('#divReceivers').modal('show'); return false; }
         function openURL(url) { window.open(url); }
     </script>
     <h3><asp:Label ID="lbl_Header" runat="server" /></h3>
@@ -13,7 +13,7 @@
        <asp:LinkButton ID="lnkbtnChooseFilter" runat="server" OnClick="btnChooseFilters_Click" /></p>
     <p><asp:Label ID="lblReceivers" runat="server" /> <asp:TextBox ID="txtReceivers" runat="server" />
        <asp:LinkButton ID="btn_AddReceivers" runat="server" /></p>
-    <div id="divReceivers" style="display:none"><asp:Label ID="lblreceivershdr" runat="server" /><iframe id="frmReceivers" style="width:100%;height:300px"></iframe></div>
+    <div id="divReceivers" class="modal" style="display:none"><div class="modal-dialog modal-lg"><div class="modal-content"><asp:Label ID="lblreceivershdr" runat="server" /><iframe id="frmReceivers" style="width:100%;height:300px;border:0"></iframe></div></div></div>
     <div id="lateEntry" runat="server" style="display:none"><asp:Label ID="lbllateNotifcation" runat="server" /> <asp:Label ID="lbllateNotification1" runat="server" /> <asp:TextBox ID="txtlateNotification" runat="server" /></div>
     <div id="Continuous_lateEntry" runat="server" style="display:none"><asp:Label ID="lblContinuousLateEntry" runat="server" /> <asp:TextBox ID="txtContinuousLateEntry" runat="server" /> <asp:Label ID="lblContinuousLateEntry1" runat="server" /></div>
     <div id="LessHours" runat="server" style="display:none"><asp:Label ID="lbllessHoursLimit" runat="server" /> <asp:TextBox ID="txtlessHoursLimit" runat="server" /></div>

@@ -15,7 +15,7 @@
         function OpenPicker() {
             var f = byEnd('iframePopup');
             f.src = '../Transactions/PopUp_ShiftAllocation.aspx';
-            f.parentNode.style.display = 'block';
+            $('#myModal').modal('show');
             return false;
         }
         // Single employee by code: listed, then the page reloads.
@@ -34,7 +34,7 @@
     <asp:HiddenField ID="hdnSelectedLat" runat="server" />
     <asp:HiddenField ID="hdnSelectedLong" runat="server" />
     <div id="map"></div>
-    <div style="display:none"><iframe id="iframePopup" width="800" height="500"></iframe></div>
+    <div id="myModal" class="modal" style="display:none"><div class="modal-dialog modal-lg"><div class="modal-content"><iframe id="iframePopup" width="800" height="500"></iframe></div></div></div>
     <table>
         <tr><td>Geofence</td><td><asp:DropDownList ID="ddl_Fencing" runat="server" /></td></tr>
         <tr><td>From</td><td><asp:TextBox ID="txt_StartDate" runat="server" /></td></tr>

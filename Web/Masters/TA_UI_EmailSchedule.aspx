@@ -8,8 +8,8 @@
         function EnableDisableToAndCC() { }
         function EnableChooseFilters() { }
         function SetFrequency() { }
-        function openURL(url) { window.open(url); }
-        function OpenEmailIds(type) { var f = document.getElementById('frmEmailIds'); f.src = 'GetEmailIds.aspx?MailType=' + type; f.style.display = 'block'; return false; }
+        function openURL(url) { document.getElementById('frmReport').src = url; $('#myModalReport').modal('show'); }
+        function OpenEmailIds(type) { var f = document.getElementById('frmEmailIds'); f.src = 'GetEmailIds.aspx?MailType=' + type; $('#myModal').modal('show'); return false; }
     </script>
     <h3><asp:Label ID="lbl_EmailSchedule" runat="server" /></h3>
     <asp:SiteMapPath ID="site" runat="server" />
@@ -59,7 +59,8 @@
     <p><asp:Label ID="lblTimeToSend" runat="server" />* <asp:TextBox ID="txtTimeToSend" runat="server" /></p>
     <p><asp:Label ID="lblApprovalTO" runat="server" /> <asp:TextBox ID="txtToemailID" runat="server" /> <asp:LinkButton ID="btnApprovalTO" runat="server" OnClientClick="return OpenEmailIds('TO');" /></p>
     <p><asp:Label ID="lblApprovalCC" runat="server" /> <asp:TextBox ID="txtCCemailID" runat="server" /> <asp:LinkButton ID="btnApprovalCC" runat="server" OnClientClick="return OpenEmailIds('CC');" /></p>
-    <iframe id="frmEmailIds" style="display:none;width:100%;height:400px"></iframe>
+    <div id="myModal" class="modal" style="display:none"><div class="modal-dialog modal-lg"><div class="modal-content"><iframe id="frmEmailIds" style="width:100%;height:400px;border:0"></iframe></div></div></div>
+    <div id="myModalReport" class="modal" style="display:none"><div class="modal-dialog modal-lg"><div class="modal-content"><iframe id="frmReport" style="width:100%;height:500px;border:0"></iframe></div></div></div>
     <p><asp:Label ID="lblEmailTemplate" runat="server" /></p>
     <p><asp:Label ID="lblSubject" runat="server" /> <asp:TextBox ID="txtSubject" runat="server" /></p>
     <textarea id="editor" runat="server" rows="6" cols="60"></textarea>

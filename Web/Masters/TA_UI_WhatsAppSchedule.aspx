@@ -3,7 +3,7 @@
     <script type="text/javascript">
         function SetAlertMessages() { }
         function MaxLengthh() { }
-        function openURL(url) { var f = document.getElementById('<%= iframeReport.ClientID %>'); f.src = url; f.style.display = 'block'; }
+        function openURL(url) { var f = document.getElementById('<%= iframeReport.ClientID %>'); f.src = url; $('#myModalReport').modal('show'); }
     </script>
     <h3><asp:Label ID="lbl_EmailSchedule" runat="server" /></h3>
     <asp:SiteMapPath ID="site" runat="server" Visible="false" />
@@ -14,7 +14,7 @@
     <asp:HiddenField ID="hdnCompanyId" runat="server" Value="0" />
     <iframe id="iframePopup" runat="server" style="display:none"></iframe>
     <asp:Label ID="lbl_ReportName" runat="server" />
-    <iframe id="iframeReport" runat="server" style="display:none;width:100%;height:400px"></iframe>
+    <div id="myModalReport" class="modal" style="display:none"><div class="modal-dialog modal-lg"><div class="modal-content"><iframe id="iframeReport" runat="server" style="width:100%;height:500px;border:0"></iframe></div></div></div>
     <table>
         <tr><td><asp:Label ID="lblScheduleName" runat="server" />*</td><td><asp:TextBox ID="txtScheduleName" runat="server" MaxLength="100" /></td></tr>
         <tr><td><asp:Label ID="lblReportName" runat="server" />*</td><td><asp:DropDownList ID="ddlReportName" runat="server" />

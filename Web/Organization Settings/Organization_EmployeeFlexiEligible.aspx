@@ -27,7 +27,7 @@
     </table>
     <asp:LinkButton ID="btn_View" runat="server" OnClick="btn_View_Click" CausesValidation="false" />
     <asp:Button ID="btnPageButton" runat="server" OnClick="btnPageButton_Click" style="display:none" CausesValidation="false" />
-    <iframe id="ctl00_BodyContentPH_iframePopup" src="about:blank" style="width:100%;height:500px;border:0"></iframe>
+    <div id="myModal" class="modal" style="display:none"><div class="modal-dialog modal-lg"><div class="modal-content"><iframe id="ctl00_BodyContentPH_iframePopup" src="about:blank" style="width:100%;height:500px;border:0"></iframe></div></div></div>
     <script type="text/javascript">
         function SetAlertMessages() { }
         function SetAlertCheckDate() { }

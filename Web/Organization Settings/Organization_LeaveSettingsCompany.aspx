@@ -4,7 +4,7 @@
     <asp:SiteMapPath ID="site" runat="server" />
     <h2><asp:Label ID="lbl_Header" runat="server" Text="Leave Settings - Company" /></h2>
     <asp:Label ID="lblSelectEmployee" runat="server" Text="Select employees" />
-    <iframe id="iframePopup" runat="server" style="width:100%;height:400px;border:0"></iframe>
+    <div id="myModal" class="modal" style="display:none"><div class="modal-dialog modal-lg"><div class="modal-content"><iframe id="iframePopup" runat="server" style="width:100%;height:400px;border:0"></iframe></div></div></div>
     <asp:Label ID="lbl_IndicatesMandatoryFields" runat="server" />
     <asp:Label ID="lbl_Error" runat="server" ForeColor="Red" />
     <table>
@@ -24,7 +24,7 @@
                 <asp:RadioButton ID="rbtSecondLevelNo" runat="server" GroupName="SecondLevel" Text="No" /></td></tr>
         <tr><td><asp:Label ID="lblApprovalCC" runat="server" Text="Approval CC" /></td>
             <td><asp:TextBox ID="txtApprovalCC" runat="server" Width="400" />
-                <asp:Button ID="btnApprovalCC" runat="server" Text="..." OnClick="btnApprovalCC_Click" CausesValidation="false" /></td></tr>
+                <asp:Button ID="btnApprovalCC" runat="server" Text="..." OnClick="btnApprovalCC_Click" CausesValidation="false" data-toggle="modal" data-target="#myModal" /></td></tr>
         <tr><td><asp:Label ID="lblDailyReportTO" runat="server" Text="Daily report To" /></td><td><asp:TextBox ID="txtDailyReportTO" runat="server" Width="400" /></td></tr>
         <tr><td><asp:Label ID="lblDailyReportCC" runat="server" Text="Daily report CC" /></td><td><asp:TextBox ID="txtDailyReportCC" runat="server" Width="400" /></td></tr>
     </table>

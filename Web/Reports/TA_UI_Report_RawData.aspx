@@ -6,6 +6,7 @@
         function MaxLengthh() { }
         function SetAlertMessages() { }
         function SetAlertCheckDate() { }
+        function GethiddenValue() { }
     </script>
     <asp:Label ID="lblRawData" runat="server" />
     <asp:SiteMapPath ID="site" runat="server" Visible="false" />

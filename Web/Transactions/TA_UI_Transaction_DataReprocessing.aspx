@@ -7,7 +7,7 @@
         function OpenPicker() {
             var f = byEnd('iframePopup');
             f.src = 'PopUp_ShiftAllocation.aspx';
-            f.parentNode.style.display = 'block';
+            $('#myModal').modal('show');
             return false;
         }
     </script>
@@ -20,9 +20,9 @@
     <asp:HiddenField ID="hdnProgress" runat="server" />
     <ajaxToolkit:ModalPopupExtender ID="popupProgress" runat="server" TargetControlID="hdnProgress" PopupControlID="pnlProgress" />
     <asp:UpdatePanel ID="upLeave" runat="server" />
-    <div style="display:none">
+    <div id="myModal" class="modal" style="display:none"><div class="modal-dialog modal-lg"><div class="modal-content">
         <asp:Label ID="lblSelectEmployee" runat="server" /><iframe id="iframePopup" runat="server" width="800" height="500"></iframe>
-    </div>
+    </div></div></div>
     <asp:Label ID="lblError" runat="server" ForeColor="Red" />
     <asp:Label ID="lbl_IndicatesMandatoryFields" runat="server" />
     <div>

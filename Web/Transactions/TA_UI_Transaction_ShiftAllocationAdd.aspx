@@ -26,7 +26,7 @@
         function OpenPicker() {
             var f = byEnd('iframePopup');
             f.src = 'PopUp_ShiftAllocation.aspx';
-            f.parentNode.style.display = 'block';
+            $('#myModal').modal('show');
             return false;
         }
         // Single employee: picks the employee by code, then reloads the page with him listed.
@@ -49,9 +49,9 @@
     <asp:HiddenField ID="hdnProgress" runat="server" />
     <ajaxToolkit:ModalPopupExtender ID="popupProgress" runat="server" TargetControlID="hdnProgress" PopupControlID="pnlProgress" />
     <asp:UpdatePanel ID="upLeave" runat="server" />
-    <div style="display:none">
+    <div id="myModal" class="modal" style="display:none"><div class="modal-dialog modal-lg"><div class="modal-content">
         <asp:Label ID="lblSelectEmployee" runat="server" /><iframe id="iframePopup" runat="server" width="800" height="500"></iframe>
-    </div>
+    </div></div></div>
     <div style="display:none">
         <asp:Label ID="lblDataView" runat="server" /><iframe id="iframePopup2" runat="server"></iframe>
     </div>

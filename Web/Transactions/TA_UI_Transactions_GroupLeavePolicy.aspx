@@ -7,7 +7,7 @@
         // Add opens the employee selection pop-up in the frame.
         function OpenEmployeePopup() {
             var f = document.getElementById('<%= iframePopup.ClientID %>');
-            f.src = 'TA_UI_Transactions_GroupLeavePolicy_Popup.aspx'; f.style.display = '';
+            f.src = 'TA_UI_Transactions_GroupLeavePolicy_Popup.aspx'; $('#myModal').modal('show');
             return false;
         }
     </script>
@@ -20,7 +20,7 @@
     <asp:Label ID="lblError" runat="server" />
     <asp:Label ID="lbl_IndicatesMandatoryFields" runat="server" />
     <asp:Label ID="lblSelectEmployee" runat="server" />
-    <iframe id="iframePopup" runat="server" style="display:none;width:100%;height:500px"></iframe>
+    <div id="myModal" class="modal" style="display:none"><div class="modal-dialog modal-lg"><div class="modal-content"><iframe id="iframePopup" runat="server" style="width:100%;height:500px;border:0"></iframe></div></div></div>
     <asp:Label ID="lbl_SelectedEmployees" runat="server" />
     <asp:LinkButton ID="btn_Add" runat="server" OnClientClick="return OpenEmployeePopup();" />
     <asp:GridView ID="grv_Employees" runat="server" AutoGenerateColumns="false" AllowPaging="true" PageSize="50"

@@ -13,7 +13,7 @@
                 + '&FromDate=' + v('<%= txtFromDate.ClientID %>') + '&ToDate=' + v('<%= txtToDate.ClientID %>')
                 + '&SwipesType=' + v('<%= ddlSwipesType.ClientID %>') + '&VoidUnVoid=' + v('<%= ddlVoidUnVoid.ClientID %>')
                 + '&SwipeCard=' + v('<%= txtSwipeCard.ClientID %>');
-            var f = document.getElementById('frmSwipes'); f.src = url; f.style.display = 'block';
+            document.getElementById('frmSwipes').src = url; $('#myModal').modal('show');
             return false;
         }
     </script>
@@ -49,5 +49,5 @@
     </table>
     <asp:LinkButton ID="btn_View" runat="server" OnClientClick="return ViewSwipes();" />
     <asp:Label ID="lblDataView" runat="server" />
-    <iframe id="frmSwipes" style="display:none;width:100%;height:500px"></iframe>
+    <div id="myModal" class="modal" style="display:none"><div class="modal-dialog modal-lg"><div class="modal-content"><iframe id="frmSwipes" style="width:100%;height:500px;border:0"></iframe></div></div></div>
 </asp:Content>
