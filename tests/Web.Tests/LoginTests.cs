@@ -32,6 +32,23 @@ public class LoginTests
         }
     }
 
+    /// <summary>
+    /// The sign-in page's browser check (MajorVersion below 7 alerts): App_Browsers gives Mono the
+    /// version of current browsers, which its browscap.ini reports as 0.
+    /// </summary>
+    [Theory]
+    [InlineData("Mozilla/5.0 (X11; Linux x86_64) AppleWebKit/537.36 (KHTML, like Gecko) HeadlessChrome/131.0.0.0 Safari/537.36", false)]
+    [InlineData("Mozilla/5.0 (X11; Linux x86_64; rv:128.0) Gecko/20100101 Firefox/128.0", false)]
+    [InlineData("Mozilla/4.0 (compatible; MSIE 6.0; Windows NT 5.1)", true)]
+    public void L01_Sign_in_page_warns_only_browsers_older_than_IE_7(string userAgent, bool warned)
+    {
+        using var http = new HttpClient();
+        http.DefaultRequestHeaders.UserAgent.ParseAdd(userAgent);
+        var page = http.GetStringAsync("http://127.0.0.1:8080/Index.aspx").Result;
+        Assert.Contains("txt_UserName", page);
+        Assert.Equal(warned, page.Contains("alert('The Site is browser compactable with IE 8 and above versions')"));
+    }
+
     [Theory]
     [InlineData("E1001", "wrong")]
     [InlineData("nobody", "emp@1001")]
