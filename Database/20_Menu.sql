@@ -348,8 +348,16 @@ LANGUAGE sql AS $$
     WHERE upper(e.Employee_Code_Id) = upper(EmployeeId) AND e.IsDeleted = 0;
 $$;
 
--- Records one manual or web punch. A time given with its date (the web clock-in's "MM/dd/yyyy
--- HH:mm:ss") keeps its time of day only, as the other punches store InTime and OutTime.
+-- The time of day of a punch's time text, as its writers give it: with its date before it (the
+-- web clock-in's "MM/dd/yyyy HH:mm:ss"), in 12 hours ("03:00:00 PM") or in 24 hours with the
+-- AM/PM mark after it (the master's "HH:mm:ss tt", "14:05:33 PM", whose mark is left out).
+CREATE FUNCTION TA_Fn_TimeOfDay(Tm text)
+RETURNS time LANGUAGE sql IMMUTABLE AS $$
+    SELECT nullif(regexp_replace(regexp_replace(trim($1), '^[^ :]+ ', ''), '^((1[3-9]|2[0-3]|00)[0-9:.]*) *[AaPp][Mm]$', '\1'), '')::time;
+$$;
+
+-- Records one manual or web punch, its in and out times as times of day (HH24:MI:SS), as the
+-- other punches store InTime and OutTime.
 CREATE FUNCTION TA_SP_InsertManualEntry(EmployeeId text, PunchDate timestamp, InDate text, InTime text,
     InPunchType text, OutDate text, OutTime text, OutPunchType text, InTerminal int, OutTerminal int,
     Reason text, ApprovedBy int, WorkFlowStatus text, WorkFlowDate text, AddedBy int,
@@ -358,8 +366,8 @@ RETURNS void LANGUAGE sql AS $$
     INSERT INTO TA_Tbl_ManualEntry (EmployeeId, PunchDate, InDate, InTime, InPunchType, OutDate, OutTime,
         OutPunchType, InTerminal, OutTerminal, Reason, ApprovedBy, WorkFlowStatus, WorkFlowDate, AddedBy,
         YearSettingsId, SpecialEntry, EntryType)
-    VALUES (EmployeeId, PunchDate::date, nullif(InDate, ''), nullif(regexp_replace(InTime, '^[^ :]+ ', ''), ''), nullif(InPunchType, ''),
-        nullif(OutDate, ''), nullif(regexp_replace(OutTime, '^[^ :]+ ', ''), ''), nullif(OutPunchType, ''), InTerminal, OutTerminal, Reason,
+    VALUES (EmployeeId, PunchDate::date, nullif(InDate, ''), to_char(TA_Fn_TimeOfDay(InTime), 'HH24:MI:SS'), nullif(InPunchType, ''),
+        nullif(OutDate, ''), to_char(TA_Fn_TimeOfDay(OutTime), 'HH24:MI:SS'), nullif(OutPunchType, ''), InTerminal, OutTerminal, Reason,
         ApprovedBy, WorkFlowStatus, WorkFlowDate, AddedBy, nullif(YearSettingsId, '')::int, SpecialEntry, EntryType);
 $$;
 

@@ -88,7 +88,8 @@ ALTER TABLE TA_Tbl_ManualEntry ADD COLUMN IF NOT EXISTS Remarks varchar(500);
 -- empty for any), punch dates, employee code, name and card, and the levels given (comma-separated,
 -- empty for all). AllEmployees = 0 keeps them to the approver's own: entries of the employees who
 -- report to the approver, and forwarded (or later) entries of those whose sanction authority the
--- approver is. SelectedRecords starts at 0 for the page's ticks.
+-- approver is. In and out as "MM/dd/yyyy - hh:mm:ss AM", the four parts the pop-up splits.
+-- SelectedRecords starts at 0 for the page's ticks.
 CREATE FUNCTION TA_SP_GetManualEntrySanctionDetails(EmpAutoId int, LevelId text, Status text, EmployeeId text,
     EmployeeName text, EmployeeCategory int, EmployeeType int, FromDate text, ToDate text, SwipeCard text,
     UserGroupName text, ParentLevelId int, AllEmployees int)
@@ -101,8 +102,8 @@ BEGIN
     RETURN QUERY
     SELECT m.ManualEntryId, trim(coalesce(e.Employee_FirstName, '') || ' ' || coalesce(e.Employee_LastName, '')),
            e.Employee_Code_Id::text, e.Employee_FirstName::text, to_char(m.PunchDate, 'MM/DD/YYYY'),
-           CASE WHEN m.InDate IS NULL THEN '' ELSE m.InDate || ' ' || m.InTime END,
-           CASE WHEN m.OutDate IS NULL THEN '' ELSE m.OutDate || ' ' || m.OutTime END,
+           coalesce(to_char(nullif(m.InDate, '')::date, 'MM/DD/YYYY') || ' - ' || to_char(TA_Fn_TimeOfDay(m.InTime), 'HH12:MI:SS AM'), ''),
+           coalesce(to_char(nullif(m.OutDate, '')::date, 'MM/DD/YYYY') || ' - ' || to_char(TA_Fn_TimeOfDay(m.OutTime), 'HH12:MI:SS AM'), ''),
            coalesce(m.WorkFlowStatus, 'Pending')::text, m.Reason::text, 0
     FROM TA_Tbl_ManualEntry m
     JOIN TA_Tbl_Employee e ON e.Employee_Code_Id = m.EmployeeId AND e.IsDeleted = 0

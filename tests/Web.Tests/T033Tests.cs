@@ -220,6 +220,40 @@ public class T033Tests
         Assert.Equal("Approved Approved", Status(clockIn) + " " + Status(breakOut));
     }
 
+    [PageFact(Sanction)]
+    public void T29_The_masters_shift_punches_are_stored_as_times_of_day_and_listed_with_twelve_hour_entries_for_approval()
+    {
+        Db.Execute("DELETE FROM TA_Tbl_ManualEntry WHERE EmployeeId = '18000000'");
+        // The master punches only on a day with a shift.
+        Db.Execute("INSERT INTO TA_Tbl_TemporaryShiftAllocation (EmployeeId, FromDate, ToDate, ShiftId) SELECT e.Employee_Id, current_date, current_date, s.Shift_Id " +
+            "FROM TA_Tbl_Employee e, TA_Tbl_Shift s WHERE e.Employee_Code_Id = '18000000' AND s.Shift_ShortName = 'AD'");
+        try
+        {
+            using (var puncher = SignIn("18000000", "emp@1001"))
+                foreach (var anchor in new[] { "ctl00$A2", "ctl00$A4" }) // Shift In, Shift Out
+                {
+                    puncher.Get("Landing.aspx");
+                    Click(puncher, "Landing.aspx", anchor);
+                }
+            Assert.Equal(2L, Db.Scalar("SELECT count(*) FROM TA_Tbl_ManualEntry WHERE EmployeeId = '18000000' AND coalesce(InTime, OutTime) ~ '^[0-9]{2}:[0-9]{2}:[0-9]{2}$'"));
+            // An on-duty day's entry keeps its 12-hour times.
+            int onDuty = Convert.ToInt32(Db.Scalar("INSERT INTO TA_Tbl_ManualEntry (EmployeeId, PunchDate, InDate, InTime, OutDate, OutTime, Reason, WorkFlowStatus, EntryType) " +
+                "VALUES ('18000000', current_date - 1, to_char(current_date - 1, 'MM/DD/YYYY'), '09:00:00 AM', to_char(current_date - 1, 'MM/DD/YYYY'), '03:00:00 PM', 'T29 site visit', 'Pending', 2) RETURNING ManualEntryId"));
+
+            using var site = SignIn();
+            var popup = OpenApproval(site);
+            Assert.Contains("Web Shift Out fromManualPunch", site.Text);
+            Assert.Contains("03:00:00 PM", site.Text);
+            Assert.Contains("alert('Saved Successfully')", Alerts(Decide(site, popup, onDuty, "btnApproved")));
+            Assert.Equal("Approved", Status(onDuty));
+        }
+        finally
+        {
+            Db.Execute("DELETE FROM TA_Tbl_TemporaryShiftAllocation WHERE EmployeeId = (SELECT Employee_Id FROM TA_Tbl_Employee WHERE Employee_Code_Id = '18000000')");
+            Db.Execute("DELETE FROM TA_Tbl_ManualEntry WHERE EmployeeId = '18000000'");
+        }
+    }
+
     [PageFact("Transactions/TA_UI_Transactions_SwipesHandlingList.aspx")]
     public void T19_Swipes_of_a_company_are_voided_and_restored()
     {
