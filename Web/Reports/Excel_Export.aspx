@@ -4,8 +4,8 @@
     <asp:Label ID="ACTHOLOT" runat="server" Visible="false" />
     <asp:Label ID="ACTHRSOT" runat="server" Visible="false" />
     <asp:Label ID="ACTOFFOT" runat="server" Visible="false" />
-    <asp:Label ID="HOLOT" runat="server" Visible="false" />
-    <asp:Label ID="HRSOT" runat="server" Visible="false" />
+    <asp:Label ID="HOLOT" runat="server" Visible="false" Text="Holiday OT" />
+    <asp:Label ID="HRSOT" runat="server" Visible="false" Text="Hours OT" />
     <asp:Label ID="IsSubTot_Rqurd" runat="server" Visible="false" />
     <asp:Label ID="Modified_Spec_HolOTHrs1" runat="server" Visible="false" />
     <asp:Label ID="Modified_Spec_HolOTHrs2" runat="server" Visible="false" />
@@ -13,7 +13,7 @@
     <asp:Label ID="Modified_Spec_NormOTHrs2" runat="server" Visible="false" />
     <asp:Label ID="Modified_Spec_OffOTHrs1" runat="server" Visible="false" />
     <asp:Label ID="Modified_Spec_OffOTHrs2" runat="server" Visible="false" />
-    <asp:Label ID="OFFOT" runat="server" Visible="false" />
+    <asp:Label ID="OFFOT" runat="server" Visible="false" Text="Weekly Off OT" />
     <asp:Label ID="SPEC_HOLOT1" runat="server" Visible="false" />
     <asp:Label ID="SPEC_HOLOT2" runat="server" Visible="false" />
     <asp:Label ID="SPEC_NormOT1" runat="server" Visible="false" />

@@ -328,6 +328,7 @@ public class ManualTests
         using var zip = new System.IO.Compression.ZipArchive(new MemoryStream(site.Response.Content.ReadAsByteArrayAsync().Result));
         var sheet = string.Concat(zip.Entries.Where(z => z.FullName.StartsWith("xl/")).Select(z => new StreamReader(z.Open()).ReadToEnd()));
         Assert.Matches("(?s)>Sl.No.<.*>Employee ID<.*>ActOffOT<.*>MANO1<.*>09:00<.*>MANO2<.*>05:00<", sheet);
+        Assert.Matches("(?s)>Hours OT<.*>Weekly Off OT<.*>Holiday OT<", sheet);
         Assert.DoesNotContain("SPEC_NormOT1", sheet); // the company's shifts have no special OT
         var cells = Regex.Matches(sheet, "<row.*?</row>").Select(r => Regex.Matches(r.Value, "<c ").Count).ToList();
         Assert.Equal(new[] { 20, 20, 20, 20 }, cells); // the heading and the three days, column under column
