@@ -149,11 +149,13 @@ RETURNS int[] LANGUAGE sql IMMUTABLE AS $$
 $$;
 
 -- The employees of the company's levels (narrowed by code and name) allocated the current shift
--- on a day of the period; a group of individual users sees only itself.
+-- on a day of the period; a group of individual users sees only itself. Each row carries the
+-- period and the current shift, which the page's XML of the ticked rows hands to the overlap check.
 CREATE OR REPLACE FUNCTION TA_SP_SelectEmployeeForShiftReAllocation(FromDate text, ToDate text, EmployeeId text, CurrentShiftId int,
     EmployeeName text, UserGroupName text, ParentLevelId int, EmpAutoId int)
-RETURNS TABLE("Employee_Code_Id" text, "EmpName" text, "SelectedRecords" text, "EmployeeAutoID" int) LANGUAGE sql AS $$
-    SELECT e.Employee_Code_Id::text, trim(coalesce(e.Employee_FirstName, '') || ' ' || coalesce(e.Employee_LastName, '')), '0', e.Employee_Id
+RETURNS TABLE("Employee_Code_Id" text, "EmpName" text, "SelectedRecords" text, "EmployeeAutoID" int, "FromDate" text, "ToDate" text,
+              "CurrentShiftId" int) LANGUAGE sql AS $$
+    SELECT e.Employee_Code_Id::text, trim(coalesce(e.Employee_FirstName, '') || ' ' || coalesce(e.Employee_LastName, '')), '0', e.Employee_Id, $1, $2, $4
     FROM TA_Tbl_Employee e
     WHERE e.IsDeleted = 0
       AND TA_Fn_EmployeeLevelId(e.Employee_Id)::text = ANY (string_to_array((SELECT n."Nodes" FROM TA_SP_GetNodes($7, '') n), ','))
@@ -165,10 +167,11 @@ RETURNS TABLE("Employee_Code_Id" text, "EmpName" text, "SelectedRecords" text, "
     ORDER BY e.Employee_Code_Id;
 $$;
 
--- The employees whose allocation the new shift would clash with: a day from today on on which
--- the shift allocated overlaps the new shift worked the day before (a night shift running into
--- it), or the new shift overlaps it worked the day after. First table the employees, second the
--- first clash named ("code on date").
+-- The employees whose allocation the new shift would clash with. The days that change are those
+-- of each row's period (FromDate, ToDate) that hold its current shift; a clash is a day next to
+-- one that keeps its shift: the day before, when its shift runs into the new one (a night shift),
+-- or the day after, when the new shift runs into it. First table the employees, second the first
+-- clash named ("code on date").
 CREATE OR REPLACE FUNCTION TA_SP_SelectOverLappedEmployee(ShiftId int, EmpAutoId int, Employees text)
 RETURNS SETOF refcursor LANGUAGE plpgsql AS $$
 DECLARE c1 refcursor := 'overlapped'; c2 refcursor := 'clash';
@@ -176,13 +179,18 @@ BEGIN
     CREATE TEMP TABLE IF NOT EXISTS tmp_shift_overlaps (EmployeeAutoID int, Clash text) ON COMMIT DROP;
     DELETE FROM tmp_shift_overlaps;
     INSERT INTO tmp_shift_overlaps
-    SELECT a.EmployeeId, a.Employee_Code_Id || ' on ' || to_char(a.ShiftDate, 'MM/DD/YYYY')
-    FROM TA_Vw_ShiftAllocation a
-    WHERE a.EmployeeId = ANY (TA_Fn_XmlEmployeeIds(Employees)) AND a.ShiftDate >= current_date AND a.ShiftId > 0
-      AND a.ShiftId <> TA_SP_SelectOverLappedEmployee.ShiftId
-      AND ((SELECT o."ShiftOverLapping" FROM TA_SP_CheckShiftOverLapping(TA_SP_SelectOverLappedEmployee.ShiftId, a.ShiftId) o) = 1
-           OR (SELECT o."ShiftOverLapping" FROM TA_SP_CheckShiftOverLapping(a.ShiftId, TA_SP_SelectOverLappedEmployee.ShiftId) o) = 1)
-    ORDER BY a.ShiftDate, a.Employee_Code_Id;
+    WITH r AS (SELECT (xpath('/*/EmployeeAutoID/text()', x))[1]::text::int AS emp, (xpath('/*/CurrentShiftId/text()', x))[1]::text::int AS cur,
+                      to_date((xpath('/*/FromDate/text()', x))[1]::text, 'MM/DD/YYYY') AS f, to_date((xpath('/*/ToDate/text()', x))[1]::text, 'MM/DD/YYYY') AS t
+               FROM unnest(xpath('//EmployeeAutoID/..', Employees::xml)) x),
+         c AS (SELECT r.emp, d::date AS day FROM r, generate_series(r.f, r.t, interval '1 day') d WHERE TA_Fn_PermanentShiftOn(r.emp, d::date) = r.cur)
+    SELECT c.emp, e.Employee_Code_Id || ' on ' || to_char(n.day, 'MM/DD/YYYY')
+    FROM c JOIN TA_Tbl_Employee e ON e.Employee_Id = c.emp
+    CROSS JOIN LATERAL (VALUES (c.day - 1, true), (c.day + 1, false)) n(day, before)
+    CROSS JOIN LATERAL (SELECT coalesce(TA_Fn_TemporaryShiftOn(c.emp, n.day), TA_Fn_PermanentShiftOn(c.emp, n.day)) AS id) s
+    WHERE s.id > 0 AND NOT EXISTS (SELECT 1 FROM c k WHERE k.emp = c.emp AND k.day = n.day)
+      AND (SELECT o."ShiftOverLapping" FROM TA_SP_CheckShiftOverLapping(CASE WHEN n.before THEN s.id ELSE TA_SP_SelectOverLappedEmployee.ShiftId END,
+                                                                         CASE WHEN n.before THEN TA_SP_SelectOverLappedEmployee.ShiftId ELSE s.id END) o) = 1
+    ORDER BY n.day, e.Employee_Code_Id;
     OPEN c1 FOR SELECT DISTINCT t.EmployeeAutoID AS "EmployeeAutoID" FROM tmp_shift_overlaps t;
     RETURN NEXT c1;
     OPEN c2 FOR SELECT t.Clash AS "Clash" FROM tmp_shift_overlaps t LIMIT 1;

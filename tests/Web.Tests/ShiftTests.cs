@@ -192,6 +192,23 @@ public class ShiftTests
         Assert.Equal("AD", ShiftOn("SH003", day));
     }
 
+    [PageFact("Transactions/TA_UI_Transactions_ShiftReAllocation.aspx")]
+    public void T14_the_overlap_check_looks_at_the_days_next_to_the_changed_period_only()
+    {
+        using var site = Admin();
+        int next = Year + 1;
+        Clear(7, "SH003");
+        Clear(next, 3, "SH003");
+        Assert.Equal("Import Successed", AlertTexts(Import(site, Row("SH003", 7, "AD", "AX", "AD", "AD"), Row("SH003", next, 3, "AX"))));
+        var day = new DateTime(Year, 7, 1);
+        // July 3-4 to the night shift: the early shift of next March is no neighbour of theirs.
+        Assert.StartsWith("Shift ReAllocated successfully", Reallocate(site, "SH003", day.AddDays(2), day.AddDays(3), "AD", "AN"));
+        Assert.Equal("AN", ShiftOn("SH003", day.AddDays(3)));
+        // July 1 to the night shift runs into July 2's early shift.
+        Assert.Equal($"Shift overlap exists for SH003 on 07/02/{Year}", Reallocate(site, "SH003", day, day, "AD", "AN"));
+        Assert.Equal("AD", ShiftOn("SH003", day));
+    }
+
     /// <summary>Lists the requisitions of the month with the status given, through the approval page into its pop-up.</summary>
     static string Requisitions(SiteClient site, DateTime month, string status)
     {
