@@ -3,12 +3,19 @@
     <script type="text/javascript">
         function getOrg() { }
         function MaxLengthh() { }
-        function SetAlertMessages() { }
+        // The page hands its texts for a missing unit and for the dates on its first load only: they
+        // are kept for the tab, past the post back that picks the employee.
+        function SetAlertMessages(fillDetails, fillDates) { sessionStorage.setItem('TransferAdd.Alerts', JSON.stringify([fillDetails, fillDates])); }
         function SetAlertCheckDate() { }
-        // Save: refused, as the transfer procedure refuses it, without the date it begins or to the unit
-        // the picked employee is in (the page keeps it in the session).
+        // Save: refused, as the transfer procedure refuses it, without a unit to transfer to, without the
+        // date it begins, ending before it begins, or to the unit the picked employee is in (the page
+        // keeps it in the session).
         function checkTransfer() {
-            if (document.getElementById('<%= TextBox9.ClientID %>').value == '') { alert('Enter the date the transfer begins'); return false; }
+            var texts = JSON.parse(sessionStorage.getItem('TransferAdd.Alerts') || '[]');
+            var from = document.getElementById('<%= TextBox9.ClientID %>').value, to = document.getElementById('<%= TextBox1.ClientID %>').value;
+            if (document.getElementById('<%= hdndepart.ClientID %>').value == '') { alert(texts[0]); return false; }
+            if (from == '') { alert('Enter the date the transfer begins'); return false; }
+            if (to != '' && new Date(to) < new Date(from)) { alert(texts[1]); return false; }
             if (document.getElementById('<%= hdndepart.ClientID %>').value == '<%= Session["LevelId"] %>') { alert('The employee is already in this unit'); return false; }
             return true;
         }

@@ -70,8 +70,12 @@ public class T026Tests
         site.Get(Add);
         var page = site.PostBack(Add, null, new Dictionary<string, string> { ["__EVENTTARGET"] = P + "txt_EmployeeId", ["__EVENTARGUMENT"] = "", [P + "txt_EmployeeId"] = "TR003" });
         Assert.Contains("return checkTransfer();", page);
-        Assert.Contains("TextBox9').value == '') { alert('Enter the date the transfer begins')", page);
+        Assert.Contains("if (from == '') { alert('Enter the date the transfer begins')", page);
         Assert.Contains("hdndepart').value == '105') { alert('The employee is already in this unit')", page);
+        // No unit picked, or an end before the beginning: refused with the texts the page hands to SetAlertMessages.
+        Assert.Contains("SetAlertMessages('Fill details','Fill From Date and To Date ')", site.Get(Add));
+        Assert.Contains("hdndepart').value == '') { alert(texts[0])", page);
+        Assert.Contains("new Date(to) < new Date(from)) { alert(texts[1])", page);
         // Posted without it, the procedure refuses both.
         Assert.Contains("Enter the date the transfer begins", Transfer(site, "TR003", 105, ""));
         Assert.Contains("The employee is already in this unit", Transfer(site, "TR003", 105, "03/02/2026"));
