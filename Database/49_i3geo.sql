@@ -236,9 +236,10 @@ RETURNS TABLE("ProjectTaskID" int) LANGUAGE sql AS $$
     WHERE s.Employee_Id = $2 AND s.EntryDate = nullif(trim($1), '')::date AND s.IsSubmitted = 1;
 $$;
 
--- Mode I adds the task's entry for the day (a task already entered that day is refused), U changes
--- it. A day already submitted takes no change, nor does a day in the future; the task must belong
--- to the project.
+-- Mode I adds the task's entry for the day, U changes it; the day holds one entry of a task (the
+-- page's change finds it by the task), so a task added again that day changes its entry. A day
+-- already submitted takes no change, nor does a day in the future; the task must belong to the
+-- project.
 CREATE FUNCTION TA_SP_InsertTimesheetEntry(TaskId bigint, ProjectId bigint, TaskHours text, TaskDescription text, SpentHours text,
     EmployeeId bigint, Status text, EntryDate text, Mode text)
 RETURNS void LANGUAGE plpgsql AS $$
@@ -256,16 +257,13 @@ BEGIN
     IF EXISTS (SELECT 1 FROM TA_Tbl_TimeSheetEntry s WHERE s.Employee_Id = EmployeeId AND s.EntryDate = v_date AND s.IsSubmitted = 1) THEN
         RAISE EXCEPTION 'Timesheet entry is already entered for this date';
     END IF;
-    IF Mode = 'U' THEN
+    IF Mode = 'U' OR EXISTS (SELECT 1 FROM TA_Tbl_TimeSheetEntry s WHERE s.Employee_Id = EmployeeId AND s.EntryDate = v_date
+                             AND s.Project_Id = ProjectId AND s.TaskID = TaskId) THEN
         UPDATE TA_Tbl_TimeSheetEntry s SET TaskHours = TA_SP_InsertTimesheetEntry.TaskHours,
             TaskDescription = TA_SP_InsertTimesheetEntry.TaskDescription, SpentHours = trim(TA_SP_InsertTimesheetEntry.SpentHours),
             SpentMinutes = v_minutes, Status = TA_SP_InsertTimesheetEntry.Status
         WHERE s.Employee_Id = EmployeeId AND s.EntryDate = v_date AND s.Project_Id = ProjectId AND s.TaskID = TaskId;
     ELSE
-        IF EXISTS (SELECT 1 FROM TA_Tbl_TimeSheetEntry s WHERE s.Employee_Id = EmployeeId AND s.EntryDate = v_date
-                   AND s.Project_Id = ProjectId AND s.TaskID = TaskId) THEN
-            RAISE EXCEPTION 'The task is already entered for this date';
-        END IF;
         INSERT INTO TA_Tbl_TimeSheetEntry (Employee_Id, EntryDate, Project_Id, TaskID, TaskHours, TaskDescription, SpentHours,
             SpentMinutes, Status)
         VALUES (EmployeeId, v_date, ProjectId, TaskId, TaskHours, TaskDescription, trim(SpentHours), v_minutes, Status);

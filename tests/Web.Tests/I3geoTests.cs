@@ -171,6 +171,9 @@ public class I3geoTests
         Assert.Contains(">GEO Report<", site.Text);
         Assert.Equal("1:210:Pending:04:00,2:135:Pending:02:00", Db.Scalar("SELECT string_agg(TaskID || ':' || SpentMinutes || ':' || Status || ':' || TaskHours, ',' ORDER BY TaskID) " +
             "FROM TA_Tbl_TimeSheetEntry WHERE Employee_Id = $1 AND EntryDate = current_date AND IsSubmitted = 0", geo01));
+        // The same task again that day changes its entry.
+        Assert.Contains(">GEO measured the yard<", AddTask(site, "1", "GEO measured the yard", "1:00"));
+        Assert.Equal("60 GEO measured the yard", Db.Scalar("SELECT SpentMinutes || ' ' || TaskDescription FROM TA_Tbl_TimeSheetEntry WHERE Employee_Id = $1 AND EntryDate = current_date AND TaskID = 1", geo01));
 
         Assert.Contains("alert('Timesheet entry saved successfully')", Alerts(site.PostBack(Sheet, null, new Dictionary<string, string> { ["__EVENTTARGET"] = Body + "btn_add", ["__EVENTARGUMENT"] = "" })));
         Assert.Equal(2L, Db.Scalar("SELECT count(*) FROM TA_Tbl_TimeSheetEntry WHERE Employee_Id = $1 AND IsSubmitted = 1", geo01));
