@@ -73,7 +73,10 @@ public class T026Tests
         Assert.Contains("if (from == '') { alert('Enter the date the transfer begins')", page);
         Assert.Contains("hdndepart').value == '105') { alert('The employee is already in this unit')", page);
         // No unit picked, or an end before the beginning: refused with the texts the page hands to SetAlertMessages.
-        Assert.Contains("SetAlertMessages('Fill details','Fill From Date and To Date ')", site.Get(Add));
+        var first = site.Get(Add);
+        Assert.Contains("SetAlertMessages('Fill details','Fill From Date and To Date ')", first);
+        // The same script's date texts keep within their quotes, so the script runs (SetAlertMessages with it).
+        Assert.Contains("','Incorrect date format \"{0}\" must be in DD-MON-YYYY','", first);
         Assert.Contains("hdndepart').value == '') { alert(texts[0])", page);
         Assert.Contains("new Date(to) < new Date(from)) { alert(texts[1])", page);
         // Posted without it, the procedure refuses both.
