@@ -5,7 +5,8 @@
 <asp:Content ID="Content1" ContentPlaceHolderID="BodyContentPH" runat="server">
     <script type="text/javascript">
         function MaxLengthh() { }
-        function SelectEmployee() { }
+        var SelectanEmployee; // the message the employee check shows, which OpenWindowLeaveQuota takes
+        function SelectEmployee(message) { SelectanEmployee = message; }
         function Emp() { }
         function SetAlertMessages() { }
         function SetAlertMessagesAjax_Leave() { }
@@ -13,15 +14,15 @@
         function hidedivBorrow() { }
         function hidedivLeaveProcess() { }
         function OpenWindowLeaveQuota() { }
-        // Employee code typed (admin layout): the employee of that code among those the user may apply for.
-        function EmpName() {
+        // Employee code typed (admin layout), run by the page after its postback: the name and auto id of the
+        // employee of that code within the user's rights (EmployeeName.aspx answers "name,id,..."; the
+        // list of AjaxEmployeeForLeaveApplication.aspx needs a level chosen, which this page has not); none else.
+        function EmpName(isFrom) {
             var code = byId('<%= txt_EmployeeId.ClientID %>');
-            var rows = code ? ajaxText('AjaxEmployeeForLeaveApplication.aspx').split('<Details>') : [];
-            for (var i = 1; i < rows.length; i++)
-                if (tagValue(rows[i], 'Employee_Code_Id').toLowerCase() == code.value.toLowerCase()) {
-                    byId('<%= hdnEmployeeId.ClientID %>').value = tagValue(rows[i], 'Employee_Id');
-                    byId('<%= txt_Name.ClientID %>').value = tagValue(rows[i], 'Employee_Name');
-                }
+            if (!code) return;
+            var p = ajaxText('EmployeeName.aspx?EmpId=' + encodeURIComponent(code.value) + '&isFrom=' + isFrom).split(','), found = p.length > 1;
+            byId('<%= hdnEmployeeId.ClientID %>').value = found ? p[1] : '';
+            byId('<%= txt_Name.ClientID %>').value = found ? p[0] : '';
         }
         var leaveForm = { ids: '<%= ddl_LeaveType.ClientID.Replace("ddl_LeaveType", "") %>', pages: '<%= ResolveUrl("~/Transactions/") %>' };
     </script>

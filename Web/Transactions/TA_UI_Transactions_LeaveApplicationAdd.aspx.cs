@@ -2196,6 +2196,6 @@ public partial class Transactions_TA_UI_Transactions_LeaveApplicationAdd : Base.
 
         }
 
-        ClientScript.RegisterStartupScript(this.GetType(), "CallMyFunction", "EmpName('Leave'); OpenWindowLeaveQuota(SelectanEmployee);", true);
+        ScriptManager.RegisterStartupScript(this, this.GetType(), "CallMyFunction", "EmpName('Leave'); OpenWindowLeaveQuota(SelectanEmployee);", true);
     }
 }

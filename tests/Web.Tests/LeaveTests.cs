@@ -103,6 +103,22 @@ public class LeaveTests
     }
 
     /// <summary>
+    /// The admin layout: the code typed posts back within its panel, whose answer runs EmpName, which
+    /// finds the employee of that code (the name and auto id the form takes) and none for a wrong code.
+    /// </summary>
+    [PageFact(Add)]
+    public void T01_An_employee_code_typed_in_the_admin_layout_finds_the_employee()
+    {
+        using var site = SignIn();
+        Assert.Contains("ajaxText('EmployeeName.aspx?EmpId='", site.Get(Add));
+        var delta = site.AsyncPostBack(Add, "ctl00$scMaster", Body + "upLeave|" + Body + "txt_EmployeeId",
+            new Dictionary<string, string> { [Body + "txt_EmployeeId"] = "LV001", ["__EVENTTARGET"] = Body + "txt_EmployeeId", ["__EVENTARGUMENT"] = "" });
+        Assert.Contains("EmpName('Leave')", delta);
+        Assert.StartsWith($"Leo Vance,{Id("LV001")},", site.Ajax("Transactions/EmployeeName.aspx?EmpId=LV001&isFrom=Leave"));
+        Assert.Equal("Invalid Employee ID", site.Ajax("Transactions/EmployeeName.aspx?EmpId=LV999&isFrom=Leave"));
+    }
+
+    /// <summary>
     /// An Employee-group user (own layout: the session's IndividualUsers reads "True", ReportsBasedOn
     /// a boolean) applies for himself, the form carrying his id; with none left the balance page answers
     /// BorrowNotExist, which the script takes as 0 days, and the page refuses.

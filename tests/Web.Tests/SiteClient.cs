@@ -77,6 +77,23 @@ public sealed class SiteClient : IDisposable
     }
 
     /// <summary>
+    /// Posts the form of the last page as an UpdatePanel's partial postback, as the page's ScriptManager
+    /// (<paramref name="manager"/>) sends it for <paramref name="panelAndTarget"/> ("panel|control"), and
+    /// returns the answer (the panel's delta with the scripts the page registers); the last page stays.
+    /// </summary>
+    public string AsyncPostBack(string page, string manager, string panelAndTarget, IDictionary<string, string> fields)
+    {
+        var form = FormFields(Text);
+        form[manager] = panelAndTarget;
+        form["__ASYNCPOST"] = "true";
+        foreach (var f in fields)
+            form[f.Key] = f.Value;
+        var request = new HttpRequestMessage(HttpMethod.Post, page) { Content = new FormUrlEncodedContent(form) };
+        request.Headers.Add("X-MicrosoftAjax", "Delta=true");
+        return http.Send(request).Content.ReadAsStringAsync().Result;
+    }
+
+    /// <summary>
     /// Posts the form of the last page as multipart/form-data, as a form with a file input is sent:
     /// the same fields as <see cref="PostBack"/>, plus one file under <paramref name="fileField"/>.
     /// </summary>
