@@ -546,14 +546,15 @@ RETURNS TABLE("Borrow" text) LANGUAGE sql AS $$
 $$;
 
 -- Mail templates of leave applications; <<...>> marks the values the pages put in (the single
--- application page reads the marks in lower case, the multiple one as written).
+-- application page reads the marks in lower case, the multiple one as written; the multiple one puts
+-- its table of rows, with their dates and days, at <<divMailThread>>).
 INSERT INTO TA_Tbl_EmailScripts (ScriptType, ScriptText) VALUES
     ('New Leave Application Form',
      '<div dir="<<ltr_rtl>>"><p><<lblLeaveApplicationForm>></p><table><tr><td><<lblEmployeeId>></td><td><<EmployeeId>></td></tr>'
      '<tr><td><<lblEmployeeName>></td><td><<EmployeeName>></td></tr><tr><td><<lblApplicationDate>></td><td><<ApplicationDate>></td></tr>'
-     '<tr><td><<lblNumberDaysApplied>></td><td><<NumberDaysApplied>></td></tr>'
+     '<tr><td><<lblLeaveType>></td><td><<LeaveType>></td></tr><tr><td><<lblNumberDaysApplied>></td><td><<NumberDaysApplied>></td></tr>'
      '<tr><td><<lblFromDate>></td><td><<FromDate>> <<FromSession>></td></tr><tr><td><<lblToDate>></td><td><<ToDate>> <<ToSession>></td></tr>'
-     '<tr><td><<lblReason>></td><td><<Reason>></td></tr></table>'
+     '<tr><td><<lblReason>></td><td><<Reason>></td></tr></table><<divMailThread>>'
      '<a href=<<LinkData>>><font face="Arial" size="2">Click here for approval</font></a></div>')
 ON CONFLICT (ScriptType) DO NOTHING;
 

@@ -12,10 +12,11 @@ public partial class cls_Common
 
     /// <summary>
     /// The new-leave mail template with its marks in lower case, as the single leave pages replace them
-    /// (the multiple leave pages replace them as the template writes them); <<LinkData>> stays as written.
+    /// (the multiple leave pages replace them as the template writes them); <<LinkData>> stays as written,
+    /// and the multiple pages' table of rows (<<divMailThread>>) goes: a single application has none.
     /// </summary>
     public static string LowerCaseMarks(string template)
     {
-        return Regex.Replace(template, "<<(?!LinkData>>)\\w+>>", m => m.Value.ToLowerInvariant());
+        return Regex.Replace(template.Replace("<<divMailThread>>", ""), "<<(?!LinkData>>)\\w+>>", m => m.Value.ToLowerInvariant());
     }
 }

@@ -4010,6 +4010,8 @@ public class Transactions_TA_UI_Transactions_MultipleLeaveApplicationAdd : Base.
         message.Body = message.Body.Replace("<<lblReason>>", objResourceManager.GetString("email_Reason", objCultureInfo));
 
         message.Body = message.Body.Replace("<<divMailThread>>", strHtmlLeaveDetails);
+        // The single application's leave type: here each row of the table names its own.
+        message.Body = message.Body.Replace("<<lblLeaveType>>", objResourceManager.GetString("lbl_leavetype", objCultureInfo)).Replace("<<LeaveType>>", "-");
         message.Body = message.Body.Replace("<<divLeaveThread>>", strSlno); 
         message.Body = message.Body.Replace("<<LinkData>>", Convert.ToString(System.Convert.ToString(Session["HostServerURL"])) + "?LeaveApplication_Id=" + LeaveApplicationId + "&LevelId=" + LevelId + "&ApprovalType=Leave&Status=All&From_Date=&To_Date=&strSwipeCardNo=&strEmployeeName=&strEmployeeCodeId=&Angler=1");
  

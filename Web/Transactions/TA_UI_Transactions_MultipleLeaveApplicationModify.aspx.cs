@@ -2889,7 +2889,9 @@ public partial class Transactions_TA_UI_Transactions_MultipleLeaveApplicationMod
             .Replace("<<Reason>>", this.ViewState["vsReason"].ToString())
             .Replace("<<lblReason>>", objResourceManager.GetString("email_Reason", objCultureInfo))
             .Replace("<<divMailThread>>", strHtmlLeaveDetails + " <br> " + strHtml)
-            .Replace("<<divLeaveThread>>", strleaveconversion);
+            .Replace("<<divLeaveThread>>", strleaveconversion)
+            // The single application's leave type: here each row of the table names its own.
+            .Replace("<<lblLeaveType>>", objResourceManager.GetString("lbl_leavetype", objCultureInfo)).Replace("<<LeaveType>>", "-");
             msg.Body = msg.Body.Replace("<<LinkData>>", Convert.ToString(Session["HostServerURL"]) + "?LeaveApplication_Id=" + LeaveApplicationId + "&LevelId=" + LevelId + "&ApprovalType=Leave&Status=All&From_Date=&To_Date=&strSwipeCardNo=&strEmployeeName=&strEmployeeCodeId=&Angler=1");
             _txtView = AlternateView.CreateAlternateViewFromString(msg.Body, HtmlType);
             msg.AlternateViews.Add(_txtView);

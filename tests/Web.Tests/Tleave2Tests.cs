@@ -148,10 +148,11 @@ public class Tleave2Tests
 
         var dir = new DirectoryInfo(AppContext.BaseDirectory);
         while (!File.Exists(Path.Combine(dir.FullName, "Web", "Web.csproj"))) dir = dir.Parent;
-        var log = File.ReadAllText(Path.Combine(dir.FullName, ".run", "smtp.log")).Replace("='\nb'", ""); // quoted-printable lines joined
+        var log = Regex.Replace(File.ReadAllText(Path.Combine(dir.FullName, ".run", "smtp.log")), "=['\"]\nb['\"]", ""); // quoted-printable lines joined
         var end = log.LastIndexOf("T2 next day");
-        var mail = log[log.LastIndexOf("<div", end)..end]; // the body, filled in
+        var mail = log[log.LastIndexOf("<div", end)..log.IndexOf("Click here", end)]; // the body, filled in, with the table of rows
         Assert.Contains(">T2E02<", mail);
+        Assert.Contains($">{Day(5)}<", mail);
         Assert.DoesNotContain("<<", mail);
     }
 
