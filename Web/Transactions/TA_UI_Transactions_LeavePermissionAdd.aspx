@@ -18,9 +18,11 @@
                 byId('txt_Name').value = p[0]; byId('hdnEmployeeId').value = p[1]; RemainingHours();
             });
         }
-        // The hours left of the month of the permission date ("HH:MM,max" or Fail/MaxInstancesMonthExceed).
+        // The hours left of the month of the permission date ("HH:MM,max" or Fail/MaxInstancesMonthExceed), for
+        // the employee's auto id: the one typed (admin layout) or the user's own (self-service, where
+        // hdnEmployeeId holds the employee code on the first load).
         function RemainingHours() {
-            var emp = byId('hdnEmployeeId').value, day = byId('TxtPermissionDate').value;
+            var emp = byId('txt_Name') ? byId('hdnEmployeeId').value : '<%= Session["EmpAutoId"] %>', day = byId('TxtPermissionDate').value;
             if (emp == '' || day == '') return;
             get('NumberofRemainingHoursCount.aspx?EmpId=' + emp + '&permissionDate=' + encodeURIComponent(day), function (t) {
                 var p = t.split(','); if (p.length < 2) { alert(t); return; }

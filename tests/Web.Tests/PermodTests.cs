@@ -93,6 +93,9 @@ public class PermodTests
             site.Get(Add);
             Assert.Equal("P6401", site.Value(Body + "hdnEmployeeId"));
             Assert.Null(site.Value(Body + "txt_EmployeeId"));
+            // What the page's script sends the hours-left page (not the code the field holds): his auto id.
+            var sent = Regex.Match(site.Text, @"byId\('txt_Name'\) \? byId\('hdnEmployeeId'\)\.value : '([^']*)'").Groups[1].Value;
+            Assert.Matches(@"^\d\d:\d\d,04:00$", site.Ajax($"Transactions/NumberofRemainingHoursCount.aspx?EmpId={sent}&permissionDate={D(Day)}"));
             Assert.Contains("Permission Application saved successfully", Apply(site, "P6401", Day, 9, 1, "T04c own"));
             Assert.Equal(6401, Db.Scalar("SELECT Employee_Id FROM TA_Tbl_Permission WHERE Reason = 'T04c own'"));
         }
