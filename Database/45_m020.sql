@@ -820,6 +820,15 @@ BEGIN
     RETURN QUERY SELECT t.TimezoneId, t.TimeZoneName FROM TA_Tbl_TimeZone t ORDER BY t.TimezoneId;
 END $$;
 
+-- The time zones the level pages offer: the UTC offsets, numbered from 0 in list order (the add page
+-- stores the position picked, the modify page the id).
+INSERT INTO TA_Tbl_TimeZone (TimezoneId, TimeZoneName, TimeZoneValue, HoursToBeAdded, MinToBeAdded)
+SELECT a.n - 1, 'UTC' || v.Value, v.Value, a.m / 60, a.m % 60
+FROM unnest(ARRAY[-720, -660, -600, -570, -540, -480, -420, -360, -300, -240, -210, -180, -120, -60, 0, 60, 120, 180, 210, 240,
+                  270, 300, 330, 345, 360, 390, 420, 480, 525, 540, 570, 600, 630, 660, 720, 765, 780, 840]) WITH ORDINALITY a(m, n),
+     LATERAL (SELECT CASE WHEN a.m < 0 THEN '-' ELSE '+' END || to_char(make_interval(mins => abs(a.m)), 'HH24:MI') AS Value) v
+ON CONFLICT (TimezoneId) DO NOTHING;
+
 -- 1 when the parent entry is of the definition just above (or, at the top definition, there is
 -- no parent); 0 otherwise, so that every level above is chosen first.
 CREATE OR REPLACE FUNCTION TA_SP_SelectMinLevel(OrgLevelId int, ParentLevelId int)
@@ -856,7 +865,7 @@ BEGIN
         INSERT INTO TA_Tbl_Org_Levels (LevelName, ParentLevelId, OrgLevelId, Description, City, State, Country, Zip, Phone1, Phone2,
                                        Fax1, Fax2, Email, WebAddress, Logo, TimezoneId, CreatedBy)
         VALUES (btrim(LevelName), COALESCE(ParentLevelId, 0), OrgLevelId, Description, City, State, Country, Zip, Phone1, Phone2,
-                Fax1, Fax2, Email, WebAddress, Logo, NULLIF(TimezoneId, 0), CreatedBy);
+                Fax1, Fax2, Email, WebAddress, Logo, CASE WHEN OrgLevelId = 2 THEN TimezoneId END, CreatedBy);
     ELSE
         UPDATE TA_Tbl_Org_Levels o
         SET LevelName = btrim(TA_SP_InsertChildLevel.LevelName), ParentLevelId = COALESCE(TA_SP_InsertChildLevel.ParentLevelId, 0),
@@ -864,7 +873,8 @@ BEGIN
             Country = TA_SP_InsertChildLevel.Country, Zip = TA_SP_InsertChildLevel.Zip, Phone1 = TA_SP_InsertChildLevel.Phone1,
             Phone2 = TA_SP_InsertChildLevel.Phone2, Fax1 = TA_SP_InsertChildLevel.Fax1, Fax2 = TA_SP_InsertChildLevel.Fax2,
             Email = TA_SP_InsertChildLevel.Email, WebAddress = TA_SP_InsertChildLevel.WebAddress,
-            Logo = COALESCE(TA_SP_InsertChildLevel.Logo, o.Logo), TimezoneId = NULLIF(TA_SP_InsertChildLevel.TimezoneId, 0)
+            Logo = COALESCE(TA_SP_InsertChildLevel.Logo, o.Logo),
+            TimezoneId = CASE WHEN TA_SP_InsertChildLevel.OrgLevelId = 2 THEN TA_SP_InsertChildLevel.TimezoneId END
         WHERE o.LevelId = TA_SP_InsertChildLevel.LevelId;
     END IF;
 END $$;

@@ -469,7 +469,8 @@ RETURNS TABLE("Holiday_Id" int, "Holiday_Description" text) LANGUAGE sql AS $$
                AND hl.LevelId IN (SELECT c."LevelID" FROM TA_SP_GetOrgParentLevels(TA_Fn_EmployeeLevelId(e.Employee_Id)) c)));
 $$;
 
--- The time zone of an employee's (code) level; with TimeZoneDesc too (the permission and on-duty
+-- The time zone of an employee's (code) level, else of the nearest level above it that has one (the
+-- level pages set it on the second level only); with TimeZoneDesc too (the permission and on-duty
 -- pages put it in the session), a superset of the columns of 20_Menu.sql.
 DROP FUNCTION IF EXISTS TA_SP_GetUTCTimeZoneEmployeeCheck(text);
 CREATE FUNCTION TA_SP_GetUTCTimeZoneEmployeeCheck(EmployeeId text)
@@ -478,10 +479,10 @@ LANGUAGE sql AS $$
     SELECT t.TimezoneId, t.TimeZoneName::text, t.TimeZoneValue::text, t.HoursToBeAdded, t.MinToBeAdded,
            t.TimeZoneName || ' (' || t.TimeZoneValue || ')'
     FROM TA_Tbl_Employee e
-    JOIN LATERAL (SELECT el.LevelId FROM TA_Tbl_EmployeeLevel el WHERE el.EmployeeId = e.Employee_Id
-                  ORDER BY el.EffectiveDate DESC NULLS LAST, el.EmployeeLevelId DESC LIMIT 1) lv ON true
-    JOIN TA_Tbl_Org_Levels o ON o.LevelId = lv.LevelId
-    JOIN TA_Tbl_TimeZone t ON t.TimezoneId = o.TimezoneId
+    JOIN LATERAL (SELECT t.* FROM TA_SP_GetOrgParentLevels(TA_Fn_EmployeeLevelId(e.Employee_Id)) WITH ORDINALITY c(LevelId, LevelName, n)
+                  JOIN TA_Tbl_Org_Levels o ON o.LevelId = c.LevelId
+                  JOIN TA_Tbl_TimeZone t ON t.TimezoneId = o.TimezoneId
+                  ORDER BY c.n DESC LIMIT 1) t ON true
     WHERE upper(e.Employee_Code_Id) = upper(EmployeeId);
 $$;
 

@@ -422,6 +422,19 @@ public class M020Tests
         Assert.Equal(0L, Count("SELECT count(*) FROM TA_Tbl_Org_Levels WHERE LevelName = 'Orphan M22'"));
     }
 
+    /// <summary>A department keeps the time zone picked from the list (the add page stores its position, the modify page its id).</summary>
+    [PageFact("Masters/TA_UI_Master_LevelChildAdd.aspx")]
+    public void M22_A_department_keeps_the_time_zone_picked()
+    {
+        using var site = SignIn();
+        const string add = "Masters/TA_UI_Master_LevelChildAdd.aspx?tid=2";
+        site.Get(add);
+        Assert.Contains("<option value=\"22\">UTC+05:30</option>", site.Text);
+        site.Ajax("Masters/TA_UI_Master_getOrg.aspx?level=101"); // the company chosen
+        site.PostBack(add, P + "btn_save", new Dictionary<string, string> { [P + "txtLevelName"] = "Zone M22", [P + "ddlUTCTime"] = "22" });
+        Assert.Equal("UTC+05:30", Db.Scalar("SELECT t.TimeZoneName FROM TA_Tbl_Org_Levels o JOIN TA_Tbl_TimeZone t ON t.TimezoneId = o.TimezoneId WHERE o.LevelName = 'Zone M22'"));
+    }
+
     [PageFact("Masters/TA_UI_Master_LevelModify.aspx")]
     public void M22_A_level_definition_keeps_its_contact_details()
     {

@@ -197,13 +197,13 @@ public class PermodTests
     }
     const string OnDutyAdd = "Transactions/TA_UI_Transactions_OnDutyAdd.aspx";
 
-    /// <summary>Enters an on-duty day of P6401 from the hours given (12-hour texts), as the add page posts it.</summary>
-    static string OnDuty(SiteClient site, DateTime day, string from, string to, string reason)
+    /// <summary>Enters an on-duty day of P6401 (or the employee given) from the hours given (12-hour texts), as the add page posts it.</summary>
+    static string OnDuty(SiteClient site, DateTime day, string from, string to, string reason, string code = "P6401", string id = "6401")
     {
         site.Get(OnDutyAdd);
         return site.PostBack(OnDutyAdd, null, new Dictionary<string, string>
         {
-            [Body + "txt_EmployeeId"] = "P6401", [Body + "hdnEmployeeId"] = "6401", [Body + "txt_ShiftDate"] = day == default ? "" : D(day),
+            [Body + "txt_EmployeeId"] = code, [Body + "hdnEmployeeId"] = id, [Body + "txt_ShiftDate"] = day == default ? "" : D(day),
             [Body + "txt_ShiftIn"] = from, [Body + "txt_ShiftOut"] = to, [Body + "txt_Reason"] = reason,
             [Body + "SingleDay"] = "rbSingleDayYes", [Body + "WeeklyOff"] = "rbExcludingWeeklyOff",
             ["__EVENTTARGET"] = Body + "btn_Add", ["__EVENTARGUMENT"] = "",
@@ -239,6 +239,16 @@ public class PermodTests
         Assert.Contains("On Duty entry has been deleted successfully", site.PostBack(list, null, new Dictionary<string, string> { ["__EVENTTARGET"] = delete, ["__EVENTARGUMENT"] = "" }));
         Assert.Equal("T06 client visit", Db.Scalar("SELECT string_agg(Reason, ',') FROM TA_Tbl_OnDuty WHERE EmployeeId = 'P6401' AND IsDeleted = 0"));
         Assert.Equal(1L, Db.Scalar("SELECT count(*) FROM TA_Tbl_ManualEntry WHERE EmployeeId = 'P6401' AND EntryType = 2"));
+    }
+    /// <summary>P6404's unit (Permod Yard) has no time zone: he takes Permod Field's, the nearest level above with one.</summary>
+    [PageFact(OnDutyAdd)]
+    public void T06_On_duty_is_entered_for_an_employee_whose_unit_takes_the_time_zone_above()
+    {
+        Db.Execute("DELETE FROM TA_Tbl_ManualEntry WHERE EmployeeId = 'P6404' AND EntryType = 2");
+        Db.Execute("DELETE FROM TA_Tbl_OnDuty WHERE EmployeeId = 'P6404'");
+        using var site = SignIn();
+        Assert.Contains("location.replace('TA_UI_Transactions_OnDutyList.aspx')", OnDuty(site, Day, "10:00 AM", "12:00 PM", "T06 yard visit", "P6404", "6404"));
+        Assert.Equal("Pending", Db.Scalar("SELECT Status FROM TA_Tbl_OnDuty WHERE EmployeeId = 'P6404' AND Reason = 'T06 yard visit'"));
     }
     const string OnDutyPopup = "Transactions/PopUpOnDutyEntryApproval.aspx";
 

@@ -55,8 +55,19 @@ INSERT INTO TA_Tbl_ShiftRoster (Employee_Code_Id, RosterDate, ShiftId)
 INSERT INTO TA_Tbl_TimeZone (TimezoneId, TimeZoneName, TimeZoneValue, HoursToBeAdded, MinToBeAdded) VALUES (6400, 'UTC', '+00:00', 0, 0);
 UPDATE TA_Tbl_Org_Levels SET TimezoneId = 6400 WHERE LevelId = 6401;
 
+-- Permod Yard, a unit under Permod Field without a time zone of its own, with P6404 (reporting to
+-- P6402, rostered and under the policy as P6401), who takes Permod Field's.
+INSERT INTO TA_Tbl_Org_Levels (LevelId, LevelName, ParentLevelId, OrgLevelId) VALUES (6402, 'Permod Yard', 6401, 3);
+INSERT INTO TA_Tbl_Employee (Employee_Id, Employee_Code_Id, Employee_FirstName, Employee_LastName, EmailId, UserGroup_Id, Password,
+                             Reporting_To, Leave_Sanc_Authority, DateOfJoining)
+    VALUES (6404, 'P6404', 'Pedro', 'Yard', 'p6404@localhost', 64, 'UKnXW1ei6YA/mjpGDUEmkg==', 6402, 6403, DATE '2024-01-01');
+INSERT INTO TA_Tbl_EmployeeLevel (EmployeeId, LevelId, EffectiveDate) VALUES (6404, 6402, DATE '2024-01-01');
+INSERT INTO TA_Tbl_EmployeeLingual (Employee_Id, Language_Id) SELECT 6404, Language_Id FROM TA_Tbl_Language WHERE Resource_File_Name = 'resource_en';
+INSERT INTO TA_Tbl_ShiftRoster (Employee_Code_Id, RosterDate, ShiftId) SELECT 'P6404', RosterDate, ShiftId FROM TA_Tbl_ShiftRoster WHERE Employee_Code_Id = 'P6401';
+INSERT INTO TA_Tbl_EmpLeavePolicy (Employee_Id, Policy_Id, FromDate) VALUES (6404, 6400, DATE '2024-01-01');
+
 -- The serials go on after the ids given above (pages take the newest row as the highest id).
-SELECT setval(pg_get_serial_sequence(t, c), (SELECT max(v) FROM (VALUES (6403)) x(v)))
+SELECT setval(pg_get_serial_sequence(t, c), (SELECT max(v) FROM (VALUES (6404)) x(v)))
 FROM (VALUES ('ta_tbl_employee', 'employee_id'), ('ta_tbl_org_levels', 'levelid'), ('ta_tbl_shift', 'shift_id'),
              ('ta_tbl_timezone', 'timezoneid'), ('ta_tbl_leavepolicy', 'leavepolicy_id')) s(t, c);
 SELECT setval(pg_get_serial_sequence('ta_tbl_usergroup', 'groupid'), greatest(64, (SELECT max(groupId) FROM TA_Tbl_Usergroup)));
