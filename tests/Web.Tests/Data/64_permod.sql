@@ -56,8 +56,9 @@ INSERT INTO TA_Tbl_TimeZone (TimezoneId, TimeZoneName, TimeZoneValue, HoursToBeA
 UPDATE TA_Tbl_Org_Levels SET TimezoneId = 6400 WHERE LevelId = 6401;
 
 -- Permod Yard, a unit under Permod Field without a time zone of its own, with P6404 (reporting to
--- P6402, rostered and under the policy as P6401), who takes Permod Field's.
-INSERT INTO TA_Tbl_Org_Levels (LevelId, LevelName, ParentLevelId, OrgLevelId) VALUES (6402, 'Permod Yard', 6401, 3);
+-- P6402, rostered and under the policy as P6401), who takes Permod Field's. It is of no level
+-- definition of the test data (a third one, which O07 adds, must own no entries).
+INSERT INTO TA_Tbl_Org_Levels (LevelId, LevelName, ParentLevelId, OrgLevelId) VALUES (6402, 'Permod Yard', 6401, 0);
 INSERT INTO TA_Tbl_Employee (Employee_Id, Employee_Code_Id, Employee_FirstName, Employee_LastName, EmailId, UserGroup_Id, Password,
                              Reporting_To, Leave_Sanc_Authority, DateOfJoining)
     VALUES (6404, 'P6404', 'Pedro', 'Yard', 'p6404@localhost', 64, 'UKnXW1ei6YA/mjpGDUEmkg==', 6402, 6403, DATE '2024-01-01');
