@@ -2,6 +2,8 @@
 <!DOCTYPE html>
 <html>
 <head runat="server"><title>Manual time entry approval</title>
+    <script type="text/javascript" src="../plugins/jquery/jquery.min.js"></script>
+    <script type="text/javascript" src="../bootstrap/js/bootstrap.min.js"></script>
     <script type="text/javascript">
         function MaxLengthh() { }
         function SetAlertMessages_DeleteRestore() { }
