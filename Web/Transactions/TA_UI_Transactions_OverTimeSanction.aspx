@@ -14,7 +14,7 @@
                 + "&EmpCategory=" + otField("ddlEmpCatagory").value + "&EmpType=" + otField("ddlEmpType").value
                 + "&FromDate=" + encodeURIComponent(otField("txtFromDate").value) + "&ToDate=" + encodeURIComponent(otField("txtToDate").value)
                 + "&SanctionType=" + type + "&SwipeCard=" + encodeURIComponent(otField("txtSwipeCard").value) + "&Status=" + otField("ddlOTStatus").value;
-            window.open(page + q, "OTSanction", "width=1000,height=600,scrollbars=yes");
+            document.getElementById('frmOTSanction').src = page + q; $('#myModal').modal('show');
             return false;
         }
     </script>
@@ -45,6 +45,7 @@
     </table>
     <asp:LinkButton ID="btnView" runat="server" OnClientClick="return OpenOTSanction();" CausesValidation="false" />
     <asp:LinkButton ID="lnkbtnExport" runat="server" OnClick="lnkbtnExport_Click">Export</asp:LinkButton>
+    <div id="myModal" class="modal" style="display:none"><div class="modal-dialog modal-lg"><div class="modal-content"><iframe id="frmOTSanction" style="width:100%;height:600px;border:0"></iframe></div></div></div>
     <h4><asp:Label ID="lbl_OT_Comp" runat="server" /></h4>
     <table>
         <tr id="import1" runat="server"><td>Import OT hours (.csv)</td></tr>
