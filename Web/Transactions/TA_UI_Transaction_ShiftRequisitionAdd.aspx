@@ -19,7 +19,7 @@
             return false;
         }
         // Several employees: the picker pop-up.
-        function OpenPicker() { window.open('PopUp_ShiftRequisitionadd.aspx', 'picker'); return false; }
+        function OpenPicker() { document.getElementById('frmPicker').src = 'PopUp_ShiftRequisitionadd.aspx'; $('#myModal').modal('show'); return false; }
     </script>
     <asp:SiteMapPath ID="site" runat="server" Visible="false" />
     <h3><asp:Label ID="lbl_Header" runat="server" /></h3>
@@ -179,4 +179,5 @@
             </Columns>
         </dx:ASPxGridView>
     </div>
+    <div id="myModal" class="modal" style="display:none"><div class="modal-dialog modal-lg"><div class="modal-content"><iframe id="frmPicker" style="width:100%;height:500px;border:0"></iframe></div></div></div>
 </asp:Content>
