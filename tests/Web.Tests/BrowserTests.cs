@@ -96,4 +96,23 @@ public class BrowserTests
         Assert.Contains("GetEmailIdsPopup.aspx", cc);
         Assert.Contains("parent.$('#myModal').modal('hide')", System.Net.WebUtility.HtmlDecode(site.Get("Organization Settings/GetEmailIdsPopup.aspx")));
     }
+
+    [PageFact("Transactions/PopUpManualTimeEntryApproval.aspx")]
+    public void T09_T12_T15_The_approval_page_reached_by_redirect_loads_jQuery_and_Bootstrap_and_the_pickers_open_in_the_modals_they_close()
+    {
+        using var site = SignIn();
+        const string approval = "Transactions/PopUpManualTimeEntryApproval.aspx?Status=All&FromDate=&ToDate=&EmpId=&EmpName=&EmpCategory=0&EmpType=0&SwipeCard=";
+        var html = site.Get(approval);
+        Assert.Contains("parent.$('#myModal').modal('hide')", html);   // no company chosen: it closes a modal of its own window
+        Assert.StartsWith("/*! jQuery v3.", Linked(approval, html, "jquery.min.js"));
+        Assert.Contains("Bootstrap v3.4.1", Linked(approval, html, "bootstrap.min.js"));
+        Assert.True(html.IndexOf("jquery.min.js") < html.IndexOf("bootstrap.min.js"));
+
+        html = site.Get("Transactions/TA_UI_Transactions_OverTimeSanction.aspx");
+        Assert.Contains("id=\"frmOTSanction\"", Modal(html, "myModal"));
+        Assert.Contains("document.getElementById('frmOTSanction').src = page + q; $('#myModal').modal('show');", html);
+        html = site.Get("Transactions/TA_UI_Transaction_ShiftRequisitionAdd.aspx");
+        Assert.Contains("id=\"frmPicker\"", Modal(html, "myModal"));
+        Assert.Contains("document.getElementById('frmPicker').src = 'PopUp_ShiftRequisitionadd.aspx'; $('#myModal').modal('show');", html);
+    }
 }
