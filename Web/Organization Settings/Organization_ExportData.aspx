@@ -36,7 +36,8 @@
     <asp:HiddenField ID="hdn_SelectedFieldNames" runat="server" />
     <asp:HiddenField ID="hdnSelectedOption" runat="server" />
     <asp:HiddenField ID="hdnSelectedDataType" runat="server" />
-    <asp:Label ID="lblConfiguration" runat="server" /> <asp:HyperLink ID="lnkCustomFields" runat="server" NavigateUrl="~/System Settings/ExportData_FieldName.aspx" Target="_blank" />
+    <asp:Label ID="lblConfiguration" runat="server" /> <asp:HyperLink ID="lnkCustomFields" runat="server" NavigateUrl="~/System Settings/ExportData_FieldName.aspx" onclick="return OpenCustomFields(this.href);" />
+    <div id="myModal" class="modal" style="display:none"><div class="modal-dialog modal-lg"><div class="modal-content"><iframe id="frmCustomFields" style="width:100%;height:500px;border:0"></iframe></div></div></div>
     <div>
         <asp:RadioButton ID="rbExportToXLS" runat="server" GroupName="ExportTo" Checked="true" />
         <asp:RadioButton ID="rbExportToCSV" runat="server" GroupName="ExportTo" />
@@ -55,5 +56,12 @@
             return false;
         }
         function SetAlertMessages() { }
+        // The export fields of the chosen option and data type, in the modal their page closes.
+        function OpenCustomFields(url) {
+            document.getElementById('frmCustomFields').src = url + '?Option=' + document.getElementById('<%= hdnSelectedOption.ClientID %>').value
+                + '&DailyOrSummarizedData=' + document.getElementById('<%= hdnSelectedDataType.ClientID %>').value;
+            $('#myModal').modal('show');
+            return false;
+        }
     </script>
 </asp:Content>
