@@ -98,7 +98,7 @@ public class BrowserTests
     }
 
     [PageFact("Transactions/PopUpManualTimeEntryApproval.aspx")]
-    public void T09_T12_T15_The_approval_page_reached_by_redirect_loads_jQuery_and_Bootstrap_and_the_pickers_open_in_the_modals_they_close()
+    public void T09_T12_T15_O11_The_approval_page_reached_by_redirect_loads_jQuery_and_Bootstrap_and_the_pop_ups_open_in_the_modals_they_close()
     {
         using var site = SignIn();
         const string approval = "Transactions/PopUpManualTimeEntryApproval.aspx?Status=All&FromDate=&ToDate=&EmpId=&EmpName=&EmpCategory=0&EmpType=0&SwipeCard=";
@@ -114,5 +114,9 @@ public class BrowserTests
         html = site.Get("Transactions/TA_UI_Transaction_ShiftRequisitionAdd.aspx");
         Assert.Contains("id=\"frmPicker\"", Modal(html, "myModal"));
         Assert.Contains("document.getElementById('frmPicker').src = 'PopUp_ShiftRequisitionadd.aspx'; $('#myModal').modal('show');", html);
+        html = site.Get("Organization Settings/Organization_ExportData.aspx");
+        Assert.Contains("id=\"frmCustomFields\"", Modal(html, "myModal"));
+        Assert.Contains("onclick=\"return OpenCustomFields(this.href);\"", html);
+        Assert.Matches(@"function OpenCustomFields\(url\) \{[^}]*\?Option=[^}]*&DailyOrSummarizedData=[^}]*\$\('#myModal'\)\.modal\('show'\)", html);
     }
 }
