@@ -2,6 +2,7 @@
 // PostgreSQL's words before the text runs. Only the text outside string literals and comments changes.
 // The SQL Server functions that have no PostgreSQL twin (DATEADD, DATEDIFF, DATEPART, DATENAME, FORMAT,
 // ISNULL, GETDATE, the + of strings, sysobjects) are made in the database (Database/72_chatbot.sql).
+using System.Collections.Generic;
 using System.Text;
 using System.Text.RegularExpressions;
 
@@ -12,6 +13,7 @@ namespace TdsServer
         static readonly Regex Bracketed = new Regex(@"\[([^\]]+)\]");
         static readonly Regex DatePartUnit = new Regex(@"\b(DATEADD|DATEDIFF|DATEPART|DATENAME)\s*\(\s*([A-Za-z]+)\s*,", RegexOptions.IgnoreCase);
         static readonly Regex Top = new Regex(@"\bSELECT(\s+DISTINCT)?\s+TOP\s*(\(\s*(\d+)\s*\)|(\d+))", RegexOptions.IgnoreCase);
+        static readonly Regex Identifier = new Regex(@"(?<![@\w""])[A-Za-z_][A-Za-z0-9_]*(?![\w""])");
         static readonly Regex IfExists = new Regex(@"^\s*IF\s+(NOT\s+)?EXISTS\s*\(", RegexOptions.IgnoreCase);
 
         /// <summary>The text with [dbo].[Name] as Name, DATEADD(DAY, …) as dateadd('DAY', …) and SELECT TOP n … as SELECT … LIMIT n.</summary>
@@ -62,6 +64,17 @@ namespace TdsServer
             condition = "SELECT EXISTS (" + sql.Substring(m.Index + m.Length, end - 1 - m.Index - m.Length) + ")";
             statement = sql.Substring(end);
             return true;
+        }
+
+        /// <summary>
+        /// The names of the text as it spells them, by their lower case: PostgreSQL folds an unquoted name (… AS
+        /// EmployeeCount comes back as employeecount) where SQL Server keeps it as written; the first spelling counts.
+        /// </summary>
+        public static Dictionary<string, string> Spellings(string sql)
+        {
+            var spellings = new Dictionary<string, string>();
+            foreach (Match m in Identifier.Matches(Masked(sql))) spellings.TryAdd(m.Value.ToLowerInvariant(), m.Value);
+            return spellings;
         }
 
         /// <summary>The text with every string literal and comment blanked out (same length), for scanning.</summary>

@@ -261,7 +261,7 @@ namespace TdsServer
                                 while (reader.Read()) if (!reader.IsDBNull(0)) cursors.Add(reader.GetString(0));
                                 continue;
                             }
-                            WriteResult(w, reader, doneToken, (behavior & System.Data.CommandBehavior.KeyInfo) != 0);
+                            WriteResult(w, reader, doneToken, (behavior & System.Data.CommandBehavior.KeyInfo) != 0, procCall ? null : TSql.Spellings(sql));
                         } while (reader.NextResult());
                         // rows inserted, updated or deleted by the statements (SELECTs count none)
                         if (reader.RecordsAffected >= 0)
@@ -312,10 +312,15 @@ namespace TdsServer
             return true;
         }
 
-        static void WriteResult(TdsWriter w, NpgsqlDataReader reader, byte doneToken, bool keyInfo = false)
+        /// <summary>
+        /// Writes a result set. With the spellings of a SQL text, a column whose name PostgreSQL folded to lower case
+        /// is named as the text spells it, as SQL Server names it.
+        /// </summary>
+        static void WriteResult(TdsWriter w, NpgsqlDataReader reader, byte doneToken, bool keyInfo = false, Dictionary<string, string> spellings = null)
         {
+            string Name(string name) => spellings != null && name == name.ToLowerInvariant() && spellings.TryGetValue(name, out string s) ? s : name;
             var cols = Enumerable.Range(0, reader.FieldCount)
-                .Select(i => new TdsColumn(reader.GetName(i), reader.GetFieldType(i), reader.GetDataTypeName(i))).ToList();
+                .Select(i => new TdsColumn(Name(reader.GetName(i)), reader.GetFieldType(i), reader.GetDataTypeName(i))).ToList();
             List<string> tables = null;
             if (keyInfo)
             {
