@@ -6,7 +6,7 @@ CREATE TABLE TA_Tbl_Usergroup (
     groupId          serial PRIMARY KEY,
     groupName        varchar(100) NOT NULL,
     hasSpecialRights int NOT NULL DEFAULT 0,
-    ReportsBasedOn   varchar(50),
+    ReportsBasedOn   boolean,
     IndividualUsers  int NOT NULL DEFAULT 0,
     IsDeleted        int NOT NULL DEFAULT 0
 );

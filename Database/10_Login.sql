@@ -146,20 +146,20 @@ BEGIN
 END $$;
 
 CREATE FUNCTION TA_SP_SelectGroupName(UserGroupId int)
-RETURNS TABLE("groupName" text, "hasSpecialRights" boolean, "ReportsBasedOn" text, "IndividualUsers" boolean)
+RETURNS TABLE("groupName" text, "hasSpecialRights" boolean, "ReportsBasedOn" boolean, "IndividualUsers" boolean)
 LANGUAGE plpgsql AS $$
 BEGIN
     RETURN QUERY
-    SELECT g.groupName::text, g.hasSpecialRights = 1, g.ReportsBasedOn::text, g.IndividualUsers = 1
+    SELECT g.groupName::text, g.hasSpecialRights = 1, g.ReportsBasedOn, g.IndividualUsers = 1
     FROM TA_Tbl_Usergroup g WHERE g.groupId = UserGroupId;
 END $$;
 
 CREATE FUNCTION TA_SP_GetEmployeeGroupName(EmployeeId int)
-RETURNS TABLE("GroupName" text, "hasSpecialRights" boolean, "ReportsBasedOn" text, "IndividualUsers" boolean)
+RETURNS TABLE("GroupName" text, "hasSpecialRights" boolean, "ReportsBasedOn" boolean, "IndividualUsers" boolean)
 LANGUAGE plpgsql AS $$
 BEGIN
     RETURN QUERY
-    SELECT g.groupName::text, g.hasSpecialRights = 1, g.ReportsBasedOn::text, g.IndividualUsers = 1
+    SELECT g.groupName::text, g.hasSpecialRights = 1, g.ReportsBasedOn, g.IndividualUsers = 1
     FROM TA_Tbl_Employee e JOIN TA_Tbl_Usergroup g ON g.groupId = e.UserGroup_Id
     WHERE e.Employee_Id = EmployeeId;
 END $$;

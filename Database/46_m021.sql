@@ -4,8 +4,8 @@
 -- User groups (M23)
 -- ---------------------------------------------------------------------------------------------
 
--- ReportsBasedOn holds 'True' when the group's reports follow the reporting-to mapping and
--- 'False' when they follow the level rights, as the pages read it (Convert.ToBoolean, "False").
+-- ReportsBasedOn (a bit) is true when the group's reports follow the reporting-to mapping and
+-- false when they follow the level rights, as the pages read it (Convert.ToBoolean, "False").
 ALTER TABLE TA_Tbl_Usergroup ADD COLUMN IF NOT EXISTS AllowLeaveApprovalPastEntry int NOT NULL DEFAULT 0;
 ALTER TABLE TA_Tbl_Usergroup ADD COLUMN IF NOT EXISTS AddedBy varchar(50);
 ALTER TABLE TA_Tbl_Usergroup ADD COLUMN IF NOT EXISTS AddedDate timestamp;
@@ -58,7 +58,7 @@ BEGIN
     IF Mode = 'I' THEN
         INSERT INTO TA_Tbl_Usergroup (groupName, hasSpecialRights, ReportsBasedOn, IndividualUsers, IsDeleted,
                                       AllowLeaveApprovalPastEntry, AddedBy, AddedDate)
-        VALUES (GroupName, HasSpecialRights, CASE WHEN ReportsBasedOn = 1 THEN 'True' ELSE 'False' END,
+        VALUES (GroupName, HasSpecialRights, ReportsBasedOn = 1,
                 IndividualUsers, IsDeleted, AllowLeaveApprovalPastEntry, AddedBy, AddedDate);
     ELSE
         IF EXISTS (SELECT 1 FROM TA_Tbl_Usergroup g WHERE g.IsDeleted = 0 AND g.groupId <> GroupId
@@ -67,7 +67,7 @@ BEGIN
         END IF;
         UPDATE TA_Tbl_Usergroup g
         SET groupName = TA_SP_InsertUserGroup.GroupName, hasSpecialRights = TA_SP_InsertUserGroup.HasSpecialRights,
-            ReportsBasedOn = CASE WHEN TA_SP_InsertUserGroup.ReportsBasedOn = 1 THEN 'True' ELSE 'False' END,
+            ReportsBasedOn = TA_SP_InsertUserGroup.ReportsBasedOn = 1,
             IndividualUsers = TA_SP_InsertUserGroup.IndividualUsers,
             AllowLeaveApprovalPastEntry = TA_SP_InsertUserGroup.AllowLeaveApprovalPastEntry,
             ModifiedBy = AddedBy, ModifiedDate = AddedDate
@@ -86,7 +86,7 @@ RETURNS TABLE("groupId" int, "groupName" text, "IndividualUsers" boolean, "hasSp
               "ReportsBasedOn" boolean, "AllowLeaveApprovalPastEntry" boolean)
 LANGUAGE sql AS $$
     SELECT g.groupId, g.groupName::text, g.IndividualUsers = 1, g.hasSpecialRights = 1,
-           coalesce(g.ReportsBasedOn, '') = 'True', g.AllowLeaveApprovalPastEntry = 1
+           coalesce(g.ReportsBasedOn, false), g.AllowLeaveApprovalPastEntry = 1
     FROM TA_Tbl_Usergroup g
     WHERE g.IsDeleted = 0 AND g.groupName ILIKE '%' || coalesce(TA_SP_SelectUserGroups.GroupName, '') || '%'
     ORDER BY g.groupName;

@@ -35,6 +35,10 @@ EXCEPTION WHEN duplicate_function THEN NULL; END $$;
 DO $$ BEGIN
     CREATE FUNCTION isnull(anycompatible, anycompatible) RETURNS anycompatible LANGUAGE sql IMMUTABLE AS 'SELECT coalesce($1, $2)';
 EXCEPTION WHEN duplicate_function THEN NULL; END $$;
+-- ISNULL of a bit column with a number (ISNULL(g.ReportsBasedOn,0)): a bit, the first argument's type.
+DO $$ BEGIN
+    CREATE FUNCTION isnull(boolean, int) RETURNS boolean LANGUAGE sql IMMUTABLE AS 'SELECT coalesce($1, $2 <> 0)';
+EXCEPTION WHEN duplicate_function THEN NULL; END $$;
 DO $$ BEGIN
     CREATE FUNCTION year(timestamp) RETURNS int LANGUAGE sql IMMUTABLE AS 'SELECT extract(year FROM $1)::int';
 EXCEPTION WHEN duplicate_function THEN NULL; END $$;

@@ -11,12 +11,12 @@ BEGIN
 END $$;
 
 -- The employees a report may list for a requester: all, or when the requester's group has reports
--- based on itself (ReportsBasedOn Self), the requester and those reporting to it.
+-- based on the reporting-to mapping (ReportsBasedOn true), the requester and those reporting to it.
 CREATE OR REPLACE FUNCTION TA_Fn_ReportEmployees(EmpAutoId int)
 RETURNS TABLE(Employee_Id int) LANGUAGE plpgsql AS $$
 DECLARE v_own boolean;
 BEGIN
-    SELECT lower(coalesce(g.ReportsBasedOn, '')) IN ('self', 'true', '1') INTO v_own
+    SELECT coalesce(g.ReportsBasedOn, false) INTO v_own
     FROM TA_Tbl_Employee e JOIN TA_Tbl_Usergroup g ON g.groupId = e.UserGroup_Id
     WHERE e.Employee_Id = coalesce(TA_Fn_ReportEmployees.EmpAutoId, 0);
     RETURN QUERY SELECT e.Employee_Id FROM TA_Tbl_Employee e

@@ -63,7 +63,7 @@ public class M021Tests
             Click(site, add, "btn_save", new() { ["txt_groupName"] = name, ["rbtnIndUsers"] = "Yes", ["rblReportsBasedOn"] = "1" });
             Assert.Contains("alert('Saved Successfully')", site.Text);
         }
-        Assert.Equal("True", Db.Scalar("SELECT ReportsBasedOn FROM TA_Tbl_Usergroup WHERE groupName = 'M23 Leads'"));
+        Assert.Equal(true, Db.Scalar("SELECT ReportsBasedOn FROM TA_Tbl_Usergroup WHERE groupName = 'M23 Leads'"));
         site.Get(add);
         Click(site, add, "btn_save", new() { ["txt_groupName"] = "m23 leads" });
         Assert.Contains("alert('Group name already exists')", site.Text);
