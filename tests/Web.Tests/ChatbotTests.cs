@@ -12,11 +12,11 @@ public class ChatbotTests
 {
     const string Page = "ChatBot/ChatBotAI.aspx";
 
-    static SiteClient SignIn()
+    static SiteClient SignIn(string user = "admin", string password = "admin@123")
     {
         var site = new SiteClient();
         site.Get("Index.aspx");
-        site.PostBack("Index.aspx", "btn_Enter", new Dictionary<string, string> { ["txt_UserName"] = "admin", ["txt_Password"] = "admin@123" });
+        site.PostBack("Index.aspx", "btn_Enter", new Dictionary<string, string> { ["txt_UserName"] = user, ["txt_Password"] = password });
         return site;
     }
 
@@ -98,5 +98,23 @@ public class ChatbotTests
         string own = Call(employee, "HandleChat", new { message = "Who were late on 10 December 2025?" });
         Assert.Contains("No employees found came late", own);
         Assert.DoesNotContain("CB01", own);
+    }
+
+    [PageFact(Page)]
+    public void C01_Counts_read_the_EmployeeCount_column_and_an_Admin_group_user_sees_his_levels()
+    {
+        using var site = SignIn();
+        site.Get(Page);
+        Assert.Contains("2 employees were present on 10-Dec-2025", Call(site, "HandleChat", new { message = "How many were present on 10 December 2025?" }));
+
+        // E1002's group Admin (special rights, reports on level rights) with level rights on CB Company: its CB Floor's CB01
+        Db.Execute("INSERT INTO TA_Tbl_LevelRights (GroupId, LevelId, emp_id) VALUES (2, 7200, 'test')");
+        try
+        {
+            using var admin = SignIn("E1002", "emp@1002");
+            admin.Get(Page);
+            Assert.Contains("CB01", Call(admin, "HandleChat", new { message = "Who were late on 10 December 2025?" }));
+        }
+        finally { Db.Execute("DELETE FROM TA_Tbl_LevelRights WHERE GroupId = 2 AND LevelId = 7200"); }
     }
 }

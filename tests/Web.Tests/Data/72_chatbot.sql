@@ -14,3 +14,10 @@ INSERT INTO TA_Tbl_ProcessedData (Employee_Code_Id, Date, Shift_Id, InTime, OutT
     VALUES ('CB01', '2025-12-10', 1, '09:25', '18:00', '08:35', '0', '0', '00:25', 'P'),
            ('CB02', '2025-12-10', 1, '09:00', '18:40', '09:40', '00:40', '0', '0', 'P'),
            ('CB03', '2025-12-10', 1, '0', '0', '0', '0', '0', '0', 'A');
+
+-- CB01 works in CB Floor (7201) of CB Company (7200), which the test maps the Admin group's level
+-- rights to.
+INSERT INTO TA_Tbl_Org_Levels (LevelId, LevelName, ParentLevelId, OrgLevelId) VALUES
+    (7200, 'CB Company', 0, 1), (7201, 'CB Floor', 7200, 2);
+INSERT INTO TA_Tbl_EmployeeLevel (EmployeeId, LevelId, EffectiveDate)
+    SELECT Employee_Id, 7201, DATE '2025-01-01' FROM TA_Tbl_Employee WHERE Employee_Code_Id = 'CB01';
