@@ -1,5 +1,6 @@
 <%@ Page Language="C#" AutoEventWireup="true" CodeBehind="TA_UI_Transactions_OverTimeSanction.aspx.cs" Inherits="Transactions_TA_UI_Transactions_OverTimeSanction" MasterPageFile="~/App_Master/TimeCheck.master" %>
 <%@ Register Assembly="DevExpress.Web" Namespace="DevExpress.Web" TagPrefix="dx" %>
+<%@ Register Src="~/UserControls/TA_uc_OrgLevelFilter_Updated.ascx" TagName="OrgLevelFilter" TagPrefix="uc" %>
 <asp:Content ID="Content1" ContentPlaceHolderID="BodyContentPH" runat="server">
     <script type="text/javascript">
         function MaxLengthh() { }
@@ -23,6 +24,7 @@
     <asp:HiddenField ID="Hidden1" runat="server" />
     <asp:Label ID="lblFilter" runat="server" />
     <asp:Label ID="lbl_IndicatesMandatoryFields" runat="server" />
+    <uc:OrgLevelFilter ID="TA_uc_OrgLevel_Filter1" runat="server" />
     <table>
         <tr><td><asp:Label ID="lblSanctionType" runat="server" /></td><td>
             <asp:RadioButton ID="rbtnOverTime" runat="server" GroupName="SanctionType" Checked="true" />
