@@ -28,8 +28,8 @@
     <div style="display:none"><asp:Label ID="lblLoading" runat="server" /></div>
     <div id="divManual" runat="server">
         <asp:Label ID="lblAllocationType" runat="server" />
-        <asp:RadioButton ID="rbtnSingle" runat="server" GroupName="Mode" Checked="true" />
-        <asp:RadioButton ID="rbtnMultiple" runat="server" GroupName="Mode" />
+        <asp:RadioButton ID="rbtnSingle" runat="server" GroupName="Mode" Checked="true" AutoPostBack="true" />
+        <asp:RadioButton ID="rbtnMultiple" runat="server" GroupName="Mode" AutoPostBack="true" />
         <asp:Label ID="lblcount" runat="server" />
         <div id="divSingle" runat="server">
             <asp:Label ID="lblEmployeeCode" runat="server" /> <asp:TextBox ID="txt_EmployeeId" runat="server" />
