@@ -339,9 +339,9 @@ public class ManualTests
     {
         OTStart();
         using var site = SignIn();
-        site.Get("Masters/EmployeeRemote.aspx?ID=101"); // the level picker's choice of company 101
-        site.Get(OT);
+        Assert.Contains("id=\"divOrgLevels\"", site.Get(OT)); // the level filter, whose choice the pop-ups read
         Assert.Contains("PopUp_EmployeeOTCompOffSanction.aspx", site.Text);
+        site.Get("Masters/TA_UI_Master_getOrg.aspx?level=101"); // the filter's choice of company 101
         site.Get(OTPopup);
         var rows = OTRows(site);
         Assert.Equal(3, rows.Count);

@@ -283,8 +283,11 @@ public class ShiftTests
         site.Get("Index.aspx");
         site.PostBack("Index.aspx", "btn_Enter", new Dictionary<string, string> { ["txt_UserName"] = "SHPLAN", ["txt_Password"] = "t014@123" });
 
+        // Multiple posts back as it is clicked and shows the Add link of the picker at once.
+        Assert.Contains("__doPostBack(\\&#39;" + P + "rbtnMultiple", site.Get(Page));
+        Assert.Contains("divMultiple\" style=\"display:block", site.PostBack(Page, null, new Dictionary<string, string> { ["__EVENTTARGET"] = P + "rbtnMultiple", ["__EVENTARGUMENT"] = "", [P + "Mode"] = "rbtnMultiple" }));
+
         // Listing employees in the pop-up before choosing the organisation is refused.
-        site.Get(Page);
         site.Get(Picker);
         var go = new Dictionary<string, string> { ["__EVENTTARGET"] = "butGo", ["__EVENTARGUMENT"] = "" };
         Assert.Equal("Select all organization levels", AlertTexts(site.PostBack(Picker, null, go)));
