@@ -66,7 +66,7 @@
         function MoveFields(from, to, all) {
             var f = document.getElementById('ctl00_BodyContentPH_' + from), t = document.getElementById('ctl00_BodyContentPH_' + to);
             for (var i = f.options.length - 1; i >= 0; i--)
-                if (all || f.options[i].selected) t.appendChild(f.options[i]);
+                if (all || f.options[i].selected) { f.options[i].selected = false; t.appendChild(f.options[i]); }
             FillHiddenField();
             return false;
         }
