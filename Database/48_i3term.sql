@@ -348,6 +348,6 @@ END $$;
 
 -- The report header of a company (its top organisation level): the company name.
 CREATE OR REPLACE FUNCTION TA_SP_getHeader(CompanyId int)
-RETURNS TABLE("CompanyId" int, "CompanyName" varchar) LANGUAGE sql AS $$
-    SELECT l.LevelId, l.LevelName FROM TA_Tbl_Org_Levels l WHERE l.LevelId = $1;
+RETURNS TABLE("CompanyName" varchar, "CompanyId" int) LANGUAGE sql AS $$
+    SELECT l.LevelName, l.LevelId FROM TA_Tbl_Org_Levels l WHERE l.LevelId = $1;
 $$;
