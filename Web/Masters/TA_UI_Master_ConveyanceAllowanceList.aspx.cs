@@ -84,7 +84,7 @@ public partial class Masters_TA_UI_Master_ConveyanceAllowanceList : Base.BasePag
     }
     protected void btn_Cancel_Click(object sender, EventArgs e)
     {
-        Response.Redirect("TA_UI_ConveyanceAllowanceList.aspx");
+        Response.Redirect("TA_UI_Master_ConveyanceAllowanceList.aspx");
     }
 
     protected void EditLinkButton_Click(object sender, EventArgs e)
