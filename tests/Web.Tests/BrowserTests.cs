@@ -119,4 +119,12 @@ public class BrowserTests
         Assert.Contains("onclick=\"return OpenCustomFields(this.href);\"", html);
         Assert.Matches(@"function OpenCustomFields\(url\) \{[^}]*\?Option=[^}]*&DailyOrSummarizedData=[^}]*\$\('#myModal'\)\.modal\('show'\)", html);
     }
+
+    [PageFact("System Settings/ExportDataForORCL.aspx")]
+    public void O11_Y09_The_fields_moved_to_the_chosen_list_go_unselected_so_the_export_posts_none_of_them()
+    {
+        using var site = SignIn();
+        foreach (var page in new[] { "Organization Settings/Organization_ExportData.aspx", "System Settings/ExportDataForORCL.aspx" })
+            Assert.Matches(@"function MoveFields\(from, to, all\) \{[^}]*\{ f\.options\[i\]\.selected = false; t\.appendChild\(f\.options\[i\]\); \}", site.Get(page));
+    }
 }

@@ -77,6 +77,16 @@ public class M029Tests
     };
 
     [Fact]
+    public void M28_TheListsCancelReturnsToTheList()
+    {
+        using var site = Admin();
+        site.Get(CaList);
+        Click(site, CaList, P + "btn_Cancel");
+        Assert.Equal(System.Net.HttpStatusCode.OK, site.Status);
+        Assert.Equal("/Masters/TA_UI_Master_ConveyanceAllowanceList.aspx", site.Url);
+    }
+
+    [Fact]
     public void M28_ConveyancePoliciesAreAddedListedViewedModifiedAndDeleted()
     {
         using var site = Admin();

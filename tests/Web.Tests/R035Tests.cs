@@ -174,6 +174,7 @@ public class R035Tests
                 : string.Join("|", sheet.GetRow(i).Cells.Select(c => c.ToString()))).ToList();
         }
         var rows = Rows("rbtnSummaryReport");
+        Assert.Equal("Acme Industries", rows[0]);     // the heading: the company first listed in the organisation filter
         Assert.Contains("1|R501|Rita Sol|R5 Staff|44.30|08:00|16:25", rows);
         Assert.Contains("2|R502|Raul Sand||0.00|00:00|24:50", rows);
         Assert.Contains("|R502|Raul Sand||0.00|00:00|08:00", rows);     // its second week
