@@ -28,6 +28,7 @@
     <asp:RadioButton ID="rbForwarded" runat="server" GroupName="Status" OnCheckedChanged="rbForwarded_OnCheckedChanged" />
     <asp:RadioButton ID="rbPending" runat="server" GroupName="Status" OnCheckedChanged="rbPending_OnCheckedChanged" />
     <asp:RadioButton ID="rbRejected" runat="server" GroupName="Status" OnCheckedChanged="rbRejected_OnCheckedChanged" />
+    <% ClientScript.RegisterForEventValidation(rbApproved.UniqueID.Replace(rbApproved.ID, rbApproved.GroupName)); %>
     <asp:Label ID="lbl_Error" runat="server" />
     </ContentTemplate></asp:UpdatePanel>
     <asp:LinkButton ID="btn_Save" runat="server" OnClick="btn_Save_Click" />
