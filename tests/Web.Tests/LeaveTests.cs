@@ -230,6 +230,20 @@ public class LeaveTests
     }
 
     [PageFact(Modify)]
+    public void T03_Save_with_no_decision_as_a_browser_posts_it_gives_the_page_message()
+    {
+        Reset("LV001");
+        int id = Forwarded("LV001", 1, 1, 1, "T03 no decision");
+        using var site = SignIn("LVSAN");
+        string page = $"{Modify}?LeaveApplication_Id={id}&Status=Forwarded&LevelId=163";
+        site.Get(page);
+        // A browser leaves out the current status (checked but disabled): the status group posts no value.
+        Assert.Contains("Please select any other option", site.PostMultipart(page, null,
+            new Dictionary<string, string> { ["__EVENTTARGET"] = Body + "btn_Save", ["__EVENTARGUMENT"] = "" }));
+        Assert.Equal("Forwarded", Status(id));
+    }
+
+    [PageFact(Modify)]
     public void Approval_is_refused_once_the_balance_is_used_and_deleting_approved_leave_gives_the_days_back()
     {
         Reset("LV001");

@@ -63,6 +63,19 @@ public class Permod2Tests
             "FROM TA_Tbl_PermissionConversation WHERE Permission_Id = $1", first));
     }
 
+    [PageFact("Transactions/TA_UI_Transactions_PermissionSanctionModify.aspx")]
+    public void T05_Save_with_no_decision_as_a_browser_posts_it_gives_the_page_message()
+    {
+        int id = AddPermission(7602, "T05q no decision");
+        using var lead = SignIn("Q7603");
+        string modify = $"Transactions/TA_UI_Transactions_PermissionSanctionModify.aspx?Permission_Id={id}&Status=Pending&LevelId=0";
+        lead.Get(modify);
+        // A browser leaves out the current status (checked but disabled): the status group posts no value.
+        Assert.Contains("Please select any other option", lead.PostMultipart(modify, null,
+            new Dictionary<string, string> { ["__EVENTTARGET"] = Body + "btn_Save", ["__EVENTARGUMENT"] = "" }));
+        Assert.Equal("Pending", Db.Scalar("SELECT Status FROM TA_Tbl_Permission WHERE Permission_Id = $1", id));
+    }
+
     static readonly DateTime Yesterday = DateTime.Today.AddDays(-1);
 
     static string D(DateTime d) => d.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture);
