@@ -130,10 +130,8 @@ public partial class UserControls_TA_uc_OrganizationLevels : System.Web.UI.UserC
                                 {
                                     foreach (ListItem liType in ddlType.Items)
                                     {
-                                        // The inserted placeholder item has the same value as its
-                                        // localized text. It is compared against "-Select-" only,
-                                        // so any other placeholder text reaches Convert.ToInt32
-                                        // and throws FormatException.
+                                        // The inserted placeholder item's value is its text, the
+                                        // resource "Select", which holds "-Select-".
                                         if (liType.Value != "-Select-")
                                         {
                                             for (int j1 = 0; j1 < dsEmailLevels.Rows.Count; j1++)

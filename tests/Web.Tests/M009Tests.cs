@@ -348,6 +348,29 @@ public class M009Tests
         Assert.Equal(1L, Db.Scalar("SELECT count(*) FROM TA_Tbl_EmailScheduleMailIds WHERE ScheduleId = $1 AND MailType = 'To'", id));
     }
 
+    /// <summary>A saved Raw Data schedule's filters open with its level picked (the levels' placeholder is the "-Select-" passed over).</summary>
+    [PageFact("Reports/TA_UI_Report_RawData.aspx")]
+    public void M31_A_saved_schedule_reopens_its_filters_with_its_level()
+    {
+        using var site = SignIn();
+        const string page = "Masters/TA_UI_EmailSchedule.aspx", p = "ctl00$BodyContentPH$";
+        site.Get(page);
+        site.PostBack(page, p + "btnSave", new Dictionary<string, string>
+        {
+            [p + "txtScheduleName"] = "Raw data", [p + "ddlReportName"] = "183", [p + "txtTimeToSend"] = "08:00", [p + "txtToemailID"] = "boss@example.com",
+            [p + "hdnFilters"] = "@FromDate= Duration_From ,@ToDate= Duration_To ,@EmployeeId=,@EmployeeName=,@employeeCategory=0,@employeeType=0,@UserGroupName=SuperAdmin,@ParentID=103,@DesignationID=0,@ProcessType=0,@EmpAutoId=0,@Gender=Both,@DeviceId=All",
+        });
+        var id = Db.Scalar("SELECT ScheduleId FROM TA_Tbl_EmailSchedule WHERE ScheduleName = 'Raw data'");
+        try
+        {
+            site.Get(page + "?ScheduleId=" + id);
+            site.PostBack(page + "?ScheduleId=" + id, p + "btnChooseFilters");
+            var filters = site.Get(Regex.Match(site.Text, @"Reports/TA_UI_Report_RawData\.aspx\?Source=Email&ScheduleId=\d+").Value);
+            Assert.Contains("<option selected=\"selected\" value=\"103\">Production</option>", filters);
+        }
+        finally { Db.Execute("DELETE FROM TA_Tbl_EmailSchedule WHERE ScheduleId = $1", id); }
+    }
+
     [PageFact("Masters/GetEmailIds.aspx")]
     public void M31_Email_picker_and_sample_ranges()
     {
