@@ -67,6 +67,7 @@ public class O025aTests
 
         var list = site.Get(Year);
         Assert.Contains($">April {y + 3} - March {y + 4}<", list);
+        Assert.Contains("','Are you sure to delete the details of the selected year setting','", list);
         Assert.Contains($">April {y + 4} - March {y + 5}<", list);
 
         // The active year may not be deleted; another year can be made current and back again.

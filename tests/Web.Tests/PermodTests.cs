@@ -66,6 +66,8 @@ public class PermodTests
         Assert.Contains("btn_Add", site.Text);
         site.PostBack(List, null, new Dictionary<string, string> { ["__EVENTTARGET"] = Body + "btn_Add", ["__EVENTARGUMENT"] = "" });
         Assert.EndsWith("/Transactions/TA_UI_Transactions_LeavePermissionAdd.aspx", site.Url);
+        // The startup script's texts keep within their single quotes (no apostrophe), so the script runs.
+        Assert.Contains("','Permission Hours fall on the Weekly Off / Global Holiday of the Employee','", site.Text);
 
         Assert.Contains("Permission Application saved successfully", Apply(site, "P6401", day, 9, 2, "T04a dentist"));
         Assert.Contains("Permission Application saved successfully", Apply(site, "P6401", day, 14, 1, "T04a bank"));
