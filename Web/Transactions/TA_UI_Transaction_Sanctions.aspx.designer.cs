@@ -2,6 +2,7 @@ public partial class Transactions_TA_UI_Transaction_Sanctions
 {
     protected global::System.Web.UI.WebControls.Label lbl_Header;
     protected global::System.Web.UI.WebControls.Label lblFilter;
+    protected global::UserControls_TA_uc_OrgLevelFilter_Updated TA_UC_Organisation;
     protected global::System.Web.UI.WebControls.Label lbl_IndicatesMandatoryFields;
     protected global::System.Web.UI.WebControls.Label lbl_EmployeeName;
     protected global::System.Web.UI.WebControls.Label lbl_EmployeeId;

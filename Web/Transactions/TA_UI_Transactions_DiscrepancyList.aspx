@@ -1,4 +1,5 @@
 <%@ Page Language="C#" AutoEventWireup="true" CodeBehind="TA_UI_Transactions_DiscrepancyList.aspx.cs" Inherits="Transactions_TA_UI_Transactions_DiscrepancyList" MasterPageFile="~/App_Master/TimeCheck.master" %>
+<%@ Register Src="~/UserControls/TA_uc_OrgLevelFilter_Updated.ascx" TagName="OrgLevelFilter" TagPrefix="uc" %>
 <asp:Content ID="Content1" ContentPlaceHolderID="BodyContentPH" runat="server">
     <script type="text/javascript">
         // The page's alert texts, set on each load.
@@ -28,6 +29,7 @@
     <asp:PlaceHolder ID="PlaceHolderDiscrepancy" runat="server" />
     <div id="divEmployeeDetails" runat="server">
         <asp:Label ID="lblFilter" runat="server" />
+        <uc:OrgLevelFilter ID="TA_UC_Organisation" runat="server" />
         <table>
             <tr><td><asp:Label ID="lblEmployeeId" runat="server" /></td><td><asp:TextBox ID="txtEmployeeId" runat="server" /></td>
                 <td><asp:Label ID="lblEmployeeName" runat="server" /></td><td><asp:TextBox ID="txtEmployeeName" runat="server" /></td></tr>

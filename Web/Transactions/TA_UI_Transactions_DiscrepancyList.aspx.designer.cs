@@ -12,6 +12,7 @@ public partial class Transactions_TA_UI_Transactions_DiscrepancyList
     protected global::System.Web.UI.WebControls.PlaceHolder PlaceHolderDiscrepancy;
     protected global::System.Web.UI.HtmlControls.HtmlGenericControl divEmployeeDetails;
     protected global::System.Web.UI.WebControls.Label lblFilter;
+    protected global::UserControls_TA_uc_OrgLevelFilter_Updated TA_UC_Organisation;
     protected global::System.Web.UI.WebControls.Label lblEmployeeId;
     protected global::System.Web.UI.WebControls.TextBox txtEmployeeId;
     protected global::System.Web.UI.WebControls.Label lblEmployeeName;

@@ -1,5 +1,6 @@
 <%@ Page Language="C#" AutoEventWireup="true" CodeBehind="TA_UI_Transactions_PermissionSanction_Angler.aspx.cs" Inherits="Transactions_TA_UI_Transactions_PermissionSanction_Angler" MasterPageFile="~/App_Master/TimeCheck.master" %>
 <%@ Register Assembly="AjaxControlToolkit" Namespace="AjaxControlToolkit" TagPrefix="ajaxToolkit" %>
+<%@ Register Src="~/UserControls/TA_uc_OrgLevelFilter_Updated.ascx" TagName="OrgLevelFilter" TagPrefix="uc" %>
 <asp:Content ID="Content1" ContentPlaceHolderID="BodyContentPH" runat="server">
     <script type="text/javascript">
         function MaxLengthh() { }
@@ -9,6 +10,7 @@
     <h3><asp:Label ID="lbl_Header" runat="server" /></h3>
     <asp:SiteMapPath ID="site" runat="server" />
     <asp:Label ID="lblFilter" runat="server" />
+    <uc:OrgLevelFilter ID="TA_UC_Organisation" runat="server" />
     <asp:HiddenField ID="Hidden1" runat="server" />
     <asp:Label ID="lbl_IndicatesMandatoryFields" runat="server" />
     <div id="trEmployeeDetails" runat="server">
