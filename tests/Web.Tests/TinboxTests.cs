@@ -226,5 +226,14 @@ public class TinboxTests
         Assert.Equal("Forwarded", Status("TA_Tbl_Permission", "Permission_Id", ids["P7502"]));
         Assert.Equal("Forwarded:1:Seen,Approved:2:Fine", Db.Scalar("SELECT string_agg(Status || ':' || CommentsBy || ':' || Comments, ',' ORDER BY ConversationId) FROM TA_Tbl_PermissionConversation WHERE Permission_Id = $1", ids["P7501"]));
     }
-}
 
+    /// <summary>The pages whose View needs a company (Session["parentLevelId"]) open from the menu with the organisation filter that sets it.</summary>
+    [PageFact(Inbox)]
+    public void T10_The_sanction_pages_and_the_discrepancy_list_show_the_organisation_filter_their_View_needs()
+    {
+        using var site = SignIn("admin", "admin@123");
+        foreach (var page in new[] { Inbox, "Transactions/TA_UI_Transactions_LeaveSanction.aspx", "Transactions/TA_UI_Transactions_OnDutySanction.aspx",
+            "Transactions/TA_UI_Transactions_PermissionSanction_Angler.aspx", "Transactions/TA_UI_Transactions_DiscrepancyList.aspx" })
+            Assert.Contains("chckLevel1_getOrg(0,0,", site.Get(page));
+    }
+}
