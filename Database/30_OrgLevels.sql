@@ -97,15 +97,16 @@ BEGIN
     RETURN QUERY SELECT COUNT(*)::int FROM TA_Tbl_Levels l WHERE l.IsDeleted = 0;
 END $$;
 
--- The organisation entries a user group sees. SuperAdmin and groups with special rights see all
--- of them. Any other group sees the entries of its level rights (the comma-separated ids in
+-- The organisation entries a user group sees. SuperAdmin, groups with special rights and groups
+-- without level rights (LevelRights '0', as Landing sets it; TA_SP_GetNodes keeps all for it too)
+-- see all of them. Any other group sees the entries of its level rights (the comma-separated ids in
 -- LevelRights, as the session keeps them), everything below them, and the entries above them, so
 -- that a picker can reach them from the top level.
 CREATE OR REPLACE FUNCTION TA_Fn_VisibleOrgLevels(LevelRights text, UserGroupName text)
 RETURNS TABLE(LevelId int, LevelName varchar, ParentLevelId int, OrgLevelId int) LANGUAGE plpgsql AS $$
 #variable_conflict use_column
 BEGIN
-    IF UserGroupName = 'SuperAdmin' OR EXISTS (
+    IF UserGroupName = 'SuperAdmin' OR LevelRights = '0' OR EXISTS (
         SELECT 1 FROM TA_Tbl_Usergroup g
         WHERE g.groupName = TA_Fn_VisibleOrgLevels.UserGroupName AND g.hasSpecialRights = 1 AND g.IsDeleted = 0) THEN
         RETURN QUERY
