@@ -150,6 +150,8 @@ public class PermodTests
         int school = PermissionId("T05 school"), doctor = PermissionId("T05 doctor");
 
         using var lead = SignIn("P6402");
+        lead.Get("Landing.aspx"); // LevelRights "0": his group has no level rights
+        Assert.Matches(@"var orgArray=new Array\( \d", lead.Get(Sanction)); // the level lists start from a company
         var bulk = OpenBulk(lead, "Pending");
         Assert.Contains("T05 school", lead.Text);
         Assert.Contains("T05 doctor", lead.Text);
