@@ -1,6 +1,5 @@
 <%@ Page Language="C#" AutoEventWireup="true" CodeBehind="TA_UI_Transactions_LeaveSanction_Angler.aspx.cs" Inherits="ASP.Transactions_TA_UI_Transactions_LeaveSanction_Angler" MasterPageFile="~/App_Master/TimeCheck.master" %>
 <%@ Register Assembly="AjaxControlToolkit" Namespace="AjaxControlToolkit" TagPrefix="ajaxToolkit" %>
-<%@ Register Src="~/UserControls/TA_uc_OrgLevelFilter_Updated.ascx" TagName="OrgLevelFilter" TagPrefix="uc" %>
 <asp:Content ID="Content1" ContentPlaceHolderID="BodyContentPH" runat="server">
     <script type="text/javascript">
         function MaxLengthh() { }
@@ -12,7 +11,6 @@
     <asp:Label ID="lblFilter" runat="server" />
     <asp:HiddenField ID="Hidden1" runat="server" />
     <asp:Label ID="lbl_IndicatesMandatoryFields" runat="server" />
-    <uc:OrgLevelFilter ID="TA_UC_Organisation" runat="server" />
     <div id="trEmployeeDetails" runat="server">
         <asp:Label ID="lbl_EmployeeName" runat="server" /> <asp:TextBox ID="txt_EmpName" runat="server" />
         <ajaxToolkit:AutoCompleteExtender ID="acEmpName" runat="server" TargetControlID="txt_EmpName" />
