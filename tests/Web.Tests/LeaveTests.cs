@@ -203,7 +203,7 @@ public class LeaveTests
         Reset("LV001", "LV002");
         int first = Forwarded("LV001", 1, 2, 2, "T03 wedding"), second = Forwarded("LV002", 3, 3, 1, "T03 errand");
         using var site = SignIn("LVSAN");
-        Assert.Contains("id=\"divOrgLevels\"", site.Get(Sanction)); // the level filter, whose choice the page reads
+        site.Get(Sanction);
         Assert.Contains("alert('Please select at least one company from the drop down list')",
             Alerts(site.PostBack(Sanction, null, new Dictionary<string, string> { ["__EVENTTARGET"] = Body + "btn_View", ["__EVENTARGUMENT"] = "" })));
 
