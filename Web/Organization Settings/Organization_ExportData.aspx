@@ -43,7 +43,7 @@
         <asp:RadioButton ID="rbExportToCSV" runat="server" GroupName="ExportTo" />
         <asp:RadioButton ID="rbExportToXML" runat="server" GroupName="ExportTo" />
     </div>
-    <asp:LinkButton ID="btn_Export" runat="server" OnClick="btn_Export_Click" />
+    <asp:LinkButton ID="btn_Export" runat="server" OnClick="btn_Export_Click" OnClientClick="document.getElementById('ctl00_BodyContentPH_lst_PayrollSelectedFieldList').selectedIndex = -1;" />
     <script type="text/javascript">
         // Moves the chosen (or all) fields from one list to the other; the chosen list goes to hdn_SelectedFieldNames.
         function MoveFields(from, to, all) {

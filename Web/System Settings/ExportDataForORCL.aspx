@@ -52,7 +52,7 @@
         <asp:RadioButton ID="rbFTPNo" runat="server" GroupName="FTP" Text="No" Checked="true" />
         <asp:LinkButton ID="LinkButton1" runat="server" Text="FTP configuration" OnClientClick="window.open('../Transactions/ExportData_FTPConfigurationForORCL.aspx'); return false;" />
     </div>
-    <asp:Button ID="btn_Export" runat="server" OnClick="btn_Export_Click" />
+    <asp:Button ID="btn_Export" runat="server" OnClick="btn_Export_Click" OnClientClick="document.getElementById('ctl00_BodyContentPH_lst_PayrollSelectedFieldList').selectedIndex = -1;" />
     <asp:ValidationSummary ID="ValidationSummary1" runat="server" ShowMessageBox="true" ShowSummary="false" />
     <script type="text/javascript">
         function SetAlertMessages() { }

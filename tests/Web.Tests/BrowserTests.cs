@@ -121,10 +121,16 @@ public class BrowserTests
     }
 
     [PageFact("System Settings/ExportDataForORCL.aspx")]
-    public void O11_Y09_The_fields_moved_to_the_chosen_list_go_unselected_so_the_export_posts_none_of_them()
+    public void O11_Y09_The_chosen_fields_go_unselected_so_the_export_posts_none_of_them()
     {
         using var site = SignIn();
         foreach (var page in new[] { "Organization Settings/Organization_ExportData.aspx", "System Settings/ExportDataForORCL.aspx" })
-            Assert.Matches(@"function MoveFields\(from, to, all\) \{[^}]*\{ f\.options\[i\]\.selected = false; t\.appendChild\(f\.options\[i\]\); \}", site.Get(page));
+        {
+            var html = site.Get(page);
+            Assert.Matches(@"function MoveFields\(from, to, all\) \{[^}]*\{ f\.options\[i\]\.selected = false; t\.appendChild\(f\.options\[i\]\); \}", html);
+            // a field picked in the chosen list (to move it up or down) is let go before the export posts
+            var export = System.Net.WebUtility.HtmlDecode(Regex.Match(html, @"<[^>]*id=""ctl00_BodyContentPH_btn_Export""[^>]*>").Value);
+            Assert.Contains("onclick=\"document.getElementById('ctl00_BodyContentPH_lst_PayrollSelectedFieldList').selectedIndex = -1;", export);
+        }
     }
 }
