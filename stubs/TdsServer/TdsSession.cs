@@ -246,6 +246,7 @@ namespace TdsServer
                 ownTx = procCall && tx == null;
                 t = ownTx ? pg.BeginTransaction() : tx;
                 var cursors = new List<string>();
+                var spellings = procCall ? null : TSql.Spellings(sql);
                 using (var cmd = new NpgsqlCommand(sql, pg, t))
                 {
                     Bind(cmd, args);
@@ -261,7 +262,7 @@ namespace TdsServer
                                 while (reader.Read()) if (!reader.IsDBNull(0)) cursors.Add(reader.GetString(0));
                                 continue;
                             }
-                            WriteResult(w, reader, doneToken, (behavior & System.Data.CommandBehavior.KeyInfo) != 0, procCall ? null : TSql.Spellings(sql));
+                            WriteResult(w, reader, doneToken, (behavior & System.Data.CommandBehavior.KeyInfo) != 0, spellings);
                         } while (reader.NextResult());
                         // rows inserted, updated or deleted by the statements (SELECTs count none)
                         if (reader.RecordsAffected >= 0)
