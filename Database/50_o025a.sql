@@ -521,8 +521,24 @@ CREATE FUNCTION TA_SP_insertShiftSetting(Tab text, CompanyId int, BeforeShiftMax
     Sun int, Mon int, Tue int, Wed int, Thu int, Fri int, Sat int)
 RETURNS int LANGUAGE plpgsql AS $$
 #variable_conflict use_variable
-DECLARE v_id int;
+DECLARE v_id int; o TA_Tbl_CompanyShiftSettings; v_rows TA_Tbl_OTRoundoff[];
 BEGIN
+    -- Each tab sends the other tab's own settings as defaults: those stay as stored, and so do the
+    -- OT round-off ranges on a general save (the OT save writes them again).
+    SELECT * INTO o FROM TA_Tbl_CompanyShiftSettings s WHERE s.CompanyId = TA_SP_insertShiftSetting.CompanyId;
+    IF FOUND AND Tab = 'OT' THEN
+        Flexibility := o.IsFlexible; OTFlag := o.FlexibleFlag; FullDayAttendance := o.FullDayAttendance; HalfDayAttendance := o.halfdayAttendance;
+        IgnoreDuplicates := o.IgnoreDuplicatePunch; RepConfig := o.RepConfig; LunchDeduction := o.IsLunchDeduction; LunchDeductionHours := o.LunchDeductionHours;
+        IsLateEntry := o.LateEntry; IsEarlyEntry := o.EarlyEntry; IsEarlyExit := o.EarlyExit; IsLateExit := o.LateExit;
+        LateMinsPerDay := o.LATEMINSPERDAY; LateDaysPerMonth := o.LATEDAYSPERMONTH; EarlyExitMinsPerDay := o.EarlyExitMinsPerDay;
+        EarlyExitDaysPerMonth := o.EarlyExitDaysPerMonth; EnableAbsent := o.EnableAbsent; ShiftBreak := o.ShiftBreak; ShiftMaxBreak := o.ShiftMaxBreak;
+        WorkingHoursMonth := o.WorkingHoursMonth; WorkingHoursWeek := o.WorkingHoursWeek;
+    ELSIF FOUND THEN
+        WeeklyFlexibilityRoster := o.otOption; OvertimeSettings := o.OTRoundoffEnable; IsAfterShift := o.AfterShiftTime; IsBeforeShift := o.BeforeShiftTime;
+        IsDefinedWorkHours := o.DefinedWorkhrs; CompensateDays := o.CompensationValitityDays; CompOffCarryForward := o.Carry_Forward_COff_Year;
+        CompOffRequest := o.isRequestingforCompOff; SpecialOverTime1 := o.SpecialOverTime1; SpecialOverTime2 := o.SpecialOverTime2;
+        SELECT array_agg(r) INTO v_rows FROM TA_Tbl_OTRoundoff r WHERE r.ShiftSettingId = o.ShiftSettingId;
+    END IF;
     DELETE FROM TA_Tbl_CompanyShiftSettings s WHERE s.CompanyId = TA_SP_insertShiftSetting.CompanyId RETURNING s.ShiftSettingId INTO v_id;
     INSERT INTO TA_Tbl_CompanyShiftSettings (ShiftSettingId, CompanyId, maxHoursBeforeShift, maxHoursAfterShift, ShiftBreak, ShiftMaxBreak,
         WorkingHoursMonth, WorkingHoursWeek, HolidayOT, WeekOffOT, MaxHoursBeforeShift_24HrsShift, WeeklyOffStartHours_24HrsShift,
@@ -533,7 +549,7 @@ BEGIN
         CumulativeWeekStartDay, CumulativeWeekEndDay, DefaultLunchHours, MaxLunchHours, MaxWorkPlaceInHours,
         Carry_Forward_COff_Year, isRequestingforCompOff, FirstAndLast, SpecialOverTime1, SpecialOverTime2,
         LATEMINSPERDAY, LATEDAYSPERMONTH, EarlyExitMinsPerDay, EarlyExitDaysPerMonth, EnableAbsent, isLOPDisplayed,
-        isRemindRrd, reminderDays, sun, mon, tues, wed, thurs, fri, satur, CreatedBy)
+        isRemindRrd, reminderDays, sun, mon, tues, wed, thurs, fri, satur, CreatedBy, NoOfSuccessiveDaysInYear)
     VALUES (coalesce(v_id, nextval('ta_tbl_companyshiftsettings_shiftsettingid_seq')::int), CompanyId, BeforeShiftMax, AfterShiftMax, ShiftBreak, ShiftMaxBreak,
         WorkingHoursMonth, WorkingHoursWeek, OvertimeOnHolidays, OvertimeOnWeeklyOff, BeforeShiftMax24Hrs, WeekOffStartHours24Hrs,
         WeeklyFlexibilityRoster, nullif(MonthClosureDate, ''), Flexibility, OTFlag, OvertimeSettings, FullDayAttendance, HalfDayAttendance,
@@ -543,8 +559,9 @@ BEGIN
         WeekStartDay, WeekEndDay, DefaultLunch, MaxLunchHours, ExceptionHours,
         CompOffCarryForward, CompOffRequest, FirstAndLast, SpecialOverTime1, SpecialOverTime2,
         LateMinsPerDay, LateDaysPerMonth, EarlyExitMinsPerDay, EarlyExitDaysPerMonth, EnableAbsent, LOPDisplayed,
-        RemindPassVisa, ReminderDays, Sun, Mon, Tue, Wed, Thu, Fri, Sat, CreatedBy)
+        RemindPassVisa, ReminderDays, Sun, Mon, Tue, Wed, Thu, Fri, Sat, CreatedBy, RepConfig)
     RETURNING ShiftSettingId INTO v_id;
+    INSERT INTO TA_Tbl_OTRoundoff SELECT * FROM unnest(v_rows);
     RETURN v_id;
 END $$;
 

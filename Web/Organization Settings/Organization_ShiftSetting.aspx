@@ -9,6 +9,96 @@
         function GetWeekCount() { }
         function GetMonthCount() { }
     </script>
+    <script type="text/javascript">
+        // OT round-off rows (O03). OTRoundoff_Remote.aspx writes one row: txt_From{n}, txt_To{n}, txt_RoundedAs{n}
+        // and its Delete. OTRoundoffModify_Remote.aspx writes the company's stored rows, then "$" and its settings,
+        // and "$" and the row count last (or "Fail" when it has none). hdf_controlID counts the rows; the save reads
+        // the complete ones from hdf_OTRoundoff as start,end,rounded*start,end,rounded.
+        function otBox(id) { return document.getElementById(id); }
+        function otVal(box, n) { var e = otBox(box + n); return e ? e.value : ''; }
+        // The boxes of the settings in the order of the answer ("" where the page has none); a pair of radios is
+        // [the one for 1/True/WeeklyOff, the other].
+        var otFields = ['<%= txtBeforeShiftMax.ClientID %>', '<%= txtAfterShiftMax.ClientID %>', '<%= txt_OvertmeOnholidays.ClientID %>',
+            '<%= txt_OvertimeOnWeeklyOff.ClientID %>', ['<%= rbFullDayYes.ClientID %>', '<%= rbFullDayNo.ClientID %>'],
+            ['<%= rbHalfDayYes.ClientID %>', '<%= rbHalfDayNo.ClientID %>'], '<%= txtMonthClosureDate.ClientID %>',
+            ['<%= rbtnYes.ClientID %>', '<%= rbtnNo.ClientID %>'], ['<%= rbtnOrganization.ClientID %>', '<%= rbtnIndividualEmployee.ClientID %>'],
+            ['<%= rbtnWeekoff.ClientID %>', '<%= rbtnHoliday.ClientID %>'], ['<%= rbtnOTEnable.ClientID %>', '<%= rbtnOTDisable.ClientID %>'],
+            '<%= txtWeekOffStartHours.ClientID %>', ['<%= rbtIgnoreDuplicatesYes.ClientID %>', '<%= rbtIgnoreDuplicatesNo.ClientID %>'],
+            '<%= txtTimeInterval.ClientID %>', '<%= chkboxAfterShiftTime.ClientID %>', '<%= chkboxBeforeShiftTime.ClientID %>',
+            ['<%= rbtnDefinedWorkHoursYes.ClientID %>', '<%= rbtnDefinedWorkHoursNo.ClientID %>'], '<%= txtNoOfSuccessiveDays.ClientID %>', '',
+            '<%= txtCompensationDays.ClientID %>', '', '<%= txtHalfDayComoff.ClientID %>', '<%= txtFullDayComoff.ClientID %>', '<%= txtValidsDays.ClientID %>',
+            '<%= chkboxExceptionDetails.ClientID %>_0', '<%= chkboxExceptionDetails.ClientID %>_1', '<%= chkboxExceptionDetails.ClientID %>_2',
+            '<%= chkboxExceptionDetails.ClientID %>_3', ['<%= rbtnYesLunch.ClientID %>', '<%= rbtnNoLunch.ClientID %>'], '<%= txtDeductionHours.ClientID %>',
+            '<%= chkflexAfter.ClientID %>', '<%= chkflexBefore.ClientID %>', '', '<%= txtBeforeShiftMax_24HrsShift.ClientID %>',
+            '<%= txtWeekOffStartHours_24HrsShift.ClientID %>', '', '', '<%= txtDefaultLunch.ClientID %>', '<%= txtLunchHrs.ClientID %>',
+            '<%= txtExceptionHours.ClientID %>', ['<%= rbtnCompCarryYes.ClientID %>', '<%= rbtnCompCarryNo.ClientID %>'],
+            ['<%= rbtCompoffRequestYes.ClientID %>', '<%= rbtCompoffRequestNo.ClientID %>'], '<%= chkboxFreescan.ClientID %>',
+            '<%= txtspecialOvertim1.ClientID %>', '<%= txtspecialOvertim2.ClientID %>', '<%= txtLatePerDay.ClientID %>', '<%= txtLateMonth.ClientID %>',
+            '<%= txtEarlyExitPerDay.ClientID %>', '<%= txtEarlyExitDayperMonth.ClientID %>', '<%= chkEnableAbsent.ClientID %>',
+            '<%= chkboxLOPRequired.ClientID %>', '<%= chkboxRemind_PassVisa.ClientID %>', '<%= txtPassVisaRemindDays.ClientID %>',
+            '<%= chkboxlstWeeklyOff.ClientID %>_1', '<%= chkboxlstWeeklyOff.ClientID %>_2', '<%= chkboxlstWeeklyOff.ClientID %>_3',
+            '<%= chkboxlstWeeklyOff.ClientID %>_4', '<%= chkboxlstWeeklyOff.ClientID %>_5', '<%= chkboxlstWeeklyOff.ClientID %>_6',
+            '<%= chkboxlstWeeklyOff.ClientID %>_0'];
+        // A company's stored settings and rows; a company without any (or none picked) gets the page's defaults.
+        function LoadOTRoundoff(companyId) {
+            $.get('OTRoundoffModify_Remote.aspx', { CompanyID: companyId }, function (t) {
+                var v = t == 'Fail' ? [''] : t.split('$');
+                $('#<%= trOTRoundOff.ClientID %>').html(v[0]);
+                for (var i = 0; i < otFields.length; i++) {
+                    var f = otFields[i], x = v.length > 1 ? v[i + 1] : undefined, yes = x == '1' || x == 'True' || x == 'WeeklyOff';
+                    if (f == '') continue;
+                    if (typeof f != 'string') { otBox(f[0]).checked = x === undefined ? otBox(f[0]).defaultChecked : yes; otBox(f[1]).checked = x === undefined ? otBox(f[1]).defaultChecked : !yes; }
+                    else if (otBox(f).type == 'checkbox') otBox(f).checked = x === undefined ? otBox(f).defaultChecked : yes;
+                    else otBox(f).value = x === undefined ? otBox(f).defaultValue : (f == '<%= txtMonthClosureDate.ClientID %>' && x == '0' ? '' : x);
+                }
+                otBox('<%= hdf_controlID.ClientID %>').value = v.length > 1 ? v[v.length - 1] : 0;
+                buildOTRoundoff();
+            });
+        }
+        function buildOTRoundoff() {
+            var rows = [];
+            for (var i = 1; i <= +otBox('<%= hdf_controlID.ClientID %>').value; i++) {
+                var r = [otVal('txt_From', i), otVal('txt_To', i), otVal('txt_RoundedAs', i)];
+                if (r[0] && r[1] && r[2]) rows.push(r.join(','));
+            }
+            otBox('<%= hdf_OTRoundoff.ClientID %>').value = rows.join('*');
+        }
+        // Add: a new row, once the last one has all three values.
+        function addRowOT() {
+            var n = +otBox('<%= hdf_controlID.ClientID %>').value || 0;
+            if (n > 0 && !(otVal('txt_From', n) && otVal('txt_To', n) && otVal('txt_RoundedAs', n))) { alert(shiftSettingAlerts[10]); return false; }
+            otBox('<%= hdf_controlID.ClientID %>').value = n + 1;
+            $.get('OTRoundoff_Remote.aspx', { controlID: n + 1 }, function (t) { $('#<%= trOTRoundOff.ClientID %>').append(t); });
+            return false;
+        }
+        // Minutes of an hh:mm text; -1 when its hours or minutes are out of range, NaN when it is no hh:mm.
+        function otMinutes(v) {
+            var p = /^(\d\d):(\d\d)$/.exec(v);
+            return !p ? NaN : p[1] > 23 || p[2] > 59 ? -1 : p[1] * 60 + +p[2];
+        }
+        // A box of row n left: t1-t4 are the start's texts, t5-t10 the end's, t11-t13 the rounded-as'. A refused
+        // value is cleared.
+        function RoundoffValidation(obj, n, t1, t2, t3, t4, t5, t6, t7, t8, t9, t10, t11, t12, t13) {
+            var box = obj.id.replace(/\d+$/, ''), m = otMinutes(obj.value), msg = '';
+            var start = otMinutes(otVal('txt_From', n)), end = otMinutes(otVal('txt_To', n));
+            var prevEnd = otMinutes(otVal('txt_To', n - 1)), nextStart = otMinutes(otVal('txt_From', n + 1));
+            if (obj.value == '') msg = '';
+            else if (box == 'txt_From') msg = isNaN(m) ? t2 : m < 0 ? t1 + ' 00:00 - 23:59' : m <= prevEnd ? t3 : end >= 0 && m >= end ? t4 : '';
+            else if (box == 'txt_To') msg = isNaN(m) ? t6 : m < 0 ? t7 + ' 23:59' : !(start >= 0) ? t5 : m == start ? t8 : m < start ? t10 : m >= nextStart ? t9 : '';
+            else msg = isNaN(m) ? t12 : m < 0 ? t11 + ' 00:00 - 23:59' : '';
+            if (msg != '') { alert(msg); obj.value = ''; obj.focus(); }
+            buildOTRoundoff();
+            return msg == '';
+        }
+        // Delete: the last row only.
+        function removeRowOT(n, obj, text) {
+            if (n != +otBox('<%= hdf_controlID.ClientID %>').value) { alert(text); return false; }
+            $('#tbl_LeavePolicy' + n).remove();
+            otBox('<%= hdf_controlID.ClientID %>').value = n - 1;
+            buildOTRoundoff();
+            return false;
+        }
+    </script>
     <asp:SiteMapPath ID="site" runat="server" />
     <asp:HiddenField ID="Hidden1" runat="server" />
     <asp:HiddenField ID="Hidden2" runat="server" />
@@ -184,7 +274,7 @@
     <asp:DropDownList ID="ddlApprovalCompany" runat="server" AppendDataBoundItems="true"><asp:ListItem Value="0" Text="Select" /></asp:DropDownList>
     <asp:DropDownList ID="ddlComapanyPayroll" runat="server" AppendDataBoundItems="true"><asp:ListItem Value="0" Text="Select" /></asp:DropDownList>
     <asp:DropDownList ID="ddlCompany" runat="server" AutoPostBack="true" OnSelectedIndexChanged="ddlCompany_SelectedIndexChanged" AppendDataBoundItems="true"><asp:ListItem Value="0" Text="Select" /></asp:DropDownList>
-    <asp:DropDownList ID="ddlCompanyOT" runat="server" AppendDataBoundItems="true"><asp:ListItem Value="0" Text="Select" /></asp:DropDownList>
+    <asp:DropDownList ID="ddlCompanyOT" runat="server" AppendDataBoundItems="true" onchange="LoadOTRoundoff(this.value)"><asp:ListItem Value="0" Text="Select" /></asp:DropDownList>
     <asp:DropDownList ID="ddlMonthEndDate" runat="server"><asp:ListItem Value="1" Text="1" /><asp:ListItem Value="2" Text="2" /><asp:ListItem Value="3" Text="3" /><asp:ListItem Value="4" Text="4" /><asp:ListItem Value="5" Text="5" /><asp:ListItem Value="6" Text="6" /><asp:ListItem Value="7" Text="7" /><asp:ListItem Value="8" Text="8" /><asp:ListItem Value="9" Text="9" /><asp:ListItem Value="10" Text="10" /><asp:ListItem Value="11" Text="11" /><asp:ListItem Value="12" Text="12" /><asp:ListItem Value="13" Text="13" /><asp:ListItem Value="14" Text="14" /><asp:ListItem Value="15" Text="15" /><asp:ListItem Value="16" Text="16" /><asp:ListItem Value="17" Text="17" /><asp:ListItem Value="18" Text="18" /><asp:ListItem Value="19" Text="19" /><asp:ListItem Value="20" Text="20" /><asp:ListItem Value="21" Text="21" /><asp:ListItem Value="22" Text="22" /><asp:ListItem Value="23" Text="23" /><asp:ListItem Value="24" Text="24" /><asp:ListItem Value="25" Text="25" /><asp:ListItem Value="26" Text="26" /><asp:ListItem Value="27" Text="27" /><asp:ListItem Value="28" Text="28" /><asp:ListItem Value="29" Text="29" /><asp:ListItem Value="30" Text="30" /><asp:ListItem Value="31" Text="31" /></asp:DropDownList>
     <asp:DropDownList ID="ddlMonthStrDate" runat="server"><asp:ListItem Value="1" Text="1" /><asp:ListItem Value="2" Text="2" /><asp:ListItem Value="3" Text="3" /><asp:ListItem Value="4" Text="4" /><asp:ListItem Value="5" Text="5" /><asp:ListItem Value="6" Text="6" /><asp:ListItem Value="7" Text="7" /><asp:ListItem Value="8" Text="8" /><asp:ListItem Value="9" Text="9" /><asp:ListItem Value="10" Text="10" /><asp:ListItem Value="11" Text="11" /><asp:ListItem Value="12" Text="12" /><asp:ListItem Value="13" Text="13" /><asp:ListItem Value="14" Text="14" /><asp:ListItem Value="15" Text="15" /><asp:ListItem Value="16" Text="16" /><asp:ListItem Value="17" Text="17" /><asp:ListItem Value="18" Text="18" /><asp:ListItem Value="19" Text="19" /><asp:ListItem Value="20" Text="20" /><asp:ListItem Value="21" Text="21" /><asp:ListItem Value="22" Text="22" /><asp:ListItem Value="23" Text="23" /><asp:ListItem Value="24" Text="24" /><asp:ListItem Value="25" Text="25" /><asp:ListItem Value="26" Text="26" /><asp:ListItem Value="27" Text="27" /><asp:ListItem Value="28" Text="28" /><asp:ListItem Value="29" Text="29" /><asp:ListItem Value="30" Text="30" /><asp:ListItem Value="31" Text="31" /></asp:DropDownList>
     <asp:DropDownList ID="ddlWeekEndDay" runat="server"><asp:ListItem Value="1" Text="Sunday" /><asp:ListItem Value="2" Text="Monday" /><asp:ListItem Value="3" Text="Tuesday" /><asp:ListItem Value="4" Text="Wednesday" /><asp:ListItem Value="5" Text="Thursday" /><asp:ListItem Value="6" Text="Friday" /><asp:ListItem Value="7" Text="Saturday" /></asp:DropDownList>
@@ -309,7 +399,7 @@
     <asp:RangeValidator ID="RngOverTimeOnHolidays" runat="server" ControlToValidate="txt_OvertmeOnholidays" Type="Double" MinimumValue="0" MaximumValue="100" Display="Dynamic" />
     <asp:RangeValidator ID="RngOverTimeOnWeeklyOff" runat="server" ControlToValidate="txt_OvertimeOnWeeklyOff" Type="Double" MinimumValue="0" MaximumValue="100" Display="Dynamic" />
     <asp:CustomValidator ID="CVMonthClosureDate" runat="server" OnServerValidate="CompareTodate" Display="None" />
-    <asp:LinkButton ID="btnAdd" runat="server" />
+    <asp:LinkButton ID="btnAdd" runat="server" OnClientClick="return addRowOT();" />
     <asp:LinkButton ID="btnSaveApprovalSet" runat="server" OnClick="btnSaveApprovalSet_Click" />
     <asp:LinkButton ID="btnSaveShiftSetting" runat="server" OnClick="btn_Add_Click" />
     <asp:LinkButton ID="btn_Add" runat="server" OnClick="btn_Add_Click" />
