@@ -1,13 +1,11 @@
 <%@ Page Language="C#" AutoEventWireup="true" CodeBehind="Organization_ShiftSetting.aspx.cs" Inherits="Organization_Settings_Organization_ShiftSetting" MasterPageFile="~/App_Master/TimeCheck.master" %>
 <asp:Content ID="Content1" ContentPlaceHolderID="BodyContentPH" runat="server">
     <script type="text/javascript">
-        // Texts of the page's alerts, set by the page on every load; the week and month counts of the general tab.
+        // Texts of the page's alerts, set by the page on every load.
         var shiftSettingAlerts = [], dateAlerts = [], referenceAlerts = [];
         function SetAlertMessages() { shiftSettingAlerts = arguments; }
         function SetAlertCheckDate() { dateAlerts = arguments; }
         function SetMyreferencesAlertMessages() { referenceAlerts = arguments; }
-        function GetWeekCount() { }
-        function GetMonthCount() { }
     </script>
     <asp:SiteMapPath ID="site" runat="server" />
     <asp:HiddenField ID="Hidden1" runat="server" />
@@ -140,8 +138,8 @@
     <asp:Label ID="lbl_CompanyDetails" runat="server" />
     <asp:Label ID="lbl_CompanyDetails1" runat="server" />
     <asp:Label ID="lbl_CusLogo" runat="server" />
-    <asp:Label ID="lbl_DayCount1" runat="server" />
-    <asp:Label ID="lbl_DayCount2" runat="server" />
+    <asp:Label ID="lbl_DayCount1" runat="server" /> <span id="spnWeekDayCount"></span>
+    <asp:Label ID="lbl_DayCount2" runat="server" /> <span id="spnMonthDayCount"></span>
     <asp:Label ID="lbl_EmailIDTest" runat="server" />
     <asp:Label ID="lbl_Error" runat="server" />
     <asp:Label ID="lbl_Header" runat="server" />
@@ -297,13 +295,17 @@
     <asp:RadioButton ID="rbtnYesPermissionSanction" runat="server" GroupName="rbtnPermissionSanction" />
     <asp:RadioButton ID="rbtnYesRoster" runat="server" GroupName="rbtnRoster" />
     <asp:RadioButton ID="rbtnYesShiftApproval" runat="server" Checked="true" GroupName="rbtnShiftApproval" />
+    <asp:RadioButton ID="rbtnNoShiftApproval" runat="server" GroupName="rbtnShiftApproval" />
     <asp:RadioButton ID="rbtn_Amount" runat="server" Checked="true" GroupName="ced" />
+    <asp:RadioButton ID="rbtn_Percentage" runat="server" GroupName="ced" />
     <asp:RadioButton ID="rbtn_MedicalAmount" runat="server" Checked="true" GroupName="med" />
+    <asp:RadioButton ID="rbtn_MedicalPercentage" runat="server" GroupName="med" />
     <asp:RadioButton ID="rbtnddmmmyy" runat="server" Checked="true" GroupName="df" />
     <asp:RadioButton ID="rbtnddmmyyyy" runat="server" GroupName="df" />
     <asp:RadioButton ID="rbtnhhmmsstt" runat="server" GroupName="tf" />
     <asp:RadioButton ID="rbtnmmddyyyy" runat="server" GroupName="df" />
     <asp:RadioButton ID="rbtnwebclkYes" runat="server" Checked="true" GroupName="rbtnwebclk" />
+    <asp:RadioButton ID="rbtnwebclkNo" runat="server" GroupName="rbtnwebclk" />
     <asp:RadioButtonList ID="rbtDomain" runat="server"><asp:ListItem Value="1" Text="Yes" /><asp:ListItem Value="0" Text="No" Selected="True" /></asp:RadioButtonList>
     <asp:FileUpload ID="fp_Upload" runat="server" />
     <asp:RangeValidator ID="RngOverTimeOnHolidays" runat="server" ControlToValidate="txt_OvertmeOnholidays" Type="Double" MinimumValue="0" MaximumValue="100" Display="Dynamic" />
@@ -319,7 +321,64 @@
     <asp:LinkButton ID="lnkMailConfig" runat="server" OnClick="lnkMailConfig_Click" />
     <asp:LinkButton ID="lnkTestEmail" runat="server" OnClick="lnkTestEmail_Click" />
     <asp:LinkButton ID="lnkbtnmyReferences" runat="server" OnClick="lnkbtnmyReferences_Click" />
-    <asp:LinkButton ID="btnSavePayroll" runat="server" OnClick="btnSavePayroll_Click" />
-    <asp:LinkButton ID="btn_ApIConfig" runat="server" OnClick="btn_ApIConfig_Click" />
-    <asp:LinkButton ID="btn_WhatsAppIntegration" runat="server" OnClick="btn_WhatsAppIntegration_Click" />
+    <asp:LinkButton ID="btnSavePayroll" runat="server" OnClick="btnSavePayroll_Click" Text="Save" />
+    <asp:LinkButton ID="btn_ApIConfig" runat="server" OnClick="btn_ApIConfig_Click" Text="Save" />
+    <asp:LinkButton ID="btn_WhatsAppIntegration" runat="server" OnClick="btn_WhatsAppIntegration_Click" Text="WhatsApp" />
+    <script type="text/javascript">
+        // The general tab's day counts: the week days from the start day to the end day, and the month days
+        // from the start date to the end date (round the end of the week or month when the end comes first).
+        function GetWeekCount() {
+            var s = +document.getElementById('<%= ddlWeekStartDay.ClientID %>').value, e = +document.getElementById('<%= ddlWeekEndDay.ClientID %>').value;
+            document.getElementById('spnWeekDayCount').innerHTML = ': ' + ((e - s + 7) % 7 + 1);
+        }
+        function GetMonthCount() {
+            var s = +document.getElementById('<%= ddlMonthStrDate.ClientID %>').value, e = +document.getElementById('<%= ddlMonthEndDate.ClientID %>').value;
+            document.getElementById('spnMonthDayCount').innerHTML = ': ' + ((e - s + 31) % 31 + 1);
+        }
+        // The approval, payroll and API tabs show what is stored, so that their saves keep it. The getters answer
+        // "$"-separated values in the order of the boxes given, from the first on, or Fail (nothing stored: the
+        // page's defaults). A radio is set for true, True or 1, and its partner for the rest.
+        function FillSettings(url, first, boxes, partners) {
+            var x = new XMLHttpRequest(); x.open('GET', url, false); x.send();
+            var r = x.responseText.split('$');
+            for (var i = 0; i < boxes.length; i++) {
+                var b = document.getElementById(boxes[i]), v = r[0] == 'Fail' ? null : (r[first + i] || '');
+                if (b.type != 'radio') { b.value = v == null ? b.defaultValue : v; continue; }
+                b.checked = v == null ? b.defaultChecked : (v == 'true' || v == 'True' || v == '1');
+                document.getElementById(partners[boxes[i]]).checked = !b.checked;
+            }
+        }
+        // GetApprovalDetails.aspx: Pattern, Roster, ManualEntry, LeaveSanction, ODEntry, PermissionSanction,
+        // OTApproval, Approval, webClockInOut, ShiftRequisition (true/false).
+        function LoadApprovalDetails() {
+            var radios = { '<%= rbtnYesPattern.ClientID %>': '<%= rbtnNoPattern.ClientID %>', '<%= rbtnYesRoster.ClientID %>': '<%= rbtnNoRoster.ClientID %>',
+                '<%= rbtnYesManualEntry.ClientID %>': '<%= rbtnNoManualEntry.ClientID %>', '<%= rbtnYesLeaveSanction.ClientID %>': '<%= rbtnNoLeaveSanction.ClientID %>',
+                '<%= rbtnYesOnDutyEntry.ClientID %>': '<%= rbtnNoOnDutyEntry.ClientID %>', '<%= rbtnYesPermissionSanction.ClientID %>': '<%= rbtnNoPermissionSanction.ClientID %>',
+                '<%= rbtnYesOTApproval.ClientID %>': '<%= rbtnNoOTApproval.ClientID %>', '<%= rbtnYesApproval.ClientID %>': '<%= rbtnNoApproval.ClientID %>',
+                '<%= rbtnwebclkYes.ClientID %>': '<%= rbtnwebclkNo.ClientID %>', '<%= rbtnYesShiftApproval.ClientID %>': '<%= rbtnNoShiftApproval.ClientID %>' };
+            FillSettings('GetApprovalDetails.aspx?CompanyID=' + document.getElementById('<%= ddlApprovalCompany.ClientID %>').value, 1, Object.keys(radios), radios);
+        }
+        // GetPayrollDetails.aspx: CompanyId, DA, HRA metro, HRA non-metro, medical amount and percent, CEA amount
+        // and percent, then the medical and CEA flags (1: by amount).
+        function LoadPayrollDetails() {
+            FillSettings('GetPayrollDetails.aspx?CompanyID=' + document.getElementById('<%= ddlComapanyPayroll.ClientID %>').value, 2,
+                ['<%= txtDAllowance.ClientID %>', '<%= txtPayrolHRAMetro.ClientID %>', '<%= txtPayrolHRANonMetro.ClientID %>', '<%= txt_MedicalAmount.ClientID %>',
+                 '<%= txt_MedicalPercentage.ClientID %>', '<%= txt_CEdAmount.ClientID %>', '<%= txt_CEdPercentage.ClientID %>', '<%= rbtn_MedicalAmount.ClientID %>',
+                 '<%= rbtn_Amount.ClientID %>'],
+                { '<%= rbtn_MedicalAmount.ClientID %>': '<%= rbtn_MedicalPercentage.ClientID %>', '<%= rbtn_Amount.ClientID %>': '<%= rbtn_Percentage.ClientID %>' });
+        }
+        // GetAPIDetails.aspx: API URL, user name, password, employee sync (1/0), WhatsApp SID, token and number.
+        function LoadAPIDetails() {
+            FillSettings('GetAPIDetails.aspx', 1, ['<%= txtboxApiUrl.ClientID %>', '<%= txtboxApiUserName.ClientID %>', '<%= txtboxApiPassword.ClientID %>',
+                '<%= rbtnYes.ClientID %>', '<%= txt_WhatAPPSID.ClientID %>', '<%= txt_WhatsAPPAuthNumber.ClientID %>', '<%= txt_WhatsAppNumber.ClientID %>'],
+                { '<%= rbtnYes.ClientID %>': '<%= rbtnNo.ClientID %>' });
+        }
+        document.getElementById('<%= ddlApprovalCompany.ClientID %>').addEventListener('change', LoadApprovalDetails);
+        document.getElementById('<%= ddlComapanyPayroll.ClientID %>').addEventListener('change', LoadPayrollDetails);
+        document.getElementById('<%= ddlWeekStartDay.ClientID %>').addEventListener('change', GetWeekCount);
+        document.getElementById('<%= ddlWeekEndDay.ClientID %>').addEventListener('change', GetWeekCount);
+        document.getElementById('<%= ddlMonthStrDate.ClientID %>').addEventListener('change', GetMonthCount);
+        document.getElementById('<%= ddlMonthEndDate.ClientID %>').addEventListener('change', GetMonthCount);
+        LoadAPIDetails();
+    </script>
 </asp:Content>

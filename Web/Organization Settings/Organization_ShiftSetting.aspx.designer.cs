@@ -476,9 +476,15 @@ public partial class Organization_Settings_Organization_ShiftSetting
 
     protected global::System.Web.UI.WebControls.RadioButton rbtnYesShiftApproval;
 
+    protected global::System.Web.UI.WebControls.RadioButton rbtnNoShiftApproval;
+
     protected global::System.Web.UI.WebControls.RadioButton rbtn_Amount;
 
+    protected global::System.Web.UI.WebControls.RadioButton rbtn_Percentage;
+
     protected global::System.Web.UI.WebControls.RadioButton rbtn_MedicalAmount;
+
+    protected global::System.Web.UI.WebControls.RadioButton rbtn_MedicalPercentage;
 
     protected global::System.Web.UI.WebControls.RadioButton rbtnddmmmyy;
 
@@ -489,6 +495,8 @@ public partial class Organization_Settings_Organization_ShiftSetting
     protected global::System.Web.UI.WebControls.RadioButton rbtnmmddyyyy;
 
     protected global::System.Web.UI.WebControls.RadioButton rbtnwebclkYes;
+
+    protected global::System.Web.UI.WebControls.RadioButton rbtnwebclkNo;
 
     protected global::System.Web.UI.WebControls.RadioButtonList rbtDomain;
 

@@ -1,0 +1,76 @@
+using System.Text.RegularExpressions;
+using Xunit;
+
+namespace Web.Tests;
+
+/// <summary>
+/// Company settings (O03): the approval, payroll and API tabs are filled from their getters
+/// (GetApprovalDetails, GetPayrollDetails, GetAPIDetails) by the page's script, so that their saves
+/// post back what was stored; the general tab shows its week and month day counts.
+/// </summary>
+public class O03bTests
+{
+    const string P = "ctl00$BodyContentPH$", Id = "ctl00_BodyContentPH_";
+    const string Dir = "Organization%20Settings/", Settings = Dir + "Organization_ShiftSetting.aspx";
+
+    static SiteClient Admin()
+    {
+        var site = new SiteClient();
+        site.Get("Index.aspx");
+        site.PostBack("Index.aspx", "btn_Enter", new Dictionary<string, string> { ["txt_UserName"] = "admin", ["txt_Password"] = "admin@123" });
+        return site;
+    }
+
+    /// <summary>Opens the page and posts a link button (__doPostBack) with the fields given.</summary>
+    static string Click(SiteClient site, string button, Dictionary<string, string> fields)
+    {
+        site.Get(Settings);
+        fields["__EVENTTARGET"] = P + button;
+        fields["__EVENTARGUMENT"] = "";
+        return site.PostBack(Settings, null, fields);
+    }
+
+    [PageFact("Organization Settings/Organization_ShiftSetting.aspx")]
+    public void O03_the_approval_payroll_and_api_tabs_load_what_each_company_stored()
+    {
+        using var site = Admin();
+        var html = site.Get(Settings);
+        Assert.Contains("FillSettings('GetApprovalDetails.aspx?CompanyID=' + document.getElementById('" + Id + "ddlApprovalCompany').value", html);
+        Assert.Contains("FillSettings('GetPayrollDetails.aspx?CompanyID=' + document.getElementById('" + Id + "ddlComapanyPayroll').value", html);
+        Assert.Matches(@"function LoadAPIDetails\(\) \{\s*FillSettings\('GetAPIDetails.aspx'", html);
+        Assert.Matches(@"function GetWeekCount\(\) \{\s*var s", html);
+        try
+        {
+            // Two companies, each with No where the other has Yes: the No radios that the loader ticks post back.
+            Click(site, "btnSaveApprovalSet", new() { [P + "ddlApprovalCompany"] = "106", [P + "rbtnPattern"] = "rbtnYesPattern",
+                [P + "rbtnwebclk"] = "rbtnwebclkNo", [P + "rbtnShiftApproval"] = "rbtnNoShiftApproval" });
+            Click(site, "btnSaveApprovalSet", new() { [P + "ddlApprovalCompany"] = "190", [P + "rbtnRoster"] = "rbtnYesRoster", [P + "rbtnOnDutyEntry"] = "rbtnYesOnDutyEntry" });
+            Assert.Equal("$true$false$false$false$false$false$false$false$false$false", site.Ajax(Dir + "GetApprovalDetails.aspx?CompanyID=106"));
+            Assert.Equal("$false$true$false$false$true$false$false$false$true$true", site.Ajax(Dir + "GetApprovalDetails.aspx?CompanyID=190"));
+
+            Click(site, "btnSavePayroll", new() { [P + "ddlComapanyPayroll"] = "106", [P + "txtDAllowance"] = "12.5", [P + "txtPayrolHRAMetro"] = "20",
+                [P + "txtPayrolHRANonMetro"] = "10", [P + "txt_MedicalAmount"] = "1250", [P + "txt_CEdAmount"] = "100" });
+            Click(site, "btnSavePayroll", new() { [P + "ddlComapanyPayroll"] = "190", [P + "txtDAllowance"] = "5", [P + "txtPayrolHRAMetro"] = "40",
+                [P + "txtPayrolHRANonMetro"] = "30", [P + "med"] = "rbtn_MedicalPercentage", [P + "txt_MedicalPercentage"] = "7.5", [P + "ced"] = "rbtn_Percentage", [P + "txt_CEdPercentage"] = "2.5" });
+            Assert.Equal("$106$12.5$20$10$1250$0$100$0$1$1", site.Ajax(Dir + "GetPayrollDetails.aspx?CompanyID=106"));
+            Assert.Equal("$190$5$40$30$0$7.5$0$2.5$0$0", site.Ajax(Dir + "GetPayrollDetails.aspx?CompanyID=190"));
+            Assert.Equal("$true$false$false$false$false$false$false$false$false$false", site.Ajax(Dir + "GetApprovalDetails.aspx?CompanyID=106"));
+        }
+        finally
+        {
+            Db.Execute("DELETE FROM TA_Tbl_ApprovalSettings WHERE CompanyId IN (106, 190); DELETE FROM TA_Tbl_PayrollConfigSetting WHERE CompanyId IN (106, 190)");
+        }
+    }
+
+    [PageFact("Organization Settings/Organization_ShiftSetting.aspx")]
+    public void O03_the_whatsapp_save_keeps_the_employee_sync_of_the_api_tab()
+    {
+        using var site = Admin();
+        var api = new Dictionary<string, string> { [P + "txtboxApiUrl"] = "http://127.0.0.1:9/bio", [P + "txtboxApiUserName"] = "bio", [P + "txtboxApiPassword"] = "pw",
+            [P + "rbtn"] = "rbtnNo", [P + "txt_WhatAPPSID"] = "AC03b", [P + "txt_WhatsAPPAuthNumber"] = "tok", [P + "txt_WhatsAppNumber"] = "+15550004444" };
+        Click(site, "btn_ApIConfig", new(api));
+        Click(site, "btn_WhatsAppIntegration", new(api));
+        Assert.Contains("location.replace('Organization_shiftSetting.aspx')", site.Text);
+        Assert.Equal("$http://127.0.0.1:9/bio$bio$pw$0$AC03b$tok$+15550004444", site.Ajax(Dir + "GetAPIDetails.aspx"));
+    }
+}
