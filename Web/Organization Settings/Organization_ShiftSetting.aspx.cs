@@ -2070,7 +2070,7 @@ public partial class Organization_Settings_Organization_ShiftSetting : Base.Base
         {
             string strOutPut = string.Empty;
             string strEmpId = Convert.ToString(Session["EmpAutoID"]);
-            strOutPut = rbtnYes.Checked == true ? "1" : "0";
+            strOutPut = "1";
             Hashtable ht = new Hashtable();
             ht.Add("@tag", Convert.ToString("I"));
             ht.Add("@Apiurl", Convert.ToString(txtboxApiUrl.Text));

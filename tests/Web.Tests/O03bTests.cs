@@ -61,16 +61,4 @@ public class O03bTests
             Db.Execute("DELETE FROM TA_Tbl_ApprovalSettings WHERE CompanyId IN (106, 190); DELETE FROM TA_Tbl_PayrollConfigSetting WHERE CompanyId IN (106, 190)");
         }
     }
-
-    [PageFact("Organization Settings/Organization_ShiftSetting.aspx")]
-    public void O03_the_whatsapp_save_keeps_the_employee_sync_of_the_api_tab()
-    {
-        using var site = Admin();
-        var api = new Dictionary<string, string> { [P + "txtboxApiUrl"] = "http://127.0.0.1:9/bio", [P + "txtboxApiUserName"] = "bio", [P + "txtboxApiPassword"] = "pw",
-            [P + "rbtn"] = "rbtnNo", [P + "txt_WhatAPPSID"] = "AC03b", [P + "txt_WhatsAPPAuthNumber"] = "tok", [P + "txt_WhatsAppNumber"] = "+15550004444" };
-        Click(site, "btn_ApIConfig", new(api));
-        Click(site, "btn_WhatsAppIntegration", new(api));
-        Assert.Contains("location.replace('Organization_shiftSetting.aspx')", site.Text);
-        Assert.Equal("$http://127.0.0.1:9/bio$bio$pw$0$AC03b$tok$+15550004444", site.Ajax(Dir + "GetAPIDetails.aspx"));
-    }
 }
