@@ -759,6 +759,11 @@ public partial class Transactions_NumberofHoursCount : BasePage
                                             }
                                         }
 
+                                        // Only the breaks that the permission spans are deducted.
+                                        if (!(DateTime.Parse(FromTime) <= Break1StartTime && DateTime.Parse(EndTime) >= Break1EndTime)) TSBreak1Hours = TimeSpan.Zero;
+                                        if (!(DateTime.Parse(FromTime) <= Break2StartTime && DateTime.Parse(EndTime) >= Break2EndTime)) TSBreak2Hours = TimeSpan.Zero;
+                                        if (!(DateTime.Parse(FromTime) <= Break3StartTime && DateTime.Parse(EndTime) >= Break3EndTime)) TSBreak3Hours = TimeSpan.Zero;
+
                                         if (blnBreak_NotAllow == true)
                                         {
                                             Response.Clear();

@@ -4,8 +4,15 @@
     <script type="text/javascript">
         function MaxLengthh() { }
         function Emp() { }
-        function SetAlertMessages() { }
-        function SetAlertMessagesAjax_Permission() { }
+        var PermissionHoursEmpty; // the text the save shows without hours
+        function SetAlertMessages(day, start, end, reasons, hoursEmpty) { PermissionHoursEmpty = hoursEmpty; }
+        // The texts of NumberofHoursCount.aspx's answers.
+        var hoursTexts = {};
+        function SetAlertMessagesAjax_Permission(employee, date, from, to, year, joining, weeklyOff, hours, shift, outside, breaks, negative) {
+            hoursTexts = { InvalidPermissionDate: date, InvalidFromDate: from, InvalidToDate: to, InvalidYear: year, DateOfJoining: joining,
+                WeeklyOffHoliday: weeklyOff, SelectValidHours: hours, FillBothTime: hours, ShiftNotAllocated: shift, InValidHours: outside,
+                InBetweenBreakHours: breaks, Fail: negative };
+        }
         function SetAlertCheckDate() { }
         function CheckDateShiftDate() { RemainingHours(); }
         function EmpName() { }
@@ -18,23 +25,29 @@
                 byId('txt_Name').value = p[0]; byId('hdnEmployeeId').value = p[1]; RemainingHours();
             });
         }
-        // The hours left of the month of the permission date ("HH:MM,max" or Fail/MaxInstancesMonthExceed), for
-        // the employee's auto id: the one typed (admin layout) or the user's own (self-service, where
+        // The employee's auto id: the one typed (admin layout) or the user's own (self-service, where
         // hdnEmployeeId holds the employee code on the first load).
+        function Employee() { return byId('txt_Name') ? byId('hdnEmployeeId').value : '<%= Session["EmpAutoId"] %>'; }
+        // The hours left of the month of the permission date ("HH:MM,max" or Fail/MaxInstancesMonthExceed).
         function RemainingHours() {
-            var emp = byId('txt_Name') ? byId('hdnEmployeeId').value : '<%= Session["EmpAutoId"] %>', day = byId('TxtPermissionDate').value;
+            var emp = Employee(), day = byId('TxtPermissionDate').value;
             if (emp == '' || day == '') return;
             get('NumberofRemainingHoursCount.aspx?EmpId=' + emp + '&permissionDate=' + encodeURIComponent(day), function (t) {
                 var p = t.split(','); if (p.length < 2) { alert(t); return; }
                 byId('lblRemainNoOfHours').innerHTML = p[0]; byId('hdnRemainNoOfHours').value = p[0];
             });
         }
-        // The hours between the start and the end typed.
+        // The hours between the start and the end typed, less the shift's breaks they span (NumberofHoursCount.aspx
+        // answers "HH:MM,max" or a code, whose text is shown and the hours cleared).
         function NumberOfHours() {
-            var s = Date.parse(byId('txt_StartTime').value), e = Date.parse(byId('txt_EndTime').value);
-            if (isNaN(s) || isNaN(e) || e <= s) return;
-            var m = Math.round((e - s) / 60000), h = ('0' + Math.floor(m / 60)).slice(-2) + ':' + ('0' + (m % 60)).slice(-2);
-            byId('txt_NumberOfHours').value = h; byId('hdnNoOfHours').value = h;
+            var emp = Employee(), day = byId('TxtPermissionDate').value, s = byId('txt_StartTime').value, e = byId('txt_EndTime').value;
+            if (emp == '' || day == '' || s == '' || e == '') return;
+            get('NumberofHoursCount.aspx?EmpID=' + emp + '&PermissionDate=' + encodeURIComponent(day) + '&FromTime=' + encodeURIComponent(s) +
+                '&EndTime=' + encodeURIComponent(e), function (t) {
+                var p = t.split(','), h = p.length < 2 ? '' : p[0];
+                byId('txt_NumberOfHours').value = h; byId('hdnNoOfHours').value = h;
+                if (h == '') alert(hoursTexts[t] || t);
+            });
         }
     </script>
     <h3><asp:Label ID="lbl_HeaderPermission" runat="server" /></h3>
@@ -74,7 +87,7 @@
         <tr><td><asp:Label ID="lblApprovalCC" runat="server" /></td><td><asp:TextBox ID="txtApprovalCC" runat="server" />
             <asp:Button ID="btnApprovalCC" runat="server" Text="..." OnClientClick="return false;" /></td></tr>
     </table>
-    <asp:LinkButton ID="btn_add" runat="server" OnClick="btn_add_Click" />
+    <asp:LinkButton ID="btn_add" runat="server" OnClick="btn_add_Click" OnClientClick="if (byId('hdnNoOfHours').value == '') { alert(PermissionHoursEmpty); return false; }" />
     <asp:LinkButton ID="btn_cancel" runat="server" OnClick="btn_cancel_Click" CausesValidation="false" />
     <input type="hidden" id="hdnEmployeeId" runat="server" />
     <input type="hidden" id="hdnRemainNoOfHours" runat="server" />
