@@ -8,12 +8,24 @@
         var SelectanEmployee; // the message the employee check shows, which OpenWindowLeaveQuota takes
         function SelectEmployee(message) { SelectanEmployee = message; }
         function Emp() { }
-        function SetAlertMessages() { }
+        var CompOffDaysNotExceed; // the text the save shows for more comp-off days than earned
+        function SetAlertMessages() { CompOffDaysNotExceed = arguments[13]; }
+        // Comp Off (whose balance the save does not check): no more days than the earned ones shown.
+        function CompOffWithinEarned() {
+            if (leaveField('ddl_Type').value != 'Comp Off' || !(parseFloat(leaveField('hdnNumberofDaysApplied').value) > parseFloat(leaveField('hdnleaveRemaining').value))) return true;
+            alert(CompOffDaysNotExceed); return false;
+        }
         function SetAlertMessagesAjax_Leave() { }
         function SetAlertCheckDate() { }
         function hidedivBorrow() { }
         function hidedivLeaveProcess() { }
-        function OpenWindowLeaveQuota() { }
+        // The leave the employee has availed (PopUp_LeaveAvailedQuota.aspx takes his code) in the pop-up frame; the
+        // text given when no employee is found (the user's own in the self-service layout, which passes his id).
+        function OpenWindowLeaveQuota(message) {
+            var typed = byId('<%= txt_EmployeeId.ClientID %>'), code = typed ? typed.value : byId('<%= hfEmployeeCode.ClientID %>').value;
+            if (byId('<%= hdnEmployeeId.ClientID %>').value == '') { alert(message); return; }
+            byId('<%= iframeLeave.ClientID %>').src = 'PopUp_LeaveAvailedQuota.aspx?EmployeeId=' + encodeURIComponent(code); $('#myModal').modal('show');
+        }
         // Employee code typed (admin layout), run by the page after its postback: the name and auto id of the
         // employee of that code within the user's rights (EmployeeName.aspx answers "name,id,..."; the
         // list of AjaxEmployeeForLeaveApplication.aspx needs a level chosen, which this page has not); none else.
@@ -153,7 +165,9 @@
     <asp:HiddenField ID="hdnDocName" runat="server" />
     <asp:HiddenField ID="hdf_orgLevel" runat="server" />
     </ContentTemplate></asp:UpdatePanel>
-    <asp:LinkButton ID="btnAdd" runat="server" OnClick="btn_add_Click" />
+    <asp:LinkButton ID="btnAdd" runat="server" OnClick="btn_add_Click" OnClientClick="return CompOffWithinEarned();" />
     <asp:LinkButton ID="btnCancel" runat="server" OnClick="btn_cancel_Click" CausesValidation="false" />
-    <iframe id="iframeLeave" runat="server" style="display:none"></iframe>
+    <div id="myModal" class="modal" style="display:none"><div class="modal-dialog modal-lg"><div class="modal-content">
+        <button type="button" class="close" data-dismiss="modal">&times;</button>
+        <iframe id="iframeLeave" runat="server" style="width:100%;height:500px;border:0"></iframe></div></div></div>
 </asp:Content>
