@@ -255,7 +255,8 @@ ON CONFLICT (ScriptType) DO NOTHING;
 
 ALTER TABLE TA_Tbl_ApprovalSettings ADD COLUMN IF NOT EXISTS Approval int NOT NULL DEFAULT 0;
 
--- The permissions under the levels given (comma-separated ids, '' = all) with a status (NULL/'' = all) between two
+-- The permissions under the levels given (comma-separated ids, '' = all) with one of the statuses given (comma-separated,
+-- as quoted for an IN list by the view page or not; NULL/'' = all) between two
 -- dates (MM/dd/yyyy or M/d/yyyy), narrowed by card, name and code; with Sanctioner the employee
 -- (auto id) whose turn it is: the reporting person for Pending (the sanction authority when the
 -- employee has none), the sanction authority for Forwarded.
@@ -274,7 +275,7 @@ LANGUAGE sql AS $$
     WHERE p.IsDeleted = 0
       AND (coalesce($2, '') IN ('', '0') OR EXISTS (SELECT 1 FROM TA_SP_GetOrgParentLevels(TA_Fn_EmployeeLevelId(e.Employee_Id)) c
                                                      WHERE c."LevelID"::text = ANY (string_to_array(replace($2, ' ', ''), ','))))
-      AND (coalesce($3, '') IN ('', 'All') OR p.Status = $3)
+      AND (coalesce($3, '') IN ('', 'All') OR p.Status = ANY (string_to_array(replace($3, '''', ''), ',')))
       AND (coalesce($4, '') = '' OR p.Permission_Date::date >= $4::date)
       AND (coalesce($5, '') = '' OR p.Permission_Date::date <= $5::date)
       AND (coalesce($6, '') = '' OR e.Employee_Code_Id = $6)
