@@ -286,6 +286,23 @@ A:{{""queryType"":""late"",""resultType"":""list"",""dateType"":""unknown"",""da
     // ══════════════════════════════════════════════════════
     private static string AdvExtractDateWhere(string q)
     {
+        // "4th jan 2025" → single day
+        Match dayMatch = Regex.Match(q,
+            @"(\d{1,2})(st|nd|rd|th)?\s+(jan|feb|mar|apr|may|jun|jul|aug|sep|oct|nov|dec)[a-z]*\s+(\d{4})",
+            RegexOptions.IgnoreCase);
+        if (dayMatch.Success)
+        {
+            try
+            {
+                string cleaned = Regex.Replace(dayMatch.Value, @"(?<=\d)(st|nd|rd|th)", "", RegexOptions.IgnoreCase).Trim();
+                DateTime day = DateTime.Parse(cleaned, System.Globalization.CultureInfo.InvariantCulture);
+                return "CAST(Date AS DATE)='" + day.ToString("yyyy-MM-dd") + "'";
+            }
+            catch
+            {
+            }
+        }
+
         // "jan 2025" → whole month
         Match monthMatch = Regex.Match(q,
             @"\b(jan(?:uary)?|feb(?:ruary)?|mar(?:ch)?|apr(?:il)?|may|jun(?:e)?|jul(?:y)?|aug(?:ust)?|sep(?:tember)?|oct(?:ober)?|nov(?:ember)?|dec(?:ember)?)\s+(\d{4})\b",
@@ -297,23 +314,6 @@ A:{{""queryType"":""late"",""resultType"":""list"",""dateType"":""unknown"",""da
                 DateTime monthStart = DateTime.Parse("1 " + monthMatch.Value,
                     System.Globalization.CultureInfo.InvariantCulture);
                 return string.Format("YEAR(Date)={0} AND MONTH(Date)={1}", monthStart.Year, monthStart.Month);
-            }
-            catch
-            {
-            }
-        }
-
-        // "4th jan 2025" → single day
-        Match dayMatch = Regex.Match(q,
-            @"(\d{1,2})(st|nd|rd|th)?\s+(jan|feb|mar|apr|may|jun|jul|aug|sep|oct|nov|dec)[a-z]*\s+(\d{4})",
-            RegexOptions.IgnoreCase);
-        if (dayMatch.Success)
-        {
-            try
-            {
-                string cleaned = Regex.Replace(dayMatch.Value, "(st|nd|rd|th)", "", RegexOptions.IgnoreCase).Trim();
-                DateTime day = DateTime.Parse(cleaned, System.Globalization.CultureInfo.InvariantCulture);
-                return "CAST(Date AS DATE)='" + day.ToString("yyyy-MM-dd") + "'";
             }
             catch
             {
