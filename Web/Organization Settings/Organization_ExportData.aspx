@@ -48,8 +48,8 @@
         // Moves the chosen (or all) fields from one list to the other; the chosen list goes to hdn_SelectedFieldNames.
         function MoveFields(from, to, all) {
             var f = document.getElementById('ctl00_BodyContentPH_' + from), t = document.getElementById('ctl00_BodyContentPH_' + to);
-            for (var i = f.options.length - 1; i >= 0; i--)
-                if (all || f.options[i].selected) { f.options[i].selected = false; t.appendChild(f.options[i]); }
+            for (var i = 0; i < f.options.length; )
+                if (all || f.options[i].selected) { f.options[i].selected = false; t.appendChild(f.options[i]); } else i++;
             var s = document.getElementById('ctl00_BodyContentPH_lst_PayrollSelectedFieldList'), names = [];
             for (var j = 0; j < s.options.length; j++) names.push(s.options[j].value);
             document.getElementById('<%= hdn_SelectedFieldNames.ClientID %>').value = names.join(',');
