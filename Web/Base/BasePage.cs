@@ -56,9 +56,16 @@ namespace Base
             return Convert.ToString((object)message).Replace("'", " ").Replace("\n", "").Replace("\r", "");
         }
 
+        /// <summary>
+        /// Through the ScriptManager, which a partial postback (a save inside an UpdatePanel) also
+        /// carries; a page without one (Mono's ScriptManager then fails) registers through ClientScript.
+        /// </summary>
         private void RegisterScript(string script)
         {
-            ClientScript.RegisterStartupScript(GetType(), "setScript", "<script language='javascript' type='text/javascript'>" + script + " </script>");
+            if (ScriptManager.GetCurrent(this) != null)
+                ScriptManager.RegisterStartupScript(this, GetType(), "setScript", script, true);
+            else
+                ClientScript.RegisterStartupScript(GetType(), "setScript", script, true);
         }
 
         /// <summary>

@@ -24,7 +24,8 @@
         <tr><td><asp:Label ID="Label4" runat="server" Text="Maximum amount" /> *</td>
             <td><asp:TextBox ID="txt_MaximumAmount" runat="server" /></td></tr>
         <tr><td><asp:Label ID="Label2" runat="server" Text="Conveyance amount" /> *</td>
-            <td><asp:TextBox ID="txt_ConAmount" runat="server" onchange="copyConAmount(this)" /><asp:HiddenField ID="hdnTxtconAmount" runat="server" /></td></tr>
+            <td><asp:TextBox ID="txt_ConAmount" runat="server" onchange="copyConAmount(this)" /><asp:HiddenField ID="hdnTxtconAmount" runat="server" />
+                <script type="text/javascript">copyConAmount(document.getElementById('<%= txt_ConAmount.ClientID %>')); // the loaded amount, kept unless changed</script></td></tr>
     </table>
     <asp:LinkButton ID="btn_save" runat="server" OnClick="btn_save_Click" />
     <asp:LinkButton ID="btn_cancel" runat="server" CausesValidation="false" OnClick="btn_cancel_Click" />

@@ -29,6 +29,12 @@
             $('#myModal').modal('show');
             return false;
         }
+        // The allocations: the view pop-up lists the permanent ones (the kind this page saves) and edits their rows.
+        function OpenView() {
+            byEnd('iframePopup2').src = 'ShiftAllocationView_Popup.aspx?Shift=Permanent';
+            $('#myModalView').modal('show');
+            return false;
+        }
         // Single employee: picks the employee by code, then reloads the page with him listed.
         function SearchEmployee() {
             var code = byEnd('txt_EmployeeId').value;
@@ -52,9 +58,9 @@
     <div id="myModal" class="modal" style="display:none"><div class="modal-dialog modal-lg"><div class="modal-content">
         <asp:Label ID="lblSelectEmployee" runat="server" /><iframe id="iframePopup" runat="server" width="800" height="500"></iframe>
     </div></div></div>
-    <div style="display:none">
-        <asp:Label ID="lblDataView" runat="server" /><iframe id="iframePopup2" runat="server"></iframe>
-    </div>
+    <div id="myModalView" class="modal" style="display:none"><div class="modal-dialog modal-lg"><div class="modal-content">
+        <asp:Label ID="lblDataView" runat="server" /><iframe id="iframePopup2" runat="server" width="800" height="500"></iframe>
+    </div></div></div>
     <asp:Label ID="lbl_IndicatesMandatoryFields" runat="server" />
     <asp:Label ID="lblError" runat="server" ForeColor="Red" />
     <asp:Label ID="lbl_Mandatory" runat="server" /> <asp:Label ID="lblcount" runat="server" />
@@ -69,7 +75,7 @@
             <asp:Label ID="lblAllocationType" runat="server" />
             <asp:RadioButton ID="rbtnSingle" runat="server" GroupName="EmpMode" Checked="true" AutoPostBack="true" />
             <asp:RadioButton ID="rbtnMultiple" runat="server" GroupName="EmpMode" AutoPostBack="true" />
-            <asp:LinkButton ID="btn_ShiftAllocationView" runat="server" OnClientClick="return false;" />
+            <asp:LinkButton ID="btn_ShiftAllocationView" runat="server" OnClientClick="return OpenView();" />
         </div>
         <div id="divMultiple" runat="server">
             <asp:Label ID="lbl_SelectedEmployees" runat="server" />

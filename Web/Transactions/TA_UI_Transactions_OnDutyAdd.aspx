@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="TA_UI_Transactions_OnDutyAdd.aspx.cs" Inherits="Transactions_TA_UI_Transactions_OnDutyAdd" MasterPageFile="~/App_Master/TimeCheck.master" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="TA_UI_Transactions_OnDutyAdd.aspx.cs" Inherits="Transactions_TA_UI_Transactions_OnDutyAdd" MasterPageFile="~/App_Master/TimeCheck.master" EnableEventValidation="false" %>
 <%@ Register Assembly="DevExpress.Web" Namespace="DevExpress.Web" TagPrefix="dx" %>
 <%@ Register Assembly="AjaxControlToolkit" Namespace="AjaxControlToolkit" TagPrefix="ajaxToolkit" %>
 <asp:Content ID="Content1" ContentPlaceHolderID="BodyContentPH" runat="server">
@@ -19,6 +19,24 @@
                 document.getElementById('<%= hdnEmployeeId.ClientID %>').value = p[1];
             };
             x.open('GET', 'EmployeeName.aspx?EmpId=' + encodeURIComponent(box.value.split(',')[0])); x.send();
+        }
+        // A terminal chosen (side 'I' or 'O'): the save reads it from its hidden field, and that side's punch
+        // list is refilled with the terminal's punch types (AjaxManualTimeEntry.aspx answers them as XML, or "Fail").
+        function TerminalChanged(list, side) {
+            var punch = document.getElementById(side == 'I' ? '<%= ddlInPunchTypes.ClientID %>' : '<%= ddlOutPunchTypes.ClientID %>'), x = new XMLHttpRequest();
+            document.getElementById(side == 'I' ? '<%= hdn_InTerminal.ClientID %>' : '<%= hdn_OutTerminal.ClientID %>').value = list.value;
+            x.onload = function () {
+                var rows = x.responseXML ? x.responseXML.getElementsByTagName(side == 'I' ? 'InPunchTypes' : 'OutPunchTypes') : [];
+                punch.options.length = 0;
+                for (var i = 0; i < rows.length; i++)
+                    punch.options.add(new Option(rows[i].getElementsByTagName('PunchType')[0].textContent, rows[i].getElementsByTagName('PunchType_Id')[0].textContent));
+                PunchTypeChanged(punch, side);
+            };
+            x.open('GET', 'AjaxManualTimeEntry.aspx?strType=PunchTypes&TerminalType=' + side + '&EntranceId=' + encodeURIComponent(list.value)); x.send();
+        }
+        // A punch type chosen: the save reads its text from the hidden field, as the load sets it.
+        function PunchTypeChanged(list, side) {
+            document.getElementById(side == 'I' ? '<%= hdn_InPunchType.ClientID %>' : '<%= hdn_OutPunchType.ClientID %>').value = list.selectedIndex < 0 ? '' : list.options[list.selectedIndex].text;
         }
     </script>
     <h3><asp:Label ID="lbl_Header" runat="server" /></h3>
@@ -72,10 +90,10 @@
             <asp:Button ID="btn_OutTimeClear" runat="server" Text="x" OnClientClick="return false;" />
             <asp:CustomValidator ID="CustomValidator2" runat="server" ControlToValidate="txt_ShiftOut" OnServerValidate="CheckTime" Display="Dynamic" /></div>
         <asp:Label ID="lbl_EntranceName" runat="server" /> <asp:DropDownList ID="ddlEntranceName" runat="server" AppendDataBoundItems="true"><asp:ListItem Value="0" Text="-Select-" /></asp:DropDownList>
-        <asp:Label ID="lbl_InTerminal" runat="server" /> <asp:DropDownList ID="ddlInTerminals" runat="server" />
-        <asp:Label ID="lbl_InPunchType" runat="server" /> <asp:DropDownList ID="ddlInPunchTypes" runat="server" />
-        <asp:Label ID="lbl_OutTerminal" runat="server" /> <asp:DropDownList ID="ddlOutTerminals" runat="server" />
-        <asp:Label ID="lbl_OutPunchType" runat="server" /> <asp:DropDownList ID="ddlOutPunchTypes" runat="server" />
+        <asp:Label ID="lbl_InTerminal" runat="server" /> <asp:DropDownList ID="ddlInTerminals" runat="server" AppendDataBoundItems="true" onchange="TerminalChanged(this, 'I')"><asp:ListItem Value="0" Text="-Select-" /></asp:DropDownList>
+        <asp:Label ID="lbl_InPunchType" runat="server" /> <asp:DropDownList ID="ddlInPunchTypes" runat="server" onchange="PunchTypeChanged(this, 'I')" />
+        <asp:Label ID="lbl_OutTerminal" runat="server" /> <asp:DropDownList ID="ddlOutTerminals" runat="server" AppendDataBoundItems="true" onchange="TerminalChanged(this, 'O')"><asp:ListItem Value="0" Text="-Select-" /></asp:DropDownList>
+        <asp:Label ID="lbl_OutPunchType" runat="server" /> <asp:DropDownList ID="ddlOutPunchTypes" runat="server" onchange="PunchTypeChanged(this, 'O')" />
         <asp:Label ID="lbl_RouteName" runat="server" /> <asp:DropDownList ID="ddlRouteName" runat="server"><asp:ListItem Value="0" Text="-Select-" /></asp:DropDownList>
         <asp:Label ID="lbl_Reason" runat="server" /> <asp:TextBox ID="txt_Reason" runat="server" TextMode="MultiLine" />
     </div>
