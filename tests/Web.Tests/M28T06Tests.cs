@@ -71,7 +71,7 @@ public class M28T06Tests
                 @"<PunchType_Id>(\d+)</PunchType_Id>\s*<PunchType>([^<]*)</PunchType>").ToDictionary(m => m.Groups[2].Value, m => m.Groups[1].Value);
 
         foreach (var (inTerminal, inPunch, outTerminal, outPunch, from, to) in new[]
-            { ("6461", "Lunch In", "4902", "Break Out", "10:00 AM", "12:00 PM"), ("4901", "Break In", "6462", "Official Out", "02:00 PM", "05:00 PM") })
+            { ("6461", "Official In", "4902", "Break Out", "10:00 AM", "12:00 PM"), ("4901", "Break In", "6462", "Official Out", "02:00 PM", "05:00 PM") })
         {
             site.Get(add);
             // The load keeps the first terminal, whose punch types it lists.
@@ -89,7 +89,7 @@ public class M28T06Tests
             };
             Assert.Contains("location.replace('TA_UI_Transactions_OnDutyList.aspx')", site.PostBack(add, null, fields));
         }
-        Assert.Equal("6461 Lunch In 4902 Break Out,4901 Break In 6462 Official Out", Db.Scalar(
+        Assert.Equal("6461 Official In 4902 Break Out,4901 Break In 6462 Official Out", Db.Scalar(
             "SELECT string_agg(InTerminal || ' ' || InPunchType || ' ' || OutTerminal || ' ' || OutPunchType, ',' ORDER BY ManualEntryId) FROM TA_Tbl_ManualEntry WHERE EmployeeId = 'P6401' AND EntryType = 2"));
         Db.Execute("DELETE FROM TA_Tbl_ManualEntry WHERE EmployeeId = 'P6401' AND EntryType = 2");
         Db.Execute("DELETE FROM TA_Tbl_OnDuty WHERE EmployeeId = 'P6401'");

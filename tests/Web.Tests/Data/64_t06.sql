@@ -6,4 +6,4 @@ INSERT INTO TA_Tbl_EntranceTerminal (Entrance_Id, Terminal_Id, InOut)
     SELECT n.Entrance_Id, t.id, t.io FROM TA_Tbl_Entrance n, (VALUES (6461, 'In'), (6462, 'Out')) t(id, io) WHERE n.Entrance_Name = 'GEO Gate';
 UPDATE TA_Tbl_Entrance SET NoOfInTerminals = 2, NoOfOutTerminals = 2 WHERE Entrance_Name = 'GEO Gate';
 INSERT INTO TA_Tbl_PunchType (Terminal_Id, PunchType, Value) VALUES
-    (6461, 'Official In', 'T061'), (6461, 'Lunch In', 'T062'), (6462, 'Official Out', 'T063'), (6462, 'Lunch Out', 'T064');
+    (6461, 'Official In', 'T061'), (6461, 'Shift In', 'T062'), (6462, 'Official Out', 'T063'), (6462, 'Shift Out', 'T064');
