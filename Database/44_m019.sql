@@ -337,11 +337,12 @@ RETURNS int LANGUAGE sql AS $$
     SELECT count(*)::int FROM TA_Tbl_Employee e WHERE upper(e.Employee_Code_Id) = upper(btrim(EmpCode));
 $$;
 
--- Other employees with the e-mail address ("I" new employee: AutoID 0).
+-- Other employees with the e-mail address ("I" new employee: AutoID 0). The address is the
+-- argument, not the column of the same name.
 CREATE OR REPLACE FUNCTION TA_SP_CheckDuplicateEmailID(Tag text DEFAULT NULL, AutoID int DEFAULT NULL, EmailID text DEFAULT NULL)
 RETURNS int LANGUAGE sql AS $$
     SELECT count(*)::int FROM TA_Tbl_Employee e
-    WHERE lower(e.EmailId) = lower(btrim(EmailID)) AND e.Employee_Id <> coalesce(AutoID, 0) AND e.IsDeleted = 0;
+    WHERE lower(e.EmailId) = lower(btrim(TA_SP_CheckDuplicateEmailID.EmailID)) AND e.Employee_Id <> coalesce(AutoID, 0) AND e.IsDeleted = 0;
 $$;
 
 -- Other employees with the swipe card ("Add": AutoId empty or 0).
@@ -710,17 +711,22 @@ RETURNS void LANGUAGE sql AS $$
     VALUES (EmployeeId, PolicyId, m019_date(FromDate), m019_date(ToDate), AddedBy);
 $$;
 
+-- The employee's policy rows with their days per leave type (the modify save writes them anew).
 CREATE OR REPLACE FUNCTION TA_SP_delete_EmployeeLeavePolicy(Empid int DEFAULT NULL)
-RETURNS void LANGUAGE sql AS $$
-    DELETE FROM TA_Tbl_EmpLeavePolicy WHERE Employee_Id = Empid;
-$$;
+RETURNS void LANGUAGE plpgsql AS $$
+BEGIN
+    DELETE FROM TA_Tbl_EmpLeavePolicyDetails d WHERE d.Employee_Id = Empid;
+    DELETE FROM TA_Tbl_EmpLeavePolicy p WHERE p.Employee_Id = Empid;
+END $$;
 
+-- The employee's policy rows: the leave policy ("LeavePolicy_Id", as the policy rows of the modify
+-- page and hdf_Policy take it; "Policy_Id" the same), its name and the row's dates.
 CREATE OR REPLACE FUNCTION TA_SP_select_EmpLeavepolicyDetails(EmpID int DEFAULT NULL)
 RETURNS TABLE("LeavePolicy_Id" int, "Policy_Id" int, "PolicyName" text, "FromDate" text, "ToDate" text)
 LANGUAGE plpgsql AS $$
 BEGIN
     RETURN QUERY
-    SELECT p.LeavePolicy_Id, p.Policy_Id, coalesce(lp.PolicyName::text, ''), to_char(p.FromDate, 'MM/DD/YYYY'), to_char(p.ToDate, 'MM/DD/YYYY')
+    SELECT p.Policy_Id, p.Policy_Id, coalesce(lp.PolicyName::text, ''), to_char(p.FromDate, 'MM/DD/YYYY'), to_char(p.ToDate, 'MM/DD/YYYY')
     FROM TA_Tbl_EmpLeavePolicy p LEFT JOIN TA_Tbl_LeavePolicy lp ON lp.LeavePolicy_Id = p.Policy_Id
     WHERE p.Employee_Id = EmpID ORDER BY p.FromDate;
 END $$;
@@ -884,14 +890,19 @@ BEGIN
     VALUES (EmployeeId, EmpLeavePolicyId, PolicyId, LeaveTypeId, coalesce(MaxDays, 0), coalesce(MaxDaysMonth, 0), AddedBy);
 END $$;
 
--- The leave types of a leave policy (the leave-policy pop-up of the employee form).
+-- The leave types of a leave policy as the policy gives them: the days a year and a month, and
+-- whether the days go pro rata over a shorter period (the employee form's policy rows, EmpLeave_Remote).
 CREATE OR REPLACE FUNCTION TA_SP_select_EmpLeavePolicyDetailsOfPolicy(PolicyId int DEFAULT NULL)
-RETURNS TABLE("PolicyName" text, "LeaveType_Id" int, "LeaveType" varchar, "MaxDays_applicable" numeric, "IsProrataRequired" int)
+RETURNS TABLE("PolicyName" text, "LeaveType_Id" int, "LeaveType" varchar, "MaxDays_applicable" numeric, "IsProrataRequired" boolean,
+              "MaxDays_Month" numeric)
 LANGUAGE plpgsql AS $$
 BEGIN
-    RETURN QUERY SELECT 'Policy ' || d.Policy_Id, d.LeaveType_Id, t.LeaveType, max(d.MaxDays), 0
-    FROM TA_Tbl_EmpLeavePolicyDetails d JOIN TA_Tbl_LeaveType t ON t.LeaveType_Id = d.LeaveType_Id
-    WHERE d.Policy_Id = PolicyId GROUP BY d.Policy_Id, d.LeaveType_Id, t.LeaveType;
+    RETURN QUERY SELECT p.PolicyName::text, d.LeaveType_Id, t.LeaveType, d.MaxDays_applicable::numeric, t.IsProrataRequired,
+           d.MaxDays_Month::numeric
+    FROM TA_Tbl_LeavePolicy p
+    JOIN TA_Tbl_LeavePolicyDetails d ON d.LeavePolicy_Id = p.LeavePolicy_Id
+    JOIN TA_Tbl_LeaveType t ON t.LeaveType_Id = d.LeaveType_Id
+    WHERE p.LeavePolicy_Id = PolicyId ORDER BY d.LeaveType_Id;
 END $$;
 
 -- The leave days per type of the employee's policy that the year closure carries.
@@ -911,12 +922,17 @@ BEGIN
         AND (m019_date(LeavePolicyTable_Start) IS NULL OR p.FromDate = m019_date(LeavePolicyTable_Start))), 0);
 END $$;
 
--- Leave or permission taken inside the period of a policy row (such a row can't be removed).
+-- Leave applications and permissions of the employee inside the period of a policy row (such a
+-- row can't be removed). The dates are MM/dd/yyyy, with or without a time after them.
 CREATE OR REPLACE FUNCTION TA_SP_CheckLeaveAndPermissionIsExistsWhileDeleteEmpLeavePolicy(EmpId int DEFAULT NULL,
     Fromdate text DEFAULT NULL, Todate text DEFAULT NULL)
 RETURNS int LANGUAGE plpgsql AS $$
+#variable_conflict use_variable
 BEGIN
-    RETURN (SELECT count(*) FROM TA_Tbl_Emp_LeaveType x WHERE x.Employee_Id = EmpId AND x.LeaveTaken > 0);
+    RETURN (SELECT count(*) FROM TA_Tbl_LeaveApplication a WHERE a.Employee_Id = EmpId AND a.IsDeleted = 0
+              AND a.Leave_FromDate <= m019_date(Todate) AND a.Leave_ToDate >= m019_date(Fromdate))
+         + (SELECT count(*) FROM TA_Tbl_Permission x WHERE x.Employee_Id = EmpId AND x.IsDeleted = 0
+              AND x.Permission_Date::date BETWEEN m019_date(Fromdate) AND m019_date(Todate));
 END $$;
 
 -- The opening of the year closure: the leave days of each type the employee starts the year with.

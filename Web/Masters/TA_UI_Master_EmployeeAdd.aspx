@@ -29,7 +29,8 @@
             xhr.send();
         }
     </script>
-    <uc:OrganizationLevels ID="ucOrganizationLevel" runat="server" />
+    <%-- The level lists post back in their panel, so the leave policy rows and the texts the startup script gave stay. --%>
+    <asp:UpdatePanel ID="upOrgLevel" runat="server"><ContentTemplate><uc:OrganizationLevels ID="ucOrganizationLevel" runat="server" /></ContentTemplate></asp:UpdatePanel>
     <asp:LinkButton ID="lnkSave" runat="server" OnClick="btn_Save_Click"><asp:Label ID="ButSave" runat="server" /></asp:LinkButton>
     <asp:CompareValidator ID="CompareValidator1" runat="server" ControlToValidate="txt_DOJ" Enabled="false" />
     <asp:HiddenField ID="HdnEmployeeMaster" runat="server" />
@@ -39,12 +40,12 @@
     <asp:Button ID="btnCustomAdd3" runat="server" OnClick="btnCustomAdd3_Click" />
     <asp:Button ID="btnCustomAdd4" runat="server" OnClick="btnCustomAdd4_Click" />
     <asp:Button ID="btnCustomAdd5" runat="server" OnClick="btnCustomAdd5_Click" />
-    <asp:Button ID="btnCustomView1" runat="server" />
-    <asp:Button ID="btnCustomView2" runat="server" />
-    <asp:Button ID="btnCustomView3" runat="server" />
-    <asp:Button ID="btnCustomView4" runat="server" />
-    <asp:Button ID="btnCustomView5" runat="server" />
-    <asp:Button ID="btn_AddPolicy" runat="server" />
+    <asp:Button ID="btnCustomView1" runat="server" OnClientClick="return employeeDocument('hdnpdfViewer1');" />
+    <asp:Button ID="btnCustomView2" runat="server" OnClientClick="return employeeDocument('hdnpdfViewer2');" />
+    <asp:Button ID="btnCustomView3" runat="server" OnClientClick="return employeeDocument('hdnpdfViewer3');" />
+    <asp:Button ID="btnCustomView4" runat="server" OnClientClick="return employeeDocument('hdnpdfViewer4');" />
+    <asp:Button ID="btnCustomView5" runat="server" OnClientClick="return employeeDocument('hdnpdfViewer5');" />
+    <asp:Button ID="btn_AddPolicy" runat="server" OnClientClick="return employeeAddPolicy();" />
     <asp:Button ID="btn_Back1" runat="server" />
     <asp:Button ID="btn_Back3" runat="server" />
     <asp:Button ID="btn_Back4" runat="server" />
@@ -95,6 +96,7 @@
     <asp:DropDownList ID="ddl_Designation" runat="server" AppendDataBoundItems="true" onchange="designationChanged(this)"><asp:ListItem Value="-Select-" Text="-Select-" /></asp:DropDownList>
     <asp:DropDownList ID="ddl_EntranceName" runat="server" />
     <asp:DropDownList ID="ddl_LeavePolicy" runat="server" AppendDataBoundItems="true"><asp:ListItem Value="-Select-" Text="-Select-" /></asp:DropDownList>
+    <div id="divLeavePolicy"><div id="div_LeavePolicydetails"></div></div>
     <asp:DropDownList ID="ddl_LeaveSancAuthority" runat="server" AppendDataBoundItems="true" onchange="authorityChanged(this, 3)"><asp:ListItem Value="0" Text="-Select-" /></asp:DropDownList>
     <asp:DropDownList ID="ddl_PFESI" runat="server" AppendDataBoundItems="true"><asp:ListItem Value="0" Text="-Select-" /></asp:DropDownList>
     <asp:DropDownList ID="ddl_ReportingTo" runat="server" AppendDataBoundItems="true" onchange="authorityChanged(this, 2)"><asp:ListItem Value="0" Text="-Select-" /></asp:DropDownList>
@@ -236,7 +238,7 @@
     <asp:TextBox ID="txt_ContactAddress" runat="server" />
     <asp:TextBox ID="txt_DesigEffDate" runat="server" />
     <asp:TextBox ID="txt_District" runat="server" />
-    <asp:TextBox ID="txt_EmailID" runat="server" />
+    <asp:TextBox ID="txt_EmailID" runat="server" onchange="employeeMailCheck(this)" />
     <asp:TextBox ID="txt_EmpFirstName" runat="server" />
     <asp:TextBox ID="txt_EmpID" runat="server" />
     <asp:TextBox ID="txt_FatherName" runat="server" />
@@ -256,7 +258,7 @@
     <asp:TextBox ID="txt_Recdob" runat="server" />
     <input type="text" id="txt_SpouseNo" runat="server" onchange="employeeSpouseRows(this)" />
     <div id="divSpouse"></div>
-    <asp:TextBox ID="txt_SwipeCardNo" runat="server" />
+    <asp:TextBox ID="txt_SwipeCardNo" runat="server" onchange="employeeCardCheck(this)" />
     <asp:TextBox ID="txt_UserName" runat="server" />
     <asp:TextBox ID="txt_VExpiry" runat="server" />
     <asp:TextBox ID="txt_VehicleNo" runat="server" />

@@ -27,7 +27,7 @@
     <asp:Button ID="btnCustomView4" runat="server" OnClick="btnCustomView4_Click" />
     <asp:Button ID="btnCustomView5" runat="server" OnClick="btnCustomView5_Click" />
     <asp:Button ID="btnDeleteDoc1" runat="server" />
-    <asp:Button ID="btn_AddPolicy" runat="server" />
+    <asp:Button ID="btn_AddPolicy" runat="server" OnClientClick="return employeeAddPolicy(EmpID);" />
     <asp:Button ID="btn_Back1" runat="server" />
     <asp:Button ID="btn_Back2" runat="server" />
     <asp:Button ID="btn_Back3" runat="server" />
@@ -232,7 +232,7 @@
     <asp:TextBox ID="txt_BloodGroup" runat="server" />
     <input type="text" id="txt_ChildrenNo" runat="server" />
     <div id="divChildren"></div>
-    <div id="divLeavePolicy"></div>
+    <div id="divLeavePolicy"><div id="div_LeavePolicydetails"></div></div>
     <asp:TextBox ID="txt_ContactAddress" runat="server" />
     <asp:TextBox ID="txt_DesigEffDate" runat="server" />
     <asp:TextBox ID="txt_District" runat="server" />

@@ -145,7 +145,8 @@ public partial class Masters_TA_UI_Master_EmployeeModify : Base.BasePage, System
                                                  rm.GetString("Alert_LeavePolicyNoDetailsfoundinEmpLeave") + "','" +
                                                  rm.GetString("Alert_LeavePolicyErrorinretrivingdetails") + "','" +
                                                  rm.GetString("Alert_PolicyDateContinutyMissing") + "','" +
-                                                 rm.GetString("AlertCompOffDayWise") + "');";
+                                                 rm.GetString("AlertCompOffDayWise") + "','" +
+                                                 rm.GetString("Master_Leave_Policy_Cannot_Delete") + "');";
         strmsg = strmsg + "Alert_LookUp('" +
                                                rm.GetString("Alert_Errorretrievingdatafromlookup", ci) +
                                                  "');";

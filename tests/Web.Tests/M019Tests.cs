@@ -39,7 +39,7 @@ public class M019Tests
     /// Fills the add form as a user does: the designation (its script tells AuthorityRemote), the
     /// organisation levels (each choice posts back), then the fields and Save.
     /// </summary>
-    static void AddEmployee(SiteClient site, string code, string firstName, string card, Dictionary<string, string> more = null,
+    internal static void AddEmployee(SiteClient site, string code, string firstName, string card, Dictionary<string, string> more = null,
         Dictionary<string, (string, byte[])> files = null)
     {
         site.Get(Add);
