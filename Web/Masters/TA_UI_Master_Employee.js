@@ -13,7 +13,8 @@ function DynamicDatePicker(format, id) { return true; }
 function employeeGet(url, done) {
     var xhr = new XMLHttpRequest();
     xhr.open('GET', url + (url.indexOf('?') < 0 ? '?' : '&') + 'rnd=' + Math.random(), true);
-    xhr.onload = function () { done(xhr.responseText, xhr.status); };
+    // A page that failed answers through a redirect to the error page: no answer of its own (status 0).
+    xhr.onload = function () { done(xhr.responseText, xhr.responseURL.indexOf(url.split('?')[0]) < 0 ? 0 : xhr.status); };
     xhr.send();
 }
 
