@@ -99,9 +99,9 @@ public class M01Tests
     public void M01_The_e_mail_check_refuses_only_an_address_another_employee_has()
     {
         using var site = SignIn();
-        site.Get("Masters/AjaxEmpCodeValid.aspx?EmailID=someone.new@localhost&AutoID=0&tag=I");
-        Assert.Equal("Success", site.Text);
-        site.Get("Masters/AjaxEmpCodeValid.aspx?EmailID=M01MOD@localhost&AutoID=0&tag=I");
-        Assert.Equal("Fail", site.Text);
+        string Check(string mail, int autoId, string tag) => site.Ajax($"Masters/AjaxEmpCodeValid.aspx?EmailID={mail}&AutoID={autoId}&tag={tag}");
+        Assert.Equal("Success", Check("someone.new@localhost", 0, "I"));
+        Assert.Equal("Fail", Check("M01MOD@localhost", 0, "I"));
+        Assert.Equal("Success", Check("m01mod@localhost", Employee("M01MOD"), "U"));
     }
 }
