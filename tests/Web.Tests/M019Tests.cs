@@ -61,14 +61,18 @@ public class M019Tests
     }
 
     [PageFact(Add)]
-    public void M01_Employees_are_added_listed_viewed_modified_deleted_and_restored()
+    public void M01_Employees_are_added_listed_viewed_modified_deleted_and_restored() => WithFileSources(AddListViewModifyDelete);
+
+    /// <summary>
+    /// The employee saves copy the swipe card to every raw-data source: file types (no connection
+    /// string) go on; a stored connection string decrypts only with the product's key (Encryption
+    /// with ""), so those other tests add are set aside while the saves run.
+    /// </summary>
+    internal static void WithFileSources(Action saves)
     {
-        // The save copies the swipe card to every raw-data source: file types (no connection string)
-        // go on; a stored connection string decrypts only with the product's key (Encryption with ""),
-        // so those other tests add are set aside.
         Db.Execute("CREATE TABLE m019_sources AS SELECT * FROM TA_Tbl_TerminalDatatype WHERE coalesce(ConnectionString, '') <> ''; " +
             "DELETE FROM TA_Tbl_TerminalDatatype WHERE coalesce(ConnectionString, '') <> ''");
-        try { AddListViewModifyDelete(); }
+        try { saves(); }
         finally { Db.Execute("INSERT INTO TA_Tbl_TerminalDatatype SELECT * FROM m019_sources; DROP TABLE m019_sources"); }
     }
 

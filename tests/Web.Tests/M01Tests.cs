@@ -1,3 +1,4 @@
+using System.Text.RegularExpressions;
 using Xunit;
 
 namespace Web.Tests;
@@ -7,8 +8,8 @@ namespace Web.Tests;
 /// (LeavePolicy_Remote, LeavePolicy_RemoteModify), the days per leave type EmpLeave_Remote keeps
 /// for the save, the delete check of a stored row (LeavePolicy_RemoteDelete) and the e-mail check.
 /// The user is M01SA (SuperAdmin); the policies ("M01 Policy A": 12 days of Casual, pro rata, and
-/// 6 of Sick; "M01 Policy B": 10 of Casual) and M01MOD (Policy A for the first half of this year
-/// with a leave in February, Policy B for the second) come from Data/89_m01.sql.
+/// 6 of Sick; "M01 Policy B": 10 of Casual) and M01MOD of "M01 Office" (Policy A for the first half
+/// of this year with a leave in February, Policy B for the second) come from Data/89_m01.sql.
 /// </summary>
 public class M01Tests
 {
@@ -51,9 +52,10 @@ public class M01Tests
         Assert.Equal("DOJFail", Days(site, details, $"01/10/{Year}"));
         Assert.Contains("M01 Sick", Days(site, details, $"01/05/{Year}"));
 
-        M019Tests.AddEmployee(site, "M01A1", "Petra", "CM01A1", new() { [P + "txt_doj"] = $"01/05/{Year}", [P + "hdf_Policy"] = details });
+        M019Tests.WithFileSources(() => M019Tests.AddEmployee(site, "M01A1", "Petra", "CM01A1", new() { [P + "txt_doj"] = $"01/05/{Year}", [P + "hdf_Policy"] = details }));
         // Casual goes pro rata: 12 days a year over 176 days, 10 over 183.
         Assert.Equal("A 01-05..06-30 [M01 Casual 6, M01 Sick 6] | B 07-01..12-31 [M01 Casual 5]", Rows(Employee("M01A1")));
+        Db.Execute("UPDATE TA_Tbl_Employee SET IsDeleted = 1 WHERE Employee_Code_Id = 'M01A1'"); // off the other tests' lists of Finance
     }
 
     [PageFact("Masters/TA_UI_Master_EmployeeModify.aspx")]
@@ -72,11 +74,11 @@ public class M01Tests
 
         string details = $"01/01/{Year},06/30/{Year},{a}*08/01/{Year},12/31/{Year},{b}";
         Assert.Contains("M01 Sick", Days(site, details, "01/02/2024"));
-        site.PostMultipart(page, null, new Dictionary<string, string>
+        M019Tests.WithFileSources(() => site.PostMultipart(page, null, new Dictionary<string, string>
         {
-            [P + "hdf_Policy"] = details, [P + "hdf_orgLevel"] = "102", ["__EVENTTARGET"] = P + "ImageButton3",
-        });
-        Assert.Contains("Employee Modified successfully", site.Text);
+            [P + "hdf_Policy"] = details, [P + "hdf_orgLevel"] = "8901", ["__EVENTTARGET"] = P + "ImageButton3",
+        }));
+        Assert.True(site.Text.Contains("Employee Modified successfully"), site.Url + " " + Html.AlertTexts(site.Text) + Regex.Match(site.Text, @"ShowOffical\('[^']*'").Value);
         // The days per leave type are written anew for the rows saved (Casual: 12 over 180 days, 10 over 152).
         Assert.Equal("A 01-01..06-30 [M01 Casual 6, M01 Sick 6] | B 08-01..12-31 [M01 Casual 4]", Rows(mona));
     }
