@@ -76,7 +76,7 @@ public class M01Tests
         Assert.Contains("M01 Sick", Days(site, details, "01/02/2024"));
         M019Tests.WithFileSources(() => site.PostMultipart(page, null, new Dictionary<string, string>
         {
-            [P + "hdf_Policy"] = details, [P + "hdf_orgLevel"] = "8901", ["__EVENTTARGET"] = P + "ImageButton3",
+            [P + "hdf_Policy"] = details, [P + "hdf_orgLevel"] = "8911", ["__EVENTTARGET"] = P + "ImageButton3",
         }));
         Assert.True(site.Text.Contains("Employee Modified successfully"), site.Url + " " + Html.AlertTexts(site.Text) + Regex.Match(site.Text, @"ShowOffical\('[^']*'").Value);
         // The days per leave type are written anew for the rows saved (Casual: 12 over 180 days, 10 over 152).

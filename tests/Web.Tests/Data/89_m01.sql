@@ -11,12 +11,12 @@ INSERT INTO TA_Tbl_LeavePolicyDetails (LeavePolicy_Id, LeaveType_Id, MaxDays_app
 
 -- M01MOD (department "M01 Office" of Acme 101, off the other tests' lists of Finance) holds Policy A
 -- for the first half of this year, Policy B for the second, and a leave in February (inside Policy A's row).
-INSERT INTO TA_Tbl_Org_Levels (LevelId, LevelName, ParentLevelId, OrgLevelId) VALUES (8901, 'M01 Office', 101, 2);
+INSERT INTO TA_Tbl_Org_Levels (LevelId, LevelName, ParentLevelId, OrgLevelId) VALUES (8911, 'M01 Office', 101, 2);
 INSERT INTO TA_Tbl_Employee (Employee_Code_Id, Employee_FirstName, Employee_LastName, EmailId, UserGroup_Id, Password, DateOfJoining,
         Designation_Id, CategoryId, TypeId, Gender, SwipeCardNo)
     VALUES ('M01MOD', 'Mona', 'Modify', 'm01mod@localhost', 3, 'UKnXW1ei6YA/mjpGDUEmkg==', DATE '2024-01-02', 1, 1, 2, 'Female', 'CM01MOD');
 INSERT INTO TA_Tbl_EmployeeLevel (EmployeeId, LevelId, EffectiveDate)
-    SELECT e.Employee_Id, 8901, DATE '2024-01-02' FROM TA_Tbl_Employee e WHERE e.Employee_Code_Id = 'M01MOD';
+    SELECT e.Employee_Id, 8911, DATE '2024-01-02' FROM TA_Tbl_Employee e WHERE e.Employee_Code_Id = 'M01MOD';
 INSERT INTO TA_Tbl_EmpLeavePolicy (Employee_Id, Policy_Id, FromDate, ToDate)
     SELECT e.Employee_Id, p.LeavePolicy_Id, date_trunc('year', current_date)::date + v.starts, date_trunc('year', current_date)::date + v.ends
     FROM TA_Tbl_Employee e, (VALUES ('M01 Policy A', interval '0 day', interval '6 months - 1 day'),
