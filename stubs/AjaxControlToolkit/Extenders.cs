@@ -53,7 +53,9 @@ namespace AjaxControlToolkit
             Dictionary<string, object> options = ClientOptions();
             options["id"] = BehaviorID;
             options["target"] = ClientIdOf(TargetControlID);
-            string script = "ActStub." + ClientFunction + "(" + new JavaScriptSerializer().Serialize(options) + ");";
+            // On a line of its own: the startup scripts are written one after another, and a page's own
+            // script before it may end without a semicolon (alert('...')).
+            string script = "\nActStub." + ClientFunction + "(" + new JavaScriptSerializer().Serialize(options) + ");";
             if (ScriptManager.GetCurrent(Page) != null)
             {
                 ScriptManager.RegisterClientScriptBlock(Page, typeof(ExtenderControlBase), "ActStub", library, true);

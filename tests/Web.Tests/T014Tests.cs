@@ -85,6 +85,20 @@ public class T014Tests
         Assert.Equal(0L, Db.Scalar("SELECT count(*) FROM TA_Tbl_TempShiftAllocation WHERE LoginEmployeeId = 1"));
     }
 
+    /// <summary>A period ending before it starts: the page's alert (no semicolon) and the extenders' script after it both run.</summary>
+    [PageFact("Transactions/TA_UI_Transaction_ShiftAllocationAdd.aspx")]
+    public void T13_a_period_ending_before_it_starts_is_refused_with_the_pages_alert_and_its_scripts_still_run()
+    {
+        using var site = Admin();
+        Pick(site, "OL001");
+        var mon = Monday(4);
+        var page = Save(site, "AD", mon.AddDays(6), mon);
+        Assert.Equal("Schedule From Date should be lesser than the Schedule To Date", AlertTexts(page));
+        Assert.Matches(@"alert\('Schedule From Date[^']*'\)\s*\n\s*ActStub\.modal\(", page);
+        Assert.Null(ShiftOn("OL001", mon));
+        Db.Execute("DELETE FROM TA_Tbl_TempShiftAllocation WHERE LoginEmployeeId = 1");
+    }
+
     [PageFact("Transactions/PopUp_ShiftAllocation.aspx")]
     public void T13_employees_ticked_in_the_picker_are_listed_for_allocation()
     {
