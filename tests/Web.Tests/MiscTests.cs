@@ -79,6 +79,15 @@ public class MiscTests
         Assert.Contains("MS pending school", view);
     }
 
+    [PageFact(PermissionFilter)]
+    public void T05_Second_layout_names_its_status_boxes()
+    {
+        using var site = SignIn("admin", "admin@123");
+        var html = site.Get(PermissionFilter);
+        foreach (var (box, text) in new[] { ("CbApproved", "Approved"), ("CBPending", "Pending"), ("CBRejected", "Rejected") })
+            Assert.Contains($"<label for=\"ctl00_BodyContentPH_{box}\">{text}</label>", html);
+    }
+
     const string Chat = "ChatBot/ChatBotAI.aspx";
 
     /// <summary>The chat bot's answer to a question, with these late arrivals (code, day, minutes) in the processed data.</summary>
