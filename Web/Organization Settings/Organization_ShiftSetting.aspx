@@ -14,6 +14,14 @@
         // the complete ones from hdf_OTRoundoff as start,end,rounded*start,end,rounded.
         function otBox(id) { return document.getElementById(id); }
         function otVal(box, n) { var e = otBox(box + n); return e ? e.value : ''; }
+        // A box set from an answer's value, or to the page's default where there is none (undefined); a pair of
+        // radios is [the one for 1/True/WeeklyOff, the other].
+        function SetSetting(f, x) {
+            var yes = x == '1' || x == 'True' || x == 'true' || x == 'WeeklyOff';
+            if (typeof f != 'string') { otBox(f[0]).checked = x === undefined ? otBox(f[0]).defaultChecked : yes; otBox(f[1]).checked = x === undefined ? otBox(f[1]).defaultChecked : !yes; }
+            else if (otBox(f).type == 'checkbox') otBox(f).checked = x === undefined ? otBox(f).defaultChecked : yes;
+            else otBox(f).value = x === undefined ? otBox(f).defaultValue : x;
+        }
         // The boxes of the settings in the order of the answer ("" where the page has none); a pair of radios is
         // [the one for 1/True/WeeklyOff, the other].
         var otFields = ['<%= txtBeforeShiftMax.ClientID %>', '<%= txtAfterShiftMax.ClientID %>', '<%= txt_OvertmeOnholidays.ClientID %>',
@@ -43,11 +51,8 @@
                 var v = t == 'Fail' ? [''] : t.split('$');
                 $('#<%= trOTRoundOff.ClientID %>').html(v[0]);
                 for (var i = 0; i < otFields.length; i++) {
-                    var f = otFields[i], x = v.length > 1 ? v[i + 1] : undefined, yes = x == '1' || x == 'True' || x == 'WeeklyOff';
-                    if (f == '') continue;
-                    if (typeof f != 'string') { otBox(f[0]).checked = x === undefined ? otBox(f[0]).defaultChecked : yes; otBox(f[1]).checked = x === undefined ? otBox(f[1]).defaultChecked : !yes; }
-                    else if (otBox(f).type == 'checkbox') otBox(f).checked = x === undefined ? otBox(f).defaultChecked : yes;
-                    else otBox(f).value = x === undefined ? otBox(f).defaultValue : (f == '<%= txtMonthClosureDate.ClientID %>' && x == '0' ? '' : x);
+                    var f = otFields[i], x = v.length > 1 ? v[i + 1] : undefined;
+                    if (f != '') SetSetting(f, f == '<%= txtMonthClosureDate.ClientID %>' && x == '0' ? '' : x);
                 }
                 otBox('<%= hdf_controlID.ClientID %>').value = v.length > 1 ? v[v.length - 1] : 0;
                 buildOTRoundoff();
@@ -427,41 +432,34 @@
         }
         // The approval, payroll and API tabs show what is stored, so that their saves keep it. The getters answer
         // "$"-separated values in the order of the boxes given, from the first on, or Fail (nothing stored: the
-        // page's defaults). A radio is set for true, True or 1, and its partner for the rest.
-        function FillSettings(url, first, boxes, partners) {
+        // page's defaults), set as SetSetting sets them.
+        function FillSettings(url, first, boxes) {
             var x = new XMLHttpRequest(); x.open('GET', url, false); x.send();
             var r = x.responseText.split('$');
-            for (var i = 0; i < boxes.length; i++) {
-                var b = document.getElementById(boxes[i]), v = r[0] == 'Fail' ? null : (r[first + i] || '');
-                if (b.type != 'radio') { b.value = v == null ? b.defaultValue : v; continue; }
-                b.checked = v == null ? b.defaultChecked : (v == 'true' || v == 'True' || v == '1');
-                document.getElementById(partners[boxes[i]]).checked = !b.checked;
-            }
+            for (var i = 0; i < boxes.length; i++) SetSetting(boxes[i], r[0] == 'Fail' ? undefined : (r[first + i] || ''));
         }
         // GetApprovalDetails.aspx: Pattern, Roster, ManualEntry, LeaveSanction, ODEntry, PermissionSanction,
         // OTApproval, Approval, webClockInOut, ShiftRequisition (true/false).
         function LoadApprovalDetails() {
-            var radios = { '<%= rbtnYesPattern.ClientID %>': '<%= rbtnNoPattern.ClientID %>', '<%= rbtnYesRoster.ClientID %>': '<%= rbtnNoRoster.ClientID %>',
-                '<%= rbtnYesManualEntry.ClientID %>': '<%= rbtnNoManualEntry.ClientID %>', '<%= rbtnYesLeaveSanction.ClientID %>': '<%= rbtnNoLeaveSanction.ClientID %>',
-                '<%= rbtnYesOnDutyEntry.ClientID %>': '<%= rbtnNoOnDutyEntry.ClientID %>', '<%= rbtnYesPermissionSanction.ClientID %>': '<%= rbtnNoPermissionSanction.ClientID %>',
-                '<%= rbtnYesOTApproval.ClientID %>': '<%= rbtnNoOTApproval.ClientID %>', '<%= rbtnYesApproval.ClientID %>': '<%= rbtnNoApproval.ClientID %>',
-                '<%= rbtnwebclkYes.ClientID %>': '<%= rbtnwebclkNo.ClientID %>', '<%= rbtnYesShiftApproval.ClientID %>': '<%= rbtnNoShiftApproval.ClientID %>' };
-            FillSettings('GetApprovalDetails.aspx?CompanyID=' + document.getElementById('<%= ddlApprovalCompany.ClientID %>').value, 1, Object.keys(radios), radios);
+            FillSettings('GetApprovalDetails.aspx?CompanyID=' + document.getElementById('<%= ddlApprovalCompany.ClientID %>').value, 1,
+                [['<%= rbtnYesPattern.ClientID %>', '<%= rbtnNoPattern.ClientID %>'], ['<%= rbtnYesRoster.ClientID %>', '<%= rbtnNoRoster.ClientID %>'],
+                 ['<%= rbtnYesManualEntry.ClientID %>', '<%= rbtnNoManualEntry.ClientID %>'], ['<%= rbtnYesLeaveSanction.ClientID %>', '<%= rbtnNoLeaveSanction.ClientID %>'],
+                 ['<%= rbtnYesOnDutyEntry.ClientID %>', '<%= rbtnNoOnDutyEntry.ClientID %>'], ['<%= rbtnYesPermissionSanction.ClientID %>', '<%= rbtnNoPermissionSanction.ClientID %>'],
+                 ['<%= rbtnYesOTApproval.ClientID %>', '<%= rbtnNoOTApproval.ClientID %>'], ['<%= rbtnYesApproval.ClientID %>', '<%= rbtnNoApproval.ClientID %>'],
+                 ['<%= rbtnwebclkYes.ClientID %>', '<%= rbtnwebclkNo.ClientID %>'], ['<%= rbtnYesShiftApproval.ClientID %>', '<%= rbtnNoShiftApproval.ClientID %>']]);
         }
         // GetPayrollDetails.aspx: CompanyId, DA, HRA metro, HRA non-metro, medical amount and percent, CEA amount
         // and percent, then the medical and CEA flags (1: by amount).
         function LoadPayrollDetails() {
             FillSettings('GetPayrollDetails.aspx?CompanyID=' + document.getElementById('<%= ddlComapanyPayroll.ClientID %>').value, 2,
                 ['<%= txtDAllowance.ClientID %>', '<%= txtPayrolHRAMetro.ClientID %>', '<%= txtPayrolHRANonMetro.ClientID %>', '<%= txt_MedicalAmount.ClientID %>',
-                 '<%= txt_MedicalPercentage.ClientID %>', '<%= txt_CEdAmount.ClientID %>', '<%= txt_CEdPercentage.ClientID %>', '<%= rbtn_MedicalAmount.ClientID %>',
-                 '<%= rbtn_Amount.ClientID %>'],
-                { '<%= rbtn_MedicalAmount.ClientID %>': '<%= rbtn_MedicalPercentage.ClientID %>', '<%= rbtn_Amount.ClientID %>': '<%= rbtn_Percentage.ClientID %>' });
+                 '<%= txt_MedicalPercentage.ClientID %>', '<%= txt_CEdAmount.ClientID %>', '<%= txt_CEdPercentage.ClientID %>',
+                 ['<%= rbtn_MedicalAmount.ClientID %>', '<%= rbtn_MedicalPercentage.ClientID %>'], ['<%= rbtn_Amount.ClientID %>', '<%= rbtn_Percentage.ClientID %>']]);
         }
         // GetAPIDetails.aspx: API URL, user name, password, employee sync (1/0), WhatsApp SID, token and number.
         function LoadAPIDetails() {
             FillSettings('GetAPIDetails.aspx', 1, ['<%= txtboxApiUrl.ClientID %>', '<%= txtboxApiUserName.ClientID %>', '<%= txtboxApiPassword.ClientID %>',
-                '<%= rbtnYes.ClientID %>', '<%= txt_WhatAPPSID.ClientID %>', '<%= txt_WhatsAPPAuthNumber.ClientID %>', '<%= txt_WhatsAppNumber.ClientID %>'],
-                { '<%= rbtnYes.ClientID %>': '<%= rbtnNo.ClientID %>' });
+                ['<%= rbtnYes.ClientID %>', '<%= rbtnNo.ClientID %>'], '<%= txt_WhatAPPSID.ClientID %>', '<%= txt_WhatsAPPAuthNumber.ClientID %>', '<%= txt_WhatsAppNumber.ClientID %>']);
         }
         document.getElementById('<%= ddlApprovalCompany.ClientID %>').addEventListener('change', LoadApprovalDetails);
         document.getElementById('<%= ddlComapanyPayroll.ClientID %>').addEventListener('change', LoadPayrollDetails);
