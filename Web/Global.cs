@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Specialized;
 using System.Reflection;
 using System.Threading;
@@ -9,6 +10,8 @@ using System.Web;
 /// </summary>
 public class Global : System.Web.HttpApplication
 {
+    static int running;
+
     /// <summary>
     /// Host workaround for Mono 6.8. When Response.End's thread abort is caught by a page's
     /// catch (Exception) block that calls a method with a try/catch of its own, and the page then
@@ -20,6 +23,8 @@ public class Global : System.Web.HttpApplication
     public override void Init()
     {
         base.Init();
+        BeginRequest += delegate { Interlocked.Increment(ref running); };
+        EndRequest += delegate { Interlocked.Decrement(ref running); };
         // Mono writes a page's own path into __PREVIOUSPAGE URL-encoded (Uri.AbsolutePath) but
         // compares the posted value with the decoded Request.FilePath, so a postback from a folder
         // with a space ("System Settings") is taken for a cross-page post and loses its events.
@@ -47,5 +52,17 @@ public class Global : System.Web.HttpApplication
                 Thread.ResetAbort();
             }
         };
+    }
+
+    /// <summary>
+    /// Host workaround for Mono 6.8. When a page writes web.config (mail settings), IIS lets the
+    /// running requests end before the application restarts; Mono unloads the domain at once and
+    /// aborts them, so the page's database write after it was lost. The end waits for them, up to
+    /// 30 seconds.
+    /// </summary>
+    protected void Application_End(object sender, EventArgs e)
+    {
+        for (int waited = 0; running > 0 && waited < 300; waited++)
+            Thread.Sleep(100);
     }
 }
