@@ -742,15 +742,17 @@ RETURNS int LANGUAGE sql AS $$
     SELECT coalesce(max(LeavePolicy_Id), 0) FROM TA_Tbl_EmpLeavePolicy;
 $$;
 
--- The leave days per leave type of the employee's policies.
+-- The leave days per leave type of the employee's policies: the days stored for the employee's
+-- row (pro rata over a shorter period), the policy's where the row has none stored (a year closure's).
 CREATE OR REPLACE FUNCTION TA_SP_select_EmpLeavepolicyLeaveDetails(EmpID int DEFAULT NULL)
 RETURNS TABLE("Emp_LeavePolicyId" int, "policy_Id" int, "PolicyName" varchar, "LeaveType" varchar, "No_Of_Days" real)
 LANGUAGE plpgsql AS $$
 BEGIN
-    RETURN QUERY SELECT p.LeavePolicy_Id, p.Policy_Id, lp.PolicyName, t.LeaveType, d.MaxDays_applicable
+    RETURN QUERY SELECT p.LeavePolicy_Id, p.Policy_Id, lp.PolicyName, t.LeaveType, coalesce(e.MaxDays::real, d.MaxDays_applicable)
     FROM TA_Tbl_EmpLeavePolicy p
     JOIN TA_Tbl_LeavePolicy lp ON lp.LeavePolicy_Id = p.Policy_Id
     JOIN TA_Tbl_LeavePolicyDetails d ON d.LeavePolicy_Id = p.Policy_Id
+    LEFT JOIN TA_Tbl_EmpLeavePolicyDetails e ON e.LeavePolicy_Id = p.LeavePolicy_Id AND e.LeaveType_Id = d.LeaveType_Id
     JOIN TA_Tbl_LeaveType t ON t.LeaveType_Id = d.LeaveType_Id
     WHERE p.Employee_Id = EmpID ORDER BY p.FromDate, t.LeaveType;
 END $$;
