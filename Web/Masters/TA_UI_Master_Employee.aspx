@@ -13,65 +13,38 @@
         }
     </script>
     <dx:ASPxGridViewExporter ID="ASPxGridViewExporter1" runat="server" />
-    <div id="Search1" runat="server"></div>
-    <div id="Search2" runat="server"></div>
-    <div id="Search3" runat="server"></div>
-    <asp:Button ID="btn_Add" runat="server" OnClick="btn_Add_Click" />
-    <asp:Button ID="btn_Clear" runat="server" OnClick="btn_Clear_Click" />
-    <asp:Button ID="btn_Delete" runat="server" OnClick="btn_Delete_Click" />
-    <asp:Button ID="btn_PermanentDelete" runat="server" OnClick="btn_PermanentDelete_Click" />
-    <asp:Button ID="btn_Restore" runat="server" OnClick="btn_Restore_Click" />
-    <asp:Button ID="btn_Search" runat="server" OnClick="btn_Search_Click" />
-    <asp:Button ID="btn_Show" runat="server" />
-    <asp:CheckBox ID="chkboxRemind_PassVisa" runat="server" />
-    <asp:CheckBox ID="ckb_EmailAvail" runat="server" />
-    <asp:CheckBox ID="ckb_EmailNotAvail" runat="server" />
-    <asp:DropDownList ID="ddlAdvanced" runat="server"><asp:ListItem Value="0" /></asp:DropDownList>
-    <asp:DropDownList ID="ddlEmpCatagory" runat="server" AppendDataBoundItems="true"><asp:ListItem Value="0" Text="-Select-" /></asp:DropDownList>
-    <asp:DropDownList ID="ddlEmpType" runat="server" AppendDataBoundItems="true"><asp:ListItem Value="0" Text="-Select-" /></asp:DropDownList>
-    <asp:DropDownList ID="ddlGender" runat="server"><asp:ListItem Value="Both" /><asp:ListItem Value="Male" /><asp:ListItem Value="Female" /></asp:DropDownList>
-    <asp:DropDownList ID="ddlSwipeOpt" runat="server"><asp:ListItem Value="0" /><asp:ListItem Value="1" /><asp:ListItem Value="2" /><asp:ListItem Value="3" /></asp:DropDownList>
-    <asp:DropDownList ID="ddl_LeavePolicy" runat="server" AppendDataBoundItems="true"><asp:ListItem Value="0" Text="-Select-" /></asp:DropDownList>
-    <asp:DropDownList ID="ddl_LeaveSancAuthority" runat="server" AppendDataBoundItems="true"><asp:ListItem Value="0" Text="-Select-" /></asp:DropDownList>
-    <asp:DropDownList ID="ddl_ReportingTo" runat="server" AppendDataBoundItems="true"><asp:ListItem Value="0" Text="-Select-" /></asp:DropDownList>
-    <asp:DropDownList ID="ddl_UserGroup" runat="server" AppendDataBoundItems="true"><asp:ListItem Value="0" Text="-Select-" /></asp:DropDownList>
     <asp:HiddenField ID="hdnAdvancedplus" runat="server" />
     <asp:HiddenField ID="hdnDeletedData" runat="server" />
     <asp:HiddenField ID="hdnSelectRow" runat="server" />
-    <asp:HyperLink ID="hlLeavebalance" runat="server" />
-    <asp:HyperLink ID="hlbulk" runat="server" />
-    <asp:Label ID="lblActiveEmp" runat="server" />
-    <asp:Label ID="lblAddedEmpCount" runat="server" />
-    <asp:Label ID="lblAdvanced" runat="server" />
-    <asp:Label ID="lblDataView" runat="server" />
-    <asp:Label ID="lblEmpCategory" runat="server" />
-    <asp:Label ID="lblEmpSwipe" runat="server" />
-    <asp:Label ID="lblEmpSwipeCard" runat="server" />
-    <asp:Label ID="lblEmpType" runat="server" />
-    <asp:Label ID="lblFilter" runat="server" />
-    <asp:Label ID="lblGender" runat="server" />
-    <asp:Label ID="lblImportNote" runat="server" />
-    <asp:Label ID="lblInActiveEmp" runat="server" />
-    <asp:Label ID="lblLeavepolicy" runat="server" />
-    <asp:Label ID="lblUserGroup" runat="server" />
-    <asp:Label ID="lbl_EmailID" runat="server" />
-    <asp:Label ID="lbl_EmployeeId" runat="server" />
-    <asp:Label ID="lbl_EmployeeName" runat="server" />
-    <asp:Label ID="lbl_HeaderEmployeeMaster" runat="server" />
-    <asp:Label ID="lbl_LeaveSanctioninguthority" runat="server" />
-    <asp:Label ID="lbl_ReportingTo" runat="server" />
-    <asp:Label ID="lblbalanceEmpCount" runat="server" />
-    <asp:Label ID="lbltotEmployee" runat="server" />
+    <h3><asp:Label ID="lbl_HeaderEmployeeMaster" runat="server" /></h3>
     <asp:SiteMapPath ID="site" runat="server" />
-    <table><tr id="trFiller" runat="server"><td></td></tr></table>
-    <table><tr id="trOrgLevel" runat="server"><td></td></tr></table>
-    <table><tr id="trSaveButton" runat="server"><td></td></tr></table>
-    <table><tr id="trSearchButton" runat="server"><td></td></tr></table>
-    <table><tr id="trSwipeCardNo" runat="server"><td></td></tr></table>
-    <asp:TextBox ID="txtEmployeeId" runat="server" />
-    <asp:TextBox ID="txtPassVisaRemindDays" runat="server" />
-    <asp:TextBox ID="txtSwipeCard" runat="server" />
-    <asp:TextBox ID="txt_EmpName" runat="server" />
+    <p><asp:Label ID="lblImportNote" runat="server" /> <asp:Label ID="lbltotEmployee" runat="server" /> <asp:Label ID="lblAddedEmpCount" runat="server" /> <asp:Label ID="lblbalanceEmpCount" runat="server" /> <asp:Label ID="lblActiveEmp" runat="server" /> <asp:Label ID="lblInActiveEmp" runat="server" /></p>
+    <h4><asp:Label ID="lblFilter" runat="server" /></h4>
+    <table>
+        <tr><td><asp:Label ID="lbl_EmployeeName" runat="server" /></td><td><asp:TextBox ID="txt_EmpName" runat="server" /></td></tr>
+        <tr><td><asp:Label ID="lbl_EmployeeId" runat="server" /></td><td><asp:TextBox ID="txtEmployeeId" runat="server" /></td></tr>
+        <tr id="trSwipeCardNo" runat="server"><td><asp:Label ID="lblEmpSwipe" runat="server" /></td><td><asp:DropDownList ID="ddlSwipeOpt" runat="server"><asp:ListItem Value="0" /><asp:ListItem Value="1" /><asp:ListItem Value="2" /><asp:ListItem Value="3" /></asp:DropDownList></td>
+            <td><asp:Label ID="lblEmpSwipeCard" runat="server" /></td><td><asp:TextBox ID="txtSwipeCard" runat="server" /></td></tr>
+        <tr id="trOrgLevel" runat="server"><td></td></tr>
+        <tr id="trFiller" runat="server"><td></td></tr>
+        <tr><td><asp:Label ID="lblAdvanced" runat="server" /></td><td><asp:DropDownList ID="ddlAdvanced" runat="server"><asp:ListItem Value="0" /></asp:DropDownList></td></tr>
+        <tr><td><asp:Label ID="lblEmpCategory" runat="server" /></td><td><asp:DropDownList ID="ddlEmpCatagory" runat="server" AppendDataBoundItems="true"><asp:ListItem Value="0" Text="-Select-" /></asp:DropDownList></td></tr>
+        <tr><td><asp:Label ID="lblEmpType" runat="server" /></td><td><asp:DropDownList ID="ddlEmpType" runat="server" AppendDataBoundItems="true"><asp:ListItem Value="0" Text="-Select-" /></asp:DropDownList></td></tr>
+        <tr><td><asp:Label ID="lblGender" runat="server" /></td><td><asp:DropDownList ID="ddlGender" runat="server"><asp:ListItem Value="Both" /><asp:ListItem Value="Male" /><asp:ListItem Value="Female" /></asp:DropDownList></td></tr>
+        <tr><td><asp:Label ID="lblUserGroup" runat="server" /></td><td><asp:DropDownList ID="ddl_UserGroup" runat="server" AppendDataBoundItems="true"><asp:ListItem Value="0" Text="-Select-" /></asp:DropDownList></td></tr>
+        <tr><td><asp:Label ID="lblLeavepolicy" runat="server" /></td><td><asp:DropDownList ID="ddl_LeavePolicy" runat="server" AppendDataBoundItems="true"><asp:ListItem Value="0" Text="-Select-" /></asp:DropDownList></td></tr>
+        <tr><td><asp:Label ID="lbl_ReportingTo" runat="server" /></td><td><asp:DropDownList ID="ddl_ReportingTo" runat="server" AppendDataBoundItems="true"><asp:ListItem Value="0" Text="-Select-" /></asp:DropDownList></td></tr>
+        <tr><td><asp:Label ID="lbl_LeaveSanctioninguthority" runat="server" /></td><td><asp:DropDownList ID="ddl_LeaveSancAuthority" runat="server" AppendDataBoundItems="true"><asp:ListItem Value="0" Text="-Select-" /></asp:DropDownList></td></tr>
+        <tr><td><asp:Label ID="lbl_EmailID" runat="server" /></td><td><asp:CheckBox ID="ckb_EmailAvail" runat="server" /> <asp:CheckBox ID="ckb_EmailNotAvail" runat="server" /></td></tr>
+        <tr><td><asp:CheckBox ID="chkboxRemind_PassVisa" runat="server" /></td><td><asp:TextBox ID="txtPassVisaRemindDays" runat="server" /></td></tr>
+        <tr id="trSearchButton" runat="server"><td colspan="4"><asp:Button ID="btn_Search" runat="server" OnClick="btn_Search_Click" /> <asp:Button ID="btn_Clear" runat="server" OnClick="btn_Clear_Click" /> <asp:Button ID="btn_Show" runat="server" /></td></tr>
+        <tr id="trSaveButton" runat="server"><td colspan="4"><asp:Button ID="btn_Add" runat="server" OnClick="btn_Add_Click" /> <asp:Button ID="btn_Delete" runat="server" OnClick="btn_Delete_Click" />
+            <div id="Search1" runat="server"><asp:Button ID="btn_PermanentDelete" runat="server" OnClick="btn_PermanentDelete_Click" /></div>
+            <div id="Search2" runat="server"><asp:Button ID="btn_Restore" runat="server" OnClick="btn_Restore_Click" /></div>
+            <div id="Search3" runat="server"></div>
+            <asp:HyperLink ID="hlLeavebalance" runat="server" /> <asp:HyperLink ID="hlbulk" runat="server" /></td></tr>
+    </table>
+    <h4><asp:Label ID="lblDataView" runat="server" /></h4>
     <a id="aExportExcel" runat="server" onserverclick="btnExport_Click">Excel</a>
     <a id="aExportPdf" runat="server" onserverclick="btnExport_Click">PDF</a>
     <a id="aExportCsv" runat="server" onserverclick="btnExport_Click">CSV</a>
