@@ -654,7 +654,7 @@ RETURNS void LANGUAGE sql AS $$
 $$;
 
 -- Two shifts overlap when the second starts before the first ends (the first ending past
--- midnight counts on the next day).
+-- midnight counts on the next day). An id that is no shift (Off, -1) overlaps nothing: one row of 0.
 CREATE FUNCTION TA_SP_CheckShiftOverLapping(ShiftId1 int, ShiftId2 int)
 RETURNS TABLE("ShiftOverLapping" int, "Shift1" text, "Shift2" text) LANGUAGE plpgsql AS $$
 BEGIN
@@ -664,6 +664,7 @@ BEGIN
            s1.Shift_ShortName::text, s2.Shift_ShortName::text
     FROM TA_Tbl_Shift s1, TA_Tbl_Shift s2
     WHERE s1.Shift_Id = TA_SP_CheckShiftOverLapping.ShiftId1 AND s2.Shift_Id = TA_SP_CheckShiftOverLapping.ShiftId2;
+    IF NOT FOUND THEN RETURN QUERY SELECT 0, NULL::text, NULL::text; END IF;
 END $$;
 
 -- The companies of TA_SP_SelectCompany (shift master); the screen type selects nothing further.
