@@ -6,12 +6,13 @@
         function Emp() { }
         var PermissionHoursEmpty; // the text the save shows without hours
         function SetAlertMessages(day, start, end, reasons, hoursEmpty) { PermissionHoursEmpty = hoursEmpty; }
-        // The texts of NumberofHoursCount.aspx's answers.
-        var hoursTexts = {};
-        function SetAlertMessagesAjax_Permission(employee, date, from, to, year, joining, weeklyOff, hours, shift, outside, breaks, negative) {
+        // The texts of NumberofHoursCount.aspx's answers and of NumberofRemainingHoursCount.aspx's.
+        var hoursTexts = {}, remainingTexts = {};
+        function SetAlertMessagesAjax_Permission(employee, date, from, to, year, joining, weeklyOff, hours, shift, outside, breaks, negative, notDefined, maxInstances) {
             hoursTexts = { InvalidPermissionDate: date, InvalidFromDate: from, InvalidToDate: to, InvalidYear: year, DateOfJoining: joining,
                 WeeklyOffHoliday: weeklyOff, SelectValidHours: hours, FillBothTime: hours, ShiftNotAllocated: shift, InValidHours: outside,
                 InBetweenBreakHours: breaks, Fail: negative };
+            remainingTexts = { Fail: notDefined, MaxInstancesMonthExceed: maxInstances };
         }
         function SetAlertCheckDate() { }
         function CheckDateShiftDate() { RemainingHours(); }
@@ -33,7 +34,7 @@
             var emp = Employee(), day = byId('TxtPermissionDate').value;
             if (emp == '' || day == '') return;
             get('NumberofRemainingHoursCount.aspx?EmpId=' + emp + '&permissionDate=' + encodeURIComponent(day), function (t) {
-                var p = t.split(','); if (p.length < 2) { alert(t); return; }
+                var p = t.split(','); if (p.length < 2) { alert(remainingTexts[t] || t); return; }
                 byId('lblRemainNoOfHours').innerHTML = p[0]; byId('hdnRemainNoOfHours').value = p[0];
             });
         }
