@@ -1,4 +1,5 @@
 <%@ Page Language="C#" AutoEventWireup="true" CodeBehind="GetEmailIds.aspx.cs" Inherits="Transactions_GetEmailIds" %>
+<%@ Register Src="~/UserControls/TA_uc_OrgLevelFilter_Updated.ascx" TagName="OrgLevelFilter" TagPrefix="uc" %>
 <!DOCTYPE html>
 <html id="Tran_htmlGetEmail" runat="server">
 <head runat="server">
@@ -17,6 +18,7 @@
 </head>
 <body>
     <form id="aspnetForm" runat="server">
+        <uc:OrgLevelFilter ID="TA_uc_OrgLevel_Filter1" runat="server" />
         <asp:Label ID="lblEmployeeCode" runat="server" /> <asp:TextBox ID="txtEmployeeCode" runat="server" />
         <asp:Label ID="lblEmployeeName" runat="server" /> <asp:TextBox ID="txtEmployeeName" runat="server" />
         <asp:LinkButton ID="btn_Go" runat="server" OnClick="btn_Go_Click" />

@@ -59,7 +59,7 @@
     <ajaxToolkit:ModalPopupExtender ID="popupProgress" runat="server" TargetControlID="hdnProgress" PopupControlID="pnlProgress" />
     <asp:UpdatePanel ID="upLeave" runat="server"><ContentTemplate>
     <asp:Label ID="BodyContentPH_lblSelectEmployee" runat="server" />
-    <iframe id="iframePopup" runat="server" style="display:none"></iframe>
+    <div id="myModal" class="modal" style="display:none"><div class="modal-dialog modal-lg"><div class="modal-content"><iframe id="iframePopup" runat="server" style="width:100%;height:500px;border:0"></iframe></div></div></div>
     <div id="divAdmin" runat="server">
         <asp:Label ID="lblEmpId" runat="server" /> <asp:TextBox ID="txt_EmployeeId" runat="server" onchange="SelectEmployee()" OnTextChanged="txt_EmployeeId_TextChanged" />
         <asp:LinkButton ID="btn_Search" runat="server" OnClientClick="SelectEmployee(); return false;" />
@@ -86,7 +86,7 @@
             <asp:LinkButton ID="btn_CalculateHrs" runat="server" OnClientClick="NumberOfHours(); return false;" /></td></tr>
         <tr><td><asp:Label ID="lbl_Reason" runat="server" /> *</td><td><asp:TextBox ID="txtReason" runat="server" TextMode="MultiLine" /></td></tr>
         <tr><td><asp:Label ID="lblApprovalCC" runat="server" /></td><td><asp:TextBox ID="txtApprovalCC" runat="server" />
-            <asp:Button ID="btnApprovalCC" runat="server" Text="..." OnClientClick="return false;" /></td></tr>
+            <asp:Button ID="btnApprovalCC" runat="server" Text="..." OnClientClick="document.getElementById('ctl00_BodyContentPH_iframePopup').src = 'GetEmailIds.aspx?MailType=CC'; $('#myModal').modal('show'); return false;" /></td></tr>
     </table>
     <asp:LinkButton ID="btn_add" runat="server" OnClick="btn_add_Click" OnClientClick="if (byId('hdnNoOfHours').value == '') { alert(PermissionHoursEmpty); return false; }" />
     <asp:LinkButton ID="btn_cancel" runat="server" OnClick="btn_cancel_Click" CausesValidation="false" />

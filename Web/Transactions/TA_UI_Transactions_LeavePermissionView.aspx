@@ -20,9 +20,10 @@
     <asp:RequiredFieldValidator ID="rfvReasonForCancel" runat="server" ControlToValidate="txtReasonForCancel" ValidationGroup="Cancel" EnableClientScript="false" />
     <asp:Label ID="lblApprovalCC" runat="server" />
     <asp:TextBox ID="txtApprovalCC" runat="server" />
-    <asp:Button ID="btnApprovalCC" runat="server" Text="..." />
+    <asp:Button ID="btnApprovalCC" runat="server" Text="..." OnClientClick="document.getElementById('iframePopup').src = 'GetEmailIds.aspx?MailType=CC'; $('#myModal').modal('show'); return false;" />
     <asp:Button ID="btnModify" runat="server" Text="Modify" OnClick="btnModify_Click" CausesValidation="false" />
     <asp:Button ID="btn_Delete" runat="server" Text="Cancel permission" OnClick="btn_Delete_Click" ValidationGroup="Cancel" />
     <asp:Button ID="btnBack" runat="server" Text="Back" OnClick="btnBack_Click" CausesValidation="false" />
     <asp:ValidationSummary ID="ValidationSummary1" runat="server" ValidationGroup="Cancel" />
+    <div id="myModal" class="modal" style="display:none"><div class="modal-dialog modal-lg"><div class="modal-content"><iframe id="iframePopup" style="width:100%;height:500px;border:0"></iframe></div></div></div>
 </asp:Content>

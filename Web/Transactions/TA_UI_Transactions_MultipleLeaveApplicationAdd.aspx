@@ -77,7 +77,7 @@
         <asp:TextBox ID="txtReason" runat="server" TextMode="MultiLine" />
         <asp:Label ID="lblApprovalCC" runat="server" />
         <asp:TextBox ID="txtApprovalCC" runat="server" />
-        <asp:Button ID="btnApprovalCC" runat="server" Text="..." />
+        <asp:Button ID="btnApprovalCC" runat="server" Text="..." OnClientClick="document.getElementById('ctl00_BodyContentPH_iframePopup').src = 'GetEmailIds.aspx?MailType=CC'; $('#myModal').modal('show'); return false;" />
         <input type="hidden" id="hdnSuccessiveYear" runat="server" />
         <input type="hidden" id="hdnFinalValue" runat="server" />
         <input type="hidden" id="hdnSuccessiveDate" runat="server" />
@@ -88,5 +88,5 @@
     <asp:LinkButton ID="btnCancel" runat="server" Text="Cancel" OnClick="btn_cancel_Click" />
     <iframe id="iframeLeave" runat="server" style="display:none"></iframe>
     <asp:Label ID="Label1" runat="server" />
-    <iframe id="iframePopup" runat="server" style="display:none"></iframe>
+    <div id="myModal" class="modal" style="display:none"><div class="modal-dialog modal-lg"><div class="modal-content"><iframe id="iframePopup" runat="server" style="width:100%;height:500px;border:0"></iframe></div></div></div>
 </asp:Content>
