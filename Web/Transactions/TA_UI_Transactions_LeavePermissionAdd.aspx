@@ -6,12 +6,13 @@
         function Emp() { }
         var PermissionHoursEmpty; // the text the save shows without hours
         function SetAlertMessages(day, start, end, reasons, hoursEmpty) { PermissionHoursEmpty = hoursEmpty; }
-        // The texts of NumberofHoursCount.aspx's answers.
-        var hoursTexts = {};
-        function SetAlertMessagesAjax_Permission(employee, date, from, to, year, joining, weeklyOff, hours, shift, outside, breaks, negative) {
+        // The texts of NumberofHoursCount.aspx's answers and of NumberofRemainingHoursCount.aspx's.
+        var hoursTexts = {}, remainingTexts = {};
+        function SetAlertMessagesAjax_Permission(employee, date, from, to, year, joining, weeklyOff, hours, shift, outside, breaks, negative, notDefined, maxInstances) {
             hoursTexts = { InvalidPermissionDate: date, InvalidFromDate: from, InvalidToDate: to, InvalidYear: year, DateOfJoining: joining,
                 WeeklyOffHoliday: weeklyOff, SelectValidHours: hours, FillBothTime: hours, ShiftNotAllocated: shift, InValidHours: outside,
                 InBetweenBreakHours: breaks, Fail: negative };
+            remainingTexts = { Fail: notDefined, MaxInstancesMonthExceed: maxInstances };
         }
         function SetAlertCheckDate() { }
         function CheckDateShiftDate() { RemainingHours(); }
@@ -33,7 +34,7 @@
             var emp = Employee(), day = byId('TxtPermissionDate').value;
             if (emp == '' || day == '') return;
             get('NumberofRemainingHoursCount.aspx?EmpId=' + emp + '&permissionDate=' + encodeURIComponent(day), function (t) {
-                var p = t.split(','); if (p.length < 2) { alert(t); return; }
+                var p = t.split(','); if (p.length < 2) { alert(remainingTexts[t] || t); return; }
                 byId('lblRemainNoOfHours').innerHTML = p[0]; byId('hdnRemainNoOfHours').value = p[0];
             });
         }
@@ -58,7 +59,7 @@
     <ajaxToolkit:ModalPopupExtender ID="popupProgress" runat="server" TargetControlID="hdnProgress" PopupControlID="pnlProgress" />
     <asp:UpdatePanel ID="upLeave" runat="server"><ContentTemplate>
     <asp:Label ID="BodyContentPH_lblSelectEmployee" runat="server" />
-    <iframe id="iframePopup" runat="server" style="display:none"></iframe>
+    <div id="myModal" class="modal" style="display:none"><div class="modal-dialog modal-lg"><div class="modal-content"><iframe id="iframePopup" runat="server" style="width:100%;height:500px;border:0"></iframe></div></div></div>
     <div id="divAdmin" runat="server">
         <asp:Label ID="lblEmpId" runat="server" /> <asp:TextBox ID="txt_EmployeeId" runat="server" onchange="SelectEmployee()" OnTextChanged="txt_EmployeeId_TextChanged" />
         <asp:LinkButton ID="btn_Search" runat="server" OnClientClick="SelectEmployee(); return false;" />
@@ -85,7 +86,7 @@
             <asp:LinkButton ID="btn_CalculateHrs" runat="server" OnClientClick="NumberOfHours(); return false;" /></td></tr>
         <tr><td><asp:Label ID="lbl_Reason" runat="server" /> *</td><td><asp:TextBox ID="txtReason" runat="server" TextMode="MultiLine" /></td></tr>
         <tr><td><asp:Label ID="lblApprovalCC" runat="server" /></td><td><asp:TextBox ID="txtApprovalCC" runat="server" />
-            <asp:Button ID="btnApprovalCC" runat="server" Text="..." OnClientClick="return false;" /></td></tr>
+            <asp:Button ID="btnApprovalCC" runat="server" Text="..." OnClientClick="document.getElementById('ctl00_BodyContentPH_iframePopup').src = 'GetEmailIds.aspx?MailType=CC'; $('#myModal').modal('show'); return false;" /></td></tr>
     </table>
     <asp:LinkButton ID="btn_add" runat="server" OnClick="btn_add_Click" OnClientClick="if (byId('hdnNoOfHours').value == '') { alert(PermissionHoursEmpty); return false; }" />
     <asp:LinkButton ID="btn_cancel" runat="server" OnClick="btn_cancel_Click" CausesValidation="false" />
