@@ -107,316 +107,266 @@
     <asp:HiddenField ID="Hidden2" runat="server" />
     <asp:HiddenField ID="hdf_OTRoundoff" runat="server" />
     <asp:HiddenField ID="hdf_controlID" runat="server" />
-    <div id="Compoff" runat="server"></div>
-    <div id="DivCompoff" runat="server"></div>
-    <div id="DivEarlyExit1" runat="server"></div>
-    <div id="DivEarlyExit2" runat="server"></div>
-    <div id="DivLateMinutes1" runat="server"></div>
-    <div id="DivLateMinutes2" runat="server"></div>
-    <div id="NonFlexiSettings" runat="server"></div>
-    <div id="divAbsent" runat="server"></div>
-    <div id="divDefaultlunch" runat="server"></div>
-    <div id="divFlexibleParameter" runat="server"></div>
-    <div id="divLOP" runat="server"></div>
-    <div id="divWebclockInOut" runat="server"></div>
-    <div id="liApproval" runat="server"></div>
-    <div id="liGeneral" runat="server"></div>
-    <div id="liMailConfig" runat="server"></div>
-    <div id="liMyPref" runat="server"></div>
-    <div id="liOTCompoff" runat="server"></div>
-    <div id="lirepConfig" runat="server"></div>
-    <div id="tab1" runat="server"></div>
-    <div id="tab2" runat="server"></div>
-    <div id="tab3" runat="server"></div>
-    <div id="tab4" runat="server"></div>
-    <div id="tab5" runat="server"></div>
-    <div id="tab6" runat="server"></div>
-    <div id="trApproval" runat="server"></div>
-    <div id="trException" runat="server"></div>
-    <div id="trFlexiOverTime" runat="server"></div>
-    <div id="trFullDayComoff" runat="server"></div>
-    <div id="trHalfDayComoff" runat="server"></div>
-    <div id="trHoliWkOff" runat="server"></div>
-    <div id="trLeaveSanction" runat="server"></div>
-    <div id="trManualEntry" runat="server"></div>
-    <div id="trOTApproval" runat="server"></div>
-    <div id="trOTCompOffSettings" runat="server"></div>
-    <div id="trOTRoundOff" runat="server"></div>
-    <div id="trOnDutyEntry" runat="server"></div>
-    <div id="trOverTime" runat="server"></div>
-    <div id="trOvertimehead" runat="server"></div>
-    <div id="trPattern" runat="server"></div>
-    <div id="trPermissionSanction" runat="server"></div>
-    <div id="trRoster" runat="server"></div>
-    <div id="trWkOff" runat="server"></div>
-    <span id="btnEnableAbsentExample" runat="server"></span>
-    <span id="btnExample1" runat="server"></span>
-    <span id="btnExample2" runat="server"></span>
-    <span id="btnExample3" runat="server"></span>
-    <span id="btnExample4" runat="server"></span>
-    <span id="lblEarlyMintsDayExample" runat="server"></span>
-    <span id="lblEarlyoutMonthExample" runat="server"></span>
-    <span id="lblEnableAbsent" runat="server"></span>
-    <span id="lblLateInMintsDayExample" runat="server"></span>
-    <span id="lblLateInMonthExample" runat="server"></span>
-    <asp:Label ID="Label1" runat="server" />
-    <asp:Label ID="Label11" runat="server" />
-    <asp:Label ID="Label2" runat="server" />
-    <asp:Label ID="Label3" runat="server" />
-    <asp:Label ID="lblAfterShiftTime" runat="server" />
-    <asp:Label ID="lblAllowedlatedaymonth" runat="server" />
-    <asp:Label ID="lblAllowedlateminday" runat="server" />
-    <asp:Label ID="lblApproval" runat="server" />
-    <asp:Label ID="lblApprovalCompany" runat="server" />
-    <asp:Label ID="lblApprovalTab" runat="server" />
-    <asp:Label ID="lblAuthentication" runat="server" />
-    <asp:Label ID="lblBeforeShiftTime" runat="server" />
-    <asp:Label ID="lblCompany" runat="server" />
-    <asp:Label ID="lblCompany2" runat="server" />
-    <asp:Label ID="lblCompany3" runat="server" />
-    <asp:Label ID="lblCompensation" runat="server" />
-    <asp:Label ID="lblCompoffRequest" runat="server" />
-    <asp:Label ID="lblConsiderDefinedWorkHours" runat="server" />
-    <asp:Label ID="lblDataProcess" runat="server" />
-    <asp:Label ID="lblDearnessAllowance" runat="server" />
-    <asp:Label ID="lblDeductionHours" runat="server" />
-    <asp:Label ID="lblDomain" runat="server" />
-    <asp:Label ID="lblEarlyoutDaysPermonth" runat="server" />
-    <asp:Label ID="lblEarlyoutMintsPerDay" runat="server" />
-    <asp:Label ID="lblEmailSettingsConfig" runat="server" />
-    <asp:Label ID="lblEndTime" runat="server" />
-    <asp:Label ID="lblExceptionDetails" runat="server" />
-    <asp:Label ID="lblExceptionHrs" runat="server" />
-    <asp:Label ID="lblFlexSettings" runat="server" />
-    <asp:Label ID="lblFlexible" runat="server" />
-    <asp:Label ID="lblFlexibleHours" runat="server" />
-    <asp:Label ID="lblFullDay" runat="server" />
-    <asp:Label ID="lblFullDayComoff" runat="server" />
-    <asp:Label ID="lblGeneralTab" runat="server" />
-    <asp:Label ID="lblHRAMeto" runat="server" />
-    <asp:Label ID="lblHRANonMetro" runat="server" />
-    <asp:Label ID="lblHalfDay" runat="server" />
-    <asp:Label ID="lblHalfDayComoff" runat="server" />
-    <asp:Label ID="lblHoliWeek" runat="server" />
-    <asp:Label ID="lblIgnoreDuplicatePunches" runat="server" />
-    <asp:Label ID="lblLuchDeductionSettings" runat="server" />
-    <asp:Label ID="lblMailId" runat="server" />
-    <asp:Label ID="lblMailTab" runat="server" />
-    <asp:Label ID="lblMandat" runat="server" />
-    <asp:Label ID="lblMonthEndDate" runat="server" />
-    <asp:Label ID="lblMonthStartDate" runat="server" />
-    <asp:Label ID="lblMyPrefTab" runat="server" />
-    <asp:Label ID="lblNoOfSuccessiveDays" runat="server" />
-    <asp:Label ID="lblNonFlexiSettings" runat="server" />
-    <asp:Label ID="lblOTCompOffSettings" runat="server" />
-    <asp:Label ID="lblOTCompTab" runat="server" />
-    <asp:Label ID="lblOTRoundOff" runat="server" />
-    <asp:Label ID="lblOption" runat="server" />
-    <asp:Label ID="lblOverTimeSettings" runat="server" />
-    <asp:Label ID="lblPassword" runat="server" />
-    <asp:Label ID="lblPayrollTab" runat="server" />
-    <asp:Label ID="lblReportConfigTab" runat="server" />
-    <asp:Label ID="lblRoundedAs" runat="server" />
-    <asp:Label ID="lblSMTPPort" runat="server" />
-    <asp:Label ID="lblSSLEnable" runat="server" />
-    <asp:Label ID="lblServerIP" runat="server" />
-    <asp:Label ID="lblStartTime" runat="server" />
-    <asp:Label ID="lblTimeInterval" runat="server" />
-    <asp:Label ID="lblUserName" runat="server" />
-    <asp:Label ID="lblValidsDays" runat="server" />
-    <asp:Label ID="lblWeekOffStartHours" runat="server" />
-    <asp:Label ID="lblWeekOffStartHours_24HrsShift" runat="server" />
-    <asp:Label ID="lblWeeklyOffStartHours" runat="server" />
-    <asp:Label ID="lbl_AfterShiftmax" runat="server" />
-    <asp:Label ID="lbl_Branding" runat="server" />
-    <asp:Label ID="lbl_Comoffcarry" runat="server" />
-    <asp:Label ID="lbl_CompanyDetails" runat="server" />
-    <asp:Label ID="lbl_CompanyDetails1" runat="server" />
-    <asp:Label ID="lbl_CusLogo" runat="server" />
-    <asp:Label ID="lbl_DayCount1" runat="server" /> <span id="spnWeekDayCount"></span>
-    <asp:Label ID="lbl_DayCount2" runat="server" /> <span id="spnMonthDayCount"></span>
-    <asp:Label ID="lbl_EmailIDTest" runat="server" />
-    <asp:Label ID="lbl_Error" runat="server" />
     <asp:Label ID="lbl_Header" runat="server" />
-    <asp:Label ID="lbl_HeaderDateandTimeFormat" runat="server" />
-    <asp:Label ID="lbl_IndicatesMandatoryFields" runat="server" />
-    <asp:Label ID="lbl_IndicatesMandatoryFields2" runat="server" />
-    <asp:Label ID="lbl_IndicatesMandatoryFields3" runat="server" />
-    <asp:Label ID="lbl_IndicatesMandatoryFields4" runat="server" />
-    <asp:Label ID="lbl_IndicatesMandatoryFields5" runat="server" />
-    <asp:Label ID="lbl_IndicatesMandatoryFields6" runat="server" />
-    <asp:Label ID="lbl_LeaveOnSuc" runat="server" />
-    <asp:Label ID="lbl_LeaveSanction" runat="server" />
-    <asp:Label ID="lbl_Man" runat="server" />
-    <asp:Label ID="lbl_ManualEntry" runat="server" />
-    <asp:Label ID="lbl_MonthClosureDate" runat="server" />
-    <asp:Label ID="lbl_MonthlyWorkinghrs" runat="server" />
-    <asp:Label ID="lbl_Note" runat="server" />
-    <asp:Label ID="lbl_OTApproval" runat="server" />
-    <asp:Label ID="lbl_OnDutyEntry" runat="server" />
-    <asp:Label ID="lbl_OverTimeOnHolidays" runat="server" />
-    <asp:Label ID="lbl_OverTimeOnWeeklyOff" runat="server" />
-    <asp:Label ID="lbl_Pattern" runat="server" />
-    <asp:Label ID="lbl_PayrollHeading" runat="server" />
-    <asp:Label ID="lbl_PermissionSanction" runat="server" />
-    <asp:Label ID="lbl_ReportCon" runat="server" />
-    <asp:Label ID="lbl_ReportCon1" runat="server" />
-    <asp:Label ID="lbl_Roster" runat="server" />
-    <asp:Label ID="lbl_ShiftBreak" runat="server" />
-    <asp:Label ID="lbl_ShiftMax" runat="server" />
-    <asp:Label ID="lbl_ShiftMax_24HrsShift" runat="server" />
-    <asp:Label ID="lbl_ShitMaxbreak" runat="server" />
-    <asp:Label ID="lbl_WeekEndDay" runat="server" />
-    <asp:Label ID="lbl_WeekStartDay" runat="server" />
-    <asp:Label ID="lbl_WeeklyWorkinghrs" runat="server" />
-    <asp:Label ID="lblflexAfter" runat="server" />
-    <asp:Label ID="lblflexBefore" runat="server" />
-    <asp:Label ID="lblisLunchDeduct" runat="server" />
-    <asp:Label ID="lblwebClockInOut" runat="server" />
-    <asp:Label ID="mailSendingmethod" runat="server" />
-    <asp:DropDownList ID="ddlApprovalCompany" runat="server" AppendDataBoundItems="true"><asp:ListItem Value="0" Text="Select" /></asp:DropDownList>
-    <asp:DropDownList ID="ddlComapanyPayroll" runat="server" AppendDataBoundItems="true"><asp:ListItem Value="0" Text="Select" /></asp:DropDownList>
-    <asp:DropDownList ID="ddlCompany" runat="server" AutoPostBack="true" OnSelectedIndexChanged="ddlCompany_SelectedIndexChanged" AppendDataBoundItems="true"><asp:ListItem Value="0" Text="Select" /></asp:DropDownList>
-    <asp:DropDownList ID="ddlCompanyOT" runat="server" AppendDataBoundItems="true" onchange="LoadOTRoundoff(this.value)"><asp:ListItem Value="0" Text="Select" /></asp:DropDownList>
-    <asp:DropDownList ID="ddlMonthEndDate" runat="server"><asp:ListItem Value="1" Text="1" /><asp:ListItem Value="2" Text="2" /><asp:ListItem Value="3" Text="3" /><asp:ListItem Value="4" Text="4" /><asp:ListItem Value="5" Text="5" /><asp:ListItem Value="6" Text="6" /><asp:ListItem Value="7" Text="7" /><asp:ListItem Value="8" Text="8" /><asp:ListItem Value="9" Text="9" /><asp:ListItem Value="10" Text="10" /><asp:ListItem Value="11" Text="11" /><asp:ListItem Value="12" Text="12" /><asp:ListItem Value="13" Text="13" /><asp:ListItem Value="14" Text="14" /><asp:ListItem Value="15" Text="15" /><asp:ListItem Value="16" Text="16" /><asp:ListItem Value="17" Text="17" /><asp:ListItem Value="18" Text="18" /><asp:ListItem Value="19" Text="19" /><asp:ListItem Value="20" Text="20" /><asp:ListItem Value="21" Text="21" /><asp:ListItem Value="22" Text="22" /><asp:ListItem Value="23" Text="23" /><asp:ListItem Value="24" Text="24" /><asp:ListItem Value="25" Text="25" /><asp:ListItem Value="26" Text="26" /><asp:ListItem Value="27" Text="27" /><asp:ListItem Value="28" Text="28" /><asp:ListItem Value="29" Text="29" /><asp:ListItem Value="30" Text="30" /><asp:ListItem Value="31" Text="31" /></asp:DropDownList>
-    <asp:DropDownList ID="ddlMonthStrDate" runat="server"><asp:ListItem Value="1" Text="1" /><asp:ListItem Value="2" Text="2" /><asp:ListItem Value="3" Text="3" /><asp:ListItem Value="4" Text="4" /><asp:ListItem Value="5" Text="5" /><asp:ListItem Value="6" Text="6" /><asp:ListItem Value="7" Text="7" /><asp:ListItem Value="8" Text="8" /><asp:ListItem Value="9" Text="9" /><asp:ListItem Value="10" Text="10" /><asp:ListItem Value="11" Text="11" /><asp:ListItem Value="12" Text="12" /><asp:ListItem Value="13" Text="13" /><asp:ListItem Value="14" Text="14" /><asp:ListItem Value="15" Text="15" /><asp:ListItem Value="16" Text="16" /><asp:ListItem Value="17" Text="17" /><asp:ListItem Value="18" Text="18" /><asp:ListItem Value="19" Text="19" /><asp:ListItem Value="20" Text="20" /><asp:ListItem Value="21" Text="21" /><asp:ListItem Value="22" Text="22" /><asp:ListItem Value="23" Text="23" /><asp:ListItem Value="24" Text="24" /><asp:ListItem Value="25" Text="25" /><asp:ListItem Value="26" Text="26" /><asp:ListItem Value="27" Text="27" /><asp:ListItem Value="28" Text="28" /><asp:ListItem Value="29" Text="29" /><asp:ListItem Value="30" Text="30" /><asp:ListItem Value="31" Text="31" /></asp:DropDownList>
-    <asp:DropDownList ID="ddlWeekEndDay" runat="server"><asp:ListItem Value="1" Text="Sunday" /><asp:ListItem Value="2" Text="Monday" /><asp:ListItem Value="3" Text="Tuesday" /><asp:ListItem Value="4" Text="Wednesday" /><asp:ListItem Value="5" Text="Thursday" /><asp:ListItem Value="6" Text="Friday" /><asp:ListItem Value="7" Text="Saturday" /></asp:DropDownList>
-    <asp:DropDownList ID="ddlWeekStartDay" runat="server"><asp:ListItem Value="1" Text="Sunday" /><asp:ListItem Value="2" Text="Monday" /><asp:ListItem Value="3" Text="Tuesday" /><asp:ListItem Value="4" Text="Wednesday" /><asp:ListItem Value="5" Text="Thursday" /><asp:ListItem Value="6" Text="Friday" /><asp:ListItem Value="7" Text="Saturday" /></asp:DropDownList>
-    <asp:TextBox ID="txtAfterShiftMax" runat="server" />
-    <asp:TextBox ID="txtBeforeShiftMax" runat="server" />
-    <asp:TextBox ID="txtBeforeShiftMax_24HrsShift" runat="server" />
-    <asp:TextBox ID="txtCompensationDays" runat="server" />
-    <asp:TextBox ID="txtDAllowance" runat="server" />
-    <asp:TextBox ID="txtDeductionHours" runat="server" />
-    <asp:TextBox ID="txtDefaultLunch" runat="server" />
-    <asp:TextBox ID="txtEarlyExitDayperMonth" runat="server" />
-    <asp:TextBox ID="txtEarlyExitPerDay" runat="server" />
-    <asp:TextBox ID="txtEmailIDTest" runat="server" />
-    <asp:TextBox ID="txtExceptionHours" runat="server" />
-    <asp:TextBox ID="txtExceptionHrs" runat="server" />
-    <asp:TextBox ID="txtFullDayComoff" runat="server" />
-    <asp:TextBox ID="txtHalfDayComoff" runat="server" />
-    <asp:TextBox ID="txtIPAddress" runat="server" />
-    <asp:TextBox ID="txtLateMonth" runat="server" />
-    <asp:TextBox ID="txtLatePerDay" runat="server" />
-    <asp:TextBox ID="txtLunchHrs" runat="server" />
-    <asp:TextBox ID="txtMailId" runat="server" />
-    <asp:TextBox ID="txtMonthClosureDate" runat="server" />
-    <asp:TextBox ID="txtNoOfSuccessiveDays" runat="server" />
-    <asp:TextBox ID="txtPassVisaRemindDays" runat="server" />
-    <asp:TextBox ID="txtPassword" runat="server" TextMode="Password" />
-    <asp:TextBox ID="txtPayrolHRAMetro" runat="server" />
-    <asp:TextBox ID="txtPayrolHRANonMetro" runat="server" />
-    <asp:TextBox ID="txtSMTPPort" runat="server" />
-    <asp:TextBox ID="txtShiftBreak" runat="server" />
-    <asp:TextBox ID="txtShiftMaxBreak" runat="server" />
-    <asp:TextBox ID="txtTimeInterval" runat="server" />
-    <asp:TextBox ID="txtUserName" runat="server" />
-    <asp:TextBox ID="txtValidsDays" runat="server" />
-    <asp:TextBox ID="txtWeekOffStartHours" runat="server" />
-    <asp:TextBox ID="txtWeekOffStartHours_24HrsShift" runat="server" />
-    <asp:TextBox ID="txtWorkingHoursMonth" runat="server" />
-    <asp:TextBox ID="txtWorkingHoursWeek" runat="server" />
-    <asp:TextBox ID="txt_AdminPassword" runat="server" TextMode="Password" />
-    <asp:TextBox ID="txt_AdminUserName" runat="server" />
-    <asp:TextBox ID="txt_CEdAmount" runat="server" />
-    <asp:TextBox ID="txt_CEdPercentage" runat="server" />
-    <asp:TextBox ID="txt_DomainName" runat="server" />
-    <asp:TextBox ID="txt_MedicalAmount" runat="server" />
-    <asp:TextBox ID="txt_MedicalPercentage" runat="server" />
-    <asp:TextBox ID="txt_OvertimeOnWeeklyOff" runat="server" />
-    <asp:TextBox ID="txt_OvertmeOnholidays" runat="server" />
-    <asp:TextBox ID="txt_WhatAPPSID" runat="server" />
-    <asp:TextBox ID="txt_WhatsAPPAuthNumber" runat="server" />
-    <asp:TextBox ID="txt_WhatsAppNumber" runat="server" />
-    <asp:TextBox ID="txtboxApiPassword" runat="server" TextMode="Password" />
-    <asp:TextBox ID="txtboxApiUrl" runat="server" />
-    <asp:TextBox ID="txtboxApiUserName" runat="server" />
-    <asp:TextBox ID="txtmapkey" runat="server" />
-    <asp:TextBox ID="txtspecialOvertim1" runat="server" />
-    <asp:TextBox ID="txtspecialOvertim2" runat="server" />
-    <asp:CheckBox ID="chkEnableAbsent" runat="server" />
-    <asp:CheckBox ID="chkboxAfterShiftTime" runat="server" />
-    <asp:CheckBox ID="chkboxBeforeShiftTime" runat="server" />
-    <asp:CheckBox ID="chkboxFreescan" runat="server" />
-    <asp:CheckBox ID="chkboxIsRequired" runat="server" />
-    <asp:CheckBox ID="chkboxLOPRequired" runat="server" />
-    <asp:CheckBox ID="chkboxRemind_PassVisa" runat="server" />
-    <asp:CheckBox ID="chkflexAfter" runat="server" />
-    <asp:CheckBox ID="chkflexBefore" runat="server" />
-    <asp:CheckBoxList ID="chkboxExceptionDetails" runat="server"><asp:ListItem Value="1" /><asp:ListItem Value="2" /><asp:ListItem Value="3" /><asp:ListItem Value="4" /></asp:CheckBoxList>
-    <asp:CheckBoxList ID="chkboxlstWeeklyOff" runat="server"><asp:ListItem Value="1" Text="Sunday" /><asp:ListItem Value="2" Text="Monday" /><asp:ListItem Value="3" Text="Tuesday" /><asp:ListItem Value="4" Text="Wednesday" /><asp:ListItem Value="5" Text="Thursday" /><asp:ListItem Value="6" Text="Friday" /><asp:ListItem Value="7" Text="Saturday" /></asp:CheckBoxList>
-    <asp:RadioButton ID="rbFullDayNo" runat="server" Checked="true" GroupName="rbFullDay" />
-    <asp:RadioButton ID="rbFullDayYes" runat="server" GroupName="rbFullDay" />
-    <asp:RadioButton ID="rbHalfDayNo" runat="server" Checked="true" GroupName="rbHalfDay" />
-    <asp:RadioButton ID="rbHalfDayYes" runat="server" GroupName="rbHalfDay" />
-    <asp:RadioButton ID="rbtCompoffRequestNo" runat="server" Checked="true" GroupName="rbtCompoffRequest" />
-    <asp:RadioButton ID="rbtCompoffRequestYes" runat="server" GroupName="rbtCompoffRequest" />
-    <asp:RadioButton ID="rbtIgnoreDuplicatesNo" runat="server" Checked="true" GroupName="rbtIgnoreDuplicates" />
-    <asp:RadioButton ID="rbtIgnoreDuplicatesYes" runat="server" GroupName="rbtIgnoreDuplicates" />
-    <asp:RadioButton ID="rbtnAuthenticationNo" runat="server" Checked="true" GroupName="rbtnAuthentication" />
-    <asp:RadioButton ID="rbtnAuthenticationYes" runat="server" GroupName="rbtnAuthentication" />
-    <asp:RadioButton ID="rbtnCompCarryNo" runat="server" Checked="true" GroupName="rbtnCompCarry" />
-    <asp:RadioButton ID="rbtnCompCarryYes" runat="server" GroupName="rbtnCompCarry" />
-    <asp:RadioButton ID="rbtnDefinedWorkHoursNo" runat="server" Checked="true" GroupName="rbtnDefinedWorkHours" />
-    <asp:RadioButton ID="rbtnDefinedWorkHoursYes" runat="server" GroupName="rbtnDefinedWorkHours" />
-    <asp:RadioButton ID="rbtnHHmmss" runat="server" Checked="true" GroupName="tf" />
-    <asp:RadioButton ID="rbtnHoliday" runat="server" Checked="true" GroupName="hw" />
-    <asp:RadioButton ID="rbtnIndividualEmployee" runat="server" Checked="true" GroupName="org" />
-    <asp:RadioButton ID="rbtnNo" runat="server" Checked="true" GroupName="rbtn" />
-    <asp:RadioButton ID="rbtnNoApproval" runat="server" Checked="true" GroupName="rbtnApproval" />
-    <asp:RadioButton ID="rbtnNoLeaveSanction" runat="server" Checked="true" GroupName="rbtnLeaveSanction" />
-    <asp:RadioButton ID="rbtnNoLunch" runat="server" Checked="true" GroupName="rbtnLunch" />
-    <asp:RadioButton ID="rbtnNoManualEntry" runat="server" Checked="true" GroupName="rbtnManualEntry" />
-    <asp:RadioButton ID="rbtnNoOTApproval" runat="server" Checked="true" GroupName="rbtnOTApproval" />
-    <asp:RadioButton ID="rbtnNoOnDutyEntry" runat="server" Checked="true" GroupName="rbtnOnDutyEntry" />
-    <asp:RadioButton ID="rbtnNoPattern" runat="server" Checked="true" GroupName="rbtnPattern" />
-    <asp:RadioButton ID="rbtnNoPermissionSanction" runat="server" Checked="true" GroupName="rbtnPermissionSanction" />
-    <asp:RadioButton ID="rbtnNoRoster" runat="server" Checked="true" GroupName="rbtnRoster" />
-    <asp:RadioButton ID="rbtnOTDisable" runat="server" Checked="true" GroupName="rbtnOT" />
-    <asp:RadioButton ID="rbtnOTEnable" runat="server" GroupName="rbtnOT" />
-    <asp:RadioButton ID="rbtnOrganization" runat="server" GroupName="org" />
-    <asp:RadioButton ID="rbtnSSLNo" runat="server" Checked="true" GroupName="rbtnSSL" />
-    <asp:RadioButton ID="rbtnSSLYes" runat="server" GroupName="rbtnSSL" />
-    <asp:RadioButton ID="rbtnWeekoff" runat="server" GroupName="hw" />
-    <asp:RadioButton ID="rbtnYes" runat="server" GroupName="rbtn" />
-    <asp:RadioButton ID="rbtnYesApproval" runat="server" GroupName="rbtnApproval" />
-    <asp:RadioButton ID="rbtnYesLeaveSanction" runat="server" GroupName="rbtnLeaveSanction" />
-    <asp:RadioButton ID="rbtnYesLunch" runat="server" GroupName="rbtnLunch" />
-    <asp:RadioButton ID="rbtnYesManualEntry" runat="server" GroupName="rbtnManualEntry" />
-    <asp:RadioButton ID="rbtnYesOTApproval" runat="server" GroupName="rbtnOTApproval" />
-    <asp:RadioButton ID="rbtnYesOnDutyEntry" runat="server" GroupName="rbtnOnDutyEntry" />
-    <asp:RadioButton ID="rbtnYesPattern" runat="server" GroupName="rbtnPattern" />
-    <asp:RadioButton ID="rbtnYesPermissionSanction" runat="server" GroupName="rbtnPermissionSanction" />
-    <asp:RadioButton ID="rbtnYesRoster" runat="server" GroupName="rbtnRoster" />
-    <asp:RadioButton ID="rbtnYesShiftApproval" runat="server" Checked="true" GroupName="rbtnShiftApproval" />
-    <asp:RadioButton ID="rbtnNoShiftApproval" runat="server" GroupName="rbtnShiftApproval" />
-    <asp:RadioButton ID="rbtn_Amount" runat="server" Checked="true" GroupName="ced" />
-    <asp:RadioButton ID="rbtn_Percentage" runat="server" GroupName="ced" />
-    <asp:RadioButton ID="rbtn_MedicalAmount" runat="server" Checked="true" GroupName="med" />
-    <asp:RadioButton ID="rbtn_MedicalPercentage" runat="server" GroupName="med" />
-    <asp:RadioButton ID="rbtnddmmmyy" runat="server" Checked="true" GroupName="df" />
-    <asp:RadioButton ID="rbtnddmmyyyy" runat="server" GroupName="df" />
-    <asp:RadioButton ID="rbtnhhmmsstt" runat="server" GroupName="tf" />
-    <asp:RadioButton ID="rbtnmmddyyyy" runat="server" GroupName="df" />
-    <asp:RadioButton ID="rbtnwebclkYes" runat="server" Checked="true" GroupName="rbtnwebclk" />
-    <asp:RadioButton ID="rbtnwebclkNo" runat="server" GroupName="rbtnwebclk" />
-    <asp:RadioButtonList ID="rbtDomain" runat="server"><asp:ListItem Value="1" Text="Yes" /><asp:ListItem Value="0" Text="No" Selected="True" /></asp:RadioButtonList>
-    <asp:FileUpload ID="fp_Upload" runat="server" />
-    <asp:RangeValidator ID="RngOverTimeOnHolidays" runat="server" ControlToValidate="txt_OvertmeOnholidays" Type="Double" MinimumValue="0" MaximumValue="100" Display="Dynamic" />
-    <asp:RangeValidator ID="RngOverTimeOnWeeklyOff" runat="server" ControlToValidate="txt_OvertimeOnWeeklyOff" Type="Double" MinimumValue="0" MaximumValue="100" Display="Dynamic" />
-    <asp:CustomValidator ID="CVMonthClosureDate" runat="server" OnServerValidate="CompareTodate" Display="None" />
-    <asp:LinkButton ID="btnAdd" runat="server" OnClientClick="return addRowOT();" />
-    <asp:LinkButton ID="btnSaveApprovalSet" runat="server" OnClick="btnSaveApprovalSet_Click" />
-    <asp:LinkButton ID="btnSaveShiftSetting" runat="server" OnClick="btn_Add_Click" />
-    <asp:LinkButton ID="btn_Add" runat="server" OnClick="btn_Add_Click" />
-    <asp:LinkButton ID="btn_Delete" runat="server" OnClick="btn_Delete_Click" />
-    <asp:LinkButton ID="btn_Save" runat="server" OnClick="btn_Save_Click" />
-    <asp:LinkButton ID="lnhbtnTestDomain" runat="server" OnClick="lnhbtnTestDomain_Click" />
-    <asp:LinkButton ID="lnkMailConfig" runat="server" OnClick="lnkMailConfig_Click" />
-    <asp:LinkButton ID="lnkTestEmail" runat="server" OnClick="lnkTestEmail_Click" />
-    <asp:LinkButton ID="lnkbtnmyReferences" runat="server" OnClick="lnkbtnmyReferences_Click" />
+    <asp:Label ID="lbl_Error" runat="server" />
+    <div id="liGeneral" runat="server"><asp:Label ID="lblGeneralTab" runat="server" />
+    <div id="tab1" runat="server">
+        <table>
+            <tr><td><asp:Label ID="lbl_IndicatesMandatoryFields" runat="server" /></td></tr>
+            <tr><td><asp:Label ID="lbl_CompanyDetails" runat="server" /></td></tr>
+            <tr><td><asp:Label ID="lblCompany" runat="server" /></td><td><asp:DropDownList ID="ddlCompany" runat="server" AutoPostBack="true" OnSelectedIndexChanged="ddlCompany_SelectedIndexChanged" AppendDataBoundItems="true"><asp:ListItem Value="0" Text="Select" /></asp:DropDownList></td></tr>
+            <tr><td><asp:Label ID="lblDataProcess" runat="server" /></td></tr>
+            <tr><td><asp:Label ID="lbl_ShiftMax" runat="server" /></td><td><asp:TextBox ID="txtBeforeShiftMax" runat="server" /> <asp:Label ID="Label1" runat="server" /></td></tr>
+            <tr><td><asp:Label ID="lbl_AfterShiftmax" runat="server" /></td><td><asp:TextBox ID="txtAfterShiftMax" runat="server" /> <asp:Label ID="Label2" runat="server" /></td></tr>
+            <tr><td><asp:Label ID="lbl_ShiftMax_24HrsShift" runat="server" /></td><td><asp:TextBox ID="txtBeforeShiftMax_24HrsShift" runat="server" /></td></tr>
+            <tr><td><asp:Label ID="lbl_ShiftBreak" runat="server" /></td><td><asp:TextBox ID="txtShiftBreak" runat="server" /></td></tr>
+            <tr><td><asp:Label ID="lbl_ShitMaxbreak" runat="server" /></td><td><asp:TextBox ID="txtShiftMaxBreak" runat="server" /></td></tr>
+            <tr><td><asp:Label ID="lbl_WeeklyWorkinghrs" runat="server" /></td><td><asp:TextBox ID="txtWorkingHoursWeek" runat="server" /></td></tr>
+            <tr><td><asp:Label ID="lbl_MonthlyWorkinghrs" runat="server" /></td><td><asp:TextBox ID="txtWorkingHoursMonth" runat="server" /></td></tr>
+            <tr><td><asp:Label ID="lbl_MonthClosureDate" runat="server" /></td><td><asp:TextBox ID="txtMonthClosureDate" runat="server" /> <asp:CustomValidator ID="CVMonthClosureDate" runat="server" OnServerValidate="CompareTodate" Display="None" /></td></tr>
+            <tr><td><asp:Label ID="lblFullDay" runat="server" /></td><td><asp:RadioButton ID="rbFullDayYes" runat="server" GroupName="rbFullDay" /> <asp:RadioButton ID="rbFullDayNo" runat="server" Checked="true" GroupName="rbFullDay" /></td></tr>
+            <tr><td><asp:Label ID="lblHalfDay" runat="server" /></td><td><asp:RadioButton ID="rbHalfDayYes" runat="server" GroupName="rbHalfDay" /> <asp:RadioButton ID="rbHalfDayNo" runat="server" Checked="true" GroupName="rbHalfDay" /></td></tr>
+            <tr><td><asp:Label ID="lblIgnoreDuplicatePunches" runat="server" /></td><td><asp:RadioButton ID="rbtIgnoreDuplicatesYes" runat="server" GroupName="rbtIgnoreDuplicates" /> <asp:RadioButton ID="rbtIgnoreDuplicatesNo" runat="server" Checked="true" GroupName="rbtIgnoreDuplicates" /></td></tr>
+            <tr><td><asp:Label ID="lblTimeInterval" runat="server" /></td><td><asp:TextBox ID="txtTimeInterval" runat="server" /></td></tr>
+        </table>
+        <table>
+            <tr><td><asp:Label ID="lblWeeklyOffStartHours" runat="server" /></td><td><asp:CheckBoxList ID="chkboxlstWeeklyOff" runat="server"><asp:ListItem Value="1" Text="Sunday" /><asp:ListItem Value="2" Text="Monday" /><asp:ListItem Value="3" Text="Tuesday" /><asp:ListItem Value="4" Text="Wednesday" /><asp:ListItem Value="5" Text="Thursday" /><asp:ListItem Value="6" Text="Friday" /><asp:ListItem Value="7" Text="Saturday" /></asp:CheckBoxList></td></tr>
+            <tr><td><asp:Label ID="lblWeekOffStartHours" runat="server" /></td><td><asp:TextBox ID="txtWeekOffStartHours" runat="server" /> <asp:Label ID="Label3" runat="server" /></td></tr>
+            <tr><td><asp:Label ID="lblWeekOffStartHours_24HrsShift" runat="server" /></td><td><asp:TextBox ID="txtWeekOffStartHours_24HrsShift" runat="server" /></td></tr>
+        </table>
+        <table>
+            <tr><td><asp:Label ID="lblFlexibleHours" runat="server" /></td></tr>
+            <tr><td><asp:Label ID="lblFlexible" runat="server" /></td><td><asp:RadioButton ID="rbtnYes" runat="server" GroupName="rbtn" /> <asp:RadioButton ID="rbtnNo" runat="server" Checked="true" GroupName="rbtn" /></td></tr>
+        </table>
+        <div id="divFlexibleParameter" runat="server">
+            <table><tr><td><asp:Label ID="lblOption" runat="server" /></td><td><asp:RadioButton ID="rbtnOrganization" runat="server" GroupName="org" /> <asp:RadioButton ID="rbtnIndividualEmployee" runat="server" Checked="true" GroupName="org" /></td></tr></table>
+        </div>
+        <table>
+            <tr><td><asp:Label ID="lbl_LeaveOnSuc" runat="server" /></td></tr>
+            <tr><td><asp:Label ID="lblNoOfSuccessiveDays" runat="server" /></td><td><asp:TextBox ID="txtNoOfSuccessiveDays" runat="server" /></td></tr>
+            <tr><td><asp:Label ID="lblLuchDeductionSettings" runat="server" /></td></tr>
+            <tr><td><asp:Label ID="lblisLunchDeduct" runat="server" /></td><td><asp:RadioButton ID="rbtnYesLunch" runat="server" GroupName="rbtnLunch" /> <asp:RadioButton ID="rbtnNoLunch" runat="server" Checked="true" GroupName="rbtnLunch" /></td></tr>
+            <tr><td><asp:Label ID="lblDeductionHours" runat="server" /></td><td><asp:TextBox ID="txtDeductionHours" runat="server" /></td></tr>
+        </table>
+        <div id="divDefaultlunch" runat="server">
+            <table>
+                <tr><td></td><td><asp:TextBox ID="txtDefaultLunch" runat="server" /></td></tr>
+                <tr><td></td><td><asp:TextBox ID="txtLunchHrs" runat="server" /></td></tr>
+            </table>
+        </div>
+        <table>
+            <tr><td></td><td><asp:TextBox ID="txtExceptionHours" runat="server" /></td></tr>
+            <tr><td><asp:Label ID="lblExceptionHrs" runat="server" /></td><td><asp:TextBox ID="txtExceptionHrs" runat="server" /></td></tr>
+        </table>
+        <div id="trException" runat="server">
+            <table><tr><td><asp:Label ID="lblExceptionDetails" runat="server" /></td><td><asp:CheckBoxList ID="chkboxExceptionDetails" runat="server"><asp:ListItem Value="1" /><asp:ListItem Value="2" /><asp:ListItem Value="3" /><asp:ListItem Value="4" /></asp:CheckBoxList></td></tr></table>
+        </div>
+        <div id="DivLateMinutes1" runat="server">
+            <table><tr><td><asp:Label ID="lblAllowedlateminday" runat="server" /></td><td><asp:TextBox ID="txtLatePerDay" runat="server" /> <span id="btnExample1" runat="server"></span> <span id="lblLateInMintsDayExample" runat="server"></span></td></tr></table>
+        </div>
+        <div id="DivLateMinutes2" runat="server">
+            <table><tr><td><asp:Label ID="lblAllowedlatedaymonth" runat="server" /></td><td><asp:TextBox ID="txtLateMonth" runat="server" /> <span id="btnExample2" runat="server"></span> <span id="lblLateInMonthExample" runat="server"></span></td></tr></table>
+        </div>
+        <div id="DivEarlyExit1" runat="server">
+            <table><tr><td><asp:Label ID="lblEarlyoutMintsPerDay" runat="server" /></td><td><asp:TextBox ID="txtEarlyExitPerDay" runat="server" /> <span id="btnExample3" runat="server"></span> <span id="lblEarlyMintsDayExample" runat="server"></span></td></tr></table>
+        </div>
+        <div id="DivEarlyExit2" runat="server">
+            <table><tr><td><asp:Label ID="lblEarlyoutDaysPermonth" runat="server" /></td><td><asp:TextBox ID="txtEarlyExitDayperMonth" runat="server" /> <span id="btnExample4" runat="server"></span> <span id="lblEarlyoutMonthExample" runat="server"></span></td></tr></table>
+        </div>
+        <div id="divAbsent" runat="server">
+            <table><tr><td><asp:CheckBox ID="chkEnableAbsent" runat="server" /></td><td><span id="btnEnableAbsentExample" runat="server"></span> <span id="lblEnableAbsent" runat="server"></span></td></tr></table>
+        </div>
+        <div id="divLOP" runat="server">
+            <table><tr><td></td><td><asp:CheckBox ID="chkboxLOPRequired" runat="server" /></td></tr></table>
+        </div>
+        <table>
+            <tr><td><asp:CheckBox ID="chkboxFreescan" runat="server" /></td></tr>
+            <tr><td><asp:CheckBox ID="chkboxRemind_PassVisa" runat="server" /></td><td><asp:TextBox ID="txtPassVisaRemindDays" runat="server" /></td></tr>
+            <tr><td><asp:Label ID="lbl_Note" runat="server" /> <asp:Label ID="lblMandat" runat="server" /></td></tr>
+        </table>
+        <asp:LinkButton ID="btnSaveShiftSetting" runat="server" OnClick="btn_Add_Click" />
+    </div>
+    </div>
+    <div id="liOTCompoff" runat="server"><asp:Label ID="lblOTCompTab" runat="server" />
+    <div id="tab2" runat="server">
+        <table>
+            <tr><td><asp:Label ID="lbl_IndicatesMandatoryFields2" runat="server" /></td></tr>
+            <tr><td><asp:Label ID="lbl_CompanyDetails1" runat="server" /></td></tr>
+            <tr><td><asp:Label ID="lblCompany2" runat="server" /></td><td><asp:DropDownList ID="ddlCompanyOT" runat="server" AppendDataBoundItems="true" onchange="LoadOTRoundoff(this.value)"><asp:ListItem Value="0" Text="Select" /></asp:DropDownList></td></tr>
+        </table>
+        <div id="trOvertimehead" runat="server">
+            <table><tr><td><asp:Label ID="lblOverTimeSettings" runat="server" /></td></tr></table>
+        </div>
+        <div id="trHoliWkOff" runat="server">
+            <table>
+                <tr><td><asp:Label ID="lblHoliWeek" runat="server" /></td><td><asp:RadioButton ID="rbtnWeekoff" runat="server" GroupName="hw" /> <asp:RadioButton ID="rbtnHoliday" runat="server" Checked="true" GroupName="hw" /></td></tr>
+                <tr><td><asp:Label ID="lbl_OverTimeOnHolidays" runat="server" /></td><td><asp:TextBox ID="txt_OvertmeOnholidays" runat="server" /> <asp:RangeValidator ID="RngOverTimeOnHolidays" runat="server" ControlToValidate="txt_OvertmeOnholidays" Type="Double" MinimumValue="0" MaximumValue="100" Display="Dynamic" /></td></tr>
+            </table>
+        </div>
+        <div id="trWkOff" runat="server">
+            <table><tr><td><asp:Label ID="lbl_OverTimeOnWeeklyOff" runat="server" /></td><td><asp:TextBox ID="txt_OvertimeOnWeeklyOff" runat="server" /> <asp:RangeValidator ID="RngOverTimeOnWeeklyOff" runat="server" ControlToValidate="txt_OvertimeOnWeeklyOff" Type="Double" MinimumValue="0" MaximumValue="100" Display="Dynamic" /></td></tr></table>
+        </div>
+        <div id="trOverTime" runat="server">
+            <table>
+                <tr><td><asp:Label ID="lblOTRoundOff" runat="server" /></td><td><asp:RadioButton ID="rbtnOTEnable" runat="server" GroupName="rbtnOT" /> <asp:RadioButton ID="rbtnOTDisable" runat="server" Checked="true" GroupName="rbtnOT" /></td></tr>
+            </table>
+            <table><tr><td><asp:Label ID="lblStartTime" runat="server" /></td><td><asp:Label ID="lblEndTime" runat="server" /></td><td><asp:Label ID="lblRoundedAs" runat="server" /></td></tr></table>
+            <div id="trOTRoundOff" runat="server"></div>
+            <asp:LinkButton ID="btnAdd" runat="server" OnClientClick="return addRowOT();" />
+        </div>
+        <div id="NonFlexiSettings" runat="server">
+            <table>
+                <tr><td><asp:Label ID="lblNonFlexiSettings" runat="server" /></td></tr>
+                <tr><td><asp:Label ID="lblAfterShiftTime" runat="server" /></td><td><asp:CheckBox ID="chkboxAfterShiftTime" runat="server" /></td></tr>
+                <tr><td><asp:Label ID="lblBeforeShiftTime" runat="server" /></td><td><asp:CheckBox ID="chkboxBeforeShiftTime" runat="server" /></td></tr>
+                <tr><td><asp:Label ID="lblConsiderDefinedWorkHours" runat="server" /></td><td><asp:RadioButton ID="rbtnDefinedWorkHoursYes" runat="server" GroupName="rbtnDefinedWorkHours" /> <asp:RadioButton ID="rbtnDefinedWorkHoursNo" runat="server" Checked="true" GroupName="rbtnDefinedWorkHours" /></td></tr>
+            </table>
+        </div>
+        <div id="trFlexiOverTime" runat="server">
+            <table>
+                <tr><td><asp:Label ID="lblFlexSettings" runat="server" /></td></tr>
+                <tr><td><asp:Label ID="lblflexAfter" runat="server" /></td><td><asp:CheckBox ID="chkflexAfter" runat="server" /> <asp:TextBox ID="txtspecialOvertim1" runat="server" /></td></tr>
+                <tr><td><asp:Label ID="lblflexBefore" runat="server" /></td><td><asp:CheckBox ID="chkflexBefore" runat="server" /> <asp:TextBox ID="txtspecialOvertim2" runat="server" /></td></tr>
+            </table>
+        </div>
+        <div id="Compoff" runat="server">
+            <div id="trOTCompOffSettings" runat="server">
+                <table>
+                    <tr><td><asp:Label ID="lblOTCompOffSettings" runat="server" /></td></tr>
+                    <tr><td><asp:Label ID="lblCompensation" runat="server" /></td><td><asp:TextBox ID="txtCompensationDays" runat="server" /></td></tr>
+                </table>
+            </div>
+            <div id="trHalfDayComoff" runat="server">
+                <table><tr><td><asp:Label ID="lblHalfDayComoff" runat="server" /></td><td><asp:TextBox ID="txtHalfDayComoff" runat="server" /></td></tr></table>
+            </div>
+            <div id="trFullDayComoff" runat="server">
+                <table><tr><td><asp:Label ID="lblFullDayComoff" runat="server" /></td><td><asp:TextBox ID="txtFullDayComoff" runat="server" /></td></tr></table>
+            </div>
+            <table>
+                <tr><td><asp:Label ID="lblValidsDays" runat="server" /></td><td><asp:TextBox ID="txtValidsDays" runat="server" /></td></tr>
+                <tr><td><asp:Label ID="lbl_Comoffcarry" runat="server" /></td><td><asp:RadioButton ID="rbtnCompCarryYes" runat="server" GroupName="rbtnCompCarry" /> <asp:RadioButton ID="rbtnCompCarryNo" runat="server" Checked="true" GroupName="rbtnCompCarry" /></td></tr>
+            </table>
+            <div id="DivCompoff" runat="server">
+                <table><tr><td><asp:Label ID="lblCompoffRequest" runat="server" /></td><td><asp:RadioButton ID="rbtCompoffRequestYes" runat="server" GroupName="rbtCompoffRequest" /> <asp:RadioButton ID="rbtCompoffRequestNo" runat="server" Checked="true" GroupName="rbtCompoffRequest" /></td></tr></table>
+            </div>
+        </div>
+        <asp:LinkButton ID="btn_Add" runat="server" OnClick="btn_Add_Click" />
+    </div>
+    </div>
+    <div id="lirepConfig" runat="server"><asp:Label ID="lblReportConfigTab" runat="server" />
+    <div id="tab3" runat="server">
+        <table>
+            <tr><td><asp:Label ID="lbl_IndicatesMandatoryFields3" runat="server" /></td></tr>
+            <tr><td><asp:Label ID="lbl_ReportCon" runat="server" /></td></tr>
+            <tr><td><asp:Label ID="lbl_WeekStartDay" runat="server" /></td><td><asp:DropDownList ID="ddlWeekStartDay" runat="server"><asp:ListItem Value="1" Text="Sunday" /><asp:ListItem Value="2" Text="Monday" /><asp:ListItem Value="3" Text="Tuesday" /><asp:ListItem Value="4" Text="Wednesday" /><asp:ListItem Value="5" Text="Thursday" /><asp:ListItem Value="6" Text="Friday" /><asp:ListItem Value="7" Text="Saturday" /></asp:DropDownList></td></tr>
+            <tr><td><asp:Label ID="lbl_WeekEndDay" runat="server" /></td><td><asp:DropDownList ID="ddlWeekEndDay" runat="server"><asp:ListItem Value="1" Text="Sunday" /><asp:ListItem Value="2" Text="Monday" /><asp:ListItem Value="3" Text="Tuesday" /><asp:ListItem Value="4" Text="Wednesday" /><asp:ListItem Value="5" Text="Thursday" /><asp:ListItem Value="6" Text="Friday" /><asp:ListItem Value="7" Text="Saturday" /></asp:DropDownList></td></tr>
+            <tr><td><asp:Label ID="lbl_DayCount1" runat="server" /></td><td><span id="spnWeekDayCount"></span></td></tr>
+            <tr><td><asp:Label ID="lbl_ReportCon1" runat="server" /></td></tr>
+            <tr><td><asp:Label ID="lblMonthStartDate" runat="server" /></td><td><asp:DropDownList ID="ddlMonthStrDate" runat="server"><asp:ListItem Value="1" Text="1" /><asp:ListItem Value="2" Text="2" /><asp:ListItem Value="3" Text="3" /><asp:ListItem Value="4" Text="4" /><asp:ListItem Value="5" Text="5" /><asp:ListItem Value="6" Text="6" /><asp:ListItem Value="7" Text="7" /><asp:ListItem Value="8" Text="8" /><asp:ListItem Value="9" Text="9" /><asp:ListItem Value="10" Text="10" /><asp:ListItem Value="11" Text="11" /><asp:ListItem Value="12" Text="12" /><asp:ListItem Value="13" Text="13" /><asp:ListItem Value="14" Text="14" /><asp:ListItem Value="15" Text="15" /><asp:ListItem Value="16" Text="16" /><asp:ListItem Value="17" Text="17" /><asp:ListItem Value="18" Text="18" /><asp:ListItem Value="19" Text="19" /><asp:ListItem Value="20" Text="20" /><asp:ListItem Value="21" Text="21" /><asp:ListItem Value="22" Text="22" /><asp:ListItem Value="23" Text="23" /><asp:ListItem Value="24" Text="24" /><asp:ListItem Value="25" Text="25" /><asp:ListItem Value="26" Text="26" /><asp:ListItem Value="27" Text="27" /><asp:ListItem Value="28" Text="28" /><asp:ListItem Value="29" Text="29" /><asp:ListItem Value="30" Text="30" /><asp:ListItem Value="31" Text="31" /></asp:DropDownList></td></tr>
+            <tr><td><asp:Label ID="lblMonthEndDate" runat="server" /></td><td><asp:DropDownList ID="ddlMonthEndDate" runat="server"><asp:ListItem Value="1" Text="1" /><asp:ListItem Value="2" Text="2" /><asp:ListItem Value="3" Text="3" /><asp:ListItem Value="4" Text="4" /><asp:ListItem Value="5" Text="5" /><asp:ListItem Value="6" Text="6" /><asp:ListItem Value="7" Text="7" /><asp:ListItem Value="8" Text="8" /><asp:ListItem Value="9" Text="9" /><asp:ListItem Value="10" Text="10" /><asp:ListItem Value="11" Text="11" /><asp:ListItem Value="12" Text="12" /><asp:ListItem Value="13" Text="13" /><asp:ListItem Value="14" Text="14" /><asp:ListItem Value="15" Text="15" /><asp:ListItem Value="16" Text="16" /><asp:ListItem Value="17" Text="17" /><asp:ListItem Value="18" Text="18" /><asp:ListItem Value="19" Text="19" /><asp:ListItem Value="20" Text="20" /><asp:ListItem Value="21" Text="21" /><asp:ListItem Value="22" Text="22" /><asp:ListItem Value="23" Text="23" /><asp:ListItem Value="24" Text="24" /><asp:ListItem Value="25" Text="25" /><asp:ListItem Value="26" Text="26" /><asp:ListItem Value="27" Text="27" /><asp:ListItem Value="28" Text="28" /><asp:ListItem Value="29" Text="29" /><asp:ListItem Value="30" Text="30" /><asp:ListItem Value="31" Text="31" /></asp:DropDownList></td></tr>
+            <tr><td><asp:Label ID="lbl_DayCount2" runat="server" /></td><td><span id="spnMonthDayCount"></span></td></tr>
+            <tr><td></td><td><asp:TextBox ID="txtmapkey" runat="server" /></td></tr>
+        </table>
+        <asp:LinkButton ID="btn_Save" runat="server" OnClick="btn_Save_Click" />
+    </div>
+    </div>
+    <div id="liApproval" runat="server"><asp:Label ID="lblApprovalTab" runat="server" />
+    <div id="tab4" runat="server">
+        <table>
+            <tr><td><asp:Label ID="lbl_IndicatesMandatoryFields4" runat="server" /></td></tr>
+            <tr><td><asp:Label ID="lblApprovalCompany" runat="server" /></td><td><asp:DropDownList ID="ddlApprovalCompany" runat="server" AppendDataBoundItems="true"><asp:ListItem Value="0" Text="Select" /></asp:DropDownList></td></tr>
+        </table>
+        <div id="trPattern" runat="server">
+            <table><tr><td><asp:Label ID="lbl_Pattern" runat="server" /></td><td><asp:RadioButton ID="rbtnYesPattern" runat="server" GroupName="rbtnPattern" /> <asp:RadioButton ID="rbtnNoPattern" runat="server" Checked="true" GroupName="rbtnPattern" /></td></tr></table>
+        </div>
+        <div id="trRoster" runat="server">
+            <table><tr><td><asp:Label ID="lbl_Roster" runat="server" /></td><td><asp:RadioButton ID="rbtnYesRoster" runat="server" GroupName="rbtnRoster" /> <asp:RadioButton ID="rbtnNoRoster" runat="server" Checked="true" GroupName="rbtnRoster" /></td></tr></table>
+        </div>
+        <div id="trOTApproval" runat="server">
+            <table><tr><td><asp:Label ID="lbl_OTApproval" runat="server" /></td><td><asp:RadioButton ID="rbtnYesOTApproval" runat="server" GroupName="rbtnOTApproval" /> <asp:RadioButton ID="rbtnNoOTApproval" runat="server" Checked="true" GroupName="rbtnOTApproval" /></td></tr></table>
+        </div>
+        <div id="trLeaveSanction" runat="server">
+            <table><tr><td><asp:Label ID="lbl_LeaveSanction" runat="server" /></td><td><asp:RadioButton ID="rbtnYesLeaveSanction" runat="server" GroupName="rbtnLeaveSanction" /> <asp:RadioButton ID="rbtnNoLeaveSanction" runat="server" Checked="true" GroupName="rbtnLeaveSanction" /></td></tr></table>
+        </div>
+        <div id="trPermissionSanction" runat="server">
+            <table><tr><td><asp:Label ID="lbl_PermissionSanction" runat="server" /></td><td><asp:RadioButton ID="rbtnYesPermissionSanction" runat="server" GroupName="rbtnPermissionSanction" /> <asp:RadioButton ID="rbtnNoPermissionSanction" runat="server" Checked="true" GroupName="rbtnPermissionSanction" /></td></tr></table>
+        </div>
+        <div id="trOnDutyEntry" runat="server">
+            <table><tr><td><asp:Label ID="lbl_OnDutyEntry" runat="server" /></td><td><asp:RadioButton ID="rbtnYesOnDutyEntry" runat="server" GroupName="rbtnOnDutyEntry" /> <asp:RadioButton ID="rbtnNoOnDutyEntry" runat="server" Checked="true" GroupName="rbtnOnDutyEntry" /></td></tr></table>
+        </div>
+        <div id="trManualEntry" runat="server">
+            <table><tr><td><asp:Label ID="lbl_ManualEntry" runat="server" /></td><td><asp:RadioButton ID="rbtnYesManualEntry" runat="server" GroupName="rbtnManualEntry" /> <asp:RadioButton ID="rbtnNoManualEntry" runat="server" Checked="true" GroupName="rbtnManualEntry" /></td></tr></table>
+        </div>
+        <div id="trApproval" runat="server">
+            <table><tr><td><asp:Label ID="lblApproval" runat="server" /></td><td><asp:RadioButton ID="rbtnYesApproval" runat="server" GroupName="rbtnApproval" /> <asp:RadioButton ID="rbtnNoApproval" runat="server" Checked="true" GroupName="rbtnApproval" /></td></tr></table>
+        </div>
+        <div id="divWebclockInOut" runat="server">
+            <table><tr><td><asp:Label ID="lblwebClockInOut" runat="server" /></td><td><asp:RadioButton ID="rbtnwebclkYes" runat="server" Checked="true" GroupName="rbtnwebclk" /> <asp:RadioButton ID="rbtnwebclkNo" runat="server" GroupName="rbtnwebclk" /></td></tr></table>
+        </div>
+        <table><tr><td></td><td><asp:RadioButton ID="rbtnYesShiftApproval" runat="server" Checked="true" GroupName="rbtnShiftApproval" /> <asp:RadioButton ID="rbtnNoShiftApproval" runat="server" GroupName="rbtnShiftApproval" /></td></tr></table>
+        <asp:LinkButton ID="btnSaveApprovalSet" runat="server" OnClick="btnSaveApprovalSet_Click" />
+    </div>
+    </div>
+    <div id="liMyPref" runat="server"><asp:Label ID="lblMyPrefTab" runat="server" />
+    <div id="tab5" runat="server">
+        <table>
+            <tr><td><asp:Label ID="lbl_IndicatesMandatoryFields5" runat="server" /></td></tr>
+            <tr><td><asp:Label ID="lbl_HeaderDateandTimeFormat" runat="server" /></td><td><asp:RadioButton ID="rbtnddmmyyyy" runat="server" GroupName="df" /> <asp:RadioButton ID="rbtnmmddyyyy" runat="server" GroupName="df" /> <asp:RadioButton ID="rbtnddmmmyy" runat="server" Checked="true" GroupName="df" /></td></tr>
+            <tr><td></td><td><asp:RadioButton ID="rbtnHHmmss" runat="server" Checked="true" GroupName="tf" /> <asp:RadioButton ID="rbtnhhmmsstt" runat="server" GroupName="tf" /></td></tr>
+            <tr><td></td><td><asp:RadioButtonList ID="rbtDomain" runat="server"><asp:ListItem Value="1" Text="Yes" /><asp:ListItem Value="0" Text="No" Selected="True" /></asp:RadioButtonList></td></tr>
+            <tr><td><asp:Label ID="lblDomain" runat="server" /></td><td><asp:TextBox ID="txt_DomainName" runat="server" /></td></tr>
+            <tr><td></td><td><asp:TextBox ID="txt_AdminUserName" runat="server" /></td></tr>
+            <tr><td></td><td><asp:TextBox ID="txt_AdminPassword" runat="server" TextMode="Password" /> <asp:LinkButton ID="lnhbtnTestDomain" runat="server" OnClick="lnhbtnTestDomain_Click" /></td></tr>
+            <tr><td><asp:Label ID="lbl_Branding" runat="server" /></td></tr>
+            <tr><td><asp:Label ID="lbl_CusLogo" runat="server" /></td><td><asp:FileUpload ID="fp_Upload" runat="server" /> <asp:LinkButton ID="btn_Delete" runat="server" OnClick="btn_Delete_Click" /></td></tr>
+        </table>
+        <asp:LinkButton ID="lnkbtnmyReferences" runat="server" OnClick="lnkbtnmyReferences_Click" />
+    </div>
+    </div>
+    <div id="liMailConfig" runat="server"><asp:Label ID="lblMailTab" runat="server" />
+    <div id="tab6" runat="server">
+        <table>
+            <tr><td><asp:Label ID="lbl_IndicatesMandatoryFields6" runat="server" /></td></tr>
+            <tr><td><asp:Label ID="lblEmailSettingsConfig" runat="server" /></td><td><asp:CheckBox ID="chkboxIsRequired" runat="server" /></td></tr>
+            <tr><td><asp:Label ID="lblMailId" runat="server" /></td><td><asp:TextBox ID="txtMailId" runat="server" /></td></tr>
+            <tr><td><asp:Label ID="lblServerIP" runat="server" /></td><td><asp:TextBox ID="txtIPAddress" runat="server" /></td></tr>
+            <tr><td><asp:Label ID="lblSMTPPort" runat="server" /></td><td><asp:TextBox ID="txtSMTPPort" runat="server" /></td></tr>
+            <tr><td><asp:Label ID="lblSSLEnable" runat="server" /></td><td><asp:RadioButton ID="rbtnSSLYes" runat="server" GroupName="rbtnSSL" /> <asp:RadioButton ID="rbtnSSLNo" runat="server" Checked="true" GroupName="rbtnSSL" /></td></tr>
+            <tr><td><asp:Label ID="lblAuthentication" runat="server" /></td><td><asp:RadioButton ID="rbtnAuthenticationYes" runat="server" GroupName="rbtnAuthentication" /> <asp:RadioButton ID="rbtnAuthenticationNo" runat="server" Checked="true" GroupName="rbtnAuthentication" /></td></tr>
+            <tr><td><asp:Label ID="lblUserName" runat="server" /></td><td><asp:TextBox ID="txtUserName" runat="server" /></td></tr>
+            <tr><td><asp:Label ID="lblPassword" runat="server" /></td><td><asp:TextBox ID="txtPassword" runat="server" TextMode="Password" /></td></tr>
+        </table>
+        <asp:LinkButton ID="lnkMailConfig" runat="server" OnClick="lnkMailConfig_Click" />
+        <table>
+            <tr><td><asp:Label ID="Label11" runat="server" /></td></tr>
+            <tr><td><asp:Label ID="lbl_EmailIDTest" runat="server" /></td><td><asp:TextBox ID="txtEmailIDTest" runat="server" /></td></tr>
+        </table>
+        <asp:Label ID="mailSendingmethod" runat="server" />
+        <asp:LinkButton ID="lnkTestEmail" runat="server" OnClick="lnkTestEmail_Click" />
+    </div>
+    </div>
+    <asp:Label ID="lblPayrollTab" runat="server" />
+    <table>
+        <tr><td><asp:Label ID="lbl_Man" runat="server" /></td></tr>
+        <tr><td><asp:Label ID="lbl_PayrollHeading" runat="server" /></td></tr>
+        <tr><td><asp:Label ID="lblCompany3" runat="server" /></td><td><asp:DropDownList ID="ddlComapanyPayroll" runat="server" AppendDataBoundItems="true"><asp:ListItem Value="0" Text="Select" /></asp:DropDownList></td></tr>
+        <tr><td><asp:Label ID="lblDearnessAllowance" runat="server" /></td><td><asp:TextBox ID="txtDAllowance" runat="server" /></td></tr>
+        <tr><td><asp:Label ID="lblHRAMeto" runat="server" /></td><td><asp:TextBox ID="txtPayrolHRAMetro" runat="server" /></td></tr>
+        <tr><td><asp:Label ID="lblHRANonMetro" runat="server" /></td><td><asp:TextBox ID="txtPayrolHRANonMetro" runat="server" /></td></tr>
+        <tr><td><asp:RadioButton ID="rbtn_MedicalAmount" runat="server" Checked="true" GroupName="med" /></td><td><asp:TextBox ID="txt_MedicalAmount" runat="server" /></td></tr>
+        <tr><td><asp:RadioButton ID="rbtn_MedicalPercentage" runat="server" GroupName="med" /></td><td><asp:TextBox ID="txt_MedicalPercentage" runat="server" /></td></tr>
+        <tr><td><asp:RadioButton ID="rbtn_Amount" runat="server" Checked="true" GroupName="ced" /></td><td><asp:TextBox ID="txt_CEdAmount" runat="server" /></td></tr>
+        <tr><td><asp:RadioButton ID="rbtn_Percentage" runat="server" GroupName="ced" /></td><td><asp:TextBox ID="txt_CEdPercentage" runat="server" /></td></tr>
+    </table>
     <asp:LinkButton ID="btnSavePayroll" runat="server" OnClick="btnSavePayroll_Click" Text="Save" />
+    <table>
+        <tr><td></td><td><asp:TextBox ID="txtboxApiUrl" runat="server" /></td></tr>
+        <tr><td></td><td><asp:TextBox ID="txtboxApiUserName" runat="server" /></td></tr>
+        <tr><td></td><td><asp:TextBox ID="txtboxApiPassword" runat="server" TextMode="Password" /></td></tr>
+        <tr><td></td><td><asp:TextBox ID="txt_WhatAPPSID" runat="server" /></td></tr>
+        <tr><td></td><td><asp:TextBox ID="txt_WhatsAPPAuthNumber" runat="server" /></td></tr>
+        <tr><td></td><td><asp:TextBox ID="txt_WhatsAppNumber" runat="server" /></td></tr>
+    </table>
     <asp:LinkButton ID="btn_ApIConfig" runat="server" OnClick="btn_ApIConfig_Click" Text="Save" />
     <asp:LinkButton ID="btn_WhatsAppIntegration" runat="server" OnClick="btn_WhatsAppIntegration_Click" Text="WhatsApp" />
     <script type="text/javascript">
