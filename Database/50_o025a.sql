@@ -537,6 +537,7 @@ BEGIN
         WeeklyFlexibilityRoster := o.otOption; OvertimeSettings := o.OTRoundoffEnable; IsAfterShift := o.AfterShiftTime; IsBeforeShift := o.BeforeShiftTime;
         IsDefinedWorkHours := o.DefinedWorkhrs; CompensateDays := o.CompensationValitityDays; CompOffCarryForward := o.Carry_Forward_COff_Year;
         CompOffRequest := o.isRequestingforCompOff; SpecialOverTime1 := o.SpecialOverTime1; SpecialOverTime2 := o.SpecialOverTime2;
+        OvertimeOnHolidays := o.HolidayOT; OvertimeOnWeeklyOff := o.WeekOffOT;
         SELECT array_agg(r) INTO v_rows FROM TA_Tbl_OTRoundoff r WHERE r.ShiftSettingId = o.ShiftSettingId;
     END IF;
     DELETE FROM TA_Tbl_CompanyShiftSettings s WHERE s.CompanyId = TA_SP_insertShiftSetting.CompanyId RETURNING s.ShiftSettingId INTO v_id;

@@ -6,6 +6,11 @@
         function SetAlertMessages() { shiftSettingAlerts = arguments; }
         function SetAlertCheckDate() { dateAlerts = arguments; }
         function SetMyreferencesAlertMessages() { referenceAlerts = arguments; }
+        // The mail tab's user name and password boxes are open only with authentication.
+        function AuthenticateUserEnableDisable(on) {
+            document.getElementById('<%= txtUserName.ClientID %>').disabled = !on;
+            document.getElementById('<%= txtPassword.ClientID %>').disabled = !on;
+        }
     </script>
     <script type="text/javascript">
         // OT round-off rows (O03). OTRoundoff_Remote.aspx writes one row: txt_From{n}, txt_To{n}, txt_RoundedAs{n}
@@ -45,8 +50,10 @@
             '<%= chkboxlstWeeklyOff.ClientID %>_1', '<%= chkboxlstWeeklyOff.ClientID %>_2', '<%= chkboxlstWeeklyOff.ClientID %>_3',
             '<%= chkboxlstWeeklyOff.ClientID %>_4', '<%= chkboxlstWeeklyOff.ClientID %>_5', '<%= chkboxlstWeeklyOff.ClientID %>_6',
             '<%= chkboxlstWeeklyOff.ClientID %>_0'];
-        // A company's stored settings and rows; a company without any (or none picked) gets the page's defaults.
+        // A company's stored settings and rows, picked in the general or the OT tab's list (both then show it); a
+        // company without any (or none picked) gets the page's defaults.
         function LoadOTRoundoff(companyId) {
+            $('#<%= ddlCompany.ClientID %>, #<%= ddlCompanyOT.ClientID %>').val(companyId);
             $.get('OTRoundoffModify_Remote.aspx', { CompanyID: companyId }, function (t) {
                 var v = t == 'Fail' ? [''] : t.split('$');
                 $('#<%= trOTRoundOff.ClientID %>').html(v[0]);
@@ -114,7 +121,7 @@
         <table>
             <tr><td><asp:Label ID="lbl_IndicatesMandatoryFields" runat="server" /></td></tr>
             <tr><td><asp:Label ID="lbl_CompanyDetails" runat="server" /></td></tr>
-            <tr><td><asp:Label ID="lblCompany" runat="server" /></td><td><asp:DropDownList ID="ddlCompany" runat="server" AutoPostBack="true" OnSelectedIndexChanged="ddlCompany_SelectedIndexChanged" AppendDataBoundItems="true"><asp:ListItem Value="0" Text="Select" /></asp:DropDownList></td></tr>
+            <tr><td><asp:Label ID="lblCompany" runat="server" /></td><td><asp:DropDownList ID="ddlCompany" runat="server" AppendDataBoundItems="true" onchange="LoadOTRoundoff(this.value)"><asp:ListItem Value="0" Text="Select" /></asp:DropDownList></td></tr>
             <tr><td><asp:Label ID="lblDataProcess" runat="server" /></td></tr>
             <tr><td><asp:Label ID="lbl_ShiftMax" runat="server" /></td><td><asp:TextBox ID="txtBeforeShiftMax" runat="server" /> <asp:Label ID="Label1" runat="server" /></td></tr>
             <tr><td><asp:Label ID="lbl_AfterShiftmax" runat="server" /></td><td><asp:TextBox ID="txtAfterShiftMax" runat="server" /> <asp:Label ID="Label2" runat="server" /></td></tr>
@@ -332,7 +339,7 @@
             <tr><td><asp:Label ID="lblServerIP" runat="server" /></td><td><asp:TextBox ID="txtIPAddress" runat="server" /></td></tr>
             <tr><td><asp:Label ID="lblSMTPPort" runat="server" /></td><td><asp:TextBox ID="txtSMTPPort" runat="server" /></td></tr>
             <tr><td><asp:Label ID="lblSSLEnable" runat="server" /></td><td><asp:RadioButton ID="rbtnSSLYes" runat="server" GroupName="rbtnSSL" /> <asp:RadioButton ID="rbtnSSLNo" runat="server" Checked="true" GroupName="rbtnSSL" /></td></tr>
-            <tr><td><asp:Label ID="lblAuthentication" runat="server" /></td><td><asp:RadioButton ID="rbtnAuthenticationYes" runat="server" GroupName="rbtnAuthentication" /> <asp:RadioButton ID="rbtnAuthenticationNo" runat="server" Checked="true" GroupName="rbtnAuthentication" /></td></tr>
+            <tr><td><asp:Label ID="lblAuthentication" runat="server" /></td><td><asp:RadioButton ID="rbtnAuthenticationYes" runat="server" GroupName="rbtnAuthentication" onclick="AuthenticateUserEnableDisable(1);" /> <asp:RadioButton ID="rbtnAuthenticationNo" runat="server" Checked="true" GroupName="rbtnAuthentication" onclick="AuthenticateUserEnableDisable(0);" /></td></tr>
             <tr><td><asp:Label ID="lblUserName" runat="server" /></td><td><asp:TextBox ID="txtUserName" runat="server" /></td></tr>
             <tr><td><asp:Label ID="lblPassword" runat="server" /></td><td><asp:TextBox ID="txtPassword" runat="server" TextMode="Password" /></td></tr>
         </table>

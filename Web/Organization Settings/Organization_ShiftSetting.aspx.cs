@@ -727,7 +727,7 @@ public partial class Organization_Settings_Organization_ShiftSetting : Base.Base
         }
         else
         {
-            lbl_Error.Text = rm.GetString("Alert_Select_Company", ci);
+            Message(rm.GetString("Alert_Select_Company", ci));
             return;
         }
     }
@@ -776,6 +776,7 @@ public partial class Organization_Settings_Organization_ShiftSetting : Base.Base
              { getCompanyID(ddlCompanyOT); }
              else
              {getCompanyID(ddlCompany);}
+             if (intCompanyId == 0) { return; }
              
                gstrDateFormat = Convert.ToString(Session["MDateFormat"]);
                strMonthClosureDate = objClassCommon.DateConvertion(gstrDateFormat, txtMonthClosureDate.Text);
@@ -1920,6 +1921,7 @@ public partial class Organization_Settings_Organization_ShiftSetting : Base.Base
         {
             PayrollConfigurationEventData objEmployee = new PayrollConfigurationEventData();
             getCompanyID(ddlComapanyPayroll);
+            if (intCompanyId == 0) { return; }
 
             Hashtable htCompany = new Hashtable();
             htCompany.Add("@tag", 'S');
