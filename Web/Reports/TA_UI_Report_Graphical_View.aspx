@@ -50,7 +50,7 @@
             GradeLevel, SwipeCard, Designation, Gender, shft, ReportType, GradeLevel2, absentType, ReportHeaderName, MinExceptHours) {
             var q = { ReportName: ReportName, dtFrom: dtFrom, dtTo: dtTo, EmpName: EmpName, empid: empid, Level: Level, EmpCategory: EmpCategory,
                 EmpType: EmpType, ParentLevelId: ParentLevelId, UserGroupName: UserGroupName, GradeLevel: GradeLevel, SwipeCard: SwipeCard,
-                Designation: Designation, Gender: Gender, shft: shft, Shft: shft, ReportType: ReportType, absentType: absentType, MinExceptHours: MinExceptHours };
+                Designation: Designation, Gender: Gender, shft: shft, ReportType: ReportType, absentType: absentType, MinExceptHours: MinExceptHours };
             var url = 'GetGraphicalReportData.aspx?' + Object.keys(q).map(function (k) { return k + '=' + encodeURIComponent(q[k] == null ? '' : q[k]); }).join('&');
             document.getElementById('graphHeader').innerHTML = ReportHeaderName || ReportName;
             var x = new XMLHttpRequest();
