@@ -37,18 +37,28 @@ def embed(text):
     return [x / n for x in v]
 
 
+def day(text):
+    """The first "day month year" or ISO date in the text, as YYYY-MM-DD; None without one."""
+    m = re.search(r"(\d{1,2})(?:st|nd|rd|th)?\s+(" + "|".join(MONTHS) + r")[a-z]*\s+(\d{4})", text)
+    m2 = re.search(r"\d{4}-\d{2}-\d{2}", text)
+    return date(int(m.group(3)), MONTHS.index(m.group(2)) + 1, int(m.group(1))).isoformat() if m else m2 and m2.group(0)
+
+
 def intent(question, today):
     q = question.lower()
     qtype = next((t for t, p in TYPES if re.search(p, q)), "general")
     it = {"queryType": qtype, "resultType": "count" if re.search(r"how many|count|number of", q) else "list",
           "dateType": "unknown", "dateValue": "", "dateFrom": "", "dateTo": "", "empCode": "", "empName": "",
           "department": "", "leaveType": "", "odStatus": "", "shiftTime": "", "responseText": ""}
-    m = re.search(r"(\d{1,2})(?:st|nd|rd|th)?\s+(" + "|".join(MONTHS) + r")[a-z]*\s+(\d{4})", q)
-    m2 = re.search(r"(\d{4})-(\d{2})-(\d{2})", q)
-    if m:
-        it["dateType"], it["dateValue"] = "specific_date", date(int(m.group(3)), MONTHS.index(m.group(2)) + 1, int(m.group(1))).isoformat()
-    elif m2:
-        it["dateType"], it["dateValue"] = "specific_date", m2.group(0)
+    r = re.search(r"\bfrom\b(.*?)\bto\b(.*)", q)
+    m = re.search(r"\b(" + "|".join(MONTHS) + r")[a-z]*\s+(\d{4})", q)
+    if r and day(r.group(1)) and day(r.group(2)):
+        it["dateType"], it["dateFrom"], it["dateTo"] = "date_range", day(r.group(1)), day(r.group(2))
+    elif day(q):
+        it["dateType"], it["dateValue"] = "specific_date", day(q)
+    elif m:   # "month year": its first to last day
+        y, n = int(m.group(2)), MONTHS.index(m.group(1)) + 1
+        it["dateType"], it["dateFrom"], it["dateTo"] = "date_range", date(y, n, 1).isoformat(), (date(y + n // 12, n % 12 + 1, 1) - timedelta(days=1)).isoformat()
     else:
         for word, dt in (("yesterday", "yesterday"), ("today", "today"), ("this week", "this_week"), ("last week", "last_week"),
                          ("this month", "this_month"), ("last month", "last_month"), ("this year", "this_year")):
