@@ -6,29 +6,23 @@
         function SetAlertMessages() { }
         function SetAlertCheckDate() { }
     </script>
-    <asp:LinkButton ID="btn_Export" runat="server" CommandName="Excel" OnClick="btn_Export_Click" />
-    <asp:LinkButton ID="btn_View" runat="server" CommandName="View" OnClick="btn_View_Click" />
-    <asp:DropDownList ID="ddlDesignation" runat="server" AppendDataBoundItems="true"><asp:ListItem Value="0">All</asp:ListItem></asp:DropDownList>
-    <asp:DropDownList ID="ddlEmpCatagory" runat="server" AppendDataBoundItems="true"><asp:ListItem Value="0">Select</asp:ListItem></asp:DropDownList>
-    <asp:DropDownList ID="ddlEmpType" runat="server" AppendDataBoundItems="true"><asp:ListItem Value="0">Select</asp:ListItem></asp:DropDownList>
-    <asp:DropDownList ID="ddlGender" runat="server" AppendDataBoundItems="true"><asp:ListItem Value="Both">Both</asp:ListItem><asp:ListItem Value="Male">Male</asp:ListItem><asp:ListItem Value="Female">Female</asp:ListItem></asp:DropDownList>
+    <asp:SiteMapPath ID="site" runat="server" Visible="false" />
+    <h3><asp:Label ID="lblPayrollData" runat="server" /></h3>
+    <table>
+        <tr><td><asp:Label ID="lblEmployeeId" runat="server" /></td><td><asp:TextBox ID="txtEmployeeId" runat="server" /></td></tr>
+        <tr><td><asp:Label ID="lblEmployeeName" runat="server" /></td><td><asp:TextBox ID="txtEmployeeName" runat="server" /></td></tr>
+        <tr><td></td><td><asp:TextBox ID="txtSwipeCard" runat="server" /></td></tr>
+        <tr><td></td><td><asp:DropDownList ID="ddlDesignation" runat="server" AppendDataBoundItems="true"><asp:ListItem Value="0">All</asp:ListItem></asp:DropDownList></td></tr>
+        <tr><td></td><td><asp:DropDownList ID="ddlGender" runat="server" AppendDataBoundItems="true"><asp:ListItem Value="Both">Both</asp:ListItem><asp:ListItem Value="Male">Male</asp:ListItem><asp:ListItem Value="Female">Female</asp:ListItem></asp:DropDownList></td></tr>
+        <tr><td><asp:Label ID="lblEmpCategory" runat="server" /></td><td><asp:DropDownList ID="ddlEmpCatagory" runat="server" AppendDataBoundItems="true"><asp:ListItem Value="0">Select</asp:ListItem></asp:DropDownList></td></tr>
+        <tr><td><asp:Label ID="lblEmpType" runat="server" /></td><td><asp:DropDownList ID="ddlEmpType" runat="server" AppendDataBoundItems="true"><asp:ListItem Value="0">Select</asp:ListItem></asp:DropDownList></td></tr>
+        <tr><td colspan="2"><asp:Label ID="lblTimePeriod" runat="server" /></td></tr>
+        <tr><td><asp:Label ID="lblFrom" runat="server" /></td><td><asp:TextBox ID="txtFromDate" runat="server" /> <asp:CustomValidator ID="cvFromDate" runat="server" ControlToValidate="txtFromDate" OnServerValidate="ValidateFromDate" /></td></tr>
+        <tr><td><asp:Label ID="lblTo" runat="server" /></td><td><asp:TextBox ID="txtToDate" runat="server" /> <asp:CustomValidator ID="cvCompareDate" runat="server" ControlToValidate="txtToDate" OnServerValidate="CompareDate" /></td></tr>
+        <tr><td colspan="2"><asp:LinkButton ID="btn_View" runat="server" CommandName="View" OnClick="btn_View_Click" />
+            <asp:LinkButton ID="lnkbtnGrid" runat="server" OnClick="lnkbtnGrid_Click" />
+            <asp:LinkButton ID="btn_Export" runat="server" CommandName="Excel" OnClick="btn_Export_Click" /></td></tr>
+    </table>
     <dx:ASPxGridView ID="gvData" runat="server"><Columns><dx:GridViewDataTextColumn FieldName="Employee_Code_Id" Caption="Employee Code" /><dx:GridViewDataTextColumn FieldName="EmployeeName" Caption="Employee Name" /><dx:GridViewDataTextColumn FieldName="D1" Caption="1" /><dx:GridViewDataTextColumn FieldName="D2" Caption="2" /><dx:GridViewDataTextColumn FieldName="D3" Caption="3" /><dx:GridViewDataTextColumn FieldName="D4" Caption="4" /><dx:GridViewDataTextColumn FieldName="D5" Caption="5" /><dx:GridViewDataTextColumn FieldName="D6" Caption="6" /><dx:GridViewDataTextColumn FieldName="D7" Caption="7" /><dx:GridViewDataTextColumn FieldName="D8" Caption="8" /><dx:GridViewDataTextColumn FieldName="D9" Caption="9" /><dx:GridViewDataTextColumn FieldName="D10" Caption="10" /><dx:GridViewDataTextColumn FieldName="D11" Caption="11" /><dx:GridViewDataTextColumn FieldName="D12" Caption="12" /><dx:GridViewDataTextColumn FieldName="D13" Caption="13" /><dx:GridViewDataTextColumn FieldName="D14" Caption="14" /><dx:GridViewDataTextColumn FieldName="D15" Caption="15" /><dx:GridViewDataTextColumn FieldName="D16" Caption="16" /><dx:GridViewDataTextColumn FieldName="D17" Caption="17" /><dx:GridViewDataTextColumn FieldName="D18" Caption="18" /><dx:GridViewDataTextColumn FieldName="D19" Caption="19" /><dx:GridViewDataTextColumn FieldName="D20" Caption="20" /><dx:GridViewDataTextColumn FieldName="D21" Caption="21" /><dx:GridViewDataTextColumn FieldName="D22" Caption="22" /><dx:GridViewDataTextColumn FieldName="D23" Caption="23" /><dx:GridViewDataTextColumn FieldName="D24" Caption="24" /><dx:GridViewDataTextColumn FieldName="D25" Caption="25" /><dx:GridViewDataTextColumn FieldName="D26" Caption="26" /><dx:GridViewDataTextColumn FieldName="D27" Caption="27" /><dx:GridViewDataTextColumn FieldName="D28" Caption="28" /><dx:GridViewDataTextColumn FieldName="D29" Caption="29" /><dx:GridViewDataTextColumn FieldName="D30" Caption="30" /><dx:GridViewDataTextColumn FieldName="D31" Caption="31" /><dx:GridViewDataTextColumn FieldName="Row" Caption="Row" /><dx:GridViewDataTextColumn FieldName="Total" Caption="Total" /></Columns></dx:ASPxGridView>
     <dx:ASPxGridView ID="gvDataDetailed" runat="server" OnHtmlRowCreated="gvDataDetailed_HtmlRowCreated"><Columns><dx:GridViewDataTextColumn FieldName="Employee_Code_Id" Caption="Employee Code" /><dx:GridViewDataTextColumn FieldName="EmployeeName" Caption="Employee Name" /><dx:GridViewDataTextColumn FieldName="D1" Caption="1" /><dx:GridViewDataTextColumn FieldName="D2" Caption="2" /><dx:GridViewDataTextColumn FieldName="D3" Caption="3" /><dx:GridViewDataTextColumn FieldName="D4" Caption="4" /><dx:GridViewDataTextColumn FieldName="D5" Caption="5" /><dx:GridViewDataTextColumn FieldName="D6" Caption="6" /><dx:GridViewDataTextColumn FieldName="D7" Caption="7" /><dx:GridViewDataTextColumn FieldName="D8" Caption="8" /><dx:GridViewDataTextColumn FieldName="D9" Caption="9" /><dx:GridViewDataTextColumn FieldName="D10" Caption="10" /><dx:GridViewDataTextColumn FieldName="D11" Caption="11" /><dx:GridViewDataTextColumn FieldName="D12" Caption="12" /><dx:GridViewDataTextColumn FieldName="D13" Caption="13" /><dx:GridViewDataTextColumn FieldName="D14" Caption="14" /><dx:GridViewDataTextColumn FieldName="D15" Caption="15" /><dx:GridViewDataTextColumn FieldName="D16" Caption="16" /><dx:GridViewDataTextColumn FieldName="D17" Caption="17" /><dx:GridViewDataTextColumn FieldName="D18" Caption="18" /><dx:GridViewDataTextColumn FieldName="D19" Caption="19" /><dx:GridViewDataTextColumn FieldName="D20" Caption="20" /><dx:GridViewDataTextColumn FieldName="D21" Caption="21" /><dx:GridViewDataTextColumn FieldName="D22" Caption="22" /><dx:GridViewDataTextColumn FieldName="D23" Caption="23" /><dx:GridViewDataTextColumn FieldName="D24" Caption="24" /><dx:GridViewDataTextColumn FieldName="D25" Caption="25" /><dx:GridViewDataTextColumn FieldName="D26" Caption="26" /><dx:GridViewDataTextColumn FieldName="D27" Caption="27" /><dx:GridViewDataTextColumn FieldName="D28" Caption="28" /><dx:GridViewDataTextColumn FieldName="D29" Caption="29" /><dx:GridViewDataTextColumn FieldName="D30" Caption="30" /><dx:GridViewDataTextColumn FieldName="D31" Caption="31" /><dx:GridViewDataTextColumn FieldName="Row" Caption="Row" /><dx:GridViewDataTextColumn FieldName="Total" Caption="Total" /></Columns></dx:ASPxGridView>
-    <asp:LinkButton ID="lnkbtnGrid" runat="server" OnClick="lnkbtnGrid_Click" />
-    <asp:Label ID="lblEmpCategory" runat="server" />
-    <asp:Label ID="lblEmpType" runat="server" />
-    <asp:Label ID="lblEmployeeId" runat="server" />
-    <asp:Label ID="lblEmployeeName" runat="server" />
-    <asp:Label ID="lblFrom" runat="server" />
-    <asp:Label ID="lblPayrollData" runat="server" />
-    <asp:Label ID="lblTimePeriod" runat="server" />
-    <asp:Label ID="lblTo" runat="server" />
-    <asp:SiteMapPath ID="site" runat="server" Visible="false" />
-    <asp:TextBox ID="txtEmployeeId" runat="server" />
-    <asp:TextBox ID="txtEmployeeName" runat="server" />
-    <asp:TextBox ID="txtFromDate" runat="server" />
-    <asp:TextBox ID="txtSwipeCard" runat="server" />
-    <asp:TextBox ID="txtToDate" runat="server" />
-    <asp:CustomValidator ID="cvFromDate" runat="server" ControlToValidate="txtFromDate" OnServerValidate="ValidateFromDate" />
-    <asp:CustomValidator ID="cvCompareDate" runat="server" ControlToValidate="txtToDate" OnServerValidate="CompareDate" />
 </asp:Content>
