@@ -16,71 +16,26 @@
     </script>
     <asp:Label ID="lbl_Header" runat="server" /><br />
     <asp:SiteMapPath ID="site" runat="server" />
-    <asp:Label ID="lblCompany" runat="server" />
     <asp:HiddenField ID="hdfCompanyId" runat="server" />
-    <asp:DropDownList ID="ddlCompany" runat="server" onchange="LoadPenalty(this.value);" />
+    <table><tr><td><asp:Label ID="lblCompany" runat="server" /></td><td><asp:DropDownList ID="ddlCompany" runat="server" onchange="LoadPenalty(this.value);" /></td></tr></table>
     <asp:Label ID="lblLateConfig" runat="server" /><br />
-    <asp:Label ID="lblStartTime" runat="server" />
-    <asp:Label ID="lblEndTime" runat="server" />
-    <asp:Label ID="lblfirstlate" runat="server" />
-    <asp:Label ID="lblsecondlate" runat="server" />
-    <asp:Label ID="lblThirdlate" runat="server" />
-    <asp:Label ID="lblFourthlate" runat="server" />
-    <asp:TextBox ID="txtfirstLateStart" runat="server" />
-    <asp:TextBox ID="txtfirstLateEnd" runat="server" />
-    <asp:TextBox ID="TxtLateInValue11" runat="server" />
-    <asp:TextBox ID="TxtLateInValue12" runat="server" />
-    <asp:TextBox ID="TxtLateInValue13" runat="server" />
-    <asp:TextBox ID="TxtLateInValue14" runat="server" />
-    <asp:TextBox ID="txtsecondLateStart" runat="server" />
-    <asp:TextBox ID="txtsecondLateEnd" runat="server" />
-    <asp:TextBox ID="TxtLateInValue21" runat="server" />
-    <asp:TextBox ID="TxtLateInValue22" runat="server" />
-    <asp:TextBox ID="TxtLateInValue23" runat="server" />
-    <asp:TextBox ID="TxtLateInValue24" runat="server" />
-    <asp:TextBox ID="txtThirdLateStart" runat="server" />
-    <asp:TextBox ID="txtThirdLateEnd" runat="server" />
-    <asp:TextBox ID="TxtLateInValue31" runat="server" />
-    <asp:TextBox ID="TxtLateInValue32" runat="server" />
-    <asp:TextBox ID="TxtLateInValue33" runat="server" />
-    <asp:TextBox ID="TxtLateInValue34" runat="server" />
+    <table>
+        <tr><td><asp:Label ID="lblStartTime" runat="server" /></td><td><asp:Label ID="lblEndTime" runat="server" /></td><td><asp:Label ID="lblfirstlate" runat="server" /></td><td><asp:Label ID="lblsecondlate" runat="server" /></td><td><asp:Label ID="lblThirdlate" runat="server" /></td><td><asp:Label ID="lblFourthlate" runat="server" /></td></tr>
+        <tr><td><asp:TextBox ID="txtfirstLateStart" runat="server" /></td><td><asp:TextBox ID="txtfirstLateEnd" runat="server" /></td><td><asp:TextBox ID="TxtLateInValue11" runat="server" /></td><td><asp:TextBox ID="TxtLateInValue12" runat="server" /></td><td><asp:TextBox ID="TxtLateInValue13" runat="server" /></td><td><asp:TextBox ID="TxtLateInValue14" runat="server" /></td></tr>
+        <tr><td><asp:TextBox ID="txtsecondLateStart" runat="server" /></td><td><asp:TextBox ID="txtsecondLateEnd" runat="server" /></td><td><asp:TextBox ID="TxtLateInValue21" runat="server" /></td><td><asp:TextBox ID="TxtLateInValue22" runat="server" /></td><td><asp:TextBox ID="TxtLateInValue23" runat="server" /></td><td><asp:TextBox ID="TxtLateInValue24" runat="server" /></td></tr>
+        <tr><td><asp:TextBox ID="txtThirdLateStart" runat="server" /></td><td><asp:TextBox ID="txtThirdLateEnd" runat="server" /></td><td><asp:TextBox ID="TxtLateInValue31" runat="server" /></td><td><asp:TextBox ID="TxtLateInValue32" runat="server" /></td><td><asp:TextBox ID="TxtLateInValue33" runat="server" /></td><td><asp:TextBox ID="TxtLateInValue34" runat="server" /></td></tr>
+    </table>
     <asp:Label ID="lblHeader2" runat="server" /><br />
-    <asp:Label ID="lblNonStartTime" runat="server" />
-    <asp:Label ID="lblNonEndTime" runat="server" />
-    <asp:Label ID="lblfirstNonlate" runat="server" />
-    <asp:Label ID="lblSecondNonlate" runat="server" />
-    <asp:Label ID="lblThirdNonlate" runat="server" />
-    <asp:Label ID="lblfourthNonlate" runat="server" />
-    <asp:TextBox ID="txtnonfirstLateStart" runat="server" />
-    <asp:TextBox ID="txtnonfirstLateEnd" runat="server" />
-    <asp:TextBox ID="TxtnonLateInValue11" runat="server" />
-    <asp:TextBox ID="TxtnonLateInValue12" runat="server" />
-    <asp:TextBox ID="TxtnonLateInValue13" runat="server" />
-    <asp:TextBox ID="TxtnonLateInValue14" runat="server" />
-    <asp:TextBox ID="txtnonsecondLateStart" runat="server" />
-    <asp:TextBox ID="txtnonsecondLateEnd" runat="server" />
-    <asp:TextBox ID="TxtnonLateInValue21" runat="server" />
-    <asp:TextBox ID="TxtnonLateInValue22" runat="server" />
-    <asp:TextBox ID="TxtnonLateInValue23" runat="server" />
-    <asp:TextBox ID="TxtnonLateInValue24" runat="server" />
-    <asp:TextBox ID="txtnonthirdLateStart" runat="server" />
-    <asp:TextBox ID="txtnonthirdLateEnd" runat="server" />
-    <asp:TextBox ID="TxtnonLateInValue31" runat="server" />
-    <asp:TextBox ID="TxtnonLateInValue32" runat="server" />
-    <asp:TextBox ID="TxtnonLateInValue33" runat="server" />
-    <asp:TextBox ID="TxtnonLateInValue34" runat="server" />
+    <table>
+        <tr><td><asp:Label ID="lblNonStartTime" runat="server" /></td><td><asp:Label ID="lblNonEndTime" runat="server" /></td><td><asp:Label ID="lblfirstNonlate" runat="server" /></td><td><asp:Label ID="lblSecondNonlate" runat="server" /></td><td><asp:Label ID="lblThirdNonlate" runat="server" /></td><td><asp:Label ID="lblfourthNonlate" runat="server" /></td></tr>
+        <tr><td><asp:TextBox ID="txtnonfirstLateStart" runat="server" /></td><td><asp:TextBox ID="txtnonfirstLateEnd" runat="server" /></td><td><asp:TextBox ID="TxtnonLateInValue11" runat="server" /></td><td><asp:TextBox ID="TxtnonLateInValue12" runat="server" /></td><td><asp:TextBox ID="TxtnonLateInValue13" runat="server" /></td><td><asp:TextBox ID="TxtnonLateInValue14" runat="server" /></td></tr>
+        <tr><td><asp:TextBox ID="txtnonsecondLateStart" runat="server" /></td><td><asp:TextBox ID="txtnonsecondLateEnd" runat="server" /></td><td><asp:TextBox ID="TxtnonLateInValue21" runat="server" /></td><td><asp:TextBox ID="TxtnonLateInValue22" runat="server" /></td><td><asp:TextBox ID="TxtnonLateInValue23" runat="server" /></td><td><asp:TextBox ID="TxtnonLateInValue24" runat="server" /></td></tr>
+        <tr><td><asp:TextBox ID="txtnonthirdLateStart" runat="server" /></td><td><asp:TextBox ID="txtnonthirdLateEnd" runat="server" /></td><td><asp:TextBox ID="TxtnonLateInValue31" runat="server" /></td><td><asp:TextBox ID="TxtnonLateInValue32" runat="server" /></td><td><asp:TextBox ID="TxtnonLateInValue33" runat="server" /></td><td><asp:TextBox ID="TxtnonLateInValue34" runat="server" /></td></tr>
+    </table>
     <asp:Label ID="lblHeader3" runat="server" /><br />
-    <asp:Label ID="lblStartEarlyExit" runat="server" />
-    <asp:Label ID="lblEndEarlyExit" runat="server" />
-    <asp:Label ID="lblFirstEarly" runat="server" />
-    <asp:Label ID="lblSecondEarly" runat="server" />
-    <asp:Label ID="lblThirdEarly" runat="server" />
-    <asp:Label ID="lblFourthEarly" runat="server" />
-    <asp:TextBox ID="TxtearlyStart" runat="server" />
-    <asp:TextBox ID="TxtearlyEnd" runat="server" />
-    <asp:TextBox ID="Txtearly11" runat="server" />
-    <asp:TextBox ID="Txtearly12" runat="server" />
-    <asp:TextBox ID="Txtearly13" runat="server" />
-    <asp:TextBox ID="Txtearly14" runat="server" />
+    <table>
+        <tr><td><asp:Label ID="lblStartEarlyExit" runat="server" /></td><td><asp:Label ID="lblEndEarlyExit" runat="server" /></td><td><asp:Label ID="lblFirstEarly" runat="server" /></td><td><asp:Label ID="lblSecondEarly" runat="server" /></td><td><asp:Label ID="lblThirdEarly" runat="server" /></td><td><asp:Label ID="lblFourthEarly" runat="server" /></td></tr>
+        <tr><td><asp:TextBox ID="TxtearlyStart" runat="server" /></td><td><asp:TextBox ID="TxtearlyEnd" runat="server" /></td><td><asp:TextBox ID="Txtearly11" runat="server" /></td><td><asp:TextBox ID="Txtearly12" runat="server" /></td><td><asp:TextBox ID="Txtearly13" runat="server" /></td><td><asp:TextBox ID="Txtearly14" runat="server" /></td></tr>
+    </table>
     <asp:LinkButton ID="btn_Save" runat="server" OnClick="btn_Save_Click" />
 </asp:Content>
