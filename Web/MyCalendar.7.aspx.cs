@@ -22,7 +22,7 @@ public partial class MyCalendar : Base.BasePage, System.Web.SessionState.IRequir
 
     protected void Btn_OnDuty_Click(object sender, EventArgs e)
     {
-        if (TxtOnDuty.Text == "" || txt_ShiftIn.Text == "" || txt_ShiftOut.Text == "" || txtReason.Text == "")
+        if (TxtOnDuty.Text == "" || txt_ShiftIn.Text == "" || txt_ShiftOut.Text == "" || txt_Reason.Text == "")
         {
             ScriptManager.RegisterStartupScript(Page, GetType(), "Alert", "alert('Enter InDate, Shift IN,Shift Out and Reason')", true);
             string s = "<script>ManualTimeEntry()</script>";

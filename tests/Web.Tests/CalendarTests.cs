@@ -69,10 +69,10 @@ public class CalendarTests
         var form = new Dictionary<string, string>
         {
             [Body + "TxtOnDuty"] = Us(day), [Body + "txt_ShiftIn"] = "10:00", [Body + "txt_ShiftOut"] = "12:00",
-            [Body + "txtReason"] = "cal visit", [Body + "txt_Reason"] = "cal visit", [Body + "hdnEmployeeId"] = "7102",
+            [Body + "txt_Reason"] = "cal visit", [Body + "hdnEmployeeId"] = "7102",
         };
         form["__EVENTTARGET"] = Body + "Btn_OnDuty";
-        var refused = worker.PostBack(Page, null, new Dictionary<string, string>(form) { [Body + "txtReason"] = "" });
+        var refused = worker.PostBack(Page, null, new Dictionary<string, string>(form) { [Body + "txt_Reason"] = "" });
         Assert.Contains("alert('Enter InDate, Shift IN,Shift Out and Reason')", refused);
         worker.PostBack(Page, null, form);
         Assert.Equal("Pending", Db.Scalar("SELECT Status FROM TA_Tbl_OnDuty WHERE EmployeeId = 'C7102' AND FromDate = $1::date AND IsDeleted = 0", Iso(day)));
