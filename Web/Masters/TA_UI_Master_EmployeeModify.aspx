@@ -52,7 +52,7 @@
             <td><asp:DropDownList ID="ddl_City" runat="server" AppendDataBoundItems="true"><asp:ListItem Value="0" Text="-Select-" /></asp:DropDownList></td></tr>
         <tr><td><asp:Label ID="lbl_PhoneNumber" runat="server" /></td><td><asp:TextBox ID="txt_PhoneNo" runat="server" /></td></tr>
         <tr><td><asp:Label ID="lbl_MobileNumber" runat="server" /></td><td><asp:TextBox ID="txt_MobileNo" runat="server" /></td></tr>
-        <tr><td><asp:Label ID="lbl_EmailID" runat="server" /></td><td><asp:TextBox ID="txt_EmailID" runat="server" /></td></tr>
+        <tr><td><asp:Label ID="lbl_EmailID" runat="server" /></td><td><asp:TextBox ID="txt_EmailID" runat="server" onchange="employeeMailCheck(this, EmpID)" /></td></tr>
         <tr><td><asp:Label ID="lbl_PersonalMailID" runat="server" /></td><td><asp:TextBox ID="txt_PerEmailId" runat="server" /></td></tr>
         <tr><td><asp:Label ID="lbl_PassportNo" runat="server" /></td><td><asp:TextBox ID="txt_PassportNo" runat="server" /></td></tr>
         <tr><td><asp:Label ID="lbl_PassportexpiryDate" runat="server" /></td>
@@ -67,7 +67,7 @@
     <p><asp:Label ID="lblIndicateMandatoryFields" runat="server" /></p>
     <table>
         <tr><td><asp:Label ID="lbl_DateofJoining" runat="server" /></td><td><asp:TextBox ID="txt_doj" runat="server" /></td></tr>
-        <tr><td><asp:Label ID="lbl_CardNo" runat="server" /></td><td><asp:TextBox ID="txt_SwipeCardNo" runat="server" /></td></tr>
+        <tr><td><asp:Label ID="lbl_CardNo" runat="server" /></td><td><asp:TextBox ID="txt_SwipeCardNo" runat="server" onchange="employeeCardCheck(this, EmpID)" /></td></tr>
         <tr><td><asp:Label ID="lbl_Designation" runat="server" /></td>
             <td><asp:DropDownList ID="ddl_Designation" runat="server" AppendDataBoundItems="true"><asp:ListItem Value="-Select-" Text="-Select-" /></asp:DropDownList></td></tr>
         <tr><td><asp:Label ID="lblDesigEffectiveDate" runat="server" /></td><td><asp:TextBox ID="txt_DesigEffDate" runat="server" /></td></tr>

@@ -4,11 +4,14 @@ namespace Web.Tests;
 
 /// <summary>
 /// The employee add and modify pages (M01): each label beside its box, the sections the code shows
-/// and hides holding their controls (issue 33), and the modify page's card and e-mail checks.
+/// and hides holding their controls (issue 33); on modify, the card and e-mail checks and the policy
+/// rows that can't be fetched. M01B1 (a row with no end date, card CM01B1) comes from Data/91_m01b.sql.
 /// </summary>
 public class M01bTests
 {
-    const string C = "ctl00_BodyContentPH_";
+    const string C = "ctl00_BodyContentPH_", P = "ctl00$BodyContentPH$";
+
+    static int Bella() => Convert.ToInt32(Db.Scalar("SELECT Employee_Id FROM TA_Tbl_Employee WHERE Employee_Code_Id = 'M01B1'"));
 
     [PageFact("Masters/TA_UI_Master_EmployeeModify.aspx")]
     public void M01_Add_and_modify_pages_show_each_label_beside_its_box()
@@ -24,5 +27,20 @@ public class M01bTests
             Assert.Matches("id=\"" + C + "divlblEntrance\"[^>]*><span id=\"" + C + "lbl_EntranceName\"", html);
             Assert.Matches("id=\"" + C + "divPenalty\"[^>]*><input id=\"" + C + "rbtnDisruptive\"", html);
         }
+    }
+
+    [PageFact("Masters/AjaxEmpSwipeCardValid.aspx")]
+    public void M01_Modify_checks_the_card_and_e_mail_against_the_other_employees()
+    {
+        using var site = Y031Tests.SignIn("admin", "admin@123");
+        int bella = Bella();
+        var html = site.Get("Masters/TA_UI_Master_EmployeeModify.aspx?Emp_Id=" + bella);
+        Assert.Contains("onchange=\"employeeCardCheck(this, EmpID)\"", html);
+        Assert.Contains("onchange=\"employeeMailCheck(this, EmpID)\"", html);
+        Assert.Contains("var EmpID=" + bella, html);
+        // The card box's check (Modify, her id): M01MOD's card is refused, her own let through.
+        string Card(string card) => site.Ajax($"Masters/AjaxEmpSwipeCardValid.aspx?inType=Modify&AutoID={bella}&EmpSwipeCard={card}");
+        Assert.Equal("Fail", Card("CM01MOD"));
+        Assert.Equal("Success", Card("CM01B1"));
     }
 }
