@@ -224,10 +224,11 @@ function removeRowModify(policyId, button, empId) {
 }
 
 // Modify: the stored rows (type 1) as editable rows, their dates in hdf_Policy ("MappedPolicy@~%"
-// and read-only rows once a year is closed). Their days per leave type are kept for the save at once.
+// and read-only rows once a year is closed, or when they can't be fetched: the save leaves the stored
+// rows alone). Their days per leave type are kept for the save at once.
 function ajaxLeavePolicyMod(empId, type, error) {
     employeeGet('LeavePolicy_RemoteModify.aspx?type=' + type + '&EmpID=' + empId, function (text, status) {
-        if (status !== 200) { alert(error); return; }
+        if (status !== 200) { alert(error); employeeField('hdf_Policy').value = 'MappedPolicy@~%'; return; }
         var parts = text.split('~#~'), div = document.getElementById('divLeavePolicy');
         div.innerHTML = parts[0];
         if (!document.getElementById('div_LeavePolicydetails')) div.insertAdjacentHTML('beforeend', '<div id="div_LeavePolicydetails"></div>');

@@ -43,4 +43,22 @@ public class M01bTests
         Assert.Equal("Fail", Card("CM01MOD"));
         Assert.Equal("Success", Card("CM01B1"));
     }
+
+    [PageFact("Masters/LeavePolicy_RemoteModify.aspx")]
+    public void M01_Modify_keeps_the_policy_rows_it_could_not_fetch()
+    {
+        using var site = Y031Tests.SignIn("admin", "admin@123");
+        int bella = Bella();
+        var page = "Masters/TA_UI_Master_EmployeeModify.aspx?Emp_Id=" + bella;
+        site.Get(page);
+        Assert.DoesNotContain("~#~", site.Ajax("Masters/LeavePolicy_RemoteModify.aspx?type=1&EmpID=" + bella));
+        // The script then leaves hdf_Policy as the save's marker, and a save of her middle name keeps the row.
+        Assert.Contains("alert(error); employeeField('hdf_Policy').value = 'MappedPolicy@~%';", site.Ajax("Masters/TA_UI_Master_Employee.js"));
+        M019Tests.WithFileSources(() => site.PostMultipart(page, null, new Dictionary<string, string>
+        {
+            [P + "hdf_Policy"] = "MappedPolicy@~%", [P + "txt_MiddleName"] = "Kept", [P + "hdf_orgLevel"] = "8911", ["__EVENTTARGET"] = P + "ImageButton3",
+        }));
+        Assert.Contains("Employee Modified successfully", site.Text);
+        Assert.Equal(1L, Db.Scalar("SELECT count(*) FROM TA_Tbl_EmpLeavePolicy p JOIN TA_Tbl_Employee e USING (Employee_Id) WHERE e.Employee_MiddleName = 'Kept'"));
+    }
 }
