@@ -4,18 +4,14 @@
     <asp:Label ID="lbl_HeaderLeavePolicy" runat="server" />
     <asp:SiteMapPath ID="site" runat="server" />
     <asp:Label ID="lbl_IndicatesMandatoryFields" runat="server" />
-    <asp:Label ID="lblCompany" runat="server" />
-    <asp:Label ID="lblSelectedCompany" runat="server" />
-    <asp:Label ID="lbl_PolicyName" runat="server" />
-    <asp:TextBox ID="txt_PolicyName" runat="server" />
-    <asp:Label ID="lblEmpCategory" runat="server" />
-    <asp:Label ID="lblSelectedCategory" runat="server" />
-    <asp:Label ID="lblEmpType" runat="server" />
-    <asp:Label ID="lblSelectedType" runat="server" />
-    <asp:Label ID="lblGender" runat="server" />
-    <asp:Label ID="lblSelectedGender" runat="server" />
-    <asp:Label ID="lblReligion" runat="server" />
-    <asp:Label ID="lblSelectedReligion" runat="server" />
+    <table>
+        <tr><td><asp:Label ID="lblCompany" runat="server" /></td><td><asp:Label ID="lblSelectedCompany" runat="server" /></td></tr>
+        <tr><td><asp:Label ID="lbl_PolicyName" runat="server" /></td><td><asp:TextBox ID="txt_PolicyName" runat="server" /></td></tr>
+        <tr><td><asp:Label ID="lblEmpCategory" runat="server" /></td><td><asp:Label ID="lblSelectedCategory" runat="server" /></td></tr>
+        <tr><td><asp:Label ID="lblEmpType" runat="server" /></td><td><asp:Label ID="lblSelectedType" runat="server" /></td></tr>
+        <tr><td><asp:Label ID="lblGender" runat="server" /></td><td><asp:Label ID="lblSelectedGender" runat="server" /></td></tr>
+        <tr><td><asp:Label ID="lblReligion" runat="server" /></td><td><asp:Label ID="lblSelectedReligion" runat="server" /></td></tr>
+    </table>
     <asp:LinkButton ID="btn_View" runat="server" OnClick="btn_View_Click" />
     <asp:Label ID="lbl_LeaveConfi" runat="server" />
     <div id="PH_DynmCtrlDiv" runat="server"><asp:Panel ID="PH_DynmCtrl" runat="server" /></div>
