@@ -6,40 +6,37 @@
         function SetAlertCheckDate() { }
     </script>
     <asp:HiddenField ID="Hidden1" runat="server" />
-    <asp:Button ID="IDTest1" runat="server" OnClick="IDTest1_Click" />
-    <asp:PlaceHolder ID="PlaceHolderMovementsEntry" runat="server"></asp:PlaceHolder>
-    <asp:RequiredFieldValidator ID="RequiredFieldValidator1" runat="server" ControlToValidate="ddlShift" EnableClientScript="false" />
-    <asp:LinkButton ID="btnBack" runat="server" OnClick="btnBack_Click" />
-    <asp:LinkButton ID="btnSave" runat="server" OnClick="btnSave_Click" />
-    <asp:LinkButton ID="btn_View" runat="server" CommandName="View" OnClick="btn_View_Click" />
-    <asp:DropDownList ID="ddlDesignation" runat="server" AppendDataBoundItems="true"><asp:ListItem Value="0">All</asp:ListItem></asp:DropDownList>
-    <asp:DropDownList ID="ddlEmpCatagory" runat="server" AppendDataBoundItems="true"><asp:ListItem Value="0">Select</asp:ListItem></asp:DropDownList>
-    <asp:DropDownList ID="ddlEmpType" runat="server" AppendDataBoundItems="true"><asp:ListItem Value="0">Select</asp:ListItem></asp:DropDownList>
-    <asp:DropDownList ID="ddlGender" runat="server" AppendDataBoundItems="true"><asp:ListItem Value="Both">Both</asp:ListItem><asp:ListItem Value="Male">Male</asp:ListItem><asp:ListItem Value="Female">Female</asp:ListItem></asp:DropDownList>
-    <asp:DropDownList ID="ddlShift" runat="server" AppendDataBoundItems="true"></asp:DropDownList>
-    <div id="divEmployeeDetails" runat="server"></div>
     <asp:HiddenField ID="hdnCompanyId1" runat="server" />
     <asp:HiddenField ID="hdnReportFilters" runat="server" />
-    <asp:Label ID="lblDesignation" runat="server" />
-    <asp:Label ID="lblEmpCategory" runat="server" />
-    <asp:Label ID="lblEmpSwipe" runat="server" />
-    <asp:Label ID="lblEmpType" runat="server" />
-    <asp:Label ID="lblEmployeeId" runat="server" />
-    <asp:Label ID="lblEmployeeInOut" runat="server" />
-    <asp:Label ID="lblEmployeeName" runat="server" />
-    <asp:Label ID="lblFrom" runat="server" />
-    <asp:Label ID="lblGender" runat="server" />
-    <asp:Label ID="lblShift" runat="server" />
-    <asp:Label ID="lblTimePeriod" runat="server" />
-    <asp:Label ID="lblTo" runat="server" />
-    <asp:RequiredFieldValidator ID="reqFromDate" runat="server" ControlToValidate="txtFromDate" EnableClientScript="false" />
-    <asp:RequiredFieldValidator ID="reqToDate" runat="server" ControlToValidate="txtToDate" EnableClientScript="false" />
-    <asp:TextBox ID="txtEmployeeId" runat="server" />
-    <asp:TextBox ID="txtEmployeeName" runat="server" />
-    <asp:TextBox ID="txtFromDate" runat="server" />
-    <asp:TextBox ID="txtSwipeCard" runat="server" />
-    <asp:TextBox ID="txtToDate" runat="server" />
-    <asp:CustomValidator ID="cvFromDate" runat="server" ControlToValidate="txtFromDate" OnServerValidate="ValidateFromDate" />
-    <asp:CustomValidator ID="cvToDate" runat="server" ControlToValidate="txtToDate" OnServerValidate="ValidateToDate" />
-    <asp:CustomValidator ID="cvCompareDate" runat="server" ControlToValidate="txtToDate" OnServerValidate="CompareDate" />
+    <h3><asp:Label ID="lblEmployeeInOut" runat="server" /></h3>
+    <table>
+        <tr><td colspan="2"><asp:PlaceHolder ID="PlaceHolderMovementsEntry" runat="server"></asp:PlaceHolder></td></tr>
+        <tr><td colspan="2"><div id="divEmployeeDetails" runat="server"><table>
+            <tr><td><asp:Label ID="lblEmployeeId" runat="server" /></td><td><asp:TextBox ID="txtEmployeeId" runat="server" /></td></tr>
+            <tr><td><asp:Label ID="lblEmployeeName" runat="server" /></td><td><asp:TextBox ID="txtEmployeeName" runat="server" /></td></tr>
+        </table></div></td></tr>
+        <tr><td><asp:Label ID="lblEmpSwipe" runat="server" /></td><td><asp:TextBox ID="txtSwipeCard" runat="server" /></td></tr>
+        <tr><td><asp:Label ID="lblEmpCategory" runat="server" /></td>
+            <td><asp:DropDownList ID="ddlEmpCatagory" runat="server" AppendDataBoundItems="true"><asp:ListItem Value="0">Select</asp:ListItem></asp:DropDownList></td></tr>
+        <tr><td><asp:Label ID="lblEmpType" runat="server" /></td>
+            <td><asp:DropDownList ID="ddlEmpType" runat="server" AppendDataBoundItems="true"><asp:ListItem Value="0">Select</asp:ListItem></asp:DropDownList></td></tr>
+        <tr><td><asp:Label ID="lblDesignation" runat="server" /></td>
+            <td><asp:DropDownList ID="ddlDesignation" runat="server" AppendDataBoundItems="true"><asp:ListItem Value="0">All</asp:ListItem></asp:DropDownList></td></tr>
+        <tr><td><asp:Label ID="lblGender" runat="server" /></td>
+            <td><asp:DropDownList ID="ddlGender" runat="server" AppendDataBoundItems="true"><asp:ListItem Value="Both">Both</asp:ListItem><asp:ListItem Value="Male">Male</asp:ListItem><asp:ListItem Value="Female">Female</asp:ListItem></asp:DropDownList></td></tr>
+        <tr><td><asp:Label ID="lblShift" runat="server" /></td><td><asp:DropDownList ID="ddlShift" runat="server" AppendDataBoundItems="true"></asp:DropDownList>
+            <asp:RequiredFieldValidator ID="RequiredFieldValidator1" runat="server" ControlToValidate="ddlShift" EnableClientScript="false" /></td></tr>
+        <tr><td colspan="2"><asp:Label ID="lblTimePeriod" runat="server" /></td></tr>
+        <tr><td><asp:Label ID="lblFrom" runat="server" /></td><td><asp:TextBox ID="txtFromDate" runat="server" />
+            <asp:RequiredFieldValidator ID="reqFromDate" runat="server" ControlToValidate="txtFromDate" EnableClientScript="false" />
+            <asp:CustomValidator ID="cvFromDate" runat="server" ControlToValidate="txtFromDate" OnServerValidate="ValidateFromDate" /></td></tr>
+        <tr><td><asp:Label ID="lblTo" runat="server" /></td><td><asp:TextBox ID="txtToDate" runat="server" />
+            <asp:RequiredFieldValidator ID="reqToDate" runat="server" ControlToValidate="txtToDate" EnableClientScript="false" />
+            <asp:CustomValidator ID="cvToDate" runat="server" ControlToValidate="txtToDate" OnServerValidate="ValidateToDate" />
+            <asp:CustomValidator ID="cvCompareDate" runat="server" ControlToValidate="txtToDate" OnServerValidate="CompareDate" /></td></tr>
+    </table>
+    <asp:LinkButton ID="btn_View" runat="server" CommandName="View" OnClick="btn_View_Click" />
+    <asp:LinkButton ID="btnSave" runat="server" OnClick="btnSave_Click" Visible="false" />
+    <asp:LinkButton ID="btnBack" runat="server" OnClick="btnBack_Click" Visible="false" />
+    <asp:Button ID="IDTest1" runat="server" OnClick="IDTest1_Click" />
 </asp:Content>

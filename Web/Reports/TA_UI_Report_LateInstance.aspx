@@ -8,53 +8,59 @@
         function GethiddenValue() { }
     </script>
     <asp:SiteMapPath ID="site" runat="server" Visible="false" />
-    <div id="conHeader" runat="server"><h3><asp:Label ID="lblLateEntryReport" runat="server" /></h3></div>
-    <asp:PlaceHolder ID="PlaceHolderLateEntry" runat="server"><uc:OrganizationLevels ID="ucOrganizationLevel" runat="server" /></asp:PlaceHolder>
-    <div id="divEmployeeDetails" runat="server"><asp:Label ID="lblEmployeeId" runat="server" /> <asp:Label ID="lblEmployeeName" runat="server" /> <asp:TextBox ID="txtEmployeeId" runat="server" /> <asp:TextBox ID="txtEmployeeName" runat="server" /></div>
-    <asp:DropDownList ID="ddlDesignation" runat="server" AppendDataBoundItems="true"><asp:ListItem Value="0">All</asp:ListItem></asp:DropDownList>
-    <asp:DropDownList ID="ddlEmpCatagory" runat="server" AppendDataBoundItems="true"><asp:ListItem Value="0">Select</asp:ListItem></asp:DropDownList>
-    <asp:DropDownList ID="ddlEmpType" runat="server" AppendDataBoundItems="true"><asp:ListItem Value="0">Select</asp:ListItem></asp:DropDownList>
-    <asp:DropDownList ID="ddlGender" runat="server"><asp:ListItem Value="Both">Both</asp:ListItem><asp:ListItem Value="Male">Male</asp:ListItem><asp:ListItem Value="Female">Female</asp:ListItem></asp:DropDownList>
-    <asp:DropDownList ID="ddlShift" runat="server" />
     <asp:HiddenField ID="Hidden1" runat="server" />
-    <asp:Label ID="lblDesignation" runat="server" />
-    <asp:Label ID="lblEmpCategory" runat="server" />
-    <asp:Label ID="lblEmpType" runat="server" />
-    <asp:Label ID="lblExceptionHrs" runat="server" />
+    <div id="conHeader" runat="server"><h3><asp:Label ID="lblLateEntryReport" runat="server" /></h3></div>
     <asp:Label ID="lblFilter" runat="server" />
-    <asp:Label ID="lblGender" runat="server" />
-    <asp:Label ID="lblReportType" runat="server" />
-    <asp:Label ID="lblShift" runat="server" />
-    <asp:RadioButton ID="rbtAll" runat="server" GroupName="Group_Type" />
-    <asp:RadioButton ID="rbtEarlyEntry" runat="server" GroupName="Group_Type" />
-    <asp:RadioButton ID="rbtEarlyExit" runat="server" GroupName="Group_Type" />
-    <asp:RadioButton ID="rbtGraphReport" runat="server" GroupName="ReportKind" />
-    <asp:RadioButton ID="rbtLateExit" runat="server" GroupName="Group_Type" />
-    <asp:RadioButton ID="rbtlatein" runat="server" GroupName="Group_Type" Checked="true" />
-    <asp:RadioButton ID="rbtNormalReport" runat="server" GroupName="ReportKind" Checked="true" />
-    <div id="ReportType" runat="server"></div>
-    <div id="ReportType1" runat="server"></div>
-    <asp:RequiredFieldValidator ID="RequiredFieldValidator1" runat="server" ControlToValidate="ddlShift" EnableClientScript="false" />
-    <asp:TextBox ID="txtMinExceptionHours" runat="server" />
-    <asp:TextBox ID="txtSwipeCard" runat="server" />
-    <div id="divdateTime" runat="server">
-        <asp:Label ID="lblDateFilter" runat="server" />
-        <asp:Label ID="lblFrom" runat="server" />
-        <asp:Label ID="lblTimePeriod" runat="server" />
-        <asp:Label ID="lblTo" runat="server" />
-        <asp:RadioButton ID="rbCustom" runat="server" GroupName="DateFilter" Checked="true" />
-        <asp:RadioButton ID="rbpreviousMonth" runat="server" GroupName="DateFilter" />
-        <asp:RadioButton ID="rbpreviousweek" runat="server" GroupName="DateFilter" />
-        <asp:RadioButton ID="rbThisMonth" runat="server" GroupName="DateFilter" />
-        <asp:RadioButton ID="rbThisweek" runat="server" GroupName="DateFilter" />
-        <asp:RequiredFieldValidator ID="reqFromDate" runat="server" ControlToValidate="txtFromDate" EnableClientScript="false" />
-        <asp:RequiredFieldValidator ID="reqToDate" runat="server" ControlToValidate="txtToDate" EnableClientScript="false" />
-        <asp:TextBox ID="txtFromDate" runat="server" />
-        <asp:TextBox ID="txtToDate" runat="server" />
-        <asp:CustomValidator ID="cvFromDate" runat="server" ControlToValidate="txtFromDate" OnServerValidate="ValidateFromDate" />
-        <asp:CustomValidator ID="cvToDate" runat="server" ControlToValidate="txtToDate" OnServerValidate="ValidateToDate" />
-        <asp:CustomValidator ID="cvCompareDate" runat="server" ControlToValidate="txtToDate" OnServerValidate="CompareDate" />
+    <table>
+        <tr><td colspan="2"><asp:PlaceHolder ID="PlaceHolderLateEntry" runat="server"><uc:OrganizationLevels ID="ucOrganizationLevel" runat="server" /></asp:PlaceHolder></td></tr>
+        <tr><td colspan="2"><div id="divEmployeeDetails" runat="server"><table>
+            <tr><td><asp:Label ID="lblEmployeeId" runat="server" /></td><td><asp:TextBox ID="txtEmployeeId" runat="server" /></td></tr>
+            <tr><td><asp:Label ID="lblEmployeeName" runat="server" /></td><td><asp:TextBox ID="txtEmployeeName" runat="server" /></td></tr>
+        </table></div></td></tr>
+        <tr><td></td><td><asp:TextBox ID="txtSwipeCard" runat="server" /></td></tr>
+        <tr><td><asp:Label ID="lblEmpCategory" runat="server" /></td>
+            <td><asp:DropDownList ID="ddlEmpCatagory" runat="server" AppendDataBoundItems="true"><asp:ListItem Value="0">Select</asp:ListItem></asp:DropDownList></td></tr>
+        <tr><td><asp:Label ID="lblEmpType" runat="server" /></td>
+            <td><asp:DropDownList ID="ddlEmpType" runat="server" AppendDataBoundItems="true"><asp:ListItem Value="0">Select</asp:ListItem></asp:DropDownList></td></tr>
+        <tr><td><asp:Label ID="lblDesignation" runat="server" /></td>
+            <td><asp:DropDownList ID="ddlDesignation" runat="server" AppendDataBoundItems="true"><asp:ListItem Value="0">All</asp:ListItem></asp:DropDownList></td></tr>
+        <tr><td><asp:Label ID="lblGender" runat="server" /></td>
+            <td><asp:DropDownList ID="ddlGender" runat="server"><asp:ListItem Value="Both">Both</asp:ListItem><asp:ListItem Value="Male">Male</asp:ListItem><asp:ListItem Value="Female">Female</asp:ListItem></asp:DropDownList></td></tr>
+        <tr><td><asp:Label ID="lblShift" runat="server" /></td><td><asp:DropDownList ID="ddlShift" runat="server" />
+            <asp:RequiredFieldValidator ID="RequiredFieldValidator1" runat="server" ControlToValidate="ddlShift" EnableClientScript="false" /></td></tr>
+        <tr><td colspan="2"><div id="ReportType" runat="server"><table>
+            <tr><td><asp:Label ID="lblReportType" runat="server" /></td><td>
+                <asp:RadioButton ID="rbtAll" runat="server" GroupName="Group_Type" />
+                <asp:RadioButton ID="rbtlatein" runat="server" GroupName="Group_Type" Checked="true" />
+                <asp:RadioButton ID="rbtEarlyExit" runat="server" GroupName="Group_Type" />
+                <asp:RadioButton ID="rbtEarlyEntry" runat="server" GroupName="Group_Type" />
+                <asp:RadioButton ID="rbtLateExit" runat="server" GroupName="Group_Type" /></td></tr>
+        </table></div></td></tr>
+        <tr><td colspan="2"><div id="ReportType1" runat="server"><table>
+            <tr><td><asp:Label ID="lblExceptionHrs" runat="server" /></td><td><asp:TextBox ID="txtMinExceptionHours" runat="server" /></td></tr>
+        </table></div></td></tr>
+        <tr><td colspan="2"><div id="divdateTime" runat="server"><table>
+            <tr><td><asp:Label ID="lblTimePeriod" runat="server" /></td><td><asp:Label ID="lblDateFilter" runat="server" />
+                <asp:RadioButton ID="rbCustom" runat="server" GroupName="DateFilter" Checked="true" />
+                <asp:RadioButton ID="rbThisweek" runat="server" GroupName="DateFilter" />
+                <asp:RadioButton ID="rbThisMonth" runat="server" GroupName="DateFilter" />
+                <asp:RadioButton ID="rbpreviousweek" runat="server" GroupName="DateFilter" />
+                <asp:RadioButton ID="rbpreviousMonth" runat="server" GroupName="DateFilter" /></td></tr>
+            <tr><td><asp:Label ID="lblFrom" runat="server" /></td><td><asp:TextBox ID="txtFromDate" runat="server" />
+                <asp:RequiredFieldValidator ID="reqFromDate" runat="server" ControlToValidate="txtFromDate" EnableClientScript="false" />
+                <asp:CustomValidator ID="cvFromDate" runat="server" ControlToValidate="txtFromDate" OnServerValidate="ValidateFromDate" /></td></tr>
+            <tr><td><asp:Label ID="lblTo" runat="server" /></td><td><asp:TextBox ID="txtToDate" runat="server" />
+                <asp:RequiredFieldValidator ID="reqToDate" runat="server" ControlToValidate="txtToDate" EnableClientScript="false" />
+                <asp:CustomValidator ID="cvToDate" runat="server" ControlToValidate="txtToDate" OnServerValidate="ValidateToDate" />
+                <asp:CustomValidator ID="cvCompareDate" runat="server" ControlToValidate="txtToDate" OnServerValidate="CompareDate" /></td></tr>
+        </table></div></td></tr>
+    </table>
+    <div id="trView" runat="server">
+        <asp:RadioButton ID="rbtNormalReport" runat="server" GroupName="ReportKind" Checked="true" />
+        <asp:RadioButton ID="rbtGraphReport" runat="server" GroupName="ReportKind" />
+        <asp:LinkButton ID="btn_View" runat="server" OnClick="btn_View_Click" />
+        <asp:LinkButton ID="btn_Export" runat="server" OnClick="btn_Export_Click" />
     </div>
-    <div id="trView" runat="server"><asp:LinkButton ID="btn_Export" runat="server" OnClick="btn_Export_Click" /> <asp:LinkButton ID="btn_View" runat="server" OnClick="btn_View_Click" /> <asp:Button ID="IDTest1" runat="server" /></div>
-    <div id="trSave" runat="server"><asp:LinkButton ID="btnBack" runat="server" OnClick="btnBack_Click" /> <asp:LinkButton ID="btnSave" runat="server" OnClick="btnSave_Click" /></div>
+    <div id="trSave" runat="server"><asp:LinkButton ID="btnSave" runat="server" OnClick="btnSave_Click" /> <asp:LinkButton ID="btnBack" runat="server" OnClick="btnBack_Click" /></div>
+    <asp:Button ID="IDTest1" runat="server" />
 </asp:Content>

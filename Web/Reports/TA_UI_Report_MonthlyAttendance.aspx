@@ -1,72 +1,66 @@
 <%@ Page Language="C#" AutoEventWireup="true" CodeBehind="TA_UI_Report_MonthlyAttendance.aspx.cs" Inherits="Reports_TA_UI_Report_MonthlyAttendance" MasterPageFile="~/App_Master/TimeCheck.master" %>
 <%@ Register Assembly="DevExpress.Web" Namespace="DevExpress.Web" TagPrefix="dx" %>
 <asp:Content ID="Content1" ContentPlaceHolderID="BodyContentPH" runat="server">
-    <dx:ASPxGridViewExporter ID="ASPxGridViewExporter1" runat="server" GridViewID="gvData" />
-    <asp:HiddenField ID="Hidden1" runat="server" />
-    <asp:PlaceHolder ID="PlaceHolderMonthlyAttendance" runat="server" />
-    <asp:LinkButton ID="btnBack" runat="server" OnClick="btnBack_Click" />
-    <asp:LinkButton ID="btnCustWindow" runat="server" />
-    <asp:LinkButton ID="btnSave" runat="server" OnClick="btnSave_Click" />
-    <asp:LinkButton ID="btn_Export" runat="server" OnClick="btn_Export_Click" />
-    <asp:LinkButton ID="btn_View" runat="server" OnClick="btn_View_Click" />
-    <div id="conHeader" runat="server"></div>
-    <asp:DropDownList ID="ddlDataLoading" runat="server"><asp:ListItem Value="0">All</asp:ListItem></asp:DropDownList>
-    <asp:DropDownList ID="ddlDesignation" runat="server" AppendDataBoundItems="true"><asp:ListItem Value="0">All</asp:ListItem></asp:DropDownList>
-    <asp:DropDownList ID="ddlEmpCatagory" runat="server" AppendDataBoundItems="true"><asp:ListItem Value="0">Select</asp:ListItem></asp:DropDownList>
-    <asp:DropDownList ID="ddlEmpType" runat="server" AppendDataBoundItems="true"><asp:ListItem Value="0">Select</asp:ListItem></asp:DropDownList>
-    <asp:DropDownList ID="ddlGender" runat="server"><asp:ListItem Value="Both">Both</asp:ListItem><asp:ListItem Value="Male">Male</asp:ListItem><asp:ListItem Value="Female">Female</asp:ListItem></asp:DropDownList>
-    <asp:DropDownList ID="ddlShift" runat="server" AppendDataBoundItems="true"></asp:DropDownList>
-    <div id="divCustom" runat="server"></div>
-    <div id="divEmployeeDetails" runat="server"></div>
-    <div id="divProduct" runat="server"></div>
-    <div id="divdateTime" runat="server"></div>
-    <div id="divproducts" runat="server"></div>
-    <dx:ASPxGridView ID="gvData" runat="server" OnHtmlDataCellPrepared="gvData_HtmlDataCellPrepared" OnCustomCallback="gvData_CustomCallback" />
-    <asp:HiddenField ID="hdnRemve" runat="server" />
-    <asp:Label ID="lblDataloading" runat="server" />
-    <asp:Label ID="lblDateFilter" runat="server" />
-    <asp:Label ID="lblDesignation" runat="server" />
-    <asp:Label ID="lblEmpCategory" runat="server" />
-    <asp:Label ID="lblEmpSwipe" runat="server" />
-    <asp:Label ID="lblEmpType" runat="server" />
-    <asp:Label ID="lblEmployeeId" runat="server" />
-    <asp:Label ID="lblEmployeeName" runat="server" />
-    <asp:Label ID="lblFilter" runat="server" />
-    <asp:Label ID="lblFrom" runat="server" />
-    <asp:Label ID="lblGender" runat="server" />
-    <asp:Label ID="lblMinimumWorkHours" runat="server" />
-    <asp:Label ID="lblMonthlyAttendanceReport" runat="server" />
-    <asp:Label ID="lblReportType" runat="server" />
-    <asp:Label ID="lblShift" runat="server" />
-    <asp:Label ID="lblTimePeriod" runat="server" />
-    <asp:Label ID="lblTo" runat="server" />
-    <asp:Label ID="lblmanual" runat="server" />
-    <asp:LinkButton ID="lnbtnClear" runat="server" OnClick="lnbtnClear_Click" />
-    <asp:LinkButton ID="lnkbtnCSV" runat="server" />
-    <asp:LinkButton ID="lnkbtnCollapse" runat="server" />
-    <asp:LinkButton ID="lnkbtnExpand" runat="server" />
-    <asp:LinkButton ID="lnkbtnGrid" runat="server" OnClick="lnkbtnGrid_Click" />
-    <asp:LinkButton ID="lnkbtnpdf" runat="server" />
-    <asp:LinkButton ID="lnktbnexcel" runat="server" />
-    <asp:RadioButton ID="rbCustom" runat="server" GroupName="DateFilter" Checked="true" />
-    <asp:RadioButtonList ID="rbReportType" runat="server" OnSelectedIndexChanged="rbReportType_SelectedIndexChanged" AutoPostBack="true"><asp:ListItem Value="0" Selected="true">0</asp:ListItem><asp:ListItem Value="1">1</asp:ListItem><asp:ListItem Value="2">2</asp:ListItem><asp:ListItem Value="3">3</asp:ListItem><asp:ListItem Value="4">4</asp:ListItem></asp:RadioButtonList>
-    <asp:RadioButton ID="rbThisMonth" runat="server" GroupName="DateFilter" />
-    <asp:RadioButton ID="rbThisweek" runat="server" GroupName="DateFilter" />
-    <asp:RadioButton ID="rbpreviousMonth" runat="server" GroupName="DateFilter" />
-    <asp:RadioButton ID="rbpreviousweek" runat="server" GroupName="DateFilter" />
-    <asp:RadioButtonList ID="rdbtnReport" runat="server"><asp:ListItem Value="0" Selected="true">Standard</asp:ListItem><asp:ListItem Value="1">Customized</asp:ListItem></asp:RadioButtonList>
-    <asp:RequiredFieldValidator ID="reqFromDate" runat="server" ControlToValidate="txtFromDate" EnableClientScript="false" />
-    <asp:RequiredFieldValidator ID="reqToDate" runat="server" ControlToValidate="txtToDate" EnableClientScript="false" />
     <asp:SiteMapPath ID="site" runat="server" Visible="false" />
-    <div id="trSave" runat="server"></div>
-    <div id="trView" runat="server"></div>
-    <asp:TextBox ID="txtEmployeeId" runat="server" />
-    <asp:TextBox ID="txtEmployeeName" runat="server" />
-    <asp:TextBox ID="txtFromDate" runat="server" />
-    <asp:TextBox ID="txtMinWorkHours" runat="server" />
-    <asp:TextBox ID="txtSwipeCard" runat="server" />
-    <asp:TextBox ID="txtToDate" runat="server" />
-    <asp:CustomValidator ID="cvFromDate" runat="server" EnableClientScript="false" OnServerValidate="ValidateFromDate" />
-    <asp:CustomValidator ID="cvToDate" runat="server" EnableClientScript="false" OnServerValidate="ValidateToDate" />
-    <asp:CustomValidator ID="cvCompareDate" runat="server" EnableClientScript="false" OnServerValidate="CompareDate" />
+    <asp:HiddenField ID="Hidden1" runat="server" />
+    <asp:HiddenField ID="hdnRemve" runat="server" />
+    <div id="conHeader" runat="server"><h3><asp:Label ID="lblMonthlyAttendanceReport" runat="server" /></h3></div>
+    <asp:Label ID="lblFilter" runat="server" />
+    <table>
+        <tr><td colspan="2"><asp:PlaceHolder ID="PlaceHolderMonthlyAttendance" runat="server" /></td></tr>
+        <tr><td colspan="2"><div id="divEmployeeDetails" runat="server"><table>
+            <tr><td><asp:Label ID="lblEmployeeId" runat="server" /></td><td><asp:TextBox ID="txtEmployeeId" runat="server" /></td></tr>
+            <tr><td><asp:Label ID="lblEmployeeName" runat="server" /></td><td><asp:TextBox ID="txtEmployeeName" runat="server" /></td></tr>
+        </table></div></td></tr>
+        <tr><td><asp:Label ID="lblEmpSwipe" runat="server" /></td><td><asp:TextBox ID="txtSwipeCard" runat="server" /></td></tr>
+        <tr><td><asp:Label ID="lblEmpCategory" runat="server" /></td>
+            <td><asp:DropDownList ID="ddlEmpCatagory" runat="server" AppendDataBoundItems="true"><asp:ListItem Value="0">Select</asp:ListItem></asp:DropDownList></td></tr>
+        <tr><td><asp:Label ID="lblEmpType" runat="server" /></td>
+            <td><asp:DropDownList ID="ddlEmpType" runat="server" AppendDataBoundItems="true"><asp:ListItem Value="0">Select</asp:ListItem></asp:DropDownList></td></tr>
+        <tr><td><asp:Label ID="lblDesignation" runat="server" /></td>
+            <td><asp:DropDownList ID="ddlDesignation" runat="server" AppendDataBoundItems="true"><asp:ListItem Value="0">All</asp:ListItem></asp:DropDownList></td></tr>
+        <tr><td><asp:Label ID="lblGender" runat="server" /></td>
+            <td><asp:DropDownList ID="ddlGender" runat="server"><asp:ListItem Value="Both">Both</asp:ListItem><asp:ListItem Value="Male">Male</asp:ListItem><asp:ListItem Value="Female">Female</asp:ListItem></asp:DropDownList></td></tr>
+        <tr><td><asp:Label ID="lblShift" runat="server" /></td><td><asp:DropDownList ID="ddlShift" runat="server" AppendDataBoundItems="true"></asp:DropDownList></td></tr>
+        <tr><td><asp:Label ID="lblMinimumWorkHours" runat="server" /></td><td><asp:TextBox ID="txtMinWorkHours" runat="server" /></td></tr>
+        <tr><td><asp:Label ID="lblReportType" runat="server" /></td>
+            <td><asp:RadioButtonList ID="rbReportType" runat="server" OnSelectedIndexChanged="rbReportType_SelectedIndexChanged" AutoPostBack="true"><asp:ListItem Value="0" Selected="true">0</asp:ListItem><asp:ListItem Value="1">1</asp:ListItem><asp:ListItem Value="2">2</asp:ListItem><asp:ListItem Value="3">3</asp:ListItem><asp:ListItem Value="4">4</asp:ListItem></asp:RadioButtonList></td></tr>
+        <tr><td><asp:Label ID="lblDataloading" runat="server" /></td><td><asp:DropDownList ID="ddlDataLoading" runat="server"><asp:ListItem Value="0">All</asp:ListItem></asp:DropDownList></td></tr>
+        <tr><td colspan="2"><div id="divCustom" runat="server"><asp:RadioButtonList ID="rdbtnReport" runat="server"><asp:ListItem Value="0" Selected="true">Standard</asp:ListItem><asp:ListItem Value="1">Customized</asp:ListItem></asp:RadioButtonList></div></td></tr>
+        <tr><td colspan="2"><div id="divProduct" runat="server"></div><div id="divproducts" runat="server"></div></td></tr>
+        <tr><td colspan="2"><div id="divdateTime" runat="server"><table>
+            <tr><td><asp:Label ID="lblTimePeriod" runat="server" /></td><td><asp:Label ID="lblDateFilter" runat="server" />
+                <asp:RadioButton ID="rbCustom" runat="server" GroupName="DateFilter" Checked="true" />
+                <asp:RadioButton ID="rbThisweek" runat="server" GroupName="DateFilter" />
+                <asp:RadioButton ID="rbThisMonth" runat="server" GroupName="DateFilter" />
+                <asp:RadioButton ID="rbpreviousweek" runat="server" GroupName="DateFilter" />
+                <asp:RadioButton ID="rbpreviousMonth" runat="server" GroupName="DateFilter" /></td></tr>
+            <tr><td><asp:Label ID="lblFrom" runat="server" /></td><td><asp:TextBox ID="txtFromDate" runat="server" />
+                <asp:RequiredFieldValidator ID="reqFromDate" runat="server" ControlToValidate="txtFromDate" EnableClientScript="false" />
+                <asp:CustomValidator ID="cvFromDate" runat="server" EnableClientScript="false" OnServerValidate="ValidateFromDate" /></td></tr>
+            <tr><td><asp:Label ID="lblTo" runat="server" /></td><td><asp:TextBox ID="txtToDate" runat="server" />
+                <asp:RequiredFieldValidator ID="reqToDate" runat="server" ControlToValidate="txtToDate" EnableClientScript="false" />
+                <asp:CustomValidator ID="cvToDate" runat="server" EnableClientScript="false" OnServerValidate="ValidateToDate" />
+                <asp:CustomValidator ID="cvCompareDate" runat="server" EnableClientScript="false" OnServerValidate="CompareDate" /></td></tr>
+        </table></div></td></tr>
+    </table>
+    <div id="trView" runat="server">
+        <asp:LinkButton ID="btn_View" runat="server" OnClick="btn_View_Click" />
+        <asp:LinkButton ID="btn_Export" runat="server" OnClick="btn_Export_Click" />
+        <asp:LinkButton ID="lnkbtnGrid" runat="server" OnClick="lnkbtnGrid_Click" />
+    </div>
+    <div id="trSave" runat="server">
+        <asp:LinkButton ID="btnSave" runat="server" OnClick="btnSave_Click" />
+        <asp:LinkButton ID="btnBack" runat="server" OnClick="btnBack_Click" />
+    </div>
+    <asp:Label ID="lblmanual" runat="server" />
+    <asp:LinkButton ID="btnCustWindow" runat="server" />
+    <asp:LinkButton ID="lnkbtnExpand" runat="server" />
+    <asp:LinkButton ID="lnkbtnCollapse" runat="server" />
+    <asp:LinkButton ID="lnktbnexcel" runat="server" />
+    <asp:LinkButton ID="lnkbtnpdf" runat="server" />
+    <asp:LinkButton ID="lnkbtnCSV" runat="server" />
+    <asp:LinkButton ID="lnbtnClear" runat="server" OnClick="lnbtnClear_Click" />
+    <dx:ASPxGridView ID="gvData" runat="server" OnHtmlDataCellPrepared="gvData_HtmlDataCellPrepared" OnCustomCallback="gvData_CustomCallback" />
+    <dx:ASPxGridViewExporter ID="ASPxGridViewExporter1" runat="server" GridViewID="gvData" />
 </asp:Content>

@@ -6,52 +6,50 @@
         function SetAlertMessages() { }
         function SetAlertCheckDate() { }
     </script>
-    <asp:DropDownList ID="ddlEmpCatagory" runat="server" AppendDataBoundItems="true"><asp:ListItem Value="0">Select</asp:ListItem></asp:DropDownList>
-    <asp:DropDownList ID="ddlEmpType" runat="server" AppendDataBoundItems="true"><asp:ListItem Value="0">Select</asp:ListItem></asp:DropDownList>
-    <asp:DropDownList ID="ddlDesignation" runat="server" AppendDataBoundItems="true"><asp:ListItem Value="0">All</asp:ListItem></asp:DropDownList>
-    <asp:DropDownList ID="ddlGender" runat="server" ><asp:ListItem Value="Both">Both</asp:ListItem><asp:ListItem Value="Male">Male</asp:ListItem><asp:ListItem Value="Female">Female</asp:ListItem></asp:DropDownList>
-    <div id="divdateTime" runat="server"></div>
-    <div id="trView" runat="server"></div>
-    <div id="trSave" runat="server"></div>
-    <asp:LinkButton ID="IDTest1" runat="server" Text="IDTest1" OnClick="IDTest1_Click" />
+    <asp:SiteMapPath ID="site" runat="server" Visible="false" />
     <asp:HiddenField ID="hdnReportFilters" runat="server" />
     <asp:HiddenField ID="Hidden1" runat="server" />
-    <asp:TextBox ID="txtFromDate" runat="server" />
-    <asp:TextBox ID="txtToDate" runat="server" />
-    <div id="divEmployeeDetails" runat="server">
-    <asp:PlaceHolder ID="PlaceHolderManualEntry" runat="server">
-    <asp:Label ID="lblEmployeeName" runat="server" />
-    <asp:TextBox ID="txtEmployeeName" runat="server" />
-    <asp:Label ID="lblEmployeeId" runat="server" />
-    <asp:TextBox ID="txtEmployeeId" runat="server" />
-    </asp:PlaceHolder>
-    </div>
-    <asp:Label ID="lblEmpSwipe" runat="server" />
-    <asp:TextBox ID="txtSwipeCard" runat="server" />
-    <div id="conHeader" runat="server"></div>
-    <uc:OrgLevelFilter ID="ucOrganizationLevel" runat="server" />
     <asp:HiddenField ID="hdnCompanyId1" runat="server" />
-    <asp:LinkButton ID="btnSave" runat="server" Text="btnSave" OnClick="btnSave_Click" />
-    <asp:LinkButton ID="btn_View" runat="server" Text="btn_View" OnClick="btn_View_Click" />
-    <asp:LinkButton ID="btnBack" runat="server" Text="btnBack" OnClick="btnBack_Click" />
-    <asp:SiteMapPath ID="site" runat="server" Visible="false" />
-    <asp:Label ID="lblTotalWorkingDays" runat="server" />
-    <asp:Label ID="lblEmpCategory" runat="server" />
-    <asp:Label ID="lblEmpType" runat="server" />
-    <asp:Label ID="lblTimePeriod" runat="server" />
-    <asp:Label ID="lblFrom" runat="server" />
-    <asp:Label ID="lblTo" runat="server" />
-    <asp:RequiredFieldValidator ID="reqToDate" runat="server" ControlToValidate="txtToDate" EnableClientScript="false" />
-    <asp:Label ID="lblDesignation" runat="server" />
-    <asp:Label ID="lblGender" runat="server" />
+    <div id="conHeader" runat="server"><h3><asp:Label ID="lblTotalWorkingDays" runat="server" /></h3></div>
     <asp:Label ID="lblFilter" runat="server" />
-    <asp:Label ID="lblDateFilter" runat="server" />
-    <asp:LinkButton ID="btn_Export" runat="server" Text="btn_Export" OnClick="btn_Export_Click" />
-    <asp:RadioButton ID="rbCustom" runat="server" GroupName="DateFilter" Checked="true" />
-    <asp:RadioButton ID="rbpreviousMonth" runat="server" GroupName="DateFilter" />
-    <asp:RadioButton ID="rbpreviousweek" runat="server" GroupName="DateFilter" />
-    <asp:RadioButton ID="rbThisMonth" runat="server" GroupName="DateFilter" />
-    <asp:RadioButton ID="rbThisweek" runat="server" GroupName="DateFilter" />
-    <asp:CustomValidator ID="cvToDate" runat="server" ControlToValidate="txtToDate" ValidateEmptyText="true" OnServerValidate="ValidateToDate" />
-    <asp:CustomValidator ID="cvCompareDate" runat="server" ControlToValidate="txtToDate" ValidateEmptyText="true" OnServerValidate="CompareDate" />
+    <table>
+        <tr><td colspan="2"><uc:OrgLevelFilter ID="ucOrganizationLevel" runat="server" /></td></tr>
+        <tr><td colspan="2"><div id="divEmployeeDetails" runat="server">
+            <asp:PlaceHolder ID="PlaceHolderManualEntry" runat="server"><table>
+            <tr><td><asp:Label ID="lblEmployeeId" runat="server" /></td><td><asp:TextBox ID="txtEmployeeId" runat="server" /></td></tr>
+            <tr><td><asp:Label ID="lblEmployeeName" runat="server" /></td><td><asp:TextBox ID="txtEmployeeName" runat="server" /></td></tr>
+            </table></asp:PlaceHolder>
+        </div></td></tr>
+        <tr><td><asp:Label ID="lblEmpSwipe" runat="server" /></td><td><asp:TextBox ID="txtSwipeCard" runat="server" /></td></tr>
+        <tr><td><asp:Label ID="lblEmpCategory" runat="server" /></td>
+            <td><asp:DropDownList ID="ddlEmpCatagory" runat="server" AppendDataBoundItems="true"><asp:ListItem Value="0">Select</asp:ListItem></asp:DropDownList></td></tr>
+        <tr><td><asp:Label ID="lblEmpType" runat="server" /></td>
+            <td><asp:DropDownList ID="ddlEmpType" runat="server" AppendDataBoundItems="true"><asp:ListItem Value="0">Select</asp:ListItem></asp:DropDownList></td></tr>
+        <tr><td><asp:Label ID="lblDesignation" runat="server" /></td>
+            <td><asp:DropDownList ID="ddlDesignation" runat="server" AppendDataBoundItems="true"><asp:ListItem Value="0">All</asp:ListItem></asp:DropDownList></td></tr>
+        <tr><td><asp:Label ID="lblGender" runat="server" /></td>
+            <td><asp:DropDownList ID="ddlGender" runat="server" ><asp:ListItem Value="Both">Both</asp:ListItem><asp:ListItem Value="Male">Male</asp:ListItem><asp:ListItem Value="Female">Female</asp:ListItem></asp:DropDownList></td></tr>
+        <tr><td colspan="2"><div id="divdateTime" runat="server"><table>
+            <tr><td><asp:Label ID="lblTimePeriod" runat="server" /></td><td><asp:Label ID="lblDateFilter" runat="server" />
+                <asp:RadioButton ID="rbCustom" runat="server" GroupName="DateFilter" Checked="true" />
+                <asp:RadioButton ID="rbThisweek" runat="server" GroupName="DateFilter" />
+                <asp:RadioButton ID="rbThisMonth" runat="server" GroupName="DateFilter" />
+                <asp:RadioButton ID="rbpreviousweek" runat="server" GroupName="DateFilter" />
+                <asp:RadioButton ID="rbpreviousMonth" runat="server" GroupName="DateFilter" /></td></tr>
+            <tr><td><asp:Label ID="lblFrom" runat="server" /></td><td><asp:TextBox ID="txtFromDate" runat="server" /></td></tr>
+            <tr><td><asp:Label ID="lblTo" runat="server" /></td><td><asp:TextBox ID="txtToDate" runat="server" />
+                <asp:RequiredFieldValidator ID="reqToDate" runat="server" ControlToValidate="txtToDate" EnableClientScript="false" />
+                <asp:CustomValidator ID="cvToDate" runat="server" ControlToValidate="txtToDate" ValidateEmptyText="true" OnServerValidate="ValidateToDate" />
+                <asp:CustomValidator ID="cvCompareDate" runat="server" ControlToValidate="txtToDate" ValidateEmptyText="true" OnServerValidate="CompareDate" /></td></tr>
+        </table></div></td></tr>
+    </table>
+    <div id="trView" runat="server">
+        <asp:LinkButton ID="btn_View" runat="server" Text="btn_View" OnClick="btn_View_Click" />
+        <asp:LinkButton ID="btn_Export" runat="server" Text="btn_Export" OnClick="btn_Export_Click" />
+    </div>
+    <div id="trSave" runat="server">
+        <asp:LinkButton ID="btnSave" runat="server" Text="btnSave" OnClick="btnSave_Click" />
+        <asp:LinkButton ID="btnBack" runat="server" Text="btnBack" OnClick="btnBack_Click" />
+    </div>
+    <asp:LinkButton ID="IDTest1" runat="server" Text="IDTest1" OnClick="IDTest1_Click" />
 </asp:Content>
