@@ -89,9 +89,9 @@ public class R022Tests
         const string Labour = "TA_UI_Report_LabourMonthlyAttendance.aspx";
         page = Run(site, Labour, "lnkbtnGrid", new() { ["txtEmployeeId"] = "R202", ["txtMinWorkHours"] = "07:30" });
         Assert.Contains("R202|Rafe Birch|R22 Works|02/06/2025|09:20|17:00|07:40|P|2|19:10", Row(page, "02/06/2025"));
-        Assert.Contains("06/06/2025|13:30|17:00|03:30|A|2", Row(page, "06/06/2025"));
+        Assert.Contains("06/06/2025|13:30|17:00|03:30|A|2", Row(page, ">06/06/2025<"));
         page = Run(site, Labour, "lnkbtnGrid", new() { ["txtEmployeeId"] = "R202", ["txtMinWorkHours"] = "" });
-        Assert.Contains("06/06/2025|13:30|17:00|03:30|P|3", Row(page, "06/06/2025"));
+        Assert.Contains("06/06/2025|13:30|17:00|03:30|P|3", Row(page, ">06/06/2025<"));
         Assert.Equal(5L, Db.Scalar("SELECT count(*) FROM TA_Tbl_ProcessedData WHERE Employee_Code_Id = 'R202'"));
 
         page = Run(site, "TA_UI_Report_DetailAttendanceSummary.aspx", "btn_View", new() { ["txtFromDate"] = "" });
