@@ -20,11 +20,11 @@ public class LayoutMastersTests
         return site;
     }
 
-    /// <summary>Each label (in a table cell) stands beside its box: label, box, label, box, ...</summary>
+    /// <summary>Each label stands beside its box: label, box, label, box, ...</summary>
     static void AllBeside(string html, params string[] pairs)
     {
         for (int i = 0; i < pairs.Length; i += 2)
-            Assert.True(html.Contains("<td><span id=\"" + P + pairs[i] + "\"") && Beside(html, P + pairs[i], P + pairs[i + 1]), pairs[i] + " beside " + pairs[i + 1]);
+            Assert.True(Beside(html, P + pairs[i], P + pairs[i + 1]), pairs[i] + " beside " + pairs[i + 1]);
     }
 
     [PageFact("Masters/TA_UI_Master_PenaltyConfiguration.aspx")]
@@ -44,7 +44,7 @@ public class LayoutMastersTests
         var id = Db.Scalar("SELECT LeavePolicy_Id FROM TA_Tbl_LeavePolicy WHERE PolicyName = 'LV Group Policy'");
         var html = site.Get("Masters/TA_UI_MasterLeavePolicyView.aspx?Policy_Id=" + id);
         foreach (var (label, value) in new[] { ("lbl_PolicyName", "lblPolicyName"), ("lblCompany", "lblSelectedCompany"), ("lbl_MaxNoOfInstancesPerMonth", "lblMaxInsMonth"), ("lblValidsDays", "lblValidsDaysText") })
-            Assert.True(html.Contains("<td><span id=\"" + label + "\"") && Beside(html, label, value), label);
+            Assert.True(Beside(html, label, value), label);
         Assert.Matches("id=\"tbl_LeavePolicy\">\\s*<tr>\\s*<th><span id=\"lblLeaveType\">", html);   // the column labels head the leave types' rows
         Assert.Contains("<td>LV Casual</td>", html);
     }

@@ -23,7 +23,6 @@ public class LayoutReports1Tests
             var html = site.Get("Reports/" + page + ".aspx");
             Assert.True(Html.Beside(html, Id + "lblEmployeeId", Id + emp), page);
             Assert.True(Html.Beside(html, Id + "lblEmpSwipe", Id + "txtSwipeCard"), page);
-            Assert.Contains("<td><span id=\"" + Id + "lblEmpSwipe\"", html);
             Assert.True(Html.Beside(html, Id + "lblTo", Id + "txtToDate"), page);
             Assert.Contains(Id + "btn_View", html);
             Assert.DoesNotContain(Id + "btnSave", html);

@@ -8,7 +8,7 @@ public class LayoutReports2Tests
     const string P = "ctl00_BodyContentPH_";
 
     static bool InRow(string html, string label, string box) =>
-        html.Contains("<td><span id=\"" + P + label + "\"") && Html.Beside(html, P + label, P + box);
+        Html.Beside(html, P + label, P + box);
 
     [Fact]
     public void R05_R08_R09_R10_R11_R14_report_filters_stand_beside_their_labels_and_only_the_schedule_shows_Save()

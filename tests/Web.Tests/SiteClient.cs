@@ -19,11 +19,13 @@ public static class Html
         Regex.Match(html, "<tr[^>]*>((?:(?!</tr>).)*" + Regex.Escape(text) + ".*?)</tr>", RegexOptions.Singleline).Groups[1].Value,
         @"__doPostBack\((?:&#39;|')([^&']*" + Regex.Escape(button) + ")(?:&#39;|')").Groups[1].Value;
 
-    /// <summary>Whether the elements with these client ids stand in one table row: a label beside its box.</summary>
+    /// <summary>Whether the elements with these client ids stand in one table row, the label in a cell: a label beside its box.</summary>
     public static bool Beside(string html, string label, string box)
     {
         int a = html.IndexOf("id=\"" + label + "\""), b = html.IndexOf("id=\"" + box + "\"");
         if (a < 0 || b < 0) return false;
+        int cell = html.LastIndexOf("<td", a);
+        if (cell < 0 || html.IndexOf("</td>", cell) < a) return false;
         var between = html.Substring(Math.Min(a, b), Math.Abs(b - a));
         return !between.Contains("<tr") && !between.Contains("</tr>");
     }
