@@ -12,13 +12,7 @@ public class LayoutMastersTests
 {
     const string P = "ctl00_BodyContentPH_";
 
-    static SiteClient SignIn()
-    {
-        var site = new SiteClient();
-        site.Get("Index.aspx");
-        site.PostBack("Index.aspx", "btn_Enter", new Dictionary<string, string> { ["txt_UserName"] = "admin", ["txt_Password"] = "admin@123" });
-        return site;
-    }
+    static SiteClient SignIn() => Y031Tests.SignIn("admin", "admin@123");
 
     /// <summary>Each label stands beside its box: label, box, label, box, ...</summary>
     static void AllBeside(string html, params string[] pairs)

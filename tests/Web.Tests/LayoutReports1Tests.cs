@@ -13,10 +13,7 @@ public class LayoutReports1Tests
     [PageFact("Reports/TA_UI_Report_DetailAttendance.aspx")]
     public void R03_R04_R05_R06_report_filters_beside_their_labels_Save_only_in_the_schedule()
     {
-        using var site = new SiteClient();
-        site.Get("Index.aspx");
-        site.PostBack("Index.aspx", "btn_Enter", new Dictionary<string, string> { ["txt_UserName"] = "admin", ["txt_Password"] = "admin@123" });
-        site.Get("Landing.aspx");
+        using var site = Y031Tests.SignIn("admin", "admin@123");
         foreach (var (page, emp) in new[] { ("TA_UI_Report_DetailAttendance", "txtEmpId"), ("TA_UI_Report_MonthlyAttendance", "txtEmployeeId"),
                      ("TA_UI_Report_EmployeeInOut", "txtEmployeeId"), ("TA_UI_Report_LateExit", "txtEmployeeId") })
         {

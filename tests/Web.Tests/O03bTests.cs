@@ -22,7 +22,7 @@ public class O03bTests
     }
 
     /// <summary>Opens the page and posts a link button (__doPostBack) with the fields given.</summary>
-    static string Click(SiteClient site, string button, Dictionary<string, string> fields)
+    internal static string Click(SiteClient site, string button, Dictionary<string, string> fields)
     {
         site.Get(Settings);
         fields["__EVENTTARGET"] = P + button;

@@ -23,13 +23,7 @@ public class O03cTests
         Assert.True(At("tab4") < At("ddlApprovalCompany") && At("btnSaveApprovalSet") < At("tab5") && At("tab6") < At("txtUserName"));
     }
 
-    static string Click(SiteClient site, string button, Dictionary<string, string> fields)
-    {
-        site.Get(Settings);
-        fields["__EVENTTARGET"] = P + button;
-        fields["__EVENTARGUMENT"] = "";
-        return site.PostBack(Settings, null, fields);
-    }
+    static string Click(SiteClient site, string button, Dictionary<string, string> fields) => O03bTests.Click(site, button, fields);
 
     [PageFact("Organization Settings/Organization_ShiftSetting.aspx")]
     public void O03_general_pick_loads_its_company_its_save_keeps_the_OT_and_no_company_or_user_name_is_refused()

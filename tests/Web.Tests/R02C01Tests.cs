@@ -12,13 +12,7 @@ public class R02C01Tests
 {
     static readonly int Year = DateTime.Today.Year;
 
-    static SiteClient SignIn()
-    {
-        var site = new SiteClient();
-        site.Get("Index.aspx");
-        site.PostBack("Index.aspx", "btn_Enter", new Dictionary<string, string> { ["txt_UserName"] = "admin", ["txt_Password"] = "admin@123" });
-        return site;
-    }
+    static SiteClient SignIn() => Y031Tests.SignIn("admin", "admin@123");
 
     [PageFact("Reports/TA_UI_Report_Graphical_View.aspx")]
     public void R02_The_graph_views_script_gets_the_series_from_the_feed()

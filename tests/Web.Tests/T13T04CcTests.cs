@@ -12,14 +12,7 @@ public class T13T04CcTests
 {
     const string P = "ctl00_BodyContentPH_";
 
-    static SiteClient Admin()
-    {
-        var site = new SiteClient();
-        site.Get("Index.aspx");
-        site.PostBack("Index.aspx", "btn_Enter", new Dictionary<string, string> { ["txt_UserName"] = "admin", ["txt_Password"] = "admin@123" });
-        site.Get("Landing.aspx");
-        return site;
-    }
+    static SiteClient Admin() => Y031Tests.SignIn("admin", "admin@123");
 
     static int ShiftId(string name) => (int)Db.Scalar("SELECT Shift_Id FROM TA_Tbl_Shift WHERE Shift_ShortName = $1", name);
 
