@@ -29,6 +29,24 @@ public static class Html
         var between = html.Substring(Math.Min(a, b), Math.Abs(b - a));
         return !between.Contains("<tr") && !between.Contains("</tr>");
     }
+
+    /// <summary>
+    /// The text a user sees on the control with this client id: a link's inner text, a button's value, the label of a
+    /// radio or check box; null where the page renders no such control.
+    /// </summary>
+    public static string ControlText(string html, string id)
+    {
+        var tag = Regex.Match(html, "<(a|input)\\b[^>]*\\bid=\"" + Regex.Escape(id) + "\"[^>]*>");
+        if (!tag.Success) return null;
+        if (tag.Groups[1].Value == "a")
+        {
+            int start = tag.Index + tag.Length;
+            return Regex.Replace(html.Substring(start, html.IndexOf("</a>", start) - start), "<[^>]*>", "").Trim();
+        }
+        if (Regex.IsMatch(tag.Value, "type=\"(radio|checkbox)\""))
+            return Regex.Match(html, "<label for=\"" + Regex.Escape(id) + "\">(.*?)</label>", RegexOptions.Singleline).Groups[1].Value.Trim();
+        return Regex.Match(tag.Value, "value=\"([^\"]*)\"").Groups[1].Value.Trim();
+    }
 }
 
 /// <summary>
