@@ -77,7 +77,7 @@
             <tr><td><asp:Label ID="lblPresent" runat="server" /></td><td><asp:Label ID="lblAbsent" runat="server" /></td><td><asp:Label ID="lblLeave" runat="server" /></td><td><asp:Label ID="lblHoliday" runat="server" /></td><td><asp:Label ID="lblWeeklyOff" runat="server" /></td></tr>
             <tr><td><asp:Label ID="lblcombination" runat="server" /></td><td><asp:Label ID="lblEHlegend" runat="server" /></td><td><asp:Label ID="lblHw" runat="server" /></td><td><asp:Label ID="lblEHrs" runat="server" /></td></tr>
         </table>
-        <asp:LinkButton ID="btnMail" runat="server" OnClientClick="return false;" />
+        <asp:LinkButton ID="btnMail" runat="server" Text="Mail" OnClientClick="return false;" />
         <asp:Label ID="lblUserName1" runat="server" />
         <table>
             <tr><td><asp:Label ID="lbl_ShiftDate" runat="server" /></td><td><asp:Label ID="txt_ShiftDate" runat="server" Text="Shift Date" /></td></tr>
@@ -111,7 +111,7 @@
             <tr><td><asp:Label ID="lbl_TotalLeave" runat="server" /></td><td><asp:Label ID="txt_TotalLeave" runat="server" /></td></tr>
         </table>
         <asp:HiddenField ID="lbldate" runat="server" />
-        <asp:RadioButton ID="rbtLeaveApplication" runat="server" GroupName="ApplyType" Checked="true" /> <asp:RadioButton ID="rbtPermissionApplication" runat="server" GroupName="ApplyType" /> <asp:RadioButton ID="rbtOnduty" runat="server" GroupName="ApplyType" /> <asp:Button ID="btnApply" runat="server" OnClick="btnApply_Click" />
+        <asp:RadioButton ID="rbtLeaveApplication" runat="server" Text="Leave Application" GroupName="ApplyType" Checked="true" /> <asp:RadioButton ID="rbtPermissionApplication" runat="server" Text="Permission Application" GroupName="ApplyType" /> <asp:RadioButton ID="rbtOnduty" runat="server" Text="On Duty" GroupName="ApplyType" /> <asp:Button ID="btnApply" runat="server" Text="Apply" OnClick="btnApply_Click" />
         <asp:Label ID="lblImportNote" runat="server" /> <asp:Label ID="lblnotes1" runat="server" />
         <asp:RadioButtonList ID="rdbtnlist1" runat="server" />
     </div>
@@ -163,13 +163,13 @@
         <tr><td><asp:Label ID="lbl_Email" runat="server" /></td><td><asp:TextBox ID="txtEmail" runat="server" /></td></tr>
     </table>
     <asp:Label ID="Label4" runat="server" /> <asp:Label ID="lblDataView" runat="server" /> <asp:Label ID="lblHit" runat="server" /> <asp:HiddenField ID="HiddenField2" runat="server" /> <asp:HiddenField ID="hdnImage" runat="server" />
-    <asp:Button ID="Button1" runat="server" OnClientClick="return false;" /> <asp:Button ID="btnSendMail" runat="server" OnClick="btnSendMail_Click" />
+    <asp:Button ID="Button1" runat="server" Text="Cancel" OnClientClick="return false;" /> <asp:Button ID="btnSendMail" runat="server" Text="Send Mail" OnClick="btnSendMail_Click" />
     <asp:Label ID="lblLeavePermission" runat="server" /> <asp:Label ID="lbl_Leave" runat="server" /> <asp:Label ID="lbl_Permission" runat="server" /> <asp:Label ID="lbl_OnDuty" runat="server" /> <asp:Label ID="lbl_Mandatory" runat="server" /> <asp:Label ID="lblMandat" runat="server" />
     <div id="PH_Leave" runat="server">
-        <asp:Button ID="btn_Leave_main" runat="server" OnClientClick="return false;" /> <asp:Button ID="btn_Permission_blur" runat="server" OnClientClick="return false;" /> <asp:Button ID="btn_OnDuty_blur" runat="server" OnClientClick="return false;" />
+        <asp:Button ID="btn_Leave_main" runat="server" Text="Leave" OnClientClick="return false;" /> <asp:Button ID="btn_Permission_blur" runat="server" Text="Permission" OnClientClick="return false;" /> <asp:Button ID="btn_OnDuty_blur" runat="server" Text="On Duty" OnClientClick="return false;" />
         <asp:HiddenField ID="hdnDateFormat" runat="server" /> <asp:HiddenField ID="hdnSelectedEmployee" runat="server" /> <input type="hidden" id="txtToDate" runat="server" /> <input type="hidden" id="txtFromDate" runat="server" /> <asp:HiddenField ID="Hidden1" runat="server" />
         <table>
-            <tr><td></td><td><asp:RadioButton ID="rbtnCurrentYear" runat="server" GroupName="LeaveYear" Checked="true" /> <asp:RadioButton ID="rbtnSuccessiveYear" runat="server" GroupName="LeaveYear" /></td></tr>
+            <tr><td></td><td><asp:RadioButton ID="rbtnCurrentYear" runat="server" Text="Current Year" GroupName="LeaveYear" Checked="true" /> <asp:RadioButton ID="rbtnSuccessiveYear" runat="server" Text="Successive Year" GroupName="LeaveYear" /></td></tr>
             <tr><td><asp:Label ID="lblLeaveApplicationDate" runat="server" /></td><td><asp:TextBox ID="txtLeaveDate" runat="server" /></td></tr>
             <tr><td><asp:Label ID="lblLeaveRestrictedHoliday" runat="server" /></td><td><asp:DropDownList ID="ddl_Type" runat="server" onchange="TypeChanged()">
         <asp:ListItem Value="0" Text="Select" /><asp:ListItem Value="Leave" Text="Leave" /><asp:ListItem Value="Restricted Holiday" Text="Restricted Holiday" />
@@ -189,7 +189,7 @@
             </table>
         </div>
         <div id="divBorrowLeave" runat="server">
-            <asp:CheckBox ID="chkBorrowLeave" runat="server" />
+            <asp:CheckBox ID="chkBorrowLeave" runat="server" Text="Leave Borrow" />
         </div>
         <asp:HiddenField ID="hdnisWFH" runat="server" /> <input type="hidden" id="hdnEmployeeId" runat="server" /> <input type="hidden" id="hdnTxtLeaveTypeId" runat="server" /> <input type="hidden" id="hdnNumberofDaysApplied" runat="server" /> <input type="hidden" id="hdnApplicationYear" runat="server" value="0" />
         <input type="hidden" id="hdnSuccessiveYear" runat="server" /> <input type="hidden" id="hdnFinalValue" runat="server" /> <input type="hidden" id="hdnSuccessiveDate" runat="server" /> <input type="hidden" id="hdnleaveRemaining" runat="server" /> <asp:HiddenField ID="Intervening" runat="server" /> <asp:HiddenField ID="hdnAvailedLeave" runat="server" />
@@ -197,28 +197,28 @@
         <asp:Label ID="Label1" runat="server" /> <asp:LinkButton ID="btnLeaveAdd" runat="server" OnClick="btnLeaveAdd_Click" /> <asp:LinkButton ID="btnCancel" runat="server" OnClick="btnCancel_Click" /> <asp:Label ID="Label5" runat="server" /> <asp:LinkButton ID="btnDelete" runat="server" OnClick="btnDelete_Click" />
     </div>
     <div id="PH_Permission" runat="server">
-        <asp:Button ID="btn_Leave_blur1" runat="server" OnClientClick="return false;" /> <asp:Button ID="btn_Permission_main" runat="server" OnClientClick="return false;" /> <asp:Button ID="btn_OnDuty_blur1" runat="server" OnClientClick="return false;" />
+        <asp:Button ID="btn_Leave_blur1" runat="server" Text="Leave" OnClientClick="return false;" /> <asp:Button ID="btn_Permission_main" runat="server" Text="Permission" OnClientClick="return false;" /> <asp:Button ID="btn_OnDuty_blur1" runat="server" Text="On Duty" OnClientClick="return false;" />
         <asp:HiddenField ID="hdn_Permissiondt" runat="server" /> <asp:HiddenField ID="HiddenField4" runat="server" /> <asp:HiddenField ID="HiddenField5" runat="server" /> <asp:HiddenField ID="hdnNoOfHours" runat="server" /> <asp:HiddenField ID="hdf_orgLevel" runat="server" /> <asp:HiddenField ID="hdf_Levelalert" runat="server" />
         <table>
             <tr><td><asp:Label ID="lbl_FromTime" runat="server" /></td><td><asp:TextBox ID="txt_StartTime" runat="server" /></td></tr>
             <tr><td><asp:Label ID="lbl_EndTime" runat="server" /></td><td><asp:TextBox ID="txt_EndTime" runat="server" /></td></tr>
             <tr><td><asp:Label ID="lbl_RemainingNumberofHours" runat="server" /></td><td><asp:Label ID="lblRemainNoOfHours" runat="server" /></td></tr>
-            <tr><td><asp:Label ID="lbl_NumberofHoursapplied" runat="server" /></td><td><asp:TextBox ID="txt_NumberOfHours" runat="server" /> <asp:LinkButton ID="btn_CalculateHrs" runat="server" OnClientClick="return false;" /></td></tr>
+            <tr><td><asp:Label ID="lbl_NumberofHoursapplied" runat="server" /></td><td><asp:TextBox ID="txt_NumberOfHours" runat="server" /> <asp:LinkButton ID="btn_CalculateHrs" runat="server" Text="Calculate" OnClientClick="return false;" /></td></tr>
             <tr><td><asp:Label ID="lbl_Reason" runat="server" /></td><td><asp:TextBox ID="TextBox1" runat="server" /></td></tr>
         </table>
         <asp:ValidationSummary ID="ValidationSummary3" runat="server" />
-        <asp:LinkButton ID="btn_Permission" runat="server" OnClientClick="return false;" />
+        <asp:LinkButton ID="btn_Permission" runat="server" Text="Save" OnClientClick="return false;" />
     </div>
     <div id="PH_OnDuty" runat="server">
-        <asp:Button ID="btn_Leave_blur" runat="server" OnClientClick="return false;" /> <asp:Button ID="btn_Permission_blur1" runat="server" OnClientClick="return false;" /> <asp:Button ID="btn_OnDuty_main" runat="server" OnClientClick="return false;" />
+        <asp:Button ID="btn_Leave_blur" runat="server" Text="Leave" OnClientClick="return false;" /> <asp:Button ID="btn_Permission_blur1" runat="server" Text="Permission" OnClientClick="return false;" /> <asp:Button ID="btn_OnDuty_main" runat="server" Text="On Duty" OnClientClick="return false;" />
         <asp:HiddenField ID="Hidden2" runat="server" /> <asp:HiddenField ID="hiddenTime" runat="server" /> <asp:HiddenField ID="HiddenField11" runat="server" /> <asp:HiddenField ID="HiddenField12" runat="server" />
         <table>
             <tr><td><asp:Label ID="lbl_ManualTimeEntryDate" runat="server" /></td><td><asp:TextBox ID="TxtOnDuty" runat="server" /></td></tr>
-            <tr><td></td><td><asp:RadioButton ID="rbtOnDutys" runat="server" GroupName="OnDutyType" Checked="true" /> <asp:RadioButton ID="rbSingleDayYes" runat="server" GroupName="SingleDay" Checked="true" /></td></tr>
+            <tr><td></td><td><asp:RadioButton ID="rbtOnDutys" runat="server" Text="On Duty" GroupName="OnDutyType" Checked="true" /> <asp:RadioButton ID="rbSingleDayYes" runat="server" Text="Single Day" GroupName="SingleDay" Checked="true" /></td></tr>
         </table>
         <div id="tr_InTime" runat="server">
             <table>
-                <tr><td><asp:Label ID="lbl_InTime" runat="server" /></td><td><asp:TextBox ID="txt_ShiftIn" runat="server" /> <asp:Button ID="btn_InTimeClear" runat="server" OnClientClick="return false;" /></td></tr>
+                <tr><td><asp:Label ID="lbl_InTime" runat="server" /></td><td><asp:TextBox ID="txt_ShiftIn" runat="server" /> <asp:Button ID="btn_InTimeClear" runat="server" Text="Clear" OnClientClick="return false;" /></td></tr>
             </table>
         </div>
         <table>
@@ -226,11 +226,11 @@
             <tr><td><asp:Label ID="lbl_OutPunchType" runat="server" /></td><td><asp:DropDownList ID="ddlOutPunchTypes" runat="server" /> <input type="hidden" id="hdn_OutPunchType" runat="server" /></td></tr>
             <tr><td><asp:Label ID="lbl_InTerminal" runat="server" /></td><td><asp:DropDownList ID="ddlInTerminals" runat="server" /> <input type="hidden" id="hdn_InTerminal" runat="server" /></td></tr>
             <tr><td><asp:Label ID="lbl_OutTerminal" runat="server" /></td><td><asp:DropDownList ID="ddlOutTerminals" runat="server" /> <input type="hidden" id="hdn_OutTerminal" runat="server" /></td></tr>
-            <tr><td><asp:Label ID="lbl_TypeOfManualEntry" runat="server" /></td><td><asp:RadioButton ID="rbtSingle" runat="server" GroupName="EntryFor" Checked="true" /> <asp:RadioButton ID="rbtGroup" runat="server" GroupName="EntryFor" /></td></tr>
+            <tr><td><asp:Label ID="lbl_TypeOfManualEntry" runat="server" /></td><td><asp:RadioButton ID="rbtSingle" runat="server" Text="Single" GroupName="EntryFor" Checked="true" /> <asp:RadioButton ID="rbtGroup" runat="server" Text="Group" GroupName="EntryFor" /></td></tr>
         </table>
         <div id="tr_OutTime" runat="server">
             <table>
-                <tr><td><asp:Label ID="lbl_OutTimes" runat="server" /></td><td><asp:TextBox ID="txt_ShiftOut" runat="server" /> <asp:Button ID="btn_OutTimeClear" runat="server" OnClientClick="return false;" /></td></tr>
+                <tr><td><asp:Label ID="lbl_OutTimes" runat="server" /></td><td><asp:TextBox ID="txt_ShiftOut" runat="server" /> <asp:Button ID="btn_OutTimeClear" runat="server" Text="Clear" OnClientClick="return false;" /></td></tr>
             </table>
         </div>
         <table>
