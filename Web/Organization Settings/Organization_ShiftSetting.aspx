@@ -116,6 +116,7 @@
     <asp:HiddenField ID="hdf_controlID" runat="server" />
     <asp:Label ID="lbl_Header" runat="server" />
     <asp:Label ID="lbl_Error" runat="server" />
+    <asp:ValidationSummary ID="ValidationSummary1" runat="server" />
     <div id="liGeneral" runat="server"><asp:Label ID="lblGeneralTab" runat="server" />
     <div id="tab1" runat="server">
         <table>
@@ -184,7 +185,7 @@
             <table><tr><td><asp:CheckBox ID="chkEnableAbsent" runat="server" /></td><td><span id="btnEnableAbsentExample" runat="server"></span> <span id="lblEnableAbsent" runat="server"></span></td></tr></table>
         </div>
         <div id="divLOP" runat="server">
-            <table><tr><td></td><td><asp:CheckBox ID="chkboxLOPRequired" runat="server" /></td></tr></table>
+            <table><tr><td></td><td><asp:CheckBox ID="chkboxLOPRequired" runat="server" Text="LOP Required" /></td></tr></table>
         </div>
         <table>
             <tr><td><asp:CheckBox ID="chkboxFreescan" runat="server" /></td></tr>
@@ -308,9 +309,9 @@
             <table><tr><td><asp:Label ID="lblApproval" runat="server" /></td><td><asp:RadioButton ID="rbtnYesApproval" runat="server" GroupName="rbtnApproval" /> <asp:RadioButton ID="rbtnNoApproval" runat="server" Checked="true" GroupName="rbtnApproval" /></td></tr></table>
         </div>
         <div id="divWebclockInOut" runat="server">
-            <table><tr><td><asp:Label ID="lblwebClockInOut" runat="server" /></td><td><asp:RadioButton ID="rbtnwebclkYes" runat="server" Checked="true" GroupName="rbtnwebclk" /> <asp:RadioButton ID="rbtnwebclkNo" runat="server" GroupName="rbtnwebclk" /></td></tr></table>
+            <table><tr><td><asp:Label ID="lblwebClockInOut" runat="server" /></td><td><asp:RadioButton ID="rbtnwebclkYes" runat="server" Text="Yes" Checked="true" GroupName="rbtnwebclk" /> <asp:RadioButton ID="rbtnwebclkNo" runat="server" Text="No" GroupName="rbtnwebclk" /></td></tr></table>
         </div>
-        <table><tr><td></td><td><asp:RadioButton ID="rbtnYesShiftApproval" runat="server" Checked="true" GroupName="rbtnShiftApproval" /> <asp:RadioButton ID="rbtnNoShiftApproval" runat="server" GroupName="rbtnShiftApproval" /></td></tr></table>
+        <table><tr><td></td><td><asp:RadioButton ID="rbtnYesShiftApproval" runat="server" Text="Yes" Checked="true" GroupName="rbtnShiftApproval" /> <asp:RadioButton ID="rbtnNoShiftApproval" runat="server" Text="No" GroupName="rbtnShiftApproval" /></td></tr></table>
         <asp:LinkButton ID="btnSaveApprovalSet" runat="server" OnClick="btnSaveApprovalSet_Click" />
     </div>
     </div>
@@ -319,7 +320,7 @@
         <table>
             <tr><td><asp:Label ID="lbl_IndicatesMandatoryFields5" runat="server" /></td></tr>
             <tr><td><asp:Label ID="lbl_HeaderDateandTimeFormat" runat="server" /></td><td><asp:RadioButton ID="rbtnddmmyyyy" runat="server" GroupName="df" /> <asp:RadioButton ID="rbtnmmddyyyy" runat="server" GroupName="df" /> <asp:RadioButton ID="rbtnddmmmyy" runat="server" Checked="true" GroupName="df" /></td></tr>
-            <tr><td></td><td><asp:RadioButton ID="rbtnHHmmss" runat="server" Checked="true" GroupName="tf" /> <asp:RadioButton ID="rbtnhhmmsstt" runat="server" GroupName="tf" /></td></tr>
+            <tr><td></td><td><asp:RadioButton ID="rbtnHHmmss" runat="server" Text="HH:mm:ss" Checked="true" GroupName="tf" /> <asp:RadioButton ID="rbtnhhmmsstt" runat="server" Text="hh:mm:ss tt" GroupName="tf" /></td></tr>
             <tr><td></td><td><asp:RadioButtonList ID="rbtDomain" runat="server"><asp:ListItem Value="1" Text="Yes" /><asp:ListItem Value="0" Text="No" Selected="True" /></asp:RadioButtonList></td></tr>
             <tr><td><asp:Label ID="lblDomain" runat="server" /></td><td><asp:TextBox ID="txt_DomainName" runat="server" /></td></tr>
             <tr><td></td><td><asp:TextBox ID="txt_AdminUserName" runat="server" /></td></tr>
@@ -360,10 +361,10 @@
         <tr><td><asp:Label ID="lblDearnessAllowance" runat="server" /></td><td><asp:TextBox ID="txtDAllowance" runat="server" /></td></tr>
         <tr><td><asp:Label ID="lblHRAMeto" runat="server" /></td><td><asp:TextBox ID="txtPayrolHRAMetro" runat="server" /></td></tr>
         <tr><td><asp:Label ID="lblHRANonMetro" runat="server" /></td><td><asp:TextBox ID="txtPayrolHRANonMetro" runat="server" /></td></tr>
-        <tr><td><asp:RadioButton ID="rbtn_MedicalAmount" runat="server" Checked="true" GroupName="med" /></td><td><asp:TextBox ID="txt_MedicalAmount" runat="server" /></td></tr>
-        <tr><td><asp:RadioButton ID="rbtn_MedicalPercentage" runat="server" GroupName="med" /></td><td><asp:TextBox ID="txt_MedicalPercentage" runat="server" /></td></tr>
-        <tr><td><asp:RadioButton ID="rbtn_Amount" runat="server" Checked="true" GroupName="ced" /></td><td><asp:TextBox ID="txt_CEdAmount" runat="server" /></td></tr>
-        <tr><td><asp:RadioButton ID="rbtn_Percentage" runat="server" GroupName="ced" /></td><td><asp:TextBox ID="txt_CEdPercentage" runat="server" /></td></tr>
+        <tr><td><asp:RadioButton ID="rbtn_MedicalAmount" runat="server" Text="Amount" Checked="true" GroupName="med" /></td><td><asp:TextBox ID="txt_MedicalAmount" runat="server" /></td></tr>
+        <tr><td><asp:RadioButton ID="rbtn_MedicalPercentage" runat="server" Text="Percentage" GroupName="med" /></td><td><asp:TextBox ID="txt_MedicalPercentage" runat="server" /></td></tr>
+        <tr><td><asp:RadioButton ID="rbtn_Amount" runat="server" Text="Amount" Checked="true" GroupName="ced" /></td><td><asp:TextBox ID="txt_CEdAmount" runat="server" /></td></tr>
+        <tr><td><asp:RadioButton ID="rbtn_Percentage" runat="server" Text="Percentage" GroupName="ced" /></td><td><asp:TextBox ID="txt_CEdPercentage" runat="server" /></td></tr>
     </table>
     <asp:LinkButton ID="btnSavePayroll" runat="server" OnClick="btnSavePayroll_Click" Text="Save" />
     <table>
