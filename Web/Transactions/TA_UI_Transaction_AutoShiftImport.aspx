@@ -8,7 +8,7 @@
         <br /><asp:Label ID="lbl_ImportFilePath" runat="server" /> <asp:FileUpload ID="fuAutoShift" runat="server" />
         <asp:LinkButton ID="btnTemplate" runat="server" OnClick="btnTemplate_Click" />
         <asp:LinkButton ID="btn_Upload" runat="server" OnClick="btn_Upload_Click" />
-        <asp:LinkButton ID="btnClear" runat="server" OnClick="btnClear_Click" />
+        <asp:LinkButton ID="btnClear" runat="server" Text="Clear" OnClick="btnClear_Click" />
         <asp:LinkButton ID="btn_back" runat="server" OnClick="btn_back_Click" />
     </div>
     <dx:ASPxGridView ID="grvImportDetails" runat="server">

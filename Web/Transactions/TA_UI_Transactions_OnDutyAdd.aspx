@@ -61,7 +61,7 @@
         <asp:RadioButton ID="rbtBusLate" runat="server" GroupName="GroupEntryType" /> <asp:RadioButton ID="rbtOnDuty" runat="server" GroupName="GroupEntryType" />
         <div id="trEmployeeID" runat="server">
             <asp:Label ID="lbl_EmployeeId" runat="server" /> <asp:TextBox ID="txt_EmployeeId" runat="server" onchange="SelectEmployee()" OnTextChanged="txt_EmployeeId_TextChanged" />
-            <asp:LinkButton ID="btn_Search" runat="server" OnClientClick="SelectEmployee(); return false;" />
+            <asp:LinkButton ID="btn_Search" runat="server" Text="Search" OnClientClick="SelectEmployee(); return false;" />
             <asp:Label ID="lbl_EmployeeName" runat="server" /> <asp:TextBox ID="txt_Name" runat="server" />
             <asp:Label ID="lbl_Employees" runat="server" /> <asp:Button ID="btn_ViewEmployees" runat="server" Text="..." OnClientClick="return false;" />
             <asp:Button ID="btn_View" runat="server" Text="View" OnClientClick="return false;" />

@@ -33,7 +33,7 @@
         <asp:ListItem Value="Pending" Text="Pending" /><asp:ListItem Value="Rejected" Text="Rejected" />
     </asp:DropDownList>
     <asp:CheckBox ID="cbAll" runat="server" /> <asp:CheckBox ID="CbApproved" runat="server" /> <asp:CheckBox ID="CBForwarded" runat="server" />
-    <asp:CheckBox ID="CBPending" runat="server" /> <asp:CheckBox ID="CBRejected" runat="server" /> <asp:CheckBox ID="CBResend" runat="server" />
-    <asp:CheckBox ID="CBReply" runat="server" />
+    <asp:CheckBox ID="CBPending" runat="server" /> <asp:CheckBox ID="CBRejected" runat="server" /> <asp:CheckBox ID="CBResend" runat="server" Text="Resend" />
+    <asp:CheckBox ID="CBReply" runat="server" Text="Reply" />
     <asp:LinkButton ID="btn_View" runat="server" OnClick="btn_View_Click" />
 </asp:Content>

@@ -33,5 +33,5 @@
     <asp:LinkButton ID="btnApprove" runat="server" OnClick="btnApprove_Click" Text="Approve" />
     <asp:LinkButton ID="btnSave" runat="server" Visible="false" />
     <asp:Label ID="lblLoading" runat="server" />
-    <asp:LinkButton ID="btnBack" runat="server" OnClick="btnBack_Click" />
+    <asp:LinkButton ID="btnBack" runat="server" Text="Back" OnClick="btnBack_Click" />
 </asp:Content>
