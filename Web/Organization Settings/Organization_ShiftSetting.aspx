@@ -319,7 +319,7 @@
     <div id="tab5" runat="server">
         <table>
             <tr><td><asp:Label ID="lbl_IndicatesMandatoryFields5" runat="server" /></td></tr>
-            <tr><td><asp:Label ID="lbl_HeaderDateandTimeFormat" runat="server" /></td><td><asp:RadioButton ID="rbtnddmmyyyy" runat="server" GroupName="df" /> <asp:RadioButton ID="rbtnmmddyyyy" runat="server" GroupName="df" /> <asp:RadioButton ID="rbtnddmmmyy" runat="server" Checked="true" GroupName="df" /></td></tr>
+            <tr><td><asp:Label ID="lbl_HeaderDateandTimeFormat" runat="server" /></td><td><asp:RadioButton ID="rbtnddmmyyyy" runat="server" Text="dd/MM/yyyy" GroupName="df" /> <asp:RadioButton ID="rbtnmmddyyyy" runat="server" Text="MM/dd/yyyy" GroupName="df" /> <asp:RadioButton ID="rbtnddmmmyy" runat="server" Text="dd-MMM-yyyy" Checked="true" GroupName="df" /></td></tr>
             <tr><td></td><td><asp:RadioButton ID="rbtnHHmmss" runat="server" Text="HH:mm:ss" Checked="true" GroupName="tf" /> <asp:RadioButton ID="rbtnhhmmsstt" runat="server" Text="hh:mm:ss tt" GroupName="tf" /></td></tr>
             <tr><td></td><td><asp:RadioButtonList ID="rbtDomain" runat="server"><asp:ListItem Value="1" Text="Yes" /><asp:ListItem Value="0" Text="No" Selected="True" /></asp:RadioButtonList></td></tr>
             <tr><td><asp:Label ID="lblDomain" runat="server" /></td><td><asp:TextBox ID="txt_DomainName" runat="server" /></td></tr>

@@ -30,6 +30,7 @@ public class D03O03TextsTests
             {
                 ["chkboxLOPRequired"] = "LOP Required", ["rbtnwebclkYes"] = "Yes", ["rbtnwebclkNo"] = "No",
                 ["rbtnYesShiftApproval"] = "Yes", ["rbtnNoShiftApproval"] = "No", ["rbtnHHmmss"] = "HH:mm:ss", ["rbtnhhmmsstt"] = "hh:mm:ss tt",
+                ["rbtnddmmyyyy"] = "dd/MM/yyyy", ["rbtnmmddyyyy"] = "MM/dd/yyyy", ["rbtnddmmmyy"] = "dd-MMM-yyyy",
                 ["rbtn_MedicalAmount"] = "Amount", ["rbtn_MedicalPercentage"] = "Percentage", ["rbtn_Amount"] = "Amount", ["rbtn_Percentage"] = "Percentage",
             },
         };
