@@ -21,6 +21,7 @@
             <asp:RequiredFieldValidator ID="rfvNoOfOUTTerminals" runat="server" ControlToValidate="ddl_NoOfOUTTerminals" Display="None" InitialValue="0" /></td></tr>
     </table>
     <asp:Table ID="Table2" runat="server" />
+    <asp:ValidationSummary ID="ValidationSummary1" runat="server" ShowMessageBox="true" ShowSummary="false" />
     <asp:Button ID="btn_save" runat="server" OnClick="btn_save_Click" />
     <asp:Button ID="btn_cancel" runat="server" OnClick="btn_cancel_Click" />
     <asp:Label ID="lblImportNote" runat="server" />

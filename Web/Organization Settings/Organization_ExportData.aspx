@@ -43,6 +43,7 @@
         <asp:RadioButton ID="rbExportToCSV" runat="server" GroupName="ExportTo" />
         <asp:RadioButton ID="rbExportToXML" runat="server" GroupName="ExportTo" />
     </div>
+    <asp:ValidationSummary ID="ValidationSummary1" runat="server" />
     <asp:LinkButton ID="btn_Export" runat="server" OnClick="btn_Export_Click" OnClientClick="document.getElementById('ctl00_BodyContentPH_lst_PayrollSelectedFieldList').selectedIndex = -1;" />
     <script type="text/javascript">
         // Moves the chosen (or all) fields from one list to the other; the chosen list goes to hdn_SelectedFieldNames.
