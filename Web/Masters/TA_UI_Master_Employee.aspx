@@ -36,7 +36,7 @@
         <tr><td><asp:Label ID="lbl_ReportingTo" runat="server" /></td><td><asp:DropDownList ID="ddl_ReportingTo" runat="server" AppendDataBoundItems="true"><asp:ListItem Value="0" Text="-Select-" /></asp:DropDownList></td></tr>
         <tr><td><asp:Label ID="lbl_LeaveSanctioninguthority" runat="server" /></td><td><asp:DropDownList ID="ddl_LeaveSancAuthority" runat="server" AppendDataBoundItems="true"><asp:ListItem Value="0" Text="-Select-" /></asp:DropDownList></td></tr>
         <tr><td><asp:Label ID="lbl_EmailID" runat="server" /></td><td><asp:CheckBox ID="ckb_EmailAvail" runat="server" /> <asp:CheckBox ID="ckb_EmailNotAvail" runat="server" /></td></tr>
-        <tr><td><asp:CheckBox ID="chkboxRemind_PassVisa" runat="server" /></td><td><asp:TextBox ID="txtPassVisaRemindDays" runat="server" /></td></tr>
+        <tr><td><asp:CheckBox ID="chkboxRemind_PassVisa" runat="server" Text="Remind Passport / Visa Expiry (days)" /></td><td><asp:TextBox ID="txtPassVisaRemindDays" runat="server" /></td></tr>
         <tr id="trSearchButton" runat="server"><td colspan="4"><asp:Button ID="btn_Search" runat="server" OnClick="btn_Search_Click" /> <asp:Button ID="btn_Clear" runat="server" OnClick="btn_Clear_Click" /> <asp:Button ID="btn_Show" runat="server" /></td></tr>
         <tr id="trSaveButton" runat="server"><td colspan="4"><asp:Button ID="btn_Add" runat="server" OnClick="btn_Add_Click" /> <asp:Button ID="btn_Delete" runat="server" OnClick="btn_Delete_Click" />
             <div id="Search1" runat="server"><asp:Button ID="btn_PermanentDelete" runat="server" OnClick="btn_PermanentDelete_Click" /></div>

@@ -389,7 +389,7 @@ public partial class Masters_TA_UI_Master_EmployeeModify : Base.BasePage ,  Syst
             //Designation
             if (intDesignation == 0)
             {
-                intDesignation = Convert.ToInt32(ddl_Designation.SelectedValue);
+                int.TryParse(ddl_Designation.SelectedValue, out intDesignation);
             }
             if (intDesignation == 0)
             {

@@ -161,23 +161,23 @@
                 <td><asp:RadioButton ID="rbtnSMSEnable" runat="server" GroupName="SMS" /><asp:RadioButton ID="rbtnSMSDisable" runat="server" GroupName="SMS" Checked="true" /></td></tr>
         </table>
     </div>
-    <div id="divPenalty" runat="server"><asp:RadioButton ID="rbtnDisruptive" runat="server" GroupName="Penalty" /><asp:RadioButton ID="rbtnNonDisruptive" runat="server" GroupName="Penalty" Checked="true" /></div>
+    <div id="divPenalty" runat="server"><asp:RadioButton ID="rbtnDisruptive" runat="server" GroupName="Penalty" Text="Disruptive" /><asp:RadioButton ID="rbtnNonDisruptive" runat="server" GroupName="Penalty" Checked="true" Text="Non-Disruptive" /></div>
     <table>
         <tr><td><asp:Label ID="lblCustomField1" runat="server" /></td>
-            <td><asp:FileUpload ID="txtCustomField1" runat="server" /><asp:Button ID="btnCustomAdd1" runat="server" OnClick="btnCustomAdd1_Click" />
-                <asp:Button ID="btnCustomView1" runat="server" OnClick="btnCustomView1_Click" /><asp:Button ID="btnDeleteDoc1" runat="server" /><asp:HiddenField ID="hdnpdfViewer1" runat="server" /></td></tr>
+            <td><asp:FileUpload ID="txtCustomField1" runat="server" /><asp:Button ID="btnCustomAdd1" runat="server" Text="Upload" OnClick="btnCustomAdd1_Click" />
+                <asp:Button ID="btnCustomView1" runat="server" Text="View" OnClick="btnCustomView1_Click" /><asp:Button ID="btnDeleteDoc1" runat="server" Text="Delete" /><asp:HiddenField ID="hdnpdfViewer1" runat="server" /></td></tr>
         <tr><td><asp:Label ID="lblCustomField2" runat="server" /></td>
-            <td><asp:FileUpload ID="txtCustomField2" runat="server" /><asp:Button ID="btnCustomAdd2" runat="server" OnClick="btnCustomAdd2_Click" />
-                <asp:Button ID="btnCustomView2" runat="server" OnClick="btnCustomView2_Click" /><asp:HiddenField ID="hdnpdfViewer2" runat="server" /></td></tr>
+            <td><asp:FileUpload ID="txtCustomField2" runat="server" /><asp:Button ID="btnCustomAdd2" runat="server" Text="Upload" OnClick="btnCustomAdd2_Click" />
+                <asp:Button ID="btnCustomView2" runat="server" Text="View" OnClick="btnCustomView2_Click" /><asp:HiddenField ID="hdnpdfViewer2" runat="server" /></td></tr>
         <tr><td><asp:Label ID="lblCustomField3" runat="server" /></td>
-            <td><asp:FileUpload ID="txtCustomField3" runat="server" /><asp:Button ID="btnCustomAdd3" runat="server" OnClick="btnCustomAdd3_Click" />
-                <asp:Button ID="btnCustomView3" runat="server" OnClick="btnCustomView3_Click" /><asp:HiddenField ID="hdnpdfViewer3" runat="server" /></td></tr>
+            <td><asp:FileUpload ID="txtCustomField3" runat="server" /><asp:Button ID="btnCustomAdd3" runat="server" Text="Upload" OnClick="btnCustomAdd3_Click" />
+                <asp:Button ID="btnCustomView3" runat="server" Text="View" OnClick="btnCustomView3_Click" /><asp:HiddenField ID="hdnpdfViewer3" runat="server" /></td></tr>
         <tr><td><asp:Label ID="lblCustomField4" runat="server" /></td>
-            <td><asp:FileUpload ID="txtCustomField4" runat="server" /><asp:Button ID="btnCustomAdd4" runat="server" OnClick="btnCustomAdd4_Click" />
-                <asp:Button ID="btnCustomView4" runat="server" OnClick="btnCustomView4_Click" /><asp:HiddenField ID="hdnpdfViewer4" runat="server" /></td></tr>
+            <td><asp:FileUpload ID="txtCustomField4" runat="server" /><asp:Button ID="btnCustomAdd4" runat="server" Text="Upload" OnClick="btnCustomAdd4_Click" />
+                <asp:Button ID="btnCustomView4" runat="server" Text="View" OnClick="btnCustomView4_Click" /><asp:HiddenField ID="hdnpdfViewer4" runat="server" /></td></tr>
         <tr><td><asp:Label ID="lblCustomField5" runat="server" /></td>
-            <td><asp:FileUpload ID="txtCustomField5" runat="server" /><asp:Button ID="btnCustomAdd5" runat="server" OnClick="btnCustomAdd5_Click" />
-                <asp:Button ID="btnCustomView5" runat="server" OnClick="btnCustomView5_Click" /><asp:HiddenField ID="hdnpdfViewer5" runat="server" /></td></tr>
+            <td><asp:FileUpload ID="txtCustomField5" runat="server" /><asp:Button ID="btnCustomAdd5" runat="server" Text="Upload" OnClick="btnCustomAdd5_Click" />
+                <asp:Button ID="btnCustomView5" runat="server" Text="View" OnClick="btnCustomView5_Click" /><asp:HiddenField ID="hdnpdfViewer5" runat="server" /></td></tr>
     </table>
     <asp:HiddenField ID="hdnDeleteDocURL" runat="server" />
     <p>

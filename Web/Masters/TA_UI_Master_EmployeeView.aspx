@@ -148,11 +148,11 @@
         </div>
         <h3><asp:Label ID="lblPayrollMaster" runat="server" /></h3>
         <p>
-            <asp:Button ID="btn_Personal_blur3" runat="server" OnClientClick="return false;" />
-            <asp:Button ID="btn_Official_blur3" runat="server" OnClientClick="return false;" />
-            <asp:Button ID="btn_LeavePolicy_blur3" runat="server" OnClientClick="return false;" />
-            <asp:Button ID="btn_Payroll_main" runat="server" OnClientClick="return false;" />
-            <asp:Button ID="btn_Other_blur3" runat="server" OnClientClick="return false;" />
+            <asp:Button ID="btn_Personal_blur3" runat="server" Text="Personal" OnClientClick="return false;" />
+            <asp:Button ID="btn_Official_blur3" runat="server" Text="Official" OnClientClick="return false;" />
+            <asp:Button ID="btn_LeavePolicy_blur3" runat="server" Text="Leave Policy" OnClientClick="return false;" />
+            <asp:Button ID="btn_Payroll_main" runat="server" Text="Payroll" OnClientClick="return false;" />
+            <asp:Button ID="btn_Other_blur3" runat="server" Text="Others" OnClientClick="return false;" />
         </p>
             <table>
                 <tr><td><asp:Label ID="lbl_hra" runat="server" /></td><td><asp:Label ID="lbl_TxtHra" runat="server" /></td></tr>
