@@ -41,9 +41,9 @@
     <div id="trView" runat="server"><asp:LinkButton ID="btn_View" runat="server" OnClick="btn_View_Click" /> <asp:LinkButton ID="btn_Export" runat="server" OnClick="btn_Export_Click" /> <asp:LinkButton ID="lnkbtnGrid" runat="server" OnClick="lnkbtnGrid_Click" Text="Grid" /></div>
     <div id="trSave" runat="server"></div>
     <asp:Label ID="lblmanual" runat="server" />
-    <asp:LinkButton ID="lnktbnexcel" runat="server" CommandName="excel" OnClick="btnExport_Click" />
-    <asp:LinkButton ID="lnkbtnpdf" runat="server" CommandName="pdf" OnClick="btnExport_Click" />
-    <asp:LinkButton ID="lnbtnClear" runat="server" OnClick="lnbtnClear_Click" />
+    <asp:LinkButton ID="lnktbnexcel" runat="server" CommandName="excel" OnClick="btnExport_Click" Text="Excel" Visible="false" />
+    <asp:LinkButton ID="lnkbtnpdf" runat="server" CommandName="pdf" OnClick="btnExport_Click" Text="PDF" Visible="false" />
+    <asp:LinkButton ID="lnbtnClear" runat="server" OnClick="lnbtnClear_Click" Text="Clear" Visible="false" />
     <dx:ASPxGridView ID="gvData" runat="server" Visible="false"><Columns><dx:GridViewDataTextColumn FieldName="Employee_Code_Id" Caption="Employee Code Id" /><dx:GridViewDataTextColumn FieldName="Employee_Name" Caption="Employee Name" /><dx:GridViewDataTextColumn FieldName="Department" Caption="Department" /><dx:GridViewDataTextColumn FieldName="Date" Caption="Date" /><dx:GridViewDataTextColumn FieldName="InTime" Caption="InTime" /><dx:GridViewDataTextColumn FieldName="OutTime" Caption="OutTime" /><dx:GridViewDataTextColumn FieldName="WorkedHours" Caption="WorkedHours" /><dx:GridViewDataTextColumn FieldName="Status" Caption="Status" /><dx:GridViewDataTextColumn FieldName="PresentDays" Caption="PresentDays" /><dx:GridViewDataTextColumn FieldName="TotalHours" Caption="TotalHours" /></Columns></dx:ASPxGridView>
     <dx:ASPxGridViewExporter ID="ASPxGridViewExporter1" runat="server" GridViewID="gvData" />
 </asp:Content>

@@ -31,8 +31,8 @@
         </table></div></td></tr>
         <tr><td colspan="2"><div id="trView" runat="server">
             <asp:LinkButton ID="btn_View" runat="server" CommandName="View" OnClick="btn_View_Click" />
-            <asp:LinkButton ID="lnkbtnGrid" runat="server" OnClick="lnkbtnGrid_Click" />
-            <asp:LinkButton ID="btn_Export" runat="server" OnClick="btn_Export_Click" />
+            <asp:LinkButton ID="lnkbtnGrid" runat="server" OnClick="lnkbtnGrid_Click" Text="Grid" />
+            <asp:LinkButton ID="btn_Export" runat="server" OnClick="btn_Export_Click" Text="Export to Excel" />
         </div></td></tr>
         <tr><td colspan="2"><div id="trSave" runat="server">
             <asp:LinkButton ID="btnSave" runat="server" OnClick="btnSave_Click" />

@@ -1,0 +1,43 @@
+using Xunit;
+
+namespace Web.Tests;
+
+/// <summary>
+/// Issue 37 on the report pages of R04-R08, R10 and R13-R15: the grid links, report-type radios and the schedule's
+/// Save/Back show their text, the export links stand hidden until a grid is bound, and the muster roll (R05) exports
+/// its grid from the Excel and PDF links (employees R301/R302 of Data/80_r003.sql).
+/// </summary>
+public class ReportTextsTests
+{
+    const string C = "ctl00_BodyContentPH_", P = "ctl00$BodyContentPH$";
+
+    [PageFact("Reports/TA_UI_Report_EmployeeInOut.aspx")]
+    public void R05_Muster_roll_grid_link_shows_the_employees_and_its_Excel_and_PDF_links_answer_files()
+    {
+        const string Muster = "Reports/TA_UI_Report_EmployeeInOut.aspx";
+        Db.Execute("DELETE FROM TA_Tbl_ProcessedData WHERE Employee_Code_Id IN ('R301', 'R302')");
+        Db.Execute("INSERT INTO TA_Tbl_ProcessedData (Employee_Code_Id, Date, Shift_Id, InTime, OutTime, HrsWork, HrsOT, LeaveType, WorkHrs) " +
+            "SELECT c, DATE '2025-02-03', (SELECT Shift_Id FROM TA_Tbl_Shift WHERE Shift_ShortName = 'R3D'), '09:00', '18:00', '9:00', '0', 'P', '9:00' FROM unnest(ARRAY['R301', 'R302']) c");
+        try
+        {
+            using var site = Y031Tests.SignIn("admin", "admin@123");
+            string Grid()
+            {
+                site.Get(Muster);
+                return site.PostBack(Muster, null, new Dictionary<string, string> { ["__EVENTTARGET"] = P + "lnkbtnGrid", ["__EVENTARGUMENT"] = "",
+                    [P + "txtEmployeeId"] = "R30", [P + "txtFromDate"] = "02/03/2025", [P + "txtToDate"] = "02/09/2025" });
+            }
+            string Press(string link) => site.PostBack(Muster, null, new Dictionary<string, string> { ["__EVENTTARGET"] = P + link, ["__EVENTARGUMENT"] = "" });
+            var page = Grid();
+            Assert.Contains("R301</td><td>Rita Thorne</td><td>P</td>", page);
+            Assert.Contains("R302</td><td>Raj Tandon</td><td>P</td>", page);
+            Assert.Equal("Excel PDF", ControlText(page, C + "lnktbnexcel") + " " + ControlText(page, C + "lnkbtnpdf"));
+            Press("lnktbnexcel");
+            using (var zip = new System.IO.Compression.ZipArchive(new MemoryStream(site.Response.Content.ReadAsByteArrayAsync().Result)))
+                Assert.Contains("Raj Tandon", string.Concat(zip.Entries.Select(z => new StreamReader(z.Open()).ReadToEnd())));
+            Grid();
+            Assert.StartsWith("%PDF", Press("lnkbtnpdf"));
+        }
+        finally { Db.Execute("DELETE FROM TA_Tbl_ProcessedData WHERE Employee_Code_Id IN ('R301', 'R302')"); }
+    }
+}
