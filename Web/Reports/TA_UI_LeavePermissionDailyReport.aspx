@@ -3,8 +3,8 @@
     <asp:HiddenField ID="Hidden1" runat="server" />
     <asp:LinkButton ID="IDTest1" runat="server" OnClick="IDTest1_Click" />
     <asp:PlaceHolder ID="PlaceHolderShift" runat="server" />
-    <asp:LinkButton ID="btnBack" runat="server" OnClick="btnBack_Click" />
-    <asp:LinkButton ID="btnSave" runat="server" OnClick="btnSave_Click" />
+    <asp:LinkButton ID="btnBack" runat="server" OnClick="btnBack_Click" Text="Back" Visible="false" />
+    <asp:LinkButton ID="btnSave" runat="server" OnClick="btnSave_Click" Text="Save" Visible="false" />
     <asp:LinkButton ID="btn_View" runat="server" OnClick="btn_View_Click" />
     <asp:DropDownList ID="ddl_LeaveSancAuthorityNew" runat="server"></asp:DropDownList>
     <asp:DropDownList ID="ddl_ReportingToNew" runat="server"></asp:DropDownList>

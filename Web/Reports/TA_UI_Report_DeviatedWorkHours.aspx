@@ -7,7 +7,7 @@
     </script>
     <asp:HiddenField ID="Hidden1" runat="server" />
     <asp:SiteMapPath ID="site" runat="server" Visible="false" />
-    <h3><asp:RadioButton ID="rbtnDeviation" runat="server" GroupName="Dev" Checked="true" /> <asp:Label ID="lblWeeklyWorkHours" runat="server" /></h3>
+    <h3><asp:RadioButton ID="rbtnDeviation" runat="server" GroupName="Dev" Checked="true" Text="Deviation" /> <asp:Label ID="lblWeeklyWorkHours" runat="server" /></h3>
     <table>
         <tr><td colspan="2"><div id="divEmployeeDetails" runat="server">
             <asp:PlaceHolder ID="PlaceHolderLateEntry" runat="server"><table>

@@ -47,8 +47,8 @@
     <asp:CustomValidator ID="cus_ComToDate" runat="server" ControlToValidate="txtToDate" ValidateEmptyText="true" OnServerValidate="CompareDate" />
     <div id="divdateTime" runat="server"></div>
     <asp:UpdatePanel ID="upOrgLevel" runat="server"><ContentTemplate></ContentTemplate></asp:UpdatePanel>
-    <asp:RadioButton ID="rbtNormalReport" runat="server" GroupName="ReportType" Checked="true" />
-    <asp:RadioButton ID="rbtGraphReport" runat="server" GroupName="ReportType" />
+    <asp:RadioButton ID="rbtNormalReport" runat="server" GroupName="ReportType" Checked="true" Text="Normal Report" />
+    <asp:RadioButton ID="rbtGraphReport" runat="server" GroupName="ReportType" Text="Graph Report" />
     <asp:LinkButton ID="btn_View" runat="server" Text="btn_View" OnClick="btn_View_Click" />
     <div id="trView" runat="server"></div>
     <asp:Button ID="IDTest1" runat="server" Text="IDTest1" />

@@ -40,7 +40,7 @@
                 <asp:CustomValidator ID="cvCompareDate" runat="server" ControlToValidate="txtToDate" OnServerValidate="CompareDate" /></td></tr>
         </table></div></td></tr>
     </table>
-    <div id="trView" runat="server"><asp:RadioButton ID="rbtNormalReport" runat="server" GroupName="ReportKind" Checked="true" /> <asp:LinkButton ID="btn_View" runat="server" OnClick="btn_View_Click" /></div>
+    <div id="trView" runat="server"><asp:RadioButton ID="rbtNormalReport" runat="server" GroupName="ReportKind" Checked="true" Text="Normal Report" /> <asp:LinkButton ID="btn_View" runat="server" OnClick="btn_View_Click" /></div>
     <div id="trSave" runat="server"><asp:LinkButton ID="btnSave" runat="server" OnClick="btnSave_Click" /> <asp:LinkButton ID="btnBack" runat="server" OnClick="btnBack_Click" /></div>
     <asp:Button ID="IDTest1" runat="server" />
 </asp:Content>

@@ -42,7 +42,7 @@
             <td><asp:DropDownList ID="ddl_ReportingTo" runat="server" AppendDataBoundItems="true"><asp:ListItem Value="0">Select</asp:ListItem></asp:DropDownList></td>
             <td><asp:Label ID="lbl_LeaveSanctioninguthority" runat="server" /></td>
             <td><asp:DropDownList ID="ddl_LeaveSancAuthority" runat="server" AppendDataBoundItems="true"><asp:ListItem Value="0">Select</asp:ListItem></asp:DropDownList></td></tr>
-        <tr><td colspan="4"><asp:CheckBox ID="chkboxRemind_PassVisa" runat="server" /> <asp:TextBox ID="txtPassVisaRemindDays" runat="server" /></td></tr>
+        <tr><td colspan="4"><asp:CheckBox ID="chkboxRemind_PassVisa" runat="server" Text="Passport / Visa Reminder Config" /> <asp:TextBox ID="txtPassVisaRemindDays" runat="server" /></td></tr>
         <tr><td><asp:Label ID="lblTimePeriod" runat="server" /></td><td colspan="3"><asp:Label ID="lblDateFilter" runat="server" />
             <asp:RadioButton ID="rbCustom" runat="server" GroupName="DateFilter" Checked="true" />
             <asp:RadioButton ID="rbThisweek" runat="server" GroupName="DateFilter" />

@@ -33,8 +33,8 @@
     <asp:PlaceHolder ID="PlaceHolderLateEntry" runat="server" />
     <asp:Button ID="IDTest1" runat="server" OnClick="IDTest1_Click" />
     <asp:LinkButton ID="btn_View" runat="server" OnClick="btn_View_Click" />
-    <asp:LinkButton ID="btnSave" runat="server" OnClick="btnSave_Click" />
-    <asp:LinkButton ID="btnBack" runat="server" OnClick="btnBack_Click" />
+    <asp:LinkButton ID="btnSave" runat="server" OnClick="btnSave_Click" Text="Save" Visible="false" />
+    <asp:LinkButton ID="btnBack" runat="server" OnClick="btnBack_Click" Text="Back" Visible="false" />
     <asp:ValidationSummary ID="ValidationSummary1" runat="server" />
     <asp:CustomValidator ID="cvFromDate" runat="server" EnableClientScript="false" OnServerValidate="ValidateFromDate" />
     <asp:CustomValidator ID="cvToDate" runat="server" EnableClientScript="false" OnServerValidate="ValidateToDate" />

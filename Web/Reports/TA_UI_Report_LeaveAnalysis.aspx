@@ -29,7 +29,7 @@
         <tr><td><asp:DropDownList ID="ddlMonth" runat="server" OnSelectedIndexChanged="ddlMonth_SelectedIndexChanged" AutoPostBack="true"></asp:DropDownList></td>
             <td><asp:DropDownList ID="ddlYear" runat="server" OnSelectedIndexChanged="ddlYear_SelectedIndexChanged" AutoPostBack="true"></asp:DropDownList></td></tr>
         <tr><td><asp:TextBox ID="txtEntryDate" runat="server" /></td><td><asp:TextBox ID="txtRemarks" runat="server" /></td></tr>
-        <tr><td colspan="2"><asp:LinkButton ID="btnSave" runat="server" OnClick="btnSave_Click" /></td></tr>
+        <tr><td colspan="2"><asp:LinkButton ID="btnSave" runat="server" OnClick="btnSave_Click" Text="Save" /></td></tr>
     </table>
     <asp:GridView ID="grdRemarks" runat="server" DataSourceID="ObjectDataSource1" AutoGenerateColumns="false" OnRowCommand="grdRemarks_RowCommand" OnRowDataBound="grdRemarks_RowDataBound">
         <Columns>

@@ -20,7 +20,7 @@
         <tr><td><asp:Label ID="lblEmpCategory" runat="server" /></td><td><asp:DropDownList ID="ddlEmpCatagory" runat="server" AppendDataBoundItems="true"><asp:ListItem Value="0">Select</asp:ListItem></asp:DropDownList></td></tr>
         <tr><td><asp:Label ID="lblEmpType" runat="server" /></td><td><asp:DropDownList ID="ddlEmpType" runat="server" AppendDataBoundItems="true"><asp:ListItem Value="0">Select</asp:ListItem></asp:DropDownList></td></tr>
         <tr><td><asp:Label ID="lblLeaveType" runat="server" /></td><td><asp:DropDownList ID="ddlLeaveType" runat="server" AppendDataBoundItems="true"></asp:DropDownList></td></tr>
-        <tr><td></td><td><asp:RadioButton ID="rdoall" runat="server" GroupName="Planned" Checked="true" /><asp:RadioButton ID="rdoUnplanned" runat="server" GroupName="Planned" /></td></tr>
+        <tr><td></td><td><asp:RadioButton ID="rdoall" runat="server" GroupName="Planned" Checked="true" Text="All" /><asp:RadioButton ID="rdoUnplanned" runat="server" GroupName="Planned" Text="Unplanned" /></td></tr>
         <tr><td><asp:Label ID="lblStatus" runat="server" /></td>
             <td><asp:DropDownList ID="ddlLeaveStatus" runat="server" AppendDataBoundItems="true"><asp:ListItem Value="All">All</asp:ListItem><asp:ListItem Value="Approved">Approved</asp:ListItem><asp:ListItem Value="Forwarded">Forwarded</asp:ListItem><asp:ListItem Value="Pending">Pending</asp:ListItem><asp:ListItem Value="Rejected">Rejected</asp:ListItem></asp:DropDownList>
                 <div id="ckStatus" runat="server">
@@ -36,7 +36,7 @@
         <tr><td><asp:Label ID="lblReportType" runat="server" /></td>
             <td><asp:RadioButton ID="rbtnDetails" runat="server" GroupName="LeaveReportType" Checked="true" />
                 <asp:RadioButton ID="rbtnSummary" runat="server" GroupName="LeaveReportType" /></td></tr>
-        <tr><td colspan="2"><div id="divReportType" runat="server"><asp:RadioButton ID="rbtNormalReport" runat="server" Checked="true" /></div></td></tr>
+        <tr><td colspan="2"><div id="divReportType" runat="server"><asp:RadioButton ID="rbtNormalReport" runat="server" Checked="true" Text="Normal Report" /></div></td></tr>
         <tr><td colspan="2"><div id="trTime" runat="server"><table>
             <tr><td colspan="2"><asp:Label ID="lblTimePeriod" runat="server" /></td></tr>
             <tr><td><asp:Label ID="lblFrom" runat="server" /></td><td><asp:TextBox ID="txtFromDate" runat="server" />

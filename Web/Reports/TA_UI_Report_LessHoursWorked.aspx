@@ -35,8 +35,8 @@
     <asp:Label ID="lblEmpSwipe" runat="server" />
     <asp:TextBox ID="txtSwipeCard" runat="server" />
     <ajaxToolkit:AutoCompleteExtender ID="acSwipeCardNo" runat="server" TargetControlID="txtSwipeCard" ServiceMethod="GetCompletionList" />
-    <asp:RadioButton ID="rbtNormalReport" runat="server" GroupName="ReportKind" Checked="true" />
-    <asp:RadioButton ID="rbtGraphReport" runat="server" GroupName="ReportKind" />
+    <asp:RadioButton ID="rbtNormalReport" runat="server" GroupName="ReportKind" Checked="true" Text="Normal Report" />
+    <asp:RadioButton ID="rbtGraphReport" runat="server" GroupName="ReportKind" Text="Graph Report" />
     <div id="divdateTime" runat="server">
         <asp:Label ID="lblDateFilter" runat="server" />
         <asp:RadioButton ID="rbCustom" runat="server" GroupName="DateFilter" Checked="true" />

@@ -57,8 +57,8 @@
     <uc:OrgLevels ID="ucOrganizationLevel" runat="server" />
     <asp:PlaceHolder ID="PlaceHolderRawData" runat="server"></asp:PlaceHolder>
     <asp:UpdatePanel ID="upOrgLevel" runat="server"><ContentTemplate></ContentTemplate></asp:UpdatePanel>
-    <asp:RadioButton ID="rbtNormalReport" runat="server" />
-    <asp:RadioButton ID="rbtGraphReport" runat="server" />
+    <asp:RadioButton ID="rbtNormalReport" runat="server" Text="Normal Report" />
+    <asp:RadioButton ID="rbtGraphReport" runat="server" Text="Graph Report" />
     <asp:LinkButton ID="btn_View" runat="server" CommandName="View" OnClick="btn_View_Click" />
     <asp:LinkButton ID="btn_Export" runat="server" CommandName="Excel" OnClick="btn_Export_Click" />
     <asp:Button ID="IDTest1" runat="server" />

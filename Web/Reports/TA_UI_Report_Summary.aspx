@@ -21,8 +21,8 @@
     <asp:LinkButton ID="btn_Export" runat="server" Text="btn_Export" OnClick="btn_Export_Click" />
     <asp:RadioButton ID="rbtNormalReport" runat="server" GroupName="ReportType" Checked="true" />
     <asp:RadioButton ID="rbtGraphReport" runat="server" GroupName="ReportType" />
-    <asp:RadioButton ID="rbtnDetails" runat="server" GroupName="DS" />
-    <asp:RadioButton ID="rbtnSummary" runat="server" GroupName="DS" Checked="true" />
+    <asp:RadioButton ID="rbtnDetails" runat="server" GroupName="DS" Text="Employee In Out Details" />
+    <asp:RadioButton ID="rbtnSummary" runat="server" GroupName="DS" Checked="true" Text="Employee In Out Summary" />
     <asp:SiteMapPath ID="site" runat="server" Visible="false" />
     <asp:HiddenField ID="Hidden1" runat="server" />
     <asp:CustomValidator ID="cvFromDate" runat="server" ControlToValidate="txtFromDate" ValidateEmptyText="true" OnServerValidate="ValidateFromDate" />

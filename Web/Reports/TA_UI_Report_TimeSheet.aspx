@@ -50,8 +50,8 @@
                 <asp:RequiredFieldValidator ID="reqToDate" runat="server" ControlToValidate="txtToDate" EnableClientScript="false" />
                 <asp:CustomValidator ID="cus_ToDate" runat="server" ControlToValidate="txtToDate" OnServerValidate="ValidateToDate" />
                 <asp:CustomValidator ID="cus_ComToDate" runat="server" ControlToValidate="txtToDate" OnServerValidate="CompareDate" /></td></tr>
-        <tr><td colspan="4"><asp:RadioButton ID="rbtNormalReport" runat="server" GroupName="ReportKind" Checked="true" />
-            <asp:RadioButton ID="rbtGraphReport" runat="server" GroupName="ReportKind" /></td></tr>
+        <tr><td colspan="4"><asp:RadioButton ID="rbtNormalReport" runat="server" GroupName="ReportKind" Checked="true" Text="Normal Report" />
+            <asp:RadioButton ID="rbtGraphReport" runat="server" GroupName="ReportKind" Text="Graph Report" /></td></tr>
     </table>
     <asp:ValidationSummary ID="ValidationSummary1" runat="server" />
     <asp:LinkButton ID="btn_View" runat="server" OnClick="btn_View_Click" />

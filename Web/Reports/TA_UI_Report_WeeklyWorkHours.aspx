@@ -49,8 +49,8 @@
     <asp:RequiredFieldValidator ID="reqToDate" runat="server" ControlToValidate="txtToDate" EnableClientScript="false" />
     <div id="divdateTime" runat="server"></div>
     <asp:PlaceHolder ID="PlaceHolderCumulative" runat="server" />
-    <asp:RadioButton ID="rbtNormalReport" runat="server" GroupName="ReportView" Checked="true" />
-    <asp:RadioButton ID="rbtGraphReport" runat="server" GroupName="ReportView" />
+    <asp:RadioButton ID="rbtNormalReport" runat="server" GroupName="ReportView" Checked="true" Text="Normal Report" />
+    <asp:RadioButton ID="rbtGraphReport" runat="server" GroupName="ReportView" Text="Graph Report" />
     <asp:LinkButton ID="btn_View" runat="server" OnClick="btn_View_Click" />
     <asp:LinkButton ID="btn_Export" runat="server" OnClick="btn_Export_Click" />
     <asp:ValidationSummary ID="ValidationSummary1" runat="server" />

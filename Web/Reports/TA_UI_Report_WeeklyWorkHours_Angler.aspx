@@ -27,8 +27,8 @@
     <asp:DropDownList ID="ddlShift" runat="server" AppendDataBoundItems="true"></asp:DropDownList>
     <asp:RequiredFieldValidator ID="RequiredFieldValidator1" runat="server" ControlToValidate="ddlShift" EnableClientScript="false" />
     <asp:Label ID="lblReportType" runat="server" />
-    <asp:RadioButton ID="rbtnSummaryReport" runat="server" GroupName="ReportView" />
-    <asp:RadioButton ID="rbtnDetailedReport" runat="server" GroupName="ReportView" Checked="true" />
+    <asp:RadioButton ID="rbtnSummaryReport" runat="server" GroupName="ReportView" Text="Employee In Out Summary" />
+    <asp:RadioButton ID="rbtnDetailedReport" runat="server" GroupName="ReportView" Checked="true" Text="Employee In Out Details" />
     <asp:Label ID="lblEmpSwipe" runat="server" />
     <asp:TextBox ID="txtSwipeCard" runat="server" />
     <asp:PlaceHolder ID="PlaceHolderLateEntry" runat="server" />

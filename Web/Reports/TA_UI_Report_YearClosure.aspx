@@ -37,8 +37,8 @@
     <asp:Label ID="lblYear" runat="server" />
     <asp:DropDownList ID="ddlYear" runat="server" />
     <asp:UpdatePanel ID="upOrgLevel" runat="server"><ContentTemplate></ContentTemplate></asp:UpdatePanel>
-    <asp:RadioButton ID="rbtNormalReport" runat="server" GroupName="ReportType" Checked="true" />
-    <asp:RadioButton ID="rbtGraphReport" runat="server" GroupName="ReportType" />
+    <asp:RadioButton ID="rbtNormalReport" runat="server" GroupName="ReportType" Checked="true" Text="Normal Report" />
+    <asp:RadioButton ID="rbtGraphReport" runat="server" GroupName="ReportType" Text="Graph Report" />
     <asp:LinkButton ID="btn_View" runat="server" Text="btn_View" OnClick="btn_View_Click" />
     <asp:ValidationSummary ID="ValidationSummary1" runat="server" />
     <asp:Button ID="IDTest1" runat="server" Text="IDTest1" />

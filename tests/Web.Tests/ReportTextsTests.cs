@@ -12,6 +12,45 @@ public class ReportTextsTests
     const string C = "ctl00_BodyContentPH_", P = "ctl00$BodyContentPH$";
 
     [PageFact("Reports/TA_UI_Report_EmployeeInOut.aspx")]
+    public void R04_R15_report_links_and_radios_show_their_text_and_Save_and_Back_only_for_the_schedule()
+    {
+        using var site = Y031Tests.SignIn("admin", "admin@123");
+        foreach (var (page, texts) in new[] {
+            ("Report_EmployeeInOut", "lnkbtnGrid=Grid"), ("Report_PayrollGridReport", "lnkbtnGrid=Grid|btn_Export=Export to Excel"),
+            ("PayRoll_Report", "lnkbtnGrid=Grid"), ("Report_LeaveAnalysis", "btnSave=Save"),
+            ("Report_EarlyEntry", "rbtNormalReport=Normal Report|rbtGraphReport=Graph Report"), ("Report_EarlyOutInstance", "rbtNormalReport=Normal Report"),
+            ("Report_LessHoursWorked", "rbtNormalReport=Normal Report|rbtGraphReport=Graph Report"),
+            ("Report_RawData", "rbtNormalReport=Normal Report|rbtGraphReport=Graph Report"),
+            ("Report_TimeSheet", "rbtNormalReport=Normal Report|rbtGraphReport=Graph Report"),
+            ("Report_WeeklyWorkHours", "rbtNormalReport=Normal Report|rbtGraphReport=Graph Report"),
+            ("Report_YearClosure", "rbtNormalReport=Normal Report|rbtGraphReport=Graph Report"),
+            ("Report_LeaveApplication_Angler", "rbtNormalReport=Normal Report|rdoall=All|rdoUnplanned=Unplanned"),
+            ("Report_Summary", "rbtnDetails=Employee In Out Details|rbtnSummary=Employee In Out Summary"),
+            ("Report_WeeklyWorkHours_Angler", "rbtnSummaryReport=Employee In Out Summary|rbtnDetailedReport=Employee In Out Details"),
+            ("Report_DeviatedWorkHours", "rbtnDeviation=Deviation"), ("Report_Employee", "chkboxRemind_PassVisa=Passport / Visa Reminder Config") })
+        {
+            var html = site.Get("Reports/TA_UI_" + page + ".aspx");
+            var shown = texts.Split('|').Select(t => t.Split('=')[0]).Select(id => id + "=" + ControlText(html, C + id));
+            Assert.Equal(page + ": " + texts, page + ": " + string.Join("|", shown));
+        }
+        // The export and clear links wait for the grid.
+        foreach (var page in new[] { "Report_EmployeeInOut", "Report_LabourMonthlyAttendance" })
+        {
+            var html = site.Get("Reports/TA_UI_" + page + ".aspx");
+            foreach (var link in new[] { "lnktbnexcel", "lnkbtnpdf", "lnbtnClear" })
+                Assert.Null(ControlText(html, C + link));
+        }
+        foreach (var page in new[] { "LeavePermissionDailyReport", "Report_FirstInPunchDifference" })
+        {
+            var html = site.Get("Reports/TA_UI_" + page + ".aspx");
+            Assert.Null(ControlText(html, C + "btnSave"));
+            Assert.Null(ControlText(html, C + "btnBack"));
+            html = site.Get("Reports/TA_UI_" + page + ".aspx?Source=Email");
+            Assert.Equal("Save Back", ControlText(html, C + "btnSave") + " " + ControlText(html, C + "btnBack"));
+        }
+    }
+
+    [PageFact("Reports/TA_UI_Report_EmployeeInOut.aspx")]
     public void R05_Muster_roll_grid_link_shows_the_employees_and_its_Excel_and_PDF_links_answer_files()
     {
         const string Muster = "Reports/TA_UI_Report_EmployeeInOut.aspx";
