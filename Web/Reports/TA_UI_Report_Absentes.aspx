@@ -63,12 +63,12 @@
         <asp:CustomValidator ID="cus_ToDate" runat="server" ControlToValidate="txtToDate" OnServerValidate="ValidateToDate" />
         <asp:CustomValidator ID="cus_ComToDate" runat="server" ControlToValidate="txtToDate" OnServerValidate="CompareDate" />
     </div>
-    <div id="trView" runat="server"><asp:LinkButton ID="lnkbtnGrid" runat="server" OnClick="lnkbtnGrid_Click" /> <asp:LinkButton ID="btn_View" runat="server" OnClick="btn_View_Click" /> <asp:LinkButton ID="btn_Export" runat="server" OnClick="btn_Export_Click" /> <asp:Button ID="IDTest1" runat="server" /> <asp:ValidationSummary ID="ValidationSummary1" runat="server" /></div>
+    <div id="trView" runat="server"><asp:LinkButton ID="lnkbtnGrid" runat="server" OnClick="lnkbtnGrid_Click" Text="Grid" /> <asp:LinkButton ID="btn_View" runat="server" OnClick="btn_View_Click" /> <asp:LinkButton ID="btn_Export" runat="server" OnClick="btn_Export_Click" /> <asp:Button ID="IDTest1" runat="server" /> <asp:ValidationSummary ID="ValidationSummary1" runat="server" /></div>
     <div id="trSave" runat="server"><asp:LinkButton ID="btnSave" runat="server" OnClick="btnSave_Click" /> <asp:LinkButton ID="btnBack" runat="server" OnClick="btnBack_Click" /></div>
     <asp:Label ID="lblmanual" runat="server" />
-    <asp:LinkButton ID="lnktbnexcel" runat="server" CommandName="excel" OnClick="btnExport_Click" />
-    <asp:LinkButton ID="lnkbtnpdf" runat="server" CommandName="pdf" OnClick="btnExport_Click" />
-    <asp:LinkButton ID="lnbtnClear" runat="server" OnClick="lnbtnClear_Click" />
+    <asp:LinkButton ID="lnktbnexcel" runat="server" CommandName="excel" OnClick="btnExport_Click" Text="Excel" Visible="false" />
+    <asp:LinkButton ID="lnkbtnpdf" runat="server" CommandName="pdf" OnClick="btnExport_Click" Text="PDF" Visible="false" />
+    <asp:LinkButton ID="lnbtnClear" runat="server" OnClick="lnbtnClear_Click" Text="Clear" Visible="false" />
     <dx:ASPxGridView ID="gvAbsent" runat="server" Visible="false"><Columns><dx:GridViewDataTextColumn FieldName="Employee_Code_Id" Caption="Employee Code Id" /><dx:GridViewDataTextColumn FieldName="Employee_Name" Caption="Employee Name" /><dx:GridViewDataTextColumn FieldName="Name" Caption="Name" /><dx:GridViewDataTextColumn FieldName="Designation" Caption="Designation" /><dx:GridViewDataTextColumn FieldName="Date" Caption="Date" /><dx:GridViewDataTextColumn FieldName="Shift_Name" Caption="Shift Name" /><dx:GridViewDataTextColumn FieldName="Absent" Caption="Absent" /><dx:GridViewDataTextColumn FieldName="AbsentDays" Caption="AbsentDays" /></Columns></dx:ASPxGridView>
     <dx:ASPxGridViewExporter ID="ASPxGridViewExporter1" runat="server" GridViewID="gvAbsent" />
     <asp:UpdatePanel ID="UpdatePanel1" runat="server"><ContentTemplate></ContentTemplate></asp:UpdatePanel>

@@ -38,7 +38,7 @@
         </table></div></td></tr>
     </table>
     <div id="trView" runat="server">
-        <asp:RadioButton ID="rbtNormalReport" runat="server" GroupName="ReportView" Checked="true" />
+        <asp:RadioButton ID="rbtNormalReport" runat="server" GroupName="ReportView" Checked="true" Text="Normal Report" />
         <asp:LinkButton ID="btn_View" runat="server" OnClick="btn_View_Click" />
         <asp:LinkButton ID="btn_Export" runat="server" OnClick="btn_Export_Click" />
         <asp:LinkButton ID="btn_EporttoXML" runat="server" />
@@ -48,12 +48,12 @@
         <asp:LinkButton ID="btnBack" runat="server" OnClick="btnBack_Click" />
     </div>
     <asp:Label ID="lblmanual" runat="server" />
-    <asp:LinkButton ID="btnCustWindow" runat="server" />
-    <asp:LinkButton ID="lnkbtnExpand" runat="server" />
-    <asp:LinkButton ID="lnkbtnCollapse" runat="server" />
-    <asp:LinkButton ID="lnktbnexcel" runat="server" />
-    <asp:LinkButton ID="lnkbtnpdf" runat="server" />
-    <asp:LinkButton ID="lnbtnClear" runat="server" OnClick="lnbtnClear_Click" />
+    <asp:LinkButton ID="btnCustWindow" runat="server" Visible="false" />
+    <asp:LinkButton ID="lnkbtnExpand" runat="server" Text="Expand" Visible="false" />
+    <asp:LinkButton ID="lnkbtnCollapse" runat="server" Text="Collapse" Visible="false" />
+    <asp:LinkButton ID="lnktbnexcel" runat="server" CommandName="excel" OnClick="btnExport_Click" Text="Excel" Visible="false" />
+    <asp:LinkButton ID="lnkbtnpdf" runat="server" CommandName="pdf" OnClick="btnExport_Click" Text="PDF" Visible="false" />
+    <asp:LinkButton ID="lnbtnClear" runat="server" OnClick="lnbtnClear_Click" Text="Clear" Visible="false" />
     <dx:ASPxGridView ID="gvData" runat="server" OnCustomCallback="gvData_CustomCallback" />
     <dx:ASPxGridViewExporter ID="ASPxGridViewExporter1" runat="server" GridViewID="gvData" />
 </asp:Content>

@@ -35,9 +35,9 @@
                 <asp:CustomValidator ID="cvCompareDate" runat="server" ControlToValidate="txtToDate" OnServerValidate="CompareDate" /></td></tr>
         </table></div></td></tr>
         <tr><td colspan="2"><div id="trView" runat="server">
-            <asp:LinkButton ID="lnkbtnGrid" runat="server" OnClick="lnkbtnGrid_Click" />
-            <asp:LinkButton ID="lnkbtnpdf" runat="server" CommandName="pdf" OnClick="btnExport_Click" />
-            <asp:LinkButton ID="lnktbnexcel" runat="server" CommandName="excel" OnClick="btnExport_Click" />
+            <asp:LinkButton ID="lnkbtnGrid" runat="server" OnClick="lnkbtnGrid_Click" Text="Grid" />
+            <asp:LinkButton ID="lnkbtnpdf" runat="server" CommandName="pdf" OnClick="btnExport_Click" Text="PDF" Visible="false" />
+            <asp:LinkButton ID="lnktbnexcel" runat="server" CommandName="excel" OnClick="btnExport_Click" Text="Excel" Visible="false" />
         </div></td></tr>
     </table>
     <dx:ASPxGridView ID="gvData" runat="server"><Columns><dx:GridViewDataTextColumn FieldName="Employee_Code_Id" Caption="Employee Code" /><dx:GridViewDataTextColumn FieldName="EmployeeName" Caption="Employee Name" /><dx:GridViewDataTextColumn FieldName="Date" Caption="Date" /><dx:GridViewDataTextColumn FieldName="Shift" Caption="Shift" /><dx:GridViewDataTextColumn FieldName="InTime" Caption="In" /><dx:GridViewDataTextColumn FieldName="OutTime" Caption="Out" /><dx:GridViewDataTextColumn FieldName="ShiftHours" Caption="Shift Hours" /><dx:GridViewDataTextColumn FieldName="WorkedHours" Caption="Worked Hours" /><dx:GridViewDataTextColumn FieldName="Deviation" Caption="Deviation" /></Columns></dx:ASPxGridView>

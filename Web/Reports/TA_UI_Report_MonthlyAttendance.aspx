@@ -47,20 +47,20 @@
     <div id="trView" runat="server">
         <asp:LinkButton ID="btn_View" runat="server" OnClick="btn_View_Click" />
         <asp:LinkButton ID="btn_Export" runat="server" OnClick="btn_Export_Click" />
-        <asp:LinkButton ID="lnkbtnGrid" runat="server" OnClick="lnkbtnGrid_Click" />
+        <asp:LinkButton ID="lnkbtnGrid" runat="server" OnClick="lnkbtnGrid_Click" Text="Grid" />
     </div>
     <div id="trSave" runat="server">
         <asp:LinkButton ID="btnSave" runat="server" OnClick="btnSave_Click" />
         <asp:LinkButton ID="btnBack" runat="server" OnClick="btnBack_Click" />
     </div>
     <asp:Label ID="lblmanual" runat="server" />
-    <asp:LinkButton ID="btnCustWindow" runat="server" />
-    <asp:LinkButton ID="lnkbtnExpand" runat="server" />
-    <asp:LinkButton ID="lnkbtnCollapse" runat="server" />
-    <asp:LinkButton ID="lnktbnexcel" runat="server" />
-    <asp:LinkButton ID="lnkbtnpdf" runat="server" />
-    <asp:LinkButton ID="lnkbtnCSV" runat="server" />
-    <asp:LinkButton ID="lnbtnClear" runat="server" OnClick="lnbtnClear_Click" />
+    <asp:LinkButton ID="btnCustWindow" runat="server" Visible="false" />
+    <asp:LinkButton ID="lnkbtnExpand" runat="server" OnClick="lnkbtnExpandCollapse_Click" Text="Expand" Visible="false" />
+    <asp:LinkButton ID="lnkbtnCollapse" runat="server" OnClick="lnkbtnExpandCollapse_Click" Text="Collapse" Visible="false" />
+    <asp:LinkButton ID="lnktbnexcel" runat="server" CommandName="excel" OnClick="btnExport_Click" Text="Excel" Visible="false" />
+    <asp:LinkButton ID="lnkbtnpdf" runat="server" CommandName="pdf" OnClick="btnExport_Click" Text="PDF" Visible="false" />
+    <asp:LinkButton ID="lnkbtnCSV" runat="server" CommandName="csv" OnClick="btnExport_Click" Text="CSV" Visible="false" />
+    <asp:LinkButton ID="lnbtnClear" runat="server" OnClick="lnbtnClear_Click" Text="Clear" Visible="false" />
     <dx:ASPxGridView ID="gvData" runat="server" OnHtmlDataCellPrepared="gvData_HtmlDataCellPrepared" OnCustomCallback="gvData_CustomCallback" />
     <dx:ASPxGridViewExporter ID="ASPxGridViewExporter1" runat="server" GridViewID="gvData" />
 </asp:Content>
