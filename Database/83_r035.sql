@@ -157,19 +157,34 @@ LANGUAGE sql AS $$
         swipeCard, ParentLevelId, Designation, Gender, 0, 0, empAutoId);
 $$;
 
--- Monthly attendance (R04): per employee over the period, the days present, absent, on leave, on duty, week off
--- and holiday, the days late in, the worked and overtime hours (HH:MM), and the days worked short of MinWorkHours.
+-- Monthly attendance (R04): per employee and month of the period ('Mon YYYY'), the shifts of the days worked, the days
+-- processed, their first and last date, the first in and last out, the hours late in, the days and hours early out,
+-- the days with overtime, the hours worked short of MinWorkHours, the average hours of a day worked, the days worked
+-- and the absent dates, then the days present, absent, on leave, on duty, week off and holiday, the days late in, the
+-- worked and overtime hours (HH:MM), and the days worked short of MinWorkHours. The grid groups by "Month",
+-- "Employee Id" or "Shift Name" and shows columns 6-15 and 17 only for the 161 package.
 CREATE OR REPLACE FUNCTION TA_Fn_MonthlyAttendanceRows(Proc_TA_RptMonthlyAttendanceLabour text, MinWorkHours text,
     FromDate text, ToDate text, EmployeeName text, Level text, EmpId text, EmployeeCategory int, EmployeeType int,
     UserGroupName text, GradeLevel text, swipeCard text, ParentLevelId int, Designation int, Gender text, Shift int,
     MonthlydataLoading int, empAutoId int, p18 int)
-RETURNS TABLE("Employee Id" text, "Employee Name" text, "Department" text, "Present" int, "Absent" int, "Leave" int,
-    "OnDuty" int, "WeekOff" int, "Holiday" int, "LateIn" int, "WorkHours" text, "OTHours" text, "LessThanMinHours" int)
+RETURNS TABLE("Employee Id" text, "Employee Name" text, "Department" text, "Month" text, "Shift Name" text, "Days" int,
+    "From Date" text, "To Date" text, "First In" text, "Last Out" text, "Late In Hours" text, "Early Out" int,
+    "Early Out Hours" text, "OT Days" int, "Short Hours" text, "Average Work Hours" text, "Worked Days" int,
+    "Absent Dates" text, "Present" int, "Absent" int, "Leave" int, "OnDuty" int, "WeekOff" int, "Holiday" int,
+    "LateIn" int, "WorkHours" text, "OTHours" text, "LessThanMinHours" int)
 LANGUAGE plpgsql AS $$
 DECLARE v_min int := TA_Fn_ManMinutes(NULLIF(trim(MinWorkHours), ''));
 BEGIN
     RETURN QUERY
-    SELECT d.Code, d.EmpName, d.LevelName,
+    SELECT d.Code, d.EmpName, d.LevelName, to_char(min(d.Day), 'Mon YYYY'),
+           coalesce(string_agg(DISTINCT d.ShiftName, ', ') FILTER (WHERE d.Status IN ('P', 'OD')), ''), count(*)::int,
+           to_char(min(d.Day), 'DD/MM/YYYY'), to_char(max(d.Day), 'DD/MM/YYYY'), coalesce(min(d.InTime), ''), coalesce(max(d.OutTime), ''),
+           TA_Fn_HhMm(sum(TA_Fn_ManMinutes(d.LateIn))::int), count(*) FILTER (WHERE TA_Fn_ManMinutes(d.EarlyOut) > 0)::int,
+           TA_Fn_HhMm(sum(TA_Fn_ManMinutes(d.EarlyOut))::int), count(*) FILTER (WHERE TA_Fn_ManMinutes(d.HrsOT) > 0)::int,
+           TA_Fn_HhMm(sum(v_min - TA_Fn_ManMinutes(d.HrsWork)) FILTER (WHERE v_min > 0 AND d.Status = 'P' AND TA_Fn_ManMinutes(d.HrsWork) < v_min)::int),
+           TA_Fn_HhMm((sum(TA_Fn_ManMinutes(d.HrsWork)) / NULLIF(count(*) FILTER (WHERE d.Status IN ('P', 'OD')), 0))::int),
+           count(*) FILTER (WHERE d.Status IN ('P', 'OD'))::int,
+           coalesce(string_agg(to_char(d.Day, 'DD/MM/YYYY'), ', ' ORDER BY d.Day) FILTER (WHERE d.Status = 'A'), ''),
            count(*) FILTER (WHERE d.Status = 'P')::int, count(*) FILTER (WHERE d.Status = 'A')::int,
            count(*) FILTER (WHERE d.Status = 'L')::int, count(*) FILTER (WHERE d.Status = 'OD')::int,
            count(*) FILTER (WHERE d.Status = 'WO')::int, count(*) FILTER (WHERE d.Status = 'H')::int,
@@ -178,12 +193,12 @@ BEGIN
            count(*) FILTER (WHERE v_min > 0 AND d.Status = 'P' AND TA_Fn_ManMinutes(d.HrsWork) < v_min)::int
     FROM TA_Fn_R035Days(FromDate, ToDate, EmpId, EmployeeName, Level, ParentLevelId, EmployeeCategory, EmployeeType,
                         Designation, Gender, swipeCard, empAutoId, Shift) d
-    GROUP BY d.Code, d.EmpName, d.LevelName
-    ORDER BY d.Code;
+    GROUP BY d.Code, d.EmpName, d.LevelName, date_trunc('month', d.Day)
+    ORDER BY d.Code, date_trunc('month', d.Day);
 END $$;
 
 -- The monthly attendance: the labour layout (Proc_TA_RptMonthlyAttendanceLabour, each employee's days,
--- a short day marked absent; 82_r022.sql) or the monthly totals of each employee (any other layout).
+-- a short day marked absent; 82_r022.sql) or the totals of each employee and month (any other layout).
 CREATE OR REPLACE FUNCTION TA_SP_SelectMonthlyAttendanceReport(Proc_TA_RptMonthlyAttendanceLabour text, MinWorkHours text,
     FromDate text, ToDate text, EmployeeName text, Level text, EmpId text, EmployeeCategory int, EmployeeType int,
     UserGroupName text, GradeLevel text, swipeCard text, ParentLevelId int, Designation int, Gender text, Shift int,
@@ -504,8 +519,11 @@ END $$;
 CREATE OR REPLACE FUNCTION TA_SP_SelectMonthlyAttendance_Ardlysis(MinWorkHours text, FromDate text, ToDate text, EmployeeName text,
     Level text, EmpId text, EmployeeCategory int, EmployeeType int, UserGroupName text, GradeLevel text, swipeCard text,
     ParentLevelId int, Designation int, Gender text, Shift int, MonthlydataLoading int, empAutoId int)
-RETURNS TABLE("Employee Id" text, "Employee Name" text, "Department" text, "Present" int, "Absent" int, "Leave" int,
-    "OnDuty" int, "WeekOff" int, "Holiday" int, "LateIn" int, "WorkHours" text, "OTHours" text, "LessThanMinHours" int)
+RETURNS TABLE("Employee Id" text, "Employee Name" text, "Department" text, "Month" text, "Shift Name" text, "Days" int,
+    "From Date" text, "To Date" text, "First In" text, "Last Out" text, "Late In Hours" text, "Early Out" int,
+    "Early Out Hours" text, "OT Days" int, "Short Hours" text, "Average Work Hours" text, "Worked Days" int,
+    "Absent Dates" text, "Present" int, "Absent" int, "Leave" int, "OnDuty" int, "WeekOff" int, "Holiday" int,
+    "LateIn" int, "WorkHours" text, "OTHours" text, "LessThanMinHours" int)
 LANGUAGE sql AS $$
     SELECT * FROM TA_Fn_MonthlyAttendanceRows('', MinWorkHours, FromDate, ToDate, EmployeeName, Level, EmpId,
         EmployeeCategory, EmployeeType, UserGroupName, GradeLevel, swipeCard, ParentLevelId, Designation, Gender, Shift,

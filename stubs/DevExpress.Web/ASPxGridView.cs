@@ -53,6 +53,10 @@ namespace DevExpress.Web
         [Browsable(false)]
         public GridViewSelection Selection => selection;
 
+        /// <summary>Whether a bind with no columns makes one for each field, in the fields' order (the default, as the real
+        /// grid does); the columns made stay in Columns and are kept in view state.</summary>
+        public bool AutoGenerateColumns { get => (bool?)ViewState["AutoGenerateColumns"] ?? true; set => ViewState["AutoGenerateColumns"] = value; }
+
         /// <summary>The field whose value identifies a row.</summary>
         public string KeyFieldName { get => (string)ViewState["KeyFieldName"] ?? ""; set => ViewState["KeyFieldName"] = value; }
 
@@ -207,10 +211,27 @@ namespace DevExpress.Web
         {
             base.PerformDataBinding(data);
             table = ToTable(data);
+            if (columns.Count == 0 && AutoGenerateColumns && table.Columns.Count > 0)
+            {
+                var fields = new string[table.Columns.Count];
+                for (int i = 0; i < fields.Length; i++) fields[i] = table.Columns[i].ColumnName;
+                ViewState["AutoColumns"] = fields;
+                AddColumns(fields);
+            }
             visible = null;
             ClearChildViewState();
             ChildControlsCreated = true;
             BuildRows();
+        }
+
+        void AddColumns(string[] fields)
+        {
+            foreach (string field in fields)
+            {
+                var column = new GridViewDataTextColumn(field);
+                if (IsTrackingViewState) ((IStateManager)column).TrackViewState();
+                columns.Add(column);
+            }
         }
 
         static DataTable ToTable(IEnumerable data)
@@ -435,6 +456,7 @@ namespace DevExpress.Web
         {
             if (!(savedState is object[] s)) { base.LoadViewState(savedState); return; }
             base.LoadViewState(s[0]);
+            if (columns.Count == 0 && ViewState["AutoColumns"] is string[] fields) AddColumns(fields);
             columns.LoadViewState(s[1]);
             ((IStateManager)settingsPager).LoadViewState(s[2]);
             ((IStateManager)settingsText).LoadViewState(s[3]);
