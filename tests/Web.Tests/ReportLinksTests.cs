@@ -43,6 +43,20 @@ public class ReportLinksTests
         Assert.StartsWith("%PDF", site.Text);
     }
 
+    [PageFact("Reports/TA_UI_Report_MonthlyAttendance.aspx")]
+    public void R04_Monthly_attendance_grid_shows_each_employee_then_its_Excel_link_gives_a_file_and_Expand_runs()
+    {
+        using var site = Y031Tests.SignIn("admin", "admin@123");
+        const string Monthly = "Reports/TA_UI_Report_MonthlyAttendance.aspx";
+        var page = Run(site, Monthly, "lnkbtnGrid");
+        Assert.Contains("R501</td><td>Rita Sol</td>", page);
+        Assert.Contains("R502</td><td>Raul Sand</td>", page);
+        Press(site, Monthly, "lnktbnexcel");
+        Assert.StartsWith("PK", site.Text);
+        Run(site, Monthly, "lnkbtnGrid");
+        Assert.Contains("R502</td><td>Raul Sand</td>", Press(site, Monthly, "lnkbtnExpand"));
+    }
+
     [PageFact("Reports/TA_UI_Report_OverTimeMuster.aspx")]
     public void R03_R04_R07_R08_R09_report_links_and_radios_show_their_text_and_the_grid_links_only_with_a_grid()
     {
