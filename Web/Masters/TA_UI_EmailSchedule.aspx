@@ -45,9 +45,9 @@
     </table>
     <div id="divTowhom" runat="server">
         <asp:Label ID="lblSelectEmployee" runat="server" />
-        <asp:RadioButton ID="rbtnOthers" runat="server" GroupName="ToWhom" Checked="true" AutoPostBack="true" OnCheckedChanged="rbtnEmployee_CheckedChanged" />
-        <asp:RadioButton ID="rbtnEmployee" runat="server" GroupName="ToWhom" AutoPostBack="true" OnCheckedChanged="rbtnEmployee_CheckedChanged" />
-        <asp:RadioButton ID="rbtnReportingTo" runat="server" GroupName="ToWhom" AutoPostBack="true" OnCheckedChanged="rbtnEmployee_CheckedChanged" />
+        <asp:RadioButton ID="rbtnOthers" runat="server" GroupName="ToWhom" Checked="true" AutoPostBack="true" OnCheckedChanged="rbtnEmployee_CheckedChanged" Text="Others" />
+        <asp:RadioButton ID="rbtnEmployee" runat="server" GroupName="ToWhom" AutoPostBack="true" OnCheckedChanged="rbtnEmployee_CheckedChanged" Text="Employee" />
+        <asp:RadioButton ID="rbtnReportingTo" runat="server" GroupName="ToWhom" AutoPostBack="true" OnCheckedChanged="rbtnEmployee_CheckedChanged" Text="Reporting To" />
     </div>
     <div id="divTimeOption" runat="server" style="display:none"><asp:DropDownList ID="ddlTimeOption" runat="server"><asp:ListItem Value="0" Text="Fixed time" /><asp:ListItem Value="1" Text="After shift" /></asp:DropDownList>
         <asp:TextBox ID="txtTimeToSendEmp" runat="server" /></div>

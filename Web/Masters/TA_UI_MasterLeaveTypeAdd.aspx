@@ -20,7 +20,7 @@
             <td><asp:DropDownList ID="ddlGender" runat="server"><asp:ListItem Value="All">All</asp:ListItem><asp:ListItem Value="Male">Male</asp:ListItem><asp:ListItem Value="Female">Female</asp:ListItem></asp:DropDownList></td></tr>
         <tr><td><asp:Label ID="lblReligion" runat="server" /></td>
             <td><asp:DropDownList ID="ddlReligion" runat="server" AppendDataBoundItems="true" OnDataBound="ddlReligion_DataBound"><asp:ListItem Value="0">All</asp:ListItem></asp:DropDownList></td></tr>
-        <tr><td></td><td><asp:CheckBox ID="chkboxProrating" runat="server" /> <asp:CheckBox ID="chkboxDocProof" runat="server" /></td></tr>
+        <tr><td></td><td><asp:CheckBox ID="chkboxProrating" runat="server" Text="Prorating" /> <asp:CheckBox ID="chkboxDocProof" runat="server" Text="Document Proof" /></td></tr>
     </table>
     <asp:ValidationSummary ID="ValidationSummary1" runat="server" ShowMessageBox="true" ShowSummary="false" />
     <asp:Button ID="btn_save" runat="server" OnClick="btn_save_Click" />

@@ -67,7 +67,7 @@
     <iframe id="iframePopup" runat="server" style="display:none"></iframe>
     <asp:LinkButton ID="btn_Add" runat="server" OnClick="btn_Add_Click" />
     <asp:LinkButton ID="btn_Delete" runat="server" />
-    <asp:LinkButton ID="btn_Restore" runat="server" OnClick="btn_Restore_Click" />
+    <asp:LinkButton ID="btn_Restore" runat="server" OnClick="btn_Restore_Click" Text="Restore" />
     <asp:LinkButton ID="btn_PermanentDelete" runat="server" OnClick="btn_PermanentDelete_Click" />
-    <asp:LinkButton ID="btn_Cancel" runat="server" OnClick="btn_Cancel_Click" />
+    <asp:LinkButton ID="btn_Cancel" runat="server" OnClick="btn_Cancel_Click" Text="Cancel" />
 </asp:Content>

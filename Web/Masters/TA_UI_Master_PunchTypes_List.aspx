@@ -38,8 +38,8 @@
     <asp:LinkButton ID="btn_Restore" runat="server" OnClick="btn_Restore_Click" />
     <asp:HiddenField ID="hdnDeletedData" runat="server" />
     <asp:LinkButton ID="btn_PermanentDelete" runat="server" OnClick="btn_PermanentDelete_Click" />
-    <asp:LinkButton ID="lnktbnexcel" runat="server" CommandName="excel" OnClick="lnktbnexcel_Click" />
-    <asp:LinkButton ID="lnkbtnpdf" runat="server" CommandName="pdf" OnClick="lnktbnexcel_Click" />
+    <asp:LinkButton ID="lnktbnexcel" runat="server" CommandName="excel" OnClick="lnktbnexcel_Click" Text="Excel" />
+    <asp:LinkButton ID="lnkbtnpdf" runat="server" CommandName="pdf" OnClick="lnktbnexcel_Click" Text="PDF" />
     <asp:ObjectDataSource ID="ObjectDataSource1" runat="server" TypeName="PunchTypesEventdata" SelectMethod="Select_PunchTypeDetailsById">
         <SelectParameters>
             <asp:Parameter Name="punchTypeId" Type="Int32" DefaultValue="0" />

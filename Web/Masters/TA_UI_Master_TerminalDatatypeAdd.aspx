@@ -11,7 +11,7 @@
         <tr><td><asp:Label ID="lbl_Rawformat" runat="server" /></td><td><asp:TextBox ID="txtRawDataFormat" runat="server" /></td></tr>
         <tr><td><asp:Label ID="lblBrandType" runat="server" /></td><td><asp:DropDownList ID="ddlBrandType" runat="server" /></td></tr>
         <tr><td><asp:Label ID="lblTerminalType" runat="server" /></td><td><asp:RadioButton ID="rb_Yes" runat="server" GroupName="gFree" /> <asp:RadioButton ID="rb_No" runat="server" GroupName="gFree" Checked="true" /></td></tr>
-        <tr><td></td><td><asp:RadioButton ID="rbtn_UTCDisable" runat="server" GroupName="gUTC" Checked="true" /> <asp:RadioButton ID="rbtn_UTCEnable" runat="server" GroupName="gUTC" /></td></tr>
+        <tr><td></td><td><asp:RadioButton ID="rbtn_UTCDisable" runat="server" GroupName="gUTC" Checked="true" Text="UTC Disable" /> <asp:RadioButton ID="rbtn_UTCEnable" runat="server" GroupName="gUTC" Text="UTC Enable" /></td></tr>
         <tr><td><asp:Label ID="lbl_Filetype" runat="server" /></td><td><asp:DropDownList ID="ddlFileType" runat="server"><asp:ListItem Value="0" Text="Select" /><asp:ListItem>Delimiter</asp:ListItem><asp:ListItem>Fixed Length</asp:ListItem><asp:ListItem>RDBMS</asp:ListItem><asp:ListItem>MariaDB</asp:ListItem><asp:ListItem>PostgreSQL</asp:ListItem><asp:ListItem>MDB</asp:ListItem></asp:DropDownList></td></tr>
     </table>
     <table>

@@ -43,10 +43,10 @@
     <div id="MonthData" runat="server"><asp:Label ID="Label3" runat="server" /> <asp:Label ID="Label4" runat="server" /> </div>
     <div id="divTowhom" runat="server">
         <asp:Label ID="lblSelectEmployee" runat="server" /> <asp:Label ID="Label1" runat="server" />
-        <asp:RadioButton ID="rbtnEmployee" runat="server" GroupName="ToWhom" Checked="true" AutoPostBack="true" OnCheckedChanged="rbtnEmployee_CheckedChanged" />
-        <asp:RadioButton ID="rbtnReportingTo" runat="server" GroupName="ToWhom" AutoPostBack="true" OnCheckedChanged="rbtnReportingTo_CheckedChanged" />
+        <asp:RadioButton ID="rbtnEmployee" runat="server" GroupName="ToWhom" Checked="true" AutoPostBack="true" OnCheckedChanged="rbtnEmployee_CheckedChanged" Text="Employee" />
+        <asp:RadioButton ID="rbtnReportingTo" runat="server" GroupName="ToWhom" AutoPostBack="true" OnCheckedChanged="rbtnReportingTo_CheckedChanged" Text="Reporting To" />
     </div>
-    <div id="divAfterDays" runat="server" style="display:none"><asp:CheckBox ID="chkboxReporting" runat="server" /> <asp:Label ID="lblAfter" runat="server" />
+    <div id="divAfterDays" runat="server" style="display:none"><asp:CheckBox ID="chkboxReporting" runat="server" Text="Reminder to Reporting To after (days)" /> <asp:Label ID="lblAfter" runat="server" />
         <asp:TextBox ID="txtAfter" runat="server" /><asp:RangeValidator ID="RangeValidator1" runat="server" ControlToValidate="txtAfter" Type="Integer" MinimumValue="0" MaximumValue="365" Text="*" /></div>
     <div id="divgrid" runat="server">
         <asp:GridView ID="grv_EmpDetails" runat="server" AutoGenerateColumns="false" AllowPaging="true" PageSize="50"
