@@ -26,7 +26,7 @@
                     <asp:Label ID="lblslash" runat="server" Text="/" />
                     <a href='TA_UI_Master_DashboardRights.aspx?gId=<%# Eval("groupId") %>'><asp:Label ID="lblDashboard" runat="server" /></a>
                     <asp:Label ID="lblSep" runat="server" />
-                    <a href='TA_UI_Master_usergroups_del.aspx?gid=<%# Eval("groupId") %>' onclick="return confirm('Delete?');"><asp:Label ID="lblDele" runat="server" /></a>
+                    <a runat="server" href='<%# "TA_UI_Master_usergroups_del.aspx?gid=" + Eval("groupId") %>' onclick="return confirm('Delete?');"><asp:Label ID="lblDele" runat="server" Text="Delete" /></a>
                 </DataItemTemplate>
             </dx:GridViewDataColumn>
         </Columns>

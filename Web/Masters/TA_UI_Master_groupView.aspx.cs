@@ -193,7 +193,7 @@ public partial class Masters_TA_UI_Master_groupView : Base.BasePage
                 if (Convert.ToInt16(ds.Tables[0].Rows[0]["recCount"]) > 0)
                 {
                     if (!(lblDelete == null))
-                        lblDelete.Visible = false;
+                        lblDelete.Parent.Visible = false; // its link, which would stay empty without it
                     if (!(lblSeperator == null))
                         lblSeperator.Visible = false;
                 }

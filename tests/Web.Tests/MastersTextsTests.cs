@@ -32,4 +32,29 @@ public class MastersTextsTests
                 Assert.True(text == ControlText(html, C + id), page + ": " + id + " shows " + ControlText(html, C + id));
         }
     }
+
+    /// <summary>Each delete link of the group list (gid, its text).</summary>
+    static Dictionary<string, string> DeleteLinks(string html) => Regex.Matches(html, @"<a\b[^>]*usergroups_del\.aspx\?gid=(\d+)[^>]*>(.*?)</a>")
+        .ToDictionary(m => m.Groups[1].Value, m => Regex.Replace(m.Groups[2].Value, "<[^>]*>", ""));
+
+    [PageFact("Masters/TA_UI_Master_groupView.aspx")]
+    public void M23_a_group_is_deleted_through_the_Delete_link_of_its_list_and_no_link_stands_empty()
+    {
+        using var site = Y031Tests.SignIn("admin", "admin@123");
+        const string view = "Masters/TA_UI_Master_groupView.aspx";
+        Db.Execute("INSERT INTO TA_Tbl_Usergroup (groupName) VALUES ('hG Group A'), ('hG Group B')");
+        try
+        {
+            // The first page holds groups with employees (Admin, Employee, ...), which offer no delete link.
+            var links = DeleteLinks(site.Get(view));
+            Assert.All(links.Values, text => Assert.Equal("Delete", text));
+            Assert.DoesNotContain("2", links.Keys);
+            site.PostBack(view, null, new Dictionary<string, string> { ["__EVENTTARGET"] = P + "btn_Search", ["__EVENTARGUMENT"] = "", [P + "txt_GroupName"] = "hG Group" });
+            var a = Db.Scalar("SELECT groupId FROM TA_Tbl_Usergroup WHERE groupName = 'hG Group A'").ToString();
+            Assert.Equal("Delete", DeleteLinks(site.Text)[a]);
+            Assert.Contains("User Group Deleted Successfully.", AlertTexts(site.Get("Masters/TA_UI_Master_usergroups_del.aspx?gid=" + a)));
+            Assert.Equal("1 0", Db.Scalar("SELECT string_agg(IsDeleted::text, ' ' ORDER BY groupName) FROM TA_Tbl_Usergroup WHERE groupName LIKE 'hG Group _'"));
+        }
+        finally { Db.Execute("DELETE FROM TA_Tbl_Usergroup WHERE groupName LIKE 'hG Group _'"); }
+    }
 }
