@@ -414,7 +414,7 @@ CREATE TABLE TA_Tbl_LoanDetails (
 );
 
 -- By tag: DOJ (the employee's code and date of joining, MM/dd/yyyy), I (add), U (modify the
--- loan), S (one loan with loanId, else the list), D (delete). Deduction months come as MMM/yyyy.
+-- loan), S (one loan with loanId, else the list), D (delete), R (restore). Deduction months come as MMM/yyyy.
 CREATE FUNCTION TA_SP_InsertLoanDetails(tag text, employeeID text DEFAULT NULL, loanId int DEFAULT 0, loanAmount bigint DEFAULT 0,
     totalDeductionMonth int DEFAULT 0, deductionStartMonth text DEFAULT NULL, monthlyDedcutAmount text DEFAULT NULL,
     loandescription text DEFAULT NULL)
@@ -451,8 +451,8 @@ BEGIN
             FROM TA_Tbl_LoanDetails l JOIN TA_Tbl_Employee e ON e.Employee_Id = l.Employee_Id
             WHERE loanId = 0 OR l.Loan_ID = loanId
             ORDER BY l.IsDeleted, l.Loan_ID;
-    ELSIF tag = 'D' THEN
-        UPDATE TA_Tbl_LoanDetails l SET IsDeleted = 1, ModifiedDate = now() WHERE l.Loan_ID = loanId;
+    ELSIF tag IN ('D', 'R') THEN
+        UPDATE TA_Tbl_LoanDetails l SET IsDeleted = (tag = 'D')::int, ModifiedDate = now() WHERE l.Loan_ID = loanId;
         OPEN c FOR SELECT 1 AS "Result";
     ELSE
         RAISE EXCEPTION 'Unknown tag %', tag;

@@ -34,7 +34,7 @@ public partial class PayrollConfigurationEventData
 
     /// <summary>
     /// Employee loans by tag: "DOJ" the employee's Employee_Code_Id and DateOfJoining, "I" adds,
-    /// "U" modifies, "S" one loan (loanId) or the list, "D" deletes.
+    /// "U" modifies, "S" one loan (loanId) or the list, "D" deletes, "R" restores.
     /// </summary>
     public DataSet InsertLoanDetails(Hashtable param)
     {

@@ -391,7 +391,9 @@ public partial class Masters_TA_UI_Master_LoanEntryList : BasePage
     {
         if (hdnSelectRow.Value != string.Empty && hdnSelectRow.Value != null)
         {
-            MessageWithRedirect(rm.GetString("Alert_LeavePolicyrestoredsuccessfully", ci), "TA_UI_MasterLeavePolicyList.aspx");
+            foreach (string loanId in hdnSelectRow.Value.Split(','))
+                objPayrollEventData.InsertLoanDetails(new Hashtable { { "@loanId", Convert.ToInt32(loanId) }, { "@tag", "R" } });
+            MessageWithRedirect("Loan Detail restored successfully", "TA_UI_Master_LoanEntryList.aspx");
         }
         else
         {

@@ -57,4 +57,21 @@ public class MastersTextsTests
         }
         finally { Db.Execute("DELETE FROM TA_Tbl_Usergroup WHERE groupName LIKE 'hG Group _'"); }
     }
+
+    [PageFact("Masters/TA_UI_Master_LoanEntryList.aspx")]
+    public void M25_Restore_restores_the_ticked_deleted_loan_and_stays_on_the_loan_list()
+    {
+        using var site = Y031Tests.SignIn("admin", "admin@123");
+        var id = Db.Scalar(@"INSERT INTO TA_Tbl_LoanDetails (Employee_Id, Loan_Amount, Total_DeductionMonth, Deduction_StartMonth, Loan_BalanceAmount, IsDeleted)
+            SELECT Employee_Id, 4200, 6, '2026-03-01', 4200, 1 FROM TA_Tbl_Employee WHERE Employee_Code_Id = '2001' RETURNING Loan_ID");
+        try
+        {
+            site.Get("Masters/TA_UI_Master_LoanEntryList.aspx");
+            site.PostBack("Masters/TA_UI_Master_LoanEntryList.aspx", null, new Dictionary<string, string>
+                { ["__EVENTTARGET"] = P + "btn_Restore", ["__EVENTARGUMENT"] = "", [P + "hdnSelectRow"] = id.ToString() });
+            Assert.Contains("location.href='TA_UI_Master_LoanEntryList.aspx'", site.Text);
+            Assert.Equal(0, Db.Scalar("SELECT IsDeleted FROM TA_Tbl_LoanDetails WHERE Loan_ID = $1", id));
+        }
+        finally { Db.Execute("DELETE FROM TA_Tbl_LoanDetails WHERE Loan_ID = $1", id); }
+    }
 }
