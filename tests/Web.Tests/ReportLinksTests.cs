@@ -26,7 +26,7 @@ public class ReportLinksTests
     }
 
     [PageFact("Reports/TA_UI_Report_DeviationReport.aspx")]
-    public void R08_Deviation_report_runs_from_its_Grid_link_then_its_Excel_and_PDF_links_give_files()
+    public void R08_Deviation_report_runs_from_its_Grid_link_then_its_Excel_and_PDF_links_give_files_and_Clear_hides_it()
     {
         using var site = Y031Tests.SignIn("admin", "admin@123");
         const string Deviation = "Reports/TA_UI_Report_DeviationReport.aspx";
@@ -41,6 +41,10 @@ public class ReportLinksTests
         Run(site, Deviation, "lnkbtnGrid");
         Press(site, Deviation, "lnkbtnpdf");
         Assert.StartsWith("%PDF", site.Text);
+        Run(site, Deviation, "lnkbtnGrid");
+        page = Press(site, Deviation, "lnbtnClear");
+        Assert.DoesNotContain("R501</td>", page);
+        Assert.Null(ControlText(page, P + "lnktbnexcel"));
     }
 
     [PageFact("Reports/TA_UI_Report_MonthlyAttendance.aspx")]
@@ -66,8 +70,10 @@ public class ReportLinksTests
         {
             var html = site.Get("Reports/TA_UI_Report_" + name + ".aspx");
             Assert.Equal(name == "DetailAttendance" ? null : "Grid", ControlText(html, P + "lnkbtnGrid"));
+            bool clearAlways = name is "DeviationReport" or "OverTimeMuster";   // their code never hides their Clear
+            Assert.Equal(clearAlways ? "Clear" : null, ControlText(html, P + "lnbtnClear"));
             foreach (var link in gridLinks)
-                Assert.True(ControlText(html, P + link) == null, name + ": " + link + " shows before a grid");
+                Assert.True(link == "lnbtnClear" || ControlText(html, P + link) == null, name + ": " + link + " shows before a grid");
         }
         Assert.Equal("Normal Report", ControlText(site.Get("Reports/TA_UI_Report_DetailAttendance.aspx"), P + "rbtNormalReport"));
 
