@@ -19,7 +19,7 @@ public class ReportLinksTests
     }
 
     /// <summary>Presses a link of the page last shown.</summary>
-    static string Press(SiteClient site, string page, string link, Dictionary<string, string> fields = null)
+    internal static string Press(SiteClient site, string page, string link, Dictionary<string, string> fields = null)
     {
         var form = new Dictionary<string, string>(fields ?? new()) { ["__EVENTTARGET"] = Body + link, ["__EVENTARGUMENT"] = "" };
         return site.PostBack(page, null, form);

@@ -63,10 +63,9 @@ public class ReportTextsTests
             string Grid()
             {
                 site.Get(Muster);
-                return site.PostBack(Muster, null, new Dictionary<string, string> { ["__EVENTTARGET"] = P + "lnkbtnGrid", ["__EVENTARGUMENT"] = "",
-                    [P + "txtEmployeeId"] = "R30", [P + "txtFromDate"] = "02/03/2025", [P + "txtToDate"] = "02/09/2025" });
+                return ReportLinksTests.Press(site, Muster, "lnkbtnGrid", new() { [P + "txtEmployeeId"] = "R30", [P + "txtFromDate"] = "02/03/2025", [P + "txtToDate"] = "02/09/2025" });
             }
-            string Press(string link) => site.PostBack(Muster, null, new Dictionary<string, string> { ["__EVENTTARGET"] = P + link, ["__EVENTARGUMENT"] = "" });
+            string Press(string link) => ReportLinksTests.Press(site, Muster, link);
             var page = Grid();
             Assert.Contains("R301</td><td>Rita Thorne</td><td>P</td>", page);
             Assert.Contains("R302</td><td>Raj Tandon</td><td>P</td>", page);
