@@ -1,6 +1,7 @@
 // Client script of the employee pages (add, modify, view): the page messages, the spouse and
 // children rows fetched from their AJAX pages, and the hidden fields the server reads them from
-// ("name,date*name,date"); the leave policy rows ("from,to,policyId*..."), the card and e-mail checks.
+// ("name,date*name,date"); the leave policy rows ("from,to,policyId*..."), the card and e-mail checks;
+// the designation, reporting person and leave sanctioning authority lists (AuthorityRemote).
 
 function ShowOffical(message) { alert(message); }
 
@@ -20,6 +21,32 @@ function employeeGet(url, done) {
 
 // The page's control whose (generated) id ends with the server id.
 function employeeField(suffix) { return document.querySelector('[id$="' + suffix + '"]'); }
+
+// Remembers the designation in the session (AuthorityRemote) and lists who may be the
+// reporting person and the leave sanctioning authority.
+function designationChanged(ddl) {
+    var xhr = new XMLHttpRequest();
+    xhr.open('GET', 'AuthorityRemote.aspx?ID=' + ddl.value + '&emp=1&rnd=' + Math.random(), true);
+    xhr.onload = function () {
+        var lists = [employeeField('ddl_ReportingTo'), employeeField('ddl_LeaveSancAuthority')];
+        var rows = xhr.responseXML ? xhr.responseXML.getElementsByTagName('Table') : [];
+        for (var l = 0; l < lists.length; l++) {
+            lists[l].options.length = 1;
+            for (var i = 0; i < rows.length; i++) {
+                var id = rows[i].getElementsByTagName('Employee_Id')[0].textContent;
+                var name = rows[i].getElementsByTagName('Employee_FirstName')[0].textContent;
+                lists[l].options.add(new Option(name, id));
+            }
+        }
+    };
+    xhr.send();
+}
+// Remembers the reporting person (2) or the leave sanctioning authority (3) in the session.
+function authorityChanged(ddl, kind) {
+    var xhr = new XMLHttpRequest();
+    xhr.open('GET', 'AuthorityRemote.aspx?ID=' + ddl.value + '&emp=' + kind + '&rnd=' + Math.random(), true);
+    xhr.send();
+}
 
 function employeeRows(container, url) {
     var div = document.getElementById(container);

@@ -2,33 +2,6 @@
 <%@ Register Src="~/UserControls/TA_uc_OrganizationLevels.ascx" TagName="OrganizationLevels" TagPrefix="uc" %>
 <asp:Content ID="Content1" ContentPlaceHolderID="BodyContentPH" runat="server">
     <script type="text/javascript" src="TA_UI_Master_Employee.js"></script>
-    <script type="text/javascript">
-        // Remembers the designation in the session (AuthorityRemote) and lists who may be the
-        // reporting person and the leave sanctioning authority.
-        function designationChanged(ddl) {
-            var xhr = new XMLHttpRequest();
-            xhr.open('GET', 'AuthorityRemote.aspx?ID=' + ddl.value + '&emp=1&rnd=' + Math.random(), true);
-            xhr.onload = function () {
-                var lists = [document.getElementById('<%= ddl_ReportingTo.ClientID %>'), document.getElementById('<%= ddl_LeaveSancAuthority.ClientID %>')];
-                var rows = xhr.responseXML ? xhr.responseXML.getElementsByTagName('Table') : [];
-                for (var l = 0; l < lists.length; l++) {
-                    lists[l].options.length = 1;
-                    for (var i = 0; i < rows.length; i++) {
-                        var id = rows[i].getElementsByTagName('Employee_Id')[0].textContent;
-                        var name = rows[i].getElementsByTagName('Employee_FirstName')[0].textContent;
-                        lists[l].options.add(new Option(name, id));
-                    }
-                }
-            };
-            xhr.send();
-        }
-        // Remembers the reporting person (2) or the leave sanctioning authority (3) in the session.
-        function authorityChanged(ddl, kind) {
-            var xhr = new XMLHttpRequest();
-            xhr.open('GET', 'AuthorityRemote.aspx?ID=' + ddl.value + '&emp=' + kind + '&rnd=' + Math.random(), true);
-            xhr.send();
-        }
-    </script>
     <asp:SiteMapPath ID="site" runat="server" />
     <h2><asp:Label ID="lbl_HeaderEmployeeMaster" runat="server" /></h2>
     <p><asp:Label ID="lbl_IndicatesMandatoryFields" runat="server" /></p>

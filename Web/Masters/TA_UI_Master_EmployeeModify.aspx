@@ -69,13 +69,13 @@
         <tr><td><asp:Label ID="lbl_DateofJoining" runat="server" /></td><td><asp:TextBox ID="txt_doj" runat="server" /></td></tr>
         <tr><td><asp:Label ID="lbl_CardNo" runat="server" /></td><td><asp:TextBox ID="txt_SwipeCardNo" runat="server" onchange="employeeCardCheck(this, EmpID)" /></td></tr>
         <tr><td><asp:Label ID="lbl_Designation" runat="server" /></td>
-            <td><asp:DropDownList ID="ddl_Designation" runat="server" AppendDataBoundItems="true"><asp:ListItem Value="-Select-" Text="-Select-" /></asp:DropDownList></td></tr>
+            <td><asp:DropDownList ID="ddl_Designation" runat="server" AppendDataBoundItems="true" onchange="designationChanged(this)"><asp:ListItem Value="-Select-" Text="-Select-" /></asp:DropDownList></td></tr>
         <tr><td><asp:Label ID="lblDesigEffectiveDate" runat="server" /></td><td><asp:TextBox ID="txt_DesigEffDate" runat="server" /></td></tr>
         <tr id="trStatus" runat="server">
             <td><asp:Label ID="lbl_ReportingTo" runat="server" /></td>
-            <td><asp:DropDownList ID="ddl_ReportingTo" runat="server" AppendDataBoundItems="true"><asp:ListItem Value="0" Text="-Select-" /></asp:DropDownList></td>
+            <td><asp:DropDownList ID="ddl_ReportingTo" runat="server" AppendDataBoundItems="true" onchange="authorityChanged(this, 2)"><asp:ListItem Value="0" Text="-Select-" /></asp:DropDownList></td>
             <td><asp:Label ID="lbl_LeaveSanctioninguthority" runat="server" /></td>
-            <td><asp:DropDownList ID="ddl_LeaveSancAuthority" runat="server" AppendDataBoundItems="true"><asp:ListItem Value="0" Text="-Select-" /></asp:DropDownList></td></tr>
+            <td><asp:DropDownList ID="ddl_LeaveSancAuthority" runat="server" AppendDataBoundItems="true" onchange="authorityChanged(this, 3)"><asp:ListItem Value="0" Text="-Select-" /></asp:DropDownList></td></tr>
         <tr><td><asp:Label ID="lbl_EmployeeStatus" runat="server" /></td>
             <td><asp:RadioButton ID="rbtn_Active" runat="server" GroupName="Status" Checked="true" /><asp:RadioButton ID="rbtn_Inactive" runat="server" GroupName="Status" /></td></tr>
         <tr><td><asp:Label ID="lblIsActiveDate" runat="server" /></td><td><asp:TextBox ID="txtInActive" runat="server" /></td></tr>
