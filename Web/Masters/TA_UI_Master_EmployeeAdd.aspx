@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="TA_UI_Master_EmployeeAdd.aspx.cs" Inherits="Masters_TA_UI_Master_EmployeeAdd" MasterPageFile="~/App_Master/TimeCheck.master" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="TA_UI_Master_EmployeeAdd.aspx.cs" Inherits="Masters_TA_UI_Master_EmployeeAdd" EnableEventValidation="false" MasterPageFile="~/App_Master/TimeCheck.master" %>
 <%@ Register Src="~/UserControls/TA_uc_OrganizationLevels.ascx" TagName="OrganizationLevels" TagPrefix="uc" %>
 <asp:Content ID="Content1" ContentPlaceHolderID="BodyContentPH" runat="server">
     <script type="text/javascript" src="TA_UI_Master_Employee.js"></script>

@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="TA_UI_Master_EmployeeModify.aspx.cs" Inherits="Masters_TA_UI_Master_EmployeeModify" MasterPageFile="~/App_Master/TimeCheck.master" %>
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="TA_UI_Master_EmployeeModify.aspx.cs" Inherits="Masters_TA_UI_Master_EmployeeModify" EnableEventValidation="false" MasterPageFile="~/App_Master/TimeCheck.master" %>
 <%@ Register Src="~/UserControls/Ta_uc_OrganizationLevels_Modify.ascx" TagName="OrganizationLevelsModify" TagPrefix="uc" %>
 <asp:Content ID="Content1" ContentPlaceHolderID="BodyContentPH" runat="server">
     <script type="text/javascript" src="TA_UI_Master_Employee.js"></script>
