@@ -231,24 +231,28 @@ CREATE TABLE TA_Tbl_ImportEmployee (
 -- Employees -------------------------------------------------------------------------------------
 
 -- The employee list: filters of the search panel; the SuperAdmin also sees deleted employees
--- (to restore or remove them for good).
+-- (to restore or remove them for good). ScheduleId is the e-mail schedule of the list ("To whom"):
+-- emailScheduler_flag is 1 for the employees it already goes to. SwipeOpt "Select" (the schedule's)
+-- is no filter, as 0 is; a blank SwipeCard is none.
 CREATE OR REPLACE FUNCTION TA_SP_Search_EmployeeDetailsbyName(
     EmpName text DEFAULT NULL, EmployeeCode text DEFAULT NULL, UserGroupName text DEFAULT NULL, LevelRights text DEFAULT NULL, GradeLevel text DEFAULT NULL,
     SwipeOpt text DEFAULT NULL, SwipeCard text DEFAULT NULL, ParentLevelId int DEFAULT NULL, UserEmployeeId int DEFAULT NULL, ApplnMode boolean DEFAULT NULL,
-    Advanced int DEFAULT NULL, CategoryId int DEFAULT NULL, TypeId int DEFAULT NULL, Gender text DEFAULT NULL, EmpAutoID int DEFAULT NULL, DesignationId int DEFAULT NULL,
+    Advanced int DEFAULT NULL, CategoryId int DEFAULT NULL, TypeId int DEFAULT NULL, Gender text DEFAULT NULL, EmpAutoID int DEFAULT NULL, ScheduleId int DEFAULT NULL,
     UserGroupId int DEFAULT NULL, LeavePolicyId int DEFAULT NULL, ReportingTo int DEFAULT NULL, LeaveSancAuthority int DEFAULT NULL,
     EmailNotUpdated int DEFAULT NULL, Days int DEFAULT NULL)
 RETURNS TABLE("Employee_Id" int, "Employee_Code_Id" varchar, "Employee_FirstName" varchar,
               "Employee_LastName" varchar, "EmailId" varchar, "SwipeCardNo" varchar,
               "LevelName" varchar, "TitleName" varchar, "CategoryName" varchar, "TypeName" varchar,
-              "groupName" varchar, "Employee_Status" varchar, "IsDeleted" boolean)
+              "groupName" varchar, "Employee_Status" varchar, "IsDeleted" boolean, "emailScheduler_flag" int)
 LANGUAGE plpgsql AS $$
 #variable_conflict use_variable
 BEGIN
     RETURN QUERY
     SELECT e.Employee_Id, e.Employee_Code_Id, e.Employee_FirstName, e.Employee_LastName, e.EmailId,
            e.SwipeCardNo, l.LevelName, d.TitleName, c.CategoryName, t.TypeName, g.groupName,
-           e.Employee_Status, e.IsDeleted = 1
+           e.Employee_Status, e.IsDeleted = 1,
+           CASE WHEN EXISTS (SELECT 1 FROM TA_Tbl_EmailScheduleEmployee se
+                             WHERE se.ScheduleId = ScheduleId AND se.Employee_Code_Id = e.Employee_Code_Id) THEN 1 ELSE 0 END
     FROM TA_Tbl_Employee e
     LEFT JOIN LATERAL (SELECT el.LevelId FROM TA_Tbl_EmployeeLevel el WHERE el.EmployeeId = e.Employee_Id
                        ORDER BY el.EmployeeLevelId DESC LIMIT 1) cur ON true
@@ -260,17 +264,16 @@ BEGIN
     WHERE (e.IsDeleted = 0 OR UserGroupName = 'SuperAdmin')
       AND (coalesce(EmpName, '') = '' OR (coalesce(e.Employee_FirstName, '') || ' ' || coalesce(e.Employee_LastName, '')) ILIKE '%' || EmpName || '%')
       AND (coalesce(EmployeeCode, '') = '' OR e.Employee_Code_Id ILIKE '%' || EmployeeCode || '%')
-      AND (coalesce(SwipeOpt, '0') IN ('0', '1')
+      AND (coalesce(SwipeOpt, '0') NOT IN ('2', '3')
            OR (SwipeOpt = '2' AND coalesce(e.SwipeCardNo, '') <> '')
            OR (SwipeOpt = '3' AND coalesce(e.SwipeCardNo, '') = ''))
-      AND (coalesce(SwipeCard, '') = '' OR e.SwipeCardNo ILIKE '%' || SwipeCard || '%')
+      AND (coalesce(btrim(SwipeCard), '') = '' OR e.SwipeCardNo ILIKE '%' || SwipeCard || '%')
       AND (coalesce(ParentLevelId, 0) = 0 OR cur.LevelId = ParentLevelId)
       AND (coalesce(Advanced, 0) = 0 OR (Advanced = 1 AND e.Employee_Status = 'Active')
            OR (Advanced = 2 AND e.Employee_Status <> 'Active'))
       AND (coalesce(CategoryId, 0) = 0 OR e.CategoryId = CategoryId)
       AND (coalesce(TypeId, 0) = 0 OR e.TypeId = TypeId)
       AND (coalesce(Gender, 'Both') IN ('Both', '', '0') OR e.Gender = Gender)
-      AND (coalesce(DesignationId, 0) = 0 OR e.Designation_Id = DesignationId)
       AND (coalesce(UserGroupId, 0) = 0 OR e.UserGroup_Id = UserGroupId)
       AND (coalesce(LeavePolicyId, 0) = 0 OR EXISTS (SELECT 1 FROM TA_Tbl_EmpLeavePolicy p
                                                   WHERE p.Employee_Id = e.Employee_Id AND p.Policy_Id = LeavePolicyId))

@@ -127,7 +127,7 @@ public partial class EmployeeEventData
     }
 
     /// <summary>Search_EmployeeDetailsbyName (as the employee pages call it).</summary>
-    public DataSet Search_EmployeeDetailsbyName(string empName, string employeeCode, string userGroupName, string levelRights, string gradeLevel, string swipeOpt, string swipeCard, int parentLevelId, int userEmployeeId, bool applnMode, int advanced, int categoryId, int typeId, string gender, int empAutoID, int designationId, int userGroupId, int leavePolicyId, int reportingTo, int leaveSancAuthority, int emailNotUpdated, int days)
+    public DataSet Search_EmployeeDetailsbyName(string empName, string employeeCode, string userGroupName, string levelRights, string gradeLevel, string swipeOpt, string swipeCard, int parentLevelId, int userEmployeeId, bool applnMode, int advanced, int categoryId, int typeId, string gender, int empAutoID, int scheduleId, int userGroupId, int leavePolicyId, int reportingTo, int leaveSancAuthority, int emailNotUpdated, int days)
     {
         Hashtable param = new Hashtable();
         param.Add("@EmpName", empName);
@@ -145,7 +145,7 @@ public partial class EmployeeEventData
         param.Add("@TypeId", typeId);
         param.Add("@Gender", gender);
         param.Add("@EmpAutoID", empAutoID);
-        param.Add("@DesignationId", designationId);
+        param.Add("@ScheduleId", scheduleId);
         param.Add("@UserGroupId", userGroupId);
         param.Add("@LeavePolicyId", leavePolicyId);
         param.Add("@ReportingTo", reportingTo);

@@ -10,6 +10,15 @@
         function SetFrequency() { }
         function openURL(url) { document.getElementById('frmReport').src = url; $('#myModalReport').modal('show'); }
         function OpenEmailIds(type) { var f = document.getElementById('frmEmailIds'); f.src = 'GetEmailIds.aspx?MailType=' + type; $('#myModal').modal('show'); return false; }
+        // Keeps the codes of the ticked employees in hdnSelectRow for the save.
+        function selectRow(box) {
+            var hdn = document.getElementById('<%= hdnSelectRow.ClientID %>');
+            var ids = hdn.value ? hdn.value.split(',') : [];
+            var i = ids.indexOf(box.value);
+            if (box.checked && i < 0) ids.push(box.value);
+            if (!box.checked && i >= 0) ids.splice(i, 1);
+            hdn.value = ids.join(',');
+        }
     </script>
     <h3><asp:Label ID="lbl_EmailSchedule" runat="server" /></h3>
     <asp:SiteMapPath ID="site" runat="server" />
@@ -53,8 +62,45 @@
         <asp:TextBox ID="txtTimeToSendEmp" runat="server" /></div>
     <div id="divAfterDays" runat="server" style="display:none"><asp:CheckBox ID="chkboxReporting" runat="server" /> <asp:TextBox ID="txtAfter" runat="server" /></div>
     <div id="divgrid" runat="server">
-        <asp:ObjectDataSource ID="ObjectDataSource1" runat="server" />
-        <dx:ASPxGridView ID="grv_EmailEmpDetails" runat="server" KeyFieldName="Employee_Code_Id" OnHtmlRowPrepared="grv_EmailEmpDetails_HtmlRowPrepared" OnPageIndexChanged="grv_EmailEmpDetails_PageIndexChanged" />
+        <%-- shiftDataBind's call; advanced 1 keeps the Active employees, as its RowFilter does (Mono's ObjectDataSource
+             can't filter the DataSet the method returns). --%>
+        <asp:ObjectDataSource ID="ObjectDataSource1" runat="server" TypeName="EmployeeEventData" SelectMethod="Search_EmployeeDetailsbyName">
+            <SelectParameters>
+                <asp:Parameter Name="empName" Type="String" DefaultValue="" ConvertEmptyStringToNull="false" />
+                <asp:Parameter Name="employeeCode" Type="String" DefaultValue="" ConvertEmptyStringToNull="false" />
+                <asp:SessionParameter Name="userGroupName" SessionField="UserGroupName" Type="String" DefaultValue="" ConvertEmptyStringToNull="false" />
+                <asp:SessionParameter Name="levelRights" SessionField="LevelRights" Type="String" DefaultValue="" ConvertEmptyStringToNull="false" />
+                <asp:SessionParameter Name="gradeLevel" SessionField="GradeLevel" Type="String" DefaultValue="" ConvertEmptyStringToNull="false" />
+                <asp:Parameter Name="swipeOpt" Type="String" DefaultValue="Select" />
+                <asp:Parameter Name="swipeCard" Type="String" DefaultValue=" " ConvertEmptyStringToNull="false" />
+                <asp:Parameter Name="parentLevelId" Type="Int32" DefaultValue="0" />
+                <asp:SessionParameter Name="userEmployeeId" SessionField="EmpAutoID" Type="Int32" DefaultValue="0" />
+                <asp:SessionParameter Name="applnMode" SessionField="ApplnMode" Type="Boolean" DefaultValue="false" />
+                <asp:Parameter Name="advanced" Type="Int32" DefaultValue="1" />
+                <asp:Parameter Name="categoryId" Type="Int32" DefaultValue="0" />
+                <asp:Parameter Name="typeId" Type="Int32" DefaultValue="0" />
+                <asp:Parameter Name="gender" Type="String" DefaultValue="Both" />
+                <asp:SessionParameter Name="empAutoID" SessionField="EmpAutoID" Type="Int32" DefaultValue="0" />
+                <asp:QueryStringParameter Name="scheduleId" QueryStringField="ScheduleId" Type="Int32" DefaultValue="0" />
+                <asp:Parameter Name="userGroupId" Type="Int32" DefaultValue="0" />
+                <asp:Parameter Name="leavePolicyId" Type="Int32" DefaultValue="0" />
+                <asp:Parameter Name="reportingTo" Type="Int32" DefaultValue="0" />
+                <asp:Parameter Name="leaveSancAuthority" Type="Int32" DefaultValue="0" />
+                <asp:Parameter Name="emailNotUpdated" Type="Int32" DefaultValue="1" />
+                <asp:Parameter Name="days" Type="Int32" DefaultValue="0" />
+            </SelectParameters>
+        </asp:ObjectDataSource>
+        <dx:ASPxGridView ID="grv_EmailEmpDetails" runat="server" KeyFieldName="Employee_Code_Id" OnHtmlRowPrepared="grv_EmailEmpDetails_HtmlRowPrepared" OnPageIndexChanged="grv_EmailEmpDetails_PageIndexChanged">
+            <Columns>
+                <dx:GridViewDataColumn Caption=" ">
+                    <DataItemTemplate><input type="checkbox" id="chkSelect" runat="server" value='<%# Eval("Employee_Code_Id") %>' checked='<%# Convert.ToString(Eval("emailScheduler_flag")) == "1" || ("," + hdnSelectRow.Value + ",").Contains("," + Eval("Employee_Code_Id") + ",") %>' onclick="selectRow(this)" />
+                        <asp:Label ID="lblemailflag" runat="server" Text='<%# Eval("emailScheduler_flag") %>' Visible="false" /></DataItemTemplate>
+                </dx:GridViewDataColumn>
+                <dx:GridViewDataTextColumn FieldName="Employee_Code_Id" Caption="Employee Code" />
+                <dx:GridViewDataTextColumn FieldName="Employee_FirstName" Caption="Name" />
+                <dx:GridViewDataTextColumn FieldName="EmailId" Caption="E-mail" />
+            </Columns>
+        </dx:ASPxGridView>
     </div>
     <p><asp:Label ID="lblTimeToSend" runat="server" />* <asp:TextBox ID="txtTimeToSend" runat="server" /></p>
     <p><asp:Label ID="lblApprovalTO" runat="server" /> <asp:TextBox ID="txtToemailID" runat="server" /> <asp:LinkButton ID="btnApprovalTO" runat="server" OnClientClick="return OpenEmailIds('TO');" /></p>
