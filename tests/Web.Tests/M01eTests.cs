@@ -58,7 +58,8 @@ public class M01eTests
         Assert.Equal(designationChanged, Function(site, "Masters/TA_UI_Master_EmployeeAdd.aspx", add, "designationChanged"));
         Assert.DoesNotContain("function designationChanged", add);
 
-        // Storekeeper chosen: its reporting persons come back for the two lists; Rita and Lena chosen from them.
+        // Storekeeper chosen: its reporting persons come back for the two lists; Rita and Lena chosen from them,
+        // though the page sent those lists with -Select- alone.
         site.Get(page);
         Assert.Contains($"<Employee_Id>{rita}</Employee_Id>", site.Ajax($"Masters/AuthorityRemote.aspx?ID={storekeeper}&emp=1"));
         site.Ajax($"Masters/AuthorityRemote.aspx?ID={rita}&emp=2");
