@@ -24,14 +24,12 @@ public class M31bTests
         {
             foreach (Match tag in Regex.Matches(site.Text, @"<input\b[^>]*>", RegexOptions.IgnoreCase))
             {
-                var attrs = Regex.Matches(tag.Value, @"([\w:-]+)(?:\s*=\s*(?:""([^""]*)""|'([^']*)'|([^\s'"">]+)))?").Skip(1)
-                    .GroupBy(a => a.Groups[1].Value.ToLowerInvariant())
-                    .ToDictionary(g => g.Key, g => g.First().Groups[2].Value + g.First().Groups[3].Value + g.First().Groups[4].Value);
-                if (attrs.GetValueOrDefault("type", "").ToLowerInvariant() != "checkbox" || !attrs.TryGetValue("id", out var id)
-                    || !id.Contains("grv_EmailEmpDetails") || !id.EndsWith("chkSelect") || !attrs.TryGetValue("value", out var code))
+                string id = Attr(tag.Value, "id") ?? "", code = Attr(tag.Value, "value");
+                if (!"checkbox".Equals(Attr(tag.Value, "type"), StringComparison.OrdinalIgnoreCase)
+                    || !id.Contains("grv_EmailEmpDetails") || !id.EndsWith("chkSelect") || code == null)
                     continue;
                 int start = site.Text.LastIndexOf("<tr", tag.Index), end = site.Text.IndexOf("</tr>", tag.Index);
-                boxes[code] = (attrs.ContainsKey("checked"), Regex.Replace(site.Text.Substring(start, end - start), "<[^>]*>", " "));
+                boxes[code] = (Regex.IsMatch(tag.Value, @"\bchecked\b", RegexOptions.IgnoreCase), Regex.Replace(site.Text.Substring(start, end - start), "<[^>]*>", " "));
             }
             if (i == pager.Count) return boxes;
             site.PostBack(page, null, new Dictionary<string, string> { ["__EVENTTARGET"] = pager[i].Grid, ["__EVENTARGUMENT"] = pager[i].Argument });

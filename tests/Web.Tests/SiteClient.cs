@@ -30,6 +30,13 @@ public static class Html
         return !between.Contains("<tr") && !between.Contains("</tr>");
     }
 
+    /// <summary>The value of the attribute <paramref name="name"/> of a tag, decoded; null where the tag has none.</summary>
+    public static string Attr(string tag, string name)
+    {
+        var m = Regex.Match(tag, @"\b" + name + @"\s*=\s*(""([^""]*)""|'([^']*)')", RegexOptions.IgnoreCase);
+        return m.Success ? WebUtility.HtmlDecode(m.Groups[2].Success ? m.Groups[2].Value : m.Groups[3].Value) : null;
+    }
+
     /// <summary>
     /// The text a user sees on the control with this client id: a link's inner text, a button's value, the label of a
     /// radio or check box; null where the page renders no such control.
@@ -187,12 +194,6 @@ public sealed class SiteClient : IDisposable
     }
 
     static readonly Regex Input = new(@"<input\b[^>]*>", RegexOptions.IgnoreCase);
-
-    static string Attr(string tag, string name)
-    {
-        var m = Regex.Match(tag, @"\b" + name + @"\s*=\s*(""([^""]*)""|'([^']*)')", RegexOptions.IgnoreCase);
-        return m.Success ? WebUtility.HtmlDecode(m.Groups[2].Success ? m.Groups[2].Value : m.Groups[3].Value) : null;
-    }
 
     static Dictionary<string, string> FormFields(string html)
     {
