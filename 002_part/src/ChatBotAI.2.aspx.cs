@@ -321,7 +321,7 @@ GENERAL RULES:
 
     private static string FormatTimeValue(string value)
     {
-        if (TimeSpan.TryParse(value, out TimeSpan time))
+        if (value.Contains(":") && TimeSpan.TryParse(value, out TimeSpan time))
         {
             return $"<span class='time-value'><i class='fas fa-clock'></i> {time.ToString(@"hh\:mm")}</span>";
         }
