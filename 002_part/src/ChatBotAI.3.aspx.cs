@@ -33,7 +33,7 @@ public partial class ChatBot_ChatBotAI : Page, System.Web.SessionState.IRequires
         {
             // Clean up first
             string deleteQuery = "DELETE FROM ManualEmbeddings";
-            DataAccessLayer.GetDatas(deleteQuery, new List<string>(), new List<string>());
+            bool cleared = false;
 
             int successCount = 0;
             int errorCount = 0;
@@ -47,6 +47,11 @@ public partial class ChatBot_ChatBotAI : Page, System.Web.SessionState.IRequires
 
                     if (vector != null && vector.Count == 1536) // Ada-002 dimension check
                     {
+                        if (!cleared)
+                        {
+                            DataAccessLayer.GetDatas(deleteQuery, new List<string>(), new List<string>());
+                            cleared = true;
+                        }
                         SaveChunkToDb(chunks[i], vector, fileName, i + 1);
                         successCount++;
                     }
@@ -63,7 +68,7 @@ public partial class ChatBot_ChatBotAI : Page, System.Web.SessionState.IRequires
 
             return new
             {
-                success = true,
+                success = successCount > 0 || errorCount == 0,
                 chunksProcessed = successCount,
                 errors = errorCount
             };
@@ -142,9 +147,12 @@ public partial class ChatBot_ChatBotAI : Page, System.Web.SessionState.IRequires
             }
 
             // Update session last activity
-            if (chatSessions.ContainsKey(currentSessionId))
+            lock (chatSessions)
             {
-                chatSessions[currentSessionId].LastActivity = DateTime.Now;
+                if (chatSessions.ContainsKey(currentSessionId))
+                {
+                    chatSessions[currentSessionId].LastActivity = DateTime.Now;
+                }
             }
 
             // Clean up old sessions (older than 30 minutes)
@@ -170,15 +178,18 @@ public partial class ChatBot_ChatBotAI : Page, System.Web.SessionState.IRequires
         try
         {
             var cutoffTime = DateTime.Now.AddMinutes(-30);
-            var sessionsToRemove = chatSessions
-                .Where(kvp => kvp.Value.LastActivity < cutoffTime)
-                .Select(kvp => kvp.Key)
-                .ToList();
-
-            foreach (var sessionId in sessionsToRemove)
+            lock (chatSessions)
             {
-                chatSessions.Remove(sessionId);
-                chatResponses.Remove(sessionId);
+                var sessionsToRemove = chatSessions
+                    .Where(kvp => kvp.Value.LastActivity < cutoffTime)
+                    .Select(kvp => kvp.Key)
+                    .ToList();
+
+                foreach (var sessionId in sessionsToRemove)
+                {
+                    chatSessions.Remove(sessionId);
+                    chatResponses.Remove(sessionId);
+                }
             }
         }
         catch (Exception ex)
