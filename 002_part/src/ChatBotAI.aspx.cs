@@ -43,7 +43,9 @@ public partial class ChatBot_ChatBotAI : System.Web.UI.Page
         chatResponses[sessionId] = "🔍 Analyzing your request...";
 
         // Process in background/ fire and forget the async task
+        var requestContext = HttpContext.Current;
         Task.Run(async () => {
+            HttpContext.Current = requestContext;
             string finalResponse = await HandleChatInternal(message, sessionId);
             chatResponses[sessionId] = finalResponse;
         });
@@ -273,7 +275,7 @@ YOU MUST RETURN A VALID JSON OBJECT WITH THIS EXACT STRUCTURE:
 
 YOUR RESPONSE MUST CONTAIN ONLY CELAN SIMPLE ESCAPED STRING FORMAT :
 {{
-""SQLQuery"": ""YOUR_SQL_HERE"",
+""sqlQuery"": ""YOUR_SQL_HERE"",
 ""explanation"": ""Brief explanation of what the query does""
 }}
 ";
@@ -579,7 +581,7 @@ Present the results ONLY clean plain and well formatted em tag for bold of fonts
             !optimized.ToUpper().Contains("TOP") &&
             !optimized.ToUpper().Contains("COUNT("))
         {
-            optimized = Regex.Replace(optimized, @"SELECT\s+", "SELECT TOP 1000 ", RegexOptions.IgnoreCase);
+            optimized = Regex.Replace(optimized, @"SELECT\s+(DISTINCT\s+)?", "SELECT $1TOP 1000 ", RegexOptions.IgnoreCase);
         }
 
         // Fix common inefficient patterns
