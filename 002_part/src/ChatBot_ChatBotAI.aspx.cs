@@ -166,7 +166,7 @@ public partial class ChatBot_ChatBotAI : System.Web.UI.Page
 
         // Fix 2: More general DATEFROMPARTS fix
         fixedSql = System.Text.RegularExpressions.Regex.Replace(fixedSql,
-            @"DATEFROMPARTS\s*\(([^)]+)\.\s*([^)]+)\)",
+            @"DATEFROMPARTS\s*\(([^)]+)\.(?![A-Za-z_\[])\s*([^)]+)\)",
             "DATEFROMPARTS($1, $2)",
             System.Text.RegularExpressions.RegexOptions.IgnoreCase);
 
@@ -211,7 +211,7 @@ public partial class ChatBot_ChatBotAI : System.Web.UI.Page
             count = Convert.ToInt32(records[0]["EmployeeCount"]);
             hasData = count > 0;
         }
-        else if (records.Count > 0 && records[0].Count == 1)
+        else if (records.Count > 0 && records[0].Count == 1 && IsNumericValue(records[0].Values.First()))
         {
             // Single value result
             object value = records[0].Values.First();
@@ -235,7 +235,7 @@ public partial class ChatBot_ChatBotAI : System.Web.UI.Page
                           .Replace("{count}", count.ToString());
 
         // 3. Check if this is a count-only query
-        bool isCountOnlyQuery = intent.IntentType == "count_query" ||
+        bool isCountOnlyQuery = intent?.IntentType == "count_query" ||
                                (records.Count > 0 && records[0].ContainsKey("EmployeeCount"));
 
         // 4. Return ONLY count number and message - NO TABLE AT ALL
@@ -283,5 +283,11 @@ public partial class ChatBot_ChatBotAI : System.Web.UI.Page
             No records found matching your criteria.
         </div>
     </div>";
+    }
+
+    private static bool IsNumericValue(object value)
+    {
+        return value is byte || value is short || value is int || value is long ||
+               value is decimal || value is double || value is float;
     }
 }
