@@ -445,7 +445,7 @@ public partial class Reports_TA_UI_Report_DeviationReport : Base.BasePage, Syste
         }
         // Dates are passed in the converted form returned by DateConvertion, not as typed.
         ds = rptEmp.GetDeviationEmployeesDetails(empId, empName, Level, Convert.ToString(employeeCategory), Convert.ToString(employeeType), Convert.ToString(Session["UserGroupName"]),
-           Convert.ToString(Session["GradeLevel"]), strSwipeCard, (int)Convert.ToInt16(ParenetLevelid), strdtFromDate, strdtToDate, Convert.ToInt32(ddlDesignation.SelectedValue) ,Convert.ToString(ddlGender.SelectedValue), Convert.ToInt32(Session["EmpAutoID"]),"");
+           Convert.ToString(Session["GradeLevel"]), strSwipeCard, (int)Convert.ToInt16(ParenetLevelid), strdtFromDate, strdtToDate, Convert.ToInt32(ddlDesignation.SelectedValue) ,Convert.ToString(ddlGender.SelectedValue), strEmpAutoId == string.Empty ? Convert.ToInt32(Session["EmpAutoID"]) : Convert.ToInt32(strEmpAutoId),"");
 
         // The result is kept in ViewState so Page_Load can rebind it on later postbacks, such as
         // paging or export.
