@@ -190,6 +190,7 @@ public partial class Reports_GetWeekMonthDate : Base.BasePage,System.Web.Session
             // Configured days are clamped to the month length. For example, 31 becomes 30 in April
             // or 28 in a non-leap February. The clamp changes the fields, so the later checks use
             // the reduced value.
+            int intConfiguredStartDay = intMonthStartDay;
             if (days < intMonthStartDay)
                 intMonthStartDay = days;
             if (days < intMonthEndDay)
@@ -200,7 +201,8 @@ public partial class Reports_GetWeekMonthDate : Base.BasePage,System.Web.Session
             // today 10 March, the start is 15 February.
             if (dtDate < dtStart)
             {
-                dtStart = dtStart.AddMonths(-1);
+                DateTime dtPrevMonth = dtStart.AddMonths(-1);
+                dtStart = new DateTime(dtPrevMonth.Year, dtPrevMonth.Month, Math.Min(intConfiguredStartDay, DateTime.DaysInMonth(dtPrevMonth.Year, dtPrevMonth.Month)));
             }
             if (dtDate < dtEnd)
             {
