@@ -242,7 +242,7 @@ public partial class Reports_ReportViewer : Base.BasePage, IRequiresSessionState
                 {
                     rptFileName = Convert.ToString(Session["Ses_rptFileName_Payslip"]);
                 }
-                if (Session["Ses_drHdr_Payaslip"] != null)
+                if (Session["Ses_dtHdr_PaySlip"] != null)
                 {
                     dtHdr = (DataTable)Session["Ses_dtHdr_PaySlip"];
                 }
