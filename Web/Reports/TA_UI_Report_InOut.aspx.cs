@@ -352,6 +352,7 @@ public partial class Reports_TA_UI_Report_InOut : Base.BasePage
                     strEmpId = txtEmployeeId.Text.Trim().ToString();
                     strEmpName = txtEmployeeName.Text.Replace("'", "''");
                     strEmpName = strEmpName.Replace(' ', '%');
+                    strEmpName = HttpUtility.UrlEncode(strEmpName);
                 }
                 Response.Redirect("TA_UI_Report_InOut_Grid.aspx?dtFrom=" + strFromdate + "&dtTo=" + strTodate + "&empid=" + strEmpId + "&shft=" + intShiftId + "&EmpName=" + strEmpName + "&EmpCategory=" + Convert.ToInt32(ddlEmpCatagory.SelectedValue) + "&EmpType=" + Convert.ToInt32(ddlEmpType.SelectedValue) + "&ParentLevelId=" + Convert.ToInt16(Session["parentLevelId"]).ToString() + "&UserGroupName=" + Convert.ToString(Session["UserGroupName"]) + "&GradeLevel=" + Convert.ToString(Session["GradeLevel"]) + "&SwipeCard=" + txtSwipeCard.Text.ToString().Trim().Replace("'", "''") + "&Gender=" + ddlGender.SelectedValue + "&Designation=" + Convert.ToInt32(ddlDesignation.SelectedValue), false);
             }
@@ -432,14 +433,14 @@ public partial class Reports_TA_UI_Report_InOut : Base.BasePage
 
 
             txtEmployeeId.Text = hfValues[2].ToString();
-            txtEmployeeName.Text = Convert.ToString(hfValues[4].ToString()).Trim().Replace("''", "'");
+            txtEmployeeName.Text = Convert.ToString(hfValues[3].ToString()).Trim().Replace("''", "'");
             txtEmployeeName.Text = Convert.ToString(txtEmployeeName.Text).Trim().Replace("%", " ");
-            ddlEmpCatagory.SelectedValue = hfValues[6].ToString();
-            ddlEmpType.SelectedValue = hfValues[7].ToString();
-            txtSwipeCard.Text = hfValues[10].ToString();
+            ddlEmpCatagory.SelectedValue = hfValues[5].ToString();
+            ddlEmpType.SelectedValue = hfValues[6].ToString();
+            txtSwipeCard.Text = hfValues[9].ToString();
             Session["parentLevelId_modify"] = hdnCompanyId1.Value;
-            ddlDesignation.SelectedValue = hfValues[12].ToString();
-            ddlGender.SelectedValue = hfValues[13].ToString();
+            ddlDesignation.SelectedValue = hfValues[11].ToString();
+            ddlGender.SelectedValue = hfValues[12].ToString();
 
             string strScript1 = "";
             strScript1 += "<script language='javascript'>";
