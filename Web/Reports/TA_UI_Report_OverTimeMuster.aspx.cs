@@ -434,7 +434,7 @@ public partial class Reports_TA_UI_Report_OverTimeMuster : Base.BasePage
         }
 
 
-        ds = rptEmp.GetEmployeesWorkHours_OvertimeDetails(empId, empName, Level, Convert.ToString(employeeCategory), Convert.ToString(employeeType), Convert.ToString(this.Session["UserGroupName"]), Convert.ToString(this.Session["GradeLevel"]), strSwipeCard, Convert.ToInt16(ParenetLevelid), strdtFromDate, strdtToDate, Convert.ToInt32(ddlDesignation.SelectedValue), Convert.ToString(ddlGender.SelectedValue), Convert.ToInt32(Session["EmpAutoID"]));
+        ds = rptEmp.GetEmployeesWorkHours_OvertimeDetails(empId, empName, Level, Convert.ToString(employeeCategory), Convert.ToString(employeeType), Convert.ToString(this.Session["UserGroupName"]), Convert.ToString(this.Session["GradeLevel"]), strSwipeCard, Convert.ToInt16(ParenetLevelid), strdtFromDate, strdtToDate, Convert.ToInt32(ddlDesignation.SelectedValue), Convert.ToString(ddlGender.SelectedValue), Convert.ToInt32(string.IsNullOrEmpty(strEmpAutoId) ? Session["EmpAutoID"] : strEmpAutoId));
         // Both result tables are kept in view state so that Page_Load can rebind the grids on
         // every postback. The export buttons depend on this, because the exporters need bound
         // grids to write from. The day captions are set only in lnkbtnGrid_Click and are not kept
