@@ -141,11 +141,15 @@ public partial class Reports_ReportViewer : Base.BasePage
         }
         DataSet dsMonthlyAttendance = new DataSet();
         DataTable dtRptHeader = new DataTable();
-        // The level header is read only for a nonzero level. This method has no else branch, so
-        // with level 0 any earlier value under this session key stays in place.
+        // The level header is read only for a nonzero level. With level 0 an empty header is
+        // stored under this session key.
         if (Convert.ToInt16(ParentLevelid) != 0)
         {
             dtRptHeader = rptEmp.getHeader(Convert.ToInt16(ParentLevelid));
+            Session["Ses_rptHeader_MonthlyAttendanceDetail"] = dtRptHeader;
+        }
+        else
+        {
             Session["Ses_rptHeader_MonthlyAttendanceDetail"] = dtRptHeader;
         }
 
