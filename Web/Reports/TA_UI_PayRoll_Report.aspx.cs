@@ -161,7 +161,7 @@ public partial class Reports_TA_UI_PayRoll_Report : BasePage
         Boolean blnTimeFormat = timeformat == "HH:mm";
 
         HSSFWorkbook workbook = new HSSFWorkbook();
-        ISheet sheet = workbook.CreateSheet(Heading);
+        ISheet sheet = workbook.CreateSheet();
 
         int i = 0;
         IRow r = sheet.CreateRow(i);
@@ -194,7 +194,7 @@ public partial class Reports_TA_UI_PayRoll_Report : BasePage
         styleheadingcoloumn.BorderRight = NPOI.SS.UserModel.BorderStyle.Thin;
         if (dtLevelName.Rows.Count > 0)
         {
-            r.GetCell(0).CellStyle = styleSubheading;
+            r.CreateCell(0).CellStyle = styleSubheading;
             i++;
             r = sheet.CreateRow(i);
         }
@@ -232,7 +232,7 @@ public partial class Reports_TA_UI_PayRoll_Report : BasePage
 
         ds = rptEmp.SelectInOutEmployeeNew(empId, empName, Level, Convert.ToString(employeeCategory), Convert.ToString(employeeType), Convert.ToString(Session["UserGroupName"]),
             Convert.ToString(Session["GradeLevel"]), strSwipeCard, Convert.ToInt16(ParenetLevelid), strdtFromDate, strdtToDate, Convert.ToInt32(ddlDesignation.SelectedValue),
-            Convert.ToString(ddlGender.SelectedValue), Convert.ToInt32(Session["EmpAutoID"]));
+            Convert.ToString(ddlGender.SelectedValue), (strEmpAutoId == string.Empty ? Convert.ToInt32(Session["EmpAutoID"]) : Convert.ToInt32(strEmpAutoId)));
 
         // The same DataSet is kept both in ViewState and in Session, so it goes into the page's
         // view state and also stays on the server for later requests.
@@ -251,6 +251,10 @@ public partial class Reports_TA_UI_PayRoll_Report : BasePage
         clearControls();
 
         GetAndSetFieldValues();
+        if (day > 31)
+        {
+            return;
+        }
 
         dsEmp = GetDataset();
 
@@ -407,6 +411,13 @@ public partial class Reports_TA_UI_PayRoll_Report : BasePage
                     Level = rptcommon.getNodes(Convert.ToInt16(Session["parentLevelId"]), Convert.ToString(Session["LevelRights"]));
                 }
 
+                GetAndSetFieldValues();
+                if (day > 31)
+                {
+                    return;
+                }
+                dsEmp = GetDataset();
+
                 DataTable dtLevelName = new DataTable();
                 // A header table is fetched only for a non-zero parent level; at level 0,
                 // dtLevelName stays an empty table and ExportExcel writes no heading row.
@@ -554,7 +565,7 @@ public partial class Reports_TA_UI_PayRoll_Report : BasePage
         if (day > 31)
         {
             Message("Selected Date range should not exceed 31 Days");
-            // This return leaves only this method; the caller goes on to fetch data.
+            // This return leaves only this method; the caller checks day before fetching data.
             return;
         }
         if (intIndividualUser >= 1)
