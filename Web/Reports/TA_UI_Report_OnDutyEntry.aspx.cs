@@ -624,6 +624,8 @@ public partial class Reports_TA_UI_Report_OnDutyEntry : Base.BasePage, System.We
             Response.AddHeader("Content-Disposition", string.Format("attachment;filename={0}", saveAsFileName));
             Response.Clear();
             Response.BinaryWrite(exportData.GetBuffer());
+            Response.Flush();
+            Response.SuppressContent = true;
             // The response is ended with CompleteRequest rather than Response.End, so no
             // ThreadAbortException is raised after the file is written.
             HttpContext.Current.ApplicationInstance.CompleteRequest();
