@@ -664,8 +664,11 @@ public partial class Reports_TA_UI_Report_PayrollGridReport : Base.BasePage
             // actually written.
             Response.BinaryWrite(exportData.GetBuffer());
 
-            // CompleteRequest ends the request without the exception that Response.End throws, so
-            // the page markup is not added to the file.
+            // The output is flushed and any further content suppressed. CompleteRequest then ends
+            // the request without the exception that Response.End throws, so the page markup is
+            // not added to the file.
+            Response.Flush();
+            Response.SuppressContent = true;
             HttpContext.Current.ApplicationInstance.CompleteRequest();
         }
     }
@@ -740,7 +743,7 @@ public partial class Reports_TA_UI_Report_PayrollGridReport : Base.BasePage
             if (ViewState["gridData"] != null)
             {
                 DataSet dsPayrollData = (DataSet)ViewState["gridData"];
-                DateTime dtfrom = DateTime.Parse(txtFromDate.Text);
+                DateTime dtfrom = DateTime.Parse(objCommon.DateConvertion(Convert.ToString(Session["MDateFormat"]), txtFromDate.Text));
                 Hashtable htPayslip = new Hashtable();
                 DataSet dsChkExistence = new DataSet();               
                 if (dsPayrollData.Tables[0].Rows.Count > 0)
@@ -908,8 +911,10 @@ public partial class Reports_TA_UI_Report_PayrollGridReport : Base.BasePage
     {
         clearControls();
         // This must run before GetDataset, because that method reads the fields filled here. If
-        // the range exceeds 31 days, only a message is shown and the load still goes ahead.
+        // the range exceeds 31 days, only a message is shown and nothing is loaded.
         GetAndSetFieldValues();
+        if (day > 31)
+            return;
         dsEmp = GetDataset();
         ViewState["gridData"] = dsEmp;
         gvData.Visible = true;
@@ -1043,13 +1048,12 @@ public partial class Reports_TA_UI_Report_PayrollGridReport : Base.BasePage
         gvData.Visible = false;
     }
     /// <summary>
-    /// The grid is rebound without setting DataSource again, so this relies on the data source the
-    /// grid kept from its last binding.
+    /// The grid is rebound from the data kept in ViewState["gridData"].
     /// </summary>
     protected void gvData_PageIndexChanging(object sender, GridViewPageEventArgs e)
     {
         gvData.PageIndex = e.NewPageIndex;
-        gvData.DataBind();
+        BindData();
     }
     protected void gvData_RowCommand(object sender, GridViewCommandEventArgs e)
     {
@@ -1073,6 +1077,7 @@ public partial class Reports_TA_UI_Report_PayrollGridReport : Base.BasePage
         // The text box sits inside a cell, so Parent.Parent is the GridViewRow. Moving the box
         // into another container in the markup would break this cast.
         GridViewRow gvr = (GridViewRow)txtBox.Parent.Parent;
+        int dataRowIndex = gvData.PageIndex * gvData.PageSize + gvr.RowIndex;
 
         //Look for the label.
         long TotAdd = Convert.ToInt64((gvr.FindControl("lbl_TotalAddition") as Label).Text);
@@ -1090,23 +1095,23 @@ public partial class Reports_TA_UI_Report_PayrollGridReport : Base.BasePage
         else
         {
             DataSet dsTemp = (DataSet)this.ViewState["gridData"];
-            // gvr.RowIndex is the index within the current grid page, while the data set row index
-            // counts from the start of the table. The two only match on the first page.
-            intOldOA = Convert.ToInt64(dsTemp.Tables[0].Rows[gvr.RowIndex]["OA"]);
-            intHLRDuduction = Convert.ToInt64(dsTemp.Tables[0].Rows[gvr.RowIndex]["LoanDueAmount"]);
+            // gvr.RowIndex is the index within the current grid page, so the page offset is added
+            // to reach the data set row, which counts from the start of the table.
+            intOldOA = Convert.ToInt64(dsTemp.Tables[0].Rows[dataRowIndex]["OA"]);
+            intHLRDuduction = Convert.ToInt64(dsTemp.Tables[0].Rows[dataRowIndex]["LoanDueAmount"]);
         }
-        // When the new value is below the stored one, the new value is subtracted; otherwise it is
-        // added on top. Example: total additions 1000, stored OA 300, new OA 200 gives 1000 - 200
-        // = 800, while a new OA of 500 gives 1000 + 500 = 1500.
+        // The stored value is taken out of the total and the new value put in its place. Example:
+        // total additions 1000, stored OA 300, new OA 200 gives 1000 - 300 + 200 = 900, while a
+        // new OA of 500 gives 1000 - 300 + 500 = 1200.
         if (TxtOthAdd < intOldOA)
         {
             if (TxtOthAdd != 0)
-                netADDVal = TotAdd - TxtOthAdd;
+                netADDVal = TotAdd - intOldOA + TxtOthAdd;
             else
                 netADDVal = TotAdd - intOldOA;
         }
         else
-            netADDVal = TotAdd + TxtOthAdd;
+            netADDVal = TotAdd - intOldOA + TxtOthAdd;
 
         long totDed = Convert.ToInt64((gvr.FindControl("lbl_Totaldeduction") as Label).Text);
        
@@ -1116,12 +1121,12 @@ public partial class Reports_TA_UI_Report_PayrollGridReport : Base.BasePage
         if (txtHLRAdd < intHLRDuduction)
         {
             if (txtHLRAdd != 0)
-                netDEDVal = totDed - txtHLRAdd;
+                netDEDVal = totDed - intHLRDuduction + txtHLRAdd;
             else
                 netDEDVal = totDed - intHLRDuduction;
         }
         else
-            netDEDVal = totDed + txtHLRAdd;
+            netDEDVal = totDed - intHLRDuduction + txtHLRAdd;
 
         // Example: additions 1500 and deductions 400 give a net of 1100.
         long netVal = netADDVal - netDEDVal;
@@ -1134,11 +1139,11 @@ public partial class Reports_TA_UI_Report_PayrollGridReport : Base.BasePage
         System.Data.DataSet dsPayroll = (System.Data.DataSet)ViewState["gridData"];
         // The edited values are written back so that btnSave_Click persists them and later edits
         // start from them.
-        dsPayroll.Tables[0].Rows[gvr.RowIndex]["OA"] = TxtOthAdd;
-        dsPayroll.Tables[0].Rows[gvr.RowIndex]["LoanDueAmount"] = txtHLRAdd;
-        dsPayroll.Tables[0].Rows[gvr.RowIndex]["TotalAdditions"] = netADDVal;
-        dsPayroll.Tables[0].Rows[gvr.RowIndex]["TotalDeduction"] = netDEDVal;
-        dsPayroll.Tables[0].Rows[gvr.RowIndex]["NetSalary"] = netVal;
+        dsPayroll.Tables[0].Rows[dataRowIndex]["OA"] = TxtOthAdd;
+        dsPayroll.Tables[0].Rows[dataRowIndex]["LoanDueAmount"] = txtHLRAdd;
+        dsPayroll.Tables[0].Rows[dataRowIndex]["TotalAdditions"] = netADDVal;
+        dsPayroll.Tables[0].Rows[dataRowIndex]["TotalDeduction"] = netDEDVal;
+        dsPayroll.Tables[0].Rows[dataRowIndex]["NetSalary"] = netVal;
         ViewState["gridData"] = dsPayroll;
         // Rebinding rebuilds the rows from the updated data set, so the cell texts set above are
         // replaced by the bound values.
