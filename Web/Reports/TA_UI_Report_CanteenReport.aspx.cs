@@ -105,8 +105,8 @@ public partial class Reports_TA_UI_Report_CanteenReport : Base.BasePage
 
             fillShift();
 
-            // This is evaluated only on the first load. When it is 1 or more, the employee filter
-            // block is removed from the page.
+            // On the first load, when it is 1 or more, the employee filter block is removed from
+            // the page. The value is evaluated again on every request below.
             intIndividualUser = objCheckUser.CheckIndividualUser(System.Convert.ToString(Session["UserGroupName"]));
             if (intIndividualUser >= 1)
             {
@@ -119,6 +119,7 @@ public partial class Reports_TA_UI_Report_CanteenReport : Base.BasePage
         // This runs on every request, postbacks included, because instance fields are not kept
         // between requests. The View and Export click handlers run after Page_Load and read
         // strFromdate and strTodate as converted here.
+        intIndividualUser = objCheckUser.CheckIndividualUser(System.Convert.ToString(Session["UserGroupName"]));
         gstrDateFormat = System.Convert.ToString(Session["MDateFormat"]);
         strFromdate = txtFromDate.Text;
         strFromdate = objCommon.DateConvertion(gstrDateFormat, strFromdate);
@@ -427,12 +428,12 @@ public partial class Reports_TA_UI_Report_CanteenReport : Base.BasePage
                     empname = txtEmployeeName.Text.Replace("'", "''");
                     ssLevel = rptcommon.getNodes(Convert.ToInt16(Session["parentLevelId"]), System.Convert.ToString(Session["LevelRights"]));
                 }
-                // When the occasion list is hidden, the report is asked for "All". Otherwise the
-                // visible item's text is sent, which may be the localized caption.
+                // When the occasion list is hidden or its first item is selected, the report is
+                // asked for "All". Otherwise the selected item's text is sent.
                 string _OccasionType = "All";
                 if (ddlOccasionTypes.Visible)
                 {
-                    _OccasionType = System.Convert.ToString(ddlOccasionTypes.SelectedItem.Text);
+                    _OccasionType = ddlOccasionTypes.SelectedIndex == 0 ? "All" : System.Convert.ToString(ddlOccasionTypes.SelectedItem.Text);
                 }
                 System.Text.StringBuilder strTest = new System.Text.StringBuilder();
                 // Added meta Compatible mode
@@ -472,7 +473,7 @@ public partial class Reports_TA_UI_Report_CanteenReport : Base.BasePage
                 Session["CanteenReportData"] = ds;
                 // Each text value is URL-encoded because names, levels and group names can contain
                 // characters like & or spaces. The numeric filters are written as they are.
-                string viewerUrl = "TA_UI_Report_ReportViewer.aspx?ReportName=" + HttpUtility.UrlEncode(ReportName) + "&OccasionTypeValue=" + HttpUtility.UrlEncode(_OccasionType) + "&dtFrom=" + HttpUtility.UrlEncode(dtfrom) + "&dtTo=" + HttpUtility.UrlEncode(dtto) + "&empid=" + HttpUtility.UrlEncode(empid) + "&shft=" + shft + "&EmpName=" + HttpUtility.UrlEncode(empname) + "&Level=" + HttpUtility.UrlEncode(ssLevel) + "&EmpCategory=" + Convert.ToInt32(ddlEmpCatagory.SelectedValue) + "&EmpType=" + Convert.ToInt32(ddlEmpType.SelectedValue) + "&ParentLevelId=" + Convert.ToInt16(Session["parentLevelId"]) + "&UserGroupName=" + HttpUtility.UrlEncode(Convert.ToString(Session["UserGroupName"])) + "&GradeLevel=" + HttpUtility.UrlEncode(Convert.ToString(Session["GradeLevel"])) + "&Designation=" + Convert.ToInt32(ddlDesignation.SelectedValue) + "&Gender=" + HttpUtility.UrlEncode(ddlGender.SelectedValue) + "&CanteenReportType=" + HttpUtility.UrlEncode(rbReportType.SelectedItem.Text);
+                string viewerUrl = "TA_UI_Report_ReportViewer.aspx?ReportName=" + HttpUtility.UrlEncode(ReportName) + "&OccasionTypeValue=" + HttpUtility.UrlEncode(_OccasionType) + "&dtFrom=" + HttpUtility.UrlEncode(dtfrom) + "&dtTo=" + HttpUtility.UrlEncode(dtto) + "&empid=" + HttpUtility.UrlEncode(empid) + "&shft=" + shft + "&EmpName=" + HttpUtility.UrlEncode(empname) + "&Level=" + HttpUtility.UrlEncode(ssLevel) + "&EmpCategory=" + Convert.ToInt32(ddlEmpCatagory.SelectedValue) + "&EmpType=" + Convert.ToInt32(ddlEmpType.SelectedValue) + "&ParentLevelId=" + Convert.ToInt16(Session["parentLevelId"]) + "&UserGroupName=" + HttpUtility.UrlEncode(Convert.ToString(Session["UserGroupName"])) + "&GradeLevel=" + HttpUtility.UrlEncode(Convert.ToString(Session["GradeLevel"])) + "&Designation=" + Convert.ToInt32(ddlDesignation.SelectedValue) + "&Gender=" + HttpUtility.UrlEncode(ddlGender.SelectedValue) + "&CanteenReportType=" + (rbReportType.SelectedIndex == 0 ? "Detailed" : "Summary");
                 // The URL is placed inside a JavaScript string literal, so it is additionally
                 // JavaScript-string-encoded. This prevents quotes in the filters from ending the
                 // literal early.
@@ -542,7 +543,7 @@ public partial class Reports_TA_UI_Report_CanteenReport : Base.BasePage
                 string _OccasionType = "All";
                 if (ddlOccasionTypes.Visible)
                 {
-                    _OccasionType = System.Convert.ToString(ddlOccasionTypes.SelectedItem.Text);
+                    _OccasionType = ddlOccasionTypes.SelectedIndex == 0 ? "All" : System.Convert.ToString(ddlOccasionTypes.SelectedItem.Text);
                 }
                 int shft = 0;
                 shft = System.Convert.ToInt16(ddlShift.SelectedValue);
@@ -555,10 +556,10 @@ public partial class Reports_TA_UI_Report_CanteenReport : Base.BasePage
                 }
                 // Excel_Export.aspx reads the data set from this Session key.
                 Session["Export_ExcelData"] = dsEmp;
-                // rptoption is 0 only when the selected report-type text is exactly "Detailed".
-                // Any other text, including a localized caption, gives 1. The dates are passed as
+                // rptoption is 0 only when the first (detailed) report type is selected.
+                // Any other selection gives 1. The dates are passed as
                 // typed, not converted.
-                Response.Redirect("Excel_Export.aspx?ReportName=Canteen&rptoption=" + (rbReportType.SelectedItem.Text == "Detailed" ? "0":"1")+"&FrmDate=" + Convert.ToString(txtFromDate.Text) + "&toDate=" + Convert.ToString(txtToDate.Text));
+                Response.Redirect("Excel_Export.aspx?ReportName=Canteen&rptoption=" + (rbReportType.SelectedIndex == 0 ? "0":"1")+"&FrmDate=" + Convert.ToString(txtFromDate.Text) + "&toDate=" + Convert.ToString(txtToDate.Text));
             }
         }
         catch (Exception ex)
