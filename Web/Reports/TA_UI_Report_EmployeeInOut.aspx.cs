@@ -540,6 +540,10 @@ public partial class Reports_TA_UI_Report_EmployeeInOut : Base.BasePage,System.W
             {
                 GetAndSetFieldValues();
 
+                if (day > 31)
+                {
+                    return;
+                }
                 DataSet dsData = new DataSet();
 
                 dsData = GetDataset();
@@ -792,7 +796,7 @@ public partial class Reports_TA_UI_Report_EmployeeInOut : Base.BasePage,System.W
              empId, empName, Level, Convert.ToString(employeeCategory),
             Convert.ToString(employeeType), Convert.ToString(Session["UserGroupName"]),
             Convert.ToString(Session["GradeLevel"]), strSwipeCard, Convert.ToInt16(ParenetLevelid),
-            strdtFromDate, strdtToDate, Convert.ToInt32(ddlDesignation.SelectedValue), Convert.ToString(ddlGender.SelectedValue),Convert.ToInt32(Session["EmpAutoID"]));
+            strdtFromDate, strdtToDate, Convert.ToInt32(ddlDesignation.SelectedValue), Convert.ToString(ddlGender.SelectedValue),Convert.ToInt32(strEmpAutoId == string.Empty ? Session["EmpAutoID"] : strEmpAutoId));
 
             
             ViewState["musterSummary"] = (DataSet)ds;
@@ -807,7 +811,7 @@ public partial class Reports_TA_UI_Report_EmployeeInOut : Base.BasePage,System.W
             empId, empName, Level, Convert.ToString(employeeCategory),
             Convert.ToString(employeeType), Convert.ToString(Session["UserGroupName"]),
             Convert.ToString(Session["GradeLevel"]), strSwipeCard, Convert.ToInt16(ParenetLevelid),
-            strdtFromDate, strdtToDate, Convert.ToInt32(ddlDesignation.SelectedValue), Convert.ToString(ddlGender.SelectedValue),Convert.ToInt32(Session["EmpAutoID"]));
+            strdtFromDate, strdtToDate, Convert.ToInt32(ddlDesignation.SelectedValue), Convert.ToString(ddlGender.SelectedValue),Convert.ToInt32(strEmpAutoId == string.Empty ? Session["EmpAutoID"] : strEmpAutoId));
             ViewState["musterDetailed"] = (DataSet)ds;
         }
         Session["Ses_MusterRollData"] = (DataSet)ds;
@@ -821,6 +825,10 @@ public partial class Reports_TA_UI_Report_EmployeeInOut : Base.BasePage,System.W
         {
             GetAndSetFieldValues();
 
+            if (day > 31)
+            {
+                return;
+            }
             DataSet ds = new DataSet();
 
             ds = GetDataset();
@@ -1273,6 +1281,10 @@ public partial class Reports_TA_UI_Report_EmployeeInOut : Base.BasePage,System.W
     {
         clearControls();
         GetAndSetFieldValues();
+        if (day > 31)
+        {
+            return;
+        }
         dsEmp = GetDataset();
         {
             lnktbnexcel.Visible = true;
