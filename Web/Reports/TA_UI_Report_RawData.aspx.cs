@@ -191,7 +191,7 @@ public partial class Reports_TA_UI_Report_RawData : Base.BasePage
                         ddlEmpCatagory.SelectedValue = strArr[4].ToString();
                         ddlEmpType.SelectedValue = strArr[5].ToString();
                         ddlDesignation.SelectedValue = Convert.ToString(strArr[8]);
-                        ddlGender.SelectedValue = Convert.ToString(strArr[9]);
+                        ddlGender.SelectedValue = Convert.ToString(strArr[11]);
                         ddlDeviceIds.SelectedValue = Convert.ToString(strArr[12]);
                         // Index 7 is the saved @ParentID, the organisation level the filters were
                         // saved under.
