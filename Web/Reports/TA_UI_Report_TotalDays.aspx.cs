@@ -571,7 +571,7 @@ public partial class Reports_TA_UI_Report_TotalDays : Base.BasePage
         }
         catch (Exception ex)
         {
-            Response.Write(ex);
+            System.Diagnostics.Trace.TraceError(ex.ToString());
         }
     }
 
@@ -655,7 +655,7 @@ public partial class Reports_TA_UI_Report_TotalDays : Base.BasePage
         }
         catch (Exception ex)
         {
-            Response.Write(ex);
+            System.Diagnostics.Trace.TraceError(ex.ToString());
         }
     }
 }
