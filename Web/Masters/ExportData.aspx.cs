@@ -141,9 +141,9 @@ public partial class Masters_ExportData : System.Web.UI.Page
             // Clear runs after the headers are set and only discards buffered body output, so the
             // page markup does not get mixed into the file.
             Response.Clear();
-            // GetBuffer returns the whole internal buffer, which can be longer than the written
-            // length, so trailing unused bytes may follow the workbook.
-            Response.BinaryWrite(exportData.GetBuffer());
+            // ToArray copies only the written length, so no unused buffer bytes follow the
+            // workbook.
+            Response.BinaryWrite(exportData.ToArray());
             Response.End();
         }
     }
