@@ -85,21 +85,25 @@ public partial class Masters_FolderConfiguration : Base.BasePage
             {
                 strMsgBox = "alert('The specified folder in employee master field is not available, please ensure the specified folder path is correct.');";
                 ClientScript.RegisterStartupScript(GetType(), "alertBox", strMsgBox, true);
+                return;
             }
             if ((Convert.ToString(txtApprovedAttendance.Text) != "") && (!System.IO.Directory.Exists(Convert.ToString(txtApprovedAttendance.Text))))
             {
                 strMsgBox = "alert('The specified folder in approved attendance field is not available, please ensure the specified folder path is correct.');";
                 ClientScript.RegisterStartupScript(GetType(), "alertBox", strMsgBox, true);
+                return;
             }
             if ((Convert.ToString(txtApprovedAbsence.Text) != "") && (!System.IO.Directory.Exists(Convert.ToString(txtApprovedAbsence.Text))))
             {
                 strMsgBox = "alert('The specified folder in approved absence is not available, please ensure the specified folder path is correct.');";
                 ClientScript.RegisterStartupScript(GetType(), "alertBox", strMsgBox, true);
+                return;
             }
             if ((Convert.ToString(txtAttendancedata.Text) != "") && (!System.IO.Directory.Exists(Convert.ToString(txtAttendancedata.Text))))
             {
                 strMsgBox = "alert('The specified folder in Timecheck - Attendance Data is not available, please ensure the specified folder path is correct.');";
                 ClientScript.RegisterStartupScript(GetType(), "alertBox", strMsgBox, true);
+                return;
             }
             if ((Convert.ToString(txtempMaster.Text) != "") || (Convert.ToString(txtApprovedAttendance.Text) != "") || (Convert.ToString(txtApprovedAbsence.Text) != "") || (Convert.ToString(txtAttendancedata.Text) != ""))
             {
