@@ -66,8 +66,6 @@ public partial class Masters_TA_UI_HolidayModify : Base.BasePage
             UserRights();
             Hidden1.Value = Convert.ToString(Session["IDateFormat"]);
 
-            GetHolidayDetails();
-            GetNodes();
             ddl_Holidaytype.Focus();
 
             #region ClientSide JScript
@@ -112,6 +110,12 @@ public partial class Masters_TA_UI_HolidayModify : Base.BasePage
             EndYear = Convert.ToInt32(dsYearSettings.Tables[0].Rows[0]["EndYear"]);
             strHolidayFromdate = Convert.ToString(dsYearSettings.Tables[0].Rows[0]["FromDate"]);
             strHolidayTodate = Convert.ToString(dsYearSettings.Tables[0].Rows[0]["ToDate"]);
+        }
+
+        if (!Page.IsPostBack)
+        {
+            GetHolidayDetails();
+            GetNodes();
         }
 
         // intempcount is always 0 here, so neither TohandleControls branch below runs.
@@ -182,8 +186,7 @@ public partial class Masters_TA_UI_HolidayModify : Base.BasePage
     /// Saves edits to the holiday. The date range must lie inside the active policy year's
     /// FromDate..ToDate. The duplicate check must pass. A Global holiday must not overlap a
     /// temporary weekday and must stay under the global day limit. Each failure shows an alert and
-    /// saves nothing. Any exception is swallowed by the empty catch, so a parse or data failure
-    /// ends the click with no message.
+    /// saves nothing. Any exception is caught and its message is shown in an alert.
     /// </summary>
     protected void btn_modify_Click(object sender, System.EventArgs e)
     {
@@ -494,7 +497,7 @@ public partial class Masters_TA_UI_HolidayModify : Base.BasePage
             }
             catch (Exception objException)
             {
-
+                ScriptManager.RegisterStartupScript(this, GetType(), "Alert", "alert('" + System.Web.HttpUtility.JavaScriptStringEncode(objException.Message) + "');", true);
             }
         }
     }
