@@ -43,8 +43,8 @@ public partial class Masters_TA_UI_Master_ShiftPatternAdd : Base.BasePage
         //For Alert Messages
         string strScript = "";
         strScript = strScript + "<script language='javascript'>";
-        strScript = strScript + "MaxLengthh('" + rm.GetString("Alert_MaximumLengthis", ci) + "');";
-        strScript = strScript + "SetAlertMessages('" + rm.GetString("Alert_ClickGobuttontoGenerateDays") + "','" + rm.GetString("ReqField_SelectDay") + "','" + rm.GetString("Alert_ConfirmSave") + "','" + rm.GetString("Alert_Select_Company") + "','" + rm.GetString("PatternName_Enter") + "');";
+        strScript = strScript + "MaxLengthh('" + HttpUtility.JavaScriptStringEncode(rm.GetString("Alert_MaximumLengthis", ci)) + "');";
+        strScript = strScript + "SetAlertMessages('" + HttpUtility.JavaScriptStringEncode(rm.GetString("Alert_ClickGobuttontoGenerateDays")) + "','" + HttpUtility.JavaScriptStringEncode(rm.GetString("ReqField_SelectDay")) + "','" + HttpUtility.JavaScriptStringEncode(rm.GetString("Alert_ConfirmSave")) + "','" + HttpUtility.JavaScriptStringEncode(rm.GetString("Alert_Select_Company")) + "','" + HttpUtility.JavaScriptStringEncode(rm.GetString("PatternName_Enter")) + "');";
         strScript = strScript + "</script>";
         Page.RegisterStartupScript("SetAlertMessages", strScript);
         // The rights check runs before any binding, so a user without add rights is redirected
