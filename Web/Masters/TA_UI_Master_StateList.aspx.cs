@@ -112,6 +112,18 @@ public partial class Masters_TA_UI_Master_StateList : Base.BasePage
     {
         if (hdnSelectRow.Value != string.Empty && hdnSelectRow.Value != null)
         {
+            string[] ids = objLeave.commaStringToArray(hdnSelectRow.Value);
+
+            for (int i = 0; i < ids.Length; i++)
+            {
+                if (objGeneric.CountLookup(Convert.ToInt32(ids[i])) > 0)
+                {
+                    Message(rm.GetString("Master_State_Cannot_Delete", ci));
+
+                    return;
+                }
+            }
+
             objGeneric.TemporaryDelete_lookupdata(hdnSelectRow.Value, auEmpId);
 
             string script = "alert('" + rm.GetString("Alert_Statedeletedsuccessfully", ci) + "');location.replace('TA_UI_Master_StateList.aspx');";
@@ -181,6 +193,18 @@ public partial class Masters_TA_UI_Master_StateList : Base.BasePage
     {
         if (hdnSelectRow.Value != string.Empty && hdnSelectRow.Value != null)
         {
+            string[] ids = objLeave.commaStringToArray(hdnSelectRow.Value);
+
+            for (int i = 0; i < ids.Length; i++)
+            {
+                if (objGeneric.CountLookup(Convert.ToInt32(ids[i])) > 0)
+                {
+                    Message(rm.GetString("Master_State_Cannot_Delete", ci));
+
+                    return;
+                }
+            }
+
             objGeneric.PermanentDelete_lookupdata(hdnSelectRow.Value, auEmpId);
 
             string script = "alert('" + rm.GetString("Alert_Statedeletedsuccessfully", ci) + "');location.replace('TA_UI_Master_StateList.aspx');";
