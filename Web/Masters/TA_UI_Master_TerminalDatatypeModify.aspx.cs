@@ -1316,6 +1316,8 @@ public partial class Masters_TA_UI_Master_TerminalDatatypeModify : Base.BasePage
 
         #region Flag Validations
 
+        if (flag != ("NoFlag"))
+        {
         strsql = "select name from syscolumns where id = " + valtblid + " and name=?";
         eSSELValideCmd = new OleDbCommand(strsql, essl_con);
         eSSELValideCmd.Parameters.AddWithValue("@name", flag);
@@ -1326,6 +1328,7 @@ public partial class Masters_TA_UI_Master_TerminalDatatypeModify : Base.BasePage
             txt_FlagField.Focus();
             essl_con.Close();
             return false;
+        }
         }
         #endregion Flag Validations
 
@@ -1767,6 +1770,7 @@ public partial class Masters_TA_UI_Master_TerminalDatatypeModify : Base.BasePage
         catch (Exception ex)
         {
             Message(ex.ToString());
+            return;
         }
 
         string sURL = "TA_UI_Master_TerminalDatatype.aspx";
