@@ -437,8 +437,8 @@ public class Masters_TA_UI_WhatsAPPScheduleList : global::Base.BasePage {
                 }
                 intMonth = DateTime.Now.Date.AddMonths(-1).Month;
                 int intLastDay = DateTime.DaysInMonth(intYear, intMonth);
-                strFromDate = Convert.ToDateTime(intMonth + "/" + Math.Min(intDateFrom, intLastDay) + "/" + intYear).ToString();
-                strToDate = Convert.ToDateTime(intMonth + "/" + Math.Min(intDateTo, intLastDay) + "/" + intYear).ToString();
+                strFromDate = new DateTime(intYear, intMonth, Math.Min(intDateFrom, intLastDay)).ToString("yyyy-MM-dd");
+                strToDate = new DateTime(intYear, intMonth, Math.Min(intDateTo, intLastDay)).ToString("yyyy-MM-dd");
             }
             strFromDateInReport = Convert.ToDateTime(strFromDate).ToString(strDateFormat);
             strToDateInReport = Convert.ToDateTime(strToDate).ToString(strDateFormat);
@@ -512,8 +512,9 @@ public class Masters_TA_UI_WhatsAPPScheduleList : global::Base.BasePage {
                         }
                     }
                 }
-                catch (Exception)
+                catch (Exception ex)
                 {
+                    ShowReportError(ex);
                 }
                 break;
             case "Report_EarltEntry":
@@ -534,7 +535,7 @@ public class Masters_TA_UI_WhatsAPPScheduleList : global::Base.BasePage {
                     dsReport = objEmailConfiguration.SelectReportData(Filters, ReportName, ReportType);
                     if (dsReport != null && dsReport.Tables.Count > 0 && dsReport.Tables[0].Rows.Count > 0)
                     {
-                        rptDoc.Load("../Reports/" + rm.GetString("ReportFile_Earlyentry", ci));
+                        rptDoc.Load(Server.MapPath("../Reports/" + rm.GetString("ReportFile_Earlyentry", ci)));
                         rptDoc.Database.Tables["Header"].SetDataSource(dtHeader);
                         rptDoc.Database.Tables["Table"].SetDataSource(dsReport.Tables[0]);
                         rptDoc.Database.Tables["Table_1"].SetDataSource(dtCompanyHeader);
@@ -546,8 +547,9 @@ public class Masters_TA_UI_WhatsAPPScheduleList : global::Base.BasePage {
                         }
                     }
                 }
-                catch (Exception)
+                catch (Exception ex)
                 {
+                    ShowReportError(ex);
                 }
                 break;
             case "Report_Late_Entry":
@@ -568,7 +570,7 @@ public class Masters_TA_UI_WhatsAPPScheduleList : global::Base.BasePage {
                     dsReport = objEmailConfiguration.SelectReportData(Filters, ReportName, ReportType);
                     if (dsReport != null && dsReport.Tables.Count > 0 && dsReport.Tables[0].Rows.Count > 0)
                     {
-                        rptDoc.Load("../Reports/" + rm.GetString("rptLateEntry", ci));
+                        rptDoc.Load(Server.MapPath("../Reports/" + rm.GetString("rptLateEntry", ci)));
                         rptDoc.Database.Tables["Header"].SetDataSource(dtHeader);
                         rptDoc.Database.Tables["Table"].SetDataSource(dsReport.Tables[0]);
                         rptDoc.Database.Tables["Table_1"].SetDataSource(dtCompanyHeader);
@@ -580,8 +582,9 @@ public class Masters_TA_UI_WhatsAPPScheduleList : global::Base.BasePage {
                         }
                     }
                 }
-                catch (Exception)
+                catch (Exception ex)
                 {
+                    ShowReportError(ex);
                 }
                 break;
             case "Report_Early_Exit":
@@ -602,7 +605,7 @@ public class Masters_TA_UI_WhatsAPPScheduleList : global::Base.BasePage {
                     dsReport = objEmailConfiguration.SelectReportData(Filters, ReportName, ReportType);
                     if (dsReport != null && dsReport.Tables.Count > 0 && dsReport.Tables[0].Rows.Count > 0)
                     {
-                        rptDoc.Load("../Reports/" + rm.GetString("rptEarlyExit", ci));
+                        rptDoc.Load(Server.MapPath("../Reports/" + rm.GetString("rptEarlyExit", ci)));
                         rptDoc.Database.Tables["Header"].SetDataSource(dtHeader);
                         rptDoc.Database.Tables["Table"].SetDataSource(dsReport.Tables[0]);
                         rptDoc.Database.Tables["Table_1"].SetDataSource(dtCompanyHeader);
@@ -614,8 +617,9 @@ public class Masters_TA_UI_WhatsAPPScheduleList : global::Base.BasePage {
                         }
                     }
                 }
-                catch (Exception)
+                catch (Exception ex)
                 {
+                    ShowReportError(ex);
                 }
                 break;
             case "Report_Late_Exit":
@@ -636,7 +640,7 @@ public class Masters_TA_UI_WhatsAPPScheduleList : global::Base.BasePage {
                     dsReport = objEmailConfiguration.SelectReportData(Filters, ReportName, ReportType);
                     if (dsReport != null && dsReport.Tables.Count > 0 && dsReport.Tables[0].Rows.Count > 0)
                     {
-                        rptDoc.Load("../Reports/" + rm.GetString("rptLateExit", ci));
+                        rptDoc.Load(Server.MapPath("../Reports/" + rm.GetString("rptLateExit", ci)));
                         rptDoc.Database.Tables["Header"].SetDataSource(dtHeader);
                         rptDoc.Database.Tables["Table"].SetDataSource(dsReport.Tables[0]);
                         rptDoc.Database.Tables["Table_1"].SetDataSource(dtCompanyHeader);
@@ -648,8 +652,9 @@ public class Masters_TA_UI_WhatsAPPScheduleList : global::Base.BasePage {
                         }
                     }
                 }
-                catch (Exception)
+                catch (Exception ex)
                 {
+                    ShowReportError(ex);
                 }
                 break;
             case "Report_Leave":
@@ -670,7 +675,7 @@ public class Masters_TA_UI_WhatsAPPScheduleList : global::Base.BasePage {
                     dsReport = objEmailConfiguration.SelectReportData(Filters, ReportName, ReportType);
                     if (dsReport != null && dsReport.Tables.Count > 0 && dsReport.Tables[0].Rows.Count > 0)
                     {
-                        rptDoc.Load("../Reports/" + rm.GetString("leaveReport", ci));
+                        rptDoc.Load(Server.MapPath("../Reports/" + rm.GetString("leaveReport", ci)));
                         rptDoc.Database.Tables["Header"].SetDataSource(dtHeader);
                         rptDoc.Database.Tables["Table"].SetDataSource(dsReport.Tables[0]);
                         rptDoc.Database.Tables["Table_1"].SetDataSource(dtCompanyHeader);
@@ -682,8 +687,9 @@ public class Masters_TA_UI_WhatsAPPScheduleList : global::Base.BasePage {
                         }
                     }
                 }
-                catch (Exception)
+                catch (Exception ex)
                 {
+                    ShowReportError(ex);
                 }
                 break;
             case "Report_All_Swipes":
@@ -716,8 +722,9 @@ public class Masters_TA_UI_WhatsAPPScheduleList : global::Base.BasePage {
                         }
                     }
                 }
-                catch (Exception)
+                catch (Exception ex)
                 {
+                    ShowReportError(ex);
                 }
                 break;
             case "Report_Detailed_Attendance":
@@ -786,8 +793,9 @@ public class Masters_TA_UI_WhatsAPPScheduleList : global::Base.BasePage {
                         }
                     }
                 }
-                catch (Exception)
+                catch (Exception ex)
                 {
+                    ShowReportError(ex);
                 }
                 break;
             case "Report_Monthly_Attendance":
@@ -827,8 +835,9 @@ public class Masters_TA_UI_WhatsAPPScheduleList : global::Base.BasePage {
                         }
                     }
                 }
-                catch (Exception)
+                catch (Exception ex)
                 {
+                    ShowReportError(ex);
                 }
                 break;
             case "Report_Punctuality":
@@ -861,8 +870,9 @@ public class Masters_TA_UI_WhatsAPPScheduleList : global::Base.BasePage {
                         }
                     }
                 }
-                catch (Exception)
+                catch (Exception ex)
                 {
+                    ShowReportError(ex);
                 }
                 break;
             case "Report_Discrepancy":
@@ -895,8 +905,9 @@ public class Masters_TA_UI_WhatsAPPScheduleList : global::Base.BasePage {
                         }
                     }
                 }
-                catch (Exception)
+                catch (Exception ex)
                 {
+                    ShowReportError(ex);
                 }
                 break;
             case "Report_Permission":
@@ -929,8 +940,9 @@ public class Masters_TA_UI_WhatsAPPScheduleList : global::Base.BasePage {
                         }
                     }
                 }
-                catch (Exception)
+                catch (Exception ex)
                 {
+                    ShowReportError(ex);
                 }
                 break;
             case "Report_ManualTimeEntry":
@@ -963,8 +975,9 @@ public class Masters_TA_UI_WhatsAPPScheduleList : global::Base.BasePage {
                         }
                     }
                 }
-                catch (Exception)
+                catch (Exception ex)
                 {
+                    ShowReportError(ex);
                 }
                 break;
             case "MustoRollReport":
@@ -1023,8 +1036,9 @@ public class Masters_TA_UI_WhatsAPPScheduleList : global::Base.BasePage {
                         }
                     }
                 }
-                catch (Exception)
+                catch (Exception ex)
                 {
+                    ShowReportError(ex);
                 }
                 break;
             case "Report_SummaryReport":
@@ -1045,7 +1059,7 @@ public class Masters_TA_UI_WhatsAPPScheduleList : global::Base.BasePage {
                     DataSet dsSummary = objEmailConfiguration.SelectReportData(Filters, ReportName, ReportType);
                     if (dsSummary != null && dsSummary.Tables.Count > 0 && dsSummary.Tables[0].Rows.Count > 0)
                     {
-                        rptDoc.Load("../Reports/" + rm.GetString("SummaryReport", ci));
+                        rptDoc.Load(Server.MapPath("../Reports/" + rm.GetString("SummaryReport", ci)));
                         rptDoc.Database.Tables["Header"].SetDataSource(dtHeader);
                         rptDoc.Database.Tables["Table"].SetDataSource(dsSummary.Tables[0]);
                         rptDoc.Database.Tables["Table_1"].SetDataSource(dtCompanyHeader);
@@ -1058,8 +1072,9 @@ public class Masters_TA_UI_WhatsAPPScheduleList : global::Base.BasePage {
                         }
                     }
                 }
-                catch (Exception)
+                catch (Exception ex)
                 {
+                    ShowReportError(ex);
                 }
                 break;
             case "Report_Overtime":
@@ -1082,7 +1097,7 @@ public class Masters_TA_UI_WhatsAPPScheduleList : global::Base.BasePage {
                         DataSet dsOverTime = objEmailConfiguration.SelectReportData(Filters, ReportName, ReportType);
                         if (dsOverTime != null && dsOverTime.Tables.Count > 0 && dsOverTime.Tables[0].Rows.Count > 0)
                         {
-                            rptDoc.Load("../Reports/" + rm.GetString("overTimeReport", ci));
+                            rptDoc.Load(Server.MapPath("../Reports/" + rm.GetString("overTimeReport", ci)));
                             rptDoc.Database.Tables["Header"].SetDataSource(dtHeader);
                             rptDoc.Database.Tables["Table"].SetDataSource(dsOverTime.Tables[0]);
                             rptDoc.Database.Tables["Table_1"].SetDataSource(dtCompanyHeader);
@@ -1099,7 +1114,7 @@ public class Masters_TA_UI_WhatsAPPScheduleList : global::Base.BasePage {
                         DataSet dsCompensation = objEmailConfiguration.SelectReportData(Filters, ReportName, ReportType);
                         if (dsCompensation != null && dsCompensation.Tables.Count > 0 && dsCompensation.Tables[0].Rows.Count > 0)
                         {
-                            rptDoc.Load(rm.GetString("CompensationReport", ci));
+                            rptDoc.Load(Server.MapPath("../Reports/" + rm.GetString("CompensationReport", ci)));
                             rptDoc.Database.Tables["Header"].SetDataSource(dtHeader);
                             rptDoc.Database.Tables["Table"].SetDataSource(dsCompensation.Tables[0]);
                             rptDoc.Database.Tables["Table_1"].SetDataSource(dtCompanyHeader);
@@ -1112,8 +1127,9 @@ public class Masters_TA_UI_WhatsAPPScheduleList : global::Base.BasePage {
                         }
                     }
                 }
-                catch (Exception)
+                catch (Exception ex)
                 {
+                    ShowReportError(ex);
                 }
                 break;
             case "Report_LessHoursWorked":
@@ -1136,11 +1152,11 @@ public class Masters_TA_UI_WhatsAPPScheduleList : global::Base.BasePage {
                     {
                         if (ReportType == "D")
                         {
-                            rptDoc.Load("../Reports/" + rm.GetString("rptLessHoursWorked", ci));
+                            rptDoc.Load(Server.MapPath("../Reports/" + rm.GetString("rptLessHoursWorked", ci)));
                         }
                         else
                         {
-                            rptDoc.Load("../Reports/" + rm.GetString("rptLessHoursWorked_Summary", ci));
+                            rptDoc.Load(Server.MapPath("../Reports/" + rm.GetString("rptLessHoursWorked_Summary", ci)));
                         }
                         rptDoc.Database.Tables["Header"].SetDataSource(dtHeader);
                         rptDoc.Database.Tables["Table"].SetDataSource(dsReport.Tables[0]);
@@ -1153,11 +1169,20 @@ public class Masters_TA_UI_WhatsAPPScheduleList : global::Base.BasePage {
                         }
                     }
                 }
-                catch (Exception)
+                catch (Exception ex)
                 {
+                    ShowReportError(ex);
                 }
                 break;
         }
+        rptDoc.Close();
+        rptDoc.Dispose();
+    }
+    
+    private void ShowReportError(Exception ex)
+    {
+        System.Diagnostics.Trace.TraceError(ex.ToString());
+        Page.ClientScript.RegisterStartupScript(GetType(), "alertBox", "alert('" + System.Web.HttpUtility.JavaScriptStringEncode(ex.Message) + "');", true);
     }
     
     public void PreviewReport(string FileFormat, string ReportName, ReportDocument rptDoc)
