@@ -57,7 +57,7 @@ public partial class Masters_RemoteDaily : System.Web.UI.Page
             int j;
             for (j = 0; j < ds_Shift.Tables[0].Rows.Count; j++)
             {
-                sb.Append("<option value=" + Convert.ToInt16(ds_Shift.Tables[0].Rows[j]["Shift_Id"]) + ">" + Convert.ToString(ds_Shift.Tables[0].Rows[j]["Shift_Name"]) + "</option> ");
+                sb.Append("<option value=" + Convert.ToInt16(ds_Shift.Tables[0].Rows[j]["Shift_Id"]) + ">" + HttpUtility.HtmlEncode(Convert.ToString(ds_Shift.Tables[0].Rows[j]["Shift_Name"])) + "</option> ");
             }
             sb.Append("</select></td>");
             sb.Append("</tr>");
