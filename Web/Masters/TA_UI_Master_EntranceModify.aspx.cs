@@ -158,11 +158,14 @@ public partial class Masters_TA_UI_Master_EntranceModify : BasePage
             else
             {
                 Message(rm.GetString("Alert_Selectallorganizationlevels", ci));
+                return;
             }
         }
         catch (Exception ex)
         {
-            Response.Write(ex.ToString());
+            System.Diagnostics.Trace.TraceError(ex.ToString());
+            Message(ex.Message);
+            return;
         }
         string redirect_Page = "TA_UI_Master_Entrance.aspx";
 
