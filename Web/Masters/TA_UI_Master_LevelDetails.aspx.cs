@@ -129,9 +129,14 @@ public partial class Masters_TA_UI_Master_LevelDetails : Base.BasePage
                 }
             }
         }
+        catch (ThreadAbortException)
+        {
+            throw;
+        }
         catch (Exception ex)
         {
-            Response.Write(ex);
+            System.Diagnostics.Trace.TraceError(ex.ToString());
+            Response.Redirect("MasterLandingPage.aspx");
         }
 
         if (gintParentId == 0)
