@@ -532,9 +532,9 @@ using DataAccessLayer;
             strStartup += "<script language='javascript'>";
             strStartup += "ShowMinimumWorked();";
             strStartup += "</script>";
-            // This uses the same key as the alert-message script in Page_Load, and the page keeps
-            // only one script for each key.
-            Page.RegisterStartupScript("SetAlertMessages", strStartup);
+            // This uses its own key, separate from the alert-message script in Page_Load, because
+            // the page keeps only one script for each key.
+            Page.RegisterStartupScript("ShowMinimumWorked", strStartup);
         }
         /// <summary>
         /// Find the total break time
@@ -864,7 +864,7 @@ using DataAccessLayer;
                     // the same day moves as above are applied first.
                     if (strshiftIn.Substring(6) == "PM" && strShiftout.Substring(6) == "AM")
                     {
-                        if (strbrkIn1.Substring(6) == "AM" && strbrkOut1.Substring(7) == "AM" && strbrkIn2.Substring(6) == "AM" && strbrkOut2.Substring(6) == "AM"
+                        if (strbrkIn1.Substring(6) == "AM" && strbrkOut1.Substring(6) == "AM" && strbrkIn2.Substring(6) == "AM" && strbrkOut2.Substring(6) == "AM"
                             && strbrkIn3.Substring(6) == "AM" && strbrkOut3.Substring(6) == "AM")
                         {
                             if (dt_ShiftBin2 < dt_ShiftBout1)
@@ -878,7 +878,7 @@ using DataAccessLayer;
                                 return 0;
                             }
                         }
-                        else if (strbrkIn1.Substring(6) == "PM" && strbrkOut1.Substring(7) == "AM" && strbrkIn2.Substring(6) == "AM" && strbrkOut2.Substring(6) == "AM"
+                        else if (strbrkIn1.Substring(6) == "PM" && strbrkOut1.Substring(6) == "AM" && strbrkIn2.Substring(6) == "AM" && strbrkOut2.Substring(6) == "AM"
                             && strbrkIn3.Substring(6) == "AM" && strbrkOut3.Substring(6) == "AM")
                         {
                             dt_ShiftBout1 = dt_ShiftBout1.AddDays(1);
@@ -897,7 +897,7 @@ using DataAccessLayer;
                                 return 0;
                             }
                         }
-                        else if (strbrkIn1.Substring(6) == "PM" && strbrkOut1.Substring(7) == "PM" && strbrkIn2.Substring(6) == "PM" && strbrkOut2.Substring(6) == "AM"
+                        else if (strbrkIn1.Substring(6) == "PM" && strbrkOut1.Substring(6) == "PM" && strbrkIn2.Substring(6) == "PM" && strbrkOut2.Substring(6) == "AM"
                             && strbrkIn3.Substring(6) == "AM" && strbrkOut3.Substring(6) == "AM")
                         {
                             dt_ShiftBout2 = dt_ShiftBout2.AddDays(1);
@@ -915,7 +915,7 @@ using DataAccessLayer;
                             }
                         }
 
-                        else if (strbrkIn1.Substring(6) == "AM" && strbrkOut1.Substring(7) == "AM" && strbrkIn2.Substring(6) == "AM" && strbrkOut2.Substring(6) == "AM"
+                        else if (strbrkIn1.Substring(6) == "AM" && strbrkOut1.Substring(6) == "AM" && strbrkIn2.Substring(6) == "AM" && strbrkOut2.Substring(6) == "AM"
                             && strbrkIn3.Substring(6) == "PM" && strbrkOut3.Substring(6) == "AM")
                         {
 
