@@ -578,6 +578,7 @@ public class Masters_TA_UI_Master_TerminalDatatypeView : Base.BasePage
                         else
                         {
                             lbl_DBPassword.Text = "**********";
+                            lbl_ConnectionString.Text = MaskConnectionSegment(lbl_ConnectionString.Text, 4);
                         }
                     }
                     else
@@ -603,6 +604,7 @@ public class Masters_TA_UI_Master_TerminalDatatypeView : Base.BasePage
                         else
                         {
                             lbl_MDBPassword.Text = "**********";
+                            lbl_ConnectionString.Text = MaskConnectionSegment(lbl_ConnectionString.Text, 3);
                         }
                     }
                 }
@@ -666,6 +668,16 @@ public class Masters_TA_UI_Master_TerminalDatatypeView : Base.BasePage
             value = split[sptCount];
         }
         return value;
+    }
+    private string MaskConnectionSegment(string strConString, int intIndex)
+    {
+        string[] split = strConString.Split(';');
+        if (split.Length > intIndex)
+        {
+            int intPos = split[intIndex].IndexOf('=');
+            split[intIndex] = (intPos >= 0 ? split[intIndex].Substring(0, intPos + 1) : "") + "**********";
+        }
+        return string.Join(";", split);
     }
     private void LoadStrings(CultureInfo ci)
     {
