@@ -397,7 +397,7 @@ public partial class Dashboard_Quavilor : Base.BasePage
 
             // An export reads only the first returned table and hands it to the Excel export page
             // through the session.
-            dsExport = this.getDashboardDatas("DD", Convert.ToString(txtFromdate1.Text), Convert.ToString(txtFromdate1.Text), Convert.ToString(txtEmployeeID_Daily.Text), Convert.ToString(Session["EmpAutoID"]), Convert.ToString(Session["UserGroupName"]), (chkboxDaily.Checked) ? 1 : 0, (chkboxPresent.Checked) ? 1 : 0, (chkboxWeekly.Checked) ? 1 : 0, (chkboxQuarterly.Checked) ? 1 : 0, (chkboxAbsent.Checked) ? 1 : 0, 1, Convert.ToInt32(ddlStartYear.SelectedItem.Value));//get Dashboard Datas
+            dsExport = this.getDashboardDatas("DD", Convert.ToString(txtFromdate1.Text), Convert.ToString(txtFromdate2.Text), Convert.ToString(txtEmployeeID_Daily.Text), Convert.ToString(Session["EmpAutoID"]), Convert.ToString(Session["UserGroupName"]), (chkboxDaily.Checked) ? 1 : 0, (chkboxPresent.Checked) ? 1 : 0, (chkboxWeekly.Checked) ? 1 : 0, (chkboxQuarterly.Checked) ? 1 : 0, (chkboxAbsent.Checked) ? 1 : 0, 1, Convert.ToInt32(ddlStartYear.SelectedItem.Value));//get Dashboard Datas
 
             if (dsExport.Tables.Count > 0)
             {
@@ -413,7 +413,7 @@ public partial class Dashboard_Quavilor : Base.BasePage
                     // Excel_Export.aspx reads this session key after the redirect, so it must be
                     // set before the redirect runs.
                     Session["Export_ExcelData"] = ds;
-                    Response.Redirect("Reports/Excel_Export.aspx?ReportName=Daily Deviation&FrmDate=" + Convert.ToString(txtFromdate1.Text) + "&toDate=" + Convert.ToString(txtFromdate1.Text) + "");
+                    Response.Redirect("Reports/Excel_Export.aspx?ReportName=Daily Deviation&FrmDate=" + Convert.ToString(txtFromdate1.Text) + "&toDate=" + Convert.ToString(txtFromdate2.Text) + "");
                 }
                 else
                 {
@@ -467,7 +467,7 @@ public partial class Dashboard_Quavilor : Base.BasePage
         {
             DataSet dsExport = new DataSet();
 
-            dsExport = this.getDashboardDatas("BE", Convert.ToString(txtFromdate2.Text), Convert.ToString(txtFromdate1.Text), Convert.ToString(txtEmployeeID_Blocked.Text), Convert.ToString(Session["EmpAutoID"]), Convert.ToString(Session["UserGroupName"]), (chkboxDaily.Checked) ? 1 : 0, (chkboxPresent.Checked) ? 1 : 0, (chkboxWeekly.Checked) ? 1 : 0, (chkboxQuarterly.Checked) ? 1 : 0, (chkboxAbsent.Checked) ? 1 : 0, 1, Convert.ToInt32(ddlStartYear.SelectedItem.Value));//get Dashboard Datas
+            dsExport = this.getDashboardDatas("BE", Convert.ToString(txtFromdate2.Text), Convert.ToString(txtFromdate2.Text), Convert.ToString(txtEmployeeID_Blocked.Text), Convert.ToString(Session["EmpAutoID"]), Convert.ToString(Session["UserGroupName"]), (chkboxDaily.Checked) ? 1 : 0, (chkboxPresent.Checked) ? 1 : 0, (chkboxWeekly.Checked) ? 1 : 0, (chkboxQuarterly.Checked) ? 1 : 0, (chkboxAbsent.Checked) ? 1 : 0, 1, Convert.ToInt32(ddlStartYear.SelectedItem.Value));//get Dashboard Datas
 
             if (dsExport.Tables.Count > 0)
             {
@@ -479,7 +479,7 @@ public partial class Dashboard_Quavilor : Base.BasePage
                     DataSet ds = new DataSet();
                     ds.Tables.Add(dt.Copy());
                     Session["Export_ExcelData"] = ds;
-                    Response.Redirect("Reports/Excel_Export.aspx?ReportName=Today Blocked & Active Employees &FrmDate=" + Convert.ToString(txtFromdate1.Text) + "&toDate=" + Convert.ToString(txtFromdate1.Text) + "");
+                    Response.Redirect("Reports/Excel_Export.aspx?ReportName=Today Blocked & Active Employees &FrmDate=" + Convert.ToString(txtFromdate2.Text) + "&toDate=" + Convert.ToString(txtFromdate2.Text) + "");
                 }
                 else
                 {
