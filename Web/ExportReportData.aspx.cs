@@ -815,9 +815,9 @@ public partial class ExportReportData : System.Web.UI.Page
                 catch (Exception ex)
                 {
                     // Any failure while filling this report writes the exception text to the
-                    // response. Execution then continues to the save step with whatever rows were
-                    // already created.
+                    // response. The request then ends, so no workbook is sent.
                     Response.Write(ex);
+                    Response.End();
                 }
 
                 break;
@@ -2292,9 +2292,8 @@ public partial class ExportReportData : System.Web.UI.Page
 
             // Clears any buffered page output so only workbook bytes follow the headers.
             Response.Clear();
-            // GetBuffer returns the stream's whole internal array, which can be longer than the
-            // data written.
-            Response.BinaryWrite(exportData.GetBuffer());
+            // ToArray returns only the bytes written to the stream.
+            Response.BinaryWrite(exportData.ToArray());
             // Ends the request so no page markup is appended after the file. In ASP.NET Framework
             // this ends processing by raising ThreadAbortException.
             Response.End();
