@@ -161,8 +161,8 @@ public partial class GetMyCalendarData : Base.BasePage
     }
 
     /// <summary>
-    /// Writes seven values per leave application row, comma-terminated. Reason is inserted as is,
-    /// so a comma inside it shifts every later field for the client.
+    /// Writes seven values per leave application row, comma-terminated. Commas in Reason become
+    /// spaces, so they cannot shift the later fields for the client.
     /// </summary>
     private void checkEvent()
     {
@@ -185,7 +185,7 @@ public partial class GetMyCalendarData : Base.BasePage
                                     Convert.ToString(dr["Leave_SessionFrom"]) + "," +
                                      Convert.ToString(dr["Leave_SessionTo"]) + "," +
                                      Convert.ToString(dr["NumberOfDays"]) + "," +
-                                     Convert.ToString(dr["Reason"]) + "," +
+                                     Convert.ToString(dr["Reason"]).Replace(",", " ") + "," +
                                      Convert.ToString(dr["LeaveApplication_Id"]) + ",";
 
 
