@@ -292,7 +292,12 @@ public partial class GetWindows_Login : System.Web.UI.Page
                             //Display msg until 30 min. Otherwise allow
                             if (diffMinutes < 30)
                             {
+                                DataSet dsLockLingual = objMultiLingualEventData.GetEmployeeLingual(Convert.ToInt32(ds_UserName.Tables[0].Rows[0]["Employee_Id"]));
+                                string lockLanguage = dsLockLingual.Tables[0].Rows.Count > 0 ? "Resources." + Convert.ToString(dsLockLingual.Tables[0].Rows[0]["Resource_File_Name"]) : Convert.ToString(ConfigurationManager.AppSettings["DefaultLanguage"]);
+                                rm = new ResourceManager(lockLanguage, Assembly.Load("App_GlobalResources"));
+                                ci = Thread.CurrentThread.CurrentCulture;
                                 Message(rm.GetString("Alert_Thisuseraccounthasbeenlocked", ci));
+                                return;
                             }
                             else
                             {
