@@ -606,7 +606,7 @@ public partial class Index : System.Web.UI.Page
         }
         catch (Exception ex)
         {
-            Message("Authenticate User Name Block 2 : " + ex.ToString());
+            Message("Unable to process the login request. Please contact your administrator.");
         }
         if (flag)
         {
@@ -1257,7 +1257,7 @@ public partial class Index : System.Web.UI.Page
         }
         catch (Exception ex)
         {
-            Message(ex.ToString());
+            Message("Unable to process the login request. Please contact your administrator.");
         }
     }
 
@@ -1955,12 +1955,12 @@ public partial class Index : System.Web.UI.Page
             }
             else
             {
-                if ((Session["hdnEmpID"]) != "" & (Session["HdnReportName"]) != "" & (Session["HdnFrom"]) != "" & (Session["HdnTo"]) != "" || (Session["HdnReport"]) != "" || (Session["HdnAuthority"]) != "")
+                if (Convert.ToString(Session["hdnEmpID"]) != "" & Convert.ToString(Session["HdnReportName"]) != "" & Convert.ToString(Session["HdnFrom"]) != "" & Convert.ToString(Session["HdnTo"]) != "" || Convert.ToString(Session["HdnReport"]) != "" || Convert.ToString(Session["HdnAuthority"]) != "")
                 {
-                    string Id = Session["EmployeeCodeId"].ToString();
-                    string HdnEmpID = Session["hdnEmpID"].ToString();
-                    string HdnReportNo = Session["HdnReport"].ToString();
-                    string HdnAuthorityNo = Session["HdnAuthority"].ToString();
+                    string Id = Convert.ToString(Session["EmployeeCodeId"]);
+                    string HdnEmpID = Convert.ToString(Session["hdnEmpID"]);
+                    string HdnReportNo = Convert.ToString(Session["HdnReport"]);
+                    string HdnAuthorityNo = Convert.ToString(Session["HdnAuthority"]);
 
                     if (Id == HdnEmpID)
                     {
