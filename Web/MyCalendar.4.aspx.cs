@@ -81,7 +81,7 @@ public partial class MyCalendar : Base.BasePage
                     GetEmployeeDetails(EmpID);
                     if (Convert.ToInt32(System.Configuration.ConfigurationManager.AppSettings.Get("isRequiredEmail")) == 1)
                     {
-                        SendMail(Convert.ToInt32(OnDutyId), LevelID, strEmployeeEmailId, strEmailIdReportingTo, strEmailIdSanctioningAuthority, strInDate, strInTime, strOutDate, strOutTime, strEntryDate, strEmployeeName, strEmployeeCodeId, "", strlevelName, "Delete", strlevelName);
+                        SendMail(Convert.ToInt32(OnDutyId), LevelID, strEmployeeEmailId, strEmailIdReportingTo, strEmailIdSanctioningAuthority, strInDate, strInTime, strOutDate, strOutTime, strEntryDate, strEmployeeName, strEmployeeCodeId, "", strlevelName, "Deleted", strlevelName);
                     }
                     Message(rm.GetString("Alert_OnDutyEntryhasbeendeletedsucessfully", ci));
                     return;
@@ -92,7 +92,7 @@ public partial class MyCalendar : Base.BasePage
                     GetEmployeeDetails(EmpID);
                     if (Convert.ToInt32(System.Configuration.ConfigurationManager.AppSettings.Get("isRequiredEmail")) == 1)
                     {
-                        SendMail(Convert.ToInt32(OnDutyId), LevelID, strEmployeeEmailId, strEmailIdReportingTo, strEmailIdSanctioningAuthority, strInDate, strInTime, strOutDate, strOutTime, strEntryDate, strEmployeeName, strEmployeeCodeId, "", strlevelName, "Delete", strlevelName);
+                        SendMail(Convert.ToInt32(OnDutyId), LevelID, strEmployeeEmailId, strEmailIdReportingTo, strEmailIdSanctioningAuthority, strInDate, strInTime, strOutDate, strOutTime, strEntryDate, strEmployeeName, strEmployeeCodeId, "", strlevelName, "Deleted", strlevelName);
                     }
                     Message(rm.GetString("Alert_OnDutyEntryhasbeendeletedsucessfully", ci));
                     return;
