@@ -64,7 +64,7 @@ public partial class MyCalendar : Base.BasePage, System.Web.SessionState.IRequir
                 {
                     // Find the extension of the file
                     strFileNameExt = Path.GetExtension(FileUploadControl.FileName);
-                    if (strFileNameExt != configValueDOC && strFileNameExt != configValueDOCX && strFileNameExt != configValuePDF && strFileNameExt != configValueJPG && strFileNameExt != configValueJPEG)
+                    if (!string.Equals(strFileNameExt, configValueDOC, StringComparison.OrdinalIgnoreCase) && !string.Equals(strFileNameExt, configValueDOCX, StringComparison.OrdinalIgnoreCase) && !string.Equals(strFileNameExt, configValuePDF, StringComparison.OrdinalIgnoreCase) && !string.Equals(strFileNameExt, configValueJPG, StringComparison.OrdinalIgnoreCase) && !string.Equals(strFileNameExt, configValueJPEG, StringComparison.OrdinalIgnoreCase))
                     {
                         ScriptManager.RegisterStartupScript(this, GetType(), "Alert", "alert('Please Upload only PDF,DOC,JPEG.JPG extension file format');", true);
                     }
@@ -91,7 +91,7 @@ public partial class MyCalendar : Base.BasePage, System.Web.SessionState.IRequir
                                 }
                                 else
                                 {
-                                    string strPath = Server.MapPath("~/Transactions/LeaveApplicationUploadFiles/") + FileName + strExternsion;
+                                    string strPath = Server.MapPath("~/Transactions/LeaveApplicationUploadFiles/") + Path.GetFileName(FileName + strExternsion);
                                     finalfile = AppendFileNumberIfExists(strPath, strExternsion);
                                     FileUploadControl.SaveAs(finalfile);
                                     IsReturn = true;
@@ -330,6 +330,7 @@ public partial class MyCalendar : Base.BasePage, System.Web.SessionState.IRequir
                 {
                     objLeaveApplicationEventData.Delete_LeaveApplication(iLeaveApplication_Id, Convert.ToInt32(Session["EmpAutoId"]));
                     DeleteAlertMessage();
+                    RemoveUploadedFiles(iLeaveApplication_Id);
                 }
                 else
                 {
@@ -341,10 +342,10 @@ public partial class MyCalendar : Base.BasePage, System.Web.SessionState.IRequir
                     {
                         objLeaveApplicationEventData.Delete_LeaveApplication(iLeaveApplication_Id, Convert.ToInt32(Session["EmpAutoId"]));
                         DeleteAlertMessage();
+                        RemoveUploadedFiles(iLeaveApplication_Id);
                     }
                 }
 
-                RemoveUploadedFiles(iLeaveApplication_Id);
                 return;
             }
             else
@@ -386,6 +387,7 @@ public partial class MyCalendar : Base.BasePage, System.Web.SessionState.IRequir
                     }
 
                     objLeaveApplicationEventData.Delete_LeaveApplication(iLeaveApplication_Id, Convert.ToInt32(Session["EmpAutoId"]));
+                    RemoveUploadedFiles(iLeaveApplication_Id);
                     YearClosureUpdate(strLeaveStatus);
                     MailToReportingTo();
                     DeleteAlertMessage();
@@ -409,9 +411,9 @@ public partial class MyCalendar : Base.BasePage, System.Web.SessionState.IRequir
                         YearClosureUpdate(strLeaveStatus);
                         MailToReportingTo();
                         DeleteAlertMessage();
+                        RemoveUploadedFiles(iLeaveApplication_Id);
                     }
                 }
-                RemoveUploadedFiles(iLeaveApplication_Id);
                 return;
             }
 
