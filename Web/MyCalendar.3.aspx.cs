@@ -394,7 +394,7 @@ public partial class MyCalendar : Base.BasePage
             if (intInsertFlag == 0)
             {
                 int intLeaveTypeId_Exists = 0;
-                if (hdnTxtLeaveTypeId != null)
+                if (hdnTxtLeaveTypeId != null && hdnTxtLeaveTypeId.Value != "")
                 {
                     intLeaveTypeId_Exists = Convert.ToInt32(hdnTxtLeaveTypeId.Value);
                 }
