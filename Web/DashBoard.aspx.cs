@@ -1533,7 +1533,7 @@ public partial class DashBoard : Base.BasePage
             case "Discrepancy":
                 strJavaScript += "window.open('Reports/TA_UI_Report_ReportViewer.aspx?ReportName=Discrepancy&dtFrom=" + dtFromDate +
                        "&dtTo=" + dtFromDate + "&empid=" + empid + "&shft=" + shift +
-                       "&EmpName=&Level=" + Level + "&EmpCategory=0&EmpType=0&ParentLevelId" + Convert.ToInt32(Session["parentLevelId"]).ToString() +
+                       "&EmpName=&Level=" + Level + "&EmpCategory=0&EmpType=0&ParentLevelId=" + Convert.ToInt32(Session["parentLevelId"]).ToString() +
                        "&UserGroupName=" + Convert.ToString(Session["UserGroupName"]) + "&GradeLevel=" + Convert.ToString(Session["GradeLevel"]) +
                         "&SwipeCard=&Designation=0&Gender=Both','','left=150px, top=200px, width=1000px, height=600px, scrollbars=yes, status=no, resizable=yes');";
                 break;
@@ -1726,7 +1726,7 @@ public partial class DashBoard : Base.BasePage
             {
                 strJavaScript += "window.open('Reports/TA_UI_Report_ReportViewer.aspx?ReportName=Discrepancy&dtFrom=" + dtFromDate +
                      "&dtTo=" + dtFromDate + "&empid=" + empid + "&shft=" + shift +
-                     "&EmpName=&Level=" + Level + "&EmpCategory=0&EmpType=0&ParentLevelId" + Convert.ToInt32(Session["parentLevelId"]).ToString() +
+                     "&EmpName=&Level=" + Level + "&EmpCategory=0&EmpType=0&ParentLevelId=" + Convert.ToInt32(Session["parentLevelId"]).ToString() +
                      "&UserGroupName=" + Convert.ToString(Session["UserGroupName"]) + "&GradeLevel=" + Convert.ToString(Session["GradeLevel"]) +
                       "&SwipeCard=&Designation=0&Gender=Both','','left=150px, top=200px, width=1000px, height=600px, scrollbars=yes, status=no, resizable=yes');";
             }
@@ -2041,7 +2041,7 @@ public partial class DashBoard : Base.BasePage
                 {
                     strJavaScript += "window.open('Reports/TA_UI_Report_ReportViewer.aspx?ReportName=Discrepancy&dtFrom=" + dtFromDate +
                      "&dtTo=" + dtFromDate + "&empid=" + empid + "&shft=" + shift +
-                     "&EmpName=&Level=" + Level + "&EmpCategory=0&EmpType=0&ParentLevelId" + Convert.ToInt32(Session["parentLevelId"]).ToString() +
+                     "&EmpName=&Level=" + Level + "&EmpCategory=0&EmpType=0&ParentLevelId=" + Convert.ToInt32(Session["parentLevelId"]).ToString() +
                      "&UserGroupName=" + Convert.ToString(Session["UserGroupName"]) + "&GradeLevel=" + Convert.ToString(Session["GradeLevel"]) +
                       "&SwipeCard=&Designation=0&Gender=Both&isPDFExcel=" + ExportType + "','','left=150px, top=200px, width=1000px, height=600px, scrollbars=yes, status=no, resizable=yes');";
                 }
