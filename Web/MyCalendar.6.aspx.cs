@@ -182,10 +182,10 @@ public partial class MyCalendar : Base.BasePage, System.Web.SessionState.IRequir
                     // so a row with a blank day or week uses the value left by the previous row.
                     if (WeekNo != 0 && InputDay != 0)
                     {
-                        // Builds the first of the month as a month/day/year text, so
-                        // DateTime.Parse reads it under the current culture's date order.
+                        // Builds the first of the month as a month/day/year text, and
+                        // DateTime.Parse reads it in the invariant culture's month/day/year order.
                         string BeginDate = dtmDate.Month + "/01/" + dtmDate.Year;
-                        DateTime dt = DateTime.Parse(BeginDate);
+                        DateTime dt = DateTime.Parse(BeginDate, System.Globalization.CultureInfo.InvariantCulture);
                         string CMDDate = dt.DayOfWeek.ToString();
                         int iCMDDate = GetWeekDay(CMDDate);
                         // Number of days from the 1st of the month to the first occurrence of
@@ -531,10 +531,10 @@ public partial class MyCalendar : Base.BasePage, System.Web.SessionState.IRequir
             {
                 if (gintHolidayCountData == 0)
                 {
-                    // Only sessioncount 2 (full-day leave) reaches the leave alert below. A
-                    // clashing half-day leave sets 1, and the code then goes on to the permission
-                    // and duplicate checks.
-                    if (sessioncount < 2)
+                    // Any leave clash reaches the leave alert below: a clashing half-day leave
+                    // (1) or a full-day leave (2). With no clash the code goes on to the
+                    // permission and duplicate checks.
+                    if (sessioncount < 1)
                     {
                         if (gintCountData != 0)
                         {
