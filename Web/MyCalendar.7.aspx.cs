@@ -66,7 +66,7 @@ public partial class MyCalendar : Base.BasePage, System.Web.SessionState.IRequir
 
         if (rbtOnDutys.Checked == true && rbSingleDayYes.Checked == true)
         {
-            if (txt_ShiftDate.Text == "" && txt_ShiftIn.Text == "" && txt_ShiftOut.Text == "" && txt_Reason.Text == "")
+            if (txt_ShiftDate.Text == "" || txt_ShiftIn.Text == "" || txt_ShiftOut.Text == "" || txt_Reason.Text == "")
             {
                 ScriptManager.RegisterStartupScript(Page, GetType(), "Alert", "alert('Enter ShiftDate, InTime, OutTime and Reason')", true);
                 string s = "<script>ManualTimeEntry()</script>";
@@ -88,7 +88,7 @@ public partial class MyCalendar : Base.BasePage, System.Web.SessionState.IRequir
             if (txt_ShiftDate.Text != string.Empty)
             {
                 DateTime Date = DateTime.Parse(str_fromDateFormat);
-                if ((Date < FromDate) && (Date < ToDate))
+                if ((Date < FromDate) || (Date > ToDate))
                 {
                     ScriptManager.RegisterStartupScript(Page, GetType(), "Alert", "alert('" + rm.GetString("Msg_ActiveYear", ci) + "');", true);
                     string s = "<script>ManualTimeEntry()</script>";
