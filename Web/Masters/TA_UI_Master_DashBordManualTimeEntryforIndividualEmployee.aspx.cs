@@ -128,7 +128,10 @@ public partial class Masters_TA_UI_Master_DashBordManualTimeEntryforIndividualEm
             objCommon.menu("EmployeeMaster", "18");
         }
         shiftDataBind();
-        FillEntranceDropDown();
+        if (!IsPostBack)
+        {
+            FillEntranceDropDown();
+        }
         // Added for Multiple Manual Entry
         Employee_Code_ID = Convert.ToString(Request.QueryString["Emp_Id"]).ToUpper();
     }
@@ -172,7 +175,10 @@ public partial class Masters_TA_UI_Master_DashBordManualTimeEntryforIndividualEm
             ddlInTerminals.DataBind();
             FillInPunchTypes(strInTerminal);
         }
-        hdn_InTerminal.Value = ddlInTerminals.SelectedItem.Value;
+        if (ddlInTerminals.SelectedItem != null)
+        {
+            hdn_InTerminal.Value = ddlInTerminals.SelectedItem.Value;
+        }
         dsInTerminals.Dispose();
 
         DataSet dsOutTerminals = new DataSet();
@@ -188,7 +194,10 @@ public partial class Masters_TA_UI_Master_DashBordManualTimeEntryforIndividualEm
             ddlOutTerminals.DataBind();
             FillOutPunchTypes(strOutterminals);
         }
-        hdn_OutTerminal.Value = ddlOutTerminals.SelectedItem.Value;
+        if (ddlOutTerminals.SelectedItem != null)
+        {
+            hdn_OutTerminal.Value = ddlOutTerminals.SelectedItem.Value;
+        }
         dsOutTerminals.Dispose();
     }
 
@@ -485,7 +494,7 @@ public partial class Masters_TA_UI_Master_DashBordManualTimeEntryforIndividualEm
                     Terminal_Id1 = 0;
                 }
                 DateTime dpsdate = DateTime.Now.Date;
-                punchDate = Convert.ToString(dpsdate.ToString("MM/dd/yyyy"));
+                punchDate = Convert.ToString(dpsdate.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture));
 
                 sStatus = GetManualTimeEntryStatus(EmployeeId);
 
@@ -539,7 +548,7 @@ public partial class Masters_TA_UI_Master_DashBordManualTimeEntryforIndividualEm
 
                 if (ShiftIN == "ShiftIN")
                 {
-                    objManualEntry.InsertManualEntry(EmployeeId, System.DateTime.Parse(punchDate),
+                    objManualEntry.InsertManualEntry(EmployeeId, System.DateTime.Parse(punchDate, CultureInfo.InvariantCulture),
                         inTime, localTimeIn, strInPunchType, "", "", "", Terminal_Id, 0,
                         txt_Reason.Text.Trim().Replace("'", "''"), Route_Id, sStatus,
                         System.DateTime.Now.ToString("MM/dd/yyyy HH:mm:ss"), gintUserId,
@@ -549,7 +558,7 @@ public partial class Masters_TA_UI_Master_DashBordManualTimeEntryforIndividualEm
                 }
                 else
                 {
-                    objManualEntry.InsertManualEntry(EmployeeId, System.DateTime.Parse(punchDate),
+                    objManualEntry.InsertManualEntry(EmployeeId, System.DateTime.Parse(punchDate, CultureInfo.InvariantCulture),
                         "", "", "", punchDate1, TimeOut1, strOutPunchType, 0, Terminal_Id1,
                         txt_Reason.Text.Trim().Replace("'", "''"), Route_Id, sStatus,
                         System.DateTime.Now.ToString("MM/dd/yyyy HH:mm:ss"), gintUserId,
