@@ -341,7 +341,7 @@ public partial class Masters_SMS_TemplateModify : Base.BasePage
                 return;
             }
         }
-        else if (txtTemplateName.Text == "Late Entry")
+        if (txtTemplateName.Text == "Late Entry")
         {
             if (txtContinuousLateEntry.Text == "")
             {
@@ -374,7 +374,7 @@ public partial class Masters_SMS_TemplateModify : Base.BasePage
                 return;
             }
         }
-        else
+        else if (txtTemplateName.Text != "Early Exit" && txtTemplateName.Text != "Absent - Single Day")
         {
             if (txtMessage.Text == "")
             {
