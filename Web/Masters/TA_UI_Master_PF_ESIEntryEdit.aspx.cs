@@ -40,6 +40,7 @@ public partial class Masters_TA_UI_Master_PF_ESIEntryEdit : Base.BasePage
         site.SiteMapProvider = Convert.ToString(Session["SiteMapProvider"]);
         LoadStrings(ci);
         gstrUserGroupName = Convert.ToString(Session["UserGroupName"]);
+        UserRights();
         getPFESIEntryId = Convert.ToInt32(Request.QueryString["Policy_Id"]);
         Session["ddlEmployeeCompany"] = Convert.ToInt16(ddlCompany.SelectedValue);
         Session["ddlEmployeeCategory"] = Convert.ToInt16(ddlEmpCatagory.SelectedValue);
@@ -89,6 +90,11 @@ public partial class Masters_TA_UI_Master_PF_ESIEntryEdit : Base.BasePage
                     ddlEmpType.SelectedValue = Convert.ToString(dsPFESIModify.Tables[0].Rows[0]["EmployeeType"]);
                 }
 
+                if (Convert.ToString(dsPFESIModify.Tables[0].Rows[0]["EmployeeCategory"]) != null)
+                {
+                    ddlEmpCatagory.SelectedValue = Convert.ToString(dsPFESIModify.Tables[0].Rows[0]["EmployeeCategory"]);
+                }
+
                 if (Convert.ToString(dsPFESIModify.Tables[0].Rows[0]["PF_Employee"]) != null)
                 {
                     txt_PFEmployee.Text = Convert.ToString(dsPFESIModify.Tables[0].Rows[0]["PF_Employee"]);
@@ -126,7 +132,7 @@ public partial class Masters_TA_UI_Master_PF_ESIEntryEdit : Base.BasePage
     }
     private void UserRights()
     {
-        ds_Checkuser = objCheckUser.checkRights(318, Convert.ToInt32(Session["userGroup_Id"]), "addPrv");
+        ds_Checkuser = objCheckUser.checkRights(318, Convert.ToInt32(Session["userGroup_Id"]), "modifyPrv");
 
         if (ds_Checkuser.Tables[0].Rows.Count == 0)
         {
