@@ -100,9 +100,14 @@ public partial class Masters_TA_UI_Master_ProjectList : Base.BasePage
        if (hdnSelectRow.Value != string.Empty && hdnSelectRow.Value != null)
        {
             string[] rowCount1 = objLeave.commaStringToArray(hdnSelectRow.Value);
+            ds_Checkuser = objCheckUser.checkRights(283, Convert.ToInt32(Session["userGroup_Id"]), "");
+            bool canDelete = ds_Checkuser.Tables[0].Rows.Count > 0 && ds_Checkuser.Tables[0].Rows[0]["deletePrv"] != DBNull.Value && Convert.ToInt32(ds_Checkuser.Tables[0].Rows[0]["deletePrv"]) == 1;
             for (int i = 0; i < rowCount1.Length; i++)
             {
-                objProjectEventData.DeleteProject(Convert.ToInt32(rowCount1[i]), Convert.ToInt32(Session["EmpAutoID"]));           
+                if (canDelete && objProjectEventData.CountProject(Convert.ToInt32(rowCount1[i]), Convert.ToString(Session["UserGroupName"])) > 0)
+                {
+                    objProjectEventData.DeleteProject(Convert.ToInt32(rowCount1[i]), Convert.ToInt32(Session["EmpAutoID"]));
+                }
             }
             base.MessageWithRedirect(rm.GetString("Project_Alertdeletedsuccessfully", ci), "TA_UI_Master_ProjectList.aspx");
        }
@@ -213,7 +218,7 @@ public partial class Masters_TA_UI_Master_ProjectList : Base.BasePage
     #region gv_Project_HtmlRowCreated
     protected void gv_Project_HtmlRowCreated(object sender, ASPxGridViewTableRowEventArgs e)
     {
-        ds_Checkuser = objCheckUser.checkRights(273, Convert.ToInt32(Session["userGroup_Id"]), "");
+        ds_Checkuser = objCheckUser.checkRights(283, Convert.ToInt32(Session["userGroup_Id"]), "");
         if (e.RowType == GridViewRowType.Data)
         {
             #region Get Culture Info
