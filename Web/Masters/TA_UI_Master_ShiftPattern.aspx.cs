@@ -438,7 +438,7 @@ public partial class Masters_TA_UI_Master_ShiftPattern : Base.BasePage
                 {
                     string dsvalue = "Pattern" + RecordCount;
 
-                    if (PatternId == Convert.ToInt16(Convert.ToString(DS.Tables[0].Rows[i][dsvalue]).Trim()))
+                    if (Convert.ToString(DS.Tables[0].Rows[i][dsvalue]).Trim() != string.Empty && PatternId == Convert.ToInt16(Convert.ToString(DS.Tables[0].Rows[i][dsvalue]).Trim()))
                     {
                         delete = false;
                         Message(rm.GetString("Masters_ShiftPattern_Cannot_Modified", ci));
@@ -499,7 +499,7 @@ public partial class Masters_TA_UI_Master_ShiftPattern : Base.BasePage
                 {
                     string dsvalue = "Pattern" + RecordCount;
 
-                    if (PatternId == Convert.ToInt16(Convert.ToString(DSs.Tables[0].Rows[i][dsvalue]).Trim()))
+                    if (Convert.ToString(DSs.Tables[0].Rows[i][dsvalue]).Trim() != string.Empty && PatternId == Convert.ToInt16(Convert.ToString(DSs.Tables[0].Rows[i][dsvalue]).Trim()))
                     {
                         can_delete = false;
                         Message(rm.GetString("Masters_ShiftPattern_Cannot_Delete", ci));
