@@ -311,6 +311,7 @@ public partial class Masters_TA_UI_Master_ShiftRoasterModify : Base.BasePage
         }
         catch
         {
+            throw;
         }
     }
 
