@@ -305,7 +305,7 @@ public partial class Masters_TA_UI_Master_TerminalDatatype : BasePage
                     {
                         hdnDeletedData.Value = Convert.ToString(e.GetValue("TerminalDatatype_ID"));
                     }
-                    else if (!hdnDeletedData.Value.Contains(Convert.ToString(e.GetValue("TerminalDatatype_ID"))))
+                    else if (!hdnDeletedData.Value.Split(',').Contains(Convert.ToString(e.GetValue("TerminalDatatype_ID"))))
                     {
                         hdnDeletedData.Value = hdnDeletedData.Value + "," + Convert.ToString(e.GetValue("TerminalDatatype_ID"));
                     }
