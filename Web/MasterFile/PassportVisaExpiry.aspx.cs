@@ -102,9 +102,15 @@ public partial class MasterFile_PassportVisaExpiry : System.Web.UI.Page
                             // leaves the loop without an update.
                             if ((Convert.ToString(lblExpiryNumber.Text) == "1") || (Convert.ToString(lblExpiryNumber.Text) == "2"))
                             {
-                                // Convert.ToInt16 throws on non-numeric text or values outside
-                                // -32768..32767 in the reminder box.
-                                objempEvent.UpdateReminderDays(Convert.ToInt32(Session["EmpAutoId"]), Convert.ToInt16(txtRemindme.Text), Convert.ToInt16(lblExpiryNumber.Text));
+                                // Int16.TryParse rejects non-numeric text or values outside
+                                // -32768..32767 in the reminder box; such input saves nothing.
+                                short remindDays;
+                                if (!Int16.TryParse(txtRemindme.Text, out remindDays))
+                                {
+                                    ScriptManager.RegisterStartupScript(this, this.GetType(), "alert", "alert('enter a valid number of days')", true);
+                                    break;
+                                }
+                                objempEvent.UpdateReminderDays(Convert.ToInt32(Session["EmpAutoId"]), remindDays, Convert.ToInt16(lblExpiryNumber.Text));
                                 ds = BindPassportVisaExpiryDetails();
 
                                 // Clearing the selection before rebinding lets DataBound pick the
