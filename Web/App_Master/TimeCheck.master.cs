@@ -30,6 +30,7 @@ public partial class TimeCheck : System.Web.UI.MasterPage
     DataSet ds_Image = new DataSet();
     BrandingEventdata obj_Branding = new BrandingEventdata();
     DataSet ds_Logo = new DataSet();
+    private static readonly object logoFileLock = new object();
 
     #region Declaration Part
     ResourceManager rm;
@@ -441,7 +442,8 @@ public partial class TimeCheck : System.Web.UI.MasterPage
         }
         catch (Exception ex)
         {
-            Response.Write(ex.ToString());
+            System.Diagnostics.Trace.TraceError(ex.ToString());
+            IMG1.Visible = false;
         }
     }
     /// <summary>
@@ -452,16 +454,19 @@ public partial class TimeCheck : System.Web.UI.MasterPage
     public void GetImage(byte[] Logo)
     {
         string path = AppDomain.CurrentDomain.BaseDirectory + "Customer_Logo.jpg";
-        if (File.Exists(path))
+        lock (logoFileLock)
         {
-            File.Delete(path);
-        }
-        MemoryStream ms = new MemoryStream(Logo);
+            if (File.Exists(path))
+            {
+                File.Delete(path);
+            }
+            MemoryStream ms = new MemoryStream(Logo);
 
-        System.Drawing.Image myImage = System.Drawing.Image.FromStream(ms);
-        myImage.Save(path);
-        ms.Dispose();
-        ms.Close();
+            System.Drawing.Image myImage = System.Drawing.Image.FromStream(ms);
+            myImage.Save(path);
+            ms.Dispose();
+            ms.Close();
+        }
     }
     /// <summary>
     /// Called on every request. It sets page direction and the grid action captions in session. For
@@ -717,8 +722,8 @@ public partial class TimeCheck : System.Web.UI.MasterPage
         lbl_OT_Comp.Text = rm.GetString("lbl_NewsEvents", ci);
     }
     /// <summary>
-    /// The cache entry is keyed by the upper-cased employee id. Session is cleared only when that
-    /// entry exists, but the last logout time is recorded whenever an employee id is in session.
+    /// The cache entry is keyed by the upper-cased employee id and is removed only when it exists.
+    /// Session is cleared and the last logout time is recorded whenever an employee id is in session.
     /// The redirect target depends on the current page file name.
     /// </summary>
     protected void lbtn_logout_Click(object sender, EventArgs e)
@@ -732,8 +737,8 @@ public partial class TimeCheck : System.Web.UI.MasterPage
             if (cacheKey != null && cacheKey != string.Empty)
             {
                 HttpContext.Current.Cache.Remove(Session["EmployeeId"].ToString().ToUpper());
-                Session.Clear();
             }
+            Session.Clear();
 
             ObjEmployeeEventData.InsertUpdateLastLogout(_empid);
 
@@ -770,7 +775,7 @@ public partial class TimeCheck : System.Web.UI.MasterPage
     /// <summary>
     /// Records one web punch for today using punchTypes, which the click handler set just before.
     /// ADMIN never punches. A shift id of 0 means no shift today, and the method returns with no
-    /// message. Any exception is swallowed, so a failed insert also shows no message.
+    /// message. Any exception is traced and a general failure alert is shown.
     /// </summary>
     private void ManualTimeEntryInsertandValidation()
     {
@@ -882,7 +887,8 @@ public partial class TimeCheck : System.Web.UI.MasterPage
         }
         catch (Exception ex)
         {
-
+            System.Diagnostics.Trace.TraceError(ex.ToString());
+            ScriptManager.RegisterStartupScript(this, GetType(), "Alert", "<script language='javascript'>alert('The punch could not be recorded. Please try again.');</script>", false);
         }
     }
 
