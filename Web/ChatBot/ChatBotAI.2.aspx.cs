@@ -173,7 +173,7 @@ ORDER BY [This Month OT (min)] DESC";
         string dateWhere  = AdvExtractDateWhere(q);
         // Only "first", "earliest" or "early arriv..." switch to the earliest check-ins (InTime
         // ascending). Any other wording returns the latest check-outs (OutTime descending).
-        bool   wantFirst  = Regex.IsMatch(q, @"\b(first|earliest|early.?arriv)\b");
+        bool   wantFirst  = Regex.IsMatch(q, @"\b(first|earliest|early.?arriv\w*)\b");
         string orderDir    = wantFirst ? "ASC" : "DESC";
         string checkColumn = wantFirst ? "InTime" : "OutTime";
         string label       = wantFirst ? "Check-In Time" : "Check-Out Time";
