@@ -75,10 +75,15 @@ public partial class ChatBot_ChatBotService : System.Web.UI.Page
             string type = HttpContext.Current.Session["LeaveType"].ToString();
             string start = HttpContext.Current.Session["StartDate"].ToString();
             string end = HttpContext.Current.Session["EndDate"].ToString();
-            // DateTime.Parse throws on text it cannot read, leaving Step already set to
-            // ConfirmDetails. Days is the plain difference, so 2025-04-25 to 2025-04-27 gives 2,
-            // not 3, and an end before the start gives a negative count.
-            int days = (DateTime.Parse(end) - DateTime.Parse(start)).Days;
+            // Unreadable dates, or an end before the start, send the user back to the start date.
+            // Days counts both ends, so 2025-04-25 to 2025-04-27 gives 3.
+            DateTime startDate, endDate;
+            if (!DateTime.TryParse(start, out startDate) || !DateTime.TryParse(end, out endDate) || endDate.Date < startDate.Date)
+            {
+                HttpContext.Current.Session["Step"] = "AskStartDate";
+                return "Those dates could not be used. When do you want to start your leave? (e.g., 2025-04-25)";
+            }
+            int days = (endDate.Date - startDate.Date).Days + 1;
             // Dates are user text, so they are HTML-encoded before going into the reply markup.
             return $"You're applying for {type} Leave from {HttpUtility.HtmlEncode(start)} to {HttpUtility.HtmlEncode(end)} ({days} days).<br/>Let me check your balance... 🔍";
         }
