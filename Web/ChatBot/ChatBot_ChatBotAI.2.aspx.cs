@@ -363,7 +363,7 @@ A:{{""queryType"":""late"",""resultType"":""list"",""dateType"":""unknown"",""da
     private static int AdvExtractNumber(string q, int defaultVal)
     {
         Match match = Regex.Match(q,
-            @"(?:top|more than|over|above|atleast|at least|greater than|\b)\s*(\d+)",
+            @"(?:top|more than|over|above|atleast|at least|greater than|\b)\s*(\d+)(?!\d|\s*(?:st|nd|rd|th)\b|\s*(?:jan|feb|mar|apr|may|jun|jul|aug|sep|oct|nov|dec)[a-z]*\s+\d{4})",
             RegexOptions.IgnoreCase);
         int number;
         if (match.Success && int.TryParse(match.Groups[1].Value, out number) && number > 0 && number <= 500)
@@ -535,9 +535,10 @@ ORDER BY a.Employee_FirstName ASC",
 FROM VW_FetchDataFromProcessedData_Bot
 WHERE Attendance='Absent' AND {0} {1}
 GROUP BY Employee_Code_Id, Employee_FirstName
-HAVING COUNT(DISTINCT CAST(Date AS DATE)) > {2}
+HAVING COUNT(DISTINCT CAST(Date AS DATE)) {3} {2}
 ORDER BY [Absent Days] DESC",
-            dateWhere, AdvBuildAccessClause(accessFilter), minDays);
+            dateWhere, AdvBuildAccessClause(accessFilter), minDays,
+            Regex.IsMatch(q, @"\b(atleast|at least)\b") ? ">=" : ">");
 
         return new AdvancedQueryResult
         {
@@ -566,9 +567,10 @@ ORDER BY [Absent Days] DESC",
 FROM VW_FetchDataFromProcessedData_Bot
 WHERE LateInMins>0 AND Attendance='Present' AND {0} {1}
 GROUP BY Employee_Code_Id, Employee_FirstName
-HAVING COUNT(DISTINCT CAST(Date AS DATE)) > {2}
+HAVING COUNT(DISTINCT CAST(Date AS DATE)) {3} {2}
 ORDER BY [Late Days] DESC, [Total Late (min)] DESC",
-            dateWhere, AdvBuildAccessClause(accessFilter), minDays);
+            dateWhere, AdvBuildAccessClause(accessFilter), minDays,
+            Regex.IsMatch(q, @"\b(atleast|at least)\b") ? ">=" : ">");
 
         return new AdvancedQueryResult
         {
