@@ -248,8 +248,11 @@ public partial class ChatBot_ChatBotAI : Page, System.Web.SessionState.IRequires
             if (string.IsNullOrEmpty(apiKey))
                 return new { Success = false, Message = "API Key 未配置" };
 
-            // 1.5 先删除同名的旧数据（重复上传时覆盖）
-            string deleteResult = DeleteDataByFileName(fileName);
+            if (GetCurrentUserContext() == null)
+                return new { Success = false, Message = "未登录" };
+
+            // 1.5 同名的旧数据在首块成功保存前删除（重复上传时覆盖）
+            string deleteResult = null;
 
             // 2. 读文件文本
             string fullPath = HttpContext.Current.Server.MapPath(filePath);
@@ -294,6 +297,9 @@ public partial class ChatBot_ChatBotAI : Page, System.Web.SessionState.IRequires
                         if (float.TryParse(token.ToString(), out float val))
                             embedding.Add(val);
                     }
+
+                    if (deleteResult == null)
+                        deleteResult = DeleteDataByFileName(fileName);
 
                     // 保存 chunk + embedding 到数据库（直接循环执行，避免 switch 表达式兼容问题）
                     SaveChunkToDb(chunk, embedding, fileName, 0);
@@ -341,14 +347,17 @@ public partial class ChatBot_ChatBotAI : Page, System.Web.SessionState.IRequires
         if (string.IsNullOrEmpty(apiKey))
             return new { Success = false, Message = "API Key 未配置" };
 
+        if (GetCurrentUserContext() == null)
+            return new { Success = false, Message = "未登录" };
+
         // 设置默认值
         if (batchSize <= 0) batchSize = 20;
         if (maxConcurrency <= 0) maxConcurrency = 5;
 
         try
         {
-            // 2. 删除旧数据
-            string deleteResult = DeleteDataByFileName(fileName);
+            // 2. 旧数据在首块成功保存前删除
+            string deleteResult = null;
 
             // 3. 读文件
             string fullPath = HttpContext.Current.Server.MapPath(filePath);
@@ -386,6 +395,7 @@ public partial class ChatBot_ChatBotAI : Page, System.Web.SessionState.IRequires
                 batchSize,
                 (metadata, embedding) => {
                     // 保存每个chunk的结果到数据库（使用 DB 中解析的模型名）
+                    lock (chunkMetadatas) { if (deleteResult == null) deleteResult = DeleteDataByFileName(fileName); }
                     SaveChunkToDb(metadata.Content, embedding, fileName, metadata.ChunkIndex);
                 },
                 modelName
@@ -424,6 +434,13 @@ public partial class ChatBot_ChatBotAI : Page, System.Web.SessionState.IRequires
     public static object DeleteDataByTable(string tableName, Dictionary<string, string> sys)
     {
         var response = new CurdLibrary.JsonResponses.StateInfo();
+
+        if (GetCurrentUserContext() == null)
+        {
+            response.State = 1;
+            response.Message = "未登录";
+            return response;
+        }
 
         // 防止 SQL 注入：表名必须全字母或数字
         if (string.IsNullOrWhiteSpace(tableName) || !System.Text.RegularExpressions.Regex.IsMatch(tableName, @"^[a-zA-Z0-9_]+$"))
