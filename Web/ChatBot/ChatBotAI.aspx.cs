@@ -251,7 +251,7 @@ public partial class ChatBot_ChatBotAI : System.Web.UI.Page, IRequiresSessionSta
     {
         string lower = message.ToLower().Trim();
 
-        if (Regex.IsMatch(lower, @"^(hi|hello|hey|good\s*(morning|afternoon|evening))"))
+        if (Regex.IsMatch(lower, @"^(hi|hello|hey|good\s*(morning|afternoon|evening))\b"))
             return FormatSimplifiedTextResponse(
                 "Hello <strong>" + userContext.FirstName + "</strong>! I am TIA, your TimeCheck assistant.<br>" +
                 "Here are some things you can ask me:<br>" +
