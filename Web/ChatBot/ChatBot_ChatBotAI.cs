@@ -192,8 +192,8 @@ public partial class ChatBot_ChatBotAI : System.Web.UI.Page, System.Web.SessionS
                 "list", "show", "me", "give", "tell", "please",
                 "can", "you", "get", "fetch", "find", "employees",
                 "employee", "staff", "members", "people", "persons",
-                "for", "on", "in", "at", "of", "a", "an", "how",
-                "many", "those", "their", "which", "what",
+                "for", "on", "in", "at", "of", "a", "an",
+                "those", "their", "which", "what",
                 "details", "report", "today's", "todays", "them", "these"
             };
             // Filler words are matched whole with \b, so "on" is removed but "month" is not.
@@ -418,7 +418,7 @@ VALUES (@Key, @NQ, @IJ, @QT, @RT, @DT)";
                     using (var rdr = cmd.ExecuteReader())
                         while (rdr.Read())
                             sb.AppendFormat("<tr><td>{0}</td><td>{1}</td><td>{2}</td><td>{3}</td><td>{4}</td></tr>",
-                                rdr["NormalizedQ"], rdr["QueryType"], rdr["HitCount"],
+                                HttpUtility.HtmlEncode(rdr["NormalizedQ"].ToString()), HttpUtility.HtmlEncode(rdr["QueryType"].ToString()), rdr["HitCount"],
                                 Convert.ToDateTime(rdr["CreatedAt"]).ToString("dd-MMM-yyyy"),
                                 Convert.ToDateTime(rdr["LastUsed"]).ToString("dd-MMM-yyyy HH:mm"));
                 }
