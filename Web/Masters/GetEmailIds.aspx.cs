@@ -19,9 +19,10 @@ public partial class Masters_GetEmailIds : Base.BasePage
         // language, which comes only from the resource set.
         Session.LCID = 1033;
         base.Page_Load(sender, e);
-        // Runs before the session check, so with no active language the resource set is built from
-        // an empty name and the Direction lookup can fail before the expiry alert is registered.
-        loadcss();
+        // Runs only when an active language is set, since the resource set is built from its name
+        // and the Direction lookup needs it.
+        if (Session["Session_ActiveLanguage"] != null)
+            loadcss();
         grv_Employee.Styles.CssFilePath = Convert.ToString(Session["GridCSS"]);
 
         // With no active language the page only alerts and closes itself, and skips the grid
