@@ -104,7 +104,10 @@ public partial class Masters_Landmarks : Base.BasePage, System.Web.SessionState.
 
         BindLandmarkGridview(0);
         BindFencingGridview(0);
+        string selectedLandmarkIds = hdnSelectLandamrkIdsRow.Value;
+        hdnSelectLandamrkIdsRow.Value = "";
         BindLandamrkIdsGridView(0);
+        hdnSelectLandamrkIdsRow.Value = selectedLandmarkIds;
     }
     #endregion
     public void BindLandmarkGridview(int landMarkID)
@@ -443,7 +446,7 @@ Convert.ToString(txtlong.Text), Convert.ToString(Session["EmpAutoID"]), (this.Vi
             string country = Convert.ToString(grvLandmarks.GetRowValuesByKeyValue(srtQueryStringValue, new string[] { "Country" }));
             this.ViewState["Id"] = srtQueryStringValue;
 
-            ddlType.SelectedIndex = option == "addr" ? Convert.ToInt16(0) : 1;
+            ddlType.SelectedIndex = option == "Street Address" ? Convert.ToInt16(1) : 2;
             txtLocationName.Text = LocationName;
             txtRadius.Text = radius;
             txtLocationDesc.Text = Description;
@@ -455,7 +458,7 @@ Convert.ToString(txtlong.Text), Convert.ToString(Session["EmpAutoID"]), (this.Vi
             txtCountry.Text = country;
 
             string scriptMpas = "<script>showControls(document.getElementById('ctl00_BodyContentPH_ddlType').selectedIndex);";
-            if (ddlType.SelectedIndex == 0)
+            if (ddlType.SelectedIndex == 1)
             {
                 scriptMpas += "loadMapControl(); showAddress();";
             }
@@ -533,6 +536,7 @@ Convert.ToString(txtlong.Text), Convert.ToString(Session["EmpAutoID"]), (this.Vi
     protected void btnCancel_Click(object sender, System.EventArgs e)
     {
         this.ViewState["strEditLandMarkId"] = null;
+        this.ViewState["Id"] = null;
         if (this.ViewState["CanAdd"] != null && Convert.ToBoolean(this.ViewState["CanAdd"]) == false)
         {
             ControlVisibility(false);
@@ -725,7 +729,7 @@ Convert.ToString(txtlong.Text), Convert.ToString(Session["EmpAutoID"]), (this.Vi
             scriptPageLoad += " FencingPolygon(1,1); ";
             scriptPageLoad += "</script>";
             ScriptManager.RegisterStartupScript(this, this.GetType(), "viewLandmark", scriptPageLoad, false);
-            CompanyID = Convert.ToInt32(ddlCompany.SelectedIndex);
+            CompanyID = Convert.ToInt32(ddlCompany.SelectedValue);
             string name = Convert.ToString(txtFencName.Text);
             int empId = Convert.ToInt32(EmployeeID);
             string landmarkId = Convert.ToString(hdnSelectedLandmarkValue.Value);
@@ -758,7 +762,7 @@ Convert.ToString(txtlong.Text), Convert.ToString(Session["EmpAutoID"]), (this.Vi
             scriptPageLoad += " FencingPolygon(1,1); ";
             scriptPageLoad += "</script>";
             ScriptManager.RegisterStartupScript(this, this.GetType(), "viewLandmark", scriptPageLoad, false);
-            CompanyID = Convert.ToInt32(ddlCompany.SelectedIndex);
+            CompanyID = Convert.ToInt32(ddlCompany.SelectedValue);
             string name = Convert.ToString(txtFencName.Text);
             int empId = Convert.ToInt32(EmployeeID);
             string landmarkId = Convert.ToString(hdnSelectRow.Value);
@@ -838,7 +842,7 @@ Convert.ToString(txtlong.Text), Convert.ToString(Session["EmpAutoID"]), (this.Vi
             string fencingName = Convert.ToString(grvFencing.GetRowValuesByKeyValue(srtQueryStringValue, new string[] { "Fencing_Name" }));
             string landmarkId = Convert.ToString(grvFencing.GetRowValuesByKeyValue(srtQueryStringValue, new string[] { "LandmarkId" }));
             this.ViewState["FencingId"] = srtQueryStringValue;
-            ddlCompany.SelectedIndex = Convert.ToInt32(company);
+            ddlCompany.SelectedIndex = ddlCompany.Items.IndexOf(ddlCompany.Items.FindByValue(company));
             txtFencName.Text = fencingName;
             hdnSelectLandamrkIdsRow.Value = landmarkId;
             BindLandamrkIdsGridView(0);
