@@ -22,6 +22,7 @@ public partial class Masters_TA_UI_MasterTaxPolicyAdd : BasePage
     protected void Page_Load(object sender, EventArgs e)
     {
         base.Page_Load(sender, e);
+        UserRights();
         string Language = System.Convert.ToString(Session["Session_ActiveLanguage"]);
         rm = new ResourceManager(Language, Assembly.Load("App_GlobalResources"));
         ci = Thread.CurrentThread.CurrentCulture;
