@@ -599,7 +599,7 @@ public class Masters_TA_UI_Master_ShiftAdd : Base.BasePage, System.Web.SessionSt
 
                 if (strshiftIn.Substring(6) == "PM" & strShiftout.Substring(6) == "AM")
                 {
-                    if (strbrkIn1.Substring(6) == "AM" & strbrkOut1.Substring(7) == "AM" & strbrkIn2.Substring(6) == "AM" & strbrkOut2.Substring(6) == "AM" & strbrkIn3.Substring(6) == "AM" & strbrkOut3.Substring(6) == "AM")
+                    if (strbrkIn1.Substring(6) == "AM" & strbrkOut1.Substring(6) == "AM" & strbrkIn2.Substring(6) == "AM" & strbrkOut2.Substring(6) == "AM" & strbrkIn3.Substring(6) == "AM" & strbrkOut3.Substring(6) == "AM")
                     {
                         if (dt_ShiftBin2 < dt_ShiftBout1)
                         {
@@ -612,9 +612,8 @@ public class Masters_TA_UI_Master_ShiftAdd : Base.BasePage, System.Web.SessionSt
                             return 0;
                         }
                     }
-                    else if (strbrkIn1.Substring(6) == "PM" & strbrkOut1.Substring(7) == "AM" & strbrkIn2.Substring(6) == "AM" & strbrkOut2.Substring(6) == "AM" & strbrkIn3.Substring(6) == "AM" & strbrkOut3.Substring(6) == "AM")
+                    else if (strbrkIn1.Substring(6) == "PM" & strbrkOut1.Substring(6) == "AM" & strbrkIn2.Substring(6) == "AM" & strbrkOut2.Substring(6) == "AM" & strbrkIn3.Substring(6) == "AM" & strbrkOut3.Substring(6) == "AM")
                     {
-                        dt_ShiftBout1 = dt_ShiftBout1.AddDays(1);
                         dt_ShiftBin2 = dt_ShiftBin2.AddDays(1);
                         dt_ShiftBout2 = dt_ShiftBout2.AddDays(1);
                         dt_ShiftBin3 = dt_ShiftBin3.AddDays(1);
@@ -630,9 +629,8 @@ public class Masters_TA_UI_Master_ShiftAdd : Base.BasePage, System.Web.SessionSt
                             return 0;
                         }
                     }
-                    else if (strbrkIn1.Substring(6) == "PM" & strbrkOut1.Substring(7) == "PM" & strbrkIn2.Substring(6) == "PM" & strbrkOut2.Substring(6) == "AM" & strbrkIn3.Substring(6) == "AM" & strbrkOut3.Substring(6) == "AM")
+                    else if (strbrkIn1.Substring(6) == "PM" & strbrkOut1.Substring(6) == "PM" & strbrkIn2.Substring(6) == "PM" & strbrkOut2.Substring(6) == "AM" & strbrkIn3.Substring(6) == "AM" & strbrkOut3.Substring(6) == "AM")
                     {
-                        dt_ShiftBout2 = dt_ShiftBout2.AddDays(1);
                         dt_ShiftBin3 = dt_ShiftBin3.AddDays(1);
                         dt_ShiftBout3 = dt_ShiftBout3.AddDays(1);
                         if (dt_ShiftBin2 < dt_ShiftBout1)
@@ -646,7 +644,7 @@ public class Masters_TA_UI_Master_ShiftAdd : Base.BasePage, System.Web.SessionSt
                             return 0;
                         }
                     }
-                    else if (strbrkIn1.Substring(6) == "AM" & strbrkOut1.Substring(7) == "AM" & strbrkIn2.Substring(6) == "AM" & strbrkOut2.Substring(6) == "AM" & strbrkIn3.Substring(6) == "PM" & strbrkOut3.Substring(6) == "AM")
+                    else if (strbrkIn1.Substring(6) == "AM" & strbrkOut1.Substring(6) == "AM" & strbrkIn2.Substring(6) == "AM" & strbrkOut2.Substring(6) == "AM" & strbrkIn3.Substring(6) == "PM" & strbrkOut3.Substring(6) == "AM")
                     {
                         dt_ShiftBout3 = dt_ShiftBout3.AddDays(1);
 
