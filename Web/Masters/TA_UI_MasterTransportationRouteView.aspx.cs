@@ -111,15 +111,20 @@ public partial class Master_TA_UI_MasterTransportationRouteView : Base.BasePage
         }
         else
         {
+            bool deleted = false;
             try
             {
                 objTransportationRoute.DeleteRouteDetails("TemporaryDelete", routeid.ToString(), auEmpId);
+                deleted = true;
             }
             catch (Exception ex)
             {
-                Response.Write(ex.Message.ToString());
+                Response.Write(HttpUtility.HtmlEncode(ex.Message.ToString()));
             }
-            MessageWithRedirect(rm.GetString("Alert_Routedeletedsuccessfully", ci), "TA_UI_MasterTransportationRouteList.aspx");
+            if (deleted)
+            {
+                MessageWithRedirect(rm.GetString("Alert_Routedeletedsuccessfully", ci), "TA_UI_MasterTransportationRouteList.aspx");
+            }
 
         }
     }
@@ -206,15 +211,20 @@ public partial class Master_TA_UI_MasterTransportationRouteView : Base.BasePage
         }
         else
         {
+            bool deleted = false;
             try
             {
                 objTransportationRoute.DeleteRouteDetails("PermanentDelete", routeid.ToString(), auEmpId);
+                deleted = true;
             }
             catch (Exception ex)
             {
-                Response.Write(ex.Message.ToString());
+                Response.Write(HttpUtility.HtmlEncode(ex.Message.ToString()));
             }
-            MessageWithRedirect(rm.GetString("Alert_Routedeletedsuccessfully", ci), "TA_UI_MasterTransportationRouteList.aspx");
+            if (deleted)
+            {
+                MessageWithRedirect(rm.GetString("Alert_Routedeletedsuccessfully", ci), "TA_UI_MasterTransportationRouteList.aspx");
+            }
 
         }
     }
