@@ -99,6 +99,11 @@ public partial class Masters_TA_UI_Master_LevelChildView : Base.BasePage
         org_levelsEventData obj1 = new org_levelsEventData();
 
         int levelid1 = Convert.ToInt16(Session["levelid"]);
+        short chID;
+        if (!IsPostBack && Int16.TryParse(Request.QueryString["chID"], out chID) && chID != 0)
+        {
+            levelid1 = chID;
+        }
         DataSet ds1 = new DataSet();
 
         ds1 = obj1.CheckForDel(levelid1, "C", "");
