@@ -98,7 +98,9 @@ public partial class Masters_TA_UI_Master_LoanApplicationAdd : Base.BasePage
         hdnEmployeeDOJ.Value = Convert.ToString(Dsons.Tables[0].Rows[0]["DateOfJoining"]);
         hdnEmployeeId.Value = Convert.ToString(Dsons.Tables[0].Rows[0]["Employee_Code_Id"]);
 
-        intLoanDuration = Convert.ToInt16(txt_LoanDurationMonth.Text);
+        short shtLoanDuration;
+        short.TryParse(txt_LoanDurationMonth.Text, out shtLoanDuration);
+        intLoanDuration = shtLoanDuration;
         if (intLoanDuration == 0)
         {
             string script1 = "<script>Validation()</script>";
@@ -106,7 +108,7 @@ public partial class Masters_TA_UI_Master_LoanApplicationAdd : Base.BasePage
             return;
         }
 
-        lngLoanAmount = Convert.ToInt64(txt_LoanAmount.Text);
+        long.TryParse(txt_LoanAmount.Text, out lngLoanAmount);
         if (lngLoanAmount == 0)
         {
             string script1 = "<script>Validation()</script>";
