@@ -126,6 +126,20 @@ public partial class Masters_TA_UI_OrclConfig : Base.BasePage
         }
         return string.Empty;
     }
+
+    private bool MatchesStoredConnection()
+    {
+        DataSet dsStored = objSMS.GetOracleDbDetails();
+        if (dsStored.Tables.Count == 0 || dsStored.Tables[0].Rows.Count == 0)
+        {
+            return false;
+        }
+        DataRow row = dsStored.Tables[0].Rows[0];
+        return Convert.ToString(row["HostName"]) == Convert.ToString(txthostName.Text)
+            && Convert.ToString(row["Port"]) == Convert.ToString(txtPort.Text)
+            && Convert.ToString(row["ServiceName"]) == Convert.ToString(txtServiceName.Text)
+            && Convert.ToString(row["UserName"]) == Convert.ToString(txtUserName.Text);
+    }
     #endregion
     #region Events
     protected void btn_save_Click(object sender, EventArgs e)
@@ -236,6 +250,15 @@ public partial class Masters_TA_UI_OrclConfig : Base.BasePage
 
         string password = GetEnteredOrStoredPassword();
         if (password == "")
+        {
+            script += "<script language='javascript'>";
+            script += "alert('Enter Password');";
+            script += "</script>";
+            ScriptManager.RegisterStartupScript(this, GetType(), "Alert", script, false);
+            return;
+        }
+
+        if (Convert.ToString(txtPwd.Text) == "" && !MatchesStoredConnection())
         {
             script += "<script language='javascript'>";
             script += "alert('Enter Password');";
