@@ -157,7 +157,10 @@ public class Transactions_TA_UI_Transactions_ManualTimeEntrySanctionModify : Bas
             this.ViewState["StatusOnLoad"] = dtManualEntrySanctionView.Rows[0]["ManualTimeEntry_Status"].ToString();
             if (dtManualEntrySanctionView.Rows[0]["ManualTimeEntry_Status"].ToString() == "Pending")
             {
-                rblStatus.SelectedValue = "Pending";
+                if (rblStatus.Items.FindByValue("Pending") != null)
+                {
+                    rblStatus.SelectedValue = "Pending";
+                }
             }
             else if (dtManualEntrySanctionView.Rows[0]["ManualTimeEntry_Status"].ToString() == "Forwarded")
             {
@@ -254,6 +257,10 @@ public class Transactions_TA_UI_Transactions_ManualTimeEntrySanctionModify : Bas
                     lbl_Error.Text = rm.GetString("lbl_Error", ci);
                     return;
                 }
+            }
+            else if (gstrStatus != "Approved")
+            {
+                iCheckUpdation = objManualEntryEventData.UpdateManualTimeEntrySanction(gintManualTimeEntry_Id, strStatus, txtRemarks.Text, Convert.ToInt32(this.Session["EmpAutoId"]));
             }
 
 
