@@ -1242,8 +1242,13 @@ public class Transactions_ShiftAllocationView_Popup : Base.BasePage, System.Web.
                     ddl.DataBind();
                     if ((((System.Web.UI.WebControls.Label)(e.Row.FindControl(("lblDay" 
                                         + (i + "Shift"))))).Text != string.Empty)) {
-                        ddl.Items.FindByText(((System.Web.UI.WebControls.Label)(e.Row.FindControl(("lblDay" 
-                                        + (i + "Shift"))))).Text).Selected = true;
+                        string strDayText = ((System.Web.UI.WebControls.Label)(e.Row.FindControl(("lblDay" 
+                                        + (i + "Shift"))))).Text;
+                        if ((strDayText == this.rm.GetString("lbl_Off", this.ci))) {
+                            strDayText = "Off";
+                        }
+
+                        ddl.Items.FindByText(strDayText).Selected = true;
                     }
                     else {
                         ddl.Visible = false;
@@ -1282,6 +1287,13 @@ public class Transactions_ShiftAllocationView_Popup : Base.BasePage, System.Web.
         string Month;
         Month = System.Convert.ToString(((System.Web.UI.WebControls.Label)(this.grv_Shift.Rows[e.RowIndex].FindControl("lblMonth"))).
                     Text);
+        System.Globalization.DateTimeFormatInfo mfiMonth = new System.Globalization.CultureInfo("en-US").DateTimeFormat;
+        for (int m = 1; (m <= 12); m++) {
+            if ((Month == this.rm.GetString(mfiMonth.GetMonthName(m), this.ci))) {
+                Month = mfiMonth.GetMonthName(m);
+                break;
+            }
+        }
 
         string empid;
         empid = System.Convert.ToString(((System.Web.UI.WebControls.Label)(this.grv_Shift.Rows[e.RowIndex].FindControl("lbl_EmpId"))).
@@ -1336,6 +1348,7 @@ public class Transactions_ShiftAllocationView_Popup : Base.BasePage, System.Web.
         dsOverlap = new System.Data.DataSet();
         string strChiftIds;
         strChiftIds = string.Empty;
+        bool blnOverlap = false;
         for (int i = 0; (i < days); i++) {
             if (((i + 1) 
                         < days)) {
@@ -1348,6 +1361,7 @@ public class Transactions_ShiftAllocationView_Popup : Base.BasePage, System.Web.
                         int value;
                         value = System.Convert.ToInt32(dsOverlap.Tables[0].Rows[0]["ShiftOverLapping"]);
                         if ((value > 0)) {
+                            blnOverlap = true;
                             System.Web.UI.WebControls.DropDownList dynddl2;
                             dynddl2 = ((System.Web.UI.WebControls.DropDownList)(this.grv_Shift.Rows[e.RowIndex].FindControl(("ddlDay" 
                                                 + ((i + 1) + "Shift")))));
@@ -1410,6 +1424,10 @@ public class Transactions_ShiftAllocationView_Popup : Base.BasePage, System.Web.
 
         this.objShiftAllocation.UpdateShiftAllocation(strChiftIds);
         this.objShiftAllocation.ReprocessEmployeeData(Doff, Doff2, empid);
+
+        if (blnOverlap) {
+            return;
+        }
 
         this.grv_Shift.EditIndex = -1;
         this.grv_Shift.DataSource = this.ParmanentShift();
@@ -1737,8 +1755,13 @@ public class Transactions_ShiftAllocationView_Popup : Base.BasePage, System.Web.
                     ddl.DataBind();
                     if ((((System.Web.UI.WebControls.Label)(e.Row.FindControl(("lblDay" 
                                         + (i + "Shift"))))).Text != string.Empty)) {
-                        ddl.Items.FindByText(((System.Web.UI.WebControls.Label)(e.Row.FindControl(("lblDay" 
-                                        + (i + "Shift"))))).Text).Selected = true;
+                        string strDayText = ((System.Web.UI.WebControls.Label)(e.Row.FindControl(("lblDay" 
+                                        + (i + "Shift"))))).Text;
+                        if ((strDayText == this.rm.GetString("lbl_Off", this.ci))) {
+                            strDayText = "Off";
+                        }
+
+                        ddl.Items.FindByText(strDayText).Selected = true;
                     }
                     else {
                         ddl.Visible = false;
@@ -1777,6 +1800,13 @@ public class Transactions_ShiftAllocationView_Popup : Base.BasePage, System.Web.
         string Month;
         Month = System.Convert.ToString(((System.Web.UI.WebControls.Label)(this.grdTemp.Rows[e.RowIndex].FindControl("lblMonth"))).
                     Text);
+        System.Globalization.DateTimeFormatInfo mfiMonth = new System.Globalization.CultureInfo("en-US").DateTimeFormat;
+        for (int m = 1; (m <= 12); m++) {
+            if ((Month == this.rm.GetString(mfiMonth.GetMonthName(m), this.ci))) {
+                Month = mfiMonth.GetMonthName(m);
+                break;
+            }
+        }
 
         string empid;
         empid = System.Convert.ToString(((System.Web.UI.WebControls.Label)(this.grdTemp.Rows[e.RowIndex].FindControl("lbl_EmpId"))).
@@ -1832,6 +1862,7 @@ public class Transactions_ShiftAllocationView_Popup : Base.BasePage, System.Web.
         dsOverlap = new System.Data.DataSet();
         string strChiftIds;
         strChiftIds = "";
+        bool blnOverlap = false;
         for (int i = 0; (i < days); i++) {
             if (((i + 1) 
                         < days)) {
@@ -1845,6 +1876,7 @@ public class Transactions_ShiftAllocationView_Popup : Base.BasePage, System.Web.
                         int value;
                         value = System.Convert.ToInt32(dsOverlap.Tables[0].Rows[0]["ShiftOverLapping"]);
                         if ((value > 0)) {
+                            blnOverlap = true;
                             System.Web.UI.WebControls.DropDownList dynddl2;
                             dynddl2 = ((System.Web.UI.WebControls.DropDownList)(this.grdTemp.Rows[e.RowIndex].FindControl(("ddlDay" 
                                                 + ((i + 1) + "Shift")))));
@@ -1907,6 +1939,10 @@ public class Transactions_ShiftAllocationView_Popup : Base.BasePage, System.Web.
 
         this.objShiftAllocation.UpdateShiftAllocation(strChiftIds);
         this.objShiftAllocation.ReprocessEmployeeData(Doff, Doff2, empid);
+
+        if (blnOverlap) {
+            return;
+        }
 
         this.grdTemp.EditIndex = -1;
         this.grdTemp.DataSource = this.TempShift();
