@@ -962,6 +962,7 @@ public partial class Transactions_TA_UI_Transactions_DiscrepancyList : Base.Base
         catch (Exception ex)
         {
             Response.Write(ex);
+            flag = false;
         }
 
         return flag;
@@ -1547,14 +1548,14 @@ public partial class Transactions_TA_UI_Transactions_DiscrepancyList : Base.Base
                                     strClockTime = dr["InTime"].ToString();
                                     string strDateFormat = "MM/dd/yyyy";
                                     strDate = Convert.ToDateTime(strDate).ToString(strDateFormat);
+                                    DateTime dtShwDate = DateTime.Parse(strDate + " " + strTime);
+                                    DateTime dtOutDate = DateTime.Parse(objCommon.DateConvertion(strDateFormat, strClockDate) + " " + strClockTime);
                                     strClockDate = Convert.ToDateTime(strClockDate).ToString((Session["MDateFormat"]).ToString());
                                     string strInDatetime = strClockDate + " ";
                                     strInDatetime = strInDatetime + Convert.ToDateTime(strClockTime).ToString(strDisplayTimeFormat);
                                     strDate = Convert.ToDateTime(strDate).ToString((Session["MDateFormat"]).ToString());
                                     string strOutDatetime = strDate + " ";
                                     strOutDatetime = strOutDatetime + Convert.ToDateTime(strTime).ToString(strDisplayTimeFormat);
-                                    DateTime dtShwDate = DateTime.Parse(strDate + " " + strTime);
-                                    DateTime dtOutDate = DateTime.Parse(objCommon.DateConvertion(strDateFormat, strClockDate) + " " + strClockTime);
 
                                     #region To check the Date and Time to check whether the InDateTime is Greater than OutDateTime
                                     if (DateTime.Compare(dtOutDate, dtShwDate) > 0)
@@ -1638,14 +1639,15 @@ public partial class Transactions_TA_UI_Transactions_DiscrepancyList : Base.Base
 
                                     string strDateFormat = "MM/dd/yyyy";
                                     strClockDate = Convert.ToDateTime(strClockDate).ToString(strDateFormat);
-                                    strDate = Convert.ToDateTime(strDate).ToString((Session["MDateFormat"]).ToString());
-                                    string strInDatetime = strClockDate + " ";
-                                    strInDatetime = strInDatetime + Convert.ToDateTime(strClockTime).ToString(strDisplayTimeFormat);
-                                    strClockDate = Convert.ToDateTime(strDate).ToString((Session["MDateFormat"]).ToString());
-                                    string strOutDatetime = strClockDate + " ";
-                                    strOutDatetime = strOutDatetime + Convert.ToDateTime(strTime).ToString(strDisplayTimeFormat);
+                                    strDate = Convert.ToDateTime(strDate).ToString(strDateFormat);
                                     DateTime dtShwDate = DateTime.Parse(strDate + " " + strTime);
                                     DateTime dtOutDate = DateTime.Parse(strClockDate + " " + strClockTime);
+                                    strDate = Convert.ToDateTime(strDate).ToString((Session["MDateFormat"]).ToString());
+                                    strClockDate = Convert.ToDateTime(strClockDate).ToString((Session["MDateFormat"]).ToString());
+                                    string strInDatetime = strClockDate + " ";
+                                    strInDatetime = strInDatetime + Convert.ToDateTime(strClockTime).ToString(strDisplayTimeFormat);
+                                    string strOutDatetime = strDate + " ";
+                                    strOutDatetime = strOutDatetime + Convert.ToDateTime(strTime).ToString(strDisplayTimeFormat);
 
                                     #region To check the Date and Time to check whether the InDateTime is Greater than OutDateTime
                                     if (DateTime.Compare(dtOutDate, dtShwDate) <= 0)
@@ -1692,6 +1694,16 @@ public partial class Transactions_TA_UI_Transactions_DiscrepancyList : Base.Base
                                             return;
                                         }
                                         #endregion
+                                    }
+                                    else
+                                    {
+                                        intValidTime = 0;
+                                        string strCommon;
+                                        strCommon = "alert('" + rm.GetString("Alert_InDateandTimeisgreaterthanOutDateandTimefor", ci) + " " + strInDatetime + " " + " And " + strOutDatetime + "');";
+                                        ScriptManager.RegisterStartupScript(this, GetType(), "Alert", strCommon, true);
+                                        BindGrid(0);
+                                        btnSave.Focus();
+                                        return;
                                     }
                                     #endregion
                                     intValidTime = 1;
@@ -2539,6 +2551,16 @@ public partial class Transactions_TA_UI_Transactions_DiscrepancyList : Base.Base
 
                                         objDis.InsertDiscrepancy(strEmployeeCode, strDate, strTime, strPunchType1, strInReader, strClockDate, strClockTime, strClockPunchType, strOutReader, strNightPunch, strMessageValid1, strRemarks.Trim().Replace("'", "''"));                                           
                                         }
+                                        else
+                                        {
+                                            intValidTime = 0;
+                                            string strCommon;
+                                            strCommon = "alert('" + rm.GetString("Alert_InDateandTimeisgreaterthanOutDateandTimefor", ci) + " " + strInDatetime + " " + " And " + strOutDatetime + "');";
+                                            ScriptManager.RegisterStartupScript(this, GetType(), "Alert", strCommon, true);
+                                            BindGrid(0);
+                                            btnSave.Focus();
+                                            return;
+                                        }
                                         #endregion
                                     }
                                     intValidTime = 1;
@@ -2813,6 +2835,16 @@ public partial class Transactions_TA_UI_Transactions_DiscrepancyList : Base.Base
                                             return;
                                         }
                                         #endregion
+                                    }
+                                    else
+                                    {
+                                        intValidTime = 0;
+                                        string strCommon;
+                                        strCommon = "alert('" + rm.GetString("Alert_InDateandTimeisgreaterthanOutDateandTimefor", ci) + " " + strInDatetime + " " + " And " + strOutDatetime + "');";
+                                        ScriptManager.RegisterStartupScript(this, GetType(), "Alert", strCommon, true);
+                                        BindGrid(0);
+                                        btnSave.Focus();
+                                        return;
                                     }
                                     #endregion
 
