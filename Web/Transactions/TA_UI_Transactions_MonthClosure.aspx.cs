@@ -133,7 +133,13 @@ public class Transactions_TA_UI_Transactions_MonthClosure : global::Base.BasePag
                 Response.Redirect("TransactionLandingPage.aspx");
             }
         }
+        catch (System.Threading.ThreadAbortException) {
+            throw;
+        }
         catch {
+            btn_add.Visible = false;
+            grv_MonthClosure.Columns[5].Visible = false;
+            Response.Redirect("TransactionLandingPage.aspx");
         }
     }
     
