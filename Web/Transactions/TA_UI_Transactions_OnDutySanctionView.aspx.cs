@@ -238,17 +238,17 @@ public partial class Transactions_TA_UI_Transactions_OnDutySanctionView : Base.B
                 EndMonth = Convert.ToString(dsYearSetting.Tables[0].Rows[0]["EndMonth"]);
                 EndYear = Convert.ToString(dsYearSetting.Tables[0].Rows[0]["EndYear"]);
                 vmonthValue = MonthValue(EndMonth);
-                endDate = (vmonthValue + "/31/" + EndYear);
+                endDate = (vmonthValue + "/" + DateTime.DaysInMonth(Convert.ToInt32(EndYear), vmonthValue) + "/" + EndYear);
 
                 if (LevelId == "0")
                 {
                     LevelId = null;
                 }
-                if (From_Date == string.Empty)
+                if (string.IsNullOrEmpty(From_Date))
                 {
                     From_Date = startDate;
                 }
-                if (To_Date == string.Empty)
+                if (string.IsNullOrEmpty(To_Date))
                 {
                     To_Date = endDate;
                 }
