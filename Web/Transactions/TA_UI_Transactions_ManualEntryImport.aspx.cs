@@ -306,7 +306,9 @@ public class Transactions_TA_UI_Transactions_ManualEntryImport : global::Base.Ba
             strScript += "alert('" + strPath.Replace("\r","").Replace("\n","") + "');";
             strScript += "</script>";
             Page.RegisterStartupScript("Alert",strScript);
-            aFile.Dispose();
+            if(aFile != null) {
+                aFile.Dispose();
+            }
         }
         finally {
             try {
@@ -636,6 +638,7 @@ public class Transactions_TA_UI_Transactions_ManualEntryImport : global::Base.Ba
         {
             lngCounter += 1;
             strError = "";
+            strIsINPunchPresent = "N";
             nDataRow = nDataTable.NewRow();
             // Excel Row Number
             RowNumber = lngCounter.ToString();
@@ -803,7 +806,7 @@ public class Transactions_TA_UI_Transactions_ManualEntryImport : global::Base.Ba
                     }
                 }
             }
-            if(dtmOut > dtmIn && txt_InDate.Text != "" && txt_ShiftIn.Text != "" && txt_OutDate.Text != "" && txt_ShiftOut.Text != "") {
+            if(txt_InDate.Text != "" && txt_ShiftIn.Text != "" && txt_OutDate.Text != "" && txt_ShiftOut.Text != "") {
                 sTimeSpan = dtmOut.Subtract(dtmIn);
                 dblTotHours = sTimeSpan.TotalHours;
                 if(dblTotHours > 24) {
