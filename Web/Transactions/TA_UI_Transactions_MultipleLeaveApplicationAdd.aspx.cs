@@ -1765,6 +1765,7 @@ public class Transactions_TA_UI_Transactions_MultipleLeaveApplicationAdd : Base.
         string NoOfDays = string.Empty;
         int filterDate = 0;
         int days3 = 0;
+        bool blnYearExtended = false;
         DateTime dtSysDateTime;
         string strDatePass;
         
@@ -1874,6 +1875,7 @@ public class Transactions_TA_UI_Transactions_MultipleLeaveApplicationAdd : Base.
 
                     if (b == "Saturday" && UL <= 4)
                     {
+                        if (ssy >= getsat.Length) Array.Resize(ref getsat, ssy + 1);
                         getsat[ssy] = d1.ToString();
                         ssy++;
                     }
@@ -2233,7 +2235,11 @@ public class Transactions_TA_UI_Transactions_MultipleLeaveApplicationAdd : Base.
                 if (days3 > 0)
                 {
                     Session["DaysForSuccessive"] = days3;
-                    strYearSettingsTodate = Convert.ToDateTime(strYearSettingsTodate).AddDays(days3).ToString();
+                    if (!blnYearExtended)
+                    {
+                        strYearSettingsTodate = Convert.ToDateTime(strYearSettingsTodate).AddDays(days3).ToString();
+                        blnYearExtended = true;
+                    }
 
                     if (DateTime.Parse(strLeaveFromDate) >= DateTime.Parse(strYearSettingsFromdate) && DateTime.Parse(strLeaveToDate) <= DateTime.Parse(strYearSettingsTodate))
                     {
@@ -3147,7 +3153,7 @@ public class Transactions_TA_UI_Transactions_MultipleLeaveApplicationAdd : Base.
                 if (intWeek != 0 && WeekDay != 0)
                 {
                 strRequireDate = dtmDate.Month + "/01/" + dtmDate.Year;
-                DateTime dt2 = DateTime.Parse(strRequireDate);
+                DateTime dt2 = DateTime.Parse(strRequireDate, System.Globalization.CultureInfo.InvariantCulture);
                 int weekday = GetWeekDay(dt2.DayOfWeek.ToString());
                 int DifferenceInDaysNeeded = (7 - ((weekday + (7 - WeekDay)) % 7)) % 7;
                 DateTime dt4 = dt2.AddDays(DifferenceInDaysNeeded + ((intWeek - 1) * 7));
@@ -3266,7 +3272,7 @@ public class Transactions_TA_UI_Transactions_MultipleLeaveApplicationAdd : Base.
             {
                 if (dsShiftSettingsData.Tables[0].Rows[0]["halfdayAttendance"] != System.DBNull.Value && Convert.ToString(dsShiftSettingsData.Tables[0].Rows[0]["halfdayAttendance"]) == "False")
                 {
-                    if (!(strLeaveFromSession == "First half" && strLeaveToSession == "Second half"))
+                    if (!(strLeaveFromSession == "First Half" && strLeaveToSession == "Second Half"))
                     {
                         return "HalfDayIsDisabled";
                     }
@@ -3462,7 +3468,7 @@ public class Transactions_TA_UI_Transactions_MultipleLeaveApplicationAdd : Base.
                     dsShiftExchangeDetails = objLeaveApplicationEventData.GetShiftIdBeforeAfterWeekOff(Convert.ToInt32(hdnEmployeeId.Value), DateTime.Parse(strLeaveFromDate), DateTime.Parse(strLeaveToDate), strBeforeAfter);
                     if (dsShiftExchangeDetails.Tables[0].Rows.Count > 0 && dsShiftExchangeDetails.Tables[0].Rows[0]["ShiftId"] != System.DBNull.Value)
                     {
-                        if ((Convert.ToString(dsShiftExchangeDetails.Tables[0].Rows[0]["ShiftId"]) == "-1") && (strLeaveFromSession == "First half"))
+                        if ((Convert.ToString(dsShiftExchangeDetails.Tables[0].Rows[0]["ShiftId"]) == "-1") && (strLeaveFromSession == "First Half"))
                         {
                             NoOfDays = NoOfDays + 1;
                             testvalue = 1;
@@ -3475,7 +3481,7 @@ public class Transactions_TA_UI_Transactions_MultipleLeaveApplicationAdd : Base.
                     dsShiftExchangeDetails = objLeaveApplicationEventData.GetShiftIdBeforeAfterWeekOff(Convert.ToInt32(hdnEmployeeId.Value), DateTime.Parse(strLeaveFromDate), DateTime.Parse(strLeaveToDate), strBeforeAfter);
                     if (dsShiftExchangeDetails.Tables[0].Rows.Count > 0 && dsShiftExchangeDetails.Tables[0].Rows[0]["ShiftId"] != System.DBNull.Value)
                     {
-                        if (Convert.ToString(dsShiftExchangeDetails.Tables[0].Rows[0]["ShiftId"]) == "-1" && strLeaveToSession == "Second half")
+                        if (Convert.ToString(dsShiftExchangeDetails.Tables[0].Rows[0]["ShiftId"]) == "-1" && strLeaveToSession == "Second Half")
                         {
                             NoOfDays = NoOfDays + 1;
                             testvalue = 2;
