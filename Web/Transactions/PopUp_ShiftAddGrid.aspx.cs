@@ -44,7 +44,7 @@ public partial class Transactions_PopUp_ShiftAddGrid : Base.BasePage
         {
             strScript = "<script language=\"javascript\">";
             strScript += "opener.focus();";
-            strScript += "opener.location.href = opener.location ";
+            strScript += "opener.location.href = opener.location;";
             strScript += "self.close();";
             strScript += "</script>";
             Response.Write(strScript);
