@@ -213,7 +213,7 @@ public partial class Transactions_TA_UI_Transactions_AttendanceEntry : Base.Base
         {
 
             decimal result;
-            decimal MonthDays = 31;
+            decimal MonthDays = DateTime.DaysInMonth(Convert.ToInt32(ddlYear.SelectedValue), Convert.ToInt32(ddlMonth.SelectedValue));
 
             String key = grv_AttendenceEntry.DataKeys[e.RowIndex].Value.ToString();
            
@@ -286,6 +286,10 @@ public partial class Transactions_TA_UI_Transactions_AttendanceEntry : Base.Base
         }
         catch
         {
+            string script = "<script language='javascript'>";
+            script += "alert('Unable to update attendance. Please check the entered values.');";
+            script += "</script>";
+            Page.RegisterStartupScript("Display Message", script);
         }
     }
 
