@@ -80,9 +80,9 @@ public partial class Transactions_TA_UI_Transaction_EncashmentModify : Base.Base
 
         if (!IsPostBack)
         {
-            lbl_EmpCode.Text = strEmployeeCodeId;
-            lbl_EmpName.Text = strEmployeeName;
-            lblLeaveTypeData.Text = strLeaveTypeName;
+            lbl_EmpCode.Text = HttpUtility.HtmlEncode(strEmployeeCodeId);
+            lbl_EmpName.Text = HttpUtility.HtmlEncode(strEmployeeName);
+            lblLeaveTypeData.Text = HttpUtility.HtmlEncode(strLeaveTypeName);
             lblRemainingNoOfDaysData.Text = dRemainingLeaves.ToString();
             hdnRemainingNoOfDays.Value = dRemainingLeaves.ToString();
             txt_Numberofdays.Text = dNumberOfDays.ToString();
@@ -114,7 +114,7 @@ public partial class Transactions_TA_UI_Transaction_EncashmentModify : Base.Base
     {
         try
         {
-            double re = Convert.ToDouble(hdnRemainingNoOfDays.Value);
+            double re = dRemainingLeaves;
             double ne = Convert.ToDouble(txt_Numberofdays.Text);
             if (ne > re)
             {
@@ -144,7 +144,8 @@ public partial class Transactions_TA_UI_Transaction_EncashmentModify : Base.Base
             }
             catch (Exception ex)
             {
-                Response.Write(ex.ToString());
+                lbl_Error.Text = HttpUtility.HtmlEncode(ex.Message);
+                return;
             }
 
 
