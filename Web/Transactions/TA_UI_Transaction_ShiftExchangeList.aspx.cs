@@ -63,7 +63,15 @@ public partial class Transactions_TA_UI_Transaction_ShiftExchangeList : Base.Bas
                     "');";
         strScript = strScript + "</script>";
         Page.RegisterStartupScript("SetAlertMessages", strScript);
-        ShiftExchangeEmployeeDetails();
+        if (!Page.IsPostBack)
+        {
+            ShiftExchangeEmployeeDetails();
+        }
+        else
+        {
+            grvShiftExchange.DataSource = Session["ShiftExchangeView"];
+            grvShiftExchange.DataBind();
+        }
     }
 
     private void LoadStrings(System.Globalization.CultureInfo ci)
@@ -103,6 +111,7 @@ public partial class Transactions_TA_UI_Transaction_ShiftExchangeList : Base.Bas
 
             EmployeeLists = obj.SelectShiftExchangeDetails(Convert.ToInt32(Session["EmpAutoID"]), "A", FinYearFromDate, FinYearToDate, Convert.ToString(Session["UserGroupName"]), Convert.ToString(Session["GradeLevel"]), Convert.ToString(Session["LevelRights"]), Convert.ToInt32(Session["parentLevelId"]));
             Session["ShiftExchange"] = EmployeeLists;
+            Session["ShiftExchangeView"] = EmployeeLists;
             if (EmployeeLists.Tables[0].Rows.Count > 0)
             {
                 grvShiftExchange.DataSource = EmployeeLists;
@@ -148,6 +157,7 @@ public partial class Transactions_TA_UI_Transaction_ShiftExchangeList : Base.Bas
     {
         DataSet EmployeeLists = new DataSet();
         EmployeeLists = (DataSet)Session["ShiftExchange"];
+        Session["ShiftExchangeView"] = EmployeeLists;
         txtStartDate.Text = String.Empty;
         txtEndDate.Text = String.Empty;
         grvShiftExchange.PageIndex = 0;
@@ -203,7 +213,9 @@ public partial class Transactions_TA_UI_Transaction_ShiftExchangeList : Base.Bas
         {
             lbl_Error.Text = string.Empty;
             grvShiftExchange.PageIndex = 0;
-            grvShiftExchange.DataSource = obj.SelectShiftExchangeDetails(Convert.ToInt32(Session["EmpAutoID"]), "S", fromdate, todate, Convert.ToString(Session["UserGroupName"]), Convert.ToString(Session["GradeLevel"]), Convert.ToString(Session["LevelRights"]), Convert.ToInt32(Session["parentLevelId"]));
+            DataSet SearchLists = obj.SelectShiftExchangeDetails(Convert.ToInt32(Session["EmpAutoID"]), "S", fromdate, todate, Convert.ToString(Session["UserGroupName"]), Convert.ToString(Session["GradeLevel"]), Convert.ToString(Session["LevelRights"]), Convert.ToInt32(Session["parentLevelId"]));
+            Session["ShiftExchangeView"] = SearchLists;
+            grvShiftExchange.DataSource = SearchLists;
             grvShiftExchange.DataBind();
 
         }
