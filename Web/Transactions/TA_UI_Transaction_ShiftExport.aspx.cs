@@ -202,7 +202,7 @@ public partial class Transactions_TA_UI_Transaction_ShiftExport : Base.BasePage
                     }
                     else if (i == ds.Tables[0].Columns.Count - 3)//MonthNo added here to sort data
                     {
-                        dt.Columns.Add("MonthNo");
+                        dt.Columns.Add("MonthNo", typeof(System.Int32));
                     }
                     else
                     {
@@ -335,7 +335,7 @@ public partial class Transactions_TA_UI_Transaction_ShiftExport : Base.BasePage
             if (tempDataTable != null && tempDataTable.Rows.Count != 0)
             {
                 csvData = tempDataTable;
-                return;
+                goto SortAndExport;
             }
         }
 
@@ -393,7 +393,7 @@ public partial class Transactions_TA_UI_Transaction_ShiftExport : Base.BasePage
             }
             else if (i == newDataSet.Tables[0].Columns.Count - 3)//MonthNo added here to sort data
             {
-                csvData.Columns.Add("MonthNo");
+                csvData.Columns.Add("MonthNo", typeof(System.Int32));
             }
             else
             {
@@ -497,6 +497,7 @@ public partial class Transactions_TA_UI_Transaction_ShiftExport : Base.BasePage
                 }
         }
              //sorting
+             SortAndExport:
              DataView dv = csvData.DefaultView;
              // Sorting runs after the merge, so imported temporary rows end up among the regular
              // rows instead of at the end.
