@@ -39,7 +39,7 @@ public partial class Transactions_TA_UI_Transactions_GroupLeavePolicy_Popup : Ba
         checkRecordExists = true;
         string str, lang;
         // With no language in the session, the opener is reloaded and the popup closes itself. The
-        // rest of Page_Load still runs afterwards and uses rm.
+        // rest of Page_Load is skipped in that case, since it uses rm.
         if (Session["Session_ActiveLanguage"] == null)
         {
             str = "<script language=\"javascript\">";
@@ -48,6 +48,7 @@ public partial class Transactions_TA_UI_Transactions_GroupLeavePolicy_Popup : Ba
             str += "self.close();";
             str += "</script>";
             Response.Write(str);
+            return;
         }
         else
         {
@@ -814,7 +815,7 @@ public partial class Transactions_TA_UI_Transactions_GroupLeavePolicy_Popup : Ba
         if (rbtnNotAllocated.Checked == true)
             includeAllocated = 1;
 
-        ds = objEmployeeEventData.Select_EmployeeForGroupPolicy(Convert.ToInt32(Session["EmpAutoId"]), OrgStructureID, Convert.ToString(Session["UserGroupName"]), Convert.ToString(Session["GradeLevel"]), null, LeaveYear, LevelID, Convert.ToString(txtEmpCodeID.Text), Convert.ToString(txtEmployeeName.Text), includeAllocated);
+        ds = objEmployeeEventData.Select_EmployeeForGroupPolicy(Convert.ToInt32(Session["EmpAutoId"]), OrgStructureID, Convert.ToString(Session["UserGroupName"]), Convert.ToString(Session["GradeLevel"]), Convert.ToInt32(ddlDesignation.SelectedValue) > 0 ? Convert.ToString(ddlDesignation.SelectedValue) : null, LeaveYear, LevelID, Convert.ToString(txtEmpCodeID.Text), Convert.ToString(txtEmployeeName.Text), includeAllocated);
 
 
         string empIds = string.Empty;
