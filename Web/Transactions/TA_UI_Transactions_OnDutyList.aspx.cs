@@ -403,7 +403,7 @@ public partial class Transactions_TA_UI_Transactions_OnDutyList : Base.BasePage
                         GetEmployeeDetails(iCompanyID);
                         if (Convert.ToInt32(ConfigurationManager.AppSettings.Get("isRequiredEmail")) == 1)
                         {
-                            SendMail(Convert.ToInt32(iOnDutyID), LevelID, strEmployeeEmailId, strEmailIdReportingTo, strEmailIdSanctioningAuthority, strInDate, strInTime, strOutDate, strOutTime, strEntryDate, strEmployeeName, strEmployeeCodeId, "", strlevelName, "Delete", strlevelName);
+                            SendMail(Convert.ToInt32(iOnDutyID), LevelID, strEmployeeEmailId, strEmailIdReportingTo, strEmailIdSanctioningAuthority, strInDate, strInTime, strOutDate, strOutTime, strEntryDate, strEmployeeName, strEmployeeCodeId, "", strlevelName, "Deleted", strlevelName);
                         }
 
                         Message(rm.GetString("Alert_OnDutyEntryhasbeendeletedsucessfully", ci));
@@ -420,7 +420,7 @@ public partial class Transactions_TA_UI_Transactions_OnDutyList : Base.BasePage
                 GetEmployeeDetails(iCompanyID);
                 if (Convert.ToInt32(ConfigurationManager.AppSettings.Get("isRequiredEmail")) == 1)
                 {
-                    SendMail(Convert.ToInt32(iOnDutyID), LevelID, strEmployeeEmailId, strEmailIdReportingTo, strEmailIdSanctioningAuthority, strInDate, strInTime, strOutDate, strOutTime, strEntryDate, strEmployeeName, strEmployeeCodeId, "", strlevelName, "Delete", strlevelName);
+                    SendMail(Convert.ToInt32(iOnDutyID), LevelID, strEmployeeEmailId, strEmailIdReportingTo, strEmailIdSanctioningAuthority, strInDate, strInTime, strOutDate, strOutTime, strEntryDate, strEmployeeName, strEmployeeCodeId, "", strlevelName, "Deleted", strlevelName);
                 }
 
                 Message(rm.GetString("Alert_OnDutyEntryhasbeendeletedsucessfully", ci));
