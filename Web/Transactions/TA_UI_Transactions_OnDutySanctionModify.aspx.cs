@@ -1311,7 +1311,7 @@ public partial class Transactions_TA_UI_Transactions_OnDutySanctionModify : Base
                         TableCell tCellConversationComment = new TableCell();
                         Label lblConversationComment = new Label();
                         lblConversationComment.ID = "lblLeaveConversationComments" + iConversationControls;
-                        lblConversationComment.Text = drowPermission["Comments"].ToString();
+                        lblConversationComment.Text = HttpUtility.HtmlEncode(drowPermission["Comments"].ToString());
                         dr["Comments"] = drowPermission["Comments"].ToString();
                         tCellConversationComment.Controls.Add(lblConversationComment);
                         tRowConversation.Cells.Add(tCellConversationComment);
@@ -1328,7 +1328,7 @@ public partial class Transactions_TA_UI_Transactions_OnDutySanctionModify : Base
             }
         }
 
-        if(dsConversation.Tables[0].Rows.Count > 0)
+        if(dsConversation != null && dsConversation.Tables[0].Rows.Count > 0)
         {
             strHtml = buildPage("Test", dtPasteConversation);
         }
@@ -1634,7 +1634,7 @@ public partial class Transactions_TA_UI_Transactions_OnDutySanctionModify : Base
 
                                     DataSet dsReceiverdetails = new DataSet();
 
-                                    dsReceiverdetails = objsms.GetReceiversDetails(pagename, strEmployeeCodeId, strEmpFirstName, (strInDate + " " + Convert.ToDateTime(lbl_InTime.Text).ToString(TimeFormatMail) + " To " + strOutDate + " " + Convert.ToDateTime(lbl_OutTime.Text).ToString(TimeFormatMail)), string.Empty, Convert.ToString(""));
+                                    dsReceiverdetails = objsms.GetReceiversDetails(pagename, strEmployeeCodeId, strEmpFirstName, (strInDate + " " + (lbl_InTime.Text.Trim() != string.Empty ? Convert.ToDateTime(lbl_InTime.Text).ToString(TimeFormatMail) : string.Empty) + " To " + strOutDate + " " + (lbl_OutTime.Text.Trim() != string.Empty ? Convert.ToDateTime(lbl_OutTime.Text).ToString(TimeFormatMail) : string.Empty)), string.Empty, Convert.ToString(""));
 
                                     if (dsReceiverdetails.Tables.Count > 0)
                                     {
