@@ -395,7 +395,8 @@ public partial class Transactions_TA_UI_Transactions_PermissionAdd_Nordanix : Ba
             else
                 mailMsg.From = new MailAddress(ConfigurationManager.AppSettings.Get("FromId"));
 
-            mailMsg.CC.Add(new MailAddress(ViewState["vsEmployeeEamilId"].ToString()));
+            if (Convert.ToString(ViewState["vsEmployeeEamilId"]) != string.Empty)
+                mailMsg.CC.Add(new MailAddress(ViewState["vsEmployeeEamilId"].ToString()));
 
             if (CCGroupDetailsDs != null && CCGroupDetailsDs.Tables[0].Rows.Count > 0)
             {
@@ -815,6 +816,14 @@ public partial class Transactions_TA_UI_Transactions_PermissionAdd_Nordanix : Ba
     [System.Web.Services.WebMethod(EnableSession = true)]
     public static string PermissionDetails(string empid, string permissionDate)
     {
+        if (new Cls_CheckUser().checkRights(23, System.Convert.ToInt32(HttpContext.Current.Session["userGroup_Id"]), "addPrv").Tables[0].Rows.Count == 0)
+        {
+            return string.Empty;
+        }
+        if (Convert.ToString(HttpContext.Current.Session["UserGroupName"]) != "SuperAdmin" && Convert.ToString(HttpContext.Current.Session["IndividualUsers"]) == "True")
+        {
+            empid = Convert.ToString(HttpContext.Current.Session["EmpAutoId"]);
+        }
         DataSet dsEmpDetails = new DataSet("Table");
         PermissionEventData objClass = new PermissionEventData();
         dsEmpDetails = objClass.selectPermissionDetails(empid, permissionDate);
@@ -1075,6 +1084,11 @@ public partial class Transactions_TA_UI_Transactions_PermissionAdd_Nordanix : Ba
                     }
                     catch
                     {
+                        if (intPermissionId <= 0)
+                        {
+                            Message("Permission application could not be saved");
+                            return;
+                        }
                         checkEmail = false;
                     }
 
@@ -1185,11 +1199,11 @@ public partial class Transactions_TA_UI_Transactions_PermissionAdd_Nordanix : Ba
                 text = text.Replace("<table id='table" + hrCounter + "' style='display: none'>", "<table id='table" + hrCounter + "'>");
                 text = text.Replace("<hr id='hr" + hrCounter + "' style='display: none;", "<hr id='hr" + hrCounter + "' style='");
 
-                text = text.Replace("<<date" + hrCounter + ">>", Convert.ToString(thisSet.Tables[0].Rows[drCounter]["Permission_Date"]));
-                text = text.Replace("<<intime" + hrCounter + ">>", Convert.ToString(thisSet.Tables[0].Rows[drCounter]["Permission_ToTime"]));
-                text = text.Replace("<<latehours" + hrCounter + ">>", Convert.ToString(thisSet.Tables[0].Rows[drCounter]["No_Of_Hours"]));
-                text = text.Replace("<<reason" + hrCounter + ">>", Convert.ToString(thisSet.Tables[0].Rows[drCounter]["Permission_Reason"]));
-                text = text.Replace("<<receiveddate" + hrCounter + ">>", Convert.ToString(thisSet.Tables[0].Rows[drCounter]["Permission_AppliedDate"]));
+                text = text.Replace("<<date" + hrCounter + ">>", HttpUtility.HtmlEncode(Convert.ToString(thisSet.Tables[0].Rows[drCounter]["Permission_Date"])));
+                text = text.Replace("<<intime" + hrCounter + ">>", HttpUtility.HtmlEncode(Convert.ToString(thisSet.Tables[0].Rows[drCounter]["Permission_ToTime"])));
+                text = text.Replace("<<latehours" + hrCounter + ">>", HttpUtility.HtmlEncode(Convert.ToString(thisSet.Tables[0].Rows[drCounter]["No_Of_Hours"])));
+                text = text.Replace("<<reason" + hrCounter + ">>", HttpUtility.HtmlEncode(Convert.ToString(thisSet.Tables[0].Rows[drCounter]["Permission_Reason"])));
+                text = text.Replace("<<receiveddate" + hrCounter + ">>", HttpUtility.HtmlEncode(Convert.ToString(thisSet.Tables[0].Rows[drCounter]["Permission_AppliedDate"])));
                 hrCounter = hrCounter + 1;
             }
 
