@@ -461,7 +461,7 @@ public partial class Transactions_TA_UI_Transactions_PermissionSanctionModify_An
 
         if (Session["UserGroupName"].ToString() != "SuperAdmin" && Session["HasSpecialRights"].ToString() == "False")
         {
-            if (commentsBy == 0)
+            if (commentsBy == 0 || commentsBy == 3)
             {
                 string stcancel;
                 stcancel = "";
@@ -1156,8 +1156,8 @@ public partial class Transactions_TA_UI_Transactions_PermissionSanctionModify_An
                     TableCell objTableCellReason = new TableCell();
                     Label objLabelReason = new Label();
                     objLabelReason.ID = "lblLeaveConversationComments" + dynCountersForControls;
-                    objLabelReason.Text = dr["Comments"].ToString();
-                    ResendResendNewRow["Comments"] = dr["Comments"].ToString();
+                    objLabelReason.Text = HttpUtility.HtmlEncode(dr["Comments"].ToString());
+                    ResendResendNewRow["Comments"] = HttpUtility.HtmlEncode(dr["Comments"].ToString());
                     objTableCellReason.Controls.Add(objLabelReason);
                     objTableRow.Cells.Add(objTableCellReason);
 
@@ -1274,6 +1274,7 @@ public partial class Transactions_TA_UI_Transactions_PermissionSanctionModify_An
             {
                 return;
             }
+            Response.Redirect("TransactionLandingPage.aspx");
 
         }
         else
