@@ -103,6 +103,7 @@ public partial class Transactions_TA_UI_Transactions_View : Base.BasePage
             {
                 notificationLevelId = rptcommon.getNodes(Convert.ToInt16(notificationLevelId), Convert.ToString(Session["LevelRights"]));
             }
+            LevelId = notificationLevelId;
             Session["LevelId"] = notificationLevelId;
             Status = Request.QueryString["Status"].ToString();
             Session["LeaveSanctionStatus"] = Status;
@@ -233,9 +234,9 @@ public partial class Transactions_TA_UI_Transactions_View : Base.BasePage
             EndMonth = dsYearSetting.Tables[0].Rows[0]["EndMonth"].ToString();
             EndYear = dsYearSetting.Tables[0].Rows[0]["EndYear"].ToString();
             vmonthValue = MonthValue(EndMonth);
-            // The end day is always 31 whatever the month. For example, EndMonth "March" with
+            // The end day is the last day of the month. For example, EndMonth "March" with
             // EndYear Y gives "3/31/Y".
-            endDate = vmonthValue.ToString() + "/31/" + EndYear;
+            endDate = vmonthValue.ToString() + "/" + (vmonthValue >= 1 && vmonthValue <= 12 ? DateTime.DaysInMonth(Convert.ToInt32(EndYear), vmonthValue) : 31).ToString() + "/" + EndYear;
 
             // A level of "0" means no level filter and is passed on as null.
             if (LevelId == "0")
@@ -342,8 +343,8 @@ public partial class Transactions_TA_UI_Transactions_View : Base.BasePage
 
     /// <summary>
     /// SuperAdmin users and users with special rights pass the dates on as strings. Everyone else
-    /// has them parsed with Convert.ToDateTime under the current thread culture, so the
-    /// month/day/year defaults depend on that culture.
+    /// has them parsed with Convert.ToDateTime: the month/day/year defaults under the invariant
+    /// culture, and supplied dates under the current thread culture.
     /// </summary>
     public void bindLeaveSanctionDetails()
     {
@@ -361,7 +362,7 @@ public partial class Transactions_TA_UI_Transactions_View : Base.BasePage
         else
         {
             dtLeaveTransactionView = objLeaveApplicationEventData.GetLeaveSanctionDetails(Convert.ToInt32
-                (Session["EmpAutoId"]), LevelId, Status, Convert.ToDateTime(From_Date), Convert.ToDateTime(To_Date), strSwipeCardNo, strEmployeeName, strEmployeeCodeId, Convert.ToString(Session["UserGroupName"]), Convert.ToInt16(Session["parentLevelId"]), 0, 0);
+                (Session["EmpAutoId"]), LevelId, Status, Convert.ToDateTime(From_Date, From_Date == startDate ? System.Globalization.CultureInfo.InvariantCulture : System.Globalization.CultureInfo.CurrentCulture), Convert.ToDateTime(To_Date, To_Date == endDate ? System.Globalization.CultureInfo.InvariantCulture : System.Globalization.CultureInfo.CurrentCulture), strSwipeCardNo, strEmployeeName, strEmployeeCodeId, Convert.ToString(Session["UserGroupName"]), Convert.ToInt16(Session["parentLevelId"]), 0, 0);
             gdLeaveSanctionView.DataSource = dtLeaveTransactionView;
             ViewState["DataLeaveSanction"] = dtLeaveTransactionView;
             gdLeaveSanctionView.DataBind();
