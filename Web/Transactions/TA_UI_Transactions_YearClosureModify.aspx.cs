@@ -240,17 +240,16 @@ public partial class Transactions_TA_UI_Transactions_YearClosureModify : Base.Ba
             Convert.ToString(ViewState["employeeLevel"]), Convert.ToString(ViewState["employeeCategory"]), Convert.ToString(ViewState["employeeType"]),
             Convert.ToString(Session["UserGroupName"]), Convert.ToString(Session["GradeLevel"]), Convert.ToString(ViewState["vsSwipeCard"]), (int)Convert.ToInt16(ViewState["parentLevelId"]));
 
-        if (dsYearClosure.Tables.Count > 0)
+        if (dsYearClosure.Tables.Count > 0 && dsYearClosure.Tables[0].Rows.Count > 0)
         {
-            if (dsYearClosure.Tables[0].Rows.Count > 0)
-            {
-                grv_YearClosure.DataSource = dsYearClosure;
-                grv_YearClosure.DataBind();
-                btnExportExcel.Enabled = true;
-            }
+            grv_YearClosure.DataSource = dsYearClosure;
+            grv_YearClosure.DataBind();
+            btnExportExcel.Enabled = true;
         }
         else
         {
+            grv_YearClosure.DataSource = null;
+            grv_YearClosure.DataBind();
             btnExportExcel.Enabled = false;
             Message(rm.GetString("Alert_Thereisnorecord", ci));
         }
