@@ -86,7 +86,7 @@ public partial class Transactions_NumberofRemainingHoursCount : Base.BasePage
             else
             {
                 ds_HoursAlreadyTaken = objPermissionEventData.GetHoursAlreadyTaken(EmployeeId, permissionDate);
-                if (Convert.ToInt32(ds_HoursAlreadyTaken.Tables[0].Rows[0]["InstancesTaken"]) >= Convert.ToInt32(ds_MaxNoOfHours.Tables[0].Rows[0]["Permission_MaxInstances_Month"]))
+                if (ds_MaxNoOfHours.Tables[0].Rows[0]["Permission_MaxInstances_Month"] != DBNull.Value && Convert.ToInt32(ds_HoursAlreadyTaken.Tables[0].Rows[0]["InstancesTaken"]) >= Convert.ToInt32(ds_MaxNoOfHours.Tables[0].Rows[0]["Permission_MaxInstances_Month"]))
                 {
                     Response.Clear();
                     Response.Write("MaxInstancesMonthExceed");
