@@ -491,7 +491,7 @@ public partial class Transactions_TA_UI_Transactions_OnDutyAdd : Base.BasePage, 
                         // The first day of dtmDate's month is built as month/day/year text and
                         // parsed back.
                         strBeginMonth = dtmDate.Month + "/" + "01" + "/" + dtmDate.Year;
-                        otCurrentDay = DateTime.Parse(strBeginMonth);
+                        otCurrentDay = DateTime.Parse(strBeginMonth, CultureInfo.InvariantCulture);
                         string strBeginDayName = otCurrentDay.DayOfWeek.ToString();
                         int inBeginDayWeek = GetWeekDay(strBeginDayName);
                         // This gives the number of days from the 1st of the month to the first
