@@ -824,6 +824,7 @@ public partial class Transactions_TA_UI_Transaction_Sanctions : Base.BasePage
                         }
                     }
                 }
+                string strRawStatus = Status;
                 switch (Status)
                 {
                     case "Approved":
@@ -860,10 +861,10 @@ public partial class Transactions_TA_UI_Transaction_Sanctions : Base.BasePage
                 mail.Body = mail.Body.Replace("<<Reason>>", Remarks);
                 mail.Body = mail.Body.Replace("<<lblRemarks>>", rm.GetString("email_Remarks", ci));
                 mail.Body = mail.Body.Replace("<<Remarks>>", "Ok");
-                if (Status == "Forwarded" || Status == "Pending")
+                if (strRawStatus == "Forwarded" || strRawStatus == "Pending")
                 {
                     mail.Body = mail.Body.Replace("<<LinkData>>", Convert.ToString(Session["HostServerURL"]) + "?Permission_Id=" + Convert.ToString(Permission_Id) + "&LevelId="
-                        + Session["LevelId"] + "&Status=" + Status + "&ApprovalType=Permission");
+                        + Session["LevelId"] + "&Status=" + strRawStatus + "&ApprovalType=Permission");
                 }
                 else
                 {
@@ -1743,6 +1744,8 @@ public partial class Transactions_TA_UI_Transaction_Sanctions : Base.BasePage
                     objLeaveApplicationEventData.UpdateLeaveApplicationConversation(LeaveApplication_Id, Status, Convert.ToInt32(Session["EmpAutoId"]), "Ok"
                         , Convert.ToInt32(Session["EmpAutoId"]));
                     objLeaveApplicationEventData.UpdateProcessedDataFlag(Employee_Id, Leave_FromDate, Leave_ToDate, 0);
+                    strEmailIdSanctionAuthority = "";
+                    strEmailIdReportingTo = "";
                     ds_EmailIdOfSanctionAuthority = objPermissionEventData.SelectMailIdOfSanctionAuthority(Employee_Id);
                     if (ds_EmailIdOfSanctionAuthority.Tables[0].Rows.Count > 0 && ds_EmailIdOfSanctionAuthority.Tables[0].Rows[0]["EmailId"] != DBNull.Value
                         && Convert.ToString(ds_EmailIdOfSanctionAuthority.Tables[0].Rows[0]["EmailId"]) != string.Empty)
@@ -1935,7 +1938,7 @@ public partial class Transactions_TA_UI_Transaction_Sanctions : Base.BasePage
                 {
                     MessageWithReplace(rm.GetString("Alert_LeaveApplicationSavedbutSMSisnotTriggered1_Bulk", ci) + NotSendedEmployeeCodeId, "TA_UI_Transaction_Sanctions.aspx?Type=Leave");
                 }
-                else
+                else if (NotSendedEmployeeCodeId != "")
                 {
                     MessageWithReplace(rm.GetString("Alert_LeaveApplicationSavedbutEmailSMSisNotSend_Bulk", ci) + NotSendedEmployeeCodeId, "TA_UI_Transaction_Sanctions.aspx?Type=Leave");
                 }
@@ -2295,7 +2298,7 @@ public partial class Transactions_TA_UI_Transaction_Sanctions : Base.BasePage
                 }
             }
             this.BindPermissionSanction("isload");
-            if (NotSendedEmployeeCodeId != null)
+            if (NotSendedEmployeeCodeId != "")
             {
                 hdnSelectRow.Value = "";
                 MessageWithReplace(rm.GetString("Alert_PermissionApplicationsavedEmailnotsent_BulkSanction", ci) + NotSendedEmployeeCodeId, "TA_UI_Transaction_Sanctions.aspx?Type=Permission");
