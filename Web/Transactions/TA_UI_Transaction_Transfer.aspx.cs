@@ -95,10 +95,23 @@ public partial class Transactions_TA_UI_Transaction_Transfer : Base.BasePage
             Hidden2.Value = Convert.ToString(Session["ITimeFormat"]);
         }
 
-        // Runs on every request, postbacks included, so the grid is re-bound with the default
-        // filter before any click handler runs; a search result bound later in the same request
-        // replaces it, but the next postback brings back the default list.
-        GetGrid();
+        // Runs on every request, postbacks included, so the grid is re-bound before any click
+        // handler runs; the last search filter is reused when one has been applied.
+        RebindGrid();
+    }
+
+    private void RebindGrid()
+    {
+        if (ViewState["SearchEmployeeId"] != null)
+        {
+            DataSet dsSearch = ObjEmpFilters.EmployeeDetailFetch(Convert.ToString(ViewState["SearchEmployeeId"]), Convert.ToString(ViewState["SearchEmpName"]), Convert.ToString(ViewState["SearchStartDate"]), Convert.ToString(ViewState["SearchEndDate"]), "1");
+            grvEmpTransfer.DataSource = dsSearch;
+            grvEmpTransfer.DataBind();
+        }
+        else
+        {
+            GetGrid();
+        }
     }
     protected void btn_Add_Click(object sender, EventArgs e)
     {
@@ -218,10 +231,16 @@ public partial class Transactions_TA_UI_Transaction_Transfer : Base.BasePage
         txtEmployeeId.Text = "";
         txtTransferStartDate.Text = "";
         txtTransferEndDate.Text = "";
+        ViewState.Remove("SearchEmployeeId");
+        GetGrid();
     }
     protected void btn_Search_Click(object sender, EventArgs e)
     {
         DataSet ds = new DataSet();
+        ViewState["SearchEmployeeId"] = txtEmployeeId.Text;
+        ViewState["SearchEmpName"] = txt_EmpName.Text;
+        ViewState["SearchStartDate"] = txtTransferStartDate.Text;
+        ViewState["SearchEndDate"] = txtTransferEndDate.Text;
         ds = ObjEmpFilters.EmployeeDetailFetch(txtEmployeeId.Text, txt_EmpName.Text, txtTransferStartDate.Text, txtTransferEndDate.Text,"1");
 
         // A row count is never negative, so this check is always true and an empty result still
@@ -253,9 +272,9 @@ public partial class Transactions_TA_UI_Transaction_Transfer : Base.BasePage
         // The transfer id comes from the clicked button's CommandName, so the grid template must
         // put the row id there; a non-numeric value makes Convert.ToInt32 throw.
         int EmployeeTransfer_Id = Convert.ToInt32(btnDelete.CommandName);
-        // The grid is not re-bound here, but GetGrid in Page_Load already ran for this request
-        // before the delete, so the removed row still shows until the next request.
+        // The grid was bound in Page_Load before the delete, so it is re-bound afterwards.
         ObjDelete.EmployeeTransferDelete(EmployeeTransfer_Id);
+        RebindGrid();
     }
     
 }
