@@ -515,7 +515,7 @@ public partial class Transactions_TA_UI_Transactions_LeaveApplicationAdd : Base.
                                         return;
                                     }
                                 }
-                                if (dsLeavePolicyDetails.Tables[0].Rows[0]["MinDays_Avail"] != DBNull.Value || Convert.ToString(dsLeavePolicyDetails.Tables[0].Rows[0]["MinDays_Avail"]) != "" || Convert.ToString(dsLeavePolicyDetails.Tables[0].Rows[0]["MinDays_Avail"]) != "0")
+                                if (dsLeavePolicyDetails.Tables[0].Rows[0]["MinDays_Avail"] != DBNull.Value && Convert.ToString(dsLeavePolicyDetails.Tables[0].Rows[0]["MinDays_Avail"]) != "" && Convert.ToString(dsLeavePolicyDetails.Tables[0].Rows[0]["MinDays_Avail"]) != "0")
                                 {
                                     if (dblNumberOfDaysAppliedCurrently >= Convert.ToDouble(dsLeavePolicyDetails.Tables[0].Rows[0]["MinDays_Avail"]))
                                     {
@@ -683,7 +683,7 @@ public partial class Transactions_TA_UI_Transactions_LeaveApplicationAdd : Base.
                 count = 0;
 
                 int leaveTypeID = 0;
-                if (hdnTxtLeaveTypeId != null)
+                if (hdnTxtLeaveTypeId != null && hdnTxtLeaveTypeId.Value != "")
                 {
                     leaveTypeID = Convert.ToInt32(hdnTxtLeaveTypeId.Value);
                 }
@@ -1997,7 +1997,7 @@ public partial class Transactions_TA_UI_Transactions_LeaveApplicationAdd : Base.
         string Extensiondoc = System.Configuration.ConfigurationManager.AppSettings["Ex_DOC"];
         string Extensiondocx = System.Configuration.ConfigurationManager.AppSettings["Ex_DOCX"];
         string La_uptoDate = DateTime.Today.ToString("yyyyMMdd");
-        string La_UserId = Convert.ToString(txt_EmployeeId.Text);
+        string La_UserId = Convert.ToString(txt_EmployeeId.Text).Replace("\\", "_").Replace("/", "_").Replace("..", "_");
         string La_Id = string.Empty;
         bool fileflag = false;
         string l_strBackSlash = "_";
