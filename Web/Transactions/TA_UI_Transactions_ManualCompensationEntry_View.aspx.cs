@@ -55,7 +55,7 @@ public partial class Transactions_TA_UI_Transactions_ManualCompensationEntry_Vie
         LoadStrings(ci);
         if (!IsPostBack)
         {
-         
+            UserRights();
             dsCompensation = objEmployeeEventData.SelectCompensationDatabyid(Convert.ToInt32(strCompoffID));
             intIndividualUser = objCheckUser.CheckIndividualUser(Convert.ToString(Session["UserGroupName"]));
 
