@@ -486,7 +486,7 @@ public partial class Transactions_TA_UI_Transactions_OnDutyAdd : Base.BasePage
                                         if (ddl_SessionFrom.SelectedItem.Text == "First half" && ddl_SessionTo.SelectedItem.Text == "Second half")
                                         {
                                             txt_ShiftIn.Text = shiftDS.Tables[0].Rows[0]["Shift_StartTime"].ToString();
-                                            txt_ShiftOut.Text = shiftDS.Tables[0].Rows[0]["Shift_EndTime"].ToString();
+                                            txt_ShiftOut.Text = shiftDS.Tables[0].Rows[0]["Shift_FirstHalf_EndTime"].ToString();
                                         }
                                         if (ddl_SessionFrom.SelectedItem.Text == "Second half" && ddl_SessionTo.SelectedItem.Text == "First half")
                                         {
@@ -653,6 +653,7 @@ public partial class Transactions_TA_UI_Transactions_OnDutyAdd : Base.BasePage
                 if (intJ == 1)
                 {
                     intShiftId = -1;
+                    intJ = 0;
                 }
                 if (intShiftId != 0)
                 {
