@@ -107,9 +107,8 @@ public partial class Transactions_TA_UI_Transactions_OnDutyAdd : Base.BasePage
         {
             if (rbSingleDayYes.Checked == true)
             {
-                // Rejects only when all four fields are empty. A partly filled form goes on to the
-                // checks below.
-                if (txt_ShiftDate.Text == "" && txt_ShiftIn.Text == "" && txt_ShiftOut.Text == "" && txt_Reason.Text == "")
+                // Rejects when any of the four fields is empty.
+                if (txt_ShiftDate.Text == "" || txt_ShiftIn.Text == "" || txt_ShiftOut.Text == "" || txt_Reason.Text == "")
                 {
                     ScriptManager.RegisterStartupScript(this, GetType(), "Alert", "alert('Enter ShiftDate, InTime, OutTime and Reason')", true);
                     string sb = "<script>ManualTimeEntry()</script>";
@@ -130,9 +129,8 @@ public partial class Transactions_TA_UI_Transactions_OnDutyAdd : Base.BasePage
                 if (txt_ShiftDate.Text != string.Empty)
                 {
                     DateTime dtFrom = DateTime.Parse(fromdate);
-                    // A single-day date is rejected here only when it lies before both year
-                    // bounds.
-                    if ((dtFrom < dtYearFrom) && (dtFrom < dtYearTo))
+                    // A single-day date is rejected here when it lies outside the year bounds.
+                    if ((dtFrom < dtYearFrom) || (dtFrom > dtYearTo))
                     {
                         ScriptManager.RegisterStartupScript(this, GetType(), "Alert", "alert('" + rm.GetString("Msg_ActiveYear", ci) + "');", true);
                         string sb = "<script>ManualTimeEntry()</script>";
@@ -161,8 +159,7 @@ public partial class Transactions_TA_UI_Transactions_OnDutyAdd : Base.BasePage
 
             else if (rbSingleDayNo.Checked == true)
             {
-                // As in the single-day branch, the general alert fires only when every field is
-                // empty.
+                // Here the general alert fires only when every field is empty.
                 if (txt_InDate.Text == "" && ddl_SessionFrom.SelectedIndex == 0 && txt_OutDate.Text == "" && ddl_SessionTo.SelectedIndex == 0 && txt_Reason.Text == "")
                 {
                     ScriptManager.RegisterStartupScript(this, GetType(), "Alert", "alert('Enter InDate, SessionFrom, OutDate, SessionTo and Reason')", true);
@@ -285,7 +282,7 @@ public partial class Transactions_TA_UI_Transactions_OnDutyAdd : Base.BasePage
         }
         // Only the date parts are compared. A same-day range therefore passes here whatever
         // sessions or times were chosen.
-        if (Convert.ToDateTime(todate).Date < Convert.ToDateTime(fromdate).Date)
+        if (fromdate != "" && todate != "" && Convert.ToDateTime(todate).Date < Convert.ToDateTime(fromdate).Date)
         {
             ScriptManager.RegisterStartupScript(this, GetType(), "Alert", "alert('" + rm.GetString("Alert_FromDateShouldLesser", ci) + "');", true);
             return;
@@ -304,7 +301,7 @@ public partial class Transactions_TA_UI_Transactions_OnDutyAdd : Base.BasePage
             currentdate = objCommon.DateConvertion(gstrDateFormat, currentdate);
             // On-duty time cannot be entered for a past day by ordinary users. Today is allowed
             // because the converted strings carry no time part.
-            if (Convert.ToDateTime(fromdate) < Convert.ToDateTime(currentdate) || Convert.ToDateTime(todate) < Convert.ToDateTime(currentdate))
+            if (fromdate != "" && todate != "" && (Convert.ToDateTime(fromdate) < Convert.ToDateTime(currentdate) || Convert.ToDateTime(todate) < Convert.ToDateTime(currentdate)))
             {
                 ScriptManager.RegisterStartupScript(this, GetType(), "Alert", "alert('" + rm.GetString("Alert_OnDutyentryisnotallowedforpastdate", ci) + "');", true);
                 return;
