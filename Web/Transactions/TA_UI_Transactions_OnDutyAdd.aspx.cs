@@ -158,6 +158,7 @@ public partial class Transactions_TA_UI_Transactions_OnDutyAdd : Base.BasePage
             }
             else
             {
+                gintUserId = int.Parse(Session["EmpAutoID"].ToString());
                 objShiftAllocation.DeleteEmpShiftDetails(gintUserId);
                 Session["EmpDetails"] = null;//to clear previous employee details int he employee details poup window
             }
