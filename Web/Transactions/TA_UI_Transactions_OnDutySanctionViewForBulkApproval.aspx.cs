@@ -881,7 +881,7 @@ public partial class Transactions_TA_UI_Transactions_OnDutySanctionViewForBulkAp
                     }
                 }
 
-                if (Status == "Approved")
+                if (OndutyStatus == "Approved")
                 {
                     DataSet dsMailIds = new DataSet();
                     DataSet dsForward = new DataSet();
@@ -1040,21 +1040,22 @@ public partial class Transactions_TA_UI_Transactions_OnDutySanctionViewForBulkAp
                             string serviceURL = string.Empty;
                             string strMobileNo = string.Empty;
                             string EventName = string.Empty;
+                            string strSmsStatus = "Forwarded";
                             bool switchOffEmployee = false;
                             #region "EventName"
-                            if (Status == "Pending")
+                            if (strSmsStatus == "Pending")
                             {
                                 EventName = "OnDuty - Apply";
                             }
-                            else if (Status == "Forwarded")
+                            else if (strSmsStatus == "Forwarded")
                             {
                                 EventName = "OnDuty - Forward";
                             }
-                            else if (Status == "Approved")
+                            else if (strSmsStatus == "Approved")
                             {
                                 EventName = "OnDuty - Approved";
                             }
-                            else if (Status == "Rejected")
+                            else if (strSmsStatus == "Rejected")
                             {
                                 EventName = "OnDuty - Rejected";
                             }
