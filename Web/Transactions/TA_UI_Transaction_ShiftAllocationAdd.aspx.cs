@@ -73,7 +73,10 @@ public partial class Transactions_TA_UI_Transaction_ShiftAllocationAdd : Base.Ba
         site.SiteMapProvider = Convert.ToString(Session["SiteMapProvider"]);
 
         LoadStrings(ci);
-        fillLocation();
+        if (!Page.IsPostBack)
+        {
+            fillLocation();
+        }
         gintUserId = Convert.ToInt32(Session["EmpAutoID"]);
         Hidden1.Value = Convert.ToString(Session["IDateFormat"]);
 
@@ -1199,6 +1202,8 @@ public partial class Transactions_TA_UI_Transaction_ShiftAllocationAdd : Base.Ba
         {
 
             Message(ex.ToString());
+            gstrIsValid = "F";
+            return;
         }
 
         {
