@@ -188,9 +188,9 @@ public class Transactions_PopUpOnDutyEntryApproval : Base.BasePage
                 EndMonth = dsYearSetting.Tables[0].Rows[0]["EndMonth"].ToString();
                 EndYear = dsYearSetting.Tables[0].Rows[0]["EndYear"].ToString();
                 vmonthValue = MonthValue(EndMonth);
-                // Day 31 is used for every end month, so with an end month such as June the result
-                // is "6/31/2024", which is not a real date.
-                endDate = vmonthValue + "/31/" + EndYear;
+                // The last day of the end month is used, so with an end month such as June the
+                // result is "6/30/2024".
+                endDate = vmonthValue + "/" + (vmonthValue > 0 ? DateTime.DaysInMonth(Convert.ToInt32(EndYear), vmonthValue) : 31) + "/" + EndYear;
 
                 // A LevelId of "0" is passed on as null.
                 if (LevelId == "0") { LevelId = null; }
@@ -438,6 +438,7 @@ public class Transactions_PopUpOnDutyEntryApproval : Base.BasePage
             // other grid pages are kept.
             dtGridData.DefaultView.RowFilter = "SelectedRecords=1";
             dtGridDataView = dtGridData.DefaultView.ToTable();
+            dtGridData.DefaultView.RowFilter = string.Empty;
             if (dtGridDataView.Rows.Count > 0)
             {
                 CheckGrid = true;
