@@ -92,6 +92,7 @@ public partial class Transactions_TA_UI_Transactions_OnDutyAdd : Base.BasePage, 
             // is the shift id used for SelectShiftById.
             CheckShiftExchange = objShiftExchange.SelectShiftId(EmployeeId, dt.Year.ToString(), dt.Month.ToString(), dt.Day.ToString());
             AdditionalWO = 0;
+            SkipWeeklyOff = 0;
             // An additional weekly off overrides whatever shift was found, so that day is treated
             // as a weekly off (-1) from here on.
             AdditionalWO = CheckAdditionalWeekOff(dt, EmployeeId);
@@ -149,8 +150,8 @@ public partial class Transactions_TA_UI_Transactions_OnDutyAdd : Base.BasePage, 
                     else
                     {
                         // With weekly offs excluded, the whole day is skipped, so daysCount is not
-                        // increased. SkipWeeklyOff is never reset on this path, so it stays 1 for
-                        // the rest of the range.
+                        // increased. SkipWeeklyOff is reset at the start of each day, so it does
+                        // not carry over to the next day.
                         SkipWeeklyOff = 1;
                         continue;
                     }
@@ -654,9 +655,8 @@ public partial class Transactions_TA_UI_Transactions_OnDutyAdd : Base.BasePage, 
                     }
                 }
             }
-            // Once a weekly off has been skipped with weekly offs excluded, every later day is
-            // treated as -1 as well. Those days then pass through the holiday-only branch and
-            // record no entries.
+            // A day still flagged as a skipped weekly off is treated as -1. Such a day then
+            // passes through the holiday-only branch and records no entries.
             if (SkipWeeklyOff == 1)
             {
                 CheckShiftExchange = -1;
@@ -753,9 +753,9 @@ public partial class Transactions_TA_UI_Transactions_OnDutyAdd : Base.BasePage, 
                                         }
                                         else
                                         {
-                                            // This is not a night shift, yet this first-day branch
-                                            // still checks both AM times against the next day.
-                                            CheckShiftExchange = objManualEntry.CheckManualODEntry(EmployeeId, dt.AddDays(1).ToShortDateString(), txt_ShiftIn.Text, dt.AddDays(1).ToShortDateString(), txt_ShiftOut.Text);
+                                            // This is not a night shift, so this first-day branch
+                                            // checks both AM times against the first day.
+                                            CheckShiftExchange = objManualEntry.CheckManualODEntry(EmployeeId, dt.ToShortDateString(), txt_ShiftIn.Text, dt.ToShortDateString(), txt_ShiftOut.Text);
                                         }
                                     }
                                     else
