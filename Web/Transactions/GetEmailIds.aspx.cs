@@ -141,7 +141,8 @@ public partial class Transactions_GetEmailIds : Base.BasePage
         string strActiveLang = Convert.ToString(Session["Session_ActiveLanguage"]);
         rm = new System.Resources.ResourceManager(strActiveLang, System.Reflection.Assembly.Load("App_GlobalResources"));
         System.Globalization.CultureInfo ci = System.Threading.Thread.CurrentThread.CurrentCulture;
-        Tran_htmlGetEmail.Attributes.Add("dir", rm.GetString("Direction", ci));
+        if (strActiveLang != string.Empty)
+            Tran_htmlGetEmail.Attributes.Add("dir", rm.GetString("Direction", ci));
         if (strActiveLang == "Resources.Resource_AR")
         {
             stylebootstrap.Href = "../bootstrap/css/bootstrap-rtl.min.css";
@@ -545,6 +546,16 @@ public partial class Transactions_GetEmailIds : Base.BasePage
         }
     }
 
+    private static bool ContainsAddress(string strList, string strAddress)
+    {
+        foreach (string str in strList.Split(';'))
+        {
+            if (str.Trim() == strAddress)
+                return true;
+        }
+        return false;
+    }
+
     private void LoadStrings(System.Globalization.CultureInfo ci)
     {
         lblEmployeeName.Text = rm.GetString("email_EmployeeName", ci);
@@ -604,9 +615,8 @@ public partial class Transactions_GetEmailIds : Base.BasePage
                         strResult = emailId;
                     else
                     {
-                        // Contains is a substring test, so an address that is part of one already
-                        // in the box is skipped.
-                        if (!strResult.Contains(emailId))
+                        // An address already listed in the box is skipped.
+                        if (!ContainsAddress(strResult, emailId))
                             strResult = strResult + ";" + emailId;
                     }
                 }
@@ -635,7 +645,7 @@ public partial class Transactions_GetEmailIds : Base.BasePage
                                     strResult = emailId;
                                 else
                                 {
-                                    if (!strResult.Contains(emailId))
+                                    if (!ContainsAddress(strResult, emailId))
                                         strResult = strResult + ";" + emailId;
                                 }
                             }
@@ -661,7 +671,7 @@ public partial class Transactions_GetEmailIds : Base.BasePage
                                 strResult = emailId;
                             else
                             {
-                                if (!strResult.Contains(emailId))
+                                if (!ContainsAddress(strResult, emailId))
                                     strResult = strResult + ";" + emailId;
                             }
                         }
