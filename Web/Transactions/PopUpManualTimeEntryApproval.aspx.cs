@@ -217,9 +217,9 @@ public class Transactions_PopUpManualTimeEntryApproval : Base.BasePage, System.W
             EndMonth = dsYearSetting.Tables[0].Rows[0]["EndMonth"].ToString();
             EndYear = dsYearSetting.Tables[0].Rows[0]["EndYear"].ToString();
             vmonthValue = MonthValue(EndMonth);
-            // The end day is always 31, whatever the month. For example, March 2025 gives
+            // The end day is the last day of the end month. For example, March 2025 gives
             // "3/31/2025".
-            endDate = vmonthValue + "/31/" + EndYear;
+            endDate = vmonthValue + "/" + (vmonthValue >= 1 && vmonthValue <= 12 ? DateTime.DaysInMonth(Convert.ToInt32(EndYear), vmonthValue) : 31) + "/" + EndYear;
 
             if (LevelId == "0")
             {
@@ -506,10 +506,11 @@ public class Transactions_PopUpManualTimeEntryApproval : Base.BasePage, System.W
         {
             System.Data.DataTable dtSelect = new System.Data.DataTable();
 
-            // This filter stays on the session table's DefaultView after the call.
+            // This filter is cleared from the session table's DefaultView once the selection is copied.
             // grv_Check_CheckedChanged sets its own filter and then clears it.
             Dt.DefaultView.RowFilter = "SelectedRecords=1";
             dtSelect = Dt.DefaultView.ToTable();
+            Dt.DefaultView.RowFilter = string.Empty;
 
             if (dtSelect.Rows.Count > 0)
             {
@@ -637,11 +638,11 @@ public class Transactions_PopUpManualTimeEntryApproval : Base.BasePage, System.W
                 if (lblInEntry.Text != string.Empty && lblInEntry.Text != null)
                 {
                     // This expects "date time AM/PM" text split on single spaces, e.g. "5/3/2024
-                    // 9:15:00 AM". With exactly three parts, split[3] is out of range.
+                    // 9:15:00 AM". The last two parts are read as the time and AM/PM.
                     string[] split = lblInEntry.Text.Split(" ".ToCharArray());
                     if (split.Length > 2)
                     {
-                        string SubString = split[2].ToString() + " " + split[3].ToString();
+                        string SubString = split[split.Length - 2].ToString() + " " + split[split.Length - 1].ToString();
                         lblInEntry.Text = Convert.ToDateTime(split[0]).ToString(Session["MDateFormat"].ToString()) + " " + Convert.ToDateTime(SubString).ToString(DateFormat); ;
                     }
                 }
@@ -655,7 +656,7 @@ public class Transactions_PopUpManualTimeEntryApproval : Base.BasePage, System.W
                     string[] split = lblOutEntry.Text.Split(" ".ToCharArray());
                     if (split.Length > 2)
                     {
-                        string SubString = split[2].ToString() + " " + split[3].ToString();
+                        string SubString = split[split.Length - 2].ToString() + " " + split[split.Length - 1].ToString();
                         lblOutEntry.Text = Convert.ToDateTime(split[0]).ToString(Session["MDateFormat"].ToString()) + " " + Convert.ToDateTime(SubString).ToString(DateFormat); ;
                     }
                 }
