@@ -295,6 +295,7 @@ public class Transactions_TA_UI_Transaction_RequisitionApproval : Base.BasePage,
             dtApprovals = objManualEntryEventData.ShiftRequisitionApprovalGet(Convert.ToInt32(Session["EmpAutoId"]), LevelID, Status, EmployeeID, EmployeeName, Convert.ToInt32(EmployeeCategory), Convert.ToInt32(EmployeeType), From_Date, To_Date, Convert.ToString(Session["UserGroupName"]), (int)Convert.ToInt16(Session["parentLevelId"]));
             recordCount = dtApprovals.Rows.Count;
         } else {
+            dtApprovals = objManualEntryEventData.ShiftRequisitionApprovalGet(Convert.ToInt32(Session["EmpAutoId"]), LevelID, Status, EmployeeID, EmployeeName, Convert.ToInt32(EmployeeCategory), Convert.ToInt32(EmployeeType), From_Date, To_Date, Convert.ToString(Session["UserGroupName"]), (int)Convert.ToInt16(Session["parentLevelId"]));
             recordCount = dtApprovals.Rows.Count;
         }
         return recordCount;
