@@ -299,12 +299,13 @@ public partial class Transactions_TA_UI_Transaction_DataReprocessing : Base.Base
         catch (Exception ex)
         {
             // The exception text is written straight into the response and is not rethrown. The
-            // caller still goes on to show the success alert.
+            // flag tells the caller not to show the success alert.
             Response.Write(ex.ToString());
+            gstrIsValid = "F";
+            return;
         }
 
-        // This runs after the try/catch, so the user's selection is cleared whether reprocessing
-        // succeeded or failed.
+        // This runs only when reprocessing succeeded, so the user's selection is kept on failure.
         objShiftAllocation.DeleteEmpShiftDetails(gintUserId);
         Session["EmpDetails"] = null;
     }
@@ -366,6 +367,11 @@ public partial class Transactions_TA_UI_Transaction_DataReprocessing : Base.Base
             return;
         }
 
+        if (!Page.IsValid)
+        {
+            return;
+        }
+
         gstrDateFormat = Convert.ToString(Session["MDateFormat"]);
 
         strStartDate = objcls_Common.DateConvertion(gstrDateFormat, txt_StartDate.Text);
@@ -392,6 +398,11 @@ public partial class Transactions_TA_UI_Transaction_DataReprocessing : Base.Base
         dtEmpDetails = ds.Tables[0];
 
         ShiftAllocation(dtmtStartDate, dtmToDate);
+
+        if (gstrIsValid == "F")
+        {
+            return;
+        }
 
         // After the success alert, location.replace reloads the page without adding a history
         // entry. On that fresh load the selection is cleared again, because the popup flag is not
