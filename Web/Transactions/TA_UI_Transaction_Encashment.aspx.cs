@@ -123,7 +123,7 @@ public partial class Transactions_TA_UI_Transaction_Encashment : Base.BasePage
         txtSwipeCard.Text = string.Empty;
         // Going back to page 0 avoids keeping a page index past the end of a shorter result.
         grv_EncashmentApplication.PageIndex = 0;
-        grv_EncashmentApplication.DataSourceID = ObjectDataSource2.ID;
+        grv_EncashmentApplication.DataSourceID = Convert.ToString(ViewState["GroupName"]) == "SuperAdmin" ? ObjectDataSource2.ID : ObjectDataSource1.ID;
     }
 
     protected void btn_Search_Click(object sender, EventArgs e)
