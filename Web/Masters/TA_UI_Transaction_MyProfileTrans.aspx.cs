@@ -92,7 +92,7 @@ public partial class Masters_TA_UI_Transaction_MyProfileTrans : Base.BasePage
 
 
                 //Get Reporting To and Leave Sanction Authority list
-                ds_ReportingToSanctionAuthorityList = objLeaveApplicationEventData.GetReportingToSanctionAuthorityforID(Convert.ToInt32(Session["EmpAutoId"]));
+                ds_ReportingToSanctionAuthorityList = objLeaveApplicationEventData.GetReportingToSanctionAuthorityforID(intEmpid);
 
 
                 if (Status != "Approved" && Status != "Rejected")
@@ -215,6 +215,35 @@ public partial class Masters_TA_UI_Transaction_MyProfileTrans : Base.BasePage
 
             Remarks = txt_Remark.Text;
 
+            // Confirm the viewer may sanction the requested employee's profile
+            String strViewerId = Convert.ToString(Session["EmpAutoId"]);
+            Boolean isSuperAdmin = Convert.ToString(Session["UserGroupName"]) == "SuperAdmin";
+            if (!isSuperAdmin)
+            {
+                DataSet dsAuthority = objLeaveApplicationEventData.GetReportingToSanctionAuthorityforID(intEmpid);
+                if (dsAuthority == null || dsAuthority.Tables.Count == 0 || dsAuthority.Tables[0].Rows.Count == 0)
+                {
+                    return;
+                }
+                String strReportingTo = Convert.ToString(dsAuthority.Tables[0].Rows[0]["Reporting_To"]);
+                String strSancAuthority = Convert.ToString(dsAuthority.Tables[0].Rows[0]["Leave_Sanc_Authority"]);
+                if (strViewerId != strReportingTo && strViewerId != strSancAuthority)
+                {
+                    return;
+                }
+                if (Status == "Approved" && strViewerId != strSancAuthority)
+                {
+                    return;
+                }
+            }
+            DataSet dsProfile = objEmployee.GetEmployeeDetailsbyId(intEmpid);
+            if (dsProfile == null || dsProfile.Tables.Count == 0 || dsProfile.Tables[0].Rows.Count == 0
+                || Convert.ToString(dsProfile.Tables[0].Rows[0]["myprofileID"]) == string.Empty
+                || Convert.ToString(dsProfile.Tables[0].Rows[0]["myprofileID"]) != hdnMyProfileID.Value)
+            {
+                return;
+            }
+
             DataSet ds1 = new DataSet();
             Hashtable htUpdateLeaveApplicationStatus = new Hashtable();
             if (Status == "Rejected")
@@ -325,6 +354,7 @@ public partial class Masters_TA_UI_Transaction_MyProfileTrans : Base.BasePage
         try
         {
             ds_Empdetails = new DataSet();
+            Session.Remove("Path");
             ds_Empdetails = objEmployee.GetEmployeeDetailsbyId(Empid);
 
             if (ds_Empdetails != null)
@@ -664,7 +694,7 @@ public partial class Masters_TA_UI_Transaction_MyProfileTrans : Base.BasePage
     protected void btnDowload_Proof_Click(object sender, EventArgs e)
     {
 
-        String path = Session["Path"].ToString();
+        String path = Convert.ToString(Session["Path"]);
         Download_MedicalCertificate(path);
 
 
