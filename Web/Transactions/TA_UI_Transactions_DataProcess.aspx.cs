@@ -344,7 +344,7 @@ public partial class Transactions_TA_UI_Transactions_DataProcess : Base.BasePage
                                 string strCurrentDate = CurrentDate.ToShortDateString();
                                 if (dt1_1.Rows.Count > 0)
                                 {
-                                    string CheckString1_1 = "Employee_Code_Id = '" + dr["Employee_ID"] + "' And Date='" + dt1.Rows[i]["Date"] + "'";
+                                    string CheckString1_1 = "Employee_Code_Id = '" + dr["SwipeCardNo"] + "' And Date='" + dt1.Rows[i]["Date"] + "'";
                                     dv = new DataView(dt1_1, CheckString1_1, "", DataViewRowState.CurrentRows);
                                 }
 
@@ -353,7 +353,7 @@ public partial class Transactions_TA_UI_Transactions_DataProcess : Base.BasePage
                                     string strSql = "Insert Into TA_Tbl_ProcessedData (Employee_Code_Id, [Date], Shift_Id, InTime, OutTime, HrsWork, HrsOT, NormOT, OffOT, HolOT, EarlyOut, LateIn, LeaveType, WorkHrs, HrsLess,HrsExtra)";
                                     strSql = strSql + "Values(@EmployeeCodeId,@Date,1,'0','0','0','0','0','0','0','0','0','A','0','0','0')";
                                     sqlComm = new SqlCommand(strSql, sqlConn);
-                                    sqlComm.Parameters.AddWithValue("@EmployeeCodeId", Convert.ToString(dr["Employee_Id"]));
+                                    sqlComm.Parameters.AddWithValue("@EmployeeCodeId", Convert.ToString(dr["SwipeCardNo"]));
                                     sqlComm.Parameters.AddWithValue("@Date", DateTime.Parse(dt1.Rows[i]["Date"].ToString()).ToShortDateString());
                                     sqlComm.ExecuteNonQuery();
                                 }
@@ -377,6 +377,13 @@ public partial class Transactions_TA_UI_Transactions_DataProcess : Base.BasePage
         catch (Exception ex)
         {
             Response.Write(ex.ToString());
+        }
+        finally
+        {
+            if (sqlConn.State == ConnectionState.Open)
+            {
+                sqlConn.Close();
+            }
         }
     }
 }
