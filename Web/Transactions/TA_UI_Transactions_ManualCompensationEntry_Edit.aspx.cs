@@ -124,9 +124,9 @@ public partial class Transactions_TA_UI_Transactions_ManualCompensationEntry_Edi
                 RegisterStartupScript("setScript", strMessage);
             }
         }
-        catch (Exception ex)
+        catch (Exception)
         {
-            Response.Write(ex.ToString());
+            e.IsValid = false;
         }
     }
     private void LoadStrings(CultureInfo ci)
@@ -155,9 +155,9 @@ public partial class Transactions_TA_UI_Transactions_ManualCompensationEntry_Edi
             strFromDateTime = objClassCommon.DateTimeConvertion(gstrDateFormat, txtFromDate.Text, "D");
             DateTime.Parse(strFromDateTime);
         }
-        catch (Exception ex)
+        catch (Exception)
         {
-            Response.Write(ex.ToString());
+            e.IsValid = false;
         }
     }
 
