@@ -551,7 +551,10 @@ public partial class Transactions_TA_UI_Transactions_MonthClosureView : Base.Bas
                         return;
                     }
                 }
-                catch { }
+                catch (Exception ex)
+                {
+                    Message(ex.Message);
+                }
 
             }
             else if (dtbl.Rows.Count > 0) {
