@@ -44,7 +44,7 @@ public partial class Transactions_TA_UI_Transactions_PermissionSanctionView_Angl
         {
             objcls_Common.menu("PermissionTransaction", "261");
         }
-        if (Session["LevelId"] == string.Empty || Session["LevelId"] == null)
+        if (Session["LevelId"] == string.Empty || Session["LevelId"] == null || !string.IsNullOrEmpty(Request.QueryString["LevelId"]))
         {
             LevelId = Request.QueryString["LevelId"].ToString();
             LevelId = rptcommon.getNodes(Convert.ToInt16(LevelId), Convert.ToString(Session["LevelRights"]));
@@ -170,12 +170,12 @@ public partial class Transactions_TA_UI_Transactions_PermissionSanctionView_Angl
             StartYear = dsYearSetting.Tables[0].Rows[0]["StartYear"].ToString();
             vmonthValue = MonthValue(StartMonth);
 
-            startDate = vmonthValue.ToString() + "/1/" + StartYear;
+            startDate = new DateTime(Convert.ToInt32(StartYear), vmonthValue, 1).ToShortDateString();
 
             EndMonth = dsYearSetting.Tables[0].Rows[0]["EndMonth"].ToString();
             EndYear = dsYearSetting.Tables[0].Rows[0]["EndYear"].ToString();
             vmonthValue = MonthValue(EndMonth);
-            endDate = vmonthValue.ToString() + "/31/" + EndYear;
+            endDate = new DateTime(Convert.ToInt32(EndYear), vmonthValue, DateTime.DaysInMonth(Convert.ToInt32(EndYear), vmonthValue)).ToShortDateString();
 
             if (Convert.ToString(Session["isDashBoard"]) != "Yes" && LevelId == "0")
             {
