@@ -395,8 +395,9 @@ public partial class Transactions_TA_UI_Transactions_ShiftReAllocation : Base.Ba
         // The selection lives in the session table, not the grid. Only rows whose SelectedRecords
         // is 1 take part.
         EmployeeDetails = (DataTable)Session["EmployeeDetails"];
-        EmployeeDetails.DefaultView.RowFilter = "SelectedRecords=1";
-        EmployeeDetails = EmployeeDetails.DefaultView.ToTable();
+        DataView selectedView = new DataView(EmployeeDetails);
+        selectedView.RowFilter = "SelectedRecords=1";
+        EmployeeDetails = selectedView.ToTable();
 
         if (EmployeeDetails.Rows.Count == 0)
         {
