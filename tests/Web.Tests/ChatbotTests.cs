@@ -117,4 +117,19 @@ public class ChatbotTests
         }
         finally { Db.Execute("DELETE FROM TA_Tbl_LevelRights WHERE GroupId = 2 AND LevelId = 7200"); }
     }
+
+    [PageFact("ChatBot/ChatBotService.aspx")]
+    public void C01_A_count_is_not_read_off_the_cached_list_and_the_leave_bot_counts_both_end_days()
+    {
+        using var site = SignIn();
+        site.Get(Page);
+        // Data/72_chatbot.sql caches the list "Who were late on 10 December 2025?"; this asks how many.
+        // The count, without the list's rows.
+        Assert.Matches("^(?s)(?!.*CB01).*1 employee", Call(site, "HandleChat", new { message = "How many were late on 10 December 2025?" }));
+
+        site.Get("ChatBot/ChatBotService.aspx");
+        var said = new[] { "hi", "leave", "1", "2025-04-25", "2025-04-27" }.Select(m => JsonDocument.Parse(site.PageMethod(
+            "ChatBot/ChatBotService.aspx/HandleChat", JsonSerializer.Serialize(new { message = m }))).RootElement.GetProperty("d").GetString()).ToList();
+        Assert.Contains("(3 days)", said[^1]);
+    }
 }
