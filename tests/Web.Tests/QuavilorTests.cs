@@ -60,4 +60,17 @@ public class QuavilorTests
         Assert.EndsWith("/" + Page, site.Url);
         Assert.Contains("There is no record.", AlertTexts(html));
     }
+
+    [PageFact(Page)]
+    public void D01_Quavilor_daily_deviation_export_holds_the_to_date_s_rows_as_its_chart()
+    {
+        using var site = new SiteClient();
+        site.Get("Index.aspx");
+        site.PostBack("Index.aspx", "btn_Enter", new Dictionary<string, string> { ["txt_UserName"] = "QUAV00", ["txt_Password"] = "emp@1001" });
+        site.Get(Page);
+        site.PostBack(Page, Body + "btnDailyDeviationExport", new Dictionary<string, string>
+            { [Body + "txtFromdate1"] = "01/06/2020", [Body + "txtFromdate2"] = "01/07/2020" });
+        using var zip = new System.IO.Compression.ZipArchive(new MemoryStream(site.Response.Content.ReadAsByteArrayAsync().Result));
+        Assert.Contains("05:00", string.Concat(zip.Entries.Select(z => new StreamReader(z.Open()).ReadToEnd())));
+    }
 }
