@@ -213,6 +213,8 @@ public partial class Reports_TA_UI_PayRoll_Report : BasePage
             Response.BinaryWrite(memoryStream.GetBuffer());
             // CompleteRequest skips the rest of the page pipeline so that page markup is not
             // appended after the workbook bytes.
+            Response.Flush();
+            Response.SuppressContent = true;
             HttpContext.Current.ApplicationInstance.CompleteRequest();
         }
     }
