@@ -684,6 +684,8 @@ public partial class Reports_TA_UI_Report_GeneralMonthlyAttendance : Base.BasePa
             Response.BinaryWrite(output.GetBuffer());
             // CompleteRequest skips the rest of the pipeline so no page markup is added after the
             // file bytes. Unlike Response.End, it does not throw ThreadAbortException.
+            Response.Flush();
+            Response.SuppressContent = true;
             HttpContext.Current.ApplicationInstance.CompleteRequest();
         }
     }
