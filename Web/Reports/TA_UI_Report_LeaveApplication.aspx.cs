@@ -1412,6 +1412,8 @@ public partial class Reports_TA_UI_Report_LeaveApplication : Base.BasePage
             Response.AddHeader("Content-Disposition", string.Format("attachment;filename={0}", attachment));
             Response.Clear();
             Response.BinaryWrite(ms.GetBuffer());
+            Response.Flush();
+            Response.SuppressContent = true;
             HttpContext.Current.ApplicationInstance.CompleteRequest();
         }
 
