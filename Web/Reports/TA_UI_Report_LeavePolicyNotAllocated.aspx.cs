@@ -411,6 +411,8 @@ public partial class Reports_TA_UI_Report_LeavePolicyNotAllocated : Base.BasePag
             Response.AddHeader("Content-Disposition", string.Format("attachment;filename={0}", saveAsFileName));
             Response.Clear();
             Response.BinaryWrite(exportData.GetBuffer());
+            Response.Flush();
+            Response.SuppressContent = true;
             HttpContext.Current.ApplicationInstance.CompleteRequest();
         }
     }
