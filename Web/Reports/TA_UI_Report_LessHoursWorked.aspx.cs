@@ -1038,6 +1038,8 @@ public partial class Reports_TA_UI_Report_LessHoursWorked : Base.BasePage,System
             Response.AddHeader("Content-Disposition", string.Format("attachment;filename={0}", strFileName));
             Response.Clear();
             Response.BinaryWrite(file.GetBuffer());
+            Response.Flush();
+            Response.SuppressContent = true;
             HttpContext.Current.ApplicationInstance.CompleteRequest();
         }
         finally
