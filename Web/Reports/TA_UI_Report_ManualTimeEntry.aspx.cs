@@ -780,6 +780,8 @@ public partial class Reports_TA_UI_Report_ManualTimeEntry : Base.BasePage
             Response.AddHeader("Content-Disposition", string.Format("attachment;filename={0}", strfilename));
             Response.Clear();
             Response.BinaryWrite(output.GetBuffer());
+            Response.Flush();
+            Response.SuppressContent = true;
             HttpContext.Current.ApplicationInstance.CompleteRequest();
         }
         #endregion
