@@ -1529,6 +1529,8 @@ public partial class Reports_TA_UI_Report_MovementsEntry : Base.BasePage
             Response.AddHeader("Content-Disposition", string.Format("attachment;filename={0}", saveAsFileName));
             Response.Clear();
             Response.BinaryWrite(exportData.GetBuffer());
+            Response.Flush();
+            Response.SuppressContent = true;
             HttpContext.Current.ApplicationInstance.CompleteRequest();
         }
 
