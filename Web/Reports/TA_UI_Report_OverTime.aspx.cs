@@ -1168,6 +1168,8 @@ public partial class Reports_TA_UI_Report_OverTime : Base.BasePage
                 // CompleteRequest is used instead of Response.End. It skips the rest of the
                 // pipeline without throwing ThreadAbortException, so the catch in btn_Export_Click
                 // does not show that as an error.
+                Response.Flush();
+                Response.SuppressContent = true;
                 System.Web.HttpContext.Current.ApplicationInstance.CompleteRequest();
             }
             finally
