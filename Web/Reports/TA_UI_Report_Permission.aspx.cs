@@ -728,6 +728,8 @@ public partial class Reports_TA_UI_Report_Permission : Base.BasePage
             Response.BinaryWrite(ms.GetBuffer());
             // CompleteRequest skips the rest of the pipeline, so no page HTML is rendered after
             // the file.
+            Response.Flush();
+            Response.SuppressContent = true;
             HttpContext.Current.ApplicationInstance.CompleteRequest();
         }
         finally
