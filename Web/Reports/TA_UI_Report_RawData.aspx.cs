@@ -745,6 +745,8 @@ public partial class Reports_TA_UI_Report_RawData : Base.BasePage
                 Response.BinaryWrite(exportData.GetBuffer());
                 // CompleteRequest ends the request after the workbook bytes, so the page markup is
                 // not appended to the download.
+                Response.Flush();
+                Response.SuppressContent = true;
                 HttpContext.Current.ApplicationInstance.CompleteRequest();
 
             }
