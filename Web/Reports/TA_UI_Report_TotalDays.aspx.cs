@@ -487,6 +487,8 @@ public partial class Reports_TA_UI_Report_TotalDays : Base.BasePage
 
                 Response.Clear();
                 Response.BinaryWrite(output.GetBuffer());
+                Response.Flush();
+                Response.SuppressContent = true;
                 HttpContext.Current.ApplicationInstance.CompleteRequest();
             }
             finally { if (output != null) { output.Dispose(); } }
