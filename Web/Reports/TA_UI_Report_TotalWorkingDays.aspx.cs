@@ -768,6 +768,8 @@ public partial class Reports_TA_UI_Report_TotalWorkingDays : Base.BasePage, Syst
             Response.AddHeader("Content-Disposition", string.Format("attachment;filename={0}", saveAsFileName));
             Response.Clear();
             Response.BinaryWrite(exportData.GetBuffer());
+            Response.Flush();
+            Response.SuppressContent = true;
             System.Web.HttpContext.Current.ApplicationInstance.CompleteRequest();
         }
     }
