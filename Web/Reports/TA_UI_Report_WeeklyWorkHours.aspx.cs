@@ -1139,6 +1139,8 @@ namespace ASP {
                 this.Response.BinaryWrite(output.ToArray());
                 // Skips the remaining pipeline events without the thread abort that Response.End
                 // raises.
+                this.Response.Flush();
+                this.Response.SuppressContent = true;
                 System.Web.HttpContext.Current.ApplicationInstance.CompleteRequest();
             }
             finally {
