@@ -91,6 +91,7 @@ public class R003Tests
             Run(site, Raw, "btn_Export", With(("rblReportType", type), ("rblProcessType", "0"), ("ddlDeviceIds", "All")));
             Assert.Equal("application/vnd.ms-excel", site.Response.Content.Headers.ContentType?.MediaType);
             Assert.Matches("R3 Gate(.|\n)*Processed(.|\n)*R3 Canteen(.|\n)*Not Processed", System.Text.Encoding.Latin1.GetString(site.Response.Content.ReadAsByteArrayAsync().Result));
+            Assert.DoesNotContain("</html>", System.Text.Encoding.Latin1.GetString(site.Response.Content.ReadAsByteArrayAsync().Result));   // no page markup after the file
         }
         var page = Run(site, Raw, "btn_View", With(("txtToDate", "")));
         Assert.Contains("Please select To Date", page);
@@ -100,9 +101,11 @@ public class R003Tests
         const string Canteen = "Reports/TA_UI_Report_CanteenReport.aspx";
         page = Run(site, Canteen, "btn_View", With(("ddlShift", "0"), ("ddlOccasionTypes", "0"), ("rbReportType", "0")));
         Assert.Contains("ReportName=CanteenReport", page);
+        Assert.Contains("12:47", OpenViewer(site, page));   // the first report type: the detailed swipes
         Run(site, Canteen, "btn_Export", With(("ddlShift", "0"), ("ddlOccasionTypes", "0"), ("rbReportType", "0")));
         Assert.EndsWith("/Reports/Excel_Export.aspx", site.Url);
         var sheet = Xlsx(site);
+        Assert.Contains("12:47", sheet);   // the first report type exports the detailed swipes too
         // The occasion summary: per day and occasion
         // the employees and swipes, the void lunch and the March one left out.
         Assert.Matches("(?s)>03/02/2025<.*>Lunch<.*>2<.*>04/02/2025<.*>Dinner<", sheet);
@@ -285,6 +288,8 @@ public class R003Tests
         // The payroll export report loads the period's muster (its code shows no grid rows).
         Run(site, "Reports/TA_UI_PayRoll_Report.aspx", "lnkbtnGrid", With(("txtFromDate", "02/03/2025"), ("txtToDate", "02/09/2025")));
         Assert.EndsWith("/Reports/TA_UI_PayRoll_Report.aspx", site.Url);
+        Run(site, "Reports/TA_UI_PayRoll_Report.aspx", "btn_Export", With(("txtFromDate", "02/03/2025"), ("txtToDate", "02/09/2025")));
+        Assert.Equal("application/vnd.ms-excel", site.Response.Content.Headers.ContentType?.MediaType);
         }
         finally { Db.Execute("DELETE FROM TA_Tbl_LoanDetails WHERE Loan_Description = 'r3 loan'"); }
     }
