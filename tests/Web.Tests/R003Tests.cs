@@ -116,6 +116,11 @@ public class R003Tests
         // In/out report: hands the filters on to its grid.
         Run(site, "Reports/TA_UI_Report_InOut.aspx", "btn_View", With(("ddlShift", "0")));
         Assert.Contains("TA_UI_Report_InOut_Grid.aspx?dtFrom=02/01/2025&dtTo=02/28/2025&empid=R30&shft=0", site.Response.RequestMessage!.RequestUri!.PathAndQuery);
+        // Modifying a saved schedule: its filters (as btnSave writes them) fill the boxes again.
+        site.Get("Reports/TA_UI_Report_InOut.aspx?ScheduleId=1");
+        page = site.PostBack("Reports/TA_UI_Report_InOut.aspx?ScheduleId=1", Body + "IDTest1", new Dictionary<string, string> { [Body + "hdnReportFilters"] =
+            "@fromDate1= Duration_From ,@ToDate1= Duration_To ,@empId=R301,@EmployeeName=Rita%Thorne,@LevelID=0,@EmployeeCategory=0,@EmployeeType=0,@UserGroupName=Admin,@GradeLevel=,@EmpSwipeCard=,@ParentId=0,@DesignationID=0,@Gender=Both,@EmpAutoId=" });
+        Assert.Contains("value=\"Rita Thorne\"", page);
     }
 
     [PageFact("Reports/TA_UI_Report_TotalDays.aspx")]
