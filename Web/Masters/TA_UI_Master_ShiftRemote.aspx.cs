@@ -109,7 +109,7 @@ public partial class Masters_TA_UI_Master_ShiftRemote : Base.BasePage
             // Convert.ToInt16, so an id above 32767 throws.
             for (int i = 0; i < ds_Shift.Tables[0].Rows.Count; i++)
             {
-                strbuild.Append("<option value=" + Convert.ToInt16(ds_Shift.Tables[0].Rows[i]["Shift_Id"]) + ">" + Convert.ToString(ds_Shift.Tables[0].Rows[i]["Shift_Name"]) + "</option> ");
+                strbuild.Append("<option value=" + Convert.ToInt16(ds_Shift.Tables[0].Rows[i]["Shift_Id"]) + ">" + HttpUtility.HtmlEncode(Convert.ToString(ds_Shift.Tables[0].Rows[i]["Shift_Name"])) + "</option> ");
             }
             strbuild.Append("</select></td>");
             strbuild.Append("</tr>");
@@ -140,7 +140,7 @@ public partial class Masters_TA_UI_Master_ShiftRemote : Base.BasePage
                 strbuild.Append("<td> <select id='" + ddl_name + "' name='" + ddl_name + "' class='dlist'>");
                 for (int i = 0; i < ds_Shift.Tables[0].Rows.Count; i++)
                 {
-                    strbuild.Append("<option value=" + Convert.ToInt16(ds_Shift.Tables[0].Rows[i]["Shift_Id"]) + ">" + Convert.ToString(ds_Shift.Tables[0].Rows[i]["Shift_Name"]) + "</option> ");
+                    strbuild.Append("<option value=" + Convert.ToInt16(ds_Shift.Tables[0].Rows[i]["Shift_Id"]) + ">" + HttpUtility.HtmlEncode(Convert.ToString(ds_Shift.Tables[0].Rows[i]["Shift_Name"])) + "</option> ");
                 }
                 strbuild.Append("</select> </td>");
             }
@@ -174,7 +174,7 @@ public partial class Masters_TA_UI_Master_ShiftRemote : Base.BasePage
                 strbuild.Append("<td> <select id='" + ddl_name + "' class='dlist'>");
                 for (int i = 0; i < ds_Shift.Tables[0].Rows.Count; i++)
                 {
-                    strbuild.Append("<option value=" + Convert.ToInt16(ds_Shift.Tables[0].Rows[i]["Shift_Id"]) + ">" + Convert.ToString(ds_Shift.Tables[0].Rows[i]["Shift_Name"]) + "</option> ");
+                    strbuild.Append("<option value=" + Convert.ToInt16(ds_Shift.Tables[0].Rows[i]["Shift_Id"]) + ">" + HttpUtility.HtmlEncode(Convert.ToString(ds_Shift.Tables[0].Rows[i]["Shift_Name"])) + "</option> ");
                 }
                 strbuild.Append("</select> </td>");
             }
