@@ -192,8 +192,8 @@ public class Error_Page_TA_Page_Template_Error : System.Web.UI.MasterPage
     #region -- Page Buttons --
 
     /// <summary>
-    /// Logs out only when the upper-cased employee id is still in the cache. Otherwise the session
-    /// is kept and the user is just sent to the login page.
+    /// Records the logout and removes the cache entry only when the upper-cased employee id is
+    /// still in the cache. The session is cleared either way before going to the login page.
     /// </summary>
     protected void lbtn_logout_Click(object sender, EventArgs e)
     {
@@ -206,8 +206,8 @@ public class Error_Page_TA_Page_Template_Error : System.Web.UI.MasterPage
             {
                 ObjEmployeeEventData.InsertUpdateLastLogout(empid);
                 HttpContext.Current.Cache.Remove(Session["EmployeeId"].ToString().ToUpper());
-                Session.Clear();
             }
+            Session.Clear();
         }
         HttpContext.Current.Response.Redirect("../Index.aspx");
     }
