@@ -249,6 +249,25 @@ public class M020Tests
         Assert.Equal(1L, Count("SELECT IsDeleted FROM TA_Tbl_City WHERE ID = $1", int.Parse(city)));
     }
 
+    [PageFact("Masters/TA_UI_Master_StateList.aspx")]
+    public void M08_State_with_a_city_is_not_deleted_from_the_list()
+    {
+        Db.Execute("DELETE FROM TA_Tbl_City WHERE Title = 'Town HC8'");
+        Db.Execute("DELETE FROM TA_Tbl_State WHERE Title = 'Shire HC8'");
+        Db.Execute("DELETE FROM TA_Tbl_Country WHERE Title = 'Land HC8'");
+        var country = Db.Scalar("INSERT INTO TA_Tbl_Country (Title) VALUES ('Land HC8') RETURNING ID");
+        var state = Convert.ToInt32(Db.Scalar("INSERT INTO TA_Tbl_State (Title, CountryId) VALUES ('Shire HC8', $1) RETURNING ID", country));
+        Db.Execute("INSERT INTO TA_Tbl_City (Title, StateId) VALUES ('Town HC8', $1)", state);
+        using var site = SignIn("M020A", "m020a@123");
+        foreach (var button in new[] { "btn_Delete", "btn_PermanentDelete" })
+        {
+            site.Get("Masters/TA_UI_Master_StateList.aspx");
+            site.PostBack("Masters/TA_UI_Master_StateList.aspx", null, new Dictionary<string, string>
+                { ["__EVENTTARGET"] = P + button, ["__EVENTARGUMENT"] = "", [P + "hdnSelectRow"] = state.ToString() });
+            Assert.Equal(1L, Count("SELECT count(*) FROM TA_Tbl_State WHERE ID = $1 AND IsDeleted = 0", state));
+        }
+    }
+
     [PageFact("Masters/TA_UI_Master_CountryView.aspx")]
     public void M08_SuperAdmin_restores_and_permanently_deletes_a_country()
     {
