@@ -109,10 +109,10 @@ public class O025bTests
         site.Get("Masters/FolderConfiguration.aspx");
         Assert.Equal("/var", site.Value(P + "txtApprovedAbsence"));
 
-        // A folder that is not there is saved all the same; its warning is the one shown.
+        // A folder that is not there is refused with its warning, and nothing is saved.
         site.PostBack("Masters/FolderConfiguration.aspx", P + "btn_Save", new Dictionary<string, string> { [P + "txtAttendancedata"] = "/no/such/folder" });
         Assert.Contains("Attendance Data is not available", Alerts(site.Text));
-        Assert.Equal("/no/such/folder", Db.Scalar("SELECT AttendanceData FROM TA_Tbl_FolderConfiguration"));
+        Assert.Equal(0L, Db.Scalar("SELECT count(*) FROM TA_Tbl_FolderConfiguration WHERE AttendanceData = '/no/such/folder'"));
 
         var api = site.Get("Masters/TA_UI_Master_APIList.aspx");
         Assert.Contains(">EmployeeCardID<", api);
