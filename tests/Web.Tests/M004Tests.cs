@@ -60,6 +60,24 @@ public class M004Tests
         return AlertTexts(Click(site, ShiftAdd, P + "btn_Add", fields));
     }
 
+    [PageFact("Masters/TA_UI_Master_ShiftModify.aspx")]
+    public void M09_night_shift_with_overlapping_breaks_is_not_saved()
+    {
+        Db.Execute("DELETE FROM TA_Tbl_Shift WHERE Shift_Name = 'Night HC'");
+        using var site = Admin();
+        Assert.Equal("Shift saved successfully", AddShift(site, Shift("Night HC", "NHC", "101", "10:00 PM", "01:00 AM", "01:30 AM", "06:00 AM", "07:30")));
+        int id = (int)ShiftValue("Shift_Id", "Night HC");
+        site.Get("Masters/TA_UI_Master_ShiftModify.aspx?SID=" + id);
+        var alerts = AlertTexts(Click(site, "Masters/TA_UI_Master_ShiftModify.aspx?SID=" + id, P + "btn_Save", new()
+        {
+            [P + "ddlCompany"] = "101", [P + "ddlEmpCatagory"] = "0",
+            [P + "txt_BreakStratTime1"] = "01:00 AM", [P + "txt_BreakEndTime1"] = "01:30 AM", [P + "txt_BreakStartTime2"] = "01:15 AM",
+            [P + "txt_BreakEndTime2"] = "02:30 AM", [P + "txt_BreakStartTime3"] = "03:00 AM", [P + "txt_BreakEndTime3"] = "03:30 AM",
+        }));
+        Assert.Equal("Break Start Time 2 should be greater than Break End Time 1", alerts);
+        Assert.NotEqual("01:15 AM", Convert.ToString(ShiftValue("Shift_BreakStartTime2", "Night HC")));
+    }
+
     [PageFact("Masters/TA_UI_Master_ShiftDetails.aspx")]
     public void M09_shifts_are_added_listed_viewed_modified_deleted_and_restored()
     {
