@@ -46,7 +46,8 @@ public partial class Organization_Settings_GetEmailIds : System.Web.UI.Page
             ci = System.Threading.Thread.CurrentThread.CurrentCulture;
             LoadStrings(ci);
         }
-        loadcss();
+        if (Session["Session_ActiveLanguage"] != null)
+            loadcss();
         if (!IsPostBack)
         {
             btn_Ok.Visible = false;
