@@ -281,7 +281,7 @@ public partial class Master_TA_UI_MasterLeaveTypeList : Base.BasePage
                     }
                     else
                     {
-                        if (!hdnDeletedData.Value.Contains(Convert.ToString(e.GetValue("LeaveType_Id"))))
+                        if (!("," + hdnDeletedData.Value + ",").Contains("," + Convert.ToString(e.GetValue("LeaveType_Id")) + ","))
                         {
                             hdnDeletedData.Value = hdnDeletedData.Value + "," + Convert.ToString(e.GetValue("LeaveType_Id"));
                         }
