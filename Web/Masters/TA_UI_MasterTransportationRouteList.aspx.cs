@@ -260,7 +260,7 @@ public partial class Master_TA_UI_MasterTransportationRouteList : Base.BasePage
                         hdnDeletedData.Value = Convert.ToString(e.GetValue("Id"));
                     else
                     {
-                        if (!hdnDeletedData.Value.Contains(Convert.ToString(e.GetValue("Id"))))
+                        if (!("," + hdnDeletedData.Value + ",").Contains("," + Convert.ToString(e.GetValue("Id")) + ","))
                             hdnDeletedData.Value = hdnDeletedData.Value + "," + Convert.ToString(e.GetValue("Id"));
                     }
 
