@@ -279,7 +279,7 @@ public partial class Master_TA_UI_MasterTransportationVehicleList : Base.BasePag
                     {
                         hdnDeletedData.Value = e.GetValue("VehicleId").ToString();
                     }
-                    else if (!hdnDeletedData.Value.Contains(e.GetValue("VehicleId").ToString()))
+                    else if (!("," + hdnDeletedData.Value + ",").Contains("," + e.GetValue("VehicleId").ToString() + ","))
                     {
                         hdnDeletedData.Value = hdnDeletedData.Value + "," + e.GetValue("VehicleId").ToString();
                     }                   
