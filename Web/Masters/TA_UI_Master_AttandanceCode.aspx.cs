@@ -304,7 +304,7 @@ public partial class Masters_TA_UI_Master_AttandanceCode : Base.BasePage
                     {
                         hdnDeletedData.Value = e.GetValue("AttandanceID").ToString();
                     }
-                    else if (!(hdnDeletedData.Value.Contains(e.GetValue("AttandanceID").ToString())))
+                    else if (!(("," + hdnDeletedData.Value + ",").Contains("," + e.GetValue("AttandanceID").ToString() + ",")))
                     {
                         hdnDeletedData.Value = hdnDeletedData.Value + "," + e.GetValue("AttandanceID").ToString();
                     }
