@@ -273,7 +273,7 @@ public partial class Masters_TA_UI_Master_CountryList : Base.BasePage
                     }
                     else
                     {
-                        if (!(hdnDeletedData.Value.Contains((e.GetValue("ID")).ToString())))
+                        if (!(("," + hdnDeletedData.Value + ",").Contains("," + (e.GetValue("ID")).ToString() + ",")))
                             hdnDeletedData.Value = hdnDeletedData.Value + "," + (e.GetValue("ID")).ToString();
                     }
                 }
