@@ -825,7 +825,7 @@ public partial class Masters_TA_UI_Master_Employee : Base.BasePage
                         hdnDeletedData.Value = Convert.ToString(e.GetValue("Employee_Id"));
                     else
                     {
-                        if (!hdnDeletedData.Value.Contains(Convert.ToString(e.GetValue("Employee_Id"))))
+                        if (!("," + hdnDeletedData.Value + ",").Contains("," + Convert.ToString(e.GetValue("Employee_Id")) + ","))
                             hdnDeletedData.Value = hdnDeletedData.Value + "," + Convert.ToString(e.GetValue("Employee_Id"));
                     }
                 }
