@@ -249,7 +249,7 @@ public partial class Masters_TA_UI_Master_Entrance : BasePage
                     {
                         hdnDeletedData.Value = Convert.ToString(e.GetValue("Entrance_Id"));
                     }
-                    else if (!hdnDeletedData.Value.Contains(Convert.ToString(e.GetValue("Entrance_Id"))))
+                    else if (!("," + hdnDeletedData.Value + ",").Contains("," + Convert.ToString(e.GetValue("Entrance_Id")) + ","))
                     {
                         hdnDeletedData.Value = hdnDeletedData.Value + "," + Convert.ToString(e.GetValue("Entrance_Id"));
                     }
