@@ -270,7 +270,7 @@ public partial class Masters_TA_UI_Master_PF_ESIEntryList : Base.BasePage
                     {
                         hdnDeletedData.Value = e.GetValue("PFESI_Id").ToString();
                     }
-                    else if (!(hdnDeletedData.Value.Contains(e.GetValue("PFESI_Id").ToString())))
+                    else if (!(("," + hdnDeletedData.Value + ",").Contains("," + e.GetValue("PFESI_Id").ToString() + ",")))
                     {
                         hdnDeletedData.Value = hdnDeletedData.Value + "," + e.GetValue("PFESI_Id").ToString();
                     }
