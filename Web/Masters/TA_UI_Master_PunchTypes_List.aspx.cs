@@ -350,7 +350,7 @@ public class Master_TA_UI_Master_PunchTypes_List : Base.BasePage, System.Web.Ses
                     lblStatus.Text = rm.GetString("Grid_True", ci);
                     if (hdnDeletedData.Value == string.Empty)
                         hdnDeletedData.Value = Convert.ToString(e.GetValue("PunchType_Id"));
-                    else if (!hdnDeletedData.Value.Contains(Convert.ToString(e.GetValue("PunchType_Id"))))
+                    else if (!("," + hdnDeletedData.Value + ",").Contains("," + Convert.ToString(e.GetValue("PunchType_Id")) + ","))
                         hdnDeletedData.Value = hdnDeletedData.Value + "," + Convert.ToString(e.GetValue("PunchType_Id"));
                 }
                 else if (lblStatus.Text == "False")
