@@ -237,7 +237,7 @@ public partial class Masters_TA_UI_Master_ReligionList : Base.BasePage
                     {
                         hdnDeletedData.Value = e.GetValue("ID").ToString();
                     }
-                    else if (!hdnDeletedData.Value.Contains(e.GetValue("ID").ToString()))
+                    else if (!("," + hdnDeletedData.Value + ",").Contains("," + e.GetValue("ID").ToString() + ","))
                     {
                         hdnDeletedData.Value = hdnDeletedData.Value + "," + e.GetValue("ID").ToString();
                     }
