@@ -614,7 +614,7 @@ public partial class Masters_TA_UI_MasterShiftDetails : Base.BasePage
                         }
                         else
                         {
-                            if (!hdnDeletedData.Value.Contains(Convert.ToString(e.GetValue("Shift_Id"))))
+                            if (!("," + hdnDeletedData.Value + ",").Contains("," + Convert.ToString(e.GetValue("Shift_Id")) + ","))
                                 hdnDeletedData.Value = hdnDeletedData.Value + "," + Convert.ToString(e.GetValue("Shift_Id"));
                         }
 
