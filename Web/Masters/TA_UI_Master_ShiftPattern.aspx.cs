@@ -395,7 +395,7 @@ public partial class Masters_TA_UI_Master_ShiftPattern : Base.BasePage
                     }
                     else
                     {
-                        if (!hdnDeletedData.Value.Contains(Convert.ToString(e.GetValue("ShiftPattern_Id"))))
+                        if (!("," + hdnDeletedData.Value + ",").Contains("," + Convert.ToString(e.GetValue("ShiftPattern_Id")) + ","))
                         {
                             hdnDeletedData.Value = hdnDeletedData.Value + "," + Convert.ToString(e.GetValue("ShiftPattern_Id"));
                         }
