@@ -347,7 +347,7 @@ public partial class Master_TA_UI_Master_TitleFirstList : BasePage
                     }
                     else
                     {
-                        if (!hdnDeletedData.Value.Contains(e.GetValue("TitleId").ToString()))
+                        if (!("," + hdnDeletedData.Value + ",").Contains("," + e.GetValue("TitleId").ToString() + ","))
                         {
                             hdnDeletedData.Value = hdnDeletedData.Value + "," + e.GetValue("TitleId").ToString();
                         }
