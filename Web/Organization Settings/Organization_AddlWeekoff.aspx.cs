@@ -356,7 +356,7 @@ public partial class Organization_Settings_Organization_AddlWeekoff : Base.BaseP
                     }
                     else
                     {
-                        if (!hdnDeletedData.Value.Contains(Convert.ToString(e.GetValue("Addl_WeeklyOff_Id"))))
+                        if (!("," + hdnDeletedData.Value + ",").Contains("," + Convert.ToString(e.GetValue("Addl_WeeklyOff_Id")) + ","))
                         {
                             hdnDeletedData.Value = hdnDeletedData.Value + "," + Convert.ToString(e.GetValue("Addl_WeeklyOff_Id"));
                         }
