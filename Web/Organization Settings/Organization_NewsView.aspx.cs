@@ -168,7 +168,7 @@ public partial class Organization_Settings_Organization_NewsView : Base.BasePage
                     }
                     else
                     {
-                        if (!hdnDeletedData.Value.Contains(e.GetValue("NewsEvent_Id").ToString()))
+                        if (!("," + hdnDeletedData.Value + ",").Contains("," + e.GetValue("NewsEvent_Id").ToString() + ","))
                         {
                             hdnDeletedData.Value = hdnDeletedData.Value + ',' + e.GetValue("NewsEvent_Id").ToString();
                         }
