@@ -382,7 +382,7 @@ public partial class Organization_Settings_Organization_Tempweekdaylist : BasePa
                 lblIsDeleted.Text = rm.GetString("Grid_True", ci);
                 if (hdnDeletedData.Value == string.Empty)
                     hdnDeletedData.Value = e.GetValue("tempWeekday_Id").ToString();
-                else if (!hdnDeletedData.Value.Contains(e.GetValue("tempWeekday_Id").ToString()))
+                else if (!("," + hdnDeletedData.Value + ",").Contains("," + e.GetValue("tempWeekday_Id").ToString() + ","))
                     hdnDeletedData.Value = hdnDeletedData.Value + "," + e.GetValue("tempWeekday_Id").ToString();
             }
             else if (lblIsDeleted.Text == "False")
