@@ -146,6 +146,22 @@ public class M004Tests
         Assert.Equal(0, ShiftValue("Isdeleted", "Late Two"));
     }
 
+    [PageFact("Masters/TA_UI_Master_ShiftAdd.aspx")]
+    public void A_night_shift_with_three_breaks_refuses_overlapping_breaks_and_takes_a_break_over_midnight()
+    {
+        using var site = Admin();
+        Dictionary<string, string> Night(string name, string shortName, string brk1In, string brk1Out)
+        {
+            var f = Shift(name, shortName, "101", "10:00 PM", brk1In, brk1Out, "06:00 AM", "06:30");
+            f[P + "txt_BreakStartTime2"] = "02:00 AM"; f[P + "txt_BreakEndTime2"] = "02:15 AM";
+            f[P + "txt_BreakStartTime3"] = "04:00 AM"; f[P + "txt_BreakEndTime3"] = "04:15 AM";
+            return f;
+        }
+        Assert.Equal("Break Start Time 2 should be greater than Break End Time 1", AddShift(site, Night("Night Overlap", "NOV", "01:00 AM", "02:30 AM")));
+        Assert.Null(ShiftValue("Shift_Id", "Night Overlap"));
+        Assert.Equal("Shift saved successfully", AddShift(site, Night("Night Midnight", "NMD", "11:30 PM", "12:30 AM")));
+    }
+
     [PageFact("Masters/TA_UI_Master_ShiftDetails.aspx")]
     public void A_new_default_shift_replaces_the_old_one_once_confirmed_and_the_list_finds_shifts_by_short_name()
     {

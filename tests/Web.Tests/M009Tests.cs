@@ -435,6 +435,7 @@ public class M009Tests
         Post(site, page, p + "lbtnAddFencing", new() { [p + "ddlCompany"] = company, [p + "txtFencName"] = "Plant fence", [p + "hdnSelectRow"] = ids });
         Assert.Contains("Geofecning saved sucessfully", site.Text);
         Assert.Equal(ids, Db.Scalar("SELECT LandmarkIds FROM TA_Tbl_GeoFencing WHERE Fencing_Name = 'Plant fence'"));
+        Assert.Equal(Convert.ToInt32(company), Db.Scalar("SELECT CompanyId FROM TA_Tbl_GeoFencing WHERE Fencing_Name = 'Plant fence'"));
         Assert.Contains("Main Gate, North Yard", site.Text);
 
         site.Get(page);

@@ -210,11 +210,14 @@ public class M021Tests
         Assert.Contains("3.25", site.Text);
 
         var edit = $"Masters/TA_UI_Master_PF_ESIEntryEdit.aspx?Policy_Id={id}";
+        // The policy's category is loaded with it, so a save keeps it.
+        Db.Execute("UPDATE TA_Tbl_PFESIPolicy SET EmployeeCategory = (SELECT min(CategoryId) FROM TA_Tbl_EmployeeCategory WHERE CategoryName = 'Contract') WHERE PFESI_Id = $1", id);
         site.Get(edit);
         Assert.Equal("M26 Staff", site.Value(Body + "txt_PolicyName"));
         Click(site, edit, "btn_save", new() { ["txt_PFEmployee"] = "10" });
         Assert.Contains("alert('PF/ESI Policy modified successfully')", site.Text);
         Assert.Equal(10m, Db.Scalar("SELECT PF_Employee FROM TA_Tbl_PFESIPolicy WHERE PFESI_Id = $1", id));
+        Assert.Equal("Contract", Db.Scalar("SELECT c.CategoryName FROM TA_Tbl_PFESIPolicy p JOIN TA_Tbl_EmployeeCategory c ON c.CategoryId = p.EmployeeCategory WHERE p.PFESI_Id = $1", id));
 
         site.Get(list);
         var delete = Name(site.Text, "btnDelete");
