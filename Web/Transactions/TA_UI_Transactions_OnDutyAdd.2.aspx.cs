@@ -716,7 +716,7 @@ public partial class Transactions_TA_UI_Transactions_OnDutyAdd : Base.BasePage
                                                 }
                                                 else
                                                 {
-                                                    intCheckTimeEntry = objManualEntry.CheckManualODEntry(EmployeeId, StartDate.AddDays(1).ToShortDateString(), txt_ShiftIn.Text, StartDate.AddDays(1).ToShortDateString(), txt_ShiftOut.Text);
+                                                    intCheckTimeEntry = objManualEntry.CheckManualODEntry(EmployeeId, StartDate.ToShortDateString(), txt_ShiftIn.Text, StartDate.ToShortDateString(), txt_ShiftOut.Text);
                                                 }
                                             }
                                             else
