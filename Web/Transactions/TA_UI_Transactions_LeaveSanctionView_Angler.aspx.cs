@@ -205,7 +205,7 @@ public partial class Transactions_TA_UI_Transactions_View_Angler : BasePage
             EndMonth = dsYearSetting.Tables[0].Rows[0]["EndMonth"].ToString();
             EndYear = dsYearSetting.Tables[0].Rows[0]["EndYear"].ToString();
             vmonthValue = MonthValue(EndMonth);
-            endDate = vmonthValue.ToString() + "/31/" + EndYear;
+            endDate = vmonthValue.ToString() + "/" + (vmonthValue >= 1 && vmonthValue <= 12 ? DateTime.DaysInMonth(Convert.ToInt32(EndYear), vmonthValue) : 31) + "/" + EndYear;
 
             if (LevelId == "0")
             {
