@@ -84,9 +84,9 @@ public partial class Transactions_TA_UI_Transactions_ManualTimeEntrySanctionView
             EndMonth = dsYearSetting.Tables[0].Rows[0]["EndMonth"].ToString();
             EndYear = dsYearSetting.Tables[0].Rows[0]["EndYear"].ToString();
             vmonthValue = MonthValue(EndMonth);
-            // Day 31 is used for every end month, so for "June" and "2025" the result is
-            // "6/31/2025", a day that does not exist; a month that fails to map gives "0/31/...".
-            endDate = vmonthValue + "/31/" + EndYear;
+            // The last day of the end month is used, so for "June" and "2025" the result is
+            // "6/30/2025"; a month that fails to map gives "0/31/...".
+            endDate = vmonthValue + "/" + (vmonthValue >= 1 && vmonthValue <= 12 ? DateTime.DaysInMonth(Convert.ToInt32(EndYear), vmonthValue) : 31) + "/" + EndYear;
 
             // Level "0" and the status placeholder or "All" become null, which stands for no
             // filter on that field.
