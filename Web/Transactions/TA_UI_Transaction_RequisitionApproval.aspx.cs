@@ -256,7 +256,7 @@ public class Transactions_TA_UI_Transaction_RequisitionApproval : Base.BasePage,
         EndMonth = dsYear.Tables[0].Rows[0]["EndMonth"].ToString();
         EndYear = dsYear.Tables[0].Rows[0]["EndYear"].ToString();
         vmonthValue = MonthValue(EndMonth);
-        endDate = vmonthValue.ToString() + "/31/" + EndYear;
+        endDate = vmonthValue.ToString() + "/" + (vmonthValue >= 1 && vmonthValue <= 12 ? DateTime.DaysInMonth(Convert.ToInt32(EndYear), vmonthValue) : 31) + "/" + EndYear;
 
         string fromDate;
         string toDate;
