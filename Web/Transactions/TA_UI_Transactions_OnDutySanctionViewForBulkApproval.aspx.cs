@@ -348,7 +348,7 @@ public partial class Transactions_TA_UI_Transactions_OnDutySanctionViewForBulkAp
             EndMonth = dsYearSetting.Tables[0].Rows[0]["EndMonth"].ToString();
             EndYear = dsYearSetting.Tables[0].Rows[0]["EndYear"].ToString();
             vmonthValue = MonthValue(EndMonth);
-            endDate = vmonthValue + "/31" + "/" + EndYear;
+            endDate = vmonthValue + "/" + (vmonthValue >= 1 && vmonthValue <= 12 ? DateTime.DaysInMonth(Convert.ToInt32(EndYear), vmonthValue) : 31) + "/" + EndYear;
 
             if (LevelId == "0")
             {
