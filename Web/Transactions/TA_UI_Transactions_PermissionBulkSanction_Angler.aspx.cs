@@ -263,7 +263,7 @@ public partial class Transactions_TA_UI_Transactions_PermissionBulkSanction_Angl
             EndMonth = Convert.ToString(dsYearSetting.Tables[0].Rows[0]["EndMonth"]);
             EndYear = Convert.ToString(dsYearSetting.Tables[0].Rows[0]["EndYear"]);
             vmonthValue = MonthValue(EndMonth);
-            endDate = vmonthValue.ToString() + "/31" + "/" + EndYear;
+            endDate = vmonthValue.ToString() + "/" + (vmonthValue >= 1 && vmonthValue <= 12 ? DateTime.DaysInMonth(Convert.ToInt32(EndYear), vmonthValue) : 31) + "/" + EndYear;
         }
         else
         {
