@@ -70,10 +70,9 @@ public partial class Transactions_TA_UI_Transactions_PermissionSanctionView : Ba
         {
             objcls_Common.menu("Approvals", "248");
         }
-        // Filters persist in Session for the rest of the visit. The query string only seeds them
-        // while the session value is null or empty, so later requests reuse the first values until
-        // clearAllSession runs.
-        if (Session["LevelId"] == string.Empty || Session["LevelId"] == null)
+        // Filters persist in Session for the rest of the visit. The query string seeds them while
+        // the session value is null or empty, and a LevelId in it always replaces the stored level.
+        if (Session["LevelId"] == string.Empty || Session["LevelId"] == null || !string.IsNullOrEmpty(Request.QueryString["LevelId"]))
         {
             // The query string must carry LevelId on the first visit, because ToString on a
             // missing key throws. getNodes turns the level number and the user's level rights into
