@@ -60,7 +60,7 @@ public partial class Transactions_TA_UI_Transactions_View_Angler : BasePage
         UserRights();
 
        
-        if (Session["LevelId"] == string.Empty || Session["LevelId"] == null)
+        if (Session["LevelId"] == string.Empty || Session["LevelId"] == null || !string.IsNullOrEmpty(Request.QueryString["LevelId"]))
         {
             LevelId = Request.QueryString["LevelId"].ToString();
             LevelId = rptcommon.getNodes(Convert.ToInt16(LevelId), Convert.ToString(Session["LevelRights"]));
