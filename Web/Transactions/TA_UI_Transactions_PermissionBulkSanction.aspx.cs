@@ -101,7 +101,7 @@ public class Transactions_TA_UI_Transactions_PermissionBulkSanction : BasePage
         {
             objcls_Common.menu("PermissionTransaction", "248");
         }
-        if (Convert.ToString(Session["LevelId"]) == string.Empty)
+        if (Convert.ToString(Session["LevelId"]) == string.Empty || !string.IsNullOrEmpty(Request.QueryString["LevelId"]))
         {
             LevelId = Request.QueryString["LevelId"].ToString();
             strEmployeeId = rptcommon.getNodes(Convert.ToInt16(LevelId), Convert.ToString(Session["LevelRights"]));
