@@ -117,7 +117,7 @@ public partial class Transactions_TA_UI_Transactions_PermissionBulkSanction_Angl
 
         UserRights();
         /* Level Value */
-        if (Convert.ToString(Session["LevelId"]) == string.Empty)
+        if (Convert.ToString(Session["LevelId"]) == string.Empty || !string.IsNullOrEmpty(Request.QueryString["LevelId"]))
         {
             LevelId = Request.QueryString["LevelId"].ToString();
             spath = rptcommon.getNodes(Convert.ToInt16(LevelId), Convert.ToString(Session["LevelRights"]));
