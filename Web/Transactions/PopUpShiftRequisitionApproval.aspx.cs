@@ -399,6 +399,7 @@ public class Transactions_PopUpShiftRequisitionApproval : Base.BasePage
             DataTable dataTableFilter = new DataTable();
             DataTable.DefaultView.RowFilter = "SelectedRecords=1";
             dataTableFilter = DataTable.DefaultView.ToTable();
+            DataTable.DefaultView.RowFilter = string.Empty;
             int iCountItems = 0;
 
             if (dataTableFilter.Rows.Count > 0)
