@@ -62,6 +62,16 @@ public class T026Tests
         Assert.Contains(">TR001<", site.Text);
     }
 
+    [PageFact(List)]
+    public void T25_the_list_answering_a_delete_no_longer_shows_the_deleted_transfer()
+    {
+        Db.Execute("DELETE FROM TA_Tbl_EmployeeTransfer WHERE Employee_Code = 'TR001'");
+        using var site = Admin();
+        Assert.Contains("Transferred Saved successfully", Transfer(site, "TR001", 102, "04/06/2026"));
+        var target = RowButton(site.Get(List), ">TR001<", "$btnDelete");
+        Assert.DoesNotContain(">TR001<", site.PostBack(List, null, new Dictionary<string, string> { ["__EVENTTARGET"] = target, ["__EVENTARGUMENT"] = "" }));
+    }
+
     [PageFact(Add)]
     public void T25_a_transfer_without_its_date_or_to_the_same_unit_is_refused()
     {
