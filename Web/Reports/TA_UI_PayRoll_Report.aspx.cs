@@ -210,7 +210,7 @@ public partial class Reports_TA_UI_PayRoll_Report : BasePage
             Response.AddHeader("Content-Disposition", string.Format("attachment;filename={0}", fileName));
             Response.Clear();
             // The stream is written out before the using block disposes it.
-            Response.BinaryWrite(memoryStream.GetBuffer());
+            Response.BinaryWrite(memoryStream.ToArray());
             // CompleteRequest skips the rest of the page pipeline so that page markup is not
             // appended after the workbook bytes.
             Response.Flush();
