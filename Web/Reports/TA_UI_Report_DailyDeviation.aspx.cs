@@ -722,7 +722,7 @@ public partial class Reports_TA_UI_Report_DailyDeviation : BasePage
                         Response.ContentType = "application/vnd.ms-excel";
                         Response.AddHeader("Content-Disposition", string.Format("attachment;filename={0}", filename));
                         Response.Clear();
-                        Response.BinaryWrite(output.GetBuffer());
+                        Response.BinaryWrite(output.ToArray());
                         Response.End();
                     }
                     
