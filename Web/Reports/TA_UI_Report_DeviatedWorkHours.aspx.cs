@@ -358,7 +358,7 @@ public partial class Reports_TA_UI_Report_DeviatedWorkHours : Base.BasePage
                         Response.ContentType = "application/vnd.ms-excel";
                         Response.AddHeader("Content-Disposition", string.Format("attachment;filename={0}", FileName));
                         Response.Clear();
-                        Response.BinaryWrite(ms.GetBuffer());
+                        Response.BinaryWrite(ms.ToArray());
                         Response.End();
 
                     }
