@@ -679,9 +679,8 @@ public partial class Reports_TA_UI_Report_GeneralMonthlyAttendance : Base.BasePa
             Response.ContentType = "application/vnd.ms-excel";
             Response.AddHeader("Content-Disposition", string.Format("attachment;filename={0}", strFilename));
             Response.Clear();
-            // GetBuffer returns the stream's whole internal buffer, which can be longer than the
-            // bytes actually written.
-            Response.BinaryWrite(output.GetBuffer());
+            // ToArray returns only the bytes written to the stream.
+            Response.BinaryWrite(output.ToArray());
             // CompleteRequest skips the rest of the pipeline so no page markup is added after the
             // file bytes. Unlike Response.End, it does not throw ThreadAbortException.
             Response.Flush();
