@@ -1411,7 +1411,7 @@ public partial class Reports_TA_UI_Report_LeaveApplication : Base.BasePage
             Response.ContentType = "application/vnd.ms-excel";
             Response.AddHeader("Content-Disposition", string.Format("attachment;filename={0}", attachment));
             Response.Clear();
-            Response.BinaryWrite(ms.GetBuffer());
+            Response.BinaryWrite(ms.ToArray());
             Response.Flush();
             Response.SuppressContent = true;
             HttpContext.Current.ApplicationInstance.CompleteRequest();
