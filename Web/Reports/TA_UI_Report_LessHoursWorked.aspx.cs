@@ -1037,7 +1037,7 @@ public partial class Reports_TA_UI_Report_LessHoursWorked : Base.BasePage,System
             Response.ContentType = "application/vnd.ms-excel";
             Response.AddHeader("Content-Disposition", string.Format("attachment;filename={0}", strFileName));
             Response.Clear();
-            Response.BinaryWrite(file.GetBuffer());
+            Response.BinaryWrite(file.ToArray());
             Response.Flush();
             Response.SuppressContent = true;
             HttpContext.Current.ApplicationInstance.CompleteRequest();
