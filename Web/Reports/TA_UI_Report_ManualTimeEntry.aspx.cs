@@ -779,7 +779,7 @@ public partial class Reports_TA_UI_Report_ManualTimeEntry : Base.BasePage
             Response.ContentType = "application/vnd.ms-excel";
             Response.AddHeader("Content-Disposition", string.Format("attachment;filename={0}", strfilename));
             Response.Clear();
-            Response.BinaryWrite(output.GetBuffer());
+            Response.BinaryWrite(output.ToArray());
             Response.Flush();
             Response.SuppressContent = true;
             HttpContext.Current.ApplicationInstance.CompleteRequest();
