@@ -1250,7 +1250,7 @@ public partial class Reports_TA_UI_Report_MonthlyAttendance : BasePage
                 Response.ContentType = "application/vnd.ms-excel";
                 Response.AddHeader("Content-Length", exportData.Length.ToString());
                 Response.AddHeader("Content-Disposition", string.Format("attachment;filename={0}", fileName));
-                Response.BinaryWrite(exportData.GetBuffer());
+                Response.BinaryWrite(exportData.ToArray());
                 Response.Flush();
                 Response.End();
             }
