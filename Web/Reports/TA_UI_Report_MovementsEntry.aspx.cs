@@ -1528,7 +1528,7 @@ public partial class Reports_TA_UI_Report_MovementsEntry : Base.BasePage
             Response.ContentType = "application/vnd.ms-excel";
             Response.AddHeader("Content-Disposition", string.Format("attachment;filename={0}", saveAsFileName));
             Response.Clear();
-            Response.BinaryWrite(exportData.GetBuffer());
+            Response.BinaryWrite(exportData.ToArray());
             Response.Flush();
             Response.SuppressContent = true;
             HttpContext.Current.ApplicationInstance.CompleteRequest();
