@@ -623,7 +623,7 @@ public partial class Reports_TA_UI_Report_OnDutyEntry : Base.BasePage, System.We
             Response.ContentType = "application/vnd.ms-excel";
             Response.AddHeader("Content-Disposition", string.Format("attachment;filename={0}", saveAsFileName));
             Response.Clear();
-            Response.BinaryWrite(exportData.GetBuffer());
+            Response.BinaryWrite(exportData.ToArray());
             Response.Flush();
             Response.SuppressContent = true;
             // The response is ended with CompleteRequest rather than Response.End, so no
