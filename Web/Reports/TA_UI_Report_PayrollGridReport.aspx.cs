@@ -660,9 +660,8 @@ public partial class Reports_TA_UI_Report_PayrollGridReport : Base.BasePage
             // Response.Clear runs after the headers are set. It clears the buffered output, while
             // the headers set above remain.
             Response.Clear();
-            // GetBuffer returns the whole internal buffer, which can be longer than the bytes
-            // actually written.
-            Response.BinaryWrite(exportData.GetBuffer());
+            // ToArray returns only the bytes written to the stream.
+            Response.BinaryWrite(exportData.ToArray());
 
             // The output is flushed and any further content suppressed. CompleteRequest then ends
             // the request without the exception that Response.End throws, so the page markup is
