@@ -723,9 +723,9 @@ public partial class Reports_TA_UI_Report_Permission : Base.BasePage
             Response.ContentType = "application/vnd.ms-excel";
             Response.AddHeader("Content-Disposition", string.Format("attachment;filename={0}", fileName));
             // Clear drops any page markup already buffered before the workbook bytes are written.
-            // GetBuffer can return more bytes than were written, up to the stream capacity.
+            // ToArray returns only the bytes written to the stream.
             Response.Clear();
-            Response.BinaryWrite(ms.GetBuffer());
+            Response.BinaryWrite(ms.ToArray());
             // CompleteRequest skips the rest of the pipeline, so no page HTML is rendered after
             // the file.
             Response.Flush();
