@@ -742,7 +742,7 @@ public partial class Reports_TA_UI_Report_RawData : Base.BasePage
                 Response.ContentType = "application/vnd.ms-excel";
                 Response.AddHeader("Content-Disposition", string.Format("attachment;filename={0}", saveAsFileName));
                 Response.Clear();
-                Response.BinaryWrite(exportData.GetBuffer());
+                Response.BinaryWrite(exportData.ToArray());
                 // CompleteRequest ends the request after the workbook bytes, so the page markup is
                 // not appended to the download.
                 Response.Flush();
