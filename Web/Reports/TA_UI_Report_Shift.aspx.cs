@@ -1305,7 +1305,7 @@ public partial class Reports_TA_UI_Report_Shift : BasePage, IRequiresSessionStat
             Response.ContentType = "application/vnd.ms-excel";
             Response.AddHeader("Content-Disposition", string.Format("attachment;filename={0}", filename));
             Response.Clear();
-            Response.BinaryWrite(ms.GetBuffer());
+            Response.BinaryWrite(ms.ToArray());
             // Response.End stops the page here, and no page markup follows the file.
             Response.End();
         }
