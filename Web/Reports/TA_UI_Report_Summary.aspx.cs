@@ -820,7 +820,7 @@ public partial class Reports_TA_UI_Report_Summary : BasePage
             // Clear drops the page output buffered so far, so only the workbook bytes follow the
             // headers set above.
             Response.Clear();
-            Response.BinaryWrite(exportData.GetBuffer());
+            Response.BinaryWrite(exportData.ToArray());
             // Response.End stops the page here, so no page markup is added after the file.
             Response.End();
         }
