@@ -486,7 +486,7 @@ public partial class Reports_TA_UI_Report_TotalDays : Base.BasePage
                 Response.AddHeader("Content-Disposition", string.Format("attachment;filename={0}", targetPath));
 
                 Response.Clear();
-                Response.BinaryWrite(output.GetBuffer());
+                Response.BinaryWrite(output.ToArray());
                 Response.Flush();
                 Response.SuppressContent = true;
                 HttpContext.Current.ApplicationInstance.CompleteRequest();
