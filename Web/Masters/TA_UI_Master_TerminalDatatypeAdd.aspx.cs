@@ -621,7 +621,7 @@ public partial class Masters_TA_UI_Master_TerminalDatatypeAdd : Base.BasePage
                 }
             }
 
-            catch (Exception ex) { Message(ex.ToString()); }
+            catch (Exception ex) { Message(ex.ToString()); return; }
 
         string strScript = "";
         strScript += "<script language='javascript'>";
