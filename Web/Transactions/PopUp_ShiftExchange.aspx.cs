@@ -63,7 +63,7 @@ public partial class Transactions_PopUp_ShiftExchange : BasePage
             String s = "";
             s += "<script language=\"javascript\">";
             s += "opener.focus();";
-            s += "opener.location.href = opener.location ";
+            s += "opener.location.href = opener.location;";
             s += "self.close();";
             s += "</script>";
             Response.Write(s);
