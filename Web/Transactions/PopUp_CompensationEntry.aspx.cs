@@ -62,7 +62,7 @@ namespace ASP {
             if ((this.Session["Session_ActiveLanguage"] == null)) {
                 script = "<script language=\"javascript\">";
                 script = (script + "opener.focus();");
-                script = (script + "opener.location.href = opener.location ");
+                script = (script + "opener.location.href = opener.location;");
                 script = (script + "self.close();");
                 script = (script + "</script>");
                 this.Response.Write(script);
