@@ -132,6 +132,14 @@ public class T026Tests
     }
 
     [PageFact(Entry)]
+    public void T27_days_that_make_up_a_30_day_month_are_entered()
+    {
+        using var site = Admin();
+        EnterDays(site, 4, "TR001", "20", "10");
+        Assert.Equal(20m, Present("TR001", 4));
+    }
+
+    [PageFact(Entry)]
     public void T27_days_that_do_not_make_up_the_month_or_no_present_days_are_refused()
     {
         using var site = Admin();

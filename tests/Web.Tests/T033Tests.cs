@@ -304,6 +304,18 @@ public class T033Tests
         }
     }
 
+    [PageFact("Transactions/TA_UI_Transactions_ManualTimeEntrySanctionModify.aspx")]
+    public void A_pending_entry_approved_on_the_sanction_page_is_stored_approved()
+    {
+        int id = Entry("E1003", 12, "T09 pending decided");
+        using var site = SignIn("admin", "admin@123");
+        var page = "Transactions/TA_UI_Transactions_ManualTimeEntrySanctionModify.aspx?ManualTimeEntry_Id=" + id;
+        site.Get(page);
+        site.PostBack(page, Body + "btn_Save", new Dictionary<string, string> { [Body + "rblStatus"] = "Approved", [Body + "txtRemarks"] = "T09 ok" });
+        Assert.Contains("Manual time entry sanction saved successfully", Alerts(site.Text));
+        Assert.Equal("Approved", Status(id));
+    }
+
     [PageFact("Transactions/TA_UI_Transactions_ManualTimeEntrySanctionView.aspx")]
     public void The_sanction_view_opens_with_its_filters_and_goes_back_to_the_sanction_page()
     {
