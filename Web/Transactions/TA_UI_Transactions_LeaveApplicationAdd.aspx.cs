@@ -2028,7 +2028,7 @@ public partial class Transactions_TA_UI_Transactions_LeaveApplicationAdd : Base.
                 {
 
                     String file = Path.GetExtension(FileUploadControl.FileName);
-                    if (file != Extensiondoc && file != Extensiondocx && file != ExtensionPDF && file != ExtensionJPEG && file != ExtensionJPG)
+                    if (!string.Equals(file, Extensiondoc, StringComparison.OrdinalIgnoreCase) && !string.Equals(file, Extensiondocx, StringComparison.OrdinalIgnoreCase) && !string.Equals(file, ExtensionPDF, StringComparison.OrdinalIgnoreCase) && !string.Equals(file, ExtensionJPEG, StringComparison.OrdinalIgnoreCase) && !string.Equals(file, ExtensionJPG, StringComparison.OrdinalIgnoreCase))
                     {
                         ScriptManager.RegisterStartupScript(this, this.GetType(), "Alert", "alert('Please Upload only PDF,DOC,JPEG.JPG extension file format');", true);
 
