@@ -294,6 +294,10 @@ public class M009Tests
         site.Get(modify);
         edit[p + "txtReceivers"] = "Admin";
         site.PostBack(modify, null, edit);
+        Assert.Contains("Enter the Notification trigger every value", site.Text);
+        site.Get(modify);
+        edit[p + "txtContinuousLateEntry"] = "01:00";
+        site.PostBack(modify, null, edit);
         Assert.Contains("SMS Template Saved Successfully", site.Text);
         Assert.Equal("00:15", Db.Scalar("SELECT First_TriggeringTime FROM TA_Tbl_SMSTemplate WHERE TemplateId = $1", late));
         site.Get(modify);
