@@ -86,8 +86,8 @@ public class ProcessTests
         site.Get(Process);
         // The data-process page reaches the database with the decrypted connection string.
         Assert.DoesNotContain("initialization string", site.PostBack(Process, P + "btn_Submit", new Dictionary<string, string>()));
-        // It writes a row under the auto id of each deleted employee for every processed date: off the other tests' days.
-        Db.Execute("DELETE FROM TA_Tbl_ProcessedData p USING TA_Tbl_Employee e WHERE e.IsDeleted = 1 AND p.Employee_Code_Id = e.Employee_Id::text");
+        // It writes a row under the swipe card of each deleted employee for every processed date: off the other tests' days.
+        Db.Execute("DELETE FROM TA_Tbl_ProcessedData p USING TA_Tbl_Employee e WHERE e.IsDeleted = 1 AND p.Employee_Code_Id = e.SwipeCardNo::text");
     }
 
     [PageFact(Reprocess)]
