@@ -112,16 +112,9 @@ public partial class Masters_TA_UI_Master_StateList : Base.BasePage
     {
         if (hdnSelectRow.Value != string.Empty && hdnSelectRow.Value != null)
         {
-            string[] ids = objLeave.commaStringToArray(hdnSelectRow.Value);
-
-            for (int i = 0; i < ids.Length; i++)
+            if (SelectedStateInUse())
             {
-                if (objGeneric.CountLookup(Convert.ToInt32(ids[i])) > 0)
-                {
-                    Message(rm.GetString("Master_State_Cannot_Delete", ci));
-
-                    return;
-                }
+                return;
             }
 
             objGeneric.TemporaryDelete_lookupdata(hdnSelectRow.Value, auEmpId);
@@ -189,20 +182,32 @@ public partial class Masters_TA_UI_Master_StateList : Base.BasePage
 
     }
 
+    /// <summary>
+    /// Shows the cannot-delete message and returns true when any selected state is in use.
+    /// </summary>
+    private bool SelectedStateInUse()
+    {
+        string[] ids = objLeave.commaStringToArray(hdnSelectRow.Value);
+
+        for (int i = 0; i < ids.Length; i++)
+        {
+            if (objGeneric.CountLookup(Convert.ToInt32(ids[i])) > 0)
+            {
+                Message(rm.GetString("Master_State_Cannot_Delete", ci));
+
+                return true;
+            }
+        }
+        return false;
+    }
+
     protected void btn_PermanentDelete_Click(object sender, EventArgs e)
     {
         if (hdnSelectRow.Value != string.Empty && hdnSelectRow.Value != null)
         {
-            string[] ids = objLeave.commaStringToArray(hdnSelectRow.Value);
-
-            for (int i = 0; i < ids.Length; i++)
+            if (SelectedStateInUse())
             {
-                if (objGeneric.CountLookup(Convert.ToInt32(ids[i])) > 0)
-                {
-                    Message(rm.GetString("Master_State_Cannot_Delete", ci));
-
-                    return;
-                }
+                return;
             }
 
             objGeneric.PermanentDelete_lookupdata(hdnSelectRow.Value, auEmpId);
