@@ -1280,6 +1280,17 @@ public class Transactions_ShiftAllocationView_Popup : Base.BasePage, System.Web.
         this.grv_Shift.DataBind();
     }
 
+    // The month label shows the translated month name; the shift tables key on the English one.
+    private string EnglishMonthName(string Month) {
+        System.Globalization.DateTimeFormatInfo mfiMonth = new System.Globalization.CultureInfo("en-US").DateTimeFormat;
+        for (int m = 1; (m <= 12); m++) {
+            if ((Month == this.rm.GetString(mfiMonth.GetMonthName(m), this.ci))) {
+                return mfiMonth.GetMonthName(m);
+            }
+        }
+        return Month;
+    }
+
     protected void grv_Shift_RowUpdating(object sender, System.Web.UI.WebControls.GridViewUpdateEventArgs e) {
         int Year;
         Year = System.Convert.ToInt32(((System.Web.UI.WebControls.Label)(this.grv_Shift.Rows[e.RowIndex].FindControl("lblYear"))).
@@ -1287,13 +1298,7 @@ public class Transactions_ShiftAllocationView_Popup : Base.BasePage, System.Web.
         string Month;
         Month = System.Convert.ToString(((System.Web.UI.WebControls.Label)(this.grv_Shift.Rows[e.RowIndex].FindControl("lblMonth"))).
                     Text);
-        System.Globalization.DateTimeFormatInfo mfiMonth = new System.Globalization.CultureInfo("en-US").DateTimeFormat;
-        for (int m = 1; (m <= 12); m++) {
-            if ((Month == this.rm.GetString(mfiMonth.GetMonthName(m), this.ci))) {
-                Month = mfiMonth.GetMonthName(m);
-                break;
-            }
-        }
+        Month = this.EnglishMonthName(Month);
 
         string empid;
         empid = System.Convert.ToString(((System.Web.UI.WebControls.Label)(this.grv_Shift.Rows[e.RowIndex].FindControl("lbl_EmpId"))).
@@ -1800,13 +1805,7 @@ public class Transactions_ShiftAllocationView_Popup : Base.BasePage, System.Web.
         string Month;
         Month = System.Convert.ToString(((System.Web.UI.WebControls.Label)(this.grdTemp.Rows[e.RowIndex].FindControl("lblMonth"))).
                     Text);
-        System.Globalization.DateTimeFormatInfo mfiMonth = new System.Globalization.CultureInfo("en-US").DateTimeFormat;
-        for (int m = 1; (m <= 12); m++) {
-            if ((Month == this.rm.GetString(mfiMonth.GetMonthName(m), this.ci))) {
-                Month = mfiMonth.GetMonthName(m);
-                break;
-            }
-        }
+        Month = this.EnglishMonthName(Month);
 
         string empid;
         empid = System.Convert.ToString(((System.Web.UI.WebControls.Label)(this.grdTemp.Rows[e.RowIndex].FindControl("lbl_EmpId"))).
