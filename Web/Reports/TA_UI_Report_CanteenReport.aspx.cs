@@ -44,6 +44,9 @@ public partial class Reports_TA_UI_Report_CanteenReport : Base.BasePage
 
         site.SiteMapProvider = System.Convert.ToString(Session["SiteMapProvider"]);
              
+        // Read on every request: the first load and the View and Export clicks use it.
+        intIndividualUser = objCheckUser.CheckIndividualUser(System.Convert.ToString(Session["UserGroupName"]));
+
         if (!Page.IsPostBack)
         {
             CheckPages(0);
@@ -106,8 +109,7 @@ public partial class Reports_TA_UI_Report_CanteenReport : Base.BasePage
             fillShift();
 
             // On the first load, when it is 1 or more, the employee filter block is removed from
-            // the page. The value is evaluated again on every request below.
-            intIndividualUser = objCheckUser.CheckIndividualUser(System.Convert.ToString(Session["UserGroupName"]));
+            // the page.
             if (intIndividualUser >= 1)
             {
                 PlaceHolderMovementsEntry.Controls.Clear();
@@ -119,7 +121,6 @@ public partial class Reports_TA_UI_Report_CanteenReport : Base.BasePage
         // This runs on every request, postbacks included, because instance fields are not kept
         // between requests. The View and Export click handlers run after Page_Load and read
         // strFromdate and strTodate as converted here.
-        intIndividualUser = objCheckUser.CheckIndividualUser(System.Convert.ToString(Session["UserGroupName"]));
         gstrDateFormat = System.Convert.ToString(Session["MDateFormat"]);
         strFromdate = txtFromDate.Text;
         strFromdate = objCommon.DateConvertion(gstrDateFormat, strFromdate);
