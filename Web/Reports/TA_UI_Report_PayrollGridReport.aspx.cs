@@ -1102,30 +1102,14 @@ public partial class Reports_TA_UI_Report_PayrollGridReport : Base.BasePage
         // The stored value is taken out of the total and the new value put in its place. Example:
         // total additions 1000, stored OA 300, new OA 200 gives 1000 - 300 + 200 = 900, while a
         // new OA of 500 gives 1000 - 300 + 500 = 1200.
-        if (TxtOthAdd < intOldOA)
-        {
-            if (TxtOthAdd != 0)
-                netADDVal = TotAdd - intOldOA + TxtOthAdd;
-            else
-                netADDVal = TotAdd - intOldOA;
-        }
-        else
-            netADDVal = TotAdd - intOldOA + TxtOthAdd;
+        netADDVal = TotAdd - intOldOA + TxtOthAdd;
 
         long totDed = Convert.ToInt64((gvr.FindControl("lbl_Totaldeduction") as Label).Text);
        
         long txtHLRAdd = Convert.ToInt64((gvr.FindControl("txtLoanDueAmount") as TextBox).Text == "" ? "0" : (gvr.FindControl("txtLoanDueAmount") as TextBox).Text);
         // This follows the same rule as the allowance, applied to the loan deduction against the
         // stored LoanDueAmount.
-        if (txtHLRAdd < intHLRDuduction)
-        {
-            if (txtHLRAdd != 0)
-                netDEDVal = totDed - intHLRDuduction + txtHLRAdd;
-            else
-                netDEDVal = totDed - intHLRDuduction;
-        }
-        else
-            netDEDVal = totDed - intHLRDuduction + txtHLRAdd;
+        netDEDVal = totDed - intHLRDuduction + txtHLRAdd;
 
         // Example: additions 1500 and deductions 400 give a net of 1100.
         long netVal = netADDVal - netDEDVal;
