@@ -180,12 +180,12 @@ public partial class Transactions_TA_UI_Transactions_YearClosureAdd : Base.BaseP
             return;
         }
         // A non-empty result lists pending forwarded records, and the closure stops until they are
-        // handled. The text is placed in a script alert unescaped.
+        // handled. The text is escaped before it is placed in a script alert.
         string sLICPendingForwardedRemarks = objYearclosure.SelectLICPendingForwardedRecords_YearClosure(Convert.ToInt32(ddlCompany.SelectedValue), intYear);
         if (sLICPendingForwardedRemarks != string.Empty)
         {
             string strAlert = "<script language='javascript' type='text/javascript'>";
-            strAlert = strAlert + "alert('" + sLICPendingForwardedRemarks + "');";
+            strAlert = strAlert + "alert('" + HttpUtility.JavaScriptStringEncode(sLICPendingForwardedRemarks) + "');";
             strAlert = strAlert + " </script>";
             RegisterStartupScript("setScript", strAlert);
             return;
@@ -290,6 +290,7 @@ public partial class Transactions_TA_UI_Transactions_YearClosureAdd : Base.BaseP
                 {
                     strEligibleType = "";
                 }
+                strEligibileLeaveType = strEligibleType;
             }
             dsLeave = objYearclosure.selectYearClosuredetails(intYear, intOrgId.ToString(), Convert.ToString(Session["UserGroupName"]));
             DataSet dsLeaveTypeDetails = new DataSet();
@@ -323,14 +324,13 @@ public partial class Transactions_TA_UI_Transactions_YearClosureAdd : Base.BaseP
                             if (intLeaveTypeID == Convert.ToInt32(dsLeaveTypeDetails.Tables[0].Rows[i]["LeaveType_Id"]))
                             {
                                 Records_exist = true;
-                                // A database null arrives as DBNull.Value, not null, so these
-                                // checks always pass. Convert.ToDecimal then throws on a DBNull
-                                // cap.
-                                if (dsLeaveTypeDetails.Tables[0].Rows[i]["MaxDays_Month"] != null)
+                                // A database null arrives as DBNull.Value, so a null cap is
+                                // skipped and keeps its current value.
+                                if (dsLeaveTypeDetails.Tables[0].Rows[i]["MaxDays_Month"] != DBNull.Value)
                                 {
                                     dMaxDaysMonth = Convert.ToDecimal(dsLeaveTypeDetails.Tables[0].Rows[i]["MaxDays_Month"]);
                                 }
-                                if (dsLeaveTypeDetails.Tables[0].Rows[i]["MaxDays_Acc"] != null)
+                                if (dsLeaveTypeDetails.Tables[0].Rows[i]["MaxDays_Acc"] != DBNull.Value)
                                 {
                                     dMaxDaysAcc = Convert.ToDecimal(dsLeaveTypeDetails.Tables[0].Rows[i]["MaxDays_Acc"]);
                                 }
@@ -431,10 +431,10 @@ public partial class Transactions_TA_UI_Transactions_YearClosureAdd : Base.BaseP
                                         // whatever its leave type. That id is used for the inserts
                                         // below.
                                         empLeaveID = Convert.ToInt32(drLeaveTypeDetails["Policy_Id"]);
-                                        float max_days_acc = Convert.ToSingle(drLeaveTypeDetails["MaxDays_Acc"]);
-                                        // Cleared for each row, so the quoted leave-type list
-                                        // built before the loop never reaches
-                                        // GetEmployeeWorkedDays.
+                                        float max_days_acc = drLeaveTypeDetails["MaxDays_Acc"] == DBNull.Value ? 0 : Convert.ToSingle(drLeaveTypeDetails["MaxDays_Acc"]);
+                                        // Cleared for each row. The quoted leave-type list
+                                        // built before the loop is kept in
+                                        // strEligibileLeaveType.
                                         strEligibleType = string.Empty;
                                         if (Convert.ToInt32(drLeaveTypeDetails["LeaveType_Id"]) == intLeaveTypeID)
                                         {
@@ -488,18 +488,18 @@ public partial class Transactions_TA_UI_Transactions_YearClosureAdd : Base.BaseP
                                                         // For example, 240 worked days with factor 12 earns
                                                         // 20 days.
                                                         Policy_EligDays = EmployeeWorkedDays / Convert.ToSingle(drLeaveTypeDetails["Calc_Factor"]);
-                                                        if ((Convert.ToSingle(drLeaveTypeDetails["MaxDays_Acc"]) != 0) && Pre_LeaveDays > Convert.ToSingle(drLeaveTypeDetails["MaxDays_Acc"]))
+                                                        if ((max_days_acc != 0) && Pre_LeaveDays > max_days_acc)
                                                         {                                                            
-                                                            Pre_LeaveDays = Convert.ToSingle(drLeaveTypeDetails["MaxDays_Acc"]);
+                                                            Pre_LeaveDays = max_days_acc;
                                                         }
 
                                                         Leave_applicable = Policy_EligDays;
                                                         // If earned leave exceeds the accumulation cap, the
                                                         // carried balance is set to the cap and no new leave
                                                         // is granted. A cap of 0 means no cap here.
-                                                        if ((Convert.ToSingle(drLeaveTypeDetails["MaxDays_Acc"]) != 0) && Leave_applicable > Convert.ToSingle(drLeaveTypeDetails["MaxDays_Acc"]))
+                                                        if ((max_days_acc != 0) && Leave_applicable > max_days_acc)
                                                         {
-                                                            Pre_LeaveDays = Convert.ToSingle(drLeaveTypeDetails["MaxDays_Acc"]);
+                                                            Pre_LeaveDays = max_days_acc;
                                                             Leave_applicable = 0;
                                                             Policy_EligDays = Leave_applicable;
                                                             
@@ -523,9 +523,9 @@ public partial class Transactions_TA_UI_Transactions_YearClosureAdd : Base.BaseP
                                                 // On the fixed-entitlement path the grant is kept
                                                 // even when it exceeds the cap. Only the carried
                                                 // balance is reset to the cap.
-                                                if ((Convert.ToSingle(drLeaveTypeDetails["MaxDays_Acc"]) != 0) && Leave_applicable > Convert.ToSingle(drLeaveTypeDetails["MaxDays_Acc"]))
+                                                if ((max_days_acc != 0) && Leave_applicable > max_days_acc)
                                                 {
-                                                    Pre_LeaveDays = Convert.ToSingle(drLeaveTypeDetails["MaxDays_Acc"]);
+                                                    Pre_LeaveDays = max_days_acc;
                                                     Leave_applicable = Policy_EligDays;
                                                     Policy_EligDays = Leave_applicable;
                                                     
@@ -559,7 +559,7 @@ public partial class Transactions_TA_UI_Transactions_YearClosureAdd : Base.BaseP
                                 // DecimalChecker(7) = 1, and the result becomes 13. With 12.5,
                                 // DecimalChecker(5) = 0, and the result becomes 12.5. With 12.4,
                                 // the fraction is dropped and the result becomes 12.
-                                intnewValue = DecimalChecker(Convert.ToInt32(strArr[1]));
+                                intnewValue = DecimalChecker(Convert.ToInt32(strArr[1].Substring(0, 1)));
                                 if (intnewValue < 0)
                                 {
                                     Policy_EligDays = Convert.ToSingle(strArr[0]);
@@ -601,7 +601,7 @@ public partial class Transactions_TA_UI_Transactions_YearClosureAdd : Base.BaseP
                             strArr = Value1.Split(Character);
                             if (strArr.Length > 1)
                             {
-                                intnewValue = DecimalChecker(Convert.ToInt32(strArr[1]));
+                                intnewValue = DecimalChecker(Convert.ToInt32(strArr[1].Substring(0, 1)));
                                 if (intnewValue < 0)
                                 {
                                     Pre_LeaveDays = Convert.ToSingle(strArr[0]);
@@ -641,7 +641,7 @@ public partial class Transactions_TA_UI_Transactions_YearClosureAdd : Base.BaseP
                             strArr = Value2.Split(Character);
                             if (strArr.Length > 1)
                             {
-                                intnewValue = DecimalChecker(Convert.ToInt32(strArr[1]));
+                                intnewValue = DecimalChecker(Convert.ToInt32(strArr[1].Substring(0, 1)));
                                 if (intnewValue < 0)
                                 {
                                     Leave_applicable = Convert.ToSingle(strArr[0]);
@@ -737,11 +737,11 @@ public partial class Transactions_TA_UI_Transactions_YearClosureAdd : Base.BaseP
     }
 
     /// <summary>
-    /// Maps the digits after the decimal point, read as a whole number, to a rounding step. Below 5
+    /// Maps the first digit after the decimal point to a rounding step. Below 5
     /// gives -1, so the fraction is dropped. An exact multiple of 5 gives 0, so the value is
     /// rounded to the half. Any other value of 5 or more gives 1, so the value is rounded up to the
-    /// next whole day. The digits are compared as an integer, not as a fraction. For example ".25"
-    /// arrives as 25 and returns 0 (half day), while ".3" arrives as 3 and returns -1 (dropped).
+    /// next whole day. Callers pass only the tenths digit. For example ".25"
+    /// arrives as 2 and returns -1 (dropped), while ".6" arrives as 6 and returns 1 (rounded up).
     /// </summary>
     private int DecimalChecker(int iValue)
     {
