@@ -59,6 +59,7 @@ public partial class Transactions_PayrollReprocessPopup : Base.BasePage, System.
             strScript = strScript + "self.close();";
             strScript = strScript + "</script>";
             Response.Write(strScript);
+            return;
         }
         else
         {
@@ -252,7 +253,11 @@ public partial class Transactions_PayrollReprocessPopup : Base.BasePage, System.
     private void loadcss()
     {
         string strCurrentCulture = Convert.ToString(Session["Session_ActiveLanguage"]);
-        // loadcss runs before the session check, so it also runs with an empty language name.
+        // loadcss runs before the session check, so it returns early with an empty language name.
+        if(strCurrentCulture == string.Empty)
+        {
+            return;
+        }
         rm = new ResourceManager(strCurrentCulture, Assembly.Load("App_GlobalResources"));
            
         //creating Instance for CultureInfo class
@@ -906,11 +911,10 @@ public partial class Transactions_PayrollReprocessPopup : Base.BasePage, System.
                     // earlier one.
                     if(intWeek != 0 && intProvidedWeekOffIndexModified != 0)
                     {
-                        // The first-of-month string is built month first and parsed with the
-                        // current thread culture, so this only finds the 1st under a
-                        // month/day/year culture.
+                        // The first-of-month string is built month first; the date itself is
+                        // built from its parts, so it does not depend on the thread culture.
                         strFirstDate = dtmDate.Month + @"/01/" + dtmDate.Year;
-                        dtmFirstDate = DateTime.Parse(strFirstDate);
+                        dtmFirstDate = new DateTime(dtmDate.Year, dtmDate.Month, 1);
                         string strFirstDate1 = dtmFirstDate.DayOfWeek.ToString();
                         int intFirstDateIndex = GetWeekDay(strFirstDate1);
 
@@ -1218,9 +1222,9 @@ public partial class Transactions_PayrollReprocessPopup : Base.BasePage, System.
         string str = string.Empty;
         if(myCheckbox.Checked == true)
         {
-            // The other-page IDs are collected but then overwritten by the loop, so only this
-            // page's IDs are added.
+            // The other-page IDs are stored first, and the loop then adds this page's IDs.
             str = GetEmployeeIdsInOtherPagesOfGrid();           
+            Session["EmployeeIds"] = str;
             foreach (GridViewRow g in grv_Employee.Rows)
             {              
                 str = ((Label)g.FindControl("lbl_EmpId")).Text.ToString();
@@ -1257,10 +1261,12 @@ public partial class Transactions_PayrollReprocessPopup : Base.BasePage, System.
         CheckBox chkbx_Check = new CheckBox();
         CheckBox chkbx_CheckAll = new CheckBox();        
         chkbx_CheckAll = (CheckBox)grv_Employee.HeaderRow.Cells[0].FindControl("checkall");        
-        // Unchecking any row clears the header box but leaves the session list unchanged.
+        // Unchecking any row clears the header box and removes that row's ID from the session list.
         if(((CheckBox)sender).Checked == false)
         {
             chkbx_CheckAll.Checked = false;
+            GridViewRow gvrUnchecked = (GridViewRow)((CheckBox)sender).NamingContainer;
+            Session["EmployeeIds"] = RemoveIdFromList(Session["EmployeeIds"].ToString(), ((Label)gvrUnchecked.FindControl("lbl_EmpId")).Text);
             return;
         }
         int intCount = 0;
@@ -1373,17 +1379,19 @@ public partial class Transactions_PayrollReprocessPopup : Base.BasePage, System.
                     }
                     else
                     {
-                        // On a middle page that is only partly checked, the session list is
-                        // replaced by this page's checked IDs.
+                        // On a middle page that is only partly checked, this page's IDs in the
+                        // session list are replaced by this page's checked IDs.
                         str = string.Empty;
                         string tempId = string.Empty;
+                        string strOtherIds = Session["EmployeeIds"].ToString();
                         CheckBox myCheckBox = new CheckBox();
                         foreach(GridViewRow gvr in grv_Employee.Rows)
                         {
                             myCheckBox = (CheckBox)gvr.Cells[0].FindControl("deletethis");
+                            tempId = ((Label)gvr.FindControl("lbl_EmpId")).Text.ToString();
+                            strOtherIds = RemoveIdFromList(strOtherIds, tempId);
                             if(myCheckBox.Checked)
                             {
-                                tempId = ((Label)gvr.FindControl("lbl_EmpId")).Text.ToString();
                                 if(str == "")
                                 {
                                     str = tempId;
@@ -1392,9 +1400,9 @@ public partial class Transactions_PayrollReprocessPopup : Base.BasePage, System.
                                 {
                                     str = str + "," + tempId;
                                 }
-                                Session["EmployeeIds"] = str;
                             }
                         }
+                        Session["EmployeeIds"] = strOtherIds == string.Empty ? str : strOtherIds + "," + str;
                     }
                 }
                 else
@@ -1422,11 +1430,11 @@ public partial class Transactions_PayrollReprocessPopup : Base.BasePage, System.
                             }
                             else
                             {
-                                // strId stays empty in this branch, so once the list has entries,
-                                // nothing more is appended.
-                                if(strId != "")
+                                // str holds every checked ID so far on this single page, so it
+                                // replaces the list.
+                                if(str != "")
                                 {
-                                    Session["EmployeeIds"] = Session["EmployeeIds"] + "," + str;
+                                    Session["EmployeeIds"] = str;
                                 }
                             }
                         }
@@ -1472,6 +1480,22 @@ public partial class Transactions_PayrollReprocessPopup : Base.BasePage, System.
         return ChkBoxIDs;
     }
     
+
+    /// <summary>
+    /// Returns the comma list without the given ID.
+    /// </summary>
+    private static string RemoveIdFromList(string strList, string strId)
+    {
+        string strResult = string.Empty;
+        foreach(string strItem in strList.Split(','))
+        {
+            if(strItem != string.Empty && strItem != strId)
+            {
+                strResult = strResult == string.Empty ? strItem : strResult + "," + strItem;
+            }
+        }
+        return strResult;
+    }
 
     protected void grv_Employee_RowDataBound(object sender, GridViewRowEventArgs e)
     {
