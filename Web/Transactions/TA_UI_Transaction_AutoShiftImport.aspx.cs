@@ -144,6 +144,7 @@ public class Transactions_TA_UI_Transaction_AutoShiftImport : Base.BasePage, Sys
         }
         finally {
             try {
+                if (aFile != null) aFile.Dispose();
                 if (fuAutoShift.HasFile)
                 {
                     String strFilepath = GetUploadFilePath(fuAutoShift.FileName);
@@ -207,8 +208,8 @@ public class Transactions_TA_UI_Transaction_AutoShiftImport : Base.BasePage, Sys
         {
             dt_Rules.Columns.Add(strcol);
         }
-        // The stream is disposed only on the two return paths. An exception while reading leaves
-        // the file open, and the delete in the caller's finally can then fail silently.
+        // The stream is disposed here only on the two return paths. An exception while reading
+        // leaves the file open until the caller's finally disposes it before the delete.
         aFile = new System.IO.FileStream(fileInfo.FullName.ToString(), System.IO.FileMode.Open);
         System.IO.StreamReader sr = new System.IO.StreamReader(aFile);
         line = sr.ReadLine();
