@@ -147,7 +147,7 @@ public partial class Reports_TA_UI_Report_DeviatedWorkHours : Base.BasePage
         try
         {
             DataSet dt = new DataSet();
-            if (Page.IsValid == true)
+            if (Page.IsValid == true && btn_View.Visible)
             {
                 if (System.Convert.ToInt32(ddlEmpCatagory.SelectedValue) != 0)
                 {
@@ -384,7 +384,7 @@ public partial class Reports_TA_UI_Report_DeviatedWorkHours : Base.BasePage
             int i = diff.Days;
 
 
-            e.IsValid = (i <= 0 && txtDate.ToLongDateString().Split(',')[0].Equals("Monday"));
+            e.IsValid = (i <= 0 && txtDate.DayOfWeek == DayOfWeek.Monday);
             if (!e.IsValid)
             {
                 Message(i > 0 ? "Enter Valid From Date" : "Select Monday in From Date");
@@ -410,7 +410,7 @@ public partial class Reports_TA_UI_Report_DeviatedWorkHours : Base.BasePage
             System.TimeSpan diff = txtDate.Subtract(dt);
             int i = diff.Days;
 
-            e.IsValid = (txtDate.ToLongDateString().Split(',')[0].Equals("Saturday"));
+            e.IsValid = (txtDate.DayOfWeek == DayOfWeek.Saturday);
             if (!e.IsValid)
             {
                 Message(i > 0 ? "Enter Valid To Date" : "Select Saturday in To Date");
