@@ -192,9 +192,10 @@ public partial class Reports_TA_UI_Report_TimeSheet : Base.BasePage
             }
 
         }
-        catch (Exception ex)
+        catch (Exception)
         {
-            Response.Write(ex.ToString());
+            Message(rm.GetString("Alert_EnterValidFromDate", ci));
+            e.IsValid = false;
         }
 
     }
@@ -222,9 +223,10 @@ public partial class Reports_TA_UI_Report_TimeSheet : Base.BasePage
             }
 
         }
-        catch (Exception ex)
+        catch (Exception)
         {
-            Response.Write(ex.ToString());
+            Message(rm.GetString("Alert_EnterValidToDate", ci));
+            e.IsValid = false;
         }
     }
    
@@ -252,9 +254,9 @@ public partial class Reports_TA_UI_Report_TimeSheet : Base.BasePage
                 e.IsValid = false;
             }
         }
-        catch (Exception ex)
+        catch (Exception)
         {
-            Response.Write(ex.ToString());
+            e.IsValid = false;
         }
 
     }
