@@ -198,6 +198,9 @@ public partial class Reports_TA_UI_Report_ManualTimeEntry : Base.BasePage
                 trSave.Visible = false;
             }
 
+            BindingEmployeeCategoryandType();
+            FillDesignation();
+
             // A schedule id means the filters come from the stored schedule and take precedence
             // over any filters held in session.
             if (Request.QueryString["ScheduleId"] != null)
@@ -218,10 +221,8 @@ public partial class Reports_TA_UI_Report_ManualTimeEntry : Base.BasePage
                     {
                         txtEmployeeId.Text = Convert.ToString(dsFilter.Tables[0].Rows[0]["EmployeeId"]);
                         txtEmployeeName.Text = Convert.ToString(dsFilter.Tables[0].Rows[0]["EmployeeName"]);
-                        // Assigning SelectedValue before the lists are bound below relies on the
-                        // dropdown markup already holding the stored value.
-                        // BindingEmployeeCategoryandType and FillDesignation run afterwards and
-                        // rebind these lists.
+                        // BindingEmployeeCategoryandType and FillDesignation have already bound
+                        // these lists, so the stored values can be selected here.
                         ddlEmpCatagory.SelectedValue = Convert.ToString(dsFilter.Tables[0].Rows[0]["EmployeeCategory"]);
                         ddlEmpType.SelectedValue = Convert.ToString(dsFilter.Tables[0].Rows[0]["EmployeeType"]);
                         ddlDesignation.SelectedValue = Convert.ToString(dsFilter.Tables[0].Rows[0]["DesignationID"]);
@@ -278,8 +279,6 @@ public partial class Reports_TA_UI_Report_ManualTimeEntry : Base.BasePage
             }
 
             Hidden1.Value = Convert.ToString(Session["IDateFormat"]);
-            BindingEmployeeCategoryandType();
-            FillDesignation();
 
             // ListItem attributes are not kept in view state, so titles are re-added just before
             // render. This handler is attached only on the first request.
@@ -859,7 +858,7 @@ public partial class Reports_TA_UI_Report_ManualTimeEntry : Base.BasePage
                 strScript += "<script language='javascript'>";
                 // The Convert.ToInt32 calls throw if a dropdown value is not numeric. The
                 // category, type and designation lists must use integer values.
-                string strViewerUrl = "TA_UI_Report_ReportViewer.aspx?ReportName=ManualTimeEntry&dtFrom=" + From + "&dtTo=" + To + "&empid=" + EmpCode + "&shft=0&EmpName=" + Employee + "&Level=" + Level + "&EmpCategory=" + Convert.ToInt32(ddlEmpCatagory.SelectedValue) + "&EmpType=" + Convert.ToInt32(ddlEmpType.SelectedValue) + "&ParentLevelId=" + Convert.ToInt16(this.Session["parentLevelId"]) + "&UserGroupName=" + Convert.ToString(this.Session["UserGroupName"]) + "&GradeLevel=" + Convert.ToString(this.Session["GradeLevel"]) + "&Status=" + ReportEmployees + "&SwipeCard=" + Convert.ToString(txtSwipeCard.Text).Trim().Replace("'", "''") + "&Designation=" + Convert.ToInt32(ddlDesignation.SelectedValue) + "&Gender=" + ddlGender.SelectedValue;
+                string strViewerUrl = "TA_UI_Report_ReportViewer.aspx?ReportName=ManualTimeEntry&dtFrom=" + HttpUtility.UrlEncode(From) + "&dtTo=" + HttpUtility.UrlEncode(To) + "&empid=" + HttpUtility.UrlEncode(EmpCode) + "&shft=0&EmpName=" + HttpUtility.UrlEncode(Employee) + "&Level=" + HttpUtility.UrlEncode(Level) + "&EmpCategory=" + Convert.ToInt32(ddlEmpCatagory.SelectedValue) + "&EmpType=" + Convert.ToInt32(ddlEmpType.SelectedValue) + "&ParentLevelId=" + Convert.ToInt16(this.Session["parentLevelId"]) + "&UserGroupName=" + HttpUtility.UrlEncode(Convert.ToString(this.Session["UserGroupName"])) + "&GradeLevel=" + HttpUtility.UrlEncode(Convert.ToString(this.Session["GradeLevel"])) + "&Status=" + ReportEmployees + "&SwipeCard=" + HttpUtility.UrlEncode(Convert.ToString(txtSwipeCard.Text).Trim().Replace("'", "''")) + "&Designation=" + Convert.ToInt32(ddlDesignation.SelectedValue) + "&Gender=" + HttpUtility.UrlEncode(ddlGender.SelectedValue);
                 // The whole URL is JavaScript-string-encoded so that filter text containing quotes
                 // cannot end the window.open literal.
                 strScript += "window.open('" + HttpUtility.JavaScriptStringEncode(strViewerUrl) + "','','left=10px, top=60px, width=1000px, height=600px, scrollbars=yes, status=no, resizable=yes');";
