@@ -143,7 +143,7 @@ protected void fillTable()
             }
             catch (Exception ex)
             {
-
+                e.IsValid = false;
             }
         }
 
@@ -171,7 +171,7 @@ protected void fillTable()
             }
             catch (Exception ex)
             {
-
+                e.IsValid = false;
             }
         }
 
