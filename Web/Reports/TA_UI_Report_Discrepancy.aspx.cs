@@ -80,7 +80,7 @@ public partial class Reports_TA_UI_Report_Discrepancy : Base.BasePage, System.We
                             txtEmployeeId.Text = System.Convert.ToString(dsEmailDetailsReports.Tables[0].Rows[0]["empId"]);
                             txtEmployeeName.Text = System.Convert.ToString(dsEmailDetailsReports.Tables[0].Rows[0]["EmployeeName"]);
                             ddlDesignation.SelectedValue = System.Convert.ToString(dsEmailDetailsReports.Tables[0].Rows[0]["DesignationID"]);
-                            ddlGender.SelectedItem.Text = System.Convert.ToString(dsEmailDetailsReports.Tables[0].Rows[0]["Gender"]);
+                            ddlGender.SelectedValue = System.Convert.ToString(dsEmailDetailsReports.Tables[0].Rows[0]["Gender"]);
                             ddlShift.SelectedValue = System.Convert.ToString(dsEmailDetailsReports.Tables[0].Rows[0]["shift"]);
                             ddlEmpCatagory.SelectedValue = System.Convert.ToString(dsEmailDetailsReports.Tables[0].Rows[0]["EmployeeCategory"]);
                             ddlEmpType.SelectedValue = System.Convert.ToString(dsEmailDetailsReports.Tables[0].Rows[0]["EmployeeType"]);
