@@ -269,7 +269,7 @@ public class Reports_TA_UI_Report_EarlyEntry : Base.BasePage
                             txtEmployeeName.Text = Convert.ToString(strSplitValues[4]).Replace("~", ",");
                             ddlEmpCatagory.SelectedValue = Convert.ToString(strSplitValues[6]);
                             ddlEmpType.SelectedValue = Convert.ToString(strSplitValues[7]);
-                            Session["EMailParentId"] = Convert.ToString(strSplitValues[11]);
+                            Session["EMailParentId"] = Convert.ToString(strSplitValues[13]);
                         }
 
                     }
@@ -737,7 +737,7 @@ public class Reports_TA_UI_Report_EarlyEntry : Base.BasePage
                 // string. User-entered text is JavaScript-encoded so that quotes cannot end the
                 // string early.
                 msg = msg + "window.open('TA_UI_Report_ReportViewer.aspx?ReportName=EarlyEntry&dtFrom="
-                    + HttpUtility.JavaScriptStringEncode(dtFrom) + "&dtTo=" + HttpUtility.JavaScriptStringEncode(dtTo) + "&empid=" + HttpUtility.JavaScriptStringEncode(EmpID) + "&shft=" + shiftID
+                    + HttpUtility.JavaScriptStringEncode(dtFrom) + "&dtTo=" + HttpUtility.JavaScriptStringEncode(dtTo) + "&empid=" + HttpUtility.JavaScriptStringEncode(EmpID) + "&shft=" + shft
                     + "&EmpName=" + HttpUtility.JavaScriptStringEncode(empName) + "&Level=" + ParentLevelid + "&EmpCategory=" + intEmpCategory
                     + "&EmpType=" + intEmpType + "&ParentLevelId=" + Convert.ToInt16(Session["parentLevelId"]) + "&UserGroupName=" + Convert.ToString(Session["UserGroupName"])
                     + "&GradeLevel=" + Convert.ToString(Session["GradeLevel"]) + "&Normal=" + strReportType + "&SwipeCard=" + HttpUtility.JavaScriptStringEncode(strSwipeCard) + "','','left=10px, top=60px, width=1000px, height=600px, scrollbars=yes, status=no, resizable=yes');";
