@@ -87,7 +87,7 @@ public partial class Reports_TA_UI_Report_InOut_Grid : Base.BasePage
             {
                 string script = "";
                 script = "<script language='javascript'>";
-                script += "window.open('TA_UI_Report_ReportViewer.aspx?ReportName=InOutReport&dtFrom=" + QueryValue(fromDate) + "&dtTo=" + QueryValue(toDate) + "&empid=" + QueryValue(EmpID) + "&shft=" + shiftID + "&EmpName=" + QueryValue(Empname) + "&EmpCategory=" + employeeCategory + "&EmpType=" + employeeType + "&ParentLevelId=" + QueryValue(ParentLevelid) + "&UserGroupName=" + QueryValue(userGroupName) + "&GradeLevel=" + QueryValue(gradeLevel) + "&SwipeCard=" + QueryValue(strSwipeCard) + "','','left=10px, top=60px, width=1000px, height=600px, scrollbars=yes, status=no, resizable=yes');";
+                script += "window.open('TA_UI_Report_ReportViewer.aspx?ReportName=InOutReport&dtFrom=" + QueryValue(fromDate) + "&dtTo=" + QueryValue(toDate) + "&empid=" + QueryValue(EmpID) + "&shft=" + shiftID + "&EmpName=" + QueryValue(Empname) + "&EmpCategory=" + employeeCategory + "&EmpType=" + employeeType + "&ParentLevelId=" + QueryValue(ParentLevelid) + "&UserGroupName=" + QueryValue(userGroupName) + "&GradeLevel=" + QueryValue(gradeLevel) + "&SwipeCard=" + QueryValue(strSwipeCard) + "&Gender=" + QueryValue(Gender) + "&Designation=" + QueryValue(Designation) + "','','left=10px, top=60px, width=1000px, height=600px, scrollbars=yes, status=no, resizable=yes');";
                 script += "</script>";
                 Response.Write(script);
             }
