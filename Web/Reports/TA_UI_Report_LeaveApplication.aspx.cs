@@ -107,7 +107,7 @@ public partial class Reports_TA_UI_Report_LeaveApplication : Base.BasePage
                             txtEmployeeId.Text = Convert.ToString(dsEmailFilter.Tables[0].Rows[0]["empId"]);
                             txtEmployeeName.Text = Convert.ToString(dsEmailFilter.Tables[0].Rows[0]["EmployeeName"]);
                             ddlDesignation.SelectedValue = Convert.ToString(dsEmailFilter.Tables[0].Rows[0]["DesignationID"]);
-                            ddlGender.SelectedItem.Text = Convert.ToString(dsEmailFilter.Tables[0].Rows[0]["Gender"]);
+                            ddlGender.SelectedValue = Convert.ToString(dsEmailFilter.Tables[0].Rows[0]["Gender"]);
                             ddlEmpCatagory.SelectedValue = Convert.ToString(dsEmailFilter.Tables[0].Rows[0]["EmployeeCategory"]);
                             ddlEmpType.SelectedValue = Convert.ToString(dsEmailFilter.Tables[0].Rows[0]["EmployeeType"]);
                             ddlLeaveStatus.SelectedValue = Convert.ToString(dsEmailFilter.Tables[0].Rows[0]["LeaveStatus"]);
@@ -994,7 +994,8 @@ public partial class Reports_TA_UI_Report_LeaveApplication : Base.BasePage
         }
         catch (Exception ex)
         {
-            Response.Write(ex);
+            System.Diagnostics.Trace.TraceError(ex.ToString());
+            Message("Unable to export the report.");
         }
     }
 
