@@ -119,7 +119,7 @@ public partial class Reports_TA_UI_Report_OverTime : Base.BasePage
                             txtEmployeeId.Text = Convert.ToString(dsFilter.Tables[0].Rows[0]["empId"]);
                             txtEmployeeName.Text = Convert.ToString(dsFilter.Tables[0].Rows[0]["EmployeeName"]);
                             ddlDesignation.SelectedValue = Convert.ToString(dsFilter.Tables[0].Rows[0]["DesignationID"]);
-                            ddlGender.SelectedItem.Text = Convert.ToString(dsFilter.Tables[0].Rows[0]["Gender"]);
+                            ddlGender.SelectedValue = Convert.ToString(dsFilter.Tables[0].Rows[0]["Gender"]);
 
                             // The second table names the report type. OTCompOff schedules store
                             // the shift under "ShiftID", and the other types under "shift",
@@ -615,23 +615,21 @@ public partial class Reports_TA_UI_Report_OverTime : Base.BasePage
                 // The order of these pairs fixes the indices read back by Page_Load and
                 // IDTest1_Click, for example empId at 2, shift at 3 and name at 4. Adding or
                 // reordering a pair shifts every later index.
-                stb.Append("@empId=" + empId + ",");
-
                 if (SanctionType == "OTCompOff")
                 {
-                    stb.Append("@Shiftid=" + ddlShift.SelectedValue + ",");
                     // "Duration_From" and "Duration_To" are literal markers, not dates, so the
                     // schedule does not pin a fixed date range.
                     stb.Append("@fromDate= Duration_From ,");
                     stb.Append("@ToDate= Duration_To ,");
-                    stb.Append("@EmpAutoId=0,");
+                    stb.Append("@empId=" + empId + ",");
+                    stb.Append("@Shiftid=" + ddlShift.SelectedValue + ",");
                 }
                 else
                 {
-                    stb.Append("@shift=" + ddlShift.SelectedValue + ",");
                     stb.Append("@fromDat= Duration_From ,");
                     stb.Append("@ToDat= Duration_To ,");
-                    stb.Append("@EmpAutoId=0,");
+                    stb.Append("@empId=" + empId + ",");
+                    stb.Append("@shift=" + ddlShift.SelectedValue + ",");
                 }
                 stb.Append("@EmployeeName=" + employeeName + ",");
                 stb.Append("@LevelID=0,");
@@ -644,6 +642,7 @@ public partial class Reports_TA_UI_Report_OverTime : Base.BasePage
                 stb.Append("@DesignationID=" + ddlDesignation.SelectedValue + ",");
                 stb.Append("@Gender=" + ddlGender.SelectedValue + ",");
                 stb.Append("@Status=" + strStatus + ",");
+                stb.Append("@EmpAutoId=0,");
                 stb.Append("@SanctionType=" + SanctionType);
 
                 this.Session["hdnReportFilters"] = string.Empty;
