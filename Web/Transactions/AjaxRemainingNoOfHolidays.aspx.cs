@@ -37,7 +37,8 @@ namespace ASP {
                     try {
                         this.dsMaximumHolidays = this.objLeaveApplicationEventData.GetMaximumNoOfHolidays(this.intYearSettingsId);
                         this.dsMaximumHolidays.Tables[0].TableName = "Details";
-                        if ((this.dsMaximumHolidays.Tables[0].Rows[0]["RetrictedHolidays"].ToString() != null)) {
+                        if (((this.dsMaximumHolidays.Tables[0].Rows.Count > 0) 
+                                    && (this.dsMaximumHolidays.Tables[0].Rows[0]["RetrictedHolidays"] != System.DBNull.Value))) {
                             decimal remainingNoOfHolidays;
                             decimal remainingNoOfHolidaysTaken = new decimal(0);
                             this.dsRemainingNoOfHolidays = this.objLeaveApplicationEventData.GetNumberOfHolidaysTaken(empId, leaveTypeId, this.intYearSettingsId);
