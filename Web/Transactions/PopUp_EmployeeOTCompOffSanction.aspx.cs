@@ -103,7 +103,7 @@ public class Transactions_PopUp_EmployeeOTCompOffSanction : Base.BasePage, Syste
         }
 
         // A missing language setting is treated as an expired session. The opener is reloaded and
-        // the pop-up closes. Execution still goes on, so rm stays as loadcss set it.
+        // the pop-up closes, and loading stops there.
         if (Session["Session_ActiveLanguage"] == null)
         {
             string strScript = "<script language=\"javascript\">";
@@ -112,6 +112,7 @@ public class Transactions_PopUp_EmployeeOTCompOffSanction : Base.BasePage, Syste
             strScript += "self.close();";
             strScript += "</script>";
             Response.Write(strScript);
+            return;
         }
         else
         {
@@ -155,6 +156,8 @@ public class Transactions_PopUp_EmployeeOTCompOffSanction : Base.BasePage, Syste
     private void loadcss()
     {
         string strCulture = Convert.ToString(Session["Session_ActiveLanguage"]);
+        if (strCulture == string.Empty)
+            return;
         rm = new ResourceManager(strCulture, Assembly.Load("App_GlobalResources"));
         CultureInfo ci1 = Thread.CurrentThread.CurrentCulture;
         htmlEmpOTcomp.Attributes.Add("dir", rm.GetString("Direction", ci1));
@@ -352,13 +355,12 @@ public class Transactions_PopUp_EmployeeOTCompOffSanction : Base.BasePage, Syste
     protected void grv_EmployeeOverTimeDetails_RowEditing(Object sender, GridViewEditEventArgs e)
     {
         grv_EmployeeOverTimeDetails.EditIndex = e.NewEditIndex;
-        grv_EmployeeOverTimeDetails.DataSource = (DataSet)Session["OTEmployee"];
-        grv_EmployeeOverTimeDetails.DataBind();
+        EmployeeSorting();
         TextBox txtHoursOT = (TextBox)grv_EmployeeOverTimeDetails.Rows[e.NewEditIndex].FindControl("txtHoursOT");
         Label lblHoursOT = (Label)grv_EmployeeOverTimeDetails.Rows[e.NewEditIndex].FindControl("lblHoursOT");
         Label lblOTStatus = (Label)grv_EmployeeOverTimeDetails.Rows[e.NewEditIndex].FindControl("lblOTStatus");
         // Approved records cannot be edited. The edit is undone and the grid rebound at once.
-        if (lblOTStatus.Text != "Approved")
+        if (lblOTStatus.Text != rm.GetString("btn_Approved", ci))
         {
             // A row whose actual and modified hours are both zero cannot be edited. It is greyed
             // out to show this.
