@@ -211,7 +211,7 @@ public partial class Transactions_PopUp_ManualGroupEntry : Base.BasePage
 
         if (txt_Date.Text.Trim() != string.Empty)
         {
-            string FromDate = txt_Date.Text.Trim();
+            string FromDate = objClassCommon.DateConvertion(Convert.ToString(Session["MDateFormat"]), txt_Date.Text.Trim());
             DateTime PunchDate = DateTime.Parse(FromDate);
             ds = objManual.SelectEmployeeForGroupManual(Convert.ToString(PunchDate.Year), Convert.ToString(PunchDate.Month), Convert.ToString(PunchDate.Day), Convert.ToInt32(ddlShift.SelectedValue));
             if (ds != null && ds.Tables.Count > 0 && ds.Tables[0].Rows.Count > 0)
@@ -255,7 +255,7 @@ public partial class Transactions_PopUp_ManualGroupEntry : Base.BasePage
 
             if (txt_Date.Text.Trim() != string.Empty)
             {
-                string FromDate = txt_Date.Text.Trim();
+                string FromDate = objClassCommon.DateConvertion(Convert.ToString(Session["MDateFormat"]), txt_Date.Text.Trim());
 
                 DateTime currentDate = DateTime.Parse(DateTime.Now.ToShortDateString() + " " + DateTime.Now.ToShortTimeString());
                 DateTime PunchDate = DateTime.Parse(FromDate);
