@@ -311,7 +311,10 @@ public partial class Transactions_Transaction_ManualTimeEntryModify :  Base.Base
                     lbl_EntryDate.Text = Convert.ToString(dtManualTimeEntry.Rows[0]["Mdate"]);
 
                 if (dtManualTimeEntry.Rows[0]["Entrance_Id"] != DBNull.Value)
+                {
                     ddlEntranceName.SelectedValue = dtManualTimeEntry.Rows[0]["Entrance_Id"].ToString();
+                    FillTerminals(dtManualTimeEntry.Rows[0]["Entrance_Id"].ToString());
+                }
                 
                 if (dtManualTimeEntry.Rows[0]["ManualTimeEntry_InReaderID"] != DBNull.Value)
                 {
