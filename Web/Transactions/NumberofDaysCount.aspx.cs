@@ -136,7 +136,7 @@ public partial class Transactions_NumberofDaysCount : Base.BasePage
         {
             ds_LeavePolicyDatesCount = new DataSet();
             //gstrleavetypename=Others and also ESI & COMP OFF & Restricted Holiday
-            if (LeaveTypeId != "Others" && (gstrleavetypename != "ESI" || gstrleavetypename != "Comp Off" || gstrleavetypename != "Restricted Holiday") && (gstrleavetypename != "Restricted Holiday" && gstrleavetypename != "LOP"))
+            if (LeaveTypeId != "" && LeaveTypeId != "Others" && (gstrleavetypename != "ESI" && gstrleavetypename != "Comp Off" && gstrleavetypename != "Restricted Holiday") && (gstrleavetypename != "Restricted Holiday" && gstrleavetypename != "LOP"))
             {
 
                 ds_LeavePolicyDatesCount = objLeaveApplicationEventData.GetApplicableAfterDays(Convert.ToInt32(EmployeeId), Convert.ToInt32(LeaveTypeId), FromDate);
@@ -409,7 +409,7 @@ public partial class Transactions_NumberofDaysCount : Base.BasePage
                     }
                     int Result4;
                     Result4 = 0;
-                    Result4 = CheckAdditionalWeekOff(DateTime.Parse(FromDate).AddDays(1), gstrSwipeCardNo);
+                    Result4 = CheckAdditionalWeekOff(DateTime.Parse(ToDate).AddDays(1), gstrSwipeCardNo);
                     if (Result4 == 1)
                     {
                         if (testvalue != 2)
@@ -423,7 +423,7 @@ public partial class Transactions_NumberofDaysCount : Base.BasePage
 
                     }
                     DataTable dtbl1 = new DataTable();
-                    dtbl1 = objHolidayEventData.CheckDateForHoliday(DateTime.Parse(FromDate).AddDays(1).ToShortDateString(), EmployeeCodeId);
+                    dtbl1 = objHolidayEventData.CheckDateForHoliday(DateTime.Parse(ToDate).AddDays(1).ToShortDateString(), EmployeeCodeId);
                     if (dtbl1.Rows.Count > 0)
                     {
                         if (testvalue != 2)
