@@ -127,7 +127,7 @@ public partial class Transactions_TA_UI_Transaction_ShiftImport : Base.BasePage
         {
             String Message = Convert.ToString(ex.Message);
             strScript = "<script language='javascript' type='text/javascript'>";
-            strScript = strScript + "alert('" + Message.Replace("\r", "").Replace("\n", "") + "');";
+            strScript = strScript + "alert('" + Message.Replace("\\", "\\\\").Replace("'", "\\'").Replace("\"", "\\\"").Replace("<", "\\x3c").Replace("\r", "").Replace("\n", "") + "');";
             strScript += "</script>";
             Page.RegisterStartupScript("Alert", strScript);
             if (aFile != null)
@@ -232,7 +232,7 @@ public partial class Transactions_TA_UI_Transaction_ShiftImport : Base.BasePage
             arr = null;
             while (line != null)
             {
-                arr = line.Split(splitparameter);
+                arr = SplitCsvLine(line, splitparameter[0]);
                 dt.Rows.Add(arr);
                 line = r.ReadLine();
             }
@@ -253,6 +253,29 @@ public partial class Transactions_TA_UI_Transaction_ShiftImport : Base.BasePage
         }
     }
 
+
+    /// <summary>
+    /// Splits one CSV line, keeping separators inside quoted fields.
+    /// </summary>
+    internal static string[] SplitCsvLine(string line, char separator)
+    {
+        System.Collections.Generic.List<string> fields = new System.Collections.Generic.List<string>();
+        System.Text.StringBuilder sb = new System.Text.StringBuilder();
+        bool inQuotes = false;
+        for (int i = 0; i < line.Length; i++)
+        {
+            char c = line[i];
+            if (c == '"')
+            {
+                if (inQuotes && i + 1 < line.Length && line[i + 1] == '"') { sb.Append('"'); i++; }
+                else inQuotes = !inQuotes;
+            }
+            else if (c == separator && !inQuotes) { fields.Add(sb.ToString()); sb.Length = 0; }
+            else sb.Append(c);
+        }
+        fields.Add(sb.ToString());
+        return fields.ToArray();
+    }
 
     #endregion
 
