@@ -147,6 +147,7 @@ public partial class Transactions_TA_UI_Transactions_LeaveApplicationView : Base
         if (strLeaveStatus == "ApprovalNotRequired")
         {
             int iEmpId = Convert.ToInt32(ViewState["iEmployeeID"]);
+            YearSettingID = Convert.ToInt32(ViewState["YearSettingID"]);
             string strType = ViewState["lblType"].ToString();
             if (strType == "Leave")
             {
@@ -182,6 +183,7 @@ public partial class Transactions_TA_UI_Transactions_LeaveApplicationView : Base
             if (ds_EmpAssociates.Tables[0].Rows[0]["YearSettings_Id"] != null)
             {
                 YearSettingID = Convert.ToInt32(ds_EmpAssociates.Tables[0].Rows[0]["YearSettings_Id"]);
+                ViewState["YearSettingID"] = YearSettingID.ToString();
             }
 
             if (ds_EmpAssociates.Tables[0].Rows[0]["Status"] != null)
