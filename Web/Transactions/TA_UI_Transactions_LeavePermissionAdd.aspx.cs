@@ -535,7 +535,8 @@ public partial class Transactions_TA_UI_Transactions_LeavePermissionAdd : Base.B
 
                  objMessage.From = new MailAddress(System.Configuration.ConfigurationManager.AppSettings.Get("FromId"));
 
-                 objMessage.CC.Add(new MailAddress(ViewState["vsEmployeeEamilId"].ToString()));
+                 if (Convert.ToString(ViewState["vsEmployeeEamilId"]) != string.Empty)
+                     objMessage.CC.Add(new MailAddress(ViewState["vsEmployeeEamilId"].ToString()));
 
                  string CCTo = txtApprovalCC.Text;
                  if (data != null)
@@ -951,7 +952,7 @@ public partial class Transactions_TA_UI_Transactions_LeavePermissionAdd : Base.B
             {
                 foreach (DataRow dr in ds_MaxNoOfHours.Tables[0].Rows)
                 {
-                    if (dr["Permission_MaxHrs_Month"]!=null)
+                    if (dr["Permission_MaxHrs_Month"] != System.DBNull.Value)
                     MaxPermitHours = Convert.ToString(dr["Permission_MaxHrs_Month"]);
                     else 
                         MaxPermitHours="00:00";
@@ -1264,7 +1265,7 @@ public partial class Transactions_TA_UI_Transactions_LeavePermissionAdd : Base.B
                         string strStatus = string.Empty;
                         string strLevel = string.Empty;
                         string strPermissionStatus = string.Empty;
-                        dsPermission = objPermissionEventData.InsertPermissionHours(iEmployeeID, strApplicationDate, iPermissionType_Id, strFromDateTime, strToDateTime, strReason, Convert.ToString(Session["EmpAutoId"]), Convert.ToString(ViewState["YearSettings_Id"]), Status, CCTo, Convert.ToString(dNumberOfHoursApplied));
+                        dsPermission = objPermissionEventData.InsertPermissionHours(iEmployeeID, strApplicationDate, iPermissionType_Id, strFromDateTime, strToDateTime, strReason, Convert.ToString(Session["EmpAutoId"]), strYear, Status, CCTo, Convert.ToString(dNumberOfHoursApplied));
 
                         Int64 RespLevel = 0;
                         int ReportingListSL = 0;
@@ -1447,6 +1448,8 @@ public partial class Transactions_TA_UI_Transactions_LeavePermissionAdd : Base.B
                         #region InsertionMessgae
                         }
                         catch {
+                        if (intPermissionId == 0)
+                            throw;
                         checkEmail = false;
                         }
                         string prompt;
