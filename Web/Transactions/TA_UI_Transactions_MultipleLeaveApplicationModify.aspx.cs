@@ -271,7 +271,11 @@ public partial class Transactions_TA_UI_Transactions_MultipleLeaveApplicationMod
             string[] informtoValues = StrInformTo.Split(',');
             foreach (string i in informtoValues)
             {
-                lstInformTo.Items.FindByText(i.Trim()).Selected = true;
+                ListItem liInformTo = lstInformTo.Items.FindByText(i.Trim());
+                if (liInformTo != null)
+                {
+                    liInformTo.Selected = true;
+                }
             }
         }
 
@@ -346,7 +350,7 @@ public partial class Transactions_TA_UI_Transactions_MultipleLeaveApplicationMod
                     TableCell tblCellComments = new TableCell();
                     Label lblComments = new Label();
                     lblComments.ID = "lblLeaveConversationComments" + i;
-                    lblComments.Text = dr["Comments"].ToString();
+                    lblComments.Text = HttpUtility.HtmlEncode(dr["Comments"].ToString());
                     tblCellComments.Controls.Add(lblComments);
                     tblRow.Cells.Add(tblCellComments);
 
@@ -942,7 +946,7 @@ public partial class Transactions_TA_UI_Transactions_MultipleLeaveApplicationMod
                 {
                     foreach (DataRow dr in dtLeaveForEachMonth.Rows)
                     {
-                        if (dr["LeaveMonth"].ToString() == strLeaveFromDateMonth)
+                        if (dr["LeaveMonth"].ToString() == strLeaveFromDateMonth && dr["LeaveType"].ToString() == Type)
                         {
                             dr["LeaveCategoryType"] = strLeaveCategory + "-" + Type;
                             string dbltotal = Convert.ToString(Convert.ToDouble(dr["LeaveDays"]) + Convert.ToDouble(strNoOfLeave));
@@ -1003,9 +1007,9 @@ public partial class Transactions_TA_UI_Transactions_MultipleLeaveApplicationMod
 
                 if (drNextRow != null)
                 {
-                    DateTime tempCurAppEndDate = Convert.ToDateTime(_dr1["LeaveTo"]);
+                    DateTime tempCurAppEndDate = Convert.ToDateTime(objcls_Common.DateConvertion(gstrDateFormat, _dr1["LeaveTo"].ToString()));
                     DateTime temp1ADededDate = RecursionHoliday((tempCurAppEndDate.AddDays(1)), 'P');
-                    DateTime tempNextAppStartDate = Convert.ToDateTime(drNextRow["LeaveFrom"]);
+                    DateTime tempNextAppStartDate = Convert.ToDateTime(objcls_Common.DateConvertion(gstrDateFormat, drNextRow["LeaveFrom"].ToString()));
                     if (tempNextAppStartDate == temp1ADededDate && drNextRow["LeaveCategoryName"].ToString() != "LOP")
                     {
                         if (_dr1["NoOfLeaves"].ToString() == "0")
@@ -1020,9 +1024,9 @@ public partial class Transactions_TA_UI_Transactions_MultipleLeaveApplicationMod
                 }
                 else if (drPreRow != null)
                 {
-                    DateTime tempCurAppStartDate = Convert.ToDateTime(_dr1["LeaveFrom"]);
+                    DateTime tempCurAppStartDate = Convert.ToDateTime(objcls_Common.DateConvertion(gstrDateFormat, _dr1["LeaveFrom"].ToString()));
                     DateTime temp1ADededDate = RecursionHoliday(tempCurAppStartDate.AddDays(-1), 'N');
-                    DateTime tempPreAppEndDate = Convert.ToDateTime(drPreRow["LeaveTo"]);
+                    DateTime tempPreAppEndDate = Convert.ToDateTime(objcls_Common.DateConvertion(gstrDateFormat, drPreRow["LeaveTo"].ToString()));
                     if (tempPreAppEndDate == temp1ADededDate && drPreRow["LeaveCategoryName"].ToString() != "LOP")
                     {
                         if (_dr1["NoOfLeaves"].ToString() == "0")
@@ -1930,7 +1934,7 @@ public partial class Transactions_TA_UI_Transactions_MultipleLeaveApplicationMod
                 if (Addl_WeekOffInWeek != 0 && Addl_WeekOffInDay != 0)
                 {
                     strBaseDate = dtmDate.Month + "/01/" + dtmDate.Year;
-                    BaseDate = DateTime.Parse(strBaseDate);
+                    BaseDate = DateTime.Parse(strBaseDate, CultureInfo.InvariantCulture);
                     string BaseDateWeekDay = BaseDate.DayOfWeek.ToString();
                     int BaseDay = GetWeekDay(BaseDateWeekDay);
                     intWeekOff = (7 - (BaseDay + (7 - Addl_WeekOffInDay)) % 7) % 7;
@@ -2060,7 +2064,7 @@ public partial class Transactions_TA_UI_Transactions_MultipleLeaveApplicationMod
             dsShiftSettings.Tables[0].Rows[0]["halfdayAttendance"] != System.DBNull.Value &&
             System.Convert.ToString(dsShiftSettings.Tables[0].Rows[0]["halfdayAttendance"]) == "False")
         {
-            if (strLeaveFromSession != "First half" || strLeaveToSession != "Second half")
+            if (strLeaveFromSession != "First Half" || strLeaveToSession != "Second Half")
             {
                 return ("HalfDayIsDisabled");
             }
@@ -2250,7 +2254,7 @@ public partial class Transactions_TA_UI_Transactions_MultipleLeaveApplicationMod
                     if (ds.Tables[0].Rows.Count > 0
                          && ds.Tables[0].Rows[0]["ShiftId"] != System.DBNull.Value
                          && System.Convert.ToString(ds.Tables[0].Rows[0]["ShiftId"]) == "-1"
-                         && strLeaveFromSession == "First half")
+                         && strLeaveFromSession == "First Half")
                     {
                         dblDays = dblDays + 1;
                         testvalue = 1;
@@ -2264,7 +2268,7 @@ public partial class Transactions_TA_UI_Transactions_MultipleLeaveApplicationMod
                     if (ds.Tables[0].Rows.Count > 0
                         && ds.Tables[0].Rows[0]["ShiftId"] != System.DBNull.Value
                         && System.Convert.ToString(ds.Tables[0].Rows[0]["ShiftId"]) == "-1"
-                        && strLeaveToSession == "Second half")
+                        && strLeaveToSession == "Second Half")
                     {
                         dblDays = dblDays + 1;
                         testvalue = 2;
@@ -3238,10 +3242,10 @@ public partial class Transactions_TA_UI_Transactions_MultipleLeaveApplicationMod
                 {
                     if (j + 1 < dt.Rows.Count)
                     {
-                        DateTime LeaveFromDate = Convert.ToDateTime(dt.Rows[j]["LeaveTo"]);
+                        DateTime LeaveFromDate = Convert.ToDateTime(objcls_Common.DateConvertion(gstrDateFormat, dt.Rows[j]["LeaveTo"].ToString()));
                         DateTime LeaveToDate;
                         DateTime LeaveNextDate = RecursionHoliday((LeaveFromDate.AddDays(1)), 'P');
-                        LeaveToDate = Convert.ToDateTime(dt.Rows[(j + 1)]["LeaveFrom"]);
+                        LeaveToDate = Convert.ToDateTime(objcls_Common.DateConvertion(gstrDateFormat, dt.Rows[(j + 1)]["LeaveFrom"].ToString()));
                         if (LeaveFromDate == LeaveToDate)
                         {
                             return false;
@@ -3913,7 +3917,7 @@ public partial class Transactions_TA_UI_Transactions_MultipleLeaveApplicationMod
                 {
                     foreach (DataRow dr in dtLeaveForEachMonth.Rows)
                     {
-                        if (dr["LeaveMonth"].ToString() == strLeaveFromDateMonth)
+                        if (dr["LeaveMonth"].ToString() == strLeaveFromDateMonth && dr["LeaveType"].ToString() == Type)
                         {
                             dr["LeaveCategoryType"] = strLeaveCategory + "-" + Type;
                             string dbltotal = Convert.ToString(Convert.ToDouble(dr["LeaveDays"]) + Convert.ToDouble(strResultValue[0]));
@@ -3963,9 +3967,9 @@ public partial class Transactions_TA_UI_Transactions_MultipleLeaveApplicationMod
 
                 if (drNextRow != null)
                 {
-                    DateTime tempCurAppEndDate = Convert.ToDateTime(_dr1["LeaveTo"]);
+                    DateTime tempCurAppEndDate = Convert.ToDateTime(objcls_Common.DateConvertion(gstrDateFormat, _dr1["LeaveTo"].ToString()));
                     DateTime temp1ADededDate = RecursionHoliday((tempCurAppEndDate.AddDays(1)), 'P');
-                    DateTime tempNextAppStartDate = Convert.ToDateTime(drNextRow["LeaveFrom"]);
+                    DateTime tempNextAppStartDate = Convert.ToDateTime(objcls_Common.DateConvertion(gstrDateFormat, drNextRow["LeaveFrom"].ToString()));
                     if (tempNextAppStartDate == temp1ADededDate && drNextRow["LeaveCategoryName"].ToString() != "LOP")
                     {
                         if (_dr1["NoOfLeaves"].ToString() == "0")
@@ -3980,9 +3984,9 @@ public partial class Transactions_TA_UI_Transactions_MultipleLeaveApplicationMod
                 }
                 else if (drPreRow != null)
                 {
-                    DateTime tempCurAppStartDate = Convert.ToDateTime(_dr1["LeaveFrom"]);
+                    DateTime tempCurAppStartDate = Convert.ToDateTime(objcls_Common.DateConvertion(gstrDateFormat, _dr1["LeaveFrom"].ToString()));
                     DateTime temp1ADededDate = RecursionHoliday(tempCurAppStartDate.AddDays(-1), 'N');
-                    DateTime tempPreAppEndDate = Convert.ToDateTime(drPreRow["LeaveTo"]);
+                    DateTime tempPreAppEndDate = Convert.ToDateTime(objcls_Common.DateConvertion(gstrDateFormat, drPreRow["LeaveTo"].ToString()));
                     if (tempPreAppEndDate == temp1ADededDate && drPreRow["LeaveCategoryName"].ToString() != "LOP")
                     {
                         if (_dr1["NoOfLeaves"].ToString() == "0")
@@ -4072,10 +4076,15 @@ public partial class Transactions_TA_UI_Transactions_MultipleLeaveApplicationMod
         {
             objLeaveApplicationEventData.UpdateLeaveApplicationMaster(Convert.ToInt32(ViewState["vsLeaveApplicationId"]), txtReason.Text);
         }
-        objLeaveApplicationEventData.Delete_LeaveApplicationChildDetails(Convert.ToInt32(ViewState["vsLeaveApplicationId"]), Convert.ToInt32(Session["EmpAutoId"]));
 
         DataSet dsCrossLeaves = new DataSet();
         string informto = GetSelectedEmployee();
+        for (int intPass = 0; intPass < 2; intPass++)
+        {
+        if (intPass == 1)
+        {
+            objLeaveApplicationEventData.Delete_LeaveApplicationChildDetails(Convert.ToInt32(ViewState["vsLeaveApplicationId"]), Convert.ToInt32(Session["EmpAutoId"]));
+        }
         foreach (DataRow _dr1 in dtCategoty1.Rows)
         {
 
@@ -4200,6 +4209,11 @@ public partial class Transactions_TA_UI_Transactions_MultipleLeaveApplicationMod
                 }
             }
 
+            if (intPass == 0)
+            {
+                continue;
+            }
+
             //Function to insert or update the leave transactions 
             if (this.ViewState["vwLeaveStatus"].ToString() == "Resend")
             {
@@ -4215,6 +4229,7 @@ public partial class Transactions_TA_UI_Transactions_MultipleLeaveApplicationMod
 
         }
 
+        }
         //Update the reply details if status is Resend
         if (this.ViewState["vwLeaveStatus"].ToString() == "Resend")
         {
