@@ -62,14 +62,6 @@ public partial class Transactions_TA_UI_Transactions_MultipleLeaveApplicationVie
         }
         gstrDateFormat = Convert.ToString(Session["MDateFormat"]);
 
-        string strSelectedLanguage = Session["Session_ActiveLanguage"].ToString();
-        rm = new ResourceManager(strSelectedLanguage, System.Reflection.Assembly.Load("App_GlobalResources"));
-        ci = Thread.CurrentThread.CurrentCulture;
-
-        site.SiteMapProvider = Convert.ToString(Session["SiteMapProvider"]);
-
-        LoadStrings(ci);
-        UserRights();
         if (Session["User"] == null)
         {
             Response.Redirect("../index.aspx");
@@ -78,6 +70,15 @@ public partial class Transactions_TA_UI_Transactions_MultipleLeaveApplicationVie
         {
             Response.Redirect("../index.aspx");
         }
+
+        string strSelectedLanguage = Session["Session_ActiveLanguage"].ToString();
+        rm = new ResourceManager(strSelectedLanguage, System.Reflection.Assembly.Load("App_GlobalResources"));
+        ci = Thread.CurrentThread.CurrentCulture;
+
+        site.SiteMapProvider = Convert.ToString(Session["SiteMapProvider"]);
+
+        LoadStrings(ci);
+        UserRights();
 
         iLeaveApplication_Id = int.Parse(Request.QueryString["LeaveApplication_Id"].ToString());
 
@@ -164,7 +165,7 @@ public partial class Transactions_TA_UI_Transactions_MultipleLeaveApplicationVie
                     TableCell cellLeaveConversationComments = new TableCell();
                     Label lblLeaveConversationComments = new Label();
                     lblLeaveConversationComments.ID = "lblLeaveConversationComments" + i;
-                    lblLeaveConversationComments.Text = dr["Comments"].ToString();
+                    lblLeaveConversationComments.Text = Server.HtmlEncode(dr["Comments"].ToString());
                     cellLeaveConversationComments.Controls.Add(lblLeaveConversationComments);
 
                     RowLeaveDetails.Cells.Add(cellLeaveConversationComments);
@@ -308,7 +309,7 @@ public partial class Transactions_TA_UI_Transactions_MultipleLeaveApplicationVie
             ViewState["LeaveTypeId"] = ds.Tables[0].Rows[0]["LeaveType_Id"].ToString();
             this.ViewState["LeaveFromDate"] = ds.Tables[0].Rows[0]["LeaveFrom"].ToString();
             this.ViewState["LeaveToDate"] = ds.Tables[0].Rows[0]["LeaveTo"].ToString();
-            lblReason.Text = ds.Tables[0].Rows[0]["Reason"].ToString();
+            lblReason.Text = Server.HtmlEncode(ds.Tables[0].Rows[0]["Reason"].ToString());
             this.ViewState["IsBorrow"] = ds.Tables[0].Rows[0]["IsBorrow"].ToString();
             LblLevelData.Text = ds.Tables[0].Rows[0]["LevelName"].ToString();
 
