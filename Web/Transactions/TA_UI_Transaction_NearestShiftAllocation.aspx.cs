@@ -519,7 +519,7 @@ public partial class Transactions_TA_UI_Transaction_NearestShiftAllocation : Bas
                         Label lblEmployeeAutoID = (Label)grdNearestShift.FindRowCellTemplateControl(i, (GridViewDataColumn)grdNearestShift.Columns["EmployeeAutoID"],"lblEmployeeAutoID");
                         if (lblEmployeeAutoID != null)
                         {
-                            iEmpId = Convert.ToInt16(lblEmployeeAutoID.Text);
+                            iEmpId = Convert.ToInt32(lblEmployeeAutoID.Text);
                         }
 
                         Label lblFormat = (Label)grdNearestShift.FindRowCellTemplateControl(i, (GridViewDataColumn)grdNearestShift.Columns["Format"], "lblFormat");
@@ -732,7 +732,7 @@ public partial class Transactions_TA_UI_Transaction_NearestShiftAllocation : Bas
                             lstitem.Attributes.Add("title", lstitem.Text);
                         }
 
-                        if (ShiftID != null)
+                        if (ShiftID != null && ddlshift.Items.FindByValue(ShiftID) != null)
                         {
                             ddlshift.SelectedValue = Convert.ToString(ShiftID);
                         }
