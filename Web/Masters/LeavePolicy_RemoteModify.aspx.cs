@@ -106,7 +106,7 @@ public partial class Masters_LeavePolicy_RemoteModify : Base.BasePage
                 {
                     string strempid = EmpID.ToString();
                     string strPolicyId = dr_leavePlans["LeavePolicy_Id"].ToString();//policyid
-                    string strpolicyName = dr_leavePlans["PolicyName"].ToString();
+                    string strpolicyName = HttpUtility.HtmlEncode(dr_leavePlans["PolicyName"].ToString());
                     string strFromDate = Convert.ToDateTime(dr_leavePlans["FromDate"].ToString()).ToString();
                     string strToDate = Convert.ToDateTime(dr_leavePlans["ToDate"].ToString()).ToString();
                     int IsPolicyAssigned = 0;
@@ -163,7 +163,7 @@ public partial class Masters_LeavePolicy_RemoteModify : Base.BasePage
                 int intColspan = dt_leaveCounts.Rows.Count;
                 foreach (DataRow dr_leaveCounts in dt_leaveCounts.Rows)
                 {
-                    string strPolicyName = dr_leaveCounts["PolicyName"].ToString();
+                    string strPolicyName = HttpUtility.HtmlEncode(dr_leaveCounts["PolicyName"].ToString());
                     if (intPolicy == 0)
                     {
                         strData = strData + "<tr><th class='empheader pull-left-button' colspan=" + intColspan + " style='padding:5px 10px 0px 10px'><label>" + rm.GetString("LeavePermissionPolicy_PolicyName", ci) + "</label> : <b>" + strPolicyName + "</b></th></tr><tr>";
@@ -235,7 +235,7 @@ public partial class Masters_LeavePolicy_RemoteModify : Base.BasePage
         strData = strData + "<td class='ModuleHeadtd' width='30%'>" + rm.GetString("email_ToDate", ci) + "</td></tr>";
         foreach (DataRow dr_leavePlans in dtLeavePlans.Rows)
         {
-            string strpolicyName = dr_leavePlans["PolicyName"].ToString();
+            string strpolicyName = HttpUtility.HtmlEncode(dr_leavePlans["PolicyName"].ToString());
             string strFromDate = Convert.ToDateTime(dr_leavePlans["FromDate"].ToString()).ToString(Session["MDateFormat"].ToString());
             string strToDate = Convert.ToDateTime(dr_leavePlans["ToDate"].ToString()).ToString(Session["MDateFormat"].ToString());
             strData = strData + "<tr><td class='td pull-left-button' width='30%'>" + strpolicyName + "</td>";
@@ -254,7 +254,7 @@ public partial class Masters_LeavePolicy_RemoteModify : Base.BasePage
         int intColspan = dt_leaveCounts.Rows.Count;
         foreach (DataRow dr_leaveCounts in dt_leaveCounts.Rows)
         {
-            string strPolicyName = dr_leaveCounts["PolicyName"].ToString();
+            string strPolicyName = HttpUtility.HtmlEncode(dr_leaveCounts["PolicyName"].ToString());
             if (intPolicy == 0)
             {
                 strData = strData + "<tr><th class='empheader pull-left-button' colspan=" + intColspan + " style='padding:5px 10px 0px 10px'><label>" + rm.GetString("Caption_Policy", ci) + "</label> : <b>" + strPolicyName + "</b></th></tr><tr>";
