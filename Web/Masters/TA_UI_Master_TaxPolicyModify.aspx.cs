@@ -49,6 +49,7 @@ public partial class Masters_TA_UI_Master_TaxPolicyModify : Base.BasePage
         site.SiteMapProvider = Convert.ToString(Session["SiteMapProvider"]);
         LoadStrings(ci);
         gstrUserGroupName = Convert.ToString(Session["UserGroupName"]);
+        UserRights();
         intPolicyID = Convert.ToInt32(Request.QueryString["Policy_Id"]);
         Hashtable htTaxPolicy = new Hashtable();
         htTaxPolicy.Add("@tag", "P");
@@ -310,7 +311,7 @@ public partial class Masters_TA_UI_Master_TaxPolicyModify : Base.BasePage
 
     void BindProfData()
     {
-        if (Convert.ToInt32(dsTaxPolicy.Tables[2].Rows[0]["IsPercentage"]) == 0) //if Percentage rbtn =0 and =1
+        if (dsTaxPolicy.Tables[2].Rows.Count == 0 || Convert.ToInt32(dsTaxPolicy.Tables[2].Rows[0]["IsPercentage"]) == 0) //if Percentage rbtn =0 and =1
         {
             rbtn_Amount.Checked = true;
         }
