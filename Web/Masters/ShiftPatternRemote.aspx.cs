@@ -21,6 +21,8 @@ public partial class Masters_ShiftPatternRemote : Base.BasePage
 
         for(int i=0;i<ar.Length;i++)
         {
+            intShiftMsId1 = 0;
+            intShiftMsId2 = 0;
             if (i == ar.Length - 1)
             {
                 if (ar[0] != "" && ar[0] != "-Select") intShiftMsId2 = Convert.ToInt32(ar[0]);
