@@ -32,8 +32,8 @@ public partial class Masters_ShiftRosterRemote : Base.BasePage
         char[] splitchar = { '*' };
         string[] RotationID = RotArrayID.Split(splitchar);
         string[] shiftpattern = rotArray.Split(splitchar);
-        // These IDs live outside the loop, so a blank or "-Select" entry, or a pattern with no
-        // allocation rows, reuses the value from the previous pair.
+        // These IDs are reset for each pair, so a blank or "-Select" entry, or a pattern with no
+        // allocation rows, leaves them at zero and that pair is not checked.
         int shiftID = 0;
         int shiftID1 = 0;
         int shiftPatternID = 0;
@@ -42,6 +42,10 @@ public partial class Masters_ShiftRosterRemote : Base.BasePage
         string Shiftname1 = "";
         for (int a = 0; a < shiftpattern.Length; a++)
         {
+            shiftID = 0;
+            shiftID1 = 0;
+            shiftPatternID = 0;
+            shiftPatternID1 = 0;
             Shiftname = RotationID[a];
             // On the last entry the next pattern wraps to index 0, so with three patterns the
             // pairs checked are 0→1, 1→2 and 2→0.
@@ -52,7 +56,7 @@ public partial class Masters_ShiftRosterRemote : Base.BasePage
                     shiftPatternID1 = Convert.ToInt32(shiftpattern[0]);
                 }
                 Shiftname1 = RotationID[0];
-                Shiftname = RotationID[a - 1];
+                Shiftname = RotationID[a];
             }
             else
             {
@@ -83,8 +87,11 @@ public partial class Masters_ShiftRosterRemote : Base.BasePage
             {
                 shiftID1 = Convert.ToInt32(ShtotDt1.Tables[0].Rows[0]["id"]);
             }
-            DataSet test = new DataSet();
-            test = shi.CheckShiftOverLapping(shiftID, shiftID1);
+            DataSet test = null;
+            if (shiftID != 0 && shiftID1 != 0)
+            {
+                test = shi.CheckShiftOverLapping(shiftID, shiftID1);
+            }
             if (test != null && test.Tables.Count > 0 && test.Tables[0].Rows.Count > 0 && test.Tables[0].Rows[0]["ShiftOverLapping"] != DBNull.Value && Convert.ToInt32(test.Tables[0].Rows[0]["ShiftOverLapping"]) != 0)
             {
                 // Only the first overlapping pair is reported; Response.End stops the request, so
