@@ -259,7 +259,7 @@ public partial class Master_TA_UI_EmailSchedule : Base.BasePage
 
                     rbtnEmployee_CheckedChanged(sender, e);
 
-                    if (Convert.ToString(dsSchedule.Tables[0].Rows[0]["TimeSendOption"]) != null)
+                    if (Convert.ToString(dsSchedule.Tables[0].Rows[0]["TimeSendOption"]) != "")
                     {
                         ddlTimeOption.SelectedValue = Convert.ToString(dsSchedule.Tables[0].Rows[0]["TimeSendOption"]);
                     }
