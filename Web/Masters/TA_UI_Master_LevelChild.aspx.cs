@@ -74,7 +74,7 @@ public partial class Masters_TA_UI_Master_LevelChild : Base.BasePage
     }
     protected void btn_Add_Click(object sender, EventArgs e)
     {
-        Response.Redirect("TA_UI_Master_LevelChildAdd.aspx?tid=" + Session["orgChildId"] + "&sid=" + Session.SessionID);
+        Response.Redirect("TA_UI_Master_LevelChildAdd.aspx?tid=" + Session["orgChildId"]);
     }
     private void LoadStrings(System.Globalization.CultureInfo ci)
     {
