@@ -159,18 +159,9 @@ public partial class TA_UI_Master_MyProfileView : Base.BasePage
                     String _strMstatus; string strswipecardNo = string.Empty; string _strDistrict;
                     intReligion = Convert.ToInt32(ddlReligion.SelectedValue);
 
-                    if (Session["country"] != null)
-                    {
-                        intCountry = Convert.ToInt32(Session["country"]);
-                    }
-                    if (Session["state"] != null)
-                    {
-                        intState = Convert.ToInt32(Session["state"]);
-                    }
-                    if (Session["city"] != null)
-                    {
-                        intcity = Convert.ToInt32(Session["city"]);
-                    }
+                    int.TryParse(ddl_Country.SelectedValue, out intCountry);
+                    int.TryParse(ddl_State.SelectedValue, out intState);
+                    int.TryParse(ddl_City.SelectedValue, out intcity);
                     string path = string.Empty;
                     string fileOutPath = string.Empty;
                     strswipecardNo = txt_SwipeCardNo.Text.Trim();
@@ -356,7 +347,7 @@ public partial class TA_UI_Master_MyProfileView : Base.BasePage
     {
         try
         {
-            int intCountry = 0;
+            int intCountry = Convert.ToInt32(ddl_Country.SelectedValue);
             fillStateddl(intCountry);
         }
         catch (Exception ex)
@@ -467,11 +458,11 @@ public partial class TA_UI_Master_MyProfileView : Base.BasePage
                     if (ds_Empdetails.Tables[0].Rows[0]["Marital_status"] != System.DBNull.Value && Convert.ToString(ds_Empdetails.Tables[0].Rows[0]["Marital_status"]) != "")
                     {
                         strMStatus = Convert.ToString(ds_Empdetails.Tables[0].Rows[0]["Marital_status"]);
-                        if (strMStatus == rbtn_Single.Text && strMStatus != null)
+                        if (strMStatus == "Single" && strMStatus != null)
                         {
                             rbtn_Single.Checked = true;
                         }
-                        else if (strMStatus == rbtn_Married.Text && strMStatus != null)
+                        else if (strMStatus == "Married" && strMStatus != null)
                         {
                             rbtn_Married.Checked = true;
                         }
