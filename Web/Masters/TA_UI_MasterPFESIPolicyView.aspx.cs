@@ -127,11 +127,11 @@ public partial class Masters_TA_UI_MasterPFESIPolicyView : Base.BasePage
             }
 
 
-            if (Convert.ToString(dsPFESIPOlicy.Tables[0].Rows[0]["Gender"]) != " " && Convert.ToInt32(dsPFESIPOlicy.Tables[0].Rows[0]["Gender"]) == 1)
+            if (Convert.ToString(dsPFESIPOlicy.Tables[0].Rows[0]["Gender"]).Trim() != "" && Convert.ToInt32(dsPFESIPOlicy.Tables[0].Rows[0]["Gender"]) == 1)
             {
                 lbl_Gender.Text = "Male";
             }
-            else if (Convert.ToString(dsPFESIPOlicy.Tables[0].Rows[0]["Gender"]) != " " && Convert.ToInt32(dsPFESIPOlicy.Tables[0].Rows[0]["Gender"]) == 2)
+            else if (Convert.ToString(dsPFESIPOlicy.Tables[0].Rows[0]["Gender"]).Trim() != "" && Convert.ToInt32(dsPFESIPOlicy.Tables[0].Rows[0]["Gender"]) == 2)
             {
                 lbl_Gender.Text = "Female";
             }
