@@ -54,6 +54,10 @@ public partial class Masters_TA_UI_Master_Sample : System.Web.UI.Page
 
         string postData1 = "{ \"User\": { \"login_id\": \"YOUR_LOGIN_ID\", \"password\": \"YOUR_PASSWORD\" }}";
         sessionID = GetSessionID("", postData1, "application/json");
+        if (string.IsNullOrEmpty(sessionID) || sessionID == "error")
+        {
+            return;
+        }
 
         //Disable Users - For disable multiple users pass the ids separated by comma.
         string disableLog = "{ \"User\": { \"disabled\": \"true\" }}";
@@ -110,7 +114,7 @@ public partial class Masters_TA_UI_Master_Sample : System.Web.UI.Page
           X509Chain chain,
           SslPolicyErrors sslPolicyErrors)
     {
-        return true;
+        return sslPolicyErrors == SslPolicyErrors.None;
     }
     public string ActiveorInActiveUsers(string SessionID, string postData, string postDataContentType, string UserIDs)
     {
