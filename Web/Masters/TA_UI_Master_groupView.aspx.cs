@@ -149,8 +149,8 @@ public partial class Masters_TA_UI_Master_groupView : Base.BasePage
     // navigates to the add page
     protected void btn_add_Click(object sender, EventArgs e)
     {
-        // The session id is passed in the query string to the add page.
-        Response.Redirect("TA_UI_Master_groupAdd.aspx?sid=" + Session.SessionID);
+        // The add page reads the session from its cookie.
+        Response.Redirect("TA_UI_Master_groupAdd.aspx");
     }
 
 
