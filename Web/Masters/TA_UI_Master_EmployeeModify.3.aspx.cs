@@ -667,8 +667,8 @@ public partial class Masters_TA_UI_Master_EmployeeModify: Base.BasePage
 
             string[] strArrOne = new string[] { };
 
-            string[] strArrStart = new string[10];
-            string[] strArrEnd = new string[10];
+            string[] strArrStart = new string[strLeavePolicyTable.Split(delimitersCol).Length];
+            string[] strArrEnd = new string[strLeavePolicyTable.Split(delimitersCol).Length];
             string[] strArrOneDate = new string[] { };
             for (int a = 0; a < strLeavePolicyTable.Split(delimitersCol).Length; a++)
             {
