@@ -156,7 +156,7 @@ public partial class Masters_TA_UI_Master_LoanEntryList : BasePage
             if (ds_Checkuser.Tables[0].Rows[0]["deletePrv"] != System.DBNull.Value && Convert.ToInt32(ds_Checkuser.Tables[0].Rows[0]["deletePrv"]) == 1)
                 grv_LoanRegister.Columns[10].Visible = true;
             else
-                grv_LoanRegister.Columns[11].Visible = false;
+                grv_LoanRegister.Columns[10].Visible = false;
 
             if (ds_Checkuser.Tables[0].Rows[0]["addPrv"] != System.DBNull.Value && Convert.ToInt32(ds_Checkuser.Tables[0].Rows[0]["addPrv"]) == 0 &&
                ds_Checkuser.Tables[0].Rows[0]["deletePrv"] != System.DBNull.Value && Convert.ToInt32(ds_Checkuser.Tables[0].Rows[0]["deletePrv"]) == 0 &&
@@ -206,6 +206,9 @@ public partial class Masters_TA_UI_Master_LoanEntryList : BasePage
 
     protected void btn_delete_Click(object sender, EventArgs e)
     {
+        DataSet ds_Rights = objCheckUser.checkRights(316, Convert.ToInt32(Session["userGroup_Id"]), "");
+        if (ds_Rights.Tables[0].Rows.Count == 0 || ds_Rights.Tables[0].Rows[0]["deletePrv"] == System.DBNull.Value || Convert.ToInt32(ds_Rights.Tables[0].Rows[0]["deletePrv"]) != 1)
+            return;
         LinkButton lb = sender as LinkButton;
         iLoanEntry_Id = Convert.ToInt32(lb.CommandName);
       
