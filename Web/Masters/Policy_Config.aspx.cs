@@ -281,9 +281,8 @@ public partial class Masters_Policy_Config : Base.BasePage
                 }
                 if (Convert.ToString(_objsmspolicy.Tables[0].Rows[0]["password"]) != "")
                 {
-                    txtpwd.Text = Convert.ToString(_objsmspolicy.Tables[0].Rows[0]["password"]);
-                    txtpwd.Attributes["value"] = Convert.ToString(_objsmspolicy.Tables[0].Rows[0]["password"]);
-                    txtpwd.Attributes.Add("value", Convert.ToString(_objsmspolicy.Tables[0].Rows[0]["password"]));
+                    txtpwd.Text = "";
+                    txtpwd.Attributes.Remove("value");
                 }
 
                 
@@ -379,13 +378,21 @@ public partial class Masters_Policy_Config : Base.BasePage
             intDailyOTMin = ConvertHoursMinsToMinutes((chkboxDailyRqrd.Checked == true) ? Convert.ToString(txtDailyHrs.Text) : "00:00");
 
             string procesDateInDB=objCls.DateConvertion(userDateFormat,Convert.ToString(txtProcessDate.Text));
+
+            string pwdToSave = Convert.ToString(txtpwd.Text);
+            if (pwdToSave == "")
+            {
+                DataSet dsStored = objSMS.GetPolicyConfigurationDetails();
+                if (dsStored.Tables.Count > 0 && dsStored.Tables[0].Rows.Count > 0)
+                    pwdToSave = Convert.ToString(dsStored.Tables[0].Rows[0]["password"]);
+            }
             
 
            objSMS.InsertUpdatingPolicyConfigDetails((chkboxDailyRqrd.Checked == true) ? 1 : 0, System.Convert.ToInt32(intDailyOTMin)
                                     , (chkboxDayDeviation.Checked == true) ? 1 : 0, (chkboxDayDeviation.Checked == true) ? Convert.ToInt32(txtdayDeviation.Text) : 0
                                     , (chkboxWeeklyDeviation.Checked == true) ? (int)1 : 0, (chkboxWeeklyDeviation.Checked == true) ? Convert.ToInt32(txtWeeklyDeviationHrs.Text) : 0
                                     , (chkboxQuarterlyDeviation.Checked == true) ? (int)1 : 0, (chkboxQuarterlyDeviation.Checked == true) ? Convert.ToInt32(txtQuarterDeviationHrs.Text) : 0
-                                    , (chkboxContinuousAbsent.Checked == true) ? (int)1 : 0, (chkboxContinuousAbsent.Checked == true) ? Convert.ToInt32(txtContinuousAbsentdays.Text) : 0, empAutoID, Convert.ToString(txtApprovedAttendance.Text), Convert.ToString(txtboxEMPServer1.Text), Convert.ToString(txtboxEmpServer2.Text), Convert.ToString(txtboxEmpServer3.Text), Convert.ToString(txtblockingUnblocking.Text), Convert.ToString(txtlogDownloading.Text), Convert.ToString(txtuserName.Text), Convert.ToString(txtpwd.Text),procesDateInDB);
+                                    , (chkboxContinuousAbsent.Checked == true) ? (int)1 : 0, (chkboxContinuousAbsent.Checked == true) ? Convert.ToInt32(txtContinuousAbsentdays.Text) : 0, empAutoID, Convert.ToString(txtApprovedAttendance.Text), Convert.ToString(txtboxEMPServer1.Text), Convert.ToString(txtboxEmpServer2.Text), Convert.ToString(txtboxEmpServer3.Text), Convert.ToString(txtblockingUnblocking.Text), Convert.ToString(txtlogDownloading.Text), Convert.ToString(txtuserName.Text), pwdToSave,procesDateInDB);
             this.ViewState["PolicyConfig"] = "";
             this.BindPolicyDetails();
            
