@@ -200,7 +200,8 @@ public partial class Masters_SMSReceivers : Base.BasePage
                 }
             }
         }
-        ds.Tables[0].AcceptChanges();
+        if (ds.Tables.Count > 0)
+            ds.Tables[0].AcceptChanges();
         Session["ExistingTemplate"] = ds;
         Session["strUsergrpName"] = Name;
         return str;
