@@ -37,7 +37,7 @@ public partial class Masters_SMS_Configuration : Base.BasePage
         {
             String csname2 = "closeScript1";
             String cstext2 = "<script language='javascript' type='text/javascript'>";
-            cstext2 = cstext2 + "alert('" + rm.GetString("Alert_SessionExpired", ci) + "');self.close();";
+            cstext2 = cstext2 + "alert('" + "Session expired." + "');self.close();";
             cstext2 += " </script>";
             Page.RegisterStartupScript(csname2, cstext2);
             return;
