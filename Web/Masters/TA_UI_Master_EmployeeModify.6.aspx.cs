@@ -424,14 +424,8 @@ public partial class Masters_TA_UI_Master_EmployeeModify : Base.BasePage ,  Syst
                 {
                     if (ddl_PFESI.Items[j].Selected == true)
                     {
-                        if (strPFESI == "")
-                        {
-                            strPFESI = ddl_PFESI.Items[j].Value;
-                        }
-                        else
-                        {
-                            strPFESI = strPFESI + "," + ddl_PFESI.Items[j].Value;
-                        }
+                        strPFESI = ddl_PFESI.Items[j].Value;
+                        break;
                     }
                     else { strPFESI = "0"; }
                 }
@@ -448,14 +442,8 @@ public partial class Masters_TA_UI_Master_EmployeeModify : Base.BasePage ,  Syst
                 {
                     if (ddl_CA.Items[k].Selected == true)
                     {
-                        if (strCA == "")
-                        {
-                            strCA = ddl_CA.Items[k].Value;
-                        }
-                        else
-                        {
-                            strCA = strCA + "," + ddl_CA.Items[k].Value;
-                        }
+                        strCA = ddl_CA.Items[k].Value;
+                        break;
                     }
                     else { strCA = "0"; }
                 }
