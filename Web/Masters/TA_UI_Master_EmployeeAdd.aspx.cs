@@ -1821,10 +1821,6 @@ public partial class Masters_TA_UI_Master_EmployeeAdd : Base.BasePage
             }
             string strEmployeeCode = txt_EmpID.Text.Trim();
 
-            if (Convert.ToString(ddl_EntranceName.SelectedItem.Value) != "-Select-")
-            {
-                objEmployee.Insert_EmployeeEntranceDetails(strEmployeeCode, Convert.ToInt32(ddl_EntranceName.SelectedItem.Value));
-            }
             //Level Id
 
             intLevelID = 0;
@@ -1949,10 +1945,6 @@ public partial class Masters_TA_UI_Master_EmployeeAdd : Base.BasePage
                         else
                             strPFESIVal = strPFESIVal + "," + ddl_PFESI.Items[i].Value;
                     }
-                    else
-                    {
-                        strPFESIVal = "0";
-                    }
                 }
             }
 
@@ -1968,10 +1960,6 @@ public partial class Masters_TA_UI_Master_EmployeeAdd : Base.BasePage
                         }
                         else
                             strCAVal = strCAVal + "," + ddl_CA.Items[i].Value;
-                    }
-                    else
-                    {
-                        strCAVal = "0";
                     }
                 }
             }
@@ -2025,7 +2013,7 @@ public partial class Masters_TA_UI_Master_EmployeeAdd : Base.BasePage
             }
             else
             {
-                iPF_ESI_Policy = Convert.ToInt32(strPFESIVal);
+                iPF_ESI_Policy = Convert.ToInt32(strPFESIVal.Split(',')[0]);
             }
             if (strCAVal == string.Empty)
             {
@@ -2033,7 +2021,7 @@ public partial class Masters_TA_UI_Master_EmployeeAdd : Base.BasePage
             }
             else
             {
-                iPF_ESI_ConvPolicy = Convert.ToInt32(strCAVal);
+                iPF_ESI_ConvPolicy = Convert.ToInt32(strCAVal.Split(',')[0]);
             }
             iCTC = Convert.ToInt64(((txt_CTC.Text) == "") ? "0" : txt_CTC.Text);
             bool passportRemindReq = false;
@@ -2094,6 +2082,11 @@ public partial class Masters_TA_UI_Master_EmployeeAdd : Base.BasePage
                             iPenaltyCategory, MobileFlag, intMobileSMS,passportRemindReq,passportRemindDays,visaRemindReq,visaRemindDays, HRA,IsHraApplicable, iPF_ESI_ConvApplicable,iPF_ESI_ConvPolicy,iPF_ESI_Policy,iSelTaxPolicy,TaxMetro,iCTC);
 
                         int intEmp_ID = objEmployee.select_MaxEmpID();
+
+                        if (Convert.ToString(ddl_EntranceName.SelectedItem.Value) != "0")
+                        {
+                            objEmployee.Insert_EmployeeEntranceDetails(strEmployeeCode, Convert.ToInt32(ddl_EntranceName.SelectedItem.Value));
+                        }
 
 
                         if (intChildrenNo > 0)
