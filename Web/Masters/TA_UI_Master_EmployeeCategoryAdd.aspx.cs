@@ -71,8 +71,16 @@ public partial class Masters_TA_UI_Master_EmployeeCategoryAdd : Base.BasePage
         decimal manHrs;
         decimal workHrs;
 
-        manHrs = Convert.ToDecimal(MonToSatWorkHrs.Replace(':', '.'));
-        workHrs = Convert.ToDecimal(WeekdayWorkHrs.Replace(':', '.'));
+        if (!decimal.TryParse(MonToSatWorkHrs.Replace(':', '.'), out manHrs))
+        {
+            ScriptManager.RegisterStartupScript(this, this.GetType(), "Alert", "alert('" + rm.GetString("Alert_MinimumMandatoryCumulativeWorkHrs", ci) + "');", true);
+            return;
+        }
+        if (!decimal.TryParse(WeekdayWorkHrs.Replace(':', '.'), out workHrs))
+        {
+            ScriptManager.RegisterStartupScript(this, this.GetType(), "Alert", "alert('" + rm.GetString("Alert_EntervalidDailyMinimumWorkingHrs", ci) + "');", true);
+            return;
+        }
 
         if (manHrs <= 0)
         {
