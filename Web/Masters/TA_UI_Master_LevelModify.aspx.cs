@@ -75,7 +75,8 @@ public class Masters_TA_UI_Master_LevelModify : BasePage
 
 	    catch (Exception ee)
 	    {
-	        Response.Write(ee);
+	        System.Diagnostics.Trace.TraceError(ee.ToString());
+	        throw;
 	    }
     }
 
