@@ -111,9 +111,10 @@ public partial class Masters_EmpLeave_Remote : BasePage
         }
 
         gstrDateFormat = Convert.ToString(Session["MDateFormat"]);
-        strDOJDate = objCommon.DateConvertion(gstrDateFormat, strDOJDate);
+        if (strDOJDate != "")
+            strDOJDate = objCommon.DateConvertion(gstrDateFormat, strDOJDate);
 
-        DateTime DOJ = DateTime.Parse(strDOJDate);
+        DateTime DOJ = strDOJDate != "" ? DateTime.Parse(strDOJDate) : DateTime.MinValue;
 
         for (int i = 0; i < fromdate_todate_bundle.Length; i++)
         {
