@@ -37,6 +37,7 @@ public partial class Masters_EmployeeDocumentView_Popup : System.Web.UI.Page
                 Response.AddHeader("content-length", FileArray.Length.ToString());
                 Response.BinaryWrite(FileArray);
                 Response.Flush();
+                Response.End();
 
                 string pdfData = Convert.ToBase64String(FileArray);
 
