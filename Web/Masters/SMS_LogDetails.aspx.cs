@@ -55,6 +55,7 @@ public partial class Masters_SMS_LogDetails : Base.BasePage
             txtFromdate.Text = Convert.ToDateTime(objCommon.CurrentMonthStartDate()).ToString(Convert.ToString(Session["MDateFormat"]));
             txtTodate.Text = Convert.ToDateTime(DateTime.Now.ToShortDateString()).ToString(Convert.ToString(Session["MDateFormat"]));
             BindTemplates();
+            Session["LogDetails"] = "";
         }
         BindGridview();
     }
