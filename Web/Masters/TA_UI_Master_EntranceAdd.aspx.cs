@@ -338,7 +338,7 @@ public partial class Masters_TA_UI_Master_EntranceAdd : Base.BasePage, System.We
                         // ("ddl_InTerminal" plus a 1-based index), and the count comes from the
                         // same dropdown, so both loops cover the same controls.
                         ddl_InTerminals = (DropDownList)Table1.FindControl("ddl_InTerminal" + i);
-                        if (ddl_InTerminals.SelectedItem.Text != "-Select")
+                        if (ddl_InTerminals.SelectedValue != "-Select-")
                         {
                             if (strInTerminalIDs == string.Empty)
                             {
@@ -357,7 +357,7 @@ public partial class Masters_TA_UI_Master_EntranceAdd : Base.BasePage, System.We
                     {
                         DropDownList ddl_OutTerminals = new DropDownList();
                         ddl_OutTerminals = (DropDownList)Table2.FindControl("ddl_OutTerminal" + i);
-                        if (ddl_OutTerminals.SelectedItem.Text != "-Select")
+                        if (ddl_OutTerminals.SelectedValue != "-Select-")
                         {
                             if (strOutTerminalIDs == string.Empty)
                             {
@@ -384,9 +384,9 @@ public partial class Masters_TA_UI_Master_EntranceAdd : Base.BasePage, System.We
                     ScriptManager.RegisterStartupScript(this, GetType(), "Alert", strAlert, false);
                 }
 
-                catch
+                catch (Exception ex)
                 {
-
+                    base.Message(ex.Message);
                 }
             }
             
