@@ -168,7 +168,7 @@ public partial class Masters_TA_UI_WhatsAppSchedule : Base.BasePage
                             rbtnReportingTo.Checked = true;
                         }
 
-                        if (Convert.ToString(ds.Tables[0].Rows[0]["TimeSendOption"]) != null)
+                        if (Convert.ToString(ds.Tables[0].Rows[0]["TimeSendOption"]) != "")
                         {
                             ddlTimeOption.SelectedValue = Convert.ToString(ds.Tables[0].Rows[0]["TimeSendOption"]);
                         }
@@ -258,7 +258,7 @@ public partial class Masters_TA_UI_WhatsAppSchedule : Base.BasePage
         }
         catch (Exception ex)
         {
-
+            throw;
         }
     }
     #endregion Page Load
@@ -860,7 +860,10 @@ public partial class Masters_TA_UI_WhatsAppSchedule : Base.BasePage
     {
         grv_EmpDetails.EnableViewState = true;
         grv_EmpDetails.PageIndex = e.NewPageIndex;
-        shiftDataBind();
+        if (rbtnReportingTo.Checked)
+            ReportingToDataBind();
+        else
+            shiftDataBind();
         showToAndCC();
         CheckEmployeeId_CheckBox();
     }
