@@ -124,6 +124,10 @@ public class Masters_TA_UI_Master_ConveyanceAllowanceEdit : Base.BasePage
                 {
                     ddlEmpType.SelectedValue = Convert.ToString(dsCAModify.Tables[0].Rows[0]["EmployeeType"]);
                 }
+                if (Convert.ToString(dsCAModify.Tables[0].Rows[0]["EmployeeCategory"]) != null)
+                {
+                    ddlEmpCatagory.SelectedValue = Convert.ToString(dsCAModify.Tables[0].Rows[0]["EmployeeCategory"]);
+                }
                 if (Convert.ToString(dsCAModify.Tables[0].Rows[0]["LimitAmount"]) != null)
                 {
                     txt_MaximumAmount.Text = Convert.ToString(dsCAModify.Tables[0].Rows[0]["LimitAmount"]);
