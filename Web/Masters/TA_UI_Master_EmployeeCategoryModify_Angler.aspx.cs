@@ -130,7 +130,7 @@ public partial class Masters_TA_UI_Master_EmployeeCategoryModify_Angler : Base.B
 
             decimal dMonToSatWrkHrs = Convert.ToDecimal(strMonToSatWrkHrs.Replace(':', '.'));
             decimal dWeekdayWrkHrs = Convert.ToDecimal(strWeekDayWrkHrs.Replace(':', '.'));
-            decimal dSatWrkHrs = Convert.ToDecimal(txt_SatWorkHrs.Text.Trim());
+            decimal dSatWrkHrs = Convert.ToDecimal(txt_SatWorkHrs.Text.Trim().Replace(':', '.'));
             decimal dARMISMinWrkHrs = Convert.ToDecimal(txt_ArmisHrs.Text.Trim());
 
             if (dMonToSatWrkHrs <= 0)
