@@ -790,11 +790,13 @@ public partial class Masters_TA_UI_Master_EmployeeView : Base.BasePage
                 }
                 if (dsLoadEmployee.Tables[0].Rows[0]["OT_Eligible"] != DBNull.Value && Convert.ToString(dsLoadEmployee.Tables[0].Rows[0]["OT_Eligible"]) != string.Empty)
                 {
-                    lbl_OTEligible.Text = Convert.ToBoolean(dsLoadEmployee.Tables[0].Rows[0]["OT_Eligible"]) ? rm.GetString("ShiftSetting_Yes", ci) : rm.GetString("ShiftSetting_No", ci);
+                    blOTeligible = Convert.ToBoolean(dsLoadEmployee.Tables[0].Rows[0]["OT_Eligible"]);
+                    lbl_OTEligible.Text = blOTeligible ? rm.GetString("ShiftSetting_Yes", ci) : rm.GetString("ShiftSetting_No", ci);
                 }
                 if (dsLoadEmployee.Tables[0].Rows[0]["CompOff_Eligible"] != DBNull.Value && Convert.ToString(dsLoadEmployee.Tables[0].Rows[0]["CompOff_Eligible"]) != string.Empty)
                 {
-                    lbl_COffEligible.Text = Convert.ToBoolean(dsLoadEmployee.Tables[0].Rows[0]["CompOff_Eligible"]) ? rm.GetString("ShiftSetting_Yes", ci) : rm.GetString("ShiftSetting_No", ci);
+                    blCOffeligible = Convert.ToBoolean(dsLoadEmployee.Tables[0].Rows[0]["CompOff_Eligible"]);
+                    lbl_COffEligible.Text = blCOffeligible ? rm.GetString("ShiftSetting_Yes", ci) : rm.GetString("ShiftSetting_No", ci);
                 }
                 if (dsLoadEmployee.Tables[0].Rows[0]["ESI_Eligible"] != DBNull.Value && Convert.ToString(dsLoadEmployee.Tables[0].Rows[0]["ESI_Eligible"]) != string.Empty)
                 {
