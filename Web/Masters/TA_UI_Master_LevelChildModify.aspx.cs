@@ -36,7 +36,7 @@ public partial class Masters_TA_UI_Master_LevelChildModify : Base.BasePage
         scriptstring += "</script>";
         Page.RegisterStartupScript("SetAlertMessages", scriptstring);
         UserRights();
-        int id = Convert.ToInt16(Session["orgLevelid"]);
+        id = Convert.ToInt16(Session["orgLevelid"]);
         objcommon.GetParentLevels_FromLevelID(id);
         ds_ParentLevels = objcommon.GetParentLevels();
         hdnRequestId.Value = Convert.ToString(id);
@@ -91,13 +91,17 @@ public partial class Masters_TA_UI_Master_LevelChildModify : Base.BasePage
         DataSet ds = new DataSet();
         org_levelsEventData objLevel = new org_levelsEventData();
         ds = objLevel.GetUTCTimeZone();
-        ddlUTCTime.DataSource = ds;
-        ddlUTCTime.DataTextField = "CountryName";
-        ddlUTCTime.DataValueField = "TimeZoneID";
-        ddlUTCTime.DataBind();
-        ddlUTCTime.Dispose();
+        if (!IsPostBack)
+        {
+            ddlUTCTime.DataSource = ds;
+            ddlUTCTime.DataTextField = "CountryName";
+            ddlUTCTime.DataValueField = "TimeZoneID";
+            ddlUTCTime.DataBind();
+            ddlUTCTime.Dispose();
+            this.ViewState["orgLevelid"] = Convert.ToInt16(Request.QueryString["tid"]);
+        }
        
-            if (this.ViewState["orgLevelid"] != "")
+            if (Convert.ToString(this.ViewState["orgLevelid"]) != "")
             {
                 int orgLevelid = Convert.ToInt32(this.ViewState["orgLevelid"]);
                 if (orgLevelid == 2)
