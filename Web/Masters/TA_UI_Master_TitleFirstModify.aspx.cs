@@ -374,10 +374,10 @@ public class Master_TA_UI_Master_TitleFirstModify : global::Base.BasePage, globa
     }
 
     protected void btn_Modify_Click(object sender, EventArgs e) {
-        // Quotes are doubled and then HTML-encoded, so a name like O'Neil & Co is saved as O''Neil
+        // Values are HTML-encoded, so a name like O'Neil & Co is saved as O&#39;Neil
         // &amp; Co.
-        string titleName = Server.HtmlEncode(txt_TitleName.Text.Trim().Replace("'", "''"));
-        string titleDesc = Server.HtmlEncode(txt_TitleDesc.Text.Trim().Replace("'", "''"));
+        string titleName = Server.HtmlEncode(txt_TitleName.Text.Trim());
+        string titleDesc = Server.HtmlEncode(txt_TitleDesc.Text.Trim());
         int companyId = 0;
         // "0" is treated as "no company chosen" and leads to the select-company alert below.
         if (ddlCompany.SelectedValue != "0") {
