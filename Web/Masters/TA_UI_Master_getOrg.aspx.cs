@@ -76,7 +76,7 @@ public partial class Masters_TA_UI_Master_getOrg : Base.BasePage
         DataSet ds = new DataSet();
         
         #region Org Levels
-        if (getOrgLevel.Tables[0].Rows.Count > 0)
+        if (getOrgLevel.Tables.Count > 0 && getOrgLevel.Tables[0].Rows.Count > 0)
         {
            
             getOrgLevel.Tables[0].DefaultView.RowFilter = "ParentId= '" + para1 + "'";
