@@ -325,12 +325,12 @@ public partial class Masters_TA_UI_Master_TaxPolicyAdd : BasePage
             tc_Removebtn.Controls.Add(btn_DeleteTDSSlab);
             tc_Row.Cells.Add(tc_Removebtn);
 
-            // SlabCnt is the same Session count that was passed in as v, so every button rebuilt
-            // here starts hidden. The add and delete handlers reveal the one on the current last
-            // row.
+            // SlabCnt is the same Session count that was passed in as v, so the last row beyond
+            // slab 3 shows its button after every rebuild. The add and delete handlers reveal the
+            // one on the current last row.
             int SlabCnt = Convert.ToInt32(Session["SlabCount"]);
 
-            if (i == SlabCnt + 1 && i != 3)
+            if (i == SlabCnt && i != 3)
             {
                 tc_Removebtn.Width = Unit.Percentage(0.9);
                 btn_DeleteTDSSlab.Visible = true;
@@ -402,6 +402,13 @@ public partial class Masters_TA_UI_Master_TaxPolicyAdd : BasePage
 
             // This count includes the header row, e.g. three slabs give 4.
             int TaxSlabCount = tbl_TdsSlab.Rows.Count;
+
+            if (HasBlankSlabField())
+            {
+                strScript = "<script language='javascript'>alert('Please enter range and percentage for every slab')</script>";
+                Page.RegisterStartupScript("SlabAlert", strScript);
+                return;
+            }
 
             DataSet ds1 = new DataSet();
             Hashtable htTdsMaster = new Hashtable();
@@ -483,6 +490,9 @@ public partial class Masters_TA_UI_Master_TaxPolicyAdd : BasePage
                 txt_ProfEndRange = (TextBox)tbl_ProfessSlab.Rows[i].FindControl("txt_ProfRangeTo_" + i);
                 txt_ProfTax = (TextBox)tbl_ProfessSlab.Rows[i].FindControl(gstrProff + i);
 
+                if (txt_ProfStartRange.Text.Trim() == "" && txt_ProfEndRange.Text.Trim() == "")
+                    continue;
+
                 Hashtable htProfSlab = new Hashtable();
                 htProfSlab.Add("@tag", "PROF");
                 htProfSlab.Add("@TaxPolicyId", Convert.ToInt32(ds1.Tables[0].Rows[0]["PolicyID"].ToString()));
@@ -509,6 +519,26 @@ public partial class Masters_TA_UI_Master_TaxPolicyAdd : BasePage
             Page.RegisterStartupScript("DelAlert1", strScript);
         }
 
+    }
+
+    private bool HasBlankSlabField()
+    {
+        for (int i = 1; i < tbl_TdsSlab.Rows.Count; i++)
+        {
+            foreach (string id in new string[] { "txt_TdsRangeFrom_", "txt_TdsRangeTo_", "txt_TdsRangePercent_" })
+            {
+                if (((TextBox)tbl_TdsSlab.Rows[i].FindControl(id + i)).Text.Trim() == "")
+                    return true;
+            }
+        }
+        for (int i = 1; i < tbl_ProfessSlab.Rows.Count; i++)
+        {
+            bool fromBlank = ((TextBox)tbl_ProfessSlab.Rows[i].FindControl("txt_ProfRangeFrom_" + i)).Text.Trim() == "";
+            bool toBlank = ((TextBox)tbl_ProfessSlab.Rows[i].FindControl("txt_ProfRangeTo_" + i)).Text.Trim() == "";
+            if (fromBlank != toBlank)
+                return true;
+        }
+        return false;
     }
 
     #endregion
@@ -1227,11 +1257,11 @@ public partial class Masters_TA_UI_Master_TaxPolicyAdd : BasePage
         Session["ProfSlabCount"] = (tbl_ProfessSlab.Rows.Count - 1);
         int cnt = Convert.ToInt32(Session["ProfSlabCount"]);
 
-        if ((cnt - 1) >= 3)
+        if (cnt > 3)
         {
-            TableCell tc_delete_btn = (TableCell)tbl_ProfessSlab.Rows[cnt - 1].FindControl("tc_Prodelete_btn_" + (cnt - 1));
+            TableCell tc_delete_btn = (TableCell)tbl_ProfessSlab.Rows[cnt].FindControl("tc_Prodelete_btn_" + cnt);
             tc_delete_btn.Width = Unit.Percentage(0.4);
-            Button btn_Delete = (Button)tbl_ProfessSlab.Rows[cnt - 1].FindControl("Prof_SlabDelete_" + (cnt - 1));
+            Button btn_Delete = (Button)tbl_ProfessSlab.Rows[cnt].FindControl("Prof_SlabDelete_" + cnt);
             btn_Delete.Visible = true;
             tc_delete_btn.Controls.Add(btn_Delete);
         }
