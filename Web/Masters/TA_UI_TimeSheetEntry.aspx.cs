@@ -145,7 +145,7 @@ public partial class Masters_TA_UI_TimeSheetEntry : Base.BasePage
                 {
                     dateFormat = Convert.ToString(Session["MDateFormat"]);
                     entryDate = objcommon.DateTimeConvertion(dateFormat, txtShiftDate.Text, "D");
-                    fromDate = System.DateTime.Now;
+                    fromDate = System.DateTime.Today;
                     toDate = DateTime.Parse(entryDate);
                     t = toDate.Subtract(fromDate);
                     days = t.Days;
@@ -195,7 +195,7 @@ public partial class Masters_TA_UI_TimeSheetEntry : Base.BasePage
                             ScriptManager.RegisterClientScriptBlock(sender as Control, GetType(), "alert", myScript, true);
                             return;
                         }
-                        if (ddlTaskListAdd.SelectedItem.Value == "0")
+                        if (ddlTaskListAdd.SelectedItem == null || ddlTaskListAdd.SelectedItem.Value == "0" || ddlTaskListAdd.SelectedItem.Value == "-Select-")
                         {
                             myScript = "alert('Please select task name in task list before saving');";
                             ScriptManager.RegisterClientScriptBlock(sender as Control, GetType(), "alert", myScript, true);
@@ -278,6 +278,10 @@ public partial class Masters_TA_UI_TimeSheetEntry : Base.BasePage
         {
             ds_Checkuser = objCheckUser.checkRights(280, Convert.ToInt32(Session["userGroup_Id"]), "");
             this.ViewState["vs_ds_Checkuser"] = ds_Checkuser;
+        }
+        else
+        {
+            ds_Checkuser = (DataSet)(this.ViewState["vs_ds_Checkuser"]);
         }
 
         if (ds_Checkuser.Tables.Count > 0 && ds_Checkuser.Tables[0].Rows.Count > 0)
@@ -675,6 +679,7 @@ public partial class Masters_TA_UI_TimeSheetEntry : Base.BasePage
             }
         }
         txtShiftDate.Text = Convert.ToDateTime(System.DateTime.Now.ToShortDateString()).ToString(Convert.ToString(Session["MDateFormat"]));
+        BindCurrentDateTimeSheetEntries();
     }
 
     private void SendMail(string strHtml, string fromEmailID, string ToEmailID, string ccEmailID, string entryDate, string empName)
