@@ -345,6 +345,7 @@ public partial class Reports_TA_UI_DetailedAttendanceSync : Base.BasePage
                 // captions are applied.
                 ToRemoveUnknownColumns(dsDetailedAttendanceData);
                 btn_Export.Visible = true;
+                ViewState["DetailedAttendanceYear"] = ddlYear.SelectedValue;
                 BindCaption(dsDetailedAttendanceData);
                 gvData.Visible = true;
             }
@@ -495,8 +496,7 @@ public partial class Reports_TA_UI_DetailedAttendanceSync : Base.BasePage
                 // A cached DataSet with no tables is skipped without showing a message.
                 if (dsDetailed.Tables.Count > 0)
                 {
-                    // The delete and the insert run on one connection without an explicit
-                    // transaction.
+                    // The delete and the insert run on one connection within one transaction.
                     SaveUsingOracleBulkCopy(dsDetailed.Tables[0]);
                     // This message is reached only when both Oracle commands returned without
                     // throwing.
@@ -515,11 +515,14 @@ public partial class Reports_TA_UI_DetailedAttendanceSync : Base.BasePage
         try
         {
             string strConnection = BindOracleDatabaseDetails();
+            string strYear = ViewState["DetailedAttendanceYear"] != null ? Convert.ToString(ViewState["DetailedAttendanceYear"]) : ddlYear.SelectedValue;
             // The connection is disposed when the block exits, even if either command throws.
             using (var conn = new OracleConnection(strConnection))
             {
                 conn.Open();
+                OracleTransaction tx = conn.BeginTransaction();
                 OracleCommand cm = conn.CreateCommand();
+                cm.Transaction = tx;
                 cm.CommandType = CommandType.StoredProcedure;
                 // Runs before the insert so that syncing the same month again replaces that
                 // month's rows instead of adding a second copy. It uses the same open connection.
@@ -536,7 +539,7 @@ public partial class Reports_TA_UI_DetailedAttendanceSync : Base.BasePage
                 OracleParameter p_out1 = new OracleParameter();
 
                 p_out1.OracleDbType = OracleDbType.Varchar2;
-                p_out1.Value = Convert.ToString(ddlYear.SelectedValue);
+                p_out1.Value = Convert.ToString(strYear);
 
                 cm.Parameters.Add(p_out);
                 cm.Parameters.Add(p_out1);
@@ -627,9 +630,9 @@ public partial class Reports_TA_UI_DetailedAttendanceSync : Base.BasePage
                     Leave8[i] = Convert.ToString(dt.Rows[i]["Field8"]);
                     Leave9[i] = Convert.ToString(dt.Rows[i]["Field9"]);
                     Leave10[i] = Convert.ToString(dt.Rows[i]["Field10"]);
-                    // The year comes from the dropdown at export time, not from the data rows.
+                    // The year is the one selected when View produced the cached data.
                     // Changing the month clears the cached data, but changing the year does not.
-                    YEAR[i] = ddlYear.SelectedValue;
+                    YEAR[i] = strYear;
                 }
 
                 OracleParameter ociEmp_ID = new OracleParameter();
@@ -742,6 +745,7 @@ public partial class Reports_TA_UI_DetailedAttendanceSync : Base.BasePage
                 ocidepartment_id.Value = YEAR;
                 //Command and connection properties
                 OracleCommand cmd = conn.CreateCommand();
+                cmd.Transaction = tx;
                 // Oracle binds these ":n" placeholders by position, not by name. The parameters
                 // added below must therefore follow the exact order of this column list. There are
                 // 35 columns, 35 placeholders and 35 parameters added, and reordering any one of
@@ -787,6 +791,7 @@ public partial class Reports_TA_UI_DetailedAttendanceSync : Base.BasePage
                 cmd.Parameters.Add(ocisupplier_id);
                 cmd.Parameters.Add(ocidepartment_id);
                  cmd.ExecuteNonQuery();
+                tx.Commit();
 
 
             }

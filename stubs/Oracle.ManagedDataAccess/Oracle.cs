@@ -61,6 +61,17 @@ namespace Oracle.ManagedDataAccess.Client
         public void Close() => connection.Close();
         public void Dispose() => connection.Dispose();
         public OracleCommand CreateCommand() => new OracleCommand(this);
+        public OracleTransaction BeginTransaction() => new OracleTransaction(connection.BeginTransaction());
+    }
+
+    /// <summary>A PostgreSQL transaction; one left open is rolled back when its connection closes.</summary>
+    public sealed class OracleTransaction
+    {
+        internal OracleTransaction(NpgsqlTransaction transaction) { Inner = transaction; }
+
+        internal NpgsqlTransaction Inner { get; }
+
+        public void Commit() => Inner.Commit();
     }
 
     public sealed class OracleParameter
@@ -80,6 +91,7 @@ namespace Oracle.ManagedDataAccess.Client
         public string CommandText { get; set; }
         public CommandType CommandType { get; set; } = CommandType.Text;
         public int ArrayBindCount { get; set; }
+        public OracleTransaction Transaction { get; set; }
         public OracleParameterCollection Parameters { get; } = new OracleParameterCollection();
 
         /// <summary>Runs the command (once per array element with ArrayBindCount); the rows affected.</summary>
@@ -91,7 +103,7 @@ namespace Oracle.ManagedDataAccess.Client
             int rows = 0;
             for (int i = 0; i < Math.Max(1, ArrayBindCount); i++)
             {
-                using (var command = new NpgsqlCommand(sql, connection.Inner))
+                using (var command = new NpgsqlCommand(sql, connection.Inner, Transaction?.Inner))
                 {
                     for (int n = 0; n < Parameters.Count; n++)
                     {
