@@ -96,7 +96,7 @@ public partial class Reports_TA_UI_Report_EarlyOutInstance : Base.BasePage
                         txtEmployeeId.Text = Convert.ToString(ds_Report.Tables[0].Rows[0]["empId"]);
                         txtEmployeeName.Text = Convert.ToString(ds_Report.Tables[0].Rows[0]["EmployeeName"]);
                         ddlDesignation.SelectedValue = Convert.ToString(ds_Report.Tables[0].Rows[0]["DesignationID"]);
-                        ddlGender.SelectedItem.Text = Convert.ToString(ds_Report.Tables[0].Rows[0]["Gender"]);
+                        ddlGender.SelectedValue = Convert.ToString(ds_Report.Tables[0].Rows[0]["Gender"]);
                         ddlShift.SelectedValue = Convert.ToString(ds_Report.Tables[0].Rows[0]["shift"]);
                         ddlEmpCatagory.SelectedValue = Convert.ToString(ds_Report.Tables[0].Rows[0]["EmployeeCategory"]);
                         ddlEmpType.SelectedValue = Convert.ToString(ds_Report.Tables[0].Rows[0]["EmployeeType"]);
