@@ -448,7 +448,7 @@ public partial class Reports_GetEmailIds : System.Web.UI.Page, System.Web.Sessio
 
         // A filled result is kept in session so that later postbacks (Add, page change) can work
         // across all pages without querying again. An empty result removes it.
-        dsEmployees = objEmployeeEventData.SelectEmployeeEmailId(strChildnodes, txtEmployeeName.Text, txtEmployeeCode.Text, "SuperAdmin", Convert.ToString(Session["GradeLevel"]));
+        dsEmployees = objEmployeeEventData.SelectEmployeeEmailId(strChildnodes, txtEmployeeName.Text, txtEmployeeCode.Text, Convert.ToString(Session["UserGroupName"]), Convert.ToString(Session["GradeLevel"]));
         if (dsEmployees.Tables.Count > 0)
         {
             if (dsEmployees.Tables[0].Rows.Count > 0)
