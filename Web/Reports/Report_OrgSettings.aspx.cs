@@ -48,7 +48,7 @@ public class Reports_Report_OrgSettings : System.Web.UI.Page, IRequiresSessionSt
             {
                 TreeNode root = new TreeNode();
                 // Only rows whose parentid is 0 become roots. Ids and parent ids must fit in a
-                // short, or Convert.ToInt16 throws and the catch below writes the error.
+                // short, or Convert.ToInt16 throws and the catch below rethrows the error.
                 if (Convert.ToInt16(ds1.Tables[0].Rows[i]["parentid"]) == 0)
                 {
                     DropDownList ddl = new DropDownList();
@@ -67,9 +67,9 @@ public class Reports_Report_OrgSettings : System.Web.UI.Page, IRequiresSessionSt
         }
         catch (Exception ex)
         {
-            // Any failure, including one raised inside getChildNodes, is written into the response
-            // instead of propagating.
-            Response.Write(ex);
+            // Any failure, including one raised inside getChildNodes, is passed on to the page's
+            // error handling.
+            throw;
         }
     }
 
