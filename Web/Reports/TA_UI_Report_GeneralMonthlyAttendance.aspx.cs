@@ -162,7 +162,7 @@ public partial class Reports_TA_UI_Report_GeneralMonthlyAttendance : Base.BasePa
                         // turns commas inside values into '~'. Here '~' is turned back into ','
                         // for the employee ID and name. The indexes used below follow the order
                         // btnSave_Click appends: 2 EmployeeId, 3 ShiftId, 4 EmployeeName, 6
-                        // category, 7 type, 10 ParentId, 11 DesignationID, 12 Gender. Reordering
+                        // category, 7 type, 10 ParentId, 11 DesignationID, 13 Gender. Reordering
                         // the appends there breaks this mapping.
                         s = str.Split(',');
                         for (int i = 0; i < s.Length; i++)
@@ -180,7 +180,7 @@ public partial class Reports_TA_UI_Report_GeneralMonthlyAttendance : Base.BasePa
                         ddlEmpCatagory.SelectedValue = concatenate[6].ToString();
                         ddlEmpType.SelectedValue = concatenate[7].ToString();
                         ddlDesignation.SelectedValue = Convert.ToString(concatenate[11]);
-                        ddlGender.SelectedValue = Convert.ToString(concatenate[12]);
+                        ddlGender.SelectedValue = Convert.ToString(concatenate[13]);
                         Session["EMailParentId"] = Convert.ToString(concatenate[10]);
                     }
                 }
@@ -863,15 +863,15 @@ public partial class Reports_TA_UI_Report_GeneralMonthlyAttendance : Base.BasePa
                     // is not called on this path.
                     Session["Export_ExcelData"] = dsEmp;
                     // Response.Redirect(url) ends the response by throwing ThreadAbortException.
-                    // Since that is caught below, the exception text may be written into the
-                    // response.
+                    // Since that is caught below, the exception is only written to the trace
+                    // log.
                     Response.Redirect("Excel_Export.aspx?ReportName=General Monthly&FrmDate=" + Convert.ToString(txtFromDate.Text) + "&toDate=" + Convert.ToString(txtToDate.Text));
                 }
             }
         }
         catch (Exception ex)
         {
-            Response.Write(ex);
+            System.Diagnostics.Trace.TraceError(ex.ToString());
         }
     }
 }
