@@ -74,7 +74,7 @@ public partial class Reports_TA_UI_Report_Absentes : Base.BasePage
 
             UserRights();
 
-            Cache.Remove("AbsentData");
+            Session.Remove("AbsentData");
             Hidden1.Value = Convert.ToString(Session["IDateFormat"]);
             FillDesignation();
             BindingEmployeeCategoryandType();//changes to catageory
@@ -108,7 +108,7 @@ public partial class Reports_TA_UI_Report_Absentes : Base.BasePage
                             txtEmployeeId.Text = Convert.ToString(dsEmailFilter.Tables[0].Rows[0]["empid"]);
                             txtEmployeeName.Text = Convert.ToString(dsEmailFilter.Tables[0].Rows[0]["EmployeeName"]);
                             ddlDesignation.SelectedValue = Convert.ToString(dsEmailFilter.Tables[0].Rows[0]["DesignationID"]);
-                            ddlGender.SelectedItem.Text = Convert.ToString(dsEmailFilter.Tables[0].Rows[0]["Gender"]);
+                            ddlGender.SelectedValue = Convert.ToString(dsEmailFilter.Tables[0].Rows[0]["Gender"]);
                             ddlShift.SelectedValue = Convert.ToString(dsEmailFilter.Tables[0].Rows[0]["shift"]);
                             ddlEmpCatagory.SelectedValue = Convert.ToString(dsEmailFilter.Tables[0].Rows[0]["EmployeeCategory"]);
                             ddlEmpType.SelectedValue = Convert.ToString(dsEmailFilter.Tables[0].Rows[0]["EmployeeType"]);
@@ -216,9 +216,9 @@ public partial class Reports_TA_UI_Report_Absentes : Base.BasePage
         {
             conHeader.Visible = false;
         }
-        if (Cache["AbsentData"] != null)
+        if (Session["AbsentData"] != null)
         {
-            gvAbsent.DataSource = (DataSet)Cache["AbsentData"];
+            gvAbsent.DataSource = (DataSet)Session["AbsentData"];
         }
     }
     /// <summary>
@@ -825,7 +825,7 @@ public partial class Reports_TA_UI_Report_Absentes : Base.BasePage
                 gvAbsent.Visible = true;
                 gvAbsent.DataSource = dsEmp;
                 gvAbsent.DataBind();
-                Cache["AbsentData"] = dsEmp;
+                Session["AbsentData"] = dsEmp;
                 lnkbtnpdf.Visible = true;
                 lnktbnexcel.Visible = true;
                 lnbtnClear.Visible = true;
@@ -847,7 +847,7 @@ public partial class Reports_TA_UI_Report_Absentes : Base.BasePage
     {
         gvAbsent.DataSource = null;
         gvAbsent.DataBind();
-        Cache.Remove("AbsentData");
+        Session.Remove("AbsentData");
         gvAbsent.Visible = false;
         lnkbtnpdf.Visible = false;
         lnktbnexcel.Visible = false;
