@@ -616,8 +616,9 @@ public partial class Reports_TA_UI_Report_AnalysisReport : Base.BasePage
                     {
                         string s = dsempid.Tables[0].Rows[i]["Employee_Id"].ToString();
                         employeeId = Convert.ToInt32(s);
+                        break;
                     }
-                    else
+                    else if (i == dsempid.Tables[0].Rows.Count - 1)
                     {
                         employeeId = Convert.ToInt32(Session["EmpAutoID"]);
                         string strValidation = "<script language='javascript'>";
@@ -684,11 +685,15 @@ public partial class Reports_TA_UI_Report_AnalysisReport : Base.BasePage
                 cls_Common Em = new cls_Common();
                 DataSet Ds = new DataSet();
                 Ds = Em.getEmployeeFilterEmpCode(txtEmployeeId.Text);
-                string E = Ds.Tables[0].Rows[0]["Employee_Id"].ToString();
-                employeeId = Convert.ToInt32(E);
+                if (Ds.Tables[0].Rows.Count > 0)
+                {
+                    string E = Ds.Tables[0].Rows[0]["Employee_Id"].ToString();
+                    employeeId = Convert.ToInt32(E);
+                }
             }
         }
 
+        ViewState["AnalysisEmployeeId"] = employeeId;
         ds = objClas.SelectPredectionChart(Year, strLogin_Type, employeeId);
         string values = "";
 
@@ -1254,8 +1259,8 @@ public partial class Reports_TA_UI_Report_AnalysisReport : Base.BasePage
             {
                 ObjEmployeeEventData.InsertUpdateLastLogout(empId);
                 HttpContext.Current.Cache.Remove(Convert.ToString(Session["EmployeeId"]).ToUpper());
-                Session.Clear();
             }
+            Session.Clear();
         }
         HttpContext.Current.Response.Redirect("~/Index.aspx");
     }
@@ -1994,7 +1999,11 @@ public partial class Reports_TA_UI_Report_AnalysisReport : Base.BasePage
             cls_Common objempempcode = new cls_Common();
             DataSet dsempcode = new DataSet();
             dsempcode = objempempcode.getEmployeeFilterEmpCode(txtEmployeeId.Text);
-            string empcode = dsempcode.Tables[0].Rows[0]["Employee_Id"].ToString();
+            string empcode = dsempcode.Tables[0].Rows.Count > 0 ? dsempcode.Tables[0].Rows[0]["Employee_Id"].ToString() : Convert.ToString(employeeId);
+            if (employeeId != 1 && empcode != Convert.ToString(ViewState["AnalysisEmployeeId"]))
+            {
+                empcode = Convert.ToString(employeeId);
+            }
 
             ds = objempdetailsOnMOnths.getEmployeeDetailForMonthGrid(month, Convert.ToInt32(empcode));
 
@@ -2024,7 +2033,10 @@ public partial class Reports_TA_UI_Report_AnalysisReport : Base.BasePage
         ddl.DataValueField = "CompanyId";
         ddl.DataBind();
 
-        ddlAbsentCompany.SelectedIndex = 1;
+        if (dsCompany.Tables[0].Rows.Count > 1)
+        {
+            ddlAbsentCompany.SelectedIndex = 1;
+        }
 
     }
     private void BindDropDownAbsentCompany(DataSet dsCompany, DropDownList ddl)
