@@ -136,11 +136,11 @@ public partial class Reports_TA_UI_Report_DetailAttendanceSummary : Base.BasePag
                 }
                 txtEmployeeName.Text = Convert.ToString(arrvalues[3]).Replace("~", ",");
                 txtEmpId.Text = Convert.ToString(arrvalues[2]).Replace("~", ",");
-                ddlEmpCatagory.SelectedValue = Convert.ToString(arrvalues[8]);
-                ddlEmpType.SelectedValue = Convert.ToString(arrvalues[9]);
-                ddlDesignation.SelectedValue = Convert.ToString(arrvalues[11]);
+                ddlEmpCatagory.SelectedValue = Convert.ToString(arrvalues[7]);
+                ddlEmpType.SelectedValue = Convert.ToString(arrvalues[8]);
+                ddlDesignation.SelectedValue = Convert.ToString(arrvalues[10]);
                 ddlGender.SelectedValue = Convert.ToString(arrvalues[12]);
-                Session["EMailParentId"] = Convert.ToString(arrvalues[10]);
+                Session["EMailParentId"] = Convert.ToString(arrvalues[9]);
                 
 
             }
