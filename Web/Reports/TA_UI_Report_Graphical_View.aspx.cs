@@ -281,7 +281,7 @@ public partial class Reports_TA_UI_Report_Graphical_View : System.Web.UI.Page
         // break the call. Numeric fields are ints and are written bare. GradeLevel goes through
         // JsNumberOrString and is passed twice. The order of arguments must match
         // ajaxGetGraphicalReport exactly.
-        script = script + "ajaxGetGraphicalReport('" + EncodeJs(ReportName) + "','" + EncodeJs(dtFrom) + "','" + EncodeJs(dtTo) + "','" + EncodeJs(empName) + "','" + EncodeJs(empId)
+        script = script + "ajaxGetGraphicalReport('" + EncodeJs(ReportName) + "','" + EncodeJs(dtFrom) + "','" + EncodeJs(dtTo) + "','" + EncodeJs(employeeName) + "','" + EncodeJs(empId)
             + "','" + EncodeJs(Level) + "'," + EmployeeCategory + "," + EmployeeType + "," + ParentLevelid + ",'"
             + EncodeJs(UserGroupName) + "'," + JsNumberOrString(GradeLevel) + ",'" + EncodeJs(strSwipeCard) + "'," + Designation + ",'" + EncodeJs(Gender) + "'," + Shift + ",'" + EncodeJs(ReportType) + "'," + JsNumberOrString(GradeLevel) + "," + absentType + ",'" + EncodeJs(ReportHeaderName) + "','" + EncodeJs(MinExceptHours) + "'); ";
         script = script + "</script>";
@@ -319,34 +319,34 @@ public partial class Reports_TA_UI_Report_Graphical_View : System.Web.UI.Page
     {
         if (ddlReportType.SelectedValue == "0")
         {
-            SplineChart.Attributes.Add("display", "block");
-            PieChart.Attributes.Add("display", "none");
-            DoughnutChart.Attributes.Add("display", "none");
-            CloumnChart.Attributes.Add("display", "none");
+            SplineChart.Attributes.CssStyle.Add("display", "block");
+            PieChart.Attributes.CssStyle.Add("display", "none");
+            DoughnutChart.Attributes.CssStyle.Add("display", "none");
+            CloumnChart.Attributes.CssStyle.Add("display", "none");
             
         }
         else if (ddlReportType.SelectedValue == "1")
         {
-            SplineChart.Attributes.Add("display", "none");
-            PieChart.Attributes.Add("display", "none");
-            DoughnutChart.Attributes.Add("display", "none");
-            CloumnChart.Attributes.Add("display", "block");
+            SplineChart.Attributes.CssStyle.Add("display", "none");
+            PieChart.Attributes.CssStyle.Add("display", "none");
+            DoughnutChart.Attributes.CssStyle.Add("display", "none");
+            CloumnChart.Attributes.CssStyle.Add("display", "block");
             
         }
         else if (ddlReportType.SelectedValue == "2")
         {
-            SplineChart.Attributes.Add("display", "none");
-            PieChart.Attributes.Add("display", "block");
-            DoughnutChart.Attributes.Add("display", "none");
-            CloumnChart.Attributes.Add("display", "none");
+            SplineChart.Attributes.CssStyle.Add("display", "none");
+            PieChart.Attributes.CssStyle.Add("display", "block");
+            DoughnutChart.Attributes.CssStyle.Add("display", "none");
+            CloumnChart.Attributes.CssStyle.Add("display", "none");
             
         }
         else if (ddlReportType.SelectedValue == "3")
         {
-            SplineChart.Attributes.Add("display", "none");
-            PieChart.Attributes.Add("display", "none");
-            DoughnutChart.Attributes.Add("display", "block");
-            CloumnChart.Attributes.Add("display", "none");
+            SplineChart.Attributes.CssStyle.Add("display", "none");
+            PieChart.Attributes.CssStyle.Add("display", "none");
+            DoughnutChart.Attributes.CssStyle.Add("display", "block");
+            CloumnChart.Attributes.CssStyle.Add("display", "none");
             
         }
         
