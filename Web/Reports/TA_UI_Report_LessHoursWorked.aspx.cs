@@ -117,7 +117,7 @@ public partial class Reports_TA_UI_Report_LessHoursWorked : Base.BasePage,System
                                 txtEmployeeId.Text = Convert.ToString(ds.Tables[0].Rows[0]["EmployeeId"]);
                                 txtEmployeeName.Text = Convert.ToString(ds.Tables[0].Rows[0]["EmployeeName"]);
                                 ddlDesignation.SelectedValue = Convert.ToString(ds.Tables[0].Rows[0]["DesignationID"]);
-                                ddlGender.SelectedItem.Text = Convert.ToString(ds.Tables[0].Rows[0]["Gender"]);
+                                ddlGender.SelectedValue = Convert.ToString(ds.Tables[0].Rows[0]["Gender"]);
                                 ddlShift.SelectedValue = Convert.ToString(ds.Tables[0].Rows[0]["shift"]);
                                 ddlEmpCatagory.SelectedValue = Convert.ToString(ds.Tables[0].Rows[0]["EmployeeCategory"]);
                                 ddlEmpType.SelectedValue = Convert.ToString(ds.Tables[0].Rows[0]["EmployeeType"]);
@@ -149,7 +149,7 @@ public partial class Reports_TA_UI_Report_LessHoursWorked : Base.BasePage,System
                         ddlDesignation.SelectedValue = Convert.ToString(parts[11]);
                         ddlGender.SelectedValue = Convert.ToString(parts[12]);
                         Session["EMailParentId"] = Convert.ToString(parts[10]);
-                        TickCheckbox(Convert.ToString(parts[13]));
+                        TickCheckbox(Convert.ToString(parts[14]));
                         
                     }
                 }
@@ -454,13 +454,13 @@ public partial class Reports_TA_UI_Report_LessHoursWorked : Base.BasePage,System
             ddlShift.SelectedValue = parts[3].ToString();
             txtEmployeeName.Text = Convert.ToString(parts[4].ToString()).Trim().Replace("''", "'");
             txtEmployeeName.Text = Convert.ToString(parts[4].ToString()).Trim().Replace("%", " ");
-            ddlEmpCatagory.SelectedValue = parts[6].ToString();
-            ddlEmpType.SelectedValue = parts[7].ToString();
-            txtSwipeCard.Text = parts[10].ToString();
+            ddlEmpCatagory.SelectedValue = parts[5].ToString();
+            ddlEmpType.SelectedValue = parts[6].ToString();
+            txtSwipeCard.Text = parts[9].ToString();
             ucOrganizationLevel.Visible = false;
             Session["parentLevelId_modify"] = hdnCompanyId1.Value;
-            ddlDesignation.SelectedValue = parts[12].ToString();
-            ddlGender.SelectedValue = parts[13].ToString();
+            ddlDesignation.SelectedValue = parts[11].ToString();
+            ddlGender.SelectedValue = parts[12].ToString();
             string strScript = "";
             strScript += "<script language='javascript'>";
             strScript += "document.getElementById('ctl00_TA_uc_MainMenu1_divMenu').style.display = 'none';";
