@@ -813,6 +813,7 @@ public partial class Reports_TA_UI_Report_MovementsEntry : Base.BasePage
 
                 int shift = 0;
                 shift = Convert.ToInt16(ddlShift.SelectedValue);
+                intFilter = ddlreportType.SelectedIndex;
 
 
                 switch (ddlreportType.SelectedIndex)
