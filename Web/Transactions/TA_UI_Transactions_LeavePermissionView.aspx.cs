@@ -146,7 +146,7 @@ public partial class Transactions_TA_UI_Transactions_LeavePermissionView : Syste
         ViewState["vsStrApprovalToDept"] = ds_PermissionApplication.Tables[0].Rows[0]["ToMailIds"].ToString();
         ViewState["vsStrApprovalCCDept"] = ds_PermissionApplication.Tables[0].Rows[0]["CCMailIds"].ToString();
 
-        if (ds_PermissionApplication.Tables[0].Rows[0]["UnPlanned"] != null)
+        if (ds_PermissionApplication.Tables[0].Rows[0]["UnPlanned"] != DBNull.Value)
         {
             intUnPlanned = Convert.ToInt16(ds_PermissionApplication.Tables[0].Rows[0]["UnPlanned"]);
         }
@@ -188,8 +188,8 @@ public partial class Transactions_TA_UI_Transactions_LeavePermissionView : Syste
 
         lblPermissionToTime.Text = Convert.ToDateTime(PermissionToTime[0]).ToString(Session["MDateFormat"].ToString()) + " " + DateTime.Parse(Permission_Out).ToString(Session["MTimeFormat"].ToString());
 
-        lblReason.Text = ds_PermissionApplication.Tables[0].Rows[0]["Permission_Reason"].ToString();
-        lblRemarks.Text = ds_PermissionApplication.Tables[0].Rows[0]["Remarks"].ToString();
+        lblReason.Text = HttpUtility.HtmlEncode(ds_PermissionApplication.Tables[0].Rows[0]["Permission_Reason"].ToString());
+        lblRemarks.Text = HttpUtility.HtmlEncode(ds_PermissionApplication.Tables[0].Rows[0]["Remarks"].ToString());
         lblStatus.Text = ds_PermissionApplication.Tables[0].Rows[0]["Permission_Status"].ToString();
         
         org_levelsEventData objlevelEventData = new org_levelsEventData();
@@ -363,7 +363,7 @@ public partial class Transactions_TA_UI_Transactions_LeavePermissionView : Syste
                     TableCell tblConversationDataCellComments = new TableCell();
                     Label comments = new Label();
                     comments.ID = "lblLeaveConversationComments" + intRow;
-                    comments.Text = dr["Comments"].ToString();
+                    comments.Text = HttpUtility.HtmlEncode(dr["Comments"].ToString());
                     tblConversationDataCellComments.Controls.Add(comments);
 
                     tblConversationDataRow.Cells.Add(tblConversationDataCellComments);
