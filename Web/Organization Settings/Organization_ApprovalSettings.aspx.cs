@@ -500,6 +500,7 @@ public class Organization_Settings_Organization_CCMailGroupAdd : Base.BasePage, 
         if (ddlOrganization.SelectedValue != "0" && ddlDesination.SelectedValue != "0") {
             ddlDesination.Focus();
         }
+        UserRights();
     }
     
     private void OrganizationBinding() {
