@@ -108,7 +108,7 @@ public partial class Organization_Settings_GetEmailIds : System.Web.UI.Page
                     {
                         strTotalEmailIds = emailid;
                     }
-                    else if (strTotalEmailIds.Contains(emailid) == false)
+                    else if ((";" + strTotalEmailIds + ";").Contains(";" + emailid + ";") == false)
                     {
                         strTotalEmailIds = strTotalEmailIds + ";" + emailid;
                     }
@@ -143,7 +143,7 @@ public partial class Organization_Settings_GetEmailIds : System.Web.UI.Page
                                 {
                                     strTotalEmailIds = emailid;
                                 }
-                                else if (strTotalEmailIds.Contains(emailid) == false)
+                                else if ((";" + strTotalEmailIds + ";").Contains(";" + emailid + ";") == false)
                                 {
                                     strTotalEmailIds = strTotalEmailIds + ";" + emailid;
                                 }
@@ -170,7 +170,7 @@ public partial class Organization_Settings_GetEmailIds : System.Web.UI.Page
                             {
                                 strTotalEmailIds = emailid;
                             }
-                            else if (strTotalEmailIds.Contains(emailid) == false)
+                            else if ((";" + strTotalEmailIds + ";").Contains(";" + emailid + ";") == false)
                             {
                                 strTotalEmailIds = strTotalEmailIds + ";" + emailid;
                             }
