@@ -75,7 +75,7 @@ public partial class Organization_Settings_LoginList : Base.BasePage
             {
                 Id = arrlist[i].ToString().ToLower();
                 dtLoginList.DefaultView.RowFilter = "UserId ='" + Id.Replace("'", "''") + "'";
-                sConcurrentId = dtLoginList.DefaultView.ToTable().Rows[0]["ConcurrentUserId"].ToString();
+                sConcurrentId = dtLoginList.DefaultView.Count > 0 ? dtLoginList.DefaultView[0]["ConcurrentUserId"].ToString() : Id;
                 string str = Convert.ToString(Cache[sConcurrentId.ToUpper()]);
                 if (str != null && str != string.Empty)
                 {
