@@ -345,8 +345,13 @@ public partial class Organization_Settings_Organization_AddlWeekoff_Add : Base.B
                 Response.Redirect("OrganizationLandingPage.aspx");
             }
         }
+        catch (ThreadAbortException)
+        {
+            throw;
+        }
         catch
         {
+            Response.Redirect("OrganizationLandingPage.aspx");
         }
     }
 
@@ -415,6 +420,8 @@ public partial class Organization_Settings_Organization_AddlWeekoff_Add : Base.B
         }
         catch
         {
+            string Alert = "alert('" + rm.GetString("Alert_NotSavedSucessfullySorry", ci) + "');";
+            ScriptManager.RegisterStartupScript(this, GetType(), "Alert", Alert, true);
         }
     }
 
