@@ -40,6 +40,8 @@ public partial class Organization_Settings_Organization_CCMailGroup : Base.BaseP
 
         gstrUserGroupName = Session["UserGroupName"].ToString();
 
+        UserRights();
+
 
         txtSearch.Focus();
 
