@@ -33,6 +33,7 @@ public partial class Organization_Settings_Organization_CCMailGroupModify : Base
     protected override void Page_Load(object sender, EventArgs e)
     {
         base.Page_Load(sender, e);
+        UserRights();
 
         string ActiveLanguage;
         CultureInfo ci;
@@ -113,7 +114,8 @@ public partial class Organization_Settings_Organization_CCMailGroupModify : Base
             {
                 foreach (DataRow dr in dsCCGroupById.Tables[1].Rows)
                 {
-                    cblPlanned.Items.FindByValue(dr["CC_Planned"].ToString()).Selected = true;
+                    ListItem li = cblPlanned.Items.FindByValue(dr["CC_Planned"].ToString());
+                    if (li != null) li.Selected = true;
                 }
             }
         }
@@ -123,7 +125,8 @@ public partial class Organization_Settings_Organization_CCMailGroupModify : Base
             {
                 foreach (DataRow dr in dsCCGroupById.Tables[2].Rows)
                 {
-                    cblUnPlanned.Items.FindByValue(dr["CC_UnPlanned"].ToString()).Selected = true;
+                    ListItem li = cblUnPlanned.Items.FindByValue(dr["CC_UnPlanned"].ToString());
+                    if (li != null) li.Selected = true;
                 }
             }
         }
@@ -133,7 +136,8 @@ public partial class Organization_Settings_Organization_CCMailGroupModify : Base
             {
                 foreach (DataRow dr in dsCCGroupById.Tables[3].Rows)
                 {
-                    cblOthers.Items.FindByValue(dr["CC_Others"].ToString()).Selected = true;
+                    ListItem li = cblOthers.Items.FindByValue(dr["CC_Others"].ToString());
+                    if (li != null) li.Selected = true;
                 }
             }
         }
@@ -144,7 +148,8 @@ public partial class Organization_Settings_Organization_CCMailGroupModify : Base
             {
                 foreach (DataRow dr in dsCCGroupById.Tables[4].Rows)
                 {
-                    cblODApproval.Items.FindByValue(dr["CC_ODApproval"].ToString()).Selected = true;
+                    ListItem li = cblODApproval.Items.FindByValue(dr["CC_ODApproval"].ToString());
+                    if (li != null) li.Selected = true;
                 }
             }
         }
