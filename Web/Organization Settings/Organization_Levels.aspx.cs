@@ -162,7 +162,7 @@ public class Organization_Settings_Organization_Levels : Base.BasePage, IRequire
                 {
                     grvLevel.Columns[4].Visible = false;
                 }
-                if (ds_Checkuser.Tables[0].Rows[0]["viewPrv"] != System.DBNull.Value || Convert.ToInt32(ds_Checkuser.Tables[0].Rows[0]["viewPrv"]) == 0)
+                if (ds_Checkuser.Tables[0].Rows[0]["viewPrv"] != System.DBNull.Value && Convert.ToInt32(ds_Checkuser.Tables[0].Rows[0]["viewPrv"]) == 1)
                 {
                     grvLevel.Columns[5].Visible = true;
                 }
