@@ -159,6 +159,11 @@ public class Organization_Settings_Organization_News : Base.BasePage
                 if (fp_Banner.FileName != "")
                 {
                     fname = Path.GetFileName(fp_Banner.FileName);
+                    if (!IsImageFile(fname))
+                    {
+                        lblError.Text = rm.GetString("Alert_SelectanImageFile", ci);
+                        return;
+                    }
                 }
                 obj.insertNews(ins_date, ins_Todate, banTitle, banDes, Active, fname, Left, Right, 0, 0, Convert.ToString(Session["EmpAutoID"]), "I", 0);
 
@@ -170,7 +175,7 @@ public class Organization_Settings_Organization_News : Base.BasePage
                 {
                     string bannerDir = Path.GetFullPath(AppDomain.CurrentDomain.BaseDirectory + "Banners\\");
                     string path = Path.GetFullPath(Path.Combine(bannerDir, Path.GetFileName(s)));
-                    if (path.StartsWith(bannerDir, StringComparison.OrdinalIgnoreCase) && path.Length > bannerDir.Length)
+                    if (path.StartsWith(bannerDir, StringComparison.OrdinalIgnoreCase) && path.Length > bannerDir.Length && IsImageFile(path))
                     {
                         fp_Banner.PostedFile.SaveAs(path);
                     }
@@ -323,6 +328,17 @@ public class Organization_Settings_Organization_News : Base.BasePage
         {
             Response.Redirect("OrganizationLandingPage.aspx");
         }
+    }
+
+    private static bool IsImageFile(string name)
+    {
+        string ext = Path.GetExtension(name);
+        if (string.IsNullOrEmpty(ext))
+        {
+            return false;
+        }
+        string[] allowed = { ".jpg", ".jpeg", ".png", ".gif", ".bmp" };
+        return Array.IndexOf(allowed, ext.ToLowerInvariant()) >= 0;
     }
 
    
