@@ -55,6 +55,7 @@ public partial class Organization_Settings_Organization_NewsEdit : Base.BasePage
 
                 int i = Convert.ToInt16(Request.QueryString["nId"]);
                 Session["nId"] = i;
+                ViewState["nId"] = i;
                
                 DataSet ds = new DataSet();
                 ds = news.getNews(i);
@@ -329,6 +330,10 @@ public partial class Organization_Settings_Organization_NewsEdit : Base.BasePage
     }
     protected void btn_save_Click(object sender, EventArgs e)
     {
+        if (!Page.IsValid)
+        {
+            return;
+        }
         int Active = 0, LeftNews = 0, RightNews = 0;
         string filename = "";
 
@@ -356,12 +361,7 @@ public partial class Organization_Settings_Organization_NewsEdit : Base.BasePage
                 lblError.Text = rm.GetString("Alert_SelectanImageFile", ci);
                 return;
             }
-            strLocation = Convert.ToString(ViewState["strLocation"]);
-            if (System.IO.File.Exists(strLocation) == true)
-            {
-                System.IO.File.Delete(strLocation);
-            }
-            filename = Convert.ToString(Session["nId"]) + System.IO.Path.GetExtension(fp_Banner.FileName);
+            filename = Convert.ToString(ViewState["nId"]) + System.IO.Path.GetExtension(fp_Banner.FileName);
         }
 
         string dateString = Convert.ToString(Session["MDateFormat"]);
@@ -379,11 +379,16 @@ public partial class Organization_Settings_Organization_NewsEdit : Base.BasePage
             lblError.Text = rm.GetString("TemporaryWeekDaySetting_PastDate", ci);
             return;
         }
-        news.insertNews(strdate, strtoDate, Server.HtmlEncode(txtTitle.Text), Server.HtmlEncode( txtDescription.Text)  , Active, filename, LeftNews, RightNews, 0, 0, Convert.ToString(Session["EmpAutoID"]), "U", Convert.ToInt16(Session["nId"]));
+        news.insertNews(strdate, strtoDate, Server.HtmlEncode(txtTitle.Text), Server.HtmlEncode( txtDescription.Text)  , Active, filename, LeftNews, RightNews, 0, 0, Convert.ToString(Session["EmpAutoID"]), "U", Convert.ToInt16(ViewState["nId"]));
 
 
         if (fp_Banner.FileName != "")
         {
+            strLocation = Convert.ToString(ViewState["strLocation"]);
+            if (System.IO.File.Exists(strLocation) == true)
+            {
+                System.IO.File.Delete(strLocation);
+            }
             string DestinationFile = AppDomain.CurrentDomain.BaseDirectory + "Banners\\" + filename;
 
             fp_Banner.PostedFile.SaveAs(DestinationFile);
