@@ -290,6 +290,10 @@ public partial class Organization_Settings_OTRoundoffModify_Remote : Base.BasePa
                 {
                     ConcatenateString = (ConcatenateString + "$" + Convert.ToString(ds.Tables[0].Rows[0]["MaxWorkPlaceInHours"]));
                 }
+                else
+                {
+                    ConcatenateString += "$0";
+                }
                 if (ds.Tables[0].Rows[0]["Carry_Forward_COff_Year"] != DBNull.Value)
                 {
                     ConcatenateString = (ConcatenateString + "$" + Convert.ToString(ds.Tables[0].Rows[0]["Carry_Forward_COff_Year"]));
@@ -309,6 +313,10 @@ public partial class Organization_Settings_OTRoundoffModify_Remote : Base.BasePa
                 if (ds.Tables[0].Rows[0]["FirstAndLast"] != DBNull.Value)
                 {
                     ConcatenateString = (ConcatenateString + "$" + Convert.ToString(ds.Tables[0].Rows[0]["FirstAndLast"]));
+                }
+                else
+                {
+                    ConcatenateString += "$0";
                 }
                 if (ds.Tables[0].Rows[0]["SpecialOverTime1"] != DBNull.Value)
                 {
@@ -371,41 +379,81 @@ public partial class Organization_Settings_OTRoundoffModify_Remote : Base.BasePa
                 {
                     ConcatenateString = (ConcatenateString + "$" + Convert.ToString(ds.Tables[0].Rows[0]["isLOPDisplayed"]));
                 }
+                else
+                {
+                    ConcatenateString += "$0";
+                }
                 if (ds.Tables[0].Rows[0]["isRemindRrd"] != DBNull.Value)
                 {
                     ConcatenateString = (ConcatenateString + "$" + Convert.ToString(ds.Tables[0].Rows[0]["isRemindRrd"]));
+                }
+                else
+                {
+                    ConcatenateString += "$0";
                 }
                 if (ds.Tables[0].Rows[0]["reminderDays"] != DBNull.Value)
                 {
                     ConcatenateString = (ConcatenateString + "$" + Convert.ToString(ds.Tables[0].Rows[0]["reminderDays"]));
                 }
+                else
+                {
+                    ConcatenateString += "$0";
+                }
                 if (ds.Tables[0].Rows[0]["mon"] != DBNull.Value)
                 {
                     ConcatenateString = (ConcatenateString + "$" + Convert.ToString(ds.Tables[0].Rows[0]["mon"]));
+                }
+                else
+                {
+                    ConcatenateString += "$0";
                 }
                 if (ds.Tables[0].Rows[0]["tues"] != DBNull.Value)
                 {
                     ConcatenateString = (ConcatenateString + "$" + Convert.ToString(ds.Tables[0].Rows[0]["tues"]));
                 }
+                else
+                {
+                    ConcatenateString += "$0";
+                }
                 if (ds.Tables[0].Rows[0]["wed"] != DBNull.Value)
                 {
                     ConcatenateString = (ConcatenateString + "$" + Convert.ToString(ds.Tables[0].Rows[0]["wed"]));
+                }
+                else
+                {
+                    ConcatenateString += "$0";
                 }
                 if (ds.Tables[0].Rows[0]["thurs"] != DBNull.Value)
                 {
                     ConcatenateString = (ConcatenateString + "$" + Convert.ToString(ds.Tables[0].Rows[0]["thurs"]));
                 }
+                else
+                {
+                    ConcatenateString += "$0";
+                }
                 if (ds.Tables[0].Rows[0]["fri"] != DBNull.Value)
                 {
                     ConcatenateString = (ConcatenateString + "$" + Convert.ToString(ds.Tables[0].Rows[0]["fri"]));
+                }
+                else
+                {
+                    ConcatenateString += "$0";
                 }
                 if (ds.Tables[0].Rows[0]["satur"] != DBNull.Value)
                 {
                     ConcatenateString = (ConcatenateString + "$" + Convert.ToString(ds.Tables[0].Rows[0]["satur"]));
                 }
+                else
+                {
+                    ConcatenateString += "$0";
+                }
                 if (ds.Tables[0].Rows[0]["sun"] != DBNull.Value)
                 {
                     ConcatenateString = (ConcatenateString + "$" + Convert.ToString(ds.Tables[0].Rows[0]["sun"]));
+                }
+                else
+                {
+                    ConcatenateString += "$0";
                 }
             }
             else
