@@ -36,8 +36,8 @@ public partial class Organization_Settings_Organization_EmployeeFlexiPopup : Sys
     string gstrDateFormat;
 
     /// <summary>
-    /// Read from the query string on the first load only; on postbacks it is never reassigned, so
-    /// later searches and rebinds pass 0.
+    /// Read from the query string on the first load and kept in ViewState, so later searches and
+    /// rebinds pass the same value.
     /// </summary>
     int isFlexible;
 
@@ -68,6 +68,7 @@ public partial class Organization_Settings_Organization_EmployeeFlexiPopup : Sys
         // Must be read before the query-string dates are converted below, because DateConvertion
         // takes this format.
         gstrDateFormat = System.Convert.ToString(Session["MDateFormat"]);
+        isFlexible = Convert.ToInt32(ViewState["isFlexible"]);
         if (!IsPostBack)
         {
 
@@ -144,6 +145,7 @@ public partial class Organization_Settings_Organization_EmployeeFlexiPopup : Sys
             if (Request.QueryString["isFlexible"] != null && Convert.ToString(Request.QueryString["isFlexible"]) != "")
             {
                 isFlexible = Convert.ToInt16(Request.QueryString["isFlexible"]);
+                ViewState["isFlexible"] = isFlexible;
             }
 
             if (Request.QueryString["EmpName"] != null && Convert.ToString(Request.QueryString["EmpName"]) != "")
@@ -459,14 +461,13 @@ public partial class Organization_Settings_Organization_EmployeeFlexiPopup : Sys
         if (dsEmployee != null && dsEmployee.Tables.Count > 0)
         {
             this.ViewState["dtEmployee"] = dsEmployee.Tables[0];
+            Session["TotalEmployees"] = Convert.ToInt32(dsEmployee.Tables[0].Rows.Count);
             grd.DataSource = dsEmployee;
             grd.DataBind();
             if (dsEmployee.Tables[0].Rows.Count > 0)
             {
                 btnNonFlexi.Enabled = true;
                 btnFlexi.Enabled = true;
-                // Paging resets to the first page whenever a search returns rows.
-                grd.PageIndex = 0;
             }
             else
             {
@@ -895,6 +896,8 @@ public partial class Organization_Settings_Organization_EmployeeFlexiPopup : Sys
     {
         // Paging now rebinds through SearchBindGrid, so the chosen filter is kept.
         Session["SearchBut"] = 1;
+        // A new search starts on the first page.
+        grd.PageIndex = 0;
         SearchBindGrid();
     }
 }
