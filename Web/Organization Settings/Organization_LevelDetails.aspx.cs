@@ -43,7 +43,8 @@ public partial class Organization_Settings_Organization_LevelDetails : Base.Base
             { butAdd.Visible = true; }
             if (!IsPostBack)
             {
-                int id = (Convert.ToInt16(Request.QueryString["tid"]));
+                short id;
+                Int16.TryParse(Request.QueryString["tid"], out id);
                 if (id != 0)
                 {
                     Session["levelid"] = id;
