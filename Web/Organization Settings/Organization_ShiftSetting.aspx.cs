@@ -866,7 +866,7 @@ public partial class Organization_Settings_Organization_ShiftSetting : Base.Base
                            Convert.ToString(this.txtBeforeShiftMax_24HrsShift.Text), Convert.ToString(this.txtWeekOffStartHours_24HrsShift.Text),
                            strWeeklyFlexiblityRosterSettings, strMonthClosureDate, intFlexiblity, intOTflag, intOvertimeSettings
                            , intFullDayAttendance, intHalfDayAttendance, Convert.ToString(this.txtWeekOffStartHours.Text), intIgnoreDuplicates, this.txtTimeInterval.Text, intisAfterShift, intisBeforeShift, intisDefinedWorkHrs,
-                           intRepconfig, intCompensateDays, Convert.ToDateTime(txtHalfDayComoff.Text).ToString("hh:mm"), Convert.ToDateTime(txtFullDayComoff.Text).ToString("hh:mm"), Convert.ToInt16(txtValidsDays.Text)
+                           intRepconfig, intCompensateDays, Convert.ToDateTime(txtHalfDayComoff.Text).ToString("HH:mm"), Convert.ToDateTime(txtFullDayComoff.Text).ToString("HH:mm"), Convert.ToInt16(txtValidsDays.Text)
                            , intIsLateEntry
                            , intIsEarlyEntry
                            , intIsEarlyExit, intIsLateExit
@@ -884,7 +884,7 @@ public partial class Organization_Settings_Organization_ShiftSetting : Base.Base
                            Convert.ToString(this.txtBeforeShiftMax_24HrsShift.Text), Convert.ToString(this.txtWeekOffStartHours_24HrsShift.Text),
                            strWeeklyFlexiblityRosterSettings, strMonthClosureDate, intFlexiblity, intOTflag, intOvertimeSettings
                            , intFullDayAttendance, intHalfDayAttendance, Convert.ToString(this.txtWeekOffStartHours.Text), intIgnoreDuplicates, this.txtTimeInterval.Text, intisAfterShift, intisBeforeShift, intisDefinedWorkHrs,
-                           intRepconfig, intCompensateDays, Convert.ToDateTime(txtHalfDayComoff.Text).ToString("hh:mm"), Convert.ToDateTime(txtFullDayComoff.Text).ToString("hh:mm"), 100
+                           intRepconfig, intCompensateDays, Convert.ToDateTime(txtHalfDayComoff.Text).ToString("HH:mm"), Convert.ToDateTime(txtFullDayComoff.Text).ToString("HH:mm"), 100
                            , intIsLateEntry
                            , intIsEarlyEntry
                            , intIsEarlyExit, intIsLateExit
@@ -897,7 +897,7 @@ public partial class Organization_Settings_Organization_ShiftSetting : Base.Base
                }
                else// general tab
                {
-                   if (intFlexiblity == 0)
+                   if (rbtnYes.Checked == false)
                    {
                        intFullDayAttendance = 1;
                        intHalfDayAttendance = 1;
@@ -943,6 +943,8 @@ public partial class Organization_Settings_Organization_ShiftSetting : Base.Base
                    if (rbHalfDayYes.Checked == true)
                    { intHalfDayAttendance = 1;
                        }
+                   else
+                   { intHalfDayAttendance = 0; }
                    intIgnoreDuplicates = rbtIgnoreDuplicatesYes.Checked == true ? 1 : 0;
                    if (rbtnYes.Checked == true)
                    {
@@ -965,7 +967,7 @@ public partial class Organization_Settings_Organization_ShiftSetting : Base.Base
                           Convert.ToString(this.txtBeforeShiftMax_24HrsShift.Text), Convert.ToString(this.txtWeekOffStartHours_24HrsShift.Text),
                           strWeeklyFlexiblityRosterSettings, strMonthClosureDate, intFlexiblity, intOTflag, intOvertimeSettings
                           , intFullDayAttendance, intHalfDayAttendance, Convert.ToString(this.txtWeekOffStartHours.Text), intIgnoreDuplicates, this.txtTimeInterval.Text, intisAfterShift, intisBeforeShift, intisDefinedWorkHrs,
-                          intRepconfig, intCompensateDays, Convert.ToDateTime(txtHalfDayComoff.Text).ToString("hh:mm"), Convert.ToDateTime(txtFullDayComoff.Text).ToString("hh:mm"), Convert.ToInt16(txtValidsDays.Text)
+                          intRepconfig, intCompensateDays, Convert.ToDateTime(txtHalfDayComoff.Text).ToString("HH:mm"), Convert.ToDateTime(txtFullDayComoff.Text).ToString("HH:mm"), Convert.ToInt16(txtValidsDays.Text)
                           , intIsLateEntry
                           , intIsEarlyEntry
                           , intIsEarlyExit, intIsLateExit
@@ -983,7 +985,7 @@ public partial class Organization_Settings_Organization_ShiftSetting : Base.Base
                            Convert.ToString(this.txtBeforeShiftMax_24HrsShift.Text), Convert.ToString(this.txtWeekOffStartHours_24HrsShift.Text),
                            strWeeklyFlexiblityRosterSettings, strMonthClosureDate, intFlexiblity, intOTflag, intOvertimeSettings
                             , intFullDayAttendance, intHalfDayAttendance, Convert.ToString(this.txtWeekOffStartHours.Text), intIgnoreDuplicates, this.txtTimeInterval.Text, intisAfterShift, intisBeforeShift, intisDefinedWorkHrs,
-                           intRepconfig, intCompensateDays, Convert.ToDateTime(txtHalfDayComoff.Text).ToString("hh:mm"), Convert.ToDateTime(txtFullDayComoff.Text).ToString("hh:mm"), 100
+                           intRepconfig, intCompensateDays, Convert.ToDateTime(txtHalfDayComoff.Text).ToString("HH:mm"), Convert.ToDateTime(txtFullDayComoff.Text).ToString("HH:mm"), 100
                            , intIsLateEntry
                            , intIsEarlyEntry
                            , intIsEarlyExit, intIsLateExit
