@@ -569,8 +569,13 @@ public class Organization_Settings_Organization_YearSetting : Base.BasePage
             //Page Redirention if the user does not have rights for the selected group
             else Response.Redirect("OrganizationLandingPage.aspx");
         }
+        catch (ThreadAbortException)
+        {
+            throw;
+        }
         catch
         { 
+            Response.Redirect("OrganizationLandingPage.aspx");
         }
     }
 
@@ -852,11 +857,11 @@ public class Organization_Settings_Organization_YearSetting : Base.BasePage
         Boolean deleteFlag = false;
         YearsettingId = Convert.ToInt32(lst_Currentyear.SelectedValue);
 
-        objYearSettingsEventData.DeleteShiftHolidayYearSetting(YearsettingId);
         int count = objYearSettingsEventData.CheckYearSettingExists("", "", 'A', YearsettingId);
 
         if (count == 0)
         {
+            objYearSettingsEventData.DeleteShiftHolidayYearSetting(YearsettingId);
             objYearSettingsEventData.DeleteYearSettingYearSetting(YearsettingId);
 
             deleteFlag = true;
