@@ -53,7 +53,7 @@ public partial class Organization_Settings_Organization_levelAdd : Base.BasePage
                 {
                     
                     Session["levelid"] = null;
-                    string Alert = "alert('" + objResourceManager.GetString("Alert_Level_Settings_Saved_Successfully", objCultureInfo) + "');location.replace('Organization_levels.aspx?sid=" + Session.SessionID + "');";
+                    string Alert = "alert('" + objResourceManager.GetString("Alert_Level_Settings_Saved_Successfully", objCultureInfo) + "');location.replace('Organization_levels.aspx');";
                     Page.ClientScript.RegisterStartupScript(this.GetType(), "alertBox", Alert, true);
                 }
             }
