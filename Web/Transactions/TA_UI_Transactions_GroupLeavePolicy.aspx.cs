@@ -211,6 +211,10 @@ public partial class TA_UI_Transactions_GroupLeavePolicy : Base.BasePage, System
     {
         try
         {
+            if (!btn_Save.Visible)
+            {
+                return;
+            }
             ScriptManager sm = ScriptManager.GetCurrent(Page);
             cls_Common dc = new cls_Common();
             if (GroupPolicyValidation() == true)
@@ -356,6 +360,7 @@ public partial class TA_UI_Transactions_GroupLeavePolicy : Base.BasePage, System
                         Page.ClientScript.RegisterStartupScript(Page.GetType(), "Alert", "alert('" + rm.GetString("Alert_PolicyNotAllocated", ci) + "');", true);
                     }
                     ddl_LeavePolicy.SelectedIndex = 0;
+                    PolicyExistsEmployees.Value = string.Empty;
                     txt_StartDate.Text = Convert.ToDateTime(strfrom).ToString(Page.Session["MDateFormat"].ToString());
                     txt_ToDate.Text = Convert.ToDateTime(strto).ToString(Page.Session["MDateFormat"].ToString());
                     grv_Employees.DataSource = null; //Remove the employee Selected
@@ -798,6 +803,7 @@ public partial class TA_UI_Transactions_GroupLeavePolicy : Base.BasePage, System
         }
         else
         {
+            btn_Save.Visible = false;
             MessageWithRedirect(rm.GetString("Alert_YoudonothavesufficientrightsContactAdministrator", ci), "TransactionLandingPAge.aspx");
         }
     }
@@ -874,9 +880,9 @@ public partial class TA_UI_Transactions_GroupLeavePolicy : Base.BasePage, System
                     // user's id.
                     obj.DeleteEmpNameGroupPolicy(EmpID);
         }
-        catch (Exception ex)
+        catch (Exception)
         {
-            Response.Write(HttpUtility.HtmlEncode(ex.ToString()));
+            throw;
         }
     }
 
