@@ -627,34 +627,34 @@ public partial class Transactions_NumberofHoursCount : BasePage
 
                                         // If Shift Belongs to Two Different Dates, then apply Logic
 
-                                        if (ShiftTimeFrom.Substring(6, 2) == "PM" && ShiftTimeEnd.Substring(6, 2) == "AM")
+                                        if (DateTime.Parse(ShiftTimeFrom).Hour >= 12 && DateTime.Parse(ShiftTimeEnd).Hour < 12)
                                         {
-                                            if (Break1StartTimeStr != string.Empty && Break1StartTimeStr.Substring(6, 2) == "AM")
+                                            if (Break1StartTimeStr != string.Empty && DateTime.Parse(Break1StartTimeStr).Hour < 12)
                                             {
                                                 Break1StartTime = Break1StartTime.AddDays(1);
                                             }
 
-                                            if (Break2StartTimeStr != string.Empty && Break2StartTimeStr.Substring(6, 2) == "AM")
+                                            if (Break2StartTimeStr != string.Empty && DateTime.Parse(Break2StartTimeStr).Hour < 12)
                                             {
                                                 Break2StartTime = Break2StartTime.AddDays(1);
                                             }
 
-                                            if (Break3StartTimeStr != string.Empty && Break3StartTimeStr.Substring(6, 2) == "AM")
+                                            if (Break3StartTimeStr != string.Empty && DateTime.Parse(Break3StartTimeStr).Hour < 12)
                                             {
                                                 Break3StartTime = Break3StartTime.AddDays(1);
                                             }
 
-                                            if (Break1EndTimeStr != string.Empty && Break1EndTimeStr.Substring(6, 2) == "AM")
+                                            if (Break1EndTimeStr != string.Empty && DateTime.Parse(Break1EndTimeStr).Hour < 12)
                                             {
                                                 Break1EndTime = Break1EndTime.AddDays(1);
                                             }
 
-                                            if (Break2EndTimeStr != string.Empty && Break2EndTimeStr.Substring(6, 2) == "AM")
+                                            if (Break2EndTimeStr != string.Empty && DateTime.Parse(Break2EndTimeStr).Hour < 12)
                                             {
                                                 Break2EndTime = Break2EndTime.AddDays(1);
                                             }
 
-                                            if (Break3EndTimeStr != string.Empty && Break3EndTimeStr.Substring(6, 2) == "AM")
+                                            if (Break3EndTimeStr != string.Empty && DateTime.Parse(Break3EndTimeStr).Hour < 12)
                                             {
                                                 Break3EndTime = Break3EndTime.AddDays(1);
                                             }
