@@ -46,7 +46,6 @@ public partial class Transactions_PopUp_ShiftAllocation : System.Web.UI.Page
            
         }
         checkRecordExists = true;
-        loadcss();
         if (Session["Session_ActiveLanguage"] == null)
         {
             string strJavaFun = "<script language=\"javascript\">";
@@ -58,6 +57,7 @@ public partial class Transactions_PopUp_ShiftAllocation : System.Web.UI.Page
             return;
         }
         
+        loadcss();
         loginEmployeeId = Convert.ToInt32(Session["EmpAutoID"]);
 
         //Cultureinfo setting
@@ -534,7 +534,7 @@ public partial class Transactions_PopUp_ShiftAllocation : System.Web.UI.Page
             }
             else if (UnSelectedRecords != "")
             {
-                Session["EmployeeIds"] = Session["EmployeeIds"] + "," + UnSelectedRecords;
+                Session["EmployeeIds"] = UnSelectedRecords;
             }
         }
         else
