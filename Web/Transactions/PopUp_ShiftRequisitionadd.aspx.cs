@@ -39,8 +39,6 @@ public partial class Transactions_PopUp_ShiftRequisitionadd : System.Web.UI.Page
         }
         checkRecordExists = true;
 
-        loadcss();
-
         string strScript;
 
         // A missing language entry is treated as an expired session: the parent is reloaded with
@@ -56,6 +54,8 @@ public partial class Transactions_PopUp_ShiftRequisitionadd : System.Web.UI.Page
             Response.Write(strScript);
             return;
         }
+
+        loadcss();
 
         loginEmployeeId = Convert.ToInt32(Session["EmpAutoID"]);
 
@@ -596,7 +596,7 @@ public partial class Transactions_PopUp_ShiftRequisitionadd : System.Web.UI.Page
             }
             else if (strEmpids != "")
             {
-                Session["EmployeeIds"] = Session["EmployeeIds"] + "," + strEmpids;
+                Session["EmployeeIds"] = strEmpids;
             }
         }
         //if header checkbox is not checked
@@ -763,9 +763,9 @@ public partial class Transactions_PopUp_ShiftRequisitionadd : System.Web.UI.Page
             foreach (GridViewRow gr in grv_Shift.Rows)
             {
                 strEmpIds = ((Label)gr.FindControl("lbl_EmpId")).Text.ToString();
-                // The visible row's label text is compared here with the employee_id column, while
-                // the other methods compare that label with Employee_Code_Id.
-                if (strEmpIds == dr["employee_id"].ToString())
+                // The visible row's label text is compared here with the Employee_Code_Id column,
+                // as in the other methods.
+                if (strEmpIds == dr["Employee_Code_Id"].ToString())
                 {
                     inCurrentPage = true;
                     break;
