@@ -205,6 +205,10 @@ public partial class Transactions_TA_UI_Transaction_Discrepancy : Base.BasePage,
             if (ds_Checkuser.Tables[0].Rows[0]["viewPrv"] != System.DBNull.Value && Convert.ToInt32(ds_Checkuser.Tables[0].Rows[0]["viewPrv"]) == 1)
             {
             }
+            else
+            {
+                Response.Redirect("TransactionLandingPage.aspx");
+            }
         }
         else
         {
