@@ -1149,6 +1149,8 @@ public partial class Transactions_TA_UI_Transactions_LeaveSanctionModify : Base.
                     }
                 }
 
+                string strStatusCode = Status;
+
                 switch (Status)
                 {
                     case "Approved":
@@ -1199,9 +1201,9 @@ public partial class Transactions_TA_UI_Transactions_LeaveSanctionModify : Base.
                 strMsgHTML = strMsgHTML.Replace("<<lblRemarks>>", rm.GetString("email_Remarks", ci));
                 strMsgHTML = strMsgHTML.Replace("<<Remarks>>", Remarks);
 
-                if (Status == "Forwarded" || Status == "Pending")
+                if (strStatusCode == "Forwarded" || strStatusCode == "Pending")
                 {
-                    mailMessage.Body = strMsgHTML.Replace("<<LinkData>>", Convert.ToString(Session["HostServerURL"]) + "?LeaveApplication_Id=" + LeaveApplication_Id + "&LevelId=" + LevelID + "&Status=" + Status + "&ApprovalType=Leave");
+                    mailMessage.Body = strMsgHTML.Replace("<<LinkData>>", Convert.ToString(Session["HostServerURL"]) + "?LeaveApplication_Id=" + LeaveApplication_Id + "&LevelId=" + LevelID + "&Status=" + strStatusCode + "&ApprovalType=Leave");
                 }
                 else
                 {
