@@ -374,6 +374,15 @@ public partial class Transactions_TA_UI_Transactions_OnDutyEntryView : Base.Base
         }
         else
         {
+            if (objCheckUser.CheckIndividualUser(Convert.ToString(Session["UserGroupName"])) >= 1)
+            {
+                DataTable dtOwner = objManualTimeEntry.SelectODEntryById(gintManualTimeEntryId).Tables[0];
+                if (dtOwner.Rows.Count == 0 || Convert.ToString(dtOwner.Rows[0]["Employee_Id"]) != Convert.ToString(gintUserId))
+                {
+                    Response.Redirect("../Transactions/TA_UI_Transactions_OnDutyList.aspx");
+                }
+            }
+
             string strAlert = string.Empty;
 
             string rDateFormat = string.Empty;
