@@ -573,7 +573,7 @@ public class Transactions_TA_UI_Transactions_PermissionBulkSanction : BasePage
                 Message.Body = Message.Body.Replace("<<Reason>>", Remarks);
                 Message.Body = Message.Body.Replace("<<lblRemarks>>", rm.GetString("email_Remarks", ci));
                 Message.Body = Message.Body.Replace("<<Remarks>>", "Ok");
-                if (Status == "Forwarded" || Status == "Pending")
+                if (Status == rm.GetString("btn_Forwarded", ci) || Status == rm.GetString("btn_Pending", ci))
                 {
                     Message.Body = Message.Body.Replace("<<LinkData>>", Convert.ToString(Session["HostServerURL"]) + "?Permission_Id=" + Convert.ToString(Permission_Id) + "&LevelId=" + Session["LevelId"] + "&Status=" + Status + "&ApprovalType=Permission");
                 }
@@ -633,6 +633,8 @@ public class Transactions_TA_UI_Transactions_PermissionBulkSanction : BasePage
                     dtSanctionView = objPermissionEventData.GetPermissionByPermissionId(Permission_Id);
                     if (dtSanctionView.Rows.Count > 0)
                     {
+                        EmployeeEamilId = string.Empty;
+                        EmployeeName = string.Empty;
                         if (dtSanctionView.Rows[0]["EmailId"] != DBNull.Value)
                         {
                             EmployeeEamilId = dtSanctionView.Rows[0]["EmailId"].ToString();
@@ -658,10 +660,10 @@ public class Transactions_TA_UI_Transactions_PermissionBulkSanction : BasePage
                         string strPermissionFromTime = string.Empty;
                         string strPermissionToTime = string.Empty;
                         string[] PermissionFromDateTime = dtSanctionView.Rows[0]["Permission_FromTime"].ToString().Split(" ".ToCharArray());
-                        string PermissionFromTime = PermissionFromDateTime[0].ToString() + " " + PermissionFromDateTime[1].ToString();
+                        string PermissionFromTime = dtSanctionView.Rows[0]["Permission_FromTime"].ToString();
                         lblPermissionFromTime = Convert.ToDateTime(PermissionFromDateTime[0]).ToString(Session["MDateFormat"].ToString()) + " " + DateTime.Parse(PermissionFromTime).ToString(Session["MTimeFormat"].ToString());
                         string[] PermissionToDateTime = dtSanctionView.Rows[0]["Permission_ToTime"].ToString().Split(" ".ToCharArray());
-                        string PermissionToTime = PermissionToDateTime[0].ToString() + " " + PermissionToDateTime[1].ToString();
+                        string PermissionToTime = dtSanctionView.Rows[0]["Permission_ToTime"].ToString();
                         lblPermissionToTime = Convert.ToDateTime(PermissionToDateTime[0]).ToString(Session["MDateFormat"].ToString()) + " " + DateTime.Parse(PermissionToTime).ToString(Session["MTimeFormat"].ToString());
                         lblPermissionDate = Convert.ToDateTime(dtSanctionView.Rows[0]["Permission_Date"]).ToString(Session["MDateFormat"].ToString());
                         NewStatus = dtSanctionView.Rows[0]["Permission_Status"].ToString();
@@ -713,6 +715,7 @@ public class Transactions_TA_UI_Transactions_PermissionBulkSanction : BasePage
                             cls_Common objcls_Common = new cls_Common();
                             string strCommonPermissionDate = objcls_Common.DateConvertion(gstrDateFormat, lblPermissionDate);
                             objLeaveApplicationEventData.UpdateProcessedDataFlag(Employee_Id, strCommonPermissionDate, strCommonPermissionDate, 0);
+                            strEmailIdSanctionAuthority = string.Empty;
                             ds_EmailIdOfSanctionAuthority = objPermissionEventData.SelectMailIdOfSanctionAuthority(Employee_Id);
                             if (ds_EmailIdOfSanctionAuthority.Tables[0].Rows.Count > 0)
                             {
@@ -753,19 +756,19 @@ public class Transactions_TA_UI_Transactions_PermissionBulkSanction : BasePage
                                 string TemplateName = string.Empty;
                                 bool Sendsms = false;
 
-                                if (Status == "Pending")
+                                if (NewStatus == "Pending")
                                 {
                                     TemplateName = "Permission Application - Apply";
                                 }
-                                else if (Status == "Forwarded")
+                                else if (NewStatus == "Forwarded")
                                 {
                                     TemplateName = "Permission Application - Forward";
                                 }
-                                else if (Status == "Approved")
+                                else if (NewStatus == "Approved")
                                 {
                                     TemplateName = "Permission Application - Approved";
                                 }
-                                else if (Status == "Rejected")
+                                else if (NewStatus == "Rejected")
                                 {
                                     TemplateName = "Permission Application - Rejected";
                                 }
