@@ -73,7 +73,7 @@ public partial class Transactions_PopUp_EmployeeOTSanction : Base.BasePage
             return;
         }
         // A missing language means the session has expired; the parent page reloads with fl=1 and
-        // the session ID. Execution still continues, so the IsPostBack block below runs with rm
+        // the session ID. Page_Load then returns, so the IsPostBack block below never runs with rm
         // null.
         if (Session["Session_ActiveLanguage"] == null)
         {
@@ -82,6 +82,7 @@ public partial class Transactions_PopUp_EmployeeOTSanction : Base.BasePage
             strMessage += "parent.$('#myModal').modal('hide');";
             strMessage += "</script>";
             Response.Write(strMessage);
+            return;
         }
         else
         {
@@ -581,8 +582,10 @@ public partial class Transactions_PopUp_EmployeeOTSanction : Base.BasePage
             {
                 if (dsEmployeeDetails.Tables[0].Rows.Count > 0)
                 {
-                    // Missing reporting or approver addresses leave the field at its value from an
-                    // earlier call on this page, since these are instance fields.
+                    // Missing reporting or approver addresses leave the field null for this
+                    // employee.
+                    strEmailIdReportingTo = null;
+                    strEmailIdSanctioningAuthority = null;
                     if (dsEmployeeDetails.Tables[0].Rows[0]["ReportingToEmailID"] != DBNull.Value)
                     {
                         strEmailIdReportingTo = Convert.ToString(dsEmployeeDetails.Tables[0].Rows[0]["ReportingToEmailID"]);
