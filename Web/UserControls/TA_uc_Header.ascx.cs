@@ -19,6 +19,7 @@ public partial class UserControls_TA_uc_Header : System.Web.UI.UserControl
     private BrandingEventdata obj_Branding = new BrandingEventdata();
     DataSet ds_Logo = new DataSet();
     string strDelarLogo;
+    private static readonly object logoFileLock = new object();
     protected void Page_Load(object sender, EventArgs e)
     {
         DataSet ds_News = new DataSet();
@@ -45,6 +46,7 @@ public partial class UserControls_TA_uc_Header : System.Web.UI.UserControl
                 strContent = strContent + "<b>" + HttpUtility.HtmlEncode(Convert.ToString(ds_News.Tables[0].Rows[i]["NewsEventTitle"])) + "</b><br><br>" + HttpUtility.HtmlEncode(Convert.ToString(ds_News.Tables[0].Rows[i]["NewsEventDescription"])) + "<br><br>";
             }
         }
+        strContent = strContent + "</marquee>";
         litLeftNews.Text = strContent;
 
         ds_News = getnew.getNewsBanner("RightNewsEvent");
@@ -57,6 +59,7 @@ public partial class UserControls_TA_uc_Header : System.Web.UI.UserControl
                 strContent = strContent + "<b>" + HttpUtility.HtmlEncode(Convert.ToString(ds_News.Tables[0].Rows[i]["NewsEventTitle"])) + "</b><br><br>" + HttpUtility.HtmlEncode(Convert.ToString(ds_News.Tables[0].Rows[i]["NewsEventDescription"])) + "<br><br>";
             }
         }
+        strContent = strContent + "</marquee>";
         litRightNews.Text = strContent;
 
         ds_News.Clear();
@@ -129,20 +132,25 @@ public partial class UserControls_TA_uc_Header : System.Web.UI.UserControl
         }
         catch (Exception ex)
         {
-            Response.Write(ex.ToString());
+            System.Diagnostics.Trace.TraceError(ex.ToString());
         }
     }
     public void GetImage(byte[] Logo)
     {
         String strImague = AppDomain.CurrentDomain.BaseDirectory + "Customer_Logo.jpg";
 
-        if (File.Exists(strImague))
+        lock (logoFileLock)
         {
-            File.Delete(strImague);
-        }
+            if (File.Exists(strImague))
+            {
+                File.Delete(strImague);
+            }
 
-        MemoryStream stream = new MemoryStream(Logo);
-        System.Drawing.Image img = System.Drawing.Image.FromStream(stream);
-        img.Save(strImague);
+            using (MemoryStream stream = new MemoryStream(Logo))
+            using (System.Drawing.Image img = System.Drawing.Image.FromStream(stream))
+            {
+                img.Save(strImague);
+            }
+        }
     }
 }
