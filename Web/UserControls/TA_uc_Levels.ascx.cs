@@ -27,6 +27,11 @@ public partial class UserControls_TA_uc_Levels : System.Web.UI.UserControl
         getLev();
     }
 
+    private static string JsEscape(string value)
+    {
+        return value.Replace("\\", "\\\\").Replace("'", "\\'").Replace("<", "\\x3c").Replace("\r", "\\r").Replace("\n", "\\n");
+    }
+
     /// <summary>
     /// Builds two parallel JavaScript arrays, level ids and quoted level names, from the parents of
     /// Session["orgLevelid"], then starts the client-side cascade.
@@ -45,16 +50,16 @@ public partial class UserControls_TA_uc_Levels : System.Web.UI.UserControl
             if (arrLevel == "")
             {
                 arrLevel = t[0].ToString();
-                // Single quotes in names are backslash-escaped so each name stays a valid
+                // Names are escaped so each name stays a valid
                 // JavaScript string literal inside '...'.
-                arrLevelName = "'" + t[1].ToString().Replace("'", "\\'") + "'";
+                arrLevelName = "'" + JsEscape(t[1].ToString()) + "'";
                 string s = t[1].ToString() + "'";
                 int k = Convert.ToInt16(arrLevel);
             }
             else
             {
                 arrLevel = arrLevel + "," + t[0].ToString();
-                arrLevelName = arrLevelName + ",'" + t[1].ToString().Replace("'", "\\'") + "'";
+                arrLevelName = arrLevelName + ",'" + JsEscape(t[1].ToString()) + "'";
             }
         }
 
