@@ -131,9 +131,8 @@ public partial class UserControls_TA_uc_OrgLevelFilter_Updated : System.Web.UI.U
         
         string startUpScript = "AjaxCall";
 
-        // With no org rows, arrOrgLevel is empty, so this produces "new Array( ,0)", which is a
-        // script syntax error.
-        string script = "<script>var orgArray=new Array( " + arrOrgLevel + "," + i + ");var OrgDesignationId=" + OrgDesignationId +
+        // With no org rows, arrOrgLevel is empty, and orgArray then holds (0,0): nothing preselected.
+        string script = "<script>var orgArray=new Array( " + (arrOrgLevel == "" ? "0" : arrOrgLevel) + "," + i + ");var OrgDesignationId=" + OrgDesignationId +
            ";  var ReportingTo=" + ReportingTo + "; var AthorityTo=" + AuthorityTo +
            ";var totLevels =" + Convert.ToInt32(noLevels) + ";var levelArray=new Array(" + arrLevel +
            "); var levelNameArray = new Array(" + arrLevelName +
