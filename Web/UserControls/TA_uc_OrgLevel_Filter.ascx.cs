@@ -25,7 +25,10 @@ public partial class UserControls_TA_uc_OrgLevel_Filter : System.Web.UI.UserCont
     protected void Page_Load(object sender, EventArgs e)
     {
         string language = Convert.ToString(Session["Session_ActiveLanguage"]);
-        rm = new ResourceManager(language, Assembly.Load("App_GlobalResources"));
+        if (!string.IsNullOrEmpty(language))
+        {
+            rm = new ResourceManager(language, Assembly.Load("App_GlobalResources"));
+        }
         ci = Thread.CurrentThread.CurrentCulture;
 
         if (!IsPostBack)
@@ -83,7 +86,7 @@ public partial class UserControls_TA_uc_OrgLevel_Filter : System.Web.UI.UserCont
 
         // The script key "AjaxCalllMethod" is shared with uc_Levels. Registering a key that
         // already exists is ignored, so the two controls on one page would emit only one script.
-        this.Page.RegisterStartupScript("AjaxCalllMethod", "<script>var totLevels =" + Convert.ToInt16(noLevels) + ";var levelArray=new Array(" + arrLevel + "); var levelNameArray = new Array(" + arrLevelName + "); chckLevel1_getOrg(0,0,'" + rm.GetString("Select", ci) + "');</script>");
+        this.Page.RegisterStartupScript("AjaxCalllMethod", "<script>var totLevels =" + Convert.ToInt16(noLevels) + ";var levelArray=new Array(" + arrLevel + "); var levelNameArray = new Array(" + arrLevelName + "); chckLevel1_getOrg(0,0,'" + (rm == null ? "" : rm.GetString("Select", ci)) + "');</script>");
 
     }
 }
