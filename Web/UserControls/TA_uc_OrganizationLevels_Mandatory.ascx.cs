@@ -97,13 +97,16 @@ public partial class UserControls_TA_uc_OrganizationLevels_Mandatory : System.We
         // items in LoadDropDown when a parent is chosen.
         if (Count == 1)
         {
-            DataTable dtLevel1 = new DataTable();
-            dsLevels.Tables[0].DefaultView.RowFilter = "ParentId = 0";
-            dtLevel1 = dsLevels.Tables[0].DefaultView.ToTable();
-            ddlLevelInOrder.DataSource = dtLevel1;
-            ddlLevelInOrder.DataValueField = "id";
-            ddlLevelInOrder.DataTextField = "name";
-            ddlLevelInOrder.DataBind();
+            if (dsLevels.Tables.Count > 0)
+            {
+                DataTable dtLevel1 = new DataTable();
+                dsLevels.Tables[0].DefaultView.RowFilter = "ParentId = 0";
+                dtLevel1 = dsLevels.Tables[0].DefaultView.ToTable();
+                ddlLevelInOrder.DataSource = dtLevel1;
+                ddlLevelInOrder.DataValueField = "id";
+                ddlLevelInOrder.DataTextField = "name";
+                ddlLevelInOrder.DataBind();
+            }
 
             ddlLevelInOrder.CssClass = "form-control select2 Man-dat";
         }
