@@ -76,7 +76,7 @@ public partial class UserControls_Ta_uc_OrganizationLevels_Modify : System.Web.U
         DropDownList ddl = new System.Web.UI.WebControls.DropDownList();
         ddl.ID = ID;
         DataTable dtrec;
-        if (Count == 1)
+        if (Count == 1 && dsLevels.Tables.Count > 0)
         {
             dtrec = new DataTable();
             dsLevels.Tables[0].DefaultView.RowFilter = "ParentId = 0";
