@@ -247,7 +247,7 @@ public partial class UserControls_TA_uc_ReportFilter : System.Web.UI.UserControl
                 e.IsValid = false;
             }
         }
-        catch { }
+        catch { e.IsValid = false; }
     }
 
     public void ValidateToDate(object s, ServerValidateEventArgs e)
@@ -275,7 +275,7 @@ public partial class UserControls_TA_uc_ReportFilter : System.Web.UI.UserControl
                 e.IsValid = false;
             }
         }
-        catch { }
+        catch { e.IsValid = false; }
     }
 
 
@@ -306,7 +306,7 @@ public partial class UserControls_TA_uc_ReportFilter : System.Web.UI.UserControl
                 e.IsValid = false;
             }
         }
-        catch { }
+        catch { e.IsValid = false; }
     }
 
     private void CreateDropDownList(string ID, int Count)
