@@ -182,6 +182,7 @@ public partial class Reports_TA_UI_Report_EmployeeSchedule : Base.BasePage
 				strEmpNameCode = txtEmployeeName.Text.Replace("'", "''");
 				dsEarlyEx = rptEmp.SelectEmpSchedule(FDate, TDate, "", Status, strEmpNameCode, (int)Convert.ToInt16(Session["parentLevelId"]));
 				int intLevelId = Convert.ToInt16(Session["parentLevelId"]);
+				int intParentLevelId = intLevelId;
 				Session["parentLevelId"] = null;
 				if (intLevelId == 0)
 					intLevelId = 1;
@@ -201,7 +202,7 @@ public partial class Reports_TA_UI_Report_EmployeeSchedule : Base.BasePage
 				DataSet dsReportHeader = new DataSet();
 				DataTable dsOrgHeader = new DataTable();
 
-				if (Convert.ToInt16(Session["parentLevelId"]) != 0)
+				if (intParentLevelId != 0)
 				{
 					dsOrgHeader = rptEmp.getHeader(headerID);
 					Session["reportHeader"] = dsOrgHeader;
