@@ -314,6 +314,7 @@ public partial class Reports_TA_UI_GReport_LatePunctuality : Base.BasePage
                 DataSet Dsheader = new DataSet();
                 Dsheader = rptEmp.Select_Graph_Late_PunctualityReport(empCodeSearch, empCode, strFromdat1, strTodat1, empname, shiftId, EmployeeCatagory, EmployeeType, Session["UserGroupName"].ToString(), System.Convert.ToString(Session["GradeLevel"]), "", System.Convert.ToInt32(Session["EmpAutoID"]));
                 int ParentLvl = System.Convert.ToInt16(Session["parentLevelId"]);
+                int intSelectedParentLvl = ParentLvl;
                 Session["parentLevelId"] = null;
                 if (ParentLvl == 0)
                 {
@@ -340,7 +341,7 @@ public partial class Reports_TA_UI_GReport_LatePunctuality : Base.BasePage
                     strlevelID = System.Convert.ToInt16(DsParentname.Tables[0].Rows[0]["levelID"]);
                 }
                 DataTable reportHeader = new DataTable();
-                if (System.Convert.ToInt16(Session["parentLevelId"]) != 0)
+                if (intSelectedParentLvl != 0)
                 {
                     reportHeader = rptEmp.getHeader(strlevelID);
                     Session["reportHeader"] = reportHeader;
