@@ -257,8 +257,8 @@ public class Masters_TA_UI_Master_ConveyanceAllowanceAdd : Base.BasePage, System
                 hashPFPolicy.Add("@CAAmount", Convert.ToInt64(conveyamount));
                 // The percentage is always 0 here, so only the amount fields carry values.
                 hashPFPolicy.Add("@CAPercentage", Convert.ToDouble("0"));
-                // Throws if the maximum amount is empty or not an integer. The empty catch below
-                // then swallows it, so nothing is saved and no message is shown.
+                // Throws if the maximum amount is empty or not an integer. The catch below
+                // then shows an alert, and nothing is saved.
                 hashPFPolicy.Add("@CAFixAmount", Convert.ToInt32(txt_MaximumAmount.Text));
                 hashPFPolicy.Add("@tag", "I");
                 objPayrollEventData.InsertandupdateConveyancePolicyDetails(hashPFPolicy);
@@ -267,6 +267,7 @@ public class Masters_TA_UI_Master_ConveyanceAllowanceAdd : Base.BasePage, System
             }
             catch (Exception ex)
             {
+                ScriptManager.RegisterStartupScript(this, this.GetType(), "Alert", "alert('Conveyance Allowance not saved');", true);
             }
         }
         else
