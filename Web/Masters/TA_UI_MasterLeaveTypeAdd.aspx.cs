@@ -77,7 +77,7 @@ public partial class Master_TA_UI_MasterLeaveTypeAdd : Base.BasePage
                 if (Convert.ToInt32(gstrCheckCount[0]) > 0)
                 {
                     string Message_CountExist;
-                    Message_CountExist = rm.GetString("Alert_CountFactorLeaveTypesAlreadyDefined", ci) + " for the Leave Type " + Convert.ToString(gstrCheckCount[1]);
+                    Message_CountExist = rm.GetString("Alert_CountFactorLeaveTypesAlreadyDefined", ci) + " for the Leave Type " + HttpUtility.JavaScriptStringEncode(Convert.ToString(gstrCheckCount[1]));
                     ScriptManager.RegisterStartupScript(this, this.GetType(), "Alert", "alert('" + Message_CountExist + "');", true);
                     return;
                 }
