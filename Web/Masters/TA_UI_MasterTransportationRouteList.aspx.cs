@@ -298,9 +298,10 @@ public partial class Master_TA_UI_MasterTransportationRouteList : Base.BasePage
                 objTrans.DeleteRouteDetails("PermanentDelete", iTypeID.ToString(), auEmpId);
 
             }
-            catch (Exception ex)
+            catch (Exception)
             {
-                Response.Write(ex.Message.ToString());
+                Message(rm.GetString("Master_Transport_Route_Cannot_Delete", ci));
+                return;
             }
             MessageWithRedirect(rm.GetString("Alert_Routedeletedsuccessfully", ci), "TA_UI_MasterTransportationRouteList.aspx");
         }
