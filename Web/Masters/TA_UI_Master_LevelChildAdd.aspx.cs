@@ -312,9 +312,9 @@ public class Masters_TA_UI_Master_LevelChildAdd : Base.BasePage
                 int uId = 0;
                 if (Convert.ToInt32(this.ViewState["orgLevelid"]) == 2)
                 {
-                    // The stored value is the list position, not the TimeZoneID value field. For
+                    // The stored value is the TimeZoneID value field of the selected item. For
                     // any level other than 2 it stays 0.
-                    uId = Convert.ToInt32(ddlUTCTime.SelectedIndex);
+                    uId = Convert.ToInt32(ddlUTCTime.SelectedValue);
                 }
 
                 // Text fields are HTML-encoded after their quotes are doubled. Zip, phone, fax and
