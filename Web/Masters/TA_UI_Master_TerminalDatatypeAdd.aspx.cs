@@ -488,11 +488,13 @@ public partial class Masters_TA_UI_Master_TerminalDatatypeAdd : Base.BasePage
                 {
                     if (strFileType == "RDBMS")
                     {
-                        // The combined date-time check runs only for the "RDBMS" type. For
-                        // "MariaDB" and "PostgreSQL" with a combined column,
-                        // validate_DatabaseRDBMS stays false and the method returns without saving
-                        // or showing a message.
+                        // The OLE DB combined date-time check runs only for the "RDBMS" type.
+                        // "MariaDB" and "PostgreSQL" with a combined column use the Npgsql check.
                         validate_DatabaseRDBMS = ValidateConnectionString_DatabaseRDBMS(strConnectionString, strTableName, strRDBMSReaderNo, strRDBMSCardNo, strRDBMSDateTime, strRDBMSPunchType, strRDBMSTransactionIdentifier, strFlagField);
+                    }
+                    else
+                    {
+                        validate_DatabaseRDBMS = Postgre_ValidateConnectionString_DatabaseRDBMS(strConnectionString, strTableName, strRDBMSReaderNo, strRDBMSCardNo, strRDBMSDateTime, strRDBMSPunchType, strRDBMSTransactionIdentifier, strFlagField);
                     }
                 }
 
@@ -1016,8 +1018,7 @@ public partial class Masters_TA_UI_Master_TerminalDatatypeAdd : Base.BasePage
                 }
 
                 // "NoFlag" is a reserved value meaning no flag column, so the flag check is
-                // skipped. The separate date and time overload has no such exception and always
-                // checks the flag column.
+                // skipped. The separate date and time overload skips it the same way.
                 if (flag != "NoFlag")
                 {
                     cmdReaderString = "select name from syscolumns where id = " + count + " and name=?";
@@ -1402,17 +1403,20 @@ public partial class Masters_TA_UI_Master_TerminalDatatypeAdd : Base.BasePage
                 }
             }
 
-            cmdReaderString = "select name from syscolumns where id = " + count + " and name=?";
-            cmd_1 = new OleDbCommand(cmdReaderString, myConnection);
-            cmd_1.Parameters.AddWithValue("@name", flag);
-            cmdTableString = Convert.ToString(cmd_1.ExecuteScalar());
-            if (cmdTableString == string.Empty)
+            if (flag != "NoFlag")
             {
-                System.Web.UI.ScriptManager.RegisterStartupScript(this, this.GetType(), "Alert", "alert('" + rm.GetString("Alert_SpecifiedFlagisnotcorrectPleaseverify", ci) + "');", true);
-                txt_FlagField.Focus();
-                myConnection.Close();
-                return false;
+                cmdReaderString = "select name from syscolumns where id = " + count + " and name=?";
+                cmd_1 = new OleDbCommand(cmdReaderString, myConnection);
+                cmd_1.Parameters.AddWithValue("@name", flag);
+                cmdTableString = Convert.ToString(cmd_1.ExecuteScalar());
+                if (cmdTableString == string.Empty)
+                {
+                    System.Web.UI.ScriptManager.RegisterStartupScript(this, this.GetType(), "Alert", "alert('" + rm.GetString("Alert_SpecifiedFlagisnotcorrectPleaseverify", ci) + "');", true);
+                    txt_FlagField.Focus();
+                    myConnection.Close();
+                    return false;
 
+                }
             }
             myConnection.Close();
         }
