@@ -38,6 +38,7 @@ public partial class System_Settings_ExportData_FieldNameForORCL : System.Web.UI
             strscript += "window.close();";
             strscript += "</script>";
             Response.Write(strscript);
+            Response.End();
         }
         string strCulture = string.Empty;
 
