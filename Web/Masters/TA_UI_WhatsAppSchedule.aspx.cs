@@ -55,7 +55,7 @@ public partial class Masters_TA_UI_WhatsAppSchedule : Base.BasePage
             {
 
                 string newscript = "<script language='javascript' type='text/javascript'>";
-                newscript = newscript + "alert('" + rm.GetString("Alert_SessionExpired", ci) + "');self.close();";
+                newscript = newscript + "alert('" + "Session expired." + "');self.close();";
                 newscript = newscript + " </script>";
                 RegisterStartupScript("closeScript1", newscript);
                 return;
