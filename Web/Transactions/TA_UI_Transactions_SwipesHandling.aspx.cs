@@ -23,9 +23,7 @@ public partial class Transactions_TA_UI_Transactions_SwipesHandling : System.Web
         {
             string strScript;
             strScript = "<script language='javascript' type='text/javascript'>";
-            // This branch runs before rm is assigned, so rm is null here and the GetString call
-            // throws instead of showing the alert.
-            strScript = strScript + "alert('" + rm.GetString("Alert_SessionExpired", ci) + "');parent.$('#myModal').modal('hide');";
+            strScript = strScript + "alert('" + "Session expired." + "');parent.$('#myModal').modal('hide');";
             strScript = strScript + " </script>";
             RegisterStartupScript("closeScript1", strScript);
             return;
