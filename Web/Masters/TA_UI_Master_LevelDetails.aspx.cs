@@ -383,7 +383,7 @@ public partial class Masters_TA_UI_Master_LevelDetails : Base.BasePage
                         }
                         else
                         {
-                            if (hdnDeletedData.Value.Contains(Convert.ToString(e.GetValue("id"))) == false)
+                            if (("," + hdnDeletedData.Value + ",").Contains("," + Convert.ToString(e.GetValue("id")) + ",") == false)
                             {
                                 hdnDeletedData.Value = hdnDeletedData.Value + "," + Convert.ToString(e.GetValue("id"));
                             }
