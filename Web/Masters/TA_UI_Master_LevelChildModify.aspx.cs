@@ -80,7 +80,7 @@ public partial class Masters_TA_UI_Master_LevelChildModify : Base.BasePage
         }
         catch (Exception ex)
         {
-            Response.Write(ex);
+            throw;
         }
 
     }
