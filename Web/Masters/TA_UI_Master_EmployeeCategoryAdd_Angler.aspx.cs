@@ -138,7 +138,7 @@ public partial class Masters_TA_UI_Master_EmployeeCategoryAdd_Angler : BasePage
 
         decimal ArmisWorkHrs = Convert.ToDecimal(txt_ArmisHrs.Text.Trim());
 
-        decimal SatWorkHrs = Convert.ToDecimal(txt_SatWorkHrs.Text.Trim());
+        decimal SatWorkHrs = Convert.ToDecimal(txt_SatWorkHrs.Text.Trim().Replace(':', '.'));
         //Hours Calculation ends
 
         //Checking for the hours specified - 168 Hrs for a week, 24 Hrs for daily
