@@ -218,13 +218,13 @@ public class Master_TA_UI_Master_TitleFirstAdd : Base.BasePage
     }
 
     /// <summary>
-    /// Quotes are doubled and the text HTML-encoded before storage. The duplicate check is given
-    /// the name with quotes doubled but not encoded.
+    /// The text is HTML-encoded before storage. The duplicate check is given the name with quotes
+    /// doubled but not encoded.
     /// </summary>
     protected void btn_add_Click(object sender, EventArgs e)
     {
-        string strTitleName = Server.HtmlEncode(txt_TitleName.Text.Trim().Replace("'", "''"));
-        string strTitleDesc = Server.HtmlEncode(txt_TitleDesc.Text.Trim().Replace("'", "''"));
+        string strTitleName = Server.HtmlEncode(txt_TitleName.Text.Trim());
+        string strTitleDesc = Server.HtmlEncode(txt_TitleDesc.Text.Trim());
         int CompanyID = 0;
         // The value "0" stands for no company chosen. The save is refused and focus returns to the
         // company list.
