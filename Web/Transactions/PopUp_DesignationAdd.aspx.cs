@@ -210,8 +210,8 @@ public partial class Transactions_PopUp_DesignationAdd : Page
     #region "Save button click"
     protected void btn_add_Click(object sender, EventArgs e)
     {
-        string strName = Server.HtmlEncode(txt_TitleName.Text.Trim().Replace("'", "''"));
-        string strDesc = Server.HtmlEncode(txt_TitleDesc.Text.Trim().Replace("'", "''"));
+        string strName = Server.HtmlEncode(txt_TitleName.Text.Trim());
+        string strDesc = Server.HtmlEncode(txt_TitleDesc.Text.Trim());
         int CompId = 0;
         if (ddlCompany.SelectedValue != "0")
         {
