@@ -130,9 +130,7 @@ public partial class Reports_TA_UI_Report_Permission : Base.BasePage
                         txtEmployeeName.Text = Convert.ToString(ds.Tables[0].Rows[0]["EmployeeName"]);
 
                         ddlDesignation.SelectedValue = Convert.ToString(ds.Tables[0].Rows[0]["DesignationID"]);
-                        // This overwrites the text of the currently selected gender item rather
-                        // than selecting a matching item.
-                        ddlGender.SelectedItem.Text = Convert.ToString(ds.Tables[0].Rows[0]["Gender"]);
+                        ddlGender.SelectedValue = Convert.ToString(ds.Tables[0].Rows[0]["Gender"]);
                         ddlEmpCatagory.SelectedValue = Convert.ToString(ds.Tables[0].Rows[0]["EmployeeCategory"]);
                         ddlEmpType.SelectedValue = Convert.ToString(ds.Tables[0].Rows[0]["EmployeeType"]);
                         ddlStatus.SelectedValue = Convert.ToString(ds.Tables[0].Rows[0]["LeaveStatus"]);
