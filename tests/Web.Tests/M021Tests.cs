@@ -375,6 +375,31 @@ public class M021Tests
         Assert.Equal(0L, Db.Scalar("SELECT count(*) FROM TA_Tbl_TaxPolicy_TDS WHERE TaxPolicy_Id = $1", id));
     }
 
+    [PageFact("Masters/TA_UI_Master_TaxPolicyAdd.aspx")]
+    public void M27_A_blank_TDS_field_is_refused_before_saving_and_professional_slabs_may_stay_empty()
+    {
+        using var site = SignIn("admin", "admin@123");
+        const string add = "Masters/TA_UI_Master_TaxPolicyAdd.aspx";
+        var fields = new Dictionary<string, string> { ["txt_PolicyName"] = "M27 Blank TDS", ["ddlCompany"] = "101" };
+        for (int slab = 1; slab <= 3; slab++)
+        {
+            fields["txt_TdsRangeFrom_" + slab] = (slab * 250000).ToString();
+            fields["txt_TdsRangeTo_" + slab] = slab == 2 ? "" : (slab * 250000 + 249999).ToString();
+            fields["txt_TdsRangePercent_" + slab] = (slab * 5).ToString();
+        }
+        site.Get(add);
+        Click(site, add, "btn_save", new(fields));
+        Assert.Contains("alert('Please enter range and percentage for every slab')", site.Text);
+        Assert.Equal(0L, Db.Scalar("SELECT count(*) FROM TA_Tbl_TaxPolicy WHERE TaxPolicyName = 'M27 Blank TDS'"));
+
+        site.Get(add);
+        Click(site, add, "btn_save", new(fields) { ["txt_PolicyName"] = "M27 TDS Only", ["txt_TdsRangeTo_2"] = "749999" });
+        Assert.Contains("location.href='TA_UI_Master_TaxPolicy.aspx'", site.Text);
+        int id = Convert.ToInt32(Db.Scalar("SELECT TaxPolicy_Id FROM TA_Tbl_TaxPolicy WHERE TaxPolicyName = 'M27 TDS Only'"));
+        Assert.Equal(3L, Db.Scalar("SELECT count(*) FROM TA_Tbl_TaxPolicy_TDS WHERE TaxPolicy_Id = $1", id));
+        Assert.Equal(0L, Db.Scalar("SELECT count(*) FROM TA_Tbl_TaxPolicy_Prof WHERE TaxPolicy_Id = $1", id));
+    }
+
     [PageFact("Masters/TA_UI_Master_ShiftRoaster.aspx")]
     public void M11_Shift_rosters_are_added_listed_viewed_modified_and_deleted_and_hold_their_patterns()
     {
