@@ -155,6 +155,32 @@ public class M019Tests
         Assert.Equal(0L, Db.Scalar("SELECT count(*) FROM TA_Tbl_Employee WHERE Employee_FirstName = 'Olga' AND Employee_Code_Id <> 'O025B'"));
     }
 
+    [PageFact(Add)]
+    public void M01_The_entrance_chosen_is_stored_for_a_new_employee_and_not_for_a_taken_code()
+    {
+        using var site = SignIn();
+        WithFileSources(() =>
+        {
+            AddEmployee(site, "SA019", "Olga", "C2002", new() { [P + "ddl_EntranceName"] = "1" });
+            AddEmployee(site, "M2002", "Petra", "C2003", new() { [P + "ddl_EntranceName"] = "2" });
+        });
+        Assert.Equal("", Convert.ToString(Db.Scalar("SELECT Entrance_Name FROM TA_Tbl_Employee WHERE Employee_Code_Id = 'SA019'")));
+        Assert.Equal("MAN gate", Db.Scalar("SELECT Entrance_Name FROM TA_Tbl_Employee WHERE Employee_Code_Id = 'M2002'"));
+    }
+
+    [PageFact("Masters/TA_UI_Master_EmployeeView.aspx")]
+    public void M01_View_shows_comp_off_and_OT_eligible_when_both_are()
+    {
+        Db.Execute("UPDATE TA_Tbl_Employee SET OT_Eligible = 1, CompOff_Eligible = 1 WHERE Employee_Code_Id = 'SA019'");
+        try
+        {
+            using var site = SignIn();
+            site.Get("Masters/TA_UI_Master_EmployeeView.aspx?Emp_Id=" + EmployeeId("SA019"));
+            Assert.Matches("id=\"[^\"]*lbl_CompOffOT\">Yes<", site.Text);
+        }
+        finally { Db.Execute("UPDATE TA_Tbl_Employee SET OT_Eligible = 0, CompOff_Eligible = 0 WHERE Employee_Code_Id = 'SA019'"); }
+    }
+
     [PageFact("Masters/AjaxEmpCodeValid.aspx")]
     public void M01_Code_e_mail_and_swipe_card_checks_answer_the_page_script()
     {
