@@ -121,6 +121,19 @@ public class M029Tests
     }
 
     [Fact]
+    public void M28_EditingAPolicyKeepsItsEmployeeCategory()
+    {
+        using var site = Admin();
+        site.Get(CaAdd);
+        Click(site, CaAdd, P + "btn_save", new(Policy("Van fare M28", "3000", "1200")) { [P + "ddlEmpCatagory"] = "2" });
+        var id = Db.Scalar("SELECT C_Id FROM TA_Tbl_ConveyancePolicy WHERE ConPolicyName = 'Van fare M28'");
+        var edit = $"Masters/TA_UI_Master_ConveyanceAllowanceEdit.aspx?C_Id={id}";
+        site.Get(edit);
+        Assert.Contains("modified successfully", AlertTexts(Click(site, edit, P + "btn_save", new() { [P + "txt_ConAmount"] = "1300", [P + "hdnTxtconAmount"] = "1300" })));
+        Assert.Equal(2, Convert.ToInt32(Db.Scalar("SELECT EmployeeCategory FROM TA_Tbl_ConveyancePolicy WHERE C_Id = $1", id)));
+    }
+
+    [Fact]
     public void M28_DuplicateNameIsRefusedAndDeletedPoliciesArePurged()
     {
         using var site = Admin();
