@@ -380,6 +380,21 @@ public class M020Tests
         Assert.Equal(0L, Count("SELECT count(*) FROM TA_Tbl_Designation WHERE TitleName = 'Driver M05'"));
     }
 
+    [PageFact("Masters/TA_UI_Master_TitleFirstModify.aspx")]
+    public void M05_A_name_with_an_apostrophe_is_stored_once_encoded_by_add_and_by_modify()
+    {
+        using var site = SignIn();
+        var grade = Db.Scalar("SELECT min(GradeId) FROM TA_Tbl_Grade WHERE IsDeleted = 0").ToString();
+        Submit(site, "Masters/TA_UI_Master_TitleFirstAdd.aspx", "btn_add", ("ddlCompany", "101"), ("txt_TitleName", "O'Neil M05"), ("ddl_Grade", grade));
+        var id = Db.Scalar("SELECT TitleId FROM TA_Tbl_Designation WHERE TitleName LIKE 'O&#39;%Neil M05'");
+        Assert.Equal("O&#39;Neil M05", Db.Scalar("SELECT TitleName FROM TA_Tbl_Designation WHERE TitleId = $1", id));
+        var modify = "Masters/TA_UI_Master_TitleFirstModify.aspx?TitleId=" + id;
+        site.Get(modify);
+        Assert.Equal("O'Neil M05", site.Value(P + "txt_TitleName"));
+        site.PostBack(modify, P + "btn_Modify");
+        Assert.Equal("O&#39;Neil M05", Db.Scalar("SELECT TitleName FROM TA_Tbl_Designation WHERE TitleId = $1", id));
+    }
+
     [PageFact("Masters/TA_UI_Master_TitleFirstView.aspx")]
     public void M05_SuperAdmin_restores_a_deleted_designation_unless_its_name_is_taken_again()
     {
