@@ -281,4 +281,19 @@ public class I4restTests
             Db.Execute("DELETE FROM TA_Tbl_OracleDbDetails");
         }
     }
+
+    [PageFact("Reports/TA_UI_DetailedAttendanceSync.aspx")]
+    public void Y09_the_month_is_sent_under_the_year_it_was_viewed_for()
+    {
+        Db.Execute("DELETE FROM TA_Tbl_OracleDbDetails; INSERT INTO TA_Tbl_OracleDbDetails VALUES ('127.0.0.1', '55432', 'orcl_i4', 'postgres', 'postgres')");
+        using var site = Admin();
+        var october = new Dictionary<string, string> { [P + "ddlMonth"] = "10", [P + "ddlYear"] = "2026", [P + "txtEmployeeId"] = "OL003" };
+        Click(site, "Reports/TA_UI_DetailedAttendanceSync.aspx", "btn_View", october);
+        // The year list is changed before Export, which does not clear the viewed month.
+        Click(site, "Reports/TA_UI_DetailedAttendanceSync.aspx", "btn_Export", new(october) { [P + "ddlYear"] = "2025" }, fresh: false);
+        Db.Execute("DELETE FROM TA_Tbl_OracleDbDetails");
+        Assert.Equal("Sync. to Oracle has been completed successfully", AlertTexts(site.Text));
+        Assert.Equal(1L, Oracle("SELECT count(*) FROM ATTENDANCEDETAILS WHERE MONTH = 'October' AND YEAR = '2026'"));
+        Assert.Equal(0L, Oracle("SELECT count(*) FROM ATTENDANCEDETAILS WHERE YEAR = '2025'"));
+    }
 }
