@@ -398,12 +398,6 @@ public partial class Masters_TA_UI_Master_EmployeeModify : Base.BasePage ,  Syst
                 ScriptManager.RegisterStartupScript(this, GetType(), "Alert", "ShowOffical('" + rm.GetString("Alert_SelectDesignation", ci) + "');", true);
                 return;
             }
-            //Entrance Details
-            if (Convert.ToString(ddl_EntranceName.SelectedItem.Value) != "-Select-")
-            {
-                objEmployee.Insert_EmployeeEntranceDetails(strEmployeeCode, Convert.ToInt32(ddl_EntranceName.SelectedItem.Value));
-            }
-
             //To check Disruptive
             int intCheckDisruptive = 0;
             if (Convert.ToString(Session["packageID"]) != "" && Convert.ToString(Session["packageID"]) == "157")
@@ -621,6 +615,12 @@ public partial class Masters_TA_UI_Master_EmployeeModify : Base.BasePage ,  Syst
                         ,TaxPolicy
                         ,intCEAType
                         , currentCTC);
+
+                        //Entrance Details
+                        if (Convert.ToString(ddl_EntranceName.SelectedItem.Value) != "-Select-")
+                        {
+                            objEmployee.Insert_EmployeeEntranceDetails(strEmployeeCode, Convert.ToInt32(ddl_EntranceName.SelectedItem.Value));
+                        }
 
                         //Childrens
 
