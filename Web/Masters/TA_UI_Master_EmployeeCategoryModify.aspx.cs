@@ -106,12 +106,13 @@ public partial class Masters_TA_UI_Master_EmployeeCategoryModify : Base.BasePage
             string MonToSat_WorkHrs = Convert.ToString(txt_MonToSatWorkHrs.Text.Trim());
             string WeekDay_WorkHrs = Convert.ToString(txt_WeekdayWorkHrs.Text.Trim());
 
-            if(Convert.ToDecimal(MonToSat_WorkHrs.Replace(':','.'))<=0)
+            decimal manHrs, workHrs;
+            if(!decimal.TryParse(MonToSat_WorkHrs.Replace(':','.'), out manHrs) || manHrs<=0)
             {
                 ScriptManager.RegisterStartupScript(this, GetType(), "Alert", "alert('" + rm.GetString("Alert_MinimumMandatoryCumulativeWorkHrs", ci) + "');", true);
                 return;
             }
-            else if (Convert.ToDecimal(MonToSat_WorkHrs.Replace(':', '.')) > 168)
+            else if (manHrs > 168)
             {
                 ScriptManager.RegisterStartupScript(this, GetType(), "Alert", "alert('" + rm.GetString("Alert_MinimumMandatoryCumulativeWorkHrs168", ci) + "');", true);
                 return;
@@ -143,7 +144,12 @@ public partial class Masters_TA_UI_Master_EmployeeCategoryModify : Base.BasePage
                 ScriptManager.RegisterStartupScript(this, GetType(), "Alert", ErrorMsg, false);
                 return;
             }
-            if (Convert.ToDecimal(WeekDay_WorkHrs.Replace(':', '.')) > 24)
+            if (!decimal.TryParse(WeekDay_WorkHrs.Replace(':', '.'), out workHrs))
+            {
+                ScriptManager.RegisterStartupScript(this, GetType(), "Alert", "alert('" + rm.GetString("Alert_EntervalidDailyMinimumWorkingHrs", ci) + "');", true);
+                return;
+            }
+            if (workHrs > 24)
             {
                 ScriptManager.RegisterStartupScript(this, GetType(), "Alert", "alert('" + rm.GetString("Alert_DailyMinimumWorkingHrsshouldbelesserthan24Hrs", ci) + "');", true);
                 return;
