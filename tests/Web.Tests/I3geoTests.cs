@@ -184,4 +184,18 @@ public class I3geoTests
         Assert.Contains("Unable to find Work from home requisition", AddTask(other, "1", "GEO none", "1:00"));
         Assert.Equal(2L, Db.Scalar("SELECT count(*) FROM TA_Tbl_TimeSheetEntry WHERE Employee_Id IN ($1, $2)", geo01, Id("GEO02")));
     }
+
+    [PageFact(Sheet)]
+    public void T28_Task_hours_for_tomorrow_are_refused()
+    {
+        int geo01 = Id("GEO01");
+        Db.Execute("DELETE FROM TA_Tbl_LeaveApplication WHERE Employee_Id = $1", geo01);
+        Db.Execute("INSERT INTO TA_Tbl_LeaveApplication (Employee_Id, LeaveType_Id, Leave_FromDate, Leave_ToDate, Status) " +
+            "SELECT $1, LeaveType_Id, current_date, current_date + 1, 'Approved' FROM TA_Tbl_LeaveType WHERE LeaveType = 'WFH'", geo01);
+        using var site = SignIn("GEO01");
+        site.Get(Sheet);
+        Click(site, Sheet, Named(site.Text, "ddlProjectNameAdd"), new() { ["txtShiftDate"] = Day(1), [Named(site.Text, "ddlProjectNameAdd")] = "4901" });
+        Assert.Contains("alert('Timesheet entry should not be allowed to enter for future date')", Alerts(AddTask(site, "1", "GEO tomorrow", "1:00")));
+        Assert.Equal(0L, Db.Scalar("SELECT count(*) FROM TA_Tbl_TimeSheetEntry WHERE Employee_Id = $1 AND EntryDate = current_date + 1", geo01));
+    }
 }
