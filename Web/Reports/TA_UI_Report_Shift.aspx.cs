@@ -658,10 +658,10 @@ public partial class Reports_TA_UI_Report_Shift : BasePage, IRequiresSessionStat
         }
         else if (rptTemporary != null || rptTemporary.Tables.Count != 0)
         {
-            // No permanent rows and no unallocated employees means there is nothing to show. The
-            // page alerts and closes its window, and dtPermanentShift stays empty, so the export
-            // shows its own "no record" alert.
-            if (dtFinal.Rows.Count == 0)
+            // No permanent rows, no temporary rows and no unallocated employees means there is
+            // nothing to show. The page alerts and closes its window, and dtPermanentShift stays
+            // empty, so the export shows its own "no record" alert.
+            if (dtFinal.Rows.Count == 0 && (rptTemporary.Tables.Count == 0 || rptTemporary.Tables[0].Rows.Count == 0))
             {
                 blnCheckDataExits = false;
                 strdisplay = "<script language='javascript'>";
@@ -923,9 +923,9 @@ public partial class Reports_TA_UI_Report_Shift : BasePage, IRequiresSessionStat
             txtEmployeeId.Text = strArray[2].ToString();
             ddlShift.SelectedValue = strArray[3].ToString();
             txtEmployeeName.Text = Convert.ToString(strArray[4].ToString()).Trim().Replace("''", "'");
-            // The name is saved with spaces changed to '%'. This assignment replaces the previous
+            // The name is saved with spaces changed to '%'. This assignment builds on the previous
             // one, so the box shows the stored text with '%' turned back into spaces.
-            txtEmployeeName.Text = Convert.ToString(strArray[4].ToString()).Trim().Replace("%", " ");
+            txtEmployeeName.Text = txtEmployeeName.Text.Replace("%", " ");
             ddlEmpCatagory.SelectedValue = strArray[6].ToString();
             ddlEmpType.SelectedValue = strArray[7].ToString();
             txtSwipeCard.Text = strArray[10].ToString();
