@@ -116,7 +116,7 @@ public partial class UserControls_TA_uc_OrgLevel_Filter_Modify : System.Web.UI.U
                 chkArrForNameId = chkArrForNameId + "," + dr[0].ToString();
             }
         }
-        Page.RegisterStartupScript("AjaxCall", "<script>var orgArray=new Array( " + chkArrForNameId + ",0); var OrgDesignationId=" + desig_id + "; var orgPFESI=" + dist_exp_id + "; var ReportingTo=" + reportto_id + "; var AthorityTo=" + levsanctauth_id + "; var totLevels =" + Convert.ToInt16(TotalLevelCount) + ";var levelArray=new Array(" + chkArr + "); var levelNameArray = new Array(" + strLevelName + "); chckLevel1_getOrg(0,0,'" + (rm != null ? rm.GetString("Select", ci) : "Select") + "');</script>");
+        Page.RegisterStartupScript("AjaxCall", "<script>var orgArray=new Array( " + (chkArrForNameId == "" ? "0" : chkArrForNameId) + ",0); var OrgDesignationId=" + desig_id + "; var orgPFESI=" + dist_exp_id + "; var ReportingTo=" + reportto_id + "; var AthorityTo=" + levsanctauth_id + "; var totLevels =" + Convert.ToInt16(TotalLevelCount) + ";var levelArray=new Array(" + chkArr + "); var levelNameArray = new Array(" + strLevelName + "); chckLevel1_getOrg(0,0,'" + (rm != null ? rm.GetString("Select", ci) : "Select") + "');</script>");
     }
 
 }
