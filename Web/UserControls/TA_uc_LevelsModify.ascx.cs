@@ -107,7 +107,7 @@ public partial class UserControls_TA_uc_LevelsModify : System.Web.UI.UserControl
             
             string startUpScript = "AjaxCall";
 
-            string script = "<script>var orgArray=new Array( " + arrOrgLevel + ",0);var OrgDesignationId=" + OrgDesignationId +
+            string script = "<script>var orgArray=new Array( " + (arrOrgLevel == "" ? "0" : arrOrgLevel) + ",0);var OrgDesignationId=" + OrgDesignationId +
                ";  var ReportingTo=" + ReportingTo + "; var AthorityTo=" + AuthorityTo +
                ";var totLevels =" + totLevels + ";var levelArray=new Array(" + arrLevel +
                "); var levelNameArray = new Array(" + arrLevelName +
