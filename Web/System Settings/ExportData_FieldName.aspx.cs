@@ -80,6 +80,7 @@ using BusinessAccessLayer;
                 strLocation += "parent.$('#myModal').modal('hide');";
                 strLocation += "</script>";
                 Response.Write(strLocation);
+                Response.End();
             }
             string Sourcelanguage = string.Empty;
             Sourcelanguage = Convert.ToString(Session["Session_ActiveLanguage"]);
