@@ -13,6 +13,7 @@ public partial class TA_uc_HeaderMain : System.Web.UI.UserControl
     BrandingEventdata obj_Branding = new BrandingEventdata();
     DataSet ds_Logo = new DataSet();
     string strDelarLogo;
+    private static readonly object logoFileLock = new object();
     protected void Page_Load(object sender, EventArgs e)
     {
         cls_Common objCom = new cls_Common();
@@ -28,8 +29,8 @@ public partial class TA_uc_HeaderMain : System.Web.UI.UserControl
         DataSet ds_LeftNews = new DataSet();
         ds_LeftNews = objCom.getNewsBanner("LeftNewsEvent");
         this.litLeftNews.Text = "";
-        // The marquee tag is opened but never closed here; rows are appended after it so both
-        // panels scroll their entries upward, pausing while hovered.
+        // Rows are appended inside the marquee, which is closed after them, so both panels
+        // scroll their entries upward, pausing while hovered.
         string strNewsInHtml4 = "<marquee direction='up' onmouseover='this.stop();' onmouseout='this.start();' scrollamount='1' height='72'>";
         for (int i = 0; i <= ds_LeftNews.Tables[0].Rows.Count - 1; i++)
         {
@@ -41,6 +42,7 @@ public partial class TA_uc_HeaderMain : System.Web.UI.UserControl
                 strNewsInHtml4 = strNewsInHtml4 + "<b>" + HttpUtility.HtmlEncode(ds_LeftNews.Tables[0].Rows[i]["NewsEventTitle"].ToString()) + "</b><br><br>" + HttpUtility.HtmlEncode(ds_LeftNews.Tables[0].Rows[i]["NewsEventDescription"].ToString()) + "<br><br>";
             }
         }
+        strNewsInHtml4 = strNewsInHtml4 + "</marquee>";
         this.litLeftNews.Text = strNewsInHtml4;
 
         // The same DataSet variable is reused for the right panel; only this second result is
@@ -55,6 +57,7 @@ public partial class TA_uc_HeaderMain : System.Web.UI.UserControl
                 strNewsInHtml4 = strNewsInHtml4 + "<b>" + HttpUtility.HtmlEncode(ds_LeftNews.Tables[0].Rows[i]["NewsEventTitle"].ToString()) + "</b><br><br>" + HttpUtility.HtmlEncode(ds_LeftNews.Tables[0].Rows[i]["NewsEventDescription"].ToString()) + "<br><br>";
             }
         }
+        strNewsInHtml4 = strNewsInHtml4 + "</marquee>";
         this.litRightNews.Text = strNewsInHtml4;
         ds_LeftNews.Clear();
         ds_LeftNews.Dispose();
@@ -104,26 +107,31 @@ public partial class TA_uc_HeaderMain : System.Web.UI.UserControl
         }
         catch (Exception Ex)
         {
-            // Any failure, including a missing DelarLogo setting, is written into the response
-            // instead of stopping the page.
-            Response.Write(Ex.ToString());
+            // Any failure, including a missing DelarLogo setting, is logged instead of stopping
+            // the page.
+            System.Diagnostics.Trace.TraceError(Ex.ToString());
         }
     }
 
     public void GetImage(byte[] Logo)
     {
         // One shared file in the application root; every request overwrites it with the same
-        // database row.
+        // database row, one request at a time.
         string pathOnly = AppDomain.CurrentDomain.BaseDirectory + "Customer_Logo.jpg";
-        if (System.IO.File.Exists(pathOnly))
+        lock (logoFileLock)
         {
-            System.IO.File.Delete(pathOnly);
-        }
+            if (System.IO.File.Exists(pathOnly))
+            {
+                System.IO.File.Delete(pathOnly);
+            }
 
-        MemoryStream ms = new MemoryStream(Logo); /// accessing saved image form database table
-        System.Drawing.Image img = System.Drawing.Image.FromStream(ms); /// converting into image
-        // Save without a format argument lets System.Drawing choose the encoding, so the bytes
-        // need not be JPEG despite the name.
-        img.Save(pathOnly); /// saving image to specified path
+            using (MemoryStream ms = new MemoryStream(Logo)) /// accessing saved image form database table
+            using (System.Drawing.Image img = System.Drawing.Image.FromStream(ms)) /// converting into image
+            {
+                // Save without a format argument lets System.Drawing choose the encoding, so the
+                // bytes need not be JPEG despite the name.
+                img.Save(pathOnly); /// saving image to specified path
+            }
+        }
     }
 }
