@@ -1619,6 +1619,8 @@ public partial class Masters_TA_UI_Master_TerminalDatatypeModify : Base.BasePage
                 {
                     if (FileType != "PostgreSQL")
                         ValidConnectionString = Validate_ConnectionString_Database_Table_Fields((RDBMS_MDB_ConnectionString), (RDBMS_mdb_TableName), RDBMS_mdb_ReaderNo, RDBMS_mdb_CardNo, RDBMS_DateTime, RDBMS_mdb_Type, RDBMS_mdb_TransactionIdentifier, RDBMS_mdb_Flag);
+                    else
+                        ValidConnectionString = Postgre_Validate_ConnectionString_Database_Table_Fields(RDBMS_MDB_ConnectionString, RDBMS_mdb_TableName, RDBMS_mdb_ReaderNo, RDBMS_mdb_CardNo, RDBMS_DateTime, RDBMS_mdb_Type, RDBMS_mdb_TransactionIdentifier, RDBMS_mdb_Flag);
                 }
                 else if (rbtDateTimeSeperate.Checked)  //if separate textboxes
                 {
