@@ -522,14 +522,14 @@ public partial class Reports_ReportViewer : Base.BasePage
         }
         DataTable dtShift = new DataTable();
 
-        // If permanent shifts are empty and the not-allocated list is empty too, there is nothing
-        // to show. If only temporary shifts exist, they become the base table.
+        // If permanent shifts, the not-allocated list and temporary shifts are all empty, there is
+        // nothing to show. If only temporary shifts exist, they become the base table.
         if (dsShift.Tables["Table"] == null || dsShift.Tables["Table"].Rows.Count == 0)
         {
             // When permanent shifts are empty and not-allocated rows exist but there are no
             // temporary shifts, dtShift stays empty. It is then replaced by the not-allocated
             // table at 563.
-            if (dtShiftNotAlloted.Rows.Count == 0)
+            if (dtShiftNotAlloted.Rows.Count == 0 && (dsTempShift.Tables.Count == 0 || dsTempShift.Tables[0].Rows.Count == 0))
             {
                 blnCheckDataExits = false;
                 MessagewithClose(rm.GetString("Alert_Thereisnorecord", ci));
