@@ -147,6 +147,26 @@ public class R028Tests
         Assert.DoesNotContain("window.open", page);
     }
 
+    /// <summary>A day whose only rows are temporary shifts (the permanent one filtered out, the roster filled) still shows them.</summary>
+    [PageFact("Reports/TA_UI_Report_Shift.aspx")]
+    public void R12_Shift_report_shows_a_day_of_temporary_shifts_only()
+    {
+        Db.Execute("INSERT INTO TA_Tbl_Employee (Employee_Code_Id, Employee_FirstName, Employee_LastName, UserGroup_Id, Gender, Basic_Salary) " +
+            "SELECT 'R813', 'Rhea', 'Ross', 3, 'Female', 27000 WHERE NOT EXISTS (SELECT 1 FROM TA_Tbl_Employee WHERE Employee_Code_Id = 'R813')");
+        var emp = Db.Scalar("SELECT Employee_Id FROM TA_Tbl_Employee WHERE Employee_Code_Id = 'R813'");
+        var day = Db.Scalar("SELECT Shift_Id FROM TA_Tbl_Shift WHERE Shift_Name = 'R028 Day'");
+        Db.Execute("DELETE FROM TA_Tbl_EmployeeLevel WHERE EmployeeId = $1", emp);
+        Db.Execute("DELETE FROM TA_Tbl_PermanentShiftAllocation WHERE EmployeeId = $1", emp);
+        Db.Execute("DELETE FROM TA_Tbl_TemporaryShiftAllocation WHERE EmployeeId = $1", emp);
+        Db.Execute("INSERT INTO TA_Tbl_EmployeeLevel (EmployeeId, LevelId, EffectiveDate) VALUES ($1, 8410, DATE '2024-01-01')", emp);
+        Db.Execute("INSERT INTO TA_Tbl_PermanentShiftAllocation (EmployeeId, Year, Month, Day10Shift) VALUES ($1, 2025, 10, -1)", emp);
+        Db.Execute("INSERT INTO TA_Tbl_TemporaryShiftAllocation (EmployeeId, FromDate, ToDate, ShiftId) VALUES ($1, DATE '2025-10-10', DATE '2025-10-10', $2)", emp, day);
+        using var site = SignIn();
+        var page = Run(site, "Reports/TA_UI_Report_Shift.aspx", new() { ["txtEmployeeId"] = "R813", ["txtFromDate"] = "10/10/2025", ["ddlShift"] = day.ToString() });
+        Assert.DoesNotContain("There is no record", page);
+        Assert.Matches(@"R813(.|\n)*R28", OpenViewer(site, page));
+    }
+
     [PageFact("Reports/TA_UI_LeavePermissionDailyReportGrid.aspx")]
     public void R10_Daily_leave_and_permission_grid_lists_the_day_planned_and_unplanned()
     {
