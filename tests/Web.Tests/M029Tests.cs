@@ -134,6 +134,15 @@ public class M029Tests
     }
 
     [Fact]
+    public void M28_AnEmptyMaximumIsNotSavedAndSaysSo()
+    {
+        using var site = Admin();
+        site.Get(CaAdd);
+        Assert.Contains("Conveyance Allowance not saved", AlertTexts(Click(site, CaAdd, P + "btn_save", Policy("Toll M28", "", "40"))));
+        Assert.Equal(0L, Db.Scalar("SELECT count(*) FROM TA_Tbl_ConveyancePolicy WHERE ConPolicyName = 'Toll M28'"));
+    }
+
+    [Fact]
     public void M28_DuplicateNameIsRefusedAndDeletedPoliciesArePurged()
     {
         using var site = Admin();
