@@ -199,6 +199,15 @@ public class I4restTests
         Assert.Equal("Select fields from the field list", AlertTexts(site.Text));
     }
 
+    [PageFact("System Settings/ExportData_FieldNameForORCL.aspx")]
+    public void Y09_the_field_names_window_of_an_expired_session_only_reloads_its_opener()
+    {
+        using var site = new SiteClient();
+        var html = site.Get(Y031Tests.Sys + "ExportData_FieldNameForORCL.aspx?Option=Leave&DailyOrSummarizedData=DailyData");
+        Assert.Equal(System.Net.HttpStatusCode.OK, site.Status);
+        Assert.EndsWith("window.close();</script>", html.Trim());
+    }
+
     [PageFact("Transactions/TA_UI_Transactions_Attendance_OracleExport.aspx")]
     public void Y09_the_attendance_of_a_day_is_viewed_for_the_oracle_export()
     {

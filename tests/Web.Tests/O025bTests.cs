@@ -309,6 +309,15 @@ public class O025bTests
     }
 
     [PageFact("System Settings/ExportData_FieldName.aspx")]
+    public void O11_The_export_fields_window_of_an_expired_session_only_reloads_the_page()
+    {
+        using var site = new SiteClient();
+        var html = site.Get("System Settings/ExportData_FieldName.aspx?Option=All&DailyOrSummarizedData=Summarized");
+        Assert.Equal(System.Net.HttpStatusCode.OK, site.Status);
+        Assert.EndsWith("modal('hide');</script>", html.Trim());
+    }
+
+    [PageFact("System Settings/ExportData_FieldName.aspx")]
     public void O11_Export_fields_are_renamed_per_company_and_exported_under_their_new_names()
     {
         using var site = SignIn();
