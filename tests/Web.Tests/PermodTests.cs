@@ -199,6 +199,22 @@ public class PermodTests
         Assert.DoesNotContain("T05 Approved", rejected);
         Assert.DoesNotContain("T05 Approved", List("P6402", "Approved")); // decided by another
     }
+    /// <summary>A permission over noon, sanctioned in bulk, is mailed with its afternoon end and its hours.</summary>
+    [PageFact("Transactions/TA_UI_Transactions_PermissionBulkSanction.aspx")]
+    public void T05_A_bulk_sanctioned_permission_over_noon_is_mailed_with_its_hours()
+    {
+        Clean();
+        var id = Db.Scalar("INSERT INTO TA_Tbl_Permission (Employee_Id, Permission_Date, Permission_FromTime, Permission_ToTime, NoOfHours, Reason, Status) " +
+            "VALUES (6401, $1::date, $1::date + time '11:00', $1::date + time '13:00', '02:00', 'T05 noon', 'Pending') RETURNING Permission_Id", D(Day));
+        using var site = SignIn("admin", "admin@123");
+        const string bulk = "Transactions/TA_UI_Transactions_PermissionBulkSanction.aspx?LevelId=6400&Status=Pending&From_Date=&To_Date=&strSwipeCardNo=&strEmployeeName=&strEmployeeCodeId=";
+        site.Get(bulk);
+        site.PostBack(bulk, Body + "btnSave", new Dictionary<string, string> { [Body + "hdnSelectRow"] = id.ToString() });
+        var mail = File.ReadAllText(SmtpLog);
+        mail = mail.Substring(mail.LastIndexOf("MESSAGE FOLLOWS"));
+        Assert.Contains(" 01:00:00 PM</td>", mail);
+        Assert.Contains("<td>02:00</td>", mail);
+    }
     const string OnDutyAdd = "Transactions/TA_UI_Transactions_OnDutyAdd.aspx";
 
     /// <summary>Enters an on-duty day of P6401 (or the employee given) from the hours given (12-hour texts), as the add page posts it.</summary>
