@@ -199,6 +199,14 @@ public class PermodTests
         Assert.DoesNotContain("T05 Approved", rejected);
         Assert.DoesNotContain("T05 Approved", List("P6402", "Approved")); // decided by another
     }
+    /// <summary>Before any company is chosen (no Landing), the level lists' script has an organisation array and runs.</summary>
+    [PageFact(Sanction)]
+    public void T05_The_level_lists_script_is_whole_before_a_company_is_chosen()
+    {
+        using var lead = SignIn("P6402");
+        Assert.Matches(@"var orgArray=new Array\( \d+,\d+\);", lead.Get(Sanction));
+    }
+
     /// <summary>A permission over noon, sanctioned in bulk, is mailed with its afternoon end and its hours.</summary>
     [PageFact("Transactions/TA_UI_Transactions_PermissionBulkSanction.aspx")]
     public void T05_A_bulk_sanctioned_permission_over_noon_is_mailed_with_its_hours()
