@@ -60,14 +60,14 @@ public partial class UserControls_TA_uc_LevelsModify : System.Web.UI.UserControl
             if (arrLevel == "")
             {
                 arrLevel = t[0].ToString();
-                arrLevelName = "'" + t[1].ToString().Replace("'", "\\'") + "'";
+                arrLevelName = "'" + HttpUtility.JavaScriptStringEncode(t[1].ToString()) + "'";
                 string s = t[1].ToString().Replace("'", "\\'") + "'";
                 int k = Convert.ToInt16(arrLevel);
             }
             else
             {
                 arrLevel = arrLevel + "," + t[0].ToString();
-                arrLevelName = arrLevelName + ",'" + t[1].ToString().Replace("'", "\\'") + "'";
+                arrLevelName = arrLevelName + ",'" + HttpUtility.JavaScriptStringEncode(t[1].ToString()) + "'";
             }
         }
 
