@@ -65,14 +65,14 @@ public partial class UserControls_TA_uc_OrgLevel_Filter_Modify : System.Web.UI.U
             {
                 chkArr = dr[0].ToString();
 
-                strLevelName = "'" + dr[1].ToString().Replace("'", "\\'") + "'";
+                strLevelName = "'" + HttpUtility.JavaScriptStringEncode(dr[1].ToString()) + "'";
                 strOrganization = dr[1].ToString();
             }
             else
             {
                 chkArr = chkArr + "," + dr[0].ToString();
 
-                strLevelName = strLevelName + ",'" + dr[1].ToString().Replace("'", "\\'") + "'";
+                strLevelName = strLevelName + ",'" + HttpUtility.JavaScriptStringEncode(dr[1].ToString()) + "'";
             }
         }
 
