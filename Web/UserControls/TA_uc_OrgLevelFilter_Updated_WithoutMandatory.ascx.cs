@@ -80,14 +80,14 @@ public partial class UserControls_TA_uc_OrgLevelFilter_Updated_WithoutMandatory 
             if (arrLevel == "")
             {
                 arrLevel = t[0].ToString();
-                arrLevelName = "'" + t[1].ToString().Replace("'", "\\'") + "'";
+                arrLevelName = "'" + HttpUtility.JavaScriptStringEncode(t[1].ToString()) + "'";
                 string s = t[1].ToString() + "'";
                 int k = Convert.ToInt16(arrLevel);
             }
             else
             {
                 arrLevel = arrLevel + "," + t[0].ToString();
-                arrLevelName = arrLevelName + ",'" + t[1].ToString().Replace("'", "\\'") + "'";
+                arrLevelName = arrLevelName + ",'" + HttpUtility.JavaScriptStringEncode(t[1].ToString()) + "'";
             }
         }
 
