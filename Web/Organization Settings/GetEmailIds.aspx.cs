@@ -301,7 +301,7 @@ public partial class Organization_Settings_GetEmailIds : System.Web.UI.Page
             return;
         }
 
-        ds = objEmployeeEventData.SelectEmployeeEmailId(strNodes, txtEmployeeName.Text, txtEmployeeCode.Text, "SuperAdmin",Convert.ToString(Session["GradeLevel"]));
+        ds = objEmployeeEventData.SelectEmployeeEmailId(strNodes, txtEmployeeName.Text, txtEmployeeCode.Text, Session["UserGroupName"].ToString(),Convert.ToString(Session["GradeLevel"]));
 
         if (ds.Tables.Count > 0)
         {
