@@ -220,10 +220,8 @@ public partial class Transactions_GetEmailIds : Base.BasePage
             return;
         }
 
-        // The search always runs as "SuperAdmin", while GetEmployeeIdsInOtherPagesOfGrid uses the
-        // session group name; the two lists can differ if the procedure filters by group.
         dsEmployees = objEmployeeEventData.SelectEmployeeEmailId(strNodes, txtEmployeeName.Text, txtEmployeeCode.Text,
-            "SuperAdmin", Convert.ToString(Session["GradeLevel"]));
+            Convert.ToString(Session["UserGroupName"]), Convert.ToString(Session["GradeLevel"]));
         if (dsEmployees.Tables.Count > 0)
         {
             if (dsEmployees.Tables[0].Rows.Count > 0)
