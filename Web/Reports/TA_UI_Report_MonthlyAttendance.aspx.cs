@@ -90,7 +90,7 @@ public partial class Reports_TA_UI_Report_MonthlyAttendance : BasePage
             this.Page.RegisterStartupScript("SetAlertMessages", strmessage);
 
             //To Clear the Grid Filter//                      
-            Cache.Remove("MonthlyAttendanceVertical");
+            Session.Remove("MonthlyAttendanceVertical");
             LoadStrings(ci);
             UserRights();
             BindingEmployeeCategoryandType();
@@ -233,8 +233,8 @@ public partial class Reports_TA_UI_Report_MonthlyAttendance : BasePage
                 divproducts.Style.Add("display", "none");
             }
         }
-        if (Cache["MonthlyAttendanceVertical"] != null)
-            gvData.DataSource = (DataSet)Cache["MonthlyAttendanceVertical"];
+        if (Session["MonthlyAttendanceVertical"] != null)
+            gvData.DataSource = (DataSet)Session["MonthlyAttendanceVertical"];
         if (rbReportType.SelectedValue == "0")
         {
             lnkbtnGrid.Enabled = true;
@@ -759,7 +759,7 @@ public partial class Reports_TA_UI_Report_MonthlyAttendance : BasePage
                             DisableControls();
                         }
                     }
-                    Cache["MonthlyAttendanceVertical"] = dsEmp;
+                    Session["MonthlyAttendanceVertical"] = dsEmp;
                 }
                 else
                 {
@@ -1337,7 +1337,7 @@ public partial class Reports_TA_UI_Report_MonthlyAttendance : BasePage
     {
         gvData.DataSource = null;
         gvData.DataBind();
-        Cache.Remove("MonthlyAttendanceVertical");
+        Session.Remove("MonthlyAttendanceVertical");
         gvData.Visible = false;
         lnkbtnCollapse.Visible = false;
         lnkbtnExpand.Visible = false;
