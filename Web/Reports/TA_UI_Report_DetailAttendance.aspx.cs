@@ -89,7 +89,7 @@ public partial class Reports_TA_UI_Report_DetailAttendance : BasePage
             CS += "</script>";
 
             Page.RegisterStartupScript("SetAlertMessages", CS);
-            Cache.Remove("DetailedAttendanceData");
+            Session.Remove("DetailedAttendanceData");
             //Employee Category
             BindingEmployeeCategoryandType();
 
@@ -209,9 +209,9 @@ public partial class Reports_TA_UI_Report_DetailAttendance : BasePage
             conHeader.Visible = false;
         }
 
-        if (Cache["DetailedAttendanceData"] != null)
+        if (Session["DetailedAttendanceData"] != null)
         {
-            gvData.DataSource = (DataSet)Cache["DetailedAttendanceData"];
+            gvData.DataSource = (DataSet)Session["DetailedAttendanceData"];
         }
     }
 
@@ -820,7 +820,7 @@ public partial class Reports_TA_UI_Report_DetailAttendance : BasePage
                 }
 
                 ToRemoveUnknownColumns(dsEmp);
-                Cache["DetailedAttendanceData"] = dsEmp;
+                Session["DetailedAttendanceData"] = dsEmp;
 
                 gvData.Visible = true;
                 lnkbtnExpand.Visible = true;
@@ -989,7 +989,7 @@ public partial class Reports_TA_UI_Report_DetailAttendance : BasePage
     {
         gvData.DataSource = null;
         gvData.DataBind();
-        Cache.Remove("DetailedAttendanceData");
+        Session.Remove("DetailedAttendanceData");
         gvData.Visible = false;
         lnkbtnpdf.Visible = false;
         lnktbnexcel.Visible = false;
