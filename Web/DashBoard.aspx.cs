@@ -1044,8 +1044,8 @@ public partial class DashBoard : Base.BasePage
                 ObjEmployeeEventData.InsertUpdateLastLogout(strEmployeeCodeId);
 
                 HttpContext.Current.Cache.Remove(Convert.ToString(Session["EmployeeId"]).ToUpper());
-                Session.Clear();
             }
+            Session.Clear();
         }
         HttpContext.Current.Response.Redirect("~/Index.aspx");
     }
