@@ -158,7 +158,7 @@ public class Error_Page_ErrorPage : System.Web.UI.Page, IRequiresSessionState
 
     #region -- Page Buttons --
     /// <summary>
-    /// Same logout path as the master page: the session is cleared and last logout recorded only
+    /// Same logout path as the master page: the session is cleared; the last logout is recorded only
     /// when the user's upper-cased id is in the cache.
     /// </summary>
     protected void btnHome_Click(object sender, EventArgs e)
@@ -172,8 +172,8 @@ public class Error_Page_ErrorPage : System.Web.UI.Page, IRequiresSessionState
             {
                 ObjEmployeeEventData.InsertUpdateLastLogout(empid);
                 HttpContext.Current.Cache.Remove(Session["EmployeeId"].ToString().ToUpper());
-                Session.Clear();
             }
+            Session.Clear();
         }
         HttpContext.Current.Response.Redirect("../Index.aspx");
     }
