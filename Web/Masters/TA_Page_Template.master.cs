@@ -344,8 +344,8 @@ public partial class Masters_TA_Page_Template : System.Web.UI.MasterPage
                 // Removing the entry means later requests fail the check in Page_Load and are sent
                 // to the index page.
                 HttpContext.Current.Cache.Remove(Session["EmployeeId"].ToString().ToUpper());
-                Session.Clear();
             }
+            Session.Clear();
         }
         HttpContext.Current.Response.Redirect("../Index.aspx");
     }
