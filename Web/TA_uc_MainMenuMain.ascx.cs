@@ -321,9 +321,9 @@ public partial class TA_uc_MainMenuMain : System.Web.UI.UserControl
             {
                 ObjEmployeeEventData.InsertUpdateLastLogout(empid);
                 HttpContext.Current.Cache.Remove(Session["EmployeeId"].ToString().ToUpper());
-                // Session.Clear removes session values but keeps the same session id.
-                Session.Clear();
             }
+            // Session.Clear removes session values but keeps the same session id.
+            Session.Clear();
         }
         HttpContext.Current.Response.Redirect("Index.aspx");
     }
