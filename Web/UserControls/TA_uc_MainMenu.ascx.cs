@@ -209,8 +209,8 @@ public partial class UserControls_TA_uc_MainMenu : System.Web.UI.UserControl
                 ObjEmployeeEventData.InsertUpdateLastLogout(strUserName);
 
                 HttpContext.Current.Cache.Remove(Session["EmployeeId"].ToString().ToUpper());
-                Session.Clear();
             }
+            Session.Clear();
         }
         HttpContext.Current.Response.Redirect("../Index.aspx");
     }
