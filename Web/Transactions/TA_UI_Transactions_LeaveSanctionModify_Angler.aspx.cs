@@ -494,7 +494,7 @@ public partial class Transactions_TA_UI_Transactions_LeaveSanctionModify_Angler 
                     Label lblComments = new Label();
                     tcComments.BorderWidth = 1;
                     tcComments.BorderColor = System.Drawing.Color.White;
-                    lblComments.Text = dr["Comments"].ToString();
+                    lblComments.Text = HttpUtility.HtmlEncode(dr["Comments"].ToString());
                     drReplyResend["Comments"] = dr["Comments"].ToString();
                     tcComments.Controls.Add(lblComments);
 
