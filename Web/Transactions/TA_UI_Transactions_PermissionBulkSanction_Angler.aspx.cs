@@ -714,7 +714,7 @@ public partial class Transactions_TA_UI_Transactions_PermissionBulkSanction_Angl
                     TableCell CommentsCell = new TableCell();
                     Label lblComments = new Label();
                     lblComments.ID = "lblLeaveConversationComments" + count;
-                    lblComments.Text = row["Comments"].ToString();
+                    lblComments.Text = HttpUtility.HtmlEncode(row["Comments"].ToString());
                     dr["Comments"] = row["Comments"].ToString();
                     CommentsCell.Controls.Add(lblComments);
                     tblrow.Cells.Add(CommentsCell);
