@@ -1066,7 +1066,7 @@ public partial class Transactions_TA_UI_Transactions_PermissionSanctionModify : 
                         TableCell tc2 = new TableCell();
                         Label lblLeaveConversationComments = new Label();
                         lblLeaveConversationComments.ID = "lblLeaveConversationComments" + i;
-                        lblLeaveConversationComments.Text = dr["Comments"].ToString();
+                        lblLeaveConversationComments.Text = HttpUtility.HtmlEncode(dr["Comments"].ToString());
                         drControl["Comments"] = dr["Comments"].ToString();
                         tc2.Controls.Add(lblLeaveConversationComments);
                         tr1.Cells.Add(tc2);
