@@ -730,7 +730,7 @@ public partial class Transactions_TA_UI_Transactions_OnDutySanctionViewForBulkAp
                     TableCell tc3 = new TableCell();
                     Label lbl3 = new Label();
                     lbl3.ID = "lblLeaveConversationComments" + i1;
-                    lbl3.Text = hea1["Comments"].ToString();
+                    lbl3.Text = HttpUtility.HtmlEncode(hea1["Comments"].ToString());
                     heaRow["Comments"] = hea1["Comments"].ToString();
                     tc3.Controls.Add(lbl3);
                     tr1.Cells.Add(tc3);
