@@ -222,7 +222,7 @@ public partial class Reports_GetEmailIds : System.Web.UI.Page, System.Web.Sessio
                         strNodes = strEmail;
                     else
                     {
-                        if (!strNodes.Contains(strEmail))
+                        if (!(";" + strNodes + ";").Contains(";" + strEmail + ";"))
                             strNodes = strNodes + ";" + strEmail;
                     }
                 }
@@ -256,7 +256,7 @@ public partial class Reports_GetEmailIds : System.Web.UI.Page, System.Web.Sessio
                                     strNodes = strEmail;
                                 else
                                 {
-                                    if (!strNodes.Contains(strEmail))
+                                    if (!(";" + strNodes + ";").Contains(";" + strEmail + ";"))
                                         strNodes = strNodes + ";" + strEmail;
                                 }
                             }
@@ -283,7 +283,7 @@ public partial class Reports_GetEmailIds : System.Web.UI.Page, System.Web.Sessio
                                 strNodes = strEmail;
                             else
                             {
-                                if (!strNodes.Contains(strEmail))
+                                if (!(";" + strNodes + ";").Contains(";" + strEmail + ";"))
                                     strNodes = strNodes + ";" + strEmail;
                             }
                         }
