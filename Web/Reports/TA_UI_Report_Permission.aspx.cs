@@ -1003,7 +1003,7 @@ public partial class Reports_TA_UI_Report_Permission : Base.BasePage
         }
         catch (Exception ex)
         {
-            Response.Write(ex);
+            System.Diagnostics.Trace.TraceError(ex.ToString());
         }
     }
 
