@@ -341,7 +341,7 @@ public partial class Reports_TA_UI_Report_DocumentExpiry : Base.BasePage
         }
         catch (Exception ex)
         {
-            Response.Write(ex);
+            System.Diagnostics.Trace.TraceError(ex.ToString());
         }
     }
    
