@@ -889,7 +889,7 @@ public partial class Reports_TA_UI_Report_OnDutyEntry : Base.BasePage, System.We
         }
         catch (Exception ex)
         {
-            Response.Write(ex);
+            System.Diagnostics.Trace.TraceError(ex.ToString());
         }
     }
 }
