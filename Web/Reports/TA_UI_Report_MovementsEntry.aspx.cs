@@ -857,7 +857,7 @@ public partial class Reports_TA_UI_Report_MovementsEntry : Base.BasePage
         }
         catch (Exception App_Exception)
         {
-            Response.Write(App_Exception);
+            System.Diagnostics.Trace.TraceError(App_Exception.ToString());
 
         }
 
