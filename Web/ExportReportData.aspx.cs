@@ -814,9 +814,9 @@ public partial class ExportReportData : System.Web.UI.Page
                 }
                 catch (Exception ex)
                 {
-                    // Any failure while filling this report writes the exception text to the
-                    // response. The request then ends, so no workbook is sent.
-                    Response.Write(ex);
+                    // Any failure while filling this report is written to the trace log. The
+                    // request then ends, so no workbook is sent.
+                    System.Diagnostics.Trace.TraceError(ex.ToString());
                     Response.End();
                 }
 
