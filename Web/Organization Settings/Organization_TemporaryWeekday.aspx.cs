@@ -313,7 +313,7 @@ public partial class Organization_Settings_Organization_TemporaryWeekday : Base.
         }
         catch (Exception ex)
         {
-            Response.Write(ex);
+            throw;
         }
     }
 
