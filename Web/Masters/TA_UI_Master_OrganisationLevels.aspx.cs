@@ -83,7 +83,7 @@ public partial class Masters_TA_UI_Master_OrganisationLevels : Base.BasePage
         catch (Exception ex)
         {
            
-            Response.Write(ex);
+            throw;
         }
     }
     public void getChildNodes(TreeNode parent, short menuNo)
