@@ -401,7 +401,7 @@ namespace ASP {
                 objds.Dispose();
             }
             catch (global::System.Exception ex) {
-                this.Response.Write(ex);
+                throw;
             }
         }
 
