@@ -146,7 +146,7 @@ public partial class Organization_Settings_Organization_AddlWeekoff_Add : Base.B
         }
         catch (Exception ex)
         {
-            Response.Write(ex);
+            throw;
         }
 
     }
