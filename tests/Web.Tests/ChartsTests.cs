@@ -136,4 +136,24 @@ public class ChartsTests
         Assert.Equal(2L, Db.Scalar($"SELECT count(*) FROM TA_SP_SelectNotAllocationReport('11/20/{y}', '11/21/{y}', '', '', 'CH05', 0, 0, '', '', '', 0, 0, 'Both', 0)"));
         Assert.Equal(2L, Db.Scalar($"SELECT count(*) FROM TA_Tbl_ProcessedData WHERE Date::date = '{y}-11-20' AND (InTime = '0') <> (OutTime = '0')"));
     }
+
+    [PageFact(Page)]
+    public void D04_An_unknown_employee_code_keeps_the_admin_year_and_its_month_detail()
+    {
+        using var site = SignIn("admin", "admin@123");
+        site.Get(Page);
+        Post(site, "btnGo", new() { ["DllYear"] = Year.ToString(), ["txtEmployeeId"] = "CH99" });
+        Assert.EndsWith(Page, site.Url);
+        Assert.Contains("grv_AnalysisYear", site.Text);
+        site.PostBack(Page, null, new Dictionary<string, string> { ["__EVENTTARGET"] = Body + "grv_AnalysisYear", ["__EVENTARGUMENT"] = "Select$1" });
+        Assert.EndsWith(Page, site.Url);
+    }
+
+    [PageFact("Reports/TA_UI_Report_Graphical_View.aspx")]
+    public void R02_Graphical_view_passes_the_employee_name_on()
+    {
+        using var site = SignIn("admin", "admin@123");
+        var html = site.Get($"Reports/TA_UI_Report_Graphical_View.aspx?ReportName=LateEntry&dtFrom=01/11/{Year}&dtTo=02/28/{Year}&EmpName=CH%20One&empid=CH01&GradeLevel=&Gender=Both");
+        Assert.Contains($"ajaxGetGraphicalReport('LateEntry','01/11/{Year}','02/28/{Year}','CH One','CH01'", html);
+    }
 }
