@@ -312,4 +312,11 @@ public class O025aTests
         Click(site, Settings, "btn_ApIConfig", new() { [P + "txtboxApiUrl"] = "http://127.0.0.1:9/api", [P + "txtboxApiUserName"] = "device", [P + "txtboxApiPassword"] = "pw", [P + "rbtn"] = "rbtnYes" });
         Assert.StartsWith("$http://127.0.0.1:9/api$device$pw$1", site.Get(Dir + "GetAPIDetails.aspx"));
     }
+
+    [PageFact("Organization Settings/Organization_AddlWeekoff.aspx")]
+    public void O04_restore_and_permanent_delete_are_offered_to_the_SuperAdmin()
+    {
+        using var site = Admin();
+        Assert.Equal(2, Regex.Matches(site.Get(WeekOffs), "id=\"ctl00_BodyContentPH_btn_(Restore|PermanentDelete)\"").Count);
+    }
 }
