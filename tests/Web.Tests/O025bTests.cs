@@ -341,4 +341,27 @@ public class O025bTests
         Assert.StartsWith("EmpCode , Present", csv.Trim());
         Db.Execute("DELETE FROM TA_Tbl_ExportCustomFields");
     }
+
+    [PageFact("Organization Settings/Organization_News.aspx")]
+    public void O08_A_banner_that_is_not_an_image_is_refused()
+    {
+        using var site = SignIn();
+        const string page = "Organization Settings/Organization_News.aspx";
+        site.Get(page);
+        var form = News("O08 Script banner", 1, 5).ToDictionary(f => f.Item1, f => f.Item2);
+        form[P + "NewsBanner"] = "rbtnBanner";
+        form["__EVENTTARGET"] = P + "btn_save";
+        form["__EVENTARGUMENT"] = "";
+        var html = site.PostFile(page, null, P + "fp_Banner", "banner.aspx", System.Text.Encoding.UTF8.GetBytes("<%@ Page %>"), form);
+        Assert.Matches("id=\"ctl00_BodyContentPH_lblError\"[^>]*>Please select an image file<", html);
+        Assert.Equal(0L, Db.Scalar("SELECT count(*) FROM TA_Tbl_NewsEvent WHERE NewsEventTitle = 'O08 Script banner'"));
+    }
+
+    [PageFact("Organization Settings/Organization_CCMailGroup.aspx")]
+    public void O06_CC_mail_groups_are_closed_to_a_group_without_rights()
+    {
+        using var site = SignIn("T2E01", "emp@1001");
+        site.Get(Org + "Organization_CCMailGroup.aspx");
+        Assert.EndsWith("OrganizationLandingPage.aspx", site.Url);
+    }
 }
