@@ -253,4 +253,16 @@ public class Tleave2Tests
             "SELECT string_agg(EmployeeId || ' ' || InTime || '-' || OutTime || ' ' || WorkFlowStatus, ',' ORDER BY EmployeeId) FROM TA_Tbl_ManualEntry " +
             "WHERE Reason = 'T2 forgot card' AND EntryType = 1 AND PunchDate = current_date"));
     }
+
+    [PageFact(PermissionView)]
+    public void T04_A_permission_reason_with_markup_is_shown_as_text()
+    {
+        Reset("T2E01");
+        int id = Permission("T2E01", 10, 1, "<b>T2 dentist</b>");
+        using var site = SignIn("T2E01");
+        site.Get("Transactions/TA_UI_Transactions_LeavePermission.aspx");
+        var html = site.Get($"{PermissionView}?Permission_Id={id}");
+        Assert.Contains("&lt;b&gt;T2 dentist&lt;/b&gt;", html);
+        Assert.DoesNotContain("<b>T2 dentist</b>", html);
+    }
 }
