@@ -265,7 +265,7 @@ public partial class Transactions_TA_UI_Transactions_PermissionSanctionModify : 
             ViewState["vPermissionFromTime"] = lblPermissionFromTime.Text.ToString();
             ViewState["vPermissionToTime"] = lblPermissionToTime.Text.ToString();
 
-            lblReason.Text = dsMailEmp.Tables[0].Rows[0]["Reason"].ToString();
+            lblReason.Text = HttpUtility.HtmlEncode(dsMailEmp.Tables[0].Rows[0]["Reason"].ToString());
             btn_Cancel.Visible = false;
             if (strStatus == "Pending")
             {
@@ -626,7 +626,7 @@ public partial class Transactions_TA_UI_Transactions_PermissionSanctionModify : 
         ViewState["vPermissionFromTime"] = lblPermissionFromTime.Text.ToString();
         ViewState["vPermissionToTime"] = lblPermissionToTime.Text.ToString();
 
-        lblReason.Text = dtSanctionView.Rows[0]["Permission_Reason"].ToString();
+        lblReason.Text = HttpUtility.HtmlEncode(dtSanctionView.Rows[0]["Permission_Reason"].ToString());
         ViewState["StatusOnLoad"] = dtSanctionView.Rows[0]["Permission_Status"].ToString();
 
         if (dtSanctionView.Rows[0]["Permission_Status"].ToString() == "Pending")
