@@ -351,7 +351,7 @@ public partial class Transactions_TA_UI_Transactions_PermissionSanctionModify_An
         ViewState["vPermissionFromTime"] = lblPermissionFromTime.Text;
         ViewState["vPermissionToTime"] = lblPermissionToTime.Text;
 
-        lblReason.Text = dtSanctionView.Rows[0]["Permission_Reason"].ToString();
+        lblReason.Text = HttpUtility.HtmlEncode(dtSanctionView.Rows[0]["Permission_Reason"].ToString());
         ViewState["StatusOnLoad"] = dtSanctionView.Rows[0]["Permission_Status"].ToString();
 
         if (dtSanctionView.Rows[0]["Permission_Status"].ToString() == "Pending")
