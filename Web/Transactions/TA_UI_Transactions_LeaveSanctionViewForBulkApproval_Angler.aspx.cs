@@ -446,7 +446,7 @@ public class Transactions_TA_UI_Transactions_LeaveSanctionViewForBulkApproval_An
                     btnApprove.Visible = false;
                     dsemployee1 = objPermissionEventData.CheckReportingPerson(intemployee);
 
-                    if ((dsemployee1.Tables[0].Rows[0][0] != DBNull.Value) && (Convert.ToInt16(dsemployee1.Tables[0].Rows[0][0]) > 0) && (Request.QueryString["Status"].ToString() != "Forwarded"))
+                    if ((dsemployee1.Tables[0].Rows[0][0] != DBNull.Value) && (Convert.ToInt16(dsemployee1.Tables[0].Rows[0][0]) > 0) && (Status != "Forwarded"))
                     {
                         btnForward.Visible = true;
                         dvRemarks.Visible = true;
@@ -470,7 +470,7 @@ public class Transactions_TA_UI_Transactions_LeaveSanctionViewForBulkApproval_An
                 gdLeaveSanctionView.Columns[0].Visible = false;
             }
 
-            if (Request.QueryString["Status"].ToString() == "All" || Request.QueryString["Status"].ToString() == "Approved" || Request.QueryString["Status"].ToString() == "Rejected" || Request.QueryString["Status"].ToString() == "Resend" || Request.QueryString["Status"].ToString() == "Reply")
+            if (Status == "All" || Status == "Approved" || Status == "Rejected" || Status == "Resend" || Status == "Reply")
             {
                 dvRemarks.Visible = false;
                 divMandatory.Visible = false;
@@ -479,7 +479,7 @@ public class Transactions_TA_UI_Transactions_LeaveSanctionViewForBulkApproval_An
                 gdLeaveSanctionView.Columns[0].Visible = false;
             }
 
-            if ((Request.QueryString["Status"].ToString() != "Pending") && (Request.QueryString["Status"].ToString() != "Forwarded"))
+            if ((Status != "Pending") && (Status != "Forwarded"))
             {
                 dvRemarks.Visible = false;
                 divMandatory.Visible = false;
@@ -1585,7 +1585,7 @@ public class Transactions_TA_UI_Transactions_LeaveSanctionViewForBulkApproval_An
 
             }
 
-            if (NotSendedEmployeeCodeId != null)
+            if (NotSendedEmployeeCodeId != "")
             {
                 string presentview;
                 presentview = "";
@@ -1593,16 +1593,6 @@ public class Transactions_TA_UI_Transactions_LeaveSanctionViewForBulkApproval_An
                 presentview = presentview + "alert('" + rm.GetString("Alert_LeaveSanctionApplicationSavedEmailnotsent_Bulk", ci) + NotSendedEmployeeCodeId + "');";
                 presentview += "</script>";
                 Page.RegisterStartupScript("AlertPAdd3674", presentview);
-            }
-            else
-            {
-                string presentview;
-                presentview = "";
-                presentview += "<script language='javascript'>";
-                presentview = presentview + "alert('" + rm.GetString("PleaseSelectAnyOneLeaveApplication", ci) + "');";
-                presentview += "</script>";
-                Page.RegisterStartupScript("AlertPAdd3674", presentview);
-
             }
 
             if (chkBoxIDs.Length == gdLeaveSanctionView.VisibleRowCount)
@@ -1684,6 +1674,7 @@ public class Transactions_TA_UI_Transactions_LeaveSanctionViewForBulkApproval_An
                 this.LeaveApplication_Id = Convert.ToInt32(chkBoxIDs[i]);
                 this.ViewState["Permission_Id"] = LeaveApplication_Id;
                 DtLeaveForwardView = objLeaveApplicationEventData.GetLeaveApplicationByLeaveApplicationId(LeaveApplication_Id);
+                checkEmail = true;
                 dtLeaveavailedinMonth = objLeaveApplicationEventData.LoadEmployeeLeaveAvailedinMonth(LeaveApplication_Id);
 
                 this.ViewState["dtSanctionView"] = DtLeaveForwardView;
@@ -1843,6 +1834,10 @@ public class Transactions_TA_UI_Transactions_LeaveSanctionViewForBulkApproval_An
                     dsFirstLevelAuthority = objPermissionEventData.SelectMailIdOfReportingTo(Employee_Id); // Get the Mail Id of Reporting To
 
                     intLoginEmpId = Convert.ToInt32(Session["EmpAutoId"]);
+                    intFirstLevelAuthorityId = 0;
+                    intSecondLevelAuthorityId = 0;
+                    strEmailIdReportingTo = string.Empty;
+                    strEmailIdSanctionAuthority = string.Empty;
 
                     dsDepartmentMailIds = LSEData_Angler.GetDepartmentMailIds(Convert.ToInt32(DtLeaveForwardView.Rows[0]["LevelId"]));
 
@@ -2116,6 +2111,7 @@ public class Transactions_TA_UI_Transactions_LeaveSanctionViewForBulkApproval_An
                 this.LeaveApplication_Id = Convert.ToInt32(chkBoxIDs[i]);
                 this.ViewState["Permission_Id"] = LeaveApplication_Id;
                 DtLeaveForwardApproveView = objLeaveApplicationEventData.GetLeaveApplicationByLeaveApplicationId(LeaveApplication_Id);
+                checkEmail = true;
                 dtLeaveavailedinMonth = objLeaveApplicationEventData.LoadEmployeeLeaveAvailedinMonth(LeaveApplication_Id);
 
                 this.Session["dtSanctionView"] = DtLeaveForwardApproveView;
@@ -2297,6 +2293,10 @@ public class Transactions_TA_UI_Transactions_LeaveSanctionViewForBulkApproval_An
 
 
                     intLoginEmpId = Convert.ToInt32(Session["EmpAutoId"]);
+                    intFirstLevelAuthorityId = 0;
+                    intSecondLevelAuthorityId = 0;
+                    strEmailIdReportingTo = string.Empty;
+                    strEmailIdSanctionAuthority = string.Empty;
 
                     dsDepartmentMailIds = LSEData_Angler.GetDepartmentMailIds(Convert.ToInt32(DtLeaveForwardApproveView.Rows[0]["LevelId"]));
 
