@@ -125,18 +125,18 @@ public partial class Masters_TA_UI_Master_ShiftRemote : Base.BasePage
         StringBuilder strbuild = new StringBuilder();
         strbuild.Append("<table cellpadding='0' cellspacing='0' width='400px'>");
         strbuild.Append("<tr> <td class='td'></td> <td class='td'></td> <td class='td'></td></tr> ");
-        // Five rows of three pickers give fifteen selects. The day label is Days_count * h, so row
-        // 2 shows 2, 4 and 6, and row 5 shows 5, 10 and 15.
+        // Five rows of three pickers give fifteen selects. The day label counts on across the rows,
+        // so row 2 shows 4, 5 and 6, and row 5 shows 13, 14 and 15.
         for (int h = 1; h <= 5; h++)
         {
             strbuild.Append("<tr>");
             strbuild.Append("<td class='td'>");
             for (int Days_count = 1; Days_count <= 3; Days_count++)
             {
-                // The name repeats in every row, so the fifteen selects share only three ids:
-                // ddl_ForthNight1 to ddl_ForthNight3.
-                string ddl_name = "ddl_ForthNight" + Days_count;
-                strbuild.Append("<td class='td'>Day " + (Days_count * h) + " </td> ");
+                // Each select has its own number, so the fifteen selects carry ids
+                // ddl_ForthNight1 to ddl_ForthNight15.
+                string ddl_name = "ddl_ForthNight" + ((h - 1) * 3 + Days_count);
+                strbuild.Append("<td class='td'>Day " + ((h - 1) * 3 + Days_count) + " </td> ");
                 strbuild.Append("<td> <select id='" + ddl_name + "' name='" + ddl_name + "' class='dlist'>");
                 for (int i = 0; i < ds_Shift.Tables[0].Rows.Count; i++)
                 {
@@ -159,19 +159,19 @@ public partial class Masters_TA_UI_Master_ShiftRemote : Base.BasePage
         StringBuilder strbuild = new StringBuilder();
         strbuild.Append("<table cellpadding='0' cellspacing='0' width='400px'>");
         strbuild.Append("<tr> <td class='td'></td> <td class='td'></td> <td class='td'></td></tr> ");
-        // Ten rows of three pickers give thirty selects. The labels follow Days_count * h, so row
-        // 10 shows 10, 20 and 30.
+        // Ten rows of three pickers give thirty selects. The labels count on across the rows, so row
+        // 10 shows 28, 29 and 30.
         for (int h = 1; h <= 10; h++)
         {
             strbuild.Append("<tr>");
             strbuild.Append("<td class='td'>");
             for (int Days_count = 1; Days_count <= 3; Days_count++)
             {
-                string ddl_name = "ddl_Monthly" + Days_count;
-                strbuild.Append("<td class='td'>Day " + (Days_count * h) + " </td> ");
-                // These selects carry only an id, with no name attribute, and the same three ids
-                // repeat across all ten rows.
-                strbuild.Append("<td> <select id='" + ddl_name + "' class='dlist'>");
+                string ddl_name = "ddl_Monthly" + ((h - 1) * 3 + Days_count);
+                strbuild.Append("<td class='td'>Day " + ((h - 1) * 3 + Days_count) + " </td> ");
+                // Each select carries its own id and name, numbered from 1 to 30 across all ten
+                // rows.
+                strbuild.Append("<td> <select id='" + ddl_name + "' name='" + ddl_name + "' class='dlist'>");
                 for (int i = 0; i < ds_Shift.Tables[0].Rows.Count; i++)
                 {
                     strbuild.Append("<option value=" + Convert.ToInt16(ds_Shift.Tables[0].Rows[i]["Shift_Id"]) + ">" + HttpUtility.HtmlEncode(Convert.ToString(ds_Shift.Tables[0].Rows[i]["Shift_Name"])) + "</option> ");
