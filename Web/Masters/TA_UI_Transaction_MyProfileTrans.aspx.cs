@@ -447,11 +447,11 @@ public partial class Masters_TA_UI_Transaction_MyProfileTrans : Base.BasePage
                         {
                             Marital_Status = Convert.ToString(ds_Empdetails.Tables[0].Rows[0]["Marital_status"]);
 
-                            if (Marital_Status == rbtn_Single.Text && Marital_Status != null)
+                            if (Marital_Status == "Single" && Marital_Status != null)
                             {
                                 rbtn_Single.Checked = true;
                             }
-                            else if (Marital_Status == rbtn_Married.Text && Marital_Status != null)
+                            else if (Marital_Status == "Married" && Marital_Status != null)
                             {
                                 rbtn_Married.Checked = true;
                             }
