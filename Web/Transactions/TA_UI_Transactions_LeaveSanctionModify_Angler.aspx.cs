@@ -888,7 +888,7 @@ public partial class Transactions_TA_UI_Transactions_LeaveSanctionModify_Angler 
             hdnEmployeeId.Value = this.ViewState["Employee_code_Id"].ToString();
             lbl_EmployeeName.Text = dtSanctionView.Rows[0]["Employee_FirstName"].ToString();
             lblLevel.Text = dtSanctionView.Rows[0]["levelname"].ToString();
-            lblReason.Text = dtSanctionView.Rows[0]["Reason"].ToString();
+            lblReason.Text = HttpUtility.HtmlEncode(dtSanctionView.Rows[0]["Reason"].ToString());
             lblLeaveApplicationDateData.Text = DateTime.Parse(dtSanctionView.Rows[0]["Leave_ApplicationDate"].ToString()).ToString(Session["MDateFormat"].ToString());
 
             this.ViewState["StatusOnLoad"] = dtSanctionView.Rows[0]["Status"].ToString();
