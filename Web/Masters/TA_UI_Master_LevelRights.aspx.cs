@@ -344,6 +344,7 @@ namespace ASP {
                         this.lblGroupName.Text = global::System.Convert.ToString(ds.Tables[0].Rows[0]["groupName"]);
                     }
                     this.Session["gid"] = this.gid;
+                    this.ViewState["gid"] = this.gid;
                 }
                 this.getNodes();
                 this.objCommon.menu("Previlege", "21");
@@ -479,13 +480,13 @@ namespace ASP {
                         <= (orderedtrc.Length - 1)); lLoop = (lLoop + 1)) {
                 global::System.Data.DataRow _row = _dt.NewRow();
                 _row.BeginEdit();
-                _row["GroupId"] = global::System.Convert.ToInt32(this.Session["gid"]);
+                _row["GroupId"] = global::System.Convert.ToInt32(this.ViewState["gid"]);
                 _row["LevelId"] = global::System.Convert.ToInt32(orderedtrc[lLoop].Value);
                 _row["emp_id"] = global::System.Convert.ToString(this.Session["EmpAutoID"]);
                 _row.EndEdit();
                 _dt.Rows.Add(_row);
             }
-            this.objClass.DeleteLevelWiseRights(global::System.Convert.ToInt32(this.Session["gid"]));
+            this.objClass.DeleteLevelWiseRights(global::System.Convert.ToInt32(this.ViewState["gid"]));
             this.objClass.InsertInto_TATblLevelRights(_dt);
         }
 
