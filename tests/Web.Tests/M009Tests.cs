@@ -180,6 +180,23 @@ public class M009Tests
         Assert.Matches("name=\"" + Regex.Escape(p) + "chkboxContinuousAbsent\"[^>]*checked", site.Text);
     }
 
+    /// <summary>The stored service password is not written into the page, and a save that leaves the box blank keeps it.</summary>
+    [PageFact("Masters/Policy_Config.aspx")]
+    public void Policy_configuration_keeps_its_service_password_out_of_the_page()
+    {
+        Db.Execute("INSERT INTO TA_Tbl_PolicyConfig (UserName, Password) VALUES ('m34user', 'M34Secret') ON CONFLICT (PolicyConfigId) DO UPDATE SET UserName = 'm34user', Password = 'M34Secret'");
+        try
+        {
+            using var site = SignIn();
+            const string page = "Masters/Policy_Config.aspx", p = "ctl00$BodyContentPH$";
+            Assert.DoesNotContain("M34Secret", site.Get(page));
+            site.PostBack(page, null, new Dictionary<string, string> { ["__EVENTTARGET"] = p + "btn_save", ["__EVENTARGUMENT"] = "" });
+            Assert.Contains("Policy Configuration is saved successfully", site.Text);
+            Assert.Equal("M34Secret", Db.Scalar("SELECT Password FROM TA_Tbl_PolicyConfig"));
+        }
+        finally { Db.Execute("DELETE FROM TA_Tbl_PolicyConfig"); }
+    }
+
     [PageFact("Masters/TA_UI_Master_NoDaysDeduction_Configuration.aspx")]
     public void M34_Number_of_days_deduction_bands_are_saved_and_refused_when_empty()
     {

@@ -103,6 +103,23 @@ public class M021Tests
         Assert.DoesNotContain("M23 Night", site.Text);
     }
 
+    /// <summary>Two groups open for editing (two tabs): saving the first renames the first, not the one opened last.</summary>
+    [PageFact("Masters/TA_UI_Master_groupEdit.aspx")]
+    public void Group_edit_saves_the_group_its_page_opened_when_another_was_opened_since()
+    {
+        Db.Execute("DELETE FROM TA_Tbl_Usergroup WHERE groupName LIKE 'M23 Tab %'");
+        Db.Execute("INSERT INTO TA_Tbl_Usergroup (groupName) VALUES ('M23 Tab One'), ('M23 Tab Two')");
+        int one = GroupId("M23 Tab One"), two = GroupId("M23 Tab Two");
+        using var site = SignIn();
+        string Edit(int id) => $"Masters/TA_UI_Master_groupEdit.aspx?gid={id}&IndUsers=False&hasSpecialRights=False&ReportsBasedOn=False&AllowLeaveApprovalPastEntry=False";
+        site.Get(Edit(one));
+        site.Ajax(Edit(two));   // the second tab
+        Click(site, Edit(one), "btn_save", new() { ["txt_groupName"] = "M23 Tab First" });
+        Assert.Contains("alert('Saved Successfully')", site.Text);
+        Assert.Equal("M23 Tab First", Db.Scalar("SELECT groupName FROM TA_Tbl_Usergroup WHERE groupId = $1", one));
+        Assert.Equal("M23 Tab Two", Db.Scalar("SELECT groupName FROM TA_Tbl_Usergroup WHERE groupId = $1", two));
+    }
+
     [PageFact("Masters/TA_UI_Master_LevelRights.aspx")]
     public void Level_rights_keep_the_ticked_organisation_entries_with_their_parents()
     {
@@ -398,6 +415,16 @@ public class M021Tests
         int id = Convert.ToInt32(Db.Scalar("SELECT TaxPolicy_Id FROM TA_Tbl_TaxPolicy WHERE TaxPolicyName = 'M27 TDS Only'"));
         Assert.Equal(3L, Db.Scalar("SELECT count(*) FROM TA_Tbl_TaxPolicy_TDS WHERE TaxPolicy_Id = $1", id));
         Assert.Equal(0L, Db.Scalar("SELECT count(*) FROM TA_Tbl_TaxPolicy_Prof WHERE TaxPolicy_Id = $1", id));
+    }
+
+    /// <summary>A tax policy without professional tax slabs opens in the modify page.</summary>
+    [PageFact("Masters/TA_UI_Master_TaxPolicyModify.aspx")]
+    public void A_tax_policy_without_professional_tax_slabs_opens_for_modifying()
+    {
+        int id = Convert.ToInt32(Db.Scalar("INSERT INTO TA_Tbl_TaxPolicy (TaxPolicyName, companyID, Gender) VALUES ('M27 No Prof', 101, '1') RETURNING TaxPolicy_Id"));
+        using var site = SignIn("admin", "admin@123");
+        site.Get($"Masters/TA_UI_Master_TaxPolicyModify.aspx?Policy_Id={id}");
+        Assert.Equal("M27 No Prof", site.Value(Body + "txt_PolicyName"));
     }
 
     [PageFact("Masters/TA_UI_Master_ShiftRoaster.aspx")]
