@@ -123,8 +123,8 @@ public partial class Organization_Settings_Organization_NewsView : Base.BasePage
             {
                 btn_Delete.Visible = true;
                 GridView1.Columns[0].Visible = true;
-                btn_PermanentDelete.Visible = false;
-                btn_Restore.Visible = false;
+                btn_PermanentDelete.Visible = true;
+                btn_Restore.Visible = true;
             }
             else
             {
