@@ -150,8 +150,8 @@ public partial class Organization_Settings_Organization_Tempweekdaylist : BasePa
                 if (ds_Checkuser.Tables[0].Rows[0]["deletePrv"] != System.DBNull.Value && Convert.ToInt32(ds_Checkuser.Tables[0].Rows[0]["deletePrv"]) == 1)
                 {
                     btn_Delete.Visible = true;
-                    btn_PermanentDelete.Visible = false;
-                    btn_Restore.Visible = false;
+                    btn_PermanentDelete.Visible = true;
+                    btn_Restore.Visible = true;
                     grv_TempWeekDay.Columns[1].Visible = true;
                 }
                 else
