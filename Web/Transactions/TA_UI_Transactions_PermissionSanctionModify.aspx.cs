@@ -848,6 +848,8 @@ public partial class Transactions_TA_UI_Transactions_PermissionSanctionModify : 
                     }
                 }
 
+                string strStatusCode = Status;
+
                 if (Status == "Approved")
                 {
                     Status = rm.GetString("btn_Approved", ci);
@@ -904,9 +906,9 @@ public partial class Transactions_TA_UI_Transactions_PermissionSanctionModify : 
                 email.Body = email.Body.Replace("<<lblRemarks>>", rm.GetString("email_Remarks", ci));
                 email.Body = email.Body.Replace("<<Remarks>>", Remarks);
 
-                if (Status == "Forwarded" || Status == "Pending")
+                if (strStatusCode == "Forwarded" || strStatusCode == "Pending")
                 {
-                    email.Body = email.Body.Replace("<<LinkData>>", Convert.ToString(Session["HostServerURL"]) + "?Permission_Id=" + Convert.ToString(Permission_Id) + "&LevelId=" + Session["LevelId"] + "&Status=" + Status + "&ApprovalType=" + "Permission");
+                    email.Body = email.Body.Replace("<<LinkData>>", Convert.ToString(Session["HostServerURL"]) + "?Permission_Id=" + Convert.ToString(Permission_Id) + "&LevelId=" + Session["LevelId"] + "&Status=" + strStatusCode + "&ApprovalType=" + "Permission");
                 }
                 else
                 {
