@@ -118,7 +118,7 @@ public partial class Organization_Settings_Organization_LevelDetails : Base.Base
 
     protected void butAdd_Click(object sender, EventArgs e)
     {
-        Response.Redirect("Organization_levelAdd.aspx?sid=" + Session.SessionID);
+        Response.Redirect("Organization_levelAdd.aspx");
     }
 
     protected void btn_Cancel_Click(object sender, EventArgs e)
