@@ -79,6 +79,42 @@ public class O025bTests
         Assert.Contains(">O08 Fire drill<", admin.Text);
     }
 
+    /// <summary>Adds a news item through the add page; returns its id.</summary>
+    static object AddNews(SiteClient site, string title)
+    {
+        site.Get("Organization Settings/Organization_News.aspx");
+        Click(site, "Organization Settings/Organization_News.aspx", P + "btn_save", News(title, 1, 5));
+        return Db.Scalar("SELECT NewsEventId FROM TA_Tbl_NewsEvent WHERE NewsEventTitle = $1 ORDER BY NewsEventId DESC LIMIT 1", title);
+    }
+
+    /// <summary>Each edit page saves the news it opened, though another edit page was opened after it.</summary>
+    [PageFact("Organization Settings/Organization_NewsEdit.aspx")]
+    public void O08_Edit_page_saves_its_own_news_when_another_is_opened_after_it()
+    {
+        using var site = SignIn();
+        var (a, b) = (AddNews(site, "O08 Edit A"), AddNews(site, "O08 Edit B"));
+        var edit = "Organization Settings/Organization_NewsEdit.aspx?nId=" + a;
+        site.Get(edit);
+        site.Ajax("Organization Settings/Organization_NewsEdit.aspx?nId=" + b); // a second tab
+        Click(site, edit, P + "btn_save", News("O08 Edit A2", 1, 6));
+        Assert.Contains("Saved Successfully", Alerts(site.Text));
+        Assert.Equal("O08 Edit A2", Db.Scalar("SELECT NewsEventTitle FROM TA_Tbl_NewsEvent WHERE NewsEventId = $1", a));
+        Assert.Equal("O08 Edit B", Db.Scalar("SELECT NewsEventTitle FROM TA_Tbl_NewsEvent WHERE NewsEventId = $1", b));
+    }
+
+    /// <summary>SuperAdmin, who may delete, is shown Restore and gets deleted news back with it.</summary>
+    [PageFact("Organization Settings/Organization_NewsView.aspx")]
+    public void O08_SuperAdmin_restores_deleted_news()
+    {
+        using var site = SignIn();
+        var id = AddNews(site, "O08 Restore me").ToString();
+        site.Get("Organization Settings/Organization_NewsView.aspx");
+        site.PostBack("Organization Settings/Organization_NewsView.aspx", P + "btn_Delete", new Dictionary<string, string> { [P + "hdnSelectRow"] = id });
+        Assert.Contains("name=\"" + P + "btn_Restore\"", site.Get("Organization Settings/Organization_NewsView.aspx"));
+        site.PostBack("Organization Settings/Organization_NewsView.aspx", P + "btn_Restore", new Dictionary<string, string> { [P + "hdnSelectRow"] = id });
+        Assert.Equal(0, Db.Scalar("SELECT IsDeleted FROM TA_Tbl_NewsEvent WHERE NewsEventId = $1", int.Parse(id)));
+    }
+
     /// <summary>
     /// The list reads the login entries of the application cache, which sign-in writes only after a
     /// passing licence check; without a licence the list is empty and logging out nobody says so.

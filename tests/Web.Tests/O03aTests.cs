@@ -77,4 +77,17 @@ public class O03aTests
         SaveOT(site);
         Assert.Equal("1 1 1 00:30", Db.Scalar("SELECT concat_ws(' ', IsFlexible, FlexibleFlag, IgnoreDuplicatePunch, ShiftBreak) FROM TA_Tbl_CompanyShiftSettings WHERE CompanyId = 104"));
     }
+
+    /// <summary>The general tab keeps the half-day attendance the user picks, with or without flexibility.</summary>
+    [PageFact("Organization Settings/Organization_ShiftSetting.aspx")]
+    public void O03_half_day_attendance_is_saved_as_picked()
+    {
+        using var site = Admin();
+        foreach (var (flexible, halfDay, saved) in new[] { ("rbtnNo", "rbHalfDayNo", "0"), ("rbtnYes", "rbHalfDayNo", "0"), ("rbtnNo", "rbHalfDayYes", "1") })
+        {
+            Save(site, "btnSaveShiftSetting", new() { [P + "ddlCompany"] = "104", [P + "txtBeforeShiftMax"] = "02:00", [P + "rbtn"] = flexible, [P + "rbHalfDay"] = halfDay });
+            Assert.Contains("Shift Settings saved successfully", site.Text);
+            Assert.Equal(saved, Db.Scalar("SELECT halfdayAttendance::text FROM TA_Tbl_CompanyShiftSettings WHERE CompanyId = 104"));
+        }
+    }
 }
