@@ -233,11 +233,11 @@ public partial class MyCalendar : Base.BasePage
             if ((dsShift.Tables[0].Rows[0]["Shift_SecondHalf_EndTime"]) != DBNull.Value)
             { SecondToTime = DateTime.Parse(PermissionDate + " " + Convert.ToString(dsShift.Tables[0].Rows[0]["Shift_SecondHalf_EndTime"])); ShiftHalf_SecondToTime = Convert.ToString(dsShift.Tables[0].Rows[0]["Shift_SecondHalf_EndTime"]); }
 
-            if (FromTime.Substring(6, 2) == "PM" && ToTime.Substring(6, 2) == "AM")
+            if (DateTime.Parse(FromTime).Hour >= 12 && DateTime.Parse(ToTime).Hour < 12)
             {
-                if (ShiftHalf_FirstToTime != string.Empty && ShiftHalf_FirstToTime.Substring(6, 2) == "AM") { FirstToTime = FirstToTime.AddDays(1); }
-                if (ShiftHalf_SecondFromTime != string.Empty && ShiftHalf_SecondFromTime.Substring(6, 2) == "AM") { SecondFromTime = SecondFromTime.AddDays(1); }
-                if (ShiftHalf_SecondToTime != string.Empty && ShiftHalf_SecondToTime.Substring(6, 2) == "AM") { SecondToTime = SecondToTime.AddDays(1); }
+                if (ShiftHalf_FirstToTime != string.Empty && DateTime.Parse(ShiftHalf_FirstToTime).Hour < 12) { FirstToTime = FirstToTime.AddDays(1); }
+                if (ShiftHalf_SecondFromTime != string.Empty && DateTime.Parse(ShiftHalf_SecondFromTime).Hour < 12) { SecondFromTime = SecondFromTime.AddDays(1); }
+                if (ShiftHalf_SecondToTime != string.Empty && DateTime.Parse(ShiftHalf_SecondToTime).Hour < 12) { SecondToTime = SecondToTime.AddDays(1); }
             }
 
         }
