@@ -1133,17 +1133,17 @@ public partial class Transactions_TA_UI_Transactions_LeaveApplicationAdd : Base.
                 secondHalfEnd = DateTime.Parse(PermissionDate + " " + Convert.ToString(shiftdata.Tables[0].Rows[0]["Shift_SecondHalf_EndTime"]));
                 Shift_SecondHalf_EndTime = Convert.ToString(shiftdata.Tables[0].Rows[0]["Shift_SecondHalf_EndTime"]);
             }
-            if ((Shift_StartTime).Substring(6, 2) == "PM" && (Shift_EndTime).Substring(6, 2) == "AM")            
+            if (DateTime.Parse(Shift_StartTime).Hour >= 12 && DateTime.Parse(Shift_EndTime).Hour < 12)            
             {
-                if ((Shift_FirstHalf_EndTime != string.Empty) && (Shift_FirstHalf_EndTime.Substring(6, 2) == "AM"))
+                if ((Shift_FirstHalf_EndTime != string.Empty) && (DateTime.Parse(Shift_FirstHalf_EndTime).Hour < 12))
                 {
                     firstHalfEnd = firstHalfEnd.AddDays(1);
                 }
-                if ((Shift_SecondHalf_StartTime != string.Empty) && (Shift_SecondHalf_StartTime.Substring(6, 2) == "AM"))
+                if ((Shift_SecondHalf_StartTime != string.Empty) && (DateTime.Parse(Shift_SecondHalf_StartTime).Hour < 12))
                 {
                     secondHalfStart = secondHalfStart.AddDays(1);
                 }
-                if ((Shift_SecondHalf_EndTime != string.Empty) && (Shift_SecondHalf_EndTime.Substring(6, 2) == "AM"))
+                if ((Shift_SecondHalf_EndTime != string.Empty) && (DateTime.Parse(Shift_SecondHalf_EndTime).Hour < 12))
                 {
                     secondHalfEnd =secondHalfEnd.AddDays(1);
                 }
