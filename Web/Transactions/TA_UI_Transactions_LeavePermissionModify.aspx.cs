@@ -1131,13 +1131,13 @@ public partial class Transactions_TA_UI_Transactions_LeavePermissionModify : Bas
                 SecondEndTimeAMPM = Convert.ToString(ds.Tables[0].Rows[0]["Shift_SecondHalf_EndTime"]);
             }
 
-            if (ShiftStartTime.Substring(6, 2) == "PM" && ShiftEndTime.Substring(6, 2) == "AM")
+            if (DateTime.Parse(ShiftStartTime).Hour >= 12 && DateTime.Parse(ShiftEndTime).Hour < 12)
             {
-                if (FirstEndTimeAMPM != string.Empty && FirstEndTimeAMPM.Substring(6, 2) == "AM")
+                if (FirstEndTimeAMPM != string.Empty && DateTime.Parse(FirstEndTimeAMPM).Hour < 12)
                     FirstEndTimeToDateTime = FirstEndTimeToDateTime.AddDays(1);
-                if (SecondStartTimeAMPM != string.Empty && SecondStartTimeAMPM.Substring(6, 2) == "AM")
+                if (SecondStartTimeAMPM != string.Empty && DateTime.Parse(SecondStartTimeAMPM).Hour < 12)
                     SecondStartTimeToDateTime = SecondStartTimeToDateTime.AddDays(1);
-                if (SecondEndTimeAMPM != string.Empty && SecondEndTimeAMPM.Substring(6, 2) == "AM")
+                if (SecondEndTimeAMPM != string.Empty && DateTime.Parse(SecondEndTimeAMPM).Hour < 12)
                     SecondEndTimeToDateTime = SecondEndTimeToDateTime.AddDays(1);
 
             }
