@@ -538,17 +538,17 @@ public partial class Transactions_TA_UI_Transactions_PermissionAdd_Nordanix : Ba
             }
 
             // Night shift: halves ending in the morning belong to the next day
-            if (strShiftStartTime.Substring(6, 2) == "PM" && strShiftEndTime.Substring(6, 2) == "AM")
+            if (DateTime.Parse(strShiftStartTime).Hour >= 12 && DateTime.Parse(strShiftEndTime).Hour < 12)
             {
-                if (strFirstHalfEndTime != string.Empty && strFirstHalfEndTime.Substring(6, 2) == "AM")
+                if (strFirstHalfEndTime != string.Empty && DateTime.Parse(strFirstHalfEndTime).Hour < 12)
                 {
                     dtFirstHalfEnd = dtFirstHalfEnd.AddDays(1);
                 }
-                if (strSecondHalfStartTime != string.Empty && strSecondHalfStartTime.Substring(6, 2) == "AM")
+                if (strSecondHalfStartTime != string.Empty && DateTime.Parse(strSecondHalfStartTime).Hour < 12)
                 {
                     dtSecondHalfStart = dtSecondHalfStart.AddDays(1);
                 }
-                if (strSecondHalfEndTime != string.Empty && strSecondHalfEndTime.Substring(6, 2) == "AM")
+                if (strSecondHalfEndTime != string.Empty && DateTime.Parse(strSecondHalfEndTime).Hour < 12)
                 {
                     dtSecondHalfEnd = dtSecondHalfEnd.AddDays(1);
                 }
