@@ -704,17 +704,17 @@ public partial class Transactions_TA_UI_Transactions_LeavePermissionAdd : Base.B
                         SecondHalfEtime = System.DateTime.Parse(PermissionDate + " " + Convert.ToString(ds.Tables[0].Rows[0]["Shift_SecondHalf_EndTime"]));
                         SecondHalfEndtime = Convert.ToString(ds.Tables[0].Rows[0]["Shift_SecondHalf_EndTime"]);
                     }
-                    if (shiftStarttime.Substring(6, 2) == "PM" && shiftEndtime.Substring(6, 2) == "AM")
+                    if (System.DateTime.Parse(shiftStarttime).Hour >= 12 && System.DateTime.Parse(shiftEndtime).Hour < 12)
                     {
-                        if (FirstHalfEndtime != string.Empty && FirstHalfEndtime.Substring(6, 2) == "AM")
+                        if (FirstHalfEndtime != string.Empty && System.DateTime.Parse(FirstHalfEndtime).Hour < 12)
                         {
                             FirstHalfEtime = FirstHalfEtime.AddDays(1);
                         }
-                        if (SecondHalfStarttime != string.Empty && SecondHalfStarttime.Substring(6, 2) == "AM")
+                        if (SecondHalfStarttime != string.Empty && System.DateTime.Parse(SecondHalfStarttime).Hour < 12)
                         {
                             SecondHalfStime = SecondHalfStime.AddDays(1);
                         }
-                        if (SecondHalfEndtime != string.Empty && SecondHalfEndtime.Substring(6, 2) == "AM")
+                        if (SecondHalfEndtime != string.Empty && System.DateTime.Parse(SecondHalfEndtime).Hour < 12)
                         {
                             SecondHalfEtime = SecondHalfEtime.AddDays(1);
                         }
