@@ -3188,7 +3188,7 @@ public partial class Transactions_TA_UI_Transactions_MultipleLeaveApplicationMod
                     Label lblComments = new Label();
                     tblCellComments.BorderWidth = Unit.Pixel(1);
                     lblComments.ID = "lblLeaveConversationComments" + i;
-                    lblComments.Text = drConversation["Comments"].ToString();
+                    lblComments.Text = HttpUtility.HtmlEncode(drConversation["Comments"].ToString());
                     dr["Comments"] = drConversation["Comments"].ToString();
                     tblCellComments.Controls.Add(lblComments);
                     tblRow.Cells.Add(tblCellComments);
