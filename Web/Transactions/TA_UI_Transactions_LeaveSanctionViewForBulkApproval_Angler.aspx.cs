@@ -609,7 +609,7 @@ public class Transactions_TA_UI_Transactions_LeaveSanctionViewForBulkApproval_An
                     cellComments.BorderWidth = 1;
                     cellComments.BorderColor = Color.White;
                     lblComments.ID = "lblLeaveConversationComments" + i;
-                    lblComments.Text = myDataRow["Comments"].ToString();
+                    lblComments.Text = HttpUtility.HtmlEncode(myDataRow["Comments"].ToString());
                     newRow["Comments"] = myDataRow["Comments"].ToString();
                     cellComments.Controls.Add(lblComments);
                     myRows.Cells.Add(cellComments);
