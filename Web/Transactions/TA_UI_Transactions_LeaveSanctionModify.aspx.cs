@@ -1366,7 +1366,7 @@ public partial class Transactions_TA_UI_Transactions_LeaveSanctionModify : Base.
                     Label lblComments = new Label();
                     Cell_Comments.BorderWidth = 1;
                     Cell_Comments.BorderColor = Color.White;
-                    lblComments.Text = dr["Comments"].ToString();
+                    lblComments.Text = HttpUtility.HtmlEncode(dr["Comments"].ToString());
                     Rowdne["Comments"] = dr["Comments"].ToString();
                     Cell_Comments.Controls.Add(lblComments);
                     Rowfrwd.Cells.Add(Cell_Comments);
