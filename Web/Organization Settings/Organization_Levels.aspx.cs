@@ -82,13 +82,13 @@ public class Organization_Settings_Organization_Levels : Base.BasePage, IRequire
         objlevelsEventData.DelLev(Convert.ToString(LevelId), "D");
 
         string alertText = "alert('" + rm.GetString("Alert_Level_Settings_Deleted_Successfully", ci) + "');" +
-        "location.replace('Organization_levels.aspx?sid=" + Session.SessionID + "');";
+        "location.replace('Organization_levels.aspx');";
         Page.ClientScript.RegisterStartupScript(GetType(), "alertBox", alertText, true);
     }
 
     protected void butAdd_Click(object sender, EventArgs e)
     {
-        Response.Redirect("Organization_levelAdd.aspx?sid=" + Session.SessionID);
+        Response.Redirect("Organization_levelAdd.aspx");
     }
 
     protected void btn_Delete_Click(object sender, EventArgs e)
@@ -99,7 +99,7 @@ public class Organization_Settings_Organization_Levels : Base.BasePage, IRequire
             objlevelsEventData.DelLev(hdnSelectRow.Value, "D");
         }
         string alertText = "alert('" + rm.GetString("Alert_Level_Settings_Deleted_Successfully", ci) + "');" +
-        "location.replace('Organization_levels.aspx?sid=" + Session.SessionID + "');";
+        "location.replace('Organization_levels.aspx');";
         Page.ClientScript.RegisterStartupScript(GetType(), "alertBox", alertText, true);
     }
 
