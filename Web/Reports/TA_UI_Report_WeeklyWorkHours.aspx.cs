@@ -602,9 +602,7 @@ namespace ASP {
         }
         
         /// <summary>
-        /// From date must not be after today and must be a Monday. The day name is taken from the
-        /// text before the first comma of the long date, so it only matches under a culture whose
-        /// long date starts with the English weekday followed by a comma.
+        /// From date must not be after today and must be a Monday.
         /// </summary>
         public void ValidateFromDate(object s, System.Web.UI.WebControls.ServerValidateEventArgs e) {
             e.IsValid = false;
@@ -614,7 +612,7 @@ namespace ASP {
                 System.TimeSpan ts = fromdate.Subtract(todayDate);
                 int differenceInDays = ts.Days;
                 if (((differenceInDays <= 0) 
-                            && (fromdate.ToLongDateString().Split(',')[0].Equals("Monday") == true))) {
+                            && (fromdate.DayOfWeek == System.DayOfWeek.Monday))) {
                     e.IsValid = true;
                 }
                 else {
@@ -632,7 +630,7 @@ namespace ASP {
         }
         
         /// <summary>
-        /// To date must be a Saturday, checked the same culture-dependent way. A future Saturday
+        /// To date must be a Saturday. A future Saturday
         /// passes, because differenceInDays only chooses which message is shown.
         /// </summary>
         public void ValidateToDate(object s, System.Web.UI.WebControls.ServerValidateEventArgs e) {
@@ -642,7 +640,7 @@ namespace ASP {
                 System.DateTime todate = System.DateTime.Parse(this.strTodate);
                 System.TimeSpan ts = todate.Subtract(todayDate);
                 int differenceInDays = ts.Days;
-                if ((todate.ToLongDateString().Split(',')[0].Equals("Saturday") == true)) {
+                if ((todate.DayOfWeek == System.DayOfWeek.Saturday)) {
                     e.IsValid = true;
                 }
                 else {
