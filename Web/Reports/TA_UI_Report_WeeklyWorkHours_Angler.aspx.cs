@@ -248,9 +248,8 @@ public class Reports_TA_UI_Report_WeeklyWorkHours_Angler : Base.BasePage, IRequi
             DateTime d = Convert.ToDateTime(System.DateTime.Today.Date);
             DateTime d1 = DateTime.Parse(strFromdate);
             var days = d1.Subtract(d);
-            // The from date passes only if it is not after today and the weekday name before the
-            // first comma of the long date string is Monday.
-            e.IsValid = days.Days <= 0 && d1.ToLongDateString().Split(',')[0].Equals("Monday");
+            // The from date passes only if it is not after today and is a Monday.
+            e.IsValid = days.Days <= 0 && d1.DayOfWeek == DayOfWeek.Monday;
             if (!e.IsValid)
             {
                 if (days.Days > 0)
@@ -274,7 +273,7 @@ public class Reports_TA_UI_Report_WeeklyWorkHours_Angler : Base.BasePage, IRequi
             var days = d1.Subtract(d);
             // Only the Saturday check decides validity here. A to date in the future still passes
             // as long as it is a Saturday.
-            e.IsValid = d1.ToLongDateString().Split(',')[0].Equals("Saturday");
+            e.IsValid = d1.DayOfWeek == DayOfWeek.Saturday;
             if (!e.IsValid)
             {
                 if (days.Days > 0)
