@@ -94,7 +94,7 @@ public partial class Reports_TA_UI_Report_TotalWorkingDays : Base.BasePage, Syst
                                 txtEmployeeId.Text = Convert.ToString(dsEmailSch.Tables[0].Rows[0]["empid"]);
                                 txtEmployeeName.Text = Convert.ToString(dsEmailSch.Tables[0].Rows[0]["EmployeeName"]);
                                 ddlDesignation.SelectedValue = Convert.ToString(dsEmailSch.Tables[0].Rows[0]["DesignationID"]);
-                                ddlGender.SelectedItem.Text = Convert.ToString(dsEmailSch.Tables[0].Rows[0]["Gender"]);
+                                ddlGender.SelectedValue = Convert.ToString(dsEmailSch.Tables[0].Rows[0]["Gender"]);
                                 ddlEmpCatagory.SelectedValue = Convert.ToString(dsEmailSch.Tables[0].Rows[0]["EmployeeCategory"]);
                                 ddlEmpType.SelectedValue = Convert.ToString(dsEmailSch.Tables[0].Rows[0]["EmployeeType"]);
                                 Session["EMailParentId"] = Convert.ToString(dsEmailSch.Tables[0].Rows[0]["ParentID"]);
@@ -272,8 +272,8 @@ public partial class Reports_TA_UI_Report_TotalWorkingDays : Base.BasePage, Syst
 
                 strReportfilter.Append("@fromDat= Duration_From ,");
                 strReportfilter.Append("@ToDat= Duration_To ,");
-                strReportfilter.Append("@empId=" + EmployeeId + ",");
-                strReportfilter.Append("@EmployeeName=" + strEmpName + ",");
+                strReportfilter.Append("@empId=" + EmployeeId.Replace(",", "~") + ",");
+                strReportfilter.Append("@EmployeeName=" + strEmpName.Replace(",", "~") + ",");
                 strReportfilter.Append("@LevelID=0,");
                 strReportfilter.Append("@EmployeeCategory=" + ddlEmpCatagory.SelectedValue + ",");
                 strReportfilter.Append("@EmployeeType=" + ddlEmpType.SelectedValue + ",");
@@ -325,18 +325,18 @@ public partial class Reports_TA_UI_Report_TotalWorkingDays : Base.BasePage, Syst
                 strListValue[i] = title[1];
             }
 
-            txtEmployeeId.Text = strListValue[2].ToString();
+            txtEmployeeId.Text = strListValue[2].ToString().Replace("~", ",");
 
-            txtEmployeeName.Text = System.Convert.ToString(strListValue[4].ToString()).Trim().Replace("''", "'");
+            txtEmployeeName.Text = System.Convert.ToString(strListValue[3].ToString()).Trim().Replace("''", "'").Replace("~", ",");
             txtEmployeeName.Text = txtEmployeeName.Text.Replace("%", " ");
-            ddlEmpCatagory.SelectedValue = strListValue[6].ToString();
-            ddlEmpType.SelectedValue = strListValue[7].ToString();
-            txtSwipeCard.Text = strListValue[10].ToString();
+            ddlEmpCatagory.SelectedValue = strListValue[5].ToString();
+            ddlEmpType.SelectedValue = strListValue[6].ToString();
+            txtSwipeCard.Text = strListValue[9].ToString();
 
             ucOrganizationLevel.Visible = false;
             Session["parentLevelId_modify"] = hdnCompanyId1.Value;
-            ddlDesignation.SelectedValue = strListValue[12].ToString();
-            ddlGender.SelectedValue = strListValue[13].ToString();
+            ddlDesignation.SelectedValue = strListValue[11].ToString();
+            ddlGender.SelectedValue = strListValue[12].ToString();
 
             string str;
             str = "";
