@@ -284,7 +284,7 @@ public partial class Reports_TA_UI_Report_Summary : BasePage
             TimeSpan ts = dtFromDate.Subtract(dtCurrentDate);
             int days = ts.Days;
             // A date of today or earlier is valid; any future date fails. A date that cannot be
-            // parsed throws into the empty catch, and e.IsValid keeps its default.
+            // parsed throws into the catch, which marks it invalid.
             if (days <= 0)
             {
                 e.IsValid = true;
@@ -297,6 +297,7 @@ public partial class Reports_TA_UI_Report_Summary : BasePage
         }
         catch
         {
+            e.IsValid = false;
         }
     }
 
