@@ -234,10 +234,9 @@ public class Transactions_TA_UI_Transaction_AutoShiftImport : Base.BasePage, Sys
         values = null;
         while (line != null)
         {
-            // A plain split on commas does no quote handling, so a quoted field containing a comma
-            // shifts the columns. A line with more than seven fields makes Rows.Add throw, while
-            // fewer fields leave the trailing columns null.
-            values = line.Split(separator);
+            // Quoted fields keep their commas. A line with more than seven fields makes Rows.Add
+            // throw, while fewer fields leave the trailing columns null.
+            values = Transactions_TA_UI_Transaction_ShiftImport.SplitCsvLine(line, separator[0]);
             dt_Rules.Rows.Add(values);
             line = sr.ReadLine();
         }
