@@ -173,7 +173,7 @@ public class Transactions_PopUpShiftRequisitionApproval : Base.BasePage
             EndMonth = dsYearSetting.Tables[0].Rows[0]["EndMonth"].ToString();
             EndYear = dsYearSetting.Tables[0].Rows[0]["EndYear"].ToString();
             vmonthValue = MonthValue(EndMonth);
-            endDate = vmonthValue.ToString() + "/" + "31" + "/" + EndYear;
+            endDate = vmonthValue.ToString() + "/" + DateTime.DaysInMonth(Convert.ToInt32(EndYear), vmonthValue) + "/" + EndYear;
 
             if (LevelId == "0")
             {
@@ -407,7 +407,7 @@ public class Transactions_PopUpShiftRequisitionApproval : Base.BasePage
                 CheckGrid = true;
                 for (int i = 0; i < dataTableFilter.Rows.Count; i++)
                 {
-                    int iShiftRequisitionID = Convert.ToInt16(dataTableFilter.Rows[i]["ShiftRequisitionID"].ToString());
+                    int iShiftRequisitionID = Convert.ToInt32(dataTableFilter.Rows[i]["ShiftRequisitionID"].ToString());
                     string iDateFrom = dataTableFilter.Rows[i]["RequisitionDate"].ToString();
                     objShiftRequisition.UpdateShiftRequisitionApprovalgrid(iShiftRequisitionID, Status, iDateFrom, Tag);
                     iCountItems += 1;
@@ -449,7 +449,7 @@ public class Transactions_PopUpShiftRequisitionApproval : Base.BasePage
             if ((lblInEntry != null) && (lblInEntry.Text != string.Empty) && (lblInEntry.Text != null))
             {
                 string[] strDateTime = lblInEntry.Text.Split(" ".ToCharArray());
-                if ((strDateTime.Length) > 2)
+                if ((strDateTime.Length) > 3)
                 {
                     string time = strDateTime[2].ToString() + " " + strDateTime[3].ToString();
                     lblInEntry.Text = Convert.ToDateTime(strDateTime[0]).ToString(Session["MDateFormat"].ToString()) + " " + Convert.ToDateTime(time).ToString(formatTime);
@@ -459,7 +459,7 @@ public class Transactions_PopUpShiftRequisitionApproval : Base.BasePage
             if ((lblOutEntry != null) && (lblOutEntry.Text != string.Empty) && (lblOutEntry.Text != null))
             {
                 string[] strDateTime = lblOutEntry.Text.Split(" ".ToCharArray());
-                if ((strDateTime.Length) > 2)
+                if ((strDateTime.Length) > 3)
                 {
                     string time = strDateTime[2].ToString() + " " + strDateTime[3].ToString();
                     lblOutEntry.Text = Convert.ToDateTime(strDateTime[0]).ToString(Session["MDateFormat"].ToString()) + " " + Convert.ToDateTime(time).ToString(formatTime);
