@@ -232,8 +232,8 @@ public partial class Transactions_TA_UI_Transactions_PermissionSanctionView : Ba
             EndMonth = dsYearSetting.Tables[0].Rows[0]["EndMonth"].ToString();
             EndYear = dsYearSetting.Tables[0].Rows[0]["EndYear"].ToString();
             vmonthValue = MonthValue(EndMonth);
-            // The end bound always uses day 31 of EndMonth in EndYear.
-            endDate = vmonthValue.ToString() + "/" + "31" + "/" + EndYear;
+            // The end bound is the last day of EndMonth in EndYear.
+            endDate = vmonthValue.ToString() + "/" + DateTime.DaysInMonth(Convert.ToInt32(EndYear), vmonthValue) + "/" + EndYear;
             // Level "0" means all levels and is sent as null, except on the dashboard, where "0"
             // is passed through unchanged.
             if (Convert.ToString(Session["isDashBoard"]) != "Yes")
