@@ -173,6 +173,13 @@ public class Permod2Tests
         Reprocess(site);
         Assert.Equal("A 0-0 0,P 09:00-18:30 09:30,A 0-0 0", Days("Q7601"));
         Assert.Equal("1.0|2.0|09:30", Payroll(7601));
+
+        // Two picked one after the other on the one page: both are reprocessed.
+        site.Get(popup);
+        Pick(site, "Q7601");
+        Pick(site, "Q7602");
+        Reprocess(site);
+        Assert.Equal("A 0-0 0,P 09:00-18:00 09:00,A 0-0 0", Days("Q7602"));
         }
         finally
         {
