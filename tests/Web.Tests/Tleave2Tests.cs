@@ -169,6 +169,8 @@ public class Tleave2Tests
         Assert.StartsWith("1.5,", Days(site, "T2E02", Day(1), Day(2), "Second half", "Second half"));
         Assert.Equal("FromToDates", Days(site, "T2E02", Day(2), Day(1), "First half", "Second half"));
         Assert.Equal("DateOfJoining", Days(site, "T2E03", Day(1), Day(2), "First half", "Second half"));
+        Assert.Equal("NoLeaveTypeId", site.Ajax($"Transactions/NumberofDaysCount.aspx?FromDate={Day(1)}&ToDate={Day(2)}&Fromsession=First%20half" +
+            $"&Tosession=Second%20half&LeaveTypeId=&EmployeeId={Id("T2E02")}&leavetypename=&ApplicationYear="));
 
         string Quota() => Regex.Replace(site.Get($"Transactions/PopUp_EmployeeLeaveQuota.aspx?EmpId={Id("T2E02")}&ApplicationYearsetting=" +
             $"{Db.Scalar("SELECT YearSettings_Id FROM TA_Tbl_YearSettings WHERE IsActive = 1")}&ToDate={Day(1)}"), @"\s+", "");
