@@ -148,6 +148,12 @@ public class R017Tests
         Assert.Contains(Row("R702", "Rita Seven", "03/03/2025", "P", "09:05", "17:00", "07:55", "00:05", "0"), viewer);
         Assert.DoesNotContain("05/03/2025", viewer);   // leave and holiday are not worked
         Assert.Equal(9L, Db.Scalar("SELECT count(*) FROM TA_Tbl_ProcessedData WHERE Employee_Code_Id LIKE 'R70_'"));
+
+        // A schedule's filters with several employee ids, saved: the page opened again shows them.
+        const string Schedule = "Reports/TA_UI_Report_TotalWorkingDays.aspx?Source=Email";
+        site.Get(Schedule);
+        site.PostBack(Schedule, null, new Dictionary<string, string> { ["__EVENTTARGET"] = Body + "btnSave", [Body + "txtEmployeeId"] = "R701,R702" });
+        Assert.Contains("value=\"R701,R702\"", site.Get(Schedule));
     }
 
     [PageFact("Reports/TA_UI_Report_DeviatedWorkHours.aspx")]
