@@ -68,6 +68,9 @@ public class ShiftTests
         Assert.Equal("AX", ShiftOn("SH001", day.AddDays(2)));
         Assert.Equal("AN", ShiftOn("SH002", day));
         Assert.Null(ShiftOn("SH002", day.AddDays(1)));
+        // A name with a comma, quoted as a spreadsheet writes it.
+        Assert.Equal("Import Successed", AlertTexts(Import(site, Row("SH002", 3, "AX").Replace(",x,", ",\"Sam, Senior\","))));
+        Assert.Equal("AX", ShiftOn("SH002", day));
 
         page = Import(site, Row("SH001", 3, "ZZ", "AX"));
         Assert.Equal("Import not Successed", AlertTexts(page));
@@ -460,6 +463,8 @@ public class ShiftTests
         Assert.Equal("Auto Shift data imported successfully", AlertTexts(Upload("SH001,Sam,AD,AX,,,", $"SH002,Sue,{ShiftId("AN")},,,,")));
         Assert.Equal("AD,AX", Shifts("SH001"));
         Assert.Equal("AN", Shifts("SH002"));
+        Assert.Equal("Auto Shift data imported successfully", AlertTexts(Upload("SH002,\"Sue, Senior\",AX,AD,,,")));
+        Assert.Equal("AX,AD", Shifts("SH002"));
 
         var page = Upload("SH001,Sam,ZZ,,,,");
         Assert.StartsWith("Auto Shift is not imported Successfully", AlertTexts(page));
