@@ -347,6 +347,11 @@ public class ManualTests
         Assert.Equal(3, rows.Count);
         Assert.Contains("Otto Overtimer", site.Text);
         Assert.Contains("Please Select any one record.", Alerts(OTPost(site, "btn_Approved", new())));
+        // Sorted by employee, descending: the edit clicked on the first row opens MANO2's day.
+        OTPost(site, "grv_EmployeeOverTimeDetails", new(), "Sort$Employee_Code_Id");
+        OTPost(site, "grv_EmployeeOverTimeDetails", new(), "Sort$Employee_Code_Id");
+        Assert.Matches("(?s)MANO2((?!</tr>).)*txtHoursOT", OTPost(site, "grv_EmployeeOverTimeDetails", new(), "Edit$0"));
+        site.Get(OTPopup);
 
         // The weekly off as comp-off only, the working day as paid OT.
         Assert.Contains("alert('Saved Successfully')", Alerts(OTPost(site, "btn_Approved", new()
