@@ -172,6 +172,8 @@ public class R017Tests
         Assert.Contains(Row("R701", "Ravi Seven", "Logistics", "03/03/2025", "R7 Day", "09:00 AM", "08:30", "00:30"), viewer);
         Assert.Contains(Row("R702", "Rita Seven", "Logistics", "04/03/2025", "R7 Day", "09:00 AM", "07:45", "01:15"), viewer);
         Assert.DoesNotContain("09:05", viewer);   // late, not early
+        var shift = Db.Scalar("SELECT max(Shift_Id) FROM TA_Tbl_Shift WHERE Shift_ShortName = 'R7D'").ToString();
+        Assert.Contains("&shft=" + shift + "&", Run(site, "TA_UI_Report_EarlyEntry.aspx", new(Filter()) { ["ddlShift"] = shift }));   // the shift chosen
 
         viewer = Viewer(site, Run(site, "TA_UI_Report_DeviatedWorkHours.aspx", Filter("03/03/2025", "03/08/2025")));
         Assert.Contains(Row("R701", "Ravi Seven", "03/03/2025", "09:30", "0", "00:30", "00:30"), viewer);
