@@ -368,7 +368,7 @@ public partial class Masters_EmpLeave_Remote : BasePage
         sb_Emp.Append("<table id=\"tbl_emp\" class='table das-table1 TableWidth1' >");
         sb_Emp.Append("<tr>");
         sb_Emp.Append("<th class='empheader pull-left-button' colspan=" + rows + ">");
-        sb_Emp.Append("<label>" + rm.GetString("LeavePermissionPolicy_PolicyName", ci) + "</label> : <b>" + PolName + "</b>");
+        sb_Emp.Append("<label>" + rm.GetString("LeavePermissionPolicy_PolicyName", ci) + "</label> : <b>" + System.Web.HttpUtility.HtmlEncode(PolName) + "</b>");
         sb_Emp.Append("</th>");
         sb_Emp.Append("</tr>");
         sb_Emp.Append("<tr>");
