@@ -166,6 +166,7 @@ public class M019Tests
         });
         Assert.Equal("", Convert.ToString(Db.Scalar("SELECT Entrance_Name FROM TA_Tbl_Employee WHERE Employee_Code_Id = 'SA019'")));
         Assert.Equal("MAN gate", Db.Scalar("SELECT Entrance_Name FROM TA_Tbl_Employee WHERE Employee_Code_Id = 'M2002'"));
+        Db.Execute("UPDATE TA_Tbl_Employee SET IsDeleted = 1 WHERE Employee_Code_Id = 'M2002'"); // off the other tests' lists of Finance
     }
 
     [PageFact("Masters/TA_UI_Master_EmployeeView.aspx")]
