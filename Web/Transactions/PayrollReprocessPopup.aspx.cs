@@ -860,7 +860,6 @@ public partial class Transactions_PayrollReprocessPopup : Base.BasePage, System.
     public int CheckAdditionalWeekOff(DateTime dtmDate, string EmployeeId)
     {
         DateTime dtmFirstDate, dtmNewDay;
-        string strFirstDate;
         int intDays;
         int intWeek = 0, intProvidedWeekOffIndex = 0, intProvidedWeekOffIndexModified = 0;
         string strStatus = "NE";
@@ -911,9 +910,8 @@ public partial class Transactions_PayrollReprocessPopup : Base.BasePage, System.
                     // earlier one.
                     if(intWeek != 0 && intProvidedWeekOffIndexModified != 0)
                     {
-                        // The first-of-month string is built month first; the date itself is
-                        // built from its parts, so it does not depend on the thread culture.
-                        strFirstDate = dtmDate.Month + @"/01/" + dtmDate.Year;
+                        // The first of the month is built from its parts, so it does not depend
+                        // on the thread culture.
                         dtmFirstDate = new DateTime(dtmDate.Year, dtmDate.Month, 1);
                         string strFirstDate1 = dtmFirstDate.DayOfWeek.ToString();
                         int intFirstDateIndex = GetWeekDay(strFirstDate1);
