@@ -127,7 +127,7 @@ public partial class Transactions_TA_UI_Transaction_ShiftImport : Base.BasePage
         {
             String Message = Convert.ToString(ex.Message);
             strScript = "<script language='javascript' type='text/javascript'>";
-            strScript = strScript + "alert('" + Message.Replace("\\", "\\\\").Replace("'", "\\'").Replace("\"", "\\\"").Replace("<", "\\x3c").Replace("\r", "").Replace("\n", "") + "');";
+            strScript = strScript + "alert('" + HttpUtility.JavaScriptStringEncode(Message.Replace("\r", "").Replace("\n", "")) + "');";
             strScript += "</script>";
             Page.RegisterStartupScript("Alert", strScript);
             if (aFile != null)
