@@ -27,11 +27,6 @@ public partial class UserControls_TA_uc_Levels : System.Web.UI.UserControl
         getLev();
     }
 
-    private static string JsEscape(string value)
-    {
-        return value.Replace("\\", "\\\\").Replace("'", "\\'").Replace("<", "\\x3c").Replace("\r", "\\r").Replace("\n", "\\n");
-    }
-
     /// <summary>
     /// Builds two parallel JavaScript arrays, level ids and quoted level names, from the parents of
     /// Session["orgLevelid"], then starts the client-side cascade.
@@ -52,14 +47,14 @@ public partial class UserControls_TA_uc_Levels : System.Web.UI.UserControl
                 arrLevel = t[0].ToString();
                 // Names are escaped so each name stays a valid
                 // JavaScript string literal inside '...'.
-                arrLevelName = "'" + JsEscape(t[1].ToString()) + "'";
+                arrLevelName = "'" + HttpUtility.JavaScriptStringEncode(t[1].ToString()) + "'";
                 string s = t[1].ToString() + "'";
                 int k = Convert.ToInt16(arrLevel);
             }
             else
             {
                 arrLevel = arrLevel + "," + t[0].ToString();
-                arrLevelName = arrLevelName + ",'" + JsEscape(t[1].ToString()) + "'";
+                arrLevelName = arrLevelName + ",'" + HttpUtility.JavaScriptStringEncode(t[1].ToString()) + "'";
             }
         }
 
