@@ -174,11 +174,11 @@ public partial class Organization_Settings_Organization_ExportData : Base.BasePa
 
             for (int i = 0; i <= objRow.Length - 1; i++)
             {
-                if (objRow[i].ToString().IndexOf(",") > 0)
+                if (objRow[i].ToString().IndexOf(",") >= 0)
                 {
-                    sbSingleRow.Append(" ");
-                    sbSingleRow.Append(objRow[i].ToString());
-                    sbSingleRow.Append(" ");
+                    sbSingleRow.Append("\"");
+                    sbSingleRow.Append(objRow[i].ToString().Replace("\"", "\"\""));
+                    sbSingleRow.Append("\"");
                     sbSingleRow.Append(",");
                 }
                 else
@@ -636,7 +636,7 @@ public partial class Organization_Settings_Organization_ExportData : Base.BasePa
 
             if (dtMonthCloseDetails.Rows[0]["MonthClosure_StartDate"] != DBNull.Value)
             {
-                strMonthValue = Convert.ToDateTime(DateTime.Parse(dtMonthCloseDetails.Rows[0]["MonthClosure_StartDate"].ToString()).ToString(Session["MDateFormat"].ToString())).Month.ToString();
+                strMonthValue = Convert.ToDateTime(dtMonthCloseDetails.Rows[0]["MonthClosure_StartDate"]).Month.ToString();
             }
         }
         bool blnDataFound = false;
@@ -728,7 +728,7 @@ public partial class Organization_Settings_Organization_ExportData : Base.BasePa
                     {
                         StringBuilder sbExcel = Export(dsPayrollProcess);
 
-                        Byte[] BytBbExcel = System.Text.Encoding.ASCII.GetBytes(sbExcel.ToString());
+                        Byte[] BytBbExcel = System.Text.Encoding.UTF8.GetBytes(sbExcel.ToString());
                         string strAttachment = "attachment; filename=" + Convert.ToString(ddlCompany.SelectedItem.Text).Replace(' ', '_').ToString() + "_Payroll_" + strMonthName + "_" + intYear + ".csv";
 
                         Response.Clear();
@@ -838,7 +838,7 @@ public partial class Organization_Settings_Organization_ExportData : Base.BasePa
                     {
                         StringBuilder sbExcel = Export(dsPayrollProcess);
 
-                        Byte[] BytBbExcel = System.Text.Encoding.ASCII.GetBytes(sbExcel.ToString());
+                        Byte[] BytBbExcel = System.Text.Encoding.UTF8.GetBytes(sbExcel.ToString());
                         string strAttachment = "attachment; filename=" + Convert.ToString(ddlCompany.SelectedItem.Text).Replace(' ', '_').ToString() + "_Payroll_" + strMonthName + "_" + intYear + ".csv";
 
                         Response.Clear();
@@ -918,7 +918,7 @@ public partial class Organization_Settings_Organization_ExportData : Base.BasePa
 
                         StringBuilder sbExcel = Export(dsPayrollProcess);
 
-                        Byte[] BytBbExcel = System.Text.Encoding.ASCII.GetBytes(sbExcel.ToString());
+                        Byte[] BytBbExcel = System.Text.Encoding.UTF8.GetBytes(sbExcel.ToString());
                         string strAttachment = "attachment; filename=" + Convert.ToString(ddlCompany.SelectedItem.Text).Replace(' ', '_').ToString() + "_Payroll_" + strMonthName + "_" + intYear + ".csv";
 
                         Response.Clear();
