@@ -506,14 +506,15 @@ public partial class System_Settings_System_AuditTrail : BasePage
     }
     /// <summary>
     /// RowIndex here is the group number from hdnRowIndex, not a grid index. A table row in that
-    /// group is checked. If a field row in the group has all three boxes cleared, the table box is
-    /// cleared, even when other fields still have boxes checked.
+    /// group is checked. The table box is cleared only when every field row in the group has all
+    /// three boxes cleared.
     /// </summary>
     public void SelectUnSelectcheckbox(int RowIndex)
     {
         // Holds the grid index of the table row once found; the table row always comes before its
         // fields, so a field row never reads a stale index.
         int i = 0;
+        bool b_anyFieldChecked = false;
         foreach (GridViewRow gr in grvAuditTrail.Rows)
         {
             HiddenField hdnRowIndex = (HiddenField)grvAuditTrail.Rows[gr.RowIndex].FindControl("hdnRowIndex");
@@ -531,13 +532,17 @@ public partial class System_Settings_System_AuditTrail : BasePage
                     CheckBox cbx_ListInsertField = (CheckBox)grvAuditTrail.Rows[gr.RowIndex].FindControl("chkListInsertField");
                     CheckBox cbx_ListUpdateField = (CheckBox)grvAuditTrail.Rows[gr.RowIndex].FindControl("chkListUpdateField");
                     CheckBox cbx_ListDeleteField = (CheckBox)grvAuditTrail.Rows[gr.RowIndex].FindControl("chkListDeleteField");
-                    if (cbx_ListInsertField.Checked == false && cbx_ListUpdateField.Checked == false && cbx_ListDeleteField.Checked == false)
+                    if (cbx_ListInsertField.Checked || cbx_ListUpdateField.Checked || cbx_ListDeleteField.Checked)
                     {
-                        CheckBox cbx_ListTable = (CheckBox)grvAuditTrail.Rows[i].FindControl("chkListTable");
-                        cbx_ListTable.Checked = false;
+                        b_anyFieldChecked = true;
                     }
                 }
             }
+        }
+        if (!b_anyFieldChecked)
+        {
+            CheckBox cbx_ListTable = (CheckBox)grvAuditTrail.Rows[i].FindControl("chkListTable");
+            cbx_ListTable.Checked = false;
         }
     }
     #endregion
@@ -1042,15 +1047,15 @@ public partial class System_Settings_System_AuditTrail : BasePage
     protected void GrvAudiTrail_RowCommand(object sender, GridViewCommandEventArgs e)
     {
 
-        Label lblInsert = (Label)grvAuditTrail.HeaderRow.FindControl("lblInserts");
+        Label lblInsert = (Label)GrvAudiTrail.HeaderRow.FindControl("lblInserts");
         lblInsert.Visible = true;
-        Label lblUpdate = (Label)grvAuditTrail.HeaderRow.FindControl("lblUpdates");
+        Label lblUpdate = (Label)GrvAudiTrail.HeaderRow.FindControl("lblUpdates");
         lblUpdate.Visible = true;
-        Label lblDelete = (Label)grvAuditTrail.HeaderRow.FindControl("lblDeletes");
+        Label lblDelete = (Label)GrvAudiTrail.HeaderRow.FindControl("lblDeletes");
         lblDelete.Visible = true;
 
 
-        int G_recordCount = grvAuditTrail.Rows.Count;
+        int G_recordCount = GrvAudiTrail.Rows.Count;
         if (e.CommandName == "Expand")
         {
             GridViewRow gr;
@@ -1064,17 +1069,17 @@ public partial class System_Settings_System_AuditTrail : BasePage
             gr = c as GridViewRow;
             int RowIndex = gr.RowIndex;
 
-            LinkButton lbl_Expand = (LinkButton)grvAuditTrail.Rows[RowIndex].FindControl("btnLinks");
+            LinkButton lbl_Expand = (LinkButton)GrvAudiTrail.Rows[RowIndex].FindControl("btnLinks");
             lbl_Expand.Text = "-";
             lbl_Expand.CssClass = "fa fa-minus-circle";
             lbl_Expand.CommandName = "Collapse";
 
             RowIndex = RowIndex + 1;
-            for (; RowIndex < G_recordCount && grvAuditTrail.Rows[RowIndex].Cells[1].Text == "&nbsp;"; RowIndex++)
+            for (; RowIndex < G_recordCount && GrvAudiTrail.Rows[RowIndex].Cells[1].Text == "&nbsp;"; RowIndex++)
             {
-                CheckBox cbx_Table = (CheckBox)grvAuditTrail.Rows[RowIndex].FindControl("ChkTabletruefalse");
+                CheckBox cbx_Table = (CheckBox)GrvAudiTrail.Rows[RowIndex].FindControl("ChkTabletruefalse");
                 cbx_Table.Visible = false;
-                grvAuditTrail.Rows[RowIndex].Visible = true;
+                GrvAudiTrail.Rows[RowIndex].Visible = true;
             }
         }
         else
@@ -1090,15 +1095,15 @@ public partial class System_Settings_System_AuditTrail : BasePage
             gr = c as GridViewRow;
             int RowIndex = gr.RowIndex;
 
-            LinkButton lbl_Expand = (LinkButton)grvAuditTrail.Rows[RowIndex].FindControl("btnLinks");
+            LinkButton lbl_Expand = (LinkButton)GrvAudiTrail.Rows[RowIndex].FindControl("btnLinks");
             lbl_Expand.Text = "+";
             lbl_Expand.CssClass = "fa fa-plus-circle";
             lbl_Expand.CommandName = "Expand";
 
             RowIndex = RowIndex + 1;
-            for (; RowIndex < G_recordCount && grvAuditTrail.Rows[RowIndex].Cells[1].Text == "&nbsp;"; RowIndex++)
+            for (; RowIndex < G_recordCount && GrvAudiTrail.Rows[RowIndex].Cells[1].Text == "&nbsp;"; RowIndex++)
             {
-                grvAuditTrail.Rows[RowIndex].Visible = false;
+                GrvAudiTrail.Rows[RowIndex].Visible = false;
             }
         }
     }
