@@ -98,6 +98,8 @@ public partial class System_Settings_ImportEmployee : BasePage
             else
             {
                 btnDelete.Visible = false;
+                gvImportMaster.DataSource = dsSelected;
+                gvImportMaster.DataBind();
             }
         }
         else
@@ -499,6 +501,7 @@ public partial class System_Settings_ImportEmployee : BasePage
                  strScript = strScript + "alert('" + rm.GetString("Alert_FileUploadedandDataareimportedSucessfully", ci).Replace("\r", "").Replace("\n", "") + "');";
                  strScript += "</script>";
                  RegisterStartupScript("Alert", strScript);
+                 ViewState["ImportMasterData"] = null;
                 
                 if (aFile != null)
                  {
@@ -719,6 +722,7 @@ public partial class System_Settings_ImportEmployee : BasePage
             TotalData.WriteXml(writer);
             string text = writer.ToString();
             ObjImportData.InsertGridMasterData(text, Convert.ToString(Session["Demo"]), 0);
+            ViewState["ImportMasterData"] = null;
             loadGridData();
             if (ViewState["ImportMasterData"] == null)
             {
