@@ -75,6 +75,13 @@ public partial class Transactions_EmployeeNameForCompensationEntry : Base.BasePa
             { 
                 gstrDateFormat = Convert.ToString(Session["MDateFormat"]);
                 ShiftDate = objClassCommon.DateConvertion(gstrDateFormat, ShiftDate);
+                DataSet dsLevel = obj.SelectEmpName(Convert.ToInt32(Session["EmpAutoID"]), EmpCode, Convert.ToString(Session["UserGroupName"]), Convert.ToString(Session["GradeLevel"]), level, 0, "");
+                if (dsLevel == null || dsLevel.Tables.Count == 0 || dsLevel.Tables[0].Rows.Count == 0)
+                {
+                    Response.Clear();
+                    Response.Write("Invalid Date," + EmpName);
+                    Response.End();
+                }
                 GetEmployeeShiftDateDetails(ShiftDate, EmpCode);
             }
         }
