@@ -260,9 +260,8 @@ public partial class Transactions_TA_UI_Transaction_ShiftExchange : BasePage
         }
 
 
-        // For every temporary row the whole permanent table is walked again, so any non-zero
-        // temporary shift found last in the loop is written onto every day except the middle one;
-        // the day-by-day date is not compared here.
+        // For every temporary row the whole permanent table is walked again, and a non-zero
+        // temporary shift is written onto the permanent row of the same date, except the middle one.
         foreach (DataRow dr_Temp in dt_Temp.Rows)
         {
 
@@ -280,7 +279,7 @@ public partial class Transactions_TA_UI_Transaction_ShiftExchange : BasePage
                 {
                     // A zero temporary shift leaves the permanent shift for that day in place, so
                     // a temporary allocation only overrides when one exists.
-                    if (Convert.ToInt32(dr_Temp["ShiftId"]) != 0)
+                    if (Convert.ToInt32(dr_Temp["ShiftId"]) != 0 && Convert.ToDateTime(dr_Temp["ShiftDate"]).ToShortDateString() == date1.ToShortDateString())
                     {
                         drper["ShiftId"] = dr_Temp["ShiftId"];
                     }
