@@ -156,6 +156,11 @@ public partial class Transactions_TA_UI_Transaction_TransferAdd : Base.BasePage
         int Flag = 0;
         DataSet ds = new DataSet();
         ds = ObjEmpFilter.EmployeeDetailFetch(txt_EmployeeId.Text, " ", " ", " ", "2");
+        if (ds.Tables[0].Rows.Count == 0)
+        {
+            Message(rm.GetString("Alert_EmployeeIdnotfound", ci));
+            return;
+        }
         int DesgID = Convert.ToInt32(ds.Tables[0].Rows[0]["DesignationID"].ToString());
         string OldDesg = ddl_Designation.DataTextField;
 
@@ -348,7 +353,7 @@ public partial class Transactions_TA_UI_Transaction_TransferAdd : Base.BasePage
     protected void ddl_BranchTo_TextChanged(object sender, EventArgs e)
     {
         DataSet dsDept = new DataSet();
-        int branChk = dsDept.Tables[0].Rows.Count;
+        int branChk = dsDept.Tables.Count > 0 ? dsDept.Tables[0].Rows.Count : 0;
 
     }
 
