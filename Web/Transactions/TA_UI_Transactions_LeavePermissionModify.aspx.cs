@@ -874,7 +874,7 @@ public partial class Transactions_TA_UI_Transactions_LeavePermissionModify : Bas
                     {
                         if (ds_ModifiedPermission.Tables[0].Rows[0]["Permission_Id"] != DBNull.Value && Convert.ToString(ds_ModifiedPermission.Tables[0].Rows[0]["Permission_Id"]) != string.Empty)
                         {
-                            int permissionid = Convert.ToInt16(ds_ModifiedPermission.Tables[0].Rows[0]["Permission_Id"]);
+                            int permissionid = Convert.ToInt32(ds_ModifiedPermission.Tables[0].Rows[0]["Permission_Id"]);
                             intPermissionId = permissionid;
                             ds_PermissionApplication = objPermissionEventData.SelectLeavePermissionByPermissionId(permissionid);
                             ViewState["PermissionAfterModify"] = ds_PermissionApplication.Tables[0];
