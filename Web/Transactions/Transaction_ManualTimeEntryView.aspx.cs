@@ -217,7 +217,11 @@ public partial class Transactions_Transaction_ManualTimeEntryView : BasePage
     protected void btn_Delete_Click(object sender, EventArgs e)
     {
         String strScript = string.Empty;
-        if (lbl_Status.Text == "Approved")
+        DataSet dsCurrentEntry = objManualTimeEntry.SelectManualEntryById(gintManualTimeEntryId);
+        string strCurrentStatus = string.Empty;
+        if (dsCurrentEntry.Tables[0].Rows.Count > 0)
+            strCurrentStatus = Convert.ToString(dsCurrentEntry.Tables[0].Rows[0]["ManualTimeEntry_Status"]);
+        if (strCurrentStatus == "Approved")
         {
             base.Message(rm.GetString("Alert_ApprovedManualTimeEntryCannotbedeleted", ci));
             return;
