@@ -271,14 +271,14 @@ public partial class Transactions_TA_UI_Transactions_MonthClosureAdd : Base.Base
         intYear = System.Convert.ToInt32(ddl_Year.Text);
         strStartDate = txt_StartDate.Text;
         strEndDate = txt_EndDate.Text;
-        strClosingDate = txt_EndDate.Text;
+        strClosingDate = txt_ClosedDate.Text;
 
         int count = 0;
         gstrDateFormat = Convert.ToString(Session["MDateFormat"]);
 
         strStartDate = objClassCommon.DateConvertion(gstrDateFormat, txt_StartDate.Text);
         strEndDate = objClassCommon.DateConvertion(gstrDateFormat, txt_EndDate.Text);
-        strClosingDate = objClassCommon.DateConvertion(gstrDateFormat, txt_EndDate.Text);
+        strClosingDate = objClassCommon.DateConvertion(gstrDateFormat, txt_ClosedDate.Text.Trim() != string.Empty ? txt_ClosedDate.Text : txt_EndDate.Text);
 
         DateTime  start_Date, end_Date, cur_Date, close_Date;
         int Yearchk;
@@ -333,9 +333,9 @@ public partial class Transactions_TA_UI_Transactions_MonthClosureAdd : Base.Base
 
             }
         }
-        catch (Exception exc)
+        catch (Exception)
         {
-            Response.Write(exc.ToString());
+            base.Message(rm.GetString("Alert_NotSavedSucessfullySorry", ci));
         }
     }
     #endregion
