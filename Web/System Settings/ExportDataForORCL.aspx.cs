@@ -236,10 +236,10 @@ public class System_Settings_ExportDataForORCL : Base.BasePage, System.Web.Sessi
         foreach (DataRow dr in ds.Tables[0].Rows) {
             object[] arrValues = dr.ItemArray;
             for (int i = 0; i < arrValues.Length; i++) {
-                if (arrValues[i].ToString().IndexOf(",") > 0) {
-                    sbRow.Append(" ");
-                    sbRow.Append(arrValues[i].ToString());
-                    sbRow.Append(" ");
+                if (arrValues[i].ToString().IndexOf(",") >= 0) {
+                    sbRow.Append("\"");
+                    sbRow.Append(arrValues[i].ToString().Replace("\"", "\"\""));
+                    sbRow.Append("\"");
                     sbRow.Append(",");
                 } else {
                     sbRow.Append(arrValues[i].ToString());
@@ -667,7 +667,7 @@ public class System_Settings_ExportDataForORCL : Base.BasePage, System.Web.Sessi
         } else if (rbExportToCSV.Checked) {
             StringBuilder sbCsv = Export(dsPayrollProcess);
             if (rbFTPNo.Checked) {
-                byte[] arrBytes = Encoding.ASCII.GetBytes(sbCsv.ToString());
+                byte[] arrBytes = Encoding.UTF8.GetBytes(sbCsv.ToString());
                 Response.Clear();
                 Response.AddHeader("Content-Type", "application/Excel");
                 Response.AddHeader("Content-Disposition", "attachment; filename=" + strFileName);
