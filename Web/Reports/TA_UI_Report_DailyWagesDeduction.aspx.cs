@@ -151,17 +151,17 @@ public partial class Reports_TA_UI_Report_DailyWagesDeduction : Base.BasePage
                             arrFinalStr[i] = arrStrInt[1];
                         }
 
-                        ddlShift.SelectedValue = arrFinalStr[4].ToString();
+                        ddlShift.SelectedValue = arrFinalStr[3].ToString();
                         // Turns the '~' back into the commas that were replaced when the filters
                         // were saved.
-                        txtEmployeeName.Text = arrFinalStr[5].ToString().Replace("~", ",");
-                        txtEmployeeId.Text = arrFinalStr[3].ToString().Replace("~", ",");
-                        ddlEmpCatagory.SelectedValue = arrFinalStr[7].ToString();
-                        ddlEmpType.SelectedValue = arrFinalStr[8].ToString();
-                        ddlDesignation.SelectedValue = Convert.ToString(arrFinalStr[13]);
-                        ddlGender.SelectedValue = Convert.ToString(arrFinalStr[14]);
+                        txtEmployeeName.Text = arrFinalStr[4].ToString().Replace("~", ",");
+                        txtEmployeeId.Text = arrFinalStr[2].ToString().Replace("~", ",");
+                        ddlEmpCatagory.SelectedValue = arrFinalStr[6].ToString();
+                        ddlEmpType.SelectedValue = arrFinalStr[7].ToString();
+                        ddlDesignation.SelectedValue = Convert.ToString(arrFinalStr[12]);
+                        ddlGender.SelectedValue = Convert.ToString(arrFinalStr[13]);
 
-                        Session["EMailParentId"] = Convert.ToString(arrFinalStr[12]);
+                        Session["EMailParentId"] = Convert.ToString(arrFinalStr[11]);
                         rbReportType.SelectedValue = Convert.ToString(Session["ReportType"]);
                     }
                 }
