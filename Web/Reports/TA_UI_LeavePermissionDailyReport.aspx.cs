@@ -35,9 +35,9 @@ public partial class Reports_TA_UI_LeavePermissionDailyReport : Base.BasePage
 
 
     /// <summary>
-    /// Runs on every request: the menu call comes before the base load, and the culture, resources,
-    /// rights check and both manager lists are rebuilt on each postback too, not only on the first
-    /// request.
+    /// Runs on every request: the menu call comes before the base load, and the culture, resources
+    /// and rights check are rebuilt on each postback too, not only on the first request; both
+    /// manager lists are bound on the first request only.
     /// </summary>
     protected override void Page_Load(object sender, EventArgs e)
     {
@@ -145,14 +145,17 @@ public partial class Reports_TA_UI_LeavePermissionDailyReport : Base.BasePage
         strFromdate = objCommon.DateConvertion(gstrDateFormat, strFromdate);
 
 
-        // Because this rebinds both lists on every load, including postbacks, the indexes read in
-        // the click handlers come after this rebind.
-        fillReportingddl();
-        fillSanctioningddl();
+        // Both lists are bound on the first load only, so the indexes read in the click handlers
+        // keep the user's selection on postback.
+        if (!IsPostBack)
+        {
+            fillReportingddl();
+            fillSanctioningddl();
+        }
     }
     /// <summary>
     /// Rejects a date after today; today and past dates pass. If conversion or parsing throws, the
-    /// catch leaves IsValid as it was.
+    /// catch marks the date invalid.
     /// </summary>
     public void ValidateFromDate(object s, ServerValidateEventArgs e)
     {
@@ -187,7 +190,7 @@ public partial class Reports_TA_UI_LeavePermissionDailyReport : Base.BasePage
         }
         catch
         {
-
+            e.IsValid = false;
         }
 
 
