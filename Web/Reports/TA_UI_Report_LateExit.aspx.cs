@@ -498,18 +498,18 @@ public partial class Reports_TA_UI_Report_LateExit : Base.BasePage
                 sScript += "window.open('TA_UI_Report_ReportViewer.aspx?ReportName=LateExit";
                 sScript += "&dtFrom=" + strFromDate + "";
                 sScript += "&dtTo=" + strToDate + "";
-                sScript += "&empid=" + HttpUtility.JavaScriptStringEncode(strEmpId) + "";
+                sScript += "&empid=" + HttpUtility.JavaScriptStringEncode(HttpUtility.UrlEncode(strEmpId)) + "";
                 sScript += "&shft=" + Convert.ToInt16(ddlShift.SelectedValue) + "";
-                sScript += "&EmpName=" + HttpUtility.JavaScriptStringEncode(strEmpName) + "";
-                sScript += "&Level=" + HttpUtility.JavaScriptStringEncode(Lvl) + "";
+                sScript += "&EmpName=" + HttpUtility.JavaScriptStringEncode(HttpUtility.UrlEncode(strEmpName)) + "";
+                sScript += "&Level=" + HttpUtility.JavaScriptStringEncode(HttpUtility.UrlEncode(Lvl)) + "";
                 sScript += "&EmpCategory=" + Convert.ToInt32(ddlEmpCatagory.SelectedValue) + "";
                 sScript += "&EmpType=" + Convert.ToInt32(ddlEmpType.SelectedValue) + "";
                 sScript += "&ParentLevelId=" + Convert.ToInt16(Session["parentLevelId"]).ToString() + "";
-                sScript += "&UserGroupName=" + HttpUtility.JavaScriptStringEncode(Convert.ToString(this.Session["UserGroupName"])) + "";
-                sScript += "&GradeLevel=" + HttpUtility.JavaScriptStringEncode(Convert.ToString(this.Session["GradeLevel"])) + "";
-                sScript += "&SwipeCard=" + HttpUtility.JavaScriptStringEncode(this.txtSwipeCard.Text.ToString().Trim().Replace("'", "''")) + "";
+                sScript += "&UserGroupName=" + HttpUtility.JavaScriptStringEncode(HttpUtility.UrlEncode(Convert.ToString(this.Session["UserGroupName"]))) + "";
+                sScript += "&GradeLevel=" + HttpUtility.JavaScriptStringEncode(HttpUtility.UrlEncode(Convert.ToString(this.Session["GradeLevel"]))) + "";
+                sScript += "&SwipeCard=" + HttpUtility.JavaScriptStringEncode(HttpUtility.UrlEncode(this.txtSwipeCard.Text.ToString().Trim().Replace("'", "''"))) + "";
                 sScript += "&Designation=" + Convert.ToInt32(ddlDesignation.SelectedValue) + "";
-                sScript += "&Gender=" + HttpUtility.JavaScriptStringEncode(ddlGender.SelectedValue) + "','','left=10px, top=60px, width=1000px, height=600px, scrollbars=yes, status=no, resizable=yes');";
+                sScript += "&Gender=" + HttpUtility.JavaScriptStringEncode(HttpUtility.UrlEncode(ddlGender.SelectedValue)) + "','','left=10px, top=60px, width=1000px, height=600px, scrollbars=yes, status=no, resizable=yes');";
                 sScript += "</script>";
                 Response.Write(sScript);
             }
