@@ -416,13 +416,13 @@ public partial class Reports_TA_UI_Report_EmployeeHistory : Base.BasePage
                 strScript += "<!DOCTYPE html PUBLIC '-//W3C//DTD XHTML 1.0 Transitional//EN' 'http://www.w3.org/TR/xhtml1/DTD/xhtml1-transitional.dtd'>";
                 strScript += "<meta http-equiv='X-UA-Compatible' content='IE=edge' />";
                 strScript += "<script language='javascript'>";
-                strScript += "window.open('TA_UI_Report_ReportViewer.aspx?ReportName=EmployeeHistory&dtFrom=" + HttpUtility.JavaScriptStringEncode(strFdate) + "&dtTo=" + HttpUtility.JavaScriptStringEncode(strTDate) + "&empid=" + HttpUtility.JavaScriptStringEncode(strEmpId) + "&shft=" + intShift + "&EmpName=" + HttpUtility.JavaScriptStringEncode(strEmpName) + "&Level=" + HttpUtility.JavaScriptStringEncode(strNodeList) + "&EmpCategory=" + Convert.ToInt32(ddlEmpCatagory.SelectedValue) + "&EmpType=" + Convert.ToInt32(ddlEmpType.SelectedValue)
+                strScript += "window.open('TA_UI_Report_ReportViewer.aspx?ReportName=EmployeeHistory&dtFrom=" + HttpUtility.JavaScriptStringEncode(HttpUtility.UrlEncode(strFdate)) + "&dtTo=" + HttpUtility.JavaScriptStringEncode(HttpUtility.UrlEncode(strTDate)) + "&empid=" + HttpUtility.JavaScriptStringEncode(HttpUtility.UrlEncode(strEmpId)) + "&shft=" + intShift + "&EmpName=" + HttpUtility.JavaScriptStringEncode(HttpUtility.UrlEncode(strEmpName)) + "&Level=" + HttpUtility.JavaScriptStringEncode(HttpUtility.UrlEncode(strNodeList)) + "&EmpCategory=" + Convert.ToInt32(ddlEmpCatagory.SelectedValue) + "&EmpType=" + Convert.ToInt32(ddlEmpType.SelectedValue)
                      + "&ParentLevelId=" + Convert.ToInt16(Session["parentLevelId"])
-                     + "&UserGroupName=" + HttpUtility.JavaScriptStringEncode(Convert.ToString(Session["UserGroupName"]))
-                     + "&GradeLevel=" + HttpUtility.JavaScriptStringEncode(Convert.ToString(Session["GradeLevel"]))
-                     + "&SwipeCard=" + HttpUtility.JavaScriptStringEncode(Convert.ToString(txtSwipeCard.Text).Trim().Replace("'", "''"))
+                     + "&UserGroupName=" + HttpUtility.JavaScriptStringEncode(HttpUtility.UrlEncode(Convert.ToString(Session["UserGroupName"])))
+                     + "&GradeLevel=" + HttpUtility.JavaScriptStringEncode(HttpUtility.UrlEncode(Convert.ToString(Session["GradeLevel"])))
+                     + "&SwipeCard=" + HttpUtility.JavaScriptStringEncode(HttpUtility.UrlEncode(Convert.ToString(txtSwipeCard.Text).Trim().Replace("'", "''")))
                      + "&Designation=" + Convert.ToInt32(ddlDesignation.SelectedValue)
-                    + "&Gender=" + HttpUtility.JavaScriptStringEncode(ddlGender.SelectedValue)
+                    + "&Gender=" + HttpUtility.JavaScriptStringEncode(HttpUtility.UrlEncode(ddlGender.SelectedValue))
                      + "','','left=10px, top=60px, width=1000px, height=600px, scrollbars=yes, status=no, resizable=yes');";
                 strScript += "</script>";
 
@@ -431,7 +431,8 @@ public partial class Reports_TA_UI_Report_EmployeeHistory : Base.BasePage
         }
         catch (Exception exp)
         {
-            Response.Write(exp);
+            System.Diagnostics.Trace.TraceError(exp.ToString());
+            Response.Write(HttpUtility.HtmlEncode(exp.Message));
         }
     }
 
