@@ -127,7 +127,8 @@ public partial class Reports_TA_UI_Report_FirstInPunchDifference : Base.BasePage
         strTodate = txtToDate.Text;
         strTodate = objCommon.DateConvertion(gstrDateFormat, strTodate);
 
-        IDTest1.Visible = false;
+        if (Request.QueryString["ScheduleId"] == null)
+            IDTest1.Visible = false;
     }
 
     protected void btn_View_Click(object sender, EventArgs e)
@@ -194,7 +195,7 @@ public partial class Reports_TA_UI_Report_FirstInPunchDifference : Base.BasePage
                 strOut += "<!DOCTYPE html PUBLIC '-//W3C//DTD XHTML 1.0 Transitional//EN' 'http://www.w3.org/TR/xhtml1/DTD/xhtml1-transitional.dtd'>";
                 strOut += "<meta http-equiv='X-UA-Compatible' content='IE=document.documentMode;' />";
                 strOut += "<script language='javascript'>";
-                string strViewerUrl = "TA_UI_Report_ReportViewer.aspx?ReportName=" + RptName + "&dtFrom=" + dtFrom + "&dtTo=" + dtTo + "&empid=" + empId + "&EmpName=" + strEmpName + "&Level=" + gStrLevel + "&EmpCategory=" + str1 + "&EmpType=" + str2 + "&MaxDeviationHrs=" + MaxDeviationHrs + "&PunchType=" + PunchType + "&ParentLevelId=" + Convert.ToInt16(Session["parentLevelId"]) + "&GradeLevel=" + Convert.ToString(Session["GradeLevel"]);
+                string strViewerUrl = "TA_UI_Report_ReportViewer.aspx?ReportName=" + RptName + "&dtFrom=" + HttpUtility.UrlEncode(dtFrom) + "&dtTo=" + HttpUtility.UrlEncode(dtTo) + "&empid=" + HttpUtility.UrlEncode(empId) + "&EmpName=" + HttpUtility.UrlEncode(strEmpName) + "&Level=" + HttpUtility.UrlEncode(gStrLevel) + "&EmpCategory=" + str1 + "&EmpType=" + str2 + "&MaxDeviationHrs=" + HttpUtility.UrlEncode(MaxDeviationHrs) + "&PunchType=" + HttpUtility.UrlEncode(PunchType) + "&ParentLevelId=" + Convert.ToInt16(Session["parentLevelId"]) + "&GradeLevel=" + HttpUtility.UrlEncode(Convert.ToString(Session["GradeLevel"]));
                 strOut += "window.open('" + HttpUtility.JavaScriptStringEncode(strViewerUrl) + "','','left=10px, top=60px, width=1000px, height=600px, scrollbars=yes, status=no, resizable=yes');";
                 strOut += "</script>";
 
@@ -449,12 +450,12 @@ public partial class Reports_TA_UI_Report_FirstInPunchDifference : Base.BasePage
             }
             else
             {
-                btn_View.Visible = true;
+                btn_View.Visible = false;
             }
         }
         else
         {
-            btn_View.Visible = true;
+            btn_View.Visible = false;
         }
     }
 
