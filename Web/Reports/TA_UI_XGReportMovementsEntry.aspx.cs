@@ -103,9 +103,12 @@ public partial class Reports_TA_UI_XGReportMovementsEntry : BasePage
         strSetAlert = strSetAlert + "</script>";
         Page.RegisterStartupScript("SetAlertMessages", strSetAlert);
         intIndividualUser = objCheckUser.CheckIndividualUser(Convert.ToString(Session["UserGroupName"]));
-        FillDesignation();
-        BindingEmployeeCategoryandType();
-        fillShift();
+        if (!IsPostBack)
+        {
+            FillDesignation();
+            BindingEmployeeCategoryandType();
+            fillShift();
+        }
         gstrDateFormat = Convert.ToString(Session["MDateFormat"]);
         strFromdate = txtFromDate.Text;
         strFromdate = objCommon.DateConvertion(gstrDateFormat, strFromdate);
@@ -406,6 +409,7 @@ public partial class Reports_TA_UI_XGReportMovementsEntry : BasePage
                 
         this.movementsentryASPxGridView1.DataSource = null;
         this.movementsentryASPxGridView1.DataBind();
+        this.ViewState.Remove("AllSwipes");
         if (dsMovementsEntry != null && dsMovementsEntry.Tables.Count > 0 && dsMovementsEntry.Tables[0].Rows.Count > 0)
         {
             this.movementsentryASPxGridView1.DataSource = dsMovementsEntry.Tables[0];
