@@ -123,8 +123,8 @@ public class Error_Page_ErrorPage : System.Web.UI.Page, IRequiresSessionState
                         catch (Exception)
                         {
                         }
-                        lnkErrorText.Text = Convert.ToString(dtErr.Rows[0]["ErrorMsg"]);
-                        lnkErrorText.ToolTip = Convert.ToString(dtErr.Rows[0]["ErrorText"]);
+                        lnkErrorText.Text = HttpUtility.HtmlEncode(Convert.ToString(dtErr.Rows[0]["ErrorMsg"]));
+                        lnkErrorText.ToolTip = Convert.ToString(dtErr.Rows[0]["ErrorMsg"]);
                     }
                     else
                     {
@@ -137,8 +137,8 @@ public class Error_Page_ErrorPage : System.Web.UI.Page, IRequiresSessionState
                         lnkBugHistoryText.ToolTip = "Bug No: 0001 " + strErrorMsg;
                         lblTrackingPlatformText.Text = strTrackingPlatform;
                         lblPageNameText.Text = strPageName;
-                        lnkErrorText.Text = strErrorMsg;
-                        lnkErrorText.ToolTip = strErrorText;
+                        lnkErrorText.Text = HttpUtility.HtmlEncode(strErrorMsg);
+                        lnkErrorText.ToolTip = strErrorMsg;
 
                     }
                 }

@@ -113,9 +113,12 @@ public class TanglerTests
     {
         var ids = Requests(8601, 8602);
         using var site = SignIn();
-        var page = site.Get(Modify + "?LeaveApplication_Id=" + ids[0]);
-        Assert.Contains("NullReferenceException", page);
-        Assert.Contains("LeaveSanctionModify_Angler.Page_Load", page);
+        site.Get(Modify + "?LeaveApplication_Id=" + ids[0]);
+        Assert.Equal("/Error%20Page/ErrorPage.aspx", site.Url);
+        // The error page shows the message; the exception with its stack stays in the error log.
+        var logged = (string)Db.Scalar("SELECT ErrorText FROM TA_Tbl_ErrorLog ORDER BY ErrorLogId DESC LIMIT 1");
+        Assert.Contains("NullReferenceException", logged);
+        Assert.Contains("LeaveSanctionModify_Angler.Page_Load", logged);
         Assert.Equal("Pending", Status(ids[0]));
     }
 }
