@@ -115,23 +115,25 @@ public partial class TA_uc_HeaderMain : System.Web.UI.UserControl
 
     public void GetImage(byte[] Logo)
     {
-        // One shared file in the application root; every request overwrites it with the same
-        // database row, one request at a time.
+        // One shared file in the application root; every request writes the same database row
+        // to its own temporary file, then moves it into place one request at a time, so the
+        // shared file is never seen half written.
         string pathOnly = AppDomain.CurrentDomain.BaseDirectory + "Customer_Logo.jpg";
+        string tempPath = pathOnly + "." + Guid.NewGuid().ToString("N") + ".tmp";
+        using (MemoryStream ms = new MemoryStream(Logo)) /// accessing saved image form database table
+        using (System.Drawing.Image img = System.Drawing.Image.FromStream(ms)) /// converting into image
+        {
+            // Save without a format argument lets System.Drawing choose the encoding, so the
+            // bytes need not be JPEG despite the name.
+            img.Save(tempPath); /// saving image to specified path
+        }
         lock (logoFileLock)
         {
             if (System.IO.File.Exists(pathOnly))
             {
                 System.IO.File.Delete(pathOnly);
             }
-
-            using (MemoryStream ms = new MemoryStream(Logo)) /// accessing saved image form database table
-            using (System.Drawing.Image img = System.Drawing.Image.FromStream(ms)) /// converting into image
-            {
-                // Save without a format argument lets System.Drawing choose the encoding, so the
-                // bytes need not be JPEG despite the name.
-                img.Save(pathOnly); /// saving image to specified path
-            }
+            System.IO.File.Move(tempPath, pathOnly);
         }
     }
 }
