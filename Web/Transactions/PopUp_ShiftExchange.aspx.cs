@@ -215,7 +215,7 @@ public partial class Transactions_PopUp_ShiftExchange : BasePage
                     if (lstractivity != null)
                     {
                         lstractivity.Checked = true;
-                        empId = empId.Replace(strval, "");
+                        empId = String.Join(",", Array.ConvertAll(empId.Split(splitter), id => id == strval ? "" : id));
                         Session["EmployeeIds"] = empId;
 
                     }
