@@ -397,6 +397,11 @@ public class ShiftTests
         Assert.Equal("AX", ShiftOn("SH001", day));
         Assert.Equal(1L, Db.Scalar("SELECT count(*) FROM TA_Tbl_ShiftExchange WHERE ExchangeDate = $1", day));
 
+        // A temporary night shift on the day after is no reason to refuse the early shift of the day.
+        Db.Execute("INSERT INTO TA_Tbl_TemporaryShiftAllocation (EmployeeId, FromDate, ToDate, ShiftId) VALUES ($1, $2, $2, $3)", EmpId("SH001"), day.AddDays(-1), ShiftId("AN"));
+        Assert.StartsWith("Shift Exchanged successfully", AlertTexts(Exchange(site, "101", day.AddDays(-2), "SH001", "SH002")));
+        Assert.Equal("AX", ShiftOn("SH001", day.AddDays(-2)));
+
         // The employee picker of the page lists the company's employees to choose from.
         const string Picker = "Transactions/PopUp_ShiftExchange.aspx?Txt=txt_Ecode1";
         site.Get("Masters/EmployeeRemote.aspx?ID=101");
