@@ -138,6 +138,13 @@ public partial class UserControls_TA_uc_Header : System.Web.UI.UserControl
     public void GetImage(byte[] Logo)
     {
         String strImague = AppDomain.CurrentDomain.BaseDirectory + "Customer_Logo.jpg";
+        String strTemp = strImague + "." + Guid.NewGuid().ToString("N") + ".tmp";
+
+        using (MemoryStream stream = new MemoryStream(Logo))
+        using (System.Drawing.Image img = System.Drawing.Image.FromStream(stream))
+        {
+            img.Save(strTemp);
+        }
 
         lock (logoFileLock)
         {
@@ -145,12 +152,7 @@ public partial class UserControls_TA_uc_Header : System.Web.UI.UserControl
             {
                 File.Delete(strImague);
             }
-
-            using (MemoryStream stream = new MemoryStream(Logo))
-            using (System.Drawing.Image img = System.Drawing.Image.FromStream(stream))
-            {
-                img.Save(strImague);
-            }
+            File.Move(strTemp, strImague);
         }
     }
 }
