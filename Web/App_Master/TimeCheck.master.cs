@@ -448,24 +448,26 @@ public partial class TimeCheck : System.Web.UI.MasterPage
     }
     /// <summary>
     /// Writes the logo to one fixed file in the application base folder, shared by all users and
-    /// requests. The old file is deleted first, then the bytes are decoded with System.Drawing and
-    /// saved.
+    /// requests. The bytes are decoded with System.Drawing and saved to a file of this request,
+    /// which then replaces the old file, so the shared file is never seen half written.
     /// </summary>
     public void GetImage(byte[] Logo)
     {
         string path = AppDomain.CurrentDomain.BaseDirectory + "Customer_Logo.jpg";
+        string tempPath = path + "." + Guid.NewGuid().ToString("N") + ".tmp";
+        MemoryStream ms = new MemoryStream(Logo);
+
+        System.Drawing.Image myImage = System.Drawing.Image.FromStream(ms);
+        myImage.Save(tempPath);
+        ms.Dispose();
+        ms.Close();
         lock (logoFileLock)
         {
             if (File.Exists(path))
             {
                 File.Delete(path);
             }
-            MemoryStream ms = new MemoryStream(Logo);
-
-            System.Drawing.Image myImage = System.Drawing.Image.FromStream(ms);
-            myImage.Save(path);
-            ms.Dispose();
-            ms.Close();
+            File.Move(tempPath, path);
         }
     }
     /// <summary>
