@@ -87,6 +87,7 @@ public class FrameTests
         var logged = (string)Db.Scalar("SELECT ErrorMsg FROM TA_Tbl_ErrorLog WHERE PageName = 'Landing.aspx' ORDER BY ErrorLogId DESC LIMIT 1");
         Assert.Contains("Base-64", logged);
         Assert.Contains(">" + WebUtility.HtmlEncode(logged) + "<", site.Text);
+        Assert.DoesNotContain("  at System.", site.Text);
     }
 
     /// <summary>Before sign-in the session has no language (the footer) nor date format (the error master).</summary>
