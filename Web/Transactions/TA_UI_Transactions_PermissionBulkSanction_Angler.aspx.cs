@@ -1570,8 +1570,11 @@ public partial class Transactions_TA_UI_Transactions_PermissionBulkSanction_Angl
 
                         cls_Common objCommon = new cls_Common();
 
-                        objLeaveApplicationEventData.UpdateProcessedDataFlag(Employee_Id, lblPermissionDate, lblPermissionDate, 0);
+                        objLeaveApplicationEventData.UpdateProcessedDataFlag(Employee_Id, objcls.DateConvertion(gstrDateFormat, lblPermissionDate), objcls.DateConvertion(gstrDateFormat, lblPermissionDate), 0);
 
+                        checkEmail = true;
+                        strEmailIdSanctionAuthority = null;
+                        strEmailIdReportingTo = null;
                         ds_EmailIdOfSanctionAuthority = objPermissionEventData.SelectMailIdOfSanctionAuthority(Employee_Id);
 
                         if (ds_EmailIdOfSanctionAuthority.Tables[0].Rows.Count > 0)
@@ -1876,6 +1879,9 @@ public partial class Transactions_TA_UI_Transactions_PermissionBulkSanction_Angl
                         lblPermissionDate = objcls.DateConvertion(gstrDateFormat, lblPermissionDate);
                         objLeaveApplicationEventData.UpdateProcessedDataFlag(Employee_Id, lblPermissionDate, lblPermissionDate, 0);
 
+                        checkEmail = true;
+                        strEmailIdSanctionAuthority = null;
+                        strEmailIdReportingTo = null;
                         ds_EmailIdOfSanctionAuthority = objPermissionEventData.SelectMailIdOfSanctionAuthority(Employee_Id);
 
                         if (ds_EmailIdOfSanctionAuthority.Tables[0].Rows.Count > 0)
