@@ -83,18 +83,6 @@ public partial class Transactions_TA_UI_Transactions_PermissionSanctionView : Ba
         }
         else
         {
-            if (Request.QueryString["isNotification"] != null)
-            {
-                // A notification link replaces the stored level only for SuperAdmin here. Whatever
-                // this branch does, the isNotification block further down reseeds the level for
-                // every user.
-                if (Convert.ToString(Session["UserGroupName"]) == "SuperAdmin")
-                {
-                    LevelId = Request.QueryString["LevelId"].ToString();
-                    LevelId = rptcommon.getNodes(Convert.ToInt16(LevelId), Convert.ToString(Session["LevelRights"]));
-                    Session["LevelId"] = LevelId;
-                }
-            }
             LevelId = Convert.ToString(Session["LevelId"]);
         }
         if (Session["PermissionSanctionStatus"] == string.Empty || Session["PermissionSanctionStatus"] == null)
@@ -106,18 +94,11 @@ public partial class Transactions_TA_UI_Transactions_PermissionSanctionView : Ba
         {
             Status = Convert.ToString(Session["PermissionSanctionStatus"]);
         }
-        // A notification link always wins over the stored filters. Level and status are reseeded
-        // from the query string, and Status must then be present.
+        // A notification link always wins over the stored filters. Its LevelId replaces the stored
+        // level above (without one the stored level is kept); its Status, which must then be
+        // present, replaces the stored status here.
         if (Convert.ToString(Request.QueryString["isNotification"]) != null)
         {
-            string notificationLevelId = Convert.ToString(Request.QueryString["LevelId"]);
-            if (notificationLevelId != null)
-            {
-                notificationLevelId = rptcommon.getNodes(Convert.ToInt16(notificationLevelId), Convert.ToString(Session["LevelRights"]));
-            }
-            // When the notification link has no LevelId, Session["LevelId"] becomes null and the
-            // next request reseeds it.
-            Session["LevelId"] = notificationLevelId;
             Status = Request.QueryString["Status"].ToString();
             Session["PermissionSanctionStatus"] = Status;
         }
