@@ -86,7 +86,6 @@ public partial class Transactions_TA_UI_Transactions_View_Angler : BasePage
         }
         if (Convert.ToString(Request.QueryString["isNotification"]) != null)
         {
-            Session["LevelId"] = Convert.ToString(Request.QueryString["LevelId"]);
             Status = Request.QueryString["Status"].ToString();
             Session["LeaveSanctionStatus"] = Status;
         }
