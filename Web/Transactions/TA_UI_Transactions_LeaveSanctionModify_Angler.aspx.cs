@@ -593,11 +593,11 @@ public partial class Transactions_TA_UI_Transactions_LeaveSanctionModify_Angler 
                         {
                             blnCheckPrivateNotes = true;
                         }
-                        if (dr["ToMailIds"].ToString().Contains(Session["loginEmailId"].ToString()))
+                        if (IsLoginEmailInList(dr["ToMailIds"].ToString()))
                         {
                             blnCheckPrivateNotes = true;
                         }
-                        if (dr["CcMailIds"].ToString().Contains(Session["loginEmailId"].ToString()))
+                        if (IsLoginEmailInList(dr["CcMailIds"].ToString()))
                         {
                             blnCheckPrivateNotes = true;
                         }
@@ -619,7 +619,7 @@ public partial class Transactions_TA_UI_Transactions_LeaveSanctionModify_Angler 
                         tcComments.BorderColor = System.Drawing.Color.White;
                         tcComments.ColumnSpan = 1;
                         lblComments.ID = "lblLeaveConversationNotes" + i + "";
-                        lblComments.Text = dr["Notes"].ToString();
+                        lblComments.Text = HttpUtility.HtmlEncode(dr["Notes"].ToString());
                         drPrivateNotes["Notes"] = dr["Notes"].ToString();
                         tcComments.Controls.Add(lblComments);
                         trLeaveNotesConversationRow.Cells.Add(tcComments);
@@ -1033,7 +1033,8 @@ public partial class Transactions_TA_UI_Transactions_LeaveSanctionModify_Angler 
                 strreportingScriptAl3 += "alert('You do not have rights to access this Leave Request!');";
                 strreportingScriptAl3 += "location.replace('TransactionLandingPage.aspx')";
                 strreportingScriptAl3 += "</script>";
-                Page.RegisterStartupScript("AlertPerA5dd365434access", strreportingScriptAl3);
+                Response.Write(strreportingScriptAl3);
+                Response.End();
             }
         }
     }
@@ -1676,6 +1677,12 @@ public partial class Transactions_TA_UI_Transactions_LeaveSanctionModify_Angler 
         string[] CCId = strMultiCCId.Split(splitter);
         return CCId;
     }
+    //Whether the login email id is one of the semicolon separated mail ids
+    private bool IsLoginEmailInList(string strMailIds)
+    {
+        string strLoginEmailId = Session["loginEmailId"].ToString().Trim();
+        return strLoginEmailId != string.Empty && Array.Exists(SplitCCTo(strMailIds), strMailId => strMailId.Trim().Equals(strLoginEmailId, StringComparison.OrdinalIgnoreCase));
+    }
     #endregion
     private void UserRights()
     {
@@ -2043,12 +2050,13 @@ public partial class Transactions_TA_UI_Transactions_LeaveSanctionModify_Angler 
 
             objLeaveApplicationEventData.UpdateLeaveApplicationPrivateNotes(LeaveApplication_Id, Status, Convert.ToInt32(Session["EmpAutoId"]), Remarks, Convert.ToInt32(Session["EmpAutoId"]), txtApprovalTO.Text, txtApprovalCC.Text);
 
+            divNotesConversation.Controls.Clear();
             PrivateNotesControlCreation();
             SendPrivateNotes(reportingID, sanctionID, strEmailIdReportingTo, strEmailIdSanctionAuthority, EmployeeEamilId,
             this.ViewState["Employee_code_Id"].ToString(), EmployeeName, Status, txtRemarks.Text.Trim().Replace("'", "''"), strLeaveApplicationDate, strNoOfDays, strLeaveType, levelName, this.ViewState["vsStrApprovalCC"].ToString(), this.ViewState["vsIntimationType"].ToString());
 
             Description = "<script language='javascript'>";
-            Description += "alert('Private sent successfully');";
+            Description += checkEmail ? "alert('Private sent successfully');" : "alert('Private notes saved,Email not sent');";
             Description += "RedirectionFunction();";
             Description += "</script>";
             Page.RegisterStartupScript("AlertPsaved36774", Description);
