@@ -217,4 +217,35 @@ public class Permod2Tests
         Assert.Equal($"{earlier} T04q earlier", Db.Scalar("SELECT string_agg(h.PrevPermission_Id || ' ' || h.Permission_Reason, ',') FROM TA_Tbl_PrevPermissionHours h " +
             "JOIN TA_Tbl_Permission p ON p.Permission_Id = h.Permission_Id WHERE p.Reason = 'T04q bank'"));
     }
+
+    /// <summary>
+    /// Q7601 has no sanction authority (no authority email); Q7602's permission, forwarded in bulk
+    /// after his, is still mailed to Q7604 (with a mail text for the forwarded permission, which the
+    /// data has none of).
+    /// </summary>
+    [PageFact("Transactions/TA_UI_Transactions_PermissionBulkSanction_Angler.aspx")]
+    public void T05_Second_layout_bulk_forward_mails_the_next_permission_after_one_without_an_authority_email()
+    {
+        Db.Execute("DELETE FROM TA_Tbl_Permission WHERE Employee_Id IN (7601, 7602)");
+        int first = AddPermission(7601, "T05q bulk first"), second = AddPermission(7602, "T05q bulk second");
+        Db.Execute("UPDATE TA_Tbl_Employee SET Leave_Sanc_Authority = NULL WHERE Employee_Id = 7601");
+        Db.Execute("INSERT INTO TA_Tbl_EmailScripts (ScriptType, ScriptText) VALUES ('Forwarded Permission Application Sanction', '<<Status>>')");
+        try
+        {
+            using var lead = SignIn("Q7603");
+            string bulk = "Transactions/TA_UI_Transactions_PermissionBulkSanction_Angler.aspx?LevelId=7600&Status=Pending&From_Date=&To_Date=&strSwipeCardNo=&strEmployeeName=&strEmployeeCodeId=";
+            lead.Get(bulk);
+            var log = Path.Combine(AppContext.BaseDirectory, "../../../../../.run/smtp.log");
+            int mailed = File.ReadAllText(log).Length;
+            lead.PostBack(bulk, null, new Dictionary<string, string>
+                { [Body + "hdnSelectRow"] = $"{first},{second}", [Body + "txtRemarks"] = "Seen", ["__EVENTTARGET"] = Body + "btnForward", ["__EVENTARGUMENT"] = "" });
+            Assert.Equal("Forwarded", Db.Scalar("SELECT Status FROM TA_Tbl_Permission WHERE Permission_Id = $1", second));
+            Assert.Contains("Quentin Second - Q7602 | Permission", File.ReadAllText(log).Substring(mailed));
+        }
+        finally
+        {
+            Db.Execute("UPDATE TA_Tbl_Employee SET Leave_Sanc_Authority = 7604 WHERE Employee_Id = 7601");
+            Db.Execute("DELETE FROM TA_Tbl_EmailScripts WHERE ScriptType = 'Forwarded Permission Application Sanction'");
+        }
+    }
 }
