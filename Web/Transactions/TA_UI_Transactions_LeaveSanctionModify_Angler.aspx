@@ -7,6 +7,8 @@
             document.getElementById('divPrivateNotes').style.display = box && box.checked ? '' : 'none';
         }
         function hidedivPrivateNotes() { document.getElementById('divPrivateNotes').style.display = 'none'; }
+        // After a save: the request again, with its new status.
+        function RedirectionFunction() { location.replace(location.href); }
     </script>
     <h3><asp:Label ID="lbl_Header" runat="server" /></h3>
     <asp:Label ID="lbl_IndicatesMandatoryFields" runat="server" />

@@ -8,6 +8,8 @@
             for (var i = 0; i < boxes.length; i++) if (boxes[i].checked) ids.push(boxes[i].value);
             document.getElementById('<%= hdnSelectRow.ClientID %>').value = ids.join(',');
         }
+        // After a save: the list again, without the decided permissions.
+        function RedirectionFunction() { location.replace(location.href); }
     </script>
     <h3><asp:Label ID="lbl_HeaderPermissionSanction" runat="server" /></h3>
     <asp:HiddenField ID="hdnSelectRow" runat="server" />

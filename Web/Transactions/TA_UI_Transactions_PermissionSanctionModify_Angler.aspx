@@ -1,5 +1,9 @@
 <%@ Page Language="C#" AutoEventWireup="true" CodeBehind="TA_UI_Transactions_PermissionSanctionModify_Angler.aspx.cs" Inherits="Transactions_TA_UI_Transactions_PermissionSanctionModify_Angler" MasterPageFile="~/App_Master/TimeCheck.master" %>
 <asp:Content ID="Content1" ContentPlaceHolderID="BodyContentPH" runat="server">
+    <script type="text/javascript">
+        // After a save: the request again, with its new status.
+        function RedirectionFunction() { location.replace(location.href); }
+    </script>
     <h3><asp:Label ID="lbl_Header" runat="server" /></h3>
     <asp:Label ID="lbl_IndicatesMandatoryFields" runat="server" />
     <table>
