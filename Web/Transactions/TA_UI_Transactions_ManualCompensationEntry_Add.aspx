@@ -62,7 +62,7 @@
     </table></div>
     <table>
         <tr><td><asp:Label ID="lblLeaveApplicationDate" runat="server" /></td><td><asp:Label ID="lblLeaveApplicationDateData" runat="server" /></td></tr>
-        <tr><td><asp:Label ID="lblFromDate" runat="server" /></td><td><asp:TextBox ID="txtFromDate" runat="server" onchange="EmpNameForCompensationEntry('date', document.getElementById('<%= hdnDateFormat.ClientID %>').value);" />
+        <tr><td><asp:Label ID="lblFromDate" runat="server" /></td><td><asp:TextBox ID="txtFromDate" runat="server" onchange="EmpNameForCompensationEntry('date', compField('hdnDateFormat').value);" />
             <asp:RequiredFieldValidator ID="rfvFromDate" runat="server" ControlToValidate="txtFromDate" Display="Dynamic" ErrorMessage="Select the DutyDate to add permission details" />
             <asp:CustomValidator ID="cvFromDate" runat="server" ControlToValidate="txtFromDate" OnServerValidate="CompareDate" Display="None" /></td></tr>
         <tr><td><asp:Label ID="lbl_InTime" runat="server" /></td><td><span id="lbl_InPunchTime"></span></td></tr>
