@@ -74,6 +74,7 @@ public class ManualTests
         site.Get(List);
         site.PostBack(List, null, new Dictionary<string, string> { ["__EVENTTARGET"] = Body + "btn_Add", ["__EVENTARGUMENT"] = "" });
         Assert.EndsWith("/" + Add, site.Url);
+        Assert.DoesNotContain("&lt;%=", site.Text); // the duty date's look-up script, not a server tag left as text
 
         Assert.Contains("COff credit application saved Successfully", Alerts(Save(site, "MAN01", Day(3), "T11 weekly off")));
         Assert.Contains("COff credit application saved Successfully", Alerts(Save(site, "MAN02", Day(5), "T11 holiday")));

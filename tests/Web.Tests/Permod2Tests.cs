@@ -240,6 +240,7 @@ public class Permod2Tests
             lead.PostBack(bulk, null, new Dictionary<string, string>
                 { [Body + "hdnSelectRow"] = $"{first},{second}", [Body + "txtRemarks"] = "Seen", ["__EVENTTARGET"] = Body + "btnForward", ["__EVENTARGUMENT"] = "" });
             Assert.Equal("Forwarded", Db.Scalar("SELECT Status FROM TA_Tbl_Permission WHERE Permission_Id = $1", second));
+            Assert.Contains("function RedirectionFunction", lead.Text); // the save alert's script calls it
             Assert.Contains("Quentin Second - Q7602 | Permission", File.ReadAllText(log).Substring(mailed));
         }
         finally
