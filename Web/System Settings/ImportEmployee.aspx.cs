@@ -391,7 +391,7 @@ public partial class System_Settings_ImportEmployee : BasePage
                 }
             }
             string save = Export(ds);
-            byte[] bytes = ASCIIEncoding.ASCII.GetBytes(save);
+            byte[] bytes = Encoding.UTF8.GetBytes(save);
             Response.Clear();
             Response.AddHeader("Content-Type", "application/Excel");
             Response.AddHeader("Content-Disposition", "attachment;filename=TimecheckMasterData.csv");
@@ -1262,9 +1262,9 @@ public partial class System_Settings_ImportEmployee : BasePage
             object[] array = row.ItemArray;
             for (int i = 0; i <= array.Length - 1; i++)
             {
-                if (array[i].ToString().IndexOf(",") > 0)
+                if (array[i].ToString().IndexOf(",") >= 0)
                 {
-                    stLine1 = stLine1 + " " + array[i].ToString() + " ,";
+                    stLine1 = stLine1 + "\"" + array[i].ToString().Replace("\"", "\"\"") + "\",";
                 }
                 else
                 {
