@@ -344,6 +344,26 @@ public class O025bTests
         Assert.Contains("<employee_code>OL002</employee_code>\n    <AbsentDays>2.5</AbsentDays>", xml.Replace("\r", ""));
     }
 
+    [PageFact("Organization Settings/Organization_ExportData.aspx")]
+    public void O11_A_name_with_a_comma_or_an_accent_stays_one_field_in_the_CSV()
+    {
+        Db.Execute("UPDATE TA_Tbl_Employee SET Employee_LastName = 'Finance, Zoë' WHERE Employee_Code_Id = 'OL001'");
+        try
+        {
+            using var site = SignIn();
+            const string page = Org + "Organization_ExportData.aspx";
+            site.Get(page);
+            Click(site, page, P + "ddlCompany", (P + "ddlCompany", "101"));
+            var csv = Click(site, page, P + "btn_Export", (P + "ddlCompany", "101"), (P + "ddlDuration", "9001"),
+                (P + "hdn_SelectedFieldNames", "employee_code,employee_name"), (P + "ExportTo", "rbExportToCSV"));
+            Assert.Contains("OL001,\"Fiona Finance, Zoë\"", csv);
+        }
+        finally
+        {
+            Db.Execute("UPDATE TA_Tbl_Employee SET Employee_LastName = 'Finance' WHERE Employee_Code_Id = 'OL001'");
+        }
+    }
+
     [PageFact("System Settings/ExportData_FieldName.aspx")]
     public void O11_The_export_fields_window_of_an_expired_session_only_reloads_the_page()
     {
