@@ -156,6 +156,20 @@ public class I4restTests
         Assert.Equal("I:note:->n2", AuditLog("i4_notes"));
     }
 
+    [PageFact("System Settings/System_AuditTrail.aspx")]
+    public void Y05_a_field_ticked_beside_unticked_ones_keeps_its_table_audited()
+    {
+        Db.Execute("DELETE FROM TA_Tbl_AuditTrail_Tables; DROP TRIGGER IF EXISTS ta_audittrail ON i4_prices; DROP TRIGGER IF EXISTS ta_audittrail ON i4_notes");
+        using var site = Admin();
+        site.Get(Audit);
+        Click(site, Audit, Row(site.Text, "I4 price page")[P.Length..] + "btnLink", fresh: false);
+        var code = Row(site.Text, "Item code");
+        Click(site, Audit, code[P.Length..] + "chkListInsertField", new() { [code + "chkListInsertField"] = "on" }, fresh: false);
+        Click(site, Audit, "btnSave", fresh: false);
+        Assert.Equal("Code:100 Price:000", Db.Scalar("SELECT string_agg(f.FieldName || ':' || f.InsertBit::int || f.UpdateBit::int || f.DeleteBit::int, ' ' ORDER BY f.FieldName) " +
+            "FROM TA_Tbl_AuditTrail_Fields f JOIN TA_Tbl_AuditTrail_Tables t USING (TableID) WHERE t.TableName = 'I4_Prices'"));
+    }
+
     const string OrclExport = Y031Tests.Sys + "ExportDataForORCL.aspx";
 
     /// <summary>Exports Beta Trading's closed October (9401) with the option, data type and fields given, as CSV without FTP.</summary>
