@@ -300,4 +300,24 @@ public class M019Tests
         Assert.Equal("Jane KADV01 103", Db.Scalar("SELECT e.Employee_FirstName || ' ' || e.SwipeCardNo || ' ' || l.LevelId FROM TA_Tbl_Employee e JOIN TA_Tbl_EmployeeLevel l ON l.EmployeeId = e.Employee_Id WHERE e.Employee_Code_Id = 'ADV01'"));
         Assert.Equal("1 0 1 true", Db.Scalar("SELECT CompOff_Eligible || ' ' || OT_Eligible || ' ' || Report_Exclude || ' ' || Hostel FROM TA_Tbl_Employee WHERE Employee_Code_Id = 'ADV01'"));
     }
+
+    [PageFact("System Settings/ImportEmployee.aspx")]
+    public void M02_A_good_file_after_a_refused_row_is_reported_imported()
+    {
+        var page = "System%20Settings/ImportEmployee.aspx";
+        using var site = SignIn();
+        site.Get(page);
+        var lines = site.PostBack(page, P + "btnTemplate", new Dictionary<string, string> { [P + "rblType"] = "1" }).Split(Environment.NewLine);
+        var row = lines[1].Split(',');
+        (row[24], row[33], row[34], row[35], row[38]) = ("KADV02", "Operator", "Staff", "Permanent", "Production");
+        site.Get(page);
+        foreach (var code in new[] { "E1001", "ADV02" }) // the first is refused: the code exists
+        {
+            row[23] = code;
+            site.PostMultipart(page, P + "btn_Upload", new Dictionary<string, string> { [P + "rblType"] = "1" },
+                new Dictionary<string, (string, byte[])> { [P + "fp_ImportFilePath"] = ("advanced.csv", System.Text.Encoding.ASCII.GetBytes(lines[0] + "\n" + string.Join(",", row) + "\n")) });
+        }
+        Assert.Contains("File Uploaded and Data are imported Sucessfully", Alerts(site.Text));
+        Assert.Equal("KADV02", Db.Scalar("SELECT SwipeCardNo FROM TA_Tbl_Employee WHERE Employee_Code_Id = 'ADV02'"));
+    }
 }
