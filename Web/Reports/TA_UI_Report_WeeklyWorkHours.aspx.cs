@@ -404,19 +404,19 @@ namespace ASP {
                     // literal.
                     string viewerUrl = ("TA_UI_Report_ReportViewer.aspx?ReportName=" 
                                 + rptName + "&dtFrom=" 
-                                + this.dtFrom + "&dtTo=" 
-                                + this.dtTo + "&empid=" 
-                                + idd + "&EmpName=" 
-                                + EmpName + "&Level=" 
-                                + nodeIds + "&EmpCategory=" 
+                                + HttpUtility.UrlEncode(this.dtFrom) + "&dtTo=" 
+                                + HttpUtility.UrlEncode(this.dtTo) + "&empid=" 
+                                + HttpUtility.UrlEncode(idd) + "&EmpName=" 
+                                + HttpUtility.UrlEncode(EmpName) + "&Level=" 
+                                + HttpUtility.UrlEncode(nodeIds) + "&EmpCategory=" 
                                 + empCategory + "&EmpType=" 
                                 + empType + "&ParentLevelId=" 
                                 + System.Convert.ToInt16(this.Session["parentLevelId"]) + "&SwipeCard=" 
-                                + SwipeCardNo + "&shft=" 
+                                + HttpUtility.UrlEncode(SwipeCardNo) + "&shft=" 
                                 + shiftId + "&ReportType=" 
                                 + rptType + "&Designation=" 
                                 + System.Convert.ToInt32(this.ddlDesignation.SelectedValue) + "&Gender=" 
-                                + this.ddlGender.SelectedValue);
+                                + HttpUtility.UrlEncode(this.ddlGender.SelectedValue));
                     Source = (Source + "window.open(\'" 
                                 + HttpUtility.JavaScriptStringEncode(viewerUrl) + "\',\'\',\'left=10px, top=60px, width=1000px, height=600px, scrollb" +
                                 "ars=yes, status=no, resizable=yes\');");
@@ -519,6 +519,7 @@ namespace ASP {
                     else {
                         EmpID = this.txtEmployeeId.Text.Trim().ToString();
                         EmpName = this.txtEmployeeName.Text.Replace("\'", "\'\'");
+                        SwipeCardNo = this.txtSwipeCard.Text.Trim().ToString().Replace("\'", "\'\'");
                         nodeIds = this.rptcommon.getNodes(((int)(System.Convert.ToInt16(this.Session["parentLevelId"]))), System.Convert.ToString(this.Session["LevelRights"]));
                         // Commas in node IDs, name and ID become '~' so the comma-separated filter
                         // string stays parseable; Page_Load turns them back.
