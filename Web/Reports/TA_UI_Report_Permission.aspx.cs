@@ -849,8 +849,8 @@ public partial class Reports_TA_UI_Report_Permission : Base.BasePage
                 sbReportFilters.Append("@ParentId=" + Convert.ToInt32(Session["parentLevelId"]).ToString() + ",");
                 sbReportFilters.Append("@DesignationID=" + ddlDesignation.SelectedValue + ",");
                 sbReportFilters.Append("@Gender=" + ddlGender.SelectedValue + ",");
-                // The status is saved by its displayed text, which follows the current language.
-                sbReportFilters.Append("@LeaveStatus=" + ddlStatus.SelectedItem.Text + ",");
+                // The status is saved by its value, which does not follow the current language.
+                sbReportFilters.Append("@LeaveStatus=" + ddlStatus.SelectedValue + ",");
                 sbReportFilters.Append("@EmpAutoId=" + 0+"");
                 Session["hdnReportFilters"] = string.Empty;
                 Session["hdnReportFilters"] = sbReportFilters;
@@ -875,9 +875,9 @@ public partial class Reports_TA_UI_Report_Permission : Base.BasePage
     protected void IDTest1_Click(object senser, EventArgs e)
     {
 
-        // This reads the filter string from the hidden field with different indexes from
-        // Page_Load. Here the id is index 2, the name index 4, category and type 6 and 7, the
-        // swipe card 10, designation 12 and gender 13. Any change to the saved layout must keep
+        // This reads the filter string from the hidden field with the saved layout's indexes.
+        // Here the id is index 2, the name index 3, category and type 5 and 6, the
+        // swipe card 9, designation 11 and gender 12. Any change to the saved layout must keep
         // both readers in step.
         if (hdnReportFilters.Value != "")
         {
@@ -898,19 +898,19 @@ public partial class Reports_TA_UI_Report_Permission : Base.BasePage
             txtEmployeeId.Text = str11[2].ToString();
             // The name was stored with quotes doubled, so they are undone here. '%' is mapped back
             // to a space.
-            txtEmployeeName.Text = Convert.ToString(str11[4].ToString()).Trim().Replace("''", "'");
+            txtEmployeeName.Text = Convert.ToString(str11[3].ToString()).Trim().Replace("''", "'");
             txtEmployeeName.Text = txtEmployeeName.Text.Replace("%", " ");
 
-            ddlEmpCatagory.SelectedValue = str11[6].ToString();
-            ddlEmpType.SelectedValue = str11[7].ToString();
-            txtSwipeCard.Text = str11[10].ToString();
+            ddlEmpCatagory.SelectedValue = str11[5].ToString();
+            ddlEmpType.SelectedValue = str11[6].ToString();
+            txtSwipeCard.Text = str11[9].ToString();
 
             ucOrganizationLevel.Visible = false;
             Session["parentLevelId_modify"] =  hdnCompanyId1.Value;
 
 
-            ddlDesignation.SelectedValue = str11[12].ToString();
-            ddlGender.SelectedValue = str11[13].ToString();
+            ddlDesignation.SelectedValue = str11[11].ToString();
+            ddlGender.SelectedValue = str11[12].ToString();
             string script = "";
             script = script + "<script language='javascript'>";
             script = script + "document.getElementById('ctl00_TA_uc_MainMenu1_divMenu').style.display = 'none';";
