@@ -783,10 +783,10 @@ public partial class Reports_TA_UI_Report_Permission : Base.BasePage
                 strb.Append("<!DOCTYPE html PUBLIC '-//W3C//DTD XHTML 1.0 Transitional//EN' 'http://www.w3.org/TR/xhtml1/DTD/xhtml1-transitional.dtd'>");
                 strb.Append("<meta http-equiv='X-UA-Compatible' content='IE=edge' />");
 
-                string viewerUrl = "TA_UI_Report_ReportViewer.aspx?ReportName=" + "Permission" + "&dtFrom=" + FromDate + "&dtTo=" + ToDate + "&empid=" + empval + "&shft=" + '0' + "&EmpName="+empname+"" +
-                    "&Level=" + sLevel + "&EmpCategory=" + Convert.ToInt32(ddlEmpCatagory.SelectedValue) + "&EmpType=" +
-                      Convert.ToInt32(ddlEmpType.SelectedValue) + "&ParentLevelId=" + Convert.ToInt16(Session["parentLevelId"]).ToString() + "&UserGroupName=" + Convert.ToString(Session["UserGroupName"]) + "&GradeLevel=" + Convert.ToString(Session["GradeLevel"]) + "&Status=" + ddlStatus.SelectedValue +
-                      "&SwipeCard=" + txtSwipeCard.Text.ToString().Trim().Replace("'", "''") + "&Designation=" + Convert.ToInt32(ddlDesignation.SelectedValue) + "&Gender=" + ddlGender.SelectedValue;
+                string viewerUrl = "TA_UI_Report_ReportViewer.aspx?ReportName=" + "Permission" + "&dtFrom=" + HttpUtility.UrlEncode(FromDate) + "&dtTo=" + HttpUtility.UrlEncode(ToDate) + "&empid=" + HttpUtility.UrlEncode(empval) + "&shft=" + '0' + "&EmpName="+HttpUtility.UrlEncode(empname)+"" +
+                    "&Level=" + HttpUtility.UrlEncode(sLevel) + "&EmpCategory=" + Convert.ToInt32(ddlEmpCatagory.SelectedValue) + "&EmpType=" +
+                      Convert.ToInt32(ddlEmpType.SelectedValue) + "&ParentLevelId=" + Convert.ToInt16(Session["parentLevelId"]).ToString() + "&UserGroupName=" + HttpUtility.UrlEncode(Convert.ToString(Session["UserGroupName"])) + "&GradeLevel=" + HttpUtility.UrlEncode(Convert.ToString(Session["GradeLevel"])) + "&Status=" + HttpUtility.UrlEncode(ddlStatus.SelectedValue) +
+                      "&SwipeCard=" + HttpUtility.UrlEncode(txtSwipeCard.Text.ToString().Trim().Replace("'", "''")) + "&Designation=" + Convert.ToInt32(ddlDesignation.SelectedValue) + "&Gender=" + HttpUtility.UrlEncode(ddlGender.SelectedValue);
 
                 strb.Append("<script language='javascript'>");
                 // The URL is JavaScript-string encoded so quotes in it cannot end the window.open
