@@ -178,7 +178,8 @@ public partial class Reports_TA_UI_Report_LeavePolicyNotAllocated : Base.BasePag
         }
         catch (Exception ExceptionPageLoad)
         {
-            Response.Write(ExceptionPageLoad.ToString());
+            Message(rm.GetString("Alert_EnterValidFromDate", ci));
+            e.IsValid = false;
         }
     }
 
@@ -203,7 +204,8 @@ public partial class Reports_TA_UI_Report_LeavePolicyNotAllocated : Base.BasePag
         }
         catch (Exception ExceptionPageLoad)
         {
-            Response.Write(ExceptionPageLoad.ToString());
+            Message(rm.GetString("Alert_EnterValidToDate", ci));
+            e.IsValid = false;
         }
     }
 
@@ -230,7 +232,8 @@ public partial class Reports_TA_UI_Report_LeavePolicyNotAllocated : Base.BasePag
         }
         catch (Exception ExceptionCompareStartDate)
         {
-            Response.Write(ExceptionCompareStartDate.ToString());
+            Message(rm.GetString("Msg_SelectvaliddatecomparewithFromdate", ci));
+            e.IsValid = false;
         }
     }
     #endregion
@@ -283,9 +286,15 @@ public partial class Reports_TA_UI_Report_LeavePolicyNotAllocated : Base.BasePag
         if (ds_Checkuser.Tables[0].Rows.Count > 0)
         {
             if (ds_Checkuser.Tables[0].Rows[0]["viewPrv"] == DBNull.Value || Convert.ToInt32(ds_Checkuser.Tables[0].Rows[0]["viewPrv"]) == 1)
+            {
                 this.btn_View.Visible = true;
+                this.btn_Export.Visible = true;
+            }
             else
+            {
                 this.btn_View.Visible = false;
+                this.btn_Export.Visible = false;
+            }
         }
         else
         {
