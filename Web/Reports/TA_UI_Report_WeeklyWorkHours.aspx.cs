@@ -427,7 +427,8 @@ namespace ASP {
                 }
             }
             catch (System.Exception ex) {
-                this.Response.Write(ex.ToString());
+                System.Diagnostics.Trace.TraceError(ex.ToString());
+                Page.RegisterStartupScript("AlertReportError", "<script>alert('Unable to open the report.');</script>");
             }
         }
         
@@ -498,7 +499,7 @@ namespace ASP {
                 }
             }
             catch (System.Exception ex) {
-                this.Response.Write(ex.ToString());
+                System.Diagnostics.Trace.TraceError(ex.ToString());
             }
         }
         
