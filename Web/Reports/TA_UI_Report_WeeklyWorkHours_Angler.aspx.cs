@@ -234,8 +234,8 @@ public class Reports_TA_UI_Report_WeeklyWorkHours_Angler : Base.BasePage, IRequi
         }
         catch (Exception ex)
         {
-            // The exception text is HTML-encoded before being written into the page.
-            Response.Write(HttpUtility.HtmlEncode(ex.ToString()));
+            System.Diagnostics.Trace.TraceError(ex.ToString());
+            Page.RegisterStartupScript("AlertReportError", "<script>alert('Unable to open the report.');</script>");
 
         }
     }
