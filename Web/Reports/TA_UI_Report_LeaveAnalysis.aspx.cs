@@ -400,8 +400,8 @@ public partial class Reports_TA_UI_Report_LeaveAnalysis : Base.BasePage
                 strPopUpStatus += @"<meta http-equiv='X-UA-Compatible' content='IE=document.documentMode;' />";
                 strPopUpStatus += "<script language='javascript'>";
 
-                strPopUpStatus += "window.open('TA_UI_Report_ReportViewer.aspx?ReportName=" + Report + "&dtFrom=" + QueryValue(FDate) + "&dtTo=" + QueryValue(TDate) + "&empid=" + QueryValue(EmpId) + "&EmpName=" + QueryValue(EmpName) + "&Level=" + Level +
-                    "&ParentLevelId=" + Convert.ToInt16(Session["parentLevelId"]) + "&UserGroupName=" + Session["UserGroupName"].ToString() + "&GradeLevel=" + Convert.ToString(Session["GradeLevel"]) +
+                strPopUpStatus += "window.open('TA_UI_Report_ReportViewer.aspx?ReportName=" + Report + "&dtFrom=" + QueryValue(FDate) + "&dtTo=" + QueryValue(TDate) + "&empid=" + QueryValue(EmpId) + "&EmpName=" + QueryValue(EmpName) + "&Level=" + QueryValue(Level) +
+                    "&ParentLevelId=" + Convert.ToInt16(Session["parentLevelId"]) + "&UserGroupName=" + QueryValue(Session["UserGroupName"].ToString()) + "&GradeLevel=" + QueryValue(Convert.ToString(Session["GradeLevel"])) +
                     "&strLeavePlanned=" + strleaveplanned + "&strLeaveWI=" + strleaveWI + "&strLeaveWOI=" + strleaveWOI + "','','left=10px, top=60px, width=1000px, height=600px," +
 
 
