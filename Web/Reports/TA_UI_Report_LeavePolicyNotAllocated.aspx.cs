@@ -480,10 +480,10 @@ public partial class Reports_TA_UI_Report_LeavePolicyNotAllocated : Base.BasePag
                 Mindate += "<meta http-equiv='X-UA-Compatible' content='IE=edge' />";
                 Mindate += "<script language='javascript'>";
                 Mindate += "window.open('TA_UI_Report_ReportViewer.aspx?ReportName=LeavePolicyNotAllocated&dtFrom=" + Uri.EscapeDataString(strFromdate ?? string.Empty) + "&dtTo=" + Uri.EscapeDataString(strTodate ?? string.Empty)
-                    +"&empid=" + Uri.EscapeDataString(strEmp_Code ?? string.Empty) + "&shft=" + intShiftAllocation + "&EmpName=" + Uri.EscapeDataString(strEmpNamepop ?? string.Empty) + "&Level=" + levelList 
+                    +"&empid=" + Uri.EscapeDataString(strEmp_Code ?? string.Empty) + "&shft=" + intShiftAllocation + "&EmpName=" + Uri.EscapeDataString(strEmpNamepop ?? string.Empty) + "&Level=" + Uri.EscapeDataString(levelList ?? string.Empty) 
                     + "&EmpCategory=" + Convert.ToInt32(ddlEmpCatagory.SelectedValue) + "&EmpType=" + Convert.ToInt32(ddlEmpType.SelectedValue) 
-                    +"&ParentLevelId=" + Convert.ToInt16(Session["parentLevelId"]).ToString() + "&UserGroupName=" + Convert.ToString(Session["UserGroupName"])
-                    +"&GradeLevel=" + Convert.ToString(Session["GradeLevel"]) + "&Normal=Normal&SwipeCard=" + Uri.EscapeDataString(txtSwipeCard.Text.ToString().Trim().Replace("'", "''"))
+                    +"&ParentLevelId=" + Convert.ToInt16(Session["parentLevelId"]).ToString() + "&UserGroupName=" + Uri.EscapeDataString(Convert.ToString(Session["UserGroupName"]))
+                    +"&GradeLevel=" + Uri.EscapeDataString(Convert.ToString(Session["GradeLevel"])) + "&Normal=Normal&SwipeCard=" + Uri.EscapeDataString(txtSwipeCard.Text.ToString().Trim().Replace("'", "''"))
                     +"&Designation=" + Convert.ToInt32(ddlDesignation.SelectedValue) + "&Gender=" + Uri.EscapeDataString(ddlGender.SelectedValue ?? string.Empty)
                     +"','','left=10px, top=60px, width=1000px, height=600px, scrollbars=yes, status=no, resizable=yes');";
                 Mindate += "</script>";
