@@ -328,7 +328,8 @@ protected void fillTable()
     }
     catch (Exception ex)
     {
-      Response.Write(ex);
+      System.Diagnostics.Trace.TraceError(ex.ToString());
+      Page.RegisterStartupScript("AlertReportError", "<script>alert('Unable to open the report.');</script>");
     }
 
   }
