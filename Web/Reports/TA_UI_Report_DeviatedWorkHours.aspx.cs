@@ -125,7 +125,8 @@ public partial class Reports_TA_UI_Report_DeviatedWorkHours : Base.BasePage
         }
         catch (Exception ex)
         {
-            Response.Write(ex.ToString());
+            System.Diagnostics.Trace.TraceError(ex.ToString());
+            Page.RegisterStartupScript("AlertReportError", "<script>alert('Unable to open the report.');</script>");
             
         }
     }
@@ -368,7 +369,7 @@ public partial class Reports_TA_UI_Report_DeviatedWorkHours : Base.BasePage
         }
         catch (Exception ex)
         {
-            Response.Write(ex.ToString());
+            System.Diagnostics.Trace.TraceError(ex.ToString());
             
         }
     }
