@@ -507,7 +507,8 @@ public partial class Reports_TA_UI_Report_Discrepancy : Base.BasePage, System.We
         }
         catch (Exception ex)
         {
-            Response.Write(ex);
+            System.Diagnostics.Trace.TraceError(ex.ToString());
+            Page.RegisterStartupScript("AlertReportError", "<script>alert('Unable to open the report.');</script>");
         }
 
     }
@@ -735,7 +736,7 @@ public partial class Reports_TA_UI_Report_Discrepancy : Base.BasePage, System.We
         }
         catch (Exception ex)
         {
-            Response.Write(ex);
+            System.Diagnostics.Trace.TraceError(ex.ToString());
         }
 
     }
