@@ -335,9 +335,9 @@ public partial class Reports_TA_UI_Report_RawDataDetails : Base.BasePage
         }
         catch (Exception ex)
         {
-            // Any failure while building the filter is written straight into the response instead
-            // of being raised.
-            Response.Write(ex.ToString());
+            // Any failure while building the filter is traced instead of being raised.
+            System.Diagnostics.Trace.TraceError(ex.ToString());
+            Page.RegisterStartupScript("AlertReportError", "<script>alert('Unable to open the report.');</script>");
         }
     }
 }
