@@ -258,6 +258,9 @@ public class R035Tests
 
         var page = Run(site, "TA_UI_LeavePermissionDailyReport.aspx", "btn_View", new() { ["txtFromDate"] = "03/20/2025" });
         Assert.Contains("alert('There is no record ')", page);
+        Run(site, "TA_UI_LeavePermissionDailyReport.aspx", "btn_View", new() { ["txtFromDate"] = "03/35/2025" });     // no such day
+        Assert.Equal(System.Net.HttpStatusCode.OK, site.Status);
+        Assert.EndsWith("/Reports/TA_UI_LeavePermissionDailyReport.aspx", site.Url);
     }
 
     [PageFact("Reports/TA_UI_XGReportMovementsEntry.aspx")]
