@@ -488,6 +488,20 @@ public class ManualTests
         Assert.Equal(1L, Db.Scalar("SELECT count(*) FROM TA_Tbl_ManualEntry WHERE EmployeeId = 'MANM1'"));
     }
 
+    [PageFact("Transactions/Transaction_ManualTimeEntryView.aspx")]
+    public void T08_An_entry_approved_after_its_view_was_opened_is_not_deleted()
+    {
+        Db.Execute("DELETE FROM TA_Tbl_ManualEntry WHERE EmployeeId = 'MANM1'");
+        int id = MEntry(3, "09:00:00", "T08M approved meanwhile");
+        using var site = SignIn();
+        string view = "Transactions/Transaction_ManualTimeEntryView.aspx?MID=" + id;
+        site.Get(view);
+        Db.Execute("UPDATE TA_Tbl_ManualEntry SET WorkFlowStatus = 'Approved' WHERE ManualEntryId = $1", id);
+        site.PostBack(view, null, new Dictionary<string, string> { ["__EVENTTARGET"] = "btn_Delete", ["__EVENTARGUMENT"] = "" });
+        Assert.Contains("alert('Approved Manual Time Entry Cannot be deleted')", Alerts(site.Text));
+        Assert.Equal(1L, Db.Scalar("SELECT count(*) FROM TA_Tbl_ManualEntry WHERE ManualEntryId = $1", id));
+    }
+
     [PageFact("Transactions/TA_UI_Transactions_ManualEntryExport.aspx")]
     public void T08_Manual_entries_are_exported_by_status_and_employee()
     {
