@@ -208,14 +208,27 @@ public class ProcessTests
 
     const string Closures = "Transactions/TA_UI_Transactions_MonthClosure.aspx", CloseAdd = "Transactions/TA_UI_Transactions_MonthClosureAdd.aspx";
 
-    static string AddClosure(SiteClient site, string company, string month, string from, string to)
+    static string AddClosure(SiteClient site, string company, string month, string from, string to, string closed = null)
     {
         site.Get(CloseAdd);
         return site.PostBack(CloseAdd, null, new Dictionary<string, string>
         {
             ["__EVENTTARGET"] = P + "btn_Save", ["__EVENTARGUMENT"] = "", [P + "ddlCompany"] = company, [P + "ddl_Month"] = month,
-            [P + "ddl_Year"] = "2026", [P + "txt_StartDate"] = from, [P + "txt_EndDate"] = to, [P + "txt_ClosedDate"] = to,
+            [P + "ddl_Year"] = "2026", [P + "txt_StartDate"] = from, [P + "txt_EndDate"] = to, [P + "txt_ClosedDate"] = closed ?? to,
         });
+    }
+
+    [PageFact(CloseAdd)]
+    public void T21_a_closure_stores_the_closed_date_entered_or_else_its_end_date()
+    {
+        const string Closed = "SELECT to_char(MonthClosure_ClosingDate, 'MM/DD/YYYY') FROM TA_Tbl_MonthClosure WHERE CompanyId = 670 AND MonthClosure_Month = $1";
+        Db.Execute("DELETE FROM TA_Tbl_MonthClosure WHERE CompanyId = 670 AND MonthClosure_Month IN ('August', 'September')");
+        using var site = Admin();
+        Assert.Contains("location.href='TA_UI_Transactions_MonthClosure.aspx'", AddClosure(site, "670", "09", "09/01/2026", "09/30/2026", "10/05/2026"));
+        Assert.Equal("10/05/2026", Db.Scalar(Closed, "September"));
+        Assert.Contains("location.href='TA_UI_Transactions_MonthClosure.aspx'", AddClosure(site, "670", "08", "08/01/2026", "08/31/2026", ""));
+        Assert.Equal("08/31/2026", Db.Scalar(Closed, "August"));
+        Db.Execute("DELETE FROM TA_Tbl_MonthClosure WHERE CompanyId = 670 AND MonthClosure_Month IN ('August', 'September')");
     }
 
     static string ViewClick(SiteClient site, string view, string button)
