@@ -229,6 +229,23 @@ public class Tleave2Tests
         Assert.Equal(1, Db.Scalar("SELECT IsDeleted FROM TA_Tbl_Permission WHERE Permission_Id = $1", school));
     }
 
+    [PageFact(PermissionModify)]
+    public void T04_A_permission_whose_id_passes_32767_is_modified()
+    {
+        Reset("T2E01");
+        Db.Execute("DELETE FROM TA_Tbl_Permission WHERE Permission_Id = 40000");
+        Db.Execute("UPDATE TA_Tbl_Permission SET Permission_Id = 40000 WHERE Permission_Id = $1", Permission("T2E01", 10, 1, "T2 optician"));
+        using var site = SignIn("T2E01");
+        site.Get("Transactions/TA_UI_Transactions_LeavePermission.aspx");
+        Assert.Contains("T2 optician", site.Get($"{PermissionModify}?Permission_Id=40000"));
+        var saved = site.PostBack($"{PermissionModify}?Permission_Id=40000", null, Press("btn_Modify", new Dictionary<string, string>
+        {
+            [Body + "txt_StartTime"] = T(14), [Body + "txt_EndTime"] = T(15), [Body + "txt_NumberOfHours"] = "01:00", [Body + "txtReason"] = "T2 optician moved",
+        }));
+        Assert.Contains("saved successfully", Alerts(saved));
+        Assert.Equal("T2 optician moved", Db.Scalar("SELECT Reason FROM TA_Tbl_Permission WHERE Permission_Id = 40000"));
+    }
+
     [PageFact("Transactions/TA_UI_Transactions_ManualEntryImport.aspx")]
     public void T08_Manual_entries_are_imported_from_a_file_and_a_file_without_reason_is_refused()
     {
