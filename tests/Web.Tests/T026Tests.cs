@@ -95,6 +95,16 @@ public class T026Tests
         Assert.Equal(0, Scalar("SELECT count(*) FROM TA_Tbl_EmployeeTransfer WHERE Employee_Code = 'TR003'"));
     }
 
+    [PageFact(Add)]
+    public void T25_a_transfer_saved_with_a_code_that_matches_no_employee_is_refused()
+    {
+        using var site = Admin();
+        site.Get(Add);
+        site.PostBack(Add, null, new Dictionary<string, string> { ["__EVENTTARGET"] = P + "txt_EmployeeId", ["__EVENTARGUMENT"] = "", [P + "txt_EmployeeId"] = "TR003" });
+        Assert.Contains("alert('Employee Id not found')", Transfer(site, "TR0X3", 103, ""));
+        Assert.Equal(0, Scalar("SELECT count(*) FROM TA_Tbl_EmployeeTransfer WHERE Employee_Code = 'TR0X3'"));
+    }
+
     const string Entry = "Transactions/TA_UI_Transactions_AttendanceEntry.aspx";
 
     /// <summary>Lists the OL employees of the month, edits the row of the code and updates it with the days given.</summary>
