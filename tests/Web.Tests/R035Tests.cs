@@ -203,6 +203,9 @@ public class R035Tests
         var page = Run(site, "TA_UI_Report_Permission.aspx", "btn_View", new() { ["txtFromDate"] = Future });
         Assert.Contains("Enter valid From Date", page);
         Assert.DoesNotContain("window.open", page);
+        page = Run(site, "TA_UI_Report_LeavePolicyNotAllocated.aspx", "btn_View", new() { ["txtFromDate"] = "03/35/2025" });
+        Assert.Contains("Enter valid From Date", page);
+        Assert.DoesNotContain("window.open", page);
     }
 
     [PageFact("Reports/TA_UI_Report_DailyWagesDeduction.aspx")]
