@@ -154,7 +154,7 @@ public partial class Reports_TA_UI_Report_DetailAttendance : BasePage
                 ddlEmpCatagory.SelectedValue = Convert.ToString(arr2[8]);
                 ddlEmpType.SelectedValue = Convert.ToString(arr2[9]);
                 ddlDesignation.SelectedValue = Convert.ToString(arr2[11]);
-                ddlGender.SelectedValue = Convert.ToString(arr2[12]);
+                ddlGender.SelectedValue = Convert.ToString(arr2[13]);
                 Session["EMailParentId"] = Convert.ToString(arr2[10]);
             }
             if (Session["parentLevelId"] != null || Convert.ToInt16(Session["parentLevelId"]) != 0)
