@@ -90,7 +90,7 @@ public partial class Reports_TA_UI_Report_MonthlyAttendance : BasePage
             this.Page.RegisterStartupScript("SetAlertMessages", strmessage);
 
             //To Clear the Grid Filter//                      
-            Session.Remove("MonthlyAttendanceVertical");
+            Session.Remove("MonthlyAttendanceVerticalGrid");
             LoadStrings(ci);
             UserRights();
             BindingEmployeeCategoryandType();
@@ -233,8 +233,8 @@ public partial class Reports_TA_UI_Report_MonthlyAttendance : BasePage
                 divproducts.Style.Add("display", "none");
             }
         }
-        if (Session["MonthlyAttendanceVertical"] != null)
-            gvData.DataSource = (DataSet)Session["MonthlyAttendanceVertical"];
+        if (Session["MonthlyAttendanceVerticalGrid"] != null)
+            gvData.DataSource = (DataSet)Session["MonthlyAttendanceVerticalGrid"];
         if (rbReportType.SelectedValue == "0")
         {
             lnkbtnGrid.Enabled = true;
@@ -759,7 +759,7 @@ public partial class Reports_TA_UI_Report_MonthlyAttendance : BasePage
                             DisableControls();
                         }
                     }
-                    Session["MonthlyAttendanceVertical"] = dsEmp;
+                    Session["MonthlyAttendanceVerticalGrid"] = dsEmp;
                 }
                 else
                 {
@@ -1337,7 +1337,7 @@ public partial class Reports_TA_UI_Report_MonthlyAttendance : BasePage
     {
         gvData.DataSource = null;
         gvData.DataBind();
-        Session.Remove("MonthlyAttendanceVertical");
+        Session.Remove("MonthlyAttendanceVerticalGrid");
         gvData.Visible = false;
         lnkbtnCollapse.Visible = false;
         lnkbtnExpand.Visible = false;
