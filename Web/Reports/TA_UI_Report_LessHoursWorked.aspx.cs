@@ -318,15 +318,15 @@ public partial class Reports_TA_UI_Report_LessHoursWorked : Base.BasePage,System
                 {
                     case "s":
                          strUrl = "TA_UI_Report_ReportViewer.aspx?ReportName=LessHoursWorked&dtFrom=" + dtFrom + "&dtTo=" + dtTo
-                         + "&empid=" + empId + "&shft=" + shift + "&EmpName=" + employeeName + "&Level=" + Level + "&EmpCategory=" + Convert.ToInt32(ddlEmpCatagory.SelectedValue) + "&EmpType=" + Convert.ToInt32(ddlEmpType.SelectedValue) + "&ParentLevelId=" + Convert.ToInt16(ParenetLevelid).ToString() + "&UserGroupName=" + Convert.ToString(Session["UserGroupName"])
-                         + "&GradeLevel=" + Convert.ToString(Session["GradeLevel"]) + "&SwipeCard=" + txtSwipeCard.Text.Trim().ToString().Replace("'", "''") + "&Designation=" + Convert.ToInt32(ddlDesignation.SelectedValue) + "&LessHoursWorked_SummaryOrDetail=" + SummaryOrDetail + "&Gender=" + ddlGender.SelectedValue;
+                         + "&empid=" + HttpUtility.UrlEncode(empId) + "&shft=" + shift + "&EmpName=" + HttpUtility.UrlEncode(employeeName) + "&Level=" + HttpUtility.UrlEncode(Level) + "&EmpCategory=" + Convert.ToInt32(ddlEmpCatagory.SelectedValue) + "&EmpType=" + Convert.ToInt32(ddlEmpType.SelectedValue) + "&ParentLevelId=" + Convert.ToInt16(ParenetLevelid).ToString() + "&UserGroupName=" + HttpUtility.UrlEncode(Convert.ToString(Session["UserGroupName"]))
+                         + "&GradeLevel=" + HttpUtility.UrlEncode(Convert.ToString(Session["GradeLevel"])) + "&SwipeCard=" + HttpUtility.UrlEncode(txtSwipeCard.Text.Trim().ToString().Replace("'", "''")) + "&Designation=" + Convert.ToInt32(ddlDesignation.SelectedValue) + "&LessHoursWorked_SummaryOrDetail=" + SummaryOrDetail + "&Gender=" + HttpUtility.UrlEncode(ddlGender.SelectedValue);
                          strScript += "window.open('" + HttpUtility.JavaScriptStringEncode(strUrl) + "','','left=10px, top=60px, width=1000px, height=600px, scrollbars=yes, status=no, resizable=yes');";
                          break;
                     default:
                          strUrl = "TA_UI_Report_ReportViewer.aspx?ReportName=LessHoursWorked&dtFrom=" + dtFrom + "&dtTo=" + dtTo
-                         + "&empid=" + empId + "&shft=" + shift + "&EmpName=" + employeeName + "&Level=" + Level + "&EmpCategory=" + Convert.ToInt32(ddlEmpCatagory.SelectedValue) + "&EmpType=" + Convert.ToInt32(ddlEmpType.SelectedValue) + "&ParentLevelId=" + Convert.ToInt16(ParenetLevelid).ToString() + "&UserGroupName=" + Convert.ToString(Session["UserGroupName"])
-                         + "&GradeLevel=" + Convert.ToString(Session["GradeLevel"]) + "&SwipeCard=" + txtSwipeCard.Text.Trim().ToString().Replace("'", "''") + "&Designation=" + Convert.ToInt32(ddlDesignation.SelectedValue) + 
-                         "&LessHoursWorked_SummaryOrDetail=" + SummaryOrDetail + "&Gender=" + ddlGender.SelectedValue;
+                         + "&empid=" + HttpUtility.UrlEncode(empId) + "&shft=" + shift + "&EmpName=" + HttpUtility.UrlEncode(employeeName) + "&Level=" + HttpUtility.UrlEncode(Level) + "&EmpCategory=" + Convert.ToInt32(ddlEmpCatagory.SelectedValue) + "&EmpType=" + Convert.ToInt32(ddlEmpType.SelectedValue) + "&ParentLevelId=" + Convert.ToInt16(ParenetLevelid).ToString() + "&UserGroupName=" + HttpUtility.UrlEncode(Convert.ToString(Session["UserGroupName"]))
+                         + "&GradeLevel=" + HttpUtility.UrlEncode(Convert.ToString(Session["GradeLevel"])) + "&SwipeCard=" + HttpUtility.UrlEncode(txtSwipeCard.Text.Trim().ToString().Replace("'", "''")) + "&Designation=" + Convert.ToInt32(ddlDesignation.SelectedValue) + 
+                         "&LessHoursWorked_SummaryOrDetail=" + SummaryOrDetail + "&Gender=" + HttpUtility.UrlEncode(ddlGender.SelectedValue);
                          strScript += "window.open('" + HttpUtility.JavaScriptStringEncode(strUrl) + "','','left=10px, top=60px, width=1000px, height=600px, scrollbars=yes, status=no, resizable=yes');";
                        break;
                 }
