@@ -737,10 +737,10 @@ public class Reports_TA_UI_Report_EarlyEntry : Base.BasePage
                 // string. User-entered text is JavaScript-encoded so that quotes cannot end the
                 // string early.
                 msg = msg + "window.open('TA_UI_Report_ReportViewer.aspx?ReportName=EarlyEntry&dtFrom="
-                    + HttpUtility.JavaScriptStringEncode(dtFrom) + "&dtTo=" + HttpUtility.JavaScriptStringEncode(dtTo) + "&empid=" + HttpUtility.JavaScriptStringEncode(EmpID) + "&shft=" + shft
-                    + "&EmpName=" + HttpUtility.JavaScriptStringEncode(empName) + "&Level=" + ParentLevelid + "&EmpCategory=" + intEmpCategory
-                    + "&EmpType=" + intEmpType + "&ParentLevelId=" + Convert.ToInt16(Session["parentLevelId"]) + "&UserGroupName=" + Convert.ToString(Session["UserGroupName"])
-                    + "&GradeLevel=" + Convert.ToString(Session["GradeLevel"]) + "&Normal=" + strReportType + "&SwipeCard=" + HttpUtility.JavaScriptStringEncode(strSwipeCard) + "','','left=10px, top=60px, width=1000px, height=600px, scrollbars=yes, status=no, resizable=yes');";
+                    + HttpUtility.JavaScriptStringEncode(dtFrom) + "&dtTo=" + HttpUtility.JavaScriptStringEncode(dtTo) + "&empid=" + HttpUtility.JavaScriptStringEncode(HttpUtility.UrlEncode(EmpID)) + "&shft=" + shft
+                    + "&EmpName=" + HttpUtility.JavaScriptStringEncode(HttpUtility.UrlEncode(empName)) + "&Level=" + HttpUtility.UrlEncode(ParentLevelid) + "&EmpCategory=" + intEmpCategory
+                    + "&EmpType=" + intEmpType + "&ParentLevelId=" + Convert.ToInt16(Session["parentLevelId"]) + "&UserGroupName=" + HttpUtility.UrlEncode(Convert.ToString(Session["UserGroupName"]))
+                    + "&GradeLevel=" + HttpUtility.UrlEncode(Convert.ToString(Session["GradeLevel"])) + "&Normal=" + strReportType + "&SwipeCard=" + HttpUtility.JavaScriptStringEncode(HttpUtility.UrlEncode(strSwipeCard)) + "','','left=10px, top=60px, width=1000px, height=600px, scrollbars=yes, status=no, resizable=yes');";
                 msg = msg + "</script>";
 
                 // Response.Write puts the script before the page markup, so the new window opens
