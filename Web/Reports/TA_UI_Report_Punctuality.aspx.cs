@@ -566,10 +566,10 @@ public partial class Reports_TA_UI_Report_Punctuality : Base.BasePage
                     strsalaryscript += "<meta http-equiv='X-UA-Compatible' content='IE=edge' />";
 
                     strsalaryscript += "<script language='javascript'>";
-                    strsalaryscript += "window.open('TA_UI_Report_ReportViewer.aspx?ReportName=Punctuality&dtFrom=" + Uri.EscapeDataString(Convert.ToString(strFromDate)) + "&dtTo=" + Uri.EscapeDataString(Convert.ToString(strToDate)) + "&empid=" + Uri.EscapeDataString(stremployeeid) + "&shft=" + intshiftid + "&EmpName=" + Uri.EscapeDataString(strempcategory) + "&Level=" + strlevel + "&EmpCategory=" + Convert.ToInt32(ddlEmpCatagory.SelectedValue) + "&EmpType=" + Convert.ToInt32(ddlEmpType.SelectedValue) + "&ParentLevelId=" + Convert.ToInt16(Session["parentLevelId"]).ToString() + "&UserGroupName=" + Convert.ToString(Session["UserGroupName"]) + "&GradeLevel=" + Convert.ToString(Session["GradeLevel"])
+                    strsalaryscript += "window.open('TA_UI_Report_ReportViewer.aspx?ReportName=Punctuality&dtFrom=" + Uri.EscapeDataString(Convert.ToString(strFromDate)) + "&dtTo=" + Uri.EscapeDataString(Convert.ToString(strToDate)) + "&empid=" + Uri.EscapeDataString(stremployeeid) + "&shft=" + intshiftid + "&EmpName=" + Uri.EscapeDataString(strempcategory) + "&Level=" + Uri.EscapeDataString(strlevel) + "&EmpCategory=" + Convert.ToInt32(ddlEmpCatagory.SelectedValue) + "&EmpType=" + Convert.ToInt32(ddlEmpType.SelectedValue) + "&ParentLevelId=" + Convert.ToInt16(Session["parentLevelId"]).ToString() + "&UserGroupName=" + Uri.EscapeDataString(Convert.ToString(Session["UserGroupName"])) + "&GradeLevel=" + Uri.EscapeDataString(Convert.ToString(Session["GradeLevel"]))
                         +"&Normal="+blnNormal
                         + "&SwipeCard=" + Uri.EscapeDataString(txtSwipeCard.Text.ToString().Trim().Replace("'", "''"))
-                        + "&Designation=" + Convert.ToInt32(ddlDesignation.SelectedValue) + "&Gender=" + ddlGender.SelectedValue+ "','','left=10px, top=60px, width=1000px, height=600px, scrollbars=yes, status=no, resizable=yes');";  
+                        + "&Designation=" + Convert.ToInt32(ddlDesignation.SelectedValue) + "&Gender=" + Uri.EscapeDataString(ddlGender.SelectedValue)+ "','','left=10px, top=60px, width=1000px, height=600px, scrollbars=yes, status=no, resizable=yes');";  
                     strsalaryscript += "</script>";
                 Response.Write(strsalaryscript);
                 }
