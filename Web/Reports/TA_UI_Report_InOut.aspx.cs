@@ -354,7 +354,7 @@ public partial class Reports_TA_UI_Report_InOut : Base.BasePage
                     strEmpName = strEmpName.Replace(' ', '%');
                     strEmpName = HttpUtility.UrlEncode(strEmpName);
                 }
-                Response.Redirect("TA_UI_Report_InOut_Grid.aspx?dtFrom=" + strFromdate + "&dtTo=" + strTodate + "&empid=" + strEmpId + "&shft=" + intShiftId + "&EmpName=" + strEmpName + "&EmpCategory=" + Convert.ToInt32(ddlEmpCatagory.SelectedValue) + "&EmpType=" + Convert.ToInt32(ddlEmpType.SelectedValue) + "&ParentLevelId=" + Convert.ToInt16(Session["parentLevelId"]).ToString() + "&UserGroupName=" + Convert.ToString(Session["UserGroupName"]) + "&GradeLevel=" + Convert.ToString(Session["GradeLevel"]) + "&SwipeCard=" + txtSwipeCard.Text.ToString().Trim().Replace("'", "''") + "&Gender=" + ddlGender.SelectedValue + "&Designation=" + Convert.ToInt32(ddlDesignation.SelectedValue), false);
+                Response.Redirect("TA_UI_Report_InOut_Grid.aspx?dtFrom=" + strFromdate + "&dtTo=" + strTodate + "&empid=" + HttpUtility.UrlEncode(strEmpId) + "&shft=" + intShiftId + "&EmpName=" + strEmpName + "&EmpCategory=" + Convert.ToInt32(ddlEmpCatagory.SelectedValue) + "&EmpType=" + Convert.ToInt32(ddlEmpType.SelectedValue) + "&ParentLevelId=" + Convert.ToInt16(Session["parentLevelId"]).ToString() + "&UserGroupName=" + HttpUtility.UrlEncode(Convert.ToString(Session["UserGroupName"])) + "&GradeLevel=" + HttpUtility.UrlEncode(Convert.ToString(Session["GradeLevel"])) + "&SwipeCard=" + HttpUtility.UrlEncode(txtSwipeCard.Text.ToString().Trim().Replace("'", "''")) + "&Gender=" + HttpUtility.UrlEncode(ddlGender.SelectedValue) + "&Designation=" + Convert.ToInt32(ddlDesignation.SelectedValue), false);
             }
         }
         catch (Exception ex)
