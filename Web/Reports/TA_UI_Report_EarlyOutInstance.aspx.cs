@@ -590,10 +590,10 @@ public partial class Reports_TA_UI_Report_EarlyOutInstance : Base.BasePage
                         Session["Path"] = Server.MapPath(rm.GetString("rptEarlyExitGraph",ci));
                     }
                     #endregion
-                    Response.Redirect("TA_UI_Report_EarlyExitGrid.aspx?EmpID=" + empID + "&From=" + strFdate + "&To=" +
-                    strTdate + "&EmpName=" + empName + "&Shift=" + Int16.Parse(ddlShift.SelectedValue) + "&employeeCategory=" + Convert.ToInt32(ddlEmpCatagory.SelectedValue) + "&employeeType=" + Convert.ToInt32(ddlEmpType.SelectedValue) +
-                        "&ParentLevelId=" + ParentLevelId + "&userGroupName=" + Convert.ToString(Session["UserGroupName"]) + "&gradeLevel=" + Convert.ToString(Session["GradeLevel"]) + "&ReportType=" + reportType +"&SwipeCard="+ strSwipeCard
-                        + "&Designation=" + Convert.ToInt32(ddlDesignation.SelectedValue) + "&Gender=" + ddlGender.SelectedValue);
+                    Response.Redirect("TA_UI_Report_EarlyExitGrid.aspx?EmpID=" + HttpUtility.UrlEncode(empID) + "&From=" + strFdate + "&To=" +
+                    strTdate + "&EmpName=" + HttpUtility.UrlEncode(empName) + "&Shift=" + Int16.Parse(ddlShift.SelectedValue) + "&employeeCategory=" + Convert.ToInt32(ddlEmpCatagory.SelectedValue) + "&employeeType=" + Convert.ToInt32(ddlEmpType.SelectedValue) +
+                        "&ParentLevelId=" + ParentLevelId + "&userGroupName=" + HttpUtility.UrlEncode(Convert.ToString(Session["UserGroupName"])) + "&gradeLevel=" + HttpUtility.UrlEncode(Convert.ToString(Session["GradeLevel"])) + "&ReportType=" + reportType +"&SwipeCard="+ HttpUtility.UrlEncode(strSwipeCard)
+                        + "&Designation=" + Convert.ToInt32(ddlDesignation.SelectedValue) + "&Gender=" + HttpUtility.UrlEncode(ddlGender.SelectedValue));
 
 
                    
