@@ -100,6 +100,13 @@ public class R035Tests
         Assert.Matches("R502(.|\\n)*>4<(.|\\n)*32:50(.|\\n)*01:40", viewer);
         Assert.Equal(4L, Db.Scalar("SELECT count(*) FROM TA_Tbl_ProcessedData WHERE Employee_Code_Id = 'R502' AND LeaveType = 'P'"));
 
+        // The break-hours report leaves the page able to run the next report on its next postback.
+        Run(site, "TA_UI_Report_MonthlyAttendance.aspx", "btn_View", new() { ["rbReportType"] = "4" });
+        var form = March.ToDictionary(f => Body + f.Key, f => f.Value);
+        form["__EVENTTARGET"] = Body + "btn_View";
+        form["__EVENTARGUMENT"] = "";
+        Assert.Contains("window.open", site.PostBack("Reports/TA_UI_Report_MonthlyAttendance.aspx", null, form));
+
         var page = Run(site, "TA_UI_Report_MonthlyAttendance.aspx", "btn_View", new() { ["txtFromDate"] = Future });
         Assert.Contains("Enter valid From Date", page);
         Assert.DoesNotContain("window.open", page);
