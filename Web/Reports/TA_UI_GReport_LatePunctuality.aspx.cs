@@ -392,7 +392,8 @@ public partial class Reports_TA_UI_GReport_LatePunctuality : Base.BasePage
         }
         catch (Exception Ex)
         {
-            Response.Write(Ex);
+            System.Diagnostics.Trace.TraceError(Ex.ToString());
+            Page.RegisterStartupScript("AlertReportError", "<script>alert('Unable to open the report.');</script>");
         }
     }
 
