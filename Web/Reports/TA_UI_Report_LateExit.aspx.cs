@@ -516,7 +516,8 @@ public partial class Reports_TA_UI_Report_LateExit : Base.BasePage
         }
         catch (Exception ex)
         {
-            Response.Write(ex);
+            System.Diagnostics.Trace.TraceError(ex.ToString());
+            Page.RegisterStartupScript("AlertReportError", "<script>alert('Unable to open the report.');</script>");
         }
     }
 
