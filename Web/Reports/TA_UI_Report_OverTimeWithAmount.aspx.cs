@@ -407,7 +407,8 @@ public partial class Reports_TA_UI_Report_OverTimeWithAmount : Base.BasePage
 		}
 		catch (Exception Ex)
 		{
-			Response.Write(Ex);
+			System.Diagnostics.Trace.TraceError(Ex.ToString());
+			Page.RegisterStartupScript("AlertReportError", "<script>alert('Unable to open the report.');</script>");
 		}
 	}
 }
