@@ -605,7 +605,8 @@ public partial class Reports_TA_UI_Report_Punctuality : Base.BasePage
         }
         catch (Exception excp)
         {
-            Response.Write(excp);
+            System.Diagnostics.Trace.TraceError(excp.ToString());
+            Page.RegisterStartupScript("AlertReportError", "<script>alert('Unable to open the report.');</script>");
         }
         #endregion
     }
