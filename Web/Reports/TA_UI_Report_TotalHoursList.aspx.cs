@@ -378,7 +378,8 @@ public partial class Reports_TA_UI_Report_TotalHoursList : System.Web.UI.Page
         catch (Exception Ex)
         {
 
-            Response.Write(Ex);
+            System.Diagnostics.Trace.TraceError(Ex.ToString());
+            Page.RegisterStartupScript("AlertReportError", "<script>alert('Unable to open the report.');</script>");
         }
     }
 
