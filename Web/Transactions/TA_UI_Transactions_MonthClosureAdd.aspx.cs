@@ -271,7 +271,7 @@ public partial class Transactions_TA_UI_Transactions_MonthClosureAdd : Base.Base
         intYear = System.Convert.ToInt32(ddl_Year.Text);
         strStartDate = txt_StartDate.Text;
         strEndDate = txt_EndDate.Text;
-        strClosingDate = txt_ClosedDate.Text;
+        strClosingDate = txt_EndDate.Text;
 
         int count = 0;
         gstrDateFormat = Convert.ToString(Session["MDateFormat"]);
