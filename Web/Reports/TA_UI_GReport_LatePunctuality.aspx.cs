@@ -393,7 +393,7 @@ public partial class Reports_TA_UI_GReport_LatePunctuality : Base.BasePage
         catch (Exception Ex)
         {
             System.Diagnostics.Trace.TraceError(Ex.ToString());
-            Page.RegisterStartupScript("AlertReportError", "<script>alert('Unable to open the report.');</script>");
+            Message("Unable to open the report.");
         }
     }
 

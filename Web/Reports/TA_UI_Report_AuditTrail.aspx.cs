@@ -329,7 +329,7 @@ protected void fillTable()
     catch (Exception ex)
     {
       System.Diagnostics.Trace.TraceError(ex.ToString());
-      Page.RegisterStartupScript("AlertReportError", "<script>alert('Unable to open the report.');</script>");
+      Message("Unable to open the report.");
     }
 
   }

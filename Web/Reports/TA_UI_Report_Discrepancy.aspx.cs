@@ -508,7 +508,7 @@ public partial class Reports_TA_UI_Report_Discrepancy : Base.BasePage, System.We
         catch (Exception ex)
         {
             System.Diagnostics.Trace.TraceError(ex.ToString());
-            Page.RegisterStartupScript("AlertReportError", "<script>alert('Unable to open the report.');</script>");
+            Message("Unable to open the report.");
         }
 
     }

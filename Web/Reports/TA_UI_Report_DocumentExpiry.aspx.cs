@@ -311,7 +311,7 @@ public partial class Reports_TA_UI_Report_DocumentExpiry : Base.BasePage
         catch (Exception ex)
         {
             System.Diagnostics.Trace.TraceError(ex.ToString());
-            Page.RegisterStartupScript("AlertReportError", "<script>alert('Unable to open the report.');</script>");
+            Message("Unable to open the report.");
         }
     }
     private static string QueryValue(string value)

@@ -685,7 +685,7 @@ public partial class Reports_TA_UI_Report_LeaveApplication_Angler : Base.BasePag
         catch (Exception exx)
         {
             System.Diagnostics.Trace.TraceError(exx.ToString());
-            Page.RegisterStartupScript("AlertReportError", "<script>alert('Unable to open the report.');</script>");
+            Message("Unable to open the report.");
         }
 
     }

@@ -408,7 +408,7 @@ public partial class Reports_TA_UI_Report_OverTimeWithAmount : Base.BasePage
 		catch (Exception Ex)
 		{
 			System.Diagnostics.Trace.TraceError(Ex.ToString());
-			Page.RegisterStartupScript("AlertReportError", "<script>alert('Unable to open the report.');</script>");
+			Message("Unable to open the report.");
 		}
 	}
 }

@@ -606,7 +606,7 @@ public partial class Reports_TA_UI_Report_Punctuality : Base.BasePage
         catch (Exception excp)
         {
             System.Diagnostics.Trace.TraceError(excp.ToString());
-            Page.RegisterStartupScript("AlertReportError", "<script>alert('Unable to open the report.');</script>");
+            Message("Unable to open the report.");
         }
         #endregion
     }

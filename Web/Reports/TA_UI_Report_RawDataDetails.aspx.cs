@@ -337,7 +337,7 @@ public partial class Reports_TA_UI_Report_RawDataDetails : Base.BasePage
         {
             // Any failure while building the filter is traced instead of being raised.
             System.Diagnostics.Trace.TraceError(ex.ToString());
-            Page.RegisterStartupScript("AlertReportError", "<script>alert('Unable to open the report.');</script>");
+            Message("Unable to open the report.");
         }
     }
 }

@@ -428,7 +428,7 @@ namespace ASP {
             }
             catch (System.Exception ex) {
                 System.Diagnostics.Trace.TraceError(ex.ToString());
-                Page.RegisterStartupScript("AlertReportError", "<script>alert('Unable to open the report.');</script>");
+                Message("Unable to open the report.");
             }
         }
         

@@ -235,7 +235,7 @@ public class Reports_TA_UI_Report_WeeklyWorkHours_Angler : Base.BasePage, IRequi
         catch (Exception ex)
         {
             System.Diagnostics.Trace.TraceError(ex.ToString());
-            Page.RegisterStartupScript("AlertReportError", "<script>alert('Unable to open the report.');</script>");
+            Message("Unable to open the report.");
 
         }
     }
