@@ -217,11 +217,9 @@ public partial class Transactions_Transaction_ManualTimeEntryView : BasePage
     protected void btn_Delete_Click(object sender, EventArgs e)
     {
         String strScript = string.Empty;
-        DataSet dsCurrentEntry = objManualTimeEntry.SelectManualEntryById(gintManualTimeEntryId);
-        string strCurrentStatus = string.Empty;
-        if (dsCurrentEntry.Tables[0].Rows.Count > 0)
-            strCurrentStatus = Convert.ToString(dsCurrentEntry.Tables[0].Rows[0]["ManualTimeEntry_Status"]);
-        if (strCurrentStatus == "Approved")
+        // The entry is read again, so the status tested is the stored one of the entry deleted.
+        GetManualEntryDetails();
+        if (lbl_Status.Text == "Approved")
         {
             base.Message(rm.GetString("Alert_ApprovedManualTimeEntryCannotbedeleted", ci));
             return;
