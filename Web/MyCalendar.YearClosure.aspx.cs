@@ -1,7 +1,7 @@
 using System;
 
-// The leave delete of the calendar (MyCalendar.2.aspx.cs) calls YearClosureUpdate, which stands in
-// the leave application page (013_part/src/TA_UI_Transactions_LeaveApplication.aspx.cs) and in none
+// The leave delete of the calendar (MyCalendar.Leave.aspx.cs) calls YearClosureUpdate, which stands in
+// the leave application page (Transactions/TA_UI_Transactions_LeaveApplication.aspx.cs) and in none
 // of the calendar's pieces; this is that method.
 public partial class MyCalendar
 {
