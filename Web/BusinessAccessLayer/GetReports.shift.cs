@@ -4,7 +4,7 @@ using System.Data;
 using DataAccessLayer;
 
 /// <summary>
-/// The month rows of the shift allocation (helper shift): a row per employee and month with the
+/// The month rows of the shift allocation: a row per employee and month with the
 /// shift id of each day, for the view/modify pop-up and the shift export.
 /// </summary>
 public partial class GetReports
@@ -94,7 +94,7 @@ public partial class GetReports
     }
 }
 
-/// <summary>Nearest-shift allocation (T14, helper shift).</summary>
+/// <summary>Nearest-shift allocation (T14).</summary>
 public partial class GetReports
 {
     /// <summary>

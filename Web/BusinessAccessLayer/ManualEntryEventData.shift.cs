@@ -3,7 +3,7 @@ using System.Collections;
 using System.Data;
 using DataAccessLayer;
 
-/// <summary>Shift requisition approval (T16, helper shift).</summary>
+/// <summary>Shift requisition approval (T16).</summary>
 public partial class ManualEntryEventData
 {
     /// <summary>

@@ -3,7 +3,7 @@ using System.Collections;
 using System.Data;
 using DataAccessLayer;
 
-/// <summary>Shift allocation members of the view/modify pop-up (helper shift).</summary>
+/// <summary>Shift allocation members of the view/modify pop-up.</summary>
 public partial class ShiftAllocationEvendata
 {
     /// <summary>An employee by code: Employee_Id (the auto id), Employee_Code_Id, Employee_Name.</summary>
@@ -25,7 +25,7 @@ public partial class ShiftAllocationEvendata
     }
 }
 
-/// <summary>Shift re-allocation (T14, helper shift); employees come as XML of EmployeeAutoID elements.</summary>
+/// <summary>Shift re-allocation (T14); employees come as XML of EmployeeAutoID elements.</summary>
 public partial class ShiftAllocationEvendata
 {
     /// <summary>
@@ -92,7 +92,7 @@ public partial class ShiftAllocationEvendata
     }
 }
 
-/// <summary>Shift requisitions (T15, helper shift).</summary>
+/// <summary>Shift requisitions (T15).</summary>
 public partial class ShiftAllocationEvendata
 {
     /// <summary>The company (CompanyID) of the signed-in employee.</summary>
@@ -148,7 +148,7 @@ public partial class ShiftAllocationEvendata
     }
 }
 
-/// <summary>Shift exchange (T17, helper shift).</summary>
+/// <summary>Shift exchange (T17).</summary>
 public partial class ShiftAllocationEvendata
 {
     /// <summary>The employee's (auto id) permanent shift of each allocated day of the period: EmployeeId, ShiftDate, ShiftId.</summary>
@@ -196,7 +196,7 @@ public partial class ShiftAllocationEvendata
     }
 }
 
-/// <summary>Nearest-shift allocation (T14, helper shift).</summary>
+/// <summary>Nearest-shift allocation (T14).</summary>
 public partial class ShiftAllocationEvendata
 {
     /// <summary>Allocates the shift to the employee (auto id) on the day.</summary>
@@ -210,7 +210,7 @@ public partial class ShiftAllocationEvendata
     }
 }
 
-/// <summary>Auto-shift import (T13, helper shift).</summary>
+/// <summary>Auto-shift import (T13).</summary>
 public partial class ShiftAllocationEvendata
 {
     /// <summary>
@@ -228,7 +228,7 @@ public partial class ShiftAllocationEvendata
     }
 }
 
-/// <summary>The one-employee pickers (T13, T17; helper shift).</summary>
+/// <summary>The one-employee pickers (T13, T17).</summary>
 public partial class ShiftAllocationEvendata
 {
     /// <summary>

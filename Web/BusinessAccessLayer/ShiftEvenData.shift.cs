@@ -2,7 +2,7 @@ using System;
 using System.Collections;
 using System.Data;
 
-/// <summary>Shift members of the shift export (helper shift).</summary>
+/// <summary>Shift members of the shift export.</summary>
 public partial class ShiftEvenData
 {
     /// <summary>The live shifts the group sees (companyId 0: of every company): Shift_Id, Shift_Name, Shift_ShortName.</summary>
@@ -16,7 +16,7 @@ public partial class ShiftEvenData
     }
 }
 
-/// <summary>Shift re-allocation (T14, helper shift).</summary>
+/// <summary>Shift re-allocation (T14).</summary>
 public partial class ShiftEvenData
 {
     /// <summary>
@@ -40,7 +40,7 @@ public partial class ShiftEvenData
     }
 }
 
-/// <summary>Shift requisitions (T15, helper shift).</summary>
+/// <summary>Shift requisitions (T15).</summary>
 public partial class ShiftEvenData
 {
     /// <summary>

@@ -3,7 +3,7 @@ using System.Collections;
 using System.Data;
 using DataAccessLayer;
 
-/// <summary>Shift exchange (T17, helper shift): two employees swap their shifts of a day.</summary>
+/// <summary>Shift exchange (T17): two employees swap their shifts of a day.</summary>
 public partial class ShiftExchangeEventData
 {
     /// <summary>A shift's short name.</summary>
