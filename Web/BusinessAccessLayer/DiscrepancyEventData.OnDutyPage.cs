@@ -1,6 +1,6 @@
 /// <summary>
-/// Attendance discrepancies. The on-duty page creates one but calls no member of it; this
-/// declaration makes the class exist until its owner's file lands.
+/// Attendance discrepancies. The on-duty page creates one but calls no member of it; the
+/// members are in DiscrepancyEventData.cs.
 /// </summary>
 public partial class DiscrepancyEventData
 {

@@ -2,7 +2,7 @@ using System;
 using System.Collections;
 using System.Data;
 
-/// <summary>Members of EmployeeEventData that the r035 report filter pages call.</summary>
+/// <summary>Members of EmployeeEventData that the report filter pages call.</summary>
 public partial class EmployeeEventData
 {
     /// <summary>Procedure TA_SP_SelectReportingPerson_Angler: employees who are someone's reporting person.</summary>

@@ -2,7 +2,7 @@ using System;
 using System.Collections;
 using System.Data;
 
-/// <summary>Members of GetReports that the attendance, leave and payroll filter pages of r035 call.</summary>
+/// <summary>Members of GetReports that the attendance, leave and payroll report filter pages call.</summary>
 public partial class GetReports
 {
 

@@ -2,7 +2,7 @@ using System;
 using System.Collections;
 using System.Data;
 
-/// <summary>Members of GetReports that the 003_part report pages call.</summary>
+/// <summary>Members of GetReports that the canteen, deviation and overtime muster reports call, and the saved filters of a mail schedule that the report pages read.</summary>
 public partial class GetReports
 {
     /// <summary>Procedure TA_SP_GetEmailSchedulerFilterDetails: the saved filters (table 0) and report type (table 1) of a mail schedule.</summary>

@@ -2,7 +2,7 @@ using System;
 using System.Collections;
 using System.Data;
 
-/// <summary>Members of GetReports that the attendance and exception report filter pages (issue 6, 022) call.</summary>
+/// <summary>Members of GetReports that the attendance and exception report filter pages call.</summary>
 public partial class GetReports
 {
 

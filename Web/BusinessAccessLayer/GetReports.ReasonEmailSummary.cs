@@ -2,7 +2,7 @@ using System;
 using System.Collections;
 using System.Data;
 
-/// <summary>Members of GetReports that the reports of 017_part call.</summary>
+/// <summary>Members of GetReports that the late-in reason mails, the payroll, summary and worked days reports call.</summary>
 public partial class GetReports
 {
 

@@ -3,7 +3,7 @@ using System.Collections;
 using System.Data;
 
 /// <summary>
-/// Members of YearClosureEventdata that the employee pages call (the owner's file folds them in).
+/// Members of YearClosureEventdata that the employee pages call.
 /// </summary>
 public partial class YearClosureEventdata
 {
