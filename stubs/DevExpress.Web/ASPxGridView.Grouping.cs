@@ -1,5 +1,5 @@
 // Stand-in for DevExpress.Web.ASPxGridView, more members (report pages' layouts): update batching,
-// clearing the sort, grouping (the stand-in shows no group rows; a grouped column orders the rows) and the search panel text.
+// clearing the sort, grouping (the stand-in shows no group rows; a grouped column orders the rows). The search panel text is in ASPxGridView.SearchPanel.cs.
 namespace DevExpress.Web
 {
     public partial class ASPxGridView
