@@ -323,7 +323,7 @@ LANGUAGE sql AS $$
 $$;
 
 -- The shift an employee (code) works on a day: the shift allocation's (TA_Vw_ShiftAllocation,
--- 60_t014.sql), else the roster's; 0 when none.
+-- 60_shift_allocation.sql), else the roster's; 0 when none.
 CREATE FUNCTION TA_SP_SelectShiftId(EmployeeId text, Year int, Month int, Day int)
 RETURNS int LANGUAGE plpgsql AS $$
 BEGIN

@@ -299,7 +299,7 @@ BEGIN
 END $$;
 
 -------------------------------------------------------------------------------------------------
--- M32 WhatsApp schedule list (the schedules are in 47_m029.sql).
+-- M32 WhatsApp schedule list (the schedules are in 47_conveyance_transport.sql).
 -------------------------------------------------------------------------------------------------
 CREATE OR REPLACE FUNCTION TA_SP_SelectWhatsAppScheduleDetails()
 RETURNS TABLE("WhatsAppScheduleID" int, "ScheduleName" varchar, "ReportName" varchar, "Frequency" varchar,
@@ -330,7 +330,7 @@ BEGIN
     END IF;
 END $$;
 
--- The same for e-mail schedules (43_m009.sql); Delete removes them with their addresses and employees.
+-- The same for e-mail schedules (43_devices_policy_alerts.sql); Delete removes them with their addresses and employees.
 CREATE OR REPLACE FUNCTION TA_SP_UpdateScheduleStatus(ScheduleIds text, Mode text)
 RETURNS void LANGUAGE plpgsql AS $$
 DECLARE

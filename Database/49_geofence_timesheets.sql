@@ -5,7 +5,7 @@
 -------------------------------------------------------------------------------------------------
 -- M33 geofence allocation
 -------------------------------------------------------------------------------------------------
--- An employee's geofence over a date range (the table is 43_m009.sql's; the allocation adds the
+-- An employee's geofence over a date range (the table is 43_devices_policy_alerts.sql's; the allocation adds the
 -- range): one geofence per employee on any day.
 ALTER TABLE TA_Tbl_GeoFencingEmployee ADD COLUMN IF NOT EXISTS AllocationId serial;
 ALTER TABLE TA_Tbl_GeoFencingEmployee ADD COLUMN IF NOT EXISTS FromDate date;

@@ -1,6 +1,6 @@
 -- Organization settings: news (O08), logged-in users (O10), leave/approval settings and CC mail
 -- groups (O06), flexi eligibility (O09), payroll export (O11), folder configuration and API list (Y08).
--- Lists of ids come from the pages as comma-separated text (TA_Fn_IdList of 42_m006.sql).
+-- Lists of ids come from the pages as comma-separated text (TA_Fn_IdList of 42_leave_attendance_masters.sql).
 
 ------------------------------------------------------------------------------------------------
 -- O08 News and banners (TA_Tbl_NewsEvent of 20_Menu.sql). A banner has no title; its image is
@@ -174,7 +174,7 @@ RETURNS void LANGUAGE sql AS $$
 $$;
 
 -- Approval settings: the columns and functions (TA_SP_SelectApprovalSettings, TA_SP_InsertUpdateApprovalSettings)
--- are those of 50_o025a.sql, whose company settings page saves them too.
+-- are those of 50_year_company_settings.sql, whose company settings page saves them too.
 
 -- CC mail groups: one per company and designation, with the user groups copied on each kind of
 -- mail (Kind P planned leave, U unplanned leave, O others, OD on-duty approval).
@@ -291,10 +291,10 @@ LANGUAGE sql AS $$
 $$;
 
 ------------------------------------------------------------------------------------------------
--- O09 Flexi-time eligibility: TA_Tbl_Employee.IsFlexible (44_m019.sql), 1 when flexible. Whether a
--- company allows flexible hours is in its shift settings (TA_Tbl_CompanyShiftSettings of 50_o025a.sql).
+-- O09 Flexi-time eligibility: TA_Tbl_Employee.IsFlexible (44_employees.sql), 1 when flexible. Whether a
+-- company allows flexible hours is in its shift settings (TA_Tbl_CompanyShiftSettings of 50_year_company_settings.sql).
 ------------------------------------------------------------------------------------------------
--- The company shift settings of 50_o025a.sql, with IsFlexible as a boolean: the flexi pages compare it
+-- The company shift settings of 50_year_company_settings.sql, with IsFlexible as a boolean: the flexi pages compare it
 -- with "True", the OT round-off endpoint converts it to a number; both read it so. Same cursors otherwise.
 CREATE OR REPLACE FUNCTION TA_SP_GetShiftSettingsByComId(CompanyId int)
 RETURNS SETOF refcursor LANGUAGE plpgsql AS $$
@@ -311,7 +311,7 @@ BEGIN
     RETURN NEXT c2;
 END $$;
 
--- m019's TA_SP_SelectFlexibleEmployeeDetails (44_m019.sql) answers 0 for every company; the
+-- m019's TA_SP_SelectFlexibleEmployeeDetails (44_employees.sql) answers 0 for every company; the
 -- flexible-timings endpoint asks whether the company allows flexible hours.
 CREATE OR REPLACE FUNCTION TA_SP_SelectFlexibleEmployeeDetails(ParentId int DEFAULT NULL)
 RETURNS int LANGUAGE sql AS $$

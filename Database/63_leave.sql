@@ -31,7 +31,7 @@ ALTER TABLE TA_Tbl_LeaveApplication ADD COLUMN IF NOT EXISTS ApprovedDate timest
 ALTER TABLE TA_Tbl_LeaveApplication ADD COLUMN IF NOT EXISTS DeletedBy int;
 -- 1 while the application's days stand in the employee's leave taken (TA_Tbl_Emp_LeaveType).
 ALTER TABLE TA_Tbl_LeaveApplication ADD COLUMN IF NOT EXISTS IsCounted int NOT NULL DEFAULT 0;
--- 1 once the Oracle export's FTP upload has sent the application (54_i4rest.sql).
+-- 1 once the Oracle export's FTP upload has sent the application (54_weekday_audit_oracle.sql).
 ALTER TABLE TA_Tbl_LeaveApplication ADD COLUMN IF NOT EXISTS IsFTPUploaded int NOT NULL DEFAULT 0;
 
 -- The medical certificate (or other proof) uploaded with an application.
@@ -960,7 +960,7 @@ BEGIN
     END IF;
 END $$;
 
--- The active year as 50_o025a.sql has it, with the dates also under the names the group leave-policy
+-- The active year as 50_year_company_settings.sql has it, with the dates also under the names the group leave-policy
 -- page reads (YearSettingFromDate, YearSettingToDate).
 DROP FUNCTION IF EXISTS TA_SP_GetActiveYearSettings();
 CREATE FUNCTION TA_SP_GetActiveYearSettings()

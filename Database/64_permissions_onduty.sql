@@ -500,7 +500,7 @@ ON CONFLICT (ScriptType) DO NOTHING;
 -- On-duty sanction (T07)
 -- ---------------------------------------------------------------------------------------------
 
--- The on-duty days (entry type 2) among the manual entries a sanctioner sees (61_t033.sql), with
+-- The on-duty days (entry type 2) among the manual entries a sanctioner sees (61_manual_time_entries.sql), with
 -- the statuses given (comma-separated; '' or All = any); in and out as "MM/dd/yyyy - hh:mm:ss AM",
 -- the four parts the approval page splits.
 CREATE OR REPLACE FUNCTION TA_SP_GetOnDutySanctionDetails(EmpAutoId int, LevelId text, Status text, EmployeeId text, EmployeeName text,
@@ -539,7 +539,7 @@ CREATE TRIGGER TA_Trg_OnDutyStatusFromDays AFTER UPDATE OF WorkFlowStatus ON TA_
 -- ---------------------------------------------------------------------------------------------
 
 -- An on-duty request with its employee (name, e-mail, department), its type (DayType) and
--- sessions; then its last remark (Comments, 76_tpermod2.sql's conversation).
+-- sessions; then its last remark (Comments, 76_permission_onduty_sanction.sql's conversation).
 CREATE OR REPLACE FUNCTION TA_SP_SelectODEntryById(OnDutyId int)
 RETURNS SETOF refcursor LANGUAGE plpgsql AS $$
 #variable_conflict use_variable

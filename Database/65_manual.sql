@@ -223,7 +223,7 @@ BEGIN
 END $$;
 
 -- The employee look-ups of the comp-off pages filter on "CompOff_Eligible": the two functions of
--- 47_m029.sql and 52_y031.sql, with that column added.
+-- 47_conveyance_transport.sql and 52_system_settings.sql, with that column added.
 DROP FUNCTION IF EXISTS TA_SP_SelectEmpName(int, text, text, text, text, int, text);
 CREATE OR REPLACE FUNCTION TA_SP_SelectEmpName(EmpAutoId int, EmpCode text, UserGroupName text, GradeLevel text,
     LevelIds text, ParentLevelId int, IsFrom text)
@@ -713,7 +713,7 @@ RETURNS TABLE("Entrance_Id" int, "Entrance_Name" text) LANGUAGE sql AS $$
     ORDER BY 2;
 $$;
 
--- The terminals of an entrance (42_m006.sql's function, with the terminal's name that the manual
+-- The terminals of an entrance (42_leave_attendance_masters.sql's function, with the terminal's name that the manual
 -- entry pages show).
 DROP FUNCTION IF EXISTS TA_SP_SelectEntranceINOUTDetailsByIDview(int, text);
 CREATE OR REPLACE FUNCTION TA_SP_SelectEntranceINOUTDetailsByIDview(EntranceId int, InOutType text)
@@ -820,7 +820,7 @@ RETURNS TABLE("Employee_Id" int, "Employee_Code_Id" text, "EmployeeName" text) L
     ORDER BY 2;
 $$;
 
--- Profile change approval (T10): 44_m019.sql's function with the approver's remarks, "A" (the
+-- Profile change approval (T10): 44_employees.sql's function with the approver's remarks, "A" (the
 -- request's values become the employee's) and "R", "SS" the inbox's list, the request's status with the
 -- differences, and its proof path as a third table.
 ALTER TABLE TA_Tbl_MyProfile ADD COLUMN IF NOT EXISTS Remarks varchar(500);

@@ -83,8 +83,8 @@ CREATE TABLE TA_Tbl_DataReprocessAudit (
 ALTER TABLE TA_Tbl_ManualEntry ADD COLUMN IF NOT EXISTS IsProcessed int NOT NULL DEFAULT 0;
 
 -- Approved leave is read from the leave module's TA_Tbl_LeaveApplication (63_leave.sql), approved
--- on-duty days from the manual entries of permod's on-duty requests (64_permod.sql: EntryType 2,
--- OnDutyId of a TA_Tbl_OnDuty row), approved permissions from TA_Tbl_Permission (64_permod.sql).
+-- on-duty days from the manual entries of permod's on-duty requests (64_permissions_onduty.sql: EntryType 2,
+-- OnDutyId of a TA_Tbl_OnDuty row), approved permissions from TA_Tbl_Permission (64_permissions_onduty.sql).
 
 -- ---------------------------------------------------------------------------------------------
 -- Processing
@@ -562,7 +562,7 @@ BEGIN
 END $$;
 
 -- ---------------------------------------------------------------------------------------------
--- Month closure (T21). TA_Tbl_MonthClosure and TA_Tbl_PayrollProcess are defined in 51_o025b.sql.
+-- Month closure (T21). TA_Tbl_MonthClosure and TA_Tbl_PayrollProcess are defined in 51_news_approval_settings.sql.
 -- ---------------------------------------------------------------------------------------------
 
 -- The payroll of the last preview of a closure (and the user who asked for it).

@@ -3,7 +3,7 @@
 -- permission and on-duty requests, who reports on or sanctions whom, and the timesheet approval.
 
 -- ---------------------------------------------------------------------------------------------
--- On-duty requests (TA_Tbl_OnDuty, 64_permod.sql) in the approval lists
+-- On-duty requests (TA_Tbl_OnDuty, 64_permissions_onduty.sql) in the approval lists
 -- ---------------------------------------------------------------------------------------------
 
 -- The on-duty requests touching the period (MM/dd/yyyy) with a status ('' or All = any; several
@@ -144,7 +144,7 @@ RETURNS TABLE("HasSanctionAuthority" int, "Leave_Sanc_Authority" int) LANGUAGE s
 $$;
 
 -- ---------------------------------------------------------------------------------------------
--- Timesheet approval (TA_Tbl_TimeSheetEntry, 49_i3geo.sql)
+-- Timesheet approval (TA_Tbl_TimeSheetEntry, 49_geofence_timesheets.sql)
 -- ---------------------------------------------------------------------------------------------
 
 ALTER TABLE TA_Tbl_TimeSheetEntry ADD COLUMN IF NOT EXISTS ApprovedHours varchar(20);

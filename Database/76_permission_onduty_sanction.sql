@@ -1,6 +1,6 @@
 -- Permission and on-duty sanction view and modify pages (T05, T06, T07): the remarks given on a
 -- request as it goes through the approval, the decision on an on-duty request (its days follow and
--- are processed again; the requests a sanctioner sees: 75_tinbox.sql), the employee's approvers.
+-- are processed again; the requests a sanctioner sees: 75_approvals_inbox.sql), the employee's approvers.
 
 -- Permission sanction (T05) ------------------------------------------------------------------------
 
@@ -9,7 +9,7 @@
 
 
 -- A decision on an on-duty request: its days get the status, remarks and decider (the request
--- follows them, 64_permod.sql's trigger) and are processed again when approved or no longer
+-- follows them, 64_permissions_onduty.sql's trigger) and are processed again when approved or no longer
 -- approved. Refused for a request deleted or unknown, an unknown status and the employee's own.
 CREATE OR REPLACE FUNCTION TA_SP_UpdateOndutyEntrySanction_Approvel(OnDutyId int, Status text, Remarks text, ApprovedBy int)
 RETURNS void LANGUAGE plpgsql AS $$

@@ -3,7 +3,7 @@
 -- (TA_Tbl_ProcessedData, 67_process.sql), manual entries, leave applications and the closures.
 -- Dates come as MM/dd/yyyy text (empty = open); times and hours as hh:mm text.
 
--- The employees of a report's filters (as the employee report, 73_reportcore.sql): auto id, code,
+-- The employees of a report's filters (as the employee report, 73_employee_reports.sql): auto id, code,
 -- name, designation, level name and gender.
 CREATE OR REPLACE FUNCTION TA_Fn_R017Emps(EmpId text, EmployeeName text, Level text, EmployeeCategory int, EmployeeType int,
     UserGroupName text, GradeLevel text, SwipeCard text, ParentLevelId int, Designation int, Gender text, EmpAutoId int)

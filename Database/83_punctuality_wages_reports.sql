@@ -198,7 +198,7 @@ BEGIN
 END $$;
 
 -- The monthly attendance: the labour layout (Proc_TA_RptMonthlyAttendanceLabour, each employee's days,
--- a short day marked absent; 82_r022.sql) or the totals of each employee and month (any other layout).
+-- a short day marked absent; 82_attendance_exception_reports.sql) or the totals of each employee and month (any other layout).
 CREATE OR REPLACE FUNCTION TA_SP_SelectMonthlyAttendanceReport(Proc_TA_RptMonthlyAttendanceLabour text, MinWorkHours text,
     FromDate text, ToDate text, EmployeeName text, Level text, EmpId text, EmployeeCategory int, EmployeeType int,
     UserGroupName text, GradeLevel text, swipeCard text, ParentLevelId int, Designation int, Gender text, Shift int,

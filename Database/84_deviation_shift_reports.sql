@@ -2,7 +2,7 @@
 -- overtime with amount, R10 daily leave and permission grid, R12 employee schedule and shift
 -- report) computed from the processed attendance (TA_Tbl_ProcessedData, 67_process.sql), leave,
 -- permissions, the shift allocation and the employee masters (the R06 early exit grid reads
--- TA_SP_SelectEarlyOutReportNew, 82_r022.sql's rows); and the schedule preview of M32 (a schedule's
+-- TA_SP_SelectEarlyOutReportNew, 82_attendance_exception_reports.sql's rows); and the schedule preview of M32 (a schedule's
 -- stored filters run as its report).
 
 -- The employees a report lists for its filters (empty/0/'Both'/'All' = any): code part, name
@@ -189,7 +189,7 @@ END $$;
 -- ---------------------------------------------------------------------------------------------
 
 -- A schedule with its id and its report's name (the report page's display name), as the
--- schedule lists' preview and the report viewer read it; the columns of 43_m009.sql kept.
+-- schedule lists' preview and the report viewer read it; the columns of 43_devices_policy_alerts.sql kept.
 DROP FUNCTION IF EXISTS TA_SP_SelectEmailScheduleBasedOnId(int);
 CREATE FUNCTION TA_SP_SelectEmailScheduleBasedOnId(ScheduleId int)
 RETURNS TABLE("ScheduleName" varchar, "Authentication" int, "ReportId" int, "FileType" varchar, "Frequency" varchar,

@@ -243,7 +243,7 @@ END $$;
 -- graph mode too (absentees p16 = 2; late in, early out, early entry p15/p14 = 0; the report pages pass
 -- other values): one row with the series "date:count,..." of the report's rows per day, in date order
 -- (the absentees with a trailing comma, which the feed cuts, and a second table with their number of
--- employees). The report rows themselves come from the TA_Fn_*Rows functions of 82_r022.sql, wrapped
+-- employees). The report rows themselves come from the TA_Fn_*Rows functions of 82_attendance_exception_reports.sql, wrapped
 -- unchanged.
 
 CREATE FUNCTION TA_SP_SelectAbsent(FromDate text, ToDate text, EmpId text, Shift int, EmployeeName text, Level text, EmployeeCategory int, EmployeeType int, UserGroupName text, GradeLevel text, swipeCard text, ParentLevelId int, Designation int, Gender text, absentType int, empAutoId bigint, p16 int, ContAbsentDays int)

@@ -1,6 +1,6 @@
 -- Quavilor dashboard (D01, Dashboard_Quavilor.aspx): the deviations of the processed attendance
 -- (TA_Tbl_ProcessedData) of the employees the user may see, under the attendance policy
--- (TA_Tbl_PolicyConfig, 43_m009.sql) where a rule of it is on, else the day's own shift hours.
+-- (TA_Tbl_PolicyConfig, 43_devices_policy_alerts.sql) where a rule of it is on, else the day's own shift hours.
 --   daily deviation: a present day whose hours worked fall short of the policy's daily hours (else
 --                    of the shift's working hours);
 --   weekly deviation: an employee's hours worked in a week short of the policy's weekly hours (else

@@ -5,7 +5,7 @@ namespace Web.Tests;
 /// <summary>
 /// The shift-pattern modify page saves through SqlDataAdapter + SqlCommandBuilder: the SQL Server stand-in answers
 /// the schema query (SET FMTONLY / NO_BROWSETABLE) with the base table and key, so the built UPDATE reaches the row.
-/// Shifts M21M/M21N of company 101 come from Data/46_m021.sql.
+/// Shifts M21M/M21N of company 101 come from Data/46_groups_policies_rosters.sql.
 /// </summary>
 public class FmtonlyTests
 {

@@ -5,7 +5,7 @@ namespace Web.Tests;
 
 /// <summary>
 /// Geofence allocation (M33), geo attendance and the self manual entry (T29), timesheets (T28).
-/// Data/49_i3geo.sql holds the company Geo Works (4901), its employees GEO01..GEO03 (group GeoSelf,
+/// Data/49_geofence_timesheets.sql holds the company Geo Works (4901), its employees GEO01..GEO03 (group GeoSelf,
 /// password emp@1001), the geofences GEO Office (4901) and GEO Port (4902), an entrance, a project.
 /// </summary>
 public class I3geoTests

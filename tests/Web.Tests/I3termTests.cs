@@ -4,7 +4,7 @@ using Xunit;
 namespace Web.Tests;
 
 /// <summary>
-/// Terminal data types (M18) and the WhatsApp schedule list (M32). Pages from Data/48_i3term.sql;
+/// Terminal data types (M18) and the WhatsApp schedule list (M32). Pages from Data/48_terminal_data_types.sql;
 /// admin is SuperAdmin. Saving a data type encrypts its connection string with an empty key
 /// (Encryption.Encrypt(…, "")): a file type (no connection string) saves, a database type's throws.
 /// </summary>

@@ -262,7 +262,7 @@ public class I4restTests
         Assert.Equal("+15550002222", Db.Scalar("SELECT WhatsApp_SenderNumber FROM TA_Tbl_APIConfiguration"));
     }
 
-    /// <summary>A value of the "Oracle" database the synchronisation writes to (orcl_i4, Data/54_i4rest.sql).</summary>
+    /// <summary>A value of the "Oracle" database the synchronisation writes to (orcl_i4, Data/54_weekday_audit_oracle.sql).</summary>
     static object Oracle(string sql)
     {
         using var conn = new Npgsql.NpgsqlConnection(Db.ConnectionString.Replace("Database=timecheck", "Database=orcl_i4"));

@@ -5,7 +5,7 @@ namespace Web.Tests;
 
 /// <summary>
 /// Masters of leave types (M13), leave policies (M14), attendance codes (M15), overtime types (M16), entrances (M20) and
-/// punch types (M21). Pages, rights, religions and terminals come from Data/42_m006.sql; terminal
+/// punch types (M21). Pages, rights, religions and terminals come from Data/42_leave_attendance_masters.sql; terminal
 /// GATE-USED (904) already has a manual In punch. admin is SuperAdmin, M006A an Admin, E1001 an Employee.
 /// </summary>
 public class M006Tests

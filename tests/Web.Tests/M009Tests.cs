@@ -7,7 +7,7 @@ namespace Web.Tests;
 
 /// <summary>
 /// Devices (M17 terminals, M19 sync with the iris terminals through stubs/devices). Pages and
-/// rights from Data/43_m009.sql; admin is SuperAdmin, E1002 an Admin.
+/// rights from Data/43_devices_policy_alerts.sql; admin is SuperAdmin, E1002 an Admin.
 /// </summary>
 public class M009Tests
 {

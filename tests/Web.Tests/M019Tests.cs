@@ -7,10 +7,10 @@ namespace Web.Tests;
 
 /// <summary>
 /// Employees (M01), their import (M02) and my profile (L05). The users are SA019 (SuperAdmin) and
-/// E019 (Employee) of Data/44_m019.sql, signed in by these tests alone (a second sign-in of a user
+/// E019 (Employee) of Data/44_employees.sql, signed in by these tests alone (a second sign-in of a user
 /// ends the first session); the organisation (Acme Industries 101 with Finance 102), designations
 /// (1 Accountant), categories and types come from Data/30_OrgLevels.sql, rights on pages 18 and 104
-/// from Data/44_m019.sql. There is no licence file, so the employee pages' licence checks (which
+/// from Data/44_employees.sql. There is no licence file, so the employee pages' licence checks (which
 /// read the licensed head-count from it) are not reached.
 /// </summary>
 public class M019Tests
@@ -85,7 +85,7 @@ public class M019Tests
             new() { [P + "fup_Photo"] = ("me.gif", Gif) });
         AddEmployee(site, "M1002", "Nils", "C1002");
         // Saved; the page then copies the card to the raw-data sources (updateBioAdmin), whose file
-        // types (Data/43_m009.sql) have no connection string to decrypt.
+        // types (Data/43_devices_policy_alerts.sql) have no connection string to decrypt.
         Assert.DoesNotContain("ErrorPage", site.Url);
         int maria = EmployeeId("M1001"), nils = EmployeeId("M1002");
         Assert.Equal(102, Convert.ToInt32(Db.Scalar("SELECT LevelId FROM TA_Tbl_EmployeeLevel WHERE EmployeeId = $1", maria)));

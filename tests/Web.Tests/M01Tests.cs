@@ -9,7 +9,7 @@ namespace Web.Tests;
 /// for the save, the delete check of a stored row (LeavePolicy_RemoteDelete) and the e-mail check.
 /// The user is M01SA (SuperAdmin); the policies ("M01 Policy A": 12 days of Casual, pro rata, and
 /// 6 of Sick; "M01 Policy B": 10 of Casual) and M01MOD of "M01 Office" (Policy A for the first half
-/// of this year with a leave in February, Policy B for the second) come from Data/89_m01.sql.
+/// of this year with a leave in February, Policy B for the second) come from Data/89_employee_leave_policies.sql.
 /// </summary>
 public class M01Tests
 {

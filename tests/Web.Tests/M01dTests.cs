@@ -5,7 +5,7 @@ namespace Web.Tests;
 /// <summary>
 /// M01 employee pages (issue 37): the modify save with the designation at -Select- shows the code's designation
 /// message; the custom document, penalty, payroll tab and passport/visa reminder controls show their text.
-/// M01D1 (a category and type, no designation) comes from Data/94_hC.sql.
+/// M01D1 (a category and type, no designation) comes from Data/94_employee_without_designation.sql.
 /// </summary>
 public class M01dTests
 {

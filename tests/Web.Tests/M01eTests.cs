@@ -9,7 +9,7 @@ namespace Web.Tests;
 /// tell AuthorityRemote.aspx the choice (the save reads it from the session), as the add page's do. The
 /// browser's part is read off the page: each list's onchange, and the function it calls in the script file
 /// the page links; its request is then made as that function makes it. M01E1, M01E2 and the persons they may
-/// report to, M01ER and M01EL, come from Data/96_m01e.sql.
+/// report to, M01ER and M01EL, come from Data/96_employee_approvers.sql.
 /// </summary>
 public class M01eTests
 {

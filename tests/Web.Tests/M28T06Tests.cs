@@ -5,7 +5,7 @@ namespace Web.Tests;
 
 /// <summary>
 /// Conveyance allowances saved inside their UpdatePanel (M28), the terminal and punch type of an
-/// on-duty entry (T06, GEO Gate's second terminals of Data/64_t06.sql) and the allocations view
+/// on-duty entry (T06, GEO Gate's second terminals of Data/64_second_onduty_terminals.sql) and the allocations view
 /// opened from the shift allocation page (T13).
 /// </summary>
 public class M28T06Tests

@@ -5,7 +5,7 @@ namespace Web.Tests;
 
 /// <summary>
 /// M31: a report e-mailed to employees (To whom: Employee) or to the persons they report to (Reporting To).
-/// Employees M31A-M31C and the inactive M31X from Data/95_m31.sql.
+/// Employees M31A-M31C and the inactive M31X from Data/95_schedule_recipients.sql.
 /// </summary>
 public class M31bTests
 {

@@ -6,7 +6,7 @@ namespace Web.Tests;
 
 /// <summary>
 /// The permission and on-duty sanction view and modify pages (T05, T06, T07) and the payroll
-/// reprocess pop-up (T21). Q7601 and Q7602 of Data/76_tpermod2.sql apply; they report to Q7603 and
+/// reprocess pop-up (T21). Q7601 and Q7602 of Data/76_permission_onduty_sanction.sql apply; they report to Q7603 and
 /// their sanction authority is Q7604.
 /// </summary>
 public class Permod2Tests

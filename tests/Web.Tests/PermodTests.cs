@@ -5,7 +5,7 @@ using Xunit;
 namespace Web.Tests;
 
 /// <summary>
-/// Permissions (T04, T05) and on-duty requests (T06, T07). P6401 of Data/64_permod.sql applies; he
+/// Permissions (T04, T05) and on-duty requests (T06, T07). P6401 of Data/64_permissions_onduty.sql applies; he
 /// reports to P6402 and his sanction authority is P6403; his company approves both kinds.
 /// </summary>
 public class PermodTests

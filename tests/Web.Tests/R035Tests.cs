@@ -4,7 +4,7 @@ using Xunit;
 namespace Web.Tests;
 
 /// <summary>
-/// Attendance, leave and payroll reports of r035 (R03-R06, R08, R10). E1002 (Admin) runs them; Data/83_r035.sql
+/// Attendance, leave and payroll reports of r035 (R03-R06, R08, R10). E1002 (Admin) runs them; Data/83_punctuality_wages_reports.sql
 /// licenses the pages and adds employees R501-R502 with processed days, permissions and a leave policy in March 2025.
 /// </summary>
 public class R035Tests
@@ -115,7 +115,7 @@ public class R035Tests
     [PageFact("Reports/TA_UI_Report_LessHoursWorked.aspx")]
     public void R07_R08_R09_Less_hours_deviated_hours_and_overtime_with_amount_read_the_hours_short_extra_and_OT()
     {
-        // The hours short and extra and the normal OT are those processing writes (Data/88_reports16.sql).
+        // The hours short and extra and the normal OT are those processing writes (Data/88_processed_short_extra_hours.sql).
         using var site = SignIn();
         site.Get("Landing.aspx");   // as the browser goes on after sign-in
         var viewer = OpenViewer(site, Run(site, "TA_UI_Report_LessHoursWorked.aspx", "btn_View", new() { ["SummaryDetail"] = "rbtDetail" }));

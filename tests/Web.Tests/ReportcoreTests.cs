@@ -5,7 +5,7 @@ namespace Web.Tests;
 
 /// <summary>
 /// Reports foundation (R01 viewer, R13 employee report). E1002 (Admin) runs the reports;
-/// Data/73_reportcore.sql licenses the pages and adds employees RC01-RC03.
+/// Data/73_employee_reports.sql licenses the pages and adds employees RC01-RC03.
 /// </summary>
 public class ReportcoreTests
 {

@@ -4,7 +4,7 @@ using Xunit;
 namespace Web.Tests;
 
 /// <summary>
-/// Manual time entries (T08). E1002 (Admin) of Data/10_Login.sql works the pages; Data/61_t033.sql
+/// Manual time entries (T08). E1002 (Admin) of Data/10_Login.sql works the pages; Data/61_manual_time_entries.sql
 /// licenses them and grants the rights.
 /// </summary>
 public class T033Tests

@@ -6,7 +6,7 @@ namespace Web.Tests;
 
 /// <summary>
 /// The permission hours (T04) and comp off, restricted holidays and the leave quota pop-up (T01), as the
-/// pages' scripts ask them of their AJAX pages. B8902 (Data/89_t04t01.sql) applies for B8901, whose
+/// pages' scripts ask them of their AJAX pages. B8902 (Data/89_permission_hours_comp_off.sql) applies for B8901, whose
 /// shift of 9 to 6 has a lunch break of 1:00-1:45 and a tea break of 4:00-4:15 and whose Sundays are
 /// weekly offs, and for B8903, who has earned 2 comp-off days.
 /// </summary>

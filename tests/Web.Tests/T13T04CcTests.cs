@@ -6,7 +6,7 @@ namespace Web.Tests;
 /// <summary>
 /// The shift allocation view's day before an Off day (T13), the permission add page's texts of the
 /// remaining-hours answers (T04) and the CC picker of the leave and permission pages (T01, T04), as the
-/// administrator, on T9301-T9303 of CC Works (Data/93_t13cc.sql).
+/// administrator, on T9301-T9303 of CC Works (Data/93_cc_works.sql).
 /// </summary>
 public class T13T04CcTests
 {

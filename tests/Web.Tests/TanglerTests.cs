@@ -6,7 +6,7 @@ namespace Web.Tests;
 
 /// <summary>
 /// The second-layout bulk leave approval and sanction modify (T03). TG8601 and TG8602 of
-/// Data/86_tangler.sql report to TG8603, who is also their sanction authority (department 8601).
+/// Data/86_angler_leave_sanction.sql report to TG8603, who is also their sanction authority (department 8601).
 /// </summary>
 public class TanglerTests
 {

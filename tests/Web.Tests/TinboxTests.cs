@@ -5,7 +5,7 @@ using Xunit;
 namespace Web.Tests;
 
 /// <summary>
-/// The approvals inbox (T10) and the bulk approval pages. X7501 and X7502 of Data/75_tinbox.sql
+/// The approvals inbox (T10) and the bulk approval pages. X7501 and X7502 of Data/75_approvals_inbox.sql
 /// report to X7503, who is also their sanction authority; their company 7500 asks approval of
 /// leave, permissions and on-duty requests.
 /// </summary>

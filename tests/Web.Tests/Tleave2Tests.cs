@@ -5,7 +5,7 @@ using Xunit;
 namespace Web.Tests;
 
 /// <summary>
-/// Multiple leave application (T01): T2E01 and T2E02 (Data/77_tleave2.sql) apply for their own leave,
+/// Multiple leave application (T01): T2E01 and T2E02 (Data/77_multiple_leave.sql) apply for their own leave,
 /// several rows in one application, "T2 Casual" giving each 4 days a year; the days count and quota
 /// answers the leave pages ask for; the shift exchange pop-up (T17).
 /// </summary>

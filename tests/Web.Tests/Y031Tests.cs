@@ -6,7 +6,7 @@ namespace Web.Tests;
 
 /// <summary>
 /// System settings Y01-Y06, Y09 and the first-run database configuration L02, driven through their
-/// pages. Each test signs in as a user of its own (Data/52_y031.sql) where it changes the user.
+/// pages. Each test signs in as a user of its own (Data/52_system_settings.sql) where it changes the user.
 /// </summary>
 public class Y031Tests
 {

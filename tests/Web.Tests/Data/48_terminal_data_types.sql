@@ -1,5 +1,5 @@
 -- i3term test data: the licensed terminal data type and WhatsApp schedule list pages (what a
--- licence activation would write). Their rights are those of pages 10 and 177 (43_m009.sql).
+-- licence activation would write). Their rights are those of pages 10 and 177 (43_devices_policy_alerts.sql).
 INSERT INTO TA_Tbl_Page (PageId, displayName, path, ParentId, OrderBy) VALUES
     (223, 'UserGroups_TerminalDataType', '../Masters/TA_UI_Master_TerminalDatatype.aspx', 224, 1),
     (327, 'Masters_WhatsAPPConfiguration', '../Masters/TA_UI_WhatsAPPScheduleList.aspx', 5, 34)

@@ -1,4 +1,4 @@
--- On-duty entry (T06): the first entrance of the on-duty add page, GEO Gate (Data/49_i3geo.sql), gets a
+-- On-duty entry (T06): the first entrance of the on-duty add page, GEO Gate (Data/49_geofence_timesheets.sql), gets a
 -- second in and a second out terminal with punch types of their own, so that a terminal and punch type
 -- other than the first ones can be picked.
 INSERT INTO TA_Tbl_Terminal (Terminal_Id, Terminal_ReaderID, Terminal_Name) VALUES (6461, 'T06R1', 'T06 Side In'), (6462, 'T06R2', 'T06 Side Out');

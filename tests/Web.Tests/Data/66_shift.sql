@@ -1,7 +1,7 @@
 -- Shift allocation rest (T13-T17, helper shift): the shift import and export pages (201, 202)
 -- among the licensed pages (what a licence activation writes) with rights for SuperAdmin and
 -- Admin; employees SH001-SH003 in the department Shift Desk of Acme Industries (101). The tests use the shifts of Acme Industries
--- (101) that 60_t014.sql adds: AD (day), AX (early) and AN (night, ending after AX begins).
+-- (101) that 60_shift_allocation.sql adds: AD (day), AX (early) and AN (night, ending after AX begins).
 INSERT INTO TA_Tbl_Page (PageId, displayName, path, ParentId, OrderBy) VALUES
     (201, 'Transaction_Shift_Import', '../Transactions/TA_UI_Transaction_ShiftImport.aspx', -1, 0),
     (202, 'Transaction_Shift_Export', '../Transactions/TA_UI_Transaction_ShiftExport.aspx', -1, 0)

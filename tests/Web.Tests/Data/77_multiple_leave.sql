@@ -23,7 +23,7 @@ INSERT INTO TA_Tbl_EmpLeavePolicy (Employee_Id, Policy_Id, FromDate)
 INSERT INTO TA_Tbl_YearClosure (LevelID, Employee_Id, LeaveType_Id, No_Of_Days, YearSettings_Id)
     SELECT 163, e.Employee_Id, t.LeaveType_Id, 4, y.YearSettings_Id FROM TA_Tbl_Employee e, TA_Tbl_LeaveType t, TA_Tbl_YearSettings y
     WHERE e.Employee_Code_Id LIKE 'T2E0%' AND t.LeaveType = 'T2 Casual' AND y.IsActive = 1;
--- The permission tests' day shift (Data/64_permod.sql) rostered for them from a week ago to the end of the year.
+-- The permission tests' day shift (Data/64_permissions_onduty.sql) rostered for them from a week ago to the end of the year.
 INSERT INTO TA_Tbl_ShiftRoster (Employee_Code_Id, RosterDate, ShiftId)
     SELECT c, d::date, 6400 FROM (VALUES ('T2E01'), ('T2E02'), ('T2E03')) v(c),
         generate_series(current_date - 7, date_trunc('year', current_date) + interval '1 year - 1 day', interval '1 day') d;

@@ -1,4 +1,4 @@
--- M01PRO (of "M01 Office", 89_m01.sql) holds "M01 Policy A" from September to the end of this year,
+-- M01PRO (of "M01 Office", 89_employee_leave_policies.sql) holds "M01 Policy A" from September to the end of this year,
 -- stored pro rata as the employee form saves it: 4 days of Casual (12 a year), 6 of Sick.
 INSERT INTO TA_Tbl_Employee (Employee_Code_Id, Employee_FirstName, Employee_LastName, EmailId, UserGroup_Id, Password, DateOfJoining,
         Designation_Id, CategoryId, TypeId, Gender, SwipeCardNo)

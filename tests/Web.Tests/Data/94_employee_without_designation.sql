@@ -1,4 +1,4 @@
--- M01D1 (of "M01 Office", 89_m01.sql) has a category and a type but no designation, so the modify
+-- M01D1 (of "M01 Office", 89_employee_leave_policies.sql) has a category and a type but no designation, so the modify
 -- page's save reads the designation from its list (M01dTests).
 INSERT INTO TA_Tbl_Employee (Employee_Code_Id, Employee_FirstName, Employee_LastName, EmailId, UserGroup_Id, Password, DateOfJoining,
         CategoryId, TypeId, Gender, SwipeCardNo)

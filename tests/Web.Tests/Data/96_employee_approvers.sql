@@ -1,5 +1,5 @@
 -- Employee modify's designation, reporting person and leave sanctioning authority (M01, issue 40), all
--- of "M01 Office" (89_m01.sql): M01E1 (with no designation, so the page sends its person lists empty and
+-- of "M01 Office" (89_employee_leave_policies.sql): M01E1 (with no designation, so the page sends its person lists empty and
 -- the browser fills them) is changed; M01E2 (an Accountant reporting to M01ER, her leave sanctioned by
 -- M01EL) is saved unchanged (M01eTests).
 INSERT INTO TA_Tbl_Employee (Employee_Code_Id, Employee_FirstName, Employee_LastName, EmailId, UserGroup_Id, Password, DateOfJoining,
