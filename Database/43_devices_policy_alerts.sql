@@ -1,4 +1,4 @@
--- Devices, sync, landmarks, attendance policy, SMS alerts and e-mailed report schedules (m009).
+-- Devices, sync, landmarks, attendance policy, SMS alerts and e-mailed report schedules.
 -- Some tables come from later files, so bodies are checked when called.
 SET check_function_bodies = off;
 

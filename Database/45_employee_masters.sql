@@ -1,4 +1,4 @@
--- Masters of m020: employee categories, employee types, designations, grades, religions,
+-- Employee masters: employee categories, employee types, designations, grades, religions,
 -- countries/states/cities and the organisation units. The category, type and designation tables
 -- come from 30_OrgLevels.sql, the grade table from 10_Login.sql; this file adds the columns the
 -- master pages keep.

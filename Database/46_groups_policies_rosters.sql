@@ -1,4 +1,6 @@
--- Masters of part m021: user groups and their dashboard and level rights (M23).
+-- Masters: user groups and their dashboard and level rights (M23), projects and tasks (M24),
+-- PF/ESI policies (M26), employee loans (M25), shift patterns and rosters (M10, M11) and tax
+-- policies (M27).
 
 -- ---------------------------------------------------------------------------------------------
 -- User groups (M23)

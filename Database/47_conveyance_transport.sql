@@ -1,4 +1,5 @@
--- m029: shared lookups (S05), conveyance allowances (M28), transport (M29).
+-- Shared lookups (S05), conveyance allowances (M28), transport (M29) and WhatsApp report schedules
+-- (M32).
 
 -------------------------------------------------------------------------------------------------
 -- S05 shared lookups
@@ -48,8 +49,8 @@ CREATE TABLE TA_Tbl_ConveyancePolicy (
 -- By tag: PolicyName (the live policy of that name), SL (the list, PFESI_Id being the policy
 -- id), S (the live policies of a company, LevelID, or the one asked for, CAPolicyid; all when
 -- neither is given: the employee pages' lists), I (add), U (modify), D (delete: D_count rows
--- deleted). One result set each. This one function serves the employee pages too, so their
--- helper's two-parameter stand-in of it goes.
+-- deleted). One result set each. This one function serves the employee pages too, so a
+-- two-parameter stand-in of it goes.
 DROP FUNCTION IF EXISTS TA_SP_InsertandupdateConveyancePolicyDetails(text, int);
 CREATE OR REPLACE FUNCTION TA_SP_InsertandupdateConveyancePolicyDetails(tag text, CAPolicyName text DEFAULT NULL,
     CAPolicyid int DEFAULT 0, companyID int DEFAULT 0, EmployeeCategory int DEFAULT 0, EmployeeType int DEFAULT 0,

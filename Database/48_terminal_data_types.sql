@@ -1,4 +1,4 @@
--- i3term: terminal data types (M18, raw-data sources) and the WhatsApp schedule list (M32).
+-- Terminal data types (M18, raw-data sources) and the WhatsApp schedule list (M32).
 SET check_function_bodies = off;
 
 -------------------------------------------------------------------------------------------------

@@ -1,4 +1,4 @@
--- Organisation settings (helper o025a): the year setting (O01), holiday settings (O02), company
+-- Organisation settings: the year setting (O01), holiday settings (O02), company
 -- settings (O03), additional weekly offs (O04), temporary working weekdays (O05) and the
 -- organisation level hierarchy (O07). The year table (TA_Tbl_YearSettings) is in 20_Menu.sql and
 -- the level definitions (TA_Tbl_Levels) in 30_OrgLevels.sql.

@@ -311,7 +311,7 @@ BEGIN
     RETURN NEXT c2;
 END $$;
 
--- m019's TA_SP_SelectFlexibleEmployeeDetails (44_employees.sql) answers 0 for every company; the
+-- The employee master's TA_SP_SelectFlexibleEmployeeDetails (44_employees.sql) answers 0 for every company; the
 -- flexible-timings endpoint asks whether the company allows flexible hours.
 CREATE OR REPLACE FUNCTION TA_SP_SelectFlexibleEmployeeDetails(ParentId int DEFAULT NULL)
 RETURNS int LANGUAGE sql AS $$

@@ -1,4 +1,4 @@
--- System settings (y031): change and reset password (Y01, Y02), language and date/time format
+-- System settings: change and reset password (Y01, Y02), language and date/time format
 -- (Y03), branding (Y04), audit trail (Y05), mail configuration and database information (Y06),
 -- the Oracle export (Y09), and the first-run database configuration (L02).
 

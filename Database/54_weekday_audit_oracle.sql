@@ -1,5 +1,6 @@
--- Organisation and system settings, remainder of issue 4 (i4rest): the temporary weekday add page
--- (O05), the audit-trail configuration (Y05) and the Oracle export (Y09).
+-- Organisation and system settings beyond 50_year_company_settings.sql and 52_system_settings.sql:
+-- the temporary weekday add page (O05), the audit-trail configuration (Y05) and the Oracle export
+-- (Y09).
 
 -- Temporary working weekdays (O05): the add page -------------------------------------------------
 

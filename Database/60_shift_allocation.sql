@@ -6,7 +6,7 @@
 -- * TA_Vw_ShiftAllocation: the two read as one plain list, a row per employee and date.
 -- * TA_Tbl_TempShiftAllocation: the employees a user has picked for the next allocation.
 
--- Some bodies read m021's pattern and roster tables and the processed data, which load later.
+-- Some bodies read the shift pattern and roster tables (M10, M11) and the processed data, which load later.
 SET check_function_bodies = off;
 
 -- ---------------------------------------------------------------------------------------------

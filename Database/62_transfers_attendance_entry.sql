@@ -1,4 +1,4 @@
--- Transactions of t026: employee transfers (T25).
+-- Employee transfers (T25) and the monthly attendance entry (T27).
 
 -- One row per transfer: the employee, the unit and designation before and after, the period, and
 -- the placing row (TA_Tbl_EmployeeLevel) the transfer added, so that a deletion can take it back.

@@ -1,6 +1,6 @@
--- Shift allocation, the rest of T13 to T17 (helper shift): the month view and modify pop-up,
+-- Shift allocation, the rest of T13 to T17: the month view and modify pop-up,
 -- import/export of monthly shift sheets, re-allocation, requisitions and exchanges. The allocation
--- stays in t014's tables (TA_Tbl_PermanentShiftAllocation / TA_Tbl_TemporaryShiftAllocation, read
+-- stays in the tables of 60_shift_allocation.sql (TA_Tbl_PermanentShiftAllocation / TA_Tbl_TemporaryShiftAllocation, read
 -- together through TA_Vw_ShiftAllocation).
 
 SET check_function_bodies = off;

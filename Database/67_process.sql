@@ -83,7 +83,7 @@ CREATE TABLE TA_Tbl_DataReprocessAudit (
 ALTER TABLE TA_Tbl_ManualEntry ADD COLUMN IF NOT EXISTS IsProcessed int NOT NULL DEFAULT 0;
 
 -- Approved leave is read from the leave module's TA_Tbl_LeaveApplication (63_leave.sql), approved
--- on-duty days from the manual entries of permod's on-duty requests (64_permissions_onduty.sql: EntryType 2,
+-- on-duty days from the manual entries of the on-duty requests (64_permissions_onduty.sql: EntryType 2,
 -- OnDutyId of a TA_Tbl_OnDuty row), approved permissions from TA_Tbl_Permission (64_permissions_onduty.sql).
 
 -- ---------------------------------------------------------------------------------------------
@@ -407,8 +407,8 @@ RETURNS TABLE("ShiftId" int, "Shift_StartTime" text, "Shift_EndTime" text, "Shif
 $$;
 
 -- Manual entries of the employee (code) at that in (or, without one, out) date and time, to the
--- minute; the dates are MM/dd/yyyy text, the times any time text. (Helper i3geo defines the same
--- procedure for T28; either copy serves both.)
+-- minute; the dates are MM/dd/yyyy text, the times any time text. (49_geofence_timesheets.sql defines
+-- the same procedure for T28; either copy serves both.)
 CREATE OR REPLACE FUNCTION TA_SP_CheckManualEntry(EmployeeId text, InDate text, InTime text, OutDate text, OutTime text)
 RETURNS int LANGUAGE sql AS $$
     SELECT count(*)::int FROM TA_Tbl_ManualEntry m

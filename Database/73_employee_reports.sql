@@ -135,7 +135,7 @@ BEGIN
     ORDER BY s."employee_id";
 END $$;
 
--- Employee history report: the transfers (T026's TA_Tbl_EmployeeTransfer, not deleted) of the
+-- Employee history report: the transfers (T25's TA_Tbl_EmployeeTransfer, not deleted) of the
 -- employees of the filters (as the employee report) that took effect between the dates (empty =
 -- open): from which unit to which, with the new designation, oldest first.
 CREATE OR REPLACE FUNCTION TA_SP_SelectEmployeeHistory(FromDate text, ToDate text, EmpId text, Shift int, EmployeeName text,
@@ -168,7 +168,7 @@ LANGUAGE sql AS $$
     SELECT * FROM TA_SP_SelectEmployeeHistory($1, $2, $3, $4, $5, $6, $7, $8, $9, $10, $11, $12, $13, $14, $15)
 $$;
 
--- T28's timesheet entries (defined by i3geo's file; the same here for the timesheet report).
+-- T28's timesheet entries (defined by 49_geofence_timesheets.sql; the same here for the timesheet report).
 CREATE TABLE IF NOT EXISTS TA_Tbl_TimeSheetEntry (
     ProjectTaskID   serial PRIMARY KEY,
     Employee_Id     int NOT NULL,

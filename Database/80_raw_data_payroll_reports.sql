@@ -1,4 +1,4 @@
--- Reports of the 003 part (R04 total days, R05 raw data / canteen / in-out, R08 deviation, R09 overtime
+-- Reports (R04 total days, R05 raw data / canteen / in-out, R08 deviation, R09 overtime
 -- muster, R10 leave (Angler), R11 on-duty entries, R14 payroll grid): computed from the processed
 -- attendance (TA_Tbl_ProcessedData), the swipes (TA_Tbl_RawData), leave and on-duty applications and
 -- the masters. The employees of a report are those of the employee report's filters (TA_SP_SelectEmployee).

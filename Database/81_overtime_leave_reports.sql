@@ -1,4 +1,4 @@
--- Reports of 017_part (R03-R06, R08-R11, R14): attendance, overtime, leave, year closure, manual
+-- Reports (R03-R06, R08-R11, R14): attendance, overtime, leave, year closure, manual
 -- entry, discrepancy, payroll and in/out reports computed from the processed attendance
 -- (TA_Tbl_ProcessedData, 67_process.sql), manual entries, leave applications and the closures.
 -- Dates come as MM/dd/yyyy text (empty = open); times and hours as hh:mm text.

@@ -1,4 +1,4 @@
--- Attendance and exception reports (issue 6, 022: R03 summary, R04 general/labour monthly, R05 movements,
+-- Attendance and exception reports (R03 summary, R04 general/labour monthly, R05 movements,
 -- R06 late/early instances, R07 absentees and less hours worked), computed from the processed days
 -- (TA_Tbl_ProcessedData, written by TA_Fn_ProcessDay) and the swipes (TA_Tbl_RawData). The rows of the
 -- late-in, early-out, early-entry and absentee reports are the TA_Fn_*Rows functions here; their

@@ -1,4 +1,4 @@
--- r035 reports: daily/detailed/monthly attendance (R03, R04), first-in difference and movements (R05), late exit and
+-- Reports: daily/detailed/monthly attendance (R03, R04), first-in difference and movements (R05), late exit and
 -- punctuality (R06), weekly work hours (R08), leave and permission reports (R10) and daily-wages deduction (R14),
 -- computed from processed attendance (TA_Tbl_ProcessedData), shifts, permissions, leave and the employee masters.
 

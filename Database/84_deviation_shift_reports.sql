@@ -1,4 +1,4 @@
--- Reports of issue 6 (R06 late punctuality, R08 total hours list and daily deviation, R09
+-- Reports (R06 late punctuality, R08 total hours list and daily deviation, R09
 -- overtime with amount, R10 daily leave and permission grid, R12 employee schedule and shift
 -- report) computed from the processed attendance (TA_Tbl_ProcessedData, 67_process.sql), leave,
 -- permissions, the shift allocation and the employee masters (the R06 early exit grid reads

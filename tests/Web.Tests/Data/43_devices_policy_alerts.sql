@@ -1,4 +1,4 @@
--- m009 test data: the licensed device pages (what a licence activation would write) with the
+-- Device test data: the licensed device pages (what a licence activation would write) with the
 -- rights of SuperAdmin and Admin, raw data formats, a designation and a company.
 INSERT INTO TA_Tbl_Page (PageId, displayName, path, ParentId, OrderBy) VALUES
     (224, 'Device_Management', '../Masters/TA_UI_Master_TerminalNew.aspx', 1, 20),

@@ -1,4 +1,4 @@
--- m020 masters test data: the licensed master pages (what a licence activation would write) and the
+-- Employee masters test data: the licensed master pages (what a licence activation would write) and the
 -- rights of the test groups of 10_Login.sql on them (SuperAdmin and Admin everything, Employee none).
 INSERT INTO TA_Tbl_Page (PageId, displayName, path, ParentId, OrderBy, ParentIdForSubMenu) VALUES
     (94, 'Master_Category', '../Masters/TA_UI_Master_EmployeeCategoryList.aspx', 1, 3, NULL),
@@ -26,7 +26,7 @@ SELECT setval(pg_get_serial_sequence('ta_tbl_religion', 'id'), GREATEST((SELECT 
 SELECT setval('TA_Seq_LookupData', GREATEST((SELECT max(ID) FROM TA_Tbl_Country), (SELECT max(ID) FROM TA_Tbl_State),
                                             (SELECT max(ID) FROM TA_Tbl_City), 1));
 
--- The users of the m020 tests (passwords Base64 of MD5, as Index hashes them): M020A / m020a@123
+-- The users of these masters' tests (passwords Base64 of MD5, as Index hashes them): M020A / m020a@123
 -- in SuperAdmin, M020B / m020b@123 in Admin; own users, so that no other test's sign-in meets theirs.
 INSERT INTO TA_Tbl_Employee (Employee_Code_Id, Employee_FirstName, Employee_LastName, EmailId, UserGroup_Id, Password) VALUES
     ('M020A', 'Mira', 'Super', 'm020a@localhost', 1, 'bFBcWckOI7p+ocMER+iChQ=='),

@@ -1,5 +1,6 @@
--- Test data of the m021 masters: their pages among the licensed pages (what a licence activation
--- writes) and the rights of the Admin and SuperAdmin test groups on them.
+-- Test data of the user group, project, policy, loan and roster masters: their pages among the
+-- licensed pages (what a licence activation writes) and the rights of the Admin and SuperAdmin test
+-- groups on them.
 INSERT INTO TA_Tbl_Page (PageId, displayName, path, ParentId, OrderBy) VALUES
     (228, 'Masters_UserGroups_EditGroups', '../Masters/TA_UI_Master_groupEdit.aspx', -1, 0),
     (283, 'ProjectMaster', '../Masters/TA_UI_Master_ProjectList.aspx', 5, 1),

@@ -1,4 +1,4 @@
--- Test data of m029: the conveyance-allowance pages (rights checked on 317, 319 and 26) and the
+-- Test data of the conveyance-allowance pages (rights checked on 317, 319 and 26) and the
 -- transport pages (rights on 12, licence on 230 and 231) among the licensed pages (what a licence
 -- activation writes), full rights for SuperAdmin and Admin, a designation and a reporting person for the employee-name lookup, states and cities.
 INSERT INTO TA_Tbl_Page (PageId, displayName, path, ParentId, OrderBy) VALUES

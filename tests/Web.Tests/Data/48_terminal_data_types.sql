@@ -1,4 +1,4 @@
--- i3term test data: the licensed terminal data type and WhatsApp schedule list pages (what a
+-- Terminal data type test data: the licensed terminal data type and WhatsApp schedule list pages (what a
 -- licence activation would write). Their rights are those of pages 10 and 177 (43_devices_policy_alerts.sql).
 INSERT INTO TA_Tbl_Page (PageId, displayName, path, ParentId, OrderBy) VALUES
     (223, 'UserGroups_TerminalDataType', '../Masters/TA_UI_Master_TerminalDatatype.aspx', 224, 1),

@@ -1,4 +1,4 @@
--- Organisation settings test data (o025a): the year setting (50), holiday settings (52), level
+-- Organisation settings test data: the year setting (50), holiday settings (52), level
 -- hierarchy (47), additional weekly-off (49), temporary weekday (48) and company
 -- settings (51) pages among the licensed pages under Organization Settings (what a licence
 -- activation would write), full rights for SuperAdmin and Admin, none for Employee.

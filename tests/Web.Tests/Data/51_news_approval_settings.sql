@@ -1,6 +1,7 @@
--- Test data of the organization settings of o025b: their licensed pages (what a licence activation
--- writes) with rights for SuperAdmin and Admin; the folder configuration checks the rights of 243
--- (the SMS gateway's id) under an id of its own.
+-- Test data of the news, logged-in users, leave, approval, CC mail, flexi-time, payroll export,
+-- folder and API settings: their licensed pages (what a licence activation writes) with rights for
+-- SuperAdmin and Admin; the folder configuration checks the rights of 243 (the SMS gateway's id)
+-- under an id of its own.
 INSERT INTO TA_Tbl_Page (PageId, displayName, path, ParentId, OrderBy, ParentIdForSubMenu) VALUES
     (53, 'UserGroups_NewsEvents', '../Organization Settings/Organization_NewsView.aspx', 4, 20, NULL),
     (72, 'Org_Login_List', '../Organization Settings/LoginList.aspx', 4, 21, NULL),

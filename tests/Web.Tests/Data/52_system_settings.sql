@@ -1,4 +1,4 @@
--- System settings test data (y031): the system-settings pages of the jobs among the licensed pages
+-- System settings test data: the system-settings pages of the jobs among the licensed pages
 -- under Configuration (what a licence activation would write), full rights for SuperAdmin and
 -- Admin; the Employee group may only change its own password.
 INSERT INTO TA_Tbl_Page (PageId, displayName, path, ParentId, OrderBy) VALUES

@@ -1,4 +1,4 @@
--- Test data of i4rest (I4restTests.cs).
+-- Test data of the audit-trail configuration (Y05) and the Oracle export and synchronisation (Y09).
 
 -- Two tables of the audit-trail test (Y05) on the page's list, so that the test audits tables of
 -- its own: a price list (code, price) and a note table (text).

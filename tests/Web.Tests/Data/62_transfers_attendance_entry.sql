@@ -1,4 +1,4 @@
--- Transactions of t026, test data: the transfer page (22) among the licensed pages under
+-- Employee transfer test data: the transfer page (22) among the licensed pages under
 -- Transactions (what a licence activation would write) with rights for SuperAdmin and Admin.
 INSERT INTO TA_Tbl_Page (PageId, displayName, path, ParentId, OrderBy) VALUES
     (22, 'Menu_Transfer', '../Transactions/TA_UI_Transaction_Transfer.aspx', 2, 22)

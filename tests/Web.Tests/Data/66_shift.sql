@@ -1,4 +1,4 @@
--- Shift allocation rest (T13-T17, helper shift): the shift import and export pages (201, 202)
+-- Shift allocation rest (T13-T17): the shift import and export pages (201, 202)
 -- among the licensed pages (what a licence activation writes) with rights for SuperAdmin and
 -- Admin; employees SH001-SH003 in the department Shift Desk of Acme Industries (101). The tests use the shifts of Acme Industries
 -- (101) that 60_shift_allocation.sql adds: AD (day), AX (early) and AN (night, ending after AX begins).

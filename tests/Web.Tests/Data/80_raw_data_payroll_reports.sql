@@ -1,4 +1,4 @@
--- Reports of the 003 part (R04, R05, R08-R11, R14): the report pages among the licensed pages (what a licence
+-- Reports (R04, R05, R08-R11, R14): the report pages among the licensed pages (what a licence
 -- activation writes) under a menu group of their own with rights for SuperAdmin and Admin; employees R301
 -- (female) and R302 (male) of their own section (8030, under company 101) in a category of their own, R3 Staff, with basic salaries and the PF/ESI
 -- and tax policies of that category (the test sets the company's payroll allowances); a terminal R3T1 with the canteen occasions Lunch and Dinner;

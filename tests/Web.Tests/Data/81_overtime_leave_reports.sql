@@ -1,4 +1,4 @@
--- Reports of 017_part test data (R03-R06, R08-R11, R14): the report pages among the licensed pages (what a licence
+-- Reports test data (R03-R06, R08-R11, R14): the report pages among the licensed pages (what a licence
 -- activation writes) under an attendance report menu group, rights for the test groups, and employees R701-R703
 -- of level 105 (Logistics).
 INSERT INTO TA_Tbl_Page (PageId, displayName, path, ParentId, OrderBy, ParentIdForSubMenu) VALUES

@@ -1,4 +1,4 @@
--- Attendance and exception reports (issue 6, 022) test data: the report pages among the licensed pages (what a licence
+-- Attendance and exception reports test data: the report pages among the licensed pages (what a licence
 -- activation writes) under an attendance and an exception report group, rights for the test groups, a day shift
 -- R22 (09:00-17:00, 8 hours), two departments of Acme Industries of their own (R22 Works, R22 Yard) and employees
 -- R201, R202 (R22 Works) and R203 (R22 Yard).

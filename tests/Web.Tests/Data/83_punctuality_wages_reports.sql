@@ -1,4 +1,4 @@
--- r035 report pages (R03 daily/detailed/monthly attendance, R05 first-in difference and movements, R06 late exit and
+-- Report pages (R03 daily/detailed/monthly attendance, R05 first-in difference and movements, R06 late exit and
 -- punctuality, R08 weekly work hours, R10 leave/permission reports, R14 daily wages deduction) among the licensed pages
 -- (what a licence activation writes) under two report sub-menus, rights for the test groups, and employees R501-R502 of
 -- their own section (8350) of Acme with processed attendance of March 2025.

@@ -1,4 +1,4 @@
--- Reports of issue 6 (r028) test data: the late punctuality, total hours list, daily deviation,
+-- Reports test data: the late punctuality, total hours list, daily deviation,
 -- overtime with amount, shift and early exit grid reports among the licensed pages with rights for
 -- SuperAdmin and Admin; employees R801 and R802 of a department R028 Floor (8410) of company 101
 -- on shift R028 Day (09:00-18:00, 9 working hours) with processed days 2025-10-06..08; a company

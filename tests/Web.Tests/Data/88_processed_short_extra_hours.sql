@@ -1,4 +1,4 @@
--- Reports of issue 16: R501/R502's processed days of March 2025 (83_punctuality_wages_reports.sql) with the hours short of and
+-- Hours short and extra for the reports: R501/R502's processed days of March 2025 (83_punctuality_wages_reports.sql) with the hours short of and
 -- over the shift's hours and the normal OT, as TA_Fn_ProcessDay writes them, which the less hours worked,
 -- deviated work hours and OT with amount reports read.
 UPDATE TA_Tbl_ProcessedData p

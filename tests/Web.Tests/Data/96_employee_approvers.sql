@@ -1,4 +1,4 @@
--- Employee modify's designation, reporting person and leave sanctioning authority (M01, issue 40), all
+-- Employee modify's designation, reporting person and leave sanctioning authority (M01), all
 -- of "M01 Office" (89_employee_leave_policies.sql): M01E1 (with no designation, so the page sends its person lists empty and
 -- the browser fills them) is changed; M01E2 (an Accountant reporting to M01ER, her leave sanctioned by
 -- M01EL) is saved unchanged (M01eTests).
