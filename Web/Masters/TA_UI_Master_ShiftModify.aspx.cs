@@ -122,8 +122,8 @@ using DataAccessLayer;
         ShiftEvenData objShift = new ShiftEvenData();
         cls_Common objCommon = new cls_Common();
         string gstrUserGroupName = string.Empty;
-        protected new DefaultProfile Profile { get => ((DefaultProfile)(object)(((HttpContext)(object)this.Context).Profile)); }
-        protected new ASP.global_asax ApplicationInstance { get => ((ASP.global_asax)(object)(((HttpContext)(object)this.Context).ApplicationInstance)); }
+        protected new DefaultProfile Profile { get => (DefaultProfile)this.Context.Profile; }
+        protected new ASP.global_asax ApplicationInstance { get => (ASP.global_asax)this.Context.ApplicationInstance; }
         /// <summary>
         /// Runs on every request, postback included, so the language, rights check and shift id are
         /// fixed again before any click handler uses them.

@@ -2918,8 +2918,8 @@ public partial class Transactions_TA_UI_Transaction_Sanctions : Base.BasePage
             ci = Thread.CurrentThread.CurrentCulture;
             string str1 = (string)e.GetValue("Permission_AppliedDate");
 
-            string str2 = ((object)e.GetValue("Permission_FromTime")).ToString();
-            string str3 = ((object)e.GetValue("Permission_ToTime")).ToString();
+            string str2 = e.GetValue("Permission_FromTime").ToString();
+            string str3 = e.GetValue("Permission_ToTime").ToString();
 
             string strpermissionto;
             string strpermissionfrom;

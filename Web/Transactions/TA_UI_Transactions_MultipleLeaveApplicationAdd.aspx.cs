@@ -3288,7 +3288,7 @@ public class Transactions_TA_UI_Transactions_MultipleLeaveApplicationAdd : Base.
         int countToAdd = 0;
         if (strLeaveFromDate1 == strLeaveToDate1)
         {
-            if(((object)strLeaveFromDate1.DayOfWeek).ToString()=="Saturday")
+            if(strLeaveFromDate1.DayOfWeek.ToString()=="Saturday")
             {
             if (getsat <= 4)
 	        {
@@ -3310,7 +3310,7 @@ public class Transactions_TA_UI_Transactions_MultipleLeaveApplicationAdd : Base.
         }
         else
         {
-        if(((object)strLeaveFromDate1.DayOfWeek).ToString()=="Saturday")
+        if(strLeaveFromDate1.DayOfWeek.ToString()=="Saturday")
             {
                 if (getsat <= 4)
 	            {
@@ -3333,7 +3333,7 @@ public class Transactions_TA_UI_Transactions_MultipleLeaveApplicationAdd : Base.
                     }
 	            }
              }
-            else if(((object)strLeaveToDate1.DayOfWeek).ToString()=="Saturday")
+            else if(strLeaveToDate1.DayOfWeek.ToString()=="Saturday")
             {
                 if (getsat <= 4)
 	            {
@@ -3364,7 +3364,7 @@ public class Transactions_TA_UI_Transactions_MultipleLeaveApplicationAdd : Base.
                 string b = string.Empty;
                 DateTime c = Convert.ToDateTime(strLeaveFromDate1);
                 c =c.AddDays(i);
-                b = ((object)c.DayOfWeek).ToString();
+                b = c.DayOfWeek.ToString();
                 if (b == "Saturday" && getsat <= 4)
                 {
                     return "kindly split up the records and apply half day leave in saturday";

@@ -509,29 +509,29 @@ public partial class Transactions_TA_UI_Transactions_PermissionAdd_Nordanix : Ba
         if (dsShiftTime.Tables.Count > 0 && dsShiftTime.Tables[0].Rows.Count > 0)
         {
             DataRow shiftRow = dsShiftTime.Tables[0].Rows[0];
-            if (shiftRow["shift_StartTime"] != (object)DBNull.Value)
+            if (shiftRow["shift_StartTime"] != DBNull.Value)
             {
                 strShiftStartTime = Convert.ToString(shiftRow["shift_StartTime"]);
             }
-            if (shiftRow["shift_EndTime"] != (object)DBNull.Value)
+            if (shiftRow["shift_EndTime"] != DBNull.Value)
             {
                 strShiftEndTime = Convert.ToString(shiftRow["shift_EndTime"]);
             }
-            if (shiftRow["Shift_FirstHalf_StartTime"] != (object)DBNull.Value)
+            if (shiftRow["Shift_FirstHalf_StartTime"] != DBNull.Value)
             {
                 dtFirstHalfStart = DateTime.Parse(PermissionDate + " " + Convert.ToString(shiftRow["Shift_FirstHalf_StartTime"]));
             }
-            if (shiftRow["Shift_FirstHalf_EndTime"] != (object)DBNull.Value)
+            if (shiftRow["Shift_FirstHalf_EndTime"] != DBNull.Value)
             {
                 dtFirstHalfEnd = DateTime.Parse(PermissionDate + " " + Convert.ToString(shiftRow["Shift_FirstHalf_EndTime"]));
                 strFirstHalfEndTime = Convert.ToString(shiftRow["Shift_FirstHalf_EndTime"]);
             }
-            if (shiftRow["Shift_SecondHalf_StartTime"] != (object)DBNull.Value)
+            if (shiftRow["Shift_SecondHalf_StartTime"] != DBNull.Value)
             {
                 dtSecondHalfStart = DateTime.Parse(PermissionDate + " " + Convert.ToString(shiftRow["Shift_SecondHalf_StartTime"]));
                 strSecondHalfStartTime = Convert.ToString(shiftRow["Shift_SecondHalf_StartTime"]);
             }
-            if (shiftRow["Shift_SecondHalf_EndTime"] != (object)DBNull.Value)
+            if (shiftRow["Shift_SecondHalf_EndTime"] != DBNull.Value)
             {
                 dtSecondHalfEnd = DateTime.Parse(PermissionDate + " " + Convert.ToString(shiftRow["Shift_SecondHalf_EndTime"]));
                 strSecondHalfEndTime = Convert.ToString(shiftRow["Shift_SecondHalf_EndTime"]);
@@ -1065,7 +1065,7 @@ public partial class Transactions_TA_UI_Transactions_PermissionAdd_Nordanix : Ba
                         int iEmpIdCC = 0;
                        
                         if (dsEmailIdOfSanctionAuthority != null && dsEmailIdOfSanctionAuthority.Tables.Count > 0 && dsEmailIdOfSanctionAuthority.Tables[0].Rows.Count > 0 &&
-                            dsEmailIdOfSanctionAuthority.Tables[0].Rows[0]["EmailId"] != (object)DBNull.Value &&
+                            dsEmailIdOfSanctionAuthority.Tables[0].Rows[0]["EmailId"] != DBNull.Value &&
                             Convert.ToString(dsEmailIdOfSanctionAuthority.Tables[0].Rows[0]["EmailId"]) != ""
                             )
                         {
@@ -1074,7 +1074,7 @@ public partial class Transactions_TA_UI_Transactions_PermissionAdd_Nordanix : Ba
                         }
                         
                         if (ds_EmailIdOfReportingTo != null && ds_EmailIdOfReportingTo.Tables.Count > 0 && ds_EmailIdOfReportingTo.Tables[0].Rows.Count > 0 &&
-                            ds_EmailIdOfReportingTo.Tables[0].Rows[0]["EmailId"] != (object)DBNull.Value &&
+                            ds_EmailIdOfReportingTo.Tables[0].Rows[0]["EmailId"] != DBNull.Value &&
                             Convert.ToString(ds_EmailIdOfReportingTo.Tables[0].Rows[0]["EmailId"]) != "")
                         {
                             strEmailIdReportingTo = Convert.ToString(ds_EmailIdOfReportingTo.Tables[0].Rows[0]["EmailId"]);

@@ -420,8 +420,8 @@ public partial class Transactions_TA_UI_Transactions_PermissionBulkSanction_Angl
 
             string lblAppliedDate = (string)e.GetValue("Permission_AppliedDate");
 
-            string lblFromTime = ((object)e.GetValue("Permission_FromTime")).ToString();
-            string lblToTime = ((object)e.GetValue("Permission_ToTime")).ToString();
+            string lblFromTime = e.GetValue("Permission_FromTime").ToString();
+            string lblToTime = e.GetValue("Permission_ToTime").ToString();
             
             string lbl_ToTime;
             DateTime dt1 = DateTime.Parse(lblToTime);
