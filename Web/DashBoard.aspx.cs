@@ -817,7 +817,7 @@ public partial class DashBoard : Base.BasePage
 
         if (selectedSeries != null)
         {
-            DevExpress.XtraCharts.ExplodedSeriesPointCollection view = (DevExpress.XtraCharts.ExplodedSeriesPointCollection)((DevExpress.XtraCharts.PieSeriesViewBase)selectedSeries.View).ExplodedPoints;
+            DevExpress.XtraCharts.ExplodedSeriesPointCollection view = ((DevExpress.XtraCharts.PieSeriesViewBase)selectedSeries.View).ExplodedPoints;
             DevExpress.XtraCharts.SeriesPoint point = (DevExpress.XtraCharts.SeriesPoint)e.AdditionalObject;
 
             view.ToggleExplodedState(point);

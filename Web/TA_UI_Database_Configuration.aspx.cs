@@ -571,7 +571,7 @@ public partial class TA_UI_Database_Configuration : Base.BasePage
         try
         {
             IPrincipal WebUser = Page.User;
-            WindowsIdentity impIdentity = (WindowsIdentity)WindowsIdentity.GetCurrent();
+            WindowsIdentity impIdentity = WindowsIdentity.GetCurrent();
             impContext = impIdentity.Impersonate();
 
             ServiceController[] scServices;
@@ -610,7 +610,7 @@ public partial class TA_UI_Database_Configuration : Base.BasePage
 
         try
         {
-            WindowsIdentity impIdentity = (WindowsIdentity)WindowsIdentity.GetCurrent();
+            WindowsIdentity impIdentity = WindowsIdentity.GetCurrent();
             impContext = impIdentity.Impersonate();
 
             ServiceController[] scServices;

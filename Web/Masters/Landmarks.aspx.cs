@@ -270,15 +270,15 @@ public partial class Masters_Landmarks : Base.BasePage, System.Web.SessionState.
     private void LoadStrings(CultureInfo ci)
     {
         //Label Caption Changes
-        lblfenchType.Text = (string)rm.GetString("fenchType", ci);
-        lblLocat.Text = (string)rm.GetString("LocationName", ci);
-        lblDescript.Text = (string)rm.GetString("Description", ci);
-        lblAddress.Text = (string)rm.GetString("Address", ci);
-        lbllatelng.Text = (string)rm.GetString("LatLng", ci);
-        btnAddress.Text = (string)rm.GetString("LocateMe", ci);
+        lblfenchType.Text = rm.GetString("fenchType", ci);
+        lblLocat.Text = rm.GetString("LocationName", ci);
+        lblDescript.Text = rm.GetString("Description", ci);
+        lblAddress.Text = rm.GetString("Address", ci);
+        lbllatelng.Text = rm.GetString("LatLng", ci);
+        btnAddress.Text = rm.GetString("LocateMe", ci);
         lnkbtnSave.Text = "&nbsp;&nbsp;" + rm.GetString("AddLocation", ci);
-        lblcompany.Text = (string)rm.GetString("EntranceMaster_Company", ci);
-        btnCancel.Text = (string)rm.GetString("btn_Cancel", ci);
+        lblcompany.Text = rm.GetString("EntranceMaster_Company", ci);
+        btnCancel.Text = rm.GetString("btn_Cancel", ci);
     }
     #endregion
     /// <summary>

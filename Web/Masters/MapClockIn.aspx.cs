@@ -59,7 +59,7 @@ public partial class Masters_MapClockIn : Base.BasePage
         base.Page_Load(sender, e);
         String strCultureName;
         strCultureName = Convert.ToString(Session["Session_ActiveLanguage"]);
-        rm = new ResourceManager((string)strCultureName, Assembly.Load("App_GlobalResources"));
+        rm = new ResourceManager(strCultureName, Assembly.Load("App_GlobalResources"));
         ci = System.Threading.Thread.CurrentThread.CurrentCulture;
         this.site.SiteMapProvider = Convert.ToString(Session["SiteMapProvider"]);
         LoadStrings(ci);

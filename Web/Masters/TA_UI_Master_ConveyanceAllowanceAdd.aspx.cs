@@ -165,7 +165,7 @@ public class Masters_TA_UI_Master_ConveyanceAllowanceAdd : Base.BasePage, System
             // runs over them.
             if (dsEmployeeCategory.Tables[0].Rows.Count > 0)
             {
-                ddlEmpCatagory.DataSource = (DataTable)dsEmployeeCategory.Tables[0];
+                ddlEmpCatagory.DataSource = dsEmployeeCategory.Tables[0];
                 ddlEmpCatagory.DataTextField = "CategoryName";
                 ddlEmpCatagory.DataValueField = "CategoryId";
                 ddlEmpCatagory.DataBind();
@@ -187,7 +187,7 @@ public class Masters_TA_UI_Master_ConveyanceAllowanceAdd : Base.BasePage, System
         {
             if (dsEmployeeType.Tables[0].Rows.Count > 0)
             {
-                ddlEmpType.DataSource = (DataTable)dsEmployeeType.Tables[0];
+                ddlEmpType.DataSource = dsEmployeeType.Tables[0];
                 ddlEmpType.DataTextField = "TypeName";
                 ddlEmpType.DataValueField = "TypeId";
                 ddlEmpType.DataBind();

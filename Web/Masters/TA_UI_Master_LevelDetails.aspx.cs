@@ -307,7 +307,7 @@ public partial class Masters_TA_UI_Master_LevelDetails : Base.BasePage
             strScript += "alert('" + rm.GetString("Alert_Leveldeletedsuccessfully", ci) + "');";
             strScript += "location.replace('TA_UI_Master_LevelDetails.aspx?tid=" + Session["orgLevelid"] + "&sid=" + Session.SessionID + "');";
             strScript += "</script>";
-            ScriptManager.RegisterStartupScript((Page)this, this.GetType(), "Alert", strScript, false);
+            ScriptManager.RegisterStartupScript(this, this.GetType(), "Alert", strScript, false);
         }
         else
         {

@@ -306,8 +306,8 @@ public partial class Masters_TA_UI_Master_ProjectAdd : Base.BasePage
 
                 txtManHours.Text = DsProject.Tables[0].Rows[0]["ManHours"].ToString();
                 txtMandays.Text = DsProject.Tables[0].Rows[0]["Mandays"].ToString();
-                Session["parentLevelId"] = (string)DsProject.Tables[0].Rows[0]["LevelID"].ToString();
-                Session["parentLevelId_modify"] = (string)DsProject.Tables[0].Rows[0]["LevelID"].ToString();
+                Session["parentLevelId"] = DsProject.Tables[0].Rows[0]["LevelID"].ToString();
+                Session["parentLevelId_modify"] = DsProject.Tables[0].Rows[0]["LevelID"].ToString();
 
             }
             if (DsProject.Tables[1].Rows.Count > 0)

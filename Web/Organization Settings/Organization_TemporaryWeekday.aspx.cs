@@ -197,7 +197,7 @@ public partial class Organization_Settings_Organization_TemporaryWeekday : Base.
 
                 if (dtAv.Rows.Count > 0)
                 {
-                    cklstShift.DataSource = (DataTable)dtAv;
+                    cklstShift.DataSource = dtAv;
                     cklstShift.DataValueField = "Shift_Id";
                     cklstShift.DataTextField = "Shift_ShortName";
                     cklstShift.DataBind();

@@ -271,7 +271,7 @@ public partial class Reports_TA_UI_Report_Discrepancy : Base.BasePage, System.We
         {
             if (System.Convert.ToString(drShift["Shift_Name"]) != null && System.Convert.ToString(drShift["Shift_Name"]) == "No Shift")
             {
-                drShift["Shift_Name"] = (string)rm.GetString("Caption_NoShift", ci);
+                drShift["Shift_Name"] = rm.GetString("Caption_NoShift", ci);
             }
         }
         if (dsShft.Tables[0].Rows.Count > 0)
@@ -283,7 +283,7 @@ public partial class Reports_TA_UI_Report_Discrepancy : Base.BasePage, System.We
         }
         System.Web.UI.WebControls.ListItem item = new System.Web.UI.WebControls.ListItem();
         item.Value = "0";
-        item.Text = (string)rm.GetString("ExportData_All", ci);
+        item.Text = rm.GetString("ExportData_All", ci);
         ddlShift.Items.Insert(0, item);
 
         foreach (System.Web.UI.WebControls.ListItem li in ddlShift.Items)

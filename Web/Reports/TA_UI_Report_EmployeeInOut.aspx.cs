@@ -799,7 +799,7 @@ public partial class Reports_TA_UI_Report_EmployeeInOut : Base.BasePage,System.W
             strdtFromDate, strdtToDate, Convert.ToInt32(ddlDesignation.SelectedValue), Convert.ToString(ddlGender.SelectedValue),Convert.ToInt32(strEmpAutoId == string.Empty ? Session["EmpAutoID"] : strEmpAutoId));
 
             
-            ViewState["musterSummary"] = (DataSet)ds;
+            ViewState["musterSummary"] = ds;
         }
         else if (rbReportType.SelectedValue == "1")
         {
@@ -812,9 +812,9 @@ public partial class Reports_TA_UI_Report_EmployeeInOut : Base.BasePage,System.W
             Convert.ToString(employeeType), Convert.ToString(Session["UserGroupName"]),
             Convert.ToString(Session["GradeLevel"]), strSwipeCard, Convert.ToInt16(ParenetLevelid),
             strdtFromDate, strdtToDate, Convert.ToInt32(ddlDesignation.SelectedValue), Convert.ToString(ddlGender.SelectedValue),Convert.ToInt32(strEmpAutoId == string.Empty ? Session["EmpAutoID"] : strEmpAutoId));
-            ViewState["musterDetailed"] = (DataSet)ds;
+            ViewState["musterDetailed"] = ds;
         }
-        Session["Ses_MusterRollData"] = (DataSet)ds;
+        Session["Ses_MusterRollData"] = ds;
         return ds;
     }
     protected void btn_Export_Click(object sender, EventArgs e)

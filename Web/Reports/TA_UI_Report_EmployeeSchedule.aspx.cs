@@ -35,9 +35,9 @@ public partial class Reports_TA_UI_Report_EmployeeSchedule : Base.BasePage
 		}
 		gstrDateFormat = Convert.ToString(Session["MDateFormat"]);
 		strFromdate = txtFromDate.Text;
-		strFromdate = (string)objCommon.DateConvertion(gstrDateFormat, strFromdate);
+		strFromdate = objCommon.DateConvertion(gstrDateFormat, strFromdate);
 		strTodate = txtToDate.Text;
-		strTodate = (string)objCommon.DateConvertion(gstrDateFormat, strTodate);
+		strTodate = objCommon.DateConvertion(gstrDateFormat, strTodate);
 	}
 
 	public void ValidateFromDate(object s, ServerValidateEventArgs e)
@@ -46,7 +46,7 @@ public partial class Reports_TA_UI_Report_EmployeeSchedule : Base.BasePage
 		{
 			strFromdate = txtFromDate.Text;
 			gstrDateFormat = Convert.ToString(Session["MDateFormat"]);
-			strFromdate = (string)objCommon.DateConvertion(gstrDateFormat, strFromdate);
+			strFromdate = objCommon.DateConvertion(gstrDateFormat, strFromdate);
 			DateTime DtActualDate;
 			DateTime DtTemp;
 			TimeSpan TsDays;
@@ -76,7 +76,7 @@ public partial class Reports_TA_UI_Report_EmployeeSchedule : Base.BasePage
 		{
 			gstrDateFormat = Convert.ToString(Session["MDateFormat"]);
 			strTodate = txtToDate.Text;
-			strTodate = (string)objCommon.DateConvertion(gstrDateFormat, strTodate);
+			strTodate = objCommon.DateConvertion(gstrDateFormat, strTodate);
 			DateTime DtActualDate;
 			DateTime DtTemp;
 			TimeSpan TsDays;
@@ -107,8 +107,8 @@ public partial class Reports_TA_UI_Report_EmployeeSchedule : Base.BasePage
 			strFromdate = txtFromDate.Text;
 			strTodate = txtToDate.Text;
 			gstrDateFormat = Convert.ToString(Session["MDateFormat"]);
-			strTodate = (string)objCommon.DateConvertion(gstrDateFormat, strTodate);
-			strFromdate = (string)objCommon.DateConvertion(gstrDateFormat, strFromdate);
+			strTodate = objCommon.DateConvertion(gstrDateFormat, strTodate);
+			strFromdate = objCommon.DateConvertion(gstrDateFormat, strFromdate);
 			DateTime DtTo = DateTime.Parse(strTodate);
 			DateTime DtFrom = DateTime.Parse(strFromdate);
 			TimeSpan TsDays = DtTo.Subtract(DtFrom);

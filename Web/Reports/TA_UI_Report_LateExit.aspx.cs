@@ -70,7 +70,7 @@ public partial class Reports_TA_UI_Report_LateExit : Base.BasePage
         UserRights();
         if (!IsPostBack)
         {
-            Hidden1.Value = (string)(Session["IDateFormat"].ToString());
+            Hidden1.Value = Session["IDateFormat"].ToString();
             BindingEmployeeCategoryandType();
             fillShift();
             FillDesignation();

@@ -439,8 +439,8 @@ public partial class Reports_TA_UI_Report_OverTimeMuster : Base.BasePage
         // every postback. The export buttons depend on this, because the exporters need bound
         // grids to write from. The day captions are set only in lnkbtnGrid_Click and are not kept
         // in view state.
-        this.ViewState["Overtime_muster"] = (DataTable)(ds.Tables[0]);
-        this.ViewState["Overtime_muster1"] = (DataTable)(ds.Tables[1]);
+        this.ViewState["Overtime_muster"] = ds.Tables[0];
+        this.ViewState["Overtime_muster1"] = ds.Tables[1];
         return ds;
     }
     #endregion

@@ -71,9 +71,9 @@ public partial class Reports_TA_UI_Report_OverTimeWithAmount : Base.BasePage
 		}
 		gstrDateFormat = Convert.ToString(Session["MDateFormat"]);
 		strFromdate = txtFromDate.Text;
-		strFromdate = (string)objCommon.DateConvertion(gstrDateFormat, strFromdate);
+		strFromdate = objCommon.DateConvertion(gstrDateFormat, strFromdate);
 		strTodate = txtToDate.Text;
-		strTodate = (string)objCommon.DateConvertion(gstrDateFormat, strTodate);
+		strTodate = objCommon.DateConvertion(gstrDateFormat, strTodate);
 		//Check for License
 
 		int intCheckLicense;
@@ -191,7 +191,7 @@ public partial class Reports_TA_UI_Report_OverTimeWithAmount : Base.BasePage
 			//To Validate From Date with actual Date
 			strFromdate = txtFromDate.Text;
 			gstrDateFormat = Convert.ToString(Session["MDateFormat"]);
-			strFromdate = (string)objCommon.DateConvertion(gstrDateFormat, strFromdate);
+			strFromdate = objCommon.DateConvertion(gstrDateFormat, strFromdate);
 			DateTime DtActualDate;
 			TimeSpan TsDays;
 			//Checking for From Date greater than the Actual Date
@@ -221,7 +221,7 @@ public partial class Reports_TA_UI_Report_OverTimeWithAmount : Base.BasePage
 			//To Validate To Date with actual Date
 			gstrDateFormat = Convert.ToString(Session["MDateFormat"]);
 			strTodate = txtToDate.Text;
-			strTodate = (string)objCommon.DateConvertion(gstrDateFormat, strTodate);
+			strTodate = objCommon.DateConvertion(gstrDateFormat, strTodate);
 			DateTime DtActualDate;
 			TimeSpan TsDays;
 			//Checking for To Date greater than the Actual Date
@@ -251,8 +251,8 @@ public partial class Reports_TA_UI_Report_OverTimeWithAmount : Base.BasePage
 			strFromdate = txtFromDate.Text;
 			strTodate = txtToDate.Text;
 			gstrDateFormat = Convert.ToString(Session["MDateFormat"]);
-			strTodate = (string)objCommon.DateConvertion(gstrDateFormat, strTodate);
-			strFromdate = (string)objCommon.DateConvertion(gstrDateFormat, strFromdate);
+			strTodate = objCommon.DateConvertion(gstrDateFormat, strTodate);
+			strFromdate = objCommon.DateConvertion(gstrDateFormat, strFromdate);
 			DateTime DtTo = DateTime.Parse(strTodate);
 			DateTime DtFrom = DateTime.Parse(strFromdate);
 			TimeSpan TsDays = DtTo.Subtract(DtFrom);

@@ -685,13 +685,13 @@ public partial class Reports_TA_UI_Report_TotalWorkingDays : Base.BasePage, Syst
         {
             row.CreateCell(0).SetCellValue(Convert.ToString(dtLevelName.Rows[0][0]));
             sheet1.AddMergedRegion(new CellRangeAddress(rowIndex, rowIndex, 0, 9));
-            row.GetCell(0).CellStyle = (ICellStyle)styleHeader;
+            row.GetCell(0).CellStyle = styleHeader;
             rowIndex = rowIndex + 1;
             row = sheet1.CreateRow(rowIndex);
         }
 
         row.CreateCell(0).SetCellValue("Count Factor Working Days report From - " + Convert.ToString(txtFromDate.Text) + " To - " + Convert.ToString(txtToDate.Text));
-        row.GetCell(0).CellStyle = (ICellStyle)styleHeader;
+        row.GetCell(0).CellStyle = styleHeader;
 
 
         sheet1.AddMergedRegion(new CellRangeAddress(rowIndex, rowIndex, 0, 9));
@@ -717,7 +717,7 @@ public partial class Reports_TA_UI_Report_TotalWorkingDays : Base.BasePage, Syst
 
         for (int k = 0; k <= 9; k++)
         {
-            row.GetCell(k).CellStyle = (ICellStyle)style;//App-Header
+            row.GetCell(k).CellStyle = style;//App-Header
         }
         rowIndex = rowIndex + 1;
 
@@ -753,7 +753,7 @@ public partial class Reports_TA_UI_Report_TotalWorkingDays : Base.BasePage, Syst
 
             for (int k = 0; k <= 9; k++)
             {
-                row.GetCell(k).CellStyle = (ICellStyle)style0;
+                row.GetCell(k).CellStyle = style0;
 
                 sheet1.AutoSizeColumn(k);
             }

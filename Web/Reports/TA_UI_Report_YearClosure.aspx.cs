@@ -246,7 +246,7 @@ public partial class Reports_TA_UI_Report_YearClosure : Base.BasePage
                 DataTable dtHeader = new DataTable();
 
 
-                dtHeader = (DataTable)hdrTable.CreateHeader();
+                dtHeader = hdrTable.CreateHeader();
                 dtHeader.TableName = "Header";
                 DataRow dr = dtHeader.NewRow();
                 dr["Link"] = 1;  //0-DonotDisplay,1-Logo,2-Text

@@ -190,7 +190,7 @@ public class System_Settings_Resetpassword_Popup : Base.BasePage
             return;
         }
 
-        nodes = (string)rptcmn.getNodes(LevelID, Convert.ToString(Session["LevelRights"]));
+        nodes = rptcmn.getNodes(LevelID, Convert.ToString(Session["LevelRights"]));
 
 
         lbl_Error.Text = "";

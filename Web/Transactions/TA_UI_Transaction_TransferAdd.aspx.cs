@@ -196,7 +196,7 @@ public partial class Transactions_TA_UI_Transaction_TransferAdd : Base.BasePage
         cmdScript += "alert('Transferred Saved successfully');";
         cmdScript += "window.location.href = '/Transactions/TA_UI_Transaction_Transfer.aspx';";
         cmdScript += "</script>";
-        ScriptManager.RegisterStartupScript((Page)this, this.GetType(), "Alert", cmdScript, false);
+        ScriptManager.RegisterStartupScript(this, this.GetType(), "Alert", cmdScript, false);
 
 
     }

@@ -553,7 +553,7 @@ public partial class Transactions_TA_UI_Transactions_LeavePermissionView : Syste
                         dtCC = dsCC.Tables[0];
                         foreach (DataRow drCC in dtCC.Rows)
                         {
-                            dsCCMail.Tables[0].Rows.Add(new object[] { (String)drCC["EmailId"].ToString() });
+                            dsCCMail.Tables[0].Rows.Add(new object[] { drCC["EmailId"].ToString() });
                         }
                     }
                 }

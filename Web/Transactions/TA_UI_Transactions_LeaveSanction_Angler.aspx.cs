@@ -111,7 +111,7 @@ namespace ASP {
             System.Globalization.CultureInfo ci = System.Threading.Thread.CurrentThread.CurrentCulture;
             this.LoadStrings(ci);
             this.UserRights();
-            if ((((System.Web.UI.Page)(this)).IsPostBack == false)) {
+            if ((this.IsPostBack == false)) {
                 this.ddlStatus.Items.Clear();
                 this.ddlStatus.Items.Insert(0, "-Select Status-");
                 System.Data.DataSet ds1 = new System.Data.DataSet();

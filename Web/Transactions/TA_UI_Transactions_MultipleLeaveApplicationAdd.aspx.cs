@@ -1417,10 +1417,10 @@ public class Transactions_TA_UI_Transactions_MultipleLeaveApplicationAdd : Base.
 
         for (int i = 0; i < gvTestGrid.Rows.Count; i++)
         {
-            DropDownList ddlLeaveCategory = (DropDownList)gvTestGrid.Rows[i].Cells[0].FindControl("ddlLeaveCategory") as System.Web.UI.WebControls.DropDownList;
-            DropDownList ddlLeaveSessionsFrom = (DropDownList)gvTestGrid.Rows[i].Cells[0].FindControl("ddlSessionsFrom") as System.Web.UI.WebControls.DropDownList;
-            DropDownList ddlLeaveSessionsTo = (DropDownList)gvTestGrid.Rows[i].Cells[0].FindControl("ddlSessionsTo") as System.Web.UI.WebControls.DropDownList;
-            DropDownList ddlLeaveTypes = (DropDownList)gvTestGrid.Rows[i].Cells[0].FindControl("ddlLeaveTypes") as System.Web.UI.WebControls.DropDownList;
+            DropDownList ddlLeaveCategory = (DropDownList)gvTestGrid.Rows[i].Cells[0].FindControl("ddlLeaveCategory");
+            DropDownList ddlLeaveSessionsFrom = (DropDownList)gvTestGrid.Rows[i].Cells[0].FindControl("ddlSessionsFrom");
+            DropDownList ddlLeaveSessionsTo = (DropDownList)gvTestGrid.Rows[i].Cells[0].FindControl("ddlSessionsTo");
+            DropDownList ddlLeaveTypes = (DropDownList)gvTestGrid.Rows[i].Cells[0].FindControl("ddlLeaveTypes");
 
             districtDetails.DefaultView.RowFilter = "SLNO=" + (i + 1) + "";
             string LeaveSessionsFrom = districtDetails.DefaultView.ToTable().Rows[0]["LeaveSessionsFrom"].ToString();
@@ -1557,9 +1557,9 @@ public class Transactions_TA_UI_Transactions_MultipleLeaveApplicationAdd : Base.
         dsLeaveTypesData.Tables[0].TableName = "Details";
         for (int i = 0; i < gvTestGrid.Rows.Count; i++)
         {
-            DropDownList ddlLeaveSessionsFrom = (DropDownList)gvTestGrid.Rows[i].Cells[0].FindControl("ddlSessionsFrom") as System.Web.UI.WebControls.DropDownList;
-            DropDownList ddlLeaveSessionsTo = (DropDownList)gvTestGrid.Rows[i].Cells[0].FindControl("ddlSessionsTo") as System.Web.UI.WebControls.DropDownList;
-            DropDownList ddlLeaveTypes = (DropDownList)gvTestGrid.Rows[i].Cells[0].FindControl("ddlLeaveTypes") as System.Web.UI.WebControls.DropDownList;
+            DropDownList ddlLeaveSessionsFrom = (DropDownList)gvTestGrid.Rows[i].Cells[0].FindControl("ddlSessionsFrom");
+            DropDownList ddlLeaveSessionsTo = (DropDownList)gvTestGrid.Rows[i].Cells[0].FindControl("ddlSessionsTo");
+            DropDownList ddlLeaveTypes = (DropDownList)gvTestGrid.Rows[i].Cells[0].FindControl("ddlLeaveTypes");
 
             districtDetails.DefaultView.RowFilter = "SLNO=" + (i + 1) + "";
             string LeaveSessionsFrom = districtDetails.DefaultView.ToTable().Rows[0]["LeaveSessionsFrom"].ToString();
@@ -1568,7 +1568,7 @@ public class Transactions_TA_UI_Transactions_MultipleLeaveApplicationAdd : Base.
             string fromdate = districtDetails.DefaultView.ToTable().Rows[0]["LeaveFrom"].ToString();
             string todate = districtDetails.DefaultView.ToTable().Rows[0]["LeaveTo"].ToString();
 
-            HtmlGenericControl LeaveFromDivText = (HtmlGenericControl)gvTestGrid.Rows[i].Cells[0].FindControl("LeaveFromDivText") as System.Web.UI.HtmlControls.HtmlGenericControl;
+            HtmlGenericControl LeaveFromDivText = (HtmlGenericControl)gvTestGrid.Rows[i].Cells[0].FindControl("LeaveFromDivText");
             TextBox fromvalue = gvTestGrid.Rows[i].Cells[0].FindControl("txtFromDate") as System.Web.UI.WebControls.TextBox;
             string buttonFromdate;
             buttonFromdate = "<input id='btn_FromDate" + i.ToString() + "' src='../Images/dateicon.gif' type='image' tabindex='6' runat='server' />";
@@ -1582,7 +1582,7 @@ public class Transactions_TA_UI_Transactions_MultipleLeaveApplicationAdd : Base.
             buttonFromdate = buttonFromdate + "step           :    1";
             buttonFromdate = buttonFromdate + "});</script>";
             LeaveFromDivText.InnerHtml = buttonFromdate;
-            HtmlGenericControl LeaveToDivText = (HtmlGenericControl)gvTestGrid.Rows[i].Cells[0].FindControl("LeaveToDivText") as System.Web.UI.HtmlControls.HtmlGenericControl;
+            HtmlGenericControl LeaveToDivText = (HtmlGenericControl)gvTestGrid.Rows[i].Cells[0].FindControl("LeaveToDivText");
             TextBox tovalue = gvTestGrid.Rows[i].Cells[0].FindControl("txtToDate") as System.Web.UI.WebControls.TextBox;
             string buttonTodate;
             buttonTodate = "<input id='btn_ToDate" + i.ToString() + "' src='../Images/dateicon.gif' type='image' tabindex='6' runat='server' />";
@@ -1707,7 +1707,7 @@ public class Transactions_TA_UI_Transactions_MultipleLeaveApplicationAdd : Base.
         {
             if (intCompNoDist == i)
             {
-                DropDownList ddlLeaveTypes = (DropDownList)gvTestGrid.Rows[i].Cells[0].FindControl("ddlLeaveTypes") as System.Web.UI.WebControls.DropDownList;
+                DropDownList ddlLeaveTypes = (DropDownList)gvTestGrid.Rows[i].Cells[0].FindControl("ddlLeaveTypes");
                 ddlLeaveTypes.Items.Clear();
                 ddlLeaveTypes.DataSource = dsLeaveTypesData.Tables["Details"];
                 ddlLeaveTypes.DataTextField = "LeaveType";
@@ -3886,20 +3886,20 @@ public class Transactions_TA_UI_Transactions_MultipleLeaveApplicationAdd : Base.
         {
             if (Session["loginEmailId"].ToString() != EmployeeEamilId)
             {
-                message.From = ((System.Net.Mail.MailAddress)new System.Net.Mail.MailAddress(Session["loginEmailId"].ToString()));
+                message.From = new System.Net.Mail.MailAddress(Session["loginEmailId"].ToString());
             }
             else if (EmployeeEamilId != string.Empty)
             {
-                message.From = ((System.Net.Mail.MailAddress)new System.Net.Mail.MailAddress(EmployeeEamilId));
+                message.From = new System.Net.Mail.MailAddress(EmployeeEamilId);
             }
             else
             {
-                message.From = ((System.Net.Mail.MailAddress)new System.Net.Mail.MailAddress(System.Configuration.ConfigurationManager.AppSettings.Get("FromId")));
+                message.From = new System.Net.Mail.MailAddress(System.Configuration.ConfigurationManager.AppSettings.Get("FromId"));
             }
         }
         else
         {
-            message.From = ((System.Net.Mail.MailAddress)new System.Net.Mail.MailAddress(System.Configuration.ConfigurationManager.AppSettings.Get("FromId")));
+            message.From = new System.Net.Mail.MailAddress(System.Configuration.ConfigurationManager.AppSettings.Get("FromId"));
         }
         if (intimationType == "P")
         {
@@ -3907,26 +3907,26 @@ public class Transactions_TA_UI_Transactions_MultipleLeaveApplicationAdd : Base.
         }
         if (EmployeeEamilId != string.Empty)
         {
-            message.CC.Add(((System.Net.Mail.MailAddress)new System.Net.Mail.MailAddress(EmployeeEamilId)));
+            message.CC.Add(new System.Net.Mail.MailAddress(EmployeeEamilId));
         }
         else
         {
-            message.CC.Add(((System.Net.Mail.MailAddress)new System.Net.Mail.MailAddress(message.From.ToString())));
+            message.CC.Add(new System.Net.Mail.MailAddress(message.From.ToString()));
         }
         string EmailStatus = string.Empty;
         if (strEmailIdReportingTo == strEmailIdSanctionAuthority)
         {
             EmailStatus = "Forwarded";
-            message.To.Add(((System.Net.Mail.MailAddress)new System.Net.Mail.MailAddress(strEmailIdReportingTo)));
+            message.To.Add(new System.Net.Mail.MailAddress(strEmailIdReportingTo));
             message.Subject = "TimeCheck : " + strlevelName + " | " + strEmployeeName + " - " + strEmployeeCodeId + " | Leave  -  Forwarded | " + intimationType;
         }
         else
         {
             EmailStatus = "Pending";
-            message.To.Add(((System.Net.Mail.MailAddress)new System.Net.Mail.MailAddress(strEmailIdReportingTo)));
+            message.To.Add(new System.Net.Mail.MailAddress(strEmailIdReportingTo));
             if(MailTo_SecondLevel_Planned)
             {
-               message.CC.Add(((System.Net.Mail.MailAddress)new System.Net.Mail.MailAddress(strEmailIdSanctionAuthority)));
+               message.CC.Add(new System.Net.Mail.MailAddress(strEmailIdSanctionAuthority));
             }
             message.Subject = "TimeCheck : " + strlevelName + " | " + strEmployeeName + " - " + strEmployeeCodeId + " | Leave  -  Pending | " + intimationType;
         }

@@ -433,24 +433,24 @@ public partial class Transactions_TA_UI_Transactions_PermissionBulkSanction_Angl
             lbl_Date = dt.ToString(Session["MDateFormat"].ToString()) + "&nbsp;" + DateTime.Parse(lblFromTime).ToString(Session["MTimeFormat"].ToString());
             
             #region Changes
-            if (((Label)gdPermissionSanctionView.FindRowCellTemplateControl(((ASPxGridViewRowEventArgs)(e)).VisibleIndex, null, "lblPermissionStatus")).Text == "Approved")
+            if (((Label)gdPermissionSanctionView.FindRowCellTemplateControl(e.VisibleIndex, null, "lblPermissionStatus")).Text == "Approved")
             {
-                ((Label)gdPermissionSanctionView.FindRowCellTemplateControl(((ASPxGridViewRowEventArgs)(e)).VisibleIndex, null, "lblPermissionStatus")).Text = rm.GetString("btn_Approved", ci);
+                ((Label)gdPermissionSanctionView.FindRowCellTemplateControl(e.VisibleIndex, null, "lblPermissionStatus")).Text = rm.GetString("btn_Approved", ci);
             }
-            else if (((Label)gdPermissionSanctionView.FindRowCellTemplateControl(((ASPxGridViewRowEventArgs)(e)).VisibleIndex, null, "lblPermissionStatus")).Text == "Forwarded")
+            else if (((Label)gdPermissionSanctionView.FindRowCellTemplateControl(e.VisibleIndex, null, "lblPermissionStatus")).Text == "Forwarded")
             {
-                ((Label)gdPermissionSanctionView.FindRowCellTemplateControl(((ASPxGridViewRowEventArgs)(e)).VisibleIndex, null, "lblPermissionStatus")).Text = rm.GetString("btn_Forwarded", ci);
+                ((Label)gdPermissionSanctionView.FindRowCellTemplateControl(e.VisibleIndex, null, "lblPermissionStatus")).Text = rm.GetString("btn_Forwarded", ci);
             }
-            else if (((Label)gdPermissionSanctionView.FindRowCellTemplateControl(((ASPxGridViewRowEventArgs)(e)).VisibleIndex, null, "lblPermissionStatus")).Text == "Pending")
+            else if (((Label)gdPermissionSanctionView.FindRowCellTemplateControl(e.VisibleIndex, null, "lblPermissionStatus")).Text == "Pending")
             {
-                ((Label)gdPermissionSanctionView.FindRowCellTemplateControl(((ASPxGridViewRowEventArgs)(e)).VisibleIndex, null, "lblPermissionStatus")).Text = rm.GetString("btn_Pending", ci);
+                ((Label)gdPermissionSanctionView.FindRowCellTemplateControl(e.VisibleIndex, null, "lblPermissionStatus")).Text = rm.GetString("btn_Pending", ci);
             }
-            else if (((Label)gdPermissionSanctionView.FindRowCellTemplateControl(((ASPxGridViewRowEventArgs)(e)).VisibleIndex, null, "lblPermissionStatus")).Text == "Rejected")
+            else if (((Label)gdPermissionSanctionView.FindRowCellTemplateControl(e.VisibleIndex, null, "lblPermissionStatus")).Text == "Rejected")
             {
-                ((Label)gdPermissionSanctionView.FindRowCellTemplateControl(((ASPxGridViewRowEventArgs)(e)).VisibleIndex, null, "lblPermissionStatus")).Text = rm.GetString("btn_Reject", ci);
+                ((Label)gdPermissionSanctionView.FindRowCellTemplateControl(e.VisibleIndex, null, "lblPermissionStatus")).Text = rm.GetString("btn_Reject", ci);
             }
 
-            HtmlInputCheckBox cb = (HtmlInputCheckBox)gdPermissionSanctionView.FindRowCellTemplateControl(((ASPxGridViewRowEventArgs)(e)).VisibleIndex, null, "chkSelect");
+            HtmlInputCheckBox cb = (HtmlInputCheckBox)gdPermissionSanctionView.FindRowCellTemplateControl(e.VisibleIndex, null, "chkSelect");
 
             if (cb != null)
             {
