@@ -390,9 +390,9 @@ public partial class Masters_Policy_Config : Base.BasePage
 
            objSMS.InsertUpdatingPolicyConfigDetails((chkboxDailyRqrd.Checked == true) ? 1 : 0, System.Convert.ToInt32(intDailyOTMin)
                                     , (chkboxDayDeviation.Checked == true) ? 1 : 0, (chkboxDayDeviation.Checked == true) ? Convert.ToInt32(txtdayDeviation.Text) : 0
-                                    , (chkboxWeeklyDeviation.Checked == true) ? (int)1 : 0, (chkboxWeeklyDeviation.Checked == true) ? Convert.ToInt32(txtWeeklyDeviationHrs.Text) : 0
-                                    , (chkboxQuarterlyDeviation.Checked == true) ? (int)1 : 0, (chkboxQuarterlyDeviation.Checked == true) ? Convert.ToInt32(txtQuarterDeviationHrs.Text) : 0
-                                    , (chkboxContinuousAbsent.Checked == true) ? (int)1 : 0, (chkboxContinuousAbsent.Checked == true) ? Convert.ToInt32(txtContinuousAbsentdays.Text) : 0, empAutoID, Convert.ToString(txtApprovedAttendance.Text), Convert.ToString(txtboxEMPServer1.Text), Convert.ToString(txtboxEmpServer2.Text), Convert.ToString(txtboxEmpServer3.Text), Convert.ToString(txtblockingUnblocking.Text), Convert.ToString(txtlogDownloading.Text), Convert.ToString(txtuserName.Text), pwdToSave,procesDateInDB);
+                                    , (chkboxWeeklyDeviation.Checked == true) ? 1 : 0, (chkboxWeeklyDeviation.Checked == true) ? Convert.ToInt32(txtWeeklyDeviationHrs.Text) : 0
+                                    , (chkboxQuarterlyDeviation.Checked == true) ? 1 : 0, (chkboxQuarterlyDeviation.Checked == true) ? Convert.ToInt32(txtQuarterDeviationHrs.Text) : 0
+                                    , (chkboxContinuousAbsent.Checked == true) ? 1 : 0, (chkboxContinuousAbsent.Checked == true) ? Convert.ToInt32(txtContinuousAbsentdays.Text) : 0, empAutoID, Convert.ToString(txtApprovedAttendance.Text), Convert.ToString(txtboxEMPServer1.Text), Convert.ToString(txtboxEmpServer2.Text), Convert.ToString(txtboxEmpServer3.Text), Convert.ToString(txtblockingUnblocking.Text), Convert.ToString(txtlogDownloading.Text), Convert.ToString(txtuserName.Text), pwdToSave,procesDateInDB);
             this.ViewState["PolicyConfig"] = "";
             this.BindPolicyDetails();
            

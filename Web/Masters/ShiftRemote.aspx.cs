@@ -648,8 +648,8 @@ public partial class Masters_ShiftRemote : Base.BasePage
             string mins;
 
             j = FirsthalfHours;
-            FirsthalfTotHrs = (int)(j / 60);
-            FirsthalfTotMin = (int)(j % 60);
+            FirsthalfTotHrs = j / 60;
+            FirsthalfTotMin = j % 60;
             if (FirsthalfTotHrs >= 10)
             {
                 hrs = FirsthalfTotHrs.ToString();
@@ -681,8 +681,8 @@ public partial class Masters_ShiftRemote : Base.BasePage
             string mins;
 
             j1 = SecondhalfHours;
-            SecondhalfTotHrs = (int)(j1 / 60);
-            SecondhalfTotMin = (int)(j1 % 60);
+            SecondhalfTotHrs = j1 / 60;
+            SecondhalfTotMin = j1 % 60;
             if (SecondhalfTotHrs >= 10)
             {
                 hrs = SecondhalfTotHrs.ToString();
@@ -706,8 +706,8 @@ public partial class Masters_ShiftRemote : Base.BasePage
         int TotalHitsTotHrs;
         int TotalHitsTotMin;
         int TotalHits = (totalFHHours + totalSHHours);
-        TotalHitsTotHrs = (int)(TotalHits / 60);
-        TotalHitsTotMin = (int)(TotalHits % 60);
+        TotalHitsTotHrs = TotalHits / 60;
+        TotalHitsTotMin = TotalHits % 60;
 
         // A total of exactly 24 hours (1440 to 1499 minutes) is treated as an invalid shift.
         if (TotalHitsTotHrs != 24)

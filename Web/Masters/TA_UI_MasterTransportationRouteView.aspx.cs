@@ -32,7 +32,7 @@ public partial class Master_TA_UI_MasterTransportationRouteView : Base.BasePage
         rm = new ResourceManager(_strActiveLanguage, System.Reflection.Assembly.Load("App_GlobalResources"));
         ci = Thread.CurrentThread.CurrentCulture;
         LoadStrings(ci);
-        auEmpId = (int)Convert.ToInt32((Session["EmpAutoID"].ToString()));
+        auEmpId = Convert.ToInt32((Session["EmpAutoID"].ToString()));
         UserRights();
         loadcss();
         Id = Convert.ToInt32(Request.QueryString["RouteId"].ToString());

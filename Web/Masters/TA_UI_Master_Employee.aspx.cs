@@ -193,7 +193,7 @@ public partial class Masters_TA_UI_Master_Employee : Base.BasePage
         strScript += "</script>";
         Page.RegisterStartupScript("MaxLengthh", strScript);
         ds = objEmployee.Search_EmployeeDetailsbyName(txt_EmpName.Text.Replace("'", "''").Replace(@" ", " "), txtEmployeeId.Text.Trim(), Convert.ToString(Session["UserGroupName"]), Convert.ToString(Session["LevelRights"])
-                         , Convert.ToString(Session["GradeLevel"]), ddlSwipeOpt.SelectedValue.ToString(), Convert.ToString(txtSwipeCard.Text).Trim().Replace("'", "''"), (Int16)Convert.ToInt16(Session["parentLevelId"]),
+                         , Convert.ToString(Session["GradeLevel"]), ddlSwipeOpt.SelectedValue.ToString(), Convert.ToString(txtSwipeCard.Text).Trim().Replace("'", "''"), Convert.ToInt16(Session["parentLevelId"]),
                          EmployeeID, Convert.ToBoolean(Session["ApplnMode"]), Convert.ToInt32(ddlAdvanced.SelectedValue),
                             Convert.ToInt32(ddlEmpCatagory.SelectedValue), Convert.ToInt32(ddlEmpType.SelectedValue), Convert.ToString(ddlGender.SelectedValue),
                         Convert.ToInt32(Session["EmpAutoID"]), 0, Convert.ToInt32(ddl_UserGroup.SelectedValue), Convert.ToInt32(ddl_LeavePolicy.SelectedValue),

@@ -33,7 +33,7 @@ public partial class Masters_TA_UI_Master_ReligionEdit : Base.BasePage
         base.Page_Load(sender, e);
         string _strActiveLanguage;
         _strActiveLanguage = Convert.ToString(Session["Session_ActiveLanguage"]);
-        intEmployeeID = (int)Convert.ToInt32((Session["EmpAutoID"].ToString()));
+        intEmployeeID = Convert.ToInt32((Session["EmpAutoID"].ToString()));
         this.objResourceManager = new ResourceManager(_strActiveLanguage, System.Reflection.Assembly.Load("App_GlobalResources"));
         this.objCultureInfo = Thread.CurrentThread.CurrentCulture;
         LoadStrings(objCultureInfo);
@@ -41,7 +41,7 @@ public partial class Masters_TA_UI_Master_ReligionEdit : Base.BasePage
         UserRights();
         gstrUserGroupName = Convert.ToString(Session["UserGroupName"]);
         txt_religion.Focus();
-        intReligion = (int)Convert.ToInt32(Request.QueryString["Id"].ToString());
+        intReligion = Convert.ToInt32(Request.QueryString["Id"].ToString());
         if (this.Page.IsPostBack == false)
         {
             LoadLeaveType(intReligion);

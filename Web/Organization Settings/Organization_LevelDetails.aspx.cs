@@ -94,7 +94,7 @@ public partial class Organization_Settings_Organization_LevelDetails : Base.Base
     {
         levelsEventData objLevel = new levelsEventData();
         DataSet ds = new DataSet();
-        ds = objLevel.selectLevelDetails((Int16)Convert.ToInt16(Session["levelid"]));
+        ds = objLevel.selectLevelDetails(Convert.ToInt16(Session["levelid"]));
         if (ds.Tables[0].Rows.Count > 0)
         {
             if (Convert.ToString(ds.Tables[0].Rows[0]["levelName"]) != "")

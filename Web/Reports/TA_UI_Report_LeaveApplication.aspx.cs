@@ -1040,7 +1040,7 @@ public partial class Reports_TA_UI_Report_LeaveApplication : Base.BasePage
 
             //write header row
 
-            NPOI.SS.UserModel.IRow row = sheet1.CreateRow((int)i);
+            NPOI.SS.UserModel.IRow row = sheet1.CreateRow(i);
 
             NPOI.HSSF.UserModel.HSSFFont font = (NPOI.HSSF.UserModel.HSSFFont)hssfworkbook.CreateFont();
             font.Boldweight = 700;
@@ -1088,7 +1088,7 @@ public partial class Reports_TA_UI_Report_LeaveApplication : Base.BasePage
                 row.GetCell(0).CellStyle = headerstyle;
 
                 i++;
-                row = sheet1.CreateRow((int)i);
+                row = sheet1.CreateRow(i);
             }
 
 
@@ -1097,10 +1097,10 @@ public partial class Reports_TA_UI_Report_LeaveApplication : Base.BasePage
             sheet1.AddMergedRegion(new CellRangeAddress(i, i, 0, 12));
 
             i++;
-            row = sheet1.CreateRow((int)i);
+            row = sheet1.CreateRow(i);
 
             i++;
-            row = sheet1.CreateRow((int)i);
+            row = sheet1.CreateRow(i);
 
 
             #endregion
@@ -1141,14 +1141,14 @@ public partial class Reports_TA_UI_Report_LeaveApplication : Base.BasePage
 
             foreach (DataRow dr in dsEmp.Tables[0].Rows)
             {
-                row = sheet1.CreateRow((int)i);
+                row = sheet1.CreateRow(i);
 
                 if ((EmployeeCode == string.Empty) || (EmployeeCode != Convert.ToString(dr["Employee_Id"])))
                 {
                     if (SLNO > 1)
                     {
 
-                        row = sheet1.CreateRow((int)i);
+                        row = sheet1.CreateRow(i);
                         row.CreateCell(8).SetCellValue("Sub Total :");
                         row.GetCell(8).CellStyle = style;
                         row.CreateCell(9).SetCellValue(Convert.ToString(sub_Leave_DaysApplied));
@@ -1157,7 +1157,7 @@ public partial class Reports_TA_UI_Report_LeaveApplication : Base.BasePage
                         sub_Leave_DaysApplied = 0;
 
                     }
-                    row = sheet1.CreateRow((int)i);
+                    row = sheet1.CreateRow(i);
                     row.CreateCell(0).SetCellValue(Convert.ToString(SLNO));
                     SLNO++;
                 }
@@ -1196,7 +1196,7 @@ public partial class Reports_TA_UI_Report_LeaveApplication : Base.BasePage
 
             #region sub Total Leave Days Area
 
-            row = sheet1.CreateRow((int)i);
+            row = sheet1.CreateRow(i);
             row.CreateCell(8).SetCellValue("Sub Total :");
             row.GetCell(8).CellStyle = style;
             row.CreateCell(9).SetCellValue(Convert.ToString(sub_Leave_DaysApplied));
@@ -1215,7 +1215,7 @@ public partial class Reports_TA_UI_Report_LeaveApplication : Base.BasePage
             sheet2.VerticallyCenter = true;
 
             Int32 j = 0;
-            row = sheet2.CreateRow((int)j);
+            row = sheet2.CreateRow(j);
             row.CreateCell(0).SetCellValue("");
             row.CreateCell(1).SetCellValue("B- Before Weekly off \\ Holiday");
             sheet2.AddMergedRegion(new CellRangeAddress(j, j, 1, 5));
@@ -1223,7 +1223,7 @@ public partial class Reports_TA_UI_Report_LeaveApplication : Base.BasePage
             row.GetCell(1).CellStyle = style;
 
             j++;
-            row = sheet2.CreateRow((int)j);
+            row = sheet2.CreateRow(j);
             row.CreateCell(0).SetCellValue("");
             row.CreateCell(1).SetCellValue("A- After Weekly off \\ Holiday");
             sheet2.AddMergedRegion(new CellRangeAddress(j, j, 1, 5));
@@ -1231,7 +1231,7 @@ public partial class Reports_TA_UI_Report_LeaveApplication : Base.BasePage
             row.GetCell(1).CellStyle = style;
 
             j++;
-            row = sheet2.CreateRow((int)j);
+            row = sheet2.CreateRow(j);
             row.CreateCell(0).SetCellValue("");
             row.CreateCell(1).SetCellValue("I-Intervening Weekly off \\ Holiday");
             sheet2.AddMergedRegion(new CellRangeAddress(j, j, 1, 5));
@@ -1254,7 +1254,7 @@ public partial class Reports_TA_UI_Report_LeaveApplication : Base.BasePage
 
             //write header row
 
-            NPOI.SS.UserModel.IRow row = sheet1.CreateRow((int)i);
+            NPOI.SS.UserModel.IRow row = sheet1.CreateRow(i);
 
             NPOI.HSSF.UserModel.HSSFFont font = (NPOI.HSSF.UserModel.HSSFFont)hssfworkbook.CreateFont();
             font.Boldweight = 700;
@@ -1305,7 +1305,7 @@ public partial class Reports_TA_UI_Report_LeaveApplication : Base.BasePage
                 row.GetCell(0).CellStyle = headerstyle;
 
                 i++;
-                row = sheet1.CreateRow((int)i);
+                row = sheet1.CreateRow(i);
             }
 
 
@@ -1314,7 +1314,7 @@ public partial class Reports_TA_UI_Report_LeaveApplication : Base.BasePage
             sheet1.AddMergedRegion(new CellRangeAddress(i, i, 0, 9));
 
             i++;
-            row = sheet1.CreateRow((int)i);
+            row = sheet1.CreateRow(i);
 
             i++;
 
@@ -1324,7 +1324,7 @@ public partial class Reports_TA_UI_Report_LeaveApplication : Base.BasePage
 
             #region Sub Header
 
-            row = sheet1.CreateRow((int)i);
+            row = sheet1.CreateRow(i);
             row.CreateCell(0).SetCellValue("Sl.No");
             row.CreateCell(1).SetCellValue("Employee Id");
             row.CreateCell(2).SetCellValue("Employee Name");
@@ -1352,7 +1352,7 @@ public partial class Reports_TA_UI_Report_LeaveApplication : Base.BasePage
 
             foreach (DataRow dr in dsEmp.Tables[0].Rows)
             {
-                row = sheet1.CreateRow((int)i);
+                row = sheet1.CreateRow(i);
 
                 if ((EmployeeCode == string.Empty) || (EmployeeCode != Convert.ToString(dr["Employee_Code_Id"])))
                 {

@@ -178,7 +178,7 @@ public partial class Reports_TA_UI_Report_TotalWorkingDays : Base.BasePage, Syst
             }
         }
 
-        intIndividualUser = (int)objCheckUser.CheckIndividualUser(Convert.ToString(Session["UserGroupName"]));
+        intIndividualUser = objCheckUser.CheckIndividualUser(Convert.ToString(Session["UserGroupName"]));
         if (intIndividualUser >= 1)
         {
             PlaceHolderManualEntry.Controls.Clear();

@@ -43,7 +43,7 @@ public partial class Transactions_PopUp_DesignationAdd : Page
         UserRights();
         try
         {
-            EmpID = (int)Convert.ToInt32((Session["EmpAutoID"].ToString()));
+            EmpID = Convert.ToInt32((Session["EmpAutoID"].ToString()));
 
             gstrUserGroupName = Convert.ToString(Session["UserGroupName"]);
         }

@@ -440,15 +440,15 @@ public partial class Transactions_TA_UI_Transaction_Sanctions : Base.BasePage
             dtLeaveTransactionView = objLeaveApplicationEventData.GetLeaveSanctionDetailsForSuperAdmin(Convert.ToInt32(Session["EmpAutoID"]),
                 Convert.ToString(Session["LevelId"]), Convert.ToString(Session["Status"]), Convert.ToString(Session["SanFromDate"]),
                 Convert.ToString(Session["SanToDate"]), Convert.ToString(Session["SanSwipeCardNo"]), Convert.ToString(Session["SanEmployeeName"]),
-                Convert.ToString(Session["SanEmployeeCodeId"]), Convert.ToString(Session["UserGroupName"]), (Int16)Convert.ToInt16(Session["parentLevelId"]),
-                (Int16)Convert.ToInt16(Session["SanEmpCategory"]), (Int16)Convert.ToInt16(Session["SanEmpType"]));
+                Convert.ToString(Session["SanEmployeeCodeId"]), Convert.ToString(Session["UserGroupName"]), Convert.ToInt16(Session["parentLevelId"]),
+                Convert.ToInt16(Session["SanEmpCategory"]), Convert.ToInt16(Session["SanEmpType"]));
         }
         else
         {
             dtLeaveTransactionView = objLeaveApplicationEventData.GetLeaveSanctionDetails(Convert.ToInt32(Session["EmpAutoId"]), Convert.ToString(Session["LevelId"])
                 , Convert.ToString(Session["Status"]), Convert.ToDateTime(Session["SanFromDate"]), Convert.ToDateTime(Session["SanToDate"]),
-                Convert.ToString(Session["SanSwipeCardNo"]), Convert.ToString(Session["SanEmployeeName"]), Convert.ToString(Session["SanEmployeeCodeId"]), Convert.ToString(Session["UserGroupName"]), (Int16)Convert.ToInt16(Session["parentLevelId"]),
-                (Int16)Convert.ToInt16(Session["SanEmpCategory"]), (Int16)Convert.ToInt16(Session["SanEmpType"]));
+                Convert.ToString(Session["SanSwipeCardNo"]), Convert.ToString(Session["SanEmployeeName"]), Convert.ToString(Session["SanEmployeeCodeId"]), Convert.ToString(Session["UserGroupName"]), Convert.ToInt16(Session["parentLevelId"]),
+                Convert.ToInt16(Session["SanEmpCategory"]), Convert.ToInt16(Session["SanEmpType"]));
         }
         if (dtLeaveTransactionView.Rows.Count > 0)
         {
@@ -476,15 +476,15 @@ public partial class Transactions_TA_UI_Transaction_Sanctions : Base.BasePage
             dtLeaveTransactionViewBulk = objLeaveApplicationEventData.GetLeaveSanctionDetailsForSuperAdmin(Convert.ToInt32(Session["EmpAutoID"]),
                 Convert.ToString(Session["LevelId"]), Convert.ToString(Session["Status"]), Convert.ToString(Session["SanFromDate"]),
                 Convert.ToString(Session["SanToDate"]), Convert.ToString(Session["SanSwipeCardNo"]), Convert.ToString(Session["SanEmployeeName"]),
-                Convert.ToString(Session["SanEmployeeCodeId"]), Convert.ToString(Session["UserGroupName"]), (Int16)Convert.ToInt16(Session["LevelId"]),
-                (Int16)Convert.ToInt16(Session["SanEmpCategory"]), (Int16)Convert.ToInt16(Session["SanEmpType"]));
+                Convert.ToString(Session["SanEmployeeCodeId"]), Convert.ToString(Session["UserGroupName"]), Convert.ToInt16(Session["LevelId"]),
+                Convert.ToInt16(Session["SanEmpCategory"]), Convert.ToInt16(Session["SanEmpType"]));
         }
         else
         {
             dtLeaveTransactionViewBulk = objLeaveApplicationEventData.GetLeaveSanctionDetails(Convert.ToInt32(Session["EmpAutoId"]), Convert.ToString(Session["LevelId"])
                 , Convert.ToString(Session["Status"]), Convert.ToDateTime(Session["SanFromDate"]), Convert.ToDateTime(Session["SanToDate"]),
-                Convert.ToString(Session["SanSwipeCardNo"]), Convert.ToString(Session["SanEmployeeName"]), Convert.ToString(Session["SanEmployeeCodeId"]), Convert.ToString(Session["UserGroupName"]), (Int16)Convert.ToInt16(Session["LevelId"]),
-                (Int16)Convert.ToInt16(Session["SanEmpCategory"]), (Int16)Convert.ToInt16(Session["SanEmpType"]));
+                Convert.ToString(Session["SanSwipeCardNo"]), Convert.ToString(Session["SanEmployeeName"]), Convert.ToString(Session["SanEmployeeCodeId"]), Convert.ToString(Session["UserGroupName"]), Convert.ToInt16(Session["LevelId"]),
+                Convert.ToInt16(Session["SanEmpCategory"]), Convert.ToInt16(Session["SanEmpType"]));
         }
         if (dtLeaveTransactionViewBulk.Rows.Count > 0)
         {
@@ -693,15 +693,15 @@ public partial class Transactions_TA_UI_Transaction_Sanctions : Base.BasePage
             dtPermissionSanctionView = objPermissionEventData.GetPermissionSanctionDetailsForSuperAdmin(Convert.ToInt32(Session["EmpAutoID"]),
                 Convert.ToString(Session["LevelId"]), Convert.ToString(Session["Status"]), Convert.ToString(Session["SanFromDate"]),
                 Convert.ToString(Session["SanToDate"]), Convert.ToString(Session["SanSwipeCardNo"]), Convert.ToString(Session["SanEmployeeName"]),
-                Convert.ToString(Session["SanEmployeeCodeId"]), Convert.ToString(Session["UserGroupName"]), (Int16)Convert.ToInt16(Session["parentLevelId"]),
-                (Int16)Convert.ToInt16(Session["SanEmpCategory"]), (Int16)Convert.ToInt16(Session["SanEmpType"]));
+                Convert.ToString(Session["SanEmployeeCodeId"]), Convert.ToString(Session["UserGroupName"]), Convert.ToInt16(Session["parentLevelId"]),
+                Convert.ToInt16(Session["SanEmpCategory"]), Convert.ToInt16(Session["SanEmpType"]));
         }
         else
         {
             dtPermissionSanctionView = objPermissionEventData.GetPermissionSanctionDetails(Convert.ToInt32(Session["EmpAutoId"]), Convert.ToString(Session["LevelId"])
                 , Convert.ToString(Session["Status"]), Convert.ToString(Session["SanFromDate"]), Convert.ToString(Session["SanToDate"]),
-                Convert.ToString(Session["SanSwipeCardNo"]), Convert.ToString(Session["SanEmployeeName"]), Convert.ToString(Session["SanEmployeeCodeId"]), Convert.ToString(Session["UserGroupName"]), (Int16)Convert.ToInt16(Session["parentLevelId"]),
-                (Int16)Convert.ToInt16(Session["SanEmpCategory"]), (Int16)Convert.ToInt16(Session["SanEmpType"]));
+                Convert.ToString(Session["SanSwipeCardNo"]), Convert.ToString(Session["SanEmployeeName"]), Convert.ToString(Session["SanEmployeeCodeId"]), Convert.ToString(Session["UserGroupName"]), Convert.ToInt16(Session["parentLevelId"]),
+                Convert.ToInt16(Session["SanEmpCategory"]), Convert.ToInt16(Session["SanEmpType"]));
         }
         if (dtPermissionSanctionView.Rows.Count > 0)
         {
@@ -895,15 +895,15 @@ public partial class Transactions_TA_UI_Transaction_Sanctions : Base.BasePage
         {
             dtManualEntrySanctionView = objManualEntryEventData.GetOnDutyEntrySanctionForSuperAdmin(Convert.ToInt32(Session["EmpAutoId"]),
                 Convert.ToString(Session["LevelId"]), Convert.ToString(Session["Status"]), Convert.ToString(Session["SanEmployeeCodeId"]), Convert.ToString(Session["SanEmployeeName"]),
-                (Int16)Convert.ToInt16(Session["SanEmpCategory"]), (Int16)Convert.ToInt16(Session["SanEmpType"]), Convert.ToString(Session["SanFromDate"]), Convert.ToString(Session["SanToDate"])
-                , Convert.ToString(Session["SanSwipeCardNo"]), Convert.ToString(Session["UserGroupName"]), (Int16)Convert.ToInt16(Session["parentLevelId"]));
+                Convert.ToInt16(Session["SanEmpCategory"]), Convert.ToInt16(Session["SanEmpType"]), Convert.ToString(Session["SanFromDate"]), Convert.ToString(Session["SanToDate"])
+                , Convert.ToString(Session["SanSwipeCardNo"]), Convert.ToString(Session["UserGroupName"]), Convert.ToInt16(Session["parentLevelId"]));
         }
         else
         {
             dtManualEntrySanctionView = objManualEntryEventData.GetOnDutySanctionForUser(Convert.ToInt32(Session["EmpAutoId"]),
                 Convert.ToString(Session["LevelId"]), Convert.ToString(Session["Status"]), Convert.ToString(Session["SanEmployeeCodeId"]), Convert.ToString(Session["SanEmployeeName"]),
-                (Int16)Convert.ToInt16(Session["SanEmpCategory"]), (Int16)Convert.ToInt16(Session["SanEmpType"]), Convert.ToString(Session["SanFromDate"]), Convert.ToString(Session["SanToDate"])
-                , Convert.ToString(Session["SanSwipeCardNo"]), Convert.ToString(Session["UserGroupName"]), (Int16)Convert.ToInt16(Session["parentLevelId"]));
+                Convert.ToInt16(Session["SanEmpCategory"]), Convert.ToInt16(Session["SanEmpType"]), Convert.ToString(Session["SanFromDate"]), Convert.ToString(Session["SanToDate"])
+                , Convert.ToString(Session["SanSwipeCardNo"]), Convert.ToString(Session["UserGroupName"]), Convert.ToInt16(Session["parentLevelId"]));
         }
         if (dtManualEntrySanctionView.Rows.Count > 0)
         {
@@ -940,8 +940,8 @@ public partial class Transactions_TA_UI_Transaction_Sanctions : Base.BasePage
     {
         dtManualEntrySanctionView = objtimeSheet.GetTimesheetEntryDetailsForSanction(Convert.ToInt32(Session["EmpAutoId"]),
               Convert.ToString(Session["LevelId"]), Convert.ToString(Session["Status"]), Convert.ToString(Session["SanEmployeeCodeId"]), Convert.ToString(Session["SanEmployeeName"]),
-              (Int16)Convert.ToInt16(Session["SanEmpCategory"]), (Int16)Convert.ToInt16(Session["SanEmpType"]), Convert.ToString(Session["SanFromDate"]), Convert.ToString(Session["SanToDate"])
-              , Convert.ToString(Session["UserGroupName"]), (Int16)Convert.ToInt16(Session["parentLevelId"]));
+              Convert.ToInt16(Session["SanEmpCategory"]), Convert.ToInt16(Session["SanEmpType"]), Convert.ToString(Session["SanFromDate"]), Convert.ToString(Session["SanToDate"])
+              , Convert.ToString(Session["UserGroupName"]), Convert.ToInt16(Session["parentLevelId"]));
 
         if (dtManualEntrySanctionView.Rows.Count > 0)
         {
@@ -2130,12 +2130,12 @@ public partial class Transactions_TA_UI_Transaction_Sanctions : Base.BasePage
                         cls_Common objReports = new cls_Common();
                         string FromDatess = objReports.DateConvertion(gstrDateFormat, lblPermissionDate);
                         objLeaveApplicationEventData.UpdateProcessedDataFlag(Employee_Id, FromDatess, FromDatess, 0);
-                        ds_EmailIdOfSanctionAuthority = objPermissionEventData.SelectMailIdOfSanctionAuthority((int)Employee_Id);
+                        ds_EmailIdOfSanctionAuthority = objPermissionEventData.SelectMailIdOfSanctionAuthority(Employee_Id);
                         if (ds_EmailIdOfSanctionAuthority.Tables[0].Rows.Count > 0 && ds_EmailIdOfSanctionAuthority.Tables[0].Rows[0]["EmailId"] != DBNull.Value && ds_EmailIdOfSanctionAuthority.Tables[0].Rows[0]["EmailId"].ToString() != "")
                         {
                             strEmailIdSanctionAuthority = ds_EmailIdOfSanctionAuthority.Tables[0].Rows[0]["EmailId"].ToString();
                         }
-                        dsEmailIdOfReportingTo = objPermissionEventData.SelectMailIdOfReportingTo((int)Employee_Id);
+                        dsEmailIdOfReportingTo = objPermissionEventData.SelectMailIdOfReportingTo(Employee_Id);
                         string strEmailIdReportingTo = string.Empty;
                         if (dsEmailIdOfReportingTo.Tables[0].Rows.Count > 0 && dsEmailIdOfReportingTo.Tables[0].Rows[0]["EmailId"] != DBNull.Value
                          && dsEmailIdOfReportingTo.Tables[0].Rows[0]["EmailId"].ToString() != String.Empty)
@@ -3110,7 +3110,7 @@ public partial class Transactions_TA_UI_Transaction_Sanctions : Base.BasePage
                             if (this.ViewState["VS_ShiftDate"] != null && this.ViewState["VS_taskTimeSpan"] != null && this.ViewState["VS_empAutoID"] != null)
                             {
                                 Status = "Approved";
-                                objtimeSheet.UpdateClockTimingsBasedOnApprovedHours(Convert.ToString(this.ViewState["VS_ShiftDate"]), (short)Convert.ToInt16(this.ViewState["VS_taskTimeSpan"]), Status, Convert.ToString(Session["EmpAutoID"]), Convert.ToString(this.ViewState["VS_empAutoID"]));
+                                objtimeSheet.UpdateClockTimingsBasedOnApprovedHours(Convert.ToString(this.ViewState["VS_ShiftDate"]), Convert.ToInt16(this.ViewState["VS_taskTimeSpan"]), Status, Convert.ToString(Session["EmpAutoID"]), Convert.ToString(this.ViewState["VS_empAutoID"]));
                                 this.ViewState["VS_ShiftDate"] = null;
                                 this.ViewState["VS_taskTimeSpan"] = null;
                                 this.ViewState["VS_empAutoID"] = null;
@@ -3195,7 +3195,7 @@ public partial class Transactions_TA_UI_Transaction_Sanctions : Base.BasePage
                         if (this.ViewState["VS_ShiftDate"] != null && this.ViewState["VS_taskTimeSpan"] != null && this.ViewState["VS_empAutoID"] != null)
                         {
                             Status = "Approved";
-                            objtimeSheet.UpdateClockTimingsBasedOnApprovedHours(Convert.ToString(this.ViewState["VS_ShiftDate"]), (short)Convert.ToInt16(this.ViewState["VS_taskTimeSpan"]), Status, Convert.ToString(Session["EmpAutoID"]), Convert.ToString(this.ViewState["VS_empAutoID"]));
+                            objtimeSheet.UpdateClockTimingsBasedOnApprovedHours(Convert.ToString(this.ViewState["VS_ShiftDate"]), Convert.ToInt16(this.ViewState["VS_taskTimeSpan"]), Status, Convert.ToString(Session["EmpAutoID"]), Convert.ToString(this.ViewState["VS_empAutoID"]));
                             this.ViewState["VS_ShiftDate"] = null;
                             this.ViewState["VS_taskTimeSpan"] = null;
                             this.ViewState["VS_empAutoID"] = null;

@@ -158,7 +158,7 @@ public partial class Transactions_TA_UI_Transactions_AttendanceEntry : Base.Base
     #region LoadGridview
     public void LoadGrid() 
     {
-        dsAttendanceData = ar.GetAttendanceReport(txtSwipeCard.Text.Trim().ToString(), txtEmployeeName.Text.Trim().ToString(), txtEmployeeId.Text.Trim().ToString(), Convert.ToInt32(ddlEmpCatagory.SelectedValue), Convert.ToInt32(ddlEmpType.SelectedValue), Convert.ToInt32(ddlDesignation.SelectedValue), ddlGender.SelectedValue.ToString(), Convert.ToInt32(ddlMonth.SelectedValue), Convert.ToInt32(ddlYear.SelectedValue), Convert.ToString(Session["UserGroupName"]), Convert.ToString(Session["GradeLevel"]), (Int16)Convert.ToInt16(Session["parentLevelId"]), "0", 0,0, "Select");
+        dsAttendanceData = ar.GetAttendanceReport(txtSwipeCard.Text.Trim().ToString(), txtEmployeeName.Text.Trim().ToString(), txtEmployeeId.Text.Trim().ToString(), Convert.ToInt32(ddlEmpCatagory.SelectedValue), Convert.ToInt32(ddlEmpType.SelectedValue), Convert.ToInt32(ddlDesignation.SelectedValue), ddlGender.SelectedValue.ToString(), Convert.ToInt32(ddlMonth.SelectedValue), Convert.ToInt32(ddlYear.SelectedValue), Convert.ToString(Session["UserGroupName"]), Convert.ToString(Session["GradeLevel"]), Convert.ToInt16(Session["parentLevelId"]), "0", 0,0, "Select");
         grv_AttendenceEntry.DataSource = dsAttendanceData.Tables[0];
         ViewState.Add("AttendenceData", dsAttendanceData.Tables[0]);
 
@@ -237,7 +237,7 @@ public partial class Transactions_TA_UI_Transactions_AttendanceEntry : Base.Base
                     result = Convert.ToDecimal(txtPresentDays.Text) + Convert.ToDecimal(lblOD.Text) + Convert.ToDecimal(lblEL.Text) + Convert.ToDecimal(lblCL.Text) + Convert.ToDecimal(lblSL.Text) + Convert.ToDecimal(lblLOP.Text) + Convert.ToDecimal(txtDifferentdays.Text);
                     if (result == MonthDays)
                     {
-                        ds = ar.GetAttendanceReport(txtSwipeCard.Text.Trim().ToString(), txtEmployeeName.Text.Trim().ToString(), txtEmployeeId.Text.Trim().ToString(), Convert.ToInt32(ddlEmpCatagory.SelectedValue), Convert.ToInt32(ddlEmpType.SelectedValue), Convert.ToInt32(ddlDesignation.SelectedValue), ddlGender.SelectedValue.ToString(), Convert.ToInt32(ddlMonth.SelectedValue), Convert.ToInt32(ddlYear.SelectedValue), Convert.ToString(Session["UserGroupName"]), Convert.ToString(Session["GradeLevel"]), (Int16)Convert.ToInt16(Session["parentLevelId"]), key, Convert.ToDecimal(txtPresentDays.Text), Convert.ToDecimal(txtDifferentdays.Text), "Update");
+                        ds = ar.GetAttendanceReport(txtSwipeCard.Text.Trim().ToString(), txtEmployeeName.Text.Trim().ToString(), txtEmployeeId.Text.Trim().ToString(), Convert.ToInt32(ddlEmpCatagory.SelectedValue), Convert.ToInt32(ddlEmpType.SelectedValue), Convert.ToInt32(ddlDesignation.SelectedValue), ddlGender.SelectedValue.ToString(), Convert.ToInt32(ddlMonth.SelectedValue), Convert.ToInt32(ddlYear.SelectedValue), Convert.ToString(Session["UserGroupName"]), Convert.ToString(Session["GradeLevel"]), Convert.ToInt16(Session["parentLevelId"]), key, Convert.ToDecimal(txtPresentDays.Text), Convert.ToDecimal(txtDifferentdays.Text), "Update");
 
                         if (ds.Tables[0].Rows[0][0].ToString() == "0")
                         {

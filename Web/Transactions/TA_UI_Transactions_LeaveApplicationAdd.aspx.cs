@@ -831,11 +831,11 @@ public partial class Transactions_TA_UI_Transactions_LeaveApplicationAdd : Base.
                         {
                             if (intdays == 0)
                             {
-                                objLeaveApplicationEventData.UpdateYearClosureByLeaveSanction(Convert.ToDouble(dblNumberOfDaysAppliedCurrently), intLeaveTypeId, intEmployeeId, "A", Convert.ToInt32(Session["EmpAutoId"]), (Int16)Convert.ToInt16(dsYear.Tables[0].Rows[0][0]));
+                                objLeaveApplicationEventData.UpdateYearClosureByLeaveSanction(Convert.ToDouble(dblNumberOfDaysAppliedCurrently), intLeaveTypeId, intEmployeeId, "A", Convert.ToInt32(Session["EmpAutoId"]), Convert.ToInt16(dsYear.Tables[0].Rows[0][0]));
                             }
                             else if (intdays == 1)
                             {
-                                objLeaveApplicationEventData.UpdateYearClosureByLeaveSanction(Convert.ToDouble(dblNumberOfDaysAppliedCurrently), intLeaveTypeId, intEmployeeId, "AB", Convert.ToInt32(Session["EmpAutoId"]), (Int16)Convert.ToInt16(dsYear.Tables[0].Rows[0][0]));
+                                objLeaveApplicationEventData.UpdateYearClosureByLeaveSanction(Convert.ToDouble(dblNumberOfDaysAppliedCurrently), intLeaveTypeId, intEmployeeId, "AB", Convert.ToInt32(Session["EmpAutoId"]), Convert.ToInt16(dsYear.Tables[0].Rows[0][0]));
                             }
 
                         }

@@ -298,13 +298,13 @@ public partial class Transactions_TA_UI_Transactions_LeaveSanctionModify_Angler 
                             menuTable = menuTable + "<li class='hasmore'><a title='" + rm.GetString(displayNameNew, ci) + " '><span class='nav-arrow'>" + rm.GetString(displayNameNew, ci) + " </span></a>";
                         }
                         
-                        reportMenuDs = clsCommon.getReportMenu("ReportsMenu", (Int16)Convert.ToInt16(Session["userGroup_Id"]));
+                        reportMenuDs = clsCommon.getReportMenu("ReportsMenu", Convert.ToInt16(Session["userGroup_Id"]));
                         for (i = 0; (i <= (reportMenuDs.Tables[0].Rows.Count - 1)); i = (i + 1))
                         {
                             if ((menuDs.Tables[0].Rows[j]["pageId"].ToString() == reportMenuDs.Tables[0].Rows[i]["ParentIdForSubMenu"].ToString()))
                             {
 
-                                reportSubMenuDs = clsCommon.getReportMenu(reportMenuDs.Tables[0].Rows[i]["ParentIdForSubMenu"].ToString(), (Int16)Convert.ToInt16(Session["userGroup_Id"]));
+                                reportSubMenuDs = clsCommon.getReportMenu(reportMenuDs.Tables[0].Rows[i]["ParentIdForSubMenu"].ToString(), Convert.ToInt16(Session["userGroup_Id"]));
                                 menuTable += "<ul class='dropdown'>";
                                 for (k = 0; (k <= (reportSubMenuDs.Tables[0].Rows.Count - 1)); k = (k + 1))
                                 {

@@ -1806,11 +1806,11 @@ public partial class Transactions_TA_UI_Transactions_MultipleLeaveApplicationMod
 
         if (dateDiff.Days >= 0)
         {
-            dayCount = (int)dateDiff.Days + 1; // 1 is added
+            dayCount = dateDiff.Days + 1; // 1 is added
         }
         else
         {
-            dayCount = (int)dateDiff.Days;
+            dayCount = dateDiff.Days;
         }
 
         return dayCount;

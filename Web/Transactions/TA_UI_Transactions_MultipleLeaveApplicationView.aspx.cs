@@ -599,7 +599,7 @@ public partial class Transactions_TA_UI_Transactions_MultipleLeaveApplicationVie
 
                 if (applicationType == "P")
                 {
-                    dsCCTo = objCCGroup.GetCCEmailIds((Int16)Convert.ToInt16(ds_EmployeeDetails.Tables[0].Rows[0]["LevelId"].ToString()), (Int16)Convert.ToInt16(ds_EmployeeDetails.Tables[0].Rows[0]["DesignationId"].ToString()), "P");
+                    dsCCTo = objCCGroup.GetCCEmailIds(Convert.ToInt16(ds_EmployeeDetails.Tables[0].Rows[0]["LevelId"].ToString()), Convert.ToInt16(ds_EmployeeDetails.Tables[0].Rows[0]["DesignationId"].ToString()), "P");
                     if (dsCCTo != null && dsCCTo.Tables.Count > 0 && dsCCTo.Tables[1].Rows.Count > 0 && Convert.ToBoolean(dsCCTo.Tables[1].Rows[0]["MailTo_SecondLevel_Planned"].ToString()))
                     {
                         isReportingSecondLevel = true;
@@ -607,7 +607,7 @@ public partial class Transactions_TA_UI_Transactions_MultipleLeaveApplicationVie
                 }
                 else
                 {
-                    dsCCTo = objCCGroup.GetCCEmailIds((Int16)Convert.ToInt16(ds_EmployeeDetails.Tables[0].Rows[0]["LevelId"].ToString()), (Int16)Convert.ToInt16(ds_EmployeeDetails.Tables[0].Rows[0]["DesignationId"].ToString()), "U");
+                    dsCCTo = objCCGroup.GetCCEmailIds(Convert.ToInt16(ds_EmployeeDetails.Tables[0].Rows[0]["LevelId"].ToString()), Convert.ToInt16(ds_EmployeeDetails.Tables[0].Rows[0]["DesignationId"].ToString()), "U");
                     if (dsCCTo != null && dsCCTo.Tables.Count > 0 && dsCCTo.Tables[1].Rows.Count > 0 && Convert.ToBoolean(dsCCTo.Tables[1].Rows[0]["MailTo_SecondLevel_UnPlanned"].ToString()))
                     {
                         isReportingSecondLevel = true;
@@ -627,7 +627,7 @@ public partial class Transactions_TA_UI_Transactions_MultipleLeaveApplicationVie
                     DataSet ds_Optional = new DataSet();
                     DataTable dtOptional = new DataTable();
 
-                    ds_Optional = objCCGroup.GetCCEmailIds((Int16)Convert.ToInt16(ds_EmployeeDetails.Tables[0].Rows[0]["LevelId"].ToString()), (Int16)Convert.ToInt16(ds_EmployeeDetails.Tables[0].Rows[0]["DesignationId"].ToString()), "O");
+                    ds_Optional = objCCGroup.GetCCEmailIds(Convert.ToInt16(ds_EmployeeDetails.Tables[0].Rows[0]["LevelId"].ToString()), Convert.ToInt16(ds_EmployeeDetails.Tables[0].Rows[0]["DesignationId"].ToString()), "O");
                     if (ds_Optional.Tables.Count > 0)
                     {
                         dtOptional = ds_Optional.Tables[0];

@@ -585,7 +585,7 @@ public partial class Transactions_TA_UI_Transactions_PermissionBulkSanction_Angl
     {
         if (Convert.ToString(Session["UserGroupName"]) == "SuperAdmin" || Convert.ToString(Session["HasSpecialRights"]) == "True")
         {
-            dtPermissionSanctionView = objPermissionEventData.GetPermissionSanctionDetailsForSuperAdmin(LevelId, Status, Convert.ToDateTime(From_Date), Convert.ToDateTime(To_Date), strSwipeCardNo, strEmployeeName, strEmployeeCodeId, Convert.ToString(Session["UserGroupName"]), (Int16)Convert.ToInt16(Session["parentLevelId"]));
+            dtPermissionSanctionView = objPermissionEventData.GetPermissionSanctionDetailsForSuperAdmin(LevelId, Status, Convert.ToDateTime(From_Date), Convert.ToDateTime(To_Date), strSwipeCardNo, strEmployeeName, strEmployeeCodeId, Convert.ToString(Session["UserGroupName"]), Convert.ToInt16(Session["parentLevelId"]));
             gdPermissionSanctionView.DataSource = dtPermissionSanctionView;
             ViewState["DataPermissionSanction"] = dtPermissionSanctionView;
             Session["TotalPermissionID"] = dtPermissionSanctionView.Rows.Count;
@@ -938,7 +938,7 @@ public partial class Transactions_TA_UI_Transactions_PermissionBulkSanction_Angl
 
                 DataTable dtsanctionView = (DataTable)ViewState["dtSanctionView"];
 
-                CCEmailIds = objCCGroup.GetCCEmailIds((Int16)Convert.ToInt16(dtsanctionView.Rows[0]["LevelId"].ToString()), (Int16)Convert.ToInt16(dtsanctionView.Rows[0]["DesignationId"].ToString()), "O");
+                CCEmailIds = objCCGroup.GetCCEmailIds(Convert.ToInt16(dtsanctionView.Rows[0]["LevelId"].ToString()), Convert.ToInt16(dtsanctionView.Rows[0]["DesignationId"].ToString()), "O");
 
 
                 if (CCEmailIds != null && CCEmailIds.Tables[0].Rows.Count > 0)
