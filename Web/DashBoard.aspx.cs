@@ -598,7 +598,7 @@ public partial class DashBoard : Base.BasePage
 
         if (txtFrom.Text != "")
         {
-            string tmp = Convert.ToString(Session["MDateFormat"].ToString());
+            string tmp = Session["MDateFormat"].ToString();
             fromdate = Convert.ToString(txtFrom.Text);
         }
         else

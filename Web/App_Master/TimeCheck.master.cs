@@ -151,19 +151,19 @@ public partial class TimeCheck : System.Web.UI.MasterPage
 
         if (dsShiftIn.Tables["Table"].Rows.Count > 0)
         {
-            string InTime = Convert.ToString(dsShiftIn.Tables["Table"].Rows[0]["InTime"].ToString());
+            string InTime = dsShiftIn.Tables["Table"].Rows[0]["InTime"].ToString();
             if (InTime == "NO")
             {
                 div1.Style.Add("display", "block");
             }
             else
             {
-                ShiftIN.Text = Convert.ToString(dsShiftIn.Tables["Table"].Rows[0]["InTime"].ToString());
+                ShiftIN.Text = dsShiftIn.Tables["Table"].Rows[0]["InTime"].ToString();
                 div1.Style.Add("display", "none");
             }
 
 
-            string OutTime = Convert.ToString(dsShiftIn.Tables["Table"].Rows[0]["OutTime"].ToString());
+            string OutTime = dsShiftIn.Tables["Table"].Rows[0]["OutTime"].ToString();
             if (OutTime == "NO")
             {
                 div3.Style.Add("display", "block");
@@ -171,13 +171,13 @@ public partial class TimeCheck : System.Web.UI.MasterPage
             else
             {
                 div3.Style.Add("display", "none");
-                ShiftOut.Text = Convert.ToString(dsShiftIn.Tables["Table"].Rows[0]["OutTime"].ToString());
+                ShiftOut.Text = dsShiftIn.Tables["Table"].Rows[0]["OutTime"].ToString();
             }
         }
 
         if (dsBreakIn.Tables["Table"].Rows.Count > 0)
         {
-            string BreakIN = Convert.ToString(dsBreakIn.Tables["Table"].Rows[0]["BreakIN"].ToString());
+            string BreakIN = dsBreakIn.Tables["Table"].Rows[0]["BreakIN"].ToString();
             if (BreakIN == "NO")
             {
                 div6.Style.Add("display", "block");
@@ -185,20 +185,20 @@ public partial class TimeCheck : System.Web.UI.MasterPage
             else
             {
                 div6.Style.Add("display", "none");
-                BreakIn.Text = Convert.ToString(dsBreakIn.Tables["Table"].Rows[0]["BreakIN"].ToString());
+                BreakIn.Text = dsBreakIn.Tables["Table"].Rows[0]["BreakIN"].ToString();
 
             }
         }
         if (dsBreakOut.Tables["Table"].Rows.Count > 0)
         {
-            string BreakOuts = Convert.ToString(dsBreakOut.Tables["Table"].Rows[0]["BreakOut"].ToString());
+            string BreakOuts = dsBreakOut.Tables["Table"].Rows[0]["BreakOut"].ToString();
             if (BreakOuts == "NO")
             {
                 div5.Style.Add("display", "block");
             }
             else
             {
-                BreakOut.Text = Convert.ToString(dsBreakOut.Tables["Table"].Rows[0]["BreakOut"].ToString());
+                BreakOut.Text = dsBreakOut.Tables["Table"].Rows[0]["BreakOut"].ToString();
                 div5.Style.Add("display", "none");
             }
         }
@@ -242,7 +242,7 @@ public partial class TimeCheck : System.Web.UI.MasterPage
             // using the current culture, so the chosen pattern decides whether that parse works.
             if ((strFormat == "HH:mm" && Convert.ToString(Session["MDateFormat"]) != "dd/MM/yyyy") && (Convert.ToString(Session["MDateFormat"]) != "dd-MMM-yyyy") && (Convert.ToString(Session["MDateFormat"]) != "dd-MM-yyyy"))
             {
-                Session["CurrentCountryDatetime"] = GetUTCTimeTimeZone.ToString(Convert.ToString(Convert.ToString(Session["MDateFormat"]) + " HH:mm"));
+                Session["CurrentCountryDatetime"] = GetUTCTimeTimeZone.ToString(Convert.ToString(Session["MDateFormat"]) + " HH:mm");
             }
             else
             {
@@ -272,7 +272,7 @@ public partial class TimeCheck : System.Web.UI.MasterPage
                 strFormat = Convert.ToString(Session["ITimeFormat"]);
                 if ((strFormat == "HH:mm" && Convert.ToString(Session["MDateFormat"]) != "dd/MM/yyyy") && (Convert.ToString(Session["MDateFormat"]) != "dd-MMM-yyyy") && (Convert.ToString(Session["MDateFormat"]) != "dd-MM-yyyy"))
                 {
-                    Session["CurrentCountryDatetime"] = GetUTCTimeTimeZone.ToString(Convert.ToString(Convert.ToString(Session["MDateFormat"]) + " HH:mm"));
+                    Session["CurrentCountryDatetime"] = GetUTCTimeTimeZone.ToString(Convert.ToString(Session["MDateFormat"]) + " HH:mm");
                 }
                 else
                 {
@@ -288,7 +288,7 @@ public partial class TimeCheck : System.Web.UI.MasterPage
                 // day-first formats.
                 if (strFormat == "HH:mm")
                 {
-                    Session["CurrentCountryDatetime"] = DateTime.Now.ToString(Convert.ToString(Convert.ToString(Session["MDateFormat"]) + " HH:mm"));
+                    Session["CurrentCountryDatetime"] = DateTime.Now.ToString(Convert.ToString(Session["MDateFormat"]) + " HH:mm");
                 }
                 else
                 {
@@ -324,7 +324,7 @@ public partial class TimeCheck : System.Web.UI.MasterPage
                 DeptCodeAvai = ((string)Session["CurrentCountryDatetime"]).Trim();
                 try
                 {
-                    dCountryDatetime.ToString(Convert.ToString(Convert.ToString("dd/MM/yyyy") + " HH:mm"));
+                    dCountryDatetime.ToString("dd/MM/yyyy" + " HH:mm");
                     string sTimeZoneName = Convert.ToString(Session["TimeZoneName"]);
                     string sCurrentDate = dCountryDatetime.ToString("dddd, MMMM d, yyyy");
                     string sTimeZoneDesc = Convert.ToString(Session["TimeZoneDesc"]);

@@ -62,7 +62,7 @@ public partial class Masters_LeavePolicy_RemoteModify : Base.BasePage
             {
                 EmpID = Convert.ToInt32(Request.QueryString["EmpID"].ToString()); 
                 intPolicyID = Convert.ToInt32(Request.QueryString["PolicyId"].ToString());
-                 strPolicyName = Convert.ToString(Request.QueryString["PolicyName"].ToString());
+                 strPolicyName = Request.QueryString["PolicyName"].ToString();
                  string strGender = Request.QueryString["Gender"].ToString();
                 int intReligion = Convert.ToInt32(Request.QueryString["Religion"].ToString());
                 int intEmployeeCategory = Convert.ToInt32(Request.QueryString["EmployeeCategory"].ToString());

@@ -438,7 +438,7 @@ public partial class Reports_GetGraphicalReportData : Base.BasePage
         }
 
         Returnval = Returnval.Remove(Returnval.Length - 1);
-        Returnval = Returnval + "~" + System.Convert.ToString(dsEmp.Tables[1].Rows[0][0].ToString());
+        Returnval = Returnval + "~" + dsEmp.Tables[1].Rows[0][0].ToString();
 
         
     }

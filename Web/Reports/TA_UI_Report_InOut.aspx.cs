@@ -433,7 +433,7 @@ public partial class Reports_TA_UI_Report_InOut : Base.BasePage
 
 
             txtEmployeeId.Text = hfValues[2].ToString();
-            txtEmployeeName.Text = Convert.ToString(hfValues[3].ToString()).Trim().Replace("''", "'");
+            txtEmployeeName.Text = hfValues[3].ToString().Trim().Replace("''", "'");
             txtEmployeeName.Text = Convert.ToString(txtEmployeeName.Text).Trim().Replace("%", " ");
             ddlEmpCatagory.SelectedValue = hfValues[5].ToString();
             ddlEmpType.SelectedValue = hfValues[6].ToString();

@@ -866,9 +866,9 @@ public partial class Reports_TA_UI_Report_LeaveApplication : Base.BasePage
                 bias_query[i] = strFilter[1];
             }
             txtEmployeeId.Text = bias_query[2].ToString();
-            txtEmployeeName.Text = Convert.ToString(bias_query[4].ToString()).Trim().Replace("''", "'");
+            txtEmployeeName.Text = bias_query[4].ToString().Trim().Replace("''", "'");
 
-            txtEmployeeName.Text = Convert.ToString(bias_query[4].ToString()).Trim().Replace("%", " ");
+            txtEmployeeName.Text = bias_query[4].ToString().Trim().Replace("%", " ");
             ddlEmpCatagory.SelectedValue = bias_query[6].ToString();
             ddlEmpType.SelectedValue = bias_query[7].ToString();
             txtSwipeCard.Text = bias_query[10].ToString();

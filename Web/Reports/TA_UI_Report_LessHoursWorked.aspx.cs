@@ -452,8 +452,8 @@ public partial class Reports_TA_UI_Report_LessHoursWorked : Base.BasePage,System
             }
             txtEmployeeId.Text = parts[2].ToString();
             ddlShift.SelectedValue = parts[3].ToString();
-            txtEmployeeName.Text = Convert.ToString(parts[4].ToString()).Trim().Replace("''", "'");
-            txtEmployeeName.Text = Convert.ToString(parts[4].ToString()).Trim().Replace("%", " ");
+            txtEmployeeName.Text = parts[4].ToString().Trim().Replace("''", "'");
+            txtEmployeeName.Text = parts[4].ToString().Trim().Replace("%", " ");
             ddlEmpCatagory.SelectedValue = parts[5].ToString();
             ddlEmpType.SelectedValue = parts[6].ToString();
             txtSwipeCard.Text = parts[9].ToString();

@@ -684,8 +684,8 @@ public partial class Reports_TA_UI_Report_OverTime : Base.BasePage
             ddlShift.SelectedValue = FinalFilter[3].ToString();
             // This value is overwritten by the next line, so only the "%" to space replacement
             // takes effect.
-            txtEmployeeName.Text = Convert.ToString(FinalFilter[4].ToString()).Trim().Replace("''", "'");
-            txtEmployeeName.Text = Convert.ToString(FinalFilter[4].ToString()).Trim().Replace("%", " ");
+            txtEmployeeName.Text = FinalFilter[4].ToString().Trim().Replace("''", "'");
+            txtEmployeeName.Text = FinalFilter[4].ToString().Trim().Replace("%", " ");
             ddlEmpCatagory.SelectedValue = FinalFilter[6].ToString();
             ddlEmpType.SelectedValue = FinalFilter[7].ToString();
             txtSwipeCard.Text = FinalFilter[10].ToString();

@@ -899,7 +899,7 @@ public partial class Reports_TA_UI_Report_Permission : Base.BasePage
             txtEmployeeId.Text = str11[2].ToString();
             // The name was stored with quotes doubled, so they are undone here. '%' is mapped back
             // to a space.
-            txtEmployeeName.Text = Convert.ToString(str11[3].ToString()).Trim().Replace("''", "'");
+            txtEmployeeName.Text = str11[3].ToString().Trim().Replace("''", "'");
             txtEmployeeName.Text = txtEmployeeName.Text.Replace("%", " ");
 
             ddlEmpCatagory.SelectedValue = str11[5].ToString();

@@ -758,7 +758,7 @@ public partial class Reports_TA_UI_Report_Punctuality : Base.BasePage
             }
             txtEmployeeId.Text = Filter[2].ToString();
             ddlShift.SelectedValue = Filter[3].ToString();
-            txtEmployeeName.Text = Convert.ToString(Filter[4].ToString()).Trim().Replace("''", "'");
+            txtEmployeeName.Text = Filter[4].ToString().Trim().Replace("''", "'");
             txtEmployeeName.Text = Convert.ToString(txtEmployeeName.Text).Replace("%", " ");
             ddlEmpCatagory.SelectedValue = Filter[6].ToString();
             ddlEmpType.SelectedValue = Filter[7].ToString();

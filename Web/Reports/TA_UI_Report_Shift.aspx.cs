@@ -922,7 +922,7 @@ public partial class Reports_TA_UI_Report_Shift : BasePage, IRequiresSessionStat
             }
             txtEmployeeId.Text = strArray[2].ToString();
             ddlShift.SelectedValue = strArray[3].ToString();
-            txtEmployeeName.Text = Convert.ToString(strArray[4].ToString()).Trim().Replace("''", "'");
+            txtEmployeeName.Text = strArray[4].ToString().Trim().Replace("''", "'");
             // The name is saved with spaces changed to '%'. This assignment builds on the previous
             // one, so the box shows the stored text with '%' turned back into spaces.
             txtEmployeeName.Text = txtEmployeeName.Text.Replace("%", " ");

@@ -327,7 +327,7 @@ public partial class Reports_TA_UI_Report_TotalWorkingDays : Base.BasePage, Syst
 
             txtEmployeeId.Text = strListValue[2].ToString().Replace("~", ",");
 
-            txtEmployeeName.Text = System.Convert.ToString(strListValue[3].ToString()).Trim().Replace("''", "'").Replace("~", ",");
+            txtEmployeeName.Text = strListValue[3].ToString().Trim().Replace("''", "'").Replace("~", ",");
             txtEmployeeName.Text = txtEmployeeName.Text.Replace("%", " ");
             ddlEmpCatagory.SelectedValue = strListValue[5].ToString();
             ddlEmpType.SelectedValue = strListValue[6].ToString();

@@ -55,7 +55,7 @@ public partial class Transactions_NumberofDaysCount : Base.BasePage
 
         gstrDateFormat = Convert.ToString(Session["MDateFormat"]);
         FromDate = objcls_Common.DateConvertion(gstrDateFormat, Convert.ToString(Request.QueryString["FromDate"]));
-        ToDate = objcls_Common.DateConvertion(gstrDateFormat, Convert.ToString(Convert.ToString(Request.QueryString["ToDate"])));
+        ToDate = objcls_Common.DateConvertion(gstrDateFormat, Convert.ToString(Request.QueryString["ToDate"]));
 
         if (DateDifference(DateTime.Parse(FromDate), DateTime.Parse(ToDate)) < 0)
         {

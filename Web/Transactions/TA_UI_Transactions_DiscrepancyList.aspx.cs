@@ -2675,7 +2675,7 @@ public partial class Transactions_TA_UI_Transactions_DiscrepancyList : Base.Base
                                         DataSet dsReader = new DataSet();
 
                                         string[] strSplitIn = drcheck["InReaderID"].ToString().Split(new char[] { ',' });
-                                        dsReader = objDis.SelectMatchingDevice(Convert.ToString(strSplitIn[0].ToString()), "Out");
+                                        dsReader = objDis.SelectMatchingDevice(strSplitIn[0].ToString(), "Out");
                                         if (dsReader != null && dsReader.Tables.Count > 0)
                                         {
                                             if (dsReader.Tables[0].Rows.Count > 0)
@@ -2852,7 +2852,7 @@ public partial class Transactions_TA_UI_Transactions_DiscrepancyList : Base.Base
                                     DataSet dsReader = new DataSet();
 
                                     string[] strSplitIn = drcheck["InReaderID"].ToString().Split(new char[] { ',' });
-                                    dsReader = objDis.SelectMatchingDevice(Convert.ToString(strSplitIn[0].ToString()), "Out");
+                                    dsReader = objDis.SelectMatchingDevice(strSplitIn[0].ToString(), "Out");
                                     if (dsReader != null && dsReader.Tables.Count > 0)
                                     {
                                         if (dsReader.Tables[0].Rows.Count > 0)

@@ -102,15 +102,15 @@ public partial class Transactions_TA_UI_Transactions_OnDutyEntryView : Base.Base
         {
             if (dtManualTimeEntry.Rows[0]["Employee_Code_Id"] != DBNull.Value && dtManualTimeEntry.Rows[0]["Employee_Code_Id"].ToString() != string.Empty)
             {
-                lbl_EmpId.Text = Convert.ToString(dtManualTimeEntry.Rows[0]["Employee_Code_Id"].ToString());
+                lbl_EmpId.Text = dtManualTimeEntry.Rows[0]["Employee_Code_Id"].ToString();
             }
             if (dtManualTimeEntry.Rows[0]["Employee_Id"] != DBNull.Value && dtManualTimeEntry.Rows[0]["Employee_Id"].ToString() != string.Empty)
             {
-                hdnEmployeeId.Value = Convert.ToString(dtManualTimeEntry.Rows[0]["Employee_Id"].ToString());
+                hdnEmployeeId.Value = dtManualTimeEntry.Rows[0]["Employee_Id"].ToString();
             }
             if (dtManualTimeEntry.Rows[0]["Employee_Name"] != DBNull.Value && dtManualTimeEntry.Rows[0]["Employee_Name"].ToString() != string.Empty)
             {
-                lbl_EmpName.Text = Server.HtmlEncode(Convert.ToString(dtManualTimeEntry.Rows[0]["Employee_Name"].ToString()));
+                lbl_EmpName.Text = Server.HtmlEncode(dtManualTimeEntry.Rows[0]["Employee_Name"].ToString());
             }
 
             if (dtManualTimeEntry.Rows[0]["Onduty_EntryDate"] != DBNull.Value && dtManualTimeEntry.Rows[0]["Onduty_EntryDate"].ToString() != string.Empty)

@@ -125,7 +125,7 @@ public partial class Transactions_TA_UI_Transactions_OnDutySanctionView : Base.B
         if (Request.QueryString["SwipeCard"] != null)
         {
             strSwipeCard = Convert.ToString(Request.QueryString["SwipeCard"]);
-            Session["ODSwipeCard"] = Convert.ToString(Request.QueryString["SwipeCard"].ToString());
+            Session["ODSwipeCard"] = Request.QueryString["SwipeCard"].ToString();
         }
         else if (Convert.ToString(Session["ODSwipeCard"]) != string.Empty)
         {
