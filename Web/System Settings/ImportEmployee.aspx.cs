@@ -32,7 +32,7 @@ public partial class System_Settings_ImportEmployee : BasePage
     private string strScript = "";
     private cls_Common objCommon = new cls_Common();
     private char chrImportDelimiter = ',';
-    private cls_master_levels class1 = new cls_master_levels();
+    private cls_master_levels masterLevels = new cls_master_levels();
 
     protected override void Page_Load(object sender, EventArgs e)
     {
@@ -327,7 +327,7 @@ public partial class System_Settings_ImportEmployee : BasePage
 
                     if (Session["UserGroupName"] != null)
                     {
-                        dsLvl = class1.getOrgLevelUpdated(0, Convert.ToString(Session["LevelRights"]), 0, Convert.ToString(Session["UserGroupName"]));
+                        dsLvl = masterLevels.getOrgLevelUpdated(0, Convert.ToString(Session["LevelRights"]), 0, Convert.ToString(Session["UserGroupName"]));
                         DataTable dtlvl0 = new DataTable();
 
                         dsLvl.Tables[0].DefaultView.RowFilter = "ParentId = 0";
@@ -368,7 +368,7 @@ public partial class System_Settings_ImportEmployee : BasePage
                     dr["*Designation"] = "Developer";
                     if (Session["UserGroupName"] != null)
                     {
-                        dsLvl = class1.getOrgLevelUpdated(0, Convert.ToString(Session["LevelRights"]), 0, Convert.ToString(Session["UserGroupName"]));
+                        dsLvl = masterLevels.getOrgLevelUpdated(0, Convert.ToString(Session["LevelRights"]), 0, Convert.ToString(Session["UserGroupName"]));
                         DataTable dtlvl0 = new DataTable();
 
                         dsLvl.Tables[0].DefaultView.RowFilter = "ParentId = 0";

@@ -34,10 +34,10 @@ public partial class UserControls_TA_uc_LevelsModify : System.Web.UI.UserControl
     private void getLev()
     {
 
-        cls_master_levels class1 = new cls_master_levels();
+        cls_master_levels masterLevels = new cls_master_levels();
 
-        int noLevels = class1.getNoLevel();
-        int maxLevel = class1.getMaxLevel();
+        int noLevels = masterLevels.getNoLevel();
+        int maxLevel = masterLevels.getMaxLevel();
 
         string arrLevel = "";
         string arrOrgLevel = "";

@@ -53,10 +53,10 @@ public partial class UserControls_TA_uc_OrgLevelFilter_Updated : System.Web.UI.U
     private void getLev()
     {
         Rpt_Common rpt_common = new Rpt_Common();
-        cls_master_levels class1 = new cls_master_levels();
+        cls_master_levels masterLevels = new cls_master_levels();
 
         int noLevels =0;
-        int maxLevel = class1.getMaxLevel();
+        int maxLevel = masterLevels.getMaxLevel();
 
         string arrLevel = "";
         string arrOrgLevel = "";

@@ -52,12 +52,12 @@ public partial class UserControls_TA_uc_OrgLevelFilter_Updated_WithoutMandatory 
     private void getLev()
     {
         Rpt_Common rpt_common = new Rpt_Common();
-        cls_master_levels class1 = new cls_master_levels();
+        cls_master_levels masterLevels = new cls_master_levels();
 
         // In this control, totLevels comes from getNoLevel, while the arrays come from the parents
         // of getMaxLevel. The two sources are separate.
-        int noLevels = class1.getNoLevel();
-        int maxLevel = class1.getMaxLevel();
+        int noLevels = masterLevels.getNoLevel();
+        int maxLevel = masterLevels.getMaxLevel();
 
         string arrLevel = "";
         string arrOrgLevel = "";

@@ -44,19 +44,19 @@ public partial class UserControls_TA_uc_OrgLevel_Filter : System.Web.UI.UserCont
     /// </summary>
     protected void getTotLevel()
     {
-        cls_master_levels class1 = new cls_master_levels();
+        cls_master_levels masterLevels = new cls_master_levels();
 
-        int noLevels = class1.getNoLevel();
+        int noLevels = masterLevels.getNoLevel();
 
         this.Page.RegisterStartupScript("AjaxCalllMethod123", "<script>var totLevels =" + noLevels + ";chckLevel1(0,0); </script>");
     }
 
     private void getLev()
     {
-        cls_master_levels class1 = new cls_master_levels();
+        cls_master_levels masterLevels = new cls_master_levels();
 
-        int noLevels = class1.getNoLevel();
-        int maxLevel = class1.getMaxLevel();
+        int noLevels = masterLevels.getNoLevel();
+        int maxLevel = masterLevels.getMaxLevel();
 
         string arrLevel = "";
         string arrLevelName = "";

@@ -32,9 +32,9 @@ public partial class UserControls_TA_uc_OrgLevel_Filter_Modify : System.Web.UI.U
 
     private void getLev()
     {
-        cls_master_levels class1 = new cls_master_levels();
+        cls_master_levels masterLevels = new cls_master_levels();
         int TotalLevelCount = 0;
-        int iLevel = class1.getMaxLevel();
+        int iLevel = masterLevels.getMaxLevel();
         string chkArr = "", chkArrForNameId = "";
         string strLevelName = "", strOrganization = "";
         DataSet dsParentName = new DataSet();

@@ -15,7 +15,7 @@ using System.Reflection;
 public partial class UserControls_TA_uc_OrganizationLevels : System.Web.UI.UserControl
 {
     private cls_Common objCommon = new cls_Common();
-    cls_master_levels class1 = new cls_master_levels();
+    cls_master_levels masterLevels = new cls_master_levels();
 
     DataSet dsLevels = new DataSet();
 
@@ -41,7 +41,7 @@ public partial class UserControls_TA_uc_OrganizationLevels : System.Web.UI.UserC
         {
         // Without a UserGroupName in session, dsLevels stays an empty DataSet with no tables. The
         // Tables.Count check below then skips building the dropdowns.
-        dsLevels = class1.getOrgLevelUpdated(0, Convert.ToString(Session["LevelRights"]), 0, Convert.ToString(Session["UserGroupName"]));
+        dsLevels = masterLevels.getOrgLevelUpdated(0, Convert.ToString(Session["LevelRights"]), 0, Convert.ToString(Session["UserGroupName"]));
         }
 
         string language = Convert.ToString(Session["Session_ActiveLanguage"]);
@@ -50,7 +50,7 @@ public partial class UserControls_TA_uc_OrganizationLevels : System.Web.UI.UserC
 
 
         int iTotLevel = 0;
-        iTotLevel = class1.getMaxLevel();
+        iTotLevel = masterLevels.getMaxLevel();
 
         DataSet dsLevel = new DataSet();
         objCommon.GetParentLevels_FromLevelID(iTotLevel);

@@ -10,7 +10,7 @@ using System.Drawing;
 
 public partial class UserControls_Ta_uc_OrganizationLevels_Modify : System.Web.UI.UserControl
 {
-    cls_master_levels class1 = new cls_master_levels();
+    cls_master_levels masterLevels = new cls_master_levels();
     DataSet dsLevels = new DataSet();
     int TotalLevelCount = 0;
   
@@ -19,11 +19,11 @@ public partial class UserControls_Ta_uc_OrganizationLevels_Modify : System.Web.U
     {
         if (Session["UserGroupName"] != null)
         {
-            dsLevels = class1.getOrgLevelUpdated(0, Convert.ToString(Session["LevelRights"]), 0, Convert.ToString(Session["UserGroupName"]));
+            dsLevels = masterLevels.getOrgLevelUpdated(0, Convert.ToString(Session["LevelRights"]), 0, Convert.ToString(Session["UserGroupName"]));
         }
 
         int i = 0;
-        i = class1.getMaxLevel();
+        i = masterLevels.getMaxLevel();
 
        
         DataSet dsParentName = new DataSet();
