@@ -111,7 +111,7 @@ public partial class Transactions_TA_UI_Transactions_DataProcess : Base.BasePage
                                         {
                                             str_StartTime = dtShift.Rows[0]["Shift_StartTime"].ToString();
                                         }
-                                        if (dtShift.Rows[0]["Shift_EndTime"].ToString().ToString() != "")
+                                        if (dtShift.Rows[0]["Shift_EndTime"].ToString() != "")
                                         {
                                             str_EndTime = dtShift.Rows[0]["Shift_EndTime"].ToString();
                                         }

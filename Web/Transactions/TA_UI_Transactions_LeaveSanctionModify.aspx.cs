@@ -261,7 +261,7 @@ public partial class Transactions_TA_UI_Transactions_LeaveSanctionModify : Base.
                         for (k = 0; k <= dsReports.Tables[0].Rows.Count - 1; k++)
                         {
 
-                            if (dsSubMenu.Tables[0].Rows[j]["pageId"].ToString().ToString() == dsReports.Tables[0].Rows[k]["ParentIdForSubMenu"].ToString().ToString())
+                            if (dsSubMenu.Tables[0].Rows[j]["pageId"].ToString() == dsReports.Tables[0].Rows[k]["ParentIdForSubMenu"].ToString())
                             {
                                 dsChild = clsCommon.getReportMenu(dsReports.Tables[0].Rows[k]["ParentIdForSubMenu"].ToString(), Convert.ToInt16(Session["userGroup_Id"]));
 
