@@ -24,7 +24,7 @@ public class CheckMessagesTests
     [PageFact("Masters/TA_UI_Master_EntranceModify.aspx")]
     public void M20_An_empty_entrance_name_on_modify_is_alerted_with_the_code_s_message()
     {
-        using var site = Y031Tests.SignIn("admin", "admin@123");
+        using var site = SystemSettingsTests.SignIn("admin", "admin@123");
         var id = Db.Scalar("SELECT min(Entrance_Id) FROM TA_Tbl_Entrance");
         var html = site.Get("Masters/TA_UI_Master_EntranceModify.aspx?Entrance_Id=" + id);
         Assert.True(Summarised(html, "ValidationSummary1"));
@@ -35,7 +35,7 @@ public class CheckMessagesTests
     [PageFact("Organization Settings/Organization_ExportData.aspx")]
     public void O11_An_export_with_no_company_shows_the_code_s_message_in_the_summary()
     {
-        using var site = Y031Tests.SignIn("admin", "admin@123");
+        using var site = SystemSettingsTests.SignIn("admin", "admin@123");
         var html = site.Get("Organization Settings/Organization_ExportData.aspx");
         Assert.True(Summarised(html, "ValidationSummary1"));
         Assert.DoesNotContain(C + "ValidationSummary1.showsummary", html);

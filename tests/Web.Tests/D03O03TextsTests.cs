@@ -12,7 +12,7 @@ public class D03O03TextsTests
     [PageFact("MyCalendar.aspx")]
     public void D03_O03_buttons_links_radios_and_check_boxes_show_their_text()
     {
-        using var site = Y031Tests.SignIn("admin", "admin@123");
+        using var site = SystemSettingsTests.SignIn("admin", "admin@123");
         var texts = new Dictionary<string, Dictionary<string, string>>
         {
             ["MyCalendar.aspx"] = new()
@@ -45,7 +45,7 @@ public class D03O03TextsTests
     [PageFact("Organization Settings/Organization_ShiftSetting.aspx")]
     public void O03_an_OT_percentage_out_of_range_shows_its_message_in_the_summary_and_is_not_saved()
     {
-        using var site = Y031Tests.SignIn("admin", "admin@123");
+        using var site = SystemSettingsTests.SignIn("admin", "admin@123");
         try
         {
             var html = O03bTests.Click(site, "btn_Add", new() { [P + "ddlCompanyOT"] = "4901", [P + "txt_OvertmeOnholidays"] = "150", [P + "txt_OvertimeOnWeeklyOff"] = "9" });

@@ -11,11 +11,11 @@ namespace Web.Tests;
 [Collection("o025a")]
 public class I4restTests
 {
-    const string P = Y031Tests.P;
+    const string P = SystemSettingsTests.P;
     const string Org = "Organization%20Settings/";
     const string TempAdd = Org + "Organization_TemporaryWeekday.aspx";
 
-    static SiteClient Admin() => Y031Tests.SignIn("admin", "admin@123");
+    static SiteClient Admin() => SystemSettingsTests.SignIn("admin", "admin@123");
 
     /// <summary>Posts a link button (__doPostBack) of the page, opened afresh unless <paramref name="fresh"/> is false.</summary>
     static string Click(SiteClient site, string page, string button, Dictionary<string, string> fields = null, bool fresh = true)
@@ -121,7 +121,7 @@ public class I4restTests
         Assert.Contains("location.replace", AddTempWeekday(site, $"11/02/{y}", "04:00 PM", "I4D", "Second"));
     });
 
-    const string Audit = Y031Tests.Sys + "System_AuditTrail.aspx";
+    const string Audit = SystemSettingsTests.Sys + "System_AuditTrail.aspx";
 
     /// <summary>The name prefix ("...$ctlNN$") of the grid row holding the cell text given, on the last page.</summary>
     static string Row(string html, string cell) =>
@@ -170,7 +170,7 @@ public class I4restTests
             "FROM TA_Tbl_AuditTrail_Fields f JOIN TA_Tbl_AuditTrail_Tables t USING (TableID) WHERE t.TableName = 'I4_Prices'"));
     }
 
-    const string OrclExport = Y031Tests.Sys + "ExportDataForORCL.aspx";
+    const string OrclExport = SystemSettingsTests.Sys + "ExportDataForORCL.aspx";
 
     /// <summary>Exports Beta Trading's closed October (9401) with the option, data type and fields given, as CSV without FTP.</summary>
     static string ExportLeave(SiteClient site, string option, string dataType, string fields)
@@ -206,7 +206,7 @@ public class I4restTests
         Assert.Equal("OL003,10/31/2026,11/01/2026,I4 Casual,1.0,Uploaded", Lines(ExportLeave(site, "Leave", "DailyData", ""))[2]);
 
         // The field names of the leave export, for renaming, in their window.
-        Assert.Contains(">Leave_Todate<", site.Get(Y031Tests.Sys + "ExportData_FieldNameForORCL.aspx?Option=Leave&DailyOrSummarizedData=DailyData"));
+        Assert.Contains(">Leave_Todate<", site.Get(SystemSettingsTests.Sys + "ExportData_FieldNameForORCL.aspx?Option=Leave&DailyOrSummarizedData=DailyData"));
 
         // The payroll option without chosen fields is refused.
         ExportLeave(site, "All", "Summarized", "");
@@ -217,7 +217,7 @@ public class I4restTests
     public void Y09_the_field_names_window_of_an_expired_session_only_reloads_its_opener()
     {
         using var site = new SiteClient();
-        var html = site.Get(Y031Tests.Sys + "ExportData_FieldNameForORCL.aspx?Option=Leave&DailyOrSummarizedData=DailyData");
+        var html = site.Get(SystemSettingsTests.Sys + "ExportData_FieldNameForORCL.aspx?Option=Leave&DailyOrSummarizedData=DailyData");
         Assert.Equal(System.Net.HttpStatusCode.OK, site.Status);
         Assert.EndsWith("window.close();</script>", html.Trim());
     }

@@ -9,7 +9,7 @@ namespace Web.Tests;
 /// </summary>
 public class LayoutM01M18Tests
 {
-    static SiteClient SignIn() => Y031Tests.SignIn("admin", "admin@123");
+    static SiteClient SignIn() => SystemSettingsTests.SignIn("admin", "admin@123");
 
     [PageFact("Masters/LeavePolicy_RemoteView.aspx")]
     public void M01_View_shows_the_days_stored_for_the_employee_not_the_policy_year()

@@ -12,7 +12,7 @@ public class LayoutMastersTests
 {
     const string P = "ctl00_BodyContentPH_";
 
-    static SiteClient SignIn() => Y031Tests.SignIn("admin", "admin@123");
+    static SiteClient SignIn() => SystemSettingsTests.SignIn("admin", "admin@123");
 
     /// <summary>Each label stands beside its box: label, box, label, box, ...</summary>
     static void AllBeside(string html, params string[] pairs)

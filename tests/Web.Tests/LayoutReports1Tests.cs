@@ -13,7 +13,7 @@ public class LayoutReports1Tests
     [PageFact("Reports/TA_UI_Report_DetailAttendance.aspx")]
     public void R03_R04_R05_R06_report_filters_beside_their_labels_Save_only_in_the_schedule()
     {
-        using var site = Y031Tests.SignIn("admin", "admin@123");
+        using var site = SystemSettingsTests.SignIn("admin", "admin@123");
         foreach (var (page, emp) in new[] { ("TA_UI_Report_DetailAttendance", "txtEmpId"), ("TA_UI_Report_MonthlyAttendance", "txtEmployeeId"),
                      ("TA_UI_Report_EmployeeInOut", "txtEmployeeId"), ("TA_UI_Report_LateExit", "txtEmployeeId") })
         {

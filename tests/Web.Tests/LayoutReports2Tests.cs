@@ -13,7 +13,7 @@ public class LayoutReports2Tests
     [Fact]
     public void R05_R08_R09_R10_R11_R14_report_filters_stand_beside_their_labels_and_only_the_schedule_shows_Save()
     {
-        using var site = Y031Tests.SignIn("E1002", "emp@1002");
+        using var site = SystemSettingsTests.SignIn("E1002", "emp@1002");
         foreach (var page in new[] { "XGReportMovementsEntry", "Report_DeviatedWorkHours", "Report_DeviationReport", "Report_OverTime",
             "Report_LeaveAnalysis", "Report_LeaveApplication", "Report_LeaveApplication_Angler", "Report_LeavePolicyNotAllocated",
             "Report_Permission", "Report_Discrepancy", "Report_OnDutyEntry", "Report_DailyWagesDeduction", "Report_PayRoll",

@@ -16,7 +16,7 @@ public class M01bTests
     [PageFact("Masters/TA_UI_Master_EmployeeModify.aspx")]
     public void M01_Add_and_modify_pages_show_each_label_beside_its_box()
     {
-        using var site = Y031Tests.SignIn("admin", "admin@123");
+        using var site = SystemSettingsTests.SignIn("admin", "admin@123");
         foreach (var page in new[] { "Masters/TA_UI_Master_EmployeeAdd.aspx", "Masters/TA_UI_Master_EmployeeModify.aspx?Emp_Id=2" })
         {
             var html = site.Get(page);
@@ -32,7 +32,7 @@ public class M01bTests
     [PageFact("Masters/AjaxEmpSwipeCardValid.aspx")]
     public void M01_Modify_checks_the_card_and_e_mail_against_the_other_employees()
     {
-        using var site = Y031Tests.SignIn("admin", "admin@123");
+        using var site = SystemSettingsTests.SignIn("admin", "admin@123");
         int bella = Bella();
         var html = site.Get("Masters/TA_UI_Master_EmployeeModify.aspx?Emp_Id=" + bella);
         Assert.Contains("onchange=\"employeeCardCheck(this, EmpID)\"", html);
@@ -47,7 +47,7 @@ public class M01bTests
     [PageFact("Masters/LeavePolicy_RemoteModify.aspx")]
     public void M01_Modify_keeps_the_policy_rows_it_could_not_fetch()
     {
-        using var site = Y031Tests.SignIn("admin", "admin@123");
+        using var site = SystemSettingsTests.SignIn("admin", "admin@123");
         int bella = Bella();
         var page = "Masters/TA_UI_Master_EmployeeModify.aspx?Emp_Id=" + bella;
         site.Get(page);

@@ -16,7 +16,7 @@ public class M01dTests
     [PageFact("Masters/TA_UI_Master_EmployeeModify.aspx")]
     public void M01_Modify_saved_with_designation_at_Select_shows_the_designation_message()
     {
-        using var site = Y031Tests.SignIn("admin", "admin@123");
+        using var site = SystemSettingsTests.SignIn("admin", "admin@123");
         var page = "Masters/TA_UI_Master_EmployeeModify.aspx?Emp_Id=" + Emp("M01D1");
         site.Get(page);
         var html = site.PostMultipart(page, null, new Dictionary<string, string>
@@ -31,7 +31,7 @@ public class M01dTests
     [PageFact("Masters/TA_UI_Master_EmployeeView.aspx")]
     public void M01_Employee_pages_show_the_text_of_their_document_penalty_tab_and_reminder_controls()
     {
-        using var site = Y031Tests.SignIn("admin", "admin@123");
+        using var site = SystemSettingsTests.SignIn("admin", "admin@123");
         var add = site.Get("Masters/TA_UI_Master_EmployeeAdd.aspx");
         var modify = site.Get("Masters/TA_UI_Master_EmployeeModify.aspx?Emp_Id=" + Emp("M01D1"));
         for (int n = 1; n <= 5; n++)

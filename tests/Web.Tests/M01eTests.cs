@@ -43,7 +43,7 @@ public class M01eTests
     [PageFact("Masters/TA_UI_Master_EmployeeModify.aspx")]
     public void M01_Modify_saves_a_changed_designation_reporting_person_and_leave_sanctioning_authority_and_keeps_unchanged_ones()
     {
-        using var site = Y031Tests.SignIn("admin", "admin@123");
+        using var site = SystemSettingsTests.SignIn("admin", "admin@123");
         int storekeeper = Id("SELECT min(TitleId) FROM TA_Tbl_Designation WHERE TitleName = $1", "Storekeeper"), rita = Emp("M01ER"), lena = Emp("M01EL");
         var page = "Masters/TA_UI_Master_EmployeeModify.aspx?Emp_Id=" + Emp("M01E1");
         var html = site.Get(page);

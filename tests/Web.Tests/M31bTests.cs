@@ -39,7 +39,7 @@ public class M31bTests
     [PageFact(Page)]
     public void M31_Schedule_for_employees_or_their_reporting_persons_keeps_the_ticked_ones()
     {
-        using var site = Y031Tests.SignIn("admin", "admin@123");
+        using var site = SystemSettingsTests.SignIn("admin", "admin@123");
         try
         {
             foreach (var (radio, toWhom) in new[] { ("rbtnEmployee", 1), ("rbtnReportingTo", 2) })

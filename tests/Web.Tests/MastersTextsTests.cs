@@ -15,7 +15,7 @@ public class MastersTextsTests
     [PageFact("Masters/TA_UI_WhatsAppSchedule.aspx")]
     public void M13_M18_M21_M25_M31_M32_named_controls_show_their_text()
     {
-        using var site = Y031Tests.SignIn("admin", "admin@123");
+        using var site = SystemSettingsTests.SignIn("admin", "admin@123");
         foreach (var (page, controls) in new[]
         {
             ("TA_UI_MasterLeaveTypeAdd.aspx", new[] { ("chkboxProrating", "Prorating"), ("chkboxDocProof", "Document Proof") }),
@@ -40,7 +40,7 @@ public class MastersTextsTests
     [PageFact("Masters/TA_UI_Master_groupView.aspx")]
     public void M23_a_group_is_deleted_through_the_Delete_link_of_its_list_and_no_link_stands_empty()
     {
-        using var site = Y031Tests.SignIn("admin", "admin@123");
+        using var site = SystemSettingsTests.SignIn("admin", "admin@123");
         const string view = "Masters/TA_UI_Master_groupView.aspx";
         Db.Execute("INSERT INTO TA_Tbl_Usergroup (groupName) VALUES ('hG Group A'), ('hG Group B')");
         try
@@ -61,7 +61,7 @@ public class MastersTextsTests
     [PageFact("Masters/TA_UI_Master_LoanEntryList.aspx")]
     public void M25_Restore_restores_the_ticked_deleted_loan_and_stays_on_the_loan_list()
     {
-        using var site = Y031Tests.SignIn("admin", "admin@123");
+        using var site = SystemSettingsTests.SignIn("admin", "admin@123");
         var id = Db.Scalar(@"INSERT INTO TA_Tbl_LoanDetails (Employee_Id, Loan_Amount, Total_DeductionMonth, Deduction_StartMonth, Loan_BalanceAmount, IsDeleted)
             SELECT Employee_Id, 4200, 6, '2026-03-01', 4200, 1 FROM TA_Tbl_Employee WHERE Employee_Code_Id = '2001' RETURNING Loan_ID");
         try

@@ -23,7 +23,7 @@ public class O025bTests
     /// <summary>
     /// Posts the page back as a click on the control (button or link) with the given unique id. Mono renders
     /// __PREVIOUSPAGE of a validating link escaped ("Organization%20Settings") and compares it with the unescaped
-    /// path, so the post would count as a cross-page post: it goes back unescaped (as in Y031Tests).
+    /// path, so the post would count as a cross-page post: it goes back unescaped (as in SystemSettingsTests).
     /// </summary>
     static string Click(SiteClient site, string page, string target, params (string Name, string Value)[] fields)
     {

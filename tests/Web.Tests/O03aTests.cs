@@ -14,7 +14,7 @@ public class O03aTests
     const string Dir = "Organization%20Settings/";
     const string Settings = Dir + "Organization_ShiftSetting.aspx";
 
-    static SiteClient Admin() => Y031Tests.SignIn("admin", "admin@123");
+    static SiteClient Admin() => SystemSettingsTests.SignIn("admin", "admin@123");
 
     static string Save(SiteClient site, string button, Dictionary<string, string> fields)
     {

@@ -11,7 +11,7 @@ public class O03cTests
     [PageFact("Organization Settings/Organization_ShiftSetting.aspx")]
     public void O03_each_label_stands_beside_its_box_inside_its_tab()
     {
-        using var site = Y031Tests.SignIn("admin", "admin@123");
+        using var site = SystemSettingsTests.SignIn("admin", "admin@123");
         var html = site.Get(Settings);
         foreach (var (label, box) in new[] { ("lblCompany", "ddlCompany"), ("lbl_ShiftMax", "txtBeforeShiftMax"), ("lblCompany2", "ddlCompanyOT"),
             ("lbl_OverTimeOnHolidays", "txt_OvertmeOnholidays"), ("lblApprovalCompany", "ddlApprovalCompany"), ("lblUserName", "txtUserName") })
@@ -28,7 +28,7 @@ public class O03cTests
     [PageFact("Organization Settings/Organization_ShiftSetting.aspx")]
     public void O03_general_pick_loads_its_company_its_save_keeps_the_OT_and_no_company_or_user_name_is_refused()
     {
-        using var site = Y031Tests.SignIn("admin", "admin@123");
+        using var site = SystemSettingsTests.SignIn("admin", "admin@123");
         var html = site.Get(Settings);
         Assert.Contains("id=\"" + Id + "ddlCompany\" onchange=\"LoadOTRoundoff(this.value)\"", html);
         Assert.Contains("function AuthenticateUserEnableDisable(on)", html);

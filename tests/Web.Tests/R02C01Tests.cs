@@ -12,7 +12,7 @@ public class R02C01Tests
 {
     static readonly int Year = DateTime.Today.Year;
 
-    static SiteClient SignIn() => Y031Tests.SignIn("admin", "admin@123");
+    static SiteClient SignIn() => SystemSettingsTests.SignIn("admin", "admin@123");
 
     [PageFact("Reports/TA_UI_Report_Graphical_View.aspx")]
     public void R02_The_graph_views_script_gets_the_series_from_the_feed()

@@ -28,7 +28,7 @@ public class ReportLinksTests
     [PageFact("Reports/TA_UI_Report_DeviationReport.aspx")]
     public void R08_Deviation_report_runs_from_its_Grid_link_then_its_Excel_and_PDF_links_give_files_and_Clear_hides_it()
     {
-        using var site = Y031Tests.SignIn("admin", "admin@123");
+        using var site = SystemSettingsTests.SignIn("admin", "admin@123");
         const string Deviation = "Reports/TA_UI_Report_DeviationReport.aspx";
         Assert.Null(ControlText(site.Get(Deviation), P + "lnktbnexcel"));   // no export before a grid
         var page = Run(site, Deviation, "lnkbtnGrid");
@@ -50,7 +50,7 @@ public class ReportLinksTests
     [PageFact("Reports/TA_UI_Report_MonthlyAttendance.aspx")]
     public void R04_Monthly_attendance_grid_shows_each_employee_then_its_Excel_link_gives_a_file_and_Expand_runs()
     {
-        using var site = Y031Tests.SignIn("admin", "admin@123");
+        using var site = SystemSettingsTests.SignIn("admin", "admin@123");
         const string Monthly = "Reports/TA_UI_Report_MonthlyAttendance.aspx";
         var page = Run(site, Monthly, "lnkbtnGrid");
         Assert.Contains("R501</td><td>Rita Sol</td>", page);
@@ -64,7 +64,7 @@ public class ReportLinksTests
     [PageFact("Reports/TA_UI_Report_OverTimeMuster.aspx")]
     public void R03_R04_R07_R08_R09_report_links_and_radios_show_their_text_and_the_grid_links_only_with_a_grid()
     {
-        using var site = Y031Tests.SignIn("admin", "admin@123");
+        using var site = SystemSettingsTests.SignIn("admin", "admin@123");
         string[] gridLinks = { "lnktbnexcel", "lnkbtnpdf", "lnkbtnCSV", "lnbtnClear", "lnkbtnExpand", "lnkbtnCollapse", "lnkbtnExportExcel1", "lnkbtnExportpdf1", "btnCustWindow" };
         foreach (var name in new[] { "DeviationReport", "Absentes", "DetailAttendance", "MonthlyAttendance", "OverTimeMuster" })
         {

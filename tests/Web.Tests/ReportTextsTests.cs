@@ -14,7 +14,7 @@ public class ReportTextsTests
     [PageFact("Reports/TA_UI_Report_EmployeeInOut.aspx")]
     public void R04_R15_report_links_and_radios_show_their_text_and_Save_and_Back_only_for_the_schedule()
     {
-        using var site = Y031Tests.SignIn("admin", "admin@123");
+        using var site = SystemSettingsTests.SignIn("admin", "admin@123");
         foreach (var (page, texts) in new[] {
             ("Report_EmployeeInOut", "lnkbtnGrid=Grid"), ("Report_PayrollGridReport", "lnkbtnGrid=Grid|btn_Export=Export to Excel"),
             ("PayRoll_Report", "lnkbtnGrid=Grid"), ("Report_LeaveAnalysis", "btnSave=Save"),
@@ -59,7 +59,7 @@ public class ReportTextsTests
             "SELECT c, DATE '2025-02-03', (SELECT Shift_Id FROM TA_Tbl_Shift WHERE Shift_ShortName = 'R3D'), '09:00', '18:00', '9:00', '0', 'P', '9:00' FROM unnest(ARRAY['R301', 'R302']) c");
         try
         {
-            using var site = Y031Tests.SignIn("admin", "admin@123");
+            using var site = SystemSettingsTests.SignIn("admin", "admin@123");
             string Grid()
             {
                 site.Get(Muster);

@@ -12,7 +12,7 @@ public class T13T04CcTests
 {
     const string P = "ctl00_BodyContentPH_";
 
-    static SiteClient Admin() => Y031Tests.SignIn("admin", "admin@123");
+    static SiteClient Admin() => SystemSettingsTests.SignIn("admin", "admin@123");
 
     static int ShiftId(string name) => (int)Db.Scalar("SELECT Shift_Id FROM TA_Tbl_Shift WHERE Shift_ShortName = $1", name);
 

@@ -12,7 +12,7 @@ public class TransTextsTests
     [Fact]
     public void T06_T07_T13_search_clear_back_and_status_boxes_show_their_text()
     {
-        using var site = Y031Tests.SignIn("admin", "admin@123");
+        using var site = SystemSettingsTests.SignIn("admin", "admin@123");
         var blank = new List<string>();
         foreach (var (page, controls) in new[] {
             ("Transactions/TA_UI_Transactions_OnDutyAdd.aspx", "btn_Search=Search"),

@@ -8,7 +8,7 @@ namespace Web.Tests;
 /// System settings Y01-Y06, Y09 and the first-run database configuration L02, driven through their
 /// pages. Each test signs in as a user of its own (Data/52_system_settings.sql) where it changes the user.
 /// </summary>
-public class Y031Tests
+public class SystemSettingsTests
 {
     internal const string P = "ctl00$BodyContentPH$";
     internal const string Sys = "System%20Settings/";
@@ -229,16 +229,16 @@ public class Y031Tests
 /// Tests that change what every user of the site sees (the date/time format, web.config, which the
 /// site restarts on): they run alone, after the tests that run side by side.
 /// </summary>
-[CollectionDefinition("y031 site-wide settings", DisableParallelization = true)]
-public class Y031SiteWideCollection { }
+[CollectionDefinition("site-wide settings", DisableParallelization = true)]
+public class SiteWideSettingsCollection { }
 
-[Collection("y031 site-wide settings")]
-public class Y031SiteWideTests
+[Collection("site-wide settings")]
+public class SiteWideSettingsTests
 {
-    const string P = Y031Tests.P, Sys = Y031Tests.Sys;
-    static SiteClient SignIn(string user, string password) => Y031Tests.SignIn(user, password);
-    static string Post(SiteClient site, string page, string button, Dictionary<string, string> fields = null) => Y031Tests.Post(site, page, button, fields);
-    static string WebConfig() => Y031Tests.WebConfig();
+    const string P = SystemSettingsTests.P, Sys = SystemSettingsTests.Sys;
+    static SiteClient SignIn(string user, string password) => SystemSettingsTests.SignIn(user, password);
+    static string Post(SiteClient site, string page, string button, Dictionary<string, string> fields = null) => SystemSettingsTests.Post(site, page, button, fields);
+    static string WebConfig() => SystemSettingsTests.WebConfig();
 
     /// <summary>Puts web.config back as it was, if it was changed, and waits for the restarted site.</summary>
     static void Restore(string file, string before)
