@@ -5,9 +5,9 @@ namespace Web.Tests;
 /// <summary>
 /// O03 company settings: the OT tab's round-off rows and the settings its company pick reads back
 /// (OTRoundoffModify_Remote.aspx), as the page's script fills them. Company 104 is also saved by
-/// O025aTests, so these run in its collection.
+/// YearAndCalendarSettingsTests, so these run in its collection.
 /// </summary>
-[Collection("o025a")]
+[Collection("year setting")]
 public class O03aTests
 {
     const string P = "ctl00$BodyContentPH$";

@@ -8,8 +8,8 @@ namespace Web.Tests;
 /// the Oracle export (Y09) and the WhatsApp test of the company settings (O03). The temporary
 /// weekday tests rely on the active year, so they run in the year setting's collection.
 /// </summary>
-[Collection("o025a")]
-public class I4restTests
+[Collection("year setting")]
+public class TemporaryWeekdayAuditAndOracleTests
 {
     const string P = SystemSettingsTests.P;
     const string Org = "Organization%20Settings/";

@@ -4,15 +4,15 @@ using Xunit;
 namespace Web.Tests;
 
 /// <summary>The year setting changes the application's current year, so these tests run alone.</summary>
-[CollectionDefinition("o025a", DisableParallelization = true)]
-public class O025aCollection { }
+[CollectionDefinition("year setting", DisableParallelization = true)]
+public class YearSettingCollection { }
 
 /// <summary>
 /// Organisation settings O01 (year setting), O02 (holiday settings) and O07 (level hierarchy),
 /// driven through their pages as the administrator (SuperAdmin).
 /// </summary>
-[Collection("o025a")]
-public class O025aTests
+[Collection("year setting")]
+public class YearAndCalendarSettingsTests
 {
     const string P = "ctl00$BodyContentPH$";
     const string Dir = "Organization%20Settings/";

@@ -8,7 +8,7 @@ namespace Web.Tests;
 /// with CC mail groups (O06), folder configuration and API list (Y08). Pages and rights come from
 /// Data/51_news_approval_settings.sql. admin is SuperAdmin.
 /// </summary>
-public class O025bTests
+public class NewsLeaveAndExportSettingsTests
 {
     const string P = "ctl00$BodyContentPH$";
 
