@@ -52,7 +52,7 @@ public class M01Tests
         Assert.Equal("DOJFail", Days(site, details, $"01/10/{Year}"));
         Assert.Contains("M01 Sick", Days(site, details, $"01/05/{Year}"));
 
-        M019Tests.WithFileSources(() => M019Tests.AddEmployee(site, "M01A1", "Petra", "CM01A1", new() { [P + "txt_doj"] = $"01/05/{Year}", [P + "hdf_Policy"] = details }));
+        EmployeeTests.WithFileSources(() => EmployeeTests.AddEmployee(site, "M01A1", "Petra", "CM01A1", new() { [P + "txt_doj"] = $"01/05/{Year}", [P + "hdf_Policy"] = details }));
         // Casual goes pro rata: 12 days a year over 176 days, 10 over 183.
         Assert.Equal("A 01-05..06-30 [M01 Casual 6, M01 Sick 6] | B 07-01..12-31 [M01 Casual 5]", Rows(Employee("M01A1")));
         Db.Execute("UPDATE TA_Tbl_Employee SET IsDeleted = 1 WHERE Employee_Code_Id = 'M01A1'"); // off the other tests' lists of Finance
@@ -74,7 +74,7 @@ public class M01Tests
 
         string details = $"01/01/{Year},06/30/{Year},{a}*08/01/{Year},12/31/{Year},{b}";
         Assert.Contains("M01 Sick", Days(site, details, "01/02/2024"));
-        M019Tests.WithFileSources(() => site.PostMultipart(page, null, new Dictionary<string, string>
+        EmployeeTests.WithFileSources(() => site.PostMultipart(page, null, new Dictionary<string, string>
         {
             [P + "hdf_Policy"] = details, [P + "hdf_orgLevel"] = "8911", ["__EVENTTARGET"] = P + "ImageButton3",
         }));

@@ -54,7 +54,7 @@ public class M01bTests
         Assert.DoesNotContain("~#~", site.Ajax("Masters/LeavePolicy_RemoteModify.aspx?type=1&EmpID=" + bella));
         // The script then leaves hdf_Policy as the save's marker, and a save of her middle name keeps the row.
         Assert.Contains("alert(error); employeeField('hdf_Policy').value = 'MappedPolicy@~%';", site.Ajax("Masters/TA_UI_Master_Employee.js"));
-        M019Tests.WithFileSources(() => site.PostMultipart(page, null, new Dictionary<string, string>
+        EmployeeTests.WithFileSources(() => site.PostMultipart(page, null, new Dictionary<string, string>
         {
             [P + "hdf_Policy"] = "MappedPolicy@~%", [P + "txt_MiddleName"] = "Kept", [P + "hdf_orgLevel"] = "8911", ["__EVENTTARGET"] = P + "ImageButton3",
         }));

@@ -64,7 +64,7 @@ public class M01eTests
         Assert.Contains($"<Employee_Id>{rita}</Employee_Id>", site.Ajax($"Masters/AuthorityRemote.aspx?ID={storekeeper}&emp=1"));
         site.Ajax($"Masters/AuthorityRemote.aspx?ID={rita}&emp=2");
         site.Ajax($"Masters/AuthorityRemote.aspx?ID={lena}&emp=3");
-        M019Tests.WithFileSources(() => site.PostMultipart(page, null, new Dictionary<string, string>
+        EmployeeTests.WithFileSources(() => site.PostMultipart(page, null, new Dictionary<string, string>
         {
             [P + "ddl_Designation"] = storekeeper.ToString(), [P + "ddl_ReportingTo"] = rita.ToString(), [P + "ddl_LeaveSancAuthority"] = lena.ToString(),
             [P + "hdf_orgLevel"] = "8911", ["__EVENTTARGET"] = P + "ImageButton3",
@@ -76,7 +76,7 @@ public class M01eTests
         page = "Masters/TA_UI_Master_EmployeeModify.aspx?Emp_Id=" + Emp("M01E2");
         html = site.Get(page);
         Assert.Equal($"{rita} {lena}", Shown(html, "ddl_ReportingTo") + " " + Shown(html, "ddl_LeaveSancAuthority"));
-        M019Tests.WithFileSources(() => site.PostMultipart(page, null, new Dictionary<string, string>
+        EmployeeTests.WithFileSources(() => site.PostMultipart(page, null, new Dictionary<string, string>
         {
             [P + "ddl_Designation"] = Shown(html, "ddl_Designation"), [P + "ddl_ReportingTo"] = Shown(html, "ddl_ReportingTo"),
             [P + "ddl_LeaveSancAuthority"] = Shown(html, "ddl_LeaveSancAuthority"), [P + "hdf_orgLevel"] = "8911", ["__EVENTTARGET"] = P + "ImageButton3",

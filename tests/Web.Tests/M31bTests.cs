@@ -79,7 +79,7 @@ public class M31bTests
         }
         finally
         {
-            // TA_Tbl_EmailSchedule is left as it was: M009Tests counts its rows.
+            // TA_Tbl_EmailSchedule is left as it was: TerminalAndPolicyMastersTests counts its rows.
             const string mine = "(SELECT ScheduleId FROM TA_Tbl_EmailSchedule WHERE ScheduleName LIKE 'M31b %')";
             Db.Execute("DELETE FROM TA_Tbl_EmailScheduleEmployee WHERE ScheduleId IN " + mine);
             Db.Execute("DELETE FROM TA_Tbl_EmailScheduleMailIds WHERE ScheduleId IN " + mine);

@@ -13,7 +13,7 @@ namespace Web.Tests;
 /// from Data/44_employees.sql. There is no licence file, so the employee pages' licence checks (which
 /// read the licensed head-count from it) are not reached.
 /// </summary>
-public class M019Tests
+public class EmployeeTests
 {
     const string P = "ctl00$BodyContentPH$";
     const string Add = "Masters/TA_UI_Master_EmployeeAdd.aspx";

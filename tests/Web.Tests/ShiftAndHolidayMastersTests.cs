@@ -7,7 +7,7 @@ namespace Web.Tests;
 /// M09 shifts and M12 holidays, driven through their pages as the administrator (SuperAdmin).
 /// Each test works on names of its own, so the tests do not depend on each other's rows.
 /// </summary>
-public class M004Tests
+public class ShiftAndHolidayMastersTests
 {
     const string P = "ctl00$BodyContentPH$";
     const string ShiftList = "Masters/TA_UI_Master_ShiftDetails.aspx", ShiftAdd = "Masters/TA_UI_Master_ShiftAdd.aspx";

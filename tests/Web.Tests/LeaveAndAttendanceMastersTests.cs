@@ -8,7 +8,7 @@ namespace Web.Tests;
 /// punch types (M21). Pages, rights, religions and terminals come from Data/42_leave_attendance_masters.sql; terminal
 /// GATE-USED (904) already has a manual In punch. admin is SuperAdmin, M006A an Admin, E1001 an Employee.
 /// </summary>
-public class M006Tests
+public class LeaveAndAttendanceMastersTests
 {
     const string P = "ctl00$BodyContentPH$";
 

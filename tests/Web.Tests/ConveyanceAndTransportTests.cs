@@ -7,7 +7,7 @@ namespace Web.Tests;
 /// m029's jobs driven through their pages as the administrator (SuperAdmin): the shared AJAX
 /// lookups (S05), conveyance allowances (M28) and transport (M29). Each test works on names of its own.
 /// </summary>
-public class M029Tests
+public class ConveyanceAndTransportTests
 {
     const string P = "ctl00$BodyContentPH$";
     const string CaList = "Masters/TA_UI_Master_ConveyanceAllowanceList.aspx", CaAdd = "Masters/TA_UI_Master_ConveyanceAllowanceAdd.aspx";

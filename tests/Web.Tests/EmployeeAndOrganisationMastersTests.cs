@@ -8,7 +8,7 @@ namespace Web.Tests;
 /// religions (M07), countries/states/cities (M08), organisation units (M22) and the placeholder
 /// pages (L06). M020A is SuperAdmin, M020B an Admin; both, and the rights, in Data/45_employee_masters.sql.
 /// </summary>
-public class M020Tests
+public class EmployeeAndOrganisationMastersTests
 {
     const string P = "ctl00$BodyContentPH$";
 

@@ -9,7 +9,7 @@ namespace Web.Tests;
 /// Devices (M17 terminals, M19 sync with the iris terminals through stubs/devices). Pages and
 /// rights from Data/43_devices_policy_alerts.sql; admin is SuperAdmin, E1002 an Admin.
 /// </summary>
-public class M009Tests
+public class TerminalAndPolicyMastersTests
 {
     const string Terminals = "Masters/TA_UI_Master_Terminal.aspx";
 
