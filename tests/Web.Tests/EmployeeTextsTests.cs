@@ -7,7 +7,7 @@ namespace Web.Tests;
 /// message; the custom document, penalty, payroll tab and passport/visa reminder controls show their text.
 /// M01D1 (a category and type, no designation) comes from Data/94_employee_without_designation.sql.
 /// </summary>
-public class M01dTests
+public class EmployeeTextsTests
 {
     const string C = "ctl00_BodyContentPH_", P = "ctl00$BodyContentPH$";
 

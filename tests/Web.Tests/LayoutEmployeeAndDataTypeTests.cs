@@ -7,7 +7,7 @@ namespace Web.Tests;
 /// values (issue 33), and the stored days of an employee's policy row (issue 34). M01PRO, whose
 /// "M01 Policy A" row is stored pro rata (Casual 4 of 12), comes from Data/92_prorata_leave_policy.sql; admin is SuperAdmin.
 /// </summary>
-public class LayoutM01M18Tests
+public class LayoutEmployeeAndDataTypeTests
 {
     static SiteClient SignIn() => SystemSettingsTests.SignIn("admin", "admin@123");
 

@@ -7,7 +7,7 @@ namespace Web.Tests;
 /// and hides holding their controls (issue 33); on modify, the card and e-mail checks and the policy
 /// rows that can't be fetched. M01B1 (a row with no end date, card CM01B1) comes from Data/91_open_ended_leave_policy.sql.
 /// </summary>
-public class M01bTests
+public class EmployeeFormTests
 {
     const string C = "ctl00_BodyContentPH_", P = "ctl00$BodyContentPH$";
 

@@ -11,7 +11,7 @@ namespace Web.Tests;
 /// the page links; its request is then made as that function makes it. M01E1, M01E2 and the persons they may
 /// report to, M01ER and M01EL, come from Data/96_employee_approvers.sql.
 /// </summary>
-public class M01eTests
+public class EmployeeAuthorityListsTests
 {
     const string C = "ctl00_BodyContentPH_", P = "ctl00$BodyContentPH$";
 

@@ -7,7 +7,7 @@ namespace Web.Tests;
 /// M31: a report e-mailed to employees (To whom: Employee) or to the persons they report to (Reporting To).
 /// Employees M31A-M31C and the inactive M31X from Data/95_schedule_recipients.sql.
 /// </summary>
-public class M31bTests
+public class EmailScheduleRecipientsTests
 {
     const string Page = "Masters/TA_UI_EmailSchedule.aspx", P = "ctl00$BodyContentPH$";
 
