@@ -8,7 +8,7 @@ namespace Web.Tests;
 /// YearAndCalendarSettingsTests, so these run in its collection.
 /// </summary>
 [Collection("year setting")]
-public class O03aTests
+public class CompanySettingsRoundOffTests
 {
     const string P = "ctl00$BodyContentPH$";
     const string Dir = "Organization%20Settings/";

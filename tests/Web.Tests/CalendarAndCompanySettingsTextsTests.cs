@@ -5,7 +5,7 @@ namespace Web.Tests;
 
 /// <summary>Issue 37 on D03 (my calendar) and O03 (company settings): the buttons, links, radios and check boxes that
 /// showed no text show what they do, and O03's validators' messages show in its validation summary.</summary>
-public class D03O03TextsTests
+public class CalendarAndCompanySettingsTextsTests
 {
     const string Id = "ctl00_BodyContentPH_", P = "ctl00$BodyContentPH$", Settings = "Organization%20Settings/Organization_ShiftSetting.aspx";
 
@@ -48,7 +48,7 @@ public class D03O03TextsTests
         using var site = SystemSettingsTests.SignIn("admin", "admin@123");
         try
         {
-            var html = O03bTests.Click(site, "btn_Add", new() { [P + "ddlCompanyOT"] = "4901", [P + "txt_OvertmeOnholidays"] = "150", [P + "txt_OvertimeOnWeeklyOff"] = "9" });
+            var html = CompanySettingsLoadTests.Click(site, "btn_Add", new() { [P + "ddlCompanyOT"] = "4901", [P + "txt_OvertmeOnholidays"] = "150", [P + "txt_OvertimeOnWeeklyOff"] = "9" });
             var summary = Regex.Match(html, "<div id=\"" + Id + "ValidationSummary1\".*?</div>", RegexOptions.Singleline).Value;
             Assert.Contains("<li>Over Time On Holidays should be within range</li>", summary);
             Assert.Equal(0L, Db.Scalar("SELECT count(*) FROM TA_Tbl_CompanyShiftSettings WHERE CompanyId = 4901"));

@@ -8,7 +8,7 @@ namespace Web.Tests;
 /// (GetApprovalDetails, GetPayrollDetails, GetAPIDetails) by the page's script, so that their saves
 /// post back what was stored; the general tab shows its week and month day counts.
 /// </summary>
-public class O03bTests
+public class CompanySettingsLoadTests
 {
     const string P = "ctl00$BodyContentPH$", Id = "ctl00_BodyContentPH_";
     const string Dir = "Organization%20Settings/", Settings = Dir + "Organization_ShiftSetting.aspx";

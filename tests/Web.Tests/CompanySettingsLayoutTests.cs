@@ -4,7 +4,7 @@ namespace Web.Tests;
 
 /// <summary>O03 company settings: the page's layout (each label beside its box, each tab's controls inside it); the
 /// general tab's company pick, its save, the saves with no company and the mail tab's authentication.</summary>
-public class O03cTests
+public class CompanySettingsLayoutTests
 {
     const string P = "ctl00$BodyContentPH$", Id = "ctl00_BodyContentPH_", Settings = "Organization%20Settings/Organization_ShiftSetting.aspx";
 
@@ -23,7 +23,7 @@ public class O03cTests
         Assert.True(At("tab4") < At("ddlApprovalCompany") && At("btnSaveApprovalSet") < At("tab5") && At("tab6") < At("txtUserName"));
     }
 
-    static string Click(SiteClient site, string button, Dictionary<string, string> fields) => O03bTests.Click(site, button, fields);
+    static string Click(SiteClient site, string button, Dictionary<string, string> fields) => CompanySettingsLoadTests.Click(site, button, fields);
 
     [PageFact("Organization Settings/Organization_ShiftSetting.aspx")]
     public void O03_general_pick_loads_its_company_its_save_keeps_the_OT_and_no_company_or_user_name_is_refused()
