@@ -8,7 +8,7 @@ namespace Web.Tests;
 /// gives employees R701-R703 processed days of March 2025 (shift R7 Day at 09:00), manual entries, leave, a closed
 /// year and a processed month closure.
 /// </summary>
-public class R017Tests
+public class OvertimeAndClosureReportTests
 {
     const string Body = "ctl00$BodyContentPH$";
     const string March = "03/01/2025", MarchEnd = "03/31/2025";

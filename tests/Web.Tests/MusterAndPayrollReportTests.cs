@@ -7,7 +7,7 @@ namespace Web.Tests;
 /// Reports of the 003 part (R04, R05, R08-R11, R14), run by E1002 (Admin) for employees R301/R302
 /// (Data/80_raw_data_payroll_reports.sql). Each test writes the processed days, swipes or applications it reads.
 /// </summary>
-public class R003Tests
+public class MusterAndPayrollReportTests
 {
     const string Body = "ctl00$BodyContentPH$";
 

@@ -8,7 +8,7 @@ namespace Web.Tests;
 /// Issue 34: the graph view's feed as its script asks it (R02, Data/85_charts.sql), and the chat
 /// assistant's month and from-to questions (C01, Data/72_chatbot.sql, the AI stand-in).
 /// </summary>
-public class R02C01Tests
+public class GraphFeedAndChatPeriodTests
 {
     static readonly int Year = DateTime.Today.Year;
 

@@ -9,7 +9,7 @@ namespace Web.Tests;
 /// them; Data/82_attendance_exception_reports.sql licenses the pages and adds shift R22, departments R22 Works and R22 Yard and employees R201-R203, whose processed
 /// days of 2-6 June 2025 and swipes each test writes (Seed).
 /// </summary>
-public class R022Tests
+public class AttendanceAndExceptionReportTests
 {
     const string Body = "ctl00$BodyContentPH$";
 

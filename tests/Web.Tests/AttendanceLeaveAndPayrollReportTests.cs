@@ -7,7 +7,7 @@ namespace Web.Tests;
 /// Attendance, leave and payroll reports of r035 (R03-R06, R08, R10). E1002 (Admin) runs them; Data/83_punctuality_wages_reports.sql
 /// licenses the pages and adds employees R501-R502 with processed days, permissions and a leave policy in March 2025.
 /// </summary>
-public class R035Tests
+public class AttendanceLeaveAndPayrollReportTests
 {
     const string Body = "ctl00$BodyContentPH$";
     static readonly Dictionary<string, string> March = new() { ["txtEmployeeId"] = "R50", ["txtFromDate"] = "03/01/2025", ["txtToDate"] = "03/31/2025" };

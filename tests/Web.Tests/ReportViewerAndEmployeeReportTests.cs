@@ -7,7 +7,7 @@ namespace Web.Tests;
 /// Reports foundation (R01 viewer, R13 employee report). E1002 (Admin) runs the reports;
 /// Data/73_employee_reports.sql licenses the pages and adds employees RC01-RC03.
 /// </summary>
-public class ReportcoreTests
+public class ReportViewerAndEmployeeReportTests
 {
     const string Body = "ctl00$BodyContentPH$";
     const string Employee = "Reports/TA_UI_Report_Employee.aspx";
