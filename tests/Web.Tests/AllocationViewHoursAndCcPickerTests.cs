@@ -8,7 +8,7 @@ namespace Web.Tests;
 /// remaining-hours answers (T04) and the CC picker of the leave and permission pages (T01, T04), as the
 /// administrator, on T9301-T9303 of CC Works (Data/93_cc_works.sql).
 /// </summary>
-public class T13T04CcTests
+public class AllocationViewHoursAndCcPickerTests
 {
     const string P = "ctl00_BodyContentPH_";
 

@@ -7,7 +7,7 @@ namespace Web.Tests;
 /// Manual time entries (T08). E1002 (Admin) of Data/10_Login.sql works the pages; Data/61_manual_time_entries.sql
 /// licenses them and grants the rights.
 /// </summary>
-public class T033Tests
+public class ManualTimeEntryTests
 {
     const string Body = "ctl00$BodyContentPH$";
     const string List = "Transactions/TA_UI_Transactions_ManualTimeEntry.aspx", Add = "Transactions/TA_UI_Transactions_ManualTimeEntryAdd.aspx";

@@ -8,7 +8,7 @@ namespace Web.Tests;
 /// The second-layout bulk leave approval and sanction modify (T03). TG8601 and TG8602 of
 /// Data/86_angler_leave_sanction.sql report to TG8603, who is also their sanction authority (department 8601).
 /// </summary>
-public class TanglerTests
+public class AnglerLeaveSanctionTests
 {
     const string Body = "ctl00$BodyContentPH$";
     const string Bulk = "Transactions/TA_UI_Transactions_LeaveSanctionViewForBulkApproval_Angler.aspx";

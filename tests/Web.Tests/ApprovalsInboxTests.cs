@@ -9,7 +9,7 @@ namespace Web.Tests;
 /// report to X7503, who is also their sanction authority; their company 7500 asks approval of
 /// leave, permissions and on-duty requests.
 /// </summary>
-public class TinboxTests
+public class ApprovalsInboxTests
 {
     const string Body = "ctl00$BodyContentPH$";
     const string Inbox = "Transactions/TA_UI_Transaction_Sanctions.aspx";

@@ -8,7 +8,7 @@ namespace Web.Tests;
 /// on-duty entry (T06, GEO Gate's second terminals of Data/64_second_onduty_terminals.sql) and the allocations view
 /// opened from the shift allocation page (T13).
 /// </summary>
-public class M28T06Tests
+public class ConveyanceOnDutyAndAllocationViewTests
 {
     const string P = "ctl00$BodyContentPH$";
 

@@ -9,7 +9,7 @@ namespace Web.Tests;
 /// reprocess pop-up (T21). Q7601 and Q7602 of Data/76_permission_onduty_sanction.sql apply; they report to Q7603 and
 /// their sanction authority is Q7604.
 /// </summary>
-public class Permod2Tests
+public class SanctionViewAndModifyTests
 {
     const string Body = "ctl00$BodyContentPH$";
 

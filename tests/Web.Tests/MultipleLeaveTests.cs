@@ -9,7 +9,7 @@ namespace Web.Tests;
 /// several rows in one application, "T2 Casual" giving each 4 days a year; the days count and quota
 /// answers the leave pages ask for; the shift exchange pop-up (T17).
 /// </summary>
-public class Tleave2Tests
+public class MultipleLeaveTests
 {
     const string Body = "ctl00$BodyContentPH$", Grid = Body + "gvTestGrid$ctl{0:00}$";
     const string Add = "Transactions/TA_UI_Transactions_MultipleLeaveApplicationAdd.aspx";

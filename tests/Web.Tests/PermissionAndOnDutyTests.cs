@@ -8,7 +8,7 @@ namespace Web.Tests;
 /// Permissions (T04, T05) and on-duty requests (T06, T07). P6401 of Data/64_permissions_onduty.sql applies; he
 /// reports to P6402 and his sanction authority is P6403; his company approves both kinds.
 /// </summary>
-public class PermodTests
+public class PermissionAndOnDutyTests
 {
     const string Body = "ctl00$BodyContentPH$";
     const string List = "Transactions/TA_UI_Transactions_LeavePermission.aspx", Add = "Transactions/TA_UI_Transactions_LeavePermissionAdd.aspx";

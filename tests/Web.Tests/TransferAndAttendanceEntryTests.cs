@@ -7,7 +7,7 @@ namespace Web.Tests;
 /// Transactions of t026, as the administrator (SuperAdmin): T25 employee transfers (TR001 Finance,
 /// TR002 Production, TR003 Logistics of Data/62_transfers_attendance_entry.sql), T27 monthly attendance entry.
 /// </summary>
-public class T026Tests
+public class TransferAndAttendanceEntryTests
 {
     const string P = "ctl00$BodyContentPH$";
     const string List = "Transactions/TA_UI_Transaction_Transfer.aspx", Add = "Transactions/TA_UI_Transaction_TransferAdd.aspx";

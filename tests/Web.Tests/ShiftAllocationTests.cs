@@ -8,7 +8,7 @@ namespace Web.Tests;
 /// picked (by code, and through the picker endpoint), a shift with a weekly off is allocated over a
 /// period, and the days are read back from the allocation. Each test uses its own month.
 /// </summary>
-public class T014Tests
+public class ShiftAllocationTests
 {
     const string P = "ctl00$BodyContentPH$";
     const string Menu = "Transactions/TA_UI_Transaction_ShiftAllocation.aspx", Add = "Transactions/TA_UI_Transaction_ShiftAllocationAdd.aspx";

@@ -10,7 +10,7 @@ namespace Web.Tests;
 /// shift of 9 to 6 has a lunch break of 1:00-1:45 and a tea break of 4:00-4:15 and whose Sundays are
 /// weekly offs, and for B8903, who has earned 2 comp-off days.
 /// </summary>
-public class T04T01Tests
+public class PermissionHoursAndLeaveQuotaTests
 {
     const string Body = "ctl00$BodyContentPH$";
     const string Permission = "Transactions/TA_UI_Transactions_LeavePermissionAdd.aspx", Leave = "Transactions/TA_UI_Transactions_LeaveApplicationAdd.aspx";

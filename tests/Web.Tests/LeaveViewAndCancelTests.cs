@@ -7,7 +7,7 @@ namespace Web.Tests;
 /// Leave application view and cancel (T01 leftovers): LR001 and LR002 (Data/69_leave_view_cancel.sql) hold
 /// "LV Casual" applications; the list's View link opens them, Delete cancels one.
 /// </summary>
-public class LeaverestTests
+public class LeaveViewAndCancelTests
 {
     const string View = "Transactions/TA_UI_Transactions_LeaveApplicationView.aspx";
 
