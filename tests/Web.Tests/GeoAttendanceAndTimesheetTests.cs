@@ -8,7 +8,7 @@ namespace Web.Tests;
 /// Data/49_geofence_timesheets.sql holds the company Geo Works (4901), its employees GEO01..GEO03 (group GeoSelf,
 /// password emp@1001), the geofences GEO Office (4901) and GEO Port (4902), an entrance, a project.
 /// </summary>
-public class I3geoTests
+public class GeoAttendanceAndTimesheetTests
 {
     const string Body = "ctl00$BodyContentPH$";
     const string Allocation = "Masters/TA_Master_UI_GeoFencingAllocation.aspx", Geo = "Masters/TA_UI_Master_GeoAttendance.aspx",

@@ -8,7 +8,7 @@ namespace Web.Tests;
 /// admin is SuperAdmin. Saving a data type encrypts its connection string with an empty key
 /// (Encryption.Encrypt(…, "")): a file type (no connection string) saves, a database type's throws.
 /// </summary>
-public class I3termTests
+public class TerminalDataTypeAndWhatsAppTests
 {
     const string List = "Masters/TA_UI_Master_TerminalDatatype.aspx", Add = "Masters/TA_UI_Master_TerminalDatatypeAdd.aspx";
     const string P = "ctl00$BodyContentPH$";

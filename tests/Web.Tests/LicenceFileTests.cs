@@ -12,7 +12,7 @@ public class LicenceFileCollection { }
 /// licence file decrypts; the licensing service's stand-in refuses every call.
 /// </summary>
 [Collection("licence file")]
-public class L015Tests
+public class LicenceFileTests
 {
     const string Body = "ctl00$BodyContentPH$";
     const string NotCorrect = "alert('License information are not correct. Contact your Administrator');";
