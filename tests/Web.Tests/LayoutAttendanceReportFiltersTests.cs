@@ -6,7 +6,7 @@ namespace Web.Tests;
 /// Issue 33 on the report filter pages of R03-R06: each label stands beside its box, a plain visit shows View
 /// (trView) and no Save, the e-mail schedule's filter view (?Source=Email) shows Save (trSave) and saves.
 /// </summary>
-public class LayoutReports1Tests
+public class LayoutAttendanceReportFiltersTests
 {
     const string Id = "ctl00_BodyContentPH_";
 
