@@ -4,7 +4,7 @@ using Xunit;
 namespace Web.Tests;
 
 /// <summary>
-/// Attendance and exception reports of issue 6 (022): summary (R03), general and labour monthly (R04),
+/// Attendance and exception reports: summary (R03), general and labour monthly (R04),
 /// movements (R05), late/early instances (R06), absentees and less hours worked (R07). E1002 (Admin) runs
 /// them; Data/82_attendance_exception_reports.sql licenses the pages and adds shift R22, departments R22 Works and R22 Yard and employees R201-R203, whose processed
 /// days of 2-6 June 2025 and swipes each test writes (Seed).

@@ -4,7 +4,7 @@ using Xunit;
 namespace Web.Tests;
 
 /// <summary>
-/// Attendance, leave and payroll reports of r035 (R03-R06, R08, R10). E1002 (Admin) runs them; Data/83_punctuality_wages_reports.sql
+/// Attendance, leave and payroll reports (R03-R06, R08, R10). E1002 (Admin) runs them; Data/83_punctuality_wages_reports.sql
 /// licenses the pages and adds employees R501-R502 with processed days, permissions and a leave policy in March 2025.
 /// </summary>
 public class AttendanceLeaveAndPayrollReportTests

@@ -3,7 +3,7 @@ using Xunit;
 
 namespace Web.Tests;
 
-/// <summary>Issue 37 on D03 (my calendar) and O03 (company settings): the buttons, links, radios and check boxes that
+/// <summary>D03 (my calendar) and O03 (company settings): the buttons, links, radios and check boxes that
 /// showed no text show what they do, and O03's validators' messages show in its validation summary.</summary>
 public class CalendarAndCompanySettingsTextsTests
 {

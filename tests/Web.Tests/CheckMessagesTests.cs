@@ -4,7 +4,7 @@ using Xunit;
 namespace Web.Tests;
 
 /// <summary>
-/// Check messages (issue 37): a required field's validator has Display="None" and the message its code sets, which
+/// Check messages: a required field's validator has Display="None" and the message its code sets, which
 /// only a ValidationSummary shows. The check runs in the browser: the page's script lists the summaries it shows a
 /// failed check in (Page_ValidationSummaries), each with its settings, and the validators with their errormessage.
 /// Without a summary the save is just not sent.

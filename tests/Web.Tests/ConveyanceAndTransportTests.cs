@@ -4,7 +4,7 @@ using Xunit;
 namespace Web.Tests;
 
 /// <summary>
-/// m029's jobs driven through their pages as the administrator (SuperAdmin): the shared AJAX
+/// Jobs driven through their pages as the administrator (SuperAdmin): the shared AJAX
 /// lookups (S05), conveyance allowances (M28) and transport (M29). Each test works on names of its own.
 /// </summary>
 public class ConveyanceAndTransportTests

@@ -4,7 +4,7 @@ using Xunit;
 namespace Web.Tests;
 
 /// <summary>
-/// Masters of m020: employee categories (M03), types (M04), designations (M05), grades (M06),
+/// Masters: employee categories (M03), types (M04), designations (M05), grades (M06),
 /// religions (M07), countries/states/cities (M08), organisation units (M22) and the placeholder
 /// pages (L06). M020A is SuperAdmin, M020B an Admin; both, and the rights, in Data/45_employee_masters.sql.
 /// </summary>

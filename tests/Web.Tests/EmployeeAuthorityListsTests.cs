@@ -5,7 +5,7 @@ using Xunit;
 namespace Web.Tests;
 
 /// <summary>
-/// Employee modify (M01, issue 40): the designation, reporting person and leave sanctioning authority lists
+/// Employee modify (M01): the designation, reporting person and leave sanctioning authority lists
 /// tell AuthorityRemote.aspx the choice (the save reads it from the session), as the add page's do. The
 /// browser's part is read off the page: each list's onchange, and the function it calls in the script file
 /// the page links; its request is then made as that function makes it. M01E1, M01E2 and the persons they may

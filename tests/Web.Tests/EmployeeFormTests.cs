@@ -4,7 +4,7 @@ namespace Web.Tests;
 
 /// <summary>
 /// The employee add and modify pages (M01): each label beside its box, the sections the code shows
-/// and hides holding their controls (issue 33); on modify, the card and e-mail checks and the policy
+/// and hides holding their controls; on modify, the card and e-mail checks and the policy
 /// rows that can't be fetched. M01B1 (a row with no end date, card CM01B1) comes from Data/91_open_ended_leave_policy.sql.
 /// </summary>
 public class EmployeeFormTests

@@ -3,7 +3,7 @@ using Xunit;
 namespace Web.Tests;
 
 /// <summary>
-/// M01 employee pages (issue 37): the modify save with the designation at -Select- shows the code's designation
+/// M01 employee pages: the modify save with the designation at -Select- shows the code's designation
 /// message; the custom document, penalty, payroll tab and passport/visa reminder controls show their text.
 /// M01D1 (a category and type, no designation) comes from Data/94_employee_without_designation.sql.
 /// </summary>

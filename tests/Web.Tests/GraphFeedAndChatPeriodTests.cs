@@ -5,7 +5,7 @@ using Xunit;
 namespace Web.Tests;
 
 /// <summary>
-/// Issue 34: the graph view's feed as its script asks it (R02, Data/85_charts.sql), and the chat
+/// The graph view's feed as its script asks it (R02, Data/85_charts.sql), and the chat
 /// assistant's month and from-to questions (C01, Data/72_chatbot.sql, the AI stand-in).
 /// </summary>
 public class GraphFeedAndChatPeriodTests

@@ -5,7 +5,7 @@ using Xunit;
 namespace Web.Tests;
 
 /// <summary>
-/// Masters of m021: user groups and their rights (M23). E1002 (Admin) and admin (SuperAdmin) of
+/// Masters: user groups and their rights (M23). E1002 (Admin) and admin (SuperAdmin) of
 /// Data/10_Login.sql work the pages; Data/46_groups_policies_rosters.sql licenses the pages and grants the rights.
 /// </summary>
 public class GroupPayrollAndRosterMastersTests

@@ -3,7 +3,7 @@ using Xunit;
 namespace Web.Tests;
 
 /// <summary>
-/// Issue 33 on the report filter pages of R03-R06: each label stands beside its box, a plain visit shows View
+/// The report filter pages of R03-R06: each label stands beside its box, a plain visit shows View
 /// (trView) and no Save, the e-mail schedule's filter view (?Source=Email) shows Save (trSave) and saves.
 /// </summary>
 public class LayoutAttendanceReportFiltersTests

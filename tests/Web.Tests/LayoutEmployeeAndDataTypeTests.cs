@@ -4,7 +4,7 @@ namespace Web.Tests;
 
 /// <summary>
 /// The employee pages (M01) and the terminal data type pages (M18): labels beside their boxes and
-/// values (issue 33), and the stored days of an employee's policy row (issue 34). M01PRO, whose
+/// values, and the stored days of an employee's policy row. M01PRO, whose
 /// "M01 Policy A" row is stored pro rata (Casual 4 of 12), comes from Data/92_prorata_leave_policy.sql; admin is SuperAdmin.
 /// </summary>
 public class LayoutEmployeeAndDataTypeTests

@@ -2,7 +2,7 @@ using Xunit;
 
 namespace Web.Tests;
 
-/// <summary>Issue 33 on the report filter pages of R05, R08-R11 and R14: each label in a table row beside its box.</summary>
+/// <summary>The report filter pages of R05, R08-R11 and R14: each label in a table row beside its box.</summary>
 public class LayoutLeaveAndPayrollReportFiltersTests
 {
     const string P = "ctl00_BodyContentPH_";

@@ -4,7 +4,7 @@ using Xunit;
 namespace Web.Tests;
 
 /// <summary>
-/// Issue 33 on the masters' forms, my profile and my calendar: each label stands beside the box or
+/// The masters' forms, my profile and my calendar: each label stands beside the box or
 /// value it names (one table row), a grid's column labels over its rows, a form's boxes in the
 /// section the code shows.
 /// </summary>

@@ -4,7 +4,7 @@ using Xunit;
 namespace Web.Tests;
 
 /// <summary>
-/// Leave application view and cancel (T01 leftovers): LR001 and LR002 (Data/69_leave_view_cancel.sql) hold
+/// Leave application view and cancel (T01): LR001 and LR002 (Data/69_leave_view_cancel.sql) hold
 /// "LV Casual" applications; the list's View link opens them, Delete cancels one.
 /// </summary>
 public class LeaveViewAndCancelTests

@@ -4,7 +4,7 @@ using Xunit;
 namespace Web.Tests;
 
 /// <summary>
-/// Masters controls that showed no text (issue 37): the leave type's, terminal data type's, punch type list's, loan
+/// Masters controls that showed no text: the leave type's, terminal data type's, punch type list's, loan
 /// list's and the e-mail and WhatsApp schedules' links, radios and check boxes; the user group list's delete link (M23),
 /// gone where the group has employees; the loan list's Restore (M25), which restores the ticked deleted loans.
 /// </summary>

@@ -5,7 +5,7 @@ using Xunit;
 namespace Web.Tests;
 
 /// <summary>
-/// Issue 29's slips: the report pages' quick date ranges, the second-layout permission sanction's
+/// Assorted checks: the report pages' quick date ranges, the second-layout permission sanction's
 /// statuses (T05), the chat bot's day questions (C01) and the order of the export fields (O11, Y09).
 /// </summary>
 public class MiscTests

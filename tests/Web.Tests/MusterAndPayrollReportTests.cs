@@ -4,7 +4,7 @@ using Xunit;
 namespace Web.Tests;
 
 /// <summary>
-/// Reports of the 003 part (R04, R05, R08-R11, R14), run by E1002 (Admin) for employees R301/R302
+/// Reports R04, R05, R08-R11 and R14, run by E1002 (Admin) for employees R301/R302
 /// (Data/80_raw_data_payroll_reports.sql). Each test writes the processed days, swipes or applications it reads.
 /// </summary>
 public class MusterAndPayrollReportTests

@@ -4,7 +4,7 @@ using Xunit;
 namespace Web.Tests;
 
 /// <summary>
-/// Organization settings of o025b: news (O08), logged-in users (O10), leave and approval settings
+/// Organization settings: news (O08), logged-in users (O10), leave and approval settings
 /// with CC mail groups (O06), folder configuration and API list (Y08). Pages and rights come from
 /// Data/51_news_approval_settings.sql. admin is SuperAdmin.
 /// </summary>

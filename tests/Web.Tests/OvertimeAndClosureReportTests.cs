@@ -4,7 +4,7 @@ using Xunit;
 namespace Web.Tests;
 
 /// <summary>
-/// Reports of 017_part (R03-R06, R08-R11, R14). E1002 (Admin) runs them; Data/81_overtime_leave_reports.sql licenses the pages and
+/// Reports R03-R06, R08-R11 and R14. E1002 (Admin) runs them; Data/81_overtime_leave_reports.sql licenses the pages and
 /// gives employees R701-R703 processed days of March 2025 (shift R7 Day at 09:00), manual entries, leave, a closed
 /// year and a processed month closure.
 /// </summary>

@@ -105,7 +105,7 @@ public class ProcessTests
         Swipes("PR002");
         int pr2 = (int)Db.Scalar("SELECT Employee_Id FROM TA_Tbl_Employee WHERE Employee_Code_Id = 'PR002'");
         Db.Execute("INSERT INTO TA_Tbl_LeaveApplication (Employee_Id, Leave_FromDate, Leave_ToDate, Status) VALUES ($1, '2026-11-02', '2026-11-03', 'Approved'), ($1, '2026-11-04', '2026-11-04', 'Pending')", pr2);
-        // On-duty requests as permod keeps them: the request and its day as a manual entry of type 2; the pending one is not used.
+        // On-duty requests as the on-duty pages keep them: the request and its day as a manual entry of type 2; the pending one is not used.
         Db.Execute("WITH o AS (INSERT INTO TA_Tbl_OnDuty (EmployeeId, FromDate, ToDate, FromTime, ToTime, Status) VALUES " +
                    "('PR002', '2026-11-05', '2026-11-05', '09:00', '18:00', 'Approved'), ('PR002', '2026-11-07', '2026-11-07', '09:00', '18:00', 'Pending') RETURNING *) " +
                    "INSERT INTO TA_Tbl_ManualEntry (EmployeeId, PunchDate, InDate, InTime, OutDate, OutTime, WorkFlowStatus, EntryType, OnDutyId) " +

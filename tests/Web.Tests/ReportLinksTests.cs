@@ -3,7 +3,7 @@ using Xunit;
 namespace Web.Tests;
 
 /// <summary>
-/// Issue 37 on the report grid links of R03 detailed attendance, R04 monthly attendance, R07 absentees, R08 deviation
+/// The report grid links of R03 detailed attendance, R04 monthly attendance, R07 absentees, R08 deviation
 /// and R09 overtime muster: each link shows its text, the export links answer with a file, and the links that act on
 /// the grid show only once the code has bound it. Run by admin for R501/R502 in March 2025 (Data/83_punctuality_wages_reports.sql).
 /// </summary>

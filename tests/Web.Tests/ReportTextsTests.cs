@@ -3,7 +3,7 @@ using Xunit;
 namespace Web.Tests;
 
 /// <summary>
-/// Issue 37 on the report pages of R04-R08, R10 and R13-R15: the grid links, report-type radios and the schedule's
+/// The report pages of R04-R08, R10 and R13-R15: the grid links, report-type radios and the schedule's
 /// Save/Back show their text, the export links stand hidden until a grid is bound, and the muster roll (R05) exports
 /// its grid from the Excel and PDF links (employees R301/R302 of Data/80_raw_data_payroll_reports.sql).
 /// </summary>

@@ -4,7 +4,7 @@ using Xunit;
 namespace Web.Tests;
 
 /// <summary>
-/// Reports of issue 6 (R06, R08, R09, R12) and the M32 schedule preview. E1002 (Admin) runs them;
+/// Reports R06, R08, R09 and R12 and the M32 schedule preview. E1002 (Admin) runs them;
 /// Data/84_deviation_shift_reports.sql licenses the pages and adds R801/R802 with processed days 2025-10-06..08.
 /// </summary>
 public class ShiftAndDeviationReportTests

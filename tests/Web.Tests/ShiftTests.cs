@@ -5,7 +5,7 @@ using Xunit;
 namespace Web.Tests;
 
 /// <summary>
-/// The rest of shift allocation (T13), re-allocation (T14), requisitions (T15, T16) and exchanges
+/// Shift allocation's import, view and export (T13), re-allocation (T14), requisitions (T15, T16) and exchanges
 /// (T17), driven through their pages as the administrator on employees SH001-SH003 (Shift Desk of
 /// Acme Industries). Each test uses its own month of this year.
 /// </summary>

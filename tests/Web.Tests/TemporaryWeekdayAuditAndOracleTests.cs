@@ -4,7 +4,7 @@ using Xunit;
 namespace Web.Tests;
 
 /// <summary>
-/// Issue 4 remainder: the temporary weekday add page (O05), the audit-trail configuration (Y05),
+/// The temporary weekday add page (O05), the audit-trail configuration (Y05),
 /// the Oracle export (Y09) and the WhatsApp test of the company settings (O03). The temporary
 /// weekday tests rely on the active year, so they run in the year setting's collection.
 /// </summary>

@@ -3,7 +3,7 @@ using Xunit;
 
 namespace Web.Tests;
 
-/// <summary>Issue 37 on the transaction pages of T06, T07 and T13: the search, clear and back links and the
+/// <summary>The transaction pages of T06, T07 and T13: the search, clear and back links and the
 /// status boxes show their text.</summary>
 public class TransTextsTests
 {

@@ -4,7 +4,7 @@ using Xunit;
 namespace Web.Tests;
 
 /// <summary>
-/// Transactions of t026, as the administrator (SuperAdmin): T25 employee transfers (TR001 Finance,
+/// Transactions, as the administrator (SuperAdmin): T25 employee transfers (TR001 Finance,
 /// TR002 Production, TR003 Logistics of Data/62_transfers_attendance_entry.sql), T27 monthly attendance entry.
 /// </summary>
 public class TransferAndAttendanceEntryTests
