@@ -70,10 +70,10 @@ public class EmployeeTests
     /// </summary>
     internal static void WithFileSources(Action saves)
     {
-        Db.Execute("CREATE TABLE m019_sources AS SELECT * FROM TA_Tbl_TerminalDatatype WHERE coalesce(ConnectionString, '') <> ''; " +
+        Db.Execute("CREATE TABLE set_aside_sources AS SELECT * FROM TA_Tbl_TerminalDatatype WHERE coalesce(ConnectionString, '') <> ''; " +
             "DELETE FROM TA_Tbl_TerminalDatatype WHERE coalesce(ConnectionString, '') <> ''");
         try { saves(); }
-        finally { Db.Execute("INSERT INTO TA_Tbl_TerminalDatatype SELECT * FROM m019_sources; DROP TABLE m019_sources"); }
+        finally { Db.Execute("INSERT INTO TA_Tbl_TerminalDatatype SELECT * FROM set_aside_sources; DROP TABLE set_aside_sources"); }
     }
 
     static void AddListViewModifyDelete()
