@@ -383,7 +383,8 @@ public class GroupPayrollAndRosterMastersTests
         Assert.Equal(3L, Db.Scalar("SELECT count(*) FROM TA_Tbl_TaxPolicy_TDS WHERE TaxPolicy_Id = $1", id));
 
         site.Get(list);
-        Post(site, list, Name(site.Text, "btnDelete"));
+        var staff = Regex.Match(site.Text, "<tr[^>]*>((?:(?!</tr>).)*M27 Staff TDS.*?)</tr>", RegexOptions.Singleline).Groups[1].Value;
+        Post(site, list, Name(staff, "btnDelete"));
         Assert.Contains("Tax Policy deleted successfully", site.Text);
         Assert.Equal(1, Db.Scalar("SELECT IsDeleted FROM TA_Tbl_TaxPolicy WHERE TaxPolicy_Id = $1", id));
         site.Get(list);
