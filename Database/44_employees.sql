@@ -4,7 +4,7 @@
 -- (no photo chosen, an unset text).
 
 -- A date typed on the pages arrives as MM/dd/yyyy text (cls_Common.DateConvertion); empty is none.
-CREATE OR REPLACE FUNCTION m019_date(value text)
+CREATE OR REPLACE FUNCTION page_date(value text)
 RETURNS date LANGUAGE plpgsql IMMUTABLE AS $$
 BEGIN
     IF value IS NULL OR btrim(value) = '' THEN
@@ -461,17 +461,17 @@ BEGIN
         Designation_Id = nullif(Designation, 0), Bus_Id = nullif(Busroute, 0),
         Employee_FirstName = EmployeeFirstName, Employee_MiddleName = EmployeeMidName,
         Employee_LastName = EmployeeLastName, Father_name = FatherName, Mother_name = MotherName,
-        DateofBirth = m019_date(BasicSalEffDate), DateofBirth_Record = m019_date(RecordsDOB),
+        DateofBirth = page_date(BasicSalEffDate), DateofBirth_Record = page_date(RecordsDOB),
         Blood_Group = BloodGroup, EmailId = EmailID, Contact_Address = ContactAddress,
         Permanent_Address = PermanentAddress, Phone_Number = PhoneNo, Mobile_Number = MobileNo,
         Gender = Gender, Marital_status = Marital_status, Nationality = Nationality,
         ReligionId = nullif(Religion, 0), Photo = coalesce(Image, e.Photo), Personal_mailid = PersonalMailID,
-        Passport_No = PassportNo, Passport_expirydate = m019_date(PExpiryDate), Visa_No = VisaNo,
-        Visa_expirydate = m019_date(VExpiryDate), Vehicle_Type = VehicleType, Vehicle_No = VehicleNo,
-        Anniversary_Date = m019_date(AnniversaryDate), Native_Place = nullif(Nativeplace, 0),
+        Passport_No = PassportNo, Passport_expirydate = page_date(PExpiryDate), Visa_No = VisaNo,
+        Visa_expirydate = page_date(VExpiryDate), Vehicle_Type = VehicleType, Vehicle_No = VehicleNo,
+        Anniversary_Date = page_date(AnniversaryDate), Native_Place = nullif(Nativeplace, 0),
         District = District, State = nullif(State, 0), Country = nullif(Country, 0),
         Spouse_No = coalesce(SpouseNo, 0), Children_No = coalesce(ChildrenNo, 0),
-        DateOfJoining = m019_date(DOJ), Reporting_To = nullif(Reporting, 0),
+        DateOfJoining = page_date(DOJ), Reporting_To = nullif(Reporting, 0),
         Leave_Sanc_Authority = nullif(LeaveSancAuthority, 0), Prev_Experience = Experience,
         Basic_Salary = BasicSalary, Hostel = coalesce(HostelWorker, false), UserName = UserName,
         StaticIp = StaticIp, Qual_JoiningTime = QualAtJoiningTime, Qual_Employment = QualDurEmployment,
@@ -479,10 +479,10 @@ BEGIN
         ESI_Eligible = ESI, PF_Eligible = PF, Report_Exclude = ReportsExcl,
         Employee_Status = CASE WHEN Active = 1 THEN 'Active' ELSE 'InActive' END,
         SwipeCardNo = nullif(btrim(SwipecardNo), ''), CategoryId = nullif(EmployeeCategory, 0),
-        TypeId = nullif(EmployeeType, 0), EPayEffectDate = m019_date(BasicSalEffectiveDate),
-        EDesigEffectDate = m019_date(DesigEffdate), LevelEffDate = m019_date(EffDateLevel),
-        CategoryEffDate = m019_date(EmpCatEffDate), TypeEffDate = m019_date(EmpTypEffDate),
-        IsFlexible = Flexible, InActiveDate = m019_date(InActiveDate),
+        TypeId = nullif(EmployeeType, 0), EPayEffectDate = page_date(BasicSalEffectiveDate),
+        EDesigEffectDate = page_date(DesigEffdate), LevelEffDate = page_date(EffDateLevel),
+        CategoryEffDate = page_date(EmpCatEffDate), TypeEffDate = page_date(EmpTypEffDate),
+        IsFlexible = Flexible, InActiveDate = page_date(InActiveDate),
         CustomField1 = PdfViewer1, CustomField2 = PdfViewer2, CustomField3 = PdfViewer3,
         CustomField4 = PdfViewer4, CustomField5 = PdfViewer5, Penalty = PenaltyCategory,
         MobileClockInOUt = MobileFlag, SMSEnabled = MobileSMS,
@@ -495,7 +495,7 @@ BEGIN
         SELECT 1 FROM (SELECT el.LevelId FROM TA_Tbl_EmployeeLevel el WHERE el.EmployeeId = empId
                        ORDER BY el.EmployeeLevelId DESC LIMIT 1) cur WHERE cur.LevelId = LevelID) THEN
         INSERT INTO TA_Tbl_EmployeeLevel (EmployeeId, LevelId, EffectiveDate)
-        VALUES (empId, LevelID, coalesce(m019_date(EffDateLevel), m019_date(DOJ), current_date));
+        VALUES (empId, LevelID, coalesce(page_date(EffDateLevel), page_date(DOJ), current_date));
     END IF;
 END $$;
 
@@ -656,12 +656,12 @@ $$;
 
 CREATE OR REPLACE FUNCTION TA_SP_InsertSpouseDetails(EmployeeId int DEFAULT NULL, Name text DEFAULT NULL, DateOfBirth text DEFAULT NULL, AddedBy int DEFAULT NULL)
 RETURNS void LANGUAGE sql AS $$
-    INSERT INTO TA_Tbl_Employee_Spouse (Employee_Id, Name, DOB, AddedBy) VALUES (EmployeeId, Name, m019_date(DateOfBirth), AddedBy);
+    INSERT INTO TA_Tbl_Employee_Spouse (Employee_Id, Name, DOB, AddedBy) VALUES (EmployeeId, Name, page_date(DateOfBirth), AddedBy);
 $$;
 
 CREATE OR REPLACE FUNCTION TA_SP_InsertChildrenDetails(EmployeeId int DEFAULT NULL, Name text DEFAULT NULL, DateOfBirth text DEFAULT NULL, AddedBy int DEFAULT NULL)
 RETURNS void LANGUAGE sql AS $$
-    INSERT INTO TA_Tbl_Employee_Children (Employee_Id, Name, DOB, AddedBy) VALUES (EmployeeId, Name, m019_date(DateOfBirth), AddedBy);
+    INSERT INTO TA_Tbl_Employee_Children (Employee_Id, Name, DOB, AddedBy) VALUES (EmployeeId, Name, page_date(DateOfBirth), AddedBy);
 $$;
 
 CREATE OR REPLACE FUNCTION TA_SP_select_SpouseDetails(EmpID int DEFAULT NULL)
@@ -711,7 +711,7 @@ $$;
 CREATE OR REPLACE FUNCTION TA_SP_InsertLeavePolicy(EmployeeId int DEFAULT NULL, PolicyId int DEFAULT NULL, FromDate text DEFAULT NULL, ToDate text DEFAULT NULL, AddedBy int DEFAULT NULL)
 RETURNS void LANGUAGE sql AS $$
     INSERT INTO TA_Tbl_EmpLeavePolicy (Employee_Id, Policy_Id, FromDate, ToDate, AddedBy)
-    VALUES (EmployeeId, PolicyId, m019_date(FromDate), m019_date(ToDate), AddedBy);
+    VALUES (EmployeeId, PolicyId, page_date(FromDate), page_date(ToDate), AddedBy);
 $$;
 
 -- The employee's policy rows with their days per leave type (the modify save writes them anew).
@@ -924,7 +924,7 @@ CREATE OR REPLACE FUNCTION TA_SP_select_MaxEmpLeavepolicyIDUpdated(LeavePolicyTa
 RETURNS int LANGUAGE plpgsql AS $$
 BEGIN
     RETURN coalesce((SELECT max(p.LeavePolicy_Id) FROM TA_Tbl_EmpLeavePolicy p WHERE p.Employee_Id = MaxID
-        AND (m019_date(LeavePolicyTable_Start) IS NULL OR p.FromDate = m019_date(LeavePolicyTable_Start))), 0);
+        AND (page_date(LeavePolicyTable_Start) IS NULL OR p.FromDate = page_date(LeavePolicyTable_Start))), 0);
 END $$;
 
 -- Leave applications and permissions of the employee inside the period of a policy row (such a
@@ -935,9 +935,9 @@ RETURNS int LANGUAGE plpgsql AS $$
 #variable_conflict use_variable
 BEGIN
     RETURN (SELECT count(*) FROM TA_Tbl_LeaveApplication a WHERE a.Employee_Id = EmpId AND a.IsDeleted = 0
-              AND a.Leave_FromDate <= m019_date(Todate) AND a.Leave_ToDate >= m019_date(Fromdate))
+              AND a.Leave_FromDate <= page_date(Todate) AND a.Leave_ToDate >= page_date(Fromdate))
          + (SELECT count(*) FROM TA_Tbl_Permission x WHERE x.Employee_Id = EmpId AND x.IsDeleted = 0
-              AND x.Permission_Date::date BETWEEN m019_date(Fromdate) AND m019_date(Todate));
+              AND x.Permission_Date::date BETWEEN page_date(Fromdate) AND page_date(Todate));
 END $$;
 
 -- The opening of the year closure: the leave days of each type the employee starts the year with.
@@ -978,7 +978,7 @@ END $$;
 -- The import (M02) ---------------------------------------------------------------------------------
 
 -- A date of the sheet: dd-MMM-yyyy as the template has it, or MM/dd/yyyy.
-CREATE OR REPLACE FUNCTION m019_importdate(value text)
+CREATE OR REPLACE FUNCTION sheet_date(value text)
 RETURNS date LANGUAGE plpgsql IMMUTABLE AS $$
 BEGIN
     IF value IS NULL OR btrim(value) = '' THEN
@@ -986,11 +986,11 @@ BEGIN
     ELSIF btrim(value) ~ '^[0-9]{1,2}-[A-Za-z]{3}-[0-9]{4}$' THEN
         RETURN to_date(btrim(value), 'DD-Mon-YYYY');
     END IF;
-    RETURN m019_date(value);
+    RETURN page_date(value);
 END $$;
 
 -- A flag column of the sheet (0/1, True/False, Yes/No) as 0 or 1.
-CREATE OR REPLACE FUNCTION m019_importflag(value text)
+CREATE OR REPLACE FUNCTION sheet_flag(value text)
 RETURNS int LANGUAGE sql IMMUTABLE AS $$
     SELECT CASE WHEN upper(btrim(coalesce(value, ''))) IN ('1', 'TRUE', 'YES') THEN 1 ELSE 0 END;
 $$;
@@ -1063,7 +1063,7 @@ BEGIN
     SELECT d.TitleId INTO titleId FROM TA_Tbl_Designation d WHERE upper(d.TitleName) = upper(btrim(Designation)) AND d.IsDeleted = 0;
     SELECT l.LevelId INTO levelId FROM TA_Tbl_Org_Levels l WHERE upper(l.LevelName) = upper(levelName) AND l.IsDeleted = 0;
     BEGIN
-        joined := m019_importdate(DateOfJoining);
+        joined := sheet_date(DateOfJoining);
     EXCEPTION WHEN others THEN
         err := 'Date of joining ' || DateOfJoining || ' is not a date';
     END;
@@ -1096,18 +1096,18 @@ BEGIN
         Qual_JoiningTime, Qual_Employment, Designation_Id, CategoryId, TypeId, Basic_Salary, UserName, UserGroup_Id,
         Employee_Status, CompOff_Eligible, OT_Eligible, Report_Exclude, Hostel)
     VALUES (btrim(Employee_Code), encode(digest_md5(btrim(Employee_Code)), 'base64'), btrim(Emp_FirstName),
-        Emp_MiddleName, Emp_LastName, Father_Name, Mother_Name, m019_importdate(DateOfBirth),
-        m019_importdate(DateOfBirth_Record), Blood_Group, Email_Id, Contact_Address, Permanent_Address, Phone_Number,
+        Emp_MiddleName, Emp_LastName, Father_Name, Mother_Name, sheet_date(DateOfBirth),
+        sheet_date(DateOfBirth_Record), Blood_Group, Email_Id, Contact_Address, Permanent_Address, Phone_Number,
         Mobile_Number, coalesce(nullif(btrim(Gender), ''), 'Male'), Marital_Status, Nationality,
         (SELECT r.ID FROM TA_Tbl_Religion r WHERE upper(r.Name) = upper(btrim(Religion))), Personal_EmailID, Passport_No,
-        m019_importdate(Passport_ExpiryDate), Visa_No, m019_importdate(Visa_ExpiryDate), btrim(Card_Number), joined,
+        sheet_date(Passport_ExpiryDate), Visa_No, sheet_date(Visa_ExpiryDate), btrim(Card_Number), joined,
         Qualification_joiningtime, Qualification_Employement, titleId,
         (SELECT c.CategoryId FROM TA_Tbl_EmployeeCategory c WHERE upper(c.CategoryName) = upper(btrim(Employee_Category)) AND c.IsDeleted = 0),
         (SELECT t.TypeId FROM TA_Tbl_EmployeeType t WHERE upper(t.TypeName) = upper(btrim(Employee_Type)) AND t.IsDeleted = 0),
         nullif(btrim(BasicSalary), '')::double precision, btrim(Employee_Code),
         (SELECT g.groupId FROM TA_Tbl_Usergroup g WHERE g.groupName = 'Employee'),
         CASE WHEN upper(coalesce(Employee_Status, 'Active')) IN ('INACTIVE', '0', 'FALSE') THEN 'InActive' ELSE 'Active' END,
-        m019_importflag(CompOff_Eligible), m019_importflag(OT_Eligible), m019_importflag(Report_Exclude), m019_importflag(Hostel) = 1)
+        sheet_flag(CompOff_Eligible), sheet_flag(OT_Eligible), sheet_flag(Report_Exclude), sheet_flag(Hostel) = 1)
     RETURNING Employee_Id INTO empId;
     INSERT INTO TA_Tbl_EmployeeLevel (EmployeeId, LevelId, EffectiveDate) VALUES (empId, levelId, joined);
     IF Id IS NOT NULL THEN

@@ -245,16 +245,16 @@ RETURNS TABLE("LevelId" text, "Addl_WeekOff_Day" text, "Addl_WeekOff_Week" text)
 $$;
 
 -- The ids of a comma-separated list.
-CREATE FUNCTION o025a_ids(ids text)
+CREATE FUNCTION list_ids(ids text)
 RETURNS int[] LANGUAGE sql IMMUTABLE AS $$
     SELECT coalesce(array_agg(trim(s)::int), '{}') FROM unnest(string_to_array(coalesce(ids, ''), ',')) s WHERE trim(s) ~ '^[0-9]+$';
 $$;
 
 -- An organisation entry with every entry below it.
-CREATE FUNCTION o025a_below(LevelId int)
+CREATE FUNCTION level_and_below(LevelId int)
 RETURNS int[] LANGUAGE sql AS $$
     WITH RECURSIVE below AS (
-        SELECT o.LevelId FROM TA_Tbl_Org_Levels o WHERE o.LevelId = o025a_below.LevelId
+        SELECT o.LevelId FROM TA_Tbl_Org_Levels o WHERE o.LevelId = level_and_below.LevelId
         UNION
         SELECT o.LevelId FROM TA_Tbl_Org_Levels o JOIN below b ON o.ParentLevelId = b.LevelId
     )
@@ -262,7 +262,7 @@ RETURNS int[] LANGUAGE sql AS $$
 $$;
 
 -- A live weekly off on the day and week for one of the entries, other than the record itself.
-CREATE FUNCTION o025a_weekoff_clash(AddlWeekOffId int, Day text, Week text, LevelIds int[])
+CREATE FUNCTION weekoff_clash(AddlWeekOffId int, Day text, Week text, LevelIds int[])
 RETURNS int LANGUAGE sql AS $$
     SELECT count(DISTINCT w.Addl_WeeklyOff_Id)::int
     FROM TA_Tbl_Additional_WeeklyOff w JOIN TA_Tbl_AddlWeekOff_Levels l ON l.Addl_WeekOff_Id = w.Addl_WeeklyOff_Id
@@ -277,7 +277,7 @@ RETURNS TABLE("Result" text) LANGUAGE plpgsql AS $$
 DECLARE v_levels int[]; v_id int := AddWeekOffId;
 BEGIN
     SELECT array_agg(x::text::int) INTO v_levels FROM unnest(xpath('//Addl_WeeklyOff_Id/text()', LevelsXml::xml)) x;
-    IF o025a_weekoff_clash(v_id, Day, Week, v_levels) > 0 THEN
+    IF weekoff_clash(v_id, Day, Week, v_levels) > 0 THEN
         RETURN QUERY SELECT '0';
         RETURN;
     END IF;
@@ -307,7 +307,7 @@ RETURNS TABLE("Addl_WeeklyOff_Id" int, "LevelName" text, "DayWeek" text, "IsDele
       AND (coalesce(Day, 'All') = 'All' OR w.Addl_WeekOff_Day = Day)
       AND (coalesce(Week, 'All') = 'All' OR w.Addl_WeekOff_Week = Week)
       AND (coalesce(ParentLevelId, 0) = 0 OR EXISTS (SELECT 1 FROM TA_Tbl_AddlWeekOff_Levels l
-           WHERE l.Addl_WeekOff_Id = w.Addl_WeeklyOff_Id AND l.LevelId = ANY (o025a_below(ParentLevelId))))
+           WHERE l.Addl_WeekOff_Id = w.Addl_WeeklyOff_Id AND l.LevelId = ANY (level_and_below(ParentLevelId))))
     ORDER BY w.Addl_WeeklyOff_Id;
 $$;
 
@@ -331,7 +331,7 @@ $$;
 
 CREATE FUNCTION TA_SP_CheckAddlWeekoff_Update(AddlWeekOffId int, LevelId int, Day text, Week text)
 RETURNS int LANGUAGE sql AS $$
-    SELECT o025a_weekoff_clash(AddlWeekOffId, Day, Week, ARRAY[LevelId]);
+    SELECT weekoff_clash(AddlWeekOffId, Day, Week, ARRAY[LevelId]);
 $$;
 
 CREATE FUNCTION TA_SP_Update_AddlWeekoffDetails(AddlWeekOffId int, LevelId int, Day text, Week text, ModifiedBy int)
@@ -347,7 +347,7 @@ END $$;
 -- Flag 'R': the record's own day and week; 'V': the day and week given.
 CREATE FUNCTION TA_SP_CheckRestoreAddlWeekoff(AddlWeekOffId int, Day text, Week text, Flag text)
 RETURNS int LANGUAGE sql AS $$
-    SELECT o025a_weekoff_clash(w.Addl_WeeklyOff_Id,
+    SELECT weekoff_clash(w.Addl_WeeklyOff_Id,
                CASE WHEN Flag = 'R' THEN w.Addl_WeekOff_Day ELSE Day END,
                CASE WHEN Flag = 'R' THEN w.Addl_WeekOff_Week ELSE Week END,
                ARRAY(SELECT l.LevelId FROM TA_Tbl_AddlWeekOff_Levels l WHERE l.Addl_WeekOff_Id = w.Addl_WeeklyOff_Id))
@@ -359,7 +359,7 @@ RETURNS int LANGUAGE sql AS $$
     SELECT coalesce(max(n), 0)::int FROM (
         SELECT count(*) AS n FROM TA_Tbl_Additional_WeeklyOff w
         JOIN TA_Tbl_AddlWeekOff_Levels l ON l.Addl_WeekOff_Id = w.Addl_WeeklyOff_Id
-        WHERE w.Addl_WeeklyOff_Id = ANY (o025a_ids(AddlWeekOffIds))
+        WHERE w.Addl_WeeklyOff_Id = ANY (list_ids(AddlWeekOffIds))
         GROUP BY w.Addl_WeekOff_Day, w.Addl_WeekOff_Week, l.LevelId) t;
 $$;
 
@@ -368,12 +368,12 @@ CREATE FUNCTION TA_SP_DeleteRestore_AddlWeekoff(AddlWeekOffIds text, ModifiedBy 
 RETURNS void LANGUAGE plpgsql AS $$
 BEGIN
     IF Flag = 'P' THEN
-        DELETE FROM TA_Tbl_Additional_WeeklyOff w WHERE w.Addl_WeeklyOff_Id = ANY (o025a_ids(AddlWeekOffIds));
+        DELETE FROM TA_Tbl_Additional_WeeklyOff w WHERE w.Addl_WeeklyOff_Id = ANY (list_ids(AddlWeekOffIds));
         RETURN;
     END IF;
     UPDATE TA_Tbl_Additional_WeeklyOff w SET IsDeleted = CASE WHEN Flag = 'D' THEN 1 ELSE 0 END,
         ModifiedBy = TA_SP_DeleteRestore_AddlWeekoff.ModifiedBy, ModifiedDate = now()
-    WHERE w.Addl_WeeklyOff_Id = ANY (o025a_ids(AddlWeekOffIds));
+    WHERE w.Addl_WeeklyOff_Id = ANY (list_ids(AddlWeekOffIds));
 END $$;
 
 -- Temporary working weekdays (O05) -----------------------------------------------------------------
@@ -417,7 +417,7 @@ RETURNS TABLE("tempWeekday_Id" int, "TemporaryFromDate" text, "TemporaryToDate" 
       AND (coalesce(StartDate, '') = '' OR t.TempWeekToDate >= to_date(StartDate, 'MM/DD/YYYY'))
       AND (coalesce(EndDate, '') = '' OR t.TempWeekDate <= to_date(EndDate, 'MM/DD/YYYY'))
       AND (coalesce(ParentLevelId, 0) = 0 OR EXISTS (SELECT 1 FROM TA_Tbl_TemporaryWeekday_Levels l
-           WHERE l.TempWeekday_Id = t.TempWeekday_Id AND l.LevelId = ANY (o025a_below(ParentLevelId))))
+           WHERE l.TempWeekday_Id = t.TempWeekday_Id AND l.LevelId = ANY (level_and_below(ParentLevelId))))
     ORDER BY t.TempWeekDate, t.TempWeekday_Id;
 $$;
 
@@ -430,7 +430,7 @@ BEGIN
         SELECT t.TempWeekDate, t.TempWeekToDate INTO v_from, v_to FROM TA_Tbl_TemporaryWeekday t WHERE t.TempWeekday_Id = TempWeekdayId;
         v_levels := ARRAY(SELECT l.LevelId FROM TA_Tbl_TemporaryWeekday_Levels l WHERE l.TempWeekday_Id = TempWeekdayId);
     ELSE
-        v_from := to_date(FromDate, 'MM/DD/YYYY'); v_to := to_date(ToDate, 'MM/DD/YYYY'); v_levels := o025a_ids(LevelIds);
+        v_from := to_date(FromDate, 'MM/DD/YYYY'); v_to := to_date(ToDate, 'MM/DD/YYYY'); v_levels := list_ids(LevelIds);
     END IF;
     RETURN (SELECT count(*)::int FROM TA_Tbl_Holiday h
             WHERE h.IsDeleted = 0 AND h.Holiday_FromDate <= v_to AND h.Holiday_ToDate >= v_from
@@ -461,12 +461,12 @@ CREATE FUNCTION TA_SP_DeleteRestore_TempWeekday(TempWeekdayIds text, ModifiedBy 
 RETURNS void LANGUAGE plpgsql AS $$
 BEGIN
     IF Flag = 'P' THEN
-        DELETE FROM TA_Tbl_TemporaryWeekday t WHERE t.TempWeekday_Id = ANY (o025a_ids(TempWeekdayIds));
+        DELETE FROM TA_Tbl_TemporaryWeekday t WHERE t.TempWeekday_Id = ANY (list_ids(TempWeekdayIds));
         RETURN;
     END IF;
     UPDATE TA_Tbl_TemporaryWeekday t SET IsDeleted = CASE WHEN Flag = 'D' THEN 1 ELSE 0 END,
         ModifiedBy = TA_SP_DeleteRestore_TempWeekday.ModifiedBy, ModifiedDate = now()
-    WHERE t.TempWeekday_Id = ANY (o025a_ids(TempWeekdayIds));
+    WHERE t.TempWeekday_Id = ANY (list_ids(TempWeekdayIds));
 END $$;
 
 -- Company settings (O03) ---------------------------------------------------------------------------

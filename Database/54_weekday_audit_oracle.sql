@@ -5,17 +5,17 @@
 -- Temporary working weekdays (O05): the add page -------------------------------------------------
 
 -- The level ids of the add page's XML (<DocumentElement><...><LevelId>n</LevelId>...).
-CREATE FUNCTION i4rest_xml_levels(LevelXml text)
+CREATE FUNCTION xml_level_ids(LevelXml text)
 RETURNS int[] LANGUAGE sql IMMUTABLE AS $$
     SELECT CASE WHEN coalesce(LevelXml, '') = '' THEN ARRAY[]::int[]
                 ELSE ARRAY(SELECT (x::text)::int FROM unnest(xpath('//LevelId/text()', LevelXml::xml)) x) END;
 $$;
 
 -- The company (top-level entry) of an organisation entry.
-CREATE FUNCTION i4rest_company(LevelId int)
+CREATE FUNCTION level_company(LevelId int)
 RETURNS int LANGUAGE sql STABLE AS $$
     WITH RECURSIVE up AS (
-        SELECT o.LevelId, o.ParentLevelId FROM TA_Tbl_Org_Levels o WHERE o.LevelId = i4rest_company.LevelId
+        SELECT o.LevelId, o.ParentLevelId FROM TA_Tbl_Org_Levels o WHERE o.LevelId = level_company.LevelId
         UNION ALL
         SELECT o.LevelId, o.ParentLevelId FROM TA_Tbl_Org_Levels o JOIN up ON o.LevelId = up.ParentLevelId
     )
@@ -40,7 +40,7 @@ BEGIN
     CROSS JOIN LATERAL (SELECT ('1900-01-01 ' || s.Shift_StartTime)::timestamp AS st,
                                ('1900-01-01 ' || s.Shift_EndTime)::timestamp AS en) t
     WHERE s.Isdeleted = 0 AND s.Shift_Id <> 1
-      AND s.Level_Id IN (SELECT i4rest_company(l) FROM unnest(o025a_ids(LevelIds)) l)
+      AND s.Level_Id IN (SELECT level_company(l) FROM unnest(list_ids(LevelIds)) l)
     ORDER BY s.Shift_Id;
 END $$;
 
@@ -58,7 +58,7 @@ RETURNS int LANGUAGE plpgsql AS $$
 BEGIN
     RETURN (SELECT count(DISTINCT t.TempWeekday_Id)::int
             FROM TA_Tbl_TemporaryWeekday t JOIN TA_Tbl_TemporaryWeekday_Levels l ON l.TempWeekday_Id = t.TempWeekday_Id
-            WHERE t.IsDeleted = 0 AND l.LevelId = ANY (i4rest_xml_levels(LevelXml))
+            WHERE t.IsDeleted = 0 AND l.LevelId = ANY (xml_level_ids(LevelXml))
               AND t.TempWeekDate <= to_date(ToDate, 'MM/DD/YYYY') AND t.TempWeekToDate >= to_date(FromDate, 'MM/DD/YYYY'));
 END $$;
 
@@ -88,9 +88,9 @@ BEGIN
         RETURN QUERY SELECT 'updated';
     END IF;
     INSERT INTO TA_Tbl_TemporaryWeekday_Levels (TempWeekday_Id, LevelId)
-        SELECT DISTINCT v_id, x FROM unnest(i4rest_xml_levels(LevelXml)) x;
+        SELECT DISTINCT v_id, x FROM unnest(xml_level_ids(LevelXml)) x;
     INSERT INTO TA_Tbl_TemporaryWeekday_Shifts (TempWeekday_Id, ShiftId)
-        SELECT DISTINCT v_id, x FROM unnest(o025a_ids(ShiftIds)) x;
+        SELECT DISTINCT v_id, x FROM unnest(list_ids(ShiftIds)) x;
 END $$;
 
 -- Audit-trail configuration (Y05) ----------------------------------------------------------------
@@ -306,7 +306,7 @@ DECLARE
         WHERE a.IsDeleted = 0 AND e.IsDeleted = 0
           AND a.Leave_FromDate <= m.MonthClosure_EndDate AND a.Leave_ToDate >= m.MonthClosure_StartDate
           AND (SELECT l.LevelId FROM TA_Tbl_EmployeeLevel l WHERE l.EmployeeId = e.Employee_Id
-               ORDER BY l.EffectiveDate DESC LIMIT 1) = ANY (o025a_below($2))';
+               ORDER BY l.EffectiveDate DESC LIMIT 1) = ANY (level_and_below($2))';
 BEGIN
     SELECT string_agg(format('%I', trim(f)), ', ' ORDER BY n) INTO v_cols
     FROM unnest(string_to_array(coalesce(FieldNames, ''), ',')) WITH ORDINALITY AS x(f, n) WHERE trim(f) = ANY (v_allowed);
@@ -354,11 +354,11 @@ DECLARE
     v_leave text := '';
     r record;
 BEGIN
-    CREATE TEMP TABLE IF NOT EXISTS i4rest_sync (Employee_Id int, code text, name text, card text, gender text,
+    CREATE TEMP TABLE IF NOT EXISTS oracle_sync_attendance (Employee_Id int, code text, name text, card text, gender text,
         present numeric, absent numeric, weekoffs numeric, holidays numeric, lateins int, othours text,
         leavedays numeric, totaldays int, month text, startdate date, enddate date) ON COMMIT DROP;
-    DELETE FROM i4rest_sync;
-    INSERT INTO i4rest_sync
+    DELETE FROM oracle_sync_attendance;
+    INSERT INTO oracle_sync_attendance
     SELECT e.Employee_Id, e.Employee_Code_Id, trim(coalesce(e.Employee_FirstName, '') || ' ' || coalesce(e.Employee_LastName, '')),
            e.SwipeCardNo, e.Gender, p.PresentDays, p.AbsentDays, p.WeekOffs, p.Holidays, p.LateIns, p.OTHours, p.LeaveDays,
            m.MonthClosure_EndDate - m.MonthClosure_StartDate + 1, m.MonthClosure_Month, m.MonthClosure_StartDate, m.MonthClosure_EndDate
@@ -377,7 +377,7 @@ BEGIN
 
     -- The leave types taken in the month, their days counted within it.
     FOR r IN SELECT t.LeaveType_Id, t.LeaveType FROM TA_Tbl_LeaveType t
-             WHERE EXISTS (SELECT 1 FROM TA_Tbl_LeaveApplication a JOIN i4rest_sync s ON s.Employee_Id = a.Employee_Id
+             WHERE EXISTS (SELECT 1 FROM TA_Tbl_LeaveApplication a JOIN oracle_sync_attendance s ON s.Employee_Id = a.Employee_Id
                            WHERE a.LeaveType_Id = t.LeaveType_Id AND a.IsDeleted = 0
                              AND a.Leave_FromDate <= s.enddate AND a.Leave_ToDate >= s.startdate)
              ORDER BY t.LeaveType_Id LIMIT 10
@@ -395,6 +395,6 @@ BEGIN
             NULL::text AS "LOPCount", NULL::text AS "Total Late Hours", NULL::text AS "Total Early Exit Hours",
             s.othours AS "Total OT Hours", s.present + s.weekoffs + s.holidays + s.leavedays AS "PayDays",
             s.totaldays AS "TotalDays", s.month AS "Month"' || v_leave || '
-        FROM i4rest_sync s ORDER BY s.code';
+        FROM oracle_sync_attendance s ORDER BY s.code';
     RETURN NEXT c;
 END $$;

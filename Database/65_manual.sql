@@ -847,7 +847,7 @@ BEGIN
             Contact_Address, Permanent_Address, Phone_Number, Mobile_Number, Marital_status, Nationality, ReligionId,
             Country, State, Native_Place, District, Status, Path)
         VALUES (Employee_Id, SwipeCardNo, Employee_FirstName, Employee_MiddleName, Employee_LastName, Father_name,
-            Mother_name, m019_date(DateofBirth), m019_date(DateofBirth_Record), Blood_Group, EmailId, Personal_mailid,
+            Mother_name, page_date(DateofBirth), page_date(DateofBirth_Record), Blood_Group, EmailId, Personal_mailid,
             Contact_Address, Permanent_Address, Phone_Number, Mobile_Number, Marital_status, Nationality,
             nullif(Religion, 0), nullif(Country, 0), nullif(State, 0), nullif(City, 0), District,
             coalesce(Status, 'Pending'), Path);
@@ -855,7 +855,7 @@ BEGIN
     ELSIF tag = 'U' THEN
         UPDATE TA_Tbl_MyProfile p SET SwipeCardNo = SwipeCardNo, Employee_FirstName = Employee_FirstName,
             Employee_MiddleName = Employee_MiddleName, Employee_LastName = Employee_LastName, Father_name = Father_name,
-            Mother_name = Mother_name, DateofBirth = m019_date(DateofBirth), DateofBirth_Record = m019_date(DateofBirth_Record),
+            Mother_name = Mother_name, DateofBirth = page_date(DateofBirth), DateofBirth_Record = page_date(DateofBirth_Record),
             Blood_Group = Blood_Group, EmailId = EmailId, Personal_mailid = Personal_mailid,
             Contact_Address = Contact_Address, Permanent_Address = Permanent_Address, Phone_Number = Phone_Number,
             Mobile_Number = Mobile_Number, Marital_status = Marital_status, Nationality = Nationality,

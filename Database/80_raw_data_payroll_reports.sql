@@ -11,14 +11,14 @@ BEGIN
 END $$;
 
 -- hh:mm text (as processing writes it; '0'/empty none) to minutes.
-CREATE OR REPLACE FUNCTION TA_Fn_R003Minutes(t text)
+CREATE OR REPLACE FUNCTION TA_Fn_HoursToMinutes(t text)
 RETURNS int LANGUAGE sql IMMUTABLE AS $$
     SELECT CASE WHEN coalesce(trim(t), '') IN ('', '0') OR position(':' in t) = 0 THEN coalesce(NULLIF(regexp_replace(coalesce(t, ''), '\D', '', 'g'), '')::int * 60, 0)
                 ELSE split_part(trim(t), ':', 1)::int * 60 + split_part(trim(t), ':', 2)::int END
 $$;
 
 -- Minutes to hh:mm text (negative with a leading '-').
-CREATE OR REPLACE FUNCTION TA_Fn_R003Hours(m int)
+CREATE OR REPLACE FUNCTION TA_Fn_MinutesToHours(m int)
 RETURNS text LANGUAGE sql IMMUTABLE AS $$
     SELECT CASE WHEN m < 0 THEN '-' ELSE '' END || (abs(m) / 60)::text || ':' || lpad((abs(m) % 60)::text, 2, '0')
 $$;
@@ -144,8 +144,8 @@ CREATE OR REPLACE FUNCTION TA_SP_SelectCanteenReport(EmpId text, Level text, Fro
 RETURNS SETOF refcursor LANGUAGE plpgsql AS $$
 DECLARE c1 refcursor := 'canteen_detail'; c2 refcursor := 'canteen_summary';
 BEGIN
-    DROP TABLE IF EXISTS r003_canteen;
-    CREATE TEMP TABLE r003_canteen AS
+    DROP TABLE IF EXISTS canteen_swipes;
+    CREATE TEMP TABLE canteen_swipes AS
     SELECT s."employee_id" AS code, s."empname" AS ename, s."name" AS lname, r.PunchDate AS pdate, r.PunchTime AS ptime, r.PunchType::text AS occasion
     FROM TA_SP_SelectEmployee('', '', EmpId, Shift, EmployeeName, Level, EmployeeCategory, EmployeeType, 'All', UserGroupName, GradeLevel,
                               '', '', ParentLevelId, Designation, TA_SP_SelectCanteenReport.Gender, empAutoId::int, 0) s
@@ -157,11 +157,11 @@ BEGIN
                                               AND p.Date::date = r.PunchDate AND p.Shift_Id = Shift));
     OPEN c1 FOR SELECT code AS "Employee_Code_Id", ename AS "EmployeeName", lname AS "LevelName", to_char(pdate, 'DD/MM/YYYY') AS "Date",
                        to_char(ptime, 'HH24:MI') AS "Time", occasion AS "Occasion"
-                FROM r003_canteen ORDER BY pdate, occasion, code, ptime;
+                FROM canteen_swipes ORDER BY pdate, occasion, code, ptime;
     RETURN NEXT c1;
     OPEN c2 FOR SELECT to_char(pdate, 'DD/MM/YYYY') AS "Date", occasion AS "Occasion", count(DISTINCT code)::int AS "Employees",
                        count(*)::int AS "Swipes"
-                FROM r003_canteen GROUP BY pdate, occasion ORDER BY pdate, occasion;
+                FROM canteen_swipes GROUP BY pdate, occasion ORDER BY pdate, occasion;
     RETURN NEXT c2;
 END $$;
 
@@ -177,15 +177,15 @@ LANGUAGE plpgsql AS $$
 BEGIN
     RETURN QUERY
     SELECT s."employee_id", s."empname", to_char(p.Date, 'DD/MM/YYYY'), sh.Shift_ShortName::text, p.InTime::text, p.OutTime::text,
-           TA_Fn_R003Hours(TA_Fn_R003Minutes(sh.Shift_TotalWorkingHours)), TA_Fn_R003Hours(TA_Fn_R003Minutes(p.HrsWork)),
-           TA_Fn_R003Hours(TA_Fn_R003Minutes(p.HrsWork) - TA_Fn_R003Minutes(sh.Shift_TotalWorkingHours))
+           TA_Fn_MinutesToHours(TA_Fn_HoursToMinutes(sh.Shift_TotalWorkingHours)), TA_Fn_MinutesToHours(TA_Fn_HoursToMinutes(p.HrsWork)),
+           TA_Fn_MinutesToHours(TA_Fn_HoursToMinutes(p.HrsWork) - TA_Fn_HoursToMinutes(sh.Shift_TotalWorkingHours))
     FROM TA_SP_SelectEmployee('', '', EmpId, 0, EmployeeName, Level, NULLIF(EmployeeCategory, '')::int, NULLIF(EmployeeType, '')::int, 'All',
                               UserGroupName, GradeLevel, '', swipeCard, ParentLevelId, Designation, TA_SP_GetDeviationEmployeesDetails.Gender, empAutoId, 0) s
     JOIN TA_Tbl_ProcessedData p ON p.Employee_Code_Id = s."employee_id"
     JOIN TA_Tbl_Shift sh ON sh.Shift_Id = p.Shift_Id
     WHERE p.Date::date BETWEEN coalesce(NULLIF(trim(FromDate), '')::date, '-infinity') AND coalesce(NULLIF(trim(ToDate), '')::date, 'infinity')
       AND p.LeaveType IN ('P', 'OD')
-      AND TA_Fn_R003Minutes(p.HrsWork) <> TA_Fn_R003Minutes(sh.Shift_TotalWorkingHours)
+      AND TA_Fn_HoursToMinutes(p.HrsWork) <> TA_Fn_HoursToMinutes(sh.Shift_TotalWorkingHours)
     ORDER BY s."employee_id", p.Date;
 END $$;
 
@@ -200,21 +200,21 @@ DECLARE v_from date := NULLIF(trim(FromDate), '')::date; v_to date := NULLIF(tri
     c1 refcursor := 'ot_muster_work'; c2 refcursor := 'ot_muster_ot'; c3 refcursor := 'ot_muster_days';
     v_cols text := ''; v_caps text := ''; v_sql text;
 BEGIN
-    DROP TABLE IF EXISTS r003_muster;
-    CREATE TEMP TABLE r003_muster AS
+    DROP TABLE IF EXISTS ot_muster_minutes;
+    CREATE TEMP TABLE ot_muster_minutes AS
     SELECT s."employee_id" AS code, s."empname" AS ename, (p.Date::date - v_from + 1) AS dn,
-           TA_Fn_R003Minutes(p.HrsWork) AS work, TA_Fn_R003Minutes(p.HrsOT) AS ot
+           TA_Fn_HoursToMinutes(p.HrsWork) AS work, TA_Fn_HoursToMinutes(p.HrsOT) AS ot
     FROM TA_SP_SelectEmployee('', '', EmpId, 0, EmployeeName, Level, NULLIF(EmployeeCategory, '')::int, NULLIF(EmployeeType, '')::int, 'All',
                               UserGroupName, GradeLevel, '', swipeCard, ParentLevelId, Designation,
                               TA_SP_GetEmployeesWorkHours_OvertimeDetails.Gender, empAutoId, 0) s
     JOIN TA_Tbl_ProcessedData p ON p.Employee_Code_Id = s."employee_id"
     WHERE p.Date::date BETWEEN v_from AND least(v_to, v_from + 30);
     FOR i IN 1..31 LOOP
-        v_cols := v_cols || format(', coalesce(TA_Fn_R003Hours((sum(%%1$s) FILTER (WHERE dn = %s))::int), '''') AS "D%s"', i, i);
+        v_cols := v_cols || format(', coalesce(TA_Fn_MinutesToHours((sum(%%1$s) FILTER (WHERE dn = %s))::int), '''') AS "D%s"', i, i);
         v_caps := v_caps || format(', %L::text AS "D%s"', CASE WHEN v_from + i - 1 <= v_to THEN to_char(v_from + i - 1, 'DD/MM') ELSE '' END, i);
     END LOOP;
-    v_sql := 'SELECT code AS "Employee_Code_Id", ename AS "EmployeeName"' || v_cols || ', TA_Fn_R003Hours(sum(%1$s)::int) AS "Total" '
-          || 'FROM r003_muster GROUP BY code, ename ORDER BY code';
+    v_sql := 'SELECT code AS "Employee_Code_Id", ename AS "EmployeeName"' || v_cols || ', TA_Fn_MinutesToHours(sum(%1$s)::int) AS "Total" '
+          || 'FROM ot_muster_minutes GROUP BY code, ename ORDER BY code';
     OPEN c1 FOR EXECUTE format(v_sql, 'work');
     RETURN NEXT c1;
     OPEN c2 FOR EXECUTE format(v_sql, 'ot');
@@ -235,8 +235,8 @@ RETURNS SETOF refcursor LANGUAGE plpgsql AS $$
 DECLARE v_from date := NULLIF(trim(strfdate), '')::date; v_to date := NULLIF(trim(strtdate), '')::date;
     c1 refcursor := 'muster_summary'; c2 refcursor := 'muster_summary_days'; v_cols text := '';
 BEGIN
-    PERFORM TA_Fn_R003Muster(strEmpId, EmployeeName, Level, empCat, EmpType, UserGroupName, GradeLevel, swipeCard, ParentLevelId, v_from, v_to,
-                             Designation, TA_SP_SelectInOutEmployeeSummary.Gender, empAutoId);
+    PERFORM TA_Fn_FillMusterRoll(strEmpId, EmployeeName, Level, empCat, EmpType, UserGroupName, GradeLevel, swipeCard, ParentLevelId, v_from, v_to,
+                                 Designation, TA_SP_SelectInOutEmployeeSummary.Gender, empAutoId);
     FOR i IN 1..31 LOOP
         v_cols := v_cols || format(', coalesce(max(status) FILTER (WHERE dn = %s), '''') AS "D%s"', i, i);
     END LOOP;
@@ -244,10 +244,10 @@ BEGIN
         || ', count(*) FILTER (WHERE status = ''P'')::int AS "Present", count(*) FILTER (WHERE status = ''A'')::int AS "Absent"'
         || ', count(*) FILTER (WHERE status = ''WO'')::int AS "WeeklyOff", count(*) FILTER (WHERE status = ''H'')::int AS "Holiday"'
         || ', count(*) FILTER (WHERE status = ''L'')::int AS "Leave", count(*) FILTER (WHERE status = ''OD'')::int AS "OnDuty"'
-        || ', TA_Fn_R003Hours(sum(work)::int) AS "WorkedHours", TA_Fn_R003Hours(sum(ot)::int) AS "OTHours"'
-        || ' FROM r003_musterroll GROUP BY code, ename ORDER BY code';
+        || ', TA_Fn_MinutesToHours(sum(work)::int) AS "WorkedHours", TA_Fn_MinutesToHours(sum(ot)::int) AS "OTHours"'
+        || ' FROM muster_roll_days GROUP BY code, ename ORDER BY code';
     RETURN NEXT c1;
-    OPEN c2 FOR EXECUTE TA_Fn_R003Captions(v_from, v_to);
+    OPEN c2 FOR EXECUTE TA_Fn_MusterCaptionQuery(v_from, v_to);
     RETURN NEXT c2;
 END $$;
 
@@ -261,45 +261,45 @@ RETURNS SETOF refcursor LANGUAGE plpgsql AS $$
 DECLARE v_from date := NULLIF(trim(strfdate), '')::date; v_to date := NULLIF(trim(strtdate), '')::date;
     c1 refcursor := 'muster_details'; c2 refcursor := 'muster_details_days'; v_sql text := ''; v_cols text;
 BEGIN
-    PERFORM TA_Fn_R003Muster(strEmpId, EmployeeName, Level, empCat, EmpType, UserGroupName, GradeLevel, swipeCard, ParentLevelId, v_from, v_to,
-                             Designation, TA_SP_SelectInOutEmployeeNew.Gender, empAutoId);
+    PERFORM TA_Fn_FillMusterRoll(strEmpId, EmployeeName, Level, empCat, EmpType, UserGroupName, GradeLevel, swipeCard, ParentLevelId, v_from, v_to,
+                                 Designation, TA_SP_SelectInOutEmployeeNew.Gender, empAutoId);
     FOR r IN 1..4 LOOP
         v_cols := '';
         FOR i IN 1..31 LOOP
             v_cols := v_cols || format(', coalesce(max(%s) FILTER (WHERE dn = %s), '''') AS "D%s"',
-                (ARRAY['intime', 'outtime', 'TA_Fn_R003Hours(work)', 'TA_Fn_R003Hours(ot)'])[r], i, i);
+                (ARRAY['intime', 'outtime', 'TA_Fn_MinutesToHours(work)', 'TA_Fn_MinutesToHours(ot)'])[r], i, i);
         END LOOP;
         v_sql := v_sql || CASE WHEN r > 1 THEN ' UNION ALL ' ELSE '' END
             || format('SELECT code AS "Employee_Code_Id", ename AS "EmployeeName"%s, %L::text AS "Row", %s AS "Total", %s AS sortno '
-                      'FROM r003_musterroll GROUP BY code, ename', v_cols, (ARRAY['In', 'Out', 'Worked', 'OT'])[r],
-                      CASE r WHEN 3 THEN 'TA_Fn_R003Hours(sum(work)::int)' WHEN 4 THEN 'TA_Fn_R003Hours(sum(ot)::int)' ELSE '''''' END, r);
+                      'FROM muster_roll_days GROUP BY code, ename', v_cols, (ARRAY['In', 'Out', 'Worked', 'OT'])[r],
+                      CASE r WHEN 3 THEN 'TA_Fn_MinutesToHours(sum(work)::int)' WHEN 4 THEN 'TA_Fn_MinutesToHours(sum(ot)::int)' ELSE '''''' END, r);
     END LOOP;
     OPEN c1 FOR EXECUTE 'SELECT * FROM (' || v_sql || ') x ORDER BY 1, sortno';
     RETURN NEXT c1;
-    OPEN c2 FOR EXECUTE TA_Fn_R003Captions(v_from, v_to);
+    OPEN c2 FOR EXECUTE TA_Fn_MusterCaptionQuery(v_from, v_to);
     RETURN NEXT c2;
 END $$;
 
--- The processed days of the muster roll's employees and period (up to 31 days) in r003_musterroll.
-CREATE OR REPLACE FUNCTION TA_Fn_R003Muster(strEmpId text, EmployeeName text, Level text, empCat text, EmpType text,
+-- The processed days of the muster roll's employees and period (up to 31 days) in muster_roll_days.
+CREATE OR REPLACE FUNCTION TA_Fn_FillMusterRoll(strEmpId text, EmployeeName text, Level text, empCat text, EmpType text,
     UserGroupName text, GradeLevel text, swipeCard text, ParentLevelId int, v_from date, v_to date, Designation int, Gender text,
     empAutoId int)
 RETURNS void LANGUAGE plpgsql AS $$
 BEGIN
-    DROP TABLE IF EXISTS r003_musterroll;
-    CREATE TEMP TABLE r003_musterroll AS
+    DROP TABLE IF EXISTS muster_roll_days;
+    CREATE TEMP TABLE muster_roll_days AS
     SELECT s."employee_id" AS code, s."empname" AS ename, (p.Date::date - v_from + 1) AS dn, p.LeaveType::text AS status,
            CASE WHEN coalesce(p.InTime, '0') = '0' THEN '' ELSE p.InTime::text END AS intime,
            CASE WHEN coalesce(p.OutTime, '0') = '0' THEN '' ELSE p.OutTime::text END AS outtime,
-           TA_Fn_R003Minutes(p.HrsWork) AS work, TA_Fn_R003Minutes(p.HrsOT) AS ot
+           TA_Fn_HoursToMinutes(p.HrsWork) AS work, TA_Fn_HoursToMinutes(p.HrsOT) AS ot
     FROM TA_SP_SelectEmployee('', '', strEmpId, 0, EmployeeName, Level, NULLIF(empCat, '')::int, NULLIF(EmpType, '')::int, 'All', UserGroupName,
-                              GradeLevel, '', swipeCard, ParentLevelId, Designation, TA_Fn_R003Muster.Gender, empAutoId, 0) s
+                              GradeLevel, '', swipeCard, ParentLevelId, Designation, TA_Fn_FillMusterRoll.Gender, empAutoId, 0) s
     JOIN TA_Tbl_ProcessedData p ON p.Employee_Code_Id = s."employee_id"
     WHERE p.Date::date BETWEEN v_from AND least(v_to, v_from + 30);
 END $$;
 
 -- The caption row of a day muster: Day, then dd/MM of each day of the period (D1..D31, empty past its end).
-CREATE OR REPLACE FUNCTION TA_Fn_R003Captions(v_from date, v_to date)
+CREATE OR REPLACE FUNCTION TA_Fn_MusterCaptionQuery(v_from date, v_to date)
 RETURNS text LANGUAGE plpgsql AS $$
 DECLARE v_caps text := '';
 BEGIN
@@ -342,7 +342,7 @@ BEGIN
     days AS (
         SELECT emp.id, count(*) FILTER (WHERE p.LeaveType IN ('P', 'OD'))::int AS pd, count(*) FILTER (WHERE p.LeaveType = 'A')::int AS ad,
                count(*) FILTER (WHERE p.LeaveType = 'L')::int AS ld, count(*) FILTER (WHERE p.LeaveType = 'WO')::int AS wod,
-               count(*) FILTER (WHERE p.LeaveType = 'H')::int AS hd, coalesce(sum(TA_Fn_R003Minutes(p.HrsOT)), 0)::int AS otm
+               count(*) FILTER (WHERE p.LeaveType = 'H')::int AS hd, coalesce(sum(TA_Fn_HoursToMinutes(p.HrsOT)), 0)::int AS otm
         FROM emp LEFT JOIN TA_Tbl_ProcessedData p ON p.Employee_Code_Id = emp.code AND p.Date::date BETWEEN v_from AND v_to
         GROUP BY emp.id),
     pay AS (
@@ -379,7 +379,7 @@ BEGIN
                          ORDER BY s.Prof_RangeFrom LIMIT 1), 0) AS ptax
         FROM earn)
     SELECT ded.code, ded.ename, ded.title, coalesce(ded.sex, '')::text, ded.cal, ded.pd, ded.ad, ded.ld, ded.wod, ded.hd, ded.ad,
-           TA_Fn_R003Hours(ded.otm), ded.ctc, ded.basic, ded.da, ded.hra, 0::bigint, ded.ma, ded.cea, ded.earned, 0::bigint, ded.pf, ded.esi,
+           TA_Fn_MinutesToHours(ded.otm), ded.ctc, ded.basic, ded.da, ded.hra, 0::bigint, ded.ma, ded.cea, ded.earned, 0::bigint, ded.pf, ded.esi,
            ded.loans, ded.loandue, coalesce(ded.tax, 0), ded.tds, ded.ptax,
            ded.pf + ded.esi + ded.loandue + ded.tds + ded.ptax, ded.earned, ded.earned - (ded.pf + ded.esi + ded.loandue + ded.tds + ded.ptax)
     FROM ded ORDER BY ded.code;

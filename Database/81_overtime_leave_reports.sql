@@ -5,7 +5,7 @@
 
 -- The employees of a report's filters (as the employee report, 73_employee_reports.sql): auto id, code,
 -- name, designation, level name and gender.
-CREATE OR REPLACE FUNCTION TA_Fn_R017Emps(EmpId text, EmployeeName text, Level text, EmployeeCategory int, EmployeeType int,
+CREATE OR REPLACE FUNCTION TA_Fn_SelectedEmployees(EmpId text, EmployeeName text, Level text, EmployeeCategory int, EmployeeType int,
     UserGroupName text, GradeLevel text, SwipeCard text, ParentLevelId int, Designation int, Gender text, EmpAutoId int)
 RETURNS TABLE(emp int, code text, name text, title text, levelname text, sex text) LANGUAGE sql STABLE AS $$
     SELECT s."empAutoId", s."employee_id", s."empname", s."TitleName", s."name", s."Gender"
@@ -13,14 +13,14 @@ RETURNS TABLE(emp int, code text, name text, title text, levelname text, sex tex
 $$;
 
 -- A report date: MM/dd/yyyy (or ISO) text; NULL when empty.
-CREATE OR REPLACE FUNCTION TA_Fn_R017Date(Value text) RETURNS date LANGUAGE sql IMMUTABLE AS $$
+CREATE OR REPLACE FUNCTION TA_Fn_ReportDate(Value text) RETURNS date LANGUAGE sql IMMUTABLE AS $$
     SELECT CASE WHEN coalesce(trim($1), '') = '' THEN NULL
                 WHEN $1 ~ '^\d{1,2}/\d{1,2}/\d{4}' THEN to_date(left(trim($1), 10), 'MM/DD/YYYY')
                 ELSE left(trim($1), 10)::date END
 $$;
 
 -- The processed days of the filtered employees in the period (inclusive; open ends).
-CREATE OR REPLACE FUNCTION TA_Fn_R017Days(FromDate text, ToDate text, EmpId text, EmployeeName text, Level text, EmployeeCategory int,
+CREATE OR REPLACE FUNCTION TA_Fn_ProcessedDays(FromDate text, ToDate text, EmpId text, EmployeeName text, Level text, EmployeeCategory int,
     EmployeeType int, UserGroupName text, GradeLevel text, SwipeCard text, ParentLevelId int, Designation int, Gender text, EmpAutoId int)
 RETURNS TABLE(emp int, code text, name text, title text, levelname text, sex text, day date, shift int, intime text, outtime text,
     hrswork text, normot text, offot text, holot text, hrsot text, lateIn text, earlyout text, hrsless text, hrsextra text, status text, otstatus text)
@@ -31,11 +31,11 @@ BEGIN
            coalesce(p.HrsWork, '0')::text, coalesce(p.NormOT, '0')::text, coalesce(p.OffOT, '0')::text, coalesce(p.HolOT, '0')::text,
            coalesce(p.HrsOT, '0')::text, coalesce(p.LateIn, '0')::text, coalesce(p.EarlyOut, '0')::text, coalesce(p.HrsLess, '0')::text,
            coalesce(p.HrsExtra, '0')::text, coalesce(p.LeaveType, '')::text, coalesce(p.OverTimeStatus, 'Pending')::text
-    FROM TA_Fn_R017Emps(EmpId, EmployeeName, Level, EmployeeCategory, EmployeeType, UserGroupName, GradeLevel, SwipeCard,
-                        ParentLevelId, Designation, Gender, EmpAutoId) f
+    FROM TA_Fn_SelectedEmployees(EmpId, EmployeeName, Level, EmployeeCategory, EmployeeType, UserGroupName, GradeLevel, SwipeCard,
+                                 ParentLevelId, Designation, Gender, EmpAutoId) f
     JOIN TA_Tbl_ProcessedData p ON p.Employee_Code_Id = f.code
-    WHERE (TA_Fn_R017Date(FromDate) IS NULL OR p.Date::date >= TA_Fn_R017Date(FromDate))
-      AND (TA_Fn_R017Date(ToDate) IS NULL OR p.Date::date <= TA_Fn_R017Date(ToDate));
+    WHERE (TA_Fn_ReportDate(FromDate) IS NULL OR p.Date::date >= TA_Fn_ReportDate(FromDate))
+      AND (TA_Fn_ReportDate(ToDate) IS NULL OR p.Date::date <= TA_Fn_ReportDate(ToDate));
 END $$;
 
 -- ---------------------------------------------------------------------------------------------
@@ -48,8 +48,8 @@ END $$;
 -- CompOff: the comp-off credits earned in the period, by their status. Each day's total OT.
 DROP FUNCTION IF EXISTS TA_SP_SelectOverTimeCompOff(text, text, text, int, text, text, int, int, text, text, text, text, int, int, text, int);
 DROP FUNCTION IF EXISTS TA_SP_SelectOverTime(text, text, text, int, text, text, int, int, text, text, text, text, int, int, text, text, int);
-DROP FUNCTION IF EXISTS TA_Fn_R017OT(text, text, text, int, text, text, int, int, text, text, text, text, int, int, text, text, int);
-CREATE FUNCTION TA_Fn_R017OT(p_from text, p_to text, p_emp text, p_shift int, p_name text, p_level text, p_cat int, p_etype int,
+DROP FUNCTION IF EXISTS TA_Fn_OvertimeRows(text, text, text, int, text, text, int, int, text, text, text, text, int, int, text, text, int);
+CREATE FUNCTION TA_Fn_OvertimeRows(p_from text, p_to text, p_emp text, p_shift int, p_name text, p_level text, p_cat int, p_etype int,
     p_group text, p_grade text, p_status text, p_card text, p_parent int, p_desig int, p_gender text, p_sanction text, p_auto int)
 RETURNS TABLE(code text, ename text, levelname text, sex text, shiftname text, day date, intime text, outtime text, hrswork text,
     normot text, offot text, holot text, totalot text, otstatus text, compoff numeric, actnorm text, actoff text, acthol text, expiry text)
@@ -60,10 +60,10 @@ BEGIN
         SELECT f.code, f.name, f.levelname, coalesce(f.sex, ''), ''::text, c.CompensationDate, coalesce(c.InTime, '')::text,
                coalesce(c.OutTime, '')::text, coalesce(c.WorkedHours, '0')::text, '0'::text, '0'::text, '0'::text, TA_Fn_HhMm(c.ExtraMins),
                c.Comp_Status::text, c.CompOffDays, '0'::text, '0'::text, '0'::text, coalesce(to_char(c.ExpiryDate, 'DD/MM/YYYY'), '')
-        FROM TA_Fn_R017Emps(p_emp, p_name, p_level, p_cat, p_etype, p_group, p_grade, p_card, p_parent, p_desig, p_gender, p_auto) f
+        FROM TA_Fn_SelectedEmployees(p_emp, p_name, p_level, p_cat, p_etype, p_group, p_grade, p_card, p_parent, p_desig, p_gender, p_auto) f
         JOIN TA_Tbl_CompensationEntry c ON c.Employee_Id = f.emp
-        WHERE (TA_Fn_R017Date(p_from) IS NULL OR c.CompensationDate >= TA_Fn_R017Date(p_from))
-          AND (TA_Fn_R017Date(p_to) IS NULL OR c.CompensationDate <= TA_Fn_R017Date(p_to))
+        WHERE (TA_Fn_ReportDate(p_from) IS NULL OR c.CompensationDate >= TA_Fn_ReportDate(p_from))
+          AND (TA_Fn_ReportDate(p_to) IS NULL OR c.CompensationDate <= TA_Fn_ReportDate(p_to))
           AND (coalesce(p_status, '') IN ('', 'All') OR c.Comp_Status = p_status)
         ORDER BY f.code, c.CompensationDate;
         RETURN;
@@ -77,7 +77,7 @@ BEGIN
            d.otstatus,
            coalesce((SELECT sum(c.CompOffDays) FROM TA_Tbl_CompensationEntry c WHERE c.Employee_Id = d.emp AND c.CompensationDate = d.day), 0),
            coalesce(p.ActHrsOT, d.normot)::text, coalesce(p.ActOffOT, d.offot)::text, coalesce(p.ActHolOT, d.holot)::text, ''::text
-    FROM TA_Fn_R017Days(p_from, p_to, p_emp, p_name, p_level, p_cat, p_etype, p_group, p_grade, p_card, p_parent, p_desig, p_gender, p_auto) d
+    FROM TA_Fn_ProcessedDays(p_from, p_to, p_emp, p_name, p_level, p_cat, p_etype, p_group, p_grade, p_card, p_parent, p_desig, p_gender, p_auto) d
     JOIN TA_Tbl_ProcessedData p ON p.Employee_Code_Id = d.code AND p.Date::date = d.day
     LEFT JOIN TA_Tbl_Shift s ON s.Shift_Id = d.shift
     WHERE TA_Fn_Minutes(d.normot) + TA_Fn_Minutes(d.offot) + TA_Fn_Minutes(d.holot) + TA_Fn_Minutes(d.hrsot) > 0
@@ -91,7 +91,7 @@ CREATE FUNCTION TA_SP_SelectOverTime(FromDate text, ToDate text, EmpId text, Shi
     EmployeeCategory int, EmployeeType int, UserGroupName text, GradeLevel text, Status text, swipeCard text, ParentLevelId int,
     Designation int, Gender text, SanctionType text, empAutoId int)
 RETURNS SETOF refcursor LANGUAGE plpgsql AS $$
-DECLARE c1 refcursor := 'r017_overtime';
+DECLARE c1 refcursor := 'overtime_days';
 BEGIN
     OPEN c1 FOR
     SELECT o.code AS "Employee_Code_Id", o.ename AS "Employee_FirstName", o.levelname AS "LevelName", o.sex AS "Gender",
@@ -104,8 +104,8 @@ BEGIN
            TA_Fn_HhMm(TA_Fn_Minutes(o.normot) + TA_Fn_Minutes(o.offot) + TA_Fn_Minutes(o.holot)
                       - TA_Fn_Minutes(o.actnorm) - TA_Fn_Minutes(o.actoff) - TA_Fn_Minutes(o.acthol)) AS "RejectOTHours",
            o.expiry AS "Expiry Date"
-    FROM TA_Fn_R017OT(FromDate, ToDate, EmpId, Shift, EmployeeName, Level, EmployeeCategory, EmployeeType, UserGroupName, GradeLevel,
-                      Status, swipeCard, ParentLevelId, Designation, Gender, SanctionType, empAutoId) o;
+    FROM TA_Fn_OvertimeRows(FromDate, ToDate, EmpId, Shift, EmployeeName, Level, EmployeeCategory, EmployeeType, UserGroupName, GradeLevel,
+                            Status, swipeCard, ParentLevelId, Designation, Gender, SanctionType, empAutoId) o;
     RETURN NEXT c1;
 END $$;
 
@@ -114,7 +114,7 @@ CREATE FUNCTION TA_SP_SelectOverTimeCompOff(FromDate text, ToDate text, EmpId te
     EmployeeCategory int, EmployeeType int, UserGroupName text, GradeLevel text, Status text, swipeCard text, ParentLevelId int,
     Designation int, Gender text, empAutoId int)
 RETURNS SETOF refcursor LANGUAGE plpgsql AS $$
-DECLARE c1 refcursor := 'r017_otcompoff';
+DECLARE c1 refcursor := 'overtime_compoff';
 BEGIN
     OPEN c1 FOR
     SELECT o.code AS "Employee_Code_Id", o.ename AS "Employee_FirstName", o.levelname AS "LevelName", o.sex AS "Gender",
@@ -127,8 +127,8 @@ BEGIN
            TA_Fn_HhMm(TA_Fn_Minutes(o.normot) + TA_Fn_Minutes(o.offot) + TA_Fn_Minutes(o.holot)
                       - TA_Fn_Minutes(o.actnorm) - TA_Fn_Minutes(o.actoff) - TA_Fn_Minutes(o.acthol)) AS "RejectOTHours",
            o.expiry AS "Expiry Date"
-    FROM TA_Fn_R017OT(FromDate, ToDate, EmpId, Shift, EmployeeName, Level, EmployeeCategory, EmployeeType, UserGroupName, GradeLevel,
-                      Status, swipeCard, ParentLevelId, Designation, Gender, 'OverTime', empAutoId) o;
+    FROM TA_Fn_OvertimeRows(FromDate, ToDate, EmpId, Shift, EmployeeName, Level, EmployeeCategory, EmployeeType, UserGroupName, GradeLevel,
+                            Status, swipeCard, ParentLevelId, Designation, Gender, 'OverTime', empAutoId) o;
     RETURN NEXT c1;
 END $$;
 
@@ -145,24 +145,24 @@ CREATE FUNCTION TA_SP_SelectManualTimeEntryReport(EmployeeName text, EmpId text,
     Designation int, Gender text, empAutoId int)
 RETURNS SETOF refcursor LANGUAGE plpgsql AS $$
 #variable_conflict use_variable
-DECLARE c1 refcursor := 'r017_manualentry';
+DECLARE c1 refcursor := 'manual_entries';
 BEGIN
     OPEN c1 FOR
     SELECT f.code AS "ManualTimeEntry_Employee_Id", f.name AS "Employee_Name", f.levelname AS "name", coalesce(f.sex, '') AS "Gender",
            to_char(m.PunchDate, 'DD/MM/YYYY') AS "ManualTimeEntry_InDate", coalesce(m.InTime, '')::text AS "ManualTimeEntry_InTime",
            coalesce(m.OutTime, '')::text AS "ManualTimeEntry_OutTime", coalesce(m.Reason, '')::text AS "ManualTimeEntry_Reason",
            coalesce(m.WorkFlowStatus, 'Pending')::text AS "ManualTimeEntry_Status",
-           CASE WHEN coalesce(m.OutTime, '') <> '' THEN to_char(coalesce(TA_Fn_R017Date(NULLIF(m.OutDate, '')), m.PunchDate), 'DD/MM/YYYY') ELSE '' END AS "ManualTimeEntry_OutDate",
+           CASE WHEN coalesce(m.OutTime, '') <> '' THEN to_char(coalesce(TA_Fn_ReportDate(NULLIF(m.OutDate, '')), m.PunchDate), 'DD/MM/YYYY') ELSE '' END AS "ManualTimeEntry_OutDate",
            coalesce((SELECT a.Employee_Code_Id FROM TA_Tbl_Employee a WHERE a.Employee_Id = m.AddedBy), '')::text AS "Created_By",
            to_char(m.AddedDate, 'DD/MM/YYYY HH24:MI') AS "Created_DateTime",
            CASE WHEN EXISTS (SELECT 1 FROM TA_Tbl_ProcessedData p WHERE p.Employee_Code_Id = f.code AND p.Date::date = m.PunchDate
                              AND (coalesce(p.InTime, '') IN ('', '0')) <> (coalesce(p.OutTime, '') IN ('', '0'))) THEN 'Yes' ELSE 'No' END AS "IsDiscrepancyEntry"
-    FROM TA_Fn_R017Emps(EmpId, EmployeeName, Level, EmployeeCategory, EmployeeType, UserGroupName, GradeLevel, swipeCard,
-                        ParentLevelId, Designation, Gender, empAutoId) f
+    FROM TA_Fn_SelectedEmployees(EmpId, EmployeeName, Level, EmployeeCategory, EmployeeType, UserGroupName, GradeLevel, swipeCard,
+                                 ParentLevelId, Designation, Gender, empAutoId) f
     JOIN TA_Tbl_ManualEntry m ON m.EmployeeId IN (f.code, f.emp::text)
     WHERE m.EntryType = 0
-      AND (TA_Fn_R017Date(FromDate) IS NULL OR m.PunchDate >= TA_Fn_R017Date(FromDate))
-      AND (TA_Fn_R017Date(ToDate) IS NULL OR m.PunchDate <= TA_Fn_R017Date(ToDate))
+      AND (TA_Fn_ReportDate(FromDate) IS NULL OR m.PunchDate >= TA_Fn_ReportDate(FromDate))
+      AND (TA_Fn_ReportDate(ToDate) IS NULL OR m.PunchDate <= TA_Fn_ReportDate(ToDate))
       AND (coalesce(Status, '') IN ('', 'All') OR coalesce(m.WorkFlowStatus, 'Pending') = Status)
     ORDER BY f.code, m.PunchDate, m.ManualEntryId;
     RETURN NEXT c1;
@@ -178,14 +178,14 @@ CREATE FUNCTION TA_SP_SelectDiscrepancy(FromDate text, ToDate text, EmpId text, 
     Gender text, empAutoId int, p15 int)
 RETURNS SETOF refcursor LANGUAGE plpgsql AS $$
 #variable_conflict use_variable
-DECLARE c1 refcursor := 'r017_discrepancy';
+DECLARE c1 refcursor := 'discrepancy_days';
 BEGIN
     IF p15 = 0 THEN
         -- Graph mode (the graphical view's feed): one row, the series "DD/MM/YYYY:discrepancies,..." in date order.
         OPEN c1 FOR SELECT coalesce(string_agg(to_char(g.day, 'DD/MM/YYYY') || ':' || g.n, ',' ORDER BY g.day), '') AS "Series"
             FROM (SELECT d.day, count(*) AS n
-                  FROM TA_Fn_R017Days(FromDate, ToDate, EmpId, EmployeeName, Level, EmployeeCategory, EmployeeType, UserGroupName, GradeLevel,
-                                      swipeCard, ParentLevelId, Designation, Gender, empAutoId) d
+                  FROM TA_Fn_ProcessedDays(FromDate, ToDate, EmpId, EmployeeName, Level, EmployeeCategory, EmployeeType, UserGroupName, GradeLevel,
+                                           swipeCard, ParentLevelId, Designation, Gender, empAutoId) d
                   WHERE (d.intime IN ('', '0')) <> (d.outtime IN ('', '0')) AND d.status IN ('P', 'WO', 'H')
                     AND (coalesce(Shift, 0) = 0 OR d.shift = Shift)
                   GROUP BY d.day) g;
@@ -197,8 +197,8 @@ BEGIN
            coalesce(d.sex, '') AS "Gender", to_char(d.day, 'DD/MM/YYYY') AS "ClockDate", s.Shift_Name::text AS "Shift_Name",
            d.intime AS "clk_InTime", d.outtime AS "clk_OutTime",
            CASE WHEN d.intime IN ('', '0') THEN 'In punch missing' ELSE 'Out punch missing' END AS "Discrepancy"
-    FROM TA_Fn_R017Days(FromDate, ToDate, EmpId, EmployeeName, Level, EmployeeCategory, EmployeeType, UserGroupName, GradeLevel,
-                        swipeCard, ParentLevelId, Designation, Gender, empAutoId) d
+    FROM TA_Fn_ProcessedDays(FromDate, ToDate, EmpId, EmployeeName, Level, EmployeeCategory, EmployeeType, UserGroupName, GradeLevel,
+                             swipeCard, ParentLevelId, Designation, Gender, empAutoId) d
     JOIN TA_Tbl_ProcessedData p ON p.Employee_Code_Id = d.code AND p.Date::date = d.day
     LEFT JOIN TA_Tbl_Shift s ON s.Shift_Id = d.shift
     WHERE (d.intime IN ('', '0')) <> (d.outtime IN ('', '0')) AND d.status IN ('P', 'WO', 'H')
@@ -216,7 +216,7 @@ END $$;
 -- days as shown); the columns the page's Excel export reads.
 DROP FUNCTION IF EXISTS TA_SP_SelectLeaveSummary(text, text, text, int, text, text, text, int, int, text, text, text, int, int, text, int, int);
 DROP FUNCTION IF EXISTS TA_SP_SelectLeave(text, text, text, int, text, text, text, text, int, int, text, text, text, int, int, text, int);
-CREATE OR REPLACE FUNCTION TA_Fn_R017Leave(p_from text, p_to text, p_emp text, p_name text, p_level text, p_type text, p_status text,
+CREATE OR REPLACE FUNCTION TA_Fn_LeaveReportRows(p_from text, p_to text, p_emp text, p_name text, p_level text, p_type text, p_status text,
     p_cat int, p_etype int, p_group text, p_grade text, p_card text, p_parent int, p_desig int, p_gender text, p_auto int)
 RETURNS TABLE(code text, ename text, title text, sex text, dfrom text, dto text, sfrom text, sto text, shown text, ltype text,
     lstatus text, reason text, days numeric, emp int, ltypeid int)
@@ -226,11 +226,11 @@ BEGIN
     SELECT f.code, f.name, coalesce(f.title, ''), coalesce(f.sex, ''), to_char(a.Leave_FromDate, 'DD/MM/YYYY'), to_char(a.Leave_ToDate, 'DD/MM/YYYY'),
            coalesce(a.Leave_SessionFrom, '')::text, coalesce(a.Leave_SessionTo, '')::text, a.NumberOfDays::text, t.LeaveType::text,
            a.Status::text, coalesce(a.Reason, '')::text, a.NumberOfDays, f.emp, a.LeaveType_Id
-    FROM TA_Fn_R017Emps(p_emp, p_name, p_level, p_cat, p_etype, p_group, p_grade, p_card, p_parent, p_desig, p_gender, p_auto) f
+    FROM TA_Fn_SelectedEmployees(p_emp, p_name, p_level, p_cat, p_etype, p_group, p_grade, p_card, p_parent, p_desig, p_gender, p_auto) f
     JOIN TA_Tbl_LeaveApplication a ON a.Employee_Id = f.emp AND a.IsDeleted = 0
     LEFT JOIN TA_Tbl_LeaveType t ON t.LeaveType_Id = a.LeaveType_Id
-    WHERE (TA_Fn_R017Date(p_to) IS NULL OR a.Leave_FromDate <= TA_Fn_R017Date(p_to))
-      AND (TA_Fn_R017Date(p_from) IS NULL OR a.Leave_ToDate >= TA_Fn_R017Date(p_from))
+    WHERE (TA_Fn_ReportDate(p_to) IS NULL OR a.Leave_FromDate <= TA_Fn_ReportDate(p_to))
+      AND (TA_Fn_ReportDate(p_from) IS NULL OR a.Leave_ToDate >= TA_Fn_ReportDate(p_from))
       AND (coalesce(p_type, '') IN ('', '0', 'All') OR a.LeaveType_Id::text = p_type)
       AND (coalesce(p_status, '') IN ('', 'All') OR a.Status = p_status)
     ORDER BY f.code, a.Leave_FromDate;
@@ -240,13 +240,13 @@ CREATE FUNCTION TA_SP_SelectLeave(FromDate text, ToDate text, EmpId text, Shift 
     LeaveType text, Status text, EmployeeCategory int, EmployeeType int, UserGroupName text, GradeLevel text, swipeCard text,
     ParentLevelId int, Designation int, Gender text, empAutoId int)
 RETURNS SETOF refcursor LANGUAGE plpgsql AS $$
-DECLARE c1 refcursor := 'r017_leave';
+DECLARE c1 refcursor := 'leave_applications';
 BEGIN
     OPEN c1 FOR SELECT l.code AS "Employee_Id", l.ename AS "empname", l.title AS "Titlename", l.sex AS "Gender", l.dfrom AS "fromDate",
                        l.dto AS "toDate", l.sfrom AS "Leave_SessionFrom", l.sto AS "Leave_SessionTo", l.shown AS "display",
                        l.ltype AS "leavetype", l.lstatus AS "Status", l.reason AS "Reason", l.days AS "NumberOfDays"
-        FROM TA_Fn_R017Leave(FromDate, ToDate, EmpId, EmployeeName, Level, LeaveType, Status, EmployeeCategory, EmployeeType,
-                             UserGroupName, GradeLevel, swipeCard, ParentLevelId, Designation, Gender, empAutoId) l;
+        FROM TA_Fn_LeaveReportRows(FromDate, ToDate, EmpId, EmployeeName, Level, LeaveType, Status, EmployeeCategory, EmployeeType,
+                                   UserGroupName, GradeLevel, swipeCard, ParentLevelId, Designation, Gender, empAutoId) l;
     RETURN NEXT c1;
 END $$;
 
@@ -265,8 +265,8 @@ BEGIN
            coalesce(sum(l.days) FILTER (WHERE l.lstatus = 'Approved'), 0),
            coalesce(sum(l.days) FILTER (WHERE l.lstatus IN ('Pending', 'Forwarded')), 0),
            max(q.Quota - q.Taken)
-    FROM TA_Fn_R017Leave(FromDate, ToDate, EmpId, EmployeeName, '', LeaveType, Status, EmployeeCategory, EmployeeType,
-                         UserGroupName, GradeLevel, swipeCard, ParentLevelId, Designation, Gender, empAutoId) l
+    FROM TA_Fn_LeaveReportRows(FromDate, ToDate, EmpId, EmployeeName, '', LeaveType, Status, EmployeeCategory, EmployeeType,
+                               UserGroupName, GradeLevel, swipeCard, ParentLevelId, Designation, Gender, empAutoId) l
     CROSS JOIN LATERAL TA_Fn_LeaveBalance(l.emp, l.ltypeid, coalesce(NULLIF(YrSettingID, 0), TA_Fn_ActiveYear())) q
     GROUP BY l.code, l.ename, l.title, l.ltype
     ORDER BY 1, 5;
@@ -297,8 +297,8 @@ BEGIN
     RETURN QUERY
     SELECT f.code, f.name, f.levelname, t.LeaveType::text, coalesce(c.Carry_PrevYear, 0), coalesce(c.Current_Quota, 0),
            coalesce(c.Leave_Taken, 0), coalesce(c.Encashment, 0), c.No_Of_Days, coalesce(c.ClosedYear, '')::text
-    FROM TA_Fn_R017Emps(EmpId, EmployeeName, Level, EmployeeCategory, EmployeeType, UserGroupName, GradeLevel, swipeCard,
-                        ParentLevelId, Designation, Gender, empAutoId) f
+    FROM TA_Fn_SelectedEmployees(EmpId, EmployeeName, Level, EmployeeCategory, EmployeeType, UserGroupName, GradeLevel, swipeCard,
+                                 ParentLevelId, Designation, Gender, empAutoId) f
     JOIN TA_Tbl_YearClosure c ON c.Employee_Id = f.emp AND c.IsClosed = 1
     LEFT JOIN TA_Tbl_LeaveType t ON t.LeaveType_Id = c.LeaveType_Id
     WHERE coalesce(YearSettingsId, '') IN ('', '0', '-Select-') OR c.YearSettings_Id::text = YearSettingsId
@@ -327,15 +327,15 @@ BEGIN
         SELECT d.emp, d.code, d.name, d.levelname,
                count(*) FILTER (WHERE d.status NOT IN ('WO', 'H')) AS wd, count(*) FILTER (WHERE d.status = 'WO') AS wo,
                count(*) FILTER (WHERE d.status = 'H') AS hd, count(*) FILTER (WHERE d.status IN ('P', 'OD')) AS worked
-        FROM TA_Fn_R017Days(FromDate, ToDate, EmpId, EmployeeName, Level, EmployeeCategory, EmployeeType, UserGroupName, GradeLevel,
-                            swipeCard, ParentLevelId, Designation, Gender, empAutoId) d
+        FROM TA_Fn_ProcessedDays(FromDate, ToDate, EmpId, EmployeeName, Level, EmployeeCategory, EmployeeType, UserGroupName, GradeLevel,
+                                 swipeCard, ParentLevelId, Designation, Gender, empAutoId) d
         GROUP BY d.emp, d.code, d.name, d.levelname),
     lv AS (
         SELECT a.Employee_Id AS emp, t.LeaveType::text AS ltype, count(DISTINCT g.day) AS n
         FROM TA_Tbl_LeaveApplication a
         JOIN TA_Tbl_LeaveType t ON t.LeaveType_Id = a.LeaveType_Id AND t.CountFactor
-        CROSS JOIN LATERAL generate_series(greatest(a.Leave_FromDate, coalesce(TA_Fn_R017Date(FromDate), a.Leave_FromDate)),
-                                           least(a.Leave_ToDate, coalesce(TA_Fn_R017Date(ToDate), a.Leave_ToDate)), interval '1 day') g(day)
+        CROSS JOIN LATERAL generate_series(greatest(a.Leave_FromDate, coalesce(TA_Fn_ReportDate(FromDate), a.Leave_FromDate)),
+                                           least(a.Leave_ToDate, coalesce(TA_Fn_ReportDate(ToDate), a.Leave_ToDate)), interval '1 day') g(day)
         WHERE a.IsDeleted = 0 AND a.Status = 'Approved'
         GROUP BY a.Employee_Id, t.LeaveType)
     SELECT x.code, x.name, x.levelname, coalesce(l.ltype, ''), x.wd, x.wo, x.hd, coalesce(l.n, 0),
@@ -354,8 +354,8 @@ LANGUAGE plpgsql AS $$
 BEGIN
     RETURN QUERY
     SELECT d.code, d.name, to_char(d.day, 'DD/MM/YYYY'), d.status, d.intime, d.outtime, d.hrswork, d.hrsless, d.hrsextra
-    FROM TA_Fn_R017Days(FromDate, ToDate, EmpId, EmployeeName, Level, EmployeeCategory, EmployeeType, UserGroupName, GradeLevel,
-                        SwipeCard, ParentLevelId, Designation, Gender, EmpAutoId) d
+    FROM TA_Fn_ProcessedDays(FromDate, ToDate, EmpId, EmployeeName, Level, EmployeeCategory, EmployeeType, UserGroupName, GradeLevel,
+                             SwipeCard, ParentLevelId, Designation, Gender, EmpAutoId) d
     WHERE d.status IN ('P', 'OD')
     ORDER BY d.code, d.day;
 END $$;
@@ -374,8 +374,8 @@ $$;
 -- session (a day's status holds for both), with the total; the columns the page's Excel export reads.
 DROP FUNCTION IF EXISTS TA_SP_SelectSummaryReportCount(text, text, int);
 DROP FUNCTION IF EXISTS TA_SP_SelectSummaryReport(text, text, int, int, int, int);
-DROP FUNCTION IF EXISTS TA_Fn_R017Summary(text, text, int, int, int);
-CREATE FUNCTION TA_Fn_R017Summary(FromDate text, UserGroupName text, ParentLevelId int, Shift int, empAutoId int)
+DROP FUNCTION IF EXISTS TA_Fn_DailySummaryRows(text, text, int, int, int);
+CREATE FUNCTION TA_Fn_DailySummaryRows(FromDate text, UserGroupName text, ParentLevelId int, Shift int, empAutoId int)
 RETURNS TABLE("OrgLevel" text, "PresentFS" bigint, "PresentSS" bigint, "AbsentFS" bigint, "AbsentSS" bigint, "LeaveFS" bigint,
     "LeaveSS" bigint, "LOPFS" bigint, "LOPSS" bigint, "TotalEmployees" bigint)
 LANGUAGE plpgsql AS $$
@@ -387,7 +387,7 @@ BEGIN
            count(*) FILTER (WHERE d.status = 'A'), count(*) FILTER (WHERE d.status = 'A'),
            count(*) FILTER (WHERE d.status = 'L'), count(*) FILTER (WHERE d.status = 'L'),
            count(*) FILTER (WHERE d.status = 'A'), count(*) FILTER (WHERE d.status = 'A'), count(*)
-    FROM TA_Fn_R017Days(FromDate, FromDate, '', '', '', 0, 0, UserGroupName, '', '', ParentLevelId, 0, 'Both', empAutoId) d
+    FROM TA_Fn_ProcessedDays(FromDate, FromDate, '', '', '', 0, 0, UserGroupName, '', '', ParentLevelId, 0, 'Both', empAutoId) d
     WHERE coalesce(Shift, 0) = 0 OR d.shift = Shift
     GROUP BY d.levelname
     ORDER BY 1;
@@ -398,22 +398,22 @@ END $$;
 CREATE FUNCTION TA_SP_SelectSummaryReport(FromDate text, UserGroupName text, ParentLevelId int, Shift int, p4 int, empAutoId int)
 RETURNS SETOF refcursor LANGUAGE plpgsql AS $$
 DECLARE
-    c1 refcursor := 'r017_summary';
-    c2 refcursor := 'r017_summary_shift';
+    c1 refcursor := 'summary_levels';
+    c2 refcursor := 'summary_shifts';
 BEGIN
     IF p4 = 0 THEN
         -- Graph mode (the graphical view's feed): one row, the day's series "Present:n,Absent:n,Leave:n" of the shift.
         OPEN c1 FOR SELECT 'Present:' || coalesce(sum(s."PresentFS"), 0) || ',Absent:' || coalesce(sum(s."AbsentFS"), 0)
                            || ',Leave:' || coalesce(sum(s."LeaveFS"), 0) AS "Series"
-            FROM TA_Fn_R017Summary(FromDate, UserGroupName, ParentLevelId, Shift, empAutoId) s HAVING count(*) > 0;
+            FROM TA_Fn_DailySummaryRows(FromDate, UserGroupName, ParentLevelId, Shift, empAutoId) s HAVING count(*) > 0;
         RETURN NEXT c1;
         RETURN;
     END IF;
-    OPEN c1 FOR SELECT * FROM TA_Fn_R017Summary(FromDate, UserGroupName, ParentLevelId, Shift, empAutoId);
+    OPEN c1 FOR SELECT * FROM TA_Fn_DailySummaryRows(FromDate, UserGroupName, ParentLevelId, Shift, empAutoId);
     RETURN NEXT c1;
     OPEN c2 FOR SELECT coalesce(s.Shift_Name, '')::text AS "Shift_Name", count(*) AS "TotalEmployees",
                        count(*) FILTER (WHERE d.status IN ('P', 'OD')) AS "Present", count(*) FILTER (WHERE d.status = 'A') AS "Absent"
-        FROM TA_Fn_R017Days(FromDate, FromDate, '', '', '', 0, 0, UserGroupName, '', '', ParentLevelId, 0, 'Both', empAutoId) d
+        FROM TA_Fn_ProcessedDays(FromDate, FromDate, '', '', '', 0, 0, UserGroupName, '', '', ParentLevelId, 0, 'Both', empAutoId) d
         LEFT JOIN TA_Tbl_Shift s ON s.Shift_Id = d.shift
         GROUP BY s.Shift_Name ORDER BY 1;
     RETURN NEXT c2;
@@ -421,7 +421,7 @@ END $$;
 
 CREATE FUNCTION TA_SP_SelectSummaryReportCount(FromDate text, UserGroupName text, ParentLevelId int)
 RETURNS TABLE("ReportCount" bigint) LANGUAGE sql AS $$
-    SELECT coalesce(sum(s."TotalEmployees"), 0)::bigint FROM TA_Fn_R017Summary($1, $2, $3, 0, 0) s
+    SELECT coalesce(sum(s."TotalEmployees"), 0)::bigint FROM TA_Fn_DailySummaryRows($1, $2, $3, 0, 0) s
 $$;
 
 -- ---------------------------------------------------------------------------------------------
@@ -438,8 +438,8 @@ BEGIN
     RETURN QUERY
     SELECT f.code, f.name, f.levelname, p.PresentDays, p.AbsentDays, p.LeaveDays, p.WeekOffs, p.Holidays, p.LOPDays, p.LateIns,
            p.HoursWorked::text, p.OTHours::text
-    FROM TA_Fn_R017Emps(EmpId, EmployeeName, Level, EmployeeCategory, EmployeeType, UserGroupName, GradeLevel, swipeCard,
-                        ParentLevelId, Designation, Gender, empAutoId) f
+    FROM TA_Fn_SelectedEmployees(EmpId, EmployeeName, Level, EmployeeCategory, EmployeeType, UserGroupName, GradeLevel, swipeCard,
+                                 ParentLevelId, Designation, Gender, empAutoId) f
     JOIN TA_Tbl_PayrollProcess p ON p.Employee_Id = f.emp AND p.MonthClosure_Id::text = trim(MonthClosureId)
     ORDER BY f.code;
 END $$;
@@ -458,8 +458,8 @@ LANGUAGE plpgsql AS $$
 BEGIN
     RETURN QUERY
     SELECT d.code, d.name, d.title, d.levelname, d.day::timestamp, d.intime, d.outtime, d.sex
-    FROM TA_Fn_R017Days(FromDate, ToDate, EmpId, EmployeeName, '', EmployeeCategory, EmployeeType, UserGroupName, GradeLevel,
-                        swipeCard, ParentLevelId, Designation, Gender, empAutoId) d
+    FROM TA_Fn_ProcessedDays(FromDate, ToDate, EmpId, EmployeeName, '', EmployeeCategory, EmployeeType, UserGroupName, GradeLevel,
+                             swipeCard, ParentLevelId, Designation, Gender, empAutoId) d
     WHERE (coalesce(Shift, 0) = 0 OR d.shift = Shift) AND NOT (d.intime IN ('', '0') AND d.outtime IN ('', '0'))
     ORDER BY d.code, d.day;
 END $$;
@@ -476,8 +476,8 @@ BEGIN
     SELECT d.code, d.name, to_char(d.day, 'DD/MM/YYYY'), d.hrswork, d.hrsless, d.hrsextra,
            CASE WHEN TA_Fn_Minutes(d.hrsextra) >= TA_Fn_Minutes(d.hrsless) THEN TA_Fn_HhMm(TA_Fn_Minutes(d.hrsextra) - TA_Fn_Minutes(d.hrsless))
                 ELSE '-' || TA_Fn_HhMm(TA_Fn_Minutes(d.hrsless) - TA_Fn_Minutes(d.hrsextra)) END
-    FROM TA_Fn_R017Days(FromDate, ToDate, EmpId, empName, Level, EmployeeCategory, EmployeeType, UserGroupName, GradeLevel, swipeCard,
-                        ParentLevelId, 0, 'Both', empAutoId) d
+    FROM TA_Fn_ProcessedDays(FromDate, ToDate, EmpId, empName, Level, EmployeeCategory, EmployeeType, UserGroupName, GradeLevel, swipeCard,
+                             ParentLevelId, 0, 'Both', empAutoId) d
     WHERE d.status IN ('P', 'OD')
       AND (coalesce(reportType, 0) <> 1 OR TA_Fn_Minutes(d.hrsless) + TA_Fn_Minutes(d.hrsextra) > 0)
     ORDER BY d.code, d.day;
@@ -516,7 +516,7 @@ RETURNS TABLE("EmailtriggetID" int, "EmployeeID" int, "Employee_Code_Id" text, "
     "AbsentFN" text, "AbsentAN" text, "EarlyExit" text, "EarlyExitHrs" text, "LateEntry" text, "LateHrs" text, "Reason" text, "Status" text)
 LANGUAGE plpgsql AS $$
 #variable_conflict use_variable
-DECLARE v_kind text; v_day date := TA_Fn_R017Date(FromDate); v_emp int;
+DECLARE v_kind text; v_day date := TA_Fn_ReportDate(FromDate); v_emp int;
 BEGIN
     v_kind := replace(coalesce(NULLIF(ReportName, ''), Status, ''), 'Approval', '');
     SELECT e.Employee_Id INTO v_emp FROM TA_Tbl_Employee e WHERE lower(e.Employee_Code_Id) = lower(trim(EmpId)) AND e.IsDeleted = 0;

@@ -5,7 +5,7 @@
 -- The employees a report lists: code (part), name (part), organisation nodes (Level list, else ParentLevelId's
 -- subtree), category, type, designation, gender ('Both'/empty = any) and card (part), limited to the employees the
 -- requester (EmpAutoId) may report on. Empty/0 = any.
-CREATE OR REPLACE FUNCTION TA_Fn_R035Employees(EmpId text, EmployeeName text, Level text, ParentLevelId int,
+CREATE OR REPLACE FUNCTION TA_Fn_MatchingEmployees(EmpId text, EmployeeName text, Level text, ParentLevelId int,
     EmployeeCategory int, EmployeeType int, Designation int, Gender text, SwipeCard text, EmpAutoId int)
 RETURNS TABLE(Employee_Id int, Code text, EmpName text, LevelName text, CategoryId int, TypeId int)
 LANGUAGE plpgsql AS $$
@@ -31,14 +31,14 @@ BEGIN
       AND (coalesce(EmployeeCategory, 0) = 0 OR e.CategoryId = EmployeeCategory)
       AND (coalesce(EmployeeType, 0) = 0 OR e.TypeId = EmployeeType)
       AND (coalesce(Designation, 0) = 0 OR e.Designation_Id = Designation)
-      AND (coalesce(TA_Fn_R035Employees.Gender, '') IN ('', 'Both') OR lower(e.Gender) = lower(TA_Fn_R035Employees.Gender))
+      AND (coalesce(TA_Fn_MatchingEmployees.Gender, '') IN ('', 'Both') OR lower(e.Gender) = lower(TA_Fn_MatchingEmployees.Gender))
       AND (coalesce(SwipeCard, '') = '' OR e.CardNo ILIKE '%' || trim(SwipeCard) || '%');
 END $$;
 
 -- The processed days of those employees between the dates (inclusive), of one shift (0 = any): the day's shift with
 -- its start and end, in and out, worked hours, late-in, early-out and overtime (HH:MM or '0') and the status
 -- (P present, A absent, L leave, OD on duty, WO week off, H holiday).
-CREATE OR REPLACE FUNCTION TA_Fn_R035Days(FromDate text, ToDate text, EmpId text, EmployeeName text, Level text,
+CREATE OR REPLACE FUNCTION TA_Fn_ProcessedShiftDays(FromDate text, ToDate text, EmpId text, EmployeeName text, Level text,
     ParentLevelId int, EmployeeCategory int, EmployeeType int, Designation int, Gender text, SwipeCard text,
     EmpAutoId int, Shift int)
 RETURNS TABLE(Employee_Id int, Code text, EmpName text, LevelName text, Day date, Shift_Id int, ShiftName text,
@@ -51,7 +51,7 @@ BEGIN
            s.Shift_StartTime::text, s.Shift_EndTime::text,
            NULLIF(p.InTime, '0')::text, NULLIF(p.OutTime, '0')::text, coalesce(p.HrsWork, '0')::text,
            coalesce(p.LateIn, '0')::text, coalesce(p.EarlyOut, '0')::text, coalesce(p.HrsOT, '0')::text, coalesce(p.LeaveType, 'A')::text
-    FROM TA_Fn_R035Employees(EmpId, EmployeeName, Level, ParentLevelId, EmployeeCategory, EmployeeType, Designation, Gender, SwipeCard, EmpAutoId) e
+    FROM TA_Fn_MatchingEmployees(EmpId, EmployeeName, Level, ParentLevelId, EmployeeCategory, EmployeeType, Designation, Gender, SwipeCard, EmpAutoId) e
     JOIN TA_Tbl_ProcessedData p ON p.Employee_Code_Id = e.Code
     LEFT JOIN TA_Tbl_Shift s ON s.Shift_Id = p.Shift_Id
     WHERE p.Date::date BETWEEN NULLIF(trim(FromDate), '')::date AND NULLIF(trim(ToDate), '')::date
@@ -61,7 +61,7 @@ END $$;
 
 -- Minutes between a shift's clock time ('06:00 PM') and an HH:MM time, the later less the earlier (a time past
 -- midnight of a shift ending before it starts counts on the next day).
-CREATE OR REPLACE FUNCTION TA_Fn_R035Diff(Later text, Earlier text)
+CREATE OR REPLACE FUNCTION TA_Fn_MinutesAfter(Later text, Earlier text)
 RETURNS int LANGUAGE sql IMMUTABLE AS $$
     SELECT CASE WHEN coalesce($1, '') = '' OR coalesce($2, '') = '' THEN 0
                 ELSE (extract(epoch FROM ($1::time - $2::time)) / 60)::int END;
@@ -78,11 +78,11 @@ LANGUAGE plpgsql AS $$
 BEGIN
     RETURN QUERY
     SELECT d.Code, d.EmpName, d.LevelName, to_char(d.Day, 'DD/MM/YYYY'), d.ShiftName, d.ShiftEnd, d.OutTime,
-           TA_Fn_HhMm(TA_Fn_R035Diff(d.OutTime, d.ShiftEnd))
-    FROM TA_Fn_R035Days(FromDate, ToDate, EmpId, EmployeeName, Level, ParentLevelId, EmployeeCategory, EmployeeType,
-                        Designation, Gender, swipeCard, empAutoId, Shift) d
+           TA_Fn_HhMm(TA_Fn_MinutesAfter(d.OutTime, d.ShiftEnd))
+    FROM TA_Fn_ProcessedShiftDays(FromDate, ToDate, EmpId, EmployeeName, Level, ParentLevelId, EmployeeCategory, EmployeeType,
+                                  Designation, Gender, swipeCard, empAutoId, Shift) d
     WHERE d.OutTime IS NOT NULL AND d.ShiftEnd IS NOT NULL AND coalesce(d.Shift_Id, 1) <> 1
-      AND TA_Fn_R035Diff(d.OutTime, d.ShiftEnd) > TA_Fn_ManMinutes(NULLIF(trim(MinExceptkHours), ''))
+      AND TA_Fn_MinutesAfter(d.OutTime, d.ShiftEnd) > TA_Fn_ManMinutes(NULLIF(trim(MinExceptkHours), ''))
     ORDER BY d.Code, d.Day;
 END $$;
 
@@ -106,8 +106,8 @@ BEGIN
                  count(*) FILTER (WHERE d.Status IN ('P', 'OD') AND TA_Fn_ManMinutes(d.LateIn) > 0)::int AS late,
                  count(*) FILTER (WHERE d.Status IN ('P', 'OD') AND TA_Fn_ManMinutes(d.EarlyOut) > 0)::int AS early,
                  count(*) FILTER (WHERE d.Status IN ('P', 'OD') AND TA_Fn_ManMinutes(d.LateIn) = 0 AND TA_Fn_ManMinutes(d.EarlyOut) = 0)::int AS punctual
-          FROM TA_Fn_R035Days(FromDate, ToDate, EmpId, EmployeeName, Level, ParentLevelId, EmployeeCategory, EmployeeType,
-                              Designation, Gender, swipeCard, empAutoId, Shift) d
+          FROM TA_Fn_ProcessedShiftDays(FromDate, ToDate, EmpId, EmployeeName, Level, ParentLevelId, EmployeeCategory, EmployeeType,
+                                        Designation, Gender, swipeCard, empAutoId, Shift) d
           GROUP BY d.Code, d.EmpName, d.LevelName) x
     ORDER BY x.Code;
 END $$;
@@ -121,8 +121,8 @@ BEGIN
     IF p15 = 0 THEN
         OPEN c1 FOR SELECT coalesce(string_agg(to_char(g.Day, 'DD/MM/YYYY') || ':' || g.n, ',' ORDER BY g.Day), '') AS "Series"
             FROM (SELECT d.Day, count(*) FILTER (WHERE TA_Fn_ManMinutes(d.LateIn) = 0 AND TA_Fn_ManMinutes(d.EarlyOut) = 0) AS n
-                  FROM TA_Fn_R035Days(FromDate, ToDate, EmpId, EmployeeName, Level, ParentLevelId, EmployeeCategory, EmployeeType,
-                                      Designation, Gender, swipeCard, empAutoId, Shift) d
+                  FROM TA_Fn_ProcessedShiftDays(FromDate, ToDate, EmpId, EmployeeName, Level, ParentLevelId, EmployeeCategory, EmployeeType,
+                                                Designation, Gender, swipeCard, empAutoId, Shift) d
                   WHERE d.Status IN ('P', 'OD') GROUP BY d.Day) g;
     ELSE
         OPEN c1 FOR SELECT * FROM TA_Fn_PunctualityRows($1, $2, $3, $4, $5, $6, $7, $8, $9, $10, $11, $12, $13, $14, $15, $16);
@@ -142,8 +142,8 @@ BEGIN
     RETURN QUERY
     SELECT d.Code, d.EmpName, d.LevelName, to_char(d.Day, 'Mon YYYY'), to_char(d.Day, 'DD/MM/YYYY'), d.ShiftName,
            coalesce(d.InTime, ''), coalesce(d.OutTime, ''), d.HrsWork, d.LateIn, d.EarlyOut, d.HrsOT, d.Status
-    FROM TA_Fn_R035Days(FromDate, ToDate, EmpId, EmployeeName, Level, ParentLevelId, EmployeeCategory, EmployeeType,
-                        Designation, Gender, swipeCard, empAutoId, 0) d
+    FROM TA_Fn_ProcessedShiftDays(FromDate, ToDate, EmpId, EmployeeName, Level, ParentLevelId, EmployeeCategory, EmployeeType,
+                                  Designation, Gender, swipeCard, empAutoId, 0) d
     ORDER BY d.Code, d.Day;
 END $$;
 
@@ -191,8 +191,8 @@ BEGIN
            count(*) FILTER (WHERE TA_Fn_ManMinutes(d.LateIn) > 0)::int,
            TA_Fn_HhMm(sum(TA_Fn_ManMinutes(d.HrsWork))::int), TA_Fn_HhMm(sum(TA_Fn_ManMinutes(d.HrsOT))::int),
            count(*) FILTER (WHERE v_min > 0 AND d.Status = 'P' AND TA_Fn_ManMinutes(d.HrsWork) < v_min)::int
-    FROM TA_Fn_R035Days(FromDate, ToDate, EmpId, EmployeeName, Level, ParentLevelId, EmployeeCategory, EmployeeType,
-                        Designation, Gender, swipeCard, empAutoId, Shift) d
+    FROM TA_Fn_ProcessedShiftDays(FromDate, ToDate, EmpId, EmployeeName, Level, ParentLevelId, EmployeeCategory, EmployeeType,
+                                  Designation, Gender, swipeCard, empAutoId, Shift) d
     GROUP BY d.Code, d.EmpName, d.LevelName, date_trunc('month', d.Day)
     ORDER BY d.Code, date_trunc('month', d.Day);
 END $$;
@@ -225,7 +225,7 @@ DECLARE v_from date := NULLIF(trim(FromDate), '')::date; v_to date := NULLIF(tri
 BEGIN
     RETURN QUERY
     SELECT e.Code, e.EmpName, e.LevelName, to_char(x.DateOfJoining, 'DD/MM/YYYY')
-    FROM TA_Fn_R035Employees(EmpId, EmployeeName, Level, ParentLevelId, EmployeeCategory, EmployeeType, Designation, Gender, swipeCard, empAutoId) e
+    FROM TA_Fn_MatchingEmployees(EmpId, EmployeeName, Level, ParentLevelId, EmployeeCategory, EmployeeType, Designation, Gender, swipeCard, empAutoId) e
     JOIN TA_Tbl_Employee x ON x.Employee_Id = e.Employee_Id
     WHERE lower(coalesce(x.Employee_Status, 'Active')) = 'active'
       AND NOT EXISTS (SELECT 1 FROM TA_Tbl_EmpLeavePolicy p
@@ -249,7 +249,7 @@ BEGIN
            to_char(p.Permission_ToTime, 'HH24:MI'), TA_Fn_HhMm((extract(epoch FROM p.Permission_ToTime - p.Permission_FromTime) / 60)::int),
            coalesce(p.Reason, ''), p.Status::text,
            TA_Fn_HhMm((sum(extract(epoch FROM p.Permission_ToTime - p.Permission_FromTime) / 60) OVER (PARTITION BY e.Code))::int)
-    FROM TA_Fn_R035Employees(EmpId, EmployeeName, Level, ParentLevelId, EmployeeCategory, EmployeeType, Designation, Gender, swipeCard, empAutoId) e
+    FROM TA_Fn_MatchingEmployees(EmpId, EmployeeName, Level, ParentLevelId, EmployeeCategory, EmployeeType, Designation, Gender, swipeCard, empAutoId) e
     JOIN TA_Tbl_Permission p ON p.Employee_Id = e.Employee_Id AND p.IsDeleted = 0
     WHERE p.Permission_Date::date BETWEEN NULLIF(trim(FromDate), '')::date AND NULLIF(trim(ToDate), '')::date
       AND (coalesce(TA_SP_SelectPermissionReport.Status, '') IN ('', 'All', '0')
@@ -268,17 +268,17 @@ LANGUAGE plpgsql AS $$
 BEGIN
     RETURN QUERY
     SELECT d.Code, d.EmpName, d.LevelName, to_char(d.Day, 'DD/MM/YYYY'), d.ShiftName, d.ShiftStart, d.InTime,
-           CASE WHEN TA_Fn_R035Diff(d.InTime, d.ShiftStart) < 0 THEN '-' ELSE '+' END || TA_Fn_HhMm(abs(TA_Fn_R035Diff(d.InTime, d.ShiftStart)))
-    FROM TA_Fn_R035Days(FromDate, ToDate, EmpId, EmployeeName, Level, ParentLevelId, EmployeeCategory, EmployeeType,
-                        0, '', '', empAutoId, 0) d
+           CASE WHEN TA_Fn_MinutesAfter(d.InTime, d.ShiftStart) < 0 THEN '-' ELSE '+' END || TA_Fn_HhMm(abs(TA_Fn_MinutesAfter(d.InTime, d.ShiftStart)))
+    FROM TA_Fn_ProcessedShiftDays(FromDate, ToDate, EmpId, EmployeeName, Level, ParentLevelId, EmployeeCategory, EmployeeType,
+                                  0, '', '', empAutoId, 0) d
     WHERE d.InTime IS NOT NULL AND d.ShiftStart IS NOT NULL AND coalesce(d.Shift_Id, 1) <> 1
-      AND abs(TA_Fn_R035Diff(d.InTime, d.ShiftStart)) > TA_Fn_ManMinutes(NULLIF(trim(strMaxDeviationHrs), ''))
+      AND abs(TA_Fn_MinutesAfter(d.InTime, d.ShiftStart)) > TA_Fn_ManMinutes(NULLIF(trim(strMaxDeviationHrs), ''))
     ORDER BY d.Code, d.Day;
 END $$;
 
 -- The minimum weekly work hours of an employee's category (Monday to Saturday, kept HH:MM) as the category page reads
 -- them (':' for '.', so 44:30 is 44.3), one decimal; 0 without a category or hours.
-CREATE OR REPLACE FUNCTION TA_Fn_R035WeekHours(EmployeeId int)
+CREATE OR REPLACE FUNCTION TA_Fn_CategoryWeekHours(EmployeeId int)
 RETURNS numeric LANGUAGE sql STABLE AS $$
     SELECT coalesce((SELECT round(replace(c.MonToSat_WorkHrs, ':', '.')::numeric, 1) FROM TA_Tbl_Employee e
                      JOIN TA_Tbl_EmployeeCategory c ON c.CategoryId = e.CategoryId
@@ -300,8 +300,8 @@ BEGIN
                        d.HrsOT AS "OTHours", d.Status AS "Status", to_char(d.Day, 'FMDay') AS "Day", d.LateIn AS "LateIn",
                        d.EarlyOut AS "EarlyExit", d.HrsWork AS "WorkingHours", TA_Fn_ManMinutes(d.LateIn) AS "LateInMins",
                        TA_Fn_ManMinutes(d.EarlyOut) AS "EarlyOutMins", TA_Fn_ManMinutes(d.HrsWork) AS "TotalMinsWorked",
-                       to_char(date_trunc('week', d.Day), 'YYYYMMDD') AS "weekOrder", TA_Fn_R035WeekHours(d.Employee_Id) AS "DefinedWorkHours"
-        FROM TA_Fn_R035Days(FromDate, ToDate, EmpId, empName, Level, ParentLevelId, EmployeeCategory, EmployeeType,
+                       to_char(date_trunc('week', d.Day), 'YYYYMMDD') AS "weekOrder", TA_Fn_CategoryWeekHours(d.Employee_Id) AS "DefinedWorkHours"
+        FROM TA_Fn_ProcessedShiftDays(FromDate, ToDate, EmpId, empName, Level, ParentLevelId, EmployeeCategory, EmployeeType,
                                           Designation, Gender, swipeCard, empAutoId, Shift) d
         ORDER BY d.Code, d.Day;
     RETURN NEXT c1;
@@ -311,10 +311,10 @@ BEGIN
                        count(*) FILTER (WHERE d.Status IN ('P', 'OD'))::int AS "WorkedDays",
                        TA_Fn_HhMm(sum(TA_Fn_ManMinutes(d.HrsWork))::int) AS "WorkHours",
                        TA_Fn_HhMm(sum(TA_Fn_ManMinutes(d.HrsOT))::int) AS "OTHours",
-                       min(c.CategoryName)::text AS "CategoryName", TA_Fn_R035WeekHours(d.Employee_Id) AS "DefinedWorkHours",
+                       min(c.CategoryName)::text AS "CategoryName", TA_Fn_CategoryWeekHours(d.Employee_Id) AS "DefinedWorkHours",
                        (count(*) FILTER (WHERE d.Status IN ('H', 'L')) * TA_Fn_ManMinutes(min(c.WeekDay_WorkHrs)))::int AS "HoursToDeduct",
                        TA_Fn_HhMm(sum(TA_Fn_ManMinutes(d.HrsWork))::int) AS "ActualWorkHours"
-        FROM TA_Fn_R035Days(FromDate, ToDate, EmpId, empName, Level, ParentLevelId, EmployeeCategory, EmployeeType,
+        FROM TA_Fn_ProcessedShiftDays(FromDate, ToDate, EmpId, empName, Level, ParentLevelId, EmployeeCategory, EmployeeType,
                                           Designation, Gender, swipeCard, empAutoId, Shift) d
         LEFT JOIN TA_Tbl_Employee x ON x.Employee_Id = d.Employee_Id
         LEFT JOIN TA_Tbl_EmployeeCategory c ON c.CategoryId = x.CategoryId
@@ -355,7 +355,7 @@ BEGIN
     SELECT e.Code, e.EmpName, e.LevelName, to_char(v_day, 'DD/MM/YYYY'), coalesce(s.Shift_Name, '')::text,
            coalesce(NULLIF(p.InTime, '0'), '')::text, coalesce(NULLIF(p.OutTime, '0'), '')::text, coalesce(p.HrsWork, '0')::text,
            coalesce(p.LateIn, '0')::text, coalesce(p.EarlyOut, '0')::text, coalesce(p.LeaveType, 'Not Processed')::text
-    FROM TA_Fn_R035Employees(EmpId, EmployeeName, Level, ParentLevelId, EmployeeCategory, EmployeeType, Designation, Gender, '', empAutoId) e
+    FROM TA_Fn_MatchingEmployees(EmpId, EmployeeName, Level, ParentLevelId, EmployeeCategory, EmployeeType, Designation, Gender, '', empAutoId) e
     LEFT JOIN TA_Tbl_ProcessedData p ON p.Employee_Code_Id = e.Code AND p.Date::date = v_day
     LEFT JOIN TA_Tbl_Shift s ON s.Shift_Id = p.Shift_Id
     WHERE (coalesce(Shift, 0) = 0 OR p.Shift_Id = Shift)
@@ -366,7 +366,7 @@ END $$;
 
 -- The days a deduction configuration (TA_Tbl_NoDaysDeduction row of the kind) takes for a number of minutes: the
 -- days of the first range (start and end minutes, inclusive) holding them, else 0.
-CREATE OR REPLACE FUNCTION TA_Fn_R035DeductionDays(Kind text, Minutes int)
+CREATE OR REPLACE FUNCTION TA_Fn_DeductionDays(Kind text, Minutes int)
 RETURNS numeric LANGUAGE sql STABLE AS $$
     SELECT coalesce((SELECT r.days FROM TA_Tbl_NoDaysDeduction d,
         LATERAL (VALUES (1, d.StartTime1, d.EndTime1, d.Day1), (2, d.StartTime2, d.EndTime2, d.Day2), (3, d.StartTime3, d.EndTime3, d.Day3),
@@ -387,39 +387,39 @@ BEGIN
     OPEN c1 FOR SELECT x.Code AS "Employee_Code_Id", x.EmpName AS "EmployeeName", to_char(x.Day, 'DD/MM/YYYY') AS "Date",
                        x.Status AS "Status", x.LateIn AS "LateIn", x.HrsWork AS "WorkHours", x.late_d AS "LateDeduction",
                        x.work_d AS "WorkHoursDeduction", x.absent_d AS "AbsentDeduction", x.late_d + x.work_d + x.absent_d AS "TotalDeduction"
-        FROM TA_Fn_R035WageDays(FromDate, ToDate, EmployeeName, Level, EmpId, EmployeeCategory, EmployeeType, ParentLevelId,
-                                Designation, Gender, Shift, empAutoId) x
+        FROM TA_Fn_WageDeductionDays(FromDate, ToDate, EmployeeName, Level, EmpId, EmployeeCategory, EmployeeType, ParentLevelId,
+                                     Designation, Gender, Shift, empAutoId) x
         ORDER BY x.Code, x.Day;
     RETURN NEXT c1;
     OPEN c2 FOR SELECT x.Code AS "Employee_Code_Id", x.EmpName AS "EmployeeName",
                        TA_Fn_HhMm(sum(TA_Fn_ManMinutes(x.HrsWork))::int) AS "WorkHours", sum(x.late_d) AS "LateDeduction",
                        sum(x.work_d) AS "WorkHoursDeduction", sum(x.absent_d) AS "AbsentDeduction",
                        sum(x.late_d + x.work_d + x.absent_d) AS "TotalDeduction"
-        FROM TA_Fn_R035WageDays(FromDate, ToDate, EmployeeName, Level, EmpId, EmployeeCategory, EmployeeType, ParentLevelId,
-                                Designation, Gender, Shift, empAutoId) x
+        FROM TA_Fn_WageDeductionDays(FromDate, ToDate, EmployeeName, Level, EmpId, EmployeeCategory, EmployeeType, ParentLevelId,
+                                     Designation, Gender, Shift, empAutoId) x
         GROUP BY x.Code, x.EmpName ORDER BY x.Code;
     RETURN NEXT c2;
 END $$;
 
 -- The processed days of the daily wages report with each day's deductions.
-CREATE OR REPLACE FUNCTION TA_Fn_R035WageDays(FromDate text, ToDate text, EmployeeName text, Level text, EmpId text,
+CREATE OR REPLACE FUNCTION TA_Fn_WageDeductionDays(FromDate text, ToDate text, EmployeeName text, Level text, EmpId text,
     EmployeeCategory int, EmployeeType int, ParentLevelId int, Designation int, Gender text, Shift int, empAutoId int)
 RETURNS TABLE(Code text, EmpName text, Day date, Status text, LateIn text, HrsWork text, late_d numeric, work_d numeric, absent_d numeric)
 LANGUAGE sql STABLE AS $$
     SELECT d.Code, d.EmpName, d.Day, d.Status, d.LateIn, d.HrsWork,
-           CASE WHEN d.Status = 'P' THEN TA_Fn_R035DeductionDays('LateEntry', TA_Fn_ManMinutes(d.LateIn)) ELSE 0 END,
-           CASE WHEN d.Status = 'P' THEN TA_Fn_R035DeductionDays('WorkHours', TA_Fn_ManMinutes(d.HrsWork)) ELSE 0 END,
+           CASE WHEN d.Status = 'P' THEN TA_Fn_DeductionDays('LateEntry', TA_Fn_ManMinutes(d.LateIn)) ELSE 0 END,
+           CASE WHEN d.Status = 'P' THEN TA_Fn_DeductionDays('WorkHours', TA_Fn_ManMinutes(d.HrsWork)) ELSE 0 END,
            CASE WHEN d.Status = 'A' THEN 1::numeric ELSE 0 END
-    FROM TA_Fn_R035Days(FromDate, ToDate, EmpId, EmployeeName, Level, ParentLevelId, EmployeeCategory, EmployeeType,
-                        Designation, Gender, '', empAutoId, Shift) d;
+    FROM TA_Fn_ProcessedShiftDays(FromDate, ToDate, EmpId, EmployeeName, Level, ParentLevelId, EmployeeCategory, EmployeeType,
+                                  Designation, Gender, '', empAutoId, Shift) d;
 $$;
 
 -- The employees of the daily leave/permission report: of the organisation nodes (Level list, else ParentLevelId's
 -- subtree), those the requester (EmpId, 0 = any) may report on, reporting to / sanctioned by the person chosen (0 = any).
-CREATE OR REPLACE FUNCTION TA_Fn_R035DailyEmployees(Level text, EmpId int, ReportingTo int, SanctioningAuthority int, ParentLevelId int)
+CREATE OR REPLACE FUNCTION TA_Fn_DailyLeaveReportEmployees(Level text, EmpId int, ReportingTo int, SanctioningAuthority int, ParentLevelId int)
 RETURNS TABLE(Employee_Id int, Code text, EmpName text) LANGUAGE sql STABLE AS $$
     SELECT e.Employee_Id, e.Code, e.EmpName
-    FROM TA_Fn_R035Employees('', '', Level, ParentLevelId, 0, 0, 0, '', '', EmpId) e
+    FROM TA_Fn_MatchingEmployees('', '', Level, ParentLevelId, 0, 0, 0, '', '', EmpId) e
     JOIN TA_Tbl_Employee x ON x.Employee_Id = e.Employee_Id
     WHERE (coalesce(ReportingTo, 0) = 0 OR x.Reporting_To = ReportingTo)
       AND (coalesce(SanctioningAuthority, 0) = 0 OR x.Leave_Sanc_Authority = SanctioningAuthority);
@@ -488,7 +488,7 @@ DECLARE v_from date := NULLIF(trim(FromDate), '')::date;
         v_all boolean := coalesce(strLeavePlanned, '') = '' AND coalesce(strLeaveWI, '') = '' AND coalesce(strLeaveWOI, '') = '';
 BEGIN
     RETURN QUERY
-    WITH e AS (SELECT * FROM TA_Fn_R035Employees(EmpId, EmployeeName, Level, 0, 0, 0, 0, '', '', empAutoId)),
+    WITH e AS (SELECT * FROM TA_Fn_MatchingEmployees(EmpId, EmployeeName, Level, 0, 0, 0, 0, '', '', empAutoId)),
     lv AS (SELECT a.Employee_Id, a.Leave_FromDate, a.Leave_ToDate, a.NumberOfDays, coalesce(t.LeaveType, '')::text AS lt,
                   (a.LeaveApplication_LeaveApplicationDate::date < a.Leave_FromDate) AS planned
            FROM TA_Tbl_LeaveApplication a LEFT JOIN TA_Tbl_LeaveType t ON t.LeaveType_Id = a.LeaveType_Id

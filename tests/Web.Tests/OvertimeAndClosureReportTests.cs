@@ -60,7 +60,7 @@ public class OvertimeAndClosureReportTests
         Assert.Contains("Approved", viewer);
         Assert.DoesNotContain("Pending", viewer);
         Assert.DoesNotContain("R702", viewer);
-        Assert.Equal(3L, Db.Scalar("SELECT count(*) FROM TA_Fn_R017OT('03/01/2025', '03/31/2025', 'R70', 0, '', '', 0, 0, 'Admin', '', 'All', '', 0, 0, 'Both', 'OverTime', 0)"));
+        Assert.Equal(3L, Db.Scalar("SELECT count(*) FROM TA_Fn_OvertimeRows('03/01/2025', '03/31/2025', 'R70', 0, '', '', 0, 0, 'Admin', '', 'All', '', 0, 0, 'Both', 'OverTime', 0)"));
         // Comp-off: the credits earned in the period instead of the OT days.
         viewer = Viewer(site, Run(site, Page, new(Filter()) { ["OT"] = "rbtnCompoff" }));
         Assert.Contains(Row("R701", "Ravi Seven", "Logistics", "Male", "", "08/03/2025", "10:00", "14:00", "04:00", "0", "0", "0", "04:00", "Approved"), viewer);
