@@ -2,7 +2,7 @@
 -- activation writes) under an attendance and an exception report group, rights for the test groups, a day shift
 -- R22 (09:00-17:00, 8 hours), two departments of Acme Industries of their own (R22 Works, R22 Yard) and employees
 -- R201, R202 (R22 Works) and R203 (R22 Yard).
--- Their processed days and swipes are written by the tests (R022Tests.Seed).
+-- Their processed days and swipes are written by the tests (AttendanceAndExceptionReportTests.Seed).
 INSERT INTO TA_Tbl_Page (PageId, displayName, path, ParentId, OrderBy, ParentIdForSubMenu) VALUES
     (820, 'Menu_Report_Attendace', '', 3, 4, NULL),
     (264, 'Report_Detailed_Attendance', '../Reports/TA_UI_Report_DetailAttendanceSummary.aspx', 820, 1, 820),
