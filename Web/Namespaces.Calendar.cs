@@ -1,4 +1,3 @@
 // Namespaces that the calendar pages import and never use.
-namespace CrystalDecisions.Web { }
 namespace DuoVia.FuzzyStrings { }
 namespace TorvevelPHP { }
