@@ -1,6 +1,5 @@
 // Namespaces that code-behind files import with "using" but that hold no type the pages use yet.
 // An empty declaration makes them exist, so those files compile.
-namespace BusinessAccessLayer { }
 namespace BusinessEntity { }
 namespace Attendance { }
 namespace TimeWatchBusinessLayer { }
@@ -22,7 +21,6 @@ namespace DataAccessLayer.App_Code { }
 namespace Rensator.Tools { }
 namespace EL { }
 namespace BAL { }
-namespace BusinessEntity { }
 namespace Componend { }
 namespace DataAccessLayer.General { }
 namespace DataAccessLayer.Masters { }
@@ -39,8 +37,6 @@ namespace TimeCheckLicenssing { }
 namespace BsnsTimeCheckAngular { }
 namespace BusinessAccessLayer.NodeLock { }
 namespace BusinessAccessLayer.Transactions { }
-namespace Microsoft.Practices.EnterpriseLibrary.Data { }
-namespace CrystalDecisions.Shared { }
 namespace Belretec.Linq { }
 namespace TimeWatch.Global { }
 namespace TA_ESS { }
