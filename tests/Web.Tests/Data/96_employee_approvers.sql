@@ -1,7 +1,7 @@
 -- Employee modify's designation, reporting person and leave sanctioning authority (M01), all
 -- of "M01 Office" (89_employee_leave_policies.sql): M01E1 (with no designation, so the page sends its person lists empty and
 -- the browser fills them) is changed; M01E2 (an Accountant reporting to M01ER, her leave sanctioned by
--- M01EL) is saved unchanged (M01eTests).
+-- M01EL) is saved unchanged (EmployeeAuthorityListsTests).
 INSERT INTO TA_Tbl_Employee (Employee_Code_Id, Employee_FirstName, Employee_LastName, EmailId, UserGroup_Id, Password, DateOfJoining,
         Designation_Id, CategoryId, TypeId, Gender, SwipeCardNo)
     SELECT v.code, v.fn, v.ln, lower(v.code) || '@localhost', 3, 'UKnXW1ei6YA/mjpGDUEmkg==', DATE '2024-01-02',
