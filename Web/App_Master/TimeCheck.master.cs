@@ -324,7 +324,7 @@ public partial class TimeCheck : System.Web.UI.MasterPage
                 DeptCodeAvai = ((string)Session["CurrentCountryDatetime"]).Trim();
                 try
                 {
-                    dCountryDatetime.ToString("dd/MM/yyyy" + " HH:mm");
+                    dCountryDatetime.ToString("dd/MM/yyyy HH:mm");
                     string sTimeZoneName = Convert.ToString(Session["TimeZoneName"]);
                     string sCurrentDate = dCountryDatetime.ToString("dddd, MMMM d, yyyy");
                     string sTimeZoneDesc = Convert.ToString(Session["TimeZoneDesc"]);
