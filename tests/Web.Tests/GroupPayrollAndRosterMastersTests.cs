@@ -29,6 +29,10 @@ public class GroupPayrollAndRosterMastersTests
         return site.PostBack(page, null, fields.ToDictionary(f => f.Key.StartsWith("__ctl") ? f.Key[2..] : f.Key.StartsWith("__") ? f.Key : Body + f.Key, f => f.Value));
     }
 
+    /// <summary>The inside of the first table row that holds the text.</summary>
+    static string RowWith(string html, string text) =>
+        Regex.Match(html, "<tr[^>]*>((?:(?!</tr>).)*" + Regex.Escape(text) + ".*?)</tr>", RegexOptions.Singleline).Groups[1].Value;
+
     /// <summary>The full name of the control whose name (or __doPostBack target) ends with the id given.</summary>
     static string Name(string html, string idEnd) =>
         Regex.Match(html, @"(?:name=""|__doPostBack\(&#39;|__doPostBack\(')([^""&']*" + Regex.Escape(idEnd) + ")[\"&']").Groups[1].Value;
@@ -332,8 +336,7 @@ public class GroupPayrollAndRosterMastersTests
         Assert.Contains("M21N", site.Text);
 
         site.Get(list);
-        var row = Regex.Match(site.Text, "<tr[^>]*>((?:(?!</tr>).)*M10 Two.*?)</tr>", RegexOptions.Singleline).Groups[1].Value;
-        Post(site, list, Name(row, "btnDelete"));
+        Post(site, list, Name(RowWith(site.Text, "M10 Two"), "btnDelete"));
         Assert.Contains("alert('Shift Pattern deleted successfully')", site.Text);
         Assert.Equal(1L, Db.Scalar("SELECT count(*) FROM TA_Tbl_ShiftPattern WHERE Pattern_Name LIKE 'M10%'"));
     }
@@ -383,8 +386,7 @@ public class GroupPayrollAndRosterMastersTests
         Assert.Equal(3L, Db.Scalar("SELECT count(*) FROM TA_Tbl_TaxPolicy_TDS WHERE TaxPolicy_Id = $1", id));
 
         site.Get(list);
-        var staff = Regex.Match(site.Text, "<tr[^>]*>((?:(?!</tr>).)*M27 Staff TDS.*?)</tr>", RegexOptions.Singleline).Groups[1].Value;
-        Post(site, list, Name(staff, "btnDelete"));
+        Post(site, list, Name(RowWith(site.Text, "M27 Staff TDS"), "btnDelete"));
         Assert.Contains("Tax Policy deleted successfully", site.Text);
         Assert.Equal(1, Db.Scalar("SELECT IsDeleted FROM TA_Tbl_TaxPolicy WHERE TaxPolicy_Id = $1", id));
         site.Get(list);
