@@ -30,7 +30,7 @@ public partial class Organization_Settings_GetAPIDetails : Base.BasePage
         rm = new ResourceManager(ActiveLanguage, System.Reflection.Assembly.Load("App_GlobalResources"));
         ci = System.Threading.Thread.CurrentThread.CurrentCulture;
 
-        if (Request.QueryString["DomainName"] != null && Request.QueryString["DomainName"] != "")
+        if (Request.Form["DomainName"] != null && Request.Form["DomainName"] != "")
         {
             string User;
             string DomainName;
@@ -40,9 +40,9 @@ public partial class Organization_Settings_GetAPIDetails : Base.BasePage
             DomainName = "";
             User = "";
             Password = "";
-            DomainName = Convert.ToString(Request.QueryString["DomainName"]);
-            User = Convert.ToString(Request.QueryString["User"]);
-            Password = Convert.ToString(Request.QueryString["Password"]);
+            DomainName = Convert.ToString(Request.Form["DomainName"]);
+            User = Convert.ToString(Request.Form["User"]);
+            Password = Convert.ToString(Request.Form["Password"]);
             try
             {
                 entry = new DirectoryEntry("LDAP://" + DomainName, User, Password);

@@ -61,4 +61,18 @@ public class CompanySettingsLoadTests
             Db.Execute("DELETE FROM TA_Tbl_ApprovalSettings WHERE CompanyId IN (106, 190); DELETE FROM TA_Tbl_PayrollConfigSetting WHERE CompanyId IN (106, 190)");
         }
     }
+
+    [PageFact("Organization Settings/Organization_ShiftSetting.aspx")]
+    public void O03_the_getters_test_the_directory_with_the_domain_and_credentials_posted_in_the_body()
+    {
+        using var site = Admin();
+        foreach (var getter in new[] { "GetAPIDetails.aspx" })
+        {
+            // Posted as a form posts them, the password out of the address: the getter answers with the
+            // directory's word (Success, or its error: no directory here), not with the stored settings ($... or Fail).
+            site.Get(Dir + getter);
+            string answer = site.PostBack(Dir + getter, null, new Dictionary<string, string> { ["DomainName"] = "127.0.0.1", ["User"] = "ldapadmin", ["Password"] = "secret" });
+            Assert.Matches(@"^(?!\$|Fail)\S", answer);
+        }
+    }
 }
