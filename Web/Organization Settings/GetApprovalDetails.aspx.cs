@@ -28,12 +28,12 @@ public partial class Organization_Settings_GetApprovalDetails : Base.BasePage
         string lang = Convert.ToString(Session["Session_ActiveLanguage"]);
         rm = new ResourceManager(lang, Assembly.Load("App_GlobalResources"));
         ci = Thread.CurrentThread.CurrentCulture;
-        if (Request.QueryString["DomainName"] != null && Request.QueryString["DomainName"] != "")
+        if (Request.Form["DomainName"] != null && Request.Form["DomainName"] != "")
         {
             String Domain, UserName, Password;
-            Domain = Convert.ToString(Request.QueryString["DomainName"]);
-            UserName = Convert.ToString(Request.QueryString["User"]);
-            Password = Convert.ToString(Request.QueryString["Password"]);
+            Domain = Convert.ToString(Request.Form["DomainName"]);
+            UserName = Convert.ToString(Request.Form["User"]);
+            Password = Convert.ToString(Request.Form["Password"]);
             try
             {
                 DirectoryEntry entry = new DirectoryEntry();
