@@ -29,14 +29,14 @@ public class Organization_Settings_GetPayrollDetails : Base.BasePage
         string language = Convert.ToString(Session["Session_ActiveLanguage"]);
         rm = new ResourceManager(language, Assembly.Load("App_GlobalResources"));
         ci = Thread.CurrentThread.CurrentCulture;
-        if (Request.QueryString["DomainName"] != null && Request.QueryString["DomainName"] != "")
+        if (Request.Form["DomainName"] != null && Request.Form["DomainName"] != "")
         {
             string DomainName, UserName;
             string Password = "";
 
-            DomainName = Convert.ToString(Request.QueryString["DomainName"]);
-            UserName = Convert.ToString(Request.QueryString["User"]);
-            Password = Convert.ToString(Request.QueryString["Password"]);
+            DomainName = Convert.ToString(Request.Form["DomainName"]);
+            UserName = Convert.ToString(Request.Form["User"]);
+            Password = Convert.ToString(Request.Form["Password"]);
 
             try
             {

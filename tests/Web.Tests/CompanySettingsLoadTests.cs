@@ -66,7 +66,7 @@ public class CompanySettingsLoadTests
     public void O03_the_getters_test_the_directory_with_the_domain_and_credentials_posted_in_the_body()
     {
         using var site = Admin();
-        foreach (var getter in new[] { "GetAPIDetails.aspx", "GetApprovalDetails.aspx?CompanyID=106" })
+        foreach (var getter in new[] { "GetAPIDetails.aspx", "GetApprovalDetails.aspx?CompanyID=106", "GetPayrollDetails.aspx?CompanyID=106" })
         {
             // Posted as a form posts them, the password out of the address: the getter answers with the
             // directory's word (Success, or its error: no directory here), not with the stored settings ($... or Fail).
