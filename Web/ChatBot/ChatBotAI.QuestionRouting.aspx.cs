@@ -152,10 +152,12 @@ public partial class ChatBot_ChatBotAI : System.Web.UI.Page, System.Web.SessionS
 
         string upperSql = sql.ToUpper();
 
-        // Individual user - must always filter by their own employee code
+        // Individual user - must always filter by their own employee code: the policy's own filter
+        // (Employee_Code_Id='<own code>', or 1=0 for a login without one), not just name the column
         if (policy.Scope == ChatbotAccessPolicy.ScopeType.Individual)
         {
-            if (upperSql.IndexOf("EMPLOYEE_CODE_ID", StringComparison.OrdinalIgnoreCase) < 0)
+            string ownFilter = Regex.Replace((policy.SqlWhereFragment ?? "").Trim(), @"^AND\s+", "", RegexOptions.IgnoreCase);
+            if (ownFilter.Length == 0 || upperSql.IndexOf(ownFilter, StringComparison.OrdinalIgnoreCase) < 0)
                 return "Access denied: employee filter missing.";
         }
 
