@@ -564,10 +564,6 @@ public partial class Masters_TA_UI_Master_EmployeeModify : Base.BasePage, System
                 {
                     txt_Username.Text = Convert.ToString(ds_Empdetails.Tables[0].Rows[0]["UserName"]);
                 }
-                if (ds_Empdetails.Tables[0].Rows[0]["Emp_password"] != System.DBNull.Value && System.Convert.ToString(ds_Empdetails.Tables[0].Rows[0]["Emp_password"]) != string.Empty)
-                {
-                    hdfPass.Value = Convert.ToString(ds_Empdetails.Tables[0].Rows[0]["Emp_password"]);
-                }
                 if (ds_Empdetails.Tables[0].Rows[0]["Qual_JoiningTime"] != System.DBNull.Value && System.Convert.ToString(ds_Empdetails.Tables[0].Rows[0]["Qual_JoiningTime"]) != string.Empty)
                 {
                     txt_QualAtJoiningTime.Text = Convert.ToString(ds_Empdetails.Tables[0].Rows[0]["Qual_JoiningTime"]);

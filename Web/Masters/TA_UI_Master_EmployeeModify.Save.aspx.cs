@@ -268,7 +268,7 @@ public partial class Masters_TA_UI_Master_EmployeeModify : Base.BasePage ,  Syst
 
             //username           
             string strUsername = txt_Username.Text.Trim();
-            string strPassword = hdfPass.Value;
+            string strPassword = Convert.ToString(objEmployee.Select_EmployeeDetailsbyId(intEmpid).Tables[0].Rows[0]["Emp_password"]);
             //Qualification at joining time
             string strQualAtJoin = txt_QualAtJoiningTime.Text.Trim();
             //Qualification during employement

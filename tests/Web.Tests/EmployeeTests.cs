@@ -144,6 +144,15 @@ public class EmployeeTests
         Assert.Equal("%PDF-1.4 passport", site.Ajax("Masters/EmployeeDocumentView_Popup.aspx?Filepath=" + Uri.EscapeDataString(stored)));
     }
 
+    [PageFact("Masters/TA_UI_Master_EmployeeModify.aspx")]
+    public void M01_Modify_page_keeps_the_stored_password_off_the_page()
+    {
+        using var site = SignIn();
+        site.Get("Masters/TA_UI_Master_EmployeeModify.aspx?Emp_Id=" + EmployeeId("E019"));
+        Assert.Equal("E019", site.Value(P + "txt_EmpID"));
+        Assert.DoesNotContain((string)Db.Scalar("SELECT Password FROM TA_Tbl_Employee WHERE Employee_Code_Id = 'E019'"), site.Text);
+    }
+
     [PageFact(Add)]
     public void M01_Add_refuses_a_missing_category_and_a_taken_code_with_the_pages_messages()
     {
