@@ -13,7 +13,8 @@ public partial class Masters_EmployeeDocumentView_Popup : System.Web.UI.Page
         string documentType = string.Empty;
         string vstrResult = string.Empty;
         documentType = Request.QueryString["Filepath"].ToString();
-        if (System.IO.File.Exists(documentType))
+        string documentFolder = Path.GetFullPath(Server.MapPath("~/Masters/EmployeeDocumentUpload")).TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar;
+        if (System.IO.File.Exists(documentType) && Path.GetFullPath(documentType).StartsWith(documentFolder, StringComparison.OrdinalIgnoreCase))
         {
             LoadPDF(documentType);
             vstrResult = "Success";

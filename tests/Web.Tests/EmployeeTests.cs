@@ -144,6 +144,18 @@ public class EmployeeTests
         Assert.Equal("%PDF-1.4 passport", site.Ajax("Masters/EmployeeDocumentView_Popup.aspx?Filepath=" + Uri.EscapeDataString(stored)));
     }
 
+    [PageFact("Masters/EmployeeDocumentView_Popup.aspx")]
+    public void M01_Document_pop_up_serves_only_the_employee_documents()
+    {
+        using var site = SignIn();
+        site.Get(Add);
+        site.PostMultipart(Add, P + "btnCustomAdd1", new Dictionary<string, string> { [P + "txt_SwipeCardNo"] = "C3002" },
+            new Dictionary<string, (string, byte[])> { [P + "txtCustomField1"] = ("visa.pdf", "%PDF-1.4 visa"u8.ToArray()) });
+        // The employee pages' script, beside the documents' folder, is a file of the site but no document.
+        var script = Regex.Replace(site.Value(P + "hdnpdfViewer1"), "EmployeeDocumentUpload/[^/]*$", "TA_UI_Master_Employee.js");
+        Assert.Equal("{\"data\": \"unSuccess\"}", site.Ajax("Masters/EmployeeDocumentView_Popup.aspx?Filepath=" + Uri.EscapeDataString(script)));
+    }
+
     [PageFact("Masters/TA_UI_Master_EmployeeModify.aspx")]
     public void M01_Modify_page_keeps_the_stored_password_off_the_page()
     {
