@@ -102,6 +102,10 @@ public partial class Transactions_TA_UI_Transactions_LeaveApplicationView : Base
             Response.Redirect("../index.aspx");
         }
         iLeaveApplication_Id = int.Parse(Request.QueryString["LeaveApplication_Id"].ToString());
+        // Only an application the list shows the user: any for SuperAdmin and special rights, else his own or one he raised.
+        if (Convert.ToString(Session["UserGroupName"]) != "SuperAdmin" && Convert.ToString(Session["HasSpecialRights"]) != "True"
+            && objLeaveApplicationEventData.SelectLeaveApplicationList(Convert.ToInt32(Session["EmpAutoId"]), "Normal", "", "", "", "", "").Tables[0].Select("LeaveApplication_Id = " + iLeaveApplication_Id).Length == 0)
+            Response.Redirect("TA_UI_Transactions_LeaveApplication.aspx");
         if (!Page.IsPostBack)
         {
             ViewDetails();

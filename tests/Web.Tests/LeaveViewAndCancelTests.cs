@@ -79,6 +79,19 @@ public class LeaveViewAndCancelTests
         Assert.Equal(0m, Convert.ToDecimal(Taken("LR002")));
     }
 
+    /// <summary>Another employee's application, neither his own nor raised by him, is not shown to a user without special rights nor cancelled by him: the page sends him to the list.</summary>
+    [PageFact(View)]
+    public void AnotherEmployeesApplicationIsNeitherShownNorCancelled()
+    {
+        int pending = Application("LR001", "Pending", 2, "LR optician visit");
+        var other = SignIn("LR002", "emp@1001");
+        other.Get("Transactions/TA_UI_Transactions_LeaveApplication.aspx");
+        Assert.DoesNotContain("LR optician visit", other.Get($"{View}?LeaveApplication_Id={pending}"));
+        Assert.EndsWith("/Transactions/TA_UI_Transactions_LeaveApplication.aspx", other.Url);
+        Delete(other, pending);
+        Assert.Equal(0, Deleted(pending));
+    }
+
     /// <summary>The quota pop-ups: approved leave availed with its total; comp-off days left (approved, unexpired credits less applications).</summary>
     [PageFact("Transactions/PopUp_LeaveAvailedQuota.aspx")]
     public void QuotaPopUpsCountApprovedDays()
