@@ -205,6 +205,10 @@ public partial class Transactions_TA_UI_Transactions_LeavePermissionModify : Bas
         }
 
         iLeavePermission_Id = Int32.Parse(Request.QueryString["Permission_Id"]);
+        // Only a permission the list shows the user: any for SuperAdmin and special rights, else his own.
+        if (Convert.ToString(Session["UserGroupName"]) != "SuperAdmin" && Convert.ToString(Session["HasSpecialRights"]) != "True"
+            && objPermissionEventData.SelectPermissionDetails("", "", "", "", "", gstrDateFormat, Convert.ToInt32(Session["EmpAutoId"]), false).Tables[0].Select("Permission_Id = " + iLeavePermission_Id).Length == 0)
+            Response.Redirect("TA_UI_Transactions_LeavePermission.aspx");
 
         if (!Page.IsPostBack)
         {

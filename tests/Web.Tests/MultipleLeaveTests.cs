@@ -246,6 +246,23 @@ public class MultipleLeaveTests
         Assert.Equal("T2 optician moved", Db.Scalar("SELECT Reason FROM TA_Tbl_Permission WHERE Permission_Id = 40000"));
     }
 
+    /// <summary>Another employee's permission is not opened for a user without special rights: the page sends him to the list, and his modify changes nothing.</summary>
+    [PageFact(PermissionModify)]
+    public void T04_Another_employees_permission_is_neither_shown_nor_modified()
+    {
+        Reset("T2E01");
+        int bank = Permission("T2E01", 10, 1, "T2 locksmith");
+        using var site = SignIn("T2E02");
+        site.Get("Transactions/TA_UI_Transactions_LeavePermission.aspx");
+        Assert.DoesNotContain("T2 locksmith", site.Get($"{PermissionModify}?Permission_Id={bank}"));
+        Assert.EndsWith("/Transactions/TA_UI_Transactions_LeavePermission.aspx", site.Url);
+        site.PostBack($"{PermissionModify}?Permission_Id={bank}", null, Press("btn_Modify", new Dictionary<string, string>
+        {
+            [Body + "txt_StartTime"] = T(14), [Body + "txt_EndTime"] = T(15), [Body + "txt_NumberOfHours"] = "01:00", [Body + "txtReason"] = "T2 locksmith moved",
+        }));
+        Assert.Equal("T2 locksmith", Db.Scalar("SELECT Reason FROM TA_Tbl_Permission WHERE Permission_Id = $1", bank));
+    }
+
     [PageFact("Transactions/TA_UI_Transactions_ManualEntryImport.aspx")]
     public void T08_Manual_entries_are_imported_from_a_file_and_a_file_without_reason_is_refused()
     {
