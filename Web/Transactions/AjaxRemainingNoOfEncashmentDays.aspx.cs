@@ -30,7 +30,9 @@ public partial class Transactions_AjaxRemainingNoOfEncashmentDays : Base.BasePag
     {
         base.Page_Load(sender, e);
 
-        if (Request.QueryString["EmpId"].ToString() == "" || Request.QueryString["leaveTypeId"].ToString() == "" || Request.QueryString["leaveTypeId"].ToString() == "-Select-")
+        // The host page (the encashment add page) lets only SuperAdmin and special rights pick an employee; others get their own days only.
+        if (Request.QueryString["EmpId"].ToString() == "" || Request.QueryString["leaveTypeId"].ToString() == "" || Request.QueryString["leaveTypeId"].ToString() == "-Select-"
+            || (Request.QueryString["EmpId"] != Convert.ToString(Session["EmpAutoId"]) && Convert.ToString(Session["UserGroupName"]) != "SuperAdmin" && Convert.ToString(Session["HasSpecialRights"]) != "True"))
         {
             Response.Write("Fail");
             Response.End();

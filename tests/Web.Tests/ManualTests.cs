@@ -239,6 +239,15 @@ public class ManualTests
         Assert.Equal(2.5m, Db.Scalar("SELECT No_Of_Days FROM TA_Tbl_YearClosure WHERE Employee_Id = $1 AND LeaveType_Id = $2", emp, type));
     }
 
+    /// <summary>Another employee (T2E01, of the Employee group too) asks the remaining days of MANE1's earned leave: the page answers Fail.</summary>
+    [PageFact("Transactions/AjaxRemainingNoOfEncashmentDays.aspx")]
+    public void An_employee_is_not_told_another_employees_remaining_days()
+    {
+        var (emp, type) = EncashmentStart();
+        using var site = SignIn("T2E01", "emp@1001");
+        Assert.Equal("Fail", site.Ajax($"Transactions/AjaxRemainingNoOfEncashmentDays.aspx?EmpId={emp}&leaveTypeId={type}"));
+    }
+
     const string Bonus = "Transactions/TA_UI_Transactions_BonusLeaveAllocation.aspx";
 
     /// <summary>The allocation page of company 101 showing the Bonusman employees (MANB1, MANB2).</summary>
