@@ -172,7 +172,8 @@ public partial class Transactions_TA_UI_Transaction_Enchasement : Base.BasePage
                 return;
             }
            
-            EmpId = hdnEmployeeId.Value;
+            // Only SuperAdmin and special rights pick the employee (divAdmin); others encash their own leave.
+            EmpId = Convert.ToString(Session["UserGroupName"]) == "SuperAdmin" || Convert.ToString(Session["HasSpecialRights"]) == "True" ? hdnEmployeeId.Value : Convert.ToString(Session["EmpAutoId"]);
 
             if(hdnLeaveTypeId.Value == "")
             {

@@ -248,6 +248,22 @@ public class ManualTests
         Assert.Equal("Fail", site.Ajax($"Transactions/AjaxRemainingNoOfEncashmentDays.aspx?EmpId={emp}&leaveTypeId={type}"));
     }
 
+    /// <summary>Another employee (T2E01, of the Employee group too) saves the add page with MANE1's id in its employee field: nothing of MANE1's balance is encashed.</summary>
+    [PageFact(EncashAdd)]
+    public void An_employee_does_not_encash_another_employees_leave()
+    {
+        var (emp, type) = EncashmentStart();
+        using var site = SignIn("T2E01", "emp@1001");
+        site.Get(EncashAdd);
+        site.PostBack(EncashAdd, null, new Dictionary<string, string>
+        {
+            [Body + "hdnEmployeeId"] = emp.ToString(), [Body + "hdnLeaveTypeId"] = type.ToString(), [Body + "hdnRemainingNoOfDays"] = "7.5",
+            [Body + "txt_Numberofdays"] = "1", [Body + "txtReason"] = "T23 not mine", ["__EVENTTARGET"] = Body + "btn_Save", ["__EVENTARGUMENT"] = "",
+        });
+        Assert.Equal(0L, Db.Scalar("SELECT count(*) FROM TA_Tbl_Encashment WHERE Employee_Id = $1", emp));
+        Assert.Equal(10m, Db.Scalar("SELECT No_Of_Days FROM TA_Tbl_YearClosure WHERE Employee_Id = $1 AND LeaveType_Id = $2", emp, type));
+    }
+
     const string Bonus = "Transactions/TA_UI_Transactions_BonusLeaveAllocation.aspx";
 
     /// <summary>The allocation page of company 101 showing the Bonusman employees (MANB1, MANB2).</summary>
