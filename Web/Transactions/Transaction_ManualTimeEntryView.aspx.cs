@@ -41,6 +41,9 @@ public partial class Transactions_Transaction_ManualTimeEntryView : BasePage
 
         gintManualTimeEntryId = Convert.ToInt64(Request.QueryString["MID"]);
         gintUserId = int.Parse(Session["EmpAutoID"].ToString());
+        // Only an entry the list shows the user: a group of individual users sees its own entries only.
+        if (objManualTimeEntry.SelectManualTimeEntry("", "", "", 0, "", "", Convert.ToString(Session["UserGroupName"]), (int)gintUserId).Tables[0].Select("ManualTimeEntry_Id = " + gintManualTimeEntryId).Length == 0)
+            Response.Redirect("TA_UI_Transactions_ManualTimeEntry.aspx");
 
         btn_Modify.Focus();
 

@@ -94,6 +94,31 @@ public class ManualTimeEntryTests
 
     static string Status(int id) => (string)Db.Scalar("SELECT WorkFlowStatus FROM TA_Tbl_ManualEntry WHERE ManualEntryId = $1", id);
 
+    /// <summary>
+    /// E1001 of the Employee group (a group of individual users, given the manual entry rights here)
+    /// opens his own entry; another employee's sends him to the list, which shows him only his own.
+    /// </summary>
+    [PageFact("Transactions/Transaction_ManualTimeEntryView.aspx")]
+    public void An_individual_user_opens_only_his_own_entries()
+    {
+        const string view = "Transactions/Transaction_ManualTimeEntryView.aspx?MID=";
+        int own = Entry("E1001", 2, "T08 own card"), other = Entry("E1003", 2, "T08 other card");
+        Db.Execute("INSERT INTO TA_Tbl_UserRights (groupId, PageId, viewPrv, addPrv, modifyPrv, deletePrv) VALUES (3, 26, 1, 1, 1, 1)");
+        try
+        {
+            using var site = SignIn("E1001", "emp@1001");
+            site.Get(List);
+            Assert.Contains("T08 own card", site.Get(view + own));
+            Assert.DoesNotContain("T08 other card", site.Get(view + other));
+            Assert.EndsWith("/" + List, site.Url);
+        }
+        finally
+        {
+            Db.Execute("DELETE FROM TA_Tbl_UserRights WHERE groupId = 3 AND PageId = 26");
+            Db.Execute("DELETE FROM TA_Tbl_ManualEntry WHERE ManualEntryId IN ($1, $2)", own, other);
+        }
+    }
+
     /// <summary>Opens the approval list of company 101 from the sanction page, with the status given.</summary>
     static string OpenApproval(SiteClient site, string status = "All")
     {
