@@ -35,6 +35,10 @@ public partial class Transactions_TA_UI_Transactions_LeavePermissionView : Syste
         gstrDateFormat = Convert.ToString(Session["MDateFormat"]);
 
         gstrTimeFormat = Session["MTimeFormat"].ToString();
+        // Only a permission the list shows the user: any for SuperAdmin and special rights, else his own.
+        if (Convert.ToString(Session["UserGroupName"]) != "SuperAdmin" && Convert.ToString(Session["HasSpecialRights"]) != "True"
+            && new PermissionEventData().SelectPermissionDetails("", "", "", "", "", gstrDateFormat, Convert.ToInt32(Session["EmpAutoId"]), false).Tables[0].Select("Permission_Id = " + gintPermissionId).Length == 0)
+            Response.Redirect("TA_UI_Transactions_LeavePermission.aspx");
 
         if (Request.UrlReferrer != null)
         {

@@ -246,21 +246,39 @@ public class MultipleLeaveTests
         Assert.Equal("T2 optician moved", Db.Scalar("SELECT Reason FROM TA_Tbl_Permission WHERE Permission_Id = 40000"));
     }
 
+    /// <summary>T2E02, without special rights, opens a fresh permission of T2E01 (the reason given) on the page given: the page sends him to the list without it.</summary>
+    static (SiteClient site, int id) OpenAnothersPermission(string page, int fromHour, string reason)
+    {
+        Reset("T2E01");
+        int id = Permission("T2E01", fromHour, 1, reason);
+        var site = SignIn("T2E02");
+        site.Get("Transactions/TA_UI_Transactions_LeavePermission.aspx");
+        Assert.DoesNotContain(reason, site.Get($"{page}?Permission_Id={id}"));
+        Assert.EndsWith("/Transactions/TA_UI_Transactions_LeavePermission.aspx", site.Url);
+        return (site, id);
+    }
+
     /// <summary>Another employee's permission is not opened for a user without special rights: the page sends him to the list, and his modify changes nothing.</summary>
     [PageFact(PermissionModify)]
     public void T04_Another_employees_permission_is_neither_shown_nor_modified()
     {
-        Reset("T2E01");
-        int bank = Permission("T2E01", 10, 1, "T2 locksmith");
-        using var site = SignIn("T2E02");
-        site.Get("Transactions/TA_UI_Transactions_LeavePermission.aspx");
-        Assert.DoesNotContain("T2 locksmith", site.Get($"{PermissionModify}?Permission_Id={bank}"));
-        Assert.EndsWith("/Transactions/TA_UI_Transactions_LeavePermission.aspx", site.Url);
+        var (site, bank) = OpenAnothersPermission(PermissionModify, 10, "T2 locksmith");
+        using var _ = site;
         site.PostBack($"{PermissionModify}?Permission_Id={bank}", null, Press("btn_Modify", new Dictionary<string, string>
         {
             [Body + "txt_StartTime"] = T(14), [Body + "txt_EndTime"] = T(15), [Body + "txt_NumberOfHours"] = "01:00", [Body + "txtReason"] = "T2 locksmith moved",
         }));
         Assert.Equal("T2 locksmith", Db.Scalar("SELECT Reason FROM TA_Tbl_Permission WHERE Permission_Id = $1", bank));
+    }
+
+    /// <summary>Another employee's permission is not shown on the view page to a user without special rights, nor cancelled by him: the page sends him to the list.</summary>
+    [PageFact(PermissionView)]
+    public void T04_Another_employees_permission_is_neither_viewed_nor_cancelled()
+    {
+        var (site, school) = OpenAnothersPermission(PermissionView, 17, "T2 parents evening");
+        using var _ = site;
+        site.PostBack($"{PermissionView}?Permission_Id={school}", Body + "btn_Delete", new Dictionary<string, string> { [Body + "txtReasonForCancel"] = "T2 not mine" });
+        Assert.Equal(0, Db.Scalar("SELECT IsDeleted FROM TA_Tbl_Permission WHERE Permission_Id = $1", school));
     }
 
     [PageFact("Transactions/TA_UI_Transactions_ManualEntryImport.aspx")]
