@@ -475,10 +475,9 @@ public class Transactions_PopUpOnDutyEntryApproval : Base.BasePage
                             string contentdisplay = "<script language=\"javascript\">";
                             contentdisplay = contentdisplay + "alert('" + rm.GetString("Alert_SavedSuccessfully", ci) + "');";
                             contentdisplay = contentdisplay + "opener.focus();";
-                            // Reloads the opener with fl=1 and the session id appended to its
-                            // current address, so the list behind the popup picks up the new
-                            // statuses.
-                            contentdisplay = contentdisplay + "opener.location.href = opener.location + '?fl=1&sid=" + Session.SessionID + "';";
+                            // Reloads the opener with fl=1 appended to its current address, so the
+                            // list behind the popup picks up the new statuses.
+                            contentdisplay = contentdisplay + "opener.location.href = opener.location + '?fl=1';";
                             contentdisplay = contentdisplay + "self.close();";
                             contentdisplay = contentdisplay + "</script>";
                             Page.RegisterStartupScript("alert", contentdisplay);
@@ -490,7 +489,7 @@ public class Transactions_PopUpOnDutyEntryApproval : Base.BasePage
                             string contentdisplay = "<script language=\"javascript\">";
                             contentdisplay = contentdisplay + "alert('" + rm.GetString("Alert_SavedSuccessfully", ci) + "');";
                             contentdisplay = contentdisplay + "opener.focus();";
-                            contentdisplay = contentdisplay + "opener.location.href = opener.location + '?fl=1&sid=" + Session.SessionID + "';";
+                            contentdisplay = contentdisplay + "opener.location.href = opener.location + '?fl=1';";
                             contentdisplay = contentdisplay + "self.close();";
                             contentdisplay = contentdisplay + "</script>";
                             Page.RegisterStartupScript("alert", contentdisplay);

@@ -333,4 +333,17 @@ public class PermissionAndOnDutyTests
         DecideOnDuty(lead, popup, audit, "btnReject");
         Assert.Equal("Rejected", OnDutyStatus("T07 audit"));
     }
+
+    [PageFact(OnDutyPopup)]
+    public void T07_A_saved_decision_reloads_the_opener_with_no_session_id_in_its_address()
+    {
+        CleanOnDuty();
+        Clean();
+        using (var applicant = SignIn())
+            OnDuty(applicant, Day, "10:00 AM", "12:00 PM", "T07 meeting");
+        using var lead = SignIn("P6402");
+        var saved = DecideOnDuty(lead, OpenOnDutyApproval(lead, "Pending"), OnDutyDay("T07 meeting"), "btnForwarded");
+        Assert.Contains("opener.location.href = opener.location + '?fl=1", saved);
+        Assert.DoesNotContain(lead.SessionId, saved);
+    }
 }

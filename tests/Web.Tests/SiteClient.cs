@@ -62,14 +62,18 @@ public static class Html
 /// </summary>
 public sealed class SiteClient : IDisposable
 {
-    readonly HttpClient http = new(new HttpClientHandler { CookieContainer = new CookieContainer() })
-    {
-        BaseAddress = new Uri("http://127.0.0.1:8080/"),
-        Timeout = TimeSpan.FromMinutes(5),
-    };
+    readonly CookieContainer cookies = new();
+    readonly HttpClient http;
 
     /// <summary>Browsers send a User-Agent; the error page reads it.</summary>
-    public SiteClient() => http.DefaultRequestHeaders.UserAgent.ParseAdd("Mozilla/5.0 (X11; Linux x86_64; rv:128.0) Gecko/20100101 Firefox/128.0");
+    public SiteClient()
+    {
+        http = new(new HttpClientHandler { CookieContainer = cookies }) { BaseAddress = new Uri("http://127.0.0.1:8080/"), Timeout = TimeSpan.FromMinutes(5) };
+        http.DefaultRequestHeaders.UserAgent.ParseAdd("Mozilla/5.0 (X11; Linux x86_64; rv:128.0) Gecko/20100101 Firefox/128.0");
+    }
+
+    /// <summary>The session's id: the value of the ASP.NET_SessionId cookie the site gave this client.</summary>
+    public string SessionId => cookies.GetCookies(http.BaseAddress)["ASP.NET_SessionId"]?.Value;
 
     /// <summary>The last response, its status and the address it came from after redirects.</summary>
     public HttpResponseMessage Response { get; private set; }
