@@ -306,7 +306,7 @@ public partial class Transactions_PopUp_ManualGroupEntry : Base.BasePage
 
                 string strscript = "<script language=\"javascript\">";
                 strscript = strscript + "opener.focus();";
-                strscript = strscript + "opener.location.href = opener.location + '?fl=1&sid=" + Session.SessionID + "';";
+                strscript = strscript + "opener.location.href = opener.location + '?fl=1';";
                 strscript = strscript + "self.close();";
                 strscript = strscript + "</script>";
                 Response.Write(strscript);

@@ -569,6 +569,17 @@ public class ManualTests
         Assert.Contains("self.close()", site.PostBack(page, "btn_done1", new Dictionary<string, string> { ["txt_Date"] = Day(2), ["ddlShift"] = "1", ["hdnId"] = (string)id }));
     }
 
+    [PageFact("Transactions/PopUp_ManualGroupEntry.aspx")]
+    public void T08_The_group_entry_pickers_done_reloads_the_opener_with_no_session_id_in_its_address()
+    {
+        const string page = "Transactions/PopUp_ManualGroupEntry.aspx";
+        using var site = SignIn();
+        site.Get(page);
+        var done = site.PostBack(page, "btn_done1", new Dictionary<string, string> { ["txt_Date"] = Day(2), ["ddlShift"] = "1", ["hdnId"] = "" });
+        Assert.Contains("opener.location.href = opener.location + '?fl=1", done);
+        Assert.DoesNotContain(site.SessionId, done);
+    }
+
     [PageFact("Transactions/AjaxGetApprovalStatus.aspx")]
     public void T10_The_approval_status_lookup_answers_by_the_chosen_companys_settings()
     {
