@@ -280,7 +280,7 @@ public partial class Transactions_PopUp_ShiftAddGrid : Base.BasePage
         Session["EmpDetails"] = dsEmp;
 
         string strScript = "<script language=\"javascript\">";
-        strScript += "window.top.location.href = window.top.location.href + '?fl=1&sid=" + Session.SessionID+"';";
+        strScript += "window.top.location.href = window.top.location.href + '?fl=1';";
         strScript += "parent.$('#myModal').modal('hide');";
         strScript += "</script>";
         Response.Write(strScript);

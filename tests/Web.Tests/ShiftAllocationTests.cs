@@ -124,6 +124,20 @@ public class ShiftAllocationTests
         Assert.Contains(">AD<", page);
     }
 
+    [PageFact("Transactions/PopUp_ShiftAddGrid.aspx")]
+    public void T13_the_employee_pickers_done_reloads_the_page_with_no_session_id_in_its_address()
+    {
+        const string Picker = "Transactions/PopUp_ShiftAddGrid.aspx";
+        using var site = Admin();
+        Pick(site, "OL001");
+        site.Get("Masters/EmployeeRemote.aspx?ID=102"); // the organisation level chosen in the filter
+        site.Get(Picker + "?Txt=txt_EmployeeId");
+        site.PostBack(Picker, null, new Dictionary<string, string> { ["__EVENTTARGET"] = "butGo", ["__EVENTARGUMENT"] = "" });
+        var done = site.PostBack(Picker, null, new Dictionary<string, string> { ["__EVENTTARGET"] = "btn_done1", ["__EVENTARGUMENT"] = "" });
+        Assert.Contains("window.top.location.href = window.top.location.href + '?fl=1", done);
+        Assert.DoesNotContain(site.SessionId, done);
+    }
+
     [PageFact("Transactions/TA_UI_Transaction_ShiftAllocationAdd.aspx")]
     public void T13_saving_with_no_employee_picked_is_refused_with_the_pages_message()
     {
