@@ -284,7 +284,7 @@ public partial class Masters_TA_UI_Master_LevelChildModify : Base.BasePage
                      getOrgLevelUpdated = bllLevels.getOrgLevelUpdated(0, Convert.ToString(Session["LevelRights"]), 0, Convert.ToString(Session["UserGroupName"]));
                  Session["OrgLevels"] = getOrgLevelUpdated;
 
-                string scriptString = "alert('" + rm.GetString("Alert_Levelsavedsuccessful", ci) + "');location.replace('TA_UI_Master_LevelDetails.aspx?tid=" + Session["orgLevelid"] + "&chID=" + HttpUtility.JavaScriptStringEncode(Request.QueryString["chID"].ToString()) + "&sid=" + Session.SessionID + "');";
+                string scriptString = "alert('" + rm.GetString("Alert_Levelsavedsuccessful", ci) + "');location.replace('TA_UI_Master_LevelDetails.aspx?tid=" + Session["orgLevelid"] + "&chID=" + HttpUtility.JavaScriptStringEncode(Request.QueryString["chID"].ToString()) + "');";
                 Page.ClientScript.RegisterStartupScript(GetType(), "alertBox", scriptString, true);
                 
                 }
@@ -304,7 +304,7 @@ public partial class Masters_TA_UI_Master_LevelChildModify : Base.BasePage
 
     protected void btn_cancel_Click(object sender, EventArgs e)
     {
-        Response.Redirect("TA_UI_Master_LevelDetails.aspx?tid=" + Session["orgLevelid"] + "&chID=" + Request.QueryString["chID"].ToString() + "&sid=" + Session.SessionID);
+        Response.Redirect("TA_UI_Master_LevelDetails.aspx?tid=" + Session["orgLevelid"] + "&chID=" + Request.QueryString["chID"].ToString());
     }
 
     #endregion
