@@ -327,11 +327,11 @@ public partial class Masters_TA_UI_Master_LevelChildView : Base.BasePage
 
     protected void btn_cancel_Click(object sender, EventArgs e)
     {
-        Response.Redirect("TA_UI_Master_LevelDetails.aspx?tid=" + Session["orgLevelid"] + " &chID= " + Session["levelid"] + " &sid="+Session.SessionID);
+        Response.Redirect("TA_UI_Master_LevelDetails.aspx?tid=" + Session["orgLevelid"] + " &chID= " + Session["levelid"]);
     }
     protected void btn_modify_Click(object sender, EventArgs e)
     {
-        Response.Redirect("TA_UI_Master_LevelChildModify.aspx?tid=" + Session["orgLevelid"] + "&chID=" + Session["levelid"] + "&sid="+Session.SessionID);
+        Response.Redirect("TA_UI_Master_LevelChildModify.aspx?tid=" + Session["orgLevelid"] + "&chID=" + Session["levelid"]);
     }
     protected void btn_delete_Click(object sender, EventArgs e)
     {
@@ -354,7 +354,7 @@ public partial class Masters_TA_UI_Master_LevelChildView : Base.BasePage
             else
             {
                 obj.DelLevel(levelid, "D", "TemporaryDelete");
-                MessageWithRedirect(rm.GetString("Alert_Leveldeletedsuccessfully",ci), "TA_UI_Master_LevelDetails.aspx?tid=" + Session["orgLevelid"] + " &chID= " + Session["levelid"] + " &sid="+Session.SessionID);
+                MessageWithRedirect(rm.GetString("Alert_Leveldeletedsuccessfully",ci), "TA_UI_Master_LevelDetails.aspx?tid=" + Session["orgLevelid"] + " &chID= " + Session["levelid"]);
             }
         }
     }
@@ -406,7 +406,7 @@ public partial class Masters_TA_UI_Master_LevelChildView : Base.BasePage
             else
             {
                 obj.DelLevel(levelid, "D", "Restore");
-                MessageWithRedirect(rm.GetString("Alert_Levelrestoredsuccessfully", ci), "TA_UI_Master_LevelDetails.aspx?tid=" + Session["orgLevelid"] + " &chID= " + Session["levelid"] + " &sid="+ Session.SessionID);
+                MessageWithRedirect(rm.GetString("Alert_Levelrestoredsuccessfully", ci), "TA_UI_Master_LevelDetails.aspx?tid=" + Session["orgLevelid"] + " &chID= " + Session["levelid"]);
             }
         }
     }
