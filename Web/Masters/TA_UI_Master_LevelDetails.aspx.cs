@@ -305,7 +305,7 @@ public partial class Masters_TA_UI_Master_LevelDetails : Base.BasePage
             strScript = "";
             strScript += "<script language='javascript'>";
             strScript += "alert('" + rm.GetString("Alert_Leveldeletedsuccessfully", ci) + "');";
-            strScript += "location.replace('TA_UI_Master_LevelDetails.aspx?tid=" + Session["orgLevelid"] + "&sid=" + Session.SessionID + "');";
+            strScript += "location.replace('TA_UI_Master_LevelDetails.aspx?tid=" + Session["orgLevelid"] + "');";
             strScript += "</script>";
             ScriptManager.RegisterStartupScript(this, this.GetType(), "Alert", strScript, false);
         }
@@ -410,7 +410,7 @@ public partial class Masters_TA_UI_Master_LevelDetails : Base.BasePage
         int intlevelid = Convert.ToInt32(temp.CommandName);// using command name to send the id since [tid and id -reserved words]
         int intLevelChildId = Convert.ToInt32(temp.CommandArgument);
         Response.Redirect("TA_UI_Master_LevelChildModify.aspx?tid=" + intlevelid + "&chID="
-+ intLevelChildId + "&sid=" + Session.SessionID);
++ intLevelChildId);
     }
 
     protected void deleteLinkButton_Click(object sender, EventArgs e)
@@ -441,7 +441,7 @@ public partial class Masters_TA_UI_Master_LevelDetails : Base.BasePage
             {
                 deletestrEvent.DelLevel(clientdel, "D", "PermanentDelete");
                 MessageWithRedirect(rm.GetString("Alert_Leveldeletedsuccessfully", ci), "TA_UI_Master_LevelDetails.aspx?tid=" + Session["orgLevelid"]
-               + " &chID= " + Session["levelid"] + " &sid=" + Session.SessionID);
+               + " &chID= " + Session["levelid"]);
             }
         }
     }
