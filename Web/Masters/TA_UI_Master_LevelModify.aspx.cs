@@ -164,7 +164,7 @@ public class Masters_TA_UI_Master_LevelModify : BasePage
 
         int lvlid = Convert.ToInt32(Session["orgLevelid"]);
         Session["orgLevelid"] = null;
-        Response.Redirect("TA_UI_Master_LevelDetails.aspx?tid=" + lvlid + "&sid=" + Session.SessionID);
+        Response.Redirect("TA_UI_Master_LevelDetails.aspx?tid=" + lvlid);
     }
 
 
@@ -172,7 +172,7 @@ public class Masters_TA_UI_Master_LevelModify : BasePage
     {
         int lvlid = Convert.ToInt32(Session["orgLevelid"]);
         Session["orgLevelid"] = null;
-        Response.Redirect("TA_UI_Master_LevelDetails.aspx?tid=" + lvlid + "&sid=" + Session.SessionID);
+        Response.Redirect("TA_UI_Master_LevelDetails.aspx?tid=" + lvlid);
 
     }
 
