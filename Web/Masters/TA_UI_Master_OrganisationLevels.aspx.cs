@@ -71,7 +71,7 @@ public partial class Masters_TA_UI_Master_OrganisationLevels : Base.BasePage
                     ddl.DataBind();
                     parent.Text = HttpUtility.HtmlEncode(Convert.ToString(ds.Tables[0].Rows[i]["levelName"]));
                     parent.Value = Convert.ToString(ds.Tables[0].Rows[i]["levelid"]);
-                    parent.NavigateUrl = "TA_UI_Master_LevelDetails.aspx?tid=" + Convert.ToString(ds.Tables[0].Rows[i]["levelid"]) + "&sid=" + Session.SessionID;
+                    parent.NavigateUrl = "TA_UI_Master_LevelDetails.aspx?tid=" + Convert.ToString(ds.Tables[0].Rows[i]["levelid"]);
 
                     getChildNodes(parent, Convert.ToInt16(ds.Tables[0].Rows[i]["levelid"]));
                     tvLevel.Nodes.Add(parent); 
@@ -109,7 +109,7 @@ public partial class Masters_TA_UI_Master_OrganisationLevels : Base.BasePage
                     child = new TreeNode();
                     child.Text = HttpUtility.HtmlEncode(Convert.ToString(ds.Tables[0].Rows[i]["levelName"]));
                     child.Value = Convert.ToString(ds.Tables[0].Rows[i]["levelid"]);
-                    child.NavigateUrl = "TA_UI_Master_LevelDetails.aspx?tid=" + Convert.ToString(ds.Tables[0].Rows[i]["levelid"]) + "&sid=" + Session.SessionID;
+                    child.NavigateUrl = "TA_UI_Master_LevelDetails.aspx?tid=" + Convert.ToString(ds.Tables[0].Rows[i]["levelid"]);
                     parent.ChildNodes.Add(child);
                     getChildNodes(child, Convert.ToInt16(ds.Tables[0].Rows[i]["levelid"]));
                 }
