@@ -48,7 +48,7 @@ public partial class Transactions_GetEmailIds : Base.BasePage
         {
             string strScript;
             strScript = "<script language=\"javascript\">";
-            strScript += "top.location.href = top.location + '?fl=1&sid=" + Session.SessionID + "';";
+            strScript += "top.location.href = top.location + '?fl=1';";
             strScript += "parent.$('#myModal').modal('hide');";
             strScript += "</script>";
             Response.Write(strScript);
