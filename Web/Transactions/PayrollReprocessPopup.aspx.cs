@@ -55,7 +55,7 @@ public partial class Transactions_PayrollReprocessPopup : Base.BasePage, System.
         {
             string strScript = "<script language=\"javascript\">";
             strScript = strScript + "opener.focus();";
-            strScript = strScript + "opener.location.href = opener.location + '?fl=1&sid=" + Session.SessionID + "';";
+            strScript = strScript + "opener.location.href = opener.location + '?fl=1';";
             strScript = strScript + "self.close();";
             strScript = strScript + "</script>";
             Response.Write(strScript);
