@@ -108,7 +108,7 @@ public class Transactions_PopUp_EmployeeOTCompOffSanction : Base.BasePage, Syste
         {
             string strScript = "<script language=\"javascript\">";
             strScript += "opener.focus();";
-            strScript = strScript + "opener.location.href = opener.location + '?fl=1&sid=" + Session.SessionID + "';";
+            strScript = strScript + "opener.location.href = opener.location + '?fl=1';";
             strScript += "self.close();";
             strScript += "</script>";
             Response.Write(strScript);
@@ -677,7 +677,7 @@ public class Transactions_PopUp_EmployeeOTCompOffSanction : Base.BasePage, Syste
                 // Appending fl=1 and the session id reloads the top window after the save
                 // succeeds. This is the same pattern used when the opener is redirected on a lost
                 // session.
-                strScript = strScript + "window.top.location.href = window.top.location.href + '?fl=1&sid=" + Session.SessionID + "';";
+                strScript = strScript + "window.top.location.href = window.top.location.href + '?fl=1';";
                 strScript += "parent.$('#myModal').modal('hide');";
                 strScript += "</script>";
                 Page.RegisterStartupScript("alert", strScript);
@@ -761,7 +761,7 @@ public class Transactions_PopUp_EmployeeOTCompOffSanction : Base.BasePage, Syste
 
                 strScript = "<script language=\"javascript\">";
                 strScript = strScript + "alert('" + rm.GetString("Alert_SavedSuccessfully", ci) + "');";
-                strScript = strScript + "window.top.location.href = window.top.location.href + '?fl=1&sid=" + Session.SessionID + "';";
+                strScript = strScript + "window.top.location.href = window.top.location.href + '?fl=1';";
                 strScript += "parent.$('#myModal').modal('hide');";
                 strScript += "</script>";
                 Page.RegisterStartupScript("alert", strScript);
