@@ -78,7 +78,7 @@ public partial class Transactions_PopUp_EmployeeOTSanction : Base.BasePage
         if (Session["Session_ActiveLanguage"] == null)
         {
             string strMessage = "<script language=\"javascript\">";
-            strMessage += "window.top.location.href = window.top.location.href + '?fl=1&sid=" + Session.SessionID + "';";
+            strMessage += "window.top.location.href = window.top.location.href + '?fl=1';";
             strMessage += "parent.$('#myModal').modal('hide');";
             strMessage += "</script>";
             Response.Write(strMessage);
@@ -1666,7 +1666,7 @@ public partial class Transactions_PopUp_EmployeeOTSanction : Base.BasePage
 
         string strMessage11 = "<script language=\"javascript\">";
         strMessage11 += "alert('" + rm.GetString("Alert_SavedSuccessfully", ci) + "');";
-        strMessage11 += "window.top.location.href = window.top.location.href + '?fl=1&sid=" + Session.SessionID + "';";
+        strMessage11 += "window.top.location.href = window.top.location.href + '?fl=1';";
         strMessage11 += "parent.$('#myModal').modal('hide');";
         strMessage11 += "</script>";
         this.Page.RegisterStartupScript("alert", strMessage11);
@@ -1708,7 +1708,7 @@ public partial class Transactions_PopUp_EmployeeOTSanction : Base.BasePage
 
         string strMessage = "<script language=\"javascript\">";
         strMessage += "alert('" + rm.GetString("Alert_SavedSuccessfully", ci) + "');";
-        strMessage += "window.top.location.href = window.top.location.href + '?fl=1&sid=" + Session.SessionID + "';";
+        strMessage += "window.top.location.href = window.top.location.href + '?fl=1';";
         strMessage += "parent.$('#myModal').modal('hide');";
         strMessage += "</script>";
         this.Page.RegisterStartupScript("alert", strMessage);
@@ -1765,7 +1765,7 @@ public partial class Transactions_PopUp_EmployeeOTSanction : Base.BasePage
 
         string strMessage11 = "<script language=\"javascript\">";
         strMessage11 += "alert('" + rm.GetString("Alert_SavedSuccessfully", ci) + "');";
-        strMessage11+= "window.top.location.href = window.top.location.href + '?fl=1&sid=" + Session.SessionID + "';";
+        strMessage11+= "window.top.location.href = window.top.location.href + '?fl=1';";
         strMessage11 += "parent.$('#myModal').modal('hide');";
         strMessage11 += "</script>";
         this.Page.RegisterStartupScript("alert", strMessage11);
@@ -1819,7 +1819,7 @@ public partial class Transactions_PopUp_EmployeeOTSanction : Base.BasePage
 
         string strMessage12 = "<script language=\"javascript\">";
         strMessage12 += "alert('" + rm.GetString("Alert_SavedSuccessfully", ci) + "');";
-        strMessage12+= "window.top.location.href = window.top.location.href + '?fl=1&sid=" + Session.SessionID + "';";
+        strMessage12+= "window.top.location.href = window.top.location.href + '?fl=1';";
         strMessage12 += "parent.$('#myModal').modal('hide');";
         strMessage12 += "</script>";
         this.Page.RegisterStartupScript("alert", strMessage12);
