@@ -50,7 +50,7 @@ public partial class Transactions_PopUp_ShiftAllocation : System.Web.UI.Page
         {
             string strJavaFun = "<script language=\"javascript\">";
             strJavaFun += "opener.focus();";
-            strJavaFun += "opener.location.href = opener.location + '?fl=1&sid=" + Session.SessionID + "';";
+            strJavaFun += "opener.location.href = opener.location + '?fl=1';";
             strJavaFun += "self.close();";
             strJavaFun += "</script>";
             Response.Write(strJavaFun);
@@ -291,7 +291,7 @@ public partial class Transactions_PopUp_ShiftAllocation : System.Web.UI.Page
         ds = obj.SelectEmployeeDetails(loginEmployeeId);
         Session["EmpDetails"] = ds;
         string strJavaFun = "<script language=\"javascript\">";
-        strJavaFun += "window.top.location.href = window.top.location.href + '?fl=1&sid=" + Session.SessionID + "';";
+        strJavaFun += "window.top.location.href = window.top.location.href + '?fl=1';";
         strJavaFun += "parent.$('#myModal').modal('hide');";
         strJavaFun += "</script>";
         Response.Write(strJavaFun);
