@@ -48,7 +48,7 @@ public partial class Transactions_PopUp_ShiftRequisitionadd : System.Web.UI.Page
             // When the session of the current logged in user gets out, then pop up will be closed and the parent page will be redirected to the error page
             strScript = "<script language=\"javascript\">";
             strScript = strScript + "opener.focus();";
-            strScript = strScript + "opener.location.href = opener.location + '?fl=1&sid=" + Session.SessionID + "';";
+            strScript = strScript + "opener.location.href = opener.location + '?fl=1';";
             strScript = strScript + "self.close();";
             strScript = strScript + "</script>";
             Response.Write(strScript);
@@ -338,7 +338,7 @@ public partial class Transactions_PopUp_ShiftRequisitionadd : System.Web.UI.Page
         string strScript = "<script language=\"javascript\">";
         // The parent page reload carries fl=1 and the session id, then the modal hosting this
         // pop-up is hidden.
-        strScript = strScript + "window.top.location.href = window.top.location.href + '?fl=1&sid=" + Session.SessionID + "';";
+        strScript = strScript + "window.top.location.href = window.top.location.href + '?fl=1';";
         strScript = strScript + "parent.$('#myModal').modal('hide');";
         strScript = strScript + "</script>";
         Response.Write(strScript);
