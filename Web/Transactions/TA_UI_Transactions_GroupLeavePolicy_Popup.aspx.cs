@@ -44,7 +44,7 @@ public partial class Transactions_TA_UI_Transactions_GroupLeavePolicy_Popup : Ba
         {
             str = "<script language=\"javascript\">";
             str += "opener.focus();";
-            str += "opener.location.href = opener.location + '?fl=1&sid=" + Session.SessionID + "';";
+            str += "opener.location.href = opener.location + '?fl=1';";
             str += "self.close();";
             str += "</script>";
             Response.Write(str);
@@ -391,7 +391,7 @@ public partial class Transactions_TA_UI_Transactions_GroupLeavePolicy_Popup : Ba
         Session["EmpDetails"] = ds;
 
         string str1 = "<script language=\"javascript\">";
-        str1 += "window.top.location.href = window.top.location.href + '?fl=1&sid=" + Session.SessionID + "';";
+        str1 += "window.top.location.href = window.top.location.href + '?fl=1';";
         str1 += "parent.$('#myModal').modal('hide');";
         str1 += "</script>";
         Session["GroupLeavePolicyAvailable"] = "Allowed";
