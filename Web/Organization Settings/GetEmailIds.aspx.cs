@@ -33,7 +33,7 @@ public partial class Organization_Settings_GetEmailIds : System.Web.UI.Page
         {
             string str = "<script language=\"javascript\">";
             str += "top.focus();";
-            str = str + "top.location.href = top.location + '?fl=1&sid=" + Session.SessionID + "';";
+            str = str + "top.location.href = top.location + '?fl=1';";
             str += "parent.$('#myModal').modal('hide');";
             str += "</script>";
             Response.Write(str);
