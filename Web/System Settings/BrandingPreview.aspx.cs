@@ -41,10 +41,10 @@ public partial class System_Settings_BrandingPreview : System.Web.UI.Page
         if (Session["Session_ActiveLanguage"] == null )
         {
             // With no session language the session is treated as gone: the opener page is reloaded
-            // with fl=1 and the session id, and this popup closes.
+            // with fl=1, and this popup closes.
             string strScript1 = "<script language=" + "\"" + "javascript" + "\"" + ">";
             strScript1 = strScript1 + "opener.focus();";
-            strScript1 = strScript1 + "opener.location.href = opener.location + '?fl=1&sid=" + Session.SessionID + "';";
+            strScript1 = strScript1 + "opener.location.href = opener.location + '?fl=1';";
             strScript1 = strScript1 + "self.close();";                 
             strScript1 = strScript1 + "</script>";
             Response.Write(strScript1);
