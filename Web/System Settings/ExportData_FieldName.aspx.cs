@@ -76,7 +76,7 @@ using BusinessAccessLayer;
             if (Session["Session_ActiveLanguage"] == null)
             {
                 strLocation = "<script language=\"javascript\">";
-                strLocation = strLocation + "top.location.href = top.location + '?fl=1&sid=" + Session.SessionID + "';";
+                strLocation = strLocation + "top.location.href = top.location + '?fl=1';";
                 strLocation += "parent.$('#myModal').modal('hide');";
                 strLocation += "</script>";
                 Response.Write(strLocation);
@@ -380,7 +380,7 @@ using BusinessAccessLayer;
             objExportEventData.DeleteCustomDataBasedOnOptionType(Optiontype, DailyOrSummarizedData, Convert.ToInt16(ddlCompany.SelectedValue));
             objExportEventData.Insert_CustomFieldData(dtFieldData);
             strAlertMessage += "<script language='javascript'>";
-            strAlertMessage += "alert('" + rm.GetString("Alert_SavedSuccessfully", ci) + "');" + "top.location.href = top.location + '?fl=1&sid=" + Session.SessionID + "';" + "parent.$('#myModal').modal('hide');";
+            strAlertMessage += "alert('" + rm.GetString("Alert_SavedSuccessfully", ci) + "');" + "top.location.href = top.location + '?fl=1';" + "parent.$('#myModal').modal('hide');";
             strAlertMessage += "</script>";
             this.Page.RegisterStartupScript("Alert", strAlertMessage);
         }
