@@ -34,7 +34,7 @@ public partial class System_Settings_ExportData_FieldNameForORCL : System.Web.UI
             string strscript;
             strscript = "<script language=\"javascript\">";
             strscript += "opener.focus();";
-            strscript = strscript + "opener.location.href = opener.location + '?fl=1&sid=" + Session.SessionID + "';";
+            strscript = strscript + "opener.location.href = opener.location + '?fl=1';";
             strscript += "window.close();";
             strscript += "</script>";
             Response.Write(strscript);
@@ -378,7 +378,7 @@ public partial class System_Settings_ExportData_FieldNameForORCL : System.Web.UI
         objExportEventData.Insert_CustomFieldData(dtFieldData);
 
         strMsg += "<script language='javascript'>";
-        strMsg = strMsg + "alert('" + rm.GetString("Alert_SavedSuccessfully", ci) + "');" + "opener.focus();opener.location.href = opener.location + '?fl=1&sid=" + Session.SessionID + "';window.close();";
+        strMsg = strMsg + "alert('" + rm.GetString("Alert_SavedSuccessfully", ci) + "');" + "opener.focus();opener.location.href = opener.location + '?fl=1';window.close();";
         strMsg += "</script>";
         this.Page.RegisterStartupScript("Alert", strMsg);
     }
