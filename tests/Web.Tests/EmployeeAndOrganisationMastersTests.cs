@@ -480,4 +480,18 @@ public class EmployeeAndOrganisationMastersTests
         Assert.EndsWith("TA_UI_Master_LevelDetails.aspx", site.Url);
         Assert.Equal("Department/Bergen", Db.Scalar("SELECT LevelName || '/' || City FROM TA_Tbl_Levels WHERE LevelId = 2"));
     }
+
+    [PageFact("Masters/TA_UI_Master_OrganisationLevels.aspx")]
+    public void M22_The_unit_pages_links_and_redirects_carry_no_session_id()
+    {
+        using var site = SignIn();
+        site.Get("Masters/TA_UI_Master_OrganisationLevels.aspx");
+        Assert.Contains("TA_UI_Master_LevelDetails.aspx?tid=1", site.Text);
+        Assert.DoesNotContain(site.SessionId, site.Text);
+        site.Get("Masters/TA_UI_Master_LevelDetails.aspx?tid=2");
+        site.Get("Masters/TA_UI_Master_LevelModify.aspx");
+        site.PostBack("Masters/TA_UI_Master_LevelModify.aspx", P + "btn_save");
+        Assert.EndsWith("TA_UI_Master_LevelDetails.aspx", site.Url);
+        Assert.DoesNotContain(site.SessionId, site.Response.RequestMessage.RequestUri.Query);
+    }
 }
