@@ -6,7 +6,8 @@ namespace Web.Tests;
 
 /// <summary>
 /// Assorted checks: the report pages' quick date ranges, the second-layout permission sanction's
-/// statuses (T05), the chat bot's day questions (C01) and the order of the export fields (O11, Y09).
+/// statuses (T05), the chat bot's day questions (C01), the order of the export fields (O11, Y09) and the
+/// address that pop-ups opened with no session reload the page behind them with.
 /// </summary>
 public class MiscTests
 {
@@ -151,6 +152,19 @@ public class MiscTests
             }
             var csv = site.PostBack(page, export, form);
             Assert.Equal(string.Join(" , ", fields), csv.Split('\n')[0].Trim());
+        }
+    }
+
+    [PageFact("Transactions/PopUp_ShiftAllocation.aspx")]
+    public void Pop_ups_opened_with_no_session_reload_the_page_behind_them_with_no_session_id_in_its_address()
+    {
+        foreach (var popup in new[] { "Transactions/PopUp_ShiftAllocation.aspx", "Transactions/PopUp_ShiftRequisitionadd.aspx", "Organization Settings/GetEmailIds.aspx",
+            "System Settings/ExportData_FieldName.aspx", "System Settings/ExportData_FieldNameForORCL.aspx", "System Settings/BrandingPreview.aspx" })
+        {
+            using var site = new SiteClient();
+            var text = site.Get(popup);
+            Assert.Contains("location + '?fl=1", text);
+            Assert.DoesNotContain(site.SessionId, text);
         }
     }
 }
