@@ -131,8 +131,11 @@ public class MultipleLeaveTests
     public void T01_Leave_next_to_an_existing_leave_counts_its_days_and_is_mailed_filled_in()
     {
         Reset("T2E02");
+        // The page joins leave across Sundays and holidays: the five days are working days, from the first such run of them.
+        int o = Convert.ToInt32(Db.Scalar("SELECT min(o) FROM generate_series(1, 14) o WHERE NOT EXISTS (SELECT 1 FROM generate_series(o, o + 4) n " +
+            "WHERE extract(dow FROM current_date + n) = 0 OR EXISTS (SELECT 1 FROM TA_SP_HolidayRecursion(current_date + n)))"));
         using var site = SignIn("T2E02");
-        Assert.Contains("alert('Leave Application Saved')", Alerts(Apply(site, "T2 first days", (Day(1), Day(2)), (Day(4), Day(4)))));
+        Assert.Contains("alert('Leave Application Saved')", Alerts(Apply(site, "T2 first days", (Day(o), Day(o + 1)), (Day(o + 3), Day(o + 3)))));
         string One(string reason, string day)
         {
             site.Get(Add);
@@ -141,9 +144,9 @@ public class MultipleLeaveTests
             return site.PostBack(Add, null, Press("btnAdd", fields));
         }
         // The day between them joins leave of three days on end: refused; the day after the single day is taken.
-        Assert.Contains("Leave cannot be applied more than 2days continuously", Alerts(One("T2 third day", Day(3))));
-        Assert.Contains("alert('Leave Application Saved')", Alerts(One("T2 next day", Day(5))));
-        Assert.Equal(0L, Db.Scalar("SELECT count(*) FROM TA_Tbl_LeaveApplication WHERE Employee_Id = $1 AND Leave_FromDate = current_date + 3", Id("T2E02")));
+        Assert.Contains("Leave cannot be applied more than 2days continuously", Alerts(One("T2 third day", Day(o + 2))));
+        Assert.Contains("alert('Leave Application Saved')", Alerts(One("T2 next day", Day(o + 4))));
+        Assert.Equal(0L, Db.Scalar("SELECT count(*) FROM TA_Tbl_LeaveApplication WHERE Employee_Id = $1 AND Leave_FromDate = current_date + $2", Id("T2E02"), o + 2));
         Assert.Equal(4.0m, Db.Scalar("SELECT sum(NumberOfDays) FROM TA_Tbl_LeaveApplication WHERE Employee_Id = $1 AND IsDeleted = 0", Id("T2E02")));
 
         var dir = new DirectoryInfo(AppContext.BaseDirectory);
@@ -152,7 +155,7 @@ public class MultipleLeaveTests
         var end = log.LastIndexOf("T2 next day");
         var mail = log[log.LastIndexOf("<div", end)..log.IndexOf("Click here", end)]; // the body, filled in, with the table of rows
         Assert.Contains(">T2E02<", mail);
-        Assert.Contains($">{Day(5)}<", mail);
+        Assert.Contains($">{Day(o + 4)}<", mail);
         Assert.DoesNotContain("<<", mail);
     }
 
