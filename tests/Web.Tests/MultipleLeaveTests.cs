@@ -73,41 +73,46 @@ public class MultipleLeaveTests
 
     static object Master(string reason) => Db.Scalar("SELECT LeaveApplication_Id FROM TA_Tbl_LeaveApplicationMaster WHERE Reason = $1 AND IsDeleted = 0", reason);
 
+    /// <summary>The page joins leave across Sundays and holidays: the first day from tomorrow that starts five working days on end.</summary>
+    static int Start => Convert.ToInt32(Db.Scalar("SELECT min(o) FROM generate_series(1, 14) o WHERE NOT EXISTS (SELECT 1 FROM generate_series(o, o + 4) n " +
+        "WHERE extract(dow FROM current_date + n) = 0 OR EXISTS (SELECT 1 FROM TA_SP_HolidayRecursion(current_date + n)))"));
+
     [PageFact(Add)]
     public void T01_Multiple_leave_is_applied_viewed_and_modified_and_the_balance_refuses_too_many_days()
     {
         Reset("T2E01", "T2E02");
+        int o = Start - 1;
         using (var site = SignIn("T2E02"))
         {
-            Assert.Contains("alert('Enter Reason')", Alerts(Apply(site, "", (Day(1), Day(1)), (Day(3), Day(3)))));
-            Assert.Contains("alert('Leave Application Saved')", Alerts(Apply(site, "T2 exam days", (Day(1), Day(1)), (Day(3), Day(4)))));
+            Assert.Contains("alert('Enter Reason')", Alerts(Apply(site, "", (Day(o + 1), Day(o + 1)), (Day(o + 3), Day(o + 3)))));
+            Assert.Contains("alert('Leave Application Saved')", Alerts(Apply(site, "T2 exam days", (Day(o + 1), Day(o + 1)), (Day(o + 3), Day(o + 4)))));
         }
         using var own = SignIn("T2E01");
-        Assert.Contains("alert('Leave Application Saved')", Alerts(Apply(own, "T2 family visit", (Day(1), Day(2)), (Day(5), Day(5)))));
+        Assert.Contains("alert('Leave Application Saved')", Alerts(Apply(own, "T2 family visit", (Day(o + 1), Day(o + 2)), (Day(o + 5), Day(o + 5)))));
         Assert.Equal(3.0m, Db.Scalar("SELECT sum(NumberOfDays) FROM TA_Tbl_LeaveApplication WHERE Master_Id = $1 AND IsDeleted = 0", Master("T2 family visit")));
         Assert.Equal(2L, Db.Scalar("SELECT count(*) FROM TA_Tbl_LeaveApplication WHERE Master_Id = $1 AND Employee_Id = $2 AND Status = 'Pending'", Master("T2 exam days"), Id("T2E02")));
         Assert.Null(Master(""));
 
         // One day of the 4 is left: two more days are refused, by the page and by the database.
-        Assert.Contains("T2 Casual Leave exceeds the remaining number of leaves", Alerts(Apply(own, "T2 too many", (Day(8), Day(9)), (Day(11), Day(11)))));
+        Assert.Contains("T2 Casual Leave exceeds the remaining number of leaves", Alerts(Apply(own, "T2 too many", (Day(o + 8), Day(o + 9)), (Day(o + 11), Day(o + 11)))));
         Assert.Null(Master("T2 too many"));
         var err = Assert.ThrowsAny<Exception>(() => Db.Scalar("SELECT * FROM TA_SP_InsertLeaveApplication_Angler($1, $2, '', $3::int, '1', $4, $5, '1', '2', 2, 'T2 direct', 0, '', '', '', 'P', '', '')",
-            Master("T2 family visit"), Id("T2E01"), LeaveType, Day(8), Day(9)));
+            Master("T2 family visit"), Id("T2E01"), LeaveType, Day(o + 8), Day(o + 9)));
         Assert.Contains("exceeds the remaining leave", err.Message);
 
         // The view lists both rows; modify moves the second row a day on.
         var id = Master("T2 family visit");
         own.Get("Transactions/TA_UI_Transactions_LeaveApplication.aspx");
         var view = own.Get($"{View}?LeaveApplication_Id={id}");
-        Assert.Contains(Day(1), view);
-        Assert.Contains(Day(5), view);
+        Assert.Contains(Day(o + 1), view);
+        Assert.Contains(Day(o + 5), view);
         var modify = own.PostBack($"{View}?LeaveApplication_Id={id}", null, Press("btnModify", new Dictionary<string, string>()));
         Assert.Contains("TA_UI_Transactions_MultipleLeaveApplicationModify.aspx", own.Url);
-        Assert.Contains(Day(5), modify);
-        var fields = Row(2, Day(6), Day(6), Row(1, Day(1), Day(2)));
+        Assert.Contains(Day(o + 5), modify);
+        var fields = Row(2, Day(o + 6), Day(o + 6), Row(1, Day(o + 1), Day(o + 2)));
         fields[Body + "txtReason"] = "T2 family visit moved";
         Assert.Contains("alert('Leave Application Saved')", Alerts(own.PostBack(own.Url + $"?leaveApplicationId={id}", null, Press("btnAdd", fields))));
-        Assert.Equal(true, Db.Scalar("SELECT max(Leave_FromDate) = current_date + 6 FROM TA_Tbl_LeaveApplication WHERE Master_Id = $1 AND IsDeleted = 0", id));
+        Assert.Equal(true, Db.Scalar("SELECT max(Leave_FromDate) = current_date + $2 FROM TA_Tbl_LeaveApplication WHERE Master_Id = $1 AND IsDeleted = 0", id, o + 6));
         Assert.Equal(2L, Db.Scalar("SELECT count(*) FROM TA_Tbl_LeaveApplication WHERE Master_Id = $1 AND IsDeleted = 0", id));
         Assert.Equal("T2 family visit moved", Db.Scalar("SELECT Reason FROM TA_Tbl_LeaveApplicationMaster WHERE LeaveApplication_Id = $1", id));
 
@@ -115,7 +120,7 @@ public class MultipleLeaveTests
         using var admin = SignIn("admin", "admin@123");
         var list = admin.Get("Transactions/TA_UI_Transactions_LeaveApplicationAdmin.aspx");
         Assert.Contains("Theo Tleave", list);
-        Assert.Contains($"{Day(6)}</span>", list);
+        Assert.Contains($"{Day(o + 6)}</span>", list);
         list = admin.PostBack("Transactions/TA_UI_Transactions_LeaveApplicationAdmin.aspx", Body + "btn_Search", new Dictionary<string, string> { [Body + "txtEmployeeId"] = "T2E01" });
         Assert.Contains($"LeaveApplication_Id={id}", list);
         Assert.DoesNotContain("Theo Tleave", list);
@@ -123,7 +128,7 @@ public class MultipleLeaveTests
         // Cancelling the second row in the view leaves the first, and gives its day back.
         own.Get($"{View}?LeaveApplication_Id={id}");
         own.PostBack($"{View}?LeaveApplication_Id={id}", null, Press("grv_LeaveApplication$ctl03$lbCancel", new Dictionary<string, string>()));
-        Assert.Equal(true, Db.Scalar("SELECT bool_and(Leave_FromDate = current_date + 1) FROM TA_Tbl_LeaveApplication WHERE Master_Id = $1 AND IsDeleted = 0", id));
+        Assert.Equal(true, Db.Scalar("SELECT bool_and(Leave_FromDate = current_date + $2) FROM TA_Tbl_LeaveApplication WHERE Master_Id = $1 AND IsDeleted = 0", id, o + 1));
         Assert.Equal(2.0m, Db.Scalar("SELECT \"Number Of Days\" FROM TA_SP_GetRemainingNumberOfLeaves_Angler($1, -1, 0, '')", Id("T2E01")));
     }
 
@@ -131,9 +136,7 @@ public class MultipleLeaveTests
     public void T01_Leave_next_to_an_existing_leave_counts_its_days_and_is_mailed_filled_in()
     {
         Reset("T2E02");
-        // The page joins leave across Sundays and holidays: the five days are working days, from the first such run of them.
-        int o = Convert.ToInt32(Db.Scalar("SELECT min(o) FROM generate_series(1, 14) o WHERE NOT EXISTS (SELECT 1 FROM generate_series(o, o + 4) n " +
-            "WHERE extract(dow FROM current_date + n) = 0 OR EXISTS (SELECT 1 FROM TA_SP_HolidayRecursion(current_date + n)))"));
+        int o = Start;
         using var site = SignIn("T2E02");
         Assert.Contains("alert('Leave Application Saved')", Alerts(Apply(site, "T2 first days", (Day(o), Day(o + 1)), (Day(o + 3), Day(o + 3)))));
         string One(string reason, string day)
