@@ -22,11 +22,12 @@ INSERT INTO TA_Tbl_EmpLeavePolicy (Employee_Id, Policy_Id, FromDate)
     WHERE e.Employee_Code_Id LIKE 'T2E0%' AND p.PolicyName = 'T2 Policy';
 INSERT INTO TA_Tbl_YearClosure (LevelID, Employee_Id, LeaveType_Id, No_Of_Days, YearSettings_Id)
     SELECT 163, e.Employee_Id, t.LeaveType_Id, 4, y.YearSettings_Id FROM TA_Tbl_Employee e, TA_Tbl_LeaveType t, TA_Tbl_YearSettings y
-    WHERE e.Employee_Code_Id LIKE 'T2E0%' AND t.LeaveType = 'T2 Casual' AND y.IsActive = 1;
--- The permission tests' day shift (Data/64_permissions_onduty.sql) rostered for them from a week ago to the end of the year.
+    WHERE e.Employee_Code_Id LIKE 'T2E0%' AND t.LeaveType = 'T2 Casual' AND y.ToDate >= current_date; -- and the next year's (Data/68_yearclose.sql)
+-- The permission tests' day shift (Data/64_permissions_onduty.sql) rostered for them from a week ago to the end of next January:
+-- late in December MultipleLeaveTests' leave next to an existing leave takes working days of the next year.
 INSERT INTO TA_Tbl_ShiftRoster (Employee_Code_Id, RosterDate, ShiftId)
     SELECT c, d::date, 6400 FROM (VALUES ('T2E01'), ('T2E02'), ('T2E03')) v(c),
-        generate_series(current_date - 7, date_trunc('year', current_date) + interval '1 year - 1 day', interval '1 day') d;
+        generate_series(current_date - 7, date_trunc('year', current_date) + interval '1 year 1 month - 1 day', interval '1 day') d;
 -- Employees (group 3) may apply for their own leave (page 22).
 INSERT INTO TA_Tbl_UserRights (groupId, PageId, viewPrv, addPrv, modifyPrv, deletePrv) VALUES (3, 22, 1, 1, 1, 1) ON CONFLICT DO NOTHING;
 INSERT INTO TA_Tbl_UserRights (groupId, PageId, viewPrv, addPrv, modifyPrv, deletePrv) VALUES (3, 23, 1, 1, 1, 1) ON CONFLICT DO NOTHING;
