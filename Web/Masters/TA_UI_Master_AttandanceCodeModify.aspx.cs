@@ -148,7 +148,7 @@ public partial class Masters_TA_UI_Master_AttandanceCodeModify : Base.BasePage
     {
         Cls_CheckUser objCheckUser = new Cls_CheckUser();
         DataSet ds_Modify = new DataSet();
-        ds_Modify = objCheckUser.checkRights(99, Convert.ToInt32(Session["userGroup_Id"]), "addPrv");
+        ds_Modify = objCheckUser.checkRights(99, Convert.ToInt32(Session["userGroup_Id"]), "modifyPrv");
         if (ds_Modify.Tables[0].Rows.Count == 0)
         {
             Response.Redirect("MasterLandingPage.aspx");

@@ -131,6 +131,19 @@ public class LeaveAndAttendanceMastersTests
         Assert.Equal(0L, Row("SELECT count(*) FROM TA_Tbl_AttandanceCode WHERE AttandanceID = $1", id));
     }
 
+    [PageFact("Masters/TA_UI_Master_AttandanceCodeModify.aspx")]
+    public void A_group_that_may_add_but_not_modify_opens_the_add_pages_and_is_sent_from_the_modify_pages()
+    {
+        using var site = SignIn("RR01", "emp@1001");   // group AddNoModify of Data/97_restricted_rights.sql
+        foreach (var (add, modify) in new[] { ("TA_UI_Master_AttandanceCodeAdd.aspx", "TA_UI_Master_AttandanceCodeModify.aspx?Id=0") })
+        {
+            site.Get("Masters/" + add);
+            Assert.EndsWith("/" + add, site.Url);
+            site.Get("Masters/" + modify);
+            Assert.EndsWith("/MasterLandingPage.aspx", site.Url);
+        }
+    }
+
     [PageFact("Masters/TA_UI_Master_OverTimeType.aspx")]
     public void M16_Overtime_types_are_added_listed_modified_deleted_and_removed()
     {
