@@ -64,7 +64,7 @@ protected ValidationSummary ValidationSummary1;
         // request, postbacks included. LoadStrings assumes ddlCompany has at least one item and
         // ddlOt has at least four.
         LoadStrings(ci);    
-        // The rights check runs before any data is loaded, so a group without add rights for menu
+        // The rights check runs before any data is loaded, so a group without modify rights for menu
         // 100 is redirected before the record is read.
         UserRights();
         ddlCompany.Focus();
@@ -171,8 +171,8 @@ protected ValidationSummary ValidationSummary1;
     {
         Cls_CheckUser objCheckUser = new Cls_CheckUser();
         DataSet ds_Checkuser = new DataSet();
-        ds_Checkuser = objCheckUser.checkRights(100, Convert.ToInt32(Session["userGroup_Id"]), "addPrv");
-        // No rights row means no add privilege for menu 100, and the user is redirected.
+        ds_Checkuser = objCheckUser.checkRights(100, Convert.ToInt32(Session["userGroup_Id"]), "modifyPrv");
+        // No rights row means no modify privilege for menu 100, and the user is redirected.
         if (ds_Checkuser.Tables[0].Rows.Count == 0)
         {
             Response.Redirect("MasterLandingPage.aspx");

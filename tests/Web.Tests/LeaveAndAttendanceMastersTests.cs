@@ -135,7 +135,8 @@ public class LeaveAndAttendanceMastersTests
     public void A_group_that_may_add_but_not_modify_opens_the_add_pages_and_is_sent_from_the_modify_pages()
     {
         using var site = SignIn("RR01", "emp@1001");   // group AddNoModify of Data/97_restricted_rights.sql
-        foreach (var (add, modify) in new[] { ("TA_UI_Master_AttandanceCodeAdd.aspx", "TA_UI_Master_AttandanceCodeModify.aspx?Id=0") })
+        foreach (var (add, modify) in new[] { ("TA_UI_Master_AttandanceCodeAdd.aspx", "TA_UI_Master_AttandanceCodeModify.aspx?Id=0"),
+                                              ("TA_UI_Master_OverTimeTypeAdd.aspx", "TA_UI_Master_OverTimeTypeModify.aspx?Id=0") })
         {
             site.Get("Masters/" + add);
             Assert.EndsWith("/" + add, site.Url);
