@@ -216,7 +216,7 @@ public partial class Masters_TA_UI_Master_LoanEntryModify : Base.BasePage
 
     private void UserRights()
     {
-        ds_Checkuser = objCheckUser.checkRights(317, Convert.ToInt32(Session["userGroup_Id"]), "addPrv");
+        ds_Checkuser = objCheckUser.checkRights(317, Convert.ToInt32(Session["userGroup_Id"]), "modifyPrv");
         if (ds_Checkuser.Tables[0].Rows.Count == 0)
         {
             Response.Redirect("MasterLandingPage.aspx");

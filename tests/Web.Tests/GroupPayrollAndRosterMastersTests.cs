@@ -395,6 +395,18 @@ public class GroupPayrollAndRosterMastersTests
         Assert.Equal(0L, Db.Scalar("SELECT count(*) FROM TA_Tbl_TaxPolicy_TDS WHERE TaxPolicy_Id = $1", id));
     }
 
+    /// <summary>RR01's group AddNoModify (Data/97_restricted_rights.sql) may add loans and tax policies (menu 317) but not modify them.</summary>
+    [PageFact("Masters/TA_UI_Master_LoanEntryModify.aspx")]
+    public void A_group_that_may_add_but_not_modify_payroll_masters_is_sent_from_their_modify_pages()
+    {
+        using var site = SignIn("RR01", "emp@1001");
+        foreach (var modify in new[] { "Masters/TA_UI_Master_LoanEntryModify.aspx?LoanId=0" })
+        {
+            site.Get(modify);
+            Assert.EndsWith("/MasterLandingPage.aspx", site.Url);
+        }
+    }
+
     [PageFact("Masters/TA_UI_Master_TaxPolicyAdd.aspx")]
     public void M27_A_blank_TDS_field_is_refused_before_saving_and_professional_slabs_may_stay_empty()
     {
