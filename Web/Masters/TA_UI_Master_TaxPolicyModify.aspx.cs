@@ -1550,7 +1550,7 @@ public partial class Masters_TA_UI_Master_TaxPolicyModify : Base.BasePage
 
     private void UserRights()
     {
-        ds_Checkuser = objCheckUser.checkRights(317, Convert.ToInt32(Session["userGroup_Id"]), "addPrv");
+        ds_Checkuser = objCheckUser.checkRights(317, Convert.ToInt32(Session["userGroup_Id"]), "modifyPrv");
         if (ds_Checkuser.Tables[0].Rows.Count == 0)
         {
             Response.Redirect("MasterLandingPage.aspx");

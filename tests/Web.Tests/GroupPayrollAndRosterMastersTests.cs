@@ -399,8 +399,9 @@ public class GroupPayrollAndRosterMastersTests
     [PageFact("Masters/TA_UI_Master_LoanEntryModify.aspx")]
     public void A_group_that_may_add_but_not_modify_payroll_masters_is_sent_from_their_modify_pages()
     {
+        int id = Convert.ToInt32(Db.Scalar("INSERT INTO TA_Tbl_TaxPolicy (TaxPolicyName, companyID, Gender) VALUES ('M27 Add Only', 101, '1') RETURNING TaxPolicy_Id"));
         using var site = SignIn("RR01", "emp@1001");
-        foreach (var modify in new[] { "Masters/TA_UI_Master_LoanEntryModify.aspx?LoanId=0" })
+        foreach (var modify in new[] { "Masters/TA_UI_Master_LoanEntryModify.aspx?LoanId=0", $"Masters/TA_UI_Master_TaxPolicyModify.aspx?Policy_Id={id}" })
         {
             site.Get(modify);
             Assert.EndsWith("/MasterLandingPage.aspx", site.Url);
