@@ -460,6 +460,7 @@ public partial class Transactions_TA_UI_Transactions_MonthClosureView : Base.Bas
                 && Convert.ToInt32(ds_Checkuser.Tables[0].Rows[0]["viewPrv"]) == 1)
             {
                 hasViewRight = true;
+                btn_Delete.Visible = ds_Checkuser.Tables[0].Rows[0]["deletePrv"] != System.DBNull.Value && Convert.ToInt32(ds_Checkuser.Tables[0].Rows[0]["deletePrv"]) == 1;
             }
 
         }

@@ -231,6 +231,21 @@ public class ProcessTests
         Db.Execute("DELETE FROM TA_Tbl_MonthClosure WHERE CompanyId = 670 AND MonthClosure_Month IN ('August', 'September')");
     }
 
+    [PageFact("Transactions/TA_UI_Transactions_MonthClosureView.aspx")]
+    public void T21_a_group_that_may_only_view_month_closures_deletes_none()
+    {
+        Db.Execute("DELETE FROM TA_Tbl_MonthClosure WHERE CompanyId = 670 AND MonthClosure_Month = 'June'");
+        using (var admin = Admin())
+            AddClosure(admin, "670", "06", "06/01/2026", "06/30/2026");
+        int id = (int)Db.Scalar("SELECT MonthClosure_Id FROM TA_Tbl_MonthClosure WHERE CompanyId = 670 AND MonthClosure_Month = 'June'");
+        using var site = new SiteClient();   // RR01 of group AddNoModify of Data/97_restricted_rights.sql
+        site.Get("Index.aspx");
+        site.PostBack("Index.aspx", "btn_Enter", new Dictionary<string, string> { ["txt_UserName"] = "RR01", ["txt_Password"] = "emp@1001" });
+        ViewClick(site, "Transactions/TA_UI_Transactions_MonthClosureView.aspx?MonthClose_Id=" + id, "btn_Delete");
+        Assert.Equal(1L, Db.Scalar("SELECT count(*) FROM TA_Tbl_MonthClosure WHERE MonthClosure_Id = $1", id));
+        Db.Execute("DELETE FROM TA_Tbl_MonthClosure WHERE MonthClosure_Id = $1", id);
+    }
+
     static string ViewClick(SiteClient site, string view, string button)
     {
         site.Get(view);
