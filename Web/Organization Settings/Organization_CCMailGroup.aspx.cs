@@ -79,6 +79,7 @@ public partial class Organization_Settings_Organization_CCMailGroup : Base.BaseP
                 {
                     btn_Add.Visible = false;
                 }
+                btn_Delete.Visible = ds_Checkuser.Tables[0].Rows[0]["deletePrv"] != System.DBNull.Value && Convert.ToInt32(ds_Checkuser.Tables[0].Rows[0]["deletePrv"]) == 1;
             }
             else
             {

@@ -262,6 +262,20 @@ public class NewsLeaveAndExportSettingsTests
         Assert.Equal(0L, Db.Scalar("SELECT count(*) FROM TA_Tbl_CCGroup WHERE LevelID = 104"));
     }
 
+    [PageFact("Organization Settings/Organization_CCMailGroup.aspx")]
+    public void O06_A_group_that_may_only_view_CC_mail_groups_deletes_none()
+    {
+        var op = Db.Scalar("SELECT min(TitleId) FROM TA_Tbl_Designation WHERE TitleName = 'Operator'");
+        int id = Convert.ToInt32(Db.Scalar("INSERT INTO TA_Tbl_CCGroup (LevelID, DesignationID) VALUES (101, $1) RETURNING CCGroupId", op));
+        using var site = SignIn("RR01", "emp@1001");   // group AddNoModify of Data/97_restricted_rights.sql
+        site.Get("Landing.aspx");   // fills the session's level rights (Acme Industries)
+        const string list = Org + "Organization_CCMailGroup.aspx";
+        var box = Regex.Match(site.Get(list), "name=\"([^\"]*chkSelect)\"").Groups[1].Value;
+        site.PostBack(list, P + "btn_Delete", new Dictionary<string, string> { [box] = "on" });
+        Assert.Equal(1L, Db.Scalar("SELECT count(*) FROM TA_Tbl_CCGroup WHERE CCGroupId = $1", id));
+        Db.Execute("DELETE FROM TA_Tbl_CCGroup WHERE CCGroupId = $1", id);
+    }
+
     [PageFact("Organization Settings/Organization_EmployeeFlexiEligible.aspx")]
     public void O09_Employees_are_marked_flexible_through_the_popup()
     {
