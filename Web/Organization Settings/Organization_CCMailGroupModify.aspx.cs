@@ -246,6 +246,7 @@ public partial class Organization_Settings_Organization_CCMailGroupModify : Base
                 {
                     btnModify.Visible = false;
                 }
+                btnDelete.Visible = ds_Checkuser.Tables[0].Rows[0]["deletePrv"] != DBNull.Value && Convert.ToInt32(ds_Checkuser.Tables[0].Rows[0]["deletePrv"]) == 1;
             }
             else
             {

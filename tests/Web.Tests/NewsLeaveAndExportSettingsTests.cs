@@ -272,6 +272,9 @@ public class NewsLeaveAndExportSettingsTests
         const string list = Org + "Organization_CCMailGroup.aspx";
         var box = Regex.Match(site.Get(list), "name=\"([^\"]*chkSelect)\"").Groups[1].Value;
         site.PostBack(list, P + "btn_Delete", new Dictionary<string, string> { [box] = "on" });
+        var modify = Org + "Organization_CCMailGroupModify.aspx?CCGroupId=" + id;
+        site.Get(modify);
+        Click(site, modify, P + "btnDelete");
         Assert.Equal(1L, Db.Scalar("SELECT count(*) FROM TA_Tbl_CCGroup WHERE CCGroupId = $1", id));
         Db.Execute("DELETE FROM TA_Tbl_CCGroup WHERE CCGroupId = $1", id);
     }
