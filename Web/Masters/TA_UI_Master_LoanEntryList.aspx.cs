@@ -157,6 +157,7 @@ public partial class Masters_TA_UI_Master_LoanEntryList : BasePage
                 grv_LoanRegister.Columns[10].Visible = true;
             else
                 grv_LoanRegister.Columns[10].Visible = false;
+            btn_PermanentDelete.Visible = ds_Checkuser.Tables[0].Rows[0]["deletePrv"] != System.DBNull.Value && Convert.ToInt32(ds_Checkuser.Tables[0].Rows[0]["deletePrv"]) == 1;
 
             if (ds_Checkuser.Tables[0].Rows[0]["addPrv"] != System.DBNull.Value && Convert.ToInt32(ds_Checkuser.Tables[0].Rows[0]["addPrv"]) == 0 &&
                ds_Checkuser.Tables[0].Rows[0]["deletePrv"] != System.DBNull.Value && Convert.ToInt32(ds_Checkuser.Tables[0].Rows[0]["deletePrv"]) == 0 &&

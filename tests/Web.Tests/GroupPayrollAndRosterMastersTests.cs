@@ -408,6 +408,19 @@ public class GroupPayrollAndRosterMastersTests
         }
     }
 
+    [PageFact("Masters/TA_UI_Master_LoanEntryList.aspx")]
+    public void M25_A_group_that_may_only_view_loans_purges_no_deleted_loan()
+    {
+        int id = Convert.ToInt32(Db.Scalar("INSERT INTO TA_Tbl_LoanDetails (Employee_Id, Loan_Amount, Total_DeductionMonth, Deduction_StartMonth, " +
+            "Loan_BalanceAmount, IsDeleted) SELECT Employee_Id, 1000, 1, '2026-02-01', 1000, 1 FROM TA_Tbl_Employee WHERE Employee_Code_Id = '2001' RETURNING Loan_ID"));
+        using var site = SignIn("RR01", "emp@1001");   // group AddNoModify of Data/97_restricted_rights.sql
+        const string list = "Masters/TA_UI_Master_LoanEntryList.aspx";
+        site.Get(list);
+        Post(site, list, Body + "btn_PermanentDelete", new() { [Body + "hdnSelectRow"] = id.ToString() });
+        Assert.Equal(1L, Db.Scalar("SELECT count(*) FROM TA_Tbl_LoanDetails WHERE Loan_ID = $1", id));
+        Db.Execute("DELETE FROM TA_Tbl_LoanDetails WHERE Loan_ID = $1", id);
+    }
+
     [PageFact("Masters/TA_UI_Master_TaxPolicyAdd.aspx")]
     public void M27_A_blank_TDS_field_is_refused_before_saving_and_professional_slabs_may_stay_empty()
     {
