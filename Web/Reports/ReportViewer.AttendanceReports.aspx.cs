@@ -167,14 +167,12 @@ public partial class Reports_ReportViewer : Base.BasePage
             dsOverTimewithAmount = rptEmp.SelectOverTimewithAmountDetails(dtFrom, dtTo, empId, shft, employeeName, Level, EmployeeCategory, EmployeeType,
                                                                           System.Convert.ToString(Session["UserGroupName"]), GradeLevel, Status, strSwipeCard,
                                                                           Convert.ToInt16(ParentLevelid), Convert.ToInt32(Designation), Gender, Amount, Convert.ToInt32(strEmpAutoId));
-            rptFileName = Server.MapPath(rm.GetString("OverTime_withAmount_SummaryReport", ci));
+            rptFileName = Server.MapPath(rm.GetString("OverTimewithAmount_DetailsReport", ci));
         }
         else if (OverTimeReportType == "Summary")
         {
-            // The Summary branch maps the details report file, and the Details branch maps the
-            // summary report file.
             dsOverTimewithAmount = rptEmp.SelectOverTimewithAmountSummary();
-            rptFileName = Server.MapPath(rm.GetString("OverTimewithAmount_DetailsReport", ci));
+            rptFileName = Server.MapPath(rm.GetString("OverTime_withAmount_SummaryReport", ci));
         }
 
         if (dsOverTimewithAmount.Tables["Table"] == null || dsOverTimewithAmount.Tables["Table"].Rows.Count == 0)

@@ -76,6 +76,15 @@ public class ShiftAndDeviationReportTests
         Assert.DoesNotContain("window.open", page);
     }
 
+    [PageFact("Reports/TA_UI_Report_OverTimeWithAmount.aspx")]
+    public void R09_Overtime_with_amount_details_open_in_the_details_report()
+    {
+        using var site = SignIn();
+        var viewer = OpenViewer(site, Run(site, "Reports/TA_UI_Report_OverTimeWithAmount.aspx", new() { ["txtEmployeeId"] = "R80", ["ddlOTStatus"] = "All", ["txtFromDate"] = "10/01/2025", ["txtToDate"] = "10/31/2025" }));
+        Assert.Contains("OverTimewithAmount_DetailsReport", viewer);
+        Assert.DoesNotContain("OverTime_withAmount_SummaryReport", viewer);
+    }
+
     [PageFact("Reports/TA_UI_Report_EarlyExitGrid.aspx")]
     public void R06_Early_exit_grid_and_late_punctuality()
     {
