@@ -120,6 +120,7 @@ public partial class Reports_TA_UI_PayRoll_Report : BasePage
             else
             {
                 btn_View.Visible = false;
+                btn_Export.Visible = false;
             }
         }
         else
