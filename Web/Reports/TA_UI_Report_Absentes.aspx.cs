@@ -542,6 +542,7 @@ public partial class Reports_TA_UI_Report_Absentes : Base.BasePage
             else
             {
                 btn_View.Visible = false;
+                btn_Export.Visible = false;
             }
         }
         else
