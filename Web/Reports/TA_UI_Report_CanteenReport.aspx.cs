@@ -357,7 +357,7 @@ public partial class Reports_TA_UI_Report_CanteenReport : Base.BasePage
         if (ds_Checkuser.Tables[0].Rows.Count > 0)
         {
             // A NULL viewPrv counts as granted, just like 1. Any other value hides the View
-            // button.
+            // and Export buttons.
             if (ds_Checkuser.Tables[0].Rows[0]["viewPrv"] == System.DBNull.Value || System.Convert.ToInt32(ds_Checkuser.Tables[0].Rows[0]["viewPrv"]) == 1)
             {
                 btn_View.Visible = true;
@@ -365,6 +365,7 @@ public partial class Reports_TA_UI_Report_CanteenReport : Base.BasePage
             else
             {
                 btn_View.Visible = false;
+                btn_Export.Visible = false;
             }
         }
         else
