@@ -352,10 +352,11 @@ public partial class Reports_TA_UI_Report_DailyAttendance : Base.BasePage
         {
             ViewState.Add("vsUserRights", ds_Checkuser);
 
-            // Only an explicit value other than 1 hides the View button.
+            // Only an explicit value other than 1 hides the View and Export buttons.
             if (ds_Checkuser.Tables[0].Rows[0]["viewPrv"] != System.DBNull.Value && Convert.ToInt32(ds_Checkuser.Tables[0].Rows[0]["viewPrv"]) != 1)
             {
                 btn_View.Visible = false;
+                btn_Export.Visible = false;
             }
             else
             {
