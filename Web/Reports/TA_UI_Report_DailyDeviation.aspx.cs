@@ -135,6 +135,7 @@ public partial class Reports_TA_UI_Report_DailyDeviation : BasePage
             else
             {
                 btn_View.Visible = false;
+                btn_Export.Visible = false;
             }
         }
         else
