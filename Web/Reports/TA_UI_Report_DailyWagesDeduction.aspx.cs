@@ -533,6 +533,7 @@ public partial class Reports_TA_UI_Report_DailyWagesDeduction : Base.BasePage
             {
 
                 btn_View.Visible = false;
+                btn_Export.Visible = false;
             }
 
         }
