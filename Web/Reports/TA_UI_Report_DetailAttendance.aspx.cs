@@ -402,6 +402,7 @@ public partial class Reports_TA_UI_Report_DetailAttendance : BasePage
             else
             {
                 btn_View.Visible = false;
+                btn_Export.Visible = false;
             }
         }
         else
