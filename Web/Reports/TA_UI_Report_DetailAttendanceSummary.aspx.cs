@@ -388,6 +388,7 @@ public partial class Reports_TA_UI_Report_DetailAttendanceSummary : Base.BasePag
             else
             {
                 btn_View.Visible = false;
+                btn_Export.Visible = false;
             }
         }
         else
