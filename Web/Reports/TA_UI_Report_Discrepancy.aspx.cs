@@ -418,6 +418,7 @@ public partial class Reports_TA_UI_Report_Discrepancy : Base.BasePage, System.We
             else
             {
                 btn_View.Visible = false;
+                btn_Export.Visible = false;
                 return;
             }
         }
