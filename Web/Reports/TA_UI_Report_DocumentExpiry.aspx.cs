@@ -276,6 +276,7 @@ public partial class Reports_TA_UI_Report_DocumentExpiry : Base.BasePage
             else
             {
                 btn_View.Visible = false;
+                btn_Export.Visible = false;
             }
 
         }
