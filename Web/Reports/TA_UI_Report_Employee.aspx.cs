@@ -428,6 +428,7 @@ public partial class Reports_TA_UI_Report_Employee : Base.BasePage
             else
             {
                 btn_View.Visible = false;
+                btn_Export.Visible = false;
             }
         }
         else
