@@ -443,6 +443,7 @@ public partial class Reports_TA_UI_Report_EmployeeInOut : Base.BasePage,System.W
             {
                 //'User has not given the rights for page(function)=> View, then do not allow them to go in that function and give warning message/disable function's control.
                 btn_View.Visible = false;
+                btn_Export.Visible = false;
             }
         }
         else
