@@ -452,7 +452,7 @@ public partial class Reports_TA_UI_Report_GeneralMonthlyAttendance : Base.BasePa
     private void UserRights()
     {
         // The rights row for menu 180 decides visibility. viewPrv = 1 shows View, any other number
-        // hides it, and DBNull shows it.
+        // hides it and Export, and DBNull shows it.
         ds_Checkuser = objCheckUser.checkRights(180, Convert.ToInt32(Session["userGroup_Id"]), "viewPrv");
         if (ds_Checkuser.Tables[0].Rows.Count > 0)
         {
@@ -465,6 +465,7 @@ public partial class Reports_TA_UI_Report_GeneralMonthlyAttendance : Base.BasePa
                 else
                 {
                     btn_View.Visible = false;
+                    btn_Export.Visible = false;
                 }
             }
             else
