@@ -380,6 +380,7 @@ public partial class Reports_TA_UI_Report_LabourMonthlyAttendance : Base.BasePag
             else
             {
                 btn_View.Visible = false;
+                btn_Export.Visible = false;
             }
         }
         else
