@@ -618,6 +618,7 @@ public partial class Reports_TA_UI_Report_LeaveApplication : Base.BasePage
                 else
                 {
                     btn_View.Visible = false;
+                    btn_Export.Visible = false;
                 }
             }
             else
