@@ -805,7 +805,10 @@ public partial class Reports_TA_UI_Report_LessHoursWorked : Base.BasePage,System
             if (ds_Checkuser.Tables[0].Rows[0]["viewPrv"] == DBNull.Value || Convert.ToInt32(ds_Checkuser.Tables[0].Rows[0]["viewPrv"]) == 1)
                 btn_View.Visible = true;
             else
+            {
                 btn_View.Visible = false;
+                btn_Export.Visible = false;
+            }
         }
         else
         {
