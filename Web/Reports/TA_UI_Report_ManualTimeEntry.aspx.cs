@@ -585,11 +585,14 @@ public partial class Reports_TA_UI_Report_ManualTimeEntry : Base.BasePage
         if (ds_Checkuser.Tables[0].Rows.Count > 0)
         {
             // A null viewPrv is treated as permitted. Only an explicit value other than 1 hides
-            // View. No rights row at all sends the user back to the reports landing page.
+            // View and Export. No rights row at all sends the user back to the reports landing page.
             if (ds_Checkuser.Tables[0].Rows[0]["viewPrv"] == System.DBNull.Value || Convert.ToInt32(ds_Checkuser.Tables[0].Rows[0]["viewPrv"]) == 1)
                 btn_View.Visible = true;
             else
+            {
                 btn_View.Visible = false;
+                btn_Export.Visible = false;
+            }
         }
         else
             Response.Redirect("ReportsLandingPage.aspx");
