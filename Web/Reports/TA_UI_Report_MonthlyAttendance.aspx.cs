@@ -251,6 +251,7 @@ public partial class Reports_TA_UI_Report_MonthlyAttendance : BasePage
             btn_View.Visible = true;
             btn_Export.Visible = true;
         }
+        UserRights();
     }
     protected void Page_PreInit(object sender, EventArgs e)
     {
@@ -500,7 +501,10 @@ public partial class Reports_TA_UI_Report_MonthlyAttendance : BasePage
             if (ds_Checkuser.Tables[0].Rows[0]["viewPrv"] == System.DBNull.Value || Convert.ToInt32(ds_Checkuser.Tables[0].Rows[0]["viewPrv"]) == 1)
                 btn_View.Visible = true;
             else
+            {
                 btn_View.Visible = false;
+                btn_Export.Visible = false;
+            }
         }
         else
         {
