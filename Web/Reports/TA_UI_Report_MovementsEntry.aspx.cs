@@ -553,6 +553,7 @@ public partial class Reports_TA_UI_Report_MovementsEntry : Base.BasePage
             else
             {
                 btn_View.Visible = false;
+                btn_Export.Visible = false;
             }
         }
         else
