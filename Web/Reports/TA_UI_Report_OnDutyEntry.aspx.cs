@@ -439,6 +439,7 @@ public partial class Reports_TA_UI_Report_OnDutyEntry : Base.BasePage, System.We
             else
             {
                 btn_View.Visible = false;
+                btn_Export.Visible = false;
             }
         }
         else
