@@ -542,7 +542,7 @@ public partial class Reports_TA_UI_Report_OverTime : Base.BasePage
 
     private void UserRights()
     {
-        // The rights row for page 36 gates the View button. A null viewPrv counts as allowed. If
+        // The rights row for page 36 gates the View and Export buttons. A null viewPrv counts as allowed. If
         // no rights row is returned, the user is sent to the reports landing page.
         ds_Checkuser = objCheckUser.checkRights(36, Convert.ToInt32(this.Session["userGroup_Id"]), "viewPrv");
         if (ds_Checkuser.Tables[0].Rows.Count > 0)
@@ -554,6 +554,7 @@ public partial class Reports_TA_UI_Report_OverTime : Base.BasePage
             else
             {
                 btn_View.Visible = false;
+                btn_Export.Visible = false;
             }
         }
         else
