@@ -488,13 +488,16 @@ public partial class Reports_TA_UI_Report_Permission : Base.BasePage
         if (ds_Checkuser.Tables[0].Rows.Count > 0)
         {
             // A null viewPrv counts as permission granted, and only an explicit value other than 1
-            // hides View. When no rights row exists at all, the user is redirected away.
+            // hides View and Export. When no rights row exists at all, the user is redirected away.
             if (ds_Checkuser.Tables[0].Rows[0]["viewPrv"] == DBNull.Value || Convert.ToInt32(ds_Checkuser.Tables[0].Rows[0]["viewPrv"]) == 1)
             {
                 btn_View.Visible = true;
             }
             else
+            {
                 btn_View.Visible = false;
+                btn_Export.Visible = false;
+            }
         }
         else
         {
