@@ -505,9 +505,12 @@ public partial class Reports_TA_UI_Report_RawData : Base.BasePage
           ds_Checkuser = objCheckUser.checkRights(Convert.ToInt32(183), Convert.ToInt32(Session["userGroup_Id"]), "viewPrv");
             if (ds_Checkuser.Tables[0].Rows.Count > 0)
             {
-                // A null viewPrv keeps View visible. Only an explicit value other than 1 hides it.
+                // A null viewPrv keeps View visible. Only an explicit value other than 1 hides it and Export.
                 if (ds_Checkuser.Tables[0].Rows[0]["viewPrv"] != System.DBNull.Value && Convert.ToInt32(ds_Checkuser.Tables[0].Rows[0]["viewPrv"]) != 1)
+                {
                     btn_View.Visible = false;
+                    btn_Export.Visible = false;
+                }
                 else
                     btn_View.Visible = true;
             }
