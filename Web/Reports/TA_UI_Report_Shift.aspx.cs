@@ -415,6 +415,7 @@ public partial class Reports_TA_UI_Report_Shift : BasePage, IRequiresSessionStat
             else
             {
                 btn_View.Visible = false;
+                btn_Export.Visible = false;
             }
         }
         else
