@@ -335,6 +335,7 @@ public partial class Reports_TA_UI_Report_Summary : BasePage
             {
 
                 btn_View.Visible = false;
+                btn_Export.Visible = false;
             }
 
 
