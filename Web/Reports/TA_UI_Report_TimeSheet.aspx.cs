@@ -310,6 +310,7 @@ public partial class Reports_TA_UI_Report_TimeSheet : Base.BasePage
                 else
                 {
                     btn_View.Visible = false;
+                    btn_Export.Visible = false;
                 }
             }
             else
