@@ -344,6 +344,7 @@ public partial class Reports_TA_UI_Report_TotalDays : Base.BasePage
             else
             {
                 btn_View.Visible = false;
+                btn_Export.Visible = false;
             }
         }
         else
