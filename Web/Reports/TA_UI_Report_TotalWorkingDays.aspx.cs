@@ -510,6 +510,7 @@ public partial class Reports_TA_UI_Report_TotalWorkingDays : Base.BasePage, Syst
             else
             {
                 btn_View.Visible = false;
+                btn_Export.Visible = false;
             }
 
         else
