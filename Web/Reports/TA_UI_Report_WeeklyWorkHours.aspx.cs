@@ -772,7 +772,7 @@ namespace ASP {
         }
         
         private void UserRights() {
-            // A missing (DBNull) or 1 viewPrv shows View, and any other value hides it. No rights
+            // A missing (DBNull) or 1 viewPrv shows View, and any other value hides it and Export. No rights
             // row at all sends the user to the landing page.
             this.ds_Checkuser = this.objCheckUser.checkRights(160, System.Convert.ToInt32(this.Session["userGroup_Id"]), "viewPrv");
             if ((this.ds_Checkuser.Tables[0].Rows.Count > 0)) {
@@ -782,6 +782,7 @@ namespace ASP {
                     return;
                 }
                 this.btn_View.Visible = false;
+                this.btn_Export.Visible = false;
                 return;
             }
             this.Response.Redirect("ReportsLandingPage.aspx");
