@@ -259,6 +259,15 @@ public class MusterAndPayrollReportTests
     }
 
     [PageFact("Reports/TA_UI_Report_PayrollGridReport.aspx")]
+    public void R14_Payroll_grid_over_more_than_31_days_loads_no_rows()
+    {
+        using var site = SignIn();
+        var page = Run(site, "Reports/TA_UI_Report_PayrollGridReport.aspx", "lnkbtnGrid", With(("txtFromDate", "01/01/2025")));
+        Assert.Contains("Selected Date range should not exceed 31 Days", page);
+        Assert.DoesNotContain("R301</td>", page);
+    }
+
+    [PageFact("Reports/TA_UI_Report_PayrollGridReport.aspx")]
     public void R14_Payroll_grid_computes_the_earnings_and_deductions_of_the_days_paid_and_saves_the_payslips()
     {
         Processed(("R301", 3, "P", "09:00", "18:00", "9:00", "0"), ("R301", 4, "P", "09:00", "19:00", "10:00", "1:00"), ("R301", 5, "A", "0", "0", "0", "0"),
