@@ -104,7 +104,7 @@ public partial class GetMyCalendarData : Base.BasePage
 
             checkEvent();
         }
-        else if (Request.QueryString["chkDateEvent"] != null)
+        else if (Request.QueryString["chkODDateEvent"] != null)
         {
 
             OD();
@@ -131,7 +131,7 @@ public partial class GetMyCalendarData : Base.BasePage
         {
             DataSet ds = new DataSet();
             
-            ds = objDash.GetIndividualEmployeeLeavePolicy(Convert.ToString(Request.QueryString["chkDateEvent"]), Convert.ToString(Session["EmpAutoID"]), "OD");
+            ds = objDash.GetIndividualEmployeeLeavePolicy(Convert.ToString(Request.QueryString["chkODDateEvent"]), Convert.ToString(Session["EmpAutoID"]), "OD");
 
             if (ds.Tables.Count > 0)
             {

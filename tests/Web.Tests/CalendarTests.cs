@@ -100,6 +100,17 @@ public class CalendarTests
         Assert.Equal(0L, Db.Scalar("SELECT count(*) FROM TA_Tbl_OnDuty WHERE EmployeeId = 'C7104' AND Status = 'Approved' AND IsDeleted = 1"));
     }
 
+    [PageFact("GetMyCalendarData.aspx")]
+    public void D03_The_feed_gives_the_on_duty_of_a_day()
+    {
+        Db.Execute("DELETE FROM TA_Tbl_ManualEntry WHERE EmployeeId = 'C7104'");
+        Db.Execute("DELETE FROM TA_Tbl_OnDuty WHERE EmployeeId = 'C7104'");
+        var day = DateTime.Today.AddDays(3);
+        Db.Execute("INSERT INTO TA_Tbl_OnDuty (EmployeeId, FromDate, ToDate, FromTime, ToTime, SessionFrom, Reason, Status) VALUES ('C7104', $1::date, $1::date, '10:00', '11:00', 'First half', 'od', 'Pending')", Iso(day));
+        using var site = SignIn("C7104");
+        Assert.Equal("OnDuty,0,First half,", site.Ajax("GetMyCalendarData.aspx?chkODDateEvent=" + Iso(day)));
+    }
+
     [PageFact(Page)]
     public void D03_Leave_is_applied_from_two_calendar_days_and_a_day_without_leave_type_or_taken_again_is_refused()
     {
