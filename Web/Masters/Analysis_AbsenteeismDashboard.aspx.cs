@@ -24,9 +24,9 @@ public class Masters_Analysis_AbsenteeismDashboard : Base.BasePage
         {
             objcommon.menu("Analysis_AbsenteeismDashboard", "0");
             hdnDateFormat.Value = Convert.ToString(Session["IDateFormat"]);
-            // Runs on first load only; the startup script is not registered again on postback.
-            SetUserContext();
         }
+        // Runs on every request: a startup script is not kept across a postback, so it is registered again.
+        SetUserContext();
     }
 
     private void SetUserContext()

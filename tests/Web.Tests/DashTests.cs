@@ -121,4 +121,14 @@ public class DashTests
             Assert.Single(Regex.Matches(html, @"window\.ABS_CONTEXT"));
         }
     }
+
+    [PageFact(Absenteeism)]
+    public void D04_Absenteeism_dashboard_keeps_the_users_context_after_a_postback()
+    {
+        using var site = SignIn("E1002", "emp@1002");
+        site.Get(Absenteeism);
+        var html = site.PostBack(Absenteeism, null, new Dictionary<string, string> { ["__EVENTTARGET"] = "", ["__EVENTARGUMENT"] = "" });
+        Assert.Contains("absFromDate", html);
+        Assert.Contains("empCode: 'E1002'", Regex.Match(html, @"window\.ABS_CONTEXT = \{[^}]*\}").Value);
+    }
 }
