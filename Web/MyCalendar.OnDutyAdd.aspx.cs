@@ -114,8 +114,8 @@ public partial class MyCalendar : Base.BasePage, System.Web.SessionState.IRequir
             }
         }
 
-        DateTime toDate = Convert.ToDateTime(str_toDateFormat);
-        if (toDate.Date < Convert.ToDateTime(str_fromDateFormat).Date)
+        // The dates are read only for a single-day on-duty entry; otherwise they stay empty.
+        if (str_fromDateFormat != "" && str_toDateFormat != "" && Convert.ToDateTime(str_toDateFormat).Date < Convert.ToDateTime(str_fromDateFormat).Date)
         {
             ScriptManager.RegisterStartupScript(this, GetType(), "Alert", "alert('" + rm.GetString("Alert_FromDateShouldLesser", ci) + "');", true);
             return;
@@ -124,13 +124,13 @@ public partial class MyCalendar : Base.BasePage, System.Web.SessionState.IRequir
         {
             string SelectedDate = System.DateTime.Now.ToString(Session["MDateFormat"].ToString());
             SelectedDate = objCommon.DateConvertion(gstrDateFormat, SelectedDate);
-            if ((Convert.ToDateTime(str_fromDateFormat) < Convert.ToDateTime(SelectedDate)) || Convert.ToDateTime(str_toDateFormat) < Convert.ToDateTime(SelectedDate))
+            if (str_fromDateFormat != "" && str_toDateFormat != "" && ((Convert.ToDateTime(str_fromDateFormat) < Convert.ToDateTime(SelectedDate)) || Convert.ToDateTime(str_toDateFormat) < Convert.ToDateTime(SelectedDate)))
             {
                 ScriptManager.RegisterStartupScript(this, GetType(), "Alert", "alert('" + rm.GetString("Alert_OnDutyentryisnotallowedforpastdate", ci) + "');", true);
                 return;
             }
         }
-        if (rbtOnDutys.Checked == true)
+        if (rbtOnDutys.Checked == true && rbSingleDayYes.Checked == true)
         {
             DataSet ds_EmployeeId = new DataSet();
             DataTable dt_EmployeeId = new DataTable();
@@ -221,6 +221,12 @@ public partial class MyCalendar : Base.BasePage, System.Web.SessionState.IRequir
                 {
                     if (dr["Employee_Id"] != System.DBNull.Value)
                         AddManualEntryDetails_ODEntry(dr["Employee_code_Id"].ToString(), "GB", Convert.ToInt32(dr["Employee_Id"]));
+                }
+                // The request is stored before its days are checked: when every day was refused, it is deleted again.
+                if (gintInsertCount == 0 && IntOndutyID != 0)
+                {
+                    objManualEntry.DeleteOndutyEntry(IntOndutyID, gintUserId);
+                    IntOndutyID = 0;
                 }
                 objShiftAllocation.DeleteEmpShiftDetails(gintUserId);
 

@@ -111,6 +111,48 @@ public class CalendarTests
         Assert.Equal("OnDuty,0,First half,", site.Ajax("GetMyCalendarData.aspx?chkODDateEvent=" + Iso(day)));
     }
 
+    /// <summary>C7102 on his calendar with no on-duty request, and the first day after today without leave or holiday.</summary>
+    static SiteClient CalendarOfC7102(out DateTime day)
+    {
+        Db.Execute("DELETE FROM TA_Tbl_ManualEntry WHERE EmployeeId = 'C7102'");
+        Db.Execute("DELETE FROM TA_Tbl_OnDuty WHERE EmployeeId = 'C7102'");
+        var worker = SignIn("C7102");
+        worker.Get(Page);
+        day = DateTime.Today.AddDays(1);
+        while (day.Day is 4 or 10 or 20) day = day.AddDays(1);
+        return worker;
+    }
+
+    [PageFact(Page)]
+    public void D03_On_duty_refused_for_times_outside_the_shift_leaves_no_request()
+    {
+        using var worker = CalendarOfC7102(out var day);
+        var refused = worker.PostBack(Page, null, new Dictionary<string, string>
+        {
+            [Body + "TxtOnDuty"] = Us(day), [Body + "txt_ShiftIn"] = "06:00", [Body + "txt_ShiftOut"] = "07:00",   // the shift is 09:00 AM to 05:00 PM
+            [Body + "txt_Reason"] = "early visit", [Body + "hdnEmployeeId"] = "7102", ["__EVENTTARGET"] = Body + "Btn_OnDuty",
+        });
+        Assert.Contains("alert('Selected in time and out time')", refused);
+        Assert.Equal(0L, Db.Scalar("SELECT count(*) FROM TA_Tbl_OnDuty WHERE EmployeeId = 'C7102' AND IsDeleted = 0"));
+    }
+
+    [PageFact(Page)]
+    public void D03_On_duty_posted_without_the_single_day_or_the_on_duty_option_stays_on_the_page()
+    {
+        using var worker = CalendarOfC7102(out var day);
+        foreach (var option in new[] { "SingleDay", "OnDutyType" })   // the single-day option off; the on-duty option off (single employee mode)
+        {
+            worker.Get(Page);
+            worker.PostBack(Page, null, new Dictionary<string, string>
+            {
+                [Body + "TxtOnDuty"] = Us(day), [Body + "txt_ShiftIn"] = "10:00", [Body + "txt_ShiftOut"] = "12:00", [Body + "txt_Reason"] = "cal visit",
+                [Body + "hdnEmployeeId"] = "7102", [Body + option] = "", ["__EVENTTARGET"] = Body + "Btn_OnDuty",
+            });
+            Assert.Equal("/MyCalendar.aspx", worker.Url);
+        }
+        Assert.Equal(0L, Db.Scalar("SELECT count(*) FROM TA_Tbl_OnDuty WHERE EmployeeId = 'C7102' AND IsDeleted = 0"));
+    }
+
     [PageFact(Page)]
     public void D03_Leave_is_applied_from_two_calendar_days_and_a_day_without_leave_type_or_taken_again_is_refused()
     {
