@@ -403,7 +403,7 @@ public partial class MyCalendar : Base.BasePage, System.Web.SessionState.IRequir
                     {
                         strMessage = strMessage + " ,but email not sent";
                     }
-                    ScriptManager.RegisterStartupScript(this, GetType(), "Alert", "alert('" + strMessage + "'); location.replace('TA_UI_Transactions_OnDutyList.aspx');", true);
+                    ScriptManager.RegisterStartupScript(this, GetType(), "Alert", "alert('" + strMessage + "'); location.replace('Transactions/TA_UI_Transactions_OnDutyList.aspx');", true);
                 }
                 else if (blnCheckEmail == true && blnCheckSMS == true)
                 {
@@ -467,7 +467,7 @@ public partial class MyCalendar : Base.BasePage, System.Web.SessionState.IRequir
                     if (gintInsertCount >= 1)
                     {
 
-                        ScriptManager.RegisterStartupScript(this, GetType(), "Alert", "alert('" + strMessage + "'); location.replace('TA_UI_Transactions_OnDutyList.aspx');", true);
+                        ScriptManager.RegisterStartupScript(this, GetType(), "Alert", "alert('" + strMessage + "'); location.replace('Transactions/TA_UI_Transactions_OnDutyList.aspx');", true);
                     }
                     else
                     {

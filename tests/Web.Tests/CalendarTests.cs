@@ -137,6 +137,19 @@ public class CalendarTests
     }
 
     [PageFact(Page)]
+    public void D03_On_duty_saved_from_a_day_goes_on_to_the_on_duty_list()
+    {
+        using var worker = CalendarOfC7102(out var day);
+        var saved = worker.PostBack(Page, null, new Dictionary<string, string>
+        {
+            [Body + "TxtOnDuty"] = Us(day), [Body + "txt_ShiftIn"] = "11:00", [Body + "txt_ShiftOut"] = "12:30",
+            [Body + "txt_Reason"] = "site visit", [Body + "hdnEmployeeId"] = "7102", ["__EVENTTARGET"] = Body + "Btn_OnDuty",
+        });
+        worker.Get(Regex.Match(saved, @"alert\('Manual OD entry added successfully[^']*'\); location\.replace\('([^']*)'\)").Groups[1].Value);
+        Assert.Equal(System.Net.HttpStatusCode.OK, worker.Status);   // the list of the Transactions folder, which sends C7102 on as his rights say
+    }
+
+    [PageFact(Page)]
     public void D03_On_duty_posted_without_the_single_day_or_the_on_duty_option_stays_on_the_page()
     {
         using var worker = CalendarOfC7102(out var day);
