@@ -647,7 +647,7 @@ public partial class MyCalendar : Base.BasePage
                             {
 
                                 string strOnduty = "Permission entry is already availed For this Duration " + n.ToString(gstrDateFormat);
-                                ScriptManager.RegisterStartupScript(this, GetType(), "Alert", "alert('" + strOnduty + "'); location.replace('TA_UI_Transactions_OnDutyList.aspx');", true);
+                                ScriptManager.RegisterStartupScript(this, GetType(), "Alert", "alert('" + strOnduty + "'); location.replace('Transactions/TA_UI_Transactions_OnDutyList.aspx');", true);
 
                             }
                             else
@@ -1057,7 +1057,7 @@ public partial class MyCalendar : Base.BasePage
                             {
 
                                 string strOnduty = "No OnDuty Entry added on WeeklyOff/Holiday " + n.ToString(gstrDateFormat);
-                                ScriptManager.RegisterStartupScript(this, GetType(), "Alert", "alert('" + strOnduty + "'); location.replace('TA_UI_Transactions_OnDutyList.aspx');", true);
+                                ScriptManager.RegisterStartupScript(this, GetType(), "Alert", "alert('" + strOnduty + "'); location.replace('Transactions/TA_UI_Transactions_OnDutyList.aspx');", true);
 
                             }
                             else
@@ -1074,7 +1074,7 @@ public partial class MyCalendar : Base.BasePage
                             if (gintInsertCount >= 1)
                             {
                                 string strOnduty = "Leave entry is already availed For this Duration " + n.ToString(gstrDateFormat);
-                                ScriptManager.RegisterStartupScript(this, GetType(), "Alert", "alert('" + strOnduty + "'); location.replace('TA_UI_Transactions_OnDutyList.aspx');", true);
+                                ScriptManager.RegisterStartupScript(this, GetType(), "Alert", "alert('" + strOnduty + "'); location.replace('Transactions/TA_UI_Transactions_OnDutyList.aspx');", true);
 
                             }
                             else
@@ -1091,7 +1091,7 @@ public partial class MyCalendar : Base.BasePage
                         {
 
                             string strOnduty = "Holiday is already availed For this Duration " + n.ToString(gstrDateFormat);
-                            ScriptManager.RegisterStartupScript(this, GetType(), "Alert", "alert('" + strOnduty + "'); location.replace('TA_UI_Transactions_OnDutyList.aspx');", true);
+                            ScriptManager.RegisterStartupScript(this, GetType(), "Alert", "alert('" + strOnduty + "'); location.replace('Transactions/TA_UI_Transactions_OnDutyList.aspx');", true);
 
                         }
                         else
