@@ -545,7 +545,7 @@ public partial class MyCalendar : Base.BasePage, System.Web.SessionState.IRequir
                                 // The message is placed unescaped inside a JavaScript string
                                 // literal. A quote in the formatted date would end the literal.
                                 string strMsg = "Permission entry is already availed For this Duration " + dttCurdate.ToString(gstrDateFormat);
-                                ScriptManager.RegisterStartupScript(this, GetType(), "Alert", "alert('" + strMsg + "'); location.replace('TA_UI_Transactions_OnDutyList.aspx');", true);
+                                ScriptManager.RegisterStartupScript(this, GetType(), "Alert", "alert('" + strMsg + "'); location.replace('Transactions/TA_UI_Transactions_OnDutyList.aspx');", true);
                                 return false;
                             }
                             else
@@ -727,7 +727,7 @@ public partial class MyCalendar : Base.BasePage, System.Web.SessionState.IRequir
                         if (gintInsertCount >= 1)
                         {
                             string strMsg = "Leave entry is already availed For this Duration " + dttCurdate.ToString(gstrDateFormat);
-                            ScriptManager.RegisterStartupScript(this, GetType(), "Alert", "alert('" + strMsg + "'); location.replace('TA_UI_Transactions_OnDutyList.aspx');", true);
+                            ScriptManager.RegisterStartupScript(this, GetType(), "Alert", "alert('" + strMsg + "'); location.replace('Transactions/TA_UI_Transactions_OnDutyList.aspx');", true);
                             return false;
                         }
                         else
