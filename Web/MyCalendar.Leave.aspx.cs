@@ -556,7 +556,7 @@ public partial class MyCalendar : Base.BasePage, System.Web.SessionState.IRequir
 
         strScript += "<script language='javascript'>";
         strScript += "alert('" + rm.GetString("Alert_LeaveApplicationDeleted", ci) + "');";
-        strScript += "location.replace('TA_UI_Transactions_LeaveApplication.aspx');";
+        strScript += "location.replace('Transactions/TA_UI_Transactions_LeaveApplication.aspx');";
         strScript += "</script>";
 
         Page.RegisterStartupScript("AlertLDel65507866", strScript);
