@@ -496,6 +496,12 @@ public partial class Transactions_TA_UI_Transactions_OnDutyAdd : Base.BasePage
                             AddManualEntryDetails_ODEntry(dtr["Employee_code_Id"].ToString(), "GB", Convert.ToInt32(dtr["Employee_Id"]));
                         }
                     }
+                    // The request is stored before its days are checked: when every day was refused, it is deleted again.
+                    if (gintInsertCount == 0 && IntOndutyID != 0)
+                    {
+                        objManualEntry.DeleteOndutyEntry(IntOndutyID, gintUserId);
+                        IntOndutyID = 0;
+                    }
                     // SHIFT ALLOCATION - Temporary Table Deletion - Starts //
                     objShiftAllocation.DeleteEmpShiftDetails(gintUserId);
                     // SHIFT ALLOCATION - Temporary Table Deletion - Ends //

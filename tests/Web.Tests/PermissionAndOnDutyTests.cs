@@ -278,6 +278,23 @@ public class PermissionAndOnDutyTests
         Assert.Contains("location.replace('TA_UI_Transactions_OnDutyList.aspx')", OnDuty(site, Day, "10:00 AM", "12:00 PM", "T06 yard visit", "P6404", "6404"));
         Assert.Equal("Pending", Db.Scalar("SELECT Status FROM TA_Tbl_OnDuty WHERE EmployeeId = 'P6404' AND Reason = 'T06 yard visit'"));
     }
+    /// <summary>The day is made P6401's weekly off, which the page's default (weekly offs excluded) takes no on-duty on.</summary>
+    [PageFact(OnDutyAdd)]
+    public void T06_On_duty_on_a_weekly_off_left_out_is_refused_and_leaves_no_request()
+    {
+        CleanOnDuty();
+        Db.Execute("UPDATE TA_Tbl_ShiftRoster SET ShiftId = -1 WHERE Employee_Code_Id = 'P6401' AND RosterDate = $1::date", Day);
+        try
+        {
+            using var site = SignIn();
+            Assert.Contains("alert('No OnDuty Entry added on WeeklyOff/Holiday " + D(Day) + "')", OnDuty(site, Day, "10:00 AM", "12:00 PM", "T06 weekly off visit"));
+            Assert.Equal(0L, Db.Scalar("SELECT count(*) FROM TA_Tbl_OnDuty WHERE EmployeeId = 'P6401' AND IsDeleted = 0"));
+        }
+        finally
+        {
+            Db.Execute("UPDATE TA_Tbl_ShiftRoster SET ShiftId = 6400 WHERE Employee_Code_Id = 'P6401' AND RosterDate = $1::date", Day);
+        }
+    }
     const string OnDutyPopup = "Transactions/PopUpOnDutyEntryApproval.aspx";
 
     static int OnDutyDay(string reason) => Convert.ToInt32(Db.Scalar("SELECT ManualEntryId FROM TA_Tbl_ManualEntry WHERE Reason = $1", reason));
