@@ -264,7 +264,7 @@ public partial class Masters_TA_Master_UI_GeoFencingAllocation : BasePage
 
                 if (ds_Checkuser.Tables[0].Rows[0]["addPrv"] != DBNull.Value)
                 {
-                    Convert.ToInt32(ds_Checkuser.Tables[0].Rows[0]["addPrv"]);
+                    btn_Save.Visible = Convert.ToInt32(ds_Checkuser.Tables[0].Rows[0]["addPrv"]) == 1;
                 }
 
                 if (ds_Checkuser.Tables[0].Rows[0]["modifyPrv"] != DBNull.Value)

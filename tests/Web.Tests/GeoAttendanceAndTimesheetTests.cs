@@ -80,6 +80,25 @@ public class GeoAttendanceAndTimesheetTests
         Assert.DoesNotContain(">GEO01<", found);
     }
 
+    [PageFact(Allocation)]
+    public void M33_A_group_that_may_only_view_geofence_allocations_saves_none()
+    {
+        Db.Execute("DELETE FROM TA_Tbl_GeoFencingEmployee WHERE FromDate > current_date + 300");
+        Db.Execute("UPDATE TA_Tbl_UserRights SET addPrv = 0 WHERE PageId = 325 AND groupId = (SELECT groupId FROM TA_Tbl_Usergroup WHERE groupName = 'GeoSelf')");
+        try
+        {
+            using var site = SignIn("GEO01");
+            site.Get("Transactions/EmpShiftSingle.aspx?EmployeeCodeID=GEO01");
+            Assert.Contains(">GEO01<", site.Get(Allocation));
+            Click(site, Allocation, "btn_Save", new() { ["ddl_Fencing"] = "4902", ["txt_StartDate"] = Day(365), ["txt_ToDate"] = Day(395) });
+            Assert.Equal(0L, Db.Scalar("SELECT count(*) FROM TA_Tbl_GeoFencingEmployee WHERE FromDate > current_date + 300"));
+        }
+        finally
+        {
+            Db.Execute("UPDATE TA_Tbl_UserRights SET addPrv = 1 WHERE PageId = 325 AND groupId = (SELECT groupId FROM TA_Tbl_Usergroup WHERE groupName = 'GeoSelf')");
+        }
+    }
+
     static void AllocateOffice(string code)
     {
         Db.Execute("DELETE FROM TA_Tbl_GeoFencingEmployee WHERE EmployeeId = $1 AND FromDate <= current_date + 300", Id(code));
