@@ -731,6 +731,9 @@ public partial class Masters_TA_Master_UI_GeoFencingAllocation : BasePage
         {
             try
             {
+                // Every picked employee, not only the rows of the list page shown.
+                grv_Employees.AllowPaging = false;
+                fillEmployee();
                 for (int j = 0; j < grv_Employees.Rows.Count; j++)
                 {
                     Label Lbl_EmpAutoID = (Label)grv_Employees.Rows[j].FindControl("lbl_EmpAutoId");

@@ -81,6 +81,21 @@ public class GeoAttendanceAndTimesheetTests
     }
 
     [PageFact(Allocation)]
+    public void M33_Every_picked_employee_is_allocated_not_only_those_of_the_list_page_shown()
+    {
+        Db.Execute("DELETE FROM TA_Tbl_GeoFencingEmployee WHERE FromDate > current_date + 300");
+        using var site = SignIn("admin", "admin@123");
+        site.Get("Transactions/EmpShiftSingle.aspx?EmployeeCodeID=GEO01");
+        Db.Execute("INSERT INTO TA_Tbl_TempShiftAllocation (EmpID, EmployeeId, EmployeeName, LoginEmployeeId) SELECT Employee_Id, Employee_Code_Id, Employee_FirstName, 1 " +
+            "FROM TA_Tbl_Employee WHERE IsDeleted = 0 AND Employee_Code_Id <> 'GEO01' ORDER BY Employee_Id LIMIT 10");
+        Assert.Contains("Page$2", site.Get(Allocation)); // eleven picked: the list shows ten a page
+        Click(site, Allocation, "btn_Save", new() { ["ddl_Fencing"] = "4902", ["txt_StartDate"] = Day(600), ["txt_ToDate"] = Day(610) });
+        Assert.Equal(11L, Db.Scalar("SELECT count(*) FROM TA_Tbl_GeoFencingEmployee WHERE FromDate = current_date + 600"));
+        Db.Execute("DELETE FROM TA_Tbl_GeoFencingEmployee WHERE FromDate > current_date + 300");
+        Db.Execute("DELETE FROM TA_Tbl_TempShiftAllocation WHERE LoginEmployeeId = 1");
+    }
+
+    [PageFact(Allocation)]
     public void M33_A_group_that_may_only_view_geofence_allocations_saves_none()
     {
         Db.Execute("DELETE FROM TA_Tbl_GeoFencingEmployee WHERE FromDate > current_date + 300");
