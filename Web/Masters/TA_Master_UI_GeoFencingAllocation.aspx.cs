@@ -200,6 +200,11 @@ public partial class Masters_TA_Master_UI_GeoFencingAllocation : BasePage
         {
             EmployeeName = "";
         }
+        if (txtStartDate.Text == "" || txtEndDate.Text == "")
+        {
+            ScriptManager.RegisterStartupScript(this, GetType(), "Alert", "alert('" + rm.GetString("Alert_FillFromToDate", ci) + "');", true);
+            return;
+        }
         string strStartdate = objcls_Common.DateConvertion(gstrDateFormat, txtStartDate.Text);
         string strtodate = objcls_Common.DateConvertion(gstrDateFormat, txtEndDate.Text);
      

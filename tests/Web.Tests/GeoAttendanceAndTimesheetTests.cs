@@ -114,6 +114,19 @@ public class GeoAttendanceAndTimesheetTests
         }
     }
 
+    [PageFact(Allocation)]
+    public void M33_A_search_of_the_allocations_without_a_date_asks_for_both_dates()
+    {
+        Db.Execute("DELETE FROM TA_Tbl_GeoFencingEmployee WHERE FromDate > current_date + 300");
+        Db.Execute("INSERT INTO TA_Tbl_GeoFencingEmployee (FencingId, EmployeeId, FromDate, ToDate) VALUES (4902, $1, current_date + 700, current_date + 710)", Id("GEO03"));
+        using var site = SignIn("admin", "admin@123");
+        site.Get(Allocation);
+        Assert.Contains("alert('Fill From Date and To Date ');", Click(site, Allocation, "btn_Search", new() { ["txtEmployeeId"] = "GEO03", ["txtStartDate"] = "", ["txtEndDate"] = "" }));
+        var found = Click(site, Allocation, "btn_Search", new() { ["txtEmployeeId"] = "GEO03", ["txtStartDate"] = DateTime.Today.AddDays(700).ToString("dd/MM/yyyy"), ["txtEndDate"] = DateTime.Today.AddDays(705).ToString("dd/MM/yyyy") });
+        Assert.Contains(">GEO03<", found);
+        Db.Execute("DELETE FROM TA_Tbl_GeoFencingEmployee WHERE FromDate > current_date + 300");
+    }
+
     static void AllocateOffice(string code)
     {
         Db.Execute("DELETE FROM TA_Tbl_GeoFencingEmployee WHERE EmployeeId = $1 AND FromDate <= current_date + 300", Id(code));
