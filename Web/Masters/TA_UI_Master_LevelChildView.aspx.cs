@@ -38,7 +38,7 @@ public partial class Masters_TA_UI_Master_LevelChildView : Base.BasePage
         ci = System.Threading.Thread.CurrentThread.CurrentCulture;        
         LoadStrings(ci);
 
-        string role = string.Empty;
+        string role = Convert.ToString(Session["UserGroupName"]);
         if (role != "SuperAdmin")
         {
             lbl_Status.Visible = false;

@@ -444,6 +444,18 @@ public class EmployeeAndOrganisationMastersTests
         Assert.Equal(0L, Count("SELECT count(*) FROM TA_Tbl_Org_Levels WHERE LevelName = 'Delta M22'"));
     }
 
+    /// <summary>The Super Admin (M020A) deletes a deleted unit for good from its view page.</summary>
+    [PageFact("Masters/TA_UI_Master_LevelChildView.aspx")]
+    public void M22_The_super_admin_deletes_a_deleted_unit_for_good_from_its_view()
+    {
+        var id = Db.Scalar("INSERT INTO TA_Tbl_Org_Levels (LevelName, OrgLevelId, IsDeleted) VALUES ('Omega M22', 1, 1) RETURNING LevelId");
+        using var site = SignIn("M020A", "m020a@123");
+        site.Get("Masters/TA_UI_Master_LevelChildView.aspx?tid=1&chID=" + id);
+        Assert.Contains(">Omega M22<", site.Text);
+        site.PostBack("Masters/TA_UI_Master_LevelChildView.aspx?tid=1&chID=" + id, "btn_PermanentDelete");
+        Assert.Equal(0L, Count("SELECT count(*) FROM TA_Tbl_Org_Levels WHERE LevelId = $1", id));
+    }
+
     [PageFact("Masters/TA_UI_Master_LevelChildAdd.aspx")]
     public void M22_A_unit_in_use_is_not_deleted_and_a_lower_unit_needs_its_parent_chosen()
     {
