@@ -342,6 +342,12 @@ RETURNS void LANGUAGE sql AS $$
     UPDATE TA_Tbl_Encashment SET NumberOfDays = $2, Reason = $3 WHERE Encashment_Id = $1;
 $$;
 
+-- The days an encashment holds as stored (what a modify gives back to the balance).
+CREATE OR REPLACE FUNCTION TA_SP_SelectEncashmentDays(EncashmentId int)
+RETURNS TABLE("NumberOfDays" numeric) LANGUAGE sql AS $$
+    SELECT n.NumberOfDays FROM TA_Tbl_Encashment n WHERE n.Encashment_Id = $1;
+$$;
+
 -- The encashments, newest first: the user's own ('Own') or those of the employees the user may see.
 CREATE OR REPLACE FUNCTION TA_SP_SelectEncashment(EmpAutoId int, GroupName text, EmployeeName text, EmployeeId text, SwipeCard text,
     FromDate text, ToDate text)

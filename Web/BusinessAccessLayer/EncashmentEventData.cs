@@ -45,4 +45,12 @@ public partial class EncashmentEventData
         param.Add("@Reason", reason);
         objDataAccess.GetStoredProcCommand(param, "TA_SP_UpdateEncashmentDetails");
     }
+
+    /// <summary>The days the encashment holds as stored (one row: NumberOfDays).</summary>
+    public DataSet SelectEncashmentDays(int encashmentId)
+    {
+        Hashtable param = new Hashtable();
+        param.Add("@EncashmentId", encashmentId);
+        return objDataAccess.GetStoredProcCommand("TA_SP_SelectEncashmentDays", param);
+    }
 }

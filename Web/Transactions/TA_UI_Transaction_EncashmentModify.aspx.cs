@@ -128,11 +128,12 @@ public partial class Transactions_TA_UI_Transaction_EncashmentModify : Base.Base
             }
 
             double num = 0;
-            if (Convert.ToDouble(hdnNumberOfDays.Value) > ne || Convert.ToDouble(hdnNumberOfDays.Value) < ne)
+            double prev = Convert.ToDouble(ObjEncashmentEventData.SelectEncashmentDays(intEncashmentId).Tables[0].Rows[0]["NumberOfDays"]);
+            if (prev > ne || prev < ne)
             {
-            num = ne - Convert.ToDouble(hdnNumberOfDays.Value);
+            num = ne - prev;
             }
-            else if (Convert.ToDouble(hdnNumberOfDays.Value) == ne)
+            else if (prev == ne)
             {
                 num = 0;
             }

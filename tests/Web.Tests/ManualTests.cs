@@ -218,6 +218,27 @@ public class ManualTests
         Assert.Equal(1.0m, Db.Scalar("SELECT NumberOfDays FROM TA_Tbl_Encashment WHERE Employee_Id = $1 AND Reason = 'T23 first'", emp));
     }
 
+    /// <summary>MANE1 and the admin both open the modify page of one encashment; each saves: the second save counts from the days the first stored.</summary>
+    [PageFact("Transactions/TA_UI_Transaction_EncashmentModify.aspx")]
+    public void T23_A_modify_counts_from_the_days_stored_when_the_page_was_saved()
+    {
+        var (emp, type) = EncashmentStart();
+        using var site = SignIn("MANE1", "emp@1001");
+        using var admin = SignIn("admin", "admin@123");
+        Assert.Contains(Saved, Apply(site, emp, type, "3", "T23 both"));
+        site.Get(Encash);
+        var modify = "Transactions/" + System.Net.WebUtility.HtmlDecode(Regex.Match(site.Text, @"href='(TA_UI_Transaction_EncashmentModify.aspx\?[^']*T23\+both[^']*)'").Groups[1].Value);
+        site.Get(modify);
+        admin.Get(modify);
+        // 3 days become 1 (2 go back), then 2 (1 more is taken): 10 - 2 = 8 days left.
+        site.PostBack(modify, null, new Dictionary<string, string> { [Body + "txt_Numberofdays"] = "1", ["__EVENTTARGET"] = Body + "btn_Save", ["__EVENTARGUMENT"] = "" });
+        Assert.Contains(Saved, site.Text);
+        admin.PostBack(modify, null, new Dictionary<string, string> { [Body + "txt_Numberofdays"] = "2", ["__EVENTTARGET"] = Body + "btn_Save", ["__EVENTARGUMENT"] = "" });
+        Assert.Contains(Saved, admin.Text);
+        Assert.Equal(2.0m, Db.Scalar("SELECT NumberOfDays FROM TA_Tbl_Encashment WHERE Employee_Id = $1 AND Reason = 'T23 both'", emp));
+        Assert.Equal(8m, Db.Scalar("SELECT No_Of_Days FROM TA_Tbl_YearClosure WHERE Employee_Id = $1 AND LeaveType_Id = $2", emp, type));
+    }
+
     [PageFact(EncashAdd)]
     public void An_encashment_cannot_take_more_than_the_balance_less_leave_taken_and_waiting()
     {
