@@ -674,7 +674,7 @@ public class Transactions_PopUp_EmployeeOTCompOffSanction : Base.BasePage, Syste
 
                 strScript = "<script language=\"javascript\">";
                 strScript = strScript + "alert('" + rm.GetString("Alert_SavedSuccessfully", ci) + "');";
-                // Appending fl=1 and the session id reloads the top window after the save
+                // Appending fl=1 reloads the top window after the save
                 // succeeds. This is the same pattern used when the opener is redirected on a lost
                 // session.
                 strScript = strScript + "window.top.location.href = window.top.location.href + '?fl=1';";
