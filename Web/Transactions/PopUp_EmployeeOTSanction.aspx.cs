@@ -72,9 +72,8 @@ public partial class Transactions_PopUp_EmployeeOTSanction : Base.BasePage
             this.Page.RegisterStartupScript("AlertManualApproval", strErrorMsg);
             return;
         }
-        // A missing language means the session has expired; the parent page reloads with fl=1 and
-        // the session ID. Page_Load then returns, so the IsPostBack block below never runs with rm
-        // null.
+        // A missing language means the session has expired; the parent page reloads with fl=1.
+        // Page_Load then returns, so the IsPostBack block below never runs with rm null.
         if (Session["Session_ActiveLanguage"] == null)
         {
             string strMessage = "<script language=\"javascript\">";
