@@ -336,8 +336,7 @@ public partial class Transactions_PopUp_ShiftRequisitionadd : System.Web.UI.Page
         Session["EmpDetails"] = ds_lg;
         #region after populating the data close the pop up
         string strScript = "<script language=\"javascript\">";
-        // The parent page reload carries fl=1 and the session id, then the modal hosting this
-        // pop-up is hidden.
+        // The parent page reload carries fl=1, then the modal hosting this pop-up is hidden.
         strScript = strScript + "window.top.location.href = window.top.location.href + '?fl=1';";
         strScript = strScript + "parent.$('#myModal').modal('hide');";
         strScript = strScript + "</script>";
