@@ -589,8 +589,6 @@ public partial class Organization_Settings_Organization_ShiftSetting : Base.Base
        if (Convert.ToString(Session["DomainAdminPassword"]) != "")
         {
             TempAdminName = Encryption.Decrypt(Convert.ToString(Session["DomainAdminPassword"]), "DOMAIN_KEY_PLACEHOLDER");
-            this.txt_AdminPassword.Attributes["value"] = TempAdminName;                 
-            this.txt_AdminPassword.Attributes.Add("value", TempAdminName);
             this.txt_AdminPassword.Text = TempAdminName;
         }
         else
@@ -1407,7 +1405,6 @@ public partial class Organization_Settings_Organization_ShiftSetting : Base.Base
                         break;
                     case "LDAAuthenticalUserPwd":
                         this.txt_AdminPassword.Text = Cryptography.Decrypt(attrValue.Value.ToString(), "ENCRYPTION_KEY_PLACEHOLDER");
-                        this.txt_AdminPassword.Attributes.Add("value", Cryptography.Decrypt(attrValue.Value.ToString(), "ENCRYPTION_KEY_PLACEHOLDER"));
                         break;
                     case "LDAPrequired":
                         if (attrValue.Value.ToString() == "1")
@@ -1455,6 +1452,12 @@ public partial class Organization_Settings_Organization_ShiftSetting : Base.Base
            
             try
             {
+                    // The password box comes back empty (the page does not show the stored
+                    // password); left empty, it keeps the stored domain admin password.
+                    if (this.txt_AdminPassword.Text == "")
+                    {
+                        this.txt_AdminPassword.Text = Cryptography.Decrypt(Convert.ToString(ConfigurationManager.AppSettings["LDAAuthenticalUserPwd"]), "ENCRYPTION_KEY_PLACEHOLDER");
+                    }
                     if (Page.IsValid == true)
                     {
 

@@ -76,3 +76,38 @@ public class CompanySettingsLoadTests
         }
     }
 }
+
+/// <summary>
+/// Company settings (O03) with a domain admin password stored in web.config, as the page's save writes
+/// it. web.config is changed, so this runs with the other site-wide settings tests.
+/// </summary>
+[Collection("site-wide settings")]
+public class CompanySettingsDomainTests
+{
+    [PageFact("Organization Settings/Organization_ShiftSetting.aspx")]
+    public void O03_the_stored_domain_admin_password_is_not_written_into_the_page()
+    {
+        string file = SystemSettingsTests.WebConfig(), before = File.ReadAllText(file);
+        // The password as the page's save stores it (Cryptography.Encrypt with the page's key: DES, Base64).
+        using var des = System.Security.Cryptography.DES.Create();
+        var plain = System.Text.Encoding.UTF8.GetBytes("Dir2026pw");
+        string stored = Convert.ToBase64String(des.CreateEncryptor(System.Text.Encoding.UTF8.GetBytes("ENCRYPTI"), new byte[] { 10, 20, 30, 40, 50, 60, 70, 80 })
+            .TransformFinalBlock(plain, 0, plain.Length));
+        try
+        {
+            SiteClient.AwaitRestart(() => File.WriteAllText(file, before.Replace("<add key=\"LDAAuthenticalUserPwd\" value=\"\" />",
+                "<add key=\"LDAAuthenticalUserPwd\" value=\"" + stored + "\" />")));
+            using var site = new SiteClient();
+            site.Get("Index.aspx");
+            site.PostBack("Index.aspx", "btn_Enter", new Dictionary<string, string> { ["txt_UserName"] = "admin", ["txt_Password"] = "admin@123" });
+            var html = site.Get("Organization%20Settings/Organization_ShiftSetting.aspx");
+            Assert.Contains("txt_AdminPassword", html);
+            Assert.DoesNotContain("Dir2026pw", html);
+        }
+        finally
+        {
+            if (File.ReadAllText(file) != before)
+                SiteClient.AwaitRestart(() => File.WriteAllText(file, before));
+        }
+    }
+}
