@@ -1290,7 +1290,7 @@ public partial class Master_TA_UI_MasterLeavePolicyModify : Base.BasePage
     {
         TextBox box = new TextBox();
         box.ID = "txtAvailNoTimes" + rowNumber;
-        box.Attributes.Add("onkeypress", "return number_dot(event,this);");
+        box.Attributes.Add("onkeypress", "return number_only(event,this);");
         box.MaxLength = 1;
         box.CssClass = "form-control  lve-form1";
         return box;

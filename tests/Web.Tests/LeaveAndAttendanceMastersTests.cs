@@ -405,6 +405,27 @@ public class LeaveAndAttendanceMastersTests
         Assert.Equal(1L, Row("SELECT count(*) FROM TA_Tbl_LeavePolicy WHERE LeavePolicy_Id = $1", id));
     }
 
+    /// <summary>Removes the policies with their rules, so that the policy list keeps its first page for the other tests.</summary>
+    static void DropPolicies(params string[] names)
+    {
+        Db.Execute("DELETE FROM TA_Tbl_LeavePolicyDetails WHERE LeavePolicy_Id IN (SELECT LeavePolicy_Id FROM TA_Tbl_LeavePolicy WHERE PolicyName = ANY($1))", (object)names);
+        Db.Execute("DELETE FROM TA_Tbl_LeavePolicy WHERE PolicyName = ANY($1)", (object)names);
+    }
+
+    [PageFact("Masters/TA_UI_MasterLeavePolicyModify.aspx")]
+    public void The_service_period_avail_box_of_a_leave_policy_takes_digits_only()
+    {
+        using var site = SignIn();
+        AddPolicy(site, "M14 Study Staff", ("LV Casual", "4"));
+        var id = Convert.ToInt32(Row("SELECT LeavePolicy_Id FROM TA_Tbl_LeavePolicy WHERE PolicyName = 'M14 Study Staff'"));
+        var page = site.Get("Masters/TA_UI_MasterLeavePolicyModify.aspx?Policy_Id=" + id);
+        DropPolicies("M14 Study Staff");
+        var boxes = Regex.Matches(page, @"<input[^>]*txtAvailNoTimes\d+""[^>]*>");
+        Assert.NotEmpty(boxes);
+        // The stored count is a whole number, so a dot would make the save fail after the old rules are gone.
+        Assert.All(boxes, b => Assert.Contains("return number_only(event,this);", b.Value));
+    }
+
     [PageFact("Masters/ConfigurationControlsCreation.aspx")]
     public void Configuration_controls_give_one_numbered_row()
     {
