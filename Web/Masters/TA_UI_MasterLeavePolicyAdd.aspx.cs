@@ -574,7 +574,7 @@ public partial class Master_TA_UI_MasterLeavePolicyAdd : Base.BasePage
                 cell_AvailNoTimes1.HorizontalAlign = HorizontalAlign.Center;
                 TextBox tb_AvailNoTimes = new TextBox();
                 tb_AvailNoTimes.ID = "txtAvailNoTimes" + count;
-                tb_AvailNoTimes.Attributes.Add("onkeypress", "return number_dot(event,this);");
+                tb_AvailNoTimes.Attributes.Add("onkeypress", "return number_only(event,this);");
                 // Only one character is allowed, so the service-period avail count is at most 9
                 // when typed.
                 tb_AvailNoTimes.MaxLength = 1;
@@ -1200,7 +1200,7 @@ public partial class Master_TA_UI_MasterLeavePolicyAdd : Base.BasePage
                     cell_AvailNoTimes1.HorizontalAlign = HorizontalAlign.Center;
                     TextBox tb_AvailNoTimes = new TextBox();
                     tb_AvailNoTimes.ID = "txtAvailNoTimes" + count;
-                    tb_AvailNoTimes.Attributes.Add("onkeypress", "return number_dot(event,this);");
+                    tb_AvailNoTimes.Attributes.Add("onkeypress", "return number_only(event,this);");
                     tb_AvailNoTimes.MaxLength = 1;
                     tb_AvailNoTimes.CssClass = "form-control  lve-form1";
                     cell_AvailNoTimes1.Controls.Add(tb_AvailNoTimes);
