@@ -666,13 +666,15 @@ BEGIN
     FROM TA_Tbl_LeavePolicy d WHERE d.LeavePolicy_Id = PolicyId;
 END $$;
 
--- Adds (Mode 'I') or changes ('U') a policy.
+-- Adds (Mode 'I') or changes ('U') a policy, and returns its id.
 CREATE OR REPLACE FUNCTION TA_SP_UpdateLeavePolicy(Mode text, PolicyId int, PolicyName text, MaxHrsPerMonth text,
     MaxInstancePerMonth int, MaxHrsPerInstance text, EmployeeId int, IsBeforeLeave int, IsAfterLeave int,
     OtHourWise int, OtDayWise int, FullDayCompOff text, EmployeeCategory int, EmployeeType int, Gender text,
     Religion int, HalfDayCompOff text, CompOffValidDays int, CompanyId int, MinHrsPerInstance text)
-RETURNS void LANGUAGE plpgsql AS $$
+RETURNS int LANGUAGE plpgsql AS $$
 #variable_conflict use_variable
+DECLARE
+    v_id int := PolicyId;
 BEGIN
     IF Mode = 'I' THEN
         INSERT INTO TA_Tbl_LeavePolicy (PolicyName, Permission_MaxHrs_Month, Permission_MaxInstances_Month,
@@ -681,7 +683,8 @@ BEGIN
             Gender, Religion, CompanyID, CreatedBy)
         VALUES (trim(PolicyName), MaxHrsPerMonth, MaxInstancePerMonth, MaxHrsPerInstance, MinHrsPerInstance,
             IsBeforeLeave = 1, IsAfterLeave = 1, OtHourWise = 1, OtDayWise = 1, HalfDayCompOff, FullDayCompOff,
-            CompOffValidDays, EmployeeCategory, EmployeeType, COALESCE(NULLIF(Gender, ''), 'All'), Religion, CompanyId, EmployeeId);
+            CompOffValidDays, EmployeeCategory, EmployeeType, COALESCE(NULLIF(Gender, ''), 'All'), Religion, CompanyId, EmployeeId)
+        RETURNING TA_Tbl_LeavePolicy.LeavePolicy_Id INTO v_id;
     ELSE
         UPDATE TA_Tbl_LeavePolicy p SET PolicyName = trim(TA_SP_UpdateLeavePolicy.PolicyName),
             Permission_MaxHrs_Month = MaxHrsPerMonth, Permission_MaxInstances_Month = MaxInstancePerMonth,
@@ -695,6 +698,7 @@ BEGIN
             CompanyID = CompanyId, ModifiedBy = EmployeeId, ModifiedDate = now()
         WHERE p.LeavePolicy_Id = PolicyId;
     END IF;
+    RETURN v_id;
 END $$;
 
 -- Adds the rules of one leave type to a policy.
