@@ -212,8 +212,8 @@ public partial class LeaveEventData
         return objDataAccess.GetStoredProcCommand("TA_SP_CheckLeavePolicyDuplicate", param);
     }
 
-    /// <summary>Adds (mode 'I') or changes ('U') a policy with its filters, permission and comp-off rules.</summary>
-    public void UpdateLeavePolicy(char mode, int policyId, string policyName, string maxHrsPerMonth, int maxInstancePerMonth,
+    /// <summary>Adds (mode 'I') or changes ('U') a policy with its filters, permission and comp-off rules; returns the policy's id.</summary>
+    public int UpdateLeavePolicy(char mode, int policyId, string policyName, string maxHrsPerMonth, int maxInstancePerMonth,
         string maxHrsPerInstance, int employeeId, int isBeforeLeave, int isAfterLeave, int otHourWise, int otDayWise,
         string fullDayCompOff, int employeeCategory, int employeeType, string gender, int religion, string halfDayCompOff,
         int compOffValidDays, int companyId, string minHrsPerInstance)
@@ -239,7 +239,7 @@ public partial class LeaveEventData
         param.Add("@CompOffValidDays", compOffValidDays);
         param.Add("@CompanyId", companyId);
         param.Add("@MinHrsPerInstance", minHrsPerInstance);
-        objDataAccess.GetStoredProcCommand(param, "TA_SP_UpdateLeavePolicy");
+        return objDataAccess.ExecuteScaler("TA_SP_UpdateLeavePolicy", param);
     }
 
     /// <summary>Adds the rules of one leave type to a policy.</summary>
