@@ -32,6 +32,7 @@ public partial class Master_TA_UI_MasterLeavePolicyAdd : Base.BasePage
     private bool checkSpellPerYearExist;
     private bool checkCalcFactorExists;
     private bool checkMinWorkedDaysExists;
+    private int intNewPolicyID;
 
     #endregion
 
@@ -687,9 +688,8 @@ public partial class Master_TA_UI_MasterLeavePolicyAdd : Base.BasePage
         int value = LeavePolicy();
         if (value != 1)
         {
-            // The new header's id is taken as the highest existing policy id. This relies on no
-            // other save finishing between the header insert and this read.
-            int Max_LPID = objLeave.selectMAXLeavePolicyID();
+            // The new header's id is the one its insert returned.
+            int Max_LPID = intNewPolicyID;
 
             LeavePolicyDetails(Max_LPID);
 
@@ -1722,7 +1722,7 @@ public partial class Master_TA_UI_MasterLeavePolicyAdd : Base.BasePage
                 // 'I' selects the insert path with id 0. Category, type, gender and religion come
                 // from session, so they are the values from the last View or first load, not the
                 // drop-downs' state at save time.
-                objLeave.UpdateLeavePolicy('I', 0, PolicyName, MaxHrsPerMonth, MaxInstancePerMonth, MaxHrsPerInstance, Emp_Id, IsBeweenLeave, IsAfterLeave, OTType, isPermission, compensatory_full, Convert.ToInt16(Session["ddlEmployeeCategory"]), Convert.ToInt16(Session["ddlEmployeeType"]), Convert.ToString(Session["ddlGender"]), Convert.ToInt16(Session["ddlReligion"]), compensatory_halfday, ValidCompOffDays,Convert.ToInt32(ddlCompany.SelectedItem.Value), MinHrsPerInstance);
+                intNewPolicyID = objLeave.UpdateLeavePolicy('I', 0, PolicyName, MaxHrsPerMonth, MaxInstancePerMonth, MaxHrsPerInstance, Emp_Id, IsBeweenLeave, IsAfterLeave, OTType, isPermission, compensatory_full, Convert.ToInt16(Session["ddlEmployeeCategory"]), Convert.ToInt16(Session["ddlEmployeeType"]), Convert.ToString(Session["ddlGender"]), Convert.ToInt16(Session["ddlReligion"]), compensatory_halfday, ValidCompOffDays,Convert.ToInt32(ddlCompany.SelectedItem.Value), MinHrsPerInstance);
             }
             else
             {

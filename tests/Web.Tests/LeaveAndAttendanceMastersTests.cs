@@ -405,6 +405,26 @@ public class LeaveAndAttendanceMastersTests
         Assert.Equal(1L, Row("SELECT count(*) FROM TA_Tbl_LeavePolicy WHERE LeavePolicy_Id = $1", id));
     }
 
+    [PageFact("Masters/TA_UI_MasterLeavePolicyAdd.aspx")]
+    public void A_new_policy_keeps_its_rules_when_a_policy_saved_after_it_has_a_higher_id()
+    {
+        using var site = SignIn();
+        // Another user's policy, saved just after this one, takes the next id.
+        Db.Execute("INSERT INTO TA_Tbl_LeavePolicy (LeavePolicy_Id, PolicyName, CompanyID) SELECT last_value + 2, 'M14 Other', 101 FROM ta_tbl_leavepolicy_leavepolicy_id_seq");
+        try
+        {
+            AddPolicy(site, "M14 Own", ("LV Casual", "7"));
+            Assert.Contains("Leave policy saved successfully", Alerts(site.Text));
+            Assert.Equal("LV Casual 7", Row("SELECT string_agg(l.LeaveType || ' ' || d.MaxDays_applicable, ',') FROM TA_Tbl_LeavePolicyDetails d JOIN TA_Tbl_LeaveType l ON l.LeaveType_Id = d.LeaveType_Id JOIN TA_Tbl_LeavePolicy p ON p.LeavePolicy_Id = d.LeavePolicy_Id WHERE p.PolicyName = 'M14 Own'"));
+            Assert.Equal(0L, Row("SELECT count(*) FROM TA_Tbl_LeavePolicyDetails d JOIN TA_Tbl_LeavePolicy p ON p.LeavePolicy_Id = d.LeavePolicy_Id WHERE p.PolicyName = 'M14 Other'"));
+        }
+        finally
+        {
+            Db.Execute("SELECT setval('ta_tbl_leavepolicy_leavepolicy_id_seq', (SELECT max(LeavePolicy_Id) FROM TA_Tbl_LeavePolicy))");
+            DropPolicies("M14 Own", "M14 Other");
+        }
+    }
+
     /// <summary>Removes the policies with their rules, so that the policy list keeps its first page for the other tests.</summary>
     static void DropPolicies(params string[] names)
     {
