@@ -266,6 +266,17 @@ public class LeaveTests
         Assert.Equal("Approved", Status(late));
     }
 
+    [PageFact("Transactions/TA_UI_Transactions_LeaveSanctionView.aspx")]
+    public void T03_A_notification_link_lists_its_own_level_after_another_level_was_viewed()
+    {
+        Reset("LV001");
+        Forwarded("LV001", 1, 1, 1, "T03 notified");
+        using var site = SignIn("LVSAN");
+        const string view = "Transactions/TA_UI_Transactions_LeaveSanctionView.aspx";
+        Assert.DoesNotContain("T03 notified", site.Get(view + "?LevelId=102&Status=Forwarded"));
+        Assert.Contains("T03 notified", site.Get(view + "?isNotification=1&LevelId=163&Status=Forwarded"));
+    }
+
     const string Import = "Transactions/TA_UI_Transactions_LeaveImport.aspx";
 
     static string Upload(SiteClient site, string csv)
