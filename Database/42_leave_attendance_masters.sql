@@ -638,12 +638,6 @@ RETURNS int LANGUAGE sql AS $$
     SELECT count(*)::int FROM TA_Tbl_LeavePolicy p WHERE lower(p.PolicyName) = lower(trim($2)) AND p.LeavePolicy_Id <> $1;
 $$;
 
--- The id of the policy added last.
-CREATE OR REPLACE FUNCTION TA_SP_SelectMAXLeavePolicyID()
-RETURNS int LANGUAGE sql AS $$
-    SELECT COALESCE(max(p.LeavePolicy_Id), 0) FROM TA_Tbl_LeavePolicy p;
-$$;
-
 -- Number of designations that give this policy (a policy in use is not changed or removed).
 CREATE OR REPLACE FUNCTION TA_SP_CheckLeavePolicy(PolicyId int)
 RETURNS int LANGUAGE plpgsql AS $$

@@ -190,12 +190,6 @@ public partial class LeaveEventData
         return objDataAccess.ExecuteScaler("TA_SP_CheckPolicyName", param);
     }
 
-    /// <summary>The id of the policy added last.</summary>
-    public int selectMAXLeavePolicyID()
-    {
-        return objDataAccess.ExecuteScaler("TA_SP_SelectMAXLeavePolicyID", new Hashtable());
-    }
-
     /// <summary>Number of designations that give this policy; a policy in use is not changed or removed.</summary>
     public int CheckLeavePolicy(int policyId)
     {

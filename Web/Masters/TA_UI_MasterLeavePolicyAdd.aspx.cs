@@ -689,9 +689,7 @@ public partial class Master_TA_UI_MasterLeavePolicyAdd : Base.BasePage
         if (value != 1)
         {
             // The new header's id is the one its insert returned.
-            int Max_LPID = intNewPolicyID;
-
-            LeavePolicyDetails(Max_LPID);
+            LeavePolicyDetails(intNewPolicyID);
 
             // Clears the cache so the next visit to this page starts from the unfiltered leave
             // list.
