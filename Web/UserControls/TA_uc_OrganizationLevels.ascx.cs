@@ -257,8 +257,8 @@ public partial class UserControls_TA_uc_OrganizationLevels : System.Web.UI.UserC
         if (SelectedLevel != -1)
         {
       
-            // Only the next level is refilled. Levels further down keep their items until this
-            // level's selection changes in turn.
+            // The next level is refilled. Levels further down go back to just "Select", because
+            // their items belonged to the old parent.
             DropDownList ddlLevel = (DropDownList)pnlLevel.FindControl(Convert.ToString(DropDownId + 1));
             if (ddlLevel != null)
             {
@@ -274,6 +274,15 @@ public partial class UserControls_TA_uc_OrganizationLevels : System.Web.UI.UserC
                 // Session["parentLevelIdManual"] holds the last parent whose children were loaded,
                 // while Session["parentLevelId"] holds the last chosen value.
                 Session["parentLevelIdManual"] = SelectedLevel;
+            }
+            for (int i = DropDownId + 2; i <= TotalLevelCount; i++)
+            {
+                DropDownList ddlBelow = (DropDownList)pnlLevel.FindControl(Convert.ToString(i));
+                if (ddlBelow != null)
+                {
+                    ddlBelow.Items.Clear();
+                    ddlBelow.Items.Insert(0, rm.GetString("Select", ci));
+                }
             }
         }
         else
