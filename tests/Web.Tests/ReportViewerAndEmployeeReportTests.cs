@@ -113,6 +113,40 @@ public class ReportViewerAndEmployeeReportTests
         Assert.DoesNotContain("OL003", viewer);
     }
 
+    /// <summary>
+    /// S04: the organisation levels control (TA_uc_OrganizationLevels, on the absentees report) with a third level
+    /// defined: a new company picked after a section was chosen empties the section list, whose entries were the
+    /// old department's.
+    /// </summary>
+    [PageFact("Reports/TA_UI_Report_Absentes.aspx")]
+    public void S04_Organisation_levels_drop_the_old_sections_when_another_company_is_picked()
+    {
+        const string Absentees = "Reports/TA_UI_Report_Absentes.aspx", Level = Body + "ucOrganizationLevel$";
+        int section = (int)Db.Scalar("INSERT INTO TA_Tbl_Levels (LevelName, ParentId, CreatedBy) VALUES ('S04 Section', 2, 'test') RETURNING LevelId");
+        try
+        {
+            using var site = SignIn();
+            site.Get(Absentees);
+            var picked = new Dictionary<string, string> { ["__EVENTARGUMENT"] = "" };
+            string Pick(int level, string value)
+            {
+                picked["__EVENTTARGET"] = Level + level;
+                picked[Level + level] = value;
+                return site.PostBack(Absentees, null, picked);
+            }
+            Pick(1, "6400");
+            Pick(2, "6401");
+            Assert.Contains("<option selected=\"selected\" value=\"6402\">Permod Yard</option>", Pick(3, "6402"));
+            var page = Pick(1, "101");
+            Assert.Contains("<option value=\"102\">Finance</option>", page);
+            Assert.DoesNotContain(">Permod Yard<", page);
+        }
+        finally
+        {
+            Db.Execute("DELETE FROM TA_Tbl_Levels WHERE LevelId = $1", section);
+        }
+    }
+
     /// <summary>R01: the report e-mail picker finds the company's employees by the code typed in Employee Id and by name.</summary>
     [PageFact("Reports/GetEmailIds.aspx")]
     public void R01_Report_email_picker_finds_employees_by_code_and_by_name()
