@@ -1372,126 +1372,125 @@ public partial class Transactions_TA_UI_Transaction_ShiftRequisitionAdd : System
                            }
 
 
-                            // In this branch the "-Select-" test reads Day1 for every later day,
-                            // so the value of Day1 decides whether days 2 to 31 are blanked. A
-                            // lone "1" on a day is still blanked through its own test.
-                            if (Day2 == "1" || Day1 == "-Select-")
+                            // As in the pending branch, a "1" or the "-Select-" placeholder on a
+                            // day becomes a blank.
+                            if (Day2 == "1" || Day2 == "-Select-")
                             {
                                 Day2 = " ";
                             }
-                            if (Day3 == "1" || Day1 == "-Select-")
+                            if (Day3 == "1" || Day3 == "-Select-")
                             {
                                 Day3 = " ";
                             }
-                            if (Day4 == "1" || Day1 == "-Select-")
+                            if (Day4 == "1" || Day4 == "-Select-")
                             {
                                 Day4 = " ";
                             }
-                            if (Day5 == "1" || Day1 == "-Select-")
+                            if (Day5 == "1" || Day5 == "-Select-")
                             {
                                 Day5 = " ";
                             }
-                            if (Day6 == "1" || Day1 == "-Select-")
+                            if (Day6 == "1" || Day6 == "-Select-")
                             {
                                 Day6 = " ";
                             }
-                            if (Day7 == "1" || Day1 == "-Select-")
+                            if (Day7 == "1" || Day7 == "-Select-")
                             {
                                 Day7 = " ";
                             }
-                            if (Day8 == "1" || Day1 == "-Select-")
+                            if (Day8 == "1" || Day8 == "-Select-")
                             {
                                 Day8 = " ";
                             }
-                            if (Day9 == "1" || Day1 == "-Select-")
+                            if (Day9 == "1" || Day9 == "-Select-")
                             {
                                 Day9 = " ";
                             }
-                            if (Day10 == "1" || Day1 == "-Select-")
+                            if (Day10 == "1" || Day10 == "-Select-")
                             {
                                 Day10 = " ";
                             }
-                            if (Day11 == "1" || Day1 == "-Select-")
+                            if (Day11 == "1" || Day11 == "-Select-")
                             {
                                 Day11 = " ";
                             }
-                            if (Day12 == "1" || Day1 == "-Select-")
+                            if (Day12 == "1" || Day12 == "-Select-")
                             {
                                 Day12 = " ";
                             }
-                            if (Day13 == "1" || Day1 == "-Select-")
+                            if (Day13 == "1" || Day13 == "-Select-")
                             {
                                 Day13 = " ";
                             }
-                            if (Day14 == "1" || Day1 == "-Select-")
+                            if (Day14 == "1" || Day14 == "-Select-")
                             {
                                 Day14 = " ";
                             }
-                            if (Day15 == "1" || Day1 == "-Select-")
+                            if (Day15 == "1" || Day15 == "-Select-")
                             {
                                 Day15 = " ";
                             }
-                            if (Day16 == "1" || Day1 == "-Select-")
+                            if (Day16 == "1" || Day16 == "-Select-")
                             {
                                 Day16 = " ";
                             }
-                            if (Day17 == "1" || Day1 == "-Select-")
+                            if (Day17 == "1" || Day17 == "-Select-")
                             {
                                 Day17 = " ";
                             }
-                            if (Day18 == "1" || Day1 == "-Select-")
+                            if (Day18 == "1" || Day18 == "-Select-")
                             {
                                 Day18 = " ";
                             }
-                            if (Day19 == "1" || Day1 == "-Select-")
+                            if (Day19 == "1" || Day19 == "-Select-")
                             {
                                 Day19 = " ";
                             }
-                            if (Day20 == "1" || Day1 == "-Select-")
+                            if (Day20 == "1" || Day20 == "-Select-")
                             {
                                 Day20 = " ";
                             }
-                            if (Day21 == "1" || Day1 == "-Select-")
+                            if (Day21 == "1" || Day21 == "-Select-")
                             {
                                 Day21 = " ";
                             }
-                            if (Day22 == "1" || Day1 == "-Select-")
+                            if (Day22 == "1" || Day22 == "-Select-")
                             {
                                 Day22 = " ";
                             }
-                            if (Day23 == "1" || Day1 == "-Select-")
+                            if (Day23 == "1" || Day23 == "-Select-")
                             {
                                 Day23 = " ";
                             }
-                            if (Day24 == "1" || Day1 == "-Select-")
+                            if (Day24 == "1" || Day24 == "-Select-")
                             {
                                 Day24 = " ";
                             }
-                            if (Day25 == "1" || Day1 == "-Select-")
+                            if (Day25 == "1" || Day25 == "-Select-")
                             {
                                 Day25 = " ";
                             }
-                            if (Day26 == "1" || Day1 == "-Select-")
+                            if (Day26 == "1" || Day26 == "-Select-")
                             {
                                 Day26 = " ";
                             }
-                            if (Day27 == "1" || Day1 == "-Select-")
+                            if (Day27 == "1" || Day27 == "-Select-")
                             {
                                 Day27 = " ";
                             }
-                            if (Day28 == "1" || Day1 == "-Select-")
+                            if (Day28 == "1" || Day28 == "-Select-")
                             {
                                 Day28 = " ";
                             }
-                            if (Day29 == "1" || Day1 == "-Select-")
+                            if (Day29 == "1" || Day29 == "-Select-")
                             {
                                 Day29 = " ";
                             }
-                            if (Day30 == "1" || Day1 == "-Select-")
+                            if (Day30 == "1" || Day30 == "-Select-")
                             {
                                 Day30 = " ";
                             }
-                            if (Day31 == "1" || Day1 == "-Select-")
+                            if (Day31 == "1" || Day31 == "-Select-")
                             {
                                 Day31 = " ";
                             }
