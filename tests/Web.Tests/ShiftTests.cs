@@ -360,6 +360,37 @@ public class ShiftTests
         Assert.Equal("Pending", Db.Scalar("SELECT Status FROM TA_Tbl_ShiftRequisition WHERE RequisitionDate = $1 AND EmployeeID = $2 AND Day2 IS NOT NULL", month, EmpId("SH003")));
     }
 
+    /// <summary>Without approval, a requisition whose first day is chosen and a later day left at -Select- saves that day blank.</summary>
+    [PageFact("Transactions/TA_UI_Transaction_ShiftRequisitionAdd.aspx")]
+    public void T15_a_requisition_saved_without_approval_keeps_a_day_left_at_select_blank()
+    {
+        const string Page = "Transactions/TA_UI_Transaction_ShiftRequisitionAdd.aspx";
+        var month = new DateTime(Year, 4, 1);
+        Clear(4, "SH003");
+        Db.Execute("DELETE FROM TA_Tbl_TempShiftAllocation");
+        Db.Execute("DELETE FROM TA_Tbl_ShiftRequisition WHERE RequisitionDate = $1", month);
+        Db.Execute("UPDATE TA_Tbl_ApprovalSettings SET ShiftRequisition = 0 WHERE CompanyId = 101");
+        try
+        {
+            using var site = Admin();
+            site.Get(Page);
+            site.Ajax("Transactions/EmpShiftSingle.aspx?EmployeeCodeID=SH003");
+            var page = site.Get(Page);
+            var option = Regex.Match(page, $@"<option value=""(\d+)"">Apr-{Year}<").Groups[1].Value;
+            page = site.PostBack(Page, null, new Dictionary<string, string> { ["__EVENTTARGET"] = P + "ddl_Month", ["__EVENTARGUMENT"] = "", [P + "ddl_Month"] = option });
+            var days = Regex.Matches(page, @"<select name=""([^""]*ddlShiftShortName\d*)""").Select(m => m.Groups[1].Value).ToList();
+            page = site.PostBack(Page, null, new Dictionary<string, string>
+                { ["__EVENTTARGET"] = P + "btn_Save", ["__EVENTARGUMENT"] = "", [days[0]] = ShiftId("AX").ToString(), [days[2]] = "-Select-" });
+            Assert.Contains("Shift Requisition Saved Successfully", AlertTexts(page));
+            Assert.Equal("Approved/" + ShiftId("AX") + "/-", Db.Scalar("SELECT Status || '/' || Day1 || '/' || coalesce(Day3, '-') FROM TA_Tbl_ShiftRequisition " +
+                "WHERE RequisitionDate = $1 AND EmployeeID = $2", month, EmpId("SH003")));
+        }
+        finally
+        {
+            ApprovalRequired();
+        }
+    }
+
     static string Exchange(SiteClient site, string company, DateTime day, string code1, string code2)
     {
         const string Page = "Transactions/TA_UI_Transaction_ShiftExchange.aspx";
