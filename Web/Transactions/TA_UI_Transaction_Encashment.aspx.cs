@@ -197,13 +197,17 @@ public partial class Transactions_TA_UI_Transaction_Encashment : Base.BasePage
             grid_RestoreDefault();
             return;
         }
-        // After a valid search, only the SuperAdmin-marked view is pointed back at
-        // ObjectDataSource2. Other users keep whatever DataSourceID the grid already had.
+        // After a valid search, the SuperAdmin-marked view is pointed back at ObjectDataSource2,
+        // other users' at ObjectDataSource1, as an empty or invalid search cleared it.
         if (Convert.ToString(ViewState["GroupName"]) == "SuperAdmin")
         {
             lbl_Error.Text = string.Empty;
             grv_EncashmentApplication.PageIndex = 0;
             grv_EncashmentApplication.DataSourceID = this.ObjectDataSource2.ID;
+        }
+        else
+        {
+            grv_EncashmentApplication.DataSourceID = this.ObjectDataSource1.ID;
         }
     }
     /// <summary>
