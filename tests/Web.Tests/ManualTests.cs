@@ -218,6 +218,21 @@ public class ManualTests
         Assert.Equal(1.0m, Db.Scalar("SELECT NumberOfDays FROM TA_Tbl_Encashment WHERE Employee_Id = $1 AND Reason = 'T23 first'", emp));
     }
 
+    /// <summary>MANE1 searches the list with no filter (refused), then by another employee's code: his own encashment is no longer listed.</summary>
+    [PageFact(Encash)]
+    public void T23_A_search_after_an_empty_one_lists_what_it_finds()
+    {
+        var (emp, type) = EncashmentStart();
+        using var site = SignIn("MANE1", "emp@1001");
+        Assert.Contains(Saved, Apply(site, emp, type, "1", "T23 listed"));
+        site.Get(Encash);
+        Assert.Contains("T23 listed", site.Text);
+        var search = new Dictionary<string, string> { ["__EVENTTARGET"] = Body + "btn_Search", ["__EVENTARGUMENT"] = "" };
+        Assert.Equal("Fill details", AlertTexts(site.PostBack(Encash, null, search)));
+        search[Body + "txtEmployeeId"] = "T2E01";
+        Assert.DoesNotContain("T23 listed", site.PostBack(Encash, null, search));
+    }
+
     /// <summary>MANE1 and the admin both open the modify page of one encashment; each saves: the second save counts from the days the first stored.</summary>
     [PageFact("Transactions/TA_UI_Transaction_EncashmentModify.aspx")]
     public void T23_A_modify_counts_from_the_days_stored_when_the_page_was_saved()
