@@ -130,7 +130,7 @@ public partial class Transactions_TA_UI_Transaction_Enchasement : Base.BasePage
     {
         try
         {
-            EmpId = Convert.ToString(employeeId);
+            EmpId = Convert.ToString(Session["UserGroupName"]) == "SuperAdmin" || Convert.ToString(Session["HasSpecialRights"]) == "True" ? hdnEmployeeId.Value : Convert.ToString(Session["EmpAutoId"]);
         
             if (ddl_Leavetype.SelectedValue != "-Select-")
             {
