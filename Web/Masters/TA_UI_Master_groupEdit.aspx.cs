@@ -161,7 +161,7 @@ public partial class Masters_TA_UI_Master_groupEdit : BasePage
             AllowLeaveApprovalPastEntry = 1;
         }
 
-        usrRights.insertUserGroup("U", Convert.ToInt16(ViewState["gid"]), Convert.ToString(txt_groupName.Text.Replace("'","''").Trim()), 0, IST, HasSpecialRights, Convert.ToString(Session["EmpAutoID"]),System.DateTime.Now, ReportsBasedOn, AllowLeaveApprovalPastEntry);
+        usrRights.insertUserGroup("U", Convert.ToInt16(ViewState["gid"]), Convert.ToString(txt_groupName.Text.Trim()), 0, IST, HasSpecialRights, Convert.ToString(Session["EmpAutoID"]),System.DateTime.Now, ReportsBasedOn, AllowLeaveApprovalPastEntry);
         string strmessageSave;
         strmessageSave = "alert('" + rm.GetString("Alert_SavedSuccessfully", ci) + "');location.replace('TA_UI_Master_groupView.aspx');";
         ClientScript.RegisterStartupScript(this.GetType(), "alertBox", strmessageSave, true);
