@@ -82,7 +82,7 @@ Base.BasePage
     protected void btn_save_Click(object sender, EventArgs e)
     {
         DataSet ds_dupCheck = new DataSet();
-        ds_dupCheck = usrRights.checkDuplication(txt_groupName.Text.Trim().Replace("'", "''"));
+        ds_dupCheck = usrRights.checkDuplication(txt_groupName.Text.Trim());
         int IndUser = 0, ReportsBasedOn = 0;
         if (rbtnIndUsers.Items[0].Selected == true)
         {
@@ -113,7 +113,7 @@ Base.BasePage
         else
         {
             usrRights.insertUserGroup("I", 0, 
-                Convert.ToString(txt_groupName.Text.Replace("'", "''").Trim()), 0, IndUser, SpecialRight, Convert.ToString(Session["EmpAutoID"]), DateTime.Now, ReportsBasedOn, allowLeaveApprovalPastEntry);
+                Convert.ToString(txt_groupName.Text.Trim()), 0, IndUser, SpecialRight, Convert.ToString(Session["EmpAutoID"]), DateTime.Now, ReportsBasedOn, allowLeaveApprovalPastEntry);
 
             string redirectToHome = "alert('" + rm.GetString("Alert_SavedSuccessfully", ci) + "');location.replace('TA_UI_Master_groupView.aspx');";
             ClientScript.RegisterStartupScript(GetType(), "alertBox", redirectToHome, true);
