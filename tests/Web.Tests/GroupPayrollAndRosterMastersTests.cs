@@ -124,6 +124,29 @@ public class GroupPayrollAndRosterMastersTests
         Assert.Equal("M23 Tab Two", Db.Scalar("SELECT groupName FROM TA_Tbl_Usergroup WHERE groupId = $1", two));
     }
 
+    /// <summary>A group name with an apostrophe is stored as typed by add and by edit, and added again it is refused.</summary>
+    [PageFact("Masters/TA_UI_Master_groupEdit.aspx")]
+    public void Group_name_with_an_apostrophe_is_stored_as_typed_by_add_and_edit()
+    {
+        Db.Execute("DELETE FROM TA_Tbl_Usergroup WHERE groupName LIKE 'Team O%'");
+        using var site = SignIn();
+        const string add = "Masters/TA_UI_Master_groupAdd.aspx";
+        site.Get(add);
+        Click(site, add, "btn_save", new() { ["txt_groupName"] = "Team O'Hara" });
+        Assert.Contains("alert('Saved Successfully')", site.Text);
+        int id = GroupId("Team O'Hara");
+        Assert.NotEqual(0, id);
+        site.Get(add);
+        Click(site, add, "btn_save", new() { ["txt_groupName"] = "Team O'Hara" });
+        Assert.Contains("alert('Group name already exists')", site.Text);
+
+        var edit = $"Masters/TA_UI_Master_groupEdit.aspx?gid={id}&IndUsers=False&hasSpecialRights=False&ReportsBasedOn=False&AllowLeaveApprovalPastEntry=False";
+        site.Get(edit);
+        Assert.Equal("Team O'Hara", site.Value(Body + "txt_groupName"));
+        Click(site, edit, "btn_save", new() { ["txt_groupName"] = "Team O'Neil" });
+        Assert.Equal("Team O'Neil", Db.Scalar("SELECT groupName FROM TA_Tbl_Usergroup WHERE groupId = $1", id));
+    }
+
     [PageFact("Masters/TA_UI_Master_LevelRights.aspx")]
     public void Level_rights_keep_the_ticked_organisation_entries_with_their_parents()
     {
