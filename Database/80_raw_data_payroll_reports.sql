@@ -485,7 +485,22 @@ BEGIN
            coalesce(max(v) FILTER (WHERE k = '@deviceid'), 'All') AS "DeviceId",
            coalesce(max(v) FILTER (WHERE k IN ('@parentid', '@parentlevelid')), '0') AS "ParentID",
            coalesce(max(v) FILTER (WHERE k = '@processtype'), '0') AS "ProcessType",
-           coalesce(max(v) FILTER (WHERE k = '@status'), 'All') AS "Status"
+           coalesce(max(v) FILTER (WHERE k = '@status'), 'All') AS "Status",
+           max(v) FILTER (WHERE k = '@empid') AS "empId",
+           max(v) FILTER (WHERE k = '@empswipecard') AS "EmpSwipeCard",
+           max(v) FILTER (WHERE k = '@shift') AS "shift",
+           max(v) FILTER (WHERE k = '@shiftid') AS "ShiftId",
+           coalesce(max(v) FILTER (WHERE k = '@session'), '0') AS "Session",
+           max(v) FILTER (WHERE k = '@leavestatus') AS "LeaveStatus",
+           max(v) FILTER (WHERE k = '@minexceptionhours') AS "MINExceptionHOURS",
+           max(v) FILTER (WHERE k = '@minworkhours') AS "MinWorkHours",
+           max(v) FILTER (WHERE k = '@typeofreport') AS "TypeOfReport",
+           max(v) FILTER (WHERE k = '@sanctiontype') AS "SanctionType",
+           max(v) FILTER (WHERE k = '@reporttype') AS "ReportType",
+           max(v) FILTER (WHERE k = '@intime') AS "InTime",
+           max(v) FILTER (WHERE k = '@outtime') AS "OutTime",
+           coalesce(max(v) FILTER (WHERE k = '@allswipesreporttype'), '0') AS "AllSwipesReportType",
+           max(v) FILTER (WHERE k = '@punchtypevalue') AS "punchTypeValue"
     FROM kv HAVING count(*) > 0;
     RETURN NEXT c1;
     OPEN c2 FOR SELECT s.ReportType::text AS "ReportType" FROM TA_Tbl_EmailSchedule s WHERE s.ScheduleId = TA_SP_GetEmailSchedulerFilterDetails.ScheduleId;
