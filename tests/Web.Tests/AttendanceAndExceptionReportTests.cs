@@ -241,4 +241,42 @@ public class AttendanceAndExceptionReportTests
         Assert.Contains("Please select From Date", page);
         Assert.DoesNotContain("window.open", page);
     }
+
+    /// <summary>
+    /// A movements e-mail schedule holds the filters the page's e-mail view saved (its Save); the schedule's Choose
+    /// filters opens the page with the schedule's id, which shows them again.
+    /// </summary>
+    [PageFact("Reports/TA_UI_Report_MovementsEntry.aspx")]
+    public void R05_Movements_schedule_reopens_with_the_filters_the_page_saved()
+    {
+        const string Email = "Reports/TA_UI_Report_MovementsEntry.aspx?Source=Email";
+        using var site = SignIn();
+        var shift = Convert.ToString(Db.Scalar("SELECT Shift_Id FROM TA_Tbl_Shift WHERE Shift_ShortName = 'R22'"));
+        site.Get(Email);
+        var punch = Regex.Match(Regex.Match(site.Text, "name=\"" + Regex.Escape(Body + "ddlPunchTypes") + "\".*?</select>", RegexOptions.Singleline).Value,
+            "<option value=\"([^\"]+)\"").Groups[1].Value;
+        site.PostBack(Email, Body + "btnSave", new Dictionary<string, string>
+        {
+            [Body + "txtEmployeeName"] = "Rina", [Body + "txtEmployeeId"] = "R201", [Body + "ddlShift"] = shift,
+            [Body + "ddlreportType"] = "All", [Body + "ddlPunchTypes"] = punch,
+        });
+        var filters = Regex.Unescape(Regex.Match(site.Text, @"hdnFilters'\)\.value='([^']*)'").Groups[1].Value);
+        Assert.Contains("@InTime=", filters);
+        var id = Db.Scalar("INSERT INTO TA_Tbl_EmailSchedule (ScheduleName, ReportId, ReportName, Frequency, Filters) " +
+            "VALUES ('R05 movements', 41, 'Report_All_Swipes', 'Daily', $1) RETURNING ScheduleId", filters);
+        try
+        {
+            site.Get(Email + "&ScheduleId=" + id);
+            Assert.DoesNotContain("ErrorPage", site.Url);
+            Assert.Equal("Rina", site.Value(Body + "txtEmployeeName"));
+            Assert.Equal("R201", site.Value(Body + "txtEmployeeId"));
+            Assert.Contains($"<option selected=\"selected\" value=\"{shift}\">R22 Day</option>", site.Text);
+            Assert.Contains($"<option selected=\"selected\" value=\"{punch}\">", site.Text);
+        }
+        finally
+        {
+            // Other tests count the e-mail schedules: this one does not stay.
+            Db.Execute("DELETE FROM TA_Tbl_EmailSchedule WHERE ScheduleId = $1", id);
+        }
+    }
 }
