@@ -415,6 +415,18 @@ public partial class Transactions_TA_UI_Transactions_BonusLeaveAllocation : Base
         ReloadGrid();
         int intCurrYearSettingId = GetCurrentYearSettingId();
         dt = (DataTable)ViewState["DataBonusLeave"];
+        // The checks above see only the current grid page; the cached rows of the other pages get
+        // the same range and taken checks here, before anything is saved.
+        foreach (DataRow dr in dt.Rows)
+        {
+            int intQuota = Convert.ToInt32(dr["BonusLeaveQuota"]);
+            if ((intQuota < 0) || (intQuota > 365) || (intQuota < Convert.ToInt32(dr["BonusLeaveTaken"])))
+            {
+                String strAlertKey = ((intQuota < 0) || (intQuota > 365)) ? "RngOver_TimeOnHolidays" : "Alert_BonusLeaveQuotashouldnotbelessthanBonusLeaveTaken";
+                ScriptManager.RegisterStartupScript(this, this.GetType(), "Alert", "<script language='javascript'>alert('" + rm.GetString(strAlertKey, ci) + "');</script>", false);
+                return;
+            }
+        }
         // Every cached row is saved, including rows on other grid pages; their quotas were pulled
         // into the cache by ReloadGrid on earlier page and sort changes.
         foreach (DataRow dr in dt.Rows)
