@@ -404,7 +404,7 @@ BEGIN
       AND (coalesce(Nodes, '') = '' OR l.lv::text = ANY (string_to_array(replace(Nodes, ' ', ''), ',')))
       AND TA_Fn_VisibleEmployee(EmpAutoId, UserGroupName, e.Employee_Id)
       AND (coalesce(EmployeeId, '') = '' OR lower(e.Employee_Code_Id) = lower(trim(EmployeeId)))
-      AND (coalesce(EmployeeName, '') = '' OR (coalesce(e.Employee_FirstName, '') || ' ' || coalesce(e.Employee_LastName, '')) ILIKE '%' || EmployeeName || '%')
+      AND (coalesce(EmployeeName, '') = '' OR (coalesce(e.Employee_FirstName, '') || ' ' || coalesce(e.Employee_LastName, '')) ILIKE '%' || replace(EmployeeName, '''''', '''') || '%')
       AND (coalesce(CategoryId, 0) = 0 OR e.CategoryId = CategoryId)
       AND (coalesce(TypeId, 0) = 0 OR e.TypeId = TypeId)
       AND (coalesce(SwipeCardNo, '') = '' OR e.SwipeCardNo = SwipeCardNo)
