@@ -302,12 +302,12 @@ public class ManualTests
 
     const string Bonus = "Transactions/TA_UI_Transactions_BonusLeaveAllocation.aspx";
 
-    /// <summary>The allocation page of company 101 showing the Bonusman employees (MANB1, MANB2).</summary>
-    static List<string> ViewBonus(SiteClient site)
+    /// <summary>The allocation page of company 101 showing the Bonusman employees (MANB1, MANB2), or those named as given.</summary>
+    static List<string> ViewBonus(SiteClient site, string name = "Bonusman")
     {
         site.Get("Masters/EmployeeRemote.aspx?ID=101"); // the level picker's choice of company 101
         site.Get(Bonus);
-        site.PostBack(Bonus, null, new Dictionary<string, string> { [Body + "txtEmployeeName"] = "Bonusman", ["__EVENTTARGET"] = Body + "btn_View", ["__EVENTARGUMENT"] = "" });
+        site.PostBack(Bonus, null, new Dictionary<string, string> { [Body + "txtEmployeeName"] = name, ["__EVENTTARGET"] = Body + "btn_View", ["__EVENTARGUMENT"] = "" });
         return Regex.Matches(site.Text, @"name=""([^""]*txt_BonusLeaveQuota)""").Select(m => m.Groups[1].Value).ToList();
     }
 
@@ -344,6 +344,22 @@ public class ManualTests
         Assert.Matches(@"Ada Bonusman(?:(?!</tr>).)*>2</span>\s*</td><td>3</td>", Regex.Replace(site.Text, @"\s+<", "<"));
         Assert.Contains("alert('Bonus Leave Quota should not be less than Bonus Leave Taken')", Alerts(SaveBonus(site, quotas, "1", "3")));
         Assert.Equal(5, Quota("MANB1"));
+    }
+
+    [PageFact(Bonus)]
+    public void T24_Bonus_leave_finds_an_employee_whose_name_has_an_apostrophe()
+    {
+        Db.Execute("UPDATE TA_Tbl_Employee SET Employee_LastName = 'O''Bonusman' WHERE Employee_Code_Id = 'MANB2'");
+        try
+        {
+            using var site = SignIn();
+            Assert.Single(ViewBonus(site, "Ben O'Bonusman"));
+            Assert.Contains(">MANB2</span>", site.Text);
+        }
+        finally
+        {
+            Db.Execute("UPDATE TA_Tbl_Employee SET Employee_LastName = 'Bonusman' WHERE Employee_Code_Id = 'MANB2'");
+        }
     }
 
     const string OT = "Transactions/TA_UI_Transactions_OverTimeSanction.aspx";
