@@ -346,6 +346,40 @@ public class ManualTests
         Assert.Equal(5, Quota("MANB1"));
     }
 
+    /// <summary>The quota box of the employee's (code) row on the grid page shown, or "".</summary>
+    static string QuotaBox(string html, string code) =>
+        Regex.Match(html, @">" + code + @"</span>(?:(?!</tr>).)*?name=""([^""]*txt_BonusLeaveQuota)""", RegexOptions.Singleline).Groups[1].Value;
+
+    [PageFact(Bonus)]
+    public void T24_Bonus_leave_quotas_typed_on_another_grid_page_are_checked_before_any_is_saved()
+    {
+        Db.Execute("DELETE FROM TA_Tbl_BonusLeave b USING TA_Tbl_Employee e WHERE e.Employee_Id = b.Employee_Id AND e.Employee_Code_Id LIKE 'MANB%'");
+        Db.Execute("INSERT INTO TA_Tbl_BonusLeave (YearSettings_Id, Employee_Id, BonusLeaveQuota) SELECT y.YearSettings_Id, e.Employee_Id, 2 " +
+            "FROM TA_Tbl_YearSettings y, TA_Tbl_Employee e WHERE y.IsActive = 1 AND e.Employee_Code_Id = 'MANB1'");
+        using var site = SignIn();
+        var saved = Db.Scalar("SELECT count(*) FROM TA_Tbl_BonusLeave");
+        // MANB1 has taken 2 days of its quota of 2; each bad quota is typed on its row's grid page, the
+        // grid is moved to the other page (company 101 has more than 50 employees) and Save is pressed.
+        foreach (var (code, quota, alert) in new[] { ("MANB1", "1", "alert('Bonus Leave Quota should not be less than Bonus Leave Taken')"),
+                                                      ("MANB2", "400", "alert('Over Time On Holidays should be within range')") })
+        {
+            ViewBonus(site, "");
+            Assert.Contains("Page$2", site.Text);
+            int page = 1;
+            if (QuotaBox(site.Text, code) == "")
+            {
+                page = 2;
+                site.PostBack(Bonus, null, new Dictionary<string, string> { ["__EVENTTARGET"] = Body + "gvEmpBonusLeave", ["__EVENTARGUMENT"] = "Page$2" });
+            }
+            site.PostBack(Bonus, null, new Dictionary<string, string>
+                { [QuotaBox(site.Text, code)] = quota, ["__EVENTTARGET"] = Body + "gvEmpBonusLeave", ["__EVENTARGUMENT"] = "Page$" + (3 - page) });
+            Assert.Equal("", QuotaBox(site.Text, code));
+            Assert.Contains(alert, Alerts(site.PostBack(Bonus, null, new Dictionary<string, string> { ["__EVENTTARGET"] = Body + "btn_Save", ["__EVENTARGUMENT"] = "" })));
+            Assert.Equal(saved, Db.Scalar("SELECT count(*) FROM TA_Tbl_BonusLeave"));
+            Assert.Equal(2, Quota("MANB1"));
+        }
+    }
+
     [PageFact(Bonus)]
     public void T24_Bonus_leave_finds_an_employee_whose_name_has_an_apostrophe()
     {
